@@ -1,0 +1,7 @@
+using ZalriVel.Runtime;
+
+namespace Recompiled;
+
+public static partial class SoTN_lib
+{
+}

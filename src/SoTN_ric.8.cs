@@ -1,0 +1,12 @@
+using ZalriVel.Runtime.Context;
+using ZalriVel.Runtime.Memory;
+using ZalriVel.Runtime.Dispatch;
+using ZalriVel.Runtime.Interrupts;
+using System.Runtime.CompilerServices;
+
+namespace Recompiled
+{
+    public static partial class SoTN_ric
+    {
+    }
+}

@@ -1,0 +1,4 @@
+namespace Recompiled;
+
+public static partial class SoTN_rno2 {
+}
