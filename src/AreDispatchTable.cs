@@ -4,8 +4,6 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
-using static Recompiled.mips;
-using static Recompiled.sotnUtil;
 
 namespace Recompiled {
     // -------- ARE Table --------

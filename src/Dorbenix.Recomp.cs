@@ -3,7 +3,7 @@ namespace Recompiled {
     using ZalriVel.Runtime.Context;
     using ZalriVel.Runtime.Memory;
 
-    public static class SoTN_no4 {
+    public static partial class SoTN_no4 {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void CreateEntityFromCurrentEntity_no4(CpuContext c, IMemory m) {
             PSMemory p = (PSMemory)m;

@@ -3,7 +3,6 @@ namespace Recompiled
     using ZalriVel.Runtime.Dispatch;
     using ZalriVel.Runtime.Context;
     using ZalriVel.Runtime.Memory;
-    using ZalriVel.Runtime.Savestates;
 
     /// <summary>
     /// Maps the no0 area's original machine addresses to their translated routines. Each instance

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Cop0;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
 

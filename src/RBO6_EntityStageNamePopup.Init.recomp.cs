@@ -2,9 +2,7 @@ using System.Runtime.CompilerServices;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Interop;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Time;
 
 namespace Recompiled;
 

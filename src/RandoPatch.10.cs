@@ -1,6 +1,6 @@
 namespace Recompiled
 {
-    public static class RandoPatch
+    public static partial class RandoPatch
     {
         /// <summary>
         /// Per-call update for the entity whose address arrives in A0. Step (S2+44), sub-step

@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class RandoPatch
+public static partial class RandoPatch
 {
     /// <summary>
     /// Per-frame update for one entity. A0 is the entity and stays in S2 for most of the body. The

@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
 
-public static class RandoPatch {
+public static partial class RandoPatch {
     public static void EntityStairwayPiece_no3(CpuContext c, IMemory m) {
         // Saves RA and S0 to S4 in an 88-byte frame. Label_0F20 restores them, so every branch
         // below must end there.

@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled;
 
-public static class RandoPatch
+public static partial class RandoPatch
 {
     public static void EntityStairwayPiece_np3(CpuContext c, IMemory m)
     {

@@ -1,8 +1,6 @@
 using ZalriVel.Runtime;
-using ZalriVel.Runtime.CPU;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.OS.Files;
 
 namespace Recompiled;
 

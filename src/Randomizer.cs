@@ -116,6 +116,8 @@ namespace Recompiled
 
         // Randomizer results
         static byte[] WhereIsRelic;   // Relic is at a certain location
+        // Per-location reward ids, one byte each. Values 0 to 29 are written out as relic ids
+        // unchanged, and larger values are converted with RelicIdToItemNumber first.
         static byte[] WhatIsAtLoc;    // Something is at a certain relic location
 
         // Items

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ZalriVel.Runtime.Bridge;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
@@ -147,17 +146,12 @@ public sealed class RareDispatchTable : IOverlay {
         [0x801b17ac] = SoTN_rare.EntityRoomForeground_rare,
         [0x801b1898] = SoTN_rare.BottomCornerText_rare,
         [0x801b1bc8] = SoTN_rare.EntityMinotaur,
-        [0x801b2800] = SoTN_rare.EntityMinotaurAttackHitbox,
-        [0x801b28f4] = SoTN_rare.EntityMinotaurFireball,
-        [0x801b29e0] = SoTN_rare.EntityMinotaurSpitLiquid,
-        [0x801b2b2c] = SoTN_rare.EntityMinotaurDeathPuff,
         [0x801b2c40] = SoTN_rare.func_us_801B2C40,
         [0x801b30a8] = SoTN_rare.UpdateBodyDisplay,
         [0x801b33f4] = SoTN_rare.func_us_801B33F4,
         [0x801b3938] = SoTN_rare.InitPositionLerp,
         [0x801b398c] = SoTN_rare.ApplyPositionLerp,
         [0x801b3a1c] = SoTN_rare.AnimateAzaghal,
-        [0x801b3b34] = SoTN_rare.EntityAzaghal,
         [0x801b4e9c] = SoTN_rare.EntityAzaghalSwordHitbox,
         [0x801b4f00] = SoTN_rare.func_us_801B4F00,
         [0x801b5250] = SoTN_rare.func_us_801B5250,

@@ -42,11 +42,8 @@ namespace Recompiled
         public IReadOnlyDictionary<uint, Action<CpuContext, IMemory>> Functions { get; } =
             new Dictionary<uint, Action<CpuContext, IMemory>>
             {
-                [0x801807B8] = (Action<CpuContext, IMemory>)SoTN_rbo1.func_801807B8,
-                [0x801807CC] = (Action<CpuContext, IMemory>)SoTN_rbo1.func_801807CC,
                 [0x80191FD8] = (Action<CpuContext, IMemory>)SoTN_rbo1.RBO1_EntityBackgroundBlock,
                 [0x801920B8] = (Action<CpuContext, IMemory>)SoTN_rbo1.RBO1_EntityLockCamera,
-                [0x80192274] = (Action<CpuContext, IMemory>)SoTN_rbo1.RBO1_EntityBreakable,
                 [0x801923A8] = (Action<CpuContext, IMemory>)SoTN_rbo1.func_801923A8,
                 [0x80192C5C] = (Action<CpuContext, IMemory>)SoTN_rbo1.func_80192C5C,
                 [0x80192F84] = (Action<CpuContext, IMemory>)SoTN_rbo1.func_80192F84,

@@ -1,4 +1,3 @@
-using ZalriVel.Runtime.Adapter;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;

@@ -2,17 +2,6 @@ using System.Collections.Generic;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.VRAM;
-using static ZalriVel.Runtime.Exception.Exceptions;
-using static ZalriVel.Runtime.Exception.CpuExceptions;
-using static ZalriVel.Runtime.Exception.GteExceptions;
-using static ZalriVel.Runtime.Shims.CGame;
-using static ZalriVel.Runtime.Shims.GameShims;
-using static ZalriVel.Runtime.Shims.II_Main;
-using static ZalriVel.Runtime.Shims.I_Main;
-using static ZalriVel.Runtime.Shims.MipCore;
-using static ZalriVel.Runtime.Shims.PsyQ;
-using static ZalriVel.Runtime.Shims.VagCore;
 
 namespace Recompiled;
 
@@ -191,9 +180,6 @@ public sealed class Rbo6DispatchTable : IOverlay
     {0x801AE98C, SoTN_rbo6.func_801AE98C_rbo6},
     {0x801AEA84, SoTN_rbo6.RBO6_StageNamePopupDissolver},
     {0x801AEC54, SoTN_rbo6.RBO6_EntityStageNamePopup},
-    {0x801AF8D8, SoTN_rbo6.RBO6_EntitySoulStealOrb},
-    {0x801AFC6C, SoTN_rbo6.RBO6_EntityEnemyBlood},
-    {0x801B011C, SoTN_rbo6.RBO6_EntityRoomForeground},
     {0x801B0208, SoTN_rbo6.RBO6_BottomCornerText},
     {0x801B0538, SoTN_rbo6.RBO6_UnkPrimHelper},
     {0x801B0920, SoTN_rbo6.RBO6_UpdateAnimation},

@@ -177,7 +177,6 @@ public sealed class RcenDispatchTable : IOverlay {
             [0x801ABAD8u] = SoTN_rcen.RCEN_PrimToggleVisibility,
             [0x801ABB60u] = SoTN_rcen.RCEN_PrimResetNext,
             [0x801ABC40u] = SoTN_rcen.RCEN_UnkPolyFunc2,
-            [0x801ABC94u] = SoTN_rcen.func_801ABC94,
             [0x801ABCC0u] = SoTN_rcen.RCEN_PrimDecreaseBrightness,
             [0x801ABD24u] = SoTN_rcen.func_801ABD24,
         };

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using ZalriVel.Runtime.Clock;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.State;
 
 namespace Recompiled
 {
@@ -58,7 +56,6 @@ namespace Recompiled
             [0x801B6CA4] = SoTN_rdai.CreateEntityFromCurrentEntity_rdai,
             [0x801B6D18] = SoTN_rdai.RDAI_CreateEntityFromEntity,
             [0x801B6D94] = SoTN_rdai.func_801B6D94,
-            [0x801B6E0C] = SoTN_rdai.RDAI_EntityRedDoor,
             [0x801B7A44] = SoTN_rdai.DestroyEntity_rdai,
             [0x801B7AB0] = SoTN_rdai.RDAI_DestroyEntitiesFromIndex,
             [0x801B7B2C] = SoTN_rdai.RDAI_PreventEntityFromRespawning,
@@ -118,10 +115,6 @@ namespace Recompiled
             [0x801BBE60] = SoTN_rdai.RDAI_EntityOlroxDrool,
             [0x801BC090] = SoTN_rdai.func_801BC090_rdai,
             [0x801BC18C] = SoTN_rdai.RDAI_UnkCollisionFunc4,
-            [0x801BC70C] = SoTN_rdai.RDAI_EntityIntenseExplosion,
-            [0x801BC80C] = SoTN_rdai.RDAI_InitializeUnkEntity,
-            [0x801BC8D8] = SoTN_rdai.RDAI_MakeEntityFromId,
-            [0x801BC9A0] = SoTN_rdai.RDAI_MakeExplosions,
             [0x801BCA58] = SoTN_rdai.RDAI_EntityBigRedFireball,
             [0x801BCC30] = SoTN_rdai.RDAI_UnkRecursivePrimFunc1,
             [0x801BD210] = SoTN_rdai.RDAI_UnkRecursivePrimFunc2,
@@ -165,7 +158,6 @@ namespace Recompiled
             [0x801C6D98] = SoTN_rdai.RDAI_PrimToggleVisibility,
             [0x801C6E20] = SoTN_rdai.RDAI_PrimResetNext,
             [0x801C6F00] = SoTN_rdai.RDAI_UnkPolyFunc2,
-            [0x801C6F54] = SoTN_rdai.func_801C6F54,
             [0x801C6F80] = SoTN_rdai.RDAI_PrimDecreaseBrightness,
             [0x801C6FE4] = SoTN_rdai.func_801C6FE4_rdai,
         };

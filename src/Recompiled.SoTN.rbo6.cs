@@ -12,7 +12,7 @@ namespace Recompiled
     /// callee-saved registers it uses on the emulated stack and restores them before returning, and
     /// returns its result in V0.
     /// </summary>
-    public static class SoTN_rbo6
+    public static partial class SoTN_rbo6
     {
         /// <summary>
         /// Runs the optional release callback and then zeroes one 188-byte entity slot whose

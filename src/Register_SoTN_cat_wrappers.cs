@@ -1,7 +1,6 @@
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Config;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.SourceGen;
 
 namespace Recompiled;
 

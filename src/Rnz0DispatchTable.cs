@@ -414,24 +414,8 @@ public sealed class Rnz0DispatchTable : IOverlay
             SoTN_rnz0.EntityUnkId13_rnz0
         },
         {
-            2149269564u,
-            SoTN_rnz0.EntityExplosionVariantsSpawner_rnz0
-        },
-        {
             2149269868u,
             SoTN_rnz0.EntityGreyPuffSpawner_rnz0
-        },
-        {
-            2149270100u,
-            SoTN_rnz0.EntityExplosionVariants_rnz0
-        },
-        {
-            2149270340u,
-            SoTN_rnz0.EntityGreyPuff_rnz0
-        },
-        {
-            2149270584u,
-            SoTN_rnz0.EntityOlroxDrool_rnz0
         },
         {
             2149271144u,
@@ -512,14 +496,6 @@ public sealed class Rnz0DispatchTable : IOverlay
         {
             2149291056u,
             SoTN_rnz0.EntityCtulhuFireball_rnz0
-        },
-        {
-            2149291612u,
-            SoTN_rnz0.EntityCtulhuIceShockwave_rnz0
-        },
-        {
-            2149293432u,
-            SoTN_rnz0.EntityCtulhuDeath_rnz0
         },
         {
             2149293668u,

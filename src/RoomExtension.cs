@@ -7,8 +7,9 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Config;
 using ZalriVel.Runtime.Events;
 using ZalriVel.Runtime.Host;
-using ZalriVel.Runtime.Hle;
 using ZalriVel.Runtime.Memory;
+using widgets = ZalriVel.Runtime.Host.Window.SettingsWidgets;
+using Window = ZalriVel.Runtime.Host.Window;
 
 namespace Recompiled;
 
@@ -68,7 +69,6 @@ public static class RoomExtension
 
     private static void Draw()
     {
-        var widgets = Window.SettingsWidgets;
         widgets.Combo(RoomExtensionOptions.Mode, "room_extension.mode", new (RoomExtensionMode Value, string Label)[]
         {
             (RoomExtensionMode.Custom, Window.Localization.T("room_extension.custom")),

@@ -4,7 +4,6 @@ using System.Text.Json.Serialization;
 using ImGuiNET;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Events;
-using ZalriVel.Runtime.Hle;
 using ZalriVel.Runtime.Host;
 using ZalriVel.Runtime.Memory;
 

@@ -42,10 +42,7 @@ public sealed class RtopDispatchTable : IOverlay {
     /// interface.
     /// </summary>
     public IReadOnlyDictionary<uint, Action<CpuContext, IMemory>> Functions { get; } = new Dictionary<uint, Action<CpuContext, IMemory>> {
-        [0x8019FDFC] = SoTN_rtop.RTOP_EntityBackgroundBlock,
         [0x8019FEDC] = SoTN_rtop.PlayerIsWithinHitbox_rtop,
-        [0x8019FF60] = SoTN_rtop.RTOP_EntityLockCamera,
-        [0x801A03A8] = SoTN_rtop.func_us_801A9250_rtop,
         [0x801A04E8] = SoTN_rtop.RTOP_EntityBreakable,
         [0x801A0850] = SoTN_rtop.RTOP_EntityBreakableDebris,
         [0x801A0B48] = SoTN_rtop.EntityStairSwitch_rtop,
@@ -149,15 +146,8 @@ public sealed class RtopDispatchTable : IOverlay {
         [0x801AB9D0] = SoTN_rtop.PlaySfxPositional_rtop,
         [0x801ABAC8] = SoTN_rtop.StageNamePopupDissolver_rtop,
         [0x801ABC98] = SoTN_rtop.EntityStageNamePopup_rtop,
-        [0x801AC91C] = SoTN_rtop.EntitySoulStealOrb_rtop,
-        [0x801ACCB0] = SoTN_rtop.EntityEnemyBlood_rtop,
-        [0x801AD160] = SoTN_rtop.EntityRoomForeground_rtop,
         [0x801AD24C] = SoTN_rtop.BottomCornerText_rtop,
         [0x801AD57C] = SoTN_rtop.EntityTombstone_rtop,
-        [0x801AD800] = SoTN_rtop.EntityYorick,
-        [0x801AD928] = SoTN_rtop.func_801AD928,
-        [0x801ADD08] = SoTN_rtop.func_801ADD08,
-        [0x801ADD30] = SoTN_rtop.EntityYorickSkull,
         [0x801AE0A8] = SoTN_rtop.EntitySkeletonPieces_rtop,
         [0x801AE19C] = SoTN_rtop.EntitySkullLord_rtop,
         [0x801AE94C] = SoTN_rtop.EntitySkullLordOutline_rtop,
@@ -172,7 +162,6 @@ public sealed class RtopDispatchTable : IOverlay {
         [0x801AF774] = SoTN_rtop.UnkPolyFunc2_rtop,
         [0x801AF7C8] = SoTN_rtop.UnkPolyFunc0_rtop,
         [0x801AF7F4] = SoTN_rtop.PrimDecreaseBrightness_rtop,
-        [0x801AF858] = SoTN_rtop.EntityClouds_rtop,
         [0x801AFFBC] = SoTN_rtop.EntityClockTower3D_rtop,
     };
 }

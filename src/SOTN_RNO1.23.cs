@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 
 namespace Recompiled {
-	public static class SoTN_rno1 {
+	public static partial class SoTN_rno1 {
 		const uint QuadIndexTable = 0x801817E0u;
 		const uint RecursiveReturnAddress = 0x801B2284u;
 

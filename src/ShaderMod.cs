@@ -6,8 +6,9 @@ using System.IO.Compression;
 using System.Linq;
 using System.Numerics;
 using ImGuiNET;
+using SotnShaders;
+using ZalriVel.ImGui;
 using ZalriVel.Runtime.Config;
-using ZalriVel.Runtime.Hle;
 using ZalriVel.Runtime.Host.Window;
 using ZalriVel.Runtime.Modding;
 

@@ -9,7 +9,7 @@ namespace Recompiled {
     /// Routines that create game objects and test whether an object is near the player. Each one
     /// reads its arguments from A0–A2 and returns its result in V0.
     /// </summary>
-    public static class SoTN_dai {
+    public static partial class SoTN_dai {
         /// <summary>
         /// A0 is the type id and A1 is the new object. The position is copied from the object whose
         /// pointer is stored at 0x8006C3B8.

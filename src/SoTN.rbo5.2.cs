@@ -15,9 +15,6 @@ using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.LegacyIo;
-using ZalriVel.Runtime.LegacyIo.Audio;
-using ZalriVel.Runtime.LegacyIo.Video;
 using ZalriVel.Runtime;
 
 using CTX = ZalriVel.Runtime.Context.CpuContext;

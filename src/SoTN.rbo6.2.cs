@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled
 {
-    public static class SoTN_rbo6
+    public static partial class SoTN_rbo6
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RBO6_PrimToggleVisibility(CpuContext c, IMemory m)

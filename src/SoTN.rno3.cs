@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Context;
 using System.Runtime.CompilerServices;
 
 namespace Recompiled {
-    public static class SoTN_rno3 {
+    public static partial class SoTN_rno3 {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RNO3_SetupPrimsForEntitySpriteParts(CpuContext c, IMemory m) {
 			PSMemory pm = (PSMemory) m;

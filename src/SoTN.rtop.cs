@@ -2,7 +2,6 @@ namespace Recompiled {
 using global::ZalriVel.Runtime.Context;
 using global::ZalriVel.Runtime.Memory;
 using global::ZalriVel.Runtime.Dispatch;
-using static global::ZalriVel.Runtime.Semantics.InstructionSemantics;
 public static partial class SoTN_rtop {
     /// <summary>
     /// Outline afterimage driven by the step at +44. Step 0 sets up, step 1 follows the owner and

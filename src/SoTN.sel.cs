@@ -9,7 +9,7 @@ namespace Recompiled;
 /// Decodes codes from the stream at A0 into halfwords at A1. Returns V0 = 1 when output reaches T6
 /// with state saved, and V0 = 0 after the stream's end marker and padding.
 /// </summary>
-public static class SoTN_sel {
+public static partial class SoTN_sel {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void DecDCTvlc(CpuContext c, IMemory m) {
         var mem = (PSMemory)m;

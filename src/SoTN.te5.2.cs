@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled
 {
-    public static class SoTN_te5
+    public static partial class SoTN_te5
     {
         /// <summary>
         /// State machine for the entity whose address arrives in A0 and is kept in S1 throughout.

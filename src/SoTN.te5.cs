@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled {
-public static class SoTN_te5 {
+public static partial class SoTN_te5 {
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void TE5_ClutLerp(CpuContext c, IMemory m) {
 PSMemory mem = (PSMemory)m;

@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class SoTN_bo3 {
+public static partial class SoTN_bo3 {
     /// <summary>
     /// Splits the four-corner shape at A0 into four pieces, using A1 as the depth, A2 as the list's
     /// next free slot and A3 as scratch space. It returns the next free slot in V0, or 0 once the

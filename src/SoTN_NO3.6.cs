@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class SoTN_no3 {
+public static partial class SoTN_no3 {
     // EntityCavernDoor
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void EntityCavernDoor_no3(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {

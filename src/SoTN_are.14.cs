@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class SoTN_are
+public static partial class SoTN_are
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void BlitChar_are(CpuContext c, IMemory m)

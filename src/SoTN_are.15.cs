@@ -1,6 +1,6 @@
 namespace Recompiled;
 
-public static class SoTN_are
+public static partial class SoTN_are
 {
     /// <summary>
     /// Per-frame update for the relic orb, called with the entity pointer in A0. The halfword at

@@ -8,7 +8,7 @@ namespace Recompiled {
 /// Entity update routines for this stage. Each one takes the entity address in A0, keeps it in S0,
 /// and works only through emulated registers and memory.
 /// </summary>
-public static class SoTN_are {
+public static partial class SoTN_are {
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void EntityBossTorch_are(CpuContext c, IMemory m) {
     var mem = (PSMemory)m;

@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class SoTN_are
+public static partial class SoTN_are
 {
     /*
     UnkRecursivePrimFunc2_are

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Entrypoints;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime;
 namespace Recompiled {

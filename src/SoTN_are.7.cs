@@ -3,8 +3,6 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Dispatch;
-using static Recompiled.GlobalStubs;
-using static Recompiled.Func_helpers;
 
 namespace Recompiled
 {

@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Context;
 
 namespace Recompiled
 {
-	public static class SoTN_bo0 {
+	public static partial class SoTN_bo0 {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_801B088C(CpuContext pc__, IMemory ds__) {
 			var cpu = pc__!;

@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class SoTN_bo0
+public static partial class SoTN_bo0
 {
     /// <summary>
     /// Fills the quad at A0 from the current frame of the object in the global slot. The x values

@@ -3,7 +3,7 @@ using ZalriVel.Runtime.Memory;
 using Recompiled;
 
 namespace Recompiled {
-	public static class SoTN_bo0 {
+	public static partial class SoTN_bo0 {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static void func_801B2690(CpuContext c, IMemory m) {
 			var memory = (PSMemory)m;

@@ -1,8 +1,5 @@
 using ZalriVel.Runtime;
-using ZalriVel.Runtime.Adapters;
-using ZalriVel.Runtime.Analysis.Features;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Decoding;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
 

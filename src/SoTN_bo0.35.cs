@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class SoTN_bo0
+public static partial class SoTN_bo0
 {
     /// <summary>
     /// Clears one 188-byte slot (47 words) at A0. If bit 8388608 of the word at +52 is set, it

@@ -40,7 +40,7 @@ namespace Recompiled
             {
                 c.S0 = c.A0;
                 c.V0 = c.V0 << 16;
-                c.V0 = ((int)(c.V0) >> 16);
+                c.V0 = (uint)(((int)(c.V0) >> 16));
                 c.S1 = _m.ReadU16(c.A1 + 0x2);
                 c.S4 = _m.ReadU16(c.A1 + 0x6);
                 // The count is taken as a signed 16-bit value, so a zero or negative count probes
@@ -74,7 +74,7 @@ namespace Recompiled
                         }
                         c.S1 = c.V0;
                         c.A0 = c.S1 << 16;
-                        c.A0 = ((int)(c.A0) >> 16);
+                        c.A0 = (uint)(((int)(c.A0) >> 16));
                         c.A2 = c.SP + 0x10;
                         c.A3 = 0;
                         // Y offsets are always added, whatever the sign of +0x8. Each pair takes 4
@@ -85,7 +85,7 @@ namespace Recompiled
                         c.A1 = c.S4 + c.A1;
                         c.S4 = c.A1;
                         c.A1 = c.A1 << 16;
-                        c.A1 = ((int)(c.A1) >> 16);
+                        c.A1 = (uint)(((int)(c.A1) >> 16));
                         c.RA = 0x801C0500;
                         // Collision query at (A0, A1) as sign-extended 16-bit coordinates. It
                         // fills the buffer at SP+0x10; A3 is 0.
@@ -149,7 +149,7 @@ namespace Recompiled
                         // The loop index is compared as signed 16 bits against the count kept in
                         // S5.
                         c.V0 = c.V0 << 16;
-                        c.V0 = ((int)(c.V0) >> 16);
+                        c.V0 = (uint)(((int)(c.V0) >> 16));
                         c.V0 = ((int)(c.V0) < (int)(c.S5)) ? (1u) : (0u);
                     } while (c.V0 != 0);
                 }
@@ -298,7 +298,7 @@ namespace Recompiled
                         {
                             c.V0 = 0;
                             c.V0 = c.T1 << 16;
-                            c.V0 = ((int)(c.V0) >> 16);
+                            c.V0 = (uint)(((int)(c.V0) >> 16));
                             if (c.V0 != 0)
                             {
                                 // At X offset 0 the boxes only touch, and both vertical pushes are
@@ -340,7 +340,7 @@ namespace Recompiled
                                             else
                                             {
                                                 c.V0 = c.A3 << 16;
-                                                c.V0 = ((int)(c.V0) >> 16);
+                                                c.V0 = (uint)(((int)(c.V0) >> 16));
                                                 c.V0 = ((int)(c.V0) < 0x8) ? (1u) : (0u);
                                                 if (c.V0 == 0)
                                                 {
@@ -407,7 +407,7 @@ namespace Recompiled
                                                 }
                                             }
                                             c.V0 = c.A3 << 16;
-                                            c.V0 = ((int)(c.V0) >> 16);
+                                            c.V0 = (uint)(((int)(c.V0) >> 16));
                                             c.V0 = ((int)(c.V0) < 0x10) ? (1u) : (0u);
                                             if (c.V0 == 0)
                                             {
@@ -440,7 +440,7 @@ namespace Recompiled
                             }
                             c.V0 = c.T0 << 16;
                         LAB_801BC494:
-                            c.V1 = ((int)(c.V0) >> 16);
+                            c.V1 = (uint)(((int)(c.V0) >> 16));
                             // A Y offset of 0, or one equal to the box height, means the boxes
                             // only touch vertically, so there is no sideways push.
                             if (c.V1 == 0)
@@ -486,7 +486,7 @@ namespace Recompiled
                                             {
                                                 c.S0 = c.A1;
                                                 c.V0 = c.A1 << 16;
-                                                c.V0 = ((int)(c.V0) >> 16);
+                                                c.V0 = (uint)(((int)(c.V0) >> 16));
                                                 // With flag 0x8, a push of 3 or more is cut to 2, so
                                                 // deep overlaps resolve over several calls. Example:
                                                 // a depth of 7 moves 2 this call.
@@ -527,7 +527,7 @@ namespace Recompiled
                                 else
                                 {
                                     c.V0 = c.S0 << 16;
-                                    c.V0 = ((int)(c.V0) >> 16);
+                                    c.V0 = (uint)(((int)(c.V0) >> 16));
                                     c.V0 = ((int)(c.V0) < 0x3) ? (1u) : (0u);
                                     if (c.V0 != 0)
                                     {

@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled
 {
-    public static class SoTN_bo0
+    public static partial class SoTN_bo0
     {
 [MethodImpl(MethodImplOptions.NoInlining)]
         public static void BO0_BlitChar(CpuContext c, IMemory m)

@@ -12,7 +12,7 @@ using ZalriVel.Runtime.Memory;
 /// at depth d writes 4^d finished shapes, so depth 2 consumes 16 list nodes. Each level uses 144
 /// bytes of scratch and hands the rest to the next level, so depth 3 needs 432 bytes from A3.
 /// </summary>
-public static class SoTN_bo0 {
+public static partial class SoTN_bo0 {
     /// <summary>
     ///  Recurses back to this same function.
     ///  Splits a quad primitive into four smaller quads by averaging its corner colors, positions and

@@ -10,7 +10,7 @@ namespace Recompiled;
 /// These routines take arguments in A0..A3 and return results in V0 of the emulated register file.
 /// Stack frames live in emulated memory below SP.
 /// </summary>
-public static class SoTN_bo0
+public static partial class SoTN_bo0
 {
     /// <summary>
     /// Builds a boxed caption from the byte string at A0. If the low byte of S1 is nonzero the box

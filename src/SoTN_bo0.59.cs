@@ -7,7 +7,7 @@ using ZalriVel.Runtime.Context;
 
 namespace Recompiled
 {
-public static class SoTN_bo0
+public static partial class SoTN_bo0
 {
     /// <summary>
     /// Toggles the byte at +0x2B of the primitive in A0. It then walks up to A1 primitives through

@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class SoTN_bo1
+public static partial class SoTN_bo1
 {
     /// <summary>
     /// Splits the 0x34-byte primitive at A0 into four children, and splits those again while the

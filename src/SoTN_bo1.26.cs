@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class SoTN_bo1
+public static partial class SoTN_bo1
 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void BO1_BlitChar(CpuContext c, IMemory m)

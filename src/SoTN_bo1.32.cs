@@ -3,7 +3,7 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 namespace Recompiled {
-    public static class SoTN_bo1 {
+    public static partial class SoTN_bo1 {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void BO1_PrimToggleVisibility(CpuContext c, IMemory m) {
             PSMemory a = (PSMemory) m;

@@ -5,7 +5,7 @@ using ZalriVel.Runtime;
 
 namespace Recompiled;
 
-public static class SoTN_bo2
+public static partial class SoTN_bo2
 {
     /// <summary>
     /// Toggles the byte at A0+0x2B, then walks up to A1 nodes along the link at +0. A1 is signed,

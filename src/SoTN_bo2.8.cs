@@ -6,11 +6,7 @@ using ImGuiNET;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Instructions.Coprocessor;
-using ZalriVel.Runtime.Instructions.PS1;
 using ZalriVel.Runtime.Memory;
-using SoTN_mod.lib.Engine;
-using SoTN_mod.lib.UI;
 
 namespace Recompiled {
     public static partial class SoTN_bo2 {

@@ -1,6 +1,8 @@
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Memory;
+using Context = ZalriVel.Runtime.Context;
+using Dispatch = ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled;
 

@@ -11,7 +11,7 @@ namespace Recompiled
     /// Holds the character blitter. All state is carried in CpuContext registers and emulated
     /// memory; the class has no fields.
     /// </summary>
-    public static class SoTN_bo3
+    public static partial class SoTN_bo3
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void BO3_BlitChar(CpuContext c, IMemory m)

@@ -1,10 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.GenericTypes.Array1D;
-using ZalriVel.Runtime.GenericTypes.Array2D;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Scale;
 using static ZalriVel.Runtime.Dispatch.Dispatcher;
 using S8 = System.SByte;
 using S16 = System.Int16;

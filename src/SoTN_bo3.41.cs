@@ -5,7 +5,7 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled;
-public static class SoTN_bo3 {
+public static partial class SoTN_bo3 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void BO3_BottomCornerText(CpuContext c, IMemory m) {
         PSMemory a = (PSMemory)m;

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled
 {
-    public static class SoTN_bo3
+    public static partial class SoTN_bo3
     {
         /// <summary>
         /// Toggles the +0x2B flag of the prim at A0. Then, for up to A1 prims, sets bit 0x8 of

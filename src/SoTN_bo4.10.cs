@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class SoTN_bo4 {
+public static partial class SoTN_bo4 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void CreateEntityFromCurrentEntity_bo4(CpuContext c, IMemory m) {
         PSMemory a = (PSMemory)m;

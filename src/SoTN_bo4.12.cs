@@ -3,9 +3,7 @@ namespace Recompiled;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Exceptions;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Trampolines;
 using static ZalriVel.Runtime.Interrupts;
 
 public static partial class SoTN_bo4

@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled
 {
-    public static class SoTN_bo4
+    public static partial class SoTN_bo4
     {
         /// <summary>
         /// Draws one character of the string at A0 into the buffer at A2 and returns in V0 the

@@ -1,6 +1,6 @@
 namespace Recompiled
 {
-    public static class SoTN_bo4
+    public static partial class SoTN_bo4
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_801C1408_bo4(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)

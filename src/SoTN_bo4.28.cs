@@ -1,11 +1,7 @@
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Helpers;
 using ZalriVel.Runtime.Memory;
-using static ZalriVel.Runtime.Helpers.Divide;
-using static ZalriVel.Runtime.Helpers.Multiply;
-using static ZalriVel.Runtime.Helpers.Truncate;
 using static Recompiled.SoTN_bo4;
 using static Recompiled.SoTN_main;
 

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Helpers;
 using static ZalriVel.Runtime.Interrupts;
 using ZalriVel.Runtime.Memory;
 

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Interrupts;
 using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled

@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
 
 namespace Recompiled {
-    public static class SoTN_bo4 {
+    public static partial class SoTN_bo4 {
         /// <summary>
         /// Runs one frame of the effect for the entity passed in A0 and kept in S3. The halfword at
         /// entity+44 is the step. Step 0 claims and seeds the slots, then moves to 1. Step 1 moves

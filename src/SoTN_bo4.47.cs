@@ -7,7 +7,7 @@ namespace Recompiled
     /// Holds routines that run against the emulated register file in c and the memory in m;
     /// arguments and results travel in the registers.
     /// </summary>
-    public static class SoTN_bo4
+    public static partial class SoTN_bo4
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void DopEntityHitByLightning_bo4(CpuContext c, IMemory m)

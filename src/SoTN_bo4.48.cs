@@ -1,5 +1,5 @@
 namespace Recompiled {
-    public static class SoTN_bo4 {
+    public static partial class SoTN_bo4 {
         /// <summary>
         /// Ice-hit effect for the entity in A0, driven by the state halfword at +0x2C. State 0 sets
         /// up the shards, state 1 waits for release, and state 2 counts down to removal.

@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class SoTN_bo5
+public static partial class SoTN_bo5
 {
     // BO5_CreateEntityWhenInHorizontalRange
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime;
 using System.Runtime.CompilerServices;
 
-public static class SoTN_bo5 {
+public static partial class SoTN_bo5 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void BO5_UnkRecursivePrimFunc2(CpuContext c, IMemory m) {
         var v = (PSMemory) m;

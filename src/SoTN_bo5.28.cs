@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 using static Recompiled.SoTN_main;
 
 namespace Recompiled {
-    public static class SoTN_bo5 {
+    public static partial class SoTN_bo5 {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void BO5_BottomCornerText(CpuContext c, IMemory m) {
             PSMemory p = (PSMemory)m;

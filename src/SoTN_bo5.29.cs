@@ -1,17 +1,13 @@
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Patch;
-using ZalriVel.Runtime.Traps;
-using ZalriVel.Runtime.Trampoline;
 using System.Runtime.Intrinsics;
 using System.Runtime.Intrinsics.X86;
 using System.Runtime.CompilerServices;
-using static ZalriVel.Runtime.Helpers;
 using System.Collections.Concurrent;
 
 namespace Recompiled {
-  public static class SoTN_bo5 {
+  public static partial class SoTN_bo5 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void BO5_PrimToggleVisibility(CpuContext c, IMemory m) {
       PSMemory memory = (PSMemory)m;

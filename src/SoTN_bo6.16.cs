@@ -1,7 +1,6 @@
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.EnvironmentAPI;
 using ZalriVel.Runtime.Memory;
 using System.Runtime.CompilerServices;
 

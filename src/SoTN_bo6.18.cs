@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled
 {
-  public static class SoTN_bo6
+  public static partial class SoTN_bo6
   {
     // Recompilation of function UnkCollisionFunc4_bo6
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled
 {
-    public static class SoTN_bo6
+    public static partial class SoTN_bo6
     {
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static void EntitySoulStealOrb_bo6(CpuContext c, IMemory m)

@@ -3,7 +3,6 @@ using ZalriVel.Runtime;
 
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Instructions;
 using ZalriVel.Runtime.Memory;
 using System.Runtime.CompilerServices;
 

@@ -3,9 +3,6 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Stubs;
-using ZalriVel.Runtime.RSP;
-using static ZalriVel.Runtime.Helpers.VUHelper;
 
 namespace Recompiled;
 

@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using System.Runtime.CompilerServices;
 namespace Recompiled;
-public static class SoTN_bo6 {
+public static partial class SoTN_bo6 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void BO6_RicEntitySubwpnCrashCross(CpuContext c, IMemory m) {
         PSMemory mem = (PSMemory)m;

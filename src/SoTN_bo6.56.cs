@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled;
 
-public static class SoTN_bo6 {
+public static partial class SoTN_bo6 {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void BO6_RicEntityCrashAxe(CpuContext c, IMemory m) {
             var mem = (PSMemory)m;

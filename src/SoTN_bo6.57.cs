@@ -1,7 +1,6 @@
 namespace Recompiled;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Delegates;
 using ZalriVel.Runtime.Memory;
 
 public static partial class SoTN_bo6 {

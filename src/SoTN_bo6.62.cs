@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
 using System.Runtime.CompilerServices;
 namespace Recompiled;
-public static class SoTN_bo6 {
+public static partial class SoTN_bo6 {
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void BO6_RicEntityAguneaHitEnemy(CpuContext c, IMemory m) {
 PSMemory a = (PSMemory)m;

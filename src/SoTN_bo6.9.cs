@@ -10,7 +10,7 @@ namespace Recompiled
     /// Entity helpers sharing the pointer at 0x8006C3B8 and the 188-byte slot table at 0x800733D8.
     /// Arguments and results go through CpuContext registers.
     /// </summary>
-    public static class SoTN_bo6
+    public static partial class SoTN_bo6
     {
         /// <summary>
         /// Clears one 188-byte entity slot at A0.

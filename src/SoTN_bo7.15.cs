@@ -1,6 +1,6 @@
 namespace Recompiled
 {
-    public static class SoTN_bo7
+    public static partial class SoTN_bo7
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void DestroyEntity_bo7(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)

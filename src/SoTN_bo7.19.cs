@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled
 {
-public static class SoTN_bo7
+public static partial class SoTN_bo7
 {
 /// <summary>
 /// Takes the string pointer in A0, a pointer to a 16-bit pen offset in A1, the target base in A2

@@ -2,13 +2,9 @@ namespace Recompiled {
     using ZalriVel.Runtime;
     using ZalriVel.Runtime.Context;
     using ZalriVel.Runtime.Dispatch;
-    using ZalriVel.Runtime.Helpers;
     using ZalriVel.Runtime.Memory;
     using System.Runtime.CompilerServices;
     using System.Threading.Tasks;
-    using static ZalriVel.Runtime.Compat;
-    using static ZalriVel.Runtime.Intrinsics.Intrinsics;
-    using T = ZalriVel.Runtime.Tasks.Task;
 
     // Internal Types
     using static SoTN_main;

@@ -5,7 +5,7 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 
-public static class SoTN_bo7
+public static partial class SoTN_bo7
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void BO7_UnkRecursivePrimFunc2(CpuContext c, IMemory m)

@@ -1,6 +1,5 @@
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Overlays;
 using static ZalriVel.Runtime.Context.CpuContext;
 
 namespace Recompiled;

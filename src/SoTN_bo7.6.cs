@@ -3,7 +3,6 @@ using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
 using System.Runtime.CompilerServices;
 using Exception = System.Exception;
-using StackOverflowException = ZalriVel.Runtime.Execution.StackOverflowException;
 
 namespace Recompiled;
 using f32 = float;

@@ -1,7 +1,6 @@
 using System;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Overlays;
 using static ZalriVel.Runtime.Context.CpuContext;
 
 namespace Recompiled;

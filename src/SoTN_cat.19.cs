@@ -1,10 +1,7 @@
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Jit;
-using ZalriVel.Runtime.Interrupts;
 using System.Runtime.CompilerServices;
-using static ZalriVel.Runtime.Helpers.Utils;
 
 namespace Recompiled
 {
@@ -12,7 +9,7 @@ namespace Recompiled
     /// Recompiled routines that work only through guest registers in CpuContext and guest memory in
     /// IMemory.
     /// </summary>
-    public static class SoTN_cat
+    public static partial class SoTN_cat
     {
         /// <summary>
         /// Splits a 0x34-byte quad at A0 into four pieces by halving its edges, using a 3x3 grid of

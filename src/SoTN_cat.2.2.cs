@@ -3,7 +3,6 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Entry;
 using ZalriVel.Runtime.Host;
 
 namespace Recompiled;

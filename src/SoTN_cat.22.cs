@@ -9,7 +9,7 @@ namespace Recompiled
     /// Draws one character into a text buffer at base A2, at the byte offset held in the 16-bit
     /// cursor A1 points to, with rows A3 bytes apart.
     /// </summary>
-    public static class SoTN_cat
+    public static partial class SoTN_cat
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void BlitChar_cat(CpuContext c, IMemory m)

@@ -2,7 +2,7 @@ using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Context;
 using System.Runtime.CompilerServices;
 namespace Recompiled;
-public static class SoTN_cat {
+public static partial class SoTN_cat {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void EntityBoneArkLowerNeck(CpuContext c, IMemory m) {
         PSMemory p = (PSMemory)m;

@@ -7,7 +7,7 @@ using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled
 {
-    public static class SoTN_cat
+    public static partial class SoTN_cat
     {
 
         [MethodImpl(MethodImplOptions.NoInlining)]

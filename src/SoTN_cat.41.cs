@@ -1,13 +1,11 @@
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Syscall;
-using ZalriVel.Runtime.Trampoline;
 using static Recompiled. SoTN_main;
 
 namespace Recompiled;
 
-public static class SoTN_cat
+public static partial class SoTN_cat
 {
     /// <summary>
     /// Keeps this entity on the one 188 bytes before it. It copies that entity's 16-bit fields at
@@ -28,7 +26,7 @@ public static class SoTN_cat
             c.A0 = 2149056512u;
             c.A0 = ((uint)(c.A0 + 4728u));
             c.RA = 2149392280u;
-            SoTN_main.InitializeEntity_cat(c, m);
+            InitializeEntity_cat(c, m);
         }
         // Negative offsets reach the preceding 188-byte slot: -186, -182 and -168 are its +2, +6
         // and +20, and -102 is its +86, read signed.
@@ -92,7 +90,7 @@ public static class SoTN_cat
         if (c.V1 != c.V0) {
             c.A0 = c.S0;
             c.RA = 2149392460u;
-            SoTN_main.DestroyEntity_cat(c, m);
+            DestroyEntity_cat(c, m);
         }
         c.RA = a.ReadU32(((uint)(c.SP + 20u)));
         c.S0 = a.ReadU32(((uint)(c.SP + 16u)));
@@ -128,7 +126,7 @@ public static class SoTN_cat
             c.A0 = ((uint)(c.A0 - 10152u));
             c.A1 = ((uint)(c.A0 + 6016u));
             c.RA = 2149392536u;
-            SoTN_main.AllocEntity_cat(c, m);
+            AllocEntity_cat(c, m);
             c.S1 = ((uint)c.V0);
             if (c.S1 == 0u) {
                 c.A0 = 2u;
@@ -143,7 +141,7 @@ public static class SoTN_cat
             }
             c.A0 = c.S0;
             c.RA = 2149392576u;
-            SoTN_main.DestroyEntity_cat(c, m);
+            DestroyEntity_cat(c, m);
             goto L2;
         }
         c.V1 = a.ReadU16(((uint)(c.S0 + 44u)));
@@ -170,7 +168,7 @@ public static class SoTN_cat
             c.A0 = 2149056512u;
             c.A0 = ((uint)(c.A0 + 4740u));
             c.RA = 2149392668u;
-            SoTN_main.InitializeEntity_cat(c, m);
+            InitializeEntity_cat(c, m);
             // 4294967290 truncates to 0xFFFA, which is -6 as a signed 16-bit value.
             c.V0 = 4294967290u;
             a.WriteU16(((uint)(c.S0 + 18u)), ((ushort)c.V0));
@@ -184,7 +182,7 @@ public static class SoTN_cat
         c.A0 = 2149056512u;
         c.A0 = ((uint)(c.A0 + 10096u));
         c.RA = 2149392716u;
-        SoTN_main.UnkCollisionFunc3_cat(c, m);
+        UnkCollisionFunc3_cat(c, m);
         // Only bit 0 of the collision result is tested; step 1 moves to 2 on the first call that
         // returns it.
         c.V0 = c.V0 & 1u;
@@ -206,14 +204,14 @@ public static class SoTN_cat
             goto L2;
         }
         c.RA = 2149392784u;
-        SoTN_main.GetDistanceToPlayerX_cat(c, m);
+        GetDistanceToPlayerX_cat(c, m);
         // Only a GetDistanceToPlayerX_cat result below 64, compared signed, starts the hop.
         c.V0 = ((int)c.V0<64) ? 1u : 0u;
         if (c.V0 == 0u) {
             goto L2;
         }
         c.RA = 2149392804u;
-        SoTN_main.GetSideToPlayer_cat(c, m);
+        GetSideToPlayer_cat(c, m);
         c.A0 = 1743u;
         // Facing at +20 is the inverse of bit 0 of GetSideToPlayer_cat.
         c.V0 = c.V0 & 1u;
@@ -224,10 +222,10 @@ public static class SoTN_cat
         c.V0 = 4032u;
         a.WriteU16(((uint)(c.S0 + 30u)), ((ushort)c.V0));
         c.RA = 2149392840u;
-        SoTN_main.PlaySfxPositional_cat(c, m);
+        PlaySfxPositional_cat(c, m);
         c.A0 = 3u;
         c.RA = 2149392848u;
-        SoTN_main.SetStep_cat(c, m);
+        SetStep_cat(c, m);
         goto L2;
         L1:
         c.V0 = a.ReadU16(((uint)(c.S0 + 46u)));
@@ -290,14 +288,14 @@ public static class SoTN_cat
         c.A0 = ((uint)(c.A0 + 10096u));
         a.WriteU16(((uint)(c.S0 + 86u)), ((ushort)c.V0));
         c.RA = 2149393048u;
-        SoTN_main.UnkCollisionFunc3_cat(c, m);
+        UnkCollisionFunc3_cat(c, m);
         c.V0 = ((uint)(c.V0 & 1u));
         // A set collision bit ends the hop: +86 goes back to 21 and +30 to 0. The step drops from
         // 3 to 2 with +128 at 128, so the next player check waits 128 countdowns.
         if (c.V0 != 0u) {
             c.A0 = 1627u;
             c.RA = 2149393068u;
-            SoTN_main.PlaySfxPositional_cat(c, m);
+            PlaySfxPositional_cat(c, m);
             c.V1 = a.ReadU16(((uint)(c.S0 + 44u)));
             c.V0 = 21u;
             a.WriteU16(((uint)(c.S0 + 86u)), ((ushort)c.V0));
@@ -341,10 +339,10 @@ public static class SoTN_cat
             if (c.V1 != c.V0) {
                 c.A0 = 1832u;
                 c.RA = 2149393192u;
-                SoTN_main.PlaySfxPositional_cat(c, m);
+                PlaySfxPositional_cat(c, m);
                 c.A0 = 2u;
                 c.RA = 2149393200u;
-                SoTN_main.SetStep_cat(c, m);
+                SetStep_cat(c, m);
             }
         }
         // The step is read again rather than reused, so a change from the SetStep_cat call above
@@ -364,7 +362,7 @@ public static class SoTN_cat
             a.WriteU16(((uint)(c.S1 + 60u)), 0);
             c.A0 = 2u;
             c.RA = 2149393248u;
-            SoTN_main.SetStep_cat(c, m);
+            SetStep_cat(c, m);
         }
         c.V1 = a.ReadU16(((uint)(c.S1 + 44u)));
         c.V0 = 1u;
@@ -393,7 +391,7 @@ public static class SoTN_cat
             c.A0 = ((uint)(c.A0 + 4752u));
             c.S0 = 1u;
             c.RA = 2149393332u;
-            SoTN_main.InitializeEntity_cat(c, m);
+            InitializeEntity_cat(c, m);
             // Entities created with 72 fill the next two 188-byte slots. The first gets 0 at +48
             // and this entity's +36 minus 2; the second gets 1 and +36 minus 1.
             c.A0 = 72u;
@@ -405,7 +403,7 @@ public static class SoTN_cat
             a.WriteU16(((uint)(c.S1 + 16u)), ((ushort)c.V0));
             a.WriteU16(((uint)(c.S1 + 20u)), ((ushort)c.V1));
             c.RA = 2149393364u;
-            SoTN_main.CreateEntityFromCurrentEntity_cat(c, m);
+            CreateEntityFromCurrentEntity_cat(c, m);
             c.A0 = 72u;
             c.V0 = a.ReadU16(((uint)(c.S1 + 36u)));
             c.A1 = ((uint)(c.S1 + 376u));
@@ -413,7 +411,7 @@ public static class SoTN_cat
             c.V0 = ((uint)(c.V0 - 2u));
             a.WriteU16(((uint)(c.S1 + 224u)), ((ushort)c.V0));
             c.RA = 2149393392u;
-            SoTN_main.CreateEntityFromCurrentEntity_cat(c, m);
+            CreateEntityFromCurrentEntity_cat(c, m);
             c.V0 = a.ReadU16(((uint)(c.S1 + 36u)));
             a.WriteU16(((uint)(c.S1 + 424u)), ((ushort)c.S0));
             c.V0 = ((uint)(c.V0 - 1u));
@@ -441,9 +439,9 @@ public static class SoTN_cat
         c.A0 = ((uint)(c.A0 + 10124u));
         c.A1 = c.S1;
         c.RA = 2149393484u;
-        SoTN_main.AnimateEntity_cat(c, m);
+        AnimateEntity_cat(c, m);
         c.RA = 2149393492u;
-        SoTN_main.MoveEntity_cat(c, m);
+        MoveEntity_cat(c, m);
         // Facing follows the sign of +8 after moving; zero counts as not positive and clears it.
         c.V0 = a.ReadU32(((uint)(c.S1 + 8u)));
         if ((int)c.V0 <= 0) {
@@ -619,9 +617,9 @@ public static class SoTN_cat
             c.V1 = c.V0;
             c.A0 = 1681u;
             c.RA = 2149394024u;
-            SoTN_main.PlaySfxPositional_cat(c, m);
+            PlaySfxPositional_cat(c, m);
             c.RA = 2149394032u;
-            SoTN_main.Random_cat(c, m);
+            Random_cat(c, m);
             c.V0 = c.V0 & 31u;
             c.V0 = ((uint)(c.V0 + 40u));
             a.WriteU16(((uint)(c.S1 + 128u)), ((ushort)c.V0));
@@ -629,7 +627,7 @@ public static class SoTN_cat
             c.A0 = ((uint)(c.A0 - 22184u));
             c.A1 = ((uint)(c.A0 + 6016u));
             c.RA = 2149394060u;
-            SoTN_main.AllocEntity_cat(c, m);
+            AllocEntity_cat(c, m);
             c.S0 = ((uint)c.V0);
             if (c.S0 == 0u) {
                 c.A0 = 73u;
@@ -659,7 +657,7 @@ public static class SoTN_cat
         c.V0 = 19u;
         a.WriteU16(((uint)(c.S1 + 86u)), ((ushort)c.V0));
         c.RA = 2149394148u;
-        SoTN_main.MoveEntity_cat(c, m);
+        MoveEntity_cat(c, m);
         c.V1 = a.ReadU32(((uint)(c.S1 + 8u)));
         // Each call, +8 and +12 lose a sixteenth, rounded toward zero. Adding 15 before the
         // arithmetic shift rounds negatives up: -100 loses -6 and becomes -94, and 65536 becomes
@@ -695,7 +693,7 @@ public static class SoTN_cat
         // up with 2, given 1 at +48, and this one is destroyed.
         c.A0 = 1u;
         c.RA = 2149394240u;
-        SoTN_main.SetStep_cat(c, m);
+        SetStep_cat(c, m);
         c.V0 = a.ReadU32(((uint)(c.S1 + 52u)));
         c.V0 = c.V0 & 256u;
         if (c.V0 == 0u) {
@@ -703,12 +701,12 @@ public static class SoTN_cat
         }
         c.A0 = 1833u;
         c.RA = 2149394268u;
-        SoTN_main.PlaySfxPositional_cat(c, m);
+        PlaySfxPositional_cat(c, m);
         c.A0 = 2148007936u;
         c.A0 = ((uint)(c.A0 - 10152u));
         c.A1 = ((uint)(c.A0 + 6016u));
         c.RA = 2149394284u;
-        SoTN_main.AllocEntity_cat(c, m);
+        AllocEntity_cat(c, m);
         c.S0 = ((uint)c.V0);
         if (c.S0 == 0u) {
             c.A0 = 2u;
@@ -723,7 +721,7 @@ public static class SoTN_cat
         }
         c.A0 = c.S1;
         c.RA = 2149394324u;
-        SoTN_main.DestroyEntity_cat(c, m);
+        DestroyEntity_cat(c, m);
         goto L10;
         L9:
         c.A1 = ((uint)((short)a.ReadU16(((uint)(c.S1 + 86u)))));

@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class SoTN_cat
+public static partial class SoTN_cat
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void EntityElevator_cat(CpuContext c, IMemory m)

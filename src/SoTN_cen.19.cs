@@ -1,17 +1,12 @@
 namespace Recompiled;
 
-using ZalriVel.Runtime.Text;
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Time;
-using static ZalriVel.Runtime.Context.HookUtils;
-using static ZalriVel.Runtime.Text.MathExtensions;
-using static Recompiled.Framework.SoTN_main;
-using static Recompiled.Translation.SoTN_translate;
 using static Recompiled.Translation.ScriptFunctions_cen;
+using static Recompiled.SoTN_main;
 public static partial class SoTN_cen
 {
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -6,7 +6,7 @@ using ZalriVel.Runtime;
 
 namespace Recompiled
 {
-    public static class SoTN_cen
+    public static partial class SoTN_cen
     {
         /// <summary>
         /// Draws the text at A0 as a boxed line. The low byte of A1 picks the alignment and which

@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class SoTN_cen
+public static partial class SoTN_cen
 {
     /// <summary>
     /// Walks up to A1 prims from A0, following the pointer at offset 0. The first prim's byte 43 is

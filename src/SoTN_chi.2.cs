@@ -1,10 +1,8 @@
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Helpers;
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Exceptions;
 
 namespace Recompiled
 {

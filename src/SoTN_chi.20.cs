@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
 namespace Recompiled;
-public static class SoTN_chi {
+public static partial class SoTN_chi {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void BlitChar_chi(CpuContext c, IMemory m) {
         PSMemory mem = (PSMemory)m;

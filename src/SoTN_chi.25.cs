@@ -11,7 +11,7 @@ namespace Recompiled;
 /// frame on entry and restored on both exits, while T3, T4 and the A and V registers are
 /// overwritten.
 /// </summary>
-public static class SoTN_chi
+public static partial class SoTN_chi
 {
     // UnkRecursivePrimFunc2 splits the quad primitive at $a0 into four, $a1 levels deep.
     // $a0 = source quad primitive

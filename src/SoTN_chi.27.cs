@@ -8,7 +8,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class SoTN_chi
+public static partial class SoTN_chi
 {
     /// <summary>
     /// EntityEnemyBlood_chi: the step at +44 drives it. Step 0 claims 12 particle records and seeds

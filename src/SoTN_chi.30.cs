@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
 
 namespace Recompiled {
-    public static class SoTN_chi {
+    public static partial class SoTN_chi {
         /// <summary>
         /// This is the per-frame handler for a bolt, and +44 selects its step. Step 0 sets up and
         /// then moves in the same frame, step 1 moves, steps 8 and 9 run the fading path, and any

@@ -1,13 +1,9 @@
 using System.Runtime.CompilerServices;
 using System.Buffers.Binary;
-using Generated;
 using ZalriVel.Runtime;
-using ZalriVel.Runtime.Core;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Rsp;
-using ZalriVel.Runtime.KernelEmu;
 
 namespace Recompiled;
 

@@ -1,12 +1,8 @@
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.GameData;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Symbols;
 using ZalriVel.Runtime;
-using ZalriVel.Runtime.OverridePatch;
-using ZalriVel.Runtime.Assets;
 
 namespace Recompiled 
 {

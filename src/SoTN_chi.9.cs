@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Helpers;
 using ZalriVel.Runtime.Memory;
 using static ZalriVel.Runtime.Memory.PSMemory;
 using ZalriVel.Runtime.Context;

@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using ZalriVel.Runtime.Codegen;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;

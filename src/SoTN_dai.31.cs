@@ -1,4 +1,3 @@
-using ZalriVel.Runtime.RSP;
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Memory;

@@ -3,7 +3,6 @@ using global::System.Runtime.CompilerServices;
 using global::ZalriVel.Runtime.Context;
 using global::ZalriVel.Runtime.Memory;
 using global::ZalriVel.Runtime.Dispatch;
-using global::ZalriVel.Runtime.Registry;
 namespace Recompiled {
     public static partial class SoTN_dai {
         /// <summary>

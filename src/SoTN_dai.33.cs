@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled {
-    public static class SoTN_dai {
+    public static partial class SoTN_dai {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void EntityBonePillarSpikeBall(CpuContext c, IMemory m) {
             var mem = (PSMemory)m;

@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled
 {
-    public static class SoTN_dai
+    public static partial class SoTN_dai
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_801C1408_dai(CpuContext c, IMemory m)

@@ -3,7 +3,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class SoTN_dai {
+public static partial class SoTN_dai {
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void StepTowards_dai(CpuContext c, IMemory m)

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 namespace Recompiled;
-public static class SoTN_dai
+public static partial class SoTN_dai
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void SealedDoorIsNearPlayer_dai(CpuContext c, IMemory m)

@@ -1,10 +1,7 @@
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Debugger;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Patching;
-using ZalriVel.Runtime.Rsp.VU;
 using System.Runtime.CompilerServices;
 
 namespace Recompiled

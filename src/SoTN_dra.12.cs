@@ -9,7 +9,7 @@ namespace Recompiled {
   /// shared CpuContext registers and emulated memory, taking arguments in A0/A1 and returning in
   /// V0.
   /// </summary>
-  public static class SoTN_dra {
+  public static partial class SoTN_dra {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void ResetPadsRepeat(CpuContext c, IMemory m) {
       var ps = (PSMemory)m;

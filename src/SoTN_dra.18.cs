@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class SoTN_dra {
+public static partial class SoTN_dra {
     /// <summary>
     /// Queues textured packets for up to 256 object records. It skips empty or off-screen objects
     /// and splits multi-part frames into one 52-byte packet per part.

@@ -1,5 +1,3 @@
-using ZalriVel.Runtime.Targets;
-using ZalriVel.Runtime.Loader;
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;

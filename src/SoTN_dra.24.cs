@@ -1,9 +1,6 @@
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Labels;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Util;
-using ZalriVel.Runtime.SDK;
 using StbImageSharp;
 using System.Numerics;
 using System.Runtime.CompilerServices;

@@ -1,8 +1,5 @@
 #pragma warning disable CS0109
 using static Recompiled.SoTN_main;
-using static Recompiled.SoTN_D_dra;
-using static Recompiled.SoTN_dll;
-using static Recompiled.SoTN_psxSdk;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;

@@ -2,9 +2,7 @@ using System.Runtime.CompilerServices;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using static Recompiled.Support;
 using static Recompiled.SoTN_main;
-using static Recompiled.PS1BiosImports;
 
 #nullable enable
 #pragma warning disable CS0164 // Unreferenced labels

@@ -432,7 +432,7 @@ namespace Recompiled {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void InitFade(CpuContext c, IMemory m) {
             // A false result from the hook returns without running the original body.
-            if (!PreHook.Run<CpuContext, IMemory>(WidescreenPatch.InitFadeWide, c, m)) return;
+            if (!PreHook.Run(WidescreenPatch.InitFadeWide, c, m)) return;
             InitFade_Impl(c, m);
         }
 
@@ -556,7 +556,7 @@ namespace Recompiled {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SetFadeWidth(CpuContext c, IMemory m) {
             // A false result from the hook returns without running the original body.
-            if (!PreHook.Run<CpuContext, IMemory>(WidescreenPatch.SetFadeWidthWide, c, m)) return;
+            if (!PreHook.Run(WidescreenPatch.SetFadeWidthWide, c, m)) return;
             SetFadeWidth_Impl(c, m);
         }
 
@@ -731,7 +731,7 @@ namespace Recompiled {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SetFadeMode(CpuContext c, IMemory m) {
             // A false result from the hook returns without running SetFadeMode_Impl.
-            if (!PreHook.Run<CpuContext, IMemory>(WidescreenPatch.RefreshFade, c, m)) return;
+            if (!PreHook.Run(WidescreenPatch.RefreshFade, c, m)) return;
             SetFadeMode_Impl(c, m);
         }
     }

@@ -4,7 +4,7 @@ using System;
 
 namespace Recompiled;
 
-public static class SoTN_dra {
+public static partial class SoTN_dra {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void CheckCeiling(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
         var a = (PSMemory) (m);

@@ -1,5 +1,4 @@
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Exceptions;
 using ZalriVel.Runtime.Memory;
 using System.Runtime.CompilerServices;
 

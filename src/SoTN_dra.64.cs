@@ -1,13 +1,8 @@
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime;
-using ZalriVel.Runtime.Bus;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Intrinsics;
-using ZalriVel.Runtime.IO;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Mmu;
-using ZalriVel.Runtime.Patching;
 using Recompiled;
 namespace Recompiled
 {

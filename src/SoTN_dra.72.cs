@@ -4,10 +4,7 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
 
-using Twizzle.ImGui_Bundle;
-using Twizzle.ImGui_Bundle.NET;
 
-using ZalriVel.Console;
 
 using System.Numerics;
 using System.ComponentModel.DataAnnotations;

@@ -1,10 +1,6 @@
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Audio;
-using ZalriVel.Runtime.Exports;
-using ZalriVel.Runtime.Imports;
-using ZalriVel.Runtime.Interrupts;
 using ZalriVel.Runtime;
 
 namespace Recompiled
@@ -12,7 +8,7 @@ namespace Recompiled
     /// <summary>
     /// Static game routines that act on the shared CPU register context and emulated memory.
     /// </summary>
-    public static class SoTN_dra
+    public static partial class SoTN_dra
     {
         /// <summary>
         /// This runs once per frame for one entity, passed in A0, advancing the state kept at +44

@@ -49,7 +49,7 @@ public static partial class SoTN_dra
         // three divisors, +0xA the per-segment phase step.
         c.A3 = r.ReadU16(c.S5 + 0x6);
         c.S7 = r.ReadU16(c.S5 + 0x4);
-        c.V0 = 0x8007 << 16;
+        c.V0 = 0x8007u << 16;
         c.V0 = r.ReadU16(c.V0 + 0x33DA);
         r.WriteU16(c.SP + 0x18, (ushort)c.A3);
         c.A3 = r.ReadU16(c.S5 + 0x8);
@@ -63,7 +63,7 @@ public static partial class SoTN_dra
         // Copied every frame before the step logic; the drawing pass uses +2 and +6 as the ring's
         // centre x and y.
         r.WriteU16(c.S4 + 0x2, (ushort)c.V0);
-        c.V0 = 0x8007 << 16;
+        c.V0 = 0x8007u << 16;
         c.V0 = r.ReadU16(c.V0 + 0x33DE);
         c.S6 = c.A2 & 0x40;
         r.WriteU16(c.S4 + 0x6, (ushort)c.V0);
@@ -101,7 +101,7 @@ public static partial class SoTN_dra
                 c.V0 = c.V0 << 2;
                 c.V0 = c.V0 + c.V1;
                 c.V0 = c.V0 << 2;
-                c.V1 = 0x8008 << 16;
+                c.V1 = 0x8008u << 16;
                 c.V1 = c.V1 + 0x6FEC;
                 c.S2 = c.V0 + c.V1;
                 c.S3 = c.S2;
@@ -199,7 +199,7 @@ public static partial class SoTN_dra
                     c.V0 = 0x15F;
                     r.WriteU16(c.S3 + 0xE, (ushort)c.V0);
                     r.WriteU16(c.S2 + 0xE, (ushort)c.V0);
-                    c.V0 = 0x8007 << 16;
+                    c.V0 = 0x8007u << 16;
                     c.V0 = r.ReadU16(c.V0 + 0x33FC);
                     c.V0 = c.V0 + 2;
                     r.WriteU16(c.S3 + 0x26, (ushort)c.V0);
@@ -401,7 +401,7 @@ public static partial class SoTN_dra
             c.V1 = c.V1 << 2;
             c.V1 = c.V1 + c.V0;
             c.V1 = c.V1 << 2;
-            c.V0 = 0x8008 << 16;
+            c.V0 = 0x8008u << 16;
             c.V0 = c.V0 + 0x6FEC;
             c.S2 = c.V1 + c.V0;
             c.S3 = c.S2;
@@ -657,11 +657,11 @@ public static partial class SoTN_dra
                 c.At = uint.MaxValue;
                 if (c.S7 != c.At)
                 {
-                    c.At = 0x8000 << 16;
+                    c.At = 0x8000u << 16;
                 }
                 else
                 {
-                    c.At = 0x8000 << 16;
+                    c.At = 0x8000u << 16;
                     if (c.V0 == c.At)
                     {
                         Bios.Break(c, m);
@@ -705,11 +705,11 @@ public static partial class SoTN_dra
                 c.At = uint.MaxValue;
                 if (c.S6 != c.At)
                 {
-                    c.At = 0x8000 << 16;
+                    c.At = 0x8000u << 16;
                 }
                 else
                 {
-                    c.At = 0x8000 << 16;
+                    c.At = 0x8000u << 16;
                     if (c.V0 == c.At)
                     {
                         Bios.Break(c, m);
@@ -753,11 +753,11 @@ public static partial class SoTN_dra
                 c.At = uint.MaxValue;
                 if (c.S5 != c.At)
                 {
-                    c.At = 0x8000 << 16;
+                    c.At = 0x8000u << 16;
                 }
                 else
                 {
-                    c.At = 0x8000 << 16;
+                    c.At = 0x8000u << 16;
                     if (c.V0 == c.At)
                     {
                         Bios.Break(c, m);
@@ -801,11 +801,11 @@ public static partial class SoTN_dra
                 c.At = uint.MaxValue;
                 if (c.S7 != c.At)
                 {
-                    c.At = 0x8000 << 16;
+                    c.At = 0x8000u << 16;
                 }
                 else
                 {
-                    c.At = 0x8000 << 16;
+                    c.At = 0x8000u << 16;
                     if (c.V0 == c.At)
                     {
                         Bios.Break(c, m);
@@ -853,11 +853,11 @@ public static partial class SoTN_dra
                 c.At = uint.MaxValue;
                 if (c.S6 != c.At)
                 {
-                    c.At = 0x8000 << 16;
+                    c.At = 0x8000u << 16;
                 }
                 else
                 {
-                    c.At = 0x8000 << 16;
+                    c.At = 0x8000u << 16;
                     if (c.V0 == c.At)
                     {
                         Bios.Break(c, m);
@@ -903,11 +903,11 @@ public static partial class SoTN_dra
                 c.At = uint.MaxValue;
                 if (c.S5 != c.At)
                 {
-                    c.At = 0x8000 << 16;
+                    c.At = 0x8000u << 16;
                 }
                 else
                 {
-                    c.At = 0x8000 << 16;
+                    c.At = 0x8000u << 16;
                     if (c.V0 == c.At)
                     {
                         Bios.Break(c, m);

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Process;
 namespace Recompiled
 {
     #nullable disable warnings

@@ -32,7 +32,7 @@ namespace Recompiled {
 L_Active:
             p.WriteU32(c.SP + 16, c.S0);
             c.V1 = p.ReadU16(c.S1 + 44);
-            c.V0 = (c.V1 < 5) ? 1 : 0;
+            c.V0 = (c.V1 < 5) ? 1u : 0u;
             // Steps 5 and above go to the primitive update only; steps 0 to 4 jump through the
             // table at 0x80110000 + 7804.
             if (c.V0 == 0) goto L_UpdatePrim;
@@ -149,13 +149,13 @@ L_80128DB0:
             c.V0 &= 0xFFFF;
             // This unsigned compare keeps X within -64..320 and Y within -32..288. Anything
             // outside those ranges sets step 2.
-            c.V0 = (c.V0 < 385) ? 1 : 0;
+            c.V0 = (c.V0 < 385) ? 1u : 0u;
             if (c.V0 == 0) goto L_LeaveScreen;
             c.V0 = 2;
             c.V0 = p.ReadU16(c.S1 + 6);
             c.V0 += 32;
             c.V0 &= 0xFFFF;
-            c.V0 = (c.V0 < 321) ? 1 : 0;
+            c.V0 = (c.V0 < 321) ? 1u : 0u;
             if (c.V0 != 0) goto L_CheckHit;
 
 L_LeaveScreen:
@@ -186,7 +186,7 @@ L_80128E20:
             c.V0 = (uint)((int)c.V0 >> 16);
             // Counter +124 is compared as a signed halfword. At 16 or more, control falls through
             // into the fade wait below.
-            c.V0 = ((int)c.V0 < 16) ? 1 : 0;
+            c.V0 = ((int)c.V0 < 16) ? 1u : 0u;
             p.WriteU16(c.S1 + 6, (ushort)c.V1);
             if (c.V0 != 0) goto L_UpdatePrim;
 
@@ -202,7 +202,7 @@ L_80128E58:
             // Byte 28668 is the primitive's +16 colour byte. It drops by 4 a frame from 96, so it
             // first goes below 5 after 23 frames, and then the entity is destroyed.
             c.V0 = p.ReadU8(c.At + 28668);
-            c.V0 = (c.V0 < 5) ? 1 : 0;
+            c.V0 = (c.V0 < 5) ? 1u : 0u;
             if (c.V0 == 0) goto L_UpdatePrim;
 
 L_Destroy:
@@ -232,7 +232,7 @@ L_CheckTarget:
             c.A0 = (uint)(short)p.ReadU16(c.V1 + 62);
             // The target's signed halfword at +62 must lie in 1..28672. A value outside that
             // range, or bit 256 set at +52, releases the weapon.
-            c.V0 = ((int)c.A0 < 28673) ? 1 : 0;
+            c.V0 = ((int)c.A0 < 28673) ? 1u : 0u;
             if (c.V0 == 0) goto L_Release;
             if (c.A0 == 0) goto L_Release;
             c.V0 = p.ReadU32(c.V1 + 52);
@@ -345,7 +345,7 @@ L_ClampCost:
             c.V1 = p.ReadU32(c.A0);
             // The compare is signed. When the hearts are below the cost, step 4 is set and the
             // strike's effects are skipped.
-            c.V0 = ((int)c.V1 < (int)c.S0) ? 1 : 0;
+            c.V0 = ((int)c.V1 < (int)c.S0) ? 1u : 0u;
             if (c.V0 != 0) goto L_OutOfHearts;
             c.V0 = c.V1 - c.S0;
             p.WriteU32(c.A0, c.V0);
@@ -387,7 +387,7 @@ L_UpdatePrim:
             c.V1 += 28652;
             c.A2 = (uint)((int)c.V0 + (int)c.V1);
             c.V0 = p.ReadU8(c.A2 + 16);
-            c.V0 = (c.V0 < 4) ? 1 : 0;
+            c.V0 = (c.V0 < 4) ? 1u : 0u;
             if (c.V0 != 0) goto L_FadeGreen;
             c.V0 = p.ReadU8(c.A2 + 16);
             // Adding 252 to a byte subtracts 4 modulo 256. Channels already below 4 are left
@@ -397,7 +397,7 @@ L_UpdatePrim:
 
 L_FadeGreen:
             c.V0 = p.ReadU8(c.A2 + 17);
-            c.V0 = (c.V0 < 4) ? 1 : 0;
+            c.V0 = (c.V0 < 4) ? 1u : 0u;
             if (c.V0 != 0) goto L_FadeBlue;
             c.V0 = p.ReadU8(c.A2 + 17);
             c.V0 += 252;
@@ -405,7 +405,7 @@ L_FadeGreen:
 
 L_FadeBlue:
             c.V0 = p.ReadU8(c.A2 + 18);
-            c.V0 = (c.V0 < 4) ? 1 : 0;
+            c.V0 = (c.V0 < 4) ? 1u : 0u;
             if (c.V0 != 0) goto L_CheckHidden;
             c.V0 = p.ReadU8(c.A2 + 18);
             c.V0 += 252;
@@ -415,7 +415,7 @@ L_CheckHidden:
             c.V0 = p.ReadU8(c.A2 + 18);
             // Once blue drops below 5 (128 reaches 4 after 31 frames), bit 8 is set in the
             // halfword at +50.
-            c.V0 = (c.V0 < 5) ? 1 : 0;
+            c.V0 = (c.V0 < 5) ? 1u : 0u;
             if (c.V0 == 0) goto L_SetCoords;
             c.V0 = p.ReadU16(c.A2 + 50);
             c.V0 |= 8;

@@ -3,7 +3,6 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
 using static Recompiled.SoTN_main;
-using static Recompiled.SoTN_r;
 
 namespace Recompiled {
 public static partial class SoTN_dre {

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Interface;
 using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;

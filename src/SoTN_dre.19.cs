@@ -2,8 +2,7 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using System.Runtime.CompilerServices;
-using static SoTN_main;
-using static Ps1Io;
+using static Recompiled.SoTN_main;
 
 namespace Recompiled;
 

@@ -7,7 +7,7 @@ using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled
 {
-    public static class SoTN_dre
+    public static partial class SoTN_dre
     {
         /// <summary>
         /// Splits the quad primitive at A0 into a 3x3 grid of colours, positions and texture

@@ -3,7 +3,6 @@
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Helpers;
 using ZalriVel.Runtime.Memory;
 
 namespace Recompiled {

@@ -18,12 +18,7 @@ using int64_t = long;
 using global::ZalriVel.Runtime;
 using global::ZalriVel.Runtime.Context;
 using global::ZalriVel.Runtime.Dispatch;
-using global::ZalriVel.Runtime.Fmt;
-using global::ZalriVel.Runtime.Logging;
 using global::ZalriVel.Runtime.Memory;
-using global::ZalriVel.Runtime.Rsp;
-using global::ZalriVel.Runtime.Support.Common;
-using global::ZalriVel.Runtime.Vendor;
 namespace Recompiled
 {
     public static partial class SoTN_dre

@@ -3,10 +3,8 @@ using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
 using System.Runtime.CompilerServices;
 using System.Numerics;
-using static Recompiled.SoTN_game;
 using static Recompiled.SoTN_main;
 using static Recompiled.SoTN_dre;
-using static Recompiled.SoTN_psp;
 
 namespace Recompiled {
     public static partial class SoTN_dre {

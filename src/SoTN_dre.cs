@@ -4,9 +4,7 @@ using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Context;
 using Recompiled;
-using static Recompiled.SoTN_game;
 using static Recompiled.SoTN_main;
-using static Recompiled.SoTN_entity;
 
 namespace Recompiled;
 

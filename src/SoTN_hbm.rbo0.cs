@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 
 	namespace Recompiled {
-		public static class SoTN_rbo0 {
+		public static partial class SoTN_rbo0 {
 
 		/// <summary>
 		/// Splits the four-corner prim at A0 into four children and repeats A1 levels deep. A2 is

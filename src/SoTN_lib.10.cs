@@ -8,7 +8,7 @@ using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 
-public static class SoTN_lib {
+public static partial class SoTN_lib {
     /// <summary>
     /// Renders a text string into a 4-bit glyph buffer at A0, one 16-row band per line, and uploads
     /// each band with LoadTPage. A1 is the string, A2 and A3 are passed through to the upload, and

@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime;
 
 namespace Recompiled {
-    public static class SoTN_lib {
+    public static partial class SoTN_lib {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_us_801B245C(CpuContext c, IMemory m) {
             PSMemory mem = (PSMemory)m;

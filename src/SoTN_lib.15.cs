@@ -7,7 +7,6 @@ using Context = ZalriVel.Runtime.Context;
 using Interrupts = ZalriVel.Runtime.Interrupts;
 using IMemory = ZalriVel.Runtime.Memory.IMemory;
 using PSMemory = ZalriVel.Runtime.Memory.PSMemory;
-using SoftwareTlb = ZalriVel.Runtime.Memory.SoftwareTlb;
 
     public static partial class SoTN_lib
     {

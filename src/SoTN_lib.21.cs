@@ -1,15 +1,11 @@
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Dma;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Ps1;
-using ZalriVel.Runtime.Rt64;
-using static ZalriVel.Runtime.Ps1.Ps1Api;
 
 namespace Recompiled;
 
-public static class SoTN_lib {
+public static partial class SoTN_lib {
 
     /// <summary>
     /// Walks 14 entries starting at twice the halfword at A1+0x82 and calls func_us_801B1064 for

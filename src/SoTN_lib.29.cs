@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Context;
 using System.Runtime.CompilerServices;
 
 namespace Recompiled{
-    public static class SoTN_lib{
+    public static partial class SoTN_lib{
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void EntityCandleTable(CpuContext c, IMemory m)
         {

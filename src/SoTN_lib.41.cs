@@ -12,7 +12,7 @@ namespace Recompiled;
 /// stored at 0x80070000-15432, and probes the stage at each point. Returns 2 on the first solid
 /// probe, 0 otherwise.
 /// </summary>
-public static class SoTN_lib {
+public static partial class SoTN_lib {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void UnkCollisionFunc_lib(CpuContext c, IMemory m) {
         var ps = (PSMemory)m;

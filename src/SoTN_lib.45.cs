@@ -3,7 +3,7 @@ using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Context;
 namespace Recompiled
 {
-    public static class SoTN_lib {
+    public static partial class SoTN_lib {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void UnkRecursivePrimFunc2_lib(CpuContext c, IMemory m) {
             PSMemory mem = (PSMemory)m;

@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Memory;
 using System.Runtime.CompilerServices;
 namespace Recompiled
 {
-    public static class SoTN_lib
+    public static partial class SoTN_lib
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void EntityExplosion_lib(CpuContext c, IMemory m) {

@@ -1,10 +1,8 @@
 using System.Buffers.Binary;
 using System.Runtime.CompilerServices;
-using ZalriVel.Audio;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.SDL;
 using ZalriVel.Runtime.Dispatch;
 namespace Recompiled{
 public static partial class SoTN_lib{

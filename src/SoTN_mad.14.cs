@@ -3,7 +3,7 @@ using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Context;
 using System.Runtime.CompilerServices;
 namespace Recompiled;
-public static class SoTN_mad
+public static partial class SoTN_mad
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void UnkRecursivePrimFunc1_mad(CpuContext c, IMemory m)

@@ -5,11 +5,7 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
 using static Recompiled.SoTN_main;
-using static ZalriVel.Runtime.Console;
-using static ZalriVel.Runtime.Helper;
 using static ZalriVel.Runtime.Interrupts;
-using static ZalriVel.Runtime.Memory.Access;
-using static ZalriVel.Runtime.Memory.Cache;
 
 namespace Recompiled
 {

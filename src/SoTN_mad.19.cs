@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class SoTN_mad
+public static partial class SoTN_mad
 {
     /// <summary>
     /// Builds a caption from the encoded text at A0. It decodes the text into 64 stack bytes read

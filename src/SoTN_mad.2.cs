@@ -1,13 +1,10 @@
 namespace Recompiled;
-using ZalriVel.Runtime.Compatibility;
-using ValueType = ZalriVel.Runtime.Types.ValueType;
 using ZalriVel.Runtime;
 using System;
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Types;
 #pragma warning disable CA1861
 
 public static partial class SoTN_mad {

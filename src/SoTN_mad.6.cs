@@ -5,9 +5,6 @@ using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 
-using static ZalriVel.Runtime.Context.Reg;
-using static ZalriVel.Runtime.Context.Helpers;
-using static ZalriVel.Runtime.Dispatcher;
 
 public static partial class SoTN_mad
 {

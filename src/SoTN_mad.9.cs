@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled;
 
-public static class SoTN_mad
+public static partial class SoTN_mad
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void EntityPrizeDrop_mad(CpuContext c, IMemory m)

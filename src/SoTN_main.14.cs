@@ -1,6 +1,7 @@
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Memory;
+using Context = ZalriVel.Runtime.Context;
 namespace Recompiled;
 
 public static partial class SoTN_main

@@ -3,7 +3,6 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
-using LibGpu = ZalriVel.Runtime.Sdk.LibGpu;
 
 namespace Recompiled
 {

@@ -1,9 +1,6 @@
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.IO;
-using ZalriVel.Runtime.Bridge;
-using ZalriVel.Runtime.Thunks;
 using ZalriVel.Runtime;
 
 namespace Recompiled

@@ -9,7 +9,7 @@ namespace Recompiled;
 /// space, and 0x2FFFFFFF marks a dead slot. The word at seg2+0x3560 holds the last index, and these
 /// routines keep the tail there.
 /// </summary>
-public static class SoTN_main
+public static partial class SoTN_main
 {
     /// <summary>
     /// First-fit allocation of A0 bytes. On success V0 is the chosen entry's word, read after

@@ -1,10 +1,8 @@
 namespace Recompiled;
 
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Instrumentation;
 using ZalriVel.Runtime.Memory;
 using System.Runtime;
-using static ZalriVel.Runtime.ContextHelper;
 using static ZalriVel.Runtime.Interrupts;
 using static Recompiled.SoTN_main;
 using System.Runtime.CompilerServices;

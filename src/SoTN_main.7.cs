@@ -8,7 +8,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled;
 
-public static class SoTN_main
+public static partial class SoTN_main
 {
     /// <summary>
     /// This entry point allocates no stack frame, yet its end restores S0 from SP+24 and RA from

@@ -1,9 +1,7 @@
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime;
-using ZalriVel.Runtime.Diagnostics;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Conv;
 using System.Runtime.CompilerServices;
 using Unsafe = System.Runtime.CompilerServices.Unsafe;
 

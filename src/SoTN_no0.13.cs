@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class SoTN_no0
+public static partial class SoTN_no0
 {
     /// <summary>
     /// Moves A1 toward A2 by at most A0 and returns the 16-bit result in V0. Bit 2048 of the

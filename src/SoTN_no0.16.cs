@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled;
 
-public static class SoTN_no0
+public static partial class SoTN_no0
 {
     /// <summary>
     /// Reads one character at A0 and blits a 16-row by 6-byte glyph to A2 plus the 16-bit cursor at

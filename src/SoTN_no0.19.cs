@@ -2,11 +2,8 @@ namespace Recompiled;
 
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Control;
-using ZalriVel.Runtime.DynamicCode;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Tlb;
 
 public static partial class SoTN_no0 {
     /// <summary>

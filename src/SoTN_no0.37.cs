@@ -8,7 +8,7 @@ namespace Recompiled {
     /// The func_ methods pop a 104-byte frame they never push, so they must only run with SP at a
     /// frame laid out by the routine's entry code and S2 holding the entity base.
     /// </summary>
-    public static class SoTN_no0 {
+    public static partial class SoTN_no0 {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_801D6E64(CpuContext c, IMemory m) {
             PSMemory a = (PSMemory)m;

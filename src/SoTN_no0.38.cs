@@ -3,14 +3,6 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
-using static Constants;
-using static Recompiled.SoTN_globalFunctions;
-using static Recompiled.SoTN_globals;
-using static Recompiled.SoTN_loc_0;
-using static Recompiled.SoTN_loc_80180C98;
-using static Recompiled.SoTN_loc_8018A4B8;
-using static Recompiled.SoTN_loc_B9EB4;
-using static Recompiled.SoTN_loc_E002C;
 using static Recompiled.SoTN_main;
 
 namespace Recompiled {

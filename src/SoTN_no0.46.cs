@@ -2,7 +2,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using static ZalriVel.Runtime.Context.CpuUtils; // Sign extensions are provided by this
 #pragma warning disable CS0649, CS0651, CS0626    // Field is never assigned to, empty extern methods
 
 namespace Recompiled

@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using System.Runtime.CompilerServices;
 
-public static class SoTN_no0
+public static partial class SoTN_no0
 {
     /// <summary>
     /// A0 is a table of 5-byte frames: a duration byte, then two little-endian halfwords. In A1,

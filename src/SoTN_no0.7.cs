@@ -1,18 +1,10 @@
 namespace Recompiled;
-using static SoTN_map;
-using static SoTN_main;
-using static SoTN_entities;
-using static SoTN_race;
-using static SoTN_progression;
-using static SoTN_quicksave;
-using static SoTN_combat;
-using static SoTN_socket;
+using static Recompiled.SoTN_main;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime;
 using System.Runtime.CompilerServices;
-using static Symbols.SoTN;
 public static partial class SoTN_no0 {
 
 /// <summary>

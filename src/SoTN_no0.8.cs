@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled;
 
-public static class SoTN_no0
+public static partial class SoTN_no0
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void CreateEntityWhenInHorizontalRange_no0_Impl(CpuContext c, IMemory m){

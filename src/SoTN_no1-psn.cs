@@ -1,4 +1,3 @@
-using static ZalriVel.Runtime.Native.ExternFuncs;
 using __Context = ZalriVel.Runtime.Context.CpuContext;
 using __Memory = ZalriVel.Runtime.Memory.PSMemory;
 using __IMemory = ZalriVel.Runtime.Memory.IMemory;

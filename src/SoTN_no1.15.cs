@@ -6,13 +6,6 @@ using static Recompiled.SoTN_main;
 using static Recompiled.SoTN_no1;
 using static Recompiled.SoTN_no2;
 using static Recompiled.SoTN_no3;
-using static Recompiled.SoTN_no5;
-using static Recompiled.SoTN_no7;
-using static Recompiled.SoTN_no8;
-using static Recompiled.SoTN_no14;
-using static Recompiled.SotN_PSX_BIOS;
-using static Recompiled.SotN_OpenSoTN_piemu_dll;
-using static Recompiled.SotN_OpenSoTN_bigasm_dll;
 
 namespace Recompiled;
 

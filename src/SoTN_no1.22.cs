@@ -1,6 +1,5 @@
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Interrupts;
 using ZalriVel.Runtime.Memory;
 using System.Runtime.CompilerServices;
 

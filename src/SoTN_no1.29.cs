@@ -1,10 +1,7 @@
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.IO;
 using ZalriVel.Runtime;
-using ZalriVel.Runtime.JIT;
-using ZalriVel.Runtime.Executor;
 namespace Recompiled;
 #pragma warning disable CS0162,CS0164
 public static partial class SoTN_no1 {

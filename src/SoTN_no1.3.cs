@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class SoTN_no1
+public static partial class SoTN_no1
 {
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void NO1_EntityLockCamera(CpuContext c, IMemory m)

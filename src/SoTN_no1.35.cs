@@ -1,13 +1,10 @@
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Recompiler;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Simd;
-using ZalriVel.Runtime.Interpreter;
 namespace Recompiled;
 
-public static class SoTN_no1 {
+public static partial class SoTN_no1 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void BlitChar_no1(CpuContext c, IMemory m) {
         var ram = (PSMemory)m;

@@ -3,9 +3,6 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.ROM;
-using ZalriVel.Runtime.Switch;
-using ZalriVel.Runtime.Trap;
 
 namespace Recompiled {
     public static partial class SoTN_no1 {

@@ -1,11 +1,8 @@
 using System.Runtime.CompilerServices;
-using ZalriVel.Runtime.Cop0;
-using ZalriVel.Runtime.Cop1;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime;
-using static ZalriVel.Runtime.Helpers.MipsHelpers;
 
 namespace Recompiled;
 

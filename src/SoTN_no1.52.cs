@@ -2,11 +2,7 @@ using System.Runtime.CompilerServices;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Annotations;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Video;
-using ZalriVel.Runtime.Input;
-using ZalriVel.Runtime.Audio;
 
 namespace Recompiled
 {

@@ -1,7 +1,6 @@
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using static ZalriVel.Runtime.Helpers.MipsHelpers;
 
 namespace Recompiled
 {

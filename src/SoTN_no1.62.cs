@@ -1,5 +1,4 @@
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Heap;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime;

@@ -7,7 +7,7 @@ namespace Recompiled {
     /// Advances a wave over one chain of drawn strips, clips and fades them against two edges, then
     /// copies a colour and restores saved registers.
     /// </summary>
-    public static class SoTN_no1 {
+    public static partial class SoTN_no1 {
         /// <summary>
         /// On entry S0 points at a link word to the first strip, and S3 and S4 hold the right and
         /// left clip edges. S5 points at the colour source, and SP still holds the 0x58-byte frame

@@ -523,7 +523,7 @@ public static partial class SoTN_no2 {
         Recompiled.SoTN_no2.InitRoomEntities_no2_Impl(c, m);
         // The widescreen hook runs after both cursors and direction bytes are set, so it sees the
         // finished state.
-        global::WidescreenPatch.PostInitRoomEntities(c, m);
+        WidescreenPatch.PostInitRoomEntities(c, m);
     }
     
     /// <summary>
@@ -657,7 +657,7 @@ public static partial class SoTN_no2 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void UpdateRoomPosition_no2(CpuContext c, IMemory m) {
         // When PreHook.Run returns false, the stock scroll handling is skipped for this call.
-        if (!PreHook.Run((Func<CpuContext, IMemory, bool>) global::WidescreenPatch.UpdateRoomPositionWide, c, m)) {
+        if (!PreHook.Run((Func<CpuContext, IMemory, bool>) WidescreenPatch.UpdateRoomPositionWide, c, m)) {
             return;
         }
         Recompiled.SoTN_no2.UpdateRoomPosition_no2_Impl(c, m);

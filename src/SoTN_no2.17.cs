@@ -10,7 +10,7 @@ namespace Recompiled
     /// Stage entity helpers. Each method takes register state in c and memory in m; results, where
     /// any, come back in V0.
     /// </summary>
-    public static class SoTN_no2
+    public static partial class SoTN_no2
     {
         /// <summary>
         /// Runs a callback if flag 0x800000 of +0x34 is set, then zeroes the whole 0xbc-byte slot

@@ -3,7 +3,6 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Intrinsics;
 
 namespace Recompiled
 {

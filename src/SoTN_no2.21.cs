@@ -1,18 +1,7 @@
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Macros.Device;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Values;
-using static ZalriVel.Runtime.Macros.Device.Cp0;
-using static ZalriVel.Runtime.Macros.Device.Cp1;
-using static ZalriVel.Runtime.Macros.Device.Cp2;
-using static ZalriVel.Runtime.Macros.Device.Dma;
-using static ZalriVel.Runtime.Macros.Device.Vu;
-using static ZalriVel.Runtime.Macros.Function;
-using static ZalriVel.Runtime.Macros.Generic;
-using static ZalriVel.Runtime.Macros.Helpers;
-using static ZalriVel.Runtime.Macros.Instruction;
 
 namespace Recompiled;
 public static partial class SoTN_no2

@@ -10,7 +10,7 @@ namespace Recompiled
     /// Each routine saves RA at SP+16 in a 24-byte frame and restores it on exit, so a nested
     /// dispatch cannot lose the return address.
     /// </summary>
-    public static class SoTN_no2
+    public static partial class SoTN_no2
     {
         /// <summary>
         /// Plays sound A0 with a stereo pan taken from the player's x and a volume that drops with

@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled;
 
-public static class SoTN_no2
+public static partial class SoTN_no2
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void OwlKnightDeathAnim_no2(CpuContext c, IMemory m)

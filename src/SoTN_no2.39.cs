@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled
 {
-  public static class SoTN_no2
+  public static partial class SoTN_no2
   {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void BottomCornerText_no2(CpuContext c, IMemory m)

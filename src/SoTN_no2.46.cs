@@ -1,6 +1,5 @@
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.ABI;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime;
 using System.Text.Json;

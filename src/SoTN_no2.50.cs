@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled
 {
-    public static class SoTN_no2
+    public static partial class SoTN_no2
     {
         // 0x801CCE98
         [MethodImpl(MethodImplOptions.NoInlining)]

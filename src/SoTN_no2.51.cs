@@ -10,7 +10,7 @@ namespace Recompiled
   /// Routines take arguments in A0..A2 and return in V0. List entries link through the 32-bit
   /// pointer at +0, and byte +43 holds their flags.
   /// </summary>
-  public static class SoTN_no2
+  public static partial class SoTN_no2
   {
     /// <summary>
     /// Lays out quad A0 from its linked entry at +0: an optional motion step, a byte fill, then

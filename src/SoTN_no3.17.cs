@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled;
 
-public static class SoTN_no3
+public static partial class SoTN_no3
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void EntityDeathStolenItem(CpuContext c, IMemory m)

@@ -3,7 +3,7 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 
 namespace Recompiled {
-    public static class SoTN_no3 {
+    public static partial class SoTN_no3 {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void CreateEntityFromCurrentEntity_no3(CpuContext c, IMemory m)  {
             PSMemory ps = (PSMemory)m;

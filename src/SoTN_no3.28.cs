@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled
 {
-    public static class SoTN_no3
+    public static partial class SoTN_no3
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void EntityExplosion_no3(CpuContext c, IMemory m) {

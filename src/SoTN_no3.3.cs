@@ -1,6 +1,6 @@
 namespace Recompiled;
 
-public static class SoTN_no3 {
+public static partial class SoTN_no3 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void EntityCastleDoor_no3(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
         var mem = (ZalriVel.Runtime.Memory.PSMemory)m;

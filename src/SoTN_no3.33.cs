@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled
 {
-	public static class SoTN_no3 {
+	public static partial class SoTN_no3 {
 		/// <summary>
 		/// Moves the current entity, then probes collision 3 units ahead in the direction given by
 		/// the low two bits of A0 and may turn its speed onto the other axis. Returns in V0 the new

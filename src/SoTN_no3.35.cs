@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled
 {
-    public static class SoTN_no3
+    public static partial class SoTN_no3
     {
         /// <summary>
         /// Splits the 52-byte shape at a0 into four quarter shapes and writes them into a chain of

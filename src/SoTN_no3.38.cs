@@ -1,7 +1,5 @@
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.DCache;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.ICache;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime;
 using System.Runtime.CompilerServices;

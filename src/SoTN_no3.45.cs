@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled;
 
-public static class SoTN_no3 {
+public static partial class SoTN_no3 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void EntityWarg(CpuContext c, IMemory m) {
         PSMemory mem = (PSMemory) m;

@@ -1,11 +1,10 @@
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Registers;
 using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled {
-    public static class SoTN_no3 {
+    public static partial class SoTN_no3 {
         /// <summary>
         /// Function: EntityHighWaterSplash
         /// Stack frame: 24 bytes

@@ -9,7 +9,7 @@ namespace Recompiled {
     /// Routines on nodes chained through the pointer at +0. The finders treat a zero byte at +0x2B
     /// as available.
     /// </summary>
-    public static class SoTN_no3 {
+    public static partial class SoTN_no3 {
         /// <summary>
         /// Projects this node's quad through the GTE, using rotation, translation and optional
         /// scale from the next node, and stores the four screen positions. S0-S2 and RA are saved

@@ -4,13 +4,12 @@ using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Logging;
 
 #pragma warning disable CS0164, CS0219, CS1718
 
 namespace Recompiled;
 
-public static class SoTN_no4
+public static partial class SoTN_no4
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     // AllocEntity

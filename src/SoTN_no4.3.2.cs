@@ -1,6 +1,5 @@
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using static ZalriVel.Runtime.Annotations;
 using System.Runtime.CompilerServices;
 namespace Recompiled;
 

@@ -1,7 +1,6 @@
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Boot;
 
 
 namespace Recompiled {

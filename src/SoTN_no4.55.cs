@@ -8,7 +8,7 @@ namespace Recompiled
     /// use. Four 12-byte vertex blocks start at +4, each with three colour bytes first, XY at +4
     /// into the block and a 16-bit pair at +8.
     /// </summary>
-    public static class SoTN_no4
+    public static partial class SoTN_no4
     {
         /// <summary>
         /// Builds a transform from the parameters in the node at word 0 and projects a quad of that

@@ -1,6 +1,5 @@
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Glue;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime;
 using System.Runtime.CompilerServices;

@@ -1,13 +1,12 @@
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Value;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled;
 
-public static class SoTN_np3 {
+public static partial class SoTN_np3 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void CheckFieldCollision_np3(CpuContext c, IMemory m) {
         PSMemory mem = (PSMemory)(m);

@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled
 {
-    public static class SoTN_np3
+    public static partial class SoTN_np3
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void BlitChar_np3(CpuContext c, IMemory m)

@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Dispatch;
 using System.Runtime.CompilerServices;
 
 namespace Recompiled {
-    public static class SoTN_np3 {
+    public static partial class SoTN_np3 {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void EntityHeartDrop_np3(CpuContext c, IMemory m) {
 	PSMemory z = (PSMemory)m;

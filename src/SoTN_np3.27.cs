@@ -9,7 +9,7 @@ using ZalriVel.Runtime.Memory;
 /// <summary>
 /// Native replacements for SoTN functions.
 /// </summary>
-public static class 
+public static partial class 
 SoTN_np3
 {
     /// <summary>

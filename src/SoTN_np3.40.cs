@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled {
-public static class SoTN_np3 {
+public static partial class SoTN_np3 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void EntityBloodDrips_np3(CpuContext c, IMemory m) {
         var ram = (PSMemory)m;

@@ -6,7 +6,7 @@ using static Recompiled.SoTN_main;
 
 namespace Recompiled;
 
-public static class SoTN_np3 {
+public static partial class SoTN_np3 {
     /// <summary>
     /// Follows the entity record 188 bytes below this one. It copies that record's +2, +6 and +20
     /// halfwords, picks a 4-byte table row by its +86, and destroys itself once its +38 is no

@@ -2,10 +2,8 @@ namespace Recompiled;
 
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime;
-using ZalriVel.Runtime.Abi;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Extern;
 using ZalriVel.Runtime.Memory;
 
 public static partial class SoTN_nz0 {

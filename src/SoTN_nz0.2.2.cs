@@ -2,7 +2,6 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
-using static ZalriVel.Runtime.RuntimeValues;
 
 namespace Recompiled {
     public static partial class SoTN_nz0 {    

@@ -5,7 +5,7 @@ namespace Recompiled
     /// saves the callee-saved registers it uses on the emulated stack, and restores them before
     /// returning.
     /// </summary>
-    public static class SoTN_nz0
+    public static partial class SoTN_nz0
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void

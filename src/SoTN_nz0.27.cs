@@ -4,13 +4,9 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
-using static Recompiled.Globals;
 using Recompiled;
-using static Recompiled.Externs;
 using static Recompiled.SoTN_main;
 using static Recompiled.SoTN_nz0;
-using static Recompiled.SoTN_s0;
-using static Recompiled.SoTN_s1;
 using Recompiled.Translation;
 
 namespace Recompiled {

@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class SoTN_nz0 {
+public static partial class SoTN_nz0 {
     /// <summary>
     /// Builds a row-major 3×3 grid of vertices and texture coordinates from one quad and handles
     /// its four sub-quads. Each nesting level uses 144 bytes of the work buffer: 52 for the

@@ -11,7 +11,7 @@ using ZalriVel.Runtime;
 
 namespace Recompiled
 {
-    public static class SoTN_nz0
+    public static partial class SoTN_nz0
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void UnkRecursivePrimFunc2_nz0(CpuContext c, IMemory m) { var memory = (PSMemory)m;

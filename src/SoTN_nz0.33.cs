@@ -2,7 +2,6 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Syscall;
 using System.Runtime.CompilerServices;
 
 namespace Recompiled;
@@ -12,7 +11,7 @@ namespace Recompiled;
 /// effect, and a homing orb entity. Each method keeps its register state in CpuContext and its
 /// stack frame in emulated memory.
 /// </summary>
-public static class SoTN_nz0
+public static partial class SoTN_nz0
 {
     /// <summary>
     /// Blends two 16-entry palettes over A3 steps. A1 and A2 are palette indices, each scaled by 32

@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using static ZalriVel.Runtime.Ops;
 
 namespace Recompiled;
 

@@ -7,9 +7,6 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Overlay;
-using ZalriVel.Runtime.Save;
-using ZalriVel.Runtime.TLB;
 
 using static ZalriVel.Runtime.Interrupts;
 using static Recompiled.SoTN_nz0;

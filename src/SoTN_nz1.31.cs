@@ -5,7 +5,7 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 namespace Recompiled {
-    public static class SoTN_nz1 {
+    public static partial class SoTN_nz1 {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void UnkRecursivePrimFunc2_nz1(CpuContext c, IMemory m)
         {

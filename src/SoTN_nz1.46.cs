@@ -8,7 +8,7 @@ namespace Recompiled;
 /// Arguments arrive in A0 and A1 and results return in V0. Entries are linked through the word at
 /// offset 0, and a 0 link ends a list.
 /// </summary>
-public static class SoTN_nz1
+public static partial class SoTN_nz1
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void UnkPrimHelper_nz1(CpuContext c, IMemory m)

@@ -1,6 +1,5 @@
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Loader;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Memory;
 using System.Runtime.CompilerServices;

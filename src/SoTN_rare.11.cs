@@ -1,6 +1,5 @@
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Function;
 using ZalriVel.Runtime.Memory;
 using System.Runtime;
 
@@ -9,7 +8,7 @@ namespace Recompiled;
 /// <summary>
 /// "The current entity" is the one whose pointer is held in the word at 2147942400 - 15432.
 /// </summary>
-public static class SoTN_rare {
+public static partial class SoTN_rare {
     /// <summary>
     /// Scans 188-byte slots from A0 up to, but not including, A1. Returns 0 when no slot is free or
     /// when A0 is not below A1 in an unsigned compare.

@@ -1,13 +1,6 @@
 using System.Runtime.CompilerServices;
-using ZalriVel.Generated;
-using ZalriVel.Runtime.Api;
-using ZalriVel.Runtime.Api.Types;
-using ZalriVel.Runtime.Cop0;
-using ZalriVel.Runtime.Cop1;
-using ZalriVel.Runtime.Cop2;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Loader;
 using ZalriVel.Runtime.Memory;
 
 namespace Recompiled

@@ -468,7 +468,7 @@ namespace Recompiled {
             }
             // Once the incremented counter at +82, read as signed, reaches 37, the object is
             // passed to the same routine that MakeEntityFromId_rare runs on its target first.
-            c.V0 = ((int)(unchecked((ushort)(mem.ReadU16(c.S0 + 82u)))) << 16) >> 16;
+            c.V0 = (uint)(((int)(unchecked((ushort)(mem.ReadU16(c.S0 + 82u)))) << 16) >> 16);
             c.V0 = (uint)((int)c.V0 < 37 ? 1 : 0);
             if (c.V0 != 0u) {
                 goto L1;

@@ -1,21 +1,10 @@
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Mips;
-using ZalriVel.Runtime.Hooks;
-using ZalriVel.Runtime.Mmio;
-using ZalriVel.Runtime.Loader;
-using ZalriVel.Runtime.ABIBridge;
-using ZalriVel.Runtime.Timing;
 using ZalriVel.Runtime.Dispatch;
 using System.Runtime.CompilerServices;
 using System.Net.Http;
 using System.Numerics;
-using Bindings;
-using Twizzle.ImGui_Bundle.AppWindow;
-using static Bindings.im_gui;
-using static Bindings.RecompIMGUI;
-using static RecompPort.Helpers;
 
 namespace Recompiled
 {

@@ -1,5 +1,4 @@
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Cpu;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
 using System.Runtime;
@@ -9,7 +8,7 @@ using System.Runtime.Intrinsics.X86;
 
 namespace Recompiled
 {
-    public static class SoTN_rare
+    public static partial class SoTN_rare
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void CreateEntityFromCurrentEntity_rare(CpuContext c, IMemory m)

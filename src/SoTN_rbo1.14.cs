@@ -1,11 +1,7 @@
 using ZalriVel;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Exceptions;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Helpers;
-using ZalriVel.Runtime.Guest;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Resolve;
 using System.Runtime.CompilerServices;
 
 namespace Recompiled

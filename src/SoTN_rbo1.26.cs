@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled
 {
-    public static class SoTN_rbo1
+    public static partial class SoTN_rbo1
     {
         // Word-aligned copy of string + new line fully parseable by section
 // a0: colour 0 (10 or 30) colour string (20) colour 1 (10 or 30) new line (255 0) 0 0 0 0 0 0 0 x x x x x x x x x x x x ...

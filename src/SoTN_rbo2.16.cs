@@ -12,7 +12,7 @@ using Memory = ZalriVel.Runtime.Memory.PSMemory;
 /// Each method follows the MIPS calling convention: arguments arrive in A0–A2, the result leaves in
 /// V0, and S0–S2 and RA are saved in a 32-byte stack frame before a call.
 /// </summary>
-public static class SoTN_rbo2 {
+public static partial class SoTN_rbo2 {
     /// <summary>
     /// <code>
     /// jal           func_801A4E98

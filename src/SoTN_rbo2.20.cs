@@ -1,8 +1,6 @@
 using ZalriVel.Runtime;
-using ZalriVel.Runtime.Backend;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Invocation;
 using ZalriVel.Runtime.Memory;
 using System.Runtime.CompilerServices;
 

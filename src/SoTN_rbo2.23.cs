@@ -5,8 +5,6 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Logging;
-using ZalriVel.Runtime.Dma;
 using Recompiled.Translation;
 
 namespace Recompiled {

@@ -1,6 +1,5 @@
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Globals;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
 using System.Runtime.CompilerServices;

@@ -4,7 +4,7 @@ namespace Recompiled
     using ZalriVel.Runtime.Memory;
     using ZalriVel.Runtime.Context;
 
-    public static class SoTN_rbo2
+    public static partial class SoTN_rbo2
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void BottomCornerText_rbo2(CpuContext c, IMemory m) {

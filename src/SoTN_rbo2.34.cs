@@ -3,9 +3,8 @@ namespace Recompiled;
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Interrupts;
 
-public static class SoTN_rbo2 {
+public static partial class SoTN_rbo2 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void RBO2_PrimToggleVisibility(CpuContext c, IMemory m) {
         PSMemory psmem = (PSMemory)(object)m;

@@ -1,6 +1,5 @@
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Exceptions;
 using ZalriVel.Runtime.Memory;
 namespace Recompiled;
 public static partial class SoTN_rbo2 {

@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Dispatch;
 using System.Runtime.CompilerServices;
 
 namespace Recompiled;
-public static class SoTN_rbo3 {
+public static partial class SoTN_rbo3 {
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void EntityPrizeDrop_rbo3(CpuContext c, IMemory m) { // Function: entity-prize-drop
 		PSMemory am = (PSMemory)m;

@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class SoTN_rbo3
+public static partial class SoTN_rbo3
 {
     /// <summary>
     /// Splits the quad at A0 into four pieces by taking midpoints on 3x3 grids of colour, position

@@ -2,7 +2,6 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime;
-using static ZalriVel.Runtime.Context.CpuContextExtensions;
 using System.Runtime.CompilerServices;
 namespace Recompiled;
 public static partial class SoTN_rbo3 {

@@ -1,6 +1,6 @@
 namespace Recompiled
 {
-public static class SoTN_rbo3 {
+public static partial class SoTN_rbo3 {
   /// <summary>
   /// Runs three passes each frame. First it builds a box table for the 48 entities from
   /// 2147942400+13272. Then it tests each of the 128 entities from 2147942400+25304 against that

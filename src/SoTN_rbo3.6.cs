@@ -1,6 +1,5 @@
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Generated;
 
 namespace Recompiled {
     public static partial class SoTN_rbo3 {

@@ -1,10 +1,8 @@
 using System.Runtime.CompilerServices;
 using System;
 using ZalriVel.Runtime;
-using ZalriVel.Runtime.Abstract;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Helpers;
 using ZalriVel.Runtime.Memory;
 
 namespace Recompiled

@@ -7,7 +7,7 @@ namespace Recompiled {
     /// Per-frame handlers for this stage's objects. Each takes the entity pointer in A0, keeps its
     /// step at +44 and its params at +48, and runs setup when the step is 0.
     /// </summary>
-    public static class SoTN_rbo3 {
+    public static partial class SoTN_rbo3 {
         /// <summary>
         /// On the first frame this copies a 20-byte record chosen by params into the entity. On
         /// every frame it animates the entity with the script pointer from that record.

@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class SoTN_rbo4
+public static partial class SoTN_rbo4
 {
     // Stack: 24 bytes
     [MethodImpl(MethodImplOptions.NoInlining)]

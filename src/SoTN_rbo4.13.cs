@@ -10,7 +10,7 @@ namespace Recompiled
     /// destination buffer, and A3 holds its row pitch. V0 returns the address of the next
     /// character.
     /// </summary>
-    public static class SoTN_rbo4
+    public static partial class SoTN_rbo4
     {
         /* 0x8019EC40 */
         [MethodImpl(MethodImplOptions.NoInlining)]

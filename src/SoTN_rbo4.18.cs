@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Context;
 
 
-public static class SoTN_rbo4
+public static partial class SoTN_rbo4
 {
     /// <summary>
     /// Splits one textured, shaded four-corner prim into four pieces, recursing to a given depth.

@@ -3,8 +3,6 @@ using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
 using System.Numerics;
 using System.Runtime.CompilerServices;
-using static ZalriVel.Runtime.Context.HighLevel;
-using static ZalriVel.Runtime.Context.Low;
 using static ZalriVel.Runtime.Dispatch.Dispatcher;
 using static ZalriVel.Runtime.Interrupts;
 

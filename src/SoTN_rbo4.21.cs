@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled {
-	public static class SoTN_rbo4 {
+	public static partial class SoTN_rbo4 {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static void RBO4_EntitySoulStealOrb(CpuContext c, IMemory m) {

@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
 
-public static class SoTN_rbo4 {
+public static partial class SoTN_rbo4 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void RBO4_BottomCornerText(CpuContext c, IMemory m) {
     var a = (PSMemory)m;

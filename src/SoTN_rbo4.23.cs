@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled;
 
-public static class SoTN_rbo4
+public static partial class SoTN_rbo4
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void RBO4_PrimToggleVisibility(CpuContext c, IMemory m)

@@ -2,8 +2,6 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Shared;
-using ZalriVel.Runtime.Registry;
 using System.Runtime.CompilerServices;
 
 

@@ -9,7 +9,7 @@ namespace Recompiled;
 /// <summary>
 /// Returns in V0 the string pointer past the bytes consumed.
 /// </summary>
-public static class SoTN_rbo5 {
+public static partial class SoTN_rbo5 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void BlitChar_rbo5(CpuContext c, IMemory m) {
         PSMemory r = (PSMemory)m;

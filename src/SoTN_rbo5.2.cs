@@ -3,7 +3,7 @@ namespace Recompiled;
 /// <summary>
 /// Per-frame handlers for one effect object. Each call runs one step of the object's state machine.
 /// </summary>
-public static class SoTN_rbo5
+public static partial class SoTN_rbo5
 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void EntityUnkId17_rbo5(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)

@@ -4,11 +4,6 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using System.Runtime.CompilerServices;
 using static Recompiled.SoTN_main;
-using static Recompiled.SoTN_play;
-using static Recompiled.SoTN_i_anime;
-using static Recompiled.SoTN_prim;
-using static Recompiled.SoTN_cd;
-using static Recompiled.SoTN_coll;
 
 namespace Recompiled {
     public static partial class SoTN_rbo5 {

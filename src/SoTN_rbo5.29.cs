@@ -12,7 +12,7 @@ namespace Recompiled
     /// Routines for rbo5 that work on CpuContext registers and PSMemory, each restoring its saved
     /// registers before returning.
     /// </summary>
-    public static class SoTN_rbo5
+    public static partial class SoTN_rbo5
     {
         /// <summary>
         /// Setup or update for this entity, chosen by the halfword at offset 44 of A0.

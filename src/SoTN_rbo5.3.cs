@@ -1,4 +1,3 @@
-using ZalriVel.Runtime.Extern;
 using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;

@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled {
-    public static class SoTN_rbo5 {
+    public static partial class SoTN_rbo5 {
 
         /// <summary>
         /// Sets bit 3 of the word at 0x801D4340 and may add an entry's halfword to the halfword at

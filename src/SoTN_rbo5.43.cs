@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Context;
 
 namespace Recompiled;
 
-public static class SoTN_rbo5 {
+public static partial class SoTN_rbo5 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void  EntityHitByIce_rbo5(CpuContext c, IMemory m) {
         PSMemory a = (PSMemory)(object)m;

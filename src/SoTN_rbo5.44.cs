@@ -2,13 +2,11 @@ using Recompiled;
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Marshalling;
-using ZalriVel.Runtime.Symbolization;
 using f32 = System.Single;
 using f64 = System.Double;
 
 namespace Recompiled {
-    public static class SoTN_rbo5 {
+    public static partial class SoTN_rbo5 {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80121F58_rbo5(CpuContext c, IMemory m) {
             PSMemory a = (PSMemory) m;

@@ -2,7 +2,7 @@ using global::ZalriVel.Runtime.Memory;
 using global::ZalriVel.Runtime.Context;
 
 namespace Recompiled;
-public static class SoTN_rbo5 {
+public static partial class SoTN_rbo5 {
 
     /// <summary>
     /// Generated from Symbol: ReboundStoneBounce1

@@ -10,7 +10,7 @@ namespace Recompiled;
 /// Per-frame handler for a thrown-knife entity. The entity base arrives in A0 and stays in S2 for
 /// the whole call.
 /// </summary>
-public static class SoTN_rbo5 {
+public static partial class SoTN_rbo5 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void EntitySubwpnKnife_rbo5(CpuContext c, IMemory m) {
         PSMemory psMemory = (PSMemory)m;

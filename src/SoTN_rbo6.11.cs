@@ -4,13 +4,6 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
 using Recompiled.Translation;
-using static Recompiled.Translation.DmaRuntime_sotn;
-using static Recompiled.Translation.ScriptFunctions_rbo6_msg;
-using static Recompiled.Translation.ScriptFunctions_rbo6;
-using static Recompiled.Translation.ScriptFunctions_rbo6_xdata;
-using static Recompiled.Translation.ScriptFunctions_rbo6_unconverted;
-using static Recompiled.SoTN_gw_road;
-using static Recompiled.SoTN_rbo0_rbo5;
 using static Recompiled.SoTN_main;
 using Recompiled;
 

@@ -5,8 +5,6 @@ using System.Runtime.Intrinsics.X86;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Utility;
-using ZalriVel.Runtime.ExternalPointer;
 using ZalriVel.Runtime.Dispatch;
 namespace Recompiled {
     public static unsafe partial class SoTN_rbo6 {

@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class SoTN_rbo6
+public static partial class SoTN_rbo6
 {
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void RBO6_UnkRecursivePrimFunc2(CpuContext c, IMemory m)

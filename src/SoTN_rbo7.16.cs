@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled;
 
-public static class SoTN_rbo7
+public static partial class SoTN_rbo7
 {
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void RBO7_BlitChar(CpuContext c, IMemory m)

@@ -3,10 +3,6 @@ namespace Recompiled;
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using static global::ZalriVel.Runtime.Support.MathOp;
-using static global::ZalriVel.Runtime.Support.CPop0;
-using static global::ZalriVel.Runtime.Support.CPop1;
-using static global::ZalriVel.Runtime.Support.Fpu;
 
 public static partial class SoTN_rbo7 {
     /// Function: RBO7_UnkCollisionFunc4

@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled
 {
-    public static class SoTN_rbo8
+    public static partial class SoTN_rbo8
     {
         /// <summary>
         /// Draws one character from the string at A0 into the buffer at A2, at the 16-bit offset

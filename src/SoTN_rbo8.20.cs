@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
 namespace Recompiled;
 
-public static class SoTN_rbo8
+public static partial class SoTN_rbo8
 {
     /// <summary>
     /// Spawns (A1 &amp; 255) copies near source A0. A3 and the fifth argument offset x and y from

@@ -6,7 +6,7 @@ using static ZalriVel.Runtime.Interrupts;
 
 namespace Recompiled;
 
-public static class SoTN_rbo8
+public static partial class SoTN_rbo8
 {
     // Bottom Corner Text Card
 

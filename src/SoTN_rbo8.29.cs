@@ -9,7 +9,7 @@ namespace Recompiled;
 /// Routines over four-cornered pieces whose corners sit at a stride of 12. Byte 43 holds flags, and
 /// the word at offset 0 links to another record.
 /// </summary>
-public static class SoTN_rbo8
+public static partial class SoTN_rbo8
 {
     /// <summary>
     /// Projects one piece from its linked record at offset 0 and writes four screen positions and

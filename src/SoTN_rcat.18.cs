@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled
 {
-    public static class SoTN_rcat
+    public static partial class SoTN_rcat
     {
         /// <summary>
         /// Splits one four-corner shape into four pieces. A0 is the 52-byte source shape, A1 the

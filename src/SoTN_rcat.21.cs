@@ -5,7 +5,7 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
-public static class SoTN_rcat {
+public static partial class SoTN_rcat {
   /// <summary>
   /// Draws a caption from the encoded string at A0. The low byte of A1 picks the placement. S0, S1
   /// and RA are saved in the frame and restored before returning.

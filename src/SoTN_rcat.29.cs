@@ -5,7 +5,7 @@ using static Recompiled.SoTN_main;
 
 namespace Recompiled;
 
-public static class SoTN_rcat {
+public static partial class SoTN_rcat {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void UnkPrimHelper_rcat(CpuContext c, IMemory m) {
         PSMemory mem = (PSMemory)m; // codegen cast

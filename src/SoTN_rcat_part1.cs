@@ -46,7 +46,7 @@ namespace Recompiled
                     case 2149261372u: goto L_801B2104;
                     case 2149261420u: goto L_801B213C;
                     case 2149261544u: goto L_801B21A8;
-                    default: (ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0))); return;
+                    default: ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0)); return;
                 }
                 L_801B1FB0:
                 c.A0 = 2149056512u;
@@ -84,21 +84,21 @@ namespace Recompiled
                 c.V0 = (uint)(c.V0 | 128);
                 mem.WriteU32(c.A1, (uint)(c.V0));
                 c.RA = 2149261276u;
-                (ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V1)));
+                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V1));
                 (c.V0) = mem.ReadU32(c.S0);
                 // The pointer is reloaded before each call because the callee may overwrite V0 and
                 // V1.
                 c.A0 = 32774u;
                 c.RA = 2149261292u;
-                (ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0)));
+                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0));
                 (c.V0) = mem.ReadU32(c.S0);
                 c.A0 = 32775u;
                 c.RA = 2149261308u;
-                (ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0)));
+                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0));
                 (c.V0) = mem.ReadU32(c.S0);
                 c.A0 = 32776u;
                 c.RA = 2149261324u;
-                (ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0)));
+                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0));
                 // Setup moves the step straight to 4 instead of advancing it by one.
                 c.V0 = 4u;
                 mem.WriteU16(c.S1 + 44, (ushort)(c.V0));
@@ -109,7 +109,7 @@ namespace Recompiled
                 (c.V0) = mem.ReadU32(c.S0);
                 c.A0 = 40963u;
                 c.RA = 2149261360u;
-                (ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0)));
+                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0));
                 (c.V0) = mem.ReadU32(c.S0);
                 c.A0 = 40965u;
                 // The second call goes through the shared call at L_801B2130, which then advances
@@ -125,7 +125,7 @@ namespace Recompiled
                 (c.V0) = mem.ReadU32(c.V0 - 14364);
                 c.A0 = 3u;
                 c.RA = 2149261412u;
-                (ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0)));
+                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0));
                 goto L_801B21B0;
                 L_801B213C:
                 c.A0 = 32772u;
@@ -138,26 +138,26 @@ namespace Recompiled
                 c.V0 = (uint)(c.V0 | 128);
                 mem.WriteU32(c.A1, (uint)(c.V0));
                 c.RA = 2149261460u;
-                (ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V1)));
+                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V1));
                 (c.V0) = mem.ReadU32(c.S0);
                 c.A0 = 32774u;
                 c.RA = 2149261476u;
-                (ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0)));
+                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0));
                 (c.V0) = mem.ReadU32(c.S0);
                 c.A0 = 32775u;
                 c.RA = 2149261492u;
-                (ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0)));
+                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0));
                 (c.V0) = mem.ReadU32(c.S0);
                 c.A0 = 32776u;
                 c.RA = 2149261508u;
-                (ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0)));
+                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0));
                 (c.V0) = mem.ReadU32(c.S0);
                 // These are the same four calls as in setup, plus a fifth with 32779 that uses the
                 // shared tail call and step increment.
                 c.A0 = 32779u;
                 L_801B2130:
                 c.RA = 2149261524u;
-                (ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0)));
+                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0));
                 L_801B21B0:
                 (c.V0) = mem.ReadU16(c.S1 + 44);
                 c.V0 = (uint)(c.V0 + 1);
@@ -227,7 +227,7 @@ namespace Recompiled
                 (c.V0) = mem.ReadU32(c.V0 - 14408);
                 c.A1 = 16u;
                 c.RA = 2149261712u;
-                (ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0)));
+                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0));
                 // The returned index is sign-extended. A result of -1 is still stored at offset
                 // 100, then the entity is destroyed and the debug print is skipped.
                 c.V0 = (uint)(c.V0 << 16);

@@ -12,7 +12,7 @@ namespace Recompiled
     /// and results leave in V0. The S registers and RA are saved on the emulated stack and restored
     /// before return.
     /// </summary>
-    public static class SoTN_rcen
+    public static partial class SoTN_rcen
     {
         /// <summary>
         /// Clears one 188-byte object at A0 (47 words). When bit 0x800000 of the flags at +52 is

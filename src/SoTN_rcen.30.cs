@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime;
 
 namespace Recompiled {
-    public static class SoTN_rcen {
+    public static partial class SoTN_rcen {
         /// <summary>
         /// Draws the text at A0 in a box near the bottom of the screen, and A1's low byte picks the
         /// placement. The text ends at the pair 0xFF 0x00. Any other byte after 0xFF is copied

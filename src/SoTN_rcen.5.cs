@@ -301,7 +301,7 @@ namespace Recompiled
                 goto label_4;
             }
             c.V0 = (uint)((int)c.V1 < 2 ? 1 : 0);
-            if (c.V0 != 0u) goto label_6;
+            if (c.V0 != 0u) goto label_6b;
             c.V0 = 2u;
             if (c.V1 == c.V0)
             {
@@ -311,7 +311,7 @@ namespace Recompiled
             c.V0 = 3u;
             if (c.V1 != c.V0) goto label_2;
             goto label_8;
-         label_6:
+         label_6b:
             if (c.V1 != 0u) goto label_2;
             c.A0 = 2149056512u;
             c.A0 = c.A0 + 1320u;

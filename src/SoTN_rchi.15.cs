@@ -8,7 +8,7 @@ using PSMemory = ZalriVel.Runtime.Memory.PSMemory;
 
 namespace Recompiled
 {
-    public static class SoTN_rchi
+    public static partial class SoTN_rchi
     {
         /// <summary>
         /// Draws one character. A0 is the text pointer, A1 the address of a 16-bit byte cursor, A2

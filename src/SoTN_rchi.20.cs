@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled;
 
-public static class SoTN_rchi
+public static partial class SoTN_rchi
 {
     /// <summary>
     /// Splits the 52-byte four-corner primitive at A0 into four, repeated A1 levels deep, writing

@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled
 {
-    public static class SoTN_rchi
+    public static partial class SoTN_rchi
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RCHI_BottomCornerText(CpuContext c, IMemory m)

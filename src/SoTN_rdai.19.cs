@@ -84,7 +84,7 @@ namespace Recompiled
                 c.A0 = 0x2AAAAAAB;
                 c.V1 = ((c.V0 << 2) + c.V0) << 6;
                 Multiply(c.V1, c.A0);
-                c.V0 = a.ReadU16(c.S1 + 128) & 0xFFF;
+                c.V0 = a.ReadU16(c.S1 + 128) & 0xFFFu;
                 a.WriteU16(c.S1 + 128, (ushort)c.V0);
                 c.A0 = (uint)(short)a.ReadU16(c.S1 + 128);
                 c.V1 = (uint)((int)c.V1 >> 31);

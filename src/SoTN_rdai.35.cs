@@ -7,7 +7,7 @@ using static Recompiled.SoTN_main;
 
 namespace Recompiled;
 
-public static class SoTN_rdai
+public static partial class SoTN_rdai
 {
     /// <summary>
     /// Per-frame routine for the entity in A0. While state +44 is 0 it runs a one-time setup. On

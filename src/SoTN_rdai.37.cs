@@ -1,11 +1,8 @@
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime;
-using ZalriVel.Runtime.Constants;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
-using static ZalriVel.Runtime.Memory.MemoryPrelude;
-using static ZalriVel.Runtime.Memory.ReferencePrelude;
 
 namespace Recompiled {
     public static partial class SoTN_rdai {

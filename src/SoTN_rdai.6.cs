@@ -8,7 +8,7 @@ namespace Recompiled;
 /// Most routines here take an entity's base address in A0 and work on fields at offsets from it.
 /// RDAI_SpikesBreak and RDAI_SpikesApplyDamage instead take a tile index in A0.
 /// </summary>
-public static class SoTN_rdai {
+public static partial class SoTN_rdai {
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801B3B94(CpuContext c, IMemory m) {

@@ -9,7 +9,7 @@ namespace Recompiled
     /// Holds the per-frame hit detection routine. Its working state lives in CPU registers and a
     /// 96-byte stack frame, so the registers it must keep are saved on entry and restored on exit.
     /// </summary>
-    public static class SoTN_rdai
+    public static partial class SoTN_rdai
     {
         /// <summary>
         /// Main RDAI hit detection code.

@@ -1,7 +1,6 @@
 namespace Recompiled {
     using ZalriVel.Runtime.Context;
     using ZalriVel.Runtime.Memory;
-    using ZalriVel.Runtime.CompilerDefinitions;
     using System.Runtime.CompilerServices;
     public static partial class SoTN_ric {
         /// <summary>

@@ -6,42 +6,10 @@ using System.Runtime.CompilerServices;
 
 using static Recompiled.SoTN_main;
 using static Recompiled.SoTN_ric;
-using static Recompiled.SoTN_tt_000;
 using static Recompiled.SoTN_tt_001;
 using static Recompiled.SoTN_tt_002;
 using static Recompiled.SoTN_tt_003;
 using static Recompiled.SoTN_tt_005;
-using static Recompiled.SoTN_tt_007;
-using static Recompiled.SoTN_tt_008;
-using static Recompiled.SoTN_tt_015;
-using static Recompiled.SoTN_tt_016;
-using static Recompiled.SoTN_tt_018;
-using static Recompiled.SoTN_tt_019;
-using static Recompiled.SoTN_tt_020;
-using static Recompiled.SoTN_tt_021;
-using static Recompiled.SoTN_tt_027;
-using static Recompiled.SoTN_tt_028;
-using static Recompiled.SoTN_tt_029;
-using static Recompiled.SoTN_tt_030;
-using static Recompiled.SoTN_tt_031;
-using static Recompiled.SoTN_tt_032;
-using static Recompiled.SoTN_tt_033;
-using static Recompiled.SoTN_tt_038;
-using static Recompiled.SoTN_tt_048;
-using static Recompiled.SoTN_tt_049;
-using static Recompiled.SoTN_tt_051;
-using static Recompiled.SoTN_tt_052;
-using static Recompiled.SoTN_tt_057;
-using static Recompiled.SoTN_tt_058;
-using static Recompiled.SoTN_tt_060;
-using static Recompiled.SoTN_tt_061;
-using static Recompiled.SoTN_tt_062;
-using static Recompiled.SoTN_tt_063;
-using static Recompiled.SoTN_tt_069;
-using static Recompiled.SoTN_tt_070;
-using static Recompiled.SoTN_tt_071;
-using static Recompiled.SoTN_tt_072;
-using static Recompiled.SoTN_tt_073;
 
 namespace Recompiled {
 public static partial class SoTN_ric {

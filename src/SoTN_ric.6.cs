@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 using System.Runtime.CompilerServices;
 
 namespace Recompiled {
-    public static class SoTN_ric {
+    public static partial class SoTN_ric {
         /// <summary>
         /// Probes seven rows for a wall. When one is found, it sets bit 8 of the word at S5 and
         /// moves the halfword at S6. When the word read first is nonzero, it returns without

@@ -1,7 +1,6 @@
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Interrupts;
 using System.Runtime.CompilerServices;
 
 namespace Recompiled

@@ -5,17 +5,13 @@ using System.Runtime.CompilerServices;
 using Marshal = System.Runtime.InteropServices.Marshal;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Diagnostics;
 using ZalriVel.Runtime.Dispatch;
 using static ZalriVel.Runtime.Dispatch.Dispatcher;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Recompiler.Modules;
 using static ZalriVel.Runtime.Memory.PSMemory;
-using static ZalriVel.Runtime.Recompiler.Modules.MIPSModule;
-using RLibConstants = global::ZalriVel.Runtime.RLibConstants;
 namespace Recompiled;
 
-public static class SoTN_rlib
+public static partial class SoTN_rlib
 {
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void RLIB_UnkRecursivePrimFunc2(CpuContext c, IMemory m)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Concurrent;
-using ZalriVel.Runtime.AST;
 using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;

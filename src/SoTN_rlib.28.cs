@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled
 {
-    public static class SoTN_rlib
+    public static partial class SoTN_rlib
     {
         /// <summary>
         /// Clears bytes 19, 31 and 43 of the primitive at A0, then zeroes fields of the primitive

@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
 
 namespace Recompiled {
-    public static class SoTN_rlib {
+    public static partial class SoTN_rlib {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RLIB_BottomCornerText(CpuContext c, IMemory m) {
             PSMemory memory = (PSMemory) m;

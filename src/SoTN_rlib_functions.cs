@@ -1,12 +1,8 @@
 using System.Numerics;
 using System.Runtime.CompilerServices;
-using ZalriVel.Runtime.Cache;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Interpreter;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Cp0;
-using ZalriVel.Runtime.Cp1;
 
 
 namespace Recompiled {

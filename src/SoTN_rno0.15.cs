@@ -2,7 +2,6 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
-using static ZalriVel.Runtime.Dispatch.Displaylists;
 using static Recompiled.SoTN_rno0;
 
 namespace Recompiled;

@@ -5,8 +5,6 @@ using ZalriVel.Runtime.Dispatch;
 using System.Runtime.CompilerServices;
 
 
-using static Recompiled.SoTN_data_bss;
-using static Recompiled.Functions_SoTN_rno0;
 
 namespace Recompiled
 {

@@ -3,7 +3,6 @@ using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime;
 
-using static ZalriVel.Runtime.Concepts.MipsUtil;
 
 namespace Recompiled;
 

@@ -10,7 +10,7 @@ namespace Recompiled;
 /// Static holder for recompiled routines. Each one works on the guest CPU registers in the context
 /// and on guest memory, and follows the guest calling convention.
 /// </summary>
-public static class SoTN_rno0
+public static partial class SoTN_rno0
 {
     /// <summary>
     /// Splits the 0x34-byte shape at A0 into four quads over a 3x3 grid of averaged points. A1 is

@@ -4,7 +4,7 @@ namespace Recompiled
     using ZalriVel.Runtime.Memory;
     using ZalriVel.Runtime.Dispatch;
 
-    public static class SoTN_rno0
+    public static partial class SoTN_rno0
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_801CFB20(CpuContext c, IMemory m)

@@ -1,7 +1,5 @@
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime;
-using ZalriVel.Runtime.Cop.CP0;
-using ZalriVel.Runtime.Cop.FPU;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using static ZalriVel.Runtime.Runtime;

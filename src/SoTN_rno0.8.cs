@@ -12,7 +12,7 @@ namespace Recompiled
     /// results go out in V0, and S registers and RA are saved to the stack frame and restored
     /// before returning.
     /// </summary>
-    public static class SoTN_rno0
+    public static partial class SoTN_rno0
     {
         /// <summary>
         /// Scans 188-byte slots from A0 while the slot start is below A1 (unsigned compare). It

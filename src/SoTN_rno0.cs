@@ -2,7 +2,6 @@
 
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Func;
 using ZalriVel.Runtime.Dispatch;
 using System.Runtime.CompilerServices;
 namespace Recompiled {

@@ -12,7 +12,7 @@ namespace Recompiled {
     /// Each routine takes the emulated CPU registers and memory and follows the MIPS calling
     /// convention: arguments in A0-A3, further ones on the caller's stack.
     /// </summary>
-    public static class SoTN_rno1 {
+    public static partial class SoTN_rno1 {
         /// <summary>
         /// Fades 16-entry palette A1 toward palette A2 over A3 steps. Each step is uploaded as a
         /// 16x1 image at the position held by A0, shifted down one row per step. The CLUT id for

@@ -9,7 +9,7 @@ namespace Recompiled {
     /// prim and 0 ends the chain; byte +43 holds its flags, and 0 there marks it free for the
     /// finders below.
     /// </summary>
-    public static class SoTN_rno1 {
+    public static partial class SoTN_rno1 {
         /// <summary>
         /// Projects the quad at A0 from parameters kept in the prim it links to: +20/+10 screen
         /// offset, +24 depth, +26 Z angle, +28/+30 width and height, +44/+46 X/Y angles, +32/+34

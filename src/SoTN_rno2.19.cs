@@ -1,6 +1,6 @@
 namespace Recompiled;
 
-public static class SoTN_rno2
+public static partial class SoTN_rno2
 {
     /// <summary>
     /// A0 points at the text, A1 at a 16-bit cursor, A2 at the pixel buffer, and A3 holds the row

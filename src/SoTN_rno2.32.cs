@@ -4,10 +4,7 @@ using System.Runtime;
 using System.Runtime.CompilerServices;
 
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Execution;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Diagnostics;
-using ZalriVel.Runtime.Services;
 using ZalriVel.Runtime.Context;
 
 namespace Recompiled

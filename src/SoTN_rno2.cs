@@ -1,7 +1,6 @@
 using Recompiled;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Decoder;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
 using System.Runtime.CompilerServices;

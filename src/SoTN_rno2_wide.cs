@@ -541,7 +541,7 @@ public static partial class SoTN_rno2
         // Runs before any field is written, so nothing it does to the slot can undo the writes
         // below.
         DestroyEntity_rno2(c, m);
-        c.V0 = memory.ReadU16(c.S1 + 4) & 0x3FF; // entity id
+        c.V0 = memory.ReadU16(c.S1 + 4) & 0x3FFu; // entity id
         memory.WriteU16(c.S0 + 38, (ushort)c.V0);
         // The table at 0x80180750 holds one 4-byte entry per id (0..1023).
         c.V0 = (uint)memory.ReadU16(c.S0 + 38) << 2;

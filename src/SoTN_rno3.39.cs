@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class SoTN_rno3 {
+public static partial class SoTN_rno3 {
     /// <summary>
     /// Per-frame update for the entity whose base address arrives in A0 and is kept in S2 for the
     /// whole routine. The field at +44 selects the state and +46 the step within it. Entity slots

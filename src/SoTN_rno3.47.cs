@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled
 {
-    public static class SoTN_rno3
+    public static partial class SoTN_rno3
     {
 
             /// <summary>

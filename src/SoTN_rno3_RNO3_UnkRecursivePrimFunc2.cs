@@ -1,22 +1,9 @@
-using recompilersample.Data;
 using ZalriVel.Runtime;
-using ZalriVel.Runtime.Bootstrap;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Control;
-using ZalriVel.Runtime.CoProc;
 using ZalriVel.Runtime.Memory;
 using System;
 using System.Numerics;
 using System.Runtime.CompilerServices;
-using static ZalriVel.Runtime.Instructions.Assertions;
-using static ZalriVel.Runtime.Instructions.Calculations;
-using static ZalriVel.Runtime.Instructions.Comparisons;
-using static ZalriVel.Runtime.Instructions.Conversion;
-using static ZalriVel.Runtime.Instructions.Loads;
-using static ZalriVel.Runtime.Instructions.Logic;
-using static ZalriVel.Runtime.Instructions.Special;
-using static ZalriVel.Runtime.Instructions.Stores;
-using static ZalriVel.Runtime.Symbols.ImportedFunctions;
 
 namespace Recompiled;
 public static partial class SoTN_rno3

@@ -3,10 +3,6 @@ using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime;
-using static Recompiled.Headers;
-using static Recompiled.Sources;
-using Twizzle.ImGui_Bundle;
-using static Twizzle.ImGui_Bundle.ImGui;
 
 namespace Recompiled
 {

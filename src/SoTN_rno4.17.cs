@@ -138,7 +138,7 @@ public static partial class SoTN_rno4
         c.V1 = 0x80080000;
         c.V1 = c.V1 + 0x6FEC;
         c.S0 = c.V0 + c.V1;
-        c.A3 = c.A0 + -0x1F;
+        c.A3 = c.A0 - 0x1F;
         c.V0 = memory.ReadU32(c.S1 + 0x34);
         c.V1 = 0x800000;
         c.V0 = c.V0 | c.V1;

@@ -3,10 +3,9 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
 using System.Runtime.CompilerServices;
-using ZalriVel.Runtime.Coprocessor;
 
 namespace Recompiled;
-public static class SoTN_rno4 {
+public static partial class SoTN_rno4 {
     /// <summary>
     /// +48 packs this effect's parameters. Its low nibble picks the speed and animation tables, a
     /// nonzero bits 4-7 selects the 0x8195/0x10 setup, and a nonzero high byte is copied to +36.

@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled
 {
-    public static class SoTN_rno4
+    public static partial class SoTN_rno4
     {
         /// <summary>
         /// Draws one character from the byte string at A0 into the buffer at A2, using A3 as the

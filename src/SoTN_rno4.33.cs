@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class SoTN_rno4
+public static partial class SoTN_rno4
 {
     /// <summary>
     /// Fills one draw command per sprite part of the entity in A0, following the command list from

@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime;
 
 namespace Recompiled {
-    public static class SoTN_rno4 {
+    public static partial class SoTN_rno4 {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_801C7490(CpuContext c, IMemory m) {
             PSMemory a = (PSMemory)m;

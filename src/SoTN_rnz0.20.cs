@@ -14,7 +14,7 @@ namespace Recompiled {
     /// Recompiled routine that splits a four-cornered drawing primitive into four, recursing to a
     /// set depth and filling a linked chain of destination primitives.
     /// </summary>
-    public static class SoTN_rnz0 {
+    public static partial class SoTN_rnz0 {
         /// <summary>
         /// Inputs: A0 is the 52-byte source primitive, A1 the depth, A2 the first destination in
         /// the chain and A3 scratch memory. Each call level uses 144 bytes of scratch and a depth

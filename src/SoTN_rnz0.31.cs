@@ -2,7 +2,6 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime;
-using ZalriVel.API;
 using System.Runtime.CompilerServices;
 
 namespace Recompiled {

@@ -1,6 +1,7 @@
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
+using Context = ZalriVel.Runtime.Context;
 
 namespace Recompiled
 {

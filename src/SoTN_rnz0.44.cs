@@ -24,7 +24,7 @@ namespace Recompiled {
             c.V0 = 0x0001;
             if (c.V1 != c.V0) {
                 // The step is read as an unsigned halfword, so "below 2" here can only mean 0.
-                c.V0 = ((int)(c.V1) < 2) ? 1 : 0;
+                c.V0 = ((int)(c.V1) < 2) ? 1u : 0u;
                 if (c.V0 != 0) {
                     if (c.V1 != 0x0000) goto L3;
                 } else {
@@ -627,7 +627,7 @@ namespace Recompiled {
                     c.V1 = 0x0001;
                 } else {
                     c.V1 = 0x0001;
-                    c.V0 = ((int)(c.V1) < (int)(c.T0)) ? 1 : 0;
+                    c.V0 = ((int)(c.V1) < (int)(c.T0)) ? 1u : 0u;
                     if (c.V0 == 0x0000) {
                         c.A3 = c.A0;
                     } else {
@@ -646,7 +646,7 @@ namespace Recompiled {
                             // that node.
                             if (c.V0 != 0x0000) break;
                             c.V1 = c.V1 + 0x1;
-                            c.V0 = ((int)(c.V1) < (int)(c.A2)) ? 1 : 0;
+                            c.V0 = ((int)(c.V1) < (int)(c.A2)) ? 1u : 0u;
                         } while (c.V0 != 0x0000);
                     }
                     if (c.V1 == c.T0) {
@@ -714,7 +714,7 @@ namespace Recompiled {
                         goto L0;
                     }
                     c.V1 = c.V1 + 0x1;
-                    c.V0 = ((int)(c.V1) < (int)(c.A1)) ? 1 : 0;
+                    c.V0 = ((int)(c.V1) < (int)(c.A1)) ? 1u : 0u;
                     if (c.V0 == 0x0000) break;
                     // The next node's +0x2B gets 1 if the node just handled read 0, and 0
                     // otherwise.

@@ -1,6 +1,5 @@
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Isa;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
 

@@ -10,7 +10,7 @@ namespace Recompiled;
 /// Draws one character of the string at A0 into the image at A2, at the byte offset held in the
 /// 16-bit cursor at A1, with row stride A3. Returns the advanced string pointer in V0.
 /// </summary>
-public static class SoTN_rnz1
+public static partial class SoTN_rnz1
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void RNZ1_BlitChar(CpuContext c, IMemory m)

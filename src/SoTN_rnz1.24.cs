@@ -34,12 +34,12 @@ public static partial class SoTN_rnz1
             c.S4 = (uint)(c.V0 & 0x7fffU);
             // While the step is 1-4, a nonzero byte at +0x48 forces the step to 5 this same frame.
             // Steps 0 and 5 and above are never forced.
-            c.V0 = ((uint)(c.V1 < 0x5U) ? 1U : 0U);
+            c.V0 = ((c.V1 < 0x5U) ? 1U : 0U);
             if (c.V0 == 0x0U) {
-                c.V0 = ((uint)(c.V1 < 0xaU) ? 1U : 0U);
+                c.V0 = ((c.V1 < 0xaU) ? 1U : 0U);
                 goto L002a8;
             }
-            c.V0 = ((uint)(c.V1 < 0xaU) ? 1U : 0U);
+            c.V0 = ((c.V1 < 0xaU) ? 1U : 0U);
             c.V0 = pm.ReadU8((uint)(c.S1 + 0x48));
             if (c.V0 == 0x0U) {
                 c.V0 = 0x5U;
@@ -49,7 +49,7 @@ public static partial class SoTN_rnz1
                 c.V1 = pm.ReadU16((uint)(c.S1 + 0x2c));
             }
         }
-        c.V0 = ((uint)(c.V1 < 0xaU) ? 1U : 0U);
+        c.V0 = ((c.V1 < 0xaU) ? 1U : 0U);
         L002a8:
         if (c.V0 == 0x0U) {
             // A step of 10 or more skips the jump table and only runs the shared tail at L00618.
@@ -148,7 +148,7 @@ public static partial class SoTN_rnz1
             c.S0 = (uint)(c.V0);
             c.V0 = (uint)(c.V0 << 0x10);
             c.V0 = (uint)((int)(c.V0) >> 0x10);
-            c.V0 = ((uint)((int)c.V0 < 0x1f) ? 1U : 0U);
+            c.V0 = (((int)c.V0 < 0x1f) ? 1U : 0U);
             if (c.V0 == 0x0U) {
                 break;
             }
@@ -158,7 +158,7 @@ public static partial class SoTN_rnz1
         L002d8: ;
         c.V0 = (uint)(c.S0 << 0x10);
         c.S3 = (uint)((int)(c.V0) >> 0x10);
-        c.V0 = ((uint)((int)c.S3 < 0x1f) ? 1U : 0U);
+        c.V0 = (((int)c.S3 < 0x1f) ? 1U : 0U);
         // If all 31 slots are in use, or the primitive request below returns -1, the step is left
         // at 0. The next call then repeats this whole setup from the collected-flag check.
         if (c.V0 == 0x0U) {
@@ -325,12 +325,12 @@ public static partial class SoTN_rnz1
         c.A1 = 0x2000U;
         c.RA = 0x801b3254U;
         Dispatcher.Call(c, m, (uint)(c.V0));
-        c.V0 = ((uint)(c.S0 < 0x16U) ? 1U : 0U);
+        c.V0 = ((c.S0 < 0x16U) ? 1U : 0U);
         if (c.V0 != 0x0U) {
             c.A0 = (uint)(c.SP + 0x20);
         } else {
             c.A0 = (uint)(c.SP + 0x20);
-            c.V0 = ((uint)(c.S0 < 0x14U) ? 1U : 0U);
+            c.V0 = ((c.S0 < 0x14U) ? 1U : 0U);
             if (c.V0 == 0x0U) {
                 c.A1 = 0x0U;
                 goto L007a8;
@@ -452,7 +452,7 @@ public static partial class SoTN_rnz1
             pm.WriteU16((uint)(c.A2 + 0x32), (ushort)c.V0);
             c.A2 = pm.ReadU32((uint)(c.A2));
             c.A3 = (uint)(c.A3 + 0x1);
-            c.V0 = ((uint)((int)c.A3 < 0x3) ? 1U : 0U);
+            c.V0 = (((int)c.A3 < 0x3) ? 1U : 0U);
         } while (c.V0 != 0x0U);
         // The step advances right after one pass. All three nodes are rebuilt only on this frame.
         c.V0 = pm.ReadU16((uint)(c.S1 + 0x2c));
@@ -580,7 +580,7 @@ public static partial class SoTN_rnz1
             pm.WriteU16((uint)(c.A2 + 0x22), (ushort)c.A1);
             c.A2 = pm.ReadU32((uint)(c.A2));
             c.A3 = (uint)(c.A3 + 0x1);
-            c.V0 = ((uint)((int)c.A3 < 0x2) ? 1U : 0U);
+            c.V0 = (((int)c.A3 < 0x2) ? 1U : 0U);
         } while (c.V0 != 0x0U);
         goto L008d0;
         L00840: ;
@@ -682,7 +682,7 @@ public static partial class SoTN_rnz1
             pm.WriteU16((uint)(c.A2 + 0x22), (ushort)c.V1);
             c.A2 = pm.ReadU32((uint)(c.A2));
             c.A3 = (uint)(c.A3 + 0x1);
-            c.V0 = ((uint)((int)c.A3 < 0x3) ? 1U : 0U);
+            c.V0 = (((int)c.A3 < 0x3) ? 1U : 0U);
         } while (c.V0 != 0x0U);
         L008d0: ;
         // These steps last 8 frames. On the eighth, the counter returns to 0 and the step
@@ -724,7 +724,7 @@ public static partial class SoTN_rnz1
         c.V0 = pm.ReadU16((uint)(c.S1 + 0x7c));
         // The orb is destroyed when the counter reaches 0x61, which is 97 frames if it started
         // from 0.
-        c.V0 = ((uint)(c.V0 < 0x61U) ? 1U : 0U);
+        c.V0 = ((c.V0 < 0x61U) ? 1U : 0U);
         if (c.V0 != 0x0U) {
             goto L00618;
         }
@@ -804,7 +804,7 @@ public static partial class SoTN_rnz1
         // Sparkles are spawned only in steps 0 and 1. In later steps the existing ones still age
         // at L00848.
         c.V0 = pm.ReadU16((uint)(c.S1 + 0x2c));
-        c.V0 = ((uint)(c.V0 < 0x2U) ? 1U : 0U);
+        c.V0 = ((c.V0 < 0x2U) ? 1U : 0U);
         if (c.V0 == 0x0U) {
             goto L00848;
         }
@@ -851,7 +851,7 @@ public static partial class SoTN_rnz1
             }
             c.A3 = (uint)(c.A3 + 0x1);
             c.A2 = pm.ReadU32((uint)(c.A2));
-            c.V0 = ((uint)((int)c.A3 < 0x4) ? 1U : 0U);
+            c.V0 = (((int)c.A3 < 0x4) ? 1U : 0U);
         } while (c.V0 != 0x0U);
         L00418: ;
         // The cooldown is reloaded and the offset index advanced even when no parked node was
@@ -942,7 +942,7 @@ public static partial class SoTN_rnz1
                     c.V0 = (uint)(c.V0 - 0x6);
                     // At age 17 (0x11) the node is set back to mode 8, so the spawn scan can reuse
                     // it.
-                    c.A1 = ((uint)(c.A1 < 0x11U) ? 1U : 0U);
+                    c.A1 = ((c.A1 < 0x11U) ? 1U : 0U);
                     pm.WriteU8((uint)(c.A2 + 0x2a), (byte)c.V0);
                     pm.WriteU8((uint)(c.A2 + 0x1e), (byte)c.V0);
                     pm.WriteU8((uint)(c.A2 + 0x12), (byte)c.V0);
@@ -1190,7 +1190,7 @@ public static partial class SoTN_rnz1
                 c.HI = (uint)((ulong)t9 >> 32);
                 c.A2 = (uint)(c.A2 + 0x1);
                 c.V0 = c.LO;
-                c.V0 = ((uint)((int)c.A2 < (int)c.V0) ? 1U : 0U);
+                c.V0 = (((int)c.A2 < (int)c.V0) ? 1U : 0U);
                 if (c.V0 == 0x0U) {
                     break;
                 }
@@ -1333,7 +1333,7 @@ public static partial class SoTN_rnz1
         pm.WriteU16((uint)(c.S0 + 0x86), (ushort)c.V0);
         c.V1 = pm.ReadU16((uint)(c.S0 + 0x86));
         c.V0 = pm.ReadU16((uint)(c.S0 + 0x30));
-        c.V0 = ((uint)(c.V0 < c.V1) ? 1U : 0U);
+        c.V0 = ((c.V0 < c.V1) ? 1U : 0U);
         if (c.V0 != 0x0U) {
             c.A0 = (uint)(c.S0);
             c.RA = 0x801b40b8U;

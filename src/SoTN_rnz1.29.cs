@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled
 {
-    public static class SoTN_rnz1
+    public static partial class SoTN_rnz1
     {
         /// <summary>
         /// Splits the four-cornered record at A0 into four sub-quads and writes them into the

@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class SoTN_rnz1 {
+public static partial class SoTN_rnz1 {
   [MethodImpl(MethodImplOptions.NoInlining)]
   public static void func_801B90A8(CpuContext c, IMemory m) {
     var mem = (PSMemory)m;

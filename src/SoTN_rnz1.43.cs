@@ -8,7 +8,7 @@ namespace Recompiled;
 /// Each routine takes its arguments in A0 and A1 and returns in V0. Prims are chained through the
 /// pointer at offset 0x00.
 /// </summary>
-public static class SoTN_rnz1
+public static partial class SoTN_rnz1
 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void RNZ1_UnkPrimHelper(CpuContext c, IMemory m)

@@ -1,9 +1,7 @@
-using RecompiledShared;
 namespace Recompiled {
     using ZalriVel.Runtime.Context;
     using ZalriVel.Runtime.Memory;
 #pragma warning disable CS0105
-    using static UnknownsSoTN;
 
     public static partial class SoTN_rnz1 {
         /// <summary>

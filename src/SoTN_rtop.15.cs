@@ -3,10 +3,9 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Module;
 
 namespace Recompiled {
-public static class SoTN_rtop {
+public static partial class SoTN_rtop {
 
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void BlitChar_rtop(CpuContext c, IMemory m) {

@@ -1,10 +1,7 @@
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Extensions;
 using ZalriVel.Runtime.Memory;
-using static sotn.banks;
-using static sotn.variables;
 
 namespace Recompiled;
 
@@ -39,7 +36,7 @@ public static partial class SoTN_rtop {
         c.S1 = 0;
         c.A2 = c.SP + 0x10;
         if (c.V1 == 0x0) {
-            c.A3 = c.R0;
+            c.A3 = CpuContext.R0;
             c.V0 = 0x80070000;
             c.V0 = mem.ReadU32(c.V0 - 0x3C48);
             c.S3 = 0x80040000;
@@ -90,7 +87,7 @@ public static partial class SoTN_rtop {
                 mem.WriteU32(c.V0 + 8, 0);
                 mem.WriteU32(c.V0 + 12, c.V1);
             } else {
-                c.A3 = c.R0;
+                c.A3 = CpuContext.R0;
                 c.V0 = 0x80070000;
                 c.V0 = mem.ReadU32(c.V0 - 0x3C48);
                 // On a hit, the halfword at sp+0x28 is added to y and a second probe runs at the
@@ -131,7 +128,7 @@ public static partial class SoTN_rtop {
                 }
             }
         } else if (c.V1 == 0x1) {
-            c.A3 = c.R0;
+            c.A3 = CpuContext.R0;
             c.V0 = 0x80070000;
             c.V0 = mem.ReadU32(c.V0 - 0x3C48);
             c.S3 = 0x80040000;
@@ -175,7 +172,7 @@ public static partial class SoTN_rtop {
                 c.V0 = 0 - c.V0;
                 mem.WriteU32(c.V1 + 12, c.V0);
             } else {
-                c.A3 = c.R0;
+                c.A3 = CpuContext.R0;
                 c.V0 = 0x80070000;
                 c.V0 = mem.ReadU32(c.V0 - 0x3C48);
                 c.S1 = mem.ReadU16(c.SP + 0x10);
@@ -218,7 +215,7 @@ public static partial class SoTN_rtop {
             // or -3, a miss steps the word at +4 back by +12 and moves that velocity into +8, and
             // the hit path tests bit value 1. The hit offsets are read from sp+0x24 for case 2 and
             // sp+0x2C for case 3.
-            c.A3 = c.R0;
+            c.A3 = CpuContext.R0;
             c.V0 = 0x80070000;
             c.V0 = mem.ReadU32(c.V0 - 0x3C48);
             c.S3 = 0x80040000;
@@ -258,7 +255,7 @@ public static partial class SoTN_rtop {
                 mem.WriteU32(c.V0 + 12, 0);
                 mem.WriteU32(c.V0 + 8, c.V1);
             } else {
-                c.A3 = c.R0;
+                c.A3 = CpuContext.R0;
                 c.V0 = 0x80070000;
                 c.V0 = mem.ReadU32(c.V0 - 0x3C48);
                 c.S1 = mem.ReadU16(c.SP + 0x10);
@@ -296,7 +293,7 @@ public static partial class SoTN_rtop {
                 }
             }
         } else if (c.V1 == 0x3) {
-            c.A3 = c.R0;
+            c.A3 = CpuContext.R0;
             c.V0 = 0x80070000;
             c.V0 = mem.ReadU32(c.V0 - 0x3C48);
             c.S3 = 0x80040000;
@@ -336,7 +333,7 @@ public static partial class SoTN_rtop {
                 c.V0 = 0 - c.V0;
                 mem.WriteU32(c.V1 + 8, c.V0);
             } else {
-                c.A3 = c.R0;
+                c.A3 = CpuContext.R0;
                 c.V0 = 0x80070000;
                 c.V0 = mem.ReadU32(c.V0 - 0x3C48);
                 c.S1 = mem.ReadU16(c.SP + 0x10);
@@ -378,27 +375,27 @@ public static partial class SoTN_rtop {
         // s5, 0x4000 beats 0x800.
         c.V0 = c.S1 & 0x8000;
         // andi      $v0, $s1, 0x8000
-        if (c.V0 != c.R0) {
+        if (c.V0 != CpuContext.R0) {
             c.S4 = 0x4;
         }
         c.V0 = c.S1 & 0x1000;
         // andi      $v0, $s1, 0x1000
-        if (c.V0 != c.R0) {
+        if (c.V0 != CpuContext.R0) {
             c.S4 = 0x8;
         }
         c.V0 = c.S1 & 0x2000;
         // andi      $v0, $s1, 0x2000
-        if (c.V0 != c.R0) {
+        if (c.V0 != CpuContext.R0) {
             c.S4 = 0xC;
         }
         c.V0 = c.S1 & 0x800;
         // andi      $v0, $s1, 0x800
-        if (c.V0 != c.R0) {
+        if (c.V0 != CpuContext.R0) {
             c.S5 = 0x20;
         }
         c.V0 = c.S1 & 0x4000;
         // andi      $v0, $s1, 0x4000
-        if (c.V0 != c.R0) {
+        if (c.V0 != CpuContext.R0) {
             c.S5 = 0x10;
         }
         // The four parts sit in separate bit ranges: the direction in bits 0-1, s4 in bits 2-3, s5
@@ -465,7 +462,7 @@ public static partial class SoTN_rtop {
             mem.WriteU8(c.S0 + 0x18, (byte)(c.V1)); // sb        $v1, 0x18($s0)
             // Any bit in 0xF0 of the halfword at +0x30 replaces the 0x8170/0x30 pair with
             // 0x8195/0x10.
-            if (c.V0 != c.R0) {
+            if (c.V0 != CpuContext.R0) {
                 c.V0 = 0x8195;
                 mem.WriteU16(c.S0 + 0x16, (ushort)(c.V0)); // sh        $v0, 0x16($s0)
                 c.V0 = 0x10;
@@ -476,7 +473,7 @@ public static partial class SoTN_rtop {
             // lhu       $v0, 0x30($s0)
             c.V0 = c.V0 & 0xFF00;
             // andi      $v0, $v0, 0xFF00
-            if (c.V0 != c.R0) {
+            if (c.V0 != CpuContext.R0) {
                 c.V0 = c.V0 >> 8;
                 // srl       $v0, $v0, 8
                 mem.WriteU16(c.S0 + 0x24, (ushort)(c.V0)); // sh        $v0, 0x24($s0)
@@ -507,7 +504,7 @@ public static partial class SoTN_rtop {
             // andi      $v1, $v1, 0x1
             mem.WriteU32(c.S0 + 0x4, (uint)(c.V0)); // sw        $v0, 0x4($s0)
             // +0x56 advances only when the counter is even, so at half the update rate.
-            if (c.V1 == c.R0) {
+            if (c.V1 == CpuContext.R0) {
                 c.V0 = mem.ReadU16(c.S0 + 0x56);
                 // lhu       $v0, 0x56($s0)
                 c.V0 = c.V0 + 0x1;
@@ -520,7 +517,7 @@ public static partial class SoTN_rtop {
             // lh        $v0, 0x52($s0)
             c.V0 = (uint)((int)c.V0 < (int)0x25 ? 1 : 0);
             // slti      $v0, $v0, 0x25
-            if (c.V0 == c.R0) {
+            if (c.V0 == CpuContext.R0) {
                 c.A0 = c.S0;
                 // or        $a0, $s0, $r0
                 c.RA = 0x801AA6C0;
@@ -575,7 +572,7 @@ public static partial class SoTN_rtop {
             mem.WriteU16(c.S0 + 0x24, (ushort)(c.V0)); // sh        $v0, 0x24($s0)
             // A zero halfword at +0x30 falls back to 0x8160. Any other value is stored into +0x16
             // unchanged.
-            if (c.V1 == c.R0) {
+            if (c.V1 == CpuContext.R0) {
                 c.V0 = 0x8160;
             } else {
                 c.V0 = mem.ReadU16(c.S0 + 0x30);
@@ -600,7 +597,7 @@ public static partial class SoTN_rtop {
             AnimateEntity_rtop(c, m);
             // A zero return from AnimateEntity destroys the entity. Any other value keeps it for
             // another frame.
-            if (c.V0 == c.R0) {
+            if (c.V0 == CpuContext.R0) {
                 c.A0 = c.S0;
                 // or        $a0, $s0, $r0
                 c.RA = 0x801AA78C;
@@ -670,7 +667,7 @@ public static partial class SoTN_rtop {
         // lhu       $v1, 0x16($s2)
         c.V0 = c.V1 & 0x8000;
         // andi      $v0, $v1, 0x8000
-        if (c.V0 != c.R0) {
+        if (c.V0 != CpuContext.R0) {
             c.V0 = mem.ReadU16(c.S2 + 0x6A);
             // lhu       $v0, 0x6a($s2)
             mem.WriteU16(c.S1 + 0x16, (ushort)(c.V0));
@@ -720,12 +717,12 @@ public static partial class SoTN_rtop {
         // sll       $v0, $v0, 8
         c.S3 = c.V0 - 0x800;
         // addiu     $s3, $v0, -0x800
-        c.S1 = c.R0;
+        c.S1 = CpuContext.R0;
         // or        $s1, $r0, $r0
         c.S2 = 0x80080000;
         // lui       $s2, 0x8008
         c.S2 = c.S2 - 0x27A8; // addiu     $s2, $s2, -0x27a8
-        c.S5 = c.R0 + 0x6;
+        c.S5 = CpuContext.R0 + 0x6;
         // addiu     $s5, $r0, 0x6
         c.A0 = c.S2;
         // or        $a0, $s2, $r0
@@ -739,9 +736,9 @@ public static partial class SoTN_rtop {
             AllocEntity_rtop(c, m);
             c.S0 = c.V0;
             // or        $s0, $v0, $r0
-            c.A0 = c.R0 + 0x2;
+            c.A0 = CpuContext.R0 + 0x2;
             // addiu     $a0, $r0, 0x2
-            if (c.S0 != c.R0) {
+            if (c.S0 != CpuContext.R0) {
                 c.A1 = 0x80070000;
                 // The source passed in A1 is the entity pointer held in the global word. 2 goes in
                 // A0 and the new entity in A2.

@@ -1,6 +1,5 @@
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Services;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using System.Runtime.CompilerServices;

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using static ZalriVel.Runtime.Context.CpuRegister;
 
 namespace Recompiled;
 

@@ -1,5 +1,4 @@
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Interrupts;
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Memory;
 

@@ -1,8 +1,5 @@
-using ZalriVel.Runtime.Boot;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Game;
-using ZalriVel.Runtime.Loader;
 using ZalriVel.Runtime.Memory;
 using System.Runtime.CompilerServices;
 

@@ -1,5 +1,5 @@
 namespace Recompiled {
-    public static class SoTN_sel {
+    public static partial class SoTN_sel {
         // Function: func_801B2E5C
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_801B2E5C(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {

@@ -9,7 +9,7 @@ namespace Recompiled;
 /// Arguments arrive in A0 to A3 and the caller's stack slots from +0x10, and the result leaves in
 /// V0. S registers and RA are saved in the frame and restored before return.
 /// </summary>
-public static class SoTN_sel {
+public static partial class SoTN_sel {
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void _peek_event_sel(CpuContext c, IMemory m) {

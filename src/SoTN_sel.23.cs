@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 
 
 namespace Recompiled {
-    public static class SoTN_sel {
+    public static partial class SoTN_sel {
 
 /// <summary>
 /// Builds a save image in the buffer at A0. A1 is the zero-based slot and A2 goes to the palette

@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled
 {
-    public static class SoTN_sel
+    public static partial class SoTN_sel
     {
         /// <summary>
         /// The column word (0x801C0000 - 15400) takes values 0..5 and forms two halves of three.

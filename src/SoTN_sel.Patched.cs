@@ -2,12 +2,9 @@ using System.Runtime.CompilerServices;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Image;
 using ZalriVel.Runtime.Memory;
 using ImGuiNET;
 using static ZalriVel.Runtime.Interrupts;
-using static ZalriVel.Runtime.Patching;
-using static ZalriVel.Runtime.AssemblyUtil;
 
 
 namespace Recompiled;

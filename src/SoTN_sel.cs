@@ -1,11 +1,10 @@
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime;
-using static ZalriVel.Runtime.Function;
 using global::System.Runtime.CompilerServices;
 namespace Recompiled
 {
-    public static class SoTN_sel
+    public static partial class SoTN_sel
     {
         /// <summary>
         /// Sets one word to 1 and clears five others: three words at 0x801C0000 + 27396..27404 and

@@ -11,7 +11,7 @@ namespace Recompiled
     /// A0, saves the S registers and RA it uses on the emulated stack, and restores them on every
     /// exit path. Field offsets below are bytes from that pointer.
     /// </summary>
-    public static class SoTN_st0
+    public static partial class SoTN_st0
     {
         /// <summary>
         /// Boss body update, dispatched on the step halfword at +44. Step 0 initialises, step 1

@@ -9,7 +9,7 @@ namespace Recompiled;
 /// fifth at SP+16, and results go out in V0. S0..S4 and RA are saved to the stack and restored
 /// before returning.
 /// </summary>
-public static class SoTN_st0
+public static partial class SoTN_st0
 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void SetGameState_st0(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {

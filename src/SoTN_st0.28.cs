@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Interrupts;
 namespace Recompiled;
 public static partial class SoTN_st0
 {

@@ -2,13 +2,9 @@ using System.Runtime.CompilerServices;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Funcs;
-using ZalriVel.Runtime.PlatformServices;
-using ZalriVel.Runtime.Guest;
-using ZalriVel.Runtime.Modules;
 namespace Recompiled
 {
-	public static class SoTN_st0
+	public static partial class SoTN_st0
 	{
 		/// <summary>
 		/// Splits the 52-byte quad at A0 into four smaller quads, A1 levels deep. It fills the

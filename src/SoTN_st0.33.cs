@@ -1,11 +1,9 @@
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
 using Recompiled;
-using static ZalriVel.Runtime.Syscalls.KernelSyscalls;
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Debug;
 
 namespace Recompiled;
 public static partial class SoTN_st0 {

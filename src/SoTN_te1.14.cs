@@ -2,7 +2,6 @@ namespace Recompiled;
 
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Counter;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
 using System.Runtime.CompilerServices;

@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class SoTN_te1
+public static partial class SoTN_te1
 {
     /// <summary>
     /// Splits one textured quad into four sub-quads per level and, at the last level, copies each

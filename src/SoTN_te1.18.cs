@@ -3,7 +3,7 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using System.Runtime.CompilerServices;
 namespace Recompiled {
-	public static class SoTN_te1 {
+	public static partial class SoTN_te1 {
 		/// <summary>
 		/// Splits the 52-byte four-corner shape at A0 into four quadrants, A1 levels deep, and
 		/// writes the results into the chain of entries starting at A2. A3 is scratch and needs 144

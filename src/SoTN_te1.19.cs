@@ -1,10 +1,8 @@
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime;
-using ZalriVel.Runtime.Bridge;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Rom;
 
 namespace Recompiled
 {

@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Exceptions;
 using static ZalriVel.Runtime.Dispatch.Dispatcher;
 
 namespace Recompiled {

@@ -8,7 +8,7 @@ namespace Recompiled
     /// Per-frame routine for one enemy entity. All of its state lives in the entity block addressed
     /// by S1 and in the CPU context.
     /// </summary>
-    public static class SoTN_te1
+    public static partial class SoTN_te1
     {
         /// <summary>
         /// Runs one frame for the entity whose address arrives in A0. The halfword at +44 selects

@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled;
 
-public static class SoTN_te1
+public static partial class SoTN_te1
 {
     /// <summary>
     /// Runs one frame of this enemy. A0 is the entity, and fields are addressed as offsets from it.

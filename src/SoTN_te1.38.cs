@@ -3,7 +3,6 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime;
-using RT = ZalriVel.Runtime.Recomp;
 
 namespace Recompiled;
 

@@ -7,7 +7,7 @@ using global::ZalriVel.Runtime.Context;
 using global::ZalriVel.Runtime.Dispatch;
 using global::ZalriVel.Runtime.Memory;
 
-public static class SoTN_te1 {
+public static partial class SoTN_te1 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static unsafe void func_801D58D0(CpuContext c, IMemory m) { // 801D58D0
         var p = (PSMemory)m;

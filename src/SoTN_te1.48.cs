@@ -9,7 +9,7 @@ namespace Recompiled;
 /// Recompiled routines that take and return values through the register context and emulated
 /// memory.
 /// </summary>
-public static class SoTN_te1 {
+public static partial class SoTN_te1 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void TE1_SetupPrimsForEntitySpriteParts(CpuContext c, IMemory m) {
         var memory = (PSMemory)m;

@@ -57,7 +57,7 @@ namespace Recompiled
 					0x801D8358 => 0x801D8358,
 					0x801D84B8 => 0x801D84B8,
 					0x801D8554 => 0x801D8554,
-					_ => 0
+					_ => 0u
 				};
 				// A table entry that matches none of the six targets is run through the
 				// dispatcher, and the method returns right after it.

@@ -9,7 +9,7 @@ namespace Recompiled;
 /// <summary>
 /// Routines for this level; most bodies only pass control to the runtime dispatcher.
 /// </summary>
-public static class SoTN_te1
+public static partial class SoTN_te1
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_80181948(CpuContext c, IMemory m)

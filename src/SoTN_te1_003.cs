@@ -6,7 +6,6 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-using static FunctionUtils;
 
 public static partial class SoTN_te1
 {

@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
-using static ZalriVel.Runtime.Memory.MemoryAccess;
 using static Recompiled.SoTN_te2;
 #pragma warning disable CS0218
 namespace Recompiled;

@@ -3,7 +3,7 @@ namespace Recompiled {
 /// Entity update routines for this stage. Each method takes the CPU context and memory and works on
 /// guest addresses.
 /// </summary>
-public static class SoTN_te2 {
+public static partial class SoTN_te2 {
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 public static void TE2_EntityPrizeDrop(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
 ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)m;

@@ -4,12 +4,9 @@ using System;
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Interfaces;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Exceptions;
-using static ZalriVel.Runtime.Dispatch.DeterministicDispatch;
 
-public static class SoTN_te2
+public static partial class SoTN_te2
 {
     /// <summary>
     /// Splits the four-corner shape at A0 into four sub-shapes, A1 levels deep. At depth 1 each

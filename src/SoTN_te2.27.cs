@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled
 {
-    public static class SoTN_te2
+    public static partial class SoTN_te2
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void TE2_ParanthropusSetStep(CpuContext c, IMemory m)

@@ -18,7 +18,7 @@ namespace Recompiled {
             c.V0 = vram.ReadU32((uint)(c.V0 + -15764));
             // A 24-byte frame saves RA and S0, because S0 is reused across the calls below and RA
             // is overwritten before each one.
-            c.SP = (c.SP + -24u);
+            c.SP = (uint)((c.SP + -24u));
             vram.WriteU32((uint)(c.SP + 20u), c.RA);
             vram.WriteU32((uint)(c.SP + 16u), c.S0);
             c.V1 = vram.ReadU16((uint)(c.V0 + 46u));

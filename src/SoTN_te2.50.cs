@@ -71,7 +71,7 @@ namespace Recompiled {
             // added. If the call leaves it untouched, -0x20000 becomes -0x1D000.
             c.V0 = a.ReadU32(c.S1 + 12);
             c.V1 = (uint)(0x80040000);
-            c.V1 = a.ReadU32(c.V1 + -14252);
+            c.V1 = a.ReadU32(c.V1 - 14252);
             c.V0 = (uint)(c.V0 + 12288);
             // Only when the low 3 bits of the global word are zero does a sound play, so one value
             // in eight triggers it.
@@ -135,10 +135,10 @@ namespace Recompiled {
             c.At = (uint)(0x80070000);
             // +176 and +180 are read zero-extended into 32-bit globals, so a negative halfword is
             // stored as a positive word, for example 0xFFFF becomes 65535.
-            a.WriteU32(c.At + -15808, (uint)(c.V0));
+            a.WriteU32(c.At - 15808, (uint)(c.V0));
             c.V0 = a.ReadU16(c.S1 + 180);
             c.At = (uint)(0x80070000);
-            a.WriteU32(c.At + -15800, (uint)(c.V0));
+            a.WriteU32(c.At - 15800, (uint)(c.V0));
             // Restores from a 136-byte frame that this method does not allocate.
             c.RA = a.ReadU32(c.SP + 132);
             c.S4 = a.ReadU32(c.SP + 128);
@@ -276,7 +276,7 @@ namespace Recompiled {
                         }
                         a.WriteU32(c.S2 + 8, (uint)(c.V0));
                         c.V0 = (uint)(0x80040000);
-                        c.V0 = a.ReadU32(c.V0 + -14252);
+                        c.V0 = a.ReadU32(c.V0 - 14252);
                         c.V0 = (uint)(c.V0 & 0x0000000F);
                         // Plays sound 1575 only when the low 4 bits of the global word are zero,
                         // which is one value in sixteen.
@@ -471,9 +471,9 @@ namespace Recompiled {
                                     c.A1 = c.S0;
                                     c.RA = (uint)(0x801D8DC0);
                                     SoTN_te2.TE2_CreateEntityFromCurrentEntity(c, m);
-                                    c.V0 = a.ReadU16(c.S1 + -4);
+                                    c.V0 = a.ReadU16(c.S1 - 4);
                                     a.WriteU16(c.S0 + 158, (ushort)(c.V0));
-                                    c.V1 = (uint)(short)a.ReadU16(c.S1 + -6);
+                                    c.V1 = (uint)(short)a.ReadU16(c.S1 - 6);
                                     c.V0 = (uint)(c.V1 << 1);
                                     c.V0 = (uint)(c.V0 + c.V1);
                                     c.V0 = (uint)(c.V0 << 4);
@@ -481,7 +481,7 @@ namespace Recompiled {
                                     c.V0 = (uint)(c.V0 << 2);
                                     c.V0 = (uint)(c.S2 + c.V0);
                                     a.WriteU32(c.S0 + 160, (uint)(c.V0));
-                                    c.V0 = a.ReadU16(c.S1 + -2);
+                                    c.V0 = a.ReadU16(c.S1 - 2);
                                     c.V0 = (uint)(c.V0 + 512);
                                     a.WriteU16(c.S0 + 48, (ushort)(c.V0));
                                     c.V0 = a.ReadU16(c.S2 + 36);
@@ -667,7 +667,7 @@ namespace Recompiled {
             c.A0 = (uint)(c.A0 << 4);
             c.A0 = (uint)(c.A0 - c.V0);
             c.V0 = (uint)(0x80070000);
-            c.V0 = a.ReadU32(c.V0 + -15764);
+            c.V0 = a.ReadU32(c.V0 - 15764);
             c.A0 = (uint)(c.A0 << 2);
             c.A0 = (uint)(c.A0 + c.V0);
             c.RA = (uint)(0x801D893C);
@@ -678,13 +678,13 @@ namespace Recompiled {
             c.A0 = (uint)(c.A0 << 4);
             c.A0 = (uint)(c.A0 - c.V0);
             c.V0 = (uint)(0x80070000);
-            c.V0 = a.ReadU32(c.V0 + -15764);
+            c.V0 = a.ReadU32(c.V0 - 15764);
             c.A0 = (uint)(c.A0 << 2);
             c.A0 = (uint)(c.A0 + c.V0);
             c.RA = (uint)(0x801D8968);
             func_801D5818(c, m);
             c.A0 = (uint)(0x80070000);
-            c.A0 = a.ReadU32(c.A0 + -15764);
+            c.A0 = a.ReadU32(c.A0 - 15764);
             c.A0 = (uint)(c.A0 + 3384);
             c.RA = (uint)(0x801D8978);
             func_801D5818(c, m);
@@ -694,7 +694,7 @@ namespace Recompiled {
             c.A0 = (uint)(c.A0 << 4);
             c.A0 = (uint)(c.A0 - c.V0);
             c.V0 = (uint)(0x80070000);
-            c.V0 = a.ReadU32(c.V0 + -15764);
+            c.V0 = a.ReadU32(c.V0 - 15764);
             c.A0 = (uint)(c.A0 << 2);
             c.A0 = (uint)(c.A0 + c.V0);
             c.RA = (uint)(0x801D89A4);
@@ -706,7 +706,7 @@ namespace Recompiled {
             c.A0 = (uint)(c.A0 << 4);
             c.A0 = (uint)(c.A0 - c.V0);
             c.V0 = (uint)(0x80070000);
-            c.V0 = a.ReadU32(c.V0 + -15764);
+            c.V0 = a.ReadU32(c.V0 - 15764);
             c.A0 = (uint)(c.A0 << 2);
             c.A0 = (uint)(c.A0 + c.V0);
             c.RA = (uint)(0x801D89D0);
@@ -732,7 +732,7 @@ namespace Recompiled {
                         c.A0 = (uint)(c.A0 << 4);
                         c.A0 = (uint)(c.A0 - c.V0);
                         c.V0 = (uint)(0x80070000);
-                        c.V0 = a.ReadU32(c.V0 + -15764);
+                        c.V0 = a.ReadU32(c.V0 - 15764);
                         c.A0 = (uint)(c.A0 << 2);
                         c.A0 = (uint)(c.A0 + c.V0);
                         c.RA = (uint)(0x801D8A14);
@@ -763,7 +763,7 @@ namespace Recompiled {
         public static void func_801D8A3C(CpuContext c, IMemory m) {
             PSMemory a = (PSMemory)m;
             c.V1 = (uint)(0x80070000);
-            c.V1 = a.ReadU32(c.V1 + -15764);
+            c.V1 = a.ReadU32(c.V1 - 15764);
             c.A0 = a.ReadU32(c.V1 + 2980);
             c.V0 = a.ReadU16(c.A0 + 156);
             c.A0 = a.ReadU32(c.V1 + 3168);

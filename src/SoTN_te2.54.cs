@@ -3,7 +3,7 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 
 namespace Recompiled {
-    public static class SoTN_te2 {
+    public static partial class SoTN_te2 {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_801DA6B8(CpuContext c, IMemory m) {

@@ -1,7 +1,5 @@
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.JumpTable;
-using ZalriVel.Runtime.Stack;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime;
 

@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled;
 
-public static class SoTN_te3 {
+public static partial class SoTN_te3 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void TE3_ClutLerp(CpuContext c, IMemory m) {
         PSMemory mem = (PSMemory)m;

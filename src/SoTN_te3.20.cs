@@ -3,7 +3,6 @@ namespace Recompiled
     using ZalriVel.Runtime;
     using ZalriVel.Runtime.Context;
     using ZalriVel.Runtime.Dispatch;
-    using ZalriVel.Runtime.Image;
     using ZalriVel.Runtime.Memory;
 
     public static partial class SoTN_te3

@@ -1,8 +1,6 @@
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.FunctionTable;
-using ZalriVel.Runtime.Helpers;
 using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled
 {
-    public static class SoTN_te3
+    public static partial class SoTN_te3
     {
         /// <summary>
         /// Per-frame update of the sword. S1 holds the entity throughout; the step at 0x2C picks

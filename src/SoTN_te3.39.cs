@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled;
 
-public static class SoTN_te3
+public static partial class SoTN_te3
 {
     /// <summary>
     /// Steps a frame animation. A0 is a table of 5-byte frames: a duration, then two little-endian

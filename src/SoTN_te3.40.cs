@@ -1,6 +1,5 @@
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using static Recompiled.Sys;
 
 namespace Recompiled {
 public static partial class SoTN_te3 {

@@ -7,7 +7,7 @@ using static ZalriVel.Runtime.Memory.PSMemory;
 
 #nullable disable
 namespace Recompiled;
-public static class SoTN_te3{
+public static partial class SoTN_te3{
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void TE3_GetPlayerCollisionWith(CpuContext c, IMemory m){
     PSMemory mem = (PSMemory)m;

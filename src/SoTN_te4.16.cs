@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 namespace Recompiled;
 
 using PSMemory = global::ZalriVel.Runtime.Memory.PSMemory;
-public static class SoTN_te4 {
+public static partial class SoTN_te4 {
 /// <summary>
 /// Splits the 52-byte quad given as the 5th stack argument into four. Each piece is either copied
 /// into the chain starting at the 7th argument (when depth, the 6th argument, equals 1) or passed

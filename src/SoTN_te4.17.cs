@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 
 namespace Recompiled {
-    public static class SoTN_te4 {
+    public static partial class SoTN_te4 {
         /// <summary>
         /// Splits the 52-byte primitive at A0 into four pieces. It builds 3x3 grids of midpoints
         /// for colour, texture coordinates and position, then splits each piece again A1 - 1 more

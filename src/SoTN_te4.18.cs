@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled {
-    public static class SoTN_te4 {
+    public static partial class SoTN_te4 {
         /// <summary>
         /// Blends source palette A1 toward target palette A2 over A3 steps. Step S0 gives the
         /// target a weight t = (S0&lt;&lt;12)/A3, where 4096 stands for 1.0. Each blended 16-colour

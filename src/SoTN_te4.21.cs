@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
-using static SoTN_data;
-using static SoTN_main;
+using static Recompiled.SoTN_main;
 namespace Recompiled;
 
 public static partial class SoTN_te4 {

@@ -6,7 +6,6 @@ using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Context;
 using System.Runtime.Intrinsics;
 using System.Runtime.Intrinsics.X86;
-using Twizzle.ImGui.Bindings;
 
 
 namespace Recompiled

@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class SoTN_te4
+public static partial class SoTN_te4
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801D3F68(CpuContext c, IMemory m)

@@ -3,7 +3,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class SoTN_te5
+public static partial class SoTN_te5
 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void TE5_CollectHeart(CpuContext c, IMemory m)

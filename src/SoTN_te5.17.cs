@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled
 {
-    public static class SoTN_te5
+    public static partial class SoTN_te5
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void TE5_EntityOlroxDrool(CpuContext c, IMemory m)

@@ -3,15 +3,13 @@ using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.External;
-using ZalriVel.Runtime.Intrinsics;
 using ZalriVel.Runtime;
 using IMemory = ZalriVel.Runtime.Memory.IMemory;
 using PSMemory = ZalriVel.Runtime.Memory.PSMemory;
 
 namespace Recompiled
 {
-public static class SoTN_te5
+public static partial class SoTN_te5
 {
 /// <summary>
 /// Ticks 32 halfword timers at 0x801DDD6C, then a one-shot countdown, then walks the object list,

@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Memory;
 using System.Runtime.CompilerServices;
 
 namespace Recompiled;
-public static class SoTN_te5 {
+public static partial class SoTN_te5 {
     // func_801C7D20 @ 0x801C7D20
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801C7D20(CpuContext c, IMemory m) {

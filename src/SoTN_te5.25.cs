@@ -10,7 +10,7 @@ namespace Recompiled;
 /// object's base address in A0, and the callee-saved registers it uses are saved on entry and
 /// restored on the normal exit.
 /// </summary>
-public static class SoTN_te5
+public static partial class SoTN_te5
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801C9E14(CpuContext c, IMemory m)

@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled
 {
-    public static class SoTN_te5
+    public static partial class SoTN_te5
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801CA6D8(CpuContext c, IMemory m)

@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Dispatch;
-public static class SoTN_te5
+public static partial class SoTN_te5
 {
   /// <summary>
   /// Runs the effect entity whose pointer arrives in A0 and is held in S2 throughout. Step 0 builds

@@ -8,7 +8,7 @@ namespace Recompiled {
 /// This class holds the per-frame routine for two stage enemies. It runs on CPU context c and
 /// memory m, and entity fields are byte offsets from the entity pointer.
 /// </summary>
-public static class SoTN_te5 {
+public static partial class SoTN_te5 {
 
 /// <summary>
 /// The entity arrives in A0 and stays in S0 for the first enemy. +44 selects the step and +46 the

@@ -3,13 +3,11 @@ using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Hardware;
-using ZalriVel.Runtime.Debug;
 using static ZalriVel.Runtime.Interrupts;
 
 namespace Recompiled
 {
-    public static class SoTN_te5
+    public static partial class SoTN_te5
     {
         /// <summary>
         /// State machine on the halfword step at +44 of the entity passed in A0, which S1 holds

@@ -3,8 +3,6 @@ using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Helpers;
-using static ZalriVel.Runtime.Helpers.Intrinsics;
 #pragma warning disable CS0109
 
 public static partial class SoTN_te5

@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled;
 
-using static Recompiled.RecompRuntimeBridge;
 using static Recompiled.SoTN_top;
 
 public static partial class SoTN_top

@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled;
 
-public static class SoTN_top
+public static partial class SoTN_top
 {
     /// <summary>
     /// Draws one character from the string at A0 into the image at A2 with row pitch A3, at the

@@ -9,7 +9,7 @@ namespace Recompiled
     /// Draws a notice box from an encoded message whose address is in A0. A nonzero low byte of A1
     /// starts the text at the left; zero right-aligns it to x 212.
     /// </summary>
-    public static class SoTN_top
+    public static partial class SoTN_top
     {
         // Function: BottomCornerText_top
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -1,8 +1,6 @@
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Decoder;
-using ZalriVel.Runtime.Exceptions;
 using ZalriVel.Runtime.Memory;
 using System.Runtime.CompilerServices;
 using System.Runtime.Intrinsics;

@@ -8,7 +8,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled
 {
-    public static class SoTN_tt_002
+    public static partial class SoTN_tt_002
     {
         /// <summary>
         /// Updates a use-item effect entity by the step at +44. Step 0 allocates a linked chain of

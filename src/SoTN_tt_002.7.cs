@@ -1,9 +1,7 @@
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Kernel;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Stubs;
 
 namespace Recompiled;
 

@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class SoTN_tt_003
+public static partial class SoTN_tt_003
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void CalculateDistance_tt_003(CpuContext c, IMemory m)

@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class SoTN_tt_004
+public static partial class SoTN_tt_004
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_us_80177590(CpuContext c, IMemory m)

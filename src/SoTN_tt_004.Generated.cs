@@ -2,23 +2,7 @@ namespace Recompiled;
 using Microsoft.Win32.SafeHandles;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Exceptions;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Invokable;
-using ZalriVel.Runtime.PS;
-using ZalriVel.Runtime.PS.Cop1;
-using ZalriVel.Runtime.PS.Cop2;
-using ZalriVel.Runtime.PS.Cop0;
-using ZalriVel.Runtime.PS.PSXMath.IU;
-using static ZalriVel.Runtime.PS.Cop0.Ex;
-using static ZalriVel.Runtime.PS.PSXMath.IU.Unsigned64;
-using static ZalriVel.Runtime.Exceptions.ExceptionType;
-using static ZalriVel.Runtime.PS.PSXMath.BitwiseU;
-using static ZalriVel.Runtime.PS.PSXMath.HiLoBehaviour;
-using PSXMath = ZalriVel.Runtime.PS.PSXMath;
-using static ZalriVel.Runtime.PS.PSXMath.Fixed16ArithU;
-using static ZalriVel.Runtime.PS.PSXMath.Fixed12ArithU;
-using static ZalriVel.Runtime.PS.Syscall;
 
 public static partial class SoTN_tt_004 {
     /// <summary>

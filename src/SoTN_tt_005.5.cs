@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Delegates;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
 

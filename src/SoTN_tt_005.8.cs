@@ -2,11 +2,7 @@ using System.Runtime.CompilerServices;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Machine;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Relocation;
-using ZalriVel.Runtime.Spec;
-using ZalriVel.Runtime.Symbols;
 
 namespace Recompiled;
 

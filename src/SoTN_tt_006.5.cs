@@ -8,7 +8,7 @@ namespace Recompiled
     /// <summary>
     /// This class holds the per-frame handler for the companion's special attack.
     /// </summary>
-    public static class SoTN_tt_006
+    public static partial class SoTN_tt_006
     {
         /// <summary>
         /// The step index at +44 of the entity passed in A0 decides which part of the attack runs

@@ -1,7 +1,6 @@
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Jump;
 using ZalriVel.Runtime.Memory;
 using System.Runtime.CompilerServices;
 using MFloat = System.Single;
@@ -13,7 +12,6 @@ using MUInt32 = System.UInt32;
 using MInt32 = System.Int32;
 using MUInt64 = System.UInt64;
 using MInt64 = System.Int64;
-using static Recompiled.SoTN;
 
 namespace Recompiled {
     public static class SoTN_w0_026 {

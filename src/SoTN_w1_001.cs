@@ -5,19 +5,6 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Startup;
-using ZalriVel.Runtime.Tracing;
-using ZalriVel.Runtime.Utility;
-using ZalriVel.Core;
-using ZalriVel.Runtime.Emit;
-using ZalriVel.Runtime.GL;
-using ZalriVel.Runtime.Input;
-using ZalriVel.Runtime.Save;
-using static ZalriVel.Runtime.Intrinsics.PS1Intrinsics;
-using static ZalriVel.Runtime.Intrinsics.SIMDIntrinsics;
-using static ZalriVel.Runtime.Intrinsics.SaveIntrinsics;
-using static ZalriVel.Runtime.Intrinsics.ImGuiIntrinsics;
-using static ZalriVel.Runtime.Math.MathHelpers;
 
 using FnPtr = System.Func<ZalriVel.Runtime.Context.CpuContext, ZalriVel.Runtime.Memory.IMemory, uint>;
 #pragma warning disable CS0168

@@ -2,13 +2,7 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Image;
-using ZalriVel.Runtime.Assets;
-using ZalriVel.Runtime.Menus;
 using System.Runtime.CompilerServices;
-using Twizzle.ImGui_Bundle.NET;
-using static ZalriVel.Runtime.Audio.Apu;
-using static ZalriVel.Runtime.Audio.Sequence;
 
 namespace Recompiled;
 

@@ -3,7 +3,6 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Context;
-using Helper = ZalriVel.Runtime.RuntimeHelpers;
 using static ZalriVel.Runtime.Dispatch.Dispatcher;
 
 namespace Recompiled {

@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled
 {
-    public static class SoTN_wrp
+    public static partial class SoTN_wrp
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void BlitChar_wrp(CpuContext c, IMemory m)

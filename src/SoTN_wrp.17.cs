@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 
-public static class SoTN_wrp {
+public static partial class SoTN_wrp {
     /// <summary>
     /// Splits the four-corner shape at A0 into four children by building 3×3 grids of colour,
     /// position and texture point, and recurses A1 levels. A2 is a chain of target shapes and A3 a

@@ -1,19 +1,13 @@
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Exceptions;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.HostMemory;
-using ZalriVel.Runtime.Operation;
-using ZalriVel.Runtime.Tlb;
-using ZalriVel.Runtime.TypeUtil;
 
-using ZalriVel.Runtime.MmioHandlers;
 using System.Runtime.Intrinsics;
 using System.Runtime.Intrinsics.X86;
 using System.Runtime.Intrinsics.Arm;
 using System.Runtime.CompilerServices;
 namespace Recompiled {
-    public static class SoTN_wrp {
+    public static partial class SoTN_wrp {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void WRP_EntityBackgroundBlock(CpuContext c, IMemory m) {
             PSMemory mem = (PSMemory)m;

@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
 namespace Recompiled;
 
-public static class SoTN_bo1
+public static partial class SoTN_bo1
 {
 
     /// <summary>

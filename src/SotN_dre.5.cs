@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;
 
-public static class SoTN_dre
+public static partial class SoTN_dre
 {
     /// <summary>
     /// Moves the word at 0x8009740C one unit toward A0 on each call and snaps onto A0 once within

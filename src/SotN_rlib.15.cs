@@ -10,7 +10,7 @@ namespace Recompiled
     /// Text routines in guest form: arguments come in CpuContext registers and every load or store
     /// goes through PSMemory.
     /// </summary>
-    public static class SoTN_rlib
+    public static partial class SoTN_rlib
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RLIB_BlitChar(CpuContext c, IMemory m)

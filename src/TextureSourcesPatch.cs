@@ -1,4 +1,3 @@
-using ZalriVel.Runtime.Assets.Textures;
 
 namespace Recompiled;
 

@@ -1,4 +1,3 @@
-global using static global::ZalriVel.Runtime.Util.RuntimeHelpers;
 
 namespace Recompiled;
 

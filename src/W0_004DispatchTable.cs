@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Runtime;
-using ZalriVel.Runtime.Services;
 
 namespace Recompiled;
 

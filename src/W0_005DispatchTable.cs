@@ -2,7 +2,6 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
 
-using static ZalriVel.Runtime.MemoryExtensions;
 using i64 = System.Int64;
 using u64 = System.UInt64;
 using i32 = System.Int32;

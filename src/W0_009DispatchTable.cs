@@ -5,7 +5,6 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
 using Recompiled;
-using static ZalriVel.Runtime.Intrinsics.N64.MipsIntrinsics;
 
 namespace Recompiled
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Util;
 
 namespace Recompiled
 {

@@ -3,7 +3,6 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using System;
 using System.Collections.Generic;
-using static Recompiled.SoTN_common;
 
 namespace Recompiled;
 public sealed class W0_021DispatchTable : IOverlay

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Cpu;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Host;
-using ZalriVel.Runtime.Logging;
 
 namespace Recompiled
 {

@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using static ZalriVel.Runtime.Intrinsics;
 using System;
 using System.Collections.Generic;
 using ZalriVel.Runtime.Context;

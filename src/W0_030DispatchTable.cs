@@ -4,10 +4,6 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
 
-using GPRRegisters = ZalriVel.Runtime.Registers.GPR;
-using CP0Registers = ZalriVel.Runtime.Registers.CP0;
-using FCRRegisters = ZalriVel.Runtime.Registers.FCR;
-using TLBRegisters = ZalriVel.Runtime.Registers.TLB;
 
 namespace Recompiled
 {

@@ -1,6 +1,5 @@
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using static Recompiled.SoTN_w0_032;
 
 namespace Recompiled
 {

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using ZalriVel.Runtime;
-using ZalriVel.Runtime.CPU;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.ROM;
-using ZalriVel.Runtime.Services;
 
 namespace Recompiled {
     /// <summary>

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Numerics;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using static ZalriVel.Runtime.Helper.HelperFunctions;
 
 namespace Recompiled;
 

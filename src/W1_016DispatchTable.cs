@@ -1,8 +1,6 @@
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Hardware.RSP;
-using ZalriVel.Runtime.Hardware;
 using ZalriVel.Runtime;
 using static ZalriVel.Runtime.Runtime;
 

@@ -1,15 +1,9 @@
 using System;
 using System.Collections.Generic;
 using ZalriVel.Runtime;
-using ZalriVel.Runtime.Memory.Endianness;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Extensions;
-using ZalriVel.Runtime.FS;
-using ZalriVel.Runtime.Graphics;
-using ZalriVel.Runtime.Input;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Util;
 
 namespace Recompiled;
 

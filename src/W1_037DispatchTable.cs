@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 
-using static ZalriVel.Runtime.Context.Registers;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Loading;
 using ZalriVel.Runtime.Memory;
 
 namespace Recompiled;

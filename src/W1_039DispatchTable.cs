@@ -1,4 +1,3 @@
-using ZalriVel.Runtime.CodeGen;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;

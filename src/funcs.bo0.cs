@@ -5,7 +5,7 @@ using static ZalriVel.Runtime.Interrupts;
 
 namespace Recompiled;
 
-public static class SoTN_bo0 {
+public static partial class SoTN_bo0 {
     /// <summary>
     /// Splits one textured four-corner entry into four pieces and projects each piece. At depth 1
     /// it writes the pieces into a linked list of entries; at other depths it recurses on each

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.ExternalCalls;
 using ZalriVel.Runtime.Dispatch;
 using IMemory = ZalriVel.Runtime.Memory.IMemory;
 

@@ -1,1 +1,2 @@
 global using System;
+global using static ZalriVel.Runtime.Mips;

@@ -3,10 +3,6 @@ using System.Text.Encodings.Web;
 using System.Text.Json;
 using System.Text.Json.Nodes;
 using ZalriVel.Runtime.Config;
-using ZalriVel.Runtime.Mods;
-using static ZalriVel.Runtime.ModApi;
-using static ZalriVel.Runtime.ModApi.Config;
-using static ZalriVel.Runtime.ModApi.Dma;
 
 namespace Recompiled;
 

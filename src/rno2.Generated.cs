@@ -42,15 +42,6 @@ public sealed class Rno2DispatchTable : IOverlay
     /// </summary>
     public IReadOnlyDictionary<uint, Action<CpuContext, NovaMemory>> Functions { get; } = new Dictionary<uint, Action<CpuContext, NovaMemory>>
     {
-        [2149059440u] = SoTN_rno2.func_80180B70,
-        [2149064908u] = SoTN_rno2.func_801820CC,
-        [2149065512u] = SoTN_rno2.func_80182328,
-        [2149065560u] = SoTN_rno2.func_80182358,
-        [2149067784u] = SoTN_rno2.func_80182C08,
-        [2149251872u] = SoTN_rno2.func_801AFB20,
-        [2149261408u] = SoTN_rno2.func_801B2060,
-        [2149261608u] = SoTN_rno2.RNO2_EntityLockCamera,
-        [2149262052u] = SoTN_rno2.func_801B22E4,
         [2149262948u] = SoTN_rno2.RNO2_EntityBreakableDebris,
         [2149263708u] = SoTN_rno2.func_801B295C,
         [2149264128u] = SoTN_rno2.func_801B2B00,
@@ -100,7 +91,6 @@ public sealed class Rno2DispatchTable : IOverlay
         [2149291096u] = SoTN_rno2.func_801B9458,
         [2149291216u] = SoTN_rno2.RNO2_EntityRedDoor,
         [2149294344u] = SoTN_rno2.DestroyEntity_rno2,
-        [2149294452u] = SoTN_rno2.func_801BA174_rno2,
         [2149294576u] = SoTN_rno2.RNO2_PreventEntityFromRespawning,
         [2149294648u] = SoTN_rno2.RNO2_AnimateEntity,
         [2149294832u] = SoTN_rno2.RNO2_UnkAnimFunc,

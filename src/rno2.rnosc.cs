@@ -1,23 +1,7 @@
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Runtime;
-using ZalriVel.Runtime.Section.Cache;
-using ZalriVel.Runtime.Timing;
-using ZalriVel.Runtime.RSP;
-using ZalriVel.Runtime.RSP.Vector;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Exceptions;
-using ZalriVel.Runtime.Section;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Retrace;
-using ZalriVel.Runtime.Mixer;
-using ZalriVel.Runtime.Video;
-using static ZalriVel.Runtime.Runtime.RuntimeServices;
-using static Recompiled.Game_rno2;
-using static Recompiled.Stubs_rno1;
-using static Recompiled.Stubs_rno2;
-using static Recompiled.Global;
-using static Recompiled.RNO2_Switch_Section;
 
 namespace Recompiled {
     public static partial class SoTN_rno2 {

@@ -236,16 +236,7 @@ namespace Recompiled
         /// silently replaces the earlier entry instead of throwing.
         /// </summary>
         public IReadOnlyDictionary<uint, Action<CpuContext, IMemory> > Functions { get; } = new Dictionary<uint, Action<CpuContext, IMemory> > {
-            [2149092848u] = (c, m) => SoTN_rwrp.RWRP_EntityBackgroundBlock(c, m),
-            [2149093072u] = (c, m) => SoTN_rwrp.RWRP_EntityLockCamera(c, m),
-            [2149093516u] = (c, m) => SoTN_rwrp.EntityBreakable_rwrp(c, m),
-            [2149093824u] = (c, m) => SoTN_rwrp.EntityRWarpRoom(c, m),
-            [2149097116u] = (c, m) => SoTN_rwrp.EntityWarpSmallRocks_rwrp(c, m),
-            [2149097616u] = (c, m) => SoTN_rwrp.func_8018A090_rwrp(c, m),
             [2149097832u] = (c, m) => SoTN_rwrp.Random_rwrp(c, m),
-            [2149097880u] = (c, m) => SoTN_rwrp.Update_rwrp(c, m),
-            [2149098644u] = (c, m) => SoTN_rwrp.UpdateStageEntities_rwrp(c, m),
-            [2149098908u] = (c, m) => SoTN_rwrp.HitDetection_rwrp(c, m),
             [2149103284u] = (c, m) => SoTN_rwrp.EntityDamageDisplay_rwrp(c, m),
             [2149104984u] = (c, m) => SoTN_rwrp.CreateEntityFromLayout_rwrp(c, m),
             [2149105180u] = (c, m) => SoTN_rwrp.CreateEntityWhenInVerticalRange_rwrp(c, m),

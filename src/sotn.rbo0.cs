@@ -3,13 +3,10 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Vu;
-using ZalriVel.Runtime.Vu.BinaryScripts;
-using ZalriVel.Runtime.Vu.Fast;
 #pragma warning disable CS0219, CS0168
 
 namespace Recompiled {
-    public static class SoTN_rbo0 {
+    public static partial class SoTN_rbo0 {
         /// <summary>
         /// Draws one character from the string at A0 into the buffer at A2, at the offset in the
         /// halfword at A1. Returns the next string position in V0.

@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled
 {
-public static class SoTN_lib {
+public static partial class SoTN_lib {
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void PrimResetNext_lib(CpuContext c, IMemory m) {
 		PSMemory mem = (PSMemory)m;

@@ -10,7 +10,7 @@ namespace Recompiled
     /// The find helpers treat a record as free when its +43 byte is zero. Most helpers also touch a
     /// second record reached through that +0 link.
     /// </summary>
-    public static class SoTN_bo4
+    public static partial class SoTN_bo4
     {
         // Recompiled function UnkPrimHelper_bo4
         [MethodImpl(MethodImplOptions.NoInlining)]

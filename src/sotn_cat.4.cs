@@ -2,7 +2,7 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Dispatch;
-namespace Recompiled { public static class SoTN_cat {
+namespace Recompiled { public static partial class SoTN_cat {
 /// <summary>
 /// Turns a tile index in A0 into screen coordinates and spawns a type-32 entity there. The index
 /// splits as 48 tiles per row. Index 100 gives row 2, column 4, so x = 4*16+8 - camera x and y =

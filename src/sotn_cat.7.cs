@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
 
 namespace Recompiled {
-    public static class SoTN_cat {
+    public static partial class SoTN_cat {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_us_801BA164(CpuContext c, IMemory m) {
             PSMemory a = (PSMemory)(object)m;

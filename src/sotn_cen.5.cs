@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
 namespace Recompiled
 {
-	public static class SoTN_cen
+	public static partial class SoTN_cen
 	{
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,7 +1,5 @@
 using ZalriVel.Runtime;
-using ZalriVel.Runtime.Abi;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Exceptions;
 using ZalriVel.Runtime.Memory;
 using System.Runtime.CompilerServices;
 namespace Recompiled;

@@ -9,7 +9,7 @@ namespace Recompiled {
     /// are packed two per word, with the ninth alone in the fifth word, which is why SetTransMatrix
     /// finds the translation at byte 20.
     /// </summary>
-    public static class SoTN_main {
+    public static partial class SoTN_main {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void SetRotMatrix(CpuContext c, IMemory m) {
             var mem = (PSMemory)m;

@@ -6,7 +6,7 @@ namespace Recompiled
 	using ZalriVel.Runtime.Dispatch;
 	using ZalriVel.Runtime.Memory;
 
-	public static class SoTN_no1
+	public static partial class SoTN_no1
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void EntitySoulStealOrb_no1(CpuContext c, IMemory m)

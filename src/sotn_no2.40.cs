@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled
 {
-public static class SoTN_no2
+public static partial class SoTN_no2
 {
 /// <summary>
 /// Per-call state machine keyed on the step halfword at +44. The entity pointer arrives in A0 and

@@ -1,11 +1,8 @@
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Cp0;
 using ZalriVel.Runtime.Dispatch;
-using ZalriVel.Runtime.Float;
 using ZalriVel.Runtime.Memory;
-using static ZalriVel.Runtime.Float.FloatMath;
 
 namespace Recompiled;
 
@@ -14,7 +11,7 @@ namespace Recompiled;
 /// memory. The entity pointer arrives in A0 and stays in S2. Offset 44 holds the state, 128 a
 /// 16-bit countdown and 124 the head of the claimed primitive chain.
 /// </summary>
-public static class SoTN_no2 {
+public static partial class SoTN_no2 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_us_801B5FB8(CpuContext c, IMemory m) {
       PSMemory mem = (PSMemory)m;

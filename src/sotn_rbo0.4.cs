@@ -1,10 +1,6 @@
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
-using ZalriVel.Runtime.Kernel;
-using ZalriVel.Runtime.Loader;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Recompiled;
-using ZalriVel.Runtime.Stack;
 namespace Recompiled;
 public static partial class SoTN_rbo0
 {

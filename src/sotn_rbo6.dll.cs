@@ -8,9 +8,7 @@ namespace Recompiled
     using ZalriVel.Runtime;
     using ZalriVel.Runtime.Context;
     using ZalriVel.Runtime.Dispatch;
-    using ZalriVel.Runtime.Instructions;
     using ZalriVel.Runtime.Memory;
-    using ZalriVel.Runtime.Util;
     public static partial class SoTN_rbo6
     {
         /// <summary>

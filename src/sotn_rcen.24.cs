@@ -33,7 +33,7 @@ public static partial class SoTN_rcen
         c.V0 = 1;
         c.S1 = 0;
         if (c.V1 == c.V0) goto L5;
-        c.V0 = ((int)c.V1 < 2) ? 1 : 0;
+        c.V0 = ((int)c.V1 < 2) ? 1u : 0u;
         if (c.V0 == 0) goto L0;
         c.A2 = c.SP + 16;
         if (c.V1 == 0u) goto L1;
@@ -486,7 +486,7 @@ public static partial class SoTN_rcen
         c.V0 = (uint)(short)p.ReadU16(c.S0 + 82);
         // Signed compare. Counting from 0, the entity is destroyed on the update that makes +82
         // reach 37. By then +4 has dropped 37 * 16384 = 606208 and +86 has risen 18 times.
-        c.V0 = ((int)c.V0 < 37) ? 1 : 0;
+        c.V0 = ((int)c.V0 < 37) ? 1u : 0u;
         if (c.V0 != 0) goto L8;
         c.A0 = c.S0;
         c.RA = 2149221944;
@@ -664,7 +664,7 @@ public static partial class SoTN_rcen
         p.WriteU8(c.S0 + 132, (byte)c.S4);
     L1:
         c.S1 += 1;
-        c.V0 = ((int)c.S1 < 6) ? 1 : 0;
+        c.V0 = ((int)c.S1 < 6) ? 1u : 0u;
         if (c.V0 == 0u) goto L2;
         c.A0 = c.S2;
         goto L0;

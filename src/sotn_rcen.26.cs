@@ -7,7 +7,7 @@ using M = ZalriVel.Runtime.Memory.PSMemory;
 
 namespace Recompiled;
 
-public static class SoTN_rcen
+public static partial class SoTN_rcen
 {
     /// <summary>
     /// Splits one 0x34-byte shaded, textured four-corner primitive at A0 into four quarters, A1

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime;
 
 namespace Recompiled {
-public static class SoTN_rno2 {
+public static partial class SoTN_rno2 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void RNO2_UnkRecursivePrimFunc2(CpuContext c, IMemory m) {
         var pm = (PSMemory)m;

@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Context;
 /// Per-level behaviour for one stage. Each routine takes the entity address in A0 and keeps a step
 /// counter in the halfword at +44.
 /// </summary>
-public static class SoTN_rno3
+public static partial class SoTN_rno3
 {
     /// <summary>
     /// Drives a three-part sprite through setup, growth, an active phase with sparks and sounds,

@@ -3,7 +3,6 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using static ZalriVel.Runtime.InstructionHelpers;
 namespace Recompiled;
 
 public static partial class SoTN_rnz0 {

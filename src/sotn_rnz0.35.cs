@@ -1,6 +1,5 @@
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Helpers;
 using ZalriVel.Runtime.Dispatch;
 using System.Runtime.CompilerServices;
 

@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 using System.Runtime.CompilerServices;
 
 namespace Recompiled {
-    public static class SoTN_rwrp {
+    public static partial class SoTN_rwrp {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void EntityExplosion_rwrp(CpuContext c, IMemory m) {
             var ps = (PSMemory)m;

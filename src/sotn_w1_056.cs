@@ -1,6 +1,7 @@
 namespace Recompiled;
 using System; using System.Runtime.CompilerServices;
 using ZalriVel.Runtime; using ZalriVel.Runtime.Context; using ZalriVel.Runtime.Memory; using ZalriVel.Runtime.Dispatch;
+#if false // Left out of the build: no code exists for w1_056 (only the w0 slot of this weapon has code; see README).
 /// <summary>
 /// Maps each routine's address to its method for runtime dispatch. Every key must fall inside Base
 /// to Base + Size, a range of 0x3000 bytes. Example: the first key sits 4192 bytes above Base.
@@ -38,6 +39,7 @@ public sealed class W1_056DispatchTable : ZalriVel.Runtime.Dispatch.IOverlay {
         [2149052592u] = SoTN_w1_056.WeaponUnused3C_w1_056,
     };
 }
+#endif
 /// <summary>
 /// Arguments arrive in A0 to A2 and results return in V0. Each routine keeps its stack frame in
 /// emulated memory at SP, and RA is saved there because each dispatched call overwrites it.

@@ -1,5 +1,4 @@
 using ImGuiNET;
-using Silk.NET.OpenGL;
 using System.Runtime.CompilerServices;
 using System.Runtime.Intrinsics.X86;
 using System.Runtime.Intrinsics;
@@ -9,16 +8,7 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Config;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Host;
-using ZalriVel.Runtime.Hle.Pif;
-using ZalriVel.Runtime.Hle.Rsp;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Platform.RDP;
-using ZalriVel.Runtime.Platform.RHI;
-using ZalriVel.Runtime.Platform.RSP;
-using ZalriVel.Runtime.Platform.Vulkan;
-using ZalriVel.Runtime.Timing;
-using SDL2;
-using SoTN.mod;
 
 using f32 = float;
 using f64 = double;

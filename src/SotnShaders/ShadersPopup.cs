@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Numerics;
 using ImGuiNET;
-using ZalriVel.Runtime.Hle;
+using ZalriVel.ImGui;
 using ZalriVel.Runtime.Host.Window;
 
 namespace SotnShaders;

@@ -1,4 +1,3 @@
-using Recompiled.Mods.Debug;
 using ZalriVel.Runtime.Bios;
 using System.Globalization;
 using System.IO.Compression;

@@ -1,13 +1,9 @@
 using System.Text.Json;
-using Recompiled.Translation.Fonts;
-using Recompiled.Translation.Menu;
-using ZalriVel.Runtime.Assets;
 using ZalriVel.Runtime.Bios;
 using ZalriVel.Runtime.Config;
 using ZalriVel.Runtime.Events;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Modding;
-using ZalriVel.Runtime.Util;
 
 namespace Recompiled.Translation;
 

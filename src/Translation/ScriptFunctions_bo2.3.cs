@@ -2,8 +2,6 @@ using System.Numerics;
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using static Recompiled.Translation.Helpers;
-using static Recompiled.Translation.MemoryHelpers;
 
 namespace Recompiled.Translation;
 

@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled.Translation;
 
-public static class ScriptFunctions_bo2
+public static partial class ScriptFunctions_bo2
 {
 	/// <summary>
 	/// Message-box entity fields: step at +44, timer at +48, flags at +52, record index at +100,

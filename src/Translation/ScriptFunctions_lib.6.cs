@@ -4,7 +4,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled.Translation;
 
-public static class ScriptFunctions_lib
+public static partial class ScriptFunctions_lib
 {
     /// <summary>
     /// Runs one step of the message box whose entity address arrives in A0 and is kept in S0. The

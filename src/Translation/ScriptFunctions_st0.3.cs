@@ -2,7 +2,7 @@ namespace Recompiled.Translation {
     /// <summary>
     /// Holds the st0 cutscene entity routine. CPU registers live in c and game memory in m.
     /// </summary>
-    public static class ScriptFunctions_st0 {
+    public static partial class ScriptFunctions_st0 {
         /// <summary>
         /// Per-frame update for the cutscene entity whose address arrives in A0 and stays in S2.
         /// Each call runs the skip check, then the optional scene runner, then one handler picked

@@ -9,7 +9,7 @@ namespace Recompiled.Translation
     /// Stage routines that share state in 0x801C24CC..0x801C257C. Each public method gates its
     /// private body.
     /// </summary>
-    public static class ScriptFunctions_st0
+    public static partial class ScriptFunctions_st0
     {
         /// <summary>
         /// When ScriptMemory.Enabled reports false the body is skipped and true is returned;

@@ -11,22 +11,7 @@ using System.Numerics;
 using System.Runtime.CompilerServices;
 using System.Text.Json.Serialization;
 using StbImageSharp;
-using RecompImGui;
-using WelvaRo.Mods;
-using RecompLib;
 using Recompiled;
-using Recompiled.Overlays;
-using Recompiled.Scripting;
-using static Twizzle.ImGui;
-using static Twizzle.ImPlot;
-using static Recompiled.Hooks;
-using static Recompiled.Functions;
-using static Recompiled.Types;
-using static Recompiled.Memory;
-using static Recompiled.Enums;
-using static Recompiled.PS1Dialog;
-using static Recompiled.Overlays.OverlayPack;
-using static Recompiled.Translation.TranslationData;
 
 namespace Recompiled.Translation;
 

@@ -3,7 +3,6 @@ using System.Net;
 using System.Net.Http;
 using System.Text;
 using System.Text.Json;
-using ZalriVel.Runtime.Hle;
 
 namespace ZalriVel.ImGui;
 
@@ -358,7 +357,7 @@ internal sealed class ShaderRepository
     {
         //each segment of the path is escaped on its own
         var escaped = string.Join('/', path.Split('/').Select(Uri.EscapeDataString));
-        var url = $"https://raw.githubusercontent.com/{Owner}/{Name}/{Ref()}/{escaped}";
+        var url = $"{RawBase}/{Owner}/{Name}/{Ref()}/{escaped}";
 
         using var response = await Http.GetAsync(url, token);
         if (response.StatusCode == HttpStatusCode.NotFound && !required)
@@ -375,7 +374,7 @@ internal sealed class ShaderRepository
     {
         //recursive=1 returns the whole tree in one request; github rate-limits unauthenticated requests,
         //which is why this never refetches on a timer
-        var url = $"https://api.github.com/repos/{Owner}/{Name}/git/trees/{Uri.EscapeDataString(Ref())}?recursive=1";
+        var url = $"{ApiBase}/repos/{Owner}/{Name}/git/trees/{Uri.EscapeDataString(Ref())}?recursive=1";
 
         using var response = await Http.GetAsync(url, token);
         if (!response.IsSuccessStatusCode)
@@ -430,6 +429,10 @@ internal sealed class ShaderRepository
     /// "HEAD" lets github resolve the repository's default branch when none is configured.
     /// </summary>
     private string Ref() => string.IsNullOrWhiteSpace(Branch) ? "HEAD" : Branch;
+
+    // The hosts are settings, so a run can read the catalog from a server on this machine.
+    private static string ApiBase => Runtime.Config.Settings.Get("mods.shaders.api", "https://api.github.com");
+    private static string RawBase => Runtime.Config.Settings.Get("mods.shaders.raw", "https://raw.githubusercontent.com");
 
     private string CachePath()
     {

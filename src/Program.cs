@@ -1,0 +1,38 @@
+using ZalriVel.Runtime;
+using ZalriVel.Runtime.Events;
+using ZalriVel.Runtime.Memory;
+using Recompiled.Stubs;
+
+namespace Recompiled;
+
+public static class Program
+{
+    /// <summary>
+    /// Starts the game from a disc image: <c>Recompiled path/to/disc.cue</c>. The path is kept in
+    /// the settings, so later runs can leave it out.
+    /// </summary>
+    public static int Main(string[] args)
+    {
+        var cuePath = args.Length > 0 ? args[0] : null;
+        if (cuePath != null) Runtime.CdPath = cuePath;
+
+        var memory = new PSMemory();
+        memory.Io = new StandInIo(memory);
+        Runtime.Mem = memory;
+        Event.AddListener<RuntimeReadyEvent>(_ => Runtime.Gpu!.Drawing = new StandInDrawing());
+        var window = new HeadlessWindow();
+        Interrupts.Frame += window.Present;
+        Event.AddListener<OverlayLoadedEvent>(e => Console.WriteLine($"[overlay] {e.Name} loaded"));
+
+        try
+        {
+            Entry.Run(memory, cuePath);
+            return 0;
+        }
+        catch (DiscMissingException)
+        {
+            Console.Error.WriteLine("usage: Recompiled <path to the disc's .cue file>  (or set \"cd.path\" in settings.json)");
+            return 2;
+        }
+    }
+}

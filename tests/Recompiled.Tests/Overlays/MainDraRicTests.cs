@@ -1,0 +1,128 @@
+using Recompiled;
+using ZalriVel.Runtime.Context;
+using ZalriVel.Runtime.Dispatch;
+using ZalriVel.Runtime.Memory;
+
+namespace Recompiled.Tests.Overlays;
+
+/// <summary>
+/// The routines joined to a twin or written for the main, dra and ric overlays, each run through
+/// its dispatch-table address the way the program calls it.
+/// </summary>
+public class MainDraRicTests
+{
+    private const uint CurrentEntityPtr = 0x8006C3B8; // the word every "current entity" helper reads
+    private const uint Entity = 0x80074000;
+
+    private static (CpuContext c, PSMemory m) Run(string name, Func<IOverlay> table)
+    {
+        if (!Dispatcher.Overlays.ContainsKey(name)) Dispatcher.Register(name, table());
+        Dispatcher.Activate(name);
+        var c = new CpuContext { SP = 0x801FFF00, RA = 0x80010000 };
+        return (c, new PSMemory());
+    }
+
+    private static (CpuContext c, PSMemory m) Ric() => Run("ric", () => new RicDispatchTable());
+
+    [Fact]
+    public void RicSetStep_SetsThePlayersStepAndClearsItsSubStep()
+    {
+        var (c, m) = Ric();
+        m.WriteU16(0x80073406, 7);
+        c.A0 = 240;
+        Dispatcher.Call(c, m, 0x8015C908);
+        Assert.Equal(240, m.ReadU16(0x80073404));
+        Assert.Equal(0, m.ReadU16(0x80073406));
+    }
+
+    [Fact]
+    public void RicSetSpeedX_IsNegatedForTheLeftFacingCurrentEntity()
+    {
+        var (c, m) = Ric();
+        m.WriteU32(CurrentEntityPtr, Entity);
+        m.WriteU16(Entity + 0x14, 1);
+        c.A0 = 0x20000;
+        Dispatcher.Call(c, m, 0x8015CA84);
+        Assert.Equal(unchecked((uint)-0x20000), m.ReadU32(Entity + 8));
+    }
+
+    [Fact]
+    public void RicDecelerateX_StopsAtZeroInsteadOfCrossingIt()
+    {
+        var (c, m) = Ric();
+        m.WriteU32(CurrentEntityPtr, Entity);
+        m.WriteU32(Entity + 8, unchecked((uint)-0x1000));
+        c.A0 = 0x2000;
+        Dispatcher.Call(c, m, 0x8015C93C);
+        Assert.Equal(0u, m.ReadU32(Entity + 8));
+    }
+
+    [Fact]
+    public void RicSetAnimation_StoresTheAnimationAndRestartsIt()
+    {
+        var (c, m) = Ric();
+        m.WriteU32(CurrentEntityPtr, Entity);
+        m.WriteU16(Entity + 80, 3);
+        m.WriteU16(Entity + 82, 9);
+        c.A0 = 0x801554C0;
+        Dispatcher.Call(c, m, 0x8015C920);
+        Assert.Equal(0x801554C0u, m.ReadU32(Entity + 76));
+        Assert.Equal(0, m.ReadU16(Entity + 80));
+        Assert.Equal(0, m.ReadU16(Entity + 82));
+    }
+
+    [Fact]
+    public void RicEntityDummy_OnlyLeavesStepZero()
+    {
+        var (c, m) = Ric();
+        c.A0 = Entity;
+        Dispatcher.Call(c, m, 0x801603B4);
+        Assert.Equal(1, m.ReadU16(Entity + 44));
+        Dispatcher.Call(c, m, 0x801603B4);
+        Assert.Equal(1, m.ReadU16(Entity + 44));
+    }
+
+    [Fact]
+    public void SetGameState_StoresTheStateAndClearsItsCounters()
+    {
+        var (c, m) = Run("dra", () => new DraDispatchTable());
+        m.WriteU32(0x80073060, 5);
+        m.WriteU32(0x8006C39C, 6);
+        m.WriteU32(0x8006C3A0, 7);
+        c.A0 = 2;
+        Dispatcher.Call(c, m, 0x800E4124);
+        Assert.Equal(2u, m.ReadU32(0x8003C734));
+        Assert.Equal(0u, m.ReadU32(0x80073060));
+        Assert.Equal(0u, m.ReadU32(0x8006C39C));
+        Assert.Equal(0u, m.ReadU32(0x8006C3A0));
+    }
+
+    [Fact]
+    public void PrimitiveSetters_WriteLengthAndCode_AndLinesTheirTerminator()
+    {
+        var (c, m) = Run("main", () => new MainDispatchTable());
+        c.A0 = 0x80080000;
+        Dispatcher.Call(c, m, 0x80012134); // SetTile
+        Assert.Equal(3, m.ReadU8(0x80080003));
+        Assert.Equal(0x60, m.ReadU8(0x80080007));
+        c.A0 = 0x80080100;
+        Dispatcher.Call(c, m, 0x80012184); // SetLineF3
+        Assert.Equal(5, m.ReadU8(0x80080103));
+        Assert.Equal(0x48, m.ReadU8(0x80080107));
+        Assert.Equal(0x55555555u, m.ReadU32(0x80080114));
+    }
+
+    private static (CpuContext c, PSMemory m) Main() => Run("main", () => new MainDispatchTable());
+
+    [Fact]
+    public void SpuNote2Pitch_AnOctaveUpDoublesThePitch_AndPitch2NoteGivesTheNoteBack()
+    {
+        var (c, m) = Main();
+        c.A0 = 60; c.A1 = 0; c.A2 = 72; c.A3 = 0;
+        Dispatcher.Call(c, m, 0x8002B13C);
+        Assert.Equal(0x2000u, c.V0);
+        c.A0 = 60; c.A1 = 0; c.A2 = 0x2000;
+        Dispatcher.Call(c, m, 0x8002B22C);
+        Assert.Equal(72u << 8, c.V0);
+    }
+}

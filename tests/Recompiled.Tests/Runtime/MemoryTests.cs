@@ -1,0 +1,191 @@
+using ZalriVel.Runtime.Context;
+using ZalriVel.Runtime.Memory;
+
+namespace Recompiled.Tests.Runtime;
+
+[Collection(RuntimeStatics.Name)]
+public class MemoryTests
+{
+    private const uint Word = 0x80001000;
+
+    private static PSMemory WithWord()
+    {
+        var m = new PSMemory();
+        m.WriteU32(Word, 0x44332211);   // bytes 11 22 33 44
+        return m;
+    }
+
+    [Theory]
+    [InlineData(0u, 0x11BBCCDDu)]
+    [InlineData(1u, 0x2211CCDDu)]
+    [InlineData(2u, 0x332211DDu)]
+    [InlineData(3u, 0x44332211u)]
+    public void LwlMergesFromTheAddressDownToTheWordStartIntoTheTop(uint offset, uint expected)
+    {
+        var m = WithWord();
+        uint rt = 0xAABBCCDD;
+        ZalriVel.Runtime.Mips.LWL(m, ref rt, Word + offset);
+        Assert.Equal(expected, rt);
+        Assert.Equal(expected, m.ReadWordLeft(0xAABBCCDD, Word + offset));
+    }
+
+    [Theory]
+    [InlineData(0u, 0x44332211u)]
+    [InlineData(1u, 0xAA443322u)]
+    [InlineData(2u, 0xAABB4433u)]
+    [InlineData(3u, 0xAABBCC44u)]
+    public void LwrMergesFromTheAddressUpToTheWordEndIntoTheBottom(uint offset, uint expected)
+    {
+        var m = WithWord();
+        uint rt = 0xAABBCCDD;
+        ZalriVel.Runtime.Mips.LWR(m, ref rt, Word + offset);
+        Assert.Equal(expected, rt);
+    }
+
+    [Theory]
+    [InlineData(0u, 0x443322AAu)]
+    [InlineData(1u, 0x4433AABBu)]
+    [InlineData(2u, 0x44AABBCCu)]
+    [InlineData(3u, 0xAABBCCDDu)]
+    public void SwlStoresTheTopBytes(uint offset, uint expected)
+    {
+        var m = WithWord();
+        uint rt = 0xAABBCCDD;
+        ZalriVel.Runtime.Mips.SWL(m, ref rt, Word + offset);
+        Assert.Equal(expected, m.ReadU32(Word));
+        Assert.Equal(0xAABBCCDDu, rt);
+    }
+
+    [Theory]
+    [InlineData(0u, 0xAABBCCDDu)]
+    [InlineData(1u, 0xBBCCDD11u)]
+    [InlineData(2u, 0xCCDD2211u)]
+    [InlineData(3u, 0xDD332211u)]
+    public void SwrStoresTheBottomBytes(uint offset, uint expected)
+    {
+        var m = WithWord();
+        uint rt = 0xAABBCCDD;
+        ZalriVel.Runtime.Mips.SWR(m, ref rt, Word + offset);
+        Assert.Equal(expected, m.ReadU32(Word));
+    }
+
+    [Theory]
+    [InlineData(0u)]
+    [InlineData(1u)]
+    [InlineData(2u)]
+    [InlineData(3u)]
+    public void AnLwlLwrPairReadsAnUnalignedWord(uint offset)
+    {
+        var m = new PSMemory();
+        for (uint i = 0; i < 8; i++) m.WriteU8(Word + i, (byte)(0x10 + i));
+        uint rt = 0;
+        ZalriVel.Runtime.Mips.LWR(m, ref rt, Word + offset);
+        ZalriVel.Runtime.Mips.LWL(m, ref rt, Word + offset + 3);
+        uint b = 0x10 + offset;
+        Assert.Equal(b | (b + 1) << 8 | (b + 2) << 16 | (b + 3) << 24, rt);
+
+        uint value = 0xCAFEBABE;
+        ZalriVel.Runtime.Mips.SWR(m, ref value, Word + offset);
+        ZalriVel.Runtime.Mips.SWL(m, ref value, Word + offset + 3);
+        Assert.Equal(value, (uint)(m.ReadU8(Word + offset) | m.ReadU8(Word + offset + 1) << 8 | m.ReadU8(Word + offset + 2) << 16 | m.ReadU8(Word + offset + 3) << 24));
+    }
+
+    [Fact]
+    public void RamIsTheSameThroughEverySegmentAndMirror()
+    {
+        var m = new PSMemory();
+        m.WriteU32(0x80012340, 0xDEADBEEF);
+        Assert.Equal(0xDEADBEEFu, m.ReadU32(0x00012340));
+        Assert.Equal(0xDEADBEEFu, m.ReadU32(0xA0012340));
+        Assert.Equal(0xDEADBEEFu, m.ReadU32(0x80212340));   // 2 MB mirror
+        Assert.Equal(0xDEADBEEFu, m.ReadU32(0x80612340));
+    }
+
+    [Fact]
+    public void ScratchpadIsSeparateFromRam()
+    {
+        var m = new PSMemory();
+        m.WriteU16(0x1F800010, 0x8001);
+        Assert.Equal((short)-32767, m.ReadS16(0x1F800010));
+        Assert.Equal(0x01, m.Scratchpad[0x10]);
+        Assert.Equal(0u, m.ReadU32(0x80000010));
+    }
+
+    [Fact]
+    public void SignedReadsExtendTheSign()
+    {
+        var m = new PSMemory();
+        m.WriteU32(0x80000100, 0x8000FF80);
+        Assert.Equal((sbyte)-128, m.ReadS8(0x80000100));
+        Assert.Equal(0x80, m.ReadU8(0x80000100));
+        Assert.Equal((short)-128, m.ReadS16(0x80000100));
+        Assert.Equal(unchecked((int)0x8000FF80), m.ReadS32(0x80000100));
+        uint rt = 0;
+        ZalriVel.Runtime.Mips.LB(m, ref rt, 0x80000100);
+        Assert.Equal(0xFFFFFF80u, rt);
+        ZalriVel.Runtime.Mips.LH(m, ref rt, 0x80000102);
+        Assert.Equal(0xFFFF8000u, rt);
+        ZalriVel.Runtime.Mips.LHU(m, ref rt, 0x80000102);
+        Assert.Equal(0x8000u, rt);
+    }
+
+    [Fact]
+    public void LoadBytesAndZeroRange()
+    {
+        var m = new PSMemory();
+        m.LoadBytes(0x80010000, [1, 2, 3, 4, 5]);
+        Assert.Equal(0x04030201u, m.ReadU32(0x80010000));
+        m.ZeroRange(0x80010001, 3);
+        Assert.Equal(0x00000001u, m.ReadU32(0x80010000));
+        Assert.Equal(5, m.ReadU8(0x80010004));
+        Assert.Throws<InvalidOperationException>(() => m.ZeroRange(0x80000000 + PSMemory.RamSize - 2, 4));
+    }
+
+    private sealed class RecordingIo : IIoPorts
+    {
+        public readonly List<(uint Address, uint Value, int Width)> Writes = [];
+        public uint Read(uint physical, int width) => physical == 0x1F801814 ? 0x1C000000u : 0;
+        public void Write(uint physical, uint value, int width) => Writes.Add((physical, value, width));
+    }
+
+    [Fact]
+    public void TheIoRangeGoesToTheHardwareStandIn()
+    {
+        var io = new RecordingIo();
+        var m = new PSMemory { Io = io };
+        m.WriteU32(0x1F801810, 0xE1000000);
+        m.WriteU16(0xBF801070, 0x0001);
+        Assert.Equal(0x1C000000u, m.ReadU32(0x1F801814));
+        Assert.Equal([(0x1F801810u, 0xE1000000u, 4), (0x1F801070u, 1u, 2)], io.Writes);
+    }
+
+    [Fact]
+    public void TheBiosRomIsReadOnly()
+    {
+        var m = new PSMemory();
+        m.Rom[0x10] = 0x5A;
+        Assert.Equal(0x5A, m.ReadU8(0xBFC00010));
+        m.WriteU8(0xBFC00010, 0);
+        Assert.Equal(0x5A, m.ReadU8(0xBFC00010));
+    }
+
+    [Fact]
+    public void SnapshotAndRestoreBringBackEveryRegister()
+    {
+        var c = new CpuContext { S0 = 1, RA = 0x80010000, HI = 2, LO = 3, SR = 0x401 };
+        var saved = c.Snapshot();
+        c.S0 = 9; c.RA = 0; c.HI = 0; c.LO = 0; c.SR = 0; c.Registers[29] = 0x1234;
+        c.Restore(ref saved);
+        Assert.Equal(1u, c.S0);
+        Assert.Equal(0x80010000u, c.Registers[31]);
+        Assert.Equal((2u, 3u, 0x401u), (c.HI, c.LO, c.SR));
+        Assert.Equal(0u, c.SP);
+    }
+}
+
+/// <summary>The runtime's GTE, dispatcher, BIOS and interrupt state are static: their tests run one at a time.</summary>
+[CollectionDefinition(Name, DisableParallelization = true)]
+public sealed class RuntimeStatics
+{
+    public const string Name = "runtime statics";
+}
