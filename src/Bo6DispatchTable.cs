@@ -166,7 +166,6 @@ public sealed class Bo6DispatchTable : IOverlay
         [0x801B4EAC] = SoTN_bo6.func_us_801B4EAC,
         [0x801B4FA4] = SoTN_bo6.BO6_CheckBladeDashInput,
         [0x801B502C] = SoTN_bo6.BO6_CheckHighJumpInput,
-        [0x801B50BC] = SoTN_bo6.BO6_RicMain,
         [0x801B5A14] = SoTN_bo6.func_us_801B5A14,
         [0x801B5A2C] = SoTN_bo6.RichterThinking,
         [0x801B6EA8] = SoTN_bo6.BO6_RicStepRun,

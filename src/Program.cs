@@ -1,5 +1,6 @@
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Events;
+using ZalriVel.Runtime.Host.Window;
 using ZalriVel.Runtime.Memory;
 using Recompiled.Stubs;
 
@@ -20,8 +21,11 @@ public static class Program
         memory.Io = new StandInIo(memory);
         Runtime.Mem = memory;
         Event.AddListener<RuntimeReadyEvent>(_ => Runtime.Gpu!.Drawing = new StandInDrawing());
-        var window = new HeadlessWindow();
+        var window = new HeadlessWindow { Draw = WindowUi.Frame };
         Interrupts.Frame += window.Present;
+        WindowUi.Start();
+        PopupManager.Register(new UpdatePopup());
+        _ = AutoUpdater.Start();
         Event.AddListener<OverlayLoadedEvent>(e => Console.WriteLine($"[overlay] {e.Name} loaded"));
 
         try

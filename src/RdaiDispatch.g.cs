@@ -151,7 +151,6 @@ namespace Recompiled
             [0x801C4C4C] = SoTN_rdai.func_801C4C4C,
             [0x801C5AA0] = SoTN_rdai.func_801C5AA0,
             [0x801C6040] = SoTN_rdai.func_801C6040,
-            [0x801C67B4] = SoTN_rdai.RDAI_UnkPrimHelper,
             [0x801C6B9C] = SoTN_rdai.RDAI_UpdateAnimation,
             [0x801C6CEC] = SoTN_rdai.RDAI_FindFirstUnkPrim,
             [0x801C6D1C] = SoTN_rdai.RDAI_FindFirstUnkPrim2,

@@ -75,7 +75,6 @@ public sealed class Rno0DispatchTable : IOverlay {
         [0x801B8870] = SoTN_rno0.RNO0_EntityDamageDisplay,
         [0x801B8F14] = SoTN_rno0.RNO0_CreateEntityFromLayout,
         [0x801B8FD8] = SoTN_rno0.RNO0_CreateEntityWhenInVerticalRange,
-        [0x801B90F0] = SoTN_rno0.RNO0_CreateEntityWhenInHorizontalRange,
         [0x801B999C] = SoTN_rno0.RNO0_CreateEntityFromCurrentEntity,
         [0x801B9A10] = SoTN_rno0.RNO0_CreateEntityFromEntity,
         [0x801B9A8C] = SoTN_rno0.func_801B9A8C,

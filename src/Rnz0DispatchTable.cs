@@ -358,10 +358,6 @@ public sealed class Rnz0DispatchTable : IOverlay
             SoTN_rnz0.CollectGold_rnz0
         },
         {
-            2149259272u,
-            SoTN_rnz0.CollectSubweapon_rnz0
-        },
-        {
             2149259552u,
             SoTN_rnz0.CollectHeartVessel_rnz0
         },
@@ -412,10 +408,6 @@ public sealed class Rnz0DispatchTable : IOverlay
         {
             2149269292u,
             SoTN_rnz0.EntityUnkId13_rnz0
-        },
-        {
-            2149269868u,
-            SoTN_rnz0.EntityGreyPuffSpawner_rnz0
         },
         {
             2149271144u,

@@ -52,7 +52,7 @@ public static partial class SoTN_no1
         Interrupts.Poll(c, m);
         // The zero and overflow checks that follow reproduce the CPU's division trap. S1 is above
         // zero on this path, so they never fire.
-        if (c.S1 != 0) { if(c.V0 == 0x80000000 && c.S1 == 0xFFFFFFFF) {  c.LO = (0x80000000); c.HI = (0x0); } else { c.LO = (((int)(c.V0)) / ((int)(c.S1))); c.HI = (((int)(c.V0)) % ((int)(c.S1))); }  };
+        if (c.S1 != 0) { if(c.V0 == 0x80000000 && c.S1 == 0xFFFFFFFF) {  c.LO = (0x80000000); c.HI = (0x0); } else { c.LO = (uint)(((int)(c.V0)) / ((int)(c.S1))); c.HI = (uint)(((int)(c.V0)) % ((int)(c.S1))); }  };
         { if (c.S1 == 0) Bios.Break(c, m); };
         c.At = 0xFFFFFFFF;
         if (c.S1 != c.At) { c.At = 0x80000000; goto l4; }

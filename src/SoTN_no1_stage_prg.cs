@@ -35,7 +35,7 @@ public static partial class SoTN_no1
             o.WriteU32(c.SP + 0x003C, c.S1);
             // This clear is what makes the steps act as "not touched" on skipped updates. Without
             // it they would see a stale S1.
-            c.S1 = c.R0; // Delay slot
+            c.S1 = CpuContext.R0; // Delay slot
             goto L_801BF450;
         }
 
@@ -220,7 +220,7 @@ public static partial class SoTN_no1
             o.WriteU32(c.At + (uint)0x2EFC, c.V0);
             c.V0 = 6u;
             c.At = 0x80070000;
-            o.WriteU32(c.At + (uint)0x2EF4, c.R0);
+            o.WriteU32(c.At + (uint)0x2EF4, CpuContext.R0);
             // On contact: 2 goes to 0x80072EFC, 0 to 0x80072EF4, the step becomes 6, and the
             // second table pair (0x80181660 with 0x80181600) is written.
             o.WriteU16(c.S0 + (uint)0x002C, (ushort)c.V0);
@@ -282,7 +282,7 @@ public static partial class SoTN_no1
                     }
                     c.V0 = 2u;
                     c.At = 0x80070000;
-                    o.WriteU32(c.At + (uint)0x2EF4, c.R0);
+                    o.WriteU32(c.At + (uint)0x2EF4, CpuContext.R0);
                     c.At = 0x80070000;
                     o.WriteU32(c.At + (uint)0x2EFC, c.V0);
                     c.V0 = o.ReadU16(c.S0 + (uint)0x002C);
@@ -334,7 +334,7 @@ public static partial class SoTN_no1
             o.WriteU32(c.At + (uint)0x2EFC, c.V0);
             c.V0 = 1u;
             c.At = 0x80070000;
-            o.WriteU32(c.At + (uint)0x2EF4, c.R0);
+            o.WriteU32(c.At + (uint)0x2EF4, CpuContext.R0);
             c.At = 0x80180000;
             // Setting the flag at 0x80181664 makes steps 0 and 5 take their flag-dependent paths
             // until step 6 clears it.
@@ -358,9 +358,9 @@ public static partial class SoTN_no1
             // The handler at 0x8003C824 is then called with (0, 1).
             c.V0 = c.S1 & 0xFF;
             if (c.V0 == 0u) {
-                c.A0 = c.R0;
+                c.A0 = CpuContext.R0;
             } else {
-                c.A0 = c.R0;
+                c.A0 = CpuContext.R0;
                 c.A1 = 1u;
                 c.V0 = o.ReadU16(c.S2 + (uint)0x0006);
                 c.V1 = 0x80090000;
@@ -383,7 +383,7 @@ public static partial class SoTN_no1
             }
             c.V0 = c.S1 & 0xFF;
             c.A2 = c.SP + 0x0010;
-            c.A3 = c.R0;
+            c.A3 = CpuContext.R0;
             c.A1 = o.ReadU16(c.S0 + (uint)0x0006);
             // Arguments are the signed u16 at 0x02, the u16 at 0x06 plus 8, an out-word at
             // SP+0x10, and 0.
@@ -409,7 +409,7 @@ public static partial class SoTN_no1
             if (c.V0 == 0u) {
                 goto L_801BF68C;
             }
-            o.WriteU32(c.S3, c.R0);
+            o.WriteU32(c.S3, CpuContext.R0);
             c.V0 = o.ReadU16(c.S0 + (uint)0x002C);
             c.V0 = c.V0 + (uint)0x0001;
             goto L_801BF684;
@@ -450,9 +450,9 @@ public static partial class SoTN_no1
                 // the u16 at 0x06 all drop by one, and tile value 1213 is stamped.
                 c.V0 = ((int)c.V0 < 6) ? 1u : 0u; // c.V0 (Signed) < 6
                 if (c.V0 == 0u) {
-                    c.A0 = c.R0; // Delay slot
+                    c.A0 = CpuContext.R0; // Delay slot
                 } else {
-                    c.A0 = c.R0;
+                    c.A0 = CpuContext.R0;
                     c.V0 = 0x80040000;
                     c.V0 = o.ReadU32(c.V0 - (uint)0x37DC);
                     c.A1 = (uint)0x1;
@@ -466,7 +466,7 @@ public static partial class SoTN_no1
                     c.At = 0x80070000;
                     o.WriteU32(c.At + (uint)0x2EFC, c.V0);
                     c.At = 0x80070000;
-                    o.WriteU32(c.At + (uint)0x2EF4, c.R0);
+                    o.WriteU32(c.At + (uint)0x2EF4, CpuContext.R0);
                     c.V0 = o.ReadU16(c.S2 + (uint)0x0006);
                     c.V1 = o.ReadU16(c.A0);
                     c.V0 = c.V0 - 0x0001;
@@ -517,9 +517,9 @@ public static partial class SoTN_no1
             o.WriteU16(c.S0 + (uint)0x0006, (ushort)c.V0);
             c.V0 = c.S1 & 0xFF;
             if (c.V0 == 0u) {
-                c.A0 = c.R0;
+                c.A0 = CpuContext.R0;
             } else {
-                c.A0 = c.R0;
+                c.A0 = CpuContext.R0;
                 c.A1 = 1u;
                 c.V0 = o.ReadU16(c.S2 + (uint)0x0006);
                 c.V1 = 0x80090000;
@@ -558,7 +558,7 @@ public static partial class SoTN_no1
                 c.V0 = c.V0 - c.V1;
                 o.WriteU16(c.S0 + (uint)0x0006, (ushort)c.V0);
                 c.At = 0x80180000;
-                o.WriteU32(c.At + (uint)0x1664, c.R0);
+                o.WriteU32(c.At + (uint)0x1664, CpuContext.R0);
                 while (true) {
                     Interrupts.Poll(c, m);
                     c.A0 = o.ReadU16(c.T0);

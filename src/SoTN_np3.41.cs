@@ -20,7 +20,7 @@ namespace Recompiled {
             c.V0 -= 0x2;
             // Subtracting 2 before the unsigned compare accepts only values 2 through 8. Values 0
             // and 1 wrap to large numbers and fail.
-            c.V0 = c.V0 < 0x7 ? 1 : 0;
+            c.V0 = c.V0 < 0x7 ? 1u : 0u;
             if (c.V0 != 0) {
                 c.V0 = 0x80040000;
                 c.V0 = a.ReadU32(c.V0 - 0x3668);
@@ -57,7 +57,7 @@ namespace Recompiled {
             }
 L0:
             c.V0 = a.ReadU16(c.S1 + 0x2C);
-            c.V0 = c.V0 < 0x9 ? 1 : 0;
+            c.V0 = c.V0 < 0x9 ? 1u : 0u;
             if (c.V0 == 0) {
                 c.V0 = 0xC;
             } else {
@@ -79,7 +79,7 @@ L0:
 L1:
     c.V1 = a.ReadU16(c.S1 + 0x2C);
     // +0x2C indexes a 17-entry word table; values of 17 or more skip straight to the epilogue.
-    c.V0 = c.V1 < 0x11 ? 1 : 0;
+    c.V0 = c.V1 < 0x11 ? 1u : 0u;
     if (c.V0 == 0) {
     c.V0 = c.V1 << 2;
     } else {
@@ -220,7 +220,7 @@ L6:
     a.WriteU32(c.S1 + 0xC, c.V0);
     }
     c.V0 = a.ReadU16(c.S1 + 0x50);
-    c.V0 = c.V0 < 0x7 ? 1 : 0;
+    c.V0 = c.V0 < 0x7 ? 1u : 0u;
     if (c.V0 != 0) {
     goto L39;
     }
@@ -267,7 +267,7 @@ L8:
     c.S2 = c.A2;
     } else {
     c.S2 = c.A2;
-    c.V0 = c.V1 < 0x2 ? 1 : 0;
+    c.V0 = c.V1 < 0x2 ? 1u : 0u;
     if (c.V0 != 0) {
     if (c.V1 != 0) {
     goto L12;
@@ -464,9 +464,9 @@ L13:
     c.V1 = a.ReadU16(c.S1 + 0x2E);
     c.V0 = 0x1;
     if (c.V1 == c.V0) {
-    c.V0 = c.V1 < 0x2 ? 1 : 0;
+    c.V0 = c.V1 < 0x2 ? 1u : 0u;
     } else {
-    c.V0 = c.V1 < 0x2 ? 1 : 0;
+    c.V0 = c.V1 < 0x2 ? 1u : 0u;
     if (c.V0 != 0) {
     if (c.V1 != 0) {
     goto L39;
@@ -530,7 +530,7 @@ L13:
     // The timer starts at 0x60. +0xC drops by 0x1800 only while the timer reads below 0x30, which
     // is 47 of the 96 frames, and the substep advances when the timer reaches 0.
     c.V0 = a.ReadU16(c.S1 + 0x82);
-    c.V0 = c.V0 < 0x30 ? 1 : 0;
+    c.V0 = c.V0 < 0x30 ? 1u : 0u;
     if (c.V0 != 0) {
     c.V0 = a.ReadU32(c.S1 + 0xC);
     c.V0 -= 0x1800;
@@ -565,7 +565,7 @@ L14:
 L15:
     c.V1 = a.ReadU16(c.S1 + 0x2E);
     // Substeps of 5 or more skip to the epilogue.
-    c.V0 = c.V1 < 0x5 ? 1 : 0;
+    c.V0 = c.V1 < 0x5 ? 1u : 0u;
     if (c.V0 == 0) {
     c.V0 = c.V1 << 2;
     goto L39;
@@ -735,9 +735,9 @@ L23:
     c.V1 = a.ReadU16(c.S1 + 0x2E);
     c.V0 = 0x1;
     if (c.V1 == c.V0) {
-    c.V0 = c.V1 < 0x2 ? 1 : 0;
+    c.V0 = c.V1 < 0x2 ? 1u : 0u;
     } else {
-    c.V0 = c.V1 < 0x2 ? 1 : 0;
+    c.V0 = c.V1 < 0x2 ? 1u : 0u;
     if (c.V0 != 0) {
     if (c.V1 != 0) {
     goto L39;
@@ -910,9 +910,9 @@ L26:
     c.V1 = a.ReadU16(c.S1 + 0x2E);
     c.V0 = 0x1;
     if (c.V1 == c.V0) {
-    c.V0 = c.V1 < 0x2 ? 1 : 0;
+    c.V0 = c.V1 < 0x2 ? 1u : 0u;
     } else {
-    c.V0 = c.V1 < 0x2 ? 1 : 0;
+    c.V0 = c.V1 < 0x2 ? 1u : 0u;
     if (c.V0 != 0) {
     if (c.V1 != 0) {
     goto L39;

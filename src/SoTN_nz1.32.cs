@@ -401,7 +401,7 @@ public static partial class SoTN_nz1 {
                 c.V1 = 3435921408u;
                 c.V0 = mem.ReadU8(c.A0 + 31u);
                 c.V0 = c.V0 + 1u;
-                mem.WriteByte(c.A0 + 31u, (byte)c.V0);
+                mem.WriteU8(c.A0 + 31u, (byte)c.V0);
             }
             
             // Counter / 5 via multiply by 0xCCCCCCCD

@@ -299,7 +299,7 @@ public static partial class SoTN_rnz1 {
         // the word at 0x80073084. Indices are doubled because tiles are halfwords.
         while (true)
         {
-            Poll.Check(c, m);
+            ZalriVel.Runtime.Interrupts.Poll(c, m);
             c.A2 = c.A2 + 1u;
             c.A0 = mem.ReadU16(c.A1);
             c.A1 = c.A1 + 2u;
@@ -432,7 +432,7 @@ public static partial class SoTN_rnz1 {
             // and 0x70 when it is zero.
             while (true)
             {
-                Poll.Check(c, m);
+                ZalriVel.Runtime.Interrupts.Poll(c, m);
                 c.A0 = c.A1 << 1;
                 c.V0 = 0x80070000u;
                 c.V0 = mem.ReadU32(c.V0 + 0x3084u);
@@ -522,7 +522,7 @@ public static partial class SoTN_rnz1 {
         c.S1 = 0x0u;
         while (true)
         {
-            Poll.Check(c, m);
+            ZalriVel.Runtime.Interrupts.Poll(c, m);
             c.A0 = c.A1 << 1;
             c.V0 = 0x80070000u;
             c.V0 = mem.ReadU32(c.V0 + 0x3084u);
@@ -626,7 +626,7 @@ public static partial class SoTN_rnz1 {
         // to the parent's +48 with its low bit flipped.
         while (true)
         {
-            Poll.Check(c, m);
+            ZalriVel.Runtime.Interrupts.Poll(c, m);
             c.A1 = c.S3 + 0x1780u;
             c.RA = 0x801a893cu;
             RNZ1_AllocEntity(c, m);
@@ -783,7 +783,7 @@ public static partial class SoTN_rnz1 {
                 c.A3 = (uint)((int)c.A0 >> 4);
                 while (true)
                 {
-                    Poll.Check(c, m);
+                    ZalriVel.Runtime.Interrupts.Poll(c, m);
                     c.V1 = mem.ReadU32(c.T0);
                     c.V0 = (uint)((int)c.A1 >> 4);
                     // Only the low 32 bits of the signed product are used.
@@ -852,7 +852,7 @@ public static partial class SoTN_rnz1 {
         c.A3 = (uint)((int)c.A0 >> 4);
         while (true)
         {
-            Poll.Check(c, m);
+            ZalriVel.Runtime.Interrupts.Poll(c, m);
             c.V1 = mem.ReadU32(c.T0);
             c.V0 = (uint)((int)c.A1 >> 4);
             long product = (long)(int)c.V0 * (long)(int)c.V1;
@@ -909,7 +909,7 @@ public static partial class SoTN_rnz1 {
         c.A0 = c.S3;
         while (true)
         {
-            Poll.Check(c, m);
+            ZalriVel.Runtime.Interrupts.Poll(c, m);
             c.A1 = c.S3 + 0x1780u;
             c.RA = 0x801a8c00u;
             RNZ1_AllocEntity(c, m);

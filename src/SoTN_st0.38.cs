@@ -118,9 +118,9 @@ public static partial class SoTN_st0
                             psm.WriteU8(c.S1 + 0x19u, (byte)c.A1);
                             psm.WriteU8(c.S1 + 0x24u, (byte)c.T0);
                             psm.WriteU8(c.S1 + 0x25u, (byte)c.A3);
-                            psm.WriteU16(c.S1 + 0x2Cu, 0x0000u);
-                            psm.WriteU16(c.S1 + 0x2Eu, 0x0000u);
-                            psm.WriteU8(c.S1 + 0x30u, 0x00u);
+                            psm.WriteU16(c.S1 + 0x2Cu, 0x0000);
+                            psm.WriteU16(c.S1 + 0x2Eu, 0x0000);
+                            psm.WriteU8(c.S1 + 0x30u, 0x00);
                             psm.WriteU16(c.S1 + 0x26u, (ushort)c.A2);
                             c.S1 = psm.ReadU32(c.S1);
                             if (c.V0 == 0u) { break; }

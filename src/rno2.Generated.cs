@@ -71,7 +71,6 @@ public sealed class Rno2DispatchTable : IOverlay
         [2149281008u] = SoTN_rno2.Random_rno2,
         [2149281056u] = SoTN_rno2.RNO2_Update,
         [2149281820u] = SoTN_rno2.RNO2_UpdateStageEntities,
-        [2149282084u] = SoTN_rno2.RNO2_HitDetection,
         [2149286460u] = SoTN_rno2.RNO2_EntityDamageDisplay,
         [2149288160u] = SoTN_rno2.RNO2_CreateEntityFromLayout,
         [2149288356u] = SoTN_rno2.RNO2_CreateEntityWhenInVerticalRange,

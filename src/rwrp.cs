@@ -298,7 +298,6 @@ namespace Recompiled
             [2149117572u] = (c, m) => SoTN_rwrp.CollectHeartVessel_rwrp(c, m),
             [2149117736u] = (c, m) => SoTN_rwrp.CollectLifeVessel_rwrp(c, m),
             [2149117816u] = (c, m) => SoTN_rwrp.CollectDummy_rwrp(c, m),
-            [2149117856u] = (c, m) => SoTN_rwrp.EntityPrizeDrop_rwrp(c, m),
             [2149120020u] = (c, m) => SoTN_rwrp.EntityExplosion_rwrp(c, m),
             [2149120272u] = (c, m) => SoTN_rwrp.BlinkItem_rwrp(c, m),
             [2149120436u] = (c, m) => SoTN_rwrp.EntityEquipItemDrop_rwrp(c, m),

@@ -82,7 +82,7 @@ L_Init:
             c.V1 = ps_mem.ReadU16(c.S1 + 0x30);
             // The y value comes from the halfword at 0x800733FC, minus 32. Field +0x14 is cleared
             // before it.
-            ps_mem.WriteU16(c.S1 + 0x14, (ushort)(c.R0 & 0xFFFF));
+            ps_mem.WriteU16(c.S1 + 0x14, (ushort)(CpuContext.R0 & 0xFFFF));
             c.V0 = (uint)((int)c.V0 - 32);
             ps_mem.WriteU16(c.S1 + 0x24, (ushort)(c.V0 & 0xFFFF));
             c.V0 = ps_mem.ReadU16(c.S1 + 0x6);
@@ -337,11 +337,11 @@ L_OpenedAtStart:
                 c.V0 = 0x4U;
                 ps_mem.WriteU16(c.S1 + 0x2C, (ushort)(c.V0 & 0xFFFF));
                 c.V0 = 0x18U;
-                ps_mem.WriteU16(c.S1 + 0x56, (ushort)(c.R0 & 0xFFFF));
+                ps_mem.WriteU16(c.S1 + 0x56, (ushort)(CpuContext.R0 & 0xFFFF));
                 c.At = 0x80070000U;
-                ps_mem.WriteU32(c.At + 0x33E4, c.R0);
+                ps_mem.WriteU32(c.At + 0x33E4, CpuContext.R0);
                 c.At = 0x80070000U;
-                ps_mem.WriteU32(c.At + 0x2EF4, c.R0);
+                ps_mem.WriteU32(c.At + 0x2EF4, CpuContext.R0);
                 c.At = 0x80070000U;
                 ps_mem.WriteU32(c.At + 0x2EFC, c.V0);
                 goto L_Update;
@@ -503,7 +503,7 @@ L_ShowPanels:
                             ps_mem.WriteU16(c.S0 + 0x32, (ushort)(c.V0 & 0xFFFF));
                         }
                     }
-                    if (c.S2 == c.R0)
+                    if (c.S2 == CpuContext.R0)
                     {
                         c.V0 = ps_mem.ReadU16(c.S0 + 0x32);
                         c.V0 = c.V0 & 0xFFF7;
@@ -521,9 +521,9 @@ L_ShowPanels:
             // This writes 0 to +0x56, 0 to 0x80072EF4 and 2 to 0x80072EFC, then advances to step
             // 2.
             c.V0 = 0x2U;
-            ps_mem.WriteU16(c.S1 + 0x56, (ushort)(c.R0 & 0xFFFF));
+            ps_mem.WriteU16(c.S1 + 0x56, (ushort)(CpuContext.R0 & 0xFFFF));
             c.At = 0x80070000U;
-            ps_mem.WriteU32(c.At + 0x2EF4, c.R0);
+            ps_mem.WriteU32(c.At + 0x2EF4, CpuContext.R0);
             c.At = 0x80070000U;
             ps_mem.WriteU32(c.At + 0x2EFC, c.V0);
             c.V0 = ps_mem.ReadU16(c.S1 + 0x2C);
@@ -533,7 +533,7 @@ L_ShowPanels:
 L_Opening:
             c.V0 = 0x18U;
             c.At = 0x80070000U;
-            ps_mem.WriteU32(c.At + 0x2EF4, c.R0);
+            ps_mem.WriteU32(c.At + 0x2EF4, CpuContext.R0);
             c.At = 0x80070000U;
             ps_mem.WriteU32(c.At + 0x2EFC, c.V0);
             c.V0 = ps_mem.ReadU16(c.S1 + 0x30);
@@ -656,7 +656,7 @@ L_WaitLeave:
 L_Closing:
             c.V0 = 0x4U;
             c.At = 0x80070000U;
-            ps_mem.WriteU32(c.At + 0x2EF4, c.R0);
+            ps_mem.WriteU32(c.At + 0x2EF4, CpuContext.R0);
             c.At = 0x80070000U;
             ps_mem.WriteU32(c.At + 0x2EFC, c.V0);
             c.V0 = ps_mem.ReadU16(c.S1 + 0x30);
