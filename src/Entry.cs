@@ -79,7 +79,6 @@ public static class Entry
     Dispatcher.Register("rno1", new Rno1DispatchTable());
     Dispatcher.Register("rno2", new Rno2DispatchTable());
     Dispatcher.Register("rno3", new Rno3DispatchTable());
-    Dispatcher.Register("rno4", new Rno4DispatchTable());
     Dispatcher.Register("rnz1", new Rnz1DispatchTable());
     Dispatcher.Register("te1", new Te1DispatchTable());
     Dispatcher.Register("te2", new Te2DispatchTable());

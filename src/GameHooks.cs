@@ -1,1 +1,27 @@
+using ZalriVel.Runtime.Context;
+using ZalriVel.Runtime.Memory;
+
 namespace Recompiled;
+
+/// <summary>
+/// Hook points around the save-data routines (A0 is the save record; for a store A1 is the slot)
+/// and after InitStatsAndGear. The save hooks hand the record to <see cref="SaveLoadManager"/>;
+/// none of them stops the original routine.
+/// </summary>
+public static class GameHooks
+{
+    public static bool PreApplySaveData(CpuContext c, IMemory m) => true;
+
+    /// <summary>After a restore; V0 is 0 when the record was applied.</summary>
+    public static void OnApplySaveData(CpuContext c, IMemory m)
+    {
+        if (c.V0 == 0) SaveLoadManager.Applied(m, c.A0);
+    }
+
+    public static bool PreStoreSaveData(CpuContext c, IMemory m) => true;
+
+    /// <summary>After a store; A0 still points at the record the routine built.</summary>
+    public static void OnStoreSaveData(CpuContext c, IMemory m) => SaveLoadManager.Stored(m, c.A0);
+
+    public static void OnInitStatsAndGear(CpuContext c, IMemory m) { }
+}

@@ -23,6 +23,9 @@ public static class Program
         Event.AddListener<RuntimeReadyEvent>(_ => Runtime.Gpu!.Drawing = new StandInDrawing());
         var window = new HeadlessWindow { Draw = WindowUi.Frame };
         Interrupts.Frame += window.Present;
+        // The interrupt entry resumes inside the routine that set its jump buffer, which has no
+        // table entry of its own: the handler it goes on to call is named here.
+        Interrupts.Handler = SoTN_main.trapIntr;
         WindowUi.Start();
         PopupManager.Register(new UpdatePopup());
         _ = AutoUpdater.Start();

@@ -168,7 +168,6 @@ public sealed class Rbo5DispatchTable : global::ZalriVel.Runtime.Dispatch.IOverl
 		[0x801C4A60] = SoTN_rbo5.DecelerateX_rbo5,
 		[0x801C4AA8] = SoTN_rbo5.DecelerateY_rbo5,
 		[0x801C4BF8] = SoTN_rbo5.SetSpeedX_rbo5,
-		[0x801C7834] = SoTN_rbo5.ControlBatForm_rbo5,
 		[0x801C907C] = SoTN_rbo5.GetFreeEntity_rbo5,
 		[0x801C90F0] = SoTN_rbo5.GetFreeEntityReverse_rbo5,
 		[0x801C9624] = SoTN_rbo5.func_us_801C9624,

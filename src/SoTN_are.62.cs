@@ -48,9 +48,9 @@ public static partial class SoTN_are {
         ps.WriteU16((uint)(c.S0 + 0x2), (u16)c.V0);
         c.V0 = 9;
         if (c.V1 == c.V0) {
-            c.A0 = c.S0 + -0xBC;
+            c.A0 = c.S0 - 0xBC;
         } else {
-            c.A0 = c.S0 + -0xBC;
+            c.A0 = c.S0 - 0xBC;
             c.V0 = ((int)c.V1 < 0xA) ? 1u : 0;
             if (c.V0 == 0) {
                 c.V0 = 5;

@@ -1,5 +1,6 @@
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Memory;
+using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 

@@ -578,7 +578,7 @@ namespace Recompiled
                     case 2149190712u:
                         c.V0 = (uint)(unchecked((uint)(2147942400)));
                         c.V0 = (uint)(ram.ReadU32(unchecked((uint)(c.V0 + unchecked((uint)(12028))))));
-                        c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) < unchecked((int)unchecked((uint)(4)))) ? 1 : 0));
+                        c.V0 = (uint)(unchecked((uint)((unchecked((int)(c.V0)) < unchecked((int)unchecked((uint)(4)))) ? 1 : 0)));
                         if (c.V0 == unchecked((uint)(0)))
                         {
                             finished = true;

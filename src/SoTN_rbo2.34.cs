@@ -1,6 +1,7 @@
 namespace Recompiled;
 
 using System.Runtime.CompilerServices;
+using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 

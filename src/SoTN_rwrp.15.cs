@@ -1,3 +1,4 @@
+using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using System.Runtime.CompilerServices;
 using ZalriVel.Runtime.Memory;

@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;

@@ -10,7 +10,7 @@ internal sealed record FontSegment(int Offset, byte[] Data);
 
 internal sealed class FontPack
 {
-    public ZalriVel.Runtime.Bios.KromFont.Lookup[] Table { get; private set; } = [];
+    public ZalriVel.Runtime.Bios.KromFont.Lookup[]? Table { get; private set; }
     public Dictionary<string, FontBitmap> Atlases { get; } = new(StringComparer.Ordinal);
     public Dictionary<string, List<FontSegment>> Segments { get; } = new(StringComparer.Ordinal);
     public Dictionary<string, byte[]> Bios { get; } = new(StringComparer.Ordinal);

@@ -15,7 +15,7 @@ public static partial class ScriptFunctions_cen {
     private static void EntityRelicOrb_cen_Body(CpuContext c, IMemory m) {
         // This runs one frame of the orb, with the step at +44 choosing the state. RA and S0 to S5
         // are saved in an 80-byte frame, and S1 holds the entity.
-        ScriptMemory mw = new(m, "cen", 0x8019D378u, tolerateMisalignment: true);
+        ScriptMemory mw = new(m, "cen", 0x8019D378u, layout: true);
         c.SP -= 80;
         mw.WriteU32(c.SP + 52, c.S1);
         c.S1 = c.A0;

@@ -10,7 +10,7 @@ public static bool CutsceneUnk1_cen(ZalriVel.Runtime.Context.CpuContext c, Zalri
 /// Resets the dialogue state words at 0x801A0000 minus 0x2C7A to 0x2C82. Both u16s at -0x2C7C and
 /// -0x2C7E become 2, the byte at -0x2C71 becomes 8, and the slot index at -0x2C7A returns to 0.
 /// </summary>
-private static void CutsceneUnk1_cen_Body(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) { var wm = new ScriptMemory(m, "cen", 0x8019D378U, mapGlue: true);
+private static void CutsceneUnk1_cen_Body(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) { var wm = new ScriptMemory(m, "cen", 0x8019D378U, layout: true);
     c.V0 = 0x0002;
     c.At = 0x801A_0000;
     wm.WriteU16(c.At-0x2C7C, (ushort)c.V0);
@@ -35,7 +35,7 @@ private static void CutsceneUnk1_cen_Body(ZalriVel.Runtime.Context.CpuContext c,
     return;
 }
 public static bool SetCutsceneScript_cen(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) { if (!ScriptMemory.Enabled("cen", m, true)) { return true; } SetCutsceneScript_cen_Body(c, m); return false; }
-private static void SetCutsceneScript_cen_Body(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) { var wm = new ScriptMemory(m, "cen", 0x8019D378U, mapGlue: true);
+private static void SetCutsceneScript_cen_Body(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) { var wm = new ScriptMemory(m, "cen", 0x8019D378U, layout: true);
     // The start is resolved before S1 captures A0, so everything after this line works on the
     // resolved script pointer.
     c.A0 = DialogueScripts.ResolveStart("cen", c.A0, m);
@@ -170,7 +170,7 @@ public static bool CutsceneUnk3_cen(ZalriVel.Runtime.Context.CpuContext c, Zalri
 /// Places four u16s at SP+0x10: 0, 12*n+0x180, 0x40 and 0x0C. A0 points at them when
 /// DialogueGlyphs.Clear runs.
 /// </summary>
-private static void CutsceneUnk3_cen_Body(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) { var wm = new ScriptMemory(m, "cen", 0x8019D378U, mapGlue: true);
+private static void CutsceneUnk3_cen_Body(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) { var wm = new ScriptMemory(m, "cen", 0x8019D378U, layout: true);
     c.SP -= 0x0020;
     // n is the low 16 bits of A0, sign-extended. For example, n=1 gives 0x18C.
     c.A0 = (uint)((int)c.A0 << 16 >> 16);
@@ -196,7 +196,7 @@ private static void CutsceneUnk3_cen_Body(ZalriVel.Runtime.Context.CpuContext c,
     return;
 }
 public static bool CutsceneUnk4_cen(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) { if (!ScriptMemory.Enabled("cen", m, true)) { return true; } CutsceneUnk4_cen_Body(c, m); return false; }
-private static void CutsceneUnk4_cen_Body(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) { var wm = new ScriptMemory(m, "cen", 0x8019D378U, mapGlue: true);
+private static void CutsceneUnk4_cen_Body(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) { var wm = new ScriptMemory(m, "cen", 0x8019D378U, layout: true);
     // PrepareLine runs before SP is lowered, and BeginLine runs after it is restored. Both
     // therefore see the caller's stack pointer.
     DialogueGlyphs.PrepareLine(c, wm);
@@ -253,7 +253,7 @@ public static bool DrawCutsceneActorName_cen(ZalriVel.Runtime.Context.CpuContext
 /// The low 16 bits of A0 pick a string pointer from the table at 0x80180684. A1 is the entity that
 /// gets destroyed if no entries can be obtained.
 /// </summary>
-private static void DrawCutsceneActorName_cen_Body(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) { var wm = new ScriptMemory(m, "cen", 0x8019D378U, mapGlue: true);
+private static void DrawCutsceneActorName_cen_Body(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) { var wm = new ScriptMemory(m, "cen", 0x8019D378U, layout: true);
     c.SP -= 0x0020;
     wm.WriteU32(c.SP + 0x0014, c.S1);
     c.S1 = c.A1;
@@ -376,7 +376,7 @@ L0:
     return;
 }
 public static bool SetCutsceneEnd_cen(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) { if (!ScriptMemory.Enabled("cen", m, true)) { return true; } SetCutsceneEnd_cen_Body(c, m); return false; }
-private static void SetCutsceneEnd_cen_Body(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) { var wm = new ScriptMemory(m, "cen", 0x8019D378U, mapGlue: true);
+private static void SetCutsceneEnd_cen_Body(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) { var wm = new ScriptMemory(m, "cen", 0x8019D378U, layout: true);
     // Stores A0+0x100000 as the script pointer, clears the counter at -0x2C4A and sets -0x2C4C to
     // 1.
     c.V0 = 0x00100000;
@@ -391,7 +391,7 @@ private static void SetCutsceneEnd_cen_Body(ZalriVel.Runtime.Context.CpuContext 
     return;
 }
 public static bool CutsceneRun_cen(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) { if (!ScriptMemory.Enabled("cen", m, true)) { return true; } CutsceneRun_cen_Body(c, m); return false; }
-private static void CutsceneRun_cen_Body(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) { var wm = new ScriptMemory(m, "cen", 0x8019D378U, mapGlue: true);
+private static void CutsceneRun_cen_Body(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) { var wm = new ScriptMemory(m, "cen", 0x8019D378U, layout: true);
     c.SP -= 0x0020;
     c.A0 = 0x801A_0000;
     c.A0 -= 0x2C4A;

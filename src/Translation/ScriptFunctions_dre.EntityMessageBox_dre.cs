@@ -10,12 +10,12 @@ namespace Recompiled.Translation
         /// <summary>
         /// Pop-up message box on entity A0. Steps 0..4 in +44 come from the word table at
         /// 2149122048 + 6676; steps 5 and up do nothing. Entity +124 points at the text, whose
-        /// first two bytes are width and height. This entry passes enabled: false to
+        /// first two bytes are width and height. This entry passes dialogue: false to
         /// ScriptMemory.Enabled.
         /// </summary>
         public static bool EntityMessageBox_dre(CpuContext c, IMemory m)
         {
-            if (!ScriptMemory.Enabled("dre", m, enabled: false)) return true;
+            if (!ScriptMemory.Enabled("dre", m, dialogue: false)) return true;
             EntityMessageBox_dre_Body(c, m);
             return false;
         }

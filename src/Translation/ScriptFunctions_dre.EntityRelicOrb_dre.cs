@@ -12,8 +12,8 @@ namespace Recompiled.Translation
             // Pickup orb for the id in entity +48 (low 15 bits). Step +44 picks its handler from
             // the word table at 2149122048 + 6636. Steps 10 and up run only the shared code at
             // L_8019D938. Steps 1..4 jump to step 5 as soon as entity byte +72 is non-zero. This
-            // entry passes enabled: false to ScriptMemory.Enabled.
-            if (!ScriptMemory.Enabled("dre", m, enabled: false)) return true;
+            // entry passes dialogue: false to ScriptMemory.Enabled.
+            if (!ScriptMemory.Enabled("dre", m, dialogue: false)) return true;
             EntityRelicOrb_dre_Body(c, m);
             return false;
         }

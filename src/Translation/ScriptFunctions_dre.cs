@@ -220,8 +220,8 @@ L_Exit:
 
         public static bool CutsceneUnk3_dre(CpuContext c, IMemory m)
         {
-            // Unlike most entries here, this one passes enabled: false to ScriptMemory.Enabled.
-            if (!ScriptMemory.Enabled("dre", m, enabled: false)) return true;
+            // Unlike most entries here, this one passes dialogue: false to ScriptMemory.Enabled.
+            if (!ScriptMemory.Enabled("dre", m, dialogue: false)) return true;
             CutsceneUnk3_dre_Body(c, m);
             return false;
         }

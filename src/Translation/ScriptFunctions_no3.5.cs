@@ -11,9 +11,9 @@ public static partial class ScriptFunctions_no3
     {
         var m = new global::Recompiled.Translation.ScriptMemory(
             memory,
-            bank: "no3",
-            baseU32: 2149416228u,
-            resolveCallTargets: true
+            overlay: "no3",
+            cursor: 2149416228u,
+            layout: true
         );
         long product;
         // The frame is 80 bytes. RA and S0-S5 are saved at SP+48..72, and SP+16..47 holds outgoing

@@ -9,7 +9,7 @@ namespace Recompiled.Translation {
         /// by the step halfword at entity+44.
         /// </summary>
         private static void ST0_EntityCutscene_Body(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
-            ScriptMemory __script = new ScriptMemory(m, "st0", 2149328076u, emitDmaWatchFastPath: true);
+            ScriptMemory __script = new ScriptMemory(m, "st0", 2149328076u, layout: true);
             c.V0 = 2149318656u;
             c.V0 = __script.ReadU32(c.V0 + 9600u);
             // The 72-byte frame keeps the saved registers at +48..+68. Slots +16..+24 carry

@@ -164,6 +164,12 @@ internal readonly struct ScriptMemory : IMemory
         return IsCursor(address) ? Resolve(value) : value;
     }
     public void WriteU32(uint address, uint value) => rd.WriteU32(address, IsCursor(address) ? Resolve(value) : value);
+    public byte ReadU8(nuint address) => ReadU8((uint)address);
+    public ushort ReadU16(nuint address) => ReadU16((uint)address);
+    public uint ReadU32(nuint address) => ReadU32((uint)address);
+    public void WriteU8(nuint address, byte value) => WriteU8((uint)address, value);
+    public void WriteU16(nuint address, ushort value) => WriteU16((uint)address, value);
+    public void WriteU32(nuint address, uint value) => WriteU32((uint)address, value);
     public void WriteU8(uint address, byte value) => rd.WriteU8(address, (byte)DialogueGlyphs.WriteLayout(this, address, value));
     public void WriteU16(uint address, ushort value) => rd.WriteU16(address, (ushort)DialogueGlyphs.WriteLayout(this, address, value));
     public uint ReadWordLeft(uint current, uint address) => rd.ReadWordLeft(current, address);

@@ -15,7 +15,7 @@ namespace Recompiled.Translation
         }
 
         private static void BO2_CutsceneUnk1_Body(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
-            ScriptMemory sm = new ScriptMemory(m, "bo2", 2149279808u, defaultExternalWrites: true);
+            ScriptMemory sm = new ScriptMemory(m, "bo2", 2149279808u, layout: true);
             // Resets the dialogue state. The row at 26702 that BO2_CutsceneUnk4 reads goes back to
             // 0.
             c.V0 = 2u;
@@ -47,7 +47,7 @@ namespace Recompiled.Translation
         }
 
         private static void BO2_SetCutsceneScript_Body(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
-            ScriptMemory sm = new ScriptMemory(m, "bo2", 2149279808u, defaultExternalWrites: true);
+            ScriptMemory sm = new ScriptMemory(m, "bo2", 2149279808u, layout: true);
             // ResolveStart runs first, so the address kept in S1 and stored at 26688 is the
             // resolved one.
             c.A0 = DialogueScripts.ResolveStart("bo2", c.A0, m);
@@ -190,7 +190,7 @@ namespace Recompiled.Translation
         }
 
         private static void BO2_CutsceneUnk3_Body(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
-            ScriptMemory sm = new ScriptMemory(m, "bo2", 2149279808u, defaultExternalWrites: true);
+            ScriptMemory sm = new ScriptMemory(m, "bo2", 2149279808u, layout: true);
             c.SP = c.SP - 32u;
             c.A0 = c.A0 << 16;
             c.A0 = (uint)((int)c.A0 >> 16);
@@ -224,7 +224,7 @@ namespace Recompiled.Translation
         }
 
         private static void BO2_CutsceneUnk4_Body(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
-            ScriptMemory sm = new ScriptMemory(m, "bo2", 2149279808u, defaultExternalWrites: true);
+            ScriptMemory sm = new ScriptMemory(m, "bo2", 2149279808u, layout: true);
                 // PrepareLine runs before the frame is built and BeginLine after it is removed, so
                 // both see the caller's stack pointer.
                 DialogueGlyphs.PrepareLine(c, sm);
@@ -283,7 +283,7 @@ namespace Recompiled.Translation
         }
 
         private static void BO2_DrawCutsceneActorName_Body(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
-            ScriptMemory sm = new ScriptMemory(m, "bo2", 2149279808u, defaultExternalWrites: true);
+            ScriptMemory sm = new ScriptMemory(m, "bo2", 2149279808u, layout: true);
             c.SP = c.SP - 32u;
             sm.WriteU32(c.SP + 20u, c.S1);
             c.S1 = c.A1;
@@ -417,7 +417,7 @@ namespace Recompiled.Translation
         }
 
         private static void func_801A5910_Body(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
-            ScriptMemory sm = new ScriptMemory(m, "bo2", 2149279808u, defaultExternalWrites: true);
+            ScriptMemory sm = new ScriptMemory(m, "bo2", 2149279808u, layout: true);
             // Stores the script start plus 1048576 (0x100000) at 26752, resets the call counter
             // and sets 26748 to 1. The first call of func_801A593C_bo2 after this sees a count of
             // 1, so commands timed 0 or 1 run at once.
@@ -439,7 +439,7 @@ namespace Recompiled.Translation
         }
 
         private static void func_801A593C_bo2_Body(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
-            ScriptMemory sm = new ScriptMemory(m, "bo2", 2149279808u, defaultExternalWrites: true);
+            ScriptMemory sm = new ScriptMemory(m, "bo2", 2149279808u, layout: true);
             c.SP = c.SP - 32u;
             c.A0 = 2149253120u;
             c.A0 = c.A0 + 26750u;
@@ -638,7 +638,7 @@ namespace Recompiled.Translation
         }
 
         private static void BO2_CutsceneSkip_Body(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
-            ScriptMemory sm = new ScriptMemory(m, "bo2", 2149279808u, defaultExternalWrites: true);
+            ScriptMemory sm = new ScriptMemory(m, "bo2", 2149279808u, layout: true);
             c.SP = c.SP - 32u;
             sm.WriteU32(c.SP + 16u, c.S0);
             c.S0 = c.A0;

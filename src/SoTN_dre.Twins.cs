@@ -1,0 +1,23 @@
+using ZalriVel.Runtime.Context;
+using ZalriVel.Runtime.Memory;
+
+namespace Recompiled
+{
+    /// <summary>
+    /// Routines of this stage that are the same as a twin in another stage: the twin touches only registers,
+    /// its arguments, the entity passed in and addresses outside the stage's own load range.
+    /// </summary>
+    public static partial class SoTN_dre
+    {
+        /// <summary>Same routine as <see cref="SoTN_cen.BlinkItem_cen"/>.</summary>
+        public static void BlinkItem_dre(CpuContext c, IMemory m) => SoTN_cen.BlinkItem_cen(c, m);
+        /// <summary>Same routine as <see cref="SoTN_cen.BlitChar_cen"/>.</summary>
+        public static void BlitChar_dre(CpuContext c, IMemory m) => SoTN_cen.BlitChar_cen(c, m);
+        /// <summary>Same routine as <see cref="SoTN_cat.EntityExplosionVariantsSpawner_cat"/>.</summary>
+        public static void EntityExplosionVariantsSpawner_dre(CpuContext c, IMemory m) => SoTN_cat.EntityExplosionVariantsSpawner_cat(c, m);
+        /// <summary>Same routine as <see cref="SoTN_cen.EntityIsNearPlayer_cen"/>.</summary>
+        public static void EntityIsNearPlayer_dre(CpuContext c, IMemory m) => SoTN_cen.EntityIsNearPlayer_cen(c, m);
+        /// <summary>Same routine as <see cref="SoTN_are.UnkCollisionFunc5_are"/>.</summary>
+        public static void UnkCollisionFunc5_dre(CpuContext c, IMemory m) => SoTN_are.UnkCollisionFunc5_are(c, m);
+    }
+}

@@ -1,0 +1,95 @@
+using Recompiled;
+using ZalriVel.Runtime.Context;
+using ZalriVel.Runtime.Dispatch;
+using ZalriVel.Runtime.Memory;
+
+namespace Recompiled.Tests.Overlays;
+
+/// <summary>
+/// Routines of the lib, no0, no1, no2, no3, no4, np3, nz0, nz1 and st0 stages that were joined to a twin
+/// or written for the stage, each run through its dispatch-table address the way the program calls it.
+/// </summary>
+public class FirstCastleATests
+{
+    private const uint CurrentEntityPtr = 0x8006C3B8; // the word every "current entity" helper reads
+    private const uint PlayerX = 0x800733DA;
+    private const uint Source = 0x80074000;
+    private const uint Target = 0x80074200;
+
+    private static (CpuContext, PSMemory) Load(string name, Func<IOverlay> table)
+    {
+        Dispatcher.Reset();
+        if (!Dispatcher.Overlays.ContainsKey(name)) Dispatcher.Register(name, table());
+        Dispatcher.Activate(name);
+        return (new CpuContext { SP = 0x801FFF00 }, new PSMemory());
+    }
+
+    [Fact]
+    public void SetStep_StoresTheStepAndClearsSubStepAndTimers()
+    {
+        var (c, m) = Load("lib", () => new LibDispatchTable());
+        m.WriteU32(CurrentEntityPtr, Source);
+        m.WriteU16(Source + 46, 3);
+        m.WriteU16(Source + 80, 4);
+        m.WriteU16(Source + 82, 5);
+
+        c.A0 = 0x1207; // only the low byte is the step
+        Dispatcher.Call(c, m, 0x801C3274); // SetStep_lib, joined to no0's
+
+        Assert.Equal(7, m.ReadU16(Source + 44));
+        Assert.Equal(0, m.ReadU16(Source + 46));
+        Assert.Equal(0, m.ReadU16(Source + 80));
+        Assert.Equal(0, m.ReadU16(Source + 82));
+    }
+
+    [Fact]
+    public void DestroyEntity_ClearsExactlyTheEntitySlot()
+    {
+        var (c, m) = Load("st0", () => new St0DispatchTable());
+        for (uint i = 0; i < 48; i++) m.WriteU32(Source + i * 4, 0x11111111); // flag bit 0x800000 of +0x34 clear
+        c.A0 = Source;
+
+        Dispatcher.Call(c, m, 0x801B4908); // DestroyEntity_st0, joined to no2's
+
+        for (uint i = 0; i < 47; i++) Assert.Equal(0u, m.ReadU32(Source + i * 4));
+        Assert.Equal(0x11111111u, m.ReadU32(Source + 188)); // the next slot is untouched
+        Assert.Equal(0x801FFF00u, c.SP);
+    }
+
+    [Theory]
+    [InlineData(0x0150, 0x0100, 0x50)]
+    [InlineData(0x0100, 0x0150, 0x50)] // left of the player: the distance is still positive
+    public void GetDistanceToPlayerX_IsTheAbsoluteDifference(int entityX, int playerX, int expected)
+    {
+        var (c, m) = Load("st0", () => new St0DispatchTable());
+        m.WriteU32(CurrentEntityPtr, Source);
+        m.WriteU16(Source + 2, (ushort)entityX);
+        m.WriteU16(PlayerX, (ushort)playerX);
+
+        Dispatcher.Call(c, m, 0x801B4C08); // GetDistanceToPlayerX_st0, joined to no2's
+
+        Assert.Equal((uint)expected, c.V0);
+    }
+
+    [Fact]
+    public void CreateEntityFromEntity_TakesNo1TableEntryAndSourcePosition()
+    {
+        var (c, m) = Load("no1", () => new No1DispatchTable());
+        m.WriteU32(0x801807BC + 3 * 4, 0x801C9ABC); // no1's entity table, entry 3
+        m.WriteU16(Source + 2, 0x0040);
+        m.WriteU16(Source + 6, 0x0080);
+        m.WriteU32(Target + 0x10, 0x12345678); // cleared first
+
+        c.A0 = 0x20003; // only the low 16 bits are the id
+        c.A1 = Source;
+        c.A2 = Target;
+        Dispatcher.Call(c, m, 0x801C40DC); // CreateEntityFromEntity_no1, written for no1
+
+        Assert.Equal(3, m.ReadU16(Target + 38));
+        Assert.Equal(0x801C9ABCu, m.ReadU32(Target + 40));
+        Assert.Equal(0x0040, m.ReadU16(Target + 2));
+        Assert.Equal(0x0080, m.ReadU16(Target + 6));
+        Assert.Equal(0u, m.ReadU32(Target + 0x10));
+        Assert.Equal(0x801FFF00u, c.SP);
+    }
+}

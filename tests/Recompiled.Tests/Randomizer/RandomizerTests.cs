@@ -1,0 +1,102 @@
+using System.Reflection;
+using ZalriVel.Runtime;
+using ZalriVel.Runtime.Config;
+using ZalriVel.Runtime.Context;
+using ZalriVel.Runtime.Memory;
+
+namespace Recompiled.Tests.Randomizer;
+
+using Rando = Recompiled.Randomizer;
+
+/// <summary>
+/// The randomizer applied to a memory as the panel's button and the stage hook do it, the name
+/// presets as the main menu detects them, and a quality-of-life hook.
+/// </summary>
+public class RandomizerTests
+{
+    private const uint Marker = 0x8000C000;
+    private const uint Stage = 0x800974A0;
+    private const uint Name = 0x801A78E5;
+
+    static RandomizerTests() =>
+        Settings.FilePath = Path.Combine(Path.GetTempPath(), $"rando-tests-{Environment.ProcessId}.json");
+
+    /// <summary>A fresh memory in the shop stage with the seed applied through the panel and the stage hook run once.</summary>
+    private static PSMemory Applied(string seed, bool on = true, byte marker = 0)
+    {
+        var c = new CpuContext();
+        var m = new PSMemory();
+        Runtime.SetContext(c, m);
+        m.WriteU8(Marker, marker);
+        m.WriteU8(Stage, 2);
+        Rando.RandomizeItems = Rando.RandomizeDrops = Rando.RandomizeRelics = Rando.RandomizeStartingGear = on;
+        RandoPanel.Apply(seed);
+        Rando.ApplyInternalRandomizer(c, m);
+        return m;
+    }
+
+    [Fact]
+    public void A_seed_patches_memory_the_same_way_each_time_and_another_seed_differently()
+    {
+        var first = Applied("12345").Ram;
+        Assert.Equal(13, first[Marker & 0x1FFFFF]);
+        Assert.Equal(first, Applied("12345").Ram);
+        Assert.NotEqual(first, Applied("54321").Ram);
+    }
+
+    [Fact]
+    public void With_every_toggle_off_memory_is_left_alone()
+    {
+        var ram = Applied("12345", on: false).Ram;
+        Assert.All(ram.Where((_, i) => i != (Stage & 0x1FFFFF)), b => Assert.Equal(0, b));
+    }
+
+    [Fact]
+    public void An_empty_seed_or_an_already_marked_game_is_refused()
+    {
+        Rando.SeedNumber = 7;
+        Assert.False(RandoPanel.Apply(""));
+        Assert.Equal(7, Rando.SeedNumber);
+
+        var ram = Applied("12345", marker: 1).Ram;
+        Assert.Equal(1, ram[Marker & 0x1FFFFF]);
+        Assert.All(ram.Where((_, i) => i != (Stage & 0x1FFFFF) && i != (Marker & 0x1FFFFF)), b => Assert.Equal(0, b));
+    }
+
+    [Fact]
+    public void Relics_are_placed_at_distinct_locations()
+    {
+        Applied("999");
+        var at = (byte[])typeof(Rando).GetField("WhatIsAtLoc", BindingFlags.NonPublic | BindingFlags.Static)!.GetValue(null)!;
+        Assert.Equal(Enumerable.Range(0, 34), at.Where(r => r != 255).Select(r => (int)r).Order());
+    }
+
+    [Fact]
+    public void The_nimble_names_choose_their_preset_and_its_starting_relics()
+    {
+        var c = new CpuContext();
+        var m = new PSMemory();
+        foreach (var (b, i) in "nimble-lite"u8.ToArray().Select((b, i) => (b, i))) m.WriteU8(Name + (uint)i, b);
+        RandoPatch.DetectPreset(c, m);
+        Assert.Equal(3, m.ReadU8(Marker));
+        Assert.True(QualityOfLife.BugFixes);
+
+        m.WriteU8(Marker, 0);
+        m.WriteU8(Name + 6, 0);
+        RandoPatch.DetectPreset(c, m);
+        Assert.Equal(2, m.ReadU8(Marker));
+        RandoPatch.InitStatsAndGear(c, m);
+        Assert.Equal(3, m.ReadU8(0x80097964));
+    }
+
+    [Fact]
+    public void Remove_flashing_skips_the_flash_routine_only_while_on()
+    {
+        var (c, m) = (new CpuContext(), new PSMemory());
+        QualityOfLifeOptions.RemoveFlashing.Value = false;
+        Assert.True(PreHook.Run(QualityOfLife.RemoveFlashes, c, m));
+        QualityOfLifeOptions.RemoveFlashing.Value = true;
+        Assert.False(PreHook.Run(QualityOfLife.RemoveFlashes, c, m));
+        QualityOfLifeOptions.RemoveFlashing.Value = false;
+    }
+}
