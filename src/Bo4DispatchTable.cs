@@ -142,7 +142,6 @@ public sealed class Bo4DispatchTable : IOverlay
         [0x801C161C] = SoTN_bo4.EntityRoomForeground_bo4,
         [0x801C1708] = SoTN_bo4.BottomCornerText_bo4,
         [0x801C1A38] = SoTN_bo4.func_us_801C1A38,
-        [0x801C1CB0] = SoTN_bo4.BO4_CheckStageCollision,
         [0x801C2DFC] = SoTN_bo4.DopplegangerThinking,
         [0x801C3EEC] = SoTN_bo4.BO4_CheckCeiling,
         [0x801C44C8] = SoTN_bo4.BO4_CheckWallRight,

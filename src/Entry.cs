@@ -97,7 +97,6 @@ public static class Entry
     Dispatcher.Register("rbo6", new Rbo6DispatchTable());
     Dispatcher.Register("rbo7", new Rbo7DispatchTable());
     Dispatcher.Register("rbo8", new Rbo8DispatchTable());
-    Dispatcher.Register("tt_000", new Tt_000DispatchTable());
     Dispatcher.Register("tt_001", new Tt_001DispatchTable());
     Dispatcher.Register("tt_002", new Tt_002DispatchTable());
     Dispatcher.Register("tt_003", new Tt_003DispatchTable());

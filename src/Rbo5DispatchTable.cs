@@ -151,7 +151,6 @@ public sealed class Rbo5DispatchTable : global::ZalriVel.Runtime.Dispatch.IOverl
 		[0x801C00A0] = SoTN_rbo5.EntityEnemyBlood_rbo5,
 		[0x801C0550] = SoTN_rbo5.EntityRoomForeground_rbo5,
 		[0x801C063C] = SoTN_rbo5.BottomCornerText_rbo5,
-		[0x801C0C00] = SoTN_rbo5.RBO5_CheckStageCollision,
 		[0x801C34EC] = SoTN_rbo5.RBO5_CheckCeiling,
 		[0x801C3AC8] = SoTN_rbo5.RBO5_CheckWallRight,
 		[0x801C3D10] = SoTN_rbo5.RBO5_CheckWallLeft,

@@ -14,11 +14,6 @@ namespace Recompiled
         public uint   Size => 0x00048338;
 
         public IReadOnlyDictionary<uint,Action<CpuContext,IMemory>> Functions { get; } = new Dictionary<uint,Action<CpuContext,IMemory>> {
-            [0x801AE704] = SoTN_rdai.func_801AE704,
-            [0x801B1380] = SoTN_rdai.func_801B1380,
-            [0x801B1448] = SoTN_rdai.RDAI_EntityLockCamera,
-            [0x801B1604] = SoTN_rdai.RDAI_EntityBreakable,
-            [0x801B193C] = SoTN_rdai.RDAI_EntityBreakableDebris,
             [0x801B1C34] = SoTN_rdai.func_801B1C34,
             [0x801B20CC] = SoTN_rdai.func_801B20CC,
             [0x801B225C] = SoTN_rdai.func_801B225C,
@@ -148,9 +143,7 @@ namespace Recompiled
             [0x801C4668] = SoTN_rdai.func_801C4668,
             [0x801C4908] = SoTN_rdai.func_801C4908,
             [0x801C4B2C] = SoTN_rdai.func_801C4B2C,
-            [0x801C4C4C] = SoTN_rdai.func_801C4C4C,
             [0x801C5AA0] = SoTN_rdai.func_801C5AA0,
-            [0x801C6040] = SoTN_rdai.func_801C6040,
             [0x801C6B9C] = SoTN_rdai.RDAI_UpdateAnimation,
             [0x801C6CEC] = SoTN_rdai.RDAI_FindFirstUnkPrim,
             [0x801C6D1C] = SoTN_rdai.RDAI_FindFirstUnkPrim2,

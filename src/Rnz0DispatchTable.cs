@@ -370,20 +370,8 @@ public sealed class Rnz0DispatchTable : IOverlay
             SoTN_rnz0.CollectDummy_rnz0
         },
         {
-            2149259836u,
-            SoTN_rnz0.EntityPrizeDrop_rnz0
-        },
-        {
-            2149262000u,
-            SoTN_rnz0.EntityExplosion_rnz0
-        },
-        {
             2149262252u,
             SoTN_rnz0.BlinkItem_rnz0
-        },
-        {
-            2149262416u,
-            SoTN_rnz0.EntityEquipItemDrop_rnz0
         },
         {
             2149263928u,
@@ -564,10 +552,6 @@ public sealed class Rnz0DispatchTable : IOverlay
         {
             2149311824u,
             SoTN_rnz0.checkHit
-        },
-        {
-            2149312000u,
-            SoTN_rnz0.EntityLesserDemon_rnz0
         },
         {
             2149316528u,

@@ -3,6 +3,7 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
+using U32 = System.UInt32; using U16 = System.UInt16; using I32 = System.Int32; using I16 = System.Int16;
 using static ZalriVel.Runtime.Dispatch.Dispatcher;
 
 namespace Recompiled {

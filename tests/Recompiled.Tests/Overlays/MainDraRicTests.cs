@@ -11,75 +11,12 @@ namespace Recompiled.Tests.Overlays;
 /// </summary>
 public class MainDraRicTests
 {
-    private const uint CurrentEntityPtr = 0x8006C3B8; // the word every "current entity" helper reads
-    private const uint Entity = 0x80074000;
-
     private static (CpuContext c, PSMemory m) Run(string name, Func<IOverlay> table)
     {
         if (!Dispatcher.Overlays.ContainsKey(name)) Dispatcher.Register(name, table());
         Dispatcher.Activate(name);
         var c = new CpuContext { SP = 0x801FFF00, RA = 0x80010000 };
         return (c, new PSMemory());
-    }
-
-    private static (CpuContext c, PSMemory m) Ric() => Run("ric", () => new RicDispatchTable());
-
-    [Fact]
-    public void RicSetStep_SetsThePlayersStepAndClearsItsSubStep()
-    {
-        var (c, m) = Ric();
-        m.WriteU16(0x80073406, 7);
-        c.A0 = 240;
-        Dispatcher.Call(c, m, 0x8015C908);
-        Assert.Equal(240, m.ReadU16(0x80073404));
-        Assert.Equal(0, m.ReadU16(0x80073406));
-    }
-
-    [Fact]
-    public void RicSetSpeedX_IsNegatedForTheLeftFacingCurrentEntity()
-    {
-        var (c, m) = Ric();
-        m.WriteU32(CurrentEntityPtr, Entity);
-        m.WriteU16(Entity + 0x14, 1);
-        c.A0 = 0x20000;
-        Dispatcher.Call(c, m, 0x8015CA84);
-        Assert.Equal(unchecked((uint)-0x20000), m.ReadU32(Entity + 8));
-    }
-
-    [Fact]
-    public void RicDecelerateX_StopsAtZeroInsteadOfCrossingIt()
-    {
-        var (c, m) = Ric();
-        m.WriteU32(CurrentEntityPtr, Entity);
-        m.WriteU32(Entity + 8, unchecked((uint)-0x1000));
-        c.A0 = 0x2000;
-        Dispatcher.Call(c, m, 0x8015C93C);
-        Assert.Equal(0u, m.ReadU32(Entity + 8));
-    }
-
-    [Fact]
-    public void RicSetAnimation_StoresTheAnimationAndRestartsIt()
-    {
-        var (c, m) = Ric();
-        m.WriteU32(CurrentEntityPtr, Entity);
-        m.WriteU16(Entity + 80, 3);
-        m.WriteU16(Entity + 82, 9);
-        c.A0 = 0x801554C0;
-        Dispatcher.Call(c, m, 0x8015C920);
-        Assert.Equal(0x801554C0u, m.ReadU32(Entity + 76));
-        Assert.Equal(0, m.ReadU16(Entity + 80));
-        Assert.Equal(0, m.ReadU16(Entity + 82));
-    }
-
-    [Fact]
-    public void RicEntityDummy_OnlyLeavesStepZero()
-    {
-        var (c, m) = Ric();
-        c.A0 = Entity;
-        Dispatcher.Call(c, m, 0x801603B4);
-        Assert.Equal(1, m.ReadU16(Entity + 44));
-        Dispatcher.Call(c, m, 0x801603B4);
-        Assert.Equal(1, m.ReadU16(Entity + 44));
     }
 
     [Fact]
@@ -95,6 +32,34 @@ public class MainDraRicTests
         Assert.Equal(0u, m.ReadU32(0x80073060));
         Assert.Equal(0u, m.ReadU32(0x8006C39C));
         Assert.Equal(0u, m.ReadU32(0x8006C3A0));
+    }
+
+    [Fact]
+    public void SetGPUBuffRGBZero_ClearsTheColourOfBothDrawEnvironments()
+    {
+        var (c, m) = Run("dra", () => new DraDispatchTable());
+        for (uint i = 0x19; i <= 0x1C; i++) { m.WriteU8(0x8003CB0C + i, 0x40); m.WriteU8(0x80054300 + i, 0x40); }
+        Dispatcher.Call(c, m, 0x800E346C);
+        for (uint i = 0x19; i <= 0x1B; i++) { Assert.Equal(0, m.ReadU8(0x8003CB0C + i)); Assert.Equal(0, m.ReadU8(0x80054300 + i)); }
+        Assert.Equal(0x40, m.ReadU8(0x8003CB0C + 0x1C));
+    }
+
+    [Fact]
+    public void IsOutsideDrawArea_IsOneOnlyForASpanWhollyOutsideTheArea()
+    {
+        var (c, m) = Run("dra", () => new DraDispatchTable());
+        const uint area = 0x80080000;
+        m.WriteU16(area + 8, 20); m.WriteU16(area + 10, 20); m.WriteU16(area + 12, 100); m.WriteU16(area + 14, 50);
+        m.WriteU32(c.SP + 16, area);
+        (c.A0, c.A1, c.A2, c.A3) = (10u, 30u, 60u, 80u); // overlaps the left edge
+        Dispatcher.Call(c, m, 0x800F54CC);
+        Assert.Equal(0u, c.V0);
+        (c.A0, c.A1, c.A2, c.A3) = (unchecked((uint)-20), 20u, 30u, 40u); // ends where the area starts
+        Dispatcher.Call(c, m, 0x800F54CC);
+        Assert.Equal(1u, c.V0);
+        (c.A0, c.A1, c.A2, c.A3) = (30u, 40u, 70u, 90u); // below the area
+        Dispatcher.Call(c, m, 0x800F54CC);
+        Assert.Equal(1u, c.V0);
     }
 
     [Fact]

@@ -98,7 +98,7 @@ public class MemoryTests
         Assert.Equal(0xDEADBEEFu, m.ReadU32(0x00012340));
         Assert.Equal(0xDEADBEEFu, m.ReadU32(0xA0012340));
         Assert.Equal(0xDEADBEEFu, m.ReadU32(0x80212340));   // 2 MB mirror
-        Assert.Equal(0xDEADBEEFu, m.ReadU32(0x80612340));
+        Assert.Equal(0u, m.ReadU32(0x80412340));              // the extra RAM is apart
     }
 
     [Fact]

@@ -20,6 +20,9 @@ public sealed class CpuContext
 
     public ref uint ZERO => ref Zero;
 
+    /// <summary>Sign-extends the low <paramref name="bits"/> bits of a value to 32 bits.</summary>
+    public static uint SignExtend(uint value, int bits) => (uint)((int)(value << (32 - bits)) >> (32 - bits));
+
     /// <summary>The registers by number (0 = Zero … 31 = RA), aliasing the named fields.</summary>
     public RegisterFile Registers => new(this);
 

@@ -29,4 +29,25 @@ public interface IMemory
 
     /// <summary>Attaches the CD controller that the loaders read the disc through.</summary>
     void SetCd(CdController cd);
+
+    // Some routines compute an address as a long, ulong or nuint (an int offset added to a uint
+    // register, or a native-sized cast); the bus only sees its low 32 bits.
+    byte ReadU8(long address) => ReadU8((uint)address);
+    ushort ReadU16(long address) => ReadU16((uint)address);
+    uint ReadU32(long address) => ReadU32((uint)address);
+    void WriteU8(long address, byte value) => WriteU8((uint)address, value);
+    void WriteU16(long address, ushort value) => WriteU16((uint)address, value);
+    void WriteU32(long address, uint value) => WriteU32((uint)address, value);
+    byte ReadU8(ulong address) => ReadU8((uint)address);
+    ushort ReadU16(ulong address) => ReadU16((uint)address);
+    uint ReadU32(ulong address) => ReadU32((uint)address);
+    void WriteU8(ulong address, byte value) => WriteU8((uint)address, value);
+    void WriteU16(ulong address, ushort value) => WriteU16((uint)address, value);
+    void WriteU32(ulong address, uint value) => WriteU32((uint)address, value);
+    byte ReadU8(nuint address) => ReadU8((uint)address);
+    ushort ReadU16(nuint address) => ReadU16((uint)address);
+    uint ReadU32(nuint address) => ReadU32((uint)address);
+    void WriteU8(nuint address, byte value) => WriteU8((uint)address, value);
+    void WriteU16(nuint address, ushort value) => WriteU16((uint)address, value);
+    void WriteU32(nuint address, uint value) => WriteU32((uint)address, value);
 }

@@ -5,8 +5,9 @@ namespace ZalriVel.Runtime.Memory;
 
 /// <summary>
 /// The console's memory map: 2 MB of main RAM seen at KUSEG 0x00000000, KSEG0 0x80000000 and
-/// KSEG1 0xA0000000 (each mirrored four times over 8 MB), the 1 KB scratchpad at 0x1F800000, and
-/// the I/O ports from 0x1F801000, which are handed to <see cref="Io"/>.
+/// KSEG1 0xA0000000 (mirrored once above it, up to 4 MB), 4 MB of extra RAM from 0x00400000 that
+/// the program's own patches place their data in (relocated strings at 0x80400000), the 1 KB
+/// scratchpad at 0x1F800000, and the I/O ports from 0x1F801000, which are handed to <see cref="Io"/>.
 /// </summary>
 public sealed class PSMemory : IMemory
 {
@@ -14,6 +15,8 @@ public sealed class PSMemory : IMemory
     public const int ScratchSize = 1024;
 
     public readonly byte[] Ram = new byte[RamSize];
+    public const int ExtraRamSize = 4 * 1024 * 1024;
+    public readonly byte[] ExtraRam = new byte[ExtraRamSize];
     public readonly byte[] Scratchpad = new byte[ScratchSize];
 
     public const int RomSize = 512 * 1024;
@@ -29,6 +32,26 @@ public sealed class PSMemory : IMemory
 
     public void SetCd(CdController cd) => Cd = cd;
 
+    // The same accesses with a long, ulong or nuint address (see IMemory): the low 32 bits count.
+    public byte ReadU8(long address) => ReadU8((uint)address);
+    public ushort ReadU16(long address) => ReadU16((uint)address);
+    public uint ReadU32(long address) => ReadU32((uint)address);
+    public void WriteU8(long address, byte value) => WriteU8((uint)address, value);
+    public void WriteU16(long address, ushort value) => WriteU16((uint)address, value);
+    public void WriteU32(long address, uint value) => WriteU32((uint)address, value);
+    public byte ReadU8(ulong address) => ReadU8((uint)address);
+    public ushort ReadU16(ulong address) => ReadU16((uint)address);
+    public uint ReadU32(ulong address) => ReadU32((uint)address);
+    public void WriteU8(ulong address, byte value) => WriteU8((uint)address, value);
+    public void WriteU16(ulong address, ushort value) => WriteU16((uint)address, value);
+    public void WriteU32(ulong address, uint value) => WriteU32((uint)address, value);
+    public byte ReadU8(nuint address) => ReadU8((uint)address);
+    public ushort ReadU16(nuint address) => ReadU16((uint)address);
+    public uint ReadU32(nuint address) => ReadU32((uint)address);
+    public void WriteU8(nuint address, byte value) => WriteU8((uint)address, value);
+    public void WriteU16(nuint address, ushort value) => WriteU16((uint)address, value);
+    public void WriteU32(nuint address, uint value) => WriteU32((uint)address, value);
+
     // Region of a physical address: RAM (with its mirrors), scratchpad or I/O.
     private static bool IsRam(uint phys) => phys < 0x00800000;
     private static bool IsScratch(uint phys) => phys - 0x1F800000 < ScratchSize;
@@ -42,6 +65,7 @@ public sealed class PSMemory : IMemory
     private byte[]? Locate(uint address, out int offset)
     {
         uint phys = Physical(address);
+        if (phys >= 0x00400000 && IsRam(phys)) { offset = (int)(phys - 0x00400000); return ExtraRam; }
         if (IsRam(phys)) { offset = (int)(phys & (RamSize - 1)); return Ram; }
         if (IsScratch(phys)) { offset = (int)(phys - 0x1F800000); return Scratchpad; }
         offset = 0;

@@ -1,0 +1,75 @@
+using Recompiled;
+using ZalriVel.Runtime.Context;
+using ZalriVel.Runtime.Dispatch;
+using ZalriVel.Runtime.Memory;
+
+namespace Recompiled.Tests.Overlays;
+
+/// <summary>
+/// Routines of the boss, te and tt overlays that were joined to a twin or written for the overlay,
+/// each run through its dispatch-table address the way the program calls it.
+/// </summary>
+public class BossAndTeTests
+{
+    private const uint CurrentEntityPtr = 0x8006C3B8; // the word every "current entity" helper reads
+    private const uint Entity = 0x80074000;
+
+    private static (CpuContext, PSMemory) Load(string name, Func<IOverlay> table)
+    {
+        Dispatcher.Reset();
+        if (!Dispatcher.Overlays.ContainsKey(name)) Dispatcher.Register(name, table());
+        Dispatcher.Activate(name);
+        return (new CpuContext { SP = 0x801FFF00 }, new PSMemory());
+    }
+
+    [Fact]
+    public void Te4SetStepByAddress_StoresTheNextStepAndClearsSubStepAndTimers()
+    {
+        var (c, m) = Load("te4", () => new Te4DispatchTable());
+        m.WriteU32(CurrentEntityPtr, Entity);
+        m.WriteU16(Entity + 0x2E, 3);
+        m.WriteU16(Entity + 0x50, 4);
+        m.WriteU16(Entity + 0x52, 5);
+
+        c.A0 = 13; // "with A0 = the next step's number"
+        Dispatcher.Call(c, m, 0x801C3650);
+
+        Assert.Equal(13, m.ReadU16(Entity + 0x2C));
+        Assert.Equal(0, m.ReadU16(Entity + 0x2E));
+        Assert.Equal(0, m.ReadU16(Entity + 0x50));
+        Assert.Equal(0, m.ReadU16(Entity + 0x52));
+    }
+
+    [Fact]
+    public void Te4SetSubStepByAddress_KeepsTheStepAndClearsTimers()
+    {
+        var (c, m) = Load("te4", () => new Te4DispatchTable());
+        m.WriteU32(CurrentEntityPtr, Entity);
+        m.WriteU16(Entity + 0x2C, 15);
+        m.WriteU16(Entity + 0x50, 4);
+        m.WriteU16(Entity + 0x52, 5);
+
+        c.A0 = 2;
+        Dispatcher.Call(c, m, 0x801C3670);
+
+        Assert.Equal(15, m.ReadU16(Entity + 0x2C));
+        Assert.Equal(2, m.ReadU16(Entity + 0x2E));
+        Assert.Equal(0, m.ReadU16(Entity + 0x50));
+        Assert.Equal(0, m.ReadU16(Entity + 0x52));
+    }
+
+    [Fact]
+    public void Tt004SfxPassthrough_RunsProcessSfxStateAndRestoresTheFrame()
+    {
+        var (c, m) = Load("tt_004", () => new Tt_004DispatchTable());
+        m.WriteU16(Entity + 44, 12); // steps of 9 or more only publish the step
+        c.A0 = Entity;
+        c.RA = 0x80174000;
+
+        Dispatcher.Call(c, m, 0x80177460);
+
+        Assert.Equal(12u, m.ReadU32(0x80172314));
+        Assert.Equal(0x801FFF00u, c.SP);
+        Assert.Equal(0x80174000u, c.RA);
+    }
+}
