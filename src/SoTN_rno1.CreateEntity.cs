@@ -23,7 +23,7 @@ public static partial class SoTN_rno1
         c.S0 = c.A0;
         a.WriteU32(c.SP + 24, c.RA);
         c.A0 = c.S1;
-        c.RA = 0x801ACF34;
+        c.RA = 0x801AC334;
         DestroyEntity_rno1(c, m);
         a.WriteU16(c.S1 + 0x26, (ushort)c.S0);
         c.S0 = (c.S0 & 0xFFFF) << 2;
@@ -58,7 +58,7 @@ public static partial class SoTN_rno1
         c.S0 = c.A0;
         a.WriteU32(c.SP + 28, c.RA);
         c.A0 = c.S1;
-        c.RA = 0x801ACFB0;
+        c.RA = 0x801AC3B0;
         DestroyEntity_rno1(c, m);
         a.WriteU16(c.S1 + 0x26, (ushort)c.S0);
         c.S0 = (c.S0 & 0xFFFF) << 2;

@@ -433,7 +433,7 @@ public static partial class ScriptFunctions_no3
             ctx.RA = 2149350940u;
             // BlitChar returns the next string position in V0. The halfword at SP+40 is passed by
             // address, and its final value is stored to +126 below.
-            global::Recompiled.Translation.SoTN_no3.BlitChar_no3(ctx, memory);
+            global::Recompiled.SoTN_no3.BlitChar_no3(ctx, memory);
             ctx.A0 = ctx.V0;
         }
         ctx.A0 = ctx.S3;
@@ -448,7 +448,7 @@ public static partial class ScriptFunctions_no3
         ctx.V0 = 16u;
         m.WriteU32(ctx.SP + 24u, ctx.V0);
         ctx.RA = 2149350992u;
-        global::Recompiled.Translation.SoTN_main.LoadTPage(ctx, memory);
+        global::Recompiled.SoTN_main.LoadTPage(ctx, memory);
         ctx.V0 = m.ReadU16(ctx.S1 + 44u);
         // +124 restarts at 0 because the following steps use it as a frame counter.
         m.WriteU16(ctx.S1 + 124u, 0);
@@ -653,7 +653,7 @@ public static partial class ScriptFunctions_no3
     LOC_Destroy:
         ctx.A0 = ctx.S1;
         ctx.RA = 2149351676u;
-        global::Recompiled.Translation.SoTN_no3.DestroyEntity_no3(ctx, memory);
+        global::Recompiled.SoTN_no3.DestroyEntity_no3(ctx, memory);
         goto LOC_Return;
 
     LOC_Sparkle:
@@ -1154,7 +1154,7 @@ public static partial class ScriptFunctions_no3
             // area.
             ctx.A3 = ctx.A3 >> 1;
             ctx.RA = 2149353680u;
-            global::Recompiled.Translation.SoTN_no3.BlitChar_no3(ctx, memory);
+            global::Recompiled.SoTN_no3.BlitChar_no3(ctx, memory);
             ctx.A0 = ctx.V0;
         }
         ctx.A0 = ctx.S2;
@@ -1167,7 +1167,7 @@ public static partial class ScriptFunctions_no3
         ctx.A3 = 0u;
         m.WriteU32(ctx.SP + 24u, ctx.V0);
         ctx.RA = 2149353728u;
-        global::Recompiled.Translation.SoTN_main.LoadTPage(ctx, memory);
+        global::Recompiled.SoTN_main.LoadTPage(ctx, memory);
         goto LOC_NextTextStep;
 
     LOC_801C8908:
@@ -1271,7 +1271,7 @@ public static partial class ScriptFunctions_no3
         {
             ctx.A0 = ctx.S0;
             ctx.RA = 2149354084u;
-            global::Recompiled.Translation.SoTN_no3.DestroyEntity_no3(ctx, memory);
+            global::Recompiled.SoTN_no3.DestroyEntity_no3(ctx, memory);
         }
 
     LOC_TextReturn:

@@ -11,12 +11,75 @@ namespace Recompiled.Tests.Overlays;
 /// </summary>
 public class MainDraRicTests
 {
+    private const uint CurrentEntityPtr = 0x8006C3B8; // the word every "current entity" helper reads
+    private const uint Entity = 0x80074000;
+
     private static (CpuContext c, PSMemory m) Run(string name, Func<IOverlay> table)
     {
         if (!Dispatcher.Overlays.ContainsKey(name)) Dispatcher.Register(name, table());
         Dispatcher.Activate(name);
         var c = new CpuContext { SP = 0x801FFF00, RA = 0x80010000 };
         return (c, new PSMemory());
+    }
+
+    private static (CpuContext c, PSMemory m) Ric() => Run("ric", () => new RicDispatchTable());
+
+    [Fact]
+    public void RicSetStep_SetsThePlayersStepAndClearsItsSubStep()
+    {
+        var (c, m) = Ric();
+        m.WriteU16(0x80073406, 7);
+        c.A0 = 240;
+        Dispatcher.Call(c, m, 0x8015C908);
+        Assert.Equal(240, m.ReadU16(0x80073404));
+        Assert.Equal(0, m.ReadU16(0x80073406));
+    }
+
+    [Fact]
+    public void RicSetSpeedX_IsNegatedForTheLeftFacingCurrentEntity()
+    {
+        var (c, m) = Ric();
+        m.WriteU32(CurrentEntityPtr, Entity);
+        m.WriteU16(Entity + 0x14, 1);
+        c.A0 = 0x20000;
+        Dispatcher.Call(c, m, 0x8015CA84);
+        Assert.Equal(unchecked((uint)-0x20000), m.ReadU32(Entity + 8));
+    }
+
+    [Fact]
+    public void RicDecelerateX_StopsAtZeroInsteadOfCrossingIt()
+    {
+        var (c, m) = Ric();
+        m.WriteU32(CurrentEntityPtr, Entity);
+        m.WriteU32(Entity + 8, unchecked((uint)-0x1000));
+        c.A0 = 0x2000;
+        Dispatcher.Call(c, m, 0x8015C93C);
+        Assert.Equal(0u, m.ReadU32(Entity + 8));
+    }
+
+    [Fact]
+    public void RicSetAnimation_StoresTheAnimationAndRestartsIt()
+    {
+        var (c, m) = Ric();
+        m.WriteU32(CurrentEntityPtr, Entity);
+        m.WriteU16(Entity + 80, 3);
+        m.WriteU16(Entity + 82, 9);
+        c.A0 = 0x801554C0;
+        Dispatcher.Call(c, m, 0x8015C920);
+        Assert.Equal(0x801554C0u, m.ReadU32(Entity + 76));
+        Assert.Equal(0, m.ReadU16(Entity + 80));
+        Assert.Equal(0, m.ReadU16(Entity + 82));
+    }
+
+    [Fact]
+    public void RicEntityDummy_OnlyLeavesStepZero()
+    {
+        var (c, m) = Ric();
+        c.A0 = Entity;
+        Dispatcher.Call(c, m, 0x801603B4);
+        Assert.Equal(1, m.ReadU16(Entity + 44));
+        Dispatcher.Call(c, m, 0x801603B4);
+        Assert.Equal(1, m.ReadU16(Entity + 44));
     }
 
     [Fact]
