@@ -62,6 +62,9 @@ public static class Dispatcher
         routine(c, m);
     }
 
+    /// <summary>The same call with the address computed as a ulong: the low 32 bits count.</summary>
+    public static void Call(CpuContext c, IMemory m, ulong address) => Call(c, m, (uint)address);
+
     /// <summary>
     /// Finds the routine at an address, looking in the most recently loaded overlay first. The BIOS
     /// vectors 0xA0, 0xB0 and 0xC0 reach the runtime's BIOS.
