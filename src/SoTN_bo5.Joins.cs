@@ -8,6 +8,4 @@ public static partial class SoTN_bo5
     /// <summary>Same routine as <see cref="SoTN_rbo1.RBO1_UnkRecursivePrimFunc1"/>.</summary>
     public static void BO5_UnkRecursivePrimFunc1(CpuContext c, IMemory m) => SoTN_rbo1.RBO1_UnkRecursivePrimFunc1(c, m);
 
-    /// <summary>Same routine as <see cref="SoTN_are.Random_are"/>.</summary>
-    public static void Random_bo5(CpuContext c, IMemory m) => SoTN_are.Random_are(c, m);
 }

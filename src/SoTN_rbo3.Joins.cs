@@ -5,8 +5,6 @@ namespace Recompiled;
 
 public static partial class SoTN_rbo3
 {
-    /// <summary>Same routine as <see cref="SoTN_bo1.BO1_BlinkItem"/>.</summary>
-    public static void BlinkItem_rbo3(CpuContext c, IMemory m) => SoTN_bo1.BO1_BlinkItem(c, m);
 
     /// <summary>Same routine as <see cref="SoTN_bo0.BO0_BlitChar"/>.</summary>
     public static void BlitChar_rbo3(CpuContext c, IMemory m) => SoTN_bo0.BO0_BlitChar(c, m);

@@ -8,9 +8,6 @@ public static partial class SoTN_rbo5
     /// <summary>Same routine as <see cref="SoTN_bo1.BO1_BlinkItem"/>.</summary>
     public static void BlinkItem_rbo5(CpuContext c, IMemory m) => SoTN_bo1.BO1_BlinkItem(c, m);
 
-    /// <summary>Same routine as <see cref="SoTN_bo0.BO0_BottomCornerText"/>.</summary>
-    public static void BottomCornerText_rbo5(CpuContext c, IMemory m) => SoTN_bo0.BO0_BottomCornerText(c, m);
-
     /// <summary>Same routine as <see cref="SoTN_bo4.DecelerateX_bo4"/>.</summary>
     public static void DecelerateX_rbo5(CpuContext c, IMemory m) => SoTN_bo4.DecelerateX_bo4(c, m);
 
@@ -28,12 +25,6 @@ public static partial class SoTN_rbo5
 
     /// <summary>Same routine as <see cref="SoTN_bo4.ForceAfterImageOn_bo4"/>.</summary>
     public static void ForceAfterImageOn_rbo5(CpuContext c, IMemory m) => SoTN_bo4.ForceAfterImageOn_bo4(c, m);
-
-    /// <summary>Same routine as <see cref="SoTN_bo4.GetFreeEntityReverse_bo4"/>.</summary>
-    public static void GetFreeEntityReverse_rbo5(CpuContext c, IMemory m) => SoTN_bo4.GetFreeEntityReverse_bo4(c, m);
-
-    /// <summary>Same routine as <see cref="SoTN_bo4.GetFreeEntity_bo4"/>.</summary>
-    public static void GetFreeEntity_rbo5(CpuContext c, IMemory m) => SoTN_bo4.GetFreeEntity_bo4(c, m);
 
     /// <summary>Same routine as <see cref="SoTN_bo0.BO0_PrimDecreaseBrightness"/>.</summary>
     public static void PrimDecreaseBrightness_rbo5(CpuContext c, IMemory m) => SoTN_bo0.BO0_PrimDecreaseBrightness(c, m);

@@ -56,6 +56,4 @@ public static partial class SoTN_rno4
     /// <summary>Same routine as <see cref="SoTN_no4.SetSubStep_no4"/>; its callers use it as that helper.</summary>
     public static void func_801CE25C(CpuContext c, IMemory m) => SoTN_no4.SetSubStep_no4(c, m);
 
-    /// <summary>Same routine as <see cref="SoTN_rno0.RNO0_BlinkItem"/>.</summary>
-    public static void RNO4_BlinkItem(CpuContext c, IMemory m) => SoTN_rno0.RNO0_BlinkItem(c, m);
 }

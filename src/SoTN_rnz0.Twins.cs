@@ -29,6 +29,4 @@ public static partial class SoTN_rnz0
     /// <summary>Same routine as <see cref="SoTN_nz0.UnkPolyFunc2_nz0"/>.</summary>
     public static void UnkPolyFunc2_rnz0(CpuContext c, IMemory m) => SoTN_nz0.UnkPolyFunc2_nz0(c, m);
 
-    /// <summary>Same routine as <see cref="SoTN_rno0.RNO0_BlinkItem"/>.</summary>
-    public static void BlinkItem_rnz0(CpuContext c, IMemory m) => SoTN_rno0.RNO0_BlinkItem(c, m);
 }

@@ -23,6 +23,4 @@ public static partial class SoTN_rnz1
     /// <summary>Same routine as <see cref="SoTN_nz1.PrizeDropFall2_nz1"/>.</summary>
     public static void RNZ1_PrizeDropFall2(CpuContext c, IMemory m) => SoTN_nz1.PrizeDropFall2_nz1(c, m);
 
-    /// <summary>Same routine as <see cref="SoTN_rno0.RNO0_BlinkItem"/>.</summary>
-    public static void RNZ1_BlinkItem(CpuContext c, IMemory m) => SoTN_rno0.RNO0_BlinkItem(c, m);
 }

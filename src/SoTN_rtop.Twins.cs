@@ -41,6 +41,4 @@ public static partial class SoTN_rtop
     /// <summary>Same routine as <see cref="SoTN_rno4.RNO4_UpdateAnimation"/>.</summary>
     public static void UpdateAnimation_rtop(CpuContext c, IMemory m) => SoTN_rno4.RNO4_UpdateAnimation(c, m);
 
-    /// <summary>Same routine as <see cref="SoTN_rno0.RNO0_BlinkItem"/>.</summary>
-    public static void BlinkItem_rtop(CpuContext c, IMemory m) => SoTN_rno0.RNO0_BlinkItem(c, m);
 }

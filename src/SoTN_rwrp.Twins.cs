@@ -8,6 +8,4 @@ public static partial class SoTN_rwrp
     /// <summary>Same routine as <see cref="SoTN_wrp.Random_wrp"/>.</summary>
     public static void Random_rwrp(CpuContext c, IMemory m) => SoTN_wrp.Random_wrp(c, m);
 
-    /// <summary>Same routine as <see cref="SoTN_rno0.RNO0_BlinkItem"/>.</summary>
-    public static void BlinkItem_rwrp(CpuContext c, IMemory m) => SoTN_rno0.RNO0_BlinkItem(c, m);
 }

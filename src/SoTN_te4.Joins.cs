@@ -5,8 +5,6 @@ namespace Recompiled;
 
 public static partial class SoTN_te4
 {
-    /// <summary>Same routine as <see cref="SoTN_are.Random_are"/>.</summary>
-    public static void Random_te4(CpuContext c, IMemory m) => SoTN_are.Random_are(c, m);
 
     /// <summary>Same routine as <see cref="SoTN_are.AdjustValueWithinThreshold_are"/>.</summary>
     public static void TE4_AdjustValueWithinThreshold(CpuContext c, IMemory m) => SoTN_are.AdjustValueWithinThreshold_are(c, m);
@@ -16,12 +14,6 @@ public static partial class SoTN_te4
 
     /// <summary>Same routine as <see cref="SoTN_bo0.CreateEntityFromCurrentEntity_bo0"/>.</summary>
     public static void TE4_CreateEntityFromCurrentEntity(CpuContext c, IMemory m) => SoTN_bo0.CreateEntityFromCurrentEntity_bo0(c, m);
-
-    /// <summary>Same routine as <see cref="SoTN_chi.CHI_EntityBackgroundBlock"/>.</summary>
-    public static void TE4_EntityBackgroundBlock(CpuContext c, IMemory m) => SoTN_chi.CHI_EntityBackgroundBlock(c, m);
-
-    /// <summary>Same routine as <see cref="SoTN_chi.CHI_EntityLockCamera"/>.</summary>
-    public static void TE4_EntityLockCamera(CpuContext c, IMemory m) => SoTN_chi.CHI_EntityLockCamera(c, m);
 
     /// <summary>Same routine as <see cref="SoTN_bo0.BO0_FindFirstUnkPrim"/>.</summary>
     public static void TE4_FindFirstUnkPrim(CpuContext c, IMemory m) => SoTN_bo0.BO0_FindFirstUnkPrim(c, m);
@@ -40,9 +32,6 @@ public static partial class SoTN_te4
 
     /// <summary>Same routine as <see cref="SoTN_bo0.BO0_InitializeEntity"/>.</summary>
     public static void TE4_InitializeEntity(CpuContext c, IMemory m) => SoTN_bo0.BO0_InitializeEntity(c, m);
-
-    /// <summary>Same routine as <see cref="SoTN_lib.PlayerIsWithinHitbox_lib"/>.</summary>
-    public static void TE4_PlayerIsWithinHitbox(CpuContext c, IMemory m) => SoTN_lib.PlayerIsWithinHitbox_lib(c, m);
 
     /// <summary>Same routine as <see cref="SoTN_bo0.BO0_PrimDecreaseBrightness"/>.</summary>
     public static void TE4_PrimDecreaseBrightness(CpuContext c, IMemory m) => SoTN_bo0.BO0_PrimDecreaseBrightness(c, m);

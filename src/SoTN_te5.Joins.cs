@@ -5,8 +5,6 @@ namespace Recompiled;
 
 public static partial class SoTN_te5
 {
-    /// <summary>Same routine as <see cref="SoTN_rdai.RDAI_StepTowards"/>.</summary>
-    public static void TE5_StepTowards(CpuContext c, IMemory m) => SoTN_rdai.RDAI_StepTowards(c, m);
 
     /// <summary>Same routine as <see cref="SoTN_rnz0.ent20Helper2"/>.</summary>
     public static void TE5_ent20Helper2(CpuContext c, IMemory m) => SoTN_rnz0.ent20Helper2(c, m);

@@ -76,7 +76,8 @@ namespace Recompiled.Translation
 
                         c.A0 = c.S2;
                         c.RA = 2149211788U;
-                        SoTN_bo2.BO2_CutsceneSkip(c, m);
+                        // The overlay routines called here hand over to this class's hooks while its scripts are enabled, as they are in this body, so the hooks are called directly.
+                        BO2_CutsceneSkip(c, m);
                     }
                 }
 
@@ -1108,7 +1109,7 @@ namespace Recompiled.Translation
                 scriptMemory.WriteU16((nuint)(c.S1 + 38U), (ushort)(uint)c.V0);
                 scriptMemory.WriteU16((nuint)(c.S1 + 50U), 0);
                 c.RA = 2149212908U;
-                SoTN_bo2.BO2_DrawCutsceneActorName(c, m);
+                BO2_DrawCutsceneActorName(c, m);
                 c.V0 = 6U;
                 // +26704 (S3 + 12) counts calls for L33. Each call widens the quad by 8 and
                 // heightens it by 12, so a start of 6 ends at 48 × 72. That matches the texture
@@ -1666,7 +1667,7 @@ namespace Recompiled.Translation
                 L32:
                 c.A0 = 2U;
                 c.RA = 2149214448U;
-                SoTN_bo2.BO2_ScaleCutsceneAvatar(c, m);
+                BO2_ScaleCutsceneAvatar(c, m);
                 c.V0 = 2149253120U;
                 c.V0 = (uint)(short)scriptMemory.ReadU16((nuint)(c.V0 + 26704U));
                 c.V0 = (int)c.V0 < 6 ? 1U : 0U;

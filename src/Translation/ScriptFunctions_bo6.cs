@@ -1059,7 +1059,8 @@ public static class ScriptFunctions_bo6
                         c.A0 = c.S2;
                     }
                     c.RA = 0x801A7EA8u;
-                    SoTN_bo6.CutsceneSkip_bo6(c, m);
+                    // The overlay routines called here hand over to this class's hooks while its scripts are enabled, as they are in this body, so the hooks are called directly.
+                    CutsceneSkip_bo6(c, m);
                 }
             }
         L3:
@@ -1071,7 +1072,7 @@ public static class ScriptFunctions_bo6
                 if (c.V0 != 0x0u)
                 {
                     c.RA = 0x801A7ED4u;
-                    SoTN_bo6.CutsceneRun_bo6(c, m);
+                    CutsceneRun_bo6(c, m);
                 }
             }
         }
@@ -2076,7 +2077,7 @@ public static class ScriptFunctions_bo6
             c.T1 = c.T1 << 4;
             c.A0 = c.T1 | c.A0;
             c.RA = 0x801A85E0u;
-            SoTN_bo6.SetCutsceneEnd_bo6(c, m);
+            SetCutsceneEnd_bo6(c, m);
             goto L8;
         // This is an indexed jump. Four nibble bytes give a value, and the byte at value +
         // 0x100000 selects entry n of a table of four-byte targets that starts right after the
@@ -2366,7 +2367,7 @@ public static class ScriptFunctions_bo6
         L37:
             c.A0 = 0x2u;
             c.RA = 0x801A89A8u;
-            SoTN_bo6.ScaleCutsceneAvatar_bo6(c, m);
+            ScaleCutsceneAvatar_bo6(c, m);
             c.V0 = 0x801D0000u;
             c.V0 = (uint)(short)w.ReadU16(c.V0 + 4388u);
             c.V0 = (uint)((int)c.V0 < 6 ? 1 : 0);

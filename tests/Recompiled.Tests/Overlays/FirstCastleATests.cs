@@ -92,4 +92,32 @@ public class FirstCastleATests
         Assert.Equal(0u, m.ReadU32(Target + 0x10));
         Assert.Equal(0x801FFF00u, c.SP);
     }
+
+    [Fact]
+    public void CreateEntityWhenInHorizontalRange_FillsAnEmptySlotInTheWindowAndLeavesAnOccupiedOne()
+    {
+        var (c, m) = Load("no4", () => new No4DispatchTable());
+        const uint Layout = 0x80075000, Slots = 0x800762D8;
+        m.WriteU16(0x8007308E, 100); // camera x: the window is 36..420
+        m.WriteU32(0x80180A08 + 5 * 4, 0x801A1234); // no4's update table (read by CreateEntityFromLayout_no4), id 5
+        m.WriteU16(Layout + 0, 150); // x
+        m.WriteU16(Layout + 4, 0x0005); // mode 0 (only into an empty slot), id 5
+        m.WriteU16(Layout + 6, 0x0003); // slot 3
+        m.WriteU16(Layout + 8, 7); // params
+
+        c.A0 = Layout;
+        Dispatcher.Call(c, m, 0x801CC3BC); // CreateEntityWhenInHorizontalRange_no4, written for the stage
+
+        uint slot = Slots + 3 * 188;
+        Assert.Equal(5, m.ReadU16(slot + 38));
+        Assert.Equal(0x801A1234u, m.ReadU32(slot + 40));
+        Assert.Equal(50, m.ReadU16(slot + 2)); // x relative to the camera
+        Assert.Equal(7, m.ReadU16(slot + 48));
+
+        m.WriteU16(slot + 48, 0);
+        m.WriteU16(Layout + 8, 9);
+        c.A0 = Layout;
+        Dispatcher.Call(c, m, 0x801CC3BC); // the slot is taken now: mode 0 leaves it
+        Assert.Equal(0, m.ReadU16(slot + 48));
+    }
 }
