@@ -192,6 +192,7 @@ public sealed class Nz0DispatchTable : IOverlay {
 		[0x801C4550] = SoTN_nz0.func_801C4550_nz0,
 		[0x801C45BC] = SoTN_nz0.EntityAxeKnight_nz0,
 		[0x801C4CC0] = SoTN_nz0.EntityAxeKnightRotateAxe_nz0,
+		[0x801C53AC] = SoTN_nz0.func_801C53AC_nz0,
 		[0x801C5568] = SoTN_nz0.EntityBloodyZombie_nz0,
 		[0x801C5D08] = SoTN_nz0.func_801C5D08,
 		[0x801C5D20] = SoTN_nz0.EntityBloodDrips_nz0,

@@ -3,6 +3,7 @@ using ZalriVel.Runtime.Events;
 using ZalriVel.Runtime.Host.Window;
 using ZalriVel.Runtime.Memory;
 using Recompiled.Stubs;
+using Recompiled.Translation;
 
 namespace Recompiled;
 
@@ -29,6 +30,10 @@ public static class Program
         WindowUi.Start();
         PopupManager.Register(new UpdatePopup());
         _ = AutoUpdater.Start();
+        RandoMenu.Register();
+        GameLanguage.Register();
+        RoomExtension.Register();
+        TextureSourcesPatch.Register();
         Event.AddListener<OverlayLoadedEvent>(e => Console.WriteLine($"[overlay] {e.Name} loaded"));
 
         try

@@ -33,7 +33,5 @@ namespace Recompiled
         public static void UnkPolyFunc2_dai(CpuContext c, IMemory m) => SoTN_cen.UnkPolyFunc2_cen(c, m);
         /// <summary>Same routine as <see cref="SoTN_cen.UpdateAnimation_cen"/>.</summary>
         public static void UpdateAnimation_dai(CpuContext c, IMemory m) => SoTN_cen.UpdateAnimation_cen(c, m);
-        /// <summary>Same routine as <see cref="Translation.ScriptFunctions_dai"/>.DAI_EntityCutsceneDialogue_Body.</summary>
-        public static void DAI_EntityCutsceneDialogue_Impl(CpuContext c, IMemory m) => Translation.ScriptFunctions_dai.DAI_EntityCutsceneDialogue_Body(c, m);
     }
 }

@@ -19,15 +19,5 @@ namespace Recompiled
         public static void EntityIsNearPlayer_dre(CpuContext c, IMemory m) => SoTN_cen.EntityIsNearPlayer_cen(c, m);
         /// <summary>Same routine as <see cref="SoTN_are.UnkCollisionFunc5_are"/>.</summary>
         public static void UnkCollisionFunc5_dre(CpuContext c, IMemory m) => SoTN_are.UnkCollisionFunc5_are(c, m);
-        /// <summary>Same routine as <see cref="Translation.ScriptFunctions_dre"/>.CutsceneUnk4_dre_Body.</summary>
-        public static void CutsceneUnk4_dre_Impl(CpuContext c, IMemory m) => Translation.ScriptFunctions_dre.CutsceneUnk4_dre_Body(c, m);
-        /// <summary>Same routine as <see cref="Translation.ScriptFunctions_dre"/>.CutsceneSkip_dre_Body.</summary>
-        public static void CutsceneSkip_dre(CpuContext c, IMemory m) => Translation.ScriptFunctions_dre.CutsceneSkip_dre_Body(c, m);
-        /// <summary>Same routine as <see cref="Translation.ScriptFunctions_dre"/>.DrawCutsceneActorName_dre_Body.</summary>
-        public static void DrawCutsceneActorName_dre(CpuContext c, IMemory m) => Translation.ScriptFunctions_dre.DrawCutsceneActorName_dre_Body(c, m);
-        /// <summary>Same routine as <see cref="Translation.ScriptFunctions_dre"/>.SetCutsceneEnd_dre_Body.</summary>
-        public static void SetCutsceneEnd_dre(CpuContext c, IMemory m) => Translation.ScriptFunctions_dre.SetCutsceneEnd_dre_Body(c, m);
-        /// <summary>Same routine as <see cref="Translation.ScriptFunctions_dre"/>.ScaleCutsceneAvatar_dre_Body.</summary>
-        public static void ScaleCutsceneAvatar_dre(CpuContext c, IMemory m) => Translation.ScriptFunctions_dre.ScaleCutsceneAvatar_dre_Body(c, m);
     }
 }

@@ -106,7 +106,7 @@ namespace Recompiled
                 c.V0 = 1u;
                 if (c.V1 == c.V0) {
                     c.A0 = c.S0;
-                    c.RA = 2149355100u;
+                    c.RA = 0x801CA548u;
                     UnkPrimHelper_np3(c, m);
                     c.V1 = pm.ReadU32(c.S0);
                     c.V0 = pm.ReadU32(c.V1 + 16u);
@@ -121,7 +121,7 @@ namespace Recompiled
                     c.V0 = (((int) c.V0 < (int) c.V1) ? 1u : 0u);
                     if (c.V0 != 0u) {
                         c.A0 = c.S0;
-                        c.RA = 2149355160u;
+                        c.RA = 0x801CA584u;
                         UnkPolyFunc0_np3(c, m);
                     }
                 }
