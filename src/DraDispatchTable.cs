@@ -62,34 +62,58 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x800E376C] = SoTN_dra.SetTitleDisplayBuffer_dra,
             [0x800E385C] = SoTN_dra.func_800E385C,
             [0x800E38CC] = SoTN_dra.func_800E38CC,
+#if false // Left out of the build (see README): needs MainGame, which nothing defines
             [0x800E3988] = SoTN_dra.MainGame,
+#endif
             [0x800E4124] = SoTN_dra.SetGameState_dra,
             [0x800E414C] = SoTN_dra.func_800E414C,
             [0x800E44EC] = SoTN_dra.ClearBackbuffer,
+#if false // Left out of the build (see README): needs HandleTitle, which nothing defines
             [0x800E451C] = SoTN_dra.HandleTitle,
+#endif
             [0x800E493C] = SoTN_dra.func_800E493C,
             [0x800E4970] = SoTN_dra.func_800E4970,
             [0x800E4A04] = SoTN_dra.func_800E4A04,
+#if false // Left out of the build (see README): needs HandlePlay, which nothing defines
             [0x800E4A14] = SoTN_dra.HandlePlay,
+#endif
             [0x800E5358] = SoTN_dra.func_800E5358,
             [0x800E5498] = SoTN_dra.func_800E5498,
+#if false // Left out of the build (see README): needs HandleGameOver, which nothing defines
             [0x800E5584] = SoTN_dra.HandleGameOver,
+#endif
             [0x800E5D30] = SoTN_dra.AnimateNowLoading,
             [0x800E6218] = SoTN_dra.InitializeServant,
+#if false // Left out of the build (see README): needs func_800E6250, which nothing defines
             [0x800E6250] = SoTN_dra.func_800E6250,
+#endif
             [0x800E6300] = SoTN_dra.func_800E6300,
+#if false // Left out of the build (see README): needs HandleNowLoading, which nothing defines
             [0x800E6358] = SoTN_dra.HandleNowLoading,
+#endif
             [0x800E6FD4] = SoTN_dra.HandleVideoPlayback,
             [0x800E7384] = SoTN_dra.nullsub_9,
+#if false // Left out of the build (see README): needs HandlePrologueEnd, which nothing defines
             [0x800E738C] = SoTN_dra.HandlePrologueEnd,
+#endif
+#if false // Left out of the build (see README): needs MainMenuHandler, which nothing defines
             [0x800E7458] = SoTN_dra.MainMenuHandler,
+#endif
+#if false // Left out of the build (see README): needs HandleEnding, which nothing defines
             [0x800E768C] = SoTN_dra.HandleEnding,
+#endif
+#if false // Left out of the build (see README): needs UpdateGame, which nothing defines
             [0x800E7AEC] = SoTN_dra.UpdateGame,
+#endif
             [0x800E7BB8] = SoTN_dra.VSyncHandler,
             [0x800E7D08] = SoTN_dra.func_800E7D08,
             [0x800E7D4C] = SoTN_dra.LoadStageTileset,
+#if false // Left out of the build (see README): needs LoadFileSimToMem, which nothing defines
             [0x800E7E08] = SoTN_dra.LoadFileSimToMem,
+#endif
+#if false // Left out of the build (see README): needs LoadFileSim, which nothing defines
             [0x800E81FC] = SoTN_dra.LoadFileSim,
+#endif
             [0x800E8D24] = SoTN_dra.ResetPadsRepeat,
             [0x800E8D54] = SoTN_dra.UpdatePadsRepeat,
             [0x800E8DF0] = SoTN_dra.InitializePads,
@@ -154,10 +178,14 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x800EDE78] = SoTN_dra.FreePrimitives,
             [0x800EDEDC] = SoTN_dra.RenderPrimitives,
             [0x800EF45C] = SoTN_dra.CheckCollision,
+#if false // Left out of the build (see README): needs DemoGameInit, which nothing defines
             [0x800EFBF8] = SoTN_dra.DemoGameInit,
+#endif
             [0x800F0334] = SoTN_dra.DemoOpenFile,
             [0x800F04A4] = SoTN_dra.DemoSaveFile,
+#if false // Left out of the build (see README): needs DemoInit, which nothing defines
             [0x800F0578] = SoTN_dra.DemoInit,
+#endif
             [0x800F0608] = SoTN_dra.DemoUpdate,
             [0x800F087C] = SoTN_dra.func_800F087C,
             [0x800F0940] = SoTN_dra.func_800F0940,
@@ -182,79 +210,175 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x800F223C] = SoTN_dra.func_800F223C,
             [0x800F2288] = SoTN_dra.func_800F2288,
             [0x800F2404] = SoTN_dra.func_800F2404,
+#if false // Left out of the build (see README): needs func_800F24F4, which nothing defines
             [0x800F24F4] = SoTN_dra.func_800F24F4,
+#endif
             [0x800F2658] = SoTN_dra.DrawMapCursor,
             [0x800F27F4] = SoTN_dra.func_800F27F4,
             [0x800F2860] = SoTN_dra.func_800F2860,
+#if false // Left out of the build (see README): needs RunMainEngine, which nothing defines
             [0x800F298C] = SoTN_dra.RunMainEngine,
+#endif
             [0x800F483C] = SoTN_dra.CheckIfAllButtonsAreAssigned,
             [0x800F4944] = SoTN_dra.IsAlucart,
             [0x800F4994] = SoTN_dra.func_800F4994,
             [0x800F4D38] = SoTN_dra.CalcAttack,
             [0x800F4F48] = SoTN_dra.func_800F4F48,
+#if false // Left out of the build (see README): needs func_800F53A4, which nothing defines
             [0x800F53A4] = SoTN_dra.func_800F53A4,
+#endif
+#if false // Left out of the build (see README): needs func_800F53D4, which nothing defines
             [0x800F53D4] = SoTN_dra.func_800F53D4,
+#endif
+#if false // Left out of the build (see README): needs func_800F548C, which nothing defines
             [0x800F548C] = SoTN_dra.func_800F548C,
+#endif
             [0x800F54CC] = SoTN_dra.IsOutsideDrawArea,
+#if false // Left out of the build (see README): needs ScissorPolyG4, which nothing defines
             [0x800F5530] = SoTN_dra.ScissorPolyG4,
+#endif
+#if false // Left out of the build (see README): needs ScissorPolyGT4, which nothing defines
             [0x800F564C] = SoTN_dra.ScissorPolyGT4,
+#endif
             [0x800F57C8] = SoTN_dra.ScissorSprite,
+#if false // Left out of the build (see README): needs MenuDrawImg, which nothing defines
             [0x800F5904] = SoTN_dra.MenuDrawImg,
+#endif
+#if false // Left out of the build (see README): needs func_800F5A90, which nothing defines
             [0x800F5A90] = SoTN_dra.func_800F5A90,
+#endif
+#if false // Left out of the build (see README): needs func_800F5AE4, which nothing defines
             [0x800F5AE4] = SoTN_dra.func_800F5AE4,
+#endif
+#if false // Left out of the build (see README): needs MenuDrawSprite, which nothing defines
             [0x800F5B90] = SoTN_dra.MenuDrawSprite,
+#endif
+#if false // Left out of the build (see README): needs MenuDrawRect, which nothing defines
             [0x800F5D44] = SoTN_dra.MenuDrawRect,
+#endif
+#if false // Left out of the build (see README): needs func_800F5E68, which nothing defines
             [0x800F5E68] = SoTN_dra.func_800F5E68,
+#endif
+#if false // Left out of the build (see README): needs DrawRelicsMenu, which nothing defines
             [0x800F5EF0] = SoTN_dra.DrawRelicsMenu,
+#endif
+#if false // Left out of the build (see README): needs MenuDrawAlucardPortrait, which nothing defines
             [0x800F622C] = SoTN_dra.MenuDrawAlucardPortrait,
+#endif
             [0x800F62E8] = SoTN_dra.DarkenCloakColor,
             [0x800F6304] = SoTN_dra.ApplyJosephsCloakPalette,
+#if false // Left out of the build (see README): needs MenuDrawAlucardCloakPreview, which nothing defines
             [0x800F643C] = SoTN_dra.MenuDrawAlucardCloakPreview,
+#endif
+#if false // Left out of the build (see README): needs func_800F6508, which nothing defines
             [0x800F6508] = SoTN_dra.func_800F6508,
+#endif
+#if false // Left out of the build (see README): needs func_800F6568, which nothing defines
             [0x800F6568] = SoTN_dra.func_800F6568,
+#endif
+#if false // Left out of the build (see README): needs func_800F6618, which nothing defines
             [0x800F6618] = SoTN_dra.func_800F6618,
+#endif
+#if false // Left out of the build (see README): needs func_800F66BC, which nothing defines
             [0x800F66BC] = SoTN_dra.func_800F66BC,
+#endif
+#if false // Left out of the build (see README): needs MenuDrawChar, which nothing defines
             [0x800F678C] = SoTN_dra.MenuDrawChar,
+#endif
+#if false // Left out of the build (see README): needs MenuDrawStr, which nothing defines
             [0x800F67EC] = SoTN_dra.MenuDrawStr,
+#endif
+#if false // Left out of the build (see README): needs MenuDrawInt, which nothing defines
             [0x800F68F4] = SoTN_dra.MenuDrawInt,
+#endif
+#if false // Left out of the build (see README): needs MenuDrawTime, which nothing defines
             [0x800F6998] = SoTN_dra.MenuDrawTime,
+#endif
             [0x800F6A48] = SoTN_dra.func_800F6A48,
+#if false // Left out of the build (see README): needs MenuJosephsCloakDraw, which nothing defines
             [0x800F6A70] = SoTN_dra.MenuJosephsCloakDraw,
+#endif
+#if false // Left out of the build (see README): needs MenuWindowColorsDraw, which nothing defines
             [0x800F6BEC] = SoTN_dra.MenuWindowColorsDraw,
+#endif
             [0x800F6CC0] = SoTN_dra.SortTimeAttackEntries,
+#if false // Left out of the build (see README): needs MenuTimeAttackDraw, which nothing defines
             [0x800F6DC8] = SoTN_dra.MenuTimeAttackDraw,
+#endif
+#if false // Left out of the build (see README): needs MenuButtonConfigDraw, which nothing defines
             [0x800F6FA4] = SoTN_dra.MenuButtonConfigDraw,
+#endif
+#if false // Left out of the build (see README): needs MenuReverseCloakDraw, which nothing defines
             [0x800F70DC] = SoTN_dra.MenuReverseCloakDraw,
+#endif
+#if false // Left out of the build (see README): needs MenuSoundConfigDraw, which nothing defines
             [0x800F7168] = SoTN_dra.MenuSoundConfigDraw,
+#endif
             [0x800F7218] = SoTN_dra.StatChangeArrow,
             [0x800F7244] = SoTN_dra.func_800F7244,
+#if false // Left out of the build (see README): needs MenuStatChangesDraw, which nothing defines
             [0x800F72BC] = SoTN_dra.MenuStatChangesDraw,
+#endif
+#if false // Left out of the build (see README): needs MenuDrawStats, which nothing defines
             [0x800F74B4] = SoTN_dra.MenuDrawStats,
+#endif
+#if false // Left out of the build (see README): needs MenuSpellsDraw, which nothing defines
             [0x800F7B60] = SoTN_dra.MenuSpellsDraw,
+#endif
+#if false // Left out of the build (see README): needs MenuFamiliarsDraw, which nothing defines
             [0x800F7F64] = SoTN_dra.MenuFamiliarsDraw,
+#endif
             [0x800F82F4] = SoTN_dra.func_800F82F4,
+#if false // Left out of the build (see README): needs MenuSystemDraw, which nothing defines
             [0x800F8374] = SoTN_dra.MenuSystemDraw,
+#endif
             [0x800F84CC] = SoTN_dra.func_800F84CC,
             [0x800F86E4] = SoTN_dra.func_800F86E4,
+#if false // Left out of the build (see README): needs func_800F8754, which nothing defines
             [0x800F8754] = SoTN_dra.func_800F8754,
+#endif
+#if false // Left out of the build (see README): needs MenuEquipSortDraw, which nothing defines
             [0x800F8858] = SoTN_dra.MenuEquipSortDraw,
+#endif
+#if false // Left out of the build (see README): needs func_800F892C, which nothing defines
             [0x800F892C] = SoTN_dra.func_800F892C,
+#endif
+#if false // Left out of the build (see README): needs func_800F8990, which nothing defines
             [0x800F8990] = SoTN_dra.func_800F8990,
+#endif
             [0x800F8C98] = SoTN_dra.MenuDrawLine,
+#if false // Left out of the build (see README): needs DrawConsumableCount, which nothing defines
             [0x800F8E18] = SoTN_dra.DrawConsumableCount,
+#endif
+#if false // Left out of the build (see README): needs func_800F9808, which nothing defines
             [0x800F9808] = SoTN_dra.func_800F9808,
+#endif
+#if false // Left out of the build (see README): needs func_800F98AC, which nothing defines
             [0x800F98AC] = SoTN_dra.func_800F98AC,
+#endif
+#if false // Left out of the build (see README): needs func_800F99B8, which nothing defines
             [0x800F99B8] = SoTN_dra.func_800F99B8,
+#endif
+#if false // Left out of the build (see README): needs func_800F9D40, which nothing defines
             [0x800F9D40] = SoTN_dra.func_800F9D40,
+#endif
+#if false // Left out of the build (see README): needs func_800F9D88, which nothing defines
             [0x800F9D88] = SoTN_dra.func_800F9D88,
+#endif
             [0x800F9DD0] = SoTN_dra.func_800F9DD0,
+#if false // Left out of the build (see README): needs func_800F9E18, which nothing defines
             [0x800F9E18] = SoTN_dra.func_800F9E18,
+#endif
+#if false // Left out of the build (see README): needs func_800F9F40, which nothing defines
             [0x800F9F40] = SoTN_dra.func_800F9F40,
+#endif
             [0x800FA034] = SoTN_dra.MenuHandleCursorInput,
             [0x800FA3C4] = SoTN_dra.func_800FA3C4,
             [0x800FA60C] = SoTN_dra.MenuEquipHandlePageScroll,
             [0x800FA7E8] = SoTN_dra.CheckWeaponCombo,
+#if false // Left out of the build (see README): needs LoadWeaponPrg, which nothing defines
             [0x800FA8C4] = SoTN_dra.LoadWeaponPrg,
+#endif
             [0x800FA9DC] = SoTN_dra.InitWeapon,
             [0x800FAB1C] = SoTN_dra.func_800FAB1C,
             [0x800FAB8C] = SoTN_dra.MenuHide,
@@ -263,21 +387,35 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x800FAC0C] = SoTN_dra.func_800FAC0C,
             [0x800FAC30] = SoTN_dra.func_800FAC30,
             [0x800FAC48] = SoTN_dra.func_800FAC48,
+#if false // Left out of the build (see README): needs func_800FAC98, which nothing defines
             [0x800FAC98] = SoTN_dra.func_800FAC98,
+#endif
             [0x800FACB8] = SoTN_dra.func_800FACB8,
+#if false // Left out of the build (see README): needs func_800FAD34, which nothing defines
             [0x800FAD34] = SoTN_dra.func_800FAD34,
+#endif
+#if false // Left out of the build (see README): needs func_800FADC0, which nothing defines
             [0x800FADC0] = SoTN_dra.func_800FADC0,
+#endif
+#if false // Left out of the build (see README): needs func_800FAE98, which nothing defines
             [0x800FAE98] = SoTN_dra.func_800FAE98,
+#endif
+#if false // Left out of the build (see README): needs func_800FAEC4, which nothing defines
             [0x800FAEC4] = SoTN_dra.func_800FAEC4,
+#endif
             [0x800FAF44] = SoTN_dra.func_800FAF44,
             [0x800FB004] = SoTN_dra.func_800FB004,
             [0x800FB0FC] = SoTN_dra.func_800FB0FC,
             [0x800FB160] = SoTN_dra.func_800FB160,
             [0x800FB1EC] = SoTN_dra.func_800FB1EC,
+#if false // Left out of the build (see README): needs func_800FB23C, which nothing defines
             [0x800FB23C] = SoTN_dra.func_800FB23C,
+#endif
             [0x800FB9BC] = SoTN_dra.func_800FB9BC,
             [0x800FBAC4] = SoTN_dra.func_800FBAC4,
+#if false // Left out of the build (see README): needs MenuHandle, which nothing defines
             [0x800FBC24] = SoTN_dra.MenuHandle,
+#endif
             [0x800FD39C] = SoTN_dra.func_800FD39C,
             [0x800FD4C0] = SoTN_dra.TimeAttackController,
             [0x800FD5BC] = SoTN_dra.CalcPlayerDamage,
@@ -293,7 +431,9 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x800FDB18] = SoTN_dra.GetStatusAilmentTimer,
             [0x800FDC94] = SoTN_dra.CastSpell,
             [0x800FDCE0] = SoTN_dra.LearnSpell,
+#if false // Left out of the build (see README): needs func_800FDD44, which nothing defines
             [0x800FDD44] = SoTN_dra.func_800FDD44,
+#endif
             [0x800FDE00] = SoTN_dra.func_800FDE00,
             [0x800FDE20] = SoTN_dra.CheckAndDoLevelUp,
             [0x800FE044] = SoTN_dra.func_800FE044,
@@ -303,7 +443,9 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x800FE8B4] = SoTN_dra.HasEnoughMp,
             [0x800FE8F0] = SoTN_dra.func_800FE8F0,
             [0x800FE914] = SoTN_dra.AddHearts,
+#if false // Left out of the build (see README): needs HandleDamage, which nothing defines
             [0x800FE97C] = SoTN_dra.HandleDamage,
+#endif
             [0x800FEE6C] = SoTN_dra.DecrementStatBuffTimers,
             [0x800FEEA4] = SoTN_dra.HandleTransformationMP,
             [0x800FF064] = SoTN_dra.HandleGravityBootsMP,
@@ -322,7 +464,9 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x80100B50] = SoTN_dra.DrawRichterHudSubweapon,
             [0x8010183C] = SoTN_dra.func_8010183C,
             [0x8010189C] = SoTN_dra.DrawHud,
+#if false // Left out of the build (see README): needs DrawHudSubweapon, which nothing defines
             [0x80101A80] = SoTN_dra.DrawHudSubweapon,
+#endif
             [0x80102020] = SoTN_dra.func_80102020,
             [0x801024DC] = SoTN_dra.InitFade,
             [0x801025F4] = SoTN_dra.func_801025F4,
@@ -339,20 +483,30 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x80102EB8] = SoTN_dra.func_80102EB8,
             [0x801030B4] = SoTN_dra.func_801030B4,
             [0x80103148] = SoTN_dra.func_80103148,
+#if false // Left out of the build (see README): needs HandleSaveMenu, which nothing defines
             [0x80103238] = SoTN_dra.HandleSaveMenu,
+#endif
+#if false // Left out of the build (see README): needs func_80103EAC, which nothing defines
             [0x80103EAC] = SoTN_dra.func_80103EAC,
+#endif
             [0x80103ED4] = SoTN_dra.func_80103ED4,
             [0x8010427C] = SoTN_dra.func_8010427C,
+#if false // Left out of the build (see README): needs func_801042C4, which nothing defines
             [0x801042C4] = SoTN_dra.func_801042C4,
+#endif
             [0x80104790] = SoTN_dra.func_80104790,
             [0x80105078] = SoTN_dra.func_80105078,
             [0x80105408] = SoTN_dra.func_80105408,
+#if false // Left out of the build (see README): needs func_80105428, which nothing defines
             [0x80105428] = SoTN_dra.func_80105428,
+#endif
             [0x80106590] = SoTN_dra.DestroyEntity_dra,
             [0x801065F4] = SoTN_dra.DestroyEntitiesFromIndex_dra,
             [0x80106670] = SoTN_dra.DrawEntitiesHitbox,
             [0x80106A28] = SoTN_dra.func_80106A28,
+#if false // Left out of the build (see README): needs LoadMonsterLibrarianPreview, which nothing defines
             [0x8010715C] = SoTN_dra.LoadMonsterLibrarianPreview,
+#endif
             [0x801071CC] = SoTN_dra.DRA_SetPrimVertexGrey,
             [0x80107250] = SoTN_dra.DRA_SetPrimGrey,
             [0x801072BC] = SoTN_dra.func_801072BC,
@@ -378,14 +532,26 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x801092E8] = SoTN_dra.func_801092E8,
             [0x80109328] = SoTN_dra.func_80109328,
             [0x801093C4] = SoTN_dra.func_801093C4,
+#if false // Left out of the build (see README): needs AluInit, which nothing defines
             [0x80109594] = SoTN_dra.AluInit,
+#endif
             [0x80109990] = SoTN_dra.func_80109990,
+#if false // Left out of the build (see README): needs CheckStageCollision_dra, which nothing defines
             [0x80109A44] = SoTN_dra.CheckStageCollision_dra,
+#endif
+#if false // Left out of the build (see README): needs func_8010A234, which nothing defines
             [0x8010A234] = SoTN_dra.func_8010A234,
+#endif
+#if false // Left out of the build (see README): needs func_8010A3F0, which nothing defines
             [0x8010A3F0] = SoTN_dra.func_8010A3F0,
+#endif
             [0x8010A4A4] = SoTN_dra.GetTeleportToOtherCastle_dra,
+#if false // Left out of the build (see README): needs EntityAlucard, which nothing defines
             [0x8010A5BC] = SoTN_dra.EntityAlucard,
+#endif
+#if false // Left out of the build (see README): needs func_8010BFFC, which nothing defines
             [0x8010BFFC] = SoTN_dra.func_8010BFFC,
+#endif
             [0x8010C9F4] = SoTN_dra.CheckCeiling,
             [0x8010D010] = SoTN_dra.CheckWallRight,
             [0x8010D2C8] = SoTN_dra.CheckWallLeft,
@@ -413,7 +579,9 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x8010E3E0] = SoTN_dra.func_8010E3E0,
             [0x8010E42C] = SoTN_dra.func_8010E42C,
             [0x8010E470] = SoTN_dra.func_8010E470_dra,
+#if false // Left out of the build (see README): needs CheckPlayerStuck, which nothing defines
             [0x8010E4D0] = SoTN_dra.CheckPlayerStuck,
+#endif
             [0x8010E570] = SoTN_dra.func_8010E570_dra,
             [0x8010E6AC] = SoTN_dra.func_8010E6AC_dra,
             [0x8010E7AC] = SoTN_dra.func_8010E7AC,
@@ -425,70 +593,158 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x8010EB5C] = SoTN_dra.func_8010EB5C,
             [0x8010EC8C] = SoTN_dra.CheckChainLimit,
             [0x8010ED54] = SoTN_dra.func_8010ED54_dra,
+#if false // Left out of the build (see README): needs func_8010EDB8, which nothing defines
             [0x8010EDB8] = SoTN_dra.func_8010EDB8,
+#endif
+#if false // Left out of the build (see README): needs func_8010FAF4_dra, which nothing defines
             [0x8010FAF4] = SoTN_dra.func_8010FAF4_dra,
+#endif
+#if false // Left out of the build (see README): needs PerformHellfire, which nothing defines
             [0x8010FB24] = SoTN_dra.PerformHellfire,
+#endif
+#if false // Left out of the build (see README): needs PerformDarkMetamorphosis, which nothing defines
             [0x8010FB68] = SoTN_dra.PerformDarkMetamorphosis,
+#endif
+#if false // Left out of the build (see README): needs PerformSoulSteal, which nothing defines
             [0x8010FBF4] = SoTN_dra.PerformSoulSteal,
+#endif
+#if false // Left out of the build (see README): needs PerformSummonSpirit, which nothing defines
             [0x8010FC50] = SoTN_dra.PerformSummonSpirit,
+#endif
+#if false // Left out of the build (see README): needs PerformTetraSpirit, which nothing defines
             [0x8010FCB8] = SoTN_dra.PerformTetraSpirit,
+#endif
+#if false // Left out of the build (see README): needs PerformSwordBrothers, which nothing defines
             [0x8010FD24] = SoTN_dra.PerformSwordBrothers,
+#endif
+#if false // Left out of the build (see README): needs func_8010FDF8, which nothing defines
             [0x8010FDF8] = SoTN_dra.func_8010FDF8,
+#endif
             [0x80110394] = SoTN_dra.func_80110394,
             [0x801104D0] = SoTN_dra.CheckGravityBootsInput,
             [0x801106A4] = SoTN_dra.CheckQuarterCircleForwardInput,
             [0x8011081C] = SoTN_dra.CheckBackForwardInput,
+#if false // Left out of the build (see README): needs CheckDarkMetamorphosisInput, which nothing defines
             [0x80110968] = SoTN_dra.CheckDarkMetamorphosisInput,
+#endif
             [0x80110B00] = SoTN_dra.func_80110B00,
             [0x80110BAC] = SoTN_dra.func_80110BAC,
             [0x80110BB4] = SoTN_dra.func_80110BB4,
             [0x80110BB8] = SoTN_dra.func_80110BB8,
+#if false // Left out of the build (see README): needs CheckSummonSpiritInput, which nothing defines
             [0x80110BC8] = SoTN_dra.CheckSummonSpiritInput,
+#endif
+#if false // Left out of the build (see README): needs CheckHellfireInput, which nothing defines
             [0x80110DF8] = SoTN_dra.CheckHellfireInput,
+#endif
+#if false // Left out of the build (see README): needs CheckTetraSpiritInput, which nothing defines
             [0x80111018] = SoTN_dra.CheckTetraSpiritInput,
+#endif
+#if false // Left out of the build (see README): needs CheckSoulStealInput, which nothing defines
             [0x801112AC] = SoTN_dra.CheckSoulStealInput,
+#endif
+#if false // Left out of the build (see README): needs CheckSwordBrothersInput, which nothing defines
             [0x8011151C] = SoTN_dra.CheckSwordBrothersInput,
+#endif
+#if false // Left out of the build (see README): needs CheckSpecialMoveInputs, which nothing defines
             [0x80111830] = SoTN_dra.CheckSpecialMoveInputs,
+#endif
             [0x80111928] = SoTN_dra.func_80111928,
             [0x80111938] = SoTN_dra.DRA_RicDebugEnter,
             [0x8011197C] = SoTN_dra.DRA_RicDebugExit,
+#if false // Left out of the build (see README): needs func_801119C4, which nothing defines
             [0x801119C4] = SoTN_dra.func_801119C4,
+#endif
+#if false // Left out of the build (see README): needs func_80111CC0_dra, which nothing defines
             [0x80111CC0] = SoTN_dra.func_80111CC0_dra,
+#endif
+#if false // Left out of the build (see README): needs func_80111D24, which nothing defines
             [0x80111D24] = SoTN_dra.func_80111D24,
+#endif
+#if false // Left out of the build (see README): needs func_80111DE8, which nothing defines
             [0x80111DE8] = SoTN_dra.func_80111DE8,
+#endif
+#if false // Left out of the build (see README): needs func_8011203C, which nothing defines
             [0x8011203C] = SoTN_dra.func_8011203C,
+#endif
+#if false // Left out of the build (see README): needs PlayerStepStand, which nothing defines
             [0x801120B4] = SoTN_dra.PlayerStepStand,
+#endif
+#if false // Left out of the build (see README): needs PlayerStepWalk, which nothing defines
             [0x80112B64] = SoTN_dra.PlayerStepWalk,
+#endif
+#if false // Left out of the build (see README): needs PlayerStepJump, which nothing defines
             [0x80112BB0] = SoTN_dra.PlayerStepJump,
+#endif
+#if false // Left out of the build (see README): needs PlayerStepFall, which nothing defines
             [0x80113148] = SoTN_dra.PlayerStepFall,
+#endif
+#if false // Left out of the build (see README): needs PlayerStepCrouch, which nothing defines
             [0x801131C4] = SoTN_dra.PlayerStepCrouch,
+#endif
             [0x801139CC] = SoTN_dra.func_801139CC,
+#if false // Left out of the build (see README): needs PlayerStepHighJump, which nothing defines
             [0x80113AAC] = SoTN_dra.PlayerStepHighJump,
+#endif
+#if false // Left out of the build (see README): needs func_80113D7C, which nothing defines
             [0x80113D7C] = SoTN_dra.func_80113D7C,
+#endif
             [0x80113E68] = SoTN_dra.func_80113E68_dra,
+#if false // Left out of the build (see README): needs func_80113EE0, which nothing defines
             [0x80113EE0] = SoTN_dra.func_80113EE0,
+#endif
             [0x80113F7C] = SoTN_dra.func_80113F7C,
+#if false // Left out of the build (see README): needs AlucardHandleDamage, which nothing defines
             [0x8011405C] = SoTN_dra.AlucardHandleDamage,
+#endif
+#if false // Left out of the build (see README): needs PlayerStepStoned, which nothing defines
             [0x80114DF4] = SoTN_dra.PlayerStepStoned,
+#endif
+#if false // Left out of the build (see README): needs PlayerStepKill, which nothing defines
             [0x80115394] = SoTN_dra.PlayerStepKill,
+#endif
             [0x80115BB0] = SoTN_dra.PlayerStepUnk17,
             [0x80115C50] = SoTN_dra.func_80115C50,
+#if false // Left out of the build (see README): needs PlayerStepTeleport, which nothing defines
             [0x80115DA0] = SoTN_dra.PlayerStepTeleport,
+#endif
+#if false // Left out of the build (see README): needs PlayerStepKillWater, which nothing defines
             [0x80115F54] = SoTN_dra.PlayerStepKillWater,
+#endif
+#if false // Left out of the build (see README): needs PlayerStepBossGrab, which nothing defines
             [0x80116208] = SoTN_dra.PlayerStepBossGrab,
+#endif
+#if false // Left out of the build (see README): needs PlayerStepHellfire, which nothing defines
             [0x80116408] = SoTN_dra.PlayerStepHellfire,
+#endif
+#if false // Left out of the build (see README): needs PlayerStepUnk48, which nothing defines
             [0x801166A4] = SoTN_dra.PlayerStepUnk48,
+#endif
             [0x8011678C] = SoTN_dra.PlayerStepUnk49,
             [0x801167D0] = SoTN_dra.PlayerStepUnk50,
             [0x80116838] = SoTN_dra.BatFormFinished_dra,
             [0x8011690C] = SoTN_dra.func_8011690C_dra,
+#if false // Left out of the build (see README): needs CheckWingSmashInput_dra, which nothing defines
             [0x80116994] = SoTN_dra.CheckWingSmashInput_dra,
+#endif
+#if false // Left out of the build (see README): needs ControlBatForm_dra, which nothing defines
             [0x80116B0C] = SoTN_dra.ControlBatForm_dra,
+#endif
+#if false // Left out of the build (see README): needs PlayerStepUnmorphBat, which nothing defines
             [0x801177A0] = SoTN_dra.PlayerStepUnmorphBat,
+#endif
+#if false // Left out of the build (see README): needs PlayerStepStuck, which nothing defines
             [0x80117AC0] = SoTN_dra.PlayerStepStuck,
+#endif
+#if false // Left out of the build (see README): needs MistFormFinished, which nothing defines
             [0x80117D3C] = SoTN_dra.MistFormFinished,
+#endif
+#if false // Left out of the build (see README): needs ControlMistForm_dra, which nothing defines
             [0x80117DEC] = SoTN_dra.ControlMistForm_dra,
+#endif
+#if false // Left out of the build (see README): needs PlayerStepUnmorphMist, which nothing defines
             [0x801182F8] = SoTN_dra.PlayerStepUnmorphMist,
+#endif
             [0x80118614] = SoTN_dra.PlayerStepDarkMetamorphosis,
             [0x80118640] = SoTN_dra.PlayerStepSummonSpells,
             [0x80118670] = SoTN_dra.PlayerStepSoulSteal,
@@ -516,7 +772,9 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x8011B5A4] = SoTN_dra.EntitySmokePuff_dra,
             [0x8011BBE0] = SoTN_dra.EntityUnkId24,
             [0x8011BD48] = SoTN_dra.func_8011BD48_dra,
+#if false // Left out of the build (see README): needs EntityPlayerBlinkWhite, which nothing defines
             [0x8011BDA4] = SoTN_dra.EntityPlayerBlinkWhite,
+#endif
             [0x8011D9F8] = SoTN_dra.EntityPlayerOutline,
             [0x8011E4BC] = SoTN_dra.func_8011E4BC,
             [0x8011EA34] = SoTN_dra.func_8011EA34,
@@ -533,11 +791,15 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x80121980] = SoTN_dra.EntityLevelUpAnimation,
             [0x80121F14] = SoTN_dra.func_80121F14_dra,
             [0x80121F58] = SoTN_dra.func_80121F58_dra,
+#if false // Left out of the build (see README): needs EntityMist_dra, which nothing defines
             [0x8012231C] = SoTN_dra.EntityMist_dra,
+#endif
             [0x80123788] = SoTN_dra.UnknownEntId48,
             [0x801238CC] = SoTN_dra.UnknownEntId49,
             [0x80123A60] = SoTN_dra.func_80123A60,
+#if false // Left out of the build (see README): needs func_80123B40, which nothing defines
             [0x80123B40] = SoTN_dra.func_80123B40,
+#endif
             [0x80123F78] = SoTN_dra.func_80123F78,
             [0x80124164] = SoTN_dra.func_80124164,
             [0x801243B0] = SoTN_dra.EntityTeleport,
@@ -568,43 +830,99 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x80128C2C] = SoTN_dra.EntitySubwpnAgunea,
             [0x80129864] = SoTN_dra.func_80129864,
             [0x8012BEF8] = SoTN_dra.EntityBatEcho,
+#if false // Left out of the build (see README): needs func_8012C600, which nothing defines
             [0x8012C600] = SoTN_dra.func_8012C600,
+#endif
+#if false // Left out of the build (see README): needs WolfFormFinished, which nothing defines
             [0x8012C88C] = SoTN_dra.WolfFormFinished,
+#endif
+#if false // Left out of the build (see README): needs func_8012C97C, which nothing defines
             [0x8012C97C] = SoTN_dra.func_8012C97C,
+#endif
+#if false // Left out of the build (see README): needs func_8012CA64, which nothing defines
             [0x8012CA64] = SoTN_dra.func_8012CA64,
+#endif
+#if false // Left out of the build (see README): needs func_8012CB0C, which nothing defines
             [0x8012CB0C] = SoTN_dra.func_8012CB0C,
+#endif
+#if false // Left out of the build (see README): needs func_8012CB4C, which nothing defines
             [0x8012CB4C] = SoTN_dra.func_8012CB4C,
+#endif
+#if false // Left out of the build (see README): needs func_8012CC30, which nothing defines
             [0x8012CC30] = SoTN_dra.func_8012CC30,
+#endif
+#if false // Left out of the build (see README): needs func_8012CCE4, which nothing defines
             [0x8012CCE4] = SoTN_dra.func_8012CCE4,
+#endif
+#if false // Left out of the build (see README): needs func_8012CED4, which nothing defines
             [0x8012CED4] = SoTN_dra.func_8012CED4,
+#endif
+#if false // Left out of the build (see README): needs func_8012CFA8, which nothing defines
             [0x8012CFA8] = SoTN_dra.func_8012CFA8,
+#endif
             [0x8012CFF0] = SoTN_dra.func_8012CFF0,
+#if false // Left out of the build (see README): needs func_8012D024, which nothing defines
             [0x8012D024] = SoTN_dra.func_8012D024,
+#endif
+#if false // Left out of the build (see README): needs func_8012D178, which nothing defines
             [0x8012D178] = SoTN_dra.func_8012D178,
+#endif
+#if false // Left out of the build (see README): needs func_8012D28C, which nothing defines
             [0x8012D28C] = SoTN_dra.func_8012D28C,
+#endif
+#if false // Left out of the build (see README): needs func_8012D3E8, which nothing defines
             [0x8012D3E8] = SoTN_dra.func_8012D3E8,
+#endif
+#if false // Left out of the build (see README): needs func_8012DBBC, which nothing defines
             [0x8012DBBC] = SoTN_dra.func_8012DBBC,
+#endif
+#if false // Left out of the build (see README): needs func_8012DF04, which nothing defines
             [0x8012DF04] = SoTN_dra.func_8012DF04,
+#endif
+#if false // Left out of the build (see README): needs func_8012E040, which nothing defines
             [0x8012E040] = SoTN_dra.func_8012E040,
+#endif
+#if false // Left out of the build (see README): needs func_8012E550, which nothing defines
             [0x8012E550] = SoTN_dra.func_8012E550,
+#endif
+#if false // Left out of the build (see README): needs func_8012E7A4, which nothing defines
             [0x8012E7A4] = SoTN_dra.func_8012E7A4,
+#endif
+#if false // Left out of the build (see README): needs func_8012E9C0, which nothing defines
             [0x8012E9C0] = SoTN_dra.func_8012E9C0,
+#endif
+#if false // Left out of the build (see README): needs PlayerStepUnmorphWolf, which nothing defines
             [0x8012EAD0] = SoTN_dra.PlayerStepUnmorphWolf,
+#endif
+#if false // Left out of the build (see README): needs func_8012ED30, which nothing defines
             [0x8012ED30] = SoTN_dra.func_8012ED30,
+#endif
+#if false // Left out of the build (see README): needs PlayerStepMorphWolf, which nothing defines
             [0x8012EF2C] = SoTN_dra.PlayerStepMorphWolf,
+#endif
             [0x8012F178] = SoTN_dra.func_8012F178,
             [0x8012F83C] = SoTN_dra.func_8012F83C,
+#if false // Left out of the build (see README): needs func_8012F894, which nothing defines
             [0x8012F894] = SoTN_dra.func_8012F894,
+#endif
             [0x801301BC] = SoTN_dra.func_801301BC,
             [0x80130230] = SoTN_dra.func_80130230,
             [0x80130264] = SoTN_dra.func_80130264,
             [0x80130618] = SoTN_dra.func_80130618,
             [0x801309B4] = SoTN_dra.func_801309B4,
             [0x80130E94] = SoTN_dra.func_80130E94,
+#if false // Left out of the build (see README): needs func_8013136C, which nothing defines
             [0x8013136C] = SoTN_dra.func_8013136C,
+#endif
+#if false // Left out of the build (see README): needs func_80131EBC, which nothing defines
             [0x80131EBC] = SoTN_dra.func_80131EBC,
+#endif
+#if false // Left out of the build (see README): needs MuteCd, which nothing defines
             [0x80131EE8] = SoTN_dra.MuteCd,
+#endif
+#if false // Left out of the build (see README): needs UnMuteCd, which nothing defines
             [0x80131F04] = SoTN_dra.UnMuteCd,
+#endif
             [0x80131F38] = SoTN_dra.func_80131F38,
             [0x80131F68] = SoTN_dra.func_80131F68,
             [0x80131F94] = SoTN_dra.GetCdVolume,
@@ -619,7 +937,9 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x80132500] = SoTN_dra.SetMonoStereo,
             [0x801325D8] = SoTN_dra.SoundInit,
             [0x801326D8] = SoTN_dra.func_801326D8,
+#if false // Left out of the build (see README): needs SoundWait, which nothing defines
             [0x8013271C] = SoTN_dra.SoundWait,
+#endif
             [0x80132760] = SoTN_dra.MuteSound,
             [0x801327B4] = SoTN_dra.KeyOnRange,
             [0x80132A04] = SoTN_dra.func_80132A04,
@@ -631,15 +951,33 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x80133488] = SoTN_dra.CdFadeOut1,
             [0x80133604] = SoTN_dra.CdFadeOut2,
             [0x80133780] = SoTN_dra.EnableCdReverb,
+#if false // Left out of the build (see README): needs StopSeq, which nothing defines
             [0x801337B4] = SoTN_dra.StopSeq,
+#endif
+#if false // Left out of the build (see README): needs PlaySeq, which nothing defines
             [0x80133810] = SoTN_dra.PlaySeq,
+#endif
+#if false // Left out of the build (see README): needs func_80133950, which nothing defines
             [0x80133950] = SoTN_dra.func_80133950,
+#endif
+#if false // Left out of the build (see README): needs CdSoundCommand12, which nothing defines
             [0x80133960] = SoTN_dra.CdSoundCommand12,
+#endif
+#if false // Left out of the build (see README): needs CdSoundCommand14, which nothing defines
             [0x80133BDC] = SoTN_dra.CdSoundCommand14,
+#endif
+#if false // Left out of the build (see README): needs func_80133FCC, which nothing defines
             [0x80133FCC] = SoTN_dra.func_80133FCC,
+#endif
+#if false // Left out of the build (see README): needs SetReleaseRate1, which nothing defines
             [0x80134104] = SoTN_dra.SetReleaseRate1,
+#endif
+#if false // Left out of the build (see README): needs SetReleaseRate2, which nothing defines
             [0x8013415C] = SoTN_dra.SetReleaseRate2,
+#endif
+#if false // Left out of the build (see README): needs CdSoundCommand10, which nothing defines
             [0x801341B4] = SoTN_dra.CdSoundCommand10,
+#endif
             [0x80134388] = SoTN_dra.CdSoundCommand8,
             [0x80134508] = SoTN_dra.SetReleaseRateHigh20_21,
             [0x80134564] = SoTN_dra.SetReleaseRateHigh22_23,
@@ -649,19 +987,39 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x80134714] = SoTN_dra.PlaySfxVolPan,
             [0x801347F8] = SoTN_dra.PlaySfx,
             [0x8013493C] = SoTN_dra.RestoreSfxScriptData,
+#if false // Left out of the build (see README): needs PauseSfxScripts, which nothing defines
             [0x801349F4] = SoTN_dra.PauseSfxScripts,
+#endif
+#if false // Left out of the build (see README): needs UnpauseSfxScripts, which nothing defines
             [0x80134B48] = SoTN_dra.UnpauseSfxScripts,
+#endif
+#if false // Left out of the build (see README): needs KeyOnChannels20_21, which nothing defines
             [0x80134C60] = SoTN_dra.KeyOnChannels20_21,
+#endif
+#if false // Left out of the build (see README): needs KeyOnChannels22_23, which nothing defines
             [0x80134D14] = SoTN_dra.KeyOnChannels22_23,
+#endif
+#if false // Left out of the build (see README): needs SetVolume22_23, which nothing defines
             [0x80134E64] = SoTN_dra.SetVolume22_23,
+#endif
+#if false // Left out of the build (see README): needs ExecSoundCommands, which nothing defines
             [0x80134F50] = SoTN_dra.ExecSoundCommands,
+#endif
+#if false // Left out of the build (see README): needs ExecCdSoundCommands, which nothing defines
             [0x801353A0] = SoTN_dra.ExecCdSoundCommands,
+#endif
             [0x80135484] = SoTN_dra.PlaySfxScript,
             [0x80135624] = SoTN_dra.KeyOn12_19,
+#if false // Left out of the build (see README): needs ExecSfx, which nothing defines
             [0x80135C2C] = SoTN_dra.ExecSfx,
+#endif
+#if false // Left out of the build (see README): needs func_80135D8C, which nothing defines
             [0x80135D8C] = SoTN_dra.func_80135D8C,
+#endif
             [0x80136010] = SoTN_dra.func_80136010,
+#if false // Left out of the build (see README): needs func_801361F8, which nothing defines
             [0x801361F8] = SoTN_dra.func_801361F8,
+#endif
             [0x801362A4] = SoTN_dra.nullsub_10,
         };
 }

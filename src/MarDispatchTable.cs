@@ -41,8 +41,12 @@ public sealed class MarDispatchTable : IOverlay
         { 0x8018C90Cu, SoTN_mar.func_us_8018C90C },
         { 0x8018CA94u, SoTN_mar.func_us_8018CA94 },
         { 0x8018CF70u, SoTN_mar.Random_mar },
+#if false // Left out of the build (see README): needs Update_mar, which nothing defines
         { 0x8018CFA0u, SoTN_mar.Update_mar },
+#endif
+#if false // Left out of the build (see README): needs UpdateStageEntities_mar, which nothing defines
         { 0x8018D29Cu, SoTN_mar.UpdateStageEntities_mar },
+#endif
         { 0x8018D3A4u, SoTN_mar.HitDetection_mar },
         { 0x8018E4BCu, SoTN_mar.EntityDamageDisplay_mar },
         { 0x8018E758u, SoTN_mar.func_8018E758 },
@@ -105,11 +109,15 @@ public sealed class MarDispatchTable : IOverlay
         { 0x801918BCu, SoTN_mar.PrizeDropFall2_mar },
         { 0x80191A18u, SoTN_mar.CollectHeart_mar },
         { 0x80191A98u, SoTN_mar.CollectGold_mar },
+#if false // Left out of the build (see README): needs CollectSubweapon_mar, which nothing defines
         { 0x80191B74u, SoTN_mar.CollectSubweapon_mar },
+#endif
         { 0x80191C8Cu, SoTN_mar.CollectHeartVessel_mar },
         { 0x80191D30u, SoTN_mar.CollectLifeVessel_mar },
         { 0x80191D80u, SoTN_mar.CollectDummy_mar },
+#if false // Left out of the build (see README): needs EntityPrizeDrop_mar, which nothing defines
         { 0x80191DA8u, SoTN_mar.EntityPrizeDrop_mar },
+#endif
         { 0x8019261Cu, SoTN_mar.EntityExplosion_mar },
         { 0x80192718u, SoTN_mar.BlinkItem_mar },
         { 0x801927BCu, SoTN_mar.EntityEquipItemDrop_mar },

@@ -91,15 +91,33 @@ namespace Recompiled
             [0x801BE134] = EntityFlyingOwlAndLeaves,
             [0x801BE444] = EntityFallingLeaf,
             [0x801BE544] = CutsceneUnk1_no3,
+#if false // Left out of the build (see README): needs SetCutsceneScript_no3, which nothing defines
             [0x801BE598] = SetCutsceneScript_no3,
+#endif
+#if false // Left out of the build (see README): needs CutsceneUnk3_no3, which nothing defines
             [0x801BE75C] = CutsceneUnk3_no3,
+#endif
+#if false // Left out of the build (see README): needs CutsceneUnk4_no3, which nothing defines
             [0x801BE7BC] = CutsceneUnk4_no3,
+#endif
+#if false // Left out of the build (see README): needs DrawCutsceneActorName_no3, which nothing defines
             [0x801BE870] = DrawCutsceneActorName_no3,
+#endif
+#if false // Left out of the build (see README): needs SetCutsceneEnd_no3, which nothing defines
             [0x801BE9F4] = SetCutsceneEnd_no3,
+#endif
+#if false // Left out of the build (see README): needs CutsceneRun_no3, which nothing defines
             [0x801BEA20] = CutsceneRun_no3,
+#endif
+#if false // Left out of the build (see README): needs CutsceneSkip_no3, which nothing defines
             [0x801BECCC] = CutsceneSkip_no3,
+#endif
+#if false // Left out of the build (see README): needs ScaleCutsceneAvatar_no3, which nothing defines
             [0x801BEDAC] = ScaleCutsceneAvatar_no3,
+#endif
+#if false // Left out of the build (see README): needs NO3_EntityCutscene, which nothing defines
             [0x801BEEB0] = NO3_EntityCutscene,
+#endif
             [0x801BFF00] = EntityDeathCutsceneManager,
             [0x801C033C] = EntityDeathStolenItem,
             [0x801C083C] = EntityDeath,
@@ -240,7 +258,9 @@ namespace Recompiled
             [0x801D583C] = EntityMermanJumpAir_no3,
             [0x801D58D4] = EntityMermanExplosion_no3,
             [0x801D59D0] = BoneScimitarAttackCheck_no3,
+#if false // Left out of the build (see README): needs EntityBoneScimitar_no3, which nothing defines
             [0x801D5AAC] = EntityBoneScimitar_no3,
+#endif
             [0x801D615C] = EntityBoneScimitarParts_no3,
             [0x801D6264] = EntityBat_no3,
             [0x801D64B0] = EntityZombie_no3,

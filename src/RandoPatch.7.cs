@@ -6,6 +6,7 @@ namespace Recompiled;
 
 public static partial class RandoPatch
 {
+#if false // Left out of the build (see README): needs UnkPrimHelper_np3, which nothing defines
     public static void EntityStairwayPiece_np3(CpuContext c, IMemory m)
     {
         // 88-byte frame. Callee-saved registers go at SP+64..87, and the epilogue reads them back
@@ -432,4 +433,5 @@ public static partial class RandoPatch
         c.S0 = m.ReadU32((c.SP + 64u)); //lw?
         c.SP += 88u;
     }
+#endif
 }

@@ -542,6 +542,7 @@ public static partial class RandoPatch
         c.SP = c.SP + 40;
     }
 
+#if false // Left out of the build (see README): needs func_800F548C, which nothing defines
     // recompiled
     public static void DrawRelicsMenu(CpuContext c, IMemory m)
     {
@@ -855,4 +856,5 @@ public static partial class RandoPatch
         c.S0 = m.ReadU32(c.SP + 48);
         c.SP = c.SP + 88;
     }
+#endif
 }

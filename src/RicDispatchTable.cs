@@ -46,28 +46,48 @@ public sealed class RicDispatchTable : IOverlay
         [0x80156c60] = DestroyEntity_ric, // @ 0x1ac60
         [0x80156ccc] = GetTeleportToOtherCastle_ric, // @ 0x1accc
         [0x80156de4] = func_80156DE4, // @ 0x1ade4
+#if false // Left out of the build (see README): needs RicInit, which nothing defines
         [0x80156f40] = RicInit, // @ 0x1af40
+#endif
+#if false // Left out of the build (see README): needs CheckStageCollision_ric, which nothing defines
         [0x801572a8] = CheckStageCollision_ric, // @ 0x1b2a8
+#endif
+#if false // Left out of the build (see README): needs CheckBladeDashInput, which nothing defines
         [0x80157894] = CheckBladeDashInput, // @ 0x1b894
+#endif
         [0x80157a50] = CheckHighJumpInput, // @ 0x1ba50
+#if false // Left out of the build (see README): needs RicDebugOff, which nothing defines
         [0x801587c0] = RicDebugOff, // @ 0x1c7c0
+#endif
+#if false // Left out of the build (see README): needs func_80158B04, which nothing defines
         [0x80158b04] = func_80158B04, // @ 0x1cb04
+#endif
         [0x80159bc8] = RicResetPose, // @ 0x1dbc8
         [0x80159c04] = func_80159C04, // @ 0x1dc04
+#if false // Left out of the build (see README): needs RicStepHit, which nothing defines
         [0x80159ce4] = RicStepHit, // @ 0x1dce4
+#endif
+#if false // Left out of the build (see README): needs RicStepDead, which nothing defines
         [0x8015a9b0] = RicStepDead, // @ 0x1e9b0
+#endif
         [0x8015bb80] = func_8015BB80, // @ 0x1fb80
         [0x8015bcd0] = RicStepTeleport, // @ 0x1fcd0
+#if false // Left out of the build (see README): needs RicStepSlide_Impl, which nothing defines
         [0x8015b898] = RicStepSlide_Impl, // @ 0x1f898
+#endif
         [0x8015be84] = RicStepSlideKick, // @ 0x1fe84
         [0x8015c178] = RicStepBladeDash, // @ 0x20178
         [0x8015c908] = RicSetStep, // @ 0x20908
         [0x8015c920] = RicSetAnimation, // @ 0x20920
         [0x8015c93c] = RicDecelerateX, // @ 0x2093c
         [0x8015c984] = DecelerateY_ric, // @ 0x20984
+#if false // Left out of the build (see README): needs RicCheckFacing, which nothing defines
         [0x8015c9cc] = RicCheckFacing, // @ 0x209cc
+#endif
         [0x8015ca84] = RicSetSpeedX, // @ 0x20a84
+#if false // Left out of the build (see README): needs func_8015CAAC, which nothing defines
         [0x8015caac] = func_8015CAAC, // @ 0x20aac
+#endif
         [0x8015cc28] = func_8015CC28, // @ 0x20c28
         [0x8015cc50] = RicSetDebug, // @ 0x20c50
         [0x8015cc70] = RicSetInit, // @ 0x20c70
@@ -76,18 +96,32 @@ public sealed class RicDispatchTable : IOverlay
         [0x8015cde0] = RicSetWalk, // @ 0x20de0
         [0x8015ce7c] = RicSetRun, // @ 0x20e7c
         [0x8015cf08] = RicSetFall, // @ 0x20f08
+#if false // Left out of the build (see README): needs RicSetJump, which nothing defines
         [0x8015d020] = RicSetJump, // @ 0x21020
+#endif
         [0x8015d120] = RicSetHighJump, // @ 0x21120
         [0x8015d1d0] = RicCheckSubwpnChainLimit, // @ 0x211d0
+#if false // Left out of the build (see README): needs RicSetDeadPrologue, which nothing defines
         [0x8015d9b4] = RicSetDeadPrologue, // @ 0x219b4
+#endif
+#if false // Left out of the build (see README): needs RicSetSlideKick, which nothing defines
         [0x8015da60] = RicSetSlideKick, // @ 0x21a60
+#endif
+#if false // Left out of the build (see README): needs RicSetBladeDash, which nothing defines
         [0x8015db04] = RicSetBladeDash, // @ 0x21b04
+#endif
+#if false // Left out of the build (see README): needs RicCheckInput, which nothing defines
         [0x8015dbb0] = RicCheckInput, // @ 0x21bb0
+#endif
         [0x8015e484] = func_8015E484, // @ 0x22484
         [0x8015e7b4] = RicGetPlayerSensor, // @ 0x227b4
         [0x8015e800] = RicCheckFloor, // @ 0x22800
+#if false // Left out of the build (see README): needs RicCheckCeiling, which nothing defines
         [0x8015ee28] = RicCheckCeiling, // @ 0x22e28
+#endif
+#if false // Left out of the build (see README): needs RicCheckWallRight, which nothing defines
         [0x8015f414] = RicCheckWallRight, // @ 0x23414
+#endif
         [0x8015f680] = RicCheckWallLeft, // @ 0x23680
         [0x8015f8f8] = RicGetFreeEntity, // @ 0x238f8
         [0x8015f96c] = RicGetFreeEntityReverse, // @ 0x2396c
@@ -134,7 +168,9 @@ public sealed class RicDispatchTable : IOverlay
         [0x80168a20] = RicEntitySubwpnHolyWaterFlame, // @ 0x2ca20
         [0x8016902c] = RicEntitySubwpnCrashCross, // @ 0x2d02c
         [0x80169470] = RicEntityRevivalColumn, // @ 0x2d470
+#if false // Left out of the build (see README): needs RicEntitySubwpnCross, which nothing defines
         [0x80169704] = RicEntitySubwpnCross, // @ 0x2d704
+#endif
         [0x80169f04] = RicEntitySubwpnCrashCrossParticles, // @ 0x2df04
         [0x8016a26c] = RicEntitySubwpnThrownAxe, // @ 0x2e26c
         [0x8016a974] = RicEntityCrashAxe, // @ 0x2e974

@@ -140,18 +140,32 @@ public sealed class SelDispatchTable : IOverlay
             [0x801B4B30] = SoTN_sel.DestroyEntity_sel,
             [0x801B4B9C] = SoTN_sel.SetStep_sel,
             [0x801B4BB0] = SoTN_sel.AnimateEntity_sel,
+#if false // Left out of the build (see README): needs func_801B4C68, which nothing defines
             [0x801B4C68] = SoTN_sel.func_801B4C68,
+#endif
+#if false // Left out of the build (see README): needs func_801B4D78, which nothing defines
             [0x801B4D78] = SoTN_sel.func_801B4D78,
+#endif
+#if false // Left out of the build (see README): needs func_801B4DE0, which nothing defines
             [0x801B4DE0] = SoTN_sel.func_801B4DE0,
+#endif
+#if false // Left out of the build (see README): needs func_801B4FFC, which nothing defines
             [0x801B4FFC] = SoTN_sel.func_801B4FFC,
+#endif
+#if false // Left out of the build (see README): needs func_801B519C_sel, which nothing defines
             [0x801B519C] = SoTN_sel.func_801B519C_sel,
+#endif
             [0x801B5350] = SoTN_sel.func_801B5350,
             [0x801B54C8] = SoTN_sel.func_801B54C8,
             [0x801B5548] = SoTN_sel.func_801B5548,
             [0x801B55C8] = SoTN_sel.func_801B55C8,
             [0x801B585C] = SoTN_sel.func_801B585C,
+#if false // Left out of the build (see README): needs func_801B5A7C, which nothing defines
             [0x801B5A7C] = SoTN_sel.func_801B5A7C,
+#endif
+#if false // Left out of the build (see README): needs func_801B60D4, which nothing defines
             [0x801B60D4] = SoTN_sel.func_801B60D4,
+#endif
             [0x801B642C] = SoTN_sel.CutsceneUnk1_sel, 
             [0x801B6480] = SoTN_sel.SetCutsceneScript_sel,
             [0x801B6648] = SoTN_sel.CutsceneUnk3_sel,

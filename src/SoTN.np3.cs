@@ -648,10 +648,12 @@ if (!ZalriVel.Runtime.Context.PreHook.Run(WidescreenPatch.UpdateWide, c, m)) ret
         c.SP = c.SP + 32u;
     }
 
+#if false // Left out of the build (see README): needs HitDetection_np3_Impl, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void HitDetection_np3(CpuContext c, IMemory m) {
 // When the widescreen hook returns false, the original hit detection is skipped.
 if (!ZalriVel.Runtime.Context.PreHook.Run(WidescreenPatch.HitDetectionWide, c, m)) return;
         HitDetection_np3_Impl(c, m);
     }
+#endif
 }

@@ -354,6 +354,7 @@ namespace Recompiled {
             c.SP = c.SP + 24;
         }
 
+#if false // Left out of the build (see README): needs RicCheckFacing, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RicSetJump(CpuContext c, IMemory m) {
             PSMemory mem = (PSMemory)m;
@@ -445,6 +446,7 @@ namespace Recompiled {
             c.RA = mem.ReadU32(c.SP + 16);
             c.SP = c.SP + 24;
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RicSetHighJump(CpuContext c, IMemory m) {

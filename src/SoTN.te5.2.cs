@@ -7,6 +7,7 @@ namespace Recompiled
 {
     public static partial class SoTN_te5
     {
+#if false // Left out of the build (see README): needs func_801CE1B4, which nothing defines
         /// <summary>
         /// State machine for the entity whose address arrives in A0 and is kept in S1 throughout.
         /// The state halfword is at +44 and dispatches through a word table. On the PS1-style stack
@@ -1649,5 +1650,6 @@ namespace Recompiled
             // restore a frame itself.
             SoTN_no2.EntitySpectralSword_no2(c, m);
         }
+#endif
     }
 }

@@ -8,6 +8,7 @@ namespace Recompiled;
 
 public static unsafe partial class SoTN_rbo5
 {
+#if false // Left out of the build (see README): needs func_us_801C4EE4, which nothing defines
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void DopplegangerStepUnmorphBat_rbo5(CpuContext c, IMemory m)
 	{
@@ -124,7 +125,9 @@ public static unsafe partial class SoTN_rbo5
 		c.S0 = a.ReadU32(c.SP + 72);
 		c.SP += 88;
 	}
+#endif
 
+#if false // Left out of the build (see README): needs CheckMoveDirection_rbo5, which nothing defines
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void func_us_801C84F4(CpuContext c, IMemory m)
 	{
@@ -149,7 +152,9 @@ public static unsafe partial class SoTN_rbo5
 		c.RA = a.ReadU32(c.SP + 16);
 		c.SP += 24;
 	}
+#endif
 
+#if false // Left out of the build (see README): needs CheckMoveDirection_rbo5, which nothing defines
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void ControlMistForm_rbo5(CpuContext c, IMemory m)
 	{
@@ -453,7 +458,9 @@ public static unsafe partial class SoTN_rbo5
 		c.S0 = a.ReadU32(c.SP + 16);
 		c.SP += 32;
 	}
+#endif
 
+#if false // Left out of the build (see README): needs func_us_801C4EE4, which nothing defines
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void DopplegangerStepUnmorphMist_rbo5(CpuContext c, IMemory m)
 	{
@@ -576,7 +583,9 @@ public static unsafe partial class SoTN_rbo5
 		c.RA = a.ReadU32(c.SP + 72);
 		c.SP += 80;
 	}
+#endif
 
+#if false // Left out of the build (see README): needs func_8010E570_rbo5, which nothing defines
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void DopplegangerStepSwordWarp_rbo5(CpuContext c, IMemory m)
 	{
@@ -628,4 +637,5 @@ public static unsafe partial class SoTN_rbo5
 		c.S0 = a.ReadU32(c.SP + 16);
 		c.SP += 24;
 	}
+#endif
 }

@@ -6,6 +6,7 @@ using static ZalriVel.Runtime.Interrupts;
 
 namespace Recompiled {
     public static partial class SoTN_bo2 {
+#if false // Left out of the build (see README): needs BO2_ScaleCutsceneAvatar, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801A5DCC_Impl(CpuContext c, IMemory m) {
             var mem = (PSMemory) m;
@@ -2206,5 +2207,6 @@ namespace Recompiled {
             c.S0 = mem.ReadU32(c.SP + 16);
             c.SP = c.SP + 24;
         }
+#endif
     }
 }

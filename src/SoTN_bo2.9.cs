@@ -362,6 +362,7 @@ label35:
         c.SP = (uint) ((int) c.SP + 32);
     }
 
+#if false // Left out of the build (see README): needs BO2_HitDetection_Impl, which nothing defines
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void BO2_HitDetection(CpuContext c, IMemory m) {
         if (!Run(WidescreenPatch.HitDetectionWide, c, m)) {
@@ -369,4 +370,5 @@ label35:
         }
         BO2_HitDetection_Impl(c, m);
     }
+#endif
 }

@@ -3,6 +3,7 @@
 #pragma warning disable CS0219 // Variable is assigned but its value is never used.
 namespace Recompiled {
     public static partial class SoTN_bo4 {
+#if false // Left out of the build (see README): needs DopplegangerStepUnmorphMist_bo4, which nothing defines
         /// <summary>
         /// Runs one frame of this entity. It steps the sixteen 16-bit timers, reads input, picks a
         /// step through tables of code addresses and runs that step's handler. It then builds the
@@ -1336,5 +1337,6 @@ L51:;
             c.SP += 64;
             return;
         }
+#endif
     }
 }

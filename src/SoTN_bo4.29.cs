@@ -7,6 +7,7 @@ namespace Recompiled {
 
     public static partial class SoTN_bo4 {
 
+#if false // Left out of the build (see README): needs EntityDoppleganger10, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void EntityUnkId16_bo4(CpuContext c, IMemory m) {
             var mem = (PSMemory)m;
@@ -99,6 +100,7 @@ namespace Recompiled {
             c.S0 = mem.ReadU32((c.SP) + (unchecked((uint)(0x10))));
             c.SP = c.SP + unchecked((uint)(0x20));
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void BO4_CheckFloor(CpuContext c, IMemory m) {

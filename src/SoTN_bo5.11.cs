@@ -811,6 +811,7 @@ public static partial class SoTN_bo5
         c.V0 = (uint)(c.V0 >> 24);
     }
 
+#if false // Left out of the build (see README): needs BO5_Update_Impl, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void BO5_Update(CpuContext c, IMemory m)
     {
@@ -819,4 +820,5 @@ public static partial class SoTN_bo5
         if (!PreHook.Run(WidescreenPatch.UpdateWide, c, m)) return;
         BO5_Update_Impl(c, m);
     }
+#endif
 }

@@ -8,6 +8,7 @@ namespace Recompiled
 {
     public static partial class SoTN_bo6
     {
+#if false // Left out of the build (see README): needs CutsceneSkip_bo6, which nothing defines
         /// <summary>
         /// Runs one call's worth of the dialogue entity whose pointer arrives in A0 and stays in
         /// S2. The halfword at +0x2C is the step, +0x2E a sub-step for the window step, +0x30 the
@@ -1979,5 +1980,6 @@ RestoreCallerFrame:
             c.S0 = _.ReadU32(c.SP + 0x10);
             c.SP += 0x20;
         }
+#endif
     }
 }

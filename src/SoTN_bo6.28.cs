@@ -583,6 +583,7 @@ public static partial class SoTN_bo6
         ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, 0x801B7AC4u); // jump       0x801B7AC4
     }
 
+#if false // Left out of the build (see README): needs func_us_801BBBD0, which nothing defines
     // EntityRichter
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void EntityRichter(CpuContext c, IMemory m)
@@ -685,6 +686,7 @@ public static partial class SoTN_bo6
         c.S0 = a.ReadU32(c.SP + 16u);
         c.SP = c.SP + 32u;
     }
+#endif
 
     // BO6_RicStepStand
     [MethodImpl(MethodImplOptions.NoInlining)]

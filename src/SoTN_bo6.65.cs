@@ -10,6 +10,7 @@ namespace Recompiled
 {
     public static partial class SoTN_bo6
     {
+#if false // Left out of the build (see README): needs BO6_GetAguneaLightningAngle, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void BO6_RicEntityAguneaLightning(CpuContext c, IMemory m)
         {
@@ -603,5 +604,6 @@ namespace Recompiled
             c.S0 = a.ReadU32(c.SP + 40);
             c.SP = c.SP + 80;
         }
+#endif
     }
 }

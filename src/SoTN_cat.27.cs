@@ -7,6 +7,7 @@ namespace Recompiled;
 
 public static partial class SoTN_cat
 {
+#if false // Left out of the build (see README): needs UnkPrimHelper_cat, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void EntityBoneArkProjectile(CpuContext c, IMemory m)
     {
@@ -801,4 +802,5 @@ public static partial class SoTN_cat
         c.S0 = mem.ReadU32(c.SP+ 32u);
         c.SP = c.SP+ 56u;
     }
+#endif
 }

@@ -115,6 +115,7 @@ public static partial class SoTN_cat {
         c.S0 = p.ReadU32(c.SP + 0x10);
         c.SP += 0x28;
     }
+#if false // Left out of the build (see README): needs UnkPrimHelper_cat, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void RenderDeathParts(CpuContext c, IMemory m) {
         PSMemory p = (PSMemory)m;
@@ -305,4 +306,5 @@ public static partial class SoTN_cat {
         c.S0 = p.ReadU32(c.SP + 0x10);
         c.SP += 0x20;
     }
+#endif
 }

@@ -374,6 +374,7 @@ public static partial class SoTN_cat
         c.SP = (uint)(c.SP + 0x38);
     }
 
+#if false // Left out of the build (see README): needs UnkPrimHelper_cat, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void EntityBreakableWallDebris_cat(CpuContext c, IMemory m)
     {
@@ -764,4 +765,5 @@ public static partial class SoTN_cat
         c.S0 = (uint)p.ReadU32((uint)(c.SP + 0x38));
         c.SP = (uint)(c.SP + 0x50);
     }
+#endif
 }

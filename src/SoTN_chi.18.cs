@@ -9,6 +9,7 @@ namespace Recompiled {
 
 public static partial class SoTN_chi {
 
+#if false // Left out of the build (see README): needs CollectSubweapon_chi, which nothing defines
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void EntityPrizeDrop_chi(CpuContext c, IMemory m) {
 	PSMemory heap = (PSMemory)m;
@@ -1101,6 +1102,7 @@ public static void EntityPrizeDrop_chi(CpuContext c, IMemory m) {
 	c.S0 = heap.ReadU32(c.SP + 64);
 	c.SP = c.SP + 96;
 }
+#endif
 
 }
 }

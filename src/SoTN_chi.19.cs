@@ -8,6 +8,7 @@ namespace Recompiled;
 
 public static partial class SoTN_chi {
 
+#if false // Left out of the build (see README): needs EntityPrizeDrop_chi, which nothing defines
     // Dropped equipment item: spawning, falling, landing, blinking and pickup.
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void EntityEquipItemDrop_chi(CpuContext c, IMemory m) {
@@ -490,6 +491,7 @@ public static partial class SoTN_chi {
         c.S0 = r.ReadU32(c.SP + 64u);
         c.SP = c.SP + 96u;
     }
+#endif
 
     // Explosion.
     [MethodImpl(MethodImplOptions.NoInlining)]

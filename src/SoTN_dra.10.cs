@@ -8,6 +8,7 @@ namespace Recompiled
 {
     public static partial class SoTN_dra
     {
+#if false // Left out of the build (see README): needs func_80131EBC, which nothing defines
         /// <summary>
         /// Runs the load step for file type index A0. Indices 0 to 21 pick a handler through a word
         /// table, and 22 or more do nothing. Returns 0 in V0, or 0xFFFFFFFF when a sound bank step
@@ -438,5 +439,6 @@ namespace Recompiled
             c.S0 = ram.ReadU32(c.SP + 64u); // func restore
             c.SP = c.SP + 80u;
         }
+#endif
     }
 }

@@ -7,6 +7,7 @@ namespace Recompiled;
 
 public static partial class SoTN_dra
 {
+#if false // Left out of the build (see README): needs RunPlayerStep, which nothing defines
     // func_8012D3E8 — player step (main wrapper)
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_8012D3E8(CpuContext c, IMemory m)
@@ -32,7 +33,9 @@ public static partial class SoTN_dra
         c.S0 = a.ReadU32(c.SP + 56u);
         c.SP = c.SP + 72u;
     }
+#endif
 
+#if false // Left out of the build (see README): needs func_8012CCE4, which nothing defines
     // Returns false when control was handed to a jump table target outside this step
     static bool RunPlayerStep(CpuContext c, IMemory m, PSMemory a)
     {
@@ -119,7 +122,9 @@ public static partial class SoTN_dra
                 return false;
         }
     }
+#endif
 
+#if false // Left out of the build (see README): needs func_8012CC30, which nothing defines
     static void CancelStep(CpuContext c, IMemory m)
     {
         // All cancel paths share one return address and pass 0 in A0.
@@ -127,7 +132,9 @@ public static partial class SoTN_dra
         c.RA = 0x8012DA08u;
         func_8012CC30(c, m);
     }
+#endif
 
+#if false // Left out of the build (see README): needs func_8012CB4C, which nothing defines
     static void Dispatch1(CpuContext c, IMemory m, PSMemory a)
     {
         c.V0 = a.ReadU32(0x80072EECu);
@@ -180,7 +187,9 @@ public static partial class SoTN_dra
         c.RA = 0x8012D590u;
         SetSpeedX_dra(c, m);
     }
+#endif
 
+#if false // Left out of the build (see README): needs func_8012CA64, which nothing defines
     static void Dispatch2(CpuContext c, IMemory m, PSMemory a)
     {
         c.V0 = a.ReadU32(0x80072EECu);
@@ -213,7 +222,9 @@ public static partial class SoTN_dra
         c.RA = 0x8012D60Cu;
         func_8012CA64(c, m);
     }
+#endif
 
+#if false // Left out of the build (see README): needs func_8012CCE4, which nothing defines
     static void Dispatch5(CpuContext c, IMemory m, PSMemory a)
     {
         c.V0 = a.ReadU32(0x80072EECu);
@@ -440,7 +451,9 @@ public static partial class SoTN_dra
         c.V1 = (uint)((int)c.V1 >> 1);
         a.WriteU32(c.V0, c.V1);
     }
+#endif
 
+#if false // Left out of the build (see README): needs func_8012CCE4, which nothing defines
     static void QuarterVelocityOnSlope(CpuContext c, IMemory m, PSMemory a, uint other, uint returnAddress)
     {
         c.V1 = 1u;
@@ -467,7 +480,9 @@ public static partial class SoTN_dra
         c.At = 0x80070000u;
         a.WriteU32(c.At + 0x000033E4u, c.V0);
     }
+#endif
 
+#if false // Left out of the build (see README): needs CancelStep, which nothing defines
     static void Dispatch14(CpuContext c, IMemory m, PSMemory a)
     {
         c.V0 = a.ReadU32(0x80072EECu);
@@ -528,7 +543,9 @@ public static partial class SoTN_dra
         c.At = 0x80140000u;
         a.WriteU32(c.At - 0x00007BD4u, c.V0);
     }
+#endif
 
+#if false // Left out of the build (see README): needs func_8012CA64, which nothing defines
     static void Dispatch19(CpuContext c, IMemory m, PSMemory a)
     {
         c.A0 = 0x00000400u;
@@ -587,4 +604,5 @@ public static partial class SoTN_dra
         // With no turn, horizontal speed is zeroed after func_8012CA64.
         a.WriteU32(c.At + 0x000033E0u, 0u);
     }
+#endif
 }

@@ -6,6 +6,7 @@ namespace Recompiled
 {
 	public static partial class SoTN_dra
 	{
+#if false // Left out of the build (see README): needs func_8012CC30, which nothing defines
 		/// <summary>
 		/// Runs DecelerateX_dra with 8192, then picks the next step from the flag words at +12012
 		/// and +12064 and the state word at +2324. Every path leaves through L_8012E78C, which
@@ -221,6 +222,8 @@ namespace Recompiled
 			c.S0 = a.ReadU32(c.SP + 16u);
 			c.SP = c.SP + 32u;
 		}
+#endif
+#if false // Left out of the build (see README): needs func_8010FAF4_dra, which nothing defines
 		/// <summary>
 		/// Unless the halfword at +16318 is 34, CreateEntFactoryFromEntity_dra must succeed first;
 		/// a zero result leaves everything untouched. Then six words are cleared, fourteen 188-byte
@@ -409,6 +412,8 @@ namespace Recompiled
 			c.S0 = a.ReadU32(c.SP + 16u);
 			c.SP = c.SP + 40u;
 		}
+#endif
+#if false // Left out of the build (see README): needs func_8011203C, which nothing defines
 		/// <summary>
 		/// Raises four halfwords by one toward their limits, sets +13354 to 4 and clears +13284.
 		/// The branch at the end can overwrite +13284, +13294 and +13318.
@@ -515,6 +520,8 @@ namespace Recompiled
 			c.RA = a.ReadU32(c.SP + 24u);
 			c.SP = c.SP + 32u;
 		}
+#endif
+#if false // Left out of the build (see README): needs func_80111CC0_dra, which nothing defines
 		/// <summary>
 		/// Decelerates both axes by 8192, then runs one step of the state in the halfword at
 		/// +13318. State 0 lowers four counters, states 1 and 2 act only when +12166 is 3, and
@@ -725,6 +732,8 @@ namespace Recompiled
 			c.S0 = a.ReadU32(c.SP + 24u);
 			c.SP = c.SP + 32u;
 		}
+#endif
+#if false // Left out of the build (see README): needs func_8012CCE4, which nothing defines
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_8012ED30(CpuContext c, IMemory m) {
 			var a = (PSMemory)m;
@@ -893,5 +902,6 @@ namespace Recompiled
 			c.S0 = a.ReadU32(c.SP + 16u);
 			c.SP = c.SP + 24u;
 		}
+#endif
 	}
 }

@@ -8,6 +8,7 @@ namespace Recompiled
 {
     public static partial class SoTN_dra
     {
+#if false // Left out of the build (see README): needs WolfFormFinished, which nothing defines
         /// <summary>
         /// Advances the wolf form by one frame. If WolfFormFinished reports nonzero, only the
         /// header stores run before the epilogue. Otherwise this runs the state handler, then speed
@@ -1041,5 +1042,6 @@ namespace Recompiled
             c.V0 = c.V0 + c.V1;
             Dispatcher.Call(c, m, 2148729208u);
         }
+#endif
     }
 }

@@ -8,6 +8,7 @@ namespace Recompiled;
 
 public static partial class SoTN_dra
 {
+#if false // Left out of the build (see README): needs func_8012CB0C, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]public static void func_8012F894(CpuContext c, IMemory m)
     {
         PSMemory mem = (PSMemory)m;
@@ -1045,4 +1046,5 @@ public static partial class SoTN_dra
         c.S0 = mem.ReadU32(c.SP + 104);
         c.SP = c.SP + 0x90;
     }
+#endif
 }

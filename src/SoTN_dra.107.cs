@@ -432,6 +432,7 @@ namespace Recompiled
             c.SP = c.SP + 72u;
         }
         
+#if false // Left out of the build (see README): needs func_8012C600, which nothing defines
         /// <summary>
         /// Updates one record at A0 pinned to the anchor words at 16844/16848 with fixed offsets.
         /// It then adjusts X and Y per action before calling func_8012C600.
@@ -626,5 +627,6 @@ namespace Recompiled
             c.RA = memory.ReadU32(c.SP + 16u);
             c.SP = c.SP + 24u;
         }
+#endif
     }
 }

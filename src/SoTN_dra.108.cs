@@ -722,6 +722,7 @@ public static partial class SoTN_dra {
         }
     }
 
+#if false // Left out of the build (see README): needs func_801361F8, which nothing defines
     /// <summary>
     /// Blocks until func_801326D8 returns 0, calling VSync(0) and func_801361F8 once per pass. It
     /// returns only after all three flags read zero.
@@ -749,6 +750,7 @@ public static partial class SoTN_dra {
         c.RA=a.ReadU32(c.SP+16u);
         c.SP=c.SP+24u;
     }
+#endif
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void MuteSound(CpuContext c, IMemory m) {

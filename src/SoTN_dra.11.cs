@@ -5,6 +5,7 @@ using ZalriVel.Runtime.Memory;
 using static Recompiled.SoTN_main;
 
 public static partial class SoTN_dra {
+#if false // Left out of the build (see README): needs LoadFileSimToMem, which nothing defines
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void LoadFileSim(CpuContext c, IMemory m)
     {
@@ -895,4 +896,5 @@ public static partial class SoTN_dra {
         c.S0 = p.ReadU32(c.SP + 56u);
         c.SP += 72u;
     }
+#endif
 }

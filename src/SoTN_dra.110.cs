@@ -770,6 +770,7 @@ L_Return:
             return;
         }
 
+#if false // Left out of the build (see README): needs SetReleaseRate2, which nothing defines
         /// <summary>
         /// This does nothing unless 0x80139810 is nonzero.
         /// </summary>
@@ -808,7 +809,9 @@ L_Return:
             c.RA = mem.ReadU32(c.SP + 0x10);                      // RA = *(SP + 0x10)
             c.SP += 0x18;                                         // Stack adjustment
         }
+#endif
 
+#if false // Left out of the build (see README): needs StopSeq, which nothing defines
         /// <summary>
         /// This opens, configures and plays sequence A0 &amp; 255, stopping any open one first. The
         /// handle, volume and reverb depth are recorded for the other routines.
@@ -919,5 +922,6 @@ L_PlaySeq:
             c.S0 = mem.ReadU32(c.SP + 0x10);                      // S0 = MEM_U32(SP + 0x10)
             c.SP += 0x20;                                         // SP = SP + 32
         }
+#endif
     }
 }

@@ -7,6 +7,7 @@ namespace Recompiled;
 
 public static partial class SoTN_dra
 {
+#if false // Left out of the build (see README): needs SetReleaseRate2, which nothing defines
     /// <summary>
     /// Fades the music master volume each call, then stops the sequence and releases voices after a
     /// short wait.
@@ -146,6 +147,7 @@ public static partial class SoTN_dra
         c.RA = mem.ReadU32(c.SP + 24u);
         c.SP = c.SP + 32u;
     }
+#endif
 
     /// <summary>
     /// Fades the CD volume each call, then queues CD command 2 and finishes.

@@ -149,6 +149,7 @@ public static partial class SoTN_dra {
     c.S0 = mem.ReadU32(c.SP + 16u);
     c.SP += 24u;
   }
+#if false // Left out of the build (see README): needs ExecSfx, which nothing defines
   [MethodImpl(MethodImplOptions.NoInlining)]
   public static void func_801361F8(CpuContext c, IMemory m) {
     var mem = (PSMemory)m;
@@ -202,6 +203,7 @@ public static partial class SoTN_dra {
     c.RA = mem.ReadU32(c.SP + 16u);
     c.SP += 24u;
   }
+#endif
   [MethodImpl(MethodImplOptions.NoInlining)]
   public static void nullsub_10(CpuContext c, IMemory m) {
     return;

@@ -776,6 +776,7 @@ namespace Recompiled
       c.SP = c.SP + 24;
     }
     
+#if false // Left out of the build (see README): needs MainGame_Impl, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void MainGame(CpuContext c, IMemory m)
     {
@@ -784,5 +785,6 @@ namespace Recompiled
         return;
       MainGame_Impl(c, m);
     }
+#endif
   }
 }

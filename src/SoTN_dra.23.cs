@@ -6,6 +6,7 @@ using ZalriVel.Runtime.Memory;
 namespace Recompiled
 {
     public static partial class SoTN_dra {
+#if false // Left out of the build (see README): needs func_800F53A4, which nothing defines
         /// <summary>
         /// Sets the selector word at base+29856 (base is 2148073472 throughout), then the stat,
         /// gear and flag slots that follow from it. A0 is the mode passed down from DemoInit. Mode
@@ -610,6 +611,7 @@ label1:
             c.RA = memory.ReadU32(c.SP + 16);
             c.SP = (uint)(c.SP + 24);
         }
+#endif
         /// <summary>
         /// Loads a recorded input file of up to 8192 bytes into the buffer at 2149449728|32768. If
         /// the word at base+30892 is nonzero, no file is touched: two flag words are set instead,
@@ -802,6 +804,7 @@ label1:
             c.S0 = memory.ReadU32(c.SP + 272);
             c.SP = (uint)(c.SP + 288);
         }
+#if false // Left out of the build (see README): needs DemoGameInit, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void DemoInit(CpuContext c, IMemory m) {
             PSMemory memory = (PSMemory)m;
@@ -849,5 +852,6 @@ label1:
             c.S0 = memory.ReadU32(c.SP + 16);
             c.SP = (uint)(c.SP + 24);
         }
+#endif
     }
 }

@@ -455,6 +455,7 @@ public static unsafe partial class SoTN_dra {
         return;
     }
 
+#if false // Left out of the build (see README): needs func_801042C4, which nothing defines
     /// <summary>
     /// Either runs func_801042C4 and func_80105428 and sets the word at 0x80137598 to 1, or only
     /// clears that word. Both require bit 32 of the halfword at 0x8003C708. The room exceptions
@@ -581,6 +582,7 @@ public static unsafe partial class SoTN_dra {
         c.SP = c.SP + 32u;
         return;
     }
+#endif
 
     /// <summary>
     /// Builds one 52-byte textured quad in the slot counted by the word at 0x80097930, inside the

@@ -7,6 +7,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled {
     public static partial class SoTN_dra {
+#if false // Left out of the build (see README): needs MuteCd, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RunMainEngine(CpuContext c, IMemory m) {
             // The cast throws unless m is a PSMemory.
@@ -2598,5 +2599,6 @@ namespace Recompiled {
             c.S0 = psm.ReadU32(c.SP + 32U);
             c.SP = c.SP + 56U;
         }
+#endif
     }
 }

@@ -7,6 +7,7 @@ namespace Recompiled
 {
     public static partial class SoTN_dra
     {
+#if false // Left out of the build (see README): needs func_80111CC0_dra, which nothing defines
         /// <summary>
         /// func_80111CC0_dra runs before the reads below and again in each branch. When +12178 is 1
         /// or 2, this sets animation 199, clears +13280 and +13284, sets step 6 and plays sound
@@ -65,5 +66,6 @@ namespace Recompiled
             c.SP += 24;
             return;
         }
+#endif
     }
 }

@@ -370,6 +370,7 @@ namespace Recompiled
             c.SP = c.SP + 24u;
             return;
         }
+#if false // Left out of the build (see README): needs LoadFileSim, which nothing defines
         /// <summary>
         /// Advances the word at +12384 by at most one step per call. From 100 the order is: 100
         /// sets up the display, 101 waits 110 calls, then 1 loads, then 2, 3, 4, then 5 loads, then
@@ -786,6 +787,7 @@ namespace Recompiled
             c.SP = c.SP + 48u;
             return;
         }
+#endif
         /// <summary>
         /// Plays sound 5 when the word at -13572 is nonzero, otherwise 6. The second load of A0
         /// replaces the 5.

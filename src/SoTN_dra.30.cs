@@ -115,6 +115,7 @@ public static partial class SoTN_dra
         c.S0 = mem.ReadU32(c.SP + 56u); /*LW S0, 56(SP)*/
         c.SP += 72u;
     }
+#if false // Left out of the build (see README): needs func_800F53D4, which nothing defines
     /// <summary>
     /// Draws one sprite from the pool of 20-byte slots. A0 is the clip context (0 means no
     /// clipping), A1 is x, A2 is y and A3 is the width. The caller's stack words, starting at +16,
@@ -249,6 +250,8 @@ public static partial class SoTN_dra
         c.S0 = mem.ReadU32(c.SP + 16u); /*LW S0, 16(SP)*/
         c.SP += 56u;
     }
+#endif
+#if false // Left out of the build (see README): needs MenuDrawImg, which nothing defines
     /// <summary>
     /// Draws an unclipped picture (context 0, so table entry 511) at 96, 96 with width 64, height
     /// 64, both bytes 0 and table index 0 unless the global override applies. It also passes 276 to
@@ -279,6 +282,8 @@ public static partial class SoTN_dra
         c.RA = mem.ReadU32(c.SP + 48u); /*LW RA, 48(SP)*/
         c.SP += 56u;
     }
+#endif
+#if false // Left out of the build (see README): needs func_800F548C, which nothing defines
     /// <summary>
     /// Draws three strips, each 128 wide and 16 high, at A2 201 and x 72, 200 and 328, using table
     /// index 417. The +13 byte of each strip is the low byte of func_800F548C(2), which is called
@@ -339,6 +344,8 @@ public static partial class SoTN_dra
         c.S0 = mem.ReadU32(c.SP + 48u); /*LW S0, 48(SP)*/
         c.SP += 64u;
     }
+#endif
+#if false // Left out of the build (see README): needs ScissorPolyGT4, which nothing defines
     /// <summary>
     /// Draws one quad from the pool of 52-byte slots, clipped by ScissorPolyGT4 against the context
     /// in A0. A1 to A3 and the caller's first three stack words pass unchanged to
@@ -491,6 +498,8 @@ public static partial class SoTN_dra
         c.S0 = mem.ReadU32(c.SP + 32u); /*LW S0, 32(SP)*/
         c.SP += 64u;
     }
+#endif
+#if false // Left out of the build (see README): needs ScissorPolyG4, which nothing defines
     /// <summary>
     /// Adds a flat-coloured quad from the pool of 36-byte slots. A0 is the clip context, A1 is x,
     /// A2 is y and A3 is the width. On the stack, +16 is the height and +20, +24 and +28 are the
@@ -583,6 +592,8 @@ public static partial class SoTN_dra
         c.S0 = mem.ReadU32(c.SP + 16u); /*LW S0, 16(SP)*/
         c.SP += 40u;
     }
+#endif
+#if false // Left out of the build (see README): needs MenuDrawRect, which nothing defines
     /// <summary>
     /// Draws bar number A1 of a list through MenuDrawRect at x A2. The caller's stack words are:
     /// +16 the width, +20 the height, +24 the gap and +28 the pulse flag.
@@ -642,12 +653,16 @@ public static partial class SoTN_dra
         c.RA = mem.ReadU32(c.SP + 32u); /*LW RA, 32(SP)*/
         c.SP += 40u;
     }
+#endif
+#if false // Left out of the build (see README): needs DrawRelicsMenu, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void DrawRelicsMenu(CpuContext c, IMemory m)
     {
         // The whole body is handled by RandoPatch.DrawRelicsMenu; no stack frame is set up here.
         RandoPatch.DrawRelicsMenu(c, m);
     }
+#endif
+#if false // Left out of the build (see README): needs MenuDrawSprite, which nothing defines
     /// <summary>
     /// Draws two MenuDrawSprite pieces that share table index 336 and +26 value 156. The first (A2
     /// 36) sets bit 0 of byte 7 and uses no mode; the second (A2 100) clears that bit and uses mode
@@ -707,6 +722,7 @@ public static partial class SoTN_dra
         c.S0 = mem.ReadU32(c.SP + 48u); /*LW S0, 48(SP)*/
         c.SP += 72u;
     }
+#endif
     /// <summary>
     /// Returns A0 * 3 / 4 in V0 as a signed value, rounding toward zero: adding 3 before the
     /// arithmetic shift corrects negative values. For example, 200 gives 150 and -5 gives -3 rather

@@ -7,6 +7,7 @@ namespace Recompiled
 {
     public static partial class SoTN_dra
     {
+#if false // Left out of the build (see README): needs func_800F548C, which nothing defines
         /// <summary>
         /// Draws the spell page. A0 is the draw context, kept in S3 and passed to every draw call.
         /// An 8-byte table is scanned, one row per byte, 16 pixels apart from y 64. A row is drawn
@@ -398,7 +399,9 @@ namespace Recompiled
             c.S0 = ((PSMemory)m).ReadU32(c.SP + 48U);
             c.SP = c.SP + 88U;
         }
+#endif
 
+#if false // Left out of the build (see README): needs MenuDrawStr, which nothing defines
         /// <summary>
         /// Draws the companion page. It has seven slots, two per row at x 48 and 220, with rows 40
         /// pixels apart. A slot is drawn only when its word in a 7-word table is nonzero. Stack
@@ -749,6 +752,7 @@ namespace Recompiled
             c.S0 = ((PSMemory)m).ReadU32(c.SP + 64U);
             c.SP = c.SP + 104U;
         }
+#endif
 
         // 0x800F82F4
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -794,6 +798,7 @@ namespace Recompiled
             c.SP = c.SP + 32U;
         }
 
+#if false // Left out of the build (see README): needs MenuDrawStr, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void MenuSystemDraw(CpuContext c, IMemory m)
         {
@@ -913,5 +918,6 @@ namespace Recompiled
             c.S0 = ((PSMemory)m).ReadU32(c.SP + 32U);
             c.SP = c.SP + 48U;
         }
+#endif
     }
 }

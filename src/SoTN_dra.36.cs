@@ -118,6 +118,7 @@ public static partial class SoTN_dra {
         c.SP = unchecked(c.SP + 56);
     }
 
+#if false // Left out of the build (see README): needs MenuDrawStr, which nothing defines
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void DrawConsumableCount(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
         PSMemory mem = (PSMemory) m;
@@ -209,4 +210,5 @@ public static partial class SoTN_dra {
         c.RA = mem.ReadU32(c.SP + 32);
         c.SP = unchecked(c.SP + 40);
     }
+#endif
 }

@@ -12,6 +12,7 @@ using M = ZalriVel.Runtime.Memory.PSMemory;
 
 namespace Recompiled {
     public static unsafe partial class SoTN_dra {
+#if false // Left out of the build (see README): needs func_800F548C, which nothing defines
         /// <summary>
         /// Clears a 16-row strip at the cursor and uploads it at x 384. Only an argument of exactly
         /// 2 widens it; the full word is compared, not just its low byte. That gives width 288 and
@@ -72,7 +73,9 @@ namespace Recompiled {
             c.S0 = a.ReadU32(c.SP + 40u);
             c.SP = c.SP + 48u;
         }
+#endif
 
+#if false // Left out of the build (see README): needs func_800F548C, which nothing defines
         /// <summary>
         /// Draws a string of big-endian two-byte codes, one 96-byte glyph per code (16 rows of 6
         /// bytes, width 12, height 16), uploading each glyph separately. Bit 256 of a1 adds 64 to
@@ -169,7 +172,9 @@ namespace Recompiled {
             c.S0 = a.ReadU32(c.SP + 32u);
             c.SP = c.SP + 48u;
         }
+#endif
 
+#if false // Left out of the build (see README): needs func_800F548C, which nothing defines
         /// <summary>
         /// Lays out a string with proportional spacing into one 16-row strip at the cursor and
         /// uploads it with a single LoadTPage. a0 is the string, a1 carries position flags, and a2
@@ -532,7 +537,9 @@ namespace Recompiled {
             c.S0 = a.ReadU32(c.SP + 40u);
             c.SP = c.SP + 80u;
         }
+#endif
 
+#if false // Left out of the build (see README): needs func_800F98AC, which nothing defines
         /// <summary>
         /// Sets the upload origin to x 0, y 256 and draws with func_800F98AC, passing a0 and a1
         /// through. A nonzero a2 first resets the cursor word to 2148007936 + 12260. With a2 zero,
@@ -561,7 +568,9 @@ namespace Recompiled {
             c.RA = a.ReadU32(c.SP + 16u);
             c.SP = c.SP + 24u;
         }
+#endif
 
+#if false // Left out of the build (see README): needs func_800F99B8, which nothing defines
         /// <summary>
         /// Does the same setup as func_800F9D40, then draws through func_800F99B8 with a2 forced to
         /// 0, so the strip is the wide form of 144 bytes per row.
@@ -590,6 +599,7 @@ namespace Recompiled {
             c.RA = a.ReadU32(c.SP + 16u);
             c.SP = c.SP + 24u;
         }
+#endif
 
         /// <summary>
         /// Copies up to 16 two-byte pairs from a0 to a1, stopping before a pair whose first byte is
@@ -624,6 +634,7 @@ namespace Recompiled {
             block5: ;
         }
 
+#if false // Left out of the build (see README): needs func_800F99B8, which nothing defines
         /// <summary>
         /// Draws five entries, indices 5n to 5n+4, for a0 = n. Each entry's 32-byte record holds
         /// two string pointers 16 bytes apart. Each string is copied to the stack buffer and drawn
@@ -740,7 +751,9 @@ namespace Recompiled {
             c.S0 = a.ReadU32(c.SP + 56u);
             c.SP = c.SP + 80u;
         }
+#endif
 
+#if false // Left out of the build (see README): needs func_800F99B8, which nothing defines
         /// <summary>
         /// Handles slots i = 0..7, passing a1 = 128 + i, and reads a flag byte at 2148073472 +
         /// 30978 + 128 + i for each. Slots with bit 128 clear are skipped and leave the cursor
@@ -831,6 +844,7 @@ namespace Recompiled {
             c.S0 = a.ReadU32(c.SP + 56u);
             c.SP = c.SP + 72u;
         }
+#endif
     }
 }
 #nullable restore

@@ -7,6 +7,7 @@ namespace Recompiled
 {
     public static partial class SoTN_dra
     {
+#if false // Left out of the build (see README): needs func_800F53A4, which nothing defines
         /// <summary>
         /// Handles one frame of the equipment item list. A0 points at the cursor index and A1 is a
         /// byte table read through the word list at 0x801375D8. A2 holds per-item counts and A3 is
@@ -776,6 +777,7 @@ namespace Recompiled
             c.S0 = a.ReadU32(c.SP + 0x20u);
             c.SP = c.SP + 0x48u;
         }
+#endif
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800FB9BC(CpuContext c, IMemory m)
         {
@@ -1031,10 +1033,12 @@ namespace Recompiled
             }
             c.A1 = c.A1 + 4u;
         }
+#if false // Left out of the build (see README): needs MenuHandle, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void MenuHandle(CpuContext c, IMemory m)
         {
             RandoPatch.MenuHandle(c, m);
         }
+#endif
     }
 }

@@ -236,6 +236,7 @@ public static partial class SoTN_dra
         return;
     }
 
+#if false // Left out of the build (see README): needs func_800F53A4, which nothing defines
     /// <summary>
     /// Returns 1 only when the per-index countdown has run out; in that case the slot word is
     /// cleared and func_800F53A4 runs. Every other path returns 0.
@@ -308,6 +309,7 @@ public static partial class SoTN_dra
         c.SP = c.SP + 32u;
         return;
     }
+#endif
 
     /// <summary>
     /// Clears the three pending counters that func_800FE044_Impl bumps and CheckAndDoLevelUp

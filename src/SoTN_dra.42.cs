@@ -8,6 +8,7 @@ using ZalriVel.Runtime.Context;
 
 public static partial class SoTN_dra
 {
+#if false // Left out of the build (see README): needs func_800F53A4, which nothing defines
     /// <summary>
     /// Applies a hit to the record at A0 (+0 flags, +4 kind, +8 damage dealt, +12 absorbed amount).
     /// A1 packs flags and kind, and A2 is the raw amount. The result code comes back in V0.
@@ -659,6 +660,7 @@ public static partial class SoTN_dra
         c.SP = c.SP + 40;
         return;
     }
+#endif
 
     /// <summary>
     /// Counts down the 16 buff timers at 0x80139828 by one each. Zero timers stay at zero instead

@@ -214,6 +214,7 @@ public static partial class SoTN_dra
 		c.SP = c.SP + 48;
 	}
 
+#if false // Left out of the build (see README): needs DrawHudSubweapon_Impl, which nothing defines
 	// DrawHudSubweapon — draws the subweapon HUD, then lets WidescreenPatch.PostDrawHudSubweapon adjust it
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public static void DrawHudSubweapon(CpuContext c, IMemory m)
@@ -221,4 +222,5 @@ public static partial class SoTN_dra
 		DrawHudSubweapon_Impl(c, m);
 		WidescreenPatch.PostDrawHudSubweapon(c, m);
 	}
+#endif
 }

@@ -188,6 +188,7 @@ namespace Recompiled {
             c.SP = c.SP + 40u;
         }
 
+#if false // Left out of the build (see README): needs HandleGameOver_Impl, which nothing defines
         /// <summary>
         /// Runs the game-over step first, so WidescreenPatch.PostHandleGameOver always sees the
         /// state left by this frame's step.
@@ -197,7 +198,9 @@ namespace Recompiled {
             HandleGameOver_Impl(c, m);
             WidescreenPatch.PostHandleGameOver(c, m);
         }
+#endif
 
+#if false // Left out of the build (see README): needs func_80133950, which nothing defines
         /// <summary>
         /// Frame step of the game-over sequence, keyed by the word at 12384 past 2147942400. Values
         /// below 112 index a table of code addresses, and each case either waits, leaving through
@@ -936,5 +939,6 @@ namespace Recompiled {
             c.S0 = a.ReadU32(c.SP + 32u);
             c.SP = c.SP + 56u;
         }
+#endif
     }
 }

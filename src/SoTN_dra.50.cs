@@ -409,6 +409,7 @@ namespace Recompiled
 		c.SP = (uint)(c.SP + 24);
 		return;
         }
+#if false // Left out of the build (see README): needs func_80103EAC, which nothing defines
     /// <summary>
     /// Prepares the save screen. The argument is kept in S6 and stored at 0x80137EE0. A value of 1
     /// adds two more func_800EA5E4 calls, and the argument is added to 0x1F1 for one primitive
@@ -797,5 +798,6 @@ namespace Recompiled
 		c.SP = (uint)(c.SP + 64);
         return;
     }
+#endif
     }
 }

@@ -692,6 +692,7 @@ public static partial class SoTN_dra {
         c.SP = c.SP + 32u;
     }
 
+#if false // Left out of the build (see README): needs LoadFileSim, which nothing defines
     /// <summary>
     /// Returns 1 in V0 when a load starts and 0 otherwise. A nonzero word at 0x8006C3B0 (2147942400
     /// - 15440) returns 0 at once. If that word is zero, a nonzero word at 0x800978AC takes the
@@ -741,6 +742,7 @@ public static partial class SoTN_dra {
         c.RA = a.ReadU32(c.SP + 16u);
         c.SP = c.SP + 24u;
     }
+#endif
 
     /// <summary>
     /// Writes the low byte of A1 to three consecutive bytes for vertex A2 of the primitive at A0,

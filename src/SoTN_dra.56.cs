@@ -246,6 +246,7 @@ namespace Recompiled
             c.SP += 0x88;
         }
 
+#if false // Left out of the build (see README): needs func_8010FAF4_dra, which nothing defines
         /// <summary>
         /// Resets the player entity at 0x800733D8 and related globals, three companion entities, an
         /// 8-primitive list, and the star offsets. It then spawns equipment-driven effects.
@@ -589,6 +590,7 @@ namespace Recompiled
             c.S0 = m.ReadU32(c.SP + 0x10);
             c.SP += 0x30;
         }
+#endif
 
         /// <summary>
         /// Keeps 0x80137FB4 in step with whether 0x80097BB0 equals 0x80097BB4. It spawns factory 40
@@ -650,6 +652,7 @@ namespace Recompiled
             c.SP += 0x18;
         }
 
+#if false // Left out of the build (see README): needs CheckStageCollision_dra_Impl, which nothing defines
         /// <summary>
         /// Forwards unchanged to the implementation.
         /// </summary>
@@ -658,5 +661,6 @@ namespace Recompiled
         {
             CheckStageCollision_dra_Impl(_c, _m);
         }
+#endif
     }
 }

@@ -7,6 +7,7 @@ namespace Recompiled
 {
     public static partial class SoTN_dra
     {
+#if false // Left out of the build (see README): needs func_8010A234, which nothing defines
         /// <summary>
         /// Per-call update that changes the guest memory behind m and the registers in c. The frame
         /// is 72 bytes. SP+32..68 hold the saved RA, FP and S0-S7. SP+16..28 receive the four words
@@ -2760,5 +2761,6 @@ namespace Recompiled
             c.S0 = ps.ReadU32(c.SP + 32);
             c.SP = c.SP + 72;
         }
+#endif
     }
 }

@@ -567,6 +567,7 @@ public static partial class SoTN_dra
         c.SP = c.SP + 24u;
     }
 
+#if false // Left out of the build (see README): needs LoadFileSim, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_800E6250(CpuContext c, IMemory m)
     {
@@ -653,6 +654,7 @@ public static partial class SoTN_dra
         c.S0 = mem.ReadU32(c.SP + 16u);
         c.SP = c.SP + 24u;
     }
+#endif
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_800E6300(CpuContext c, IMemory m)

@@ -699,6 +699,7 @@ namespace Recompiled
             c.SP = c.SP + 16;
             return;
         }
+#if false // Left out of the build (see README): needs PerformSummonSpirit, which nothing defines
         /// <summary>
         /// Handles two spell sequences. One uses the state and timer halfwords at
         /// 2148794368-28676/-28674 and the latch word at 2148728832+32712; it ends in CastSpell(0),
@@ -1139,5 +1140,6 @@ namespace Recompiled
             c.SP = c.SP + 24;
             return;
         }
+#endif
     }
 }

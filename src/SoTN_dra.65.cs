@@ -57,6 +57,7 @@ public static void func_80110BB8(ZalriVel.Runtime.Context.CpuContext c, ZalriVel
 }
 
 
+#if false // Left out of the build (see README): needs PerformSummonSpirit, which nothing defines
 // BEGIN FUNCTION: CheckSummonSpiritInput
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 public static void CheckSummonSpiritInput(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
@@ -254,7 +255,9 @@ L_Return:
     c.RA = ___m.ReadU32(c.SP + 16);
     c.SP = c.SP + 24;
 }
+#endif
 
+#if false // Left out of the build (see README): needs PerformHellfire, which nothing defines
 // BEGIN FUNCTION: CheckHellfireInput
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 public static void CheckHellfireInput(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
@@ -449,7 +452,9 @@ L_Return:
     c.RA = ___m.ReadU32(c.SP + 24);
     c.SP = c.SP + 32;
 }
+#endif
 
+#if false // Left out of the build (see README): needs PerformTetraSpirit, which nothing defines
 // BEGIN FUNCTION: CheckTetraSpiritInput
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 public static void CheckTetraSpiritInput(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
@@ -841,7 +846,9 @@ L_SoulReturn:
     c.RA = ___m.ReadU32(c.SP + 16);
     c.SP = c.SP + 24;
 }
+#endif
 
+#if false // Left out of the build (see README): needs CheckSoulStealInput_Impl, which nothing defines
 // BEGIN FUNCTION: CheckSoulStealInput
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void CheckSoulStealInput(CpuContext c, IMemory m) {
@@ -852,6 +859,7 @@ L_SoulReturn:
         }
         CheckSoulStealInput_Impl((c), (m));
     }
+#endif
 }
 
 }

@@ -8,6 +8,7 @@ namespace Recompiled;
 	public static partial class SoTN_dra
 	{
 
+#if false // Left out of the build (see README): needs PerformSoulSteal, which nothing defines
 	/// <summary>
 	/// Tracks one button sequence with a step index (halfword at -28712 from 2148794368) and a
 	/// frame timer (the halfword right after it). V0 is 1 only on the frame the spell fires; every
@@ -315,7 +316,9 @@ namespace Recompiled;
 		c.RA = a.ReadU32(c.SP + 16u);
 		c.SP = c.SP + 24u;
 	}
+#endif
 
+#if false // Left out of the build (see README): needs PerformSwordBrothers, which nothing defines
 	/// <summary>
 	/// Same step/timer scheme, with the step at -28700 (S0) and its timer at -28698 (S0 + 2). V0 is
 	/// 1 only on the frame the spell is cast.
@@ -649,7 +652,9 @@ namespace Recompiled;
 		c.S0 = a.ReadU32(c.SP + 24u);
 		c.SP = c.SP + 32u;
 	}
+#endif
 
+#if false // Left out of the build (see README): needs CheckHellfireInput, which nothing defines
 	/// <summary>
 	/// Runs up to 16 checks from the table at 5056. The first check that returns nonzero stops the
 	/// loop, so later checks are skipped that frame, and its value is returned.
@@ -798,6 +803,7 @@ namespace Recompiled;
 		c.S0 = a.ReadU32(c.SP + 16u);
 		c.SP = c.SP + 32u;
 	}
+#endif
 
 	/// <summary>
 	/// Clears only the flag that DRA_RicDebugEnter sets. The three saved values stay in their

@@ -7,6 +7,7 @@ using ZalriVel.Runtime.Memory;
 namespace Recompiled;
 
 public static partial class SoTN_dra {
+#if false // Left out of the build (see README): needs func_8010FAF4_dra, which nothing defines
     /// <summary>
     /// Runs one crouch tick. S0 collects request bits that the tail at L_ApplyFlags acts on: 0x20
     /// calls func_8010E470_dra, 0x2 and 0x4 may change the animation and step, 0x1 runs the
@@ -701,6 +702,7 @@ public static partial class SoTN_dra {
         c.S0 = mem.ReadU32((uint)(c.SP + 0x10));
         c.SP = (uint)(c.SP + 0x20);
     }
+#endif
 
     /// <summary>
     /// Spawns an entity factory with 0x10004 at a temporary offset and restores the offset

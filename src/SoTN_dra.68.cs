@@ -10,6 +10,7 @@ namespace Recompiled
 {
     public static partial class SoTN_dra
     {
+#if false // Left out of the build (see README): needs func_8010FDF8, which nothing defines
         /// <summary>
         /// Dispatches on the halfword at 0x80073406 through a five-entry table at 0x800E18E0. S1
         /// carries the exit request: 0 stays in the step, 1 leaves it, 2 leaves it after animation
@@ -249,6 +250,8 @@ namespace Recompiled
             c.S0 = m2.ReadU32(c.SP + 16);
             c.SP = c.SP + 0x20;
         }
+#endif
+#if false // Left out of the build (see README): needs HandleDamage, which nothing defines
         /// <summary>
         /// Returns 0 when HandleDamage gives anything but 4. A result of 4 switches to step 0x10,
         /// runs PlayerStepKill and returns -1.
@@ -332,6 +335,7 @@ namespace Recompiled
             c.S0 = m2.ReadU32(c.SP + 32);
             c.SP = c.SP + 0x30;
         }
+#endif
         /// <summary>
         /// Stores 0x2E plus rand % 3 at 0x80073484 and returns rand % 16, both taken from the
         /// sign-extended low halfword of rand's result.
@@ -386,6 +390,7 @@ namespace Recompiled
             c.RA = m2.ReadU32(c.SP + 16);
             c.SP = c.SP + 0x18;
         }
+#if false // Left out of the build (see README): needs func_8010FAF4_dra, which nothing defines
         /// <summary>
         /// Sets 0x8007342C to 1, clears several fields, copies 0x80097408 into 0x800733FC and
         /// clears bits 2 and 3 of 0x800733F1.
@@ -434,6 +439,7 @@ namespace Recompiled
             c.RA = m2.ReadU32(c.SP + 16);
             c.SP = c.SP + 0x18;
         }
+#endif
         /// <summary>
         /// Compares the position at 0x800733DA, shifted by the offset, with the entity whose
         /// pointer is stored at 0x80073490.

@@ -5,6 +5,7 @@ using static Recompiled.SoTN_main;
 
 namespace Recompiled {
     public static partial class SoTN_dra {
+#if false // Left out of the build (see README): needs func_8010FDF8, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void PlayerStepStoned(CpuContext c, IMemory m) {
             PSMemory mem = (PSMemory)m;
@@ -479,5 +480,6 @@ namespace Recompiled {
             c.S0 = mem.ReadU32(c.SP + 16);
             c.SP += 32;
         }
+#endif
     }
 }

@@ -6,6 +6,7 @@ using ZalriVel.Runtime.Memory;
 namespace Recompiled;
 
 public static partial class SoTN_dra {
+#if false // Left out of the build (see README): needs DemoInit, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void HandleNowLoading(CpuContext c, IMemory m) {
         // Throws InvalidCastException if the memory passed in is another IMemory implementation.
@@ -962,4 +963,5 @@ L_Exit:
         c.S0      = mem.ReadU32(c.SP + 16u);
         c.SP      = c.SP + 32u;
     }
+#endif
 }

@@ -7,6 +7,7 @@ namespace Recompiled;
 
 public static partial class SoTN_dra
 {
+#if false // Left out of the build (see README): needs func_80113EE0, which nothing defines
 // Function label: PlayerStepKill
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void PlayerStepKill(CpuContext c, IMemory m)
@@ -662,5 +663,6 @@ public static void PlayerStepKill(CpuContext c, IMemory m)
     c.SP = c.SP + 40u;
     return;
 }
+#endif
 
 }

@@ -8,6 +8,7 @@ namespace Recompiled
 {
 	public static partial class SoTN_dra
 	{
+#if false // Left out of the build (see README): needs func_80111CC0_dra, which nothing defines
 		/// <summary>
 		/// One frame of the teleport step. The halfword at 13318 is the sub-state; 0 to 5 pick a
 		/// case through a table of code addresses. Every call first clears the words at 13284,
@@ -425,7 +426,9 @@ namespace Recompiled
 			c.S0 = a.ReadU32(c.SP + 16u);
 			c.SP = c.SP + 24u;
 		}
+#endif
 
+#if false // Left out of the build (see README): needs func_80113EE0, which nothing defines
 		/// <summary>
 		/// One frame of the water death, with the sub-state at 13318. Value 0 sets up the effect
 		/// and 1 fades it. Other values only write 4 to byte 13297, unless the 4095 check below
@@ -642,7 +645,9 @@ namespace Recompiled
 			c.S0 = a.ReadU32(c.SP + 16u);
 			c.SP = c.SP + 32u;
 		}
+#endif
 
+#if false // Left out of the build (see README): needs func_80113EE0, which nothing defines
 		/// <summary>
 		/// One frame of the boss grab, keyed on the halfword at offset 46 of the entity whose
 		/// pointer is at base-15432. Value 0 sets up, 1 runs the state held at 12160, and anything
@@ -841,5 +846,6 @@ namespace Recompiled
 			c.S0 = a.ReadU32(c.SP + 32u);
 			c.SP = c.SP + 48u;
 		}
+#endif
 	}
 }

@@ -12,6 +12,7 @@ using System.ComponentModel.DataAnnotations;
 namespace Recompiled;
 
 public static unsafe partial class SoTN_dra {
+#if false // Left out of the build (see README): needs func_80111CC0_dra, which nothing defines
     /// <summary>
     /// The sub-step in the half-word at 0x80073406 picks a handler through the five-word jump table
     /// at 0x800E19E8. S0 is the finished flag. When it is set, or when the half-word at 0x80072F7C
@@ -258,6 +259,8 @@ public static unsafe partial class SoTN_dra {
         c.S0 = mem.ReadU32(c.SP + 0x10              );//0197E8: lw $s0, 0x0010($sp)
         c.SP += 0x18;//0197F0: jr $ra | 0197F4: addiu $sp, $sp, 0x0018
     }
+#endif
+#if false // Left out of the build (see README): needs func_80113EE0, which nothing defines
     /// <summary>
     /// Sub-step 0 runs the setup once and advances to 1. In sub-step 1, a negative half at
     /// 0x8007342A plays sound 0x6F2 and calls func_8010E570_dra(0). Any other sub-step does
@@ -330,6 +333,7 @@ public static unsafe partial class SoTN_dra {
         c.S0 = mem.ReadU32(c.SP + 0x10              );//019AE0: lw $s0, 0x0010($sp)
         c.SP += 0x18;//019AEC: jr $ra | 019AF0: addiu $sp, $sp, 0x0018
     }
+#endif
     /// <summary>
     /// Both words are cleared on every call. func_8010E570_dra(0) runs unless the half at
     /// 0x80072EF6 is 2.
@@ -527,6 +531,7 @@ public static unsafe partial class SoTN_dra {
         c.SP += 0x10;//1169C8: addiu $sp, $sp, 0x0010
     }
 
+#if false // Left out of the build (see README): needs CheckWingSmashInput_dra_Impl, which nothing defines
     /// <summary>
     /// A false result from the EasyWingInput pre-hook skips CheckWingSmashInput_dra_Impl entirely.
     /// </summary>
@@ -539,4 +544,5 @@ public static unsafe partial class SoTN_dra {
         CheckWingSmashInput_dra_Impl(c, m);
 
     }
+#endif
 }

@@ -7,6 +7,7 @@ using static ZalriVel.Runtime.Interrupts;
 namespace Recompiled;
 public static unsafe partial class SoTN_dra {
 
+#if false // Left out of the build (see README): needs func_8011203C, which nothing defines
     /// <summary>
     /// Bat-form handler. The first part tracks a controller sequence: the step index at 0x80137FF4
     /// advances when the direction bits match what the table entry for that step expects, and the
@@ -888,4 +889,5 @@ L_Return:
     c.SP = unchecked(c.SP + 0x28);
     return;
 ;}
+#endif
 }

@@ -8,6 +8,7 @@ namespace Recompiled;
 
 public static partial class SoTN_dra
 {
+#if false // Left out of the build (see README): needs func_8011203C, which nothing defines
 	/// <summary>
 	/// Runs one frame of bat-form control. The spell checks come first, so a cast that writes the
 	/// state at +13318 is handled by the state code in the same frame. If BatFormFinished_dra
@@ -1107,4 +1108,5 @@ public static partial class SoTN_dra
 		c.S0 = mem.ReadU32(c.SP + 16u);
 		c.SP = c.SP + 40u;
 	}
+#endif
 }

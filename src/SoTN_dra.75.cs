@@ -8,6 +8,7 @@ namespace Recompiled
 {
     public static partial class SoTN_dra
     {
+#if false // Left out of the build (see README): needs MistFormFinished, which nothing defines
         /// <summary>
         /// Runs one frame of the player's mist form, keyed on the step halfword at 0x80073406. Step
         /// 0 sets up the form and moves to 1, step 1 steers by the input bits, and any other value
@@ -538,7 +539,9 @@ namespace Recompiled
             c.SP = c.SP + 40;
             return;
         }
+#endif
 
+#if false // Left out of the build (see README): needs func_80111D24, which nothing defines
         /// <summary>
         /// One frame of leaving mist form. Both velocities slow by 0x200, and four pairs of
         /// halfwords each move one unit per call toward their targets. Once all eight have arrived,
@@ -850,6 +853,7 @@ namespace Recompiled
             c.SP = c.SP + 80;
             return;
         }
+#endif
 
         /// <summary>
         /// Hands off to func_8010E570_dra(0) once the signed halfword at 0x8007342A is negative;

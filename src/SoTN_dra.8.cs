@@ -6,6 +6,7 @@ using ZalriVel.Runtime.Memory;
 namespace Recompiled;
 
 public static partial class SoTN_dra {
+#if false // Left out of the build (see README): needs LoadFileSim, which nothing defines
     /// <summary>
     /// Runs one call of the prologue-end step. Only step 1 (the word at 2147942400+12384) loads
     /// anything; every other step, and any call where loading fails or is still pending, ends in
@@ -103,6 +104,8 @@ public static partial class SoTN_dra {
         // Epilogue
         c.SP = c.SP + 24;
     }
+#endif
+#if false // Left out of the build (see README): needs HandlePlay, which nothing defines
     /// <summary>
     /// Advances the main-menu sequence one step per call. Steps 0 to 7 are handled, and any larger
     /// value returns with no effect.
@@ -405,6 +408,7 @@ public static partial class SoTN_dra {
         c.RA = mem.ReadU32(c.SP + 16);
         c.SP = c.SP + 24;
     }
+#endif
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void nullsub_9(CpuContext c, IMemory m) {
     }

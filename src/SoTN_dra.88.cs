@@ -371,6 +371,7 @@ L_80124354:
     c.SP = c.SP + 0x18u;                            // addiu sp, sp, 0x18
 }
 
+#if false // Left out of the build (see README): needs EntityPlayerBlinkWhite, which nothing defines
 // ===== func_80123B40 =====
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void func_80123B40(CpuContext c, IMemory m)
@@ -757,4 +758,5 @@ L_80124838:
     c.S0 = mem.ReadU32(c.SP + 0xD0u);                  // lw s0, 0xd0(sp)
     c.SP = c.SP + 0xE0u;                            // addiu sp, sp, 0xe0
 }
+#endif
 }

@@ -7,6 +7,7 @@ namespace Recompiled
 {
     public static partial class SoTN_dra
     {
+#if false // Left out of the build (see README): needs LoadFileSim, which nothing defines
         /// <summary>
         /// Runs one step of the ending per call, chosen by the step word at 2147942400 + 12384.
         /// Steps 0 to 10 and 256 are handled, and any other value returns with nothing changed. A
@@ -442,7 +443,9 @@ namespace Recompiled
             c.S0 = a.ReadU32(c.SP + 16u);
             c.SP = c.SP + 32u;
         }
+#endif
 
+#if false // Left out of the build (see README): needs HandlePlay, which nothing defines
         /// <summary>
         /// The state at 2147745792 - 14540 indexes a 100-entry table at 2148401152 - 18392 at 4
         /// bytes each, so state 3 reads offset 12. States of 100 and above call nothing.
@@ -568,6 +571,7 @@ namespace Recompiled
             c.RA = a.ReadU32(c.SP + 16u);
             c.SP = c.SP + 24u;
         }
+#endif
 
         /// <summary>
         /// Runs once per vertical blank. The stored value is (count &gt;&gt; 2) &amp; 31, so it
@@ -815,6 +819,7 @@ namespace Recompiled
             c.S0 = a.ReadU32(c.SP + 24u);
             c.SP = c.SP + 48u;
         }
+#if false // Left out of the build (see README): needs LoadFileSimToMem_Impl, which nothing defines
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void LoadFileSimToMem(CpuContext c, IMemory m)
          {
@@ -822,5 +827,6 @@ namespace Recompiled
              LoadFileSimToMem_Impl(c, m);
              Recompiled.Translation.TextPatches.AfterSimLoad(c, m);
          }
+#endif
     }
 }

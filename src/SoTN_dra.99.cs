@@ -34,6 +34,7 @@ namespace Recompiled
             c.RA = a.ReadU32(c.SP + 0x10);
             c.SP += 24;
         }
+#if false // Left out of the build (see README): needs func_8012CCE4, which nothing defines
         /// <summary>
         /// Each frame this decelerates by 8192, then hands off to the first test that matches. A
         /// later test runs only if every earlier one fails, so the order of the tests sets their
@@ -149,6 +150,8 @@ namespace Recompiled
             c.RA = a.ReadU32(c.SP + 0x10);
             c.SP += 24;
         }
+#endif
+#if false // Left out of the build (see README): needs func_8012CCE4, which nothing defines
         /// <summary>
         /// Uses the same priority scheme as func_8012D024 but without deceleration. The halfword at
         /// 0x800733EC chooses whether bit 0x8000 or bit 0x2000 leads to func_8012CB4C.
@@ -242,6 +245,8 @@ namespace Recompiled
             c.RA = a.ReadU32(c.SP + 0x10);
             c.SP += 24;
         }
+#endif
+#if false // Left out of the build (see README): needs WolfFormFinished, which nothing defines
         /// <summary>
         /// Ends the transformation. S0 is saved because it carries the argument across the calls
         /// below.
@@ -378,5 +383,6 @@ namespace Recompiled
             c.S0 = a.ReadU32(c.SP + 16);
             c.SP += 24;
         }
+#endif
     }
 }

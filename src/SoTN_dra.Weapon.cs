@@ -272,6 +272,7 @@ public static partial class SoTN_dra {
         c.SP += 0x18;
     }
 
+#if false // Left out of the build (see README): needs func_800F9808, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_800FAC98(CpuContext c, IMemory m) {
         var mem = (PSMemory)m;
@@ -283,6 +284,7 @@ public static partial class SoTN_dra {
         c.RA = mem.ReadU32((uint)(c.SP + 0x10));
         c.SP += 0x18;
     }
+#endif
 
     /// <summary>
     /// Moves the cursor word at 0x8003C9B0 using the input bits at 0x80097494. Bit 2 adds one, with
@@ -331,6 +333,7 @@ public static partial class SoTN_dra {
         c.V0 = 1;
     }
 
+#if false // Left out of the build (see README): needs func_800F9808, which nothing defines
     /// <summary>
     /// The flag at 0x80137608 is cleared first and set to 1 only when the low byte of A1 is
     /// nonzero. func_800F9808(2) runs in both cases. Only the flagged path calls func_800F99B8(A0,
@@ -377,7 +380,9 @@ public static partial class SoTN_dra {
         c.S0 = mem.ReadU32((uint)(c.SP + 0x10));
         c.SP += 0x28;
     }
+#endif
 
+#if false // Left out of the build (see README): needs func_800FAD34, which nothing defines
     /// <summary>
     /// Cursor positions 0 and 1 read the item's 52-byte record at 0x800A4B08: the word at +0x00 and
     /// the halfwords at +0x28 and +0x2A. Other positions read the 32-byte record at 0x800A771C: the
@@ -438,7 +443,9 @@ public static partial class SoTN_dra {
         c.RA = mem.ReadU32((uint)(c.SP + 0x10));
         c.SP += 0x18;
     }
+#endif
 
+#if false // Left out of the build (see README): needs func_800FADC0, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_800FAE98(CpuContext c, IMemory m) {
         var mem = (PSMemory)m;
@@ -453,7 +460,9 @@ public static partial class SoTN_dra {
         c.RA = mem.ReadU32((uint)(c.SP + 0x10));
         c.SP += 0x18;
     }
+#endif
 
+#if false // Left out of the build (see README): needs func_800FAC98, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_800FAEC4(CpuContext c, IMemory m) {
         var mem = (PSMemory)m;
@@ -494,6 +503,7 @@ public static partial class SoTN_dra {
         c.S0 = mem.ReadU32((uint)(c.SP + 0x10));
         c.SP += 0x28;
     }
+#endif
 
     /// <summary>
     /// Points the list pointer at 0x801375D8 to the buffer at 0x80084FE4 and fills it. With A0 == 0

@@ -4,6 +4,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled {
     public static partial class SoTN_dra {
+#if false // Left out of the build (see README): needs func_8012CC30, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_8012DBBC(CpuContext c, IMemory m) {
             PSMemory mem = (PSMemory)m;
@@ -190,7 +191,9 @@ namespace Recompiled {
                 }
             }
         }
+#endif
 
+#if false // Left out of the build (see README): needs func_8012CCE4, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_8012DF04(CpuContext c, IMemory m) {
             PSMemory mem = (PSMemory)m;
@@ -270,7 +273,9 @@ namespace Recompiled {
                 }
             }
         }
+#endif
 
+#if false // Left out of the build (see README): needs func_8012CA64, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_8012E040(CpuContext c, IMemory m) {
             PSMemory mem = (PSMemory)m;
@@ -586,5 +591,6 @@ namespace Recompiled {
                 }
             }
         }
+#endif
     }
 }

@@ -5,6 +5,7 @@ using ZalriVel.Runtime.Memory;
 using static Recompiled.SoTN_main;
 namespace Recompiled {
     public static partial class SoTN_dra {
+#if false // Left out of the build (see README): needs EntityPlayerBlinkWhite, which nothing defines
         /// <summary>
         /// Per-frame update for the mist entity whose record comes in A0 and is held in FP. The
         /// step at +44 picks a phase; the -1 check at +100 means no primitives are owned. Unless
@@ -2021,5 +2022,6 @@ namespace Recompiled {
             c.S0 = mem.ReadU32(c.SP + 176u);
             c.SP = c.SP + 216u;
         }
+#endif
     }
 }

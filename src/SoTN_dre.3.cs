@@ -1200,6 +1200,7 @@ public static partial class SoTN_dre {
         return;
     }
 
+#if false // Left out of the build (see README): needs CutsceneUnk4_dre_Impl, which nothing defines
     // PlayCutscene
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void CutsceneUnk4_dre(CpuContext c, IMemory m) {
@@ -1209,4 +1210,5 @@ public static partial class SoTN_dre {
         }
         CutsceneUnk4_dre_Impl(c, m);
     }
+#endif
 }

@@ -8,6 +8,7 @@ using static Recompiled.SoTN_dre;
 
 namespace Recompiled {
     public static partial class SoTN_dre {
+#if false // Left out of the build (see README): needs DrawCutsceneActorName_dre, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void DRE_EntityCutsceneDialogue_Impl(CpuContext c, IMemory m) {
             // ScriptLoop is the address of the opcode fetch. Finish is the address of the
@@ -1411,5 +1412,6 @@ namespace Recompiled {
             c.S0 = a.ReadU32(c.SP + 48u);
             c.SP = c.SP + 72u;
         }
+#endif
     }
 }

@@ -76,15 +76,5 @@ namespace Recompiled
             c.SP += 32;
         }
 
-        /// <summary>
-        /// The dialogue entity's update: a registered pre-hook that returns false replaces it; otherwise the
-        /// stage's own body runs, the same way as the stage's other cutscene routines.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void DRE_EntityCutsceneDialogue(CpuContext c, IMemory m)
-        {
-            if (!ZalriVel.Runtime.Context.PreHook.Run(Translation.ScriptFunctions_dre.DRE_EntityCutsceneDialogue, c, m)) return;
-            DRE_EntityCutsceneDialogue_Impl(c, m);
-        }
     }
 }

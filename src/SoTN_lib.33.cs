@@ -5,6 +5,7 @@ using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Context;
 namespace Recompiled {
 public static partial class SoTN_lib {
+#if false // Left out of the build (see README): needs func_us_801BC814, which nothing defines
 /// <summary>
 /// Per-frame routine for the entity at A0. Step 0 initialises it, obtains a node chain and lays it
 /// out around the entity. Step 1 animates, moves and realigns the head node, then updates flagged
@@ -331,6 +332,7 @@ public static void func_us_801BCC10(CpuContext c, IMemory m)
     c.S0 = p.ReadU32(c.SP + 16u);
     c.SP = c.SP + 32u;
 }
+#endif
 
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void func_us_801BCFD4(CpuContext c, IMemory m)

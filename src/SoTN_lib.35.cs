@@ -6,6 +6,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled {
 	public static partial class SoTN_lib {
+#if false // Left out of the build (see README): needs func_us_801BC57C, which nothing defines
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void EntityLesserDemon_lib(CpuContext c, IMemory m) {
 			PSMemory pm = (PSMemory)m;
@@ -1567,5 +1568,6 @@ namespace Recompiled {
 			c.S0 = pm.ReadU32(c.SP + 80);
 			c.SP = c.SP + 112;
 		}
+#endif
 	}
 }

@@ -339,6 +339,7 @@ public static partial class SoTN_lib
         }
     }
 
+#if false // Left out of the build (see README): needs EntityRelicOrb_lib_Impl, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void EntityRelicOrb_lib(CpuContext c, IMemory m)
     {
@@ -346,4 +347,5 @@ public static partial class SoTN_lib
         if (!PreHook.Run(Translation.ScriptFunctions_lib.EntityRelicOrb_lib, c, m)) return;
         EntityRelicOrb_lib_Impl(c, m);
     }
+#endif
 }

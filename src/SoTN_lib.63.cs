@@ -6,6 +6,7 @@ using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
 namespace Recompiled{
 public static partial class SoTN_lib{
+#if false // Left out of the build (see README): needs SkeletonAttackCheck_lib, which nothing defines
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void EntitySkeleton_lib(CpuContext c, IMemory m) {
     PSMemory memory = (PSMemory)m;
@@ -1156,5 +1157,6 @@ public static void EntitySkeleton_lib(CpuContext c, IMemory m) {
     c.S0 = memory.ReadU32(c.SP + 24);
     c.SP += 40;
     }
+#endif
 }
 }

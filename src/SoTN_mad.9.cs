@@ -8,6 +8,7 @@ namespace Recompiled;
 
 public static partial class SoTN_mad
 {
+#if false // Left out of the build (see README): needs CollectGold_mad, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void EntityPrizeDrop_mad(CpuContext c, IMemory m)
     {
@@ -1253,5 +1254,6 @@ public static partial class SoTN_mad
         c.S0 = mem.ReadU32(c.SP + 56);
         c.SP = c.SP + 88;
     }
+#endif
 
 }

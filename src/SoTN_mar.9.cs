@@ -8,6 +8,7 @@ namespace Recompiled;
 
 public static partial class SoTN_mar
 {
+#if false // Left out of the build (see README): needs CollectSubweapon_mar, which nothing defines
     /// <summary>
     /// Per-frame update for one prize or equipment drop. The entity pointer arrives in A0 and stays
     /// in S0 across every call below. The low 15 bits of offset 48 hold the kind, the halfword at
@@ -1297,4 +1298,5 @@ public static partial class SoTN_mar
         c.S0 = mem.ReadU32(c.SP + 64);
         c.SP = c.SP + 96;
     }
+#endif
 }

@@ -7,6 +7,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled {
     public static partial class SoTN_no0 {
+#if false // Left out of the build (see README): needs EntityGreyPuffSpawner_no0, which nothing defines
         /// <summary>
         /// Per-call update of the stage-name entity in A0, run as a state machine with the step at
         /// +44 and the substep at +46. Timers live at +128, and the fade levels at +144 and +146.
@@ -1488,5 +1489,6 @@ namespace Recompiled {
             MoveEntity_no0(c, m);
             func_801D06B4(c, m);
         }
+#endif
     }
 }

@@ -8,6 +8,7 @@ namespace Recompiled
     using ZalriVel.Runtime.Memory;
     public static partial class SoTN_no0
     {
+#if false // Left out of the build (see README): needs EntityGreyPuffSpawner_no0, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void UpdateFoot(CpuContext c, IMemory m)
         {
@@ -1244,5 +1245,6 @@ L30:
             c.S0 = b.ReadU32(c.SP + 16);
             c.SP += 40u;
         }
+#endif
     }
 }

@@ -8,6 +8,7 @@ namespace Recompiled;
 
 public static partial class SoTN_no0
 {
+#if false // Left out of the build (see README): needs UpdateFoot, which nothing defines
     // EntityDiplocephalus
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void EntityDiplocephalus(CpuContext c, IMemory m)
@@ -1032,4 +1033,5 @@ public static partial class SoTN_no0
         c.S0 = M.ReadU32(c.SP + 0x10u);
         c.SP += 0x28u;
     }
+#endif
 }

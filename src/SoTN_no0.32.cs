@@ -7,6 +7,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled;
 public static partial class SoTN_no0 {
+#if false // Left out of the build (see README): needs EntityGreyPuffSpawner_no0, which nothing defines
     /// <summary>
     /// Per-frame update for the entity in A0. +44 is the state and +46 the step within it, +20 the
     /// facing, +128 a per-state timer, and byte +132 the arm-role selector.
@@ -2167,4 +2168,5 @@ public static partial class SoTN_no0 {
         c.S0 = mem.ReadU32(c.SP + 112);
         c.SP = c.SP + 152;
     }
+#endif
 }

@@ -336,6 +336,7 @@ public static partial class SoTN_no1 {
         c.SP = c.SP + 32;
     }
 
+#if false // Left out of the build (see README): needs HitDetection_no1_Impl, which nothing defines
     //HitDetection_no1
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void HitDetection_no1(CpuContext c, IMemory m) {
@@ -345,4 +346,5 @@ public static partial class SoTN_no1 {
         }
         HitDetection_no1_Impl(c, m);
     }
+#endif
 }

@@ -646,6 +646,7 @@ public static partial class SoTN_no3 {
         ram.WriteU16(c.At + 32042, (ushort)c.V0);
     }
 
+#if false // Left out of the build (see README): needs SetCutsceneScript_no3_Impl, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void SetCutsceneScript_no3(CpuContext c, IMemory m) {
         // The same hook rule applies: a false result skips the implementation.
@@ -654,4 +655,5 @@ public static partial class SoTN_no3 {
         }
         SetCutsceneScript_no3_Impl(c, m);
     }
+#endif
 }

@@ -19,6 +19,7 @@ public static partial class SoTN_no4 {
 		Return
 	}
 
+#if false // Left out of the build (see README): needs MoveBoat, which nothing defines
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void EntityFerrymanController(CpuContext c, IMemory m) {
 		var ram = (PSMemory)m;
@@ -1324,4 +1325,5 @@ public static partial class SoTN_no4 {
 		c.S0 = ram.ReadU32(c.SP + 24);
 		c.SP = c.SP + 48;
 	}
+#endif
 }

@@ -7,6 +7,7 @@ using static ZalriVel.Runtime.Dispatch.Dispatcher;
 
 namespace Recompiled {
     public static partial class SoTN_np3 {
+#if false // Left out of the build (see README): needs UnkPrimHelper_np3, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void EntityMerman2_np3(CpuContext c, IMemory m) {
     var p = (PSMemory)m;
@@ -1290,5 +1291,6 @@ L_801C8380:
     }
     func_801C8DD8(c, m);
 }
+#endif
     }
 }

@@ -9,6 +9,7 @@ namespace Recompiled
     public static partial class SoTN_np3
     {
         
+#if false // Left out of the build (see README): needs UnkPrimHelper_np3, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void EntityMermanFireSpit_np3(CpuContext c, IMemory m)
         {
@@ -150,6 +151,7 @@ c.S1 = memory.ReadU32(c.SP+20U);
 c.S0 = memory.ReadU32(c.SP+16U);
 c.SP=c.SP+32U;
         }
+#endif
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void EntityMediumWaterSplash_np3(CpuContext c, IMemory m)

@@ -6,6 +6,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled {
 	public static partial class SoTN_np3 {
+#if false // Left out of the build (see README): needs func_801C53AC_np3, which nothing defines
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void EntityZombie_np3(CpuContext c, IMemory m) {
 			PSMemory a = (PSMemory)m;
@@ -763,6 +764,7 @@ namespace Recompiled {
 			c.S0 = a.ReadU32(c.SP + 16);
 			c.SP = c.SP + 32;
 		}
+#endif
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void func_801C9E08(CpuContext c, IMemory m) {

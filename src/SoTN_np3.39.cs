@@ -7,6 +7,7 @@ namespace Recompiled
 {
     public static partial class SoTN_np3
     {
+#if false // Left out of the build (see README): needs func_801C53AC_np3, which nothing defines
         /// <summary>
         /// Per-frame update for one zombie entity, whose pointer arrives in A0 and stays in S1
         /// throughout. Two checks run first and may change the step. Then the step at 0x2c picks a
@@ -1033,6 +1034,7 @@ namespace Recompiled
             // Add 0x20 to $sp
             c.SP = c.SP + 32u;
         }
+#endif
 
         /// <summary>
         /// Entry at guest address 0x801CA9E4: runs __switch_label_5, the shared tail and the
@@ -1097,6 +1099,7 @@ namespace Recompiled
             c.SP = c.SP + 32u;
         }
 
+#if false // Left out of the build (see README): needs func_801C53AC_np3, which nothing defines
         /// <summary>
         /// Entry at guest address 0x801CAC38: the step-7 chain walk, end-of-animation cleanup,
         /// shared tail and epilogue. It has the same S1 and SP preconditions as func_801CA9E4 and
@@ -1257,6 +1260,7 @@ namespace Recompiled
             // Add 0x20 to $sp
             c.SP = c.SP + 32u;
         }
+#endif
 
         /// <summary>
         /// Entry at guest address 0x801CADA4: only the shared tail and epilogue. S1 must hold the

@@ -11,6 +11,7 @@ namespace Recompiled;
 
 public static partial class SoTN_np3
 {
+#if false // Left out of the build (see README): needs CollectSubweapon_np3, which nothing defines
     /// <summary>
     /// Recompilation of function @ref SoTN_np3.EntityPrizeDrop "EntityPrizeDrop".
     /// </summary>
@@ -1204,4 +1205,5 @@ public static partial class SoTN_np3
             FinishBlink();
         }
     }
+#endif
 }

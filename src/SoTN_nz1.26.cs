@@ -167,6 +167,7 @@ namespace Recompiled
             memory.WriteU8(c.T0 + (uint)0x4, (byte)c.V0);
         }
 
+#if false // Left out of the build (see README): needs EntityPrizeDrop_nz1, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void EntityEquipItemDrop_nz1(CpuContext c, IMemory m)
         {
@@ -749,5 +750,6 @@ namespace Recompiled
             c.S0 = memory.ReadU32(c.SP + 64);
             c.SP = c.SP + 96;
         }
+#endif
     }
 }

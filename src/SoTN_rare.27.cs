@@ -261,6 +261,7 @@ namespace Recompiled
     c.SP = c.SP + 32U;
     }
 
+#if false // Left out of the build (see README): needs func_us_801B2C40, which nothing defines
     /// <summary>
     /// Projects two quads and one point of a shape rotated by the object's angles, with the screen
     /// centre at the object's position. It then spawns six effects along the line to that point and
@@ -716,6 +717,7 @@ namespace Recompiled
     c.S0 = a.ReadU32(c.SP + 136U);
     c.SP = c.SP + 176U;
     }
+#endif
 
     /// <summary>
     /// A0 points to three halfwords, the target x, y and z. The differences from the current values

@@ -458,12 +458,14 @@ namespace Recompiled
             c.SP += 8u;
         }
 
+#if false // Left out of the build (see README): needs RBO0_EntityBoss, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RBO0_EntityBoss(CpuContext c, IMemory m)
         {
             // All of this entity's logic runs in RandoPatch.RBO0_EntityBoss.
             RandoPatch.RBO0_EntityBoss(c, m);
         }
+#endif
         
         /// <summary>
         /// Returns a move id in V0. The result is 0 unless the player side matches +20 of the

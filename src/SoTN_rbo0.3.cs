@@ -1,5 +1,6 @@
 namespace Recompiled {
     public static partial class SoTN_rbo0 {
+#if false // Left out of the build (see README): needs func_us_80196838, which nothing defines
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void EntityFakeGrant(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
             ZalriVel.Runtime.Memory.PSMemory a = (ZalriVel.Runtime.Memory.PSMemory)m;
@@ -1064,5 +1065,6 @@ namespace Recompiled {
             c.S0 = a.ReadU32(c.SP + 24u);
             c.SP = c.SP + 40u;
         }
+#endif
     }
 }

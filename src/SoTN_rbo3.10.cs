@@ -5,6 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled;
 public static partial class SoTN_rbo3 {
+#if false // Left out of the build (see README): needs CollectSubweapon_rbo3, which nothing defines
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void EntityPrizeDrop_rbo3(CpuContext c, IMemory m) { // Function: entity-prize-drop
 		PSMemory am = (PSMemory)m;
@@ -1045,4 +1046,5 @@ public static partial class SoTN_rbo3 {
 		c.S0 = am.ReadU32(c.SP + 64);
 		c.SP = c.SP + 96;
 	}
+#endif
 }

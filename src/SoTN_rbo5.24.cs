@@ -265,6 +265,7 @@ public static partial class SoTN_rbo5
             return;
         }
 
+#if false // Left out of the build (see README): needs func_8010E570_rbo5, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_us_801C096C(CpuContext c, IMemory m)
         {
@@ -481,4 +482,5 @@ public static partial class SoTN_rbo5
             c.SP = c.SP + 48u;
             return;
         }
+#endif
 }

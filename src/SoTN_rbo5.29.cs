@@ -14,6 +14,7 @@ namespace Recompiled
     /// </summary>
     public static partial class SoTN_rbo5
     {
+#if false // Left out of the build (see README): needs func_us_801C4954, which nothing defines
         /// <summary>
         /// Setup or update for this entity, chosen by the halfword at offset 44 of A0.
         /// </summary>
@@ -120,6 +121,7 @@ public static void EntityUnkId16_rbo5(CpuContext c, IMemory memory) {
     c.S0 = m.ReadU32(c.SP + 16);
     c.SP = c.SP + 0x20;
 }
+#endif
 
         /// <summary>
         /// Probes up to four sensors, then pair 0, then sensors 2 and 3 sideways. The first

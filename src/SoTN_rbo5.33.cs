@@ -7,6 +7,7 @@ namespace Recompiled
 {
     public static unsafe partial class SoTN_rbo5
     {
+#if false // Left out of the build (see README): needs func_8010E570_rbo5, which nothing defines
         /// <summary>
         /// Picks the double's next action from the flag mask in A0, kept in S0. The checks run in a
         /// fixed priority. The first one that starts an action returns V0 = 1; otherwise V0 = 0.
@@ -631,6 +632,7 @@ namespace Recompiled
             c.SP = c.SP + 64;
             return;
         }
+#endif
         /// <summary>
         /// Spawns up to two factories from the entity pointer at 0x80070000-15432. The first uses
         /// A1 = 0x170000 | 44 when the signed halfword at 0x801D0000+17186 is nonzero. The second
@@ -677,6 +679,7 @@ namespace Recompiled
             c.SP = c.SP + 24;
             return;
         }
+#if false // Left out of the build (see README): needs func_us_801C4954, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)] public static void DopplegangerStepStand_rbo5(CpuContext c, IMemory m) 
         {
             var mem = (PSMemory)m;
@@ -937,6 +940,8 @@ namespace Recompiled
             c.SP = c.SP + 32;
             return;
         }
+#endif
+#if false // Left out of the build (see README): needs CheckMoveDirection_rbo5, which nothing defines
         /// <summary>
         /// Uses the same mask, 274460, as the stand step. If no action starts, the X speed is set
         /// and func_8010E570(0) runs when CheckMoveDirection_rbo5 returns 0.
@@ -974,5 +979,6 @@ namespace Recompiled
             c.SP = c.SP + 24;
             return;
         }
+#endif
     }
 }

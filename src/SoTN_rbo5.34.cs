@@ -5,6 +5,7 @@ namespace Recompiled
 {
     public static partial class SoTN_rbo5
     {
+#if false // Left out of the build (see README): needs CheckMoveDirection_rbo5, which nothing defines
         /// <summary>
         /// Walking-jump step, driven by the step counter halfword at 2147942400+25350. Values 0 and
         /// 1 steer and pick an animation, 64–66 and 81 share the path at L4/L5, and any other value
@@ -307,8 +308,10 @@ namespace Recompiled
             c.S0 = globalMemory.ReadU32(c.SP + (uint)24);
             c.SP = c.SP + (uint)32;
         }
+#endif
 
 
+#if false // Left out of the build (see README): needs CheckMoveDirection_rbo5, which nothing defines
         /// <summary>
         /// Falling step. A nonzero func_us_801C5650(36905) skips everything. DecelerateX(4096) runs
         /// before SetSpeedX(49152), so any nonzero direction leaves speed at 49152.
@@ -339,8 +342,10 @@ namespace Recompiled
             c.RA = globalMemory.ReadU32(c.SP + (uint)16);
             c.SP = c.SP + (uint)24;
         }
+#endif
 
 
+#if false // Left out of the build (see README): needs func_8010E570_rbo5, which nothing defines
         /// <summary>
         /// Crouch step. The branches only build a bitmask in S0, and the tail at L7 acts on it in a
         /// fixed order. Bit 32 calls func_8010E470(0,0). Bit 2 sets animation 20 and counter 0 when
@@ -652,6 +657,7 @@ namespace Recompiled
             c.S0 = globalMemory.ReadU32(c.SP + (uint)56);
             c.SP = c.SP + (uint)72;
         }
+#endif
 
 
         /// <summary>
@@ -745,6 +751,7 @@ namespace Recompiled
         }
 
 
+#if false // Left out of the build (see README): needs func_us_801C5650, which nothing defines
         /// <summary>
         /// High-jump step. Halfword 17290 is incremented on every call, before func_us_801C5650(2)
         /// is consulted, so it keeps counting even when that call ends the step. Step counter
@@ -1006,6 +1013,7 @@ namespace Recompiled
             c.S0 = globalMemory.ReadU32(c.SP + (uint)16);
             c.SP = c.SP + (uint)32;
         }
+#endif
 
     }
 }

@@ -134,6 +134,7 @@ namespace Recompiled
             return;
         }
 
+#if false // Left out of the build (see README): needs func_8010E570_rbo5, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void DopplegangerHandleDamage_rbo5(CpuContext c, IMemory m)
         {
@@ -642,5 +643,6 @@ namespace Recompiled
             c.S0 = p.ReadU32(c.SP + (uint)0x10);
             c.SP = c.SP + (uint)0x28;
         }
+#endif
     }
 }

@@ -7,6 +7,7 @@ using ZalriVel.Runtime.Memory;
 namespace Recompiled;
 
 public static partial class SoTN_rdai {
+#if false // Left out of the build (see README): needs RDAI_UnkPrimHelper, which nothing defines
     /// <summary>
     /// Runs one frame of the effect for the entity whose pointer is stored at 0x8006C3B8
     /// (0x80070000 + 0xFFFFC3B8, wrapping in 32 bits); that pointer is re-read throughout. The
@@ -1014,4 +1015,5 @@ public static partial class SoTN_rdai {
         }
         goto L801C5A8C;
     }
+#endif
 }

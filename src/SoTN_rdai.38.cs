@@ -7,6 +7,7 @@ using System.Runtime.CompilerServices;
 
 public static partial class SoTN_rdai
 {
+#if false // Left out of the build (see README): needs RDAI_UnkPrimHelper, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801C6040(CpuContext c, IMemory m)
     {
@@ -783,4 +784,5 @@ public static partial class SoTN_rdai
         c.SP = c.SP + (uint)(int)72;
         return;
     }
+#endif
 }

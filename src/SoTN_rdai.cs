@@ -566,6 +566,7 @@ public static partial class SoTN_rdai
         c.SP += 64u;
     }
 
+#if false // Left out of the build (see README): needs RDAI_UnkPrimHelper, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void RDAI_EntityBreakableDebris(CpuContext c, IMemory m)
     {
@@ -806,4 +807,5 @@ public static partial class SoTN_rdai
         c.S0 = mem.ReadU32((uint)(int)(c.SP + 56u));
         c.SP += 72u;
     }
+#endif
 }

@@ -7,6 +7,7 @@ namespace Recompiled
 {
     public static partial class SoTN_ric
     {
+#if false // Left out of the build (see README): needs RicCheckCeiling, which nothing defines
         /// <summary>
         /// Updates the collision flag words at 0x80072F20 and 0x80072F24. It moves the position by
         /// the velocities, scaling horizontal speed on slopes and skipping any direction the
@@ -555,7 +556,9 @@ namespace Recompiled
             c.SP = c.SP + 0x60;
             return;
         }
+#endif
 
+#if false // Left out of the build (see README): needs RicSetBladeDash, which nothing defines
         /// <summary>
         /// Input-sequence detector. The step index is the halfword at 0x801758E0 and the window
         /// timer is the halfword at 0x801758E2. Each advance reloads the timer with 20 calls, and
@@ -732,6 +735,7 @@ namespace Recompiled
             c.SP = c.SP + 0x20;
             return;
         }
+#endif
 
         /// <summary>
         /// Input-sequence detector. The step index is the halfword at 0x801758E4 and the timer is

@@ -664,6 +664,7 @@ namespace Recompiled
             c.S0 = ps.ReadU32(c.SP + 0x10u);
             c.SP += 0x18u;
         }
+#if false // Left out of the build (see README): needs RicEntitySubwpnCross_Impl, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RicEntitySubwpnCross(CpuContext c, IMemory m)
         {
@@ -671,5 +672,6 @@ namespace Recompiled
             if (!PreHook.Run(WidescreenPatch.RicEntitySubwpnCrossWide, c, m)) return;
             RicEntitySubwpnCross_Impl(c, m);
         }
+#endif
     }
 }

@@ -8,6 +8,7 @@ namespace Recompiled
 {
     public static unsafe partial class SoTN_ric
     {
+#if false // Left out of the build (see README): needs func_8015CAAC, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RicStepHit(CpuContext c, IMemory m)
         {
@@ -945,5 +946,6 @@ namespace Recompiled
             c.S0 = _p.ReadU32((uint)(c.SP + 32));
             c.SP += 56;
         }
+#endif
     }
 }

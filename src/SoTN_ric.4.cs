@@ -6,6 +6,7 @@ namespace Recompiled
 {
 	public static partial class SoTN_ric
 	{
+#if false // Left out of the build (see README): needs RicCheckInput, which nothing defines
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void RicStepSlide_Impl(CpuContext ctx, IMemory memory)
 		{
@@ -309,6 +310,7 @@ namespace Recompiled
 				return;
 			}
 		}
+#endif
 
         /// <summary>
         /// This moves the halfword at 13274 one step toward a threshold. It goes down while

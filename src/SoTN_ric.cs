@@ -279,6 +279,7 @@ namespace Recompiled
             c.SP += 104u;
         }
 
+#if false // Left out of the build (see README): needs RicDebugOff, which nothing defines
         /// <summary>
         /// Stores the A0 argument as a halfword at 0x80072F7C. Resets the record at 0x800733D8, the
         /// block at 0x80072BD0 and the three records that follow, fills two random arrays, and
@@ -594,11 +595,14 @@ namespace Recompiled
             c.S0 = memory.ReadU32(c.SP + 16u);
             c.SP += 48u;
         }
+#endif
 
+#if false // Left out of the build (see README): needs CheckStageCollision_ric_Impl, which nothing defines
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void CheckStageCollision_ric(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
         {
             CheckStageCollision_ric_Impl(c, m);
         }
+#endif
     }
 }

@@ -153,6 +153,7 @@ public static partial class SoTN_rno1
         r.WriteU8(c.T0 + 4, (byte)c.V0);
         return;
     }
+#if false // Left out of the build (see README): needs RNO1_EntityPrizeDrop, which nothing defines
     /// <summary>
     /// Steps at 0x2C are 0 init, 1 take a slot and record, 2 fall until landing, 3 count down, 4
     /// flash and 5 pick up. Bit 15 of 0x30 is a flag and the low 15 bits are the item number.
@@ -642,4 +643,5 @@ public static partial class SoTN_rno1
         c.SP = c.SP + 0x60;
         return;
     }
+#endif
 }

@@ -141,6 +141,7 @@ public static partial class SoTN_rno4 {
         mem.WriteU8(c.T0 + 16u, (byte)c.V0);
         mem.WriteU8(c.T0 + 4u, (byte)c.V0);
     }
+#if false // Left out of the build (see README): needs RNO4_EntityPrizeDrop, which nothing defines
     /// <summary>
     /// The step at +44 runs 0 init, 1 take a slot and primitive, 2 fall, 3 wait, 4 flash, 5 pickup.
     /// The item id is +48 &amp; 0x7FFF.
@@ -626,4 +627,5 @@ L_Return:
         c.S0 = mem.ReadU32(c.SP + 64u);
         c.SP += 96u;
     }
+#endif
 }

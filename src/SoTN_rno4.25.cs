@@ -4,6 +4,7 @@ using ZalriVel.Runtime.Memory;
 namespace Recompiled;
 
 public static partial class SoTN_rno4 {
+#if false // Left out of the build (see README): needs func_801D2ED0, which nothing defines
   /// <summary>
   /// Runs once per frame for the object at A0, which is kept in S3. It probes up to a counted run
   /// of points and spawns effect objects when a hit starts or ends. It may also shift the object at
@@ -784,4 +785,5 @@ public static partial class SoTN_rno4 {
     c.S0 = mem.ReadU32(c.SP + 120);
     c.SP = c.SP + 160;
   }
+#endif
 }

@@ -7,6 +7,7 @@ namespace Recompiled;
 
 public static partial class SoTN_rnz0
 {
+#if false // Left out of the build (see README): needs CollectSubweapon_rnz0, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void EntityPrizeDrop_rnz0(CpuContext c, IMemory m)
     {
@@ -1292,4 +1293,5 @@ public static partial class SoTN_rnz0
         c.S0 = ram.ReadU32(c.SP + 64u);
         c.SP = c.SP + 96u;
     }
+#endif
 }

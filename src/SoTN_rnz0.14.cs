@@ -151,6 +151,7 @@ namespace Recompiled {
 
         }
 
+#if false // Left out of the build (see README): needs EntityPrizeDrop_rnz0, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void EntityEquipItemDrop_rnz0(CpuContext c, IMemory m) {
             PSMemory memory = (PSMemory)m;
@@ -682,5 +683,6 @@ namespace Recompiled {
             c.S0 = memory.ReadU32(c.SP + 64U);
             c.SP = c.SP + 96U;
         }
+#endif
     }
 }

@@ -5,6 +5,7 @@ using System.Runtime.CompilerServices;
 namespace Recompiled;
 
 public static partial class SoTN_rnz0 {
+#if false // Left out of the build (see README): needs EntityGreyPuffSpawner_rnz0, which nothing defines
     /// <summary>
     /// Runs one frame of the enemy whose entity address arrives in A0. The step is the halfword at
     /// +44 and the substep is the halfword at +46. Steps 5 and 7, and any value not listed in the
@@ -1506,4 +1507,5 @@ public static partial class SoTN_rnz0 {
         c.S0 = ps.ReadU32(c.SP + 72);
         c.SP = c.SP + 104;
     }
+#endif
 }

@@ -6,6 +6,7 @@ namespace Recompiled;
 
 public static partial class SoTN_rnz1
 {
+#if false // Left out of the build (see README): needs RNZ1_ReplaceBreakableWithItemDrop, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801A6568_rnz1(ZalriVel.Runtime.Context.CpuContext c, IMemory m)
     {
@@ -871,4 +872,5 @@ public static partial class SoTN_rnz1
         c.S0 = ps.ReadU32(c.SP + 0x10u);
         c.SP = c.SP + 0x20u;
     }
+#endif
 }

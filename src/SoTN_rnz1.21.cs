@@ -2,6 +2,7 @@
 
 namespace Recompiled {
     public static partial class SoTN_rnz1 {
+#if false // Left out of the build (see README): needs RNZ1_CollectHeart, which nothing defines
         /// <summary>
         /// Per-frame update for one dropped item. The entity is passed in A0 and kept in S0. The
         /// halfword at +44 is the step and +46 is a sub-step. The low 15 bits of +48 give the item
@@ -1134,6 +1135,7 @@ L30:
                 c.SP = c.SP + 96;
             }
         }
+#endif
     }
 
 }

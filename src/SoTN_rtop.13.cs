@@ -5,6 +5,7 @@ using ZalriVel.Runtime.Dispatch;
 using System.Runtime.CompilerServices;
 namespace Recompiled;
 public static partial class SoTN_rtop {
+#if false // Left out of the build (see README): needs CollectSubweapon_rtop, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void EntityPrizeDrop_rtop(CpuContext c, IMemory m) {
         var mem = (PSMemory)m;
@@ -1125,4 +1126,5 @@ public static partial class SoTN_rtop {
         c.SP += 96;
         return;
     }
+#endif
 }

@@ -370,6 +370,7 @@ namespace Recompiled
             c.SP = c.SP + 64;
         }
 
+#if false // Left out of the build (see README): needs UnkPrimHelper_rtop, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RTOP_EntityBreakableDebris(CpuContext c, IMemory m)
         {
@@ -618,6 +619,7 @@ namespace Recompiled
             c.S0 = memory.ReadU32(c.SP + 56);
             c.SP = c.SP + 72;
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void EntityStairSwitch_rtop(CpuContext c, IMemory m)

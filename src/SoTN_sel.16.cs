@@ -8,6 +8,7 @@ namespace Recompiled;
 
 public static partial class SoTN_sel
 {
+#if false // Left out of the build (see README): needs func_801B4FFC, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801B5A7C_Impl(CpuContext c, IMemory m)
     {
@@ -1153,4 +1154,5 @@ public static partial class SoTN_sel
             RestoreOuterFrame();
         }
     }
+#endif
 }

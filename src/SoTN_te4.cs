@@ -703,6 +703,7 @@ namespace Recompiled
             return;
         }
 
+#if false // Left out of the build (see README): needs TE4_Update_Impl, which nothing defines
         /// <summary>
         /// The widescreen pre-hook runs first. When it returns false, TE4_Update_Impl is skipped
         /// for this call.
@@ -710,5 +711,6 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void TE4_Update(CpuContext c, IMemory m)
         { if(!PreHook.Run((Func<CpuContext, IMemory, bool>)WidescreenPatch.UpdateWide, c, m)) return; SoTN_te4.TE4_Update_Impl(c, m); }
+#endif
     }
 }

@@ -12,6 +12,7 @@ namespace Recompiled;
 /// </summary>
 public static partial class SoTN_te5
 {
+#if false // Left out of the build (see README): needs func_801C84B0, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801C9E14(CpuContext c, IMemory m)
     {
@@ -657,6 +658,7 @@ public static partial class SoTN_te5
         c.SP = c.SP + 104u;
         return;
     }
+#endif
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801CA478(CpuContext c, IMemory m)

@@ -8,6 +8,7 @@ namespace Recompiled
 {
     public static partial class SoTN_te5
     {
+#if false // Left out of the build (see README): needs func_801C7C70, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801CA6D8(CpuContext c, IMemory m)
         {
@@ -993,5 +994,6 @@ namespace Recompiled
             Dispatcher.Call(c, m, 2149367060u);
             return;
         }
+#endif
     }
 }

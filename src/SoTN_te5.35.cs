@@ -7,6 +7,7 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Dispatch;
 public static partial class SoTN_te5
 {
+#if false // Left out of the build (see README): needs TE5_ent20Helper1, which nothing defines
   /// <summary>
   /// Runs the effect entity whose pointer arrives in A0 and is held in S2 throughout. Step 0 builds
   /// the shapes and then falls through to the step-1 work in the same call. Any other step returns
@@ -512,5 +513,6 @@ public static partial class SoTN_te5
     c.SP = c.SP + 144u;
     return;
   }
+#endif
 }
 }

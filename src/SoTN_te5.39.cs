@@ -5,6 +5,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled {
     public static partial class SoTN_te5 {
+#if false // Left out of the build (see README): needs func_801C6064, which nothing defines
         /// <summary>
         /// Per-frame routine for one entity, which A0 points to and S1 holds throughout. It saves
         /// S0-S3 and RA in a 0x28-byte frame that label_21 restores, so every handled path must
@@ -647,5 +648,6 @@ namespace Recompiled {
             c.S0 = psMem.ReadU32(c.SP + 0x10);
             c.SP = c.SP + 0x28;
         }
+#endif
     }
 }

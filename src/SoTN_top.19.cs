@@ -157,6 +157,7 @@ public static partial class SoTN_top
         rdram.WriteU8((uint)(c.T0 + 4), (byte)c.V0);
         return;
     }
+#if false // Left out of the build (see README): needs EntityPrizeDrop_top, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void EntityEquipItemDrop_top(CpuContext c, IMemory m)
     {
@@ -679,4 +680,5 @@ public static partial class SoTN_top
         c.SP = (uint)(c.SP + 0x60);						// SP += 96
         return;
     }
+#endif
 }

@@ -667,6 +667,7 @@ namespace Recompiled {
             c.V0 = c.V0 >> 24;
         }
 
+#if false // Left out of the build (see README): needs Update_top_Impl, which nothing defines
         /// <summary>
         /// Runs the widescreen hook before the stage update. When the hook returns false, the
         /// update is skipped for that call.
@@ -676,5 +677,6 @@ namespace Recompiled {
             if (!PreHook.Run(WidescreenPatch.UpdateWide, c, m)) return;
             Update_top_Impl(c, m);
         }
+#endif
     }
 }

@@ -152,6 +152,7 @@ namespace Recompiled
             }
         }
 
+#if false // Left out of the build (see README): needs EntityPrizeDrop_wrp, which nothing defines
         /// <summary>
         /// Runs one frame of a dropped equipment item. The step is the u16 at +44, and the item id
         /// is the low 15 bits of +48. Step 0 initialises, 1 claims a slot and record, 2 falls, 3
@@ -654,5 +655,6 @@ namespace Recompiled
                 return;
             }
         }
+#endif
     }
 }

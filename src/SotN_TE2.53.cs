@@ -7,6 +7,7 @@ namespace Recompiled;
 
 public static partial class SoTN_te2
 {
+#if false // Left out of the build (see README): needs TE2_SetBlueExplode, which nothing defines
     /// <summary>
     /// Per-frame update for the table. The entity pointer arrives in A0 and stays in S0. S0, S1, S2
     /// and RA are saved in a 32-byte frame and restored only at the shared exit label, so every
@@ -339,6 +340,8 @@ public static partial class SoTN_te2
         c.S0 = a.ReadU32(c.SP + 16u);
         c.SP = c.SP + 32u;
     }
+#endif
+#if false // Left out of the build (see README): needs TE2_SetBlueExplode, which nothing defines
     /// <summary>
     /// Per-frame update for one table part. A0 is held in S1, and +136 is the parent table.
     /// </summary>
@@ -793,4 +796,5 @@ public static partial class SoTN_te2
         c.S0 = a.ReadU32(c.SP + 16u);
         c.SP = c.SP + 40u;
     }
+#endif
 }

@@ -154,12 +154,14 @@ c.S0 = memory.ReadU32((uint)(c.SP + 56));
 c.SP = c.SP + 72;
         }
 
+#if false // Left out of the build (see README): needs EntityStairwayPiece_np3, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void EntityStairwayPiece_np3(CpuContext c, IMemory m)
         {
         RandoPatch.EntityStairwayPiece_np3(c, m);
 
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void EntityFallingRock_np3(CpuContext c, IMemory m)

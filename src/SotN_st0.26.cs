@@ -8,6 +8,7 @@ using ZalriVel.Runtime.Dispatch;
 namespace Recompiled;
 public static partial class SoTN_st0
 {
+#if false // Left out of the build (see README): needs CollectHeart_st0, which nothing defines
     /// <summary>
     /// Per-call update of one drop entity, whose pointer arrives in A0 and stays in S0. The
     /// halfword at +48 holds the kind in its low 15 bits and a flag in bit 15. The halfword at +44
@@ -1248,4 +1249,5 @@ public static partial class SoTN_st0
         c.S0 = mem.ReadU32((uint)(c.SP + 56));
         c.SP = (uint)(c.SP + 88);
     }
+#endif
 }

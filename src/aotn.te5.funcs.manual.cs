@@ -7,6 +7,7 @@ namespace Recompiled
 {
     public static partial class SoTN_te5
     {
+#if false // Left out of the build (see README): needs Run, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801D9FF0(CpuContext c, IMemory m)
         {
@@ -173,6 +174,7 @@ namespace Recompiled
             c.S0 = mem.ReadU32(c.SP + 56u);
             c.SP = c.SP + 88u;
         }
+#endif
 
         /// <summary>
         /// These are the state machine's steps. Each returns how the frame ends, and all of them
@@ -191,6 +193,7 @@ namespace Recompiled
                 Return
             }
 
+#if false // Left out of the build (see README): needs Step_801DA22C, which nothing defines
             internal static Exit Run(CpuContext c, IMemory m, PSMemory mem, uint target)
             {
                 switch (target)
@@ -221,6 +224,7 @@ namespace Recompiled
                     default: return RunShared(c, m, mem, target);
                 }
             }
+#endif
 
             // Targets reachable from both the state table and the substate table of 0x801DB394
             private static Exit RunShared(CpuContext c, IMemory m, PSMemory mem, uint target)
@@ -841,6 +845,7 @@ namespace Recompiled
                 return Exit.Update;
             }
 
+#if false // Left out of the build (see README): needs func_801D9E50, which nothing defines
             private static Exit Step_801DA22C(CpuContext c, IMemory m, PSMemory mem)
             {
                 c.V1 = mem.ReadU16(c.S3 + 46u);
@@ -965,6 +970,7 @@ namespace Recompiled
                 mem.WriteU32(c.S3 + 12u, c.V0);
                 return Exit.Update;
             }
+#endif
 
             /// <summary>
             /// Frames 6..7 lower +12 by 0x2800; all other frames raise it by 0xE00. On timeout, 3
@@ -1444,6 +1450,7 @@ namespace Recompiled
                 return SetStepTen(c, m);
             }
 
+#if false // Left out of the build (see README): needs func_801D9E50, which nothing defines
             private static Exit Step_801DAAA0(CpuContext c, IMemory m, PSMemory mem)
             {
                 c.V1 = mem.ReadU16(c.S3 + 46u);
@@ -1528,6 +1535,7 @@ namespace Recompiled
                 mem.WriteU16(c.S3 + 86u, (ushort)c.V1);
                 return NextSubstep(c, mem);
             }
+#endif
 
             private static Exit Step_801DABDC(CpuContext c, IMemory m, PSMemory mem)
             {
@@ -1632,6 +1640,7 @@ namespace Recompiled
                 return Exit.Update;
             }
 
+#if false // Left out of the build (see README): needs func_801D9E50, which nothing defines
             private static Exit Step_801DACF0(CpuContext c, IMemory m, PSMemory mem)
             {
                 c.V1 = mem.ReadU16(c.S3 + 46u);
@@ -1820,7 +1829,9 @@ namespace Recompiled
                 }
                 return SyncLinkedEntityIfFlagged(c, mem);
             }
+#endif
 
+#if false // Left out of the build (see README): needs func_801D9E50, which nothing defines
             private static Exit Step_801DAFB4(CpuContext c, IMemory m, PSMemory mem)
             {
                 c.V1 = mem.ReadU16(c.S3 + 46u);
@@ -1973,6 +1984,7 @@ namespace Recompiled
                 mem.WriteU32(c.S3 + 12u, c.V0);
                 return Exit.Update;
             }
+#endif
 
             /// <summary>
             /// Counts ground frames in +124 and pins +86 to 80 on each. The test uses the count
@@ -2005,6 +2017,7 @@ namespace Recompiled
                 return SetStepTen(c, m);
             }
 
+#if false // Left out of the build (see README): needs func_801D9E50, which nothing defines
             private static Exit Step_801DB210(CpuContext c, IMemory m, PSMemory mem)
             {
                 c.V1 = 0x80070000u + 10804u;
@@ -2061,6 +2074,7 @@ namespace Recompiled
                 func_801D9E50(c, m);
                 return Exit.Update;
             }
+#endif
 
             /// <summary>
             /// +108 counts down by 4. Whenever its low nibble is 0 and its high nibble is 5 or

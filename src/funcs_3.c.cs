@@ -10,6 +10,7 @@ namespace Recompiled;
 
 public static partial class SoTN_dra
 {
+#if false // Left out of the build (see README): needs PauseSfxScripts, which nothing defines
     /// <summary>
     /// Drains the 256-entry ring of 16-bit sound commands. It stops when the read index equals the
     /// write index. Commands 513..517 go to PlaySeq, 769..1330 to the CD track path, and 1..168
@@ -480,7 +481,9 @@ public static partial class SoTN_dra
         c.RA = bus.ReadU32(c.SP + 16);
         c.SP = c.SP + 24;
     }
+#endif
 
+#if false // Left out of the build (see README): needs CdSoundCommand12, which nothing defines
     /// <summary>
     /// Runs only while the halfword flag is nonzero. It dispatches the current CD sound command
     /// through a 17-entry jump table and leaves any other value untouched.
@@ -567,6 +570,7 @@ public static partial class SoTN_dra
         c.RA = bus.ReadU32(c.SP + 16);
         c.SP = c.SP + 24;
     }
+#endif
 
     /// <summary>
     /// Starts sound-effect table entry A0 in slot A1 (T0), with A3 as a volume scale and a fifth

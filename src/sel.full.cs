@@ -9,11 +9,14 @@ namespace Recompiled
 {
     public static partial class SoTN_sel
     {
+#if false // Left out of the build (see README): needs func_801B60D4_Impl, which nothing defines
         /// <summary>
         /// A script hook runs first; if it returns false the recompiled body is skipped entirely,
         /// so a hook can fully replace this routine.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)] public static void func_801B60D4(CpuContext c, IMemory m) { if (!PreHook.Run(ScriptFunctions_sel.func_801B60D4, c, m)) return; func_801B60D4_Impl(c, m);        }
+#endif
+#if false // Left out of the build (see README): needs func_801B4C68, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)] public static void func_801B60D4_Impl(CpuContext c, IMemory m)
         {
             PSMemory a = (PSMemory)m;
@@ -284,6 +287,7 @@ namespace Recompiled
             c.S0 = a.ReadU32(c.SP + 16u);
             c.SP = c.SP + 32u;
         }
+#endif
         [MethodImpl(MethodImplOptions.NoInlining)] public static void CutsceneUnk1_sel(CpuContext c, IMemory m) { if (!PreHook.Run(ScriptFunctions_sel.CutsceneUnk1_sel, c, m)) return; CutsceneUnk1_sel_Impl(c, m);        }
         [MethodImpl(MethodImplOptions.NoInlining)] public static void CutsceneUnk1_sel_Impl(CpuContext c, IMemory m)
         {

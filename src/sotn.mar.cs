@@ -505,6 +505,7 @@ public static partial class SoTN_mar {
         c.V0 = c.V0 >> 24;
     }
 
+#if false // Left out of the build (see README): needs Update_mar_Impl, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void Update_mar(CpuContext c, IMemory m) {
         // When the widescreen pre-hook returns false, the normal update is skipped for this call.
@@ -513,4 +514,5 @@ public static partial class SoTN_mar {
         }
         Update_mar_Impl(c, m);
     }
+#endif
 }

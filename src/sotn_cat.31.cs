@@ -5,6 +5,7 @@ using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
 namespace Recompiled {
     public static partial class SoTN_cat {
+#if false // Left out of the build (see README): needs UnkPrimHelper_cat, which nothing defines
         /// <summary>
         /// Runs one frame of the stage-name banner for the entity passed in A0. Step is the
         /// halfword at +0x2C and substep the one at +0x2E. +0x7C, +0x84, +0x88 and +0x8C point into
@@ -1941,5 +1942,6 @@ namespace Recompiled {
             c.S0 = psMem.ReadU32(c.SP + 0x28u);
             c.SP = c.SP + 0x48u;
         }
+#endif
     }
 }

@@ -299,9 +299,11 @@ c.V0 = c.V0 + 1u;
 vm.WriteU16(c.V1, (ushort)c.V0);
     }
 
+#if false // Left out of the build (see README): needs DAI_EntityCutsceneDialogue_Impl, which nothing defines
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void DAI_EntityCutsceneDialogue(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
         if (!ZalriVel.Runtime.Context.PreHook.Run(Recompiled.Translation.ScriptFunctions_dai.DAI_EntityCutsceneDialogue, c, m)) { return; }
         DAI_EntityCutsceneDialogue_Impl(c, m);
     }
+#endif
 }

@@ -105,6 +105,7 @@ namespace Recompiled
             c.SP = c.SP + 40;
         }
 
+#if false // Left out of the build (see README): needs MenuDrawSprite, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void MenuDrawAlucardCloakPreview(CpuContext c, IMemory m)
         {
@@ -165,7 +166,9 @@ namespace Recompiled
             c.S0 = p.ReadU32(c.SP + 48);
             c.SP = c.SP + 80;
         }
+#endif
 
+#if false // Left out of the build (see README): needs MenuDrawRect, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800F6508(CpuContext c, IMemory m)
         {
@@ -204,7 +207,9 @@ namespace Recompiled
             c.RA = p.ReadU32(c.SP + 32);
             c.SP = c.SP + 40;
         }
+#endif
 
+#if false // Left out of the build (see README): needs MenuDrawRect, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800F6568(CpuContext c, IMemory m)
         {
@@ -271,7 +276,9 @@ namespace Recompiled
             c.RA = p.ReadU32(c.SP + 32);
             c.SP = c.SP + 40;
         }
+#endif
 
+#if false // Left out of the build (see README): needs MenuDrawRect, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800F6618(CpuContext c, IMemory m)
         {
@@ -334,7 +341,9 @@ namespace Recompiled
             c.RA = p.ReadU32(c.SP + 32);
             c.SP = c.SP + 40;
         }
+#endif
 
+#if false // Left out of the build (see README): needs MenuDrawImg, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800F66BC(CpuContext c, IMemory m)
         {
@@ -404,7 +413,9 @@ namespace Recompiled
             c.S0 = p.ReadU32(c.SP + 48);
             c.SP = c.SP + 72;
         }
+#endif
 
+#if false // Left out of the build (see README): needs MenuDrawImg, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void MenuDrawChar(CpuContext c, IMemory m)
         {
@@ -434,7 +445,9 @@ namespace Recompiled
             c.RA = p.ReadU32(c.SP + 48);
             c.SP = c.SP + 56;
         }
+#endif
 
+#if false // Left out of the build (see README): needs func_800F53D4, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void MenuDrawStr(CpuContext c, IMemory m)
         {
@@ -531,7 +544,9 @@ namespace Recompiled
             c.S0 = p.ReadU32(c.SP + 16);
             c.SP = c.SP + 40;
         }
+#endif
 
+#if false // Left out of the build (see README): needs MenuDrawChar, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void MenuDrawInt(CpuContext c, IMemory m)
         {
@@ -595,7 +610,9 @@ namespace Recompiled
             c.S0 = p.ReadU32(c.SP + 16);
             c.SP = c.SP + 40;
         }
+#endif
 
+#if false // Left out of the build (see README): needs MenuDrawChar, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void MenuDrawTime(CpuContext c, IMemory m)
         {
@@ -658,6 +675,7 @@ namespace Recompiled
             c.S0 = p.ReadU32(c.SP + 16);
             c.SP = c.SP + 48;
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800F6A48(CpuContext c, IMemory m)

@@ -5,6 +5,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled {
 public static partial class SoTN_dra {
+#if false // Left out of the build (see README): needs MenuDrawStr, which nothing defines
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void MenuJosephsCloakDraw(CpuContext c, IMemory m) {
 		PSMemory mem = (PSMemory)m;
@@ -126,8 +127,10 @@ public static partial class SoTN_dra {
 		c.S0 = mem.ReadU32(c.SP + 32);
 		c.SP = c.SP + 72;
 	}
+#endif
 	
 	
+#if false // Left out of the build (see README): needs MenuDrawChar, which nothing defines
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void MenuWindowColorsDraw(CpuContext c, IMemory m) {
 		PSMemory mem = (PSMemory)m;
@@ -192,6 +195,7 @@ public static partial class SoTN_dra {
 		c.S0 = mem.ReadU32(c.SP + 32);
 		c.SP = c.SP + 56;
 	}
+#endif
 	
 	
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -292,6 +296,7 @@ public static partial class SoTN_dra {
 	}
 	
 	
+#if false // Left out of the build (see README): needs MenuDrawStr, which nothing defines
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void MenuTimeAttackDraw(CpuContext c, IMemory m) {
 		PSMemory mem = (PSMemory)m;
@@ -445,8 +450,10 @@ public static partial class SoTN_dra {
 		c.S0 = mem.ReadU32(c.SP + 24);
 		c.SP = c.SP + 64;
 	}
+#endif
 	
 	
+#if false // Left out of the build (see README): needs MenuDrawStr, which nothing defines
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void MenuButtonConfigDraw(CpuContext c, IMemory m) {
 		PSMemory mem = (PSMemory)m;
@@ -545,8 +552,10 @@ public static partial class SoTN_dra {
 		c.S0 = mem.ReadU32(c.SP + 32);
 		c.SP = c.SP + 72;
 	}
+#endif
 	
 	
+#if false // Left out of the build (see README): needs MenuDrawStr, which nothing defines
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void MenuReverseCloakDraw(CpuContext c, IMemory m) {
 		PSMemory mem = (PSMemory)m;
@@ -588,8 +597,10 @@ public static partial class SoTN_dra {
 		c.S0 = mem.ReadU32(c.SP + 32);
 		c.SP = c.SP + 40;
 	}
+#endif
 	
 	
+#if false // Left out of the build (see README): needs MenuDrawStr, which nothing defines
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void MenuSoundConfigDraw(CpuContext c, IMemory m) {
 		PSMemory mem = (PSMemory)m;
@@ -642,6 +653,7 @@ public static partial class SoTN_dra {
 		c.S0 = mem.ReadU32(c.SP + 32);
 		c.SP = c.SP + 56;
 	}
+#endif
 	
 	
 	[MethodImpl(MethodImplOptions.NoInlining)]

@@ -6,6 +6,7 @@ namespace Recompiled;
 
 public static unsafe partial class SoTN_dra
 {
+#if false // Left out of the build (see README): needs MenuDrawStr, which nothing defines
     /// <summary>
     /// Draws the new-value column and change arrows, but only when the byte at 0x80137692 is zero
     /// and the word at 0x80137948 is non-zero. Otherwise it just restores the saved registers. All
@@ -168,7 +169,9 @@ public static unsafe partial class SoTN_dra
         c.S0 = M.ReadU32(c.SP + 0x10);
         c.SP = (uint)(c.SP + 0x30);
     }
+#endif
 
+#if false // Left out of the build (see README): needs func_800F53A4, which nothing defines
     /// <summary>
     /// Draws the status screen for menu index A0. The full character block (portrait, name,
     /// resource pairs, experience, status, counters, time) is drawn only for index 1. The
@@ -691,4 +694,5 @@ public static unsafe partial class SoTN_dra
         c.S0 = M.ReadU32(c.SP + 0x18);
         c.SP = (uint)(c.SP + 0x38);
     }
+#endif
 }

@@ -9,6 +9,7 @@ namespace Recompiled
 {
     public static partial class SoTN_dra
     {
+#if false // Left out of the build (see README): needs HandleSaveMenu, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_80105428(CpuContext c, IMemory m)
         {
@@ -1730,5 +1731,6 @@ namespace Recompiled
             c.S0 = memory.ReadU32(c.SP + 16);
             c.SP = c.SP + 40;
         }
+#endif
     }
 }

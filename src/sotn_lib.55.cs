@@ -3,6 +3,7 @@ using ZalriVel.Runtime.Memory;
 namespace Recompiled
 {
     public static partial class SoTN_lib { 
+#if false // Left out of the build (see README): needs SetEntityVelocityFromAngle_lib, which nothing defines
         /// <summary>
         /// EntityFlyingZombie1
         /// 800f6bdc
@@ -595,6 +596,7 @@ namespace Recompiled
             c.SP = c.SP + 32u; // addiu $sp, $sp, 0x20
             // return;
         }
+#endif
         /// <summary>
         /// StageNamePopupDissolver_lib
         /// 801f6f90

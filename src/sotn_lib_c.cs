@@ -7,6 +7,7 @@ namespace Recompiled;
 
 public static partial class SoTN_lib
 {
+#if false // Left out of the build (see README): needs func_801C923C, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void EntityRelicOrb_lib_Impl(CpuContext c, IMemory m)
     {
@@ -1635,4 +1636,5 @@ L_801C910C:
             SoTN_no1.EntityBigRedFireball_no1(ctx, m);
         }
     }
+#endif
 }

@@ -7,6 +7,7 @@ namespace Recompiled
 {
     public static partial class SoTN_no3
     {
+#if false // Left out of the build (see README): needs ScaleCutsceneAvatar_no3, which nothing defines
         /// <summary>
         /// Per-call update of the cutscene entity whose address arrives in A0 and is kept in S2.
         /// The halfword at entity+44 is the step and entity+46 a sub-step. Steps 0–7 are routed
@@ -2303,5 +2304,6 @@ namespace Recompiled
             c.S0 = mem.ReadU32(c.SP + 24u);
             c.SP = c.SP + 48u;
         }
+#endif
     }
 }

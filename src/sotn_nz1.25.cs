@@ -7,6 +7,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled {
     public static partial class SoTN_nz1 {
+#if false // Left out of the build (see README): needs CollectSubweapon_nz1, which nothing defines
         /// <summary>
         /// Per-frame handler for a prize-drop entity. The entity pointer arrives in A0 and stays in
         /// S0. Halfword +44 is the step that picks the jump-table entry, and +46 is a substep used
@@ -1123,6 +1124,7 @@ namespace Recompiled {
             c.SP = c.SP + 88u;
             return;
         }
+#endif
 
         /// <summary>
         /// The entity is destroyed first, and then the shared blink tail and frame restore still

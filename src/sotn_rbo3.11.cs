@@ -150,6 +150,7 @@ namespace Recompiled
             j.WriteU8(c.T0 + 16u, (byte)c.V0);
             j.WriteU8(c.T0 + 4u, (byte)c.V0);
         }
+#if false // Left out of the build (see README): needs EntityPrizeDrop_rbo3, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void EntityEquipItemDrop_rbo3(CpuContext c, IMemory m)
         {
@@ -676,5 +677,6 @@ namespace Recompiled
             c.S0 = j.ReadU32(c.SP + 64u);
             c.SP = c.SP + 96u;
         }
+#endif
     }
 }

@@ -133,6 +133,7 @@ namespace Recompiled {
             ps.WriteU8(c.T0 + 16, (byte)c.V0);
             ps.WriteU8(c.T0 + 4, (byte)c.V0);
         }
+#if false // Left out of the build (see README): needs EntityPrizeDrop_rwrp, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void EntityEquipItemDrop_rwrp(CpuContext c, IMemory m) {
             var ps = (PSMemory)m;
@@ -625,5 +626,6 @@ namespace Recompiled {
             c.S0 = ps.ReadU32(c.SP + 64);
             c.SP = c.SP + 96;
         }
+#endif
     }
 }

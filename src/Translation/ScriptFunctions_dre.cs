@@ -930,13 +930,16 @@ L_Exit:
             g.WriteU16(c.V1, (ushort)c.V0);
         }
 
+#if false // Left out of the build (see README): needs DRE_EntityCutsceneDialogue_Body, which nothing defines
         public static bool DRE_EntityCutsceneDialogue(CpuContext c, IMemory m)
         {
             if (!ScriptMemory.Enabled("dre", m, true)) return true;
             DRE_EntityCutsceneDialogue_Body(c, m);
             return false;
         }
+#endif
 
+#if false // Left out of the build (see README): needs CutsceneUnk4_dre, which nothing defines
         /// <summary>
         /// Dialogue entity driven by entity +44 (step) and +46 (substep). A non-zero entity +48
         /// selects the alternate script and the 0x2000 bit instead of 0x1000. Steps come from the
@@ -2407,5 +2410,6 @@ L_Exit:
             c.S0 = g.ReadU32(c.SP + 48u);
             c.SP = c.SP + 72u;
         }
+#endif
     }
 }

@@ -5,6 +5,7 @@ namespace Recompiled.Translation;
 
 public static partial class ScriptFunctions_lib
 {
+#if false // Left out of the build (see README): needs EntityRelicOrb_lib_Body, which nothing defines
     /// <summary>
     /// True lets the original routine run; false suppresses it.
     /// </summary>
@@ -16,4 +17,5 @@ public static partial class ScriptFunctions_lib
         EntityRelicOrb_lib_Body(c, m);
         return false;
     }
+#endif
 }

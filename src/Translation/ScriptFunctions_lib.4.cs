@@ -8,6 +8,7 @@ namespace Recompiled.Translation;
 /// </summary>
 public static partial class ScriptFunctions_lib
 {
+#if false // Left out of the build (see README): needs func_801C923C, which nothing defines
     private static void EntityRelicOrb_lib_Body(CpuContext c, IMemory m)
     {
         var ram = new ScriptMemory(m, "lib", 0x801D51D8, layout: true);
@@ -1599,4 +1600,5 @@ public static partial class ScriptFunctions_lib
         c.V0 = c.V0 & 63;
         SoTN_no1.EntityBigRedFireball_no1(c, m);
     }
+#endif
 }

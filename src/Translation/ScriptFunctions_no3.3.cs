@@ -6,6 +6,7 @@ using ZalriVel.Runtime.Memory;
 namespace Recompiled.Translation;
 public static partial class ScriptFunctions_no3
 {
+#if false // Left out of the build (see README): needs SetCutsceneScript_no3, which nothing defines
 	private static void NO3_EntityCutscene_Body(CpuContext c, IMemory m)
 		{
 			var w = new ScriptMemory(m, "no3", 0x801d7d24U, true);
@@ -611,4 +612,5 @@ SoTN_no3.DestroyEntity_no3(c, m); }
 // Pops a 0x30-byte frame with RA at +0x28.
 L70: c.RA = w.ReadU32(c.SP + 0x28); c.S3 = w.ReadU32(c.SP + 0x24); c.S2 = w.ReadU32(c.SP + 0x20); c.S1 = w.ReadU32(c.SP + 0x1c); c.S0 = w.ReadU32(c.SP + 0x18); c.SP = c.SP + 0x30;
 		}
+#endif
 }

@@ -33,6 +33,7 @@ public static class ScriptFunctions_sel
         c.SP += 24;
     }
 
+#if false // Left out of the build (see README): needs func_801B5A7C_Body, which nothing defines
     public static bool func_801B5A7C(CpuContext c, IMemory m)
     {
         if (!ScriptMemory.Enabled("sel", m, false))
@@ -42,7 +43,9 @@ public static class ScriptFunctions_sel
         func_801B5A7C_Body(c, m);
         return false;
     }
+#endif
 
+#if false // Left out of the build (see README): needs func_801B4C68, which nothing defines
     private static void func_801B5A7C_Body(CpuContext c, IMemory m)
     {
         var mem = new ScriptMemory(m, "sel", 0x801BC354, true);
@@ -933,7 +936,9 @@ public static class ScriptFunctions_sel
         c.S0 = mem.ReadU32(c.SP + 16);
         c.SP += 32;
     }
+#endif
 
+#if false // Left out of the build (see README): needs func_801B60D4_Body, which nothing defines
     public static bool func_801B60D4(CpuContext c, IMemory m)
     {
         if (!ScriptMemory.Enabled("sel", m, false))
@@ -943,7 +948,9 @@ public static class ScriptFunctions_sel
         func_801B60D4_Body(c, m);
         return false;
     }
+#endif
 
+#if false // Left out of the build (see README): needs func_801B4C68, which nothing defines
     private static void func_801B60D4_Body(CpuContext c, IMemory m)
     {
         var mem = new ScriptMemory(m, "sel", 0x801BC354, true);
@@ -1249,6 +1256,7 @@ public static class ScriptFunctions_sel
         c.S0 = mem.ReadU32(c.SP + 16);
         c.SP += 32;
     }
+#endif
 
     public static bool CutsceneUnk1_sel(CpuContext c, IMemory m)
     {

@@ -1,7 +1,7 @@
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 
-namespace Recompiled.Tests.Runtime;
+namespace Recompiled.Tests.Core;
 
 [Collection(RuntimeStatics.Name)]
 public class MemoryTests

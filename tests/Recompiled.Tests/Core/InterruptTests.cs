@@ -3,7 +3,7 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using static ZalriVel.Runtime.Mips;
 
-namespace Recompiled.Tests.Runtime;
+namespace Recompiled.Tests.Core;
 
 [Collection(RuntimeStatics.Name)]
 public class InterruptTests
