@@ -71,6 +71,8 @@ public sealed class Bo2DispatchTable : IOverlay
         [0x801A7340] = SoTN_bo2.func_801A7340,
         [0x801A75B4] = SoTN_bo2.func_801A75B4,
         [0x801A7670] = SoTN_bo2.Random_bo2,
+        [0x801A76A0] = SoTN_bo2.Update_bo2,
+        [0x801A799C] = SoTN_bo2.BO2_UpdateStageEntities,
         [0x801A8BBC] = SoTN_bo2.BO2_EntityDamageDisplay,
         [0x801A9260] = SoTN_bo2.BO2_CreateEntityFromLayout,
         [0x801A9324] = SoTN_bo2.BO2_CreateEntityWhenInVerticalRange,

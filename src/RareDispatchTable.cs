@@ -146,6 +146,7 @@ public sealed class RareDispatchTable : IOverlay {
         [0x801b17ac] = SoTN_rare.EntityRoomForeground_rare,
         [0x801b1898] = SoTN_rare.BottomCornerText_rare,
         [0x801b1bc8] = SoTN_rare.EntityMinotaur,
+        [0x801b30a8] = SoTN_rare.UpdateBodyDisplay,
         [0x801b3938] = SoTN_rare.InitPositionLerp,
         [0x801b398c] = SoTN_rare.ApplyPositionLerp,
         [0x801b3a1c] = SoTN_rare.AnimateAzaghal,

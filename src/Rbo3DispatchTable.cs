@@ -113,6 +113,7 @@ public sealed class Rbo3DispatchTable : IOverlay {
         [2149154484] = SoTN_rbo3.CollectHeartVessel_rbo3,
         [2149154648] = SoTN_rbo3.CollectLifeVessel_rbo3,
         [2149154728] = SoTN_rbo3.CollectDummy_rbo3,
+        [2149156932] = SoTN_rbo3.EntityExplosion_rbo3,
         [2149157184] = SoTN_rbo3.BlinkItem_rbo3,
         [2149158860] = SoTN_rbo3.BlitChar_rbo3,
         [2149159548] = SoTN_rbo3.EntityRelicOrb_rbo3,

@@ -14,6 +14,10 @@ namespace Recompiled
         public uint   Size => 0x00048338;
 
         public IReadOnlyDictionary<uint,Action<CpuContext,IMemory>> Functions { get; } = new Dictionary<uint,Action<CpuContext,IMemory>> {
+            [0x801AE704] = SoTN_rdai.func_801AE704,
+            [0x801B1380] = SoTN_rdai.func_801B1380,
+            [0x801B1448] = SoTN_rdai.RDAI_EntityLockCamera,
+            [0x801B1604] = SoTN_rdai.RDAI_EntityBreakable,
             [0x801B1C34] = SoTN_rdai.func_801B1C34,
             [0x801B20CC] = SoTN_rdai.func_801B20CC,
             [0x801B225C] = SoTN_rdai.func_801B225C,

@@ -133,6 +133,8 @@ namespace Recompiled {
             [2149244168u] = SoTN_rno1.RNO1_CollectHeartVessel,
             [2149244332u] = SoTN_rno1.RNO1_CollectLifeVessel,
             [2149244412u] = SoTN_rno1.func_801ADDFC,
+            [2149246616u] = SoTN_rno1.RNO1_EntityExplosion,
+            [2149246868u] = SoTN_rno1.func_801AE794_rno1,
             [2149248544u] = SoTN_rno1.RNO1_BlitChar,
             [2149249232u] = SoTN_rno1.RNO1_EntityRelicOrb,
             [2149253668u] = SoTN_rno1.RNO1_CheckColliderOffsets,

@@ -154,6 +154,7 @@ public sealed class Rnz1DispatchTable : IOverlay
     [0x801B1BBC] = SoTN_rnz1.RNZ1_CollectHeartVessel,
     [0x801B1C60] = SoTN_rnz1.func_801B1C60_rnz1,
     [0x801B1CB0] = SoTN_rnz1.func_801B1CB0,
+    [0x801B254C] = SoTN_rnz1.RNZ1_EntityExplosion,
     [0x801B2648] = SoTN_rnz1.RNZ1_BlinkItem,
     [0x801B2CD4] = SoTN_rnz1.RNZ1_BlitChar,
     [0x801B2F80] = SoTN_rnz1.RNZ1_EntityRelicOrb,

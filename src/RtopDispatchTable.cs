@@ -43,6 +43,9 @@ public sealed class RtopDispatchTable : IOverlay {
     /// </summary>
     public IReadOnlyDictionary<uint, Action<CpuContext, IMemory>> Functions { get; } = new Dictionary<uint, Action<CpuContext, IMemory>> {
         [0x8019FEDC] = SoTN_rtop.PlayerIsWithinHitbox_rtop,
+        [0x801A04E8] = SoTN_rtop.RTOP_EntityBreakable,
+        [0x801A0B48] = SoTN_rtop.EntityStairSwitch_rtop,
+        [0x801A0BF4] = SoTN_rtop.func_us_801A0BF4,
         [0x801A0D4C] = SoTN_rtop.EntitySecretStairs_rtop,
         [0x801A1108] = SoTN_rtop.EntityBreakableWall_rtop,
         [0x801A13C0] = SoTN_rtop.EntityTriangleElevator_rtop,
@@ -113,6 +116,7 @@ public sealed class RtopDispatchTable : IOverlay {
         [0x801A7210] = SoTN_rtop.CollectHeartVessel_rtop,
         [0x801A72B4] = SoTN_rtop.CollectLifeVessel_rtop,
         [0x801A7304] = SoTN_rtop.CollectDummy_rtop,
+        [0x801A7BA0] = SoTN_rtop.EntityExplosion_rtop,
         [0x801A7C9C] = SoTN_rtop.BlinkItem_rtop,
         [0x801A8328] = SoTN_rtop.BlitChar_rtop,
         [0x801A85D8] = SoTN_rtop.EntityRelicOrb_rtop,

@@ -274,6 +274,9 @@ namespace Recompiled
             [0x801DD4CCu] = TE2_UnkPolyFunc2,
             [0x801DD54Cu] = TE2_PrimDecreaseBrightness,
             [0x801DD5B8u] = func_801DD5B8,
+            [0x801DE1BCu] = TE2_EntityWerewolfAttackHitbox,
+            [0x801DE29Cu] = TE2_EntityWerewolfEnergyWave,
+            [0x801DE38Cu] = func_801DE38C,
         };
     }
 }

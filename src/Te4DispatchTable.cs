@@ -44,9 +44,11 @@ public sealed class Te4DispatchTable : ZalriVel.Runtime.Dispatch.IOverlay {
     /// every read of the property returns that same object.
     /// </summary>
     public IReadOnlyDictionary<uint, Action<CpuContext, IMemory>> Functions { get; } = new Dictionary<uint, Action<CpuContext, IMemory>> {
+        [0x801BC618] = SoTN_te4.func_801BC618,
         [0x801BDFBC] = SoTN_te4.TE4_EntityBackgroundBlock,
         [0x801BE0D0] = SoTN_te4.TE4_PlayerIsWithinHitbox,
         [0x801BE154] = SoTN_te4.TE4_EntityLockCamera,
+        [0x801BE5B0] = SoTN_te4.TE4_EntityBreakable,
         [0x801BE700] = SoTN_te4.Random_te4,
         [0x801BEB54] = SoTN_te4.TE4_HitDetection_mad_Impl,
         [0x801BFC3C] = SoTN_te4.TE4_EntityDamageDisplay,
