@@ -120,12 +120,12 @@ public sealed class ChiDispatchTable : IOverlay
       [2149198736] = SoTN_chi.CollectHeartVessel_chi,
       [2149198900] = SoTN_chi.CollectLifeVessel_chi,
       [2149198980] = SoTN_chi.CollectDummy_chi,
-#if false // Left out of the build (see README): needs EntityPrizeDrop_chi, which nothing defines
+#if false // Left out of the build (see README): needs EntityPrizeDrop_chi, itself left out
       [2149199020] = SoTN_chi.EntityPrizeDrop_chi,
 #endif
       [2149201184] = SoTN_chi.EntityExplosion_chi,
       [2149201436] = SoTN_chi.BlinkItem_chi,
-#if false // Left out of the build (see README): needs EntityEquipItemDrop_chi, which nothing defines
+#if false // Left out of the build (see README): needs EntityEquipItemDrop_chi, itself left out
       [2149201600] = SoTN_chi.EntityEquipItemDrop_chi,
 #endif
       [2149203112] = SoTN_chi.BlitChar_chi,

@@ -78,7 +78,7 @@ public sealed class DaiDispatchTable : IOverlay
         [0x801C43F8] = SoTN_dai.SetCutsceneEnd_dai,
         [0x801C4424] = SoTN_dai.CutsceneRun_dai,
         [0x801C4700] = SoTN_dai.ScaleCutsceneAvatar_dai,
-#if false // Left out of the build (see README): needs DAI_EntityCutsceneDialogue, which nothing defines
+#if false // Left out of the build (see README): needs DAI_EntityCutsceneDialogue, itself left out
         [0x801C4804] = SoTN_dai.DAI_EntityCutsceneDialogue,
 #endif
         [0x801C58C4] = SoTN_dai.CutsceneCameraPan_dai,

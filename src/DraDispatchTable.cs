@@ -62,56 +62,56 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x800E376C] = SoTN_dra.SetTitleDisplayBuffer_dra,
             [0x800E385C] = SoTN_dra.func_800E385C,
             [0x800E38CC] = SoTN_dra.func_800E38CC,
-#if false // Left out of the build (see README): needs MainGame, which nothing defines
+#if false // Left out of the build (see README): needs MainGame, itself left out
             [0x800E3988] = SoTN_dra.MainGame,
 #endif
             [0x800E4124] = SoTN_dra.SetGameState_dra,
             [0x800E414C] = SoTN_dra.func_800E414C,
             [0x800E44EC] = SoTN_dra.ClearBackbuffer,
-#if false // Left out of the build (see README): needs HandleTitle, which nothing defines
+#if false // Left out of the build (see README): needs HandleTitle, itself left out
             [0x800E451C] = SoTN_dra.HandleTitle,
 #endif
             [0x800E493C] = SoTN_dra.func_800E493C,
             [0x800E4970] = SoTN_dra.func_800E4970,
             [0x800E4A04] = SoTN_dra.func_800E4A04,
-#if false // Left out of the build (see README): needs HandlePlay, which nothing defines
+#if false // Left out of the build (see README): needs HandlePlay, itself left out
             [0x800E4A14] = SoTN_dra.HandlePlay,
 #endif
             [0x800E5358] = SoTN_dra.func_800E5358,
             [0x800E5498] = SoTN_dra.func_800E5498,
-#if false // Left out of the build (see README): needs HandleGameOver, which nothing defines
+#if false // Left out of the build (see README): needs HandleGameOver, itself left out
             [0x800E5584] = SoTN_dra.HandleGameOver,
 #endif
             [0x800E5D30] = SoTN_dra.AnimateNowLoading,
             [0x800E6218] = SoTN_dra.InitializeServant,
-#if false // Left out of the build (see README): needs func_800E6250, which nothing defines
+#if false // Left out of the build (see README): needs func_800E6250, itself left out
             [0x800E6250] = SoTN_dra.func_800E6250,
 #endif
             [0x800E6300] = SoTN_dra.func_800E6300,
-#if false // Left out of the build (see README): needs HandleNowLoading, which nothing defines
+#if false // Left out of the build (see README): needs HandleNowLoading, itself left out
             [0x800E6358] = SoTN_dra.HandleNowLoading,
 #endif
             [0x800E6FD4] = SoTN_dra.HandleVideoPlayback,
             [0x800E7384] = SoTN_dra.nullsub_9,
-#if false // Left out of the build (see README): needs HandlePrologueEnd, which nothing defines
+#if false // Left out of the build (see README): needs HandlePrologueEnd, itself left out
             [0x800E738C] = SoTN_dra.HandlePrologueEnd,
 #endif
-#if false // Left out of the build (see README): needs MainMenuHandler, which nothing defines
+#if false // Left out of the build (see README): needs MainMenuHandler, itself left out
             [0x800E7458] = SoTN_dra.MainMenuHandler,
 #endif
-#if false // Left out of the build (see README): needs HandleEnding, which nothing defines
+#if false // Left out of the build (see README): needs HandleEnding, itself left out
             [0x800E768C] = SoTN_dra.HandleEnding,
 #endif
-#if false // Left out of the build (see README): needs UpdateGame, which nothing defines
+#if false // Left out of the build (see README): needs UpdateGame, itself left out
             [0x800E7AEC] = SoTN_dra.UpdateGame,
 #endif
             [0x800E7BB8] = SoTN_dra.VSyncHandler,
             [0x800E7D08] = SoTN_dra.func_800E7D08,
             [0x800E7D4C] = SoTN_dra.LoadStageTileset,
-#if false // Left out of the build (see README): needs LoadFileSimToMem, which nothing defines
+#if false // Left out of the build (see README): needs LoadFileSimToMem, itself left out
             [0x800E7E08] = SoTN_dra.LoadFileSimToMem,
 #endif
-#if false // Left out of the build (see README): needs LoadFileSim, which nothing defines
+#if false // Left out of the build (see README): needs LoadFileSim, itself left out
             [0x800E81FC] = SoTN_dra.LoadFileSim,
 #endif
             [0x800E8D24] = SoTN_dra.ResetPadsRepeat,
@@ -178,12 +178,12 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x800EDE78] = SoTN_dra.FreePrimitives,
             [0x800EDEDC] = SoTN_dra.RenderPrimitives,
             [0x800EF45C] = SoTN_dra.CheckCollision,
-#if false // Left out of the build (see README): needs DemoGameInit, which nothing defines
+#if false // Left out of the build (see README): needs DemoGameInit, itself left out
             [0x800EFBF8] = SoTN_dra.DemoGameInit,
 #endif
             [0x800F0334] = SoTN_dra.DemoOpenFile,
             [0x800F04A4] = SoTN_dra.DemoSaveFile,
-#if false // Left out of the build (see README): needs DemoInit, which nothing defines
+#if false // Left out of the build (see README): needs DemoInit, itself left out
             [0x800F0578] = SoTN_dra.DemoInit,
 #endif
             [0x800F0608] = SoTN_dra.DemoUpdate,
@@ -210,13 +210,13 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x800F223C] = SoTN_dra.func_800F223C,
             [0x800F2288] = SoTN_dra.func_800F2288,
             [0x800F2404] = SoTN_dra.func_800F2404,
-#if false // Left out of the build (see README): needs func_800F24F4, which nothing defines
+#if false // Left out of the build (see README): needs func_800F24F4, itself left out
             [0x800F24F4] = SoTN_dra.func_800F24F4,
 #endif
             [0x800F2658] = SoTN_dra.DrawMapCursor,
             [0x800F27F4] = SoTN_dra.func_800F27F4,
             [0x800F2860] = SoTN_dra.func_800F2860,
-#if false // Left out of the build (see README): needs RunMainEngine, which nothing defines
+#if false // Left out of the build (see README): needs RunMainEngine, itself left out
             [0x800F298C] = SoTN_dra.RunMainEngine,
 #endif
             [0x800F483C] = SoTN_dra.CheckIfAllButtonsAreAssigned,
@@ -241,142 +241,142 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x800F564C] = SoTN_dra.ScissorPolyGT4,
 #endif
             [0x800F57C8] = SoTN_dra.ScissorSprite,
-#if false // Left out of the build (see README): needs MenuDrawImg, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawImg, itself left out
             [0x800F5904] = SoTN_dra.MenuDrawImg,
 #endif
-#if false // Left out of the build (see README): needs func_800F5A90, which nothing defines
+#if false // Left out of the build (see README): needs func_800F5A90, itself left out
             [0x800F5A90] = SoTN_dra.func_800F5A90,
 #endif
-#if false // Left out of the build (see README): needs func_800F5AE4, which nothing defines
+#if false // Left out of the build (see README): needs func_800F5AE4, itself left out
             [0x800F5AE4] = SoTN_dra.func_800F5AE4,
 #endif
-#if false // Left out of the build (see README): needs MenuDrawSprite, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawSprite, itself left out
             [0x800F5B90] = SoTN_dra.MenuDrawSprite,
 #endif
-#if false // Left out of the build (see README): needs MenuDrawRect, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawRect, itself left out
             [0x800F5D44] = SoTN_dra.MenuDrawRect,
 #endif
-#if false // Left out of the build (see README): needs func_800F5E68, which nothing defines
+#if false // Left out of the build (see README): needs func_800F5E68, itself left out
             [0x800F5E68] = SoTN_dra.func_800F5E68,
 #endif
-#if false // Left out of the build (see README): needs DrawRelicsMenu, which nothing defines
+#if false // Left out of the build (see README): needs DrawRelicsMenu, itself left out
             [0x800F5EF0] = SoTN_dra.DrawRelicsMenu,
 #endif
-#if false // Left out of the build (see README): needs MenuDrawAlucardPortrait, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawAlucardPortrait, itself left out
             [0x800F622C] = SoTN_dra.MenuDrawAlucardPortrait,
 #endif
             [0x800F62E8] = SoTN_dra.DarkenCloakColor,
             [0x800F6304] = SoTN_dra.ApplyJosephsCloakPalette,
-#if false // Left out of the build (see README): needs MenuDrawAlucardCloakPreview, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawAlucardCloakPreview, itself left out
             [0x800F643C] = SoTN_dra.MenuDrawAlucardCloakPreview,
 #endif
-#if false // Left out of the build (see README): needs func_800F6508, which nothing defines
+#if false // Left out of the build (see README): needs func_800F6508, itself left out
             [0x800F6508] = SoTN_dra.func_800F6508,
 #endif
-#if false // Left out of the build (see README): needs func_800F6568, which nothing defines
+#if false // Left out of the build (see README): needs func_800F6568, itself left out
             [0x800F6568] = SoTN_dra.func_800F6568,
 #endif
-#if false // Left out of the build (see README): needs func_800F6618, which nothing defines
+#if false // Left out of the build (see README): needs func_800F6618, itself left out
             [0x800F6618] = SoTN_dra.func_800F6618,
 #endif
-#if false // Left out of the build (see README): needs func_800F66BC, which nothing defines
+#if false // Left out of the build (see README): needs func_800F66BC, itself left out
             [0x800F66BC] = SoTN_dra.func_800F66BC,
 #endif
-#if false // Left out of the build (see README): needs MenuDrawChar, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawChar, itself left out
             [0x800F678C] = SoTN_dra.MenuDrawChar,
 #endif
-#if false // Left out of the build (see README): needs MenuDrawStr, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawStr, itself left out
             [0x800F67EC] = SoTN_dra.MenuDrawStr,
 #endif
-#if false // Left out of the build (see README): needs MenuDrawInt, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawInt, itself left out
             [0x800F68F4] = SoTN_dra.MenuDrawInt,
 #endif
-#if false // Left out of the build (see README): needs MenuDrawTime, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawTime, itself left out
             [0x800F6998] = SoTN_dra.MenuDrawTime,
 #endif
             [0x800F6A48] = SoTN_dra.func_800F6A48,
-#if false // Left out of the build (see README): needs MenuJosephsCloakDraw, which nothing defines
+#if false // Left out of the build (see README): needs MenuJosephsCloakDraw, itself left out
             [0x800F6A70] = SoTN_dra.MenuJosephsCloakDraw,
 #endif
-#if false // Left out of the build (see README): needs MenuWindowColorsDraw, which nothing defines
+#if false // Left out of the build (see README): needs MenuWindowColorsDraw, itself left out
             [0x800F6BEC] = SoTN_dra.MenuWindowColorsDraw,
 #endif
             [0x800F6CC0] = SoTN_dra.SortTimeAttackEntries,
-#if false // Left out of the build (see README): needs MenuTimeAttackDraw, which nothing defines
+#if false // Left out of the build (see README): needs MenuTimeAttackDraw, itself left out
             [0x800F6DC8] = SoTN_dra.MenuTimeAttackDraw,
 #endif
-#if false // Left out of the build (see README): needs MenuButtonConfigDraw, which nothing defines
+#if false // Left out of the build (see README): needs MenuButtonConfigDraw, itself left out
             [0x800F6FA4] = SoTN_dra.MenuButtonConfigDraw,
 #endif
-#if false // Left out of the build (see README): needs MenuReverseCloakDraw, which nothing defines
+#if false // Left out of the build (see README): needs MenuReverseCloakDraw, itself left out
             [0x800F70DC] = SoTN_dra.MenuReverseCloakDraw,
 #endif
-#if false // Left out of the build (see README): needs MenuSoundConfigDraw, which nothing defines
+#if false // Left out of the build (see README): needs MenuSoundConfigDraw, itself left out
             [0x800F7168] = SoTN_dra.MenuSoundConfigDraw,
 #endif
             [0x800F7218] = SoTN_dra.StatChangeArrow,
             [0x800F7244] = SoTN_dra.func_800F7244,
-#if false // Left out of the build (see README): needs MenuStatChangesDraw, which nothing defines
+#if false // Left out of the build (see README): needs MenuStatChangesDraw, itself left out
             [0x800F72BC] = SoTN_dra.MenuStatChangesDraw,
 #endif
-#if false // Left out of the build (see README): needs MenuDrawStats, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawStats, itself left out
             [0x800F74B4] = SoTN_dra.MenuDrawStats,
 #endif
-#if false // Left out of the build (see README): needs MenuSpellsDraw, which nothing defines
+#if false // Left out of the build (see README): needs MenuSpellsDraw, itself left out
             [0x800F7B60] = SoTN_dra.MenuSpellsDraw,
 #endif
-#if false // Left out of the build (see README): needs MenuFamiliarsDraw, which nothing defines
+#if false // Left out of the build (see README): needs MenuFamiliarsDraw, itself left out
             [0x800F7F64] = SoTN_dra.MenuFamiliarsDraw,
 #endif
             [0x800F82F4] = SoTN_dra.func_800F82F4,
-#if false // Left out of the build (see README): needs MenuSystemDraw, which nothing defines
+#if false // Left out of the build (see README): needs MenuSystemDraw, itself left out
             [0x800F8374] = SoTN_dra.MenuSystemDraw,
 #endif
             [0x800F84CC] = SoTN_dra.func_800F84CC,
             [0x800F86E4] = SoTN_dra.func_800F86E4,
-#if false // Left out of the build (see README): needs func_800F8754, which nothing defines
+#if false // Left out of the build (see README): needs func_800F8754, itself left out
             [0x800F8754] = SoTN_dra.func_800F8754,
 #endif
-#if false // Left out of the build (see README): needs MenuEquipSortDraw, which nothing defines
+#if false // Left out of the build (see README): needs MenuEquipSortDraw, itself left out
             [0x800F8858] = SoTN_dra.MenuEquipSortDraw,
 #endif
-#if false // Left out of the build (see README): needs func_800F892C, which nothing defines
+#if false // Left out of the build (see README): needs func_800F892C, itself left out
             [0x800F892C] = SoTN_dra.func_800F892C,
 #endif
-#if false // Left out of the build (see README): needs func_800F8990, which nothing defines
+#if false // Left out of the build (see README): needs func_800F8990, itself left out
             [0x800F8990] = SoTN_dra.func_800F8990,
 #endif
             [0x800F8C98] = SoTN_dra.MenuDrawLine,
-#if false // Left out of the build (see README): needs DrawConsumableCount, which nothing defines
+#if false // Left out of the build (see README): needs DrawConsumableCount, itself left out
             [0x800F8E18] = SoTN_dra.DrawConsumableCount,
 #endif
-#if false // Left out of the build (see README): needs func_800F9808, which nothing defines
+#if false // Left out of the build (see README): needs func_800F9808, itself left out
             [0x800F9808] = SoTN_dra.func_800F9808,
 #endif
-#if false // Left out of the build (see README): needs func_800F98AC, which nothing defines
+#if false // Left out of the build (see README): needs func_800F98AC, itself left out
             [0x800F98AC] = SoTN_dra.func_800F98AC,
 #endif
-#if false // Left out of the build (see README): needs func_800F99B8, which nothing defines
+#if false // Left out of the build (see README): needs func_800F99B8, itself left out
             [0x800F99B8] = SoTN_dra.func_800F99B8,
 #endif
-#if false // Left out of the build (see README): needs func_800F9D40, which nothing defines
+#if false // Left out of the build (see README): needs func_800F9D40, itself left out
             [0x800F9D40] = SoTN_dra.func_800F9D40,
 #endif
-#if false // Left out of the build (see README): needs func_800F9D88, which nothing defines
+#if false // Left out of the build (see README): needs func_800F9D88, itself left out
             [0x800F9D88] = SoTN_dra.func_800F9D88,
 #endif
             [0x800F9DD0] = SoTN_dra.func_800F9DD0,
-#if false // Left out of the build (see README): needs func_800F9E18, which nothing defines
+#if false // Left out of the build (see README): needs func_800F9E18, itself left out
             [0x800F9E18] = SoTN_dra.func_800F9E18,
 #endif
-#if false // Left out of the build (see README): needs func_800F9F40, which nothing defines
+#if false // Left out of the build (see README): needs func_800F9F40, itself left out
             [0x800F9F40] = SoTN_dra.func_800F9F40,
 #endif
             [0x800FA034] = SoTN_dra.MenuHandleCursorInput,
             [0x800FA3C4] = SoTN_dra.func_800FA3C4,
             [0x800FA60C] = SoTN_dra.MenuEquipHandlePageScroll,
             [0x800FA7E8] = SoTN_dra.CheckWeaponCombo,
-#if false // Left out of the build (see README): needs LoadWeaponPrg, which nothing defines
+#if false // Left out of the build (see README): needs LoadWeaponPrg, itself left out
             [0x800FA8C4] = SoTN_dra.LoadWeaponPrg,
 #endif
             [0x800FA9DC] = SoTN_dra.InitWeapon,
@@ -387,20 +387,20 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x800FAC0C] = SoTN_dra.func_800FAC0C,
             [0x800FAC30] = SoTN_dra.func_800FAC30,
             [0x800FAC48] = SoTN_dra.func_800FAC48,
-#if false // Left out of the build (see README): needs func_800FAC98, which nothing defines
+#if false // Left out of the build (see README): needs func_800FAC98, itself left out
             [0x800FAC98] = SoTN_dra.func_800FAC98,
 #endif
             [0x800FACB8] = SoTN_dra.func_800FACB8,
-#if false // Left out of the build (see README): needs func_800FAD34, which nothing defines
+#if false // Left out of the build (see README): needs func_800FAD34, itself left out
             [0x800FAD34] = SoTN_dra.func_800FAD34,
 #endif
-#if false // Left out of the build (see README): needs func_800FADC0, which nothing defines
+#if false // Left out of the build (see README): needs func_800FADC0, itself left out
             [0x800FADC0] = SoTN_dra.func_800FADC0,
 #endif
-#if false // Left out of the build (see README): needs func_800FAE98, which nothing defines
+#if false // Left out of the build (see README): needs func_800FAE98, itself left out
             [0x800FAE98] = SoTN_dra.func_800FAE98,
 #endif
-#if false // Left out of the build (see README): needs func_800FAEC4, which nothing defines
+#if false // Left out of the build (see README): needs func_800FAEC4, itself left out
             [0x800FAEC4] = SoTN_dra.func_800FAEC4,
 #endif
             [0x800FAF44] = SoTN_dra.func_800FAF44,
@@ -408,12 +408,12 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x800FB0FC] = SoTN_dra.func_800FB0FC,
             [0x800FB160] = SoTN_dra.func_800FB160,
             [0x800FB1EC] = SoTN_dra.func_800FB1EC,
-#if false // Left out of the build (see README): needs func_800FB23C, which nothing defines
+#if false // Left out of the build (see README): needs func_800FB23C, itself left out
             [0x800FB23C] = SoTN_dra.func_800FB23C,
 #endif
             [0x800FB9BC] = SoTN_dra.func_800FB9BC,
             [0x800FBAC4] = SoTN_dra.func_800FBAC4,
-#if false // Left out of the build (see README): needs MenuHandle, which nothing defines
+#if false // Left out of the build (see README): needs MenuHandle, itself left out
             [0x800FBC24] = SoTN_dra.MenuHandle,
 #endif
             [0x800FD39C] = SoTN_dra.func_800FD39C,
@@ -431,7 +431,7 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x800FDB18] = SoTN_dra.GetStatusAilmentTimer,
             [0x800FDC94] = SoTN_dra.CastSpell,
             [0x800FDCE0] = SoTN_dra.LearnSpell,
-#if false // Left out of the build (see README): needs func_800FDD44, which nothing defines
+#if false // Left out of the build (see README): needs func_800FDD44, itself left out
             [0x800FDD44] = SoTN_dra.func_800FDD44,
 #endif
             [0x800FDE00] = SoTN_dra.func_800FDE00,
@@ -443,7 +443,7 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x800FE8B4] = SoTN_dra.HasEnoughMp,
             [0x800FE8F0] = SoTN_dra.func_800FE8F0,
             [0x800FE914] = SoTN_dra.AddHearts,
-#if false // Left out of the build (see README): needs HandleDamage, which nothing defines
+#if false // Left out of the build (see README): needs HandleDamage, itself left out
             [0x800FE97C] = SoTN_dra.HandleDamage,
 #endif
             [0x800FEE6C] = SoTN_dra.DecrementStatBuffTimers,
@@ -464,7 +464,7 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x80100B50] = SoTN_dra.DrawRichterHudSubweapon,
             [0x8010183C] = SoTN_dra.func_8010183C,
             [0x8010189C] = SoTN_dra.DrawHud,
-#if false // Left out of the build (see README): needs DrawHudSubweapon, which nothing defines
+#if false // Left out of the build (see README): needs DrawHudSubweapon, itself left out
             [0x80101A80] = SoTN_dra.DrawHudSubweapon,
 #endif
             [0x80102020] = SoTN_dra.func_80102020,
@@ -491,20 +491,20 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
 #endif
             [0x80103ED4] = SoTN_dra.func_80103ED4,
             [0x8010427C] = SoTN_dra.func_8010427C,
-#if false // Left out of the build (see README): needs func_801042C4, which nothing defines
+#if false // Left out of the build (see README): needs func_801042C4, itself left out
             [0x801042C4] = SoTN_dra.func_801042C4,
 #endif
             [0x80104790] = SoTN_dra.func_80104790,
             [0x80105078] = SoTN_dra.func_80105078,
             [0x80105408] = SoTN_dra.func_80105408,
-#if false // Left out of the build (see README): needs func_80105428, which nothing defines
+#if false // Left out of the build (see README): needs func_80105428, itself left out
             [0x80105428] = SoTN_dra.func_80105428,
 #endif
             [0x80106590] = SoTN_dra.DestroyEntity_dra,
             [0x801065F4] = SoTN_dra.DestroyEntitiesFromIndex_dra,
             [0x80106670] = SoTN_dra.DrawEntitiesHitbox,
             [0x80106A28] = SoTN_dra.func_80106A28,
-#if false // Left out of the build (see README): needs LoadMonsterLibrarianPreview, which nothing defines
+#if false // Left out of the build (see README): needs LoadMonsterLibrarianPreview, itself left out
             [0x8010715C] = SoTN_dra.LoadMonsterLibrarianPreview,
 #endif
             [0x801071CC] = SoTN_dra.DRA_SetPrimVertexGrey,
@@ -532,11 +532,11 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x801092E8] = SoTN_dra.func_801092E8,
             [0x80109328] = SoTN_dra.func_80109328,
             [0x801093C4] = SoTN_dra.func_801093C4,
-#if false // Left out of the build (see README): needs AluInit, which nothing defines
+#if false // Left out of the build (see README): needs AluInit, itself left out
             [0x80109594] = SoTN_dra.AluInit,
 #endif
             [0x80109990] = SoTN_dra.func_80109990,
-#if false // Left out of the build (see README): needs CheckStageCollision_dra, which nothing defines
+#if false // Left out of the build (see README): needs CheckStageCollision_dra, itself left out
             [0x80109A44] = SoTN_dra.CheckStageCollision_dra,
 #endif
 #if false // Left out of the build (see README): needs func_8010A234, which nothing defines
@@ -546,7 +546,7 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x8010A3F0] = SoTN_dra.func_8010A3F0,
 #endif
             [0x8010A4A4] = SoTN_dra.GetTeleportToOtherCastle_dra,
-#if false // Left out of the build (see README): needs EntityAlucard, which nothing defines
+#if false // Left out of the build (see README): needs EntityAlucard, itself left out
             [0x8010A5BC] = SoTN_dra.EntityAlucard,
 #endif
 #if false // Left out of the build (see README): needs func_8010BFFC, which nothing defines
@@ -579,7 +579,7 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x8010E3E0] = SoTN_dra.func_8010E3E0,
             [0x8010E42C] = SoTN_dra.func_8010E42C,
             [0x8010E470] = SoTN_dra.func_8010E470_dra,
-#if false // Left out of the build (see README): needs CheckPlayerStuck, which nothing defines
+#if false // Left out of the build (see README): needs CheckPlayerStuck, itself left out
             [0x8010E4D0] = SoTN_dra.CheckPlayerStuck,
 #endif
             [0x8010E570] = SoTN_dra.func_8010E570_dra,
@@ -593,7 +593,7 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x8010EB5C] = SoTN_dra.func_8010EB5C,
             [0x8010EC8C] = SoTN_dra.CheckChainLimit,
             [0x8010ED54] = SoTN_dra.func_8010ED54_dra,
-#if false // Left out of the build (see README): needs func_8010EDB8, which nothing defines
+#if false // Left out of the build (see README): needs func_8010EDB8, itself left out
             [0x8010EDB8] = SoTN_dra.func_8010EDB8,
 #endif
 #if false // Left out of the build (see README): needs func_8010FAF4_dra, which nothing defines
@@ -624,29 +624,29 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x801104D0] = SoTN_dra.CheckGravityBootsInput,
             [0x801106A4] = SoTN_dra.CheckQuarterCircleForwardInput,
             [0x8011081C] = SoTN_dra.CheckBackForwardInput,
-#if false // Left out of the build (see README): needs CheckDarkMetamorphosisInput, which nothing defines
+#if false // Left out of the build (see README): needs CheckDarkMetamorphosisInput, itself left out
             [0x80110968] = SoTN_dra.CheckDarkMetamorphosisInput,
 #endif
             [0x80110B00] = SoTN_dra.func_80110B00,
             [0x80110BAC] = SoTN_dra.func_80110BAC,
             [0x80110BB4] = SoTN_dra.func_80110BB4,
             [0x80110BB8] = SoTN_dra.func_80110BB8,
-#if false // Left out of the build (see README): needs CheckSummonSpiritInput, which nothing defines
+#if false // Left out of the build (see README): needs CheckSummonSpiritInput, itself left out
             [0x80110BC8] = SoTN_dra.CheckSummonSpiritInput,
 #endif
-#if false // Left out of the build (see README): needs CheckHellfireInput, which nothing defines
+#if false // Left out of the build (see README): needs CheckHellfireInput, itself left out
             [0x80110DF8] = SoTN_dra.CheckHellfireInput,
 #endif
-#if false // Left out of the build (see README): needs CheckTetraSpiritInput, which nothing defines
+#if false // Left out of the build (see README): needs CheckTetraSpiritInput, itself left out
             [0x80111018] = SoTN_dra.CheckTetraSpiritInput,
 #endif
-#if false // Left out of the build (see README): needs CheckSoulStealInput, which nothing defines
+#if false // Left out of the build (see README): needs CheckSoulStealInput, itself left out
             [0x801112AC] = SoTN_dra.CheckSoulStealInput,
 #endif
-#if false // Left out of the build (see README): needs CheckSwordBrothersInput, which nothing defines
+#if false // Left out of the build (see README): needs CheckSwordBrothersInput, itself left out
             [0x8011151C] = SoTN_dra.CheckSwordBrothersInput,
 #endif
-#if false // Left out of the build (see README): needs CheckSpecialMoveInputs, which nothing defines
+#if false // Left out of the build (see README): needs CheckSpecialMoveInputs, itself left out
             [0x80111830] = SoTN_dra.CheckSpecialMoveInputs,
 #endif
             [0x80111928] = SoTN_dra.func_80111928,
@@ -679,55 +679,55 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
 #if false // Left out of the build (see README): needs PlayerStepFall, which nothing defines
             [0x80113148] = SoTN_dra.PlayerStepFall,
 #endif
-#if false // Left out of the build (see README): needs PlayerStepCrouch, which nothing defines
+#if false // Left out of the build (see README): needs PlayerStepCrouch, itself left out
             [0x801131C4] = SoTN_dra.PlayerStepCrouch,
 #endif
             [0x801139CC] = SoTN_dra.func_801139CC,
-#if false // Left out of the build (see README): needs PlayerStepHighJump, which nothing defines
+#if false // Left out of the build (see README): needs PlayerStepHighJump, itself left out
             [0x80113AAC] = SoTN_dra.PlayerStepHighJump,
 #endif
-#if false // Left out of the build (see README): needs func_80113D7C, which nothing defines
+#if false // Left out of the build (see README): needs func_80113D7C, itself left out
             [0x80113D7C] = SoTN_dra.func_80113D7C,
 #endif
             [0x80113E68] = SoTN_dra.func_80113E68_dra,
-#if false // Left out of the build (see README): needs func_80113EE0, which nothing defines
+#if false // Left out of the build (see README): needs func_80113EE0, itself left out
             [0x80113EE0] = SoTN_dra.func_80113EE0,
 #endif
             [0x80113F7C] = SoTN_dra.func_80113F7C,
 #if false // Left out of the build (see README): needs AlucardHandleDamage, which nothing defines
             [0x8011405C] = SoTN_dra.AlucardHandleDamage,
 #endif
-#if false // Left out of the build (see README): needs PlayerStepStoned, which nothing defines
+#if false // Left out of the build (see README): needs PlayerStepStoned, itself left out
             [0x80114DF4] = SoTN_dra.PlayerStepStoned,
 #endif
-#if false // Left out of the build (see README): needs PlayerStepKill, which nothing defines
+#if false // Left out of the build (see README): needs PlayerStepKill, itself left out
             [0x80115394] = SoTN_dra.PlayerStepKill,
 #endif
             [0x80115BB0] = SoTN_dra.PlayerStepUnk17,
             [0x80115C50] = SoTN_dra.func_80115C50,
-#if false // Left out of the build (see README): needs PlayerStepTeleport, which nothing defines
+#if false // Left out of the build (see README): needs PlayerStepTeleport, itself left out
             [0x80115DA0] = SoTN_dra.PlayerStepTeleport,
 #endif
-#if false // Left out of the build (see README): needs PlayerStepKillWater, which nothing defines
+#if false // Left out of the build (see README): needs PlayerStepKillWater, itself left out
             [0x80115F54] = SoTN_dra.PlayerStepKillWater,
 #endif
-#if false // Left out of the build (see README): needs PlayerStepBossGrab, which nothing defines
+#if false // Left out of the build (see README): needs PlayerStepBossGrab, itself left out
             [0x80116208] = SoTN_dra.PlayerStepBossGrab,
 #endif
-#if false // Left out of the build (see README): needs PlayerStepHellfire, which nothing defines
+#if false // Left out of the build (see README): needs PlayerStepHellfire, itself left out
             [0x80116408] = SoTN_dra.PlayerStepHellfire,
 #endif
-#if false // Left out of the build (see README): needs PlayerStepUnk48, which nothing defines
+#if false // Left out of the build (see README): needs PlayerStepUnk48, itself left out
             [0x801166A4] = SoTN_dra.PlayerStepUnk48,
 #endif
             [0x8011678C] = SoTN_dra.PlayerStepUnk49,
             [0x801167D0] = SoTN_dra.PlayerStepUnk50,
             [0x80116838] = SoTN_dra.BatFormFinished_dra,
             [0x8011690C] = SoTN_dra.func_8011690C_dra,
-#if false // Left out of the build (see README): needs CheckWingSmashInput_dra, which nothing defines
+#if false // Left out of the build (see README): needs CheckWingSmashInput_dra, itself left out
             [0x80116994] = SoTN_dra.CheckWingSmashInput_dra,
 #endif
-#if false // Left out of the build (see README): needs ControlBatForm_dra, which nothing defines
+#if false // Left out of the build (see README): needs ControlBatForm_dra, itself left out
             [0x80116B0C] = SoTN_dra.ControlBatForm_dra,
 #endif
 #if false // Left out of the build (see README): needs PlayerStepUnmorphBat, which nothing defines
@@ -739,10 +739,10 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
 #if false // Left out of the build (see README): needs MistFormFinished, which nothing defines
             [0x80117D3C] = SoTN_dra.MistFormFinished,
 #endif
-#if false // Left out of the build (see README): needs ControlMistForm_dra, which nothing defines
+#if false // Left out of the build (see README): needs ControlMistForm_dra, itself left out
             [0x80117DEC] = SoTN_dra.ControlMistForm_dra,
 #endif
-#if false // Left out of the build (see README): needs PlayerStepUnmorphMist, which nothing defines
+#if false // Left out of the build (see README): needs PlayerStepUnmorphMist, itself left out
             [0x801182F8] = SoTN_dra.PlayerStepUnmorphMist,
 #endif
             [0x80118614] = SoTN_dra.PlayerStepDarkMetamorphosis,
@@ -791,13 +791,13 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x80121980] = SoTN_dra.EntityLevelUpAnimation,
             [0x80121F14] = SoTN_dra.func_80121F14_dra,
             [0x80121F58] = SoTN_dra.func_80121F58_dra,
-#if false // Left out of the build (see README): needs EntityMist_dra, which nothing defines
+#if false // Left out of the build (see README): needs EntityMist_dra, itself left out
             [0x8012231C] = SoTN_dra.EntityMist_dra,
 #endif
             [0x80123788] = SoTN_dra.UnknownEntId48,
             [0x801238CC] = SoTN_dra.UnknownEntId49,
             [0x80123A60] = SoTN_dra.func_80123A60,
-#if false // Left out of the build (see README): needs func_80123B40, which nothing defines
+#if false // Left out of the build (see README): needs func_80123B40, itself left out
             [0x80123B40] = SoTN_dra.func_80123B40,
 #endif
             [0x80123F78] = SoTN_dra.func_80123F78,
@@ -870,39 +870,39 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
 #if false // Left out of the build (see README): needs func_8012D28C, which nothing defines
             [0x8012D28C] = SoTN_dra.func_8012D28C,
 #endif
-#if false // Left out of the build (see README): needs func_8012D3E8, which nothing defines
+#if false // Left out of the build (see README): needs func_8012D3E8, itself left out
             [0x8012D3E8] = SoTN_dra.func_8012D3E8,
 #endif
-#if false // Left out of the build (see README): needs func_8012DBBC, which nothing defines
+#if false // Left out of the build (see README): needs func_8012DBBC, itself left out
             [0x8012DBBC] = SoTN_dra.func_8012DBBC,
 #endif
-#if false // Left out of the build (see README): needs func_8012DF04, which nothing defines
+#if false // Left out of the build (see README): needs func_8012DF04, itself left out
             [0x8012DF04] = SoTN_dra.func_8012DF04,
 #endif
-#if false // Left out of the build (see README): needs func_8012E040, which nothing defines
+#if false // Left out of the build (see README): needs func_8012E040, itself left out
             [0x8012E040] = SoTN_dra.func_8012E040,
 #endif
-#if false // Left out of the build (see README): needs func_8012E550, which nothing defines
+#if false // Left out of the build (see README): needs func_8012E550, itself left out
             [0x8012E550] = SoTN_dra.func_8012E550,
 #endif
-#if false // Left out of the build (see README): needs func_8012E7A4, which nothing defines
+#if false // Left out of the build (see README): needs func_8012E7A4, itself left out
             [0x8012E7A4] = SoTN_dra.func_8012E7A4,
 #endif
-#if false // Left out of the build (see README): needs func_8012E9C0, which nothing defines
+#if false // Left out of the build (see README): needs func_8012E9C0, itself left out
             [0x8012E9C0] = SoTN_dra.func_8012E9C0,
 #endif
-#if false // Left out of the build (see README): needs PlayerStepUnmorphWolf, which nothing defines
+#if false // Left out of the build (see README): needs PlayerStepUnmorphWolf, itself left out
             [0x8012EAD0] = SoTN_dra.PlayerStepUnmorphWolf,
 #endif
-#if false // Left out of the build (see README): needs func_8012ED30, which nothing defines
+#if false // Left out of the build (see README): needs func_8012ED30, itself left out
             [0x8012ED30] = SoTN_dra.func_8012ED30,
 #endif
-#if false // Left out of the build (see README): needs PlayerStepMorphWolf, which nothing defines
+#if false // Left out of the build (see README): needs PlayerStepMorphWolf, itself left out
             [0x8012EF2C] = SoTN_dra.PlayerStepMorphWolf,
 #endif
             [0x8012F178] = SoTN_dra.func_8012F178,
             [0x8012F83C] = SoTN_dra.func_8012F83C,
-#if false // Left out of the build (see README): needs func_8012F894, which nothing defines
+#if false // Left out of the build (see README): needs func_8012F894, itself left out
             [0x8012F894] = SoTN_dra.func_8012F894,
 #endif
             [0x801301BC] = SoTN_dra.func_801301BC,
@@ -911,7 +911,7 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x80130618] = SoTN_dra.func_80130618,
             [0x801309B4] = SoTN_dra.func_801309B4,
             [0x80130E94] = SoTN_dra.func_80130E94,
-#if false // Left out of the build (see README): needs func_8013136C, which nothing defines
+#if false // Left out of the build (see README): needs func_8013136C, itself left out
             [0x8013136C] = SoTN_dra.func_8013136C,
 #endif
 #if false // Left out of the build (see README): needs func_80131EBC, which nothing defines
@@ -937,7 +937,7 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x80132500] = SoTN_dra.SetMonoStereo,
             [0x801325D8] = SoTN_dra.SoundInit,
             [0x801326D8] = SoTN_dra.func_801326D8,
-#if false // Left out of the build (see README): needs SoundWait, which nothing defines
+#if false // Left out of the build (see README): needs SoundWait, itself left out
             [0x8013271C] = SoTN_dra.SoundWait,
 #endif
             [0x80132760] = SoTN_dra.MuteSound,
@@ -951,10 +951,10 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x80133488] = SoTN_dra.CdFadeOut1,
             [0x80133604] = SoTN_dra.CdFadeOut2,
             [0x80133780] = SoTN_dra.EnableCdReverb,
-#if false // Left out of the build (see README): needs StopSeq, which nothing defines
+#if false // Left out of the build (see README): needs StopSeq, itself left out
             [0x801337B4] = SoTN_dra.StopSeq,
 #endif
-#if false // Left out of the build (see README): needs PlaySeq, which nothing defines
+#if false // Left out of the build (see README): needs PlaySeq, itself left out
             [0x80133810] = SoTN_dra.PlaySeq,
 #endif
 #if false // Left out of the build (see README): needs func_80133950, which nothing defines
@@ -975,7 +975,7 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
 #if false // Left out of the build (see README): needs SetReleaseRate2, which nothing defines
             [0x8013415C] = SoTN_dra.SetReleaseRate2,
 #endif
-#if false // Left out of the build (see README): needs CdSoundCommand10, which nothing defines
+#if false // Left out of the build (see README): needs CdSoundCommand10, itself left out
             [0x801341B4] = SoTN_dra.CdSoundCommand10,
 #endif
             [0x80134388] = SoTN_dra.CdSoundCommand8,
@@ -1002,10 +1002,10 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
 #if false // Left out of the build (see README): needs SetVolume22_23, which nothing defines
             [0x80134E64] = SoTN_dra.SetVolume22_23,
 #endif
-#if false // Left out of the build (see README): needs ExecSoundCommands, which nothing defines
+#if false // Left out of the build (see README): needs ExecSoundCommands, itself left out
             [0x80134F50] = SoTN_dra.ExecSoundCommands,
 #endif
-#if false // Left out of the build (see README): needs ExecCdSoundCommands, which nothing defines
+#if false // Left out of the build (see README): needs ExecCdSoundCommands, itself left out
             [0x801353A0] = SoTN_dra.ExecCdSoundCommands,
 #endif
             [0x80135484] = SoTN_dra.PlaySfxScript,
@@ -1017,7 +1017,7 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x80135D8C] = SoTN_dra.func_80135D8C,
 #endif
             [0x80136010] = SoTN_dra.func_80136010,
-#if false // Left out of the build (see README): needs func_801361F8, which nothing defines
+#if false // Left out of the build (see README): needs func_801361F8, itself left out
             [0x801361F8] = SoTN_dra.func_801361F8,
 #endif
             [0x801362A4] = SoTN_dra.nullsub_10,

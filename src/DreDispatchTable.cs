@@ -48,7 +48,7 @@ public sealed class DreDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
         [0x80194774u] = SoTN_dre.CutsceneUnk1_dre,
         [0x801947C8u] = SoTN_dre.SetCutsceneScript_dre,
         [0x8019498Cu] = SoTN_dre.CutsceneUnk3_dre,
-#if false // Left out of the build (see README): needs CutsceneUnk4_dre, which nothing defines
+#if false // Left out of the build (see README): needs CutsceneUnk4_dre, itself left out
         [0x801949E8u] = SoTN_dre.CutsceneUnk4_dre,
 #endif
 #if false // Left out of the build (see README): needs DrawCutsceneActorName_dre, which nothing defines
@@ -66,7 +66,7 @@ public sealed class DreDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
 #if false // Left out of the build (see README): needs ScaleCutsceneAvatar_dre, which nothing defines
         [0x80194FF4u] = SoTN_dre.ScaleCutsceneAvatar_dre,
 #endif
-#if false // Left out of the build (see README): needs DRE_EntityCutsceneDialogue, which nothing defines
+#if false // Left out of the build (see README): needs DRE_EntityCutsceneDialogue, itself left out
         [0x801950F8u] = SoTN_dre.DRE_EntityCutsceneDialogue,
 #endif
         [0x801961DCu] = SoTN_dre.CutsceneCameraPan_dre,

@@ -120,13 +120,13 @@ public sealed class LibDispatchTable : IOverlay
             [0x801BB8DC] = LibHandles.func_us_801BB8DC,
             [0x801BBAB4] = LibHandles.func_us_801BBAB4,
             [0x801BBEB0] = LibHandles.EntityLesserDemonSpit_lib,
-#if false // Left out of the build (see README): needs func_us_801BCC10, which nothing defines
+#if false // Left out of the build (see README): needs func_us_801BCC10, itself left out
             [0x801BCC10] = LibHandles.func_us_801BCC10,
 #endif
             [0x801BCFD4] = LibHandles.func_us_801BCFD4,
             [0x801BD268] = LibHandles.func_us_801BD268,
             [0x801BDA34] = LibHandles.func_us_801BDA34,
-#if false // Left out of the build (see README): needs EntityLesserDemon_lib, which nothing defines
+#if false // Left out of the build (see README): needs EntityLesserDemon_lib, itself left out
             [0x801BDAE4] = LibHandles.EntityLesserDemon_lib,
 #endif
             [0x801BED48] = LibHandles.func_us_801BED48,
@@ -219,7 +219,7 @@ public sealed class LibDispatchTable : IOverlay
             [0x801C6D60] = LibHandles.BlinkItem_lib,
             [0x801C6E04] = LibHandles.EntityEquipItemDrop_lib,
             [0x801C73EC] = LibHandles.BlitChar_lib,
-#if false // Left out of the build (see README): needs EntityRelicOrb_lib, which nothing defines
+#if false // Left out of the build (see README): needs EntityRelicOrb_lib, itself left out
             [0x801C769C] = LibHandles.EntityRelicOrb_lib,
 #endif
             [0x801C816C] = LibHandles.EntityHeartDrop_lib,
@@ -228,7 +228,7 @@ public sealed class LibDispatchTable : IOverlay
             [0x801C8CF0] = LibHandles.func_801C53AC_lib,
             [0x801C9664] = LibHandles.EntityBloodDrips_lib,
             [0x801C9870] = LibHandles.EntityFlyingZombie2,
-#if false // Left out of the build (see README): needs EntityFlyingZombie1, which nothing defines
+#if false // Left out of the build (see README): needs EntityFlyingZombie1, itself left out
             [0x801CA090] = LibHandles.EntityFlyingZombie1,
 #endif
             [0x801CA68C] = LibHandles.StageNamePopupDissolver_lib,
@@ -247,7 +247,7 @@ public sealed class LibDispatchTable : IOverlay
             [0x801CD318] = LibHandles.func_us_801CD318,
             [0x801CD9EC] = LibHandles.func_us_801CD9EC,
             [0x801CDB6C] = LibHandles.EntityThornweed_lib,
-#if false // Left out of the build (see README): needs EntitySkeleton_lib, which nothing defines
+#if false // Left out of the build (see README): needs EntitySkeleton_lib, itself left out
             [0x801CF12C] = LibHandles.EntitySkeleton_lib,
 #endif
             [0x801CF680] = LibHandles.EntitySkeletonPieces_lib,

@@ -108,7 +108,7 @@ public sealed class MadDispatchTable : IOverlay
         [2149136636u] = SoTN_mad.CollectHeartVessel_mad,
         [2149136716u] = SoTN_mad.CollectLifeVessel_mad,
         [2149136796u] = SoTN_mad.CollectDummy_mad,
-#if false // Left out of the build (see README): needs EntityPrizeDrop_mad, which nothing defines
+#if false // Left out of the build (see README): needs EntityPrizeDrop_mad, itself left out
         [2149136864u] = SoTN_mad.EntityPrizeDrop_mad,
 #endif
         [2149138968u] = SoTN_mad.EntityExplosion_mad,

@@ -41,7 +41,7 @@ public sealed class MarDispatchTable : IOverlay
         { 0x8018C90Cu, SoTN_mar.func_us_8018C90C },
         { 0x8018CA94u, SoTN_mar.func_us_8018CA94 },
         { 0x8018CF70u, SoTN_mar.Random_mar },
-#if false // Left out of the build (see README): needs Update_mar, which nothing defines
+#if false // Left out of the build (see README): needs Update_mar, itself left out
         { 0x8018CFA0u, SoTN_mar.Update_mar },
 #endif
 #if false // Left out of the build (see README): needs UpdateStageEntities_mar, which nothing defines
@@ -115,7 +115,7 @@ public sealed class MarDispatchTable : IOverlay
         { 0x80191C8Cu, SoTN_mar.CollectHeartVessel_mar },
         { 0x80191D30u, SoTN_mar.CollectLifeVessel_mar },
         { 0x80191D80u, SoTN_mar.CollectDummy_mar },
-#if false // Left out of the build (see README): needs EntityPrizeDrop_mar, which nothing defines
+#if false // Left out of the build (see README): needs EntityPrizeDrop_mar, itself left out
         { 0x80191DA8u, SoTN_mar.EntityPrizeDrop_mar },
 #endif
         { 0x8019261Cu, SoTN_mar.EntityExplosion_mar },

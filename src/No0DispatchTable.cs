@@ -164,15 +164,15 @@ namespace Recompiled
             [2149376728u] = SoTN_no0.EntityClockRoomUnused_no0,
             [2149376736u] = SoTN_no0.func_us_801CE2E0,
             [2149377620u] = SoTN_no0.StageNamePopupDissolver_no0,
-#if false // Left out of the build (see README): needs EntityStageNamePopup_no0, which nothing defines
+#if false // Left out of the build (see README): needs EntityStageNamePopup_no0, itself left out
             [2149378084u] = SoTN_no0.EntityStageNamePopup_no0,
 #endif
             [2149381288u] = SoTN_no0.EntityDiplocephalusFoot,
-#if false // Left out of the build (see README): needs UpdateFoot, which nothing defines
+#if false // Left out of the build (see README): needs UpdateFoot, itself left out
             [2149381744u] = SoTN_no0.UpdateFoot,
 #endif
             [2149382416u] = SoTN_no0.EntityDiplocephalusLeg,
-#if false // Left out of the build (see README): needs EntityDiplocephalus, which nothing defines
+#if false // Left out of the build (see README): needs EntityDiplocephalus, itself left out
             [2149383144u] = SoTN_no0.EntityDiplocephalus,
 #endif
             [2149385732u] = SoTN_no0.func_801D0604,
@@ -190,7 +190,7 @@ namespace Recompiled
             [2149394252u] = SoTN_no0.func_us_801D274C_no0,
             [2149394372u] = SoTN_no0.func_us_801D27C4_no0,
             [2149394936u] = SoTN_no0.StepTowards_no0,
-#if false // Left out of the build (see README): needs EntityPlateLord_no0, which nothing defines
+#if false // Left out of the build (see README): needs EntityPlateLord_no0, itself left out
             [2149395044u] = SoTN_no0.EntityPlateLord_no0,
 #endif
             [2149397280u] = SoTN_no0.func_801D3320,

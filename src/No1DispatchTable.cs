@@ -108,7 +108,7 @@ namespace Recompiled
             [0x801C19F0] = SoTN_no1.Random_no1,
             [0x801C1A20] = SoTN_no1.Update_no1,
             [0x801C1D1C] = SoTN_no1.UpdateStageEntities_no1,
-#if false // Left out of the build (see README): needs HitDetection_no1, which nothing defines
+#if false // Left out of the build (see README): needs HitDetection_no1, itself left out
             [0x801C1E24] = SoTN_no1.HitDetection_no1,
 #endif
             [0x801C2F3C] = SoTN_no1.EntityDamageDisplay_no1,

@@ -91,7 +91,7 @@ namespace Recompiled
             [0x801BE134] = EntityFlyingOwlAndLeaves,
             [0x801BE444] = EntityFallingLeaf,
             [0x801BE544] = CutsceneUnk1_no3,
-#if false // Left out of the build (see README): needs SetCutsceneScript_no3, which nothing defines
+#if false // Left out of the build (see README): needs SetCutsceneScript_no3, itself left out
             [0x801BE598] = SetCutsceneScript_no3,
 #endif
 #if false // Left out of the build (see README): needs CutsceneUnk3_no3, which nothing defines
@@ -115,7 +115,7 @@ namespace Recompiled
 #if false // Left out of the build (see README): needs ScaleCutsceneAvatar_no3, which nothing defines
             [0x801BEDAC] = ScaleCutsceneAvatar_no3,
 #endif
-#if false // Left out of the build (see README): needs NO3_EntityCutscene, which nothing defines
+#if false // Left out of the build (see README): needs NO3_EntityCutscene, itself left out
             [0x801BEEB0] = NO3_EntityCutscene,
 #endif
             [0x801BFF00] = EntityDeathCutsceneManager,
@@ -258,7 +258,7 @@ namespace Recompiled
             [0x801D583C] = EntityMermanJumpAir_no3,
             [0x801D58D4] = EntityMermanExplosion_no3,
             [0x801D59D0] = BoneScimitarAttackCheck_no3,
-#if false // Left out of the build (see README): needs EntityBoneScimitar_no3, which nothing defines
+#if false // Left out of the build (see README): needs EntityBoneScimitar_no3, itself left out
             [0x801D5AAC] = EntityBoneScimitar_no3,
 #endif
             [0x801D615C] = EntityBoneScimitarParts_no3,

@@ -85,7 +85,7 @@ public sealed class No4DispatchTable : IOverlay
         [0x801c582c] = func_us_801C582C,
         [0x801c5868] = func_us_801C5868,
         [0x801c58a0] = func_us_801C58A0,
-#if false // Left out of the build (see README): needs EntityFerrymanController, which nothing defines
+#if false // Left out of the build (see README): needs EntityFerrymanController, itself left out
         [0x801c5c7c] = EntityFerrymanController,
 #endif
         [0x801c6cec] = EntityFerryman,

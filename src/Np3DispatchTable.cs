@@ -71,7 +71,7 @@ namespace Recompiled
             [0x801B5108] = SoTN_np3.EntityMermanRockRightSide_np3,
             [0x801B5488] = SoTN_np3.EntityJewelSwordDoor_np3,
             [0x801B560C] = SoTN_np3.EntityFallingRock2_np3,
-#if false // Left out of the build (see README): needs EntityStairwayPiece_np3, which nothing defines
+#if false // Left out of the build (see README): needs EntityStairwayPiece_np3, itself left out
             [0x801B5790] = SoTN_np3.EntityStairwayPiece_np3,
 #endif
             [0x801B5C5C] = SoTN_np3.EntityFallingRock_np3,
@@ -91,7 +91,7 @@ namespace Recompiled
             [0x801B90BC] = SoTN_np3.Random_np3,
             [0x801B90EC] = SoTN_np3.Update_np3,
             [0x801B93E8] = SoTN_np3.UpdateStageEntities_np3,
-#if false // Left out of the build (see README): needs HitDetection_np3, which nothing defines
+#if false // Left out of the build (see README): needs HitDetection_np3, itself left out
             [0x801B94F0] = SoTN_np3.HitDetection_np3,
 #endif
             [0x801BA608] = SoTN_np3.EntityDamageDisplay_np3,
@@ -153,7 +153,7 @@ namespace Recompiled
             [0x801BDDD8] = SoTN_np3.CollectHeartVessel_np3,
             [0x801BDE7C] = SoTN_np3.CollectLifeVessel_np3,
             [0x801BDECC] = SoTN_np3.CollectDummy_np3,
-#if false // Left out of the build (see README): needs EntityPrizeDrop_np3, which nothing defines
+#if false // Left out of the build (see README): needs EntityPrizeDrop_np3, itself left out
             [0x801BDEF4] = SoTN_np3.EntityPrizeDrop_np3,
 #endif
             [0x801BE864] = SoTN_np3.BlinkItem_np3,
@@ -189,10 +189,10 @@ namespace Recompiled
             [0x801C5F58] = SoTN_np3.EntitySmallWaterDrop_np3,
             [0x801C61B4] = SoTN_np3.EntityWaterDrop_np3,
             [0x801C6458] = SoTN_np3.CheckMermanEnteringWater_np3,
-#if false // Left out of the build (see README): needs EntityMerman2_np3, which nothing defines
+#if false // Left out of the build (see README): needs EntityMerman2_np3, itself left out
             [0x801C6564] = SoTN_np3.EntityMerman2_np3,
 #endif
-#if false // Left out of the build (see README): needs EntityMermanFireSpit_np3, which nothing defines
+#if false // Left out of the build (see README): needs EntityMermanFireSpit_np3, itself left out
             [0x801C7650] = SoTN_np3.EntityMermanFireSpit_np3,
 #endif
             [0x801C7880] = SoTN_np3.EntityMediumWaterSplash_np3,
@@ -215,16 +215,16 @@ namespace Recompiled
             [0x801C91C4] = SoTN_np3.EntityBoneScimitar_np3,
             [0x801C9874] = SoTN_np3.EntityBoneScimitarParts_np3,
             [0x801C997C] = SoTN_np3.EntityBat_np3,
-#if false // Left out of the build (see README): needs EntityZombie_np3, which nothing defines
+#if false // Left out of the build (see README): needs EntityZombie_np3, itself left out
             [0x801C9BC8] = SoTN_np3.EntityZombie_np3,
 #endif
             [0x801C9E08] = SoTN_np3.func_801C9E08,
             [0x801C9E10] = SoTN_np3.func_801C9E10,
-#if false // Left out of the build (see README): needs EntityBloodyZombie_np3, which nothing defines
+#if false // Left out of the build (see README): needs EntityBloodyZombie_np3, itself left out
             [0x801CA654] = SoTN_np3.EntityBloodyZombie_np3,
 #endif
             [0x801CA9E4] = SoTN_np3.func_801CA9E4,
-#if false // Left out of the build (see README): needs func_801CAC38, which nothing defines
+#if false // Left out of the build (see README): needs func_801CAC38, itself left out
             [0x801CAC38] = SoTN_np3.func_801CAC38,
 #endif
             [0x801CADA4] = SoTN_np3.func_801CADA4,

@@ -152,12 +152,12 @@ public sealed class Nz1DispatchTable : IOverlay
         [0x801B1420] = SoTN_nz1.CollectHeartVessel_nz1,
         [0x801B14C4] = SoTN_nz1.CollectLifeVessel_nz1,
         [0x801B1514] = SoTN_nz1.CollectDummy_nz1,
-#if false // Left out of the build (see README): needs EntityPrizeDrop_nz1, which nothing defines
+#if false // Left out of the build (see README): needs EntityPrizeDrop_nz1, itself left out
         [0x801B153C] = SoTN_nz1.EntityPrizeDrop_nz1,
 #endif
         [0x801B1DB0] = SoTN_nz1.EntityExplosion_nz1,
         [0x801B1EAC] = SoTN_nz1.BlinkItem_nz1,
-#if false // Left out of the build (see README): needs EntityEquipItemDrop_nz1, which nothing defines
+#if false // Left out of the build (see README): needs EntityEquipItemDrop_nz1, itself left out
         [0x801B1F50] = SoTN_nz1.EntityEquipItemDrop_nz1,
 #endif
         [0x801B2538] = SoTN_nz1.BlitChar_nz1,

@@ -159,7 +159,7 @@ namespace Recompiled
                 [0x801B5EC8u] = (Action<CpuContext, IMemory>)SoTN_st0.PrizeDropFall_st0,
                 [0x801B5F4Cu] = (Action<CpuContext, IMemory>)SoTN_st0.PrizeDropFall2_st0,
                 [0x801B6314u] = (Action<CpuContext, IMemory>)SoTN_st0.CollectDummy_st0,
-#if false // Left out of the build (see README): needs EntityPrizeDrop_st0, which nothing defines
+#if false // Left out of the build (see README): needs EntityPrizeDrop_st0, itself left out
                 [0x801B6358u] = (Action<CpuContext, IMemory>)SoTN_st0.EntityPrizeDrop_st0,
 #endif
                 [0x801B6B60u] = (Action<CpuContext, IMemory>)SoTN_st0.EntityExplosion_st0,

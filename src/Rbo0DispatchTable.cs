@@ -50,7 +50,7 @@ namespace Recompiled
                 [0x80193BC0] = SoTN_rbo0.EntityBossTorch_rbo0,
                 [0x80193D5C] = SoTN_rbo0.EntityBossDoors_rbo0,
                 [0x80194338] = SoTN_rbo0.func_us_80194338,
-#if false // Left out of the build (see README): needs RBO0_EntityBoss, which nothing defines
+#if false // Left out of the build (see README): needs RBO0_EntityBoss, itself left out
                 [0x80194394] = SoTN_rbo0.RBO0_EntityBoss,
 #endif
                 [0x801946F4] = SoTN_rbo0.func_us_801946F4,

@@ -46,13 +46,13 @@ public sealed class RicDispatchTable : IOverlay
         [0x80156c60] = DestroyEntity_ric, // @ 0x1ac60
         [0x80156ccc] = GetTeleportToOtherCastle_ric, // @ 0x1accc
         [0x80156de4] = func_80156DE4, // @ 0x1ade4
-#if false // Left out of the build (see README): needs RicInit, which nothing defines
+#if false // Left out of the build (see README): needs RicInit, itself left out
         [0x80156f40] = RicInit, // @ 0x1af40
 #endif
-#if false // Left out of the build (see README): needs CheckStageCollision_ric, which nothing defines
+#if false // Left out of the build (see README): needs CheckStageCollision_ric, itself left out
         [0x801572a8] = CheckStageCollision_ric, // @ 0x1b2a8
 #endif
-#if false // Left out of the build (see README): needs CheckBladeDashInput, which nothing defines
+#if false // Left out of the build (see README): needs CheckBladeDashInput, itself left out
         [0x80157894] = CheckBladeDashInput, // @ 0x1b894
 #endif
         [0x80157a50] = CheckHighJumpInput, // @ 0x1ba50
@@ -64,7 +64,7 @@ public sealed class RicDispatchTable : IOverlay
 #endif
         [0x80159bc8] = RicResetPose, // @ 0x1dbc8
         [0x80159c04] = func_80159C04, // @ 0x1dc04
-#if false // Left out of the build (see README): needs RicStepHit, which nothing defines
+#if false // Left out of the build (see README): needs RicStepHit, itself left out
         [0x80159ce4] = RicStepHit, // @ 0x1dce4
 #endif
 #if false // Left out of the build (see README): needs RicStepDead, which nothing defines
@@ -72,7 +72,7 @@ public sealed class RicDispatchTable : IOverlay
 #endif
         [0x8015bb80] = func_8015BB80, // @ 0x1fb80
         [0x8015bcd0] = RicStepTeleport, // @ 0x1fcd0
-#if false // Left out of the build (see README): needs RicStepSlide_Impl, which nothing defines
+#if false // Left out of the build (see README): needs RicStepSlide_Impl, itself left out
         [0x8015b898] = RicStepSlide_Impl, // @ 0x1f898
 #endif
         [0x8015be84] = RicStepSlideKick, // @ 0x1fe84
@@ -96,7 +96,7 @@ public sealed class RicDispatchTable : IOverlay
         [0x8015cde0] = RicSetWalk, // @ 0x20de0
         [0x8015ce7c] = RicSetRun, // @ 0x20e7c
         [0x8015cf08] = RicSetFall, // @ 0x20f08
-#if false // Left out of the build (see README): needs RicSetJump, which nothing defines
+#if false // Left out of the build (see README): needs RicSetJump, itself left out
         [0x8015d020] = RicSetJump, // @ 0x21020
 #endif
         [0x8015d120] = RicSetHighJump, // @ 0x21120
@@ -168,7 +168,7 @@ public sealed class RicDispatchTable : IOverlay
         [0x80168a20] = RicEntitySubwpnHolyWaterFlame, // @ 0x2ca20
         [0x8016902c] = RicEntitySubwpnCrashCross, // @ 0x2d02c
         [0x80169470] = RicEntityRevivalColumn, // @ 0x2d470
-#if false // Left out of the build (see README): needs RicEntitySubwpnCross, which nothing defines
+#if false // Left out of the build (see README): needs RicEntitySubwpnCross, itself left out
         [0x80169704] = RicEntitySubwpnCross, // @ 0x2d704
 #endif
         [0x80169f04] = RicEntitySubwpnCrashCrossParticles, // @ 0x2df04

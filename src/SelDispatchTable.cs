@@ -160,10 +160,10 @@ public sealed class SelDispatchTable : IOverlay
             [0x801B5548] = SoTN_sel.func_801B5548,
             [0x801B55C8] = SoTN_sel.func_801B55C8,
             [0x801B585C] = SoTN_sel.func_801B585C,
-#if false // Left out of the build (see README): needs func_801B5A7C, which nothing defines
+#if false // Left out of the build (see README): needs func_801B5A7C, itself left out
             [0x801B5A7C] = SoTN_sel.func_801B5A7C,
 #endif
-#if false // Left out of the build (see README): needs func_801B60D4, which nothing defines
+#if false // Left out of the build (see README): needs func_801B60D4, itself left out
             [0x801B60D4] = SoTN_sel.func_801B60D4,
 #endif
             [0x801B642C] = SoTN_sel.CutsceneUnk1_sel, 

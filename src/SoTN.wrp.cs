@@ -338,7 +338,7 @@ namespace Recompiled
             [2149109752u] = SoTN_wrp.CollectDummy_wrp,
             [2149111956u] = SoTN_wrp.EntityExplosion_wrp,
             [2149112208u] = SoTN_wrp.BlinkItem_wrp,
-#if false // Left out of the build (see README): needs EntityEquipItemDrop_wrp, which nothing defines
+#if false // Left out of the build (see README): needs EntityEquipItemDrop_wrp, itself left out
             [2149112372u] = SoTN_wrp.EntityEquipItemDrop_wrp,
 #endif
             [2149113884u] = SoTN_wrp.BlitChar_wrp,

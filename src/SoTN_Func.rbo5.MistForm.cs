@@ -8,7 +8,7 @@ namespace Recompiled;
 
 public static unsafe partial class SoTN_rbo5
 {
-#if false // Left out of the build (see README): needs func_us_801C4EE4, which nothing defines
+#if false // Left out of the build (see README): needs func_us_801C4EE4, itself left out
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void DopplegangerStepUnmorphBat_rbo5(CpuContext c, IMemory m)
 	{
@@ -460,7 +460,7 @@ public static unsafe partial class SoTN_rbo5
 	}
 #endif
 
-#if false // Left out of the build (see README): needs func_us_801C4EE4, which nothing defines
+#if false // Left out of the build (see README): needs func_us_801C4EE4, itself left out
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void DopplegangerStepUnmorphMist_rbo5(CpuContext c, IMemory m)
 	{

@@ -7,7 +7,7 @@ namespace Recompiled {
 
     public static partial class SoTN_bo4 {
 
-#if false // Left out of the build (see README): needs EntityDoppleganger10, which nothing defines
+#if false // Left out of the build (see README): needs EntityDoppleganger10, itself left out
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void EntityUnkId16_bo4(CpuContext c, IMemory m) {
             var mem = (PSMemory)m;

@@ -8,7 +8,7 @@ namespace Recompiled;
 
 public static partial class SoTN_chi {
 
-#if false // Left out of the build (see README): needs EntityPrizeDrop_chi, which nothing defines
+#if false // Left out of the build (see README): needs EntityPrizeDrop_chi, itself left out
     // Dropped equipment item: spawning, falling, landing, blinking and pickup.
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void EntityEquipItemDrop_chi(CpuContext c, IMemory m) {

@@ -7,7 +7,7 @@ namespace Recompiled;
 
 public static partial class SoTN_dra
 {
-#if false // Left out of the build (see README): needs RunPlayerStep, which nothing defines
+#if false // Left out of the build (see README): needs RunPlayerStep, itself left out
     // func_8012D3E8 — player step (main wrapper)
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_8012D3E8(CpuContext c, IMemory m)
@@ -482,7 +482,7 @@ public static partial class SoTN_dra
     }
 #endif
 
-#if false // Left out of the build (see README): needs CancelStep, which nothing defines
+#if false // Left out of the build (see README): needs CancelStep, itself left out
     static void Dispatch14(CpuContext c, IMemory m, PSMemory a)
     {
         c.V0 = a.ReadU32(0x80072EECu);

@@ -722,7 +722,7 @@ public static partial class SoTN_dra {
         }
     }
 
-#if false // Left out of the build (see README): needs func_801361F8, which nothing defines
+#if false // Left out of the build (see README): needs func_801361F8, itself left out
     /// <summary>
     /// Blocks until func_801326D8 returns 0, calling VSync(0) and func_801361F8 once per pass. It
     /// returns only after all three flags read zero.

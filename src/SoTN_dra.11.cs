@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 using static Recompiled.SoTN_main;
 
 public static partial class SoTN_dra {
-#if false // Left out of the build (see README): needs LoadFileSimToMem, which nothing defines
+#if false // Left out of the build (see README): needs LoadFileSimToMem, itself left out
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void LoadFileSim(CpuContext c, IMemory m)
     {

@@ -811,7 +811,7 @@ L_Return:
         }
 #endif
 
-#if false // Left out of the build (see README): needs StopSeq, which nothing defines
+#if false // Left out of the build (see README): needs StopSeq, itself left out
         /// <summary>
         /// This opens, configures and plays sequence A0 &amp; 255, stopping any open one first. The
         /// handle, volume and reverb depth are recorded for the other routines.

@@ -804,7 +804,7 @@ label1:
             c.S0 = memory.ReadU32(c.SP + 272);
             c.SP = (uint)(c.SP + 288);
         }
-#if false // Left out of the build (see README): needs DemoGameInit, which nothing defines
+#if false // Left out of the build (see README): needs DemoGameInit, itself left out
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void DemoInit(CpuContext c, IMemory m) {
             PSMemory memory = (PSMemory)m;

@@ -455,7 +455,7 @@ public static unsafe partial class SoTN_dra {
         return;
     }
 
-#if false // Left out of the build (see README): needs func_801042C4, which nothing defines
+#if false // Left out of the build (see README): needs func_801042C4, itself left out
     /// <summary>
     /// Either runs func_801042C4 and func_80105428 and sets the word at 0x80137598 to 1, or only
     /// clears that word. Both require bit 32 of the halfword at 0x8003C708. The room exceptions

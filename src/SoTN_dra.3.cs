@@ -370,7 +370,7 @@ namespace Recompiled
             c.SP = c.SP + 24u;
             return;
         }
-#if false // Left out of the build (see README): needs LoadFileSim, which nothing defines
+#if false // Left out of the build (see README): needs LoadFileSim, itself left out
         /// <summary>
         /// Advances the word at +12384 by at most one step per call. From 100 the order is: 100
         /// sets up the display, 101 waits 110 calls, then 1 loads, then 2, 3, 4, then 5 loads, then

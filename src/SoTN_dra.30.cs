@@ -251,7 +251,7 @@ public static partial class SoTN_dra
         c.SP += 56u;
     }
 #endif
-#if false // Left out of the build (see README): needs MenuDrawImg, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawImg, itself left out
     /// <summary>
     /// Draws an unclipped picture (context 0, so table entry 511) at 96, 96 with width 64, height
     /// 64, both bytes 0 and table index 0 unless the global override applies. It also passes 276 to
@@ -593,7 +593,7 @@ public static partial class SoTN_dra
         c.SP += 40u;
     }
 #endif
-#if false // Left out of the build (see README): needs MenuDrawRect, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawRect, itself left out
     /// <summary>
     /// Draws bar number A1 of a list through MenuDrawRect at x A2. The caller's stack words are:
     /// +16 the width, +20 the height, +24 the gap and +28 the pulse flag.
@@ -654,7 +654,7 @@ public static partial class SoTN_dra
         c.SP += 40u;
     }
 #endif
-#if false // Left out of the build (see README): needs DrawRelicsMenu, which nothing defines
+#if false // Left out of the build (see README): needs DrawRelicsMenu, itself left out
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void DrawRelicsMenu(CpuContext c, IMemory m)
     {
@@ -662,7 +662,7 @@ public static partial class SoTN_dra
         RandoPatch.DrawRelicsMenu(c, m);
     }
 #endif
-#if false // Left out of the build (see README): needs MenuDrawSprite, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawSprite, itself left out
     /// <summary>
     /// Draws two MenuDrawSprite pieces that share table index 336 and +26 value 156. The first (A2
     /// 36) sets bit 0 of byte 7 and uses no mode; the second (A2 100) clears that bit and uses mode

@@ -401,7 +401,7 @@ namespace Recompiled
         }
 #endif
 
-#if false // Left out of the build (see README): needs MenuDrawStr, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawStr, itself left out
         /// <summary>
         /// Draws the companion page. It has seven slots, two per row at x 48 and 220, with rows 40
         /// pixels apart. A slot is drawn only when its word in a 7-word table is nonzero. Stack
@@ -798,7 +798,7 @@ namespace Recompiled
             c.SP = c.SP + 32U;
         }
 
-#if false // Left out of the build (see README): needs MenuDrawStr, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawStr, itself left out
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void MenuSystemDraw(CpuContext c, IMemory m)
         {

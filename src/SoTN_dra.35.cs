@@ -228,7 +228,7 @@ namespace Recompiled {
             c.S0 = mem.ReadU32(c.SP + 16);
             c.SP = c.SP + 32;
         }
-#if false // Left out of the build (see README): needs MenuDrawStr, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawStr, itself left out
         /// <summary>
         /// Draws five label strings relative to the origin A1/A2. Each one passes A0 through as
         /// MenuDrawStr's fourth argument. The word at 30796 is a flag that is set or cleared before
@@ -316,7 +316,7 @@ namespace Recompiled {
             c.SP = c.SP + 32;
         }
 #endif
-#if false // Left out of the build (see README): needs MenuDrawStr, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawStr, itself left out
         /// <summary>
         /// Draws the 11 sort-order rows. A0 points at signed 16-bit x and y at offsets 0 and 2.
         /// </summary>
@@ -391,7 +391,7 @@ namespace Recompiled {
             c.SP = c.SP + 56;
         }
 #endif
-#if false // Left out of the build (see README): needs MenuDrawImg, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawImg, itself left out
         /// <summary>
         /// Draws one 16x16 icon through MenuDrawImg. The icon slot in A0 selects the source spot
         /// and the palette. For slot 11: (11 &amp; 7) * 16 = 48, ((11 &amp; 248) * 2) | 128 = 144,
@@ -428,7 +428,7 @@ namespace Recompiled {
             c.SP = c.SP + 56;
         }
 #endif
-#if false // Left out of the build (see README): needs MenuDrawStr, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawStr, itself left out
         /// <summary>
         /// Draws the scrolling two-column item list. A0 is the window, and A1/A2 are the base x/y,
         /// kept at SP+16 and SP+24. All three lookups use the same kind word at 30156.

@@ -118,7 +118,7 @@ public static partial class SoTN_dra {
         c.SP = unchecked(c.SP + 56);
     }
 
-#if false // Left out of the build (see README): needs MenuDrawStr, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawStr, itself left out
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void DrawConsumableCount(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
         PSMemory mem = (PSMemory) m;

@@ -539,7 +539,7 @@ namespace Recompiled {
         }
 #endif
 
-#if false // Left out of the build (see README): needs func_800F98AC, which nothing defines
+#if false // Left out of the build (see README): needs func_800F98AC, itself left out
         /// <summary>
         /// Sets the upload origin to x 0, y 256 and draws with func_800F98AC, passing a0 and a1
         /// through. A nonzero a2 first resets the cursor word to 2148007936 + 12260. With a2 zero,
@@ -570,7 +570,7 @@ namespace Recompiled {
         }
 #endif
 
-#if false // Left out of the build (see README): needs func_800F99B8, which nothing defines
+#if false // Left out of the build (see README): needs func_800F99B8, itself left out
         /// <summary>
         /// Does the same setup as func_800F9D40, then draws through func_800F99B8 with a2 forced to
         /// 0, so the strip is the wide form of 144 bytes per row.
@@ -634,7 +634,7 @@ namespace Recompiled {
             block5: ;
         }
 
-#if false // Left out of the build (see README): needs func_800F99B8, which nothing defines
+#if false // Left out of the build (see README): needs func_800F99B8, itself left out
         /// <summary>
         /// Draws five entries, indices 5n to 5n+4, for a0 = n. Each entry's 32-byte record holds
         /// two string pointers 16 bytes apart. Each string is copied to the stack buffer and drawn
@@ -753,7 +753,7 @@ namespace Recompiled {
         }
 #endif
 
-#if false // Left out of the build (see README): needs func_800F99B8, which nothing defines
+#if false // Left out of the build (see README): needs func_800F99B8, itself left out
         /// <summary>
         /// Handles slots i = 0..7, passing a1 = 128 + i, and reads a flag byte at 2148073472 +
         /// 30978 + 128 + i for each. Slots with bit 128 clear are skipped and leave the cursor

@@ -1033,7 +1033,7 @@ namespace Recompiled
             }
             c.A1 = c.A1 + 4u;
         }
-#if false // Left out of the build (see README): needs MenuHandle, which nothing defines
+#if false // Left out of the build (see README): needs MenuHandle, itself left out
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void MenuHandle(CpuContext c, IMemory m)
         {

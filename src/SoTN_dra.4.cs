@@ -8,7 +8,7 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled {
     public static unsafe partial class SoTN_dra {
-#if false // Left out of the build (see README): needs RunMainEngine, which nothing defines
+#if false // Left out of the build (see README): needs RunMainEngine, itself left out
         /// <summary>
         /// One call advances the play state machine by at most one step. The step number is the
         /// word at 0x80073060. Most cases end by incrementing it. Cases that must wait or keep

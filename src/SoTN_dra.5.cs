@@ -188,7 +188,7 @@ namespace Recompiled {
             c.SP = c.SP + 40u;
         }
 
-#if false // Left out of the build (see README): needs HandleGameOver_Impl, which nothing defines
+#if false // Left out of the build (see README): needs HandleGameOver_Impl, itself left out
         /// <summary>
         /// Runs the game-over step first, so WidescreenPatch.PostHandleGameOver always sees the
         /// state left by this frame's step.

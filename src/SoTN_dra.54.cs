@@ -692,7 +692,7 @@ public static partial class SoTN_dra {
         c.SP = c.SP + 32u;
     }
 
-#if false // Left out of the build (see README): needs LoadFileSim, which nothing defines
+#if false // Left out of the build (see README): needs LoadFileSim, itself left out
     /// <summary>
     /// Returns 1 in V0 when a load starts and 0 otherwise. A nonzero word at 0x8006C3B0 (2147942400
     /// - 15440) returns 0 at once. If that word is zero, a nonzero word at 0x800978AC takes the

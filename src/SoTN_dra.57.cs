@@ -88,7 +88,7 @@ namespace Recompiled {
 				}
 		}
 
-#if false // Left out of the build (see README): needs EntityAlucard_Impl, which nothing defines
+#if false // Left out of the build (see README): needs EntityAlucard_Impl, itself left out
 		// Runs the per-frame hooks before the original body; any hook may stop it.
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void EntityAlucard(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)

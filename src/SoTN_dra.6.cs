@@ -567,7 +567,7 @@ public static partial class SoTN_dra
         c.SP = c.SP + 24u;
     }
 
-#if false // Left out of the build (see README): needs LoadFileSim, which nothing defines
+#if false // Left out of the build (see README): needs LoadFileSim, itself left out
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_800E6250(CpuContext c, IMemory m)
     {

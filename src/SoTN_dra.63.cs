@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled {
     public static partial class SoTN_dra {
-#if false // Left out of the build (see README): needs func_800FDD44, which nothing defines
+#if false // Left out of the build (see README): needs func_800FDD44, itself left out
         /// <summary>
         /// Handles an attack press for either hand. It picks the item for the pressed button, runs
         /// the chain-limit and MP checks, and spawns the item's effect entity. It then runs the

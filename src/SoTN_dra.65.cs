@@ -848,7 +848,7 @@ L_SoulReturn:
 }
 #endif
 
-#if false // Left out of the build (see README): needs CheckSoulStealInput_Impl, which nothing defines
+#if false // Left out of the build (see README): needs CheckSoulStealInput_Impl, itself left out
 // BEGIN FUNCTION: CheckSoulStealInput
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void CheckSoulStealInput(CpuContext c, IMemory m) {

@@ -654,7 +654,7 @@ namespace Recompiled;
 	}
 #endif
 
-#if false // Left out of the build (see README): needs CheckHellfireInput, which nothing defines
+#if false // Left out of the build (see README): needs CheckHellfireInput, itself left out
 	/// <summary>
 	/// Runs up to 16 checks from the table at 5056. The first check that returns nonzero stops the
 	/// loop, so later checks are skipped that frame, and its value is returned.

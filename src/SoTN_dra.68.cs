@@ -251,7 +251,7 @@ namespace Recompiled
             c.SP = c.SP + 0x20;
         }
 #endif
-#if false // Left out of the build (see README): needs HandleDamage, which nothing defines
+#if false // Left out of the build (see README): needs HandleDamage, itself left out
         /// <summary>
         /// Returns 0 when HandleDamage gives anything but 4. A result of 4 switches to step 0x10,
         /// runs PlayerStepKill and returns -1.

@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 namespace Recompiled;
 
 public static partial class SoTN_dra {
-#if false // Left out of the build (see README): needs DemoInit, which nothing defines
+#if false // Left out of the build (see README): needs DemoInit, itself left out
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void HandleNowLoading(CpuContext c, IMemory m) {
         // Throws InvalidCastException if the memory passed in is another IMemory implementation.

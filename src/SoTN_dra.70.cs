@@ -7,7 +7,7 @@ namespace Recompiled;
 
 public static partial class SoTN_dra
 {
-#if false // Left out of the build (see README): needs func_80113EE0, which nothing defines
+#if false // Left out of the build (see README): needs func_80113EE0, itself left out
 // Function label: PlayerStepKill
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void PlayerStepKill(CpuContext c, IMemory m)

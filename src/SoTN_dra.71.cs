@@ -428,7 +428,7 @@ namespace Recompiled
 		}
 #endif
 
-#if false // Left out of the build (see README): needs func_80113EE0, which nothing defines
+#if false // Left out of the build (see README): needs func_80113EE0, itself left out
 		/// <summary>
 		/// One frame of the water death, with the sub-state at 13318. Value 0 sets up the effect
 		/// and 1 fades it. Other values only write 4 to byte 13297, unless the 4095 check below
@@ -647,7 +647,7 @@ namespace Recompiled
 		}
 #endif
 
-#if false // Left out of the build (see README): needs func_80113EE0, which nothing defines
+#if false // Left out of the build (see README): needs func_80113EE0, itself left out
 		/// <summary>
 		/// One frame of the boss grab, keyed on the halfword at offset 46 of the entity whose
 		/// pointer is at base-15432. Value 0 sets up, 1 runs the state held at 12160, and anything

@@ -260,7 +260,7 @@ public static unsafe partial class SoTN_dra {
         c.SP += 0x18;//0197F0: jr $ra | 0197F4: addiu $sp, $sp, 0x0018
     }
 #endif
-#if false // Left out of the build (see README): needs func_80113EE0, which nothing defines
+#if false // Left out of the build (see README): needs func_80113EE0, itself left out
     /// <summary>
     /// Sub-step 0 runs the setup once and advances to 1. In sub-step 1, a negative half at
     /// 0x8007342A plays sound 0x6F2 and calls func_8010E570_dra(0). Any other sub-step does
@@ -531,7 +531,7 @@ public static unsafe partial class SoTN_dra {
         c.SP += 0x10;//1169C8: addiu $sp, $sp, 0x0010
     }
 
-#if false // Left out of the build (see README): needs CheckWingSmashInput_dra_Impl, which nothing defines
+#if false // Left out of the build (see README): needs CheckWingSmashInput_dra_Impl, itself left out
     /// <summary>
     /// A false result from the EasyWingInput pre-hook skips CheckWingSmashInput_dra_Impl entirely.
     /// </summary>

@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 namespace Recompiled;
 
 public static partial class SoTN_dra {
-#if false // Left out of the build (see README): needs LoadFileSim, which nothing defines
+#if false // Left out of the build (see README): needs LoadFileSim, itself left out
     /// <summary>
     /// Runs one call of the prologue-end step. Only step 1 (the word at 2147942400+12384) loads
     /// anything; every other step, and any call where loading fails or is still pending, ends in
@@ -105,7 +105,7 @@ public static partial class SoTN_dra {
         c.SP = c.SP + 24;
     }
 #endif
-#if false // Left out of the build (see README): needs HandlePlay, which nothing defines
+#if false // Left out of the build (see README): needs HandlePlay, itself left out
     /// <summary>
     /// Advances the main-menu sequence one step per call. Steps 0 to 7 are handled, and any larger
     /// value returns with no effect.

@@ -7,7 +7,7 @@ namespace Recompiled
 {
     public static partial class SoTN_dra
     {
-#if false // Left out of the build (see README): needs LoadFileSim, which nothing defines
+#if false // Left out of the build (see README): needs LoadFileSim, itself left out
         /// <summary>
         /// Runs one step of the ending per call, chosen by the step word at 2147942400 + 12384.
         /// Steps 0 to 10 and 256 are handled, and any other value returns with nothing changed. A
@@ -445,7 +445,7 @@ namespace Recompiled
         }
 #endif
 
-#if false // Left out of the build (see README): needs HandlePlay, which nothing defines
+#if false // Left out of the build (see README): needs HandlePlay, itself left out
         /// <summary>
         /// The state at 2147745792 - 14540 indexes a 100-entry table at 2148401152 - 18392 at 4
         /// bytes each, so state 3 reads offset 12. States of 100 and above call nothing.
@@ -819,7 +819,7 @@ namespace Recompiled
             c.S0 = a.ReadU32(c.SP + 24u);
             c.SP = c.SP + 48u;
         }
-#if false // Left out of the build (see README): needs LoadFileSimToMem_Impl, which nothing defines
+#if false // Left out of the build (see README): needs LoadFileSimToMem_Impl, itself left out
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void LoadFileSimToMem(CpuContext c, IMemory m)
          {

@@ -272,7 +272,7 @@ public static partial class SoTN_dra {
         c.SP += 0x18;
     }
 
-#if false // Left out of the build (see README): needs func_800F9808, which nothing defines
+#if false // Left out of the build (see README): needs func_800F9808, itself left out
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_800FAC98(CpuContext c, IMemory m) {
         var mem = (PSMemory)m;
@@ -333,7 +333,7 @@ public static partial class SoTN_dra {
         c.V0 = 1;
     }
 
-#if false // Left out of the build (see README): needs func_800F9808, which nothing defines
+#if false // Left out of the build (see README): needs func_800F9808, itself left out
     /// <summary>
     /// The flag at 0x80137608 is cleared first and set to 1 only when the low byte of A1 is
     /// nonzero. func_800F9808(2) runs in both cases. Only the flagged path calls func_800F99B8(A0,
@@ -382,7 +382,7 @@ public static partial class SoTN_dra {
     }
 #endif
 
-#if false // Left out of the build (see README): needs func_800FAD34, which nothing defines
+#if false // Left out of the build (see README): needs func_800FAD34, itself left out
     /// <summary>
     /// Cursor positions 0 and 1 read the item's 52-byte record at 0x800A4B08: the word at +0x00 and
     /// the halfwords at +0x28 and +0x2A. Other positions read the 32-byte record at 0x800A771C: the
@@ -445,7 +445,7 @@ public static partial class SoTN_dra {
     }
 #endif
 
-#if false // Left out of the build (see README): needs func_800FADC0, which nothing defines
+#if false // Left out of the build (see README): needs func_800FADC0, itself left out
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_800FAE98(CpuContext c, IMemory m) {
         var mem = (PSMemory)m;
@@ -462,7 +462,7 @@ public static partial class SoTN_dra {
     }
 #endif
 
-#if false // Left out of the build (see README): needs func_800FAC98, which nothing defines
+#if false // Left out of the build (see README): needs func_800FAC98, itself left out
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_800FAEC4(CpuContext c, IMemory m) {
         var mem = (PSMemory)m;

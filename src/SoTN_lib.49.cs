@@ -339,7 +339,7 @@ public static partial class SoTN_lib
         }
     }
 
-#if false // Left out of the build (see README): needs EntityRelicOrb_lib_Impl, which nothing defines
+#if false // Left out of the build (see README): needs EntityRelicOrb_lib_Impl, itself left out
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void EntityRelicOrb_lib(CpuContext c, IMemory m)
     {

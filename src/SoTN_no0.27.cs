@@ -8,7 +8,7 @@ namespace Recompiled;
 
 public static partial class SoTN_no0
 {
-#if false // Left out of the build (see README): needs UpdateFoot, which nothing defines
+#if false // Left out of the build (see README): needs UpdateFoot, itself left out
     // EntityDiplocephalus
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void EntityDiplocephalus(CpuContext c, IMemory m)

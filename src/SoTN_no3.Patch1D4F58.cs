@@ -486,7 +486,7 @@ public static partial class SoTN_no3 {
 		_c.SP = _c.SP + 24U;
 	}
 
-#if false // Left out of the build (see README): needs EntityBoneScimitar_no3, which nothing defines
+#if false // Left out of the build (see README): needs EntityBoneScimitar_no3, itself left out
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void EntityBoneScimitar_no3(CpuContext _c, IMemory _m) {
 		RandoPatch.EntityBoneScimitar_no3(_c, _m);

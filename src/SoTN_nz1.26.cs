@@ -167,7 +167,7 @@ namespace Recompiled
             memory.WriteU8(c.T0 + (uint)0x4, (byte)c.V0);
         }
 
-#if false // Left out of the build (see README): needs EntityPrizeDrop_nz1, which nothing defines
+#if false // Left out of the build (see README): needs EntityPrizeDrop_nz1, itself left out
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void EntityEquipItemDrop_nz1(CpuContext c, IMemory m)
         {

@@ -458,7 +458,7 @@ namespace Recompiled
             c.SP += 8u;
         }
 
-#if false // Left out of the build (see README): needs RBO0_EntityBoss, which nothing defines
+#if false // Left out of the build (see README): needs RBO0_EntityBoss, itself left out
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RBO0_EntityBoss(CpuContext c, IMemory m)
         {

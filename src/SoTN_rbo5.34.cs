@@ -751,7 +751,7 @@ namespace Recompiled
         }
 
 
-#if false // Left out of the build (see README): needs func_us_801C5650, which nothing defines
+#if false // Left out of the build (see README): needs func_us_801C5650, itself left out
         /// <summary>
         /// High-jump step. Halfword 17290 is incremented on every call, before func_us_801C5650(2)
         /// is consulted, so it keeps counting even when that call ends the step. Step counter

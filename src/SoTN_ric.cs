@@ -597,7 +597,7 @@ namespace Recompiled
         }
 #endif
 
-#if false // Left out of the build (see README): needs CheckStageCollision_ric_Impl, which nothing defines
+#if false // Left out of the build (see README): needs CheckStageCollision_ric_Impl, itself left out
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void CheckStageCollision_ric(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
         {

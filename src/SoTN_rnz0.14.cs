@@ -151,7 +151,7 @@ namespace Recompiled {
 
         }
 
-#if false // Left out of the build (see README): needs EntityPrizeDrop_rnz0, which nothing defines
+#if false // Left out of the build (see README): needs EntityPrizeDrop_rnz0, itself left out
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void EntityEquipItemDrop_rnz0(CpuContext c, IMemory m) {
             PSMemory memory = (PSMemory)m;

@@ -135,7 +135,7 @@ namespace Recompiled {
             return;
         }
         
-#if false // Left out of the build (see README): needs EntityPrizeDrop_rtop, which nothing defines
+#if false // Left out of the build (see README): needs EntityPrizeDrop_rtop, itself left out
         /// <summary>
         /// This is the per-frame handler for dropped equipment, driven by the step at +44. The
         /// steps are: 0 set up, 1 claim a slot, 2 move until landing, 3 count down, 4 alternate

@@ -853,7 +853,7 @@ namespace Recompiled {
             c.S0 = a.ReadU32(c.SP + 16u);
             c.SP = c.SP + 32u;
         }
-#if false // Left out of the build (see README): needs func_801B5A7C_Impl, which nothing defines
+#if false // Left out of the build (see README): needs func_801B5A7C_Impl, itself left out
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801B5A7C(CpuContext c, IMemory m) {
             // If the pre-hook returns false, the body in func_801B5A7C_Impl is skipped entirely.

@@ -12,7 +12,7 @@ namespace Recompiled;
 /// </summary>
 public static partial class SoTN_te5
 {
-#if false // Left out of the build (see README): needs func_801C84B0, which nothing defines
+#if false // Left out of the build (see README): needs func_801C84B0, itself left out
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801C9E14(CpuContext c, IMemory m)
     {

@@ -543,7 +543,7 @@ public static class SoTN_w0_045
         RandoPatch.func_ptr_80170004_w0_045(c, m);
     }
     
-#if false // Left out of the build (see README): needs func_ptr_80170008_w0_045, which nothing defines
+#if false // Left out of the build (see README): needs func_ptr_80170008_w0_045, itself left out
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_ptr_80170008_w0_045(CpuContext c, IMemory m)
     {

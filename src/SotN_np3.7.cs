@@ -154,7 +154,7 @@ c.S0 = memory.ReadU32((uint)(c.SP + 56));
 c.SP = c.SP + 72;
         }
 
-#if false // Left out of the build (see README): needs EntityStairwayPiece_np3, which nothing defines
+#if false // Left out of the build (see README): needs EntityStairwayPiece_np3, itself left out
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void EntityStairwayPiece_np3(CpuContext c, IMemory m)
         {

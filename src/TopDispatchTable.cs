@@ -67,7 +67,7 @@ public sealed class TopDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
         [0x801ad320u] = SoTN_top.func_us_801AD320,
         [0x801ad400u] = SoTN_top.func_us_801AD400,
         [0x801ad630u] = SoTN_top.Random_top,
-#if false // Left out of the build (see README): needs Update_top, which nothing defines
+#if false // Left out of the build (see README): needs Update_top, itself left out
         [0x801ad660u] = SoTN_top.Update_top,
 #endif
         [0x801ada64u] = SoTN_top.HitDetection_top,
@@ -133,7 +133,7 @@ public sealed class TopDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
         [0x801b2440u] = SoTN_top.CollectDummy_top,
         [0x801b2cdcu] = SoTN_top.EntityExplosion_top,
         [0x801b2dd8u] = SoTN_top.BlinkItem_top,
-#if false // Left out of the build (see README): needs EntityEquipItemDrop_top, which nothing defines
+#if false // Left out of the build (see README): needs EntityEquipItemDrop_top, itself left out
         [0x801b2e7cu] = SoTN_top.EntityEquipItemDrop_top,
 #endif
         [0x801b3464u] = SoTN_top.BlitChar_top,

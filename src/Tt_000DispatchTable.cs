@@ -27,122 +27,44 @@ public sealed class Tt_000DispatchTable : IOverlay {
     /// </summary>
     public IReadOnlyDictionary<uint, Action<CpuContext, IMemory>> Functions { get; } =
         new Dictionary<uint, Action<CpuContext, IMemory>> {
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x801710e8] = SoTN_tt_000.SetEntityAnimation_tt_000,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x8017110c] = SoTN_tt_000.FindValidTarget_tt_000,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x801713c8] = SoTN_tt_000.CheckEntityValid_tt_000,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x80171434] = SoTN_tt_000.Unused_CheckCollision,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x80171560] = SoTN_tt_000.unused_1560_tt_000,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x80171568] = SoTN_tt_000.CreateBlueTrailEntity,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x8017160c] = SoTN_tt_000.CreateAdditionalBats,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x8017170c] = SoTN_tt_000.UpdatePrimitives,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x801718a0] = SoTN_tt_000.UpdatePrimWhenAlucardIsBat,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x801719e0] = SoTN_tt_000.SwitchModeInitialize,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x80171ed4] = SoTN_tt_000.TT_000_ServantInit,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x80172120] = SoTN_tt_000.TT_000_UpdateServantDefault,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x80172c30] = SoTN_tt_000.UpdateBatAttackMode,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x8017339c] = SoTN_tt_000.unused_339C,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x801733a4] = SoTN_tt_000.unused_33A4,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x801733ac] = SoTN_tt_000.unused_33AC,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x801733b4] = SoTN_tt_000.unused_33B4,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x801733bc] = SoTN_tt_000.unused_33BC,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x801733c4] = SoTN_tt_000.unused_33C4,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x801733cc] = SoTN_tt_000.unused_33CC,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x801733d4] = SoTN_tt_000.UpdateBatBlueTrailEntities,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x80173c0c] = SoTN_tt_000.unused_3C0C,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x80173c14] = SoTN_tt_000.unused_3C14,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x80173c1c] = SoTN_tt_000.unused_3C1C,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x80173c24] = SoTN_tt_000.unused_3C24,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x80173c2c] = SoTN_tt_000.TT_000_DestroyServantEntity,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x80173c64] = SoTN_tt_000.ServantUpdateAnim_tt_000,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x80173e0c] = SoTN_tt_000.DestroyEntity_tt_000,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x80173e78] = SoTN_tt_000.AccumulateTowardZero_tt_000,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x80173eb0] = SoTN_tt_000.SearchForEntityInRange_tt_000,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x80173f30] = SoTN_tt_000.CalculateAngleToEntity_tt_000,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x80173f74] = SoTN_tt_000.StepAngleTowards_tt_000,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x80173fe8] = SoTN_tt_000.CalculateDistance_tt_000,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x80174038] = SoTN_tt_000.ProcessSfxState_tt_000,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x80174210] = SoTN_tt_000.ProcessEvent_tt_000,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x801745e4] = SoTN_tt_000.CreateEventEntity_tt_000,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x801746a0] = SoTN_tt_000.IsMovementAllowed_tt_000,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x801747b8] = SoTN_tt_000.CheckAllEntitiesValid_tt_000,
-#endif
-#if false // Left out of the build (see README): needs SoTN_tt_000, which nothing defines
             [0x80174864] = SoTN_tt_000.ServantUnk0_tt_000,
-#endif
         };
 }

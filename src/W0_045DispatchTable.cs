@@ -46,7 +46,7 @@ namespace Recompiled
             [unchecked((uint)0x8017a7d0)] = SoTN_w0_045.EntityWeaponAttack_w0_045,
             [unchecked((uint)0x8017a7dc)] = SoTN_w0_045.func_8017A7DC_w0_045,
             [unchecked((uint)0x8017a8bc)] = SoTN_w0_045.func_ptr_80170004_w0_045,
-#if false // Left out of the build (see README): needs func_ptr_80170008_w0_045, which nothing defines
+#if false // Left out of the build (see README): needs func_ptr_80170008_w0_045, itself left out
             [unchecked((uint)0x8017ab4c)] = SoTN_w0_045.func_ptr_80170008_w0_045,
 #endif
             [unchecked((uint)0x8017adc8)] = SoTN_w0_045.func_ptr_8017000C_w0_045,

@@ -7,7 +7,7 @@ namespace Recompiled
 {
     public static partial class SoTN_te5
     {
-#if false // Left out of the build (see README): needs Run, which nothing defines
+#if false // Left out of the build (see README): needs Run, itself left out
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801D9FF0(CpuContext c, IMemory m)
         {
@@ -193,7 +193,7 @@ namespace Recompiled
                 Return
             }
 
-#if false // Left out of the build (see README): needs Step_801DA22C, which nothing defines
+#if false // Left out of the build (see README): needs Step_801DA22C, itself left out
             internal static Exit Run(CpuContext c, IMemory m, PSMemory mem, uint target)
             {
                 switch (target)
@@ -845,7 +845,7 @@ namespace Recompiled
                 return Exit.Update;
             }
 
-#if false // Left out of the build (see README): needs func_801D9E50, which nothing defines
+#if false // Left out of the build (see README): needs func_801D9E50, itself left out
             private static Exit Step_801DA22C(CpuContext c, IMemory m, PSMemory mem)
             {
                 c.V1 = mem.ReadU16(c.S3 + 46u);
@@ -1450,7 +1450,7 @@ namespace Recompiled
                 return SetStepTen(c, m);
             }
 
-#if false // Left out of the build (see README): needs func_801D9E50, which nothing defines
+#if false // Left out of the build (see README): needs func_801D9E50, itself left out
             private static Exit Step_801DAAA0(CpuContext c, IMemory m, PSMemory mem)
             {
                 c.V1 = mem.ReadU16(c.S3 + 46u);
@@ -1640,7 +1640,7 @@ namespace Recompiled
                 return Exit.Update;
             }
 
-#if false // Left out of the build (see README): needs func_801D9E50, which nothing defines
+#if false // Left out of the build (see README): needs func_801D9E50, itself left out
             private static Exit Step_801DACF0(CpuContext c, IMemory m, PSMemory mem)
             {
                 c.V1 = mem.ReadU16(c.S3 + 46u);
@@ -1831,7 +1831,7 @@ namespace Recompiled
             }
 #endif
 
-#if false // Left out of the build (see README): needs func_801D9E50, which nothing defines
+#if false // Left out of the build (see README): needs func_801D9E50, itself left out
             private static Exit Step_801DAFB4(CpuContext c, IMemory m, PSMemory mem)
             {
                 c.V1 = mem.ReadU16(c.S3 + 46u);
@@ -2017,7 +2017,7 @@ namespace Recompiled
                 return SetStepTen(c, m);
             }
 
-#if false // Left out of the build (see README): needs func_801D9E50, which nothing defines
+#if false // Left out of the build (see README): needs func_801D9E50, itself left out
             private static Exit Step_801DB210(CpuContext c, IMemory m, PSMemory mem)
             {
                 c.V1 = 0x80070000u + 10804u;

@@ -63,7 +63,7 @@ public sealed class CatDispatchTable : IOverlay
         [0x801B87E8u] = SoTN_cat.func_us_801B87E8,
         [0x801B8AD0u] = SoTN_cat.func_us_801B8AD0,
         [0x801B8D2Cu] = SoTN_cat.EntityElevator_cat,
-#if false // Left out of the build (see README): needs EntityBreakableWallDebris_cat, which nothing defines
+#if false // Left out of the build (see README): needs EntityBreakableWallDebris_cat, itself left out
         [0x801B907Cu] = SoTN_cat.EntityBreakableWallDebris_cat,
 #endif
         [0x801B9D1Cu] = SoTN_cat.EntitySecretWall_cat,
@@ -166,7 +166,7 @@ public sealed class CatDispatchTable : IOverlay
         [0x801C56A0u] = SoTN_cat.EntityLavaEmbers_cat,
         [0x801C589Cu] = SoTN_cat.EntityCavernBackgroundLossoth_cat,
         [0x801C5DF4u] = SoTN_cat.EntityCavernBackgroundDiscusLord_cat,
-#if false // Left out of the build (see README): needs EntityBoneArkProjectile, which nothing defines
+#if false // Left out of the build (see README): needs EntityBoneArkProjectile, itself left out
         [0x801C6360u] = SoTN_cat.EntityBoneArkProjectile,
 #endif
         [0x801C6F9Cu] = SoTN_cat.DrawChargeLines,
@@ -174,11 +174,11 @@ public sealed class CatDispatchTable : IOverlay
         [0x801C774Cu] = SoTN_cat.EntityBoneArkSkull,
         [0x801C7D98u] = SoTN_cat.EntityBoneArkUpperNeck,
         [0x801C7F84u] = SoTN_cat.EntityBoneArkLowerNeck,
-#if false // Left out of the build (see README): needs RenderDeathParts, which nothing defines
+#if false // Left out of the build (see README): needs RenderDeathParts, itself left out
         [0x801C80E0u] = SoTN_cat.RenderDeathParts,
 #endif
         [0x801C92E8u] = SoTN_cat.StageNamePopupDissolver_cat,
-#if false // Left out of the build (see README): needs EntityStageNamePopup_cat, which nothing defines
+#if false // Left out of the build (see README): needs EntityStageNamePopup_cat, itself left out
         [0x801C94B8u] = SoTN_cat.EntityStageNamePopup_cat,
 #endif
         [0x801CA13Cu] = SoTN_cat.EntityLavaGlow,

@@ -105,7 +105,7 @@ namespace Recompiled
             c.SP = c.SP + 40;
         }
 
-#if false // Left out of the build (see README): needs MenuDrawSprite, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawSprite, itself left out
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void MenuDrawAlucardCloakPreview(CpuContext c, IMemory m)
         {
@@ -168,7 +168,7 @@ namespace Recompiled
         }
 #endif
 
-#if false // Left out of the build (see README): needs MenuDrawRect, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawRect, itself left out
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800F6508(CpuContext c, IMemory m)
         {
@@ -209,7 +209,7 @@ namespace Recompiled
         }
 #endif
 
-#if false // Left out of the build (see README): needs MenuDrawRect, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawRect, itself left out
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800F6568(CpuContext c, IMemory m)
         {
@@ -278,7 +278,7 @@ namespace Recompiled
         }
 #endif
 
-#if false // Left out of the build (see README): needs MenuDrawRect, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawRect, itself left out
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800F6618(CpuContext c, IMemory m)
         {
@@ -343,7 +343,7 @@ namespace Recompiled
         }
 #endif
 
-#if false // Left out of the build (see README): needs MenuDrawImg, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawImg, itself left out
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800F66BC(CpuContext c, IMemory m)
         {
@@ -415,7 +415,7 @@ namespace Recompiled
         }
 #endif
 
-#if false // Left out of the build (see README): needs MenuDrawImg, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawImg, itself left out
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void MenuDrawChar(CpuContext c, IMemory m)
         {
@@ -546,7 +546,7 @@ namespace Recompiled
         }
 #endif
 
-#if false // Left out of the build (see README): needs MenuDrawChar, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawChar, itself left out
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void MenuDrawInt(CpuContext c, IMemory m)
         {
@@ -612,7 +612,7 @@ namespace Recompiled
         }
 #endif
 
-#if false // Left out of the build (see README): needs MenuDrawChar, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawChar, itself left out
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void MenuDrawTime(CpuContext c, IMemory m)
         {

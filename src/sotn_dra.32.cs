@@ -5,7 +5,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled {
 public static partial class SoTN_dra {
-#if false // Left out of the build (see README): needs MenuDrawStr, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawStr, itself left out
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void MenuJosephsCloakDraw(CpuContext c, IMemory m) {
 		PSMemory mem = (PSMemory)m;
@@ -130,7 +130,7 @@ public static partial class SoTN_dra {
 #endif
 	
 	
-#if false // Left out of the build (see README): needs MenuDrawChar, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawChar, itself left out
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void MenuWindowColorsDraw(CpuContext c, IMemory m) {
 		PSMemory mem = (PSMemory)m;
@@ -296,7 +296,7 @@ public static partial class SoTN_dra {
 	}
 	
 	
-#if false // Left out of the build (see README): needs MenuDrawStr, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawStr, itself left out
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void MenuTimeAttackDraw(CpuContext c, IMemory m) {
 		PSMemory mem = (PSMemory)m;
@@ -453,7 +453,7 @@ public static partial class SoTN_dra {
 #endif
 	
 	
-#if false // Left out of the build (see README): needs MenuDrawStr, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawStr, itself left out
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void MenuButtonConfigDraw(CpuContext c, IMemory m) {
 		PSMemory mem = (PSMemory)m;
@@ -555,7 +555,7 @@ public static partial class SoTN_dra {
 #endif
 	
 	
-#if false // Left out of the build (see README): needs MenuDrawStr, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawStr, itself left out
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void MenuReverseCloakDraw(CpuContext c, IMemory m) {
 		PSMemory mem = (PSMemory)m;
@@ -600,7 +600,7 @@ public static partial class SoTN_dra {
 #endif
 	
 	
-#if false // Left out of the build (see README): needs MenuDrawStr, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawStr, itself left out
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void MenuSoundConfigDraw(CpuContext c, IMemory m) {
 		PSMemory mem = (PSMemory)m;

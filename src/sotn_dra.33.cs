@@ -6,7 +6,7 @@ namespace Recompiled;
 
 public static unsafe partial class SoTN_dra
 {
-#if false // Left out of the build (see README): needs MenuDrawStr, which nothing defines
+#if false // Left out of the build (see README): needs MenuDrawStr, itself left out
     /// <summary>
     /// Draws the new-value column and change arrows, but only when the byte at 0x80137692 is zero
     /// and the word at 0x80137948 is non-zero. Otherwise it just restores the saved registers. All

@@ -754,7 +754,7 @@ namespace Recompiled {
             memory.WriteU32(c.At - 0x511Cu, 0u);
         }
 
-#if false // Left out of the build (see README): needs LoadFileSim, which nothing defines
+#if false // Left out of the build (see README): needs LoadFileSim, itself left out
         /// <summary>
         /// Makes sure the file for the item in slot A0 (an index into the words at 0x80097C00) is
         /// loaded. V0 returns 1 when the file is already loaded, needs no load, or has a request

@@ -150,7 +150,7 @@ namespace Recompiled
             j.WriteU8(c.T0 + 16u, (byte)c.V0);
             j.WriteU8(c.T0 + 4u, (byte)c.V0);
         }
-#if false // Left out of the build (see README): needs EntityPrizeDrop_rbo3, which nothing defines
+#if false // Left out of the build (see README): needs EntityPrizeDrop_rbo3, itself left out
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void EntityEquipItemDrop_rbo3(CpuContext c, IMemory m)
         {

@@ -930,7 +930,7 @@ L_Exit:
             g.WriteU16(c.V1, (ushort)c.V0);
         }
 
-#if false // Left out of the build (see README): needs DRE_EntityCutsceneDialogue_Body, which nothing defines
+#if false // Left out of the build (see README): needs DRE_EntityCutsceneDialogue_Body, itself left out
         public static bool DRE_EntityCutsceneDialogue(CpuContext c, IMemory m)
         {
             if (!ScriptMemory.Enabled("dre", m, true)) return true;
@@ -939,7 +939,7 @@ L_Exit:
         }
 #endif
 
-#if false // Left out of the build (see README): needs CutsceneUnk4_dre, which nothing defines
+#if false // Left out of the build (see README): needs CutsceneUnk4_dre, itself left out
         /// <summary>
         /// Dialogue entity driven by entity +44 (step) and +46 (substep). A non-zero entity +48
         /// selects the alternate script and the 0x2000 bit instead of 0x1000. Steps come from the

@@ -5,7 +5,7 @@ namespace Recompiled.Translation;
 
 public static partial class ScriptFunctions_lib
 {
-#if false // Left out of the build (see README): needs EntityRelicOrb_lib_Body, which nothing defines
+#if false // Left out of the build (see README): needs EntityRelicOrb_lib_Body, itself left out
     /// <summary>
     /// True lets the original routine run; false suppresses it.
     /// </summary>

@@ -86,7 +86,7 @@ public static partial class ScriptFunctions_no3
         mem.WriteU16(c.V1, (ushort)c.V0);
     }
 
-#if false // Left out of the build (see README): needs NO3_EntityCutscene_Body, which nothing defines
+#if false // Left out of the build (see README): needs NO3_EntityCutscene_Body, itself left out
     public static bool NO3_EntityCutscene(CpuContext c, IMemory m)
     {
         // When the replacement is disabled, true is returned and the body never runs.

@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 namespace Recompiled.Translation;
 public static partial class ScriptFunctions_no3
 {
-#if false // Left out of the build (see README): needs SetCutsceneScript_no3, which nothing defines
+#if false // Left out of the build (see README): needs SetCutsceneScript_no3, itself left out
 	private static void NO3_EntityCutscene_Body(CpuContext c, IMemory m)
 		{
 			var w = new ScriptMemory(m, "no3", 0x801d7d24U, true);

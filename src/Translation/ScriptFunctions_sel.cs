@@ -33,7 +33,7 @@ public static class ScriptFunctions_sel
         c.SP += 24;
     }
 
-#if false // Left out of the build (see README): needs func_801B5A7C_Body, which nothing defines
+#if false // Left out of the build (see README): needs func_801B5A7C_Body, itself left out
     public static bool func_801B5A7C(CpuContext c, IMemory m)
     {
         if (!ScriptMemory.Enabled("sel", m, false))
@@ -938,7 +938,7 @@ public static class ScriptFunctions_sel
     }
 #endif
 
-#if false // Left out of the build (see README): needs func_801B60D4_Body, which nothing defines
+#if false // Left out of the build (see README): needs func_801B60D4_Body, itself left out
     public static bool func_801B60D4(CpuContext c, IMemory m)
     {
         if (!ScriptMemory.Enabled("sel", m, false))
