@@ -140,12 +140,12 @@ public class MainDraRicTests
         Assert.Equal(0x55555555u, m.ReadU32(0x80080114));
     }
 
-    private static (CpuContext c, PSMemory m) Main() => Run("main", () => new MainDispatchTable());
+    private static (CpuContext c, PSMemory m) MainTable() => Run("main", () => new MainDispatchTable());
 
     [Fact]
     public void SpuNote2Pitch_AnOctaveUpDoublesThePitch_AndPitch2NoteGivesTheNoteBack()
     {
-        var (c, m) = Main();
+        var (c, m) = MainTable();
         c.A0 = 60; c.A1 = 0; c.A2 = 72; c.A3 = 0;
         Dispatcher.Call(c, m, 0x8002B13C);
         Assert.Equal(0x2000u, c.V0);
