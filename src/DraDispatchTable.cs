@@ -902,7 +902,7 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
 #endif
             [0x8012F178] = SoTN_dra.func_8012F178,
             [0x8012F83C] = SoTN_dra.func_8012F83C,
-#if false // Left out of the build (see README): needs func_8012F894, itself left out
+#if false // Left out of the build (see README): needs func_8012F894, which nothing defines
             [0x8012F894] = SoTN_dra.func_8012F894,
 #endif
             [0x801301BC] = SoTN_dra.func_801301BC,

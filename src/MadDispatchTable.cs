@@ -74,12 +74,20 @@ public sealed class MadDispatchTable : IOverlay
         [2149129836u] = SoTN_mad.AnimateEntity_mad,
         [2149130020u] = SoTN_mad.UnkAnimFunc_mad,
         [2149130300u] = SoTN_mad.GetDistanceToPlayerX_mad,
+#if false // Left out of the build (see README): needs GetDistanceToPlayerY_mad, which nothing defines
         [2149130360u] = SoTN_mad.GetDistanceToPlayerY_mad,
+#endif
         [2149130412u] = SoTN_mad.GetSideToPlayer_mad,
+#if false // Left out of the build (see README): needs MoveEntity_mad, which nothing defines
         [2149130480u] = SoTN_mad.MoveEntity_mad,
+#endif
         [2149130528u] = SoTN_mad.FallEntity_mad,
+#if false // Left out of the build (see README): needs UnkCollisionFunc3_mad, which nothing defines
         [2149130640u] = SoTN_mad.UnkCollisionFunc3_mad,
+#endif
+#if false // Left out of the build (see README): needs func_80192408_mad, itself left out
         [2149131272u] = SoTN_mad.func_80192408_mad,
+#endif
         [2149131800u] = SoTN_mad.UnkCollisionFunc2_mad,
         [2149132288u] = SoTN_mad.AllocEntity_mad,
         [2149132384u] = SoTN_mad.GetSineScaled_mad,
@@ -105,16 +113,28 @@ public sealed class MadDispatchTable : IOverlay
         [2149135252u] = SoTN_mad.ReplaceBreakableWithItemDrop_mad,
         [2149135436u] = SoTN_mad.PrizeDropFall_mad,
         [2149135568u] = SoTN_mad.PrizeDropFall2_mad,
+#if false // Left out of the build (see README): needs CollectHeartVessel_mad, which nothing defines
         [2149136636u] = SoTN_mad.CollectHeartVessel_mad,
+#endif
+#if false // Left out of the build (see README): needs CollectLifeVessel_mad, which nothing defines
         [2149136716u] = SoTN_mad.CollectLifeVessel_mad,
+#endif
+#if false // Left out of the build (see README): needs CollectDummy_mad, which nothing defines
         [2149136796u] = SoTN_mad.CollectDummy_mad,
+#endif
 #if false // Left out of the build (see README): needs EntityPrizeDrop_mad, itself left out
         [2149136864u] = SoTN_mad.EntityPrizeDrop_mad,
 #endif
         [2149138968u] = SoTN_mad.EntityExplosion_mad,
+#if false // Left out of the build (see README): needs Unreferenced_MAD_ST0_func_mad, itself left out
         [2149139220u] = SoTN_mad.Unreferenced_MAD_ST0_func_mad,
+#endif
+#if false // Left out of the build (see README): needs EntityEquipItemDrop_mad, itself left out
         [2149139436u] = SoTN_mad.EntityEquipItemDrop_mad,
+#endif
+#if false // Left out of the build (see README): needs EntityRelicOrb_mad, itself left out
         [2149140928u] = SoTN_mad.EntityRelicOrb_mad,
+#endif
         [2149143840u] = SoTN_mad.EntityHeartDrop_mad,
         [2149144124u] = SoTN_mad.CheckColliderOffsets_mad,
         [2149144364u] = SoTN_mad.EntityUnkId13_mad,
@@ -125,18 +145,28 @@ public sealed class MadDispatchTable : IOverlay
         [2149146216u] = SoTN_mad.UnkCollisionFunc5_mad,
         [2149146468u] = SoTN_mad.UnkCollisionFunc4_mad,
         [2149147876u] = SoTN_mad.EntityIntenseExplosion_mad,
+#if false // Left out of the build (see README): needs InitializeUnkEntity_mad, itself left out
         [2149148132u] = SoTN_mad.InitializeUnkEntity_mad,
+#endif
+#if false // Left out of the build (see README): needs func_801966B0, itself left out
         [2149148336u] = SoTN_mad.func_801966B0,
+#endif
         [2149148780u] = SoTN_mad.MakeEntityFromId_mad,
         [2149148980u] = SoTN_mad.MakeExplosions_mad,
+#if false // Left out of the build (see README): needs EntityBigRedFireball_mad, itself left out
         [2149149164u] = SoTN_mad.EntityBigRedFireball_mad,
+#endif
         [2149149636u] = SoTN_mad.UnkRecursivePrimFunc1_mad,
         [2149151140u] = SoTN_mad.UnkRecursivePrimFunc2_mad,
         [2149152932u] = SoTN_mad.ClutLerp_mad,
         [2149153436u] = SoTN_mad.PlaySfxPositional_mad,
         [2149153684u] = SoTN_mad.EntityStageNamePopup_mad,
+#if false // Left out of the build (see README): needs EntitySoulStealOrb_mad, itself left out
         [2149155516u] = SoTN_mad.EntitySoulStealOrb_mad,
+#endif
+#if false // Left out of the build (see README): needs EntityEnemyBlood_mad, itself left out
         [2149156432u] = SoTN_mad.EntityEnemyBlood_mad,
+#endif
         [2149157632u] = SoTN_mad.EntityRoomForeground_mad,
         [2149157832u] = SoTN_mad.BottomCornerText_mad,
         [2149158816u] = SoTN_mad.UnkPrimHelper_mad,

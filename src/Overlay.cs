@@ -135,7 +135,9 @@ namespace Recompiled
                 [0x801B4CBCu] = (Action<CpuContext, IMemory>)SoTN_st0.MoveEntity_st0,
                 [0x801B4CECu] = (Action<CpuContext, IMemory>)SoTN_st0.FallEntity_st0,
                 [0x801B4D5Cu] = (Action<CpuContext, IMemory>)SoTN_st0.UnkCollisionFunc3_st0,
+#if false // Left out of the build (see README): needs func_80192408_st0, which nothing defines
                 [0x801B4FD4u] = (Action<CpuContext, IMemory>)SoTN_st0.func_80192408_st0,
+#endif
                 [0x801B51E4u] = (Action<CpuContext, IMemory>)SoTN_st0.UnkCollisionFunc2_st0,
                 [0x801B53CCu] = (Action<CpuContext, IMemory>)SoTN_st0.AllocEntity_st0,
                 [0x801B54E0u] = (Action<CpuContext, IMemory>)SoTN_st0.Ratan2Shifted_st0,

@@ -8,7 +8,6 @@ namespace Recompiled;
 
 public static unsafe partial class SoTN_rbo5
 {
-#if false // Left out of the build (see README): needs func_us_801C4EE4, itself left out
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void DopplegangerStepUnmorphBat_rbo5(CpuContext c, IMemory m)
 	{
@@ -125,9 +124,7 @@ public static unsafe partial class SoTN_rbo5
 		c.S0 = a.ReadU32(c.SP + 72);
 		c.SP += 88;
 	}
-#endif
 
-#if false // Left out of the build (see README): needs CheckMoveDirection_rbo5, which nothing defines
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void func_us_801C84F4(CpuContext c, IMemory m)
 	{
@@ -152,9 +149,7 @@ public static unsafe partial class SoTN_rbo5
 		c.RA = a.ReadU32(c.SP + 16);
 		c.SP += 24;
 	}
-#endif
 
-#if false // Left out of the build (see README): needs CheckMoveDirection_rbo5, which nothing defines
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void ControlMistForm_rbo5(CpuContext c, IMemory m)
 	{
@@ -458,9 +453,7 @@ public static unsafe partial class SoTN_rbo5
 		c.S0 = a.ReadU32(c.SP + 16);
 		c.SP += 32;
 	}
-#endif
 
-#if false // Left out of the build (see README): needs func_us_801C4EE4, itself left out
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void DopplegangerStepUnmorphMist_rbo5(CpuContext c, IMemory m)
 	{
@@ -583,7 +576,6 @@ public static unsafe partial class SoTN_rbo5
 		c.RA = a.ReadU32(c.SP + 72);
 		c.SP += 80;
 	}
-#endif
 
 #if false // Left out of the build (see README): needs func_8010E570_rbo5, which nothing defines
 	[MethodImpl(MethodImplOptions.NoInlining)]

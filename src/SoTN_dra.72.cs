@@ -531,7 +531,7 @@ public static unsafe partial class SoTN_dra {
         c.SP += 0x10;//1169C8: addiu $sp, $sp, 0x0010
     }
 
-#if false // Left out of the build (see README): needs CheckWingSmashInput_dra_Impl, itself left out
+#if false // Left out of the build (see README): needs CheckWingSmashInput_dra_Impl, which nothing defines
     /// <summary>
     /// A false result from the EasyWingInput pre-hook skips CheckWingSmashInput_dra_Impl entirely.
     /// </summary>

@@ -69,6 +69,7 @@ public static partial class SoTN_mad
         c.SP += 24;
     }
 
+#if false // Left out of the build (see README): needs MoveEntity_mad, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void Unreferenced_MAD_ST0_func_mad(CpuContext c, IMemory m)
     {
@@ -114,7 +115,9 @@ public static partial class SoTN_mad
         c.S0 = pm.ReadU32(c.SP + 16);
         c.SP += 24;
     }
+#endif
 
+#if false // Left out of the build (see README): needs MoveEntity_mad, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void EntityEquipItemDrop_mad(CpuContext c, IMemory m)
     {
@@ -599,4 +602,5 @@ public static partial class SoTN_mad
         c.S0 = pm.ReadU32(c.SP + 56);
         c.SP += 88;
     }
+#endif
 }

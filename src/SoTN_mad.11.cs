@@ -7,6 +7,7 @@ using ZalriVel.Runtime.Dispatch;
 namespace Recompiled;
 
 public static partial class SoTN_mad {
+#if false // Left out of the build (see README): needs MoveEntity_mad, which nothing defines
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void EntityRelicOrb_mad(CpuContext c, IMemory m) {
 PSMemory mem = (PSMemory)m;
@@ -862,4 +863,5 @@ c.S0 = mem.ReadU32(c.SP + 40u);
 c.SP = c.SP + 72u;
 return;
 }
+#endif
 }

@@ -107,6 +107,7 @@ public static partial class SoTN_mad
         c.SP = c.SP + 24u;
     }
 
+#if false // Left out of the build (see README): needs MoveEntity_mad, which nothing defines
     /// <summary>
     /// Sets up on step 0, defaulting +22 to 33120 when +48 is 0. On later calls it moves and
     /// animates, and it is destroyed when the animation call returns 0.
@@ -177,7 +178,9 @@ public static partial class SoTN_mad
         c.S0 = ms.ReadU32(c.SP + 16u);
         c.SP = c.SP + 24u;
     }
+#endif
 
+#if false // Left out of the build (see README): needs UnkCollisionFunc3_mad, which nothing defines
     /// <summary>
     /// Step machine on halfword +46 of the entity whose pointer sits in a global slot. The pointer
     /// is re-read after calls and between steps instead of being kept in a register. Steps above 3
@@ -332,6 +335,7 @@ public static partial class SoTN_mad
         c.RA = ms.ReadU32(c.SP + 16u);
         c.SP = c.SP + 24u;
     }
+#endif
 
     /// <summary>
     /// Resets the destination entity, then fills it from the source entity at A1 and the id in A0.
@@ -474,6 +478,7 @@ public static partial class SoTN_mad
         c.SP = c.SP + 48u;
     }
 
+#if false // Left out of the build (see README): needs MoveEntity_mad, which nothing defines
     /// <summary>
     /// Byte +132 selects how the angle at +128 is adjusted. Byte +133 sets the speed.
     /// </summary>
@@ -644,4 +649,5 @@ public static partial class SoTN_mad
         c.S0 = ms.ReadU32(c.SP + 16u);
         c.SP = c.SP + 32u;
     }
+#endif
 }

@@ -9,6 +9,7 @@ namespace Recompiled
 {
     public static partial class SoTN_mad
     {
+#if false // Left out of the build (see README): needs MoveEntity_mad, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void EntitySoulStealOrb_mad(CpuContext c, IMemory m) {
             PSMemory a = (PSMemory)m;
@@ -279,7 +280,9 @@ namespace Recompiled
             c.SP = c.SP +  32u;
             return;
         }
+#endif
 
+#if false // Left out of the build (see README): needs MoveEntity_mad, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void EntityEnemyBlood_mad(CpuContext c, IMemory m) {
             PSMemory a = (PSMemory)m;
@@ -678,6 +681,7 @@ namespace Recompiled
             c.SP = c.SP +  40u;
             return;
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void EntityRoomForeground_mad(CpuContext c, IMemory m) {

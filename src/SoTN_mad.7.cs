@@ -8,6 +8,7 @@ namespace Recompiled
 {
     public static partial class SoTN_mad
     {
+#if false // Left out of the build (see README): needs MoveEntity_mad, which nothing defines
         /// <summary>
         /// Calls MoveEntity_mad and FallEntity_mad, then probes four points given as halfword
         /// offset pairs at A0 (16 bytes read). On the first record with bit 0 set, it adjusts
@@ -229,6 +230,7 @@ namespace Recompiled
             c.S0 = pm.ReadU32(c.SP + 200);
             c.SP = c.SP + 232;
         }
+#endif
 
         /// <summary>
         /// After the entry step, this probes at the first offset pair from A0 and returns 0 on a

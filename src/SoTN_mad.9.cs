@@ -8,7 +8,7 @@ namespace Recompiled;
 
 public static partial class SoTN_mad
 {
-#if false // Left out of the build (see README): needs CollectGold_mad, which nothing defines
+#if false // Left out of the build (see README): needs MoveEntity_mad, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void EntityPrizeDrop_mad(CpuContext c, IMemory m)
     {

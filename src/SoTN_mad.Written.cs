@@ -13,7 +13,7 @@ namespace Recompiled
         /// <summary>
         /// A0 = type id, A1 = the new entity. The entity is cleared, takes the id at +38 and the update routine
         /// for that id from this stage's table at 0x80180498, and the position (+2, +6) of the current entity,
-        /// whose pointer is stored at 0x8006C3B8.
+        /// whose pointer is stored at 0x8006C26C (this stage reads the current entity there, as SoTN_mad.7.cs does).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void CreateEntityFromCurrentEntity_mad(CpuContext c, IMemory m)
@@ -30,7 +30,7 @@ namespace Recompiled
             mem.WriteU16(c.S1 + 38, (ushort)c.S0);
             c.S0 = (c.S0 & 0xFFFF) << 2;
             c.V0 = mem.ReadU32(0x80180498u + c.S0);
-            c.V1 = mem.ReadU32(0x8006C3B8u);
+            c.V1 = mem.ReadU32(0x8006C26Cu);
             mem.WriteU32(c.S1 + 40, c.V0);
             c.V0 = mem.ReadU16(c.V1 + 2);
             mem.WriteU16(c.S1 + 2, (ushort)c.V0);

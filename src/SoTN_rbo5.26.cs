@@ -6,7 +6,7 @@ using ZalriVel.Runtime.Memory;
 
 public static partial class SoTN_rbo5 {
 
-#if false // Left out of the build (see README): needs func_us_801C4954, which nothing defines
+#if false // Left out of the build (see README): needs RBO5_PlayAnimation, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void EntityDoppleganger40(CpuContext c, IMemory m) {
     PSMemory mem = (PSMemory)m;

@@ -7,7 +7,7 @@ using static Recompiled.SoTN_main;
 
 namespace Recompiled {
     public static partial class SoTN_rbo5 {
-#if false // Left out of the build (see README): needs func_us_801C4954, which nothing defines
+#if false // Left out of the build (see README): needs RBO5_PlayAnimation, which nothing defines
         /// <summary>
         /// Per-frame update for this stage's opponent. Expects SP to point at a 0x40-byte frame
         /// holding saved S0–S5 and RA, and V0, V1, A0, A1 to be set by the caller. The epilogue at

@@ -6,7 +6,6 @@ namespace Recompiled
 {
     public static partial class SoTN_rbo5
     {
-#if false // Left out of the build (see README): needs func_us_801C4A30, which nothing defines
         // Address: 801C1DC8
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_us_801C1DC8(CpuContext c, IMemory m)
@@ -1743,7 +1742,6 @@ namespace Recompiled
             c.S0 = ps.ReadU32(c.SP + 0x10);
             c.SP = c.SP + 0x28;
         }
-#endif
 
     }
 }

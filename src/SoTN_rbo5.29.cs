@@ -14,7 +14,7 @@ namespace Recompiled
     /// </summary>
     public static partial class SoTN_rbo5
     {
-#if false // Left out of the build (see README): needs func_us_801C4954, which nothing defines
+#if false // Left out of the build (see README): needs EntityDoppleganger40, itself left out
         /// <summary>
         /// Setup or update for this entity, chosen by the halfword at offset 44 of A0.
         /// </summary>

@@ -8,7 +8,6 @@ namespace Recompiled
 {
     public static partial class SoTN_rbo5
     {
-#if false // Left out of the build (see README): needs CheckMoveDirection_rbo5, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_us_801C4EE4(CpuContext c, IMemory m)
         {
@@ -70,7 +69,6 @@ namespace Recompiled
             c.RA = a.ReadU32(c.SP + 16);
             c.SP = c.SP + 24;
         }
-#endif
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_us_801C4F90(CpuContext c, IMemory m)
         {
@@ -139,7 +137,6 @@ namespace Recompiled
             c.RA = a.ReadU32(c.SP + 16);
             c.SP = c.SP + 24;
         }
-#if false // Left out of the build (see README): needs CheckMoveDirection_rbo5, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_us_801C504C(CpuContext c, IMemory m)
         {
@@ -186,7 +183,6 @@ namespace Recompiled
             c.RA = a.ReadU32(c.SP + 16);
             c.SP = c.SP + 24;
         }
-#endif
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_8010EA54_rbo5(CpuContext c, IMemory m)
         {

@@ -679,7 +679,7 @@ namespace Recompiled
             c.SP = c.SP + 24;
             return;
         }
-#if false // Left out of the build (see README): needs func_us_801C4954, which nothing defines
+#if false // Left out of the build (see README): needs func_8010E570_rbo5, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)] public static void DopplegangerStepStand_rbo5(CpuContext c, IMemory m) 
         {
             var mem = (PSMemory)m;
@@ -941,7 +941,7 @@ namespace Recompiled
             return;
         }
 #endif
-#if false // Left out of the build (see README): needs CheckMoveDirection_rbo5, which nothing defines
+#if false // Left out of the build (see README): needs func_8010E570_rbo5, which nothing defines
         /// <summary>
         /// Uses the same mask, 274460, as the stand step. If no action starts, the X speed is set
         /// and func_8010E570(0) runs when CheckMoveDirection_rbo5 returns 0.

@@ -5,7 +5,7 @@ namespace Recompiled
 {
     public static partial class SoTN_rbo5
     {
-#if false // Left out of the build (see README): needs CheckMoveDirection_rbo5, which nothing defines
+#if false // Left out of the build (see README): needs func_us_801C5650, which nothing defines
         /// <summary>
         /// Walking-jump step, driven by the step counter halfword at 2147942400+25350. Values 0 and
         /// 1 steer and pick an animation, 64–66 and 81 share the path at L4/L5, and any other value
@@ -311,7 +311,7 @@ namespace Recompiled
 #endif
 
 
-#if false // Left out of the build (see README): needs CheckMoveDirection_rbo5, which nothing defines
+#if false // Left out of the build (see README): needs func_us_801C5650, which nothing defines
         /// <summary>
         /// Falling step. A nonzero func_us_801C5650(36905) skips everything. DecelerateX(4096) runs
         /// before SetSpeedX(49152), so any nonzero direction leaves speed at 49152.
@@ -751,7 +751,7 @@ namespace Recompiled
         }
 
 
-#if false // Left out of the build (see README): needs func_us_801C5650, itself left out
+#if false // Left out of the build (see README): needs func_us_801C5650, which nothing defines
         /// <summary>
         /// High-jump step. Halfword 17290 is incremented on every call, before func_us_801C5650(2)
         /// is consulted, so it keeps counting even when that call ends the step. Step counter

@@ -11,7 +11,6 @@ namespace Recompiled
 {
     public static partial class SoTN_rbo5
     {
-#if false // Left out of the build (see README): needs CheckMoveDirection_rbo5, which nothing defines
         /// <summary>
         /// Runs one step of the flying form. The u16 at 0x80070000+25350 is a state value: 0 runs a
         /// one-off branch, 1 waits for a direction, 2 moves by direction, and 3 runs the timed move
@@ -1010,6 +1009,5 @@ namespace Recompiled
             c.S0 = a.ReadU32((UInt32)(c.SP+16));
             c.SP = (UInt32)((UInt32)((int)((Int32)c.SP)+(Int32)(32)));
         }
-#endif
     }
 }

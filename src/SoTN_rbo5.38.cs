@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 namespace Recompiled;
 
 public static partial class SoTN_rbo5 {
-#if false // Left out of the build (see README): needs func_us_801C4A30, which nothing defines
+#if false // Left out of the build (see README): needs func_us_801C5650, which nothing defines
     /// <summary>
     /// Steps through the halfword at 0x80076306. Step 0 runs once and moves to 1. Step 1 moves to 2
     /// once func_us_801C5650 returns nonzero. Step 2 counts down or reacts to input bits. Step 3

@@ -28,7 +28,6 @@ namespace Recompiled
         }
 
 
-#if false // Left out of the build (see README): needs func_us_801C4954, which nothing defines
         /// <summary>
         /// This method updates the outline entity pointed to by A0, which is kept in S1 throughout.
         /// It copies the tracked character's position and facing, runs the current stage and draws
@@ -710,6 +709,5 @@ namespace Recompiled
             c.S0 = a.ReadU32(c.SP + 0x30);
             c.SP = c.SP + 0x58;
         }
-#endif
     }
 }

@@ -8,7 +8,6 @@ using System.Runtime.CompilerServices;
 
 namespace Recompiled {
     public static partial class SoTN_rbo5 {
-#if false // Left out of the build (see README): needs func_us_801C4954, which nothing defines
         /// <summary>
         /// Entity update for the record at A0, kept in S2. The state is the halfword at +44.
         /// Particle records are 52 bytes each and are linked through the word at offset 0. The
@@ -799,6 +798,5 @@ namespace Recompiled {
             c.S0 = ms.ReadU32(c.SP + 48);
             c.SP += 88;
         }
-#endif
     }
 }

@@ -11,8 +11,8 @@ public static partial class SoTN_rno0
     /// <summary>Same routine as <see cref="SoTN_dai.AnimateEntity_dai"/>.</summary>
     public static void RNO0_AnimateEntity(CpuContext c, IMemory m) => SoTN_dai.AnimateEntity_dai(c, m);
 
-    /// <summary>Same routine as <see cref="SoTN_te4.TE4_DestroyEntitiesFromIndex"/>.</summary>
-    public static void RNO0_DestroyEntitiesFromIndex(CpuContext c, IMemory m) => SoTN_te4.TE4_DestroyEntitiesFromIndex(c, m);
+    /// <summary>Same routine as <see cref="SoTN_are.DestroyEntitiesFromIndex_are"/>.</summary>
+    public static void RNO0_DestroyEntitiesFromIndex(CpuContext c, IMemory m) => SoTN_are.DestroyEntitiesFromIndex_are(c, m);
 
     /// <summary>Same routine as <see cref="SoTN_no0.FallEntity_no0"/>.</summary>
     public static void RNO0_FallEntity(CpuContext c, IMemory m) => SoTN_no0.FallEntity_no0(c, m);

@@ -17,8 +17,8 @@ public static partial class SoTN_rno1
     /// <summary>Same routine as <see cref="SoTN_no1.CheckColliderOffsets_no1"/>.</summary>
     public static void RNO1_CheckColliderOffsets(CpuContext c, IMemory m) => SoTN_no1.CheckColliderOffsets_no1(c, m);
 
-    /// <summary>Same routine as <see cref="SoTN_te4.TE4_DestroyEntitiesFromIndex"/>.</summary>
-    public static void RNO1_DestroyEntitiesFromIndex(CpuContext c, IMemory m) => SoTN_te4.TE4_DestroyEntitiesFromIndex(c, m);
+    /// <summary>Same routine as <see cref="SoTN_are.DestroyEntitiesFromIndex_are"/>.</summary>
+    public static void RNO1_DestroyEntitiesFromIndex(CpuContext c, IMemory m) => SoTN_are.DestroyEntitiesFromIndex_are(c, m);
 
     /// <summary>Same routine as <see cref="SoTN_rbo0.GetDistanceToPlayerX_rbo0"/>.</summary>
     public static void RNO1_GetDistanceToPlayerX(CpuContext c, IMemory m) => SoTN_rbo0.GetDistanceToPlayerX_rbo0(c, m);

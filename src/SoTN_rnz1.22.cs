@@ -147,7 +147,7 @@ public static partial class SoTN_rnz1
         ram.WriteU8(c.T0 + 0x10, (byte)c.V0);
         ram.WriteU8(c.T0 + 0x4, (byte)c.V0);
     }
-#if false // Left out of the build (see README): needs RNZ1_EntityPrizeDrop, itself left out
+#if false // Left out of the build (see README): needs RNZ1_EntityPrizeDrop, which nothing defines
     /// <summary>
     /// Runs one item-drop entity per call. +0x2C is the step, and +0x30 bits 0-14 are the item id.
     /// </summary>

@@ -85,6 +85,4 @@ public static partial class SoTN_st0
     /// <summary>Same routine as <see cref="SoTN_no0.UnkEntityFunc0_no0"/>.</summary>
     public static void UnkEntityFunc0_st0(CpuContext c, IMemory m) => SoTN_no0.UnkEntityFunc0_no0(c, m);
 
-    /// <summary>Same routine as <see cref="SoTN_mad.func_80192408_mad"/>.</summary>
-    public static void func_80192408_st0(CpuContext c, IMemory m) => SoTN_mad.func_80192408_mad(c, m);
 }

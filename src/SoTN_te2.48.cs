@@ -7,6 +7,7 @@ namespace Recompiled
 {
 	public static partial class SoTN_te2
 	{
+#if false // Left out of the build (see README): needs TE2_CreateEntityFromCurrentEntity, which nothing defines
 		/// <summary>
 		/// Runs by the step at +44: 0 sets up, 1 copies +156 into +30, and 24 scatters the part.
 		/// After that, +48 picks a per-part routine.
@@ -478,6 +479,7 @@ namespace Recompiled
 			func_801D60E4(c, m);
 			func_801D85A0(c, m);
 		}
+#endif
 
 		/// <summary>
 		/// Step 0 initialises and then does step 1's work. Step 24 launches at a random speed and

@@ -8,6 +8,7 @@ using ZalriVel.Runtime.Dispatch;
 namespace Recompiled {
     public static partial class SoTN_te2 {
 
+#if false // Left out of the build (see README): needs TE2_CreateEntityFromCurrentEntity, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void TE2_EntityGurkha(CpuContext c, IMemory m) {
             PSMemory mem = (PSMemory)m;
@@ -1835,5 +1836,6 @@ namespace Recompiled {
             }
             Dispatcher.Call(c, m, 0x801D9774);
         }
+#endif
     }
 }

@@ -149,6 +149,7 @@ namespace Recompiled {
             c.SP = (uint)(c.SP + 136);
         }
 
+#if false // Left out of the build (see README): needs TE2_CreateEntityFromCurrentEntity, which nothing defines
         /// <summary>
         /// Per-frame handler for the entity passed in A0, which is kept in S2. Halfword +44 selects
         /// one of 25 table entries. Values of 25 and above fall through to the register restore and
@@ -645,6 +646,7 @@ namespace Recompiled {
             c.S0 = a.ReadU32(c.SP + 16);
             c.SP = (uint)(c.SP + 32);
         }
+#endif
 
         /// <summary>
         /// Places the parts named by the list in A0, using the base held in the global word and the

@@ -5,6 +5,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled{
     public static partial class SoTN_te2{
+#if false // Left out of the build (see README): needs TE2_CreateEntityFromCurrentEntity, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void TE2_EntityBlade(CpuContext c, IMemory m){
             PSMemory M = (PSMemory)m;
@@ -1117,5 +1118,6 @@ namespace Recompiled{
             c.S0 = M.ReadU32(c.SP + 120);
             c.SP = c.SP + 144;
         }
+#endif
     }
 }

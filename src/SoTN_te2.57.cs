@@ -5,6 +5,7 @@ using ZalriVel.Runtime.Dispatch;
 
 namespace Recompiled {
     public static partial class SoTN_te2 {
+#if false // Left out of the build (see README): needs TE2_CreateEntityFromCurrentEntity, which nothing defines
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_801DBCFC(CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
             // The entity address arrives in A0 and stays in S1 throughout. S0–S3 and RA are saved
@@ -916,5 +917,6 @@ namespace Recompiled {
             c.S0 = a.ReadU32(c.SP + 24u);
             c.SP += 48u;
         }
+#endif
     }
 }

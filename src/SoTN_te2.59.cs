@@ -5,6 +5,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled {
     public static partial class SoTN_te2 {
+#if false // Left out of the build (see README): needs TE2_CreateEntityFromCurrentEntity, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801DD5B8(CpuContext c, IMemory m) {
             PSMemory a = (PSMemory)m;
@@ -1057,5 +1058,6 @@ namespace Recompiled {
             c.S0 = a.ReadU32(c.SP + 24u);
             c.SP = c.SP + 40u;
         }
+#endif
     }
 }

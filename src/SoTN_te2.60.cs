@@ -232,7 +232,6 @@ public static partial class SoTN_te2 {
     c.SP = c.SP + 24;
     }
 
-#if false // Left out of the build (see README): needs func_801DD520, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801DE444(CpuContext c, IMemory m) {
         var a = (PSMemory)m;
@@ -688,5 +687,4 @@ public static partial class SoTN_te2 {
     c.S0 = a.ReadU32(c.SP + 80);
     c.SP = c.SP + 112;
     }
-#endif
 }

@@ -699,6 +699,7 @@ public static partial class SoTN_te2
         c.S0 = ps.ReadU32(c.SP + 16u);
         c.SP += 32u;
     }
+#if false // Left out of the build (see README): needs TE2_CreateEntityFromCurrentEntity, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void TE2_EntityBreakable(CpuContext c, IMemory m)
     {
@@ -821,4 +822,5 @@ public static partial class SoTN_te2
         c.S0 = ps.ReadU32(c.SP + 16u);
         c.SP += 32u;
     }
+#endif
 }

@@ -218,6 +218,7 @@ namespace Recompiled
             c.S0 = y.ReadU32(c.SP + 16u);
             c.SP = c.SP + 32u;
         }
+#if false // Left out of the build (see README): needs TE3_UnkCollisionFunc3, which nothing defines
         /// <summary>
         /// Scripted sequence on the entity held in the pointer at 0x80070000 - 15764, with its step
         /// at offset 46. Steps above 3 do nothing.
@@ -353,6 +354,7 @@ namespace Recompiled
             c.RA = y.ReadU32(c.SP + 16u);
             c.SP = c.SP + 24u;
         }
+#endif
         /// <summary>
         /// Spawns up to six fragments from the entity held in the pointer at 0x80070000 - 15764.
         /// One fragment is made for each nonzero pointer the dispatched call returns for

@@ -348,6 +348,7 @@ namespace Recompiled
             return;
         }
 
+#if false // Left out of the build (see README): needs TE3_CreateEntityFromCurrentEntity, which nothing defines
         // Function func_801C54D4
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_801C54D4(CpuContext c, IMemory m)
@@ -758,6 +759,7 @@ namespace Recompiled
             c.SP += 0x68;
             return;
         }
+#endif
 
         // Function TE3_EntityFrozenHalfFallingIce
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

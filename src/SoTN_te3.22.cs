@@ -2,6 +2,7 @@ namespace Recompiled
 {
    public static partial class SoTN_te3
     {
+#if false // Left out of the build (see README): needs TE3_CreateEntityFromCurrentEntity, which nothing defines
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void /* 1C5C0C 801C5C0C */ func_801C5C0C(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
         {
@@ -1111,5 +1112,6 @@ namespace Recompiled
   c.S0 = a.ReadU32(unchecked(c.SP + 24u));
   c.SP = unchecked(c.SP + 40u);
         }
+#endif
     }
 }

@@ -287,6 +287,7 @@ namespace Recompiled
             }
         }
 
+#if false // Left out of the build (see README): needs TE3_CreateEntityFromCurrentEntity, which nothing defines
         /// <summary>
         /// Projects two sets of four vertices through the entity's rotation and position, passing
         /// each projected quad to the routine at 0x801c7244. It then places spawned children along
@@ -777,6 +778,7 @@ namespace Recompiled
                 return;
             }
         }
+#endif
 
         /// <summary>
         /// A0 points at three target halfwords. For each, target minus the current value at

@@ -4,6 +4,7 @@ using ZalriVel.Runtime.Memory;
 namespace Recompiled;
 
 public static partial class SoTN_te3 {
+#if false // Left out of the build (see README): needs TE3_CreateEntityFromCurrentEntity, which nothing defines
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public static void func_801CB32C(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
 		ZalriVel.Runtime.Memory.PSMemory a = (ZalriVel.Runtime.Memory.PSMemory)m;
@@ -1656,5 +1657,6 @@ public static partial class SoTN_te3 {
 		
 		c.SP = c.SP + 96U;
 	}
+#endif
 
 }

@@ -7,6 +7,7 @@ namespace Recompiled
 {
     public static partial class SoTN_te3
     {
+#if false // Left out of the build (see README): needs TE3_CreateEntityFromCurrentEntity, which nothing defines
         /// <summary>
         /// Per-frame update of the sword. S1 holds the entity throughout; the step at 0x2C picks
         /// the behaviour and the substep at 0x2E its phase. Steps 0, 1, 3, 5, 8, 9 and 255 have
@@ -830,6 +831,7 @@ namespace Recompiled
             ctx.S0 = mem.ReadU32(ctx.SP + 0x0010);
             ctx.SP = ctx.SP + 40;
         }
+#endif
 
         /// <summary>
         /// Hitbox update. It runs its init while 0x2C is 0, then pins itself to the sword, and

@@ -59,6 +59,7 @@ public static partial class SoTN_te3
 return;
     }
 
+#if false // Left out of the build (see README): needs TE3_CreateEntityFromCurrentEntity, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801CCF24(CpuContext c, IMemory m)
     {
@@ -713,4 +714,5 @@ return;
         c.SP += 40;
 return;
     }
+#endif
 }

@@ -8,6 +8,7 @@ namespace Recompiled
 {
     public static partial class SoTN_te3
     {
+#if false // Left out of the build (see README): needs TE3_UnkCollisionFunc3, which nothing defines
         /// <summary>
         /// Per-call update for one entity whose record is at A0 (kept in S2). The halfword at +44
         /// selects the state, the halfword at +46 is the step within a state, and +128 is a general
@@ -1803,5 +1804,6 @@ namespace Recompiled
             c.SP = c.SP + 168u;
             return;
         }
+#endif
     }
 }

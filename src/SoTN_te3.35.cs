@@ -9,6 +9,7 @@ using ZalriVel.Runtime.Dispatch;
 namespace Recompiled;
 
 public static partial class SoTN_te3 {
+#if false // Left out of the build (see README): needs TE3_CreateEntityFromCurrentEntity, which nothing defines
     /// <summary>
     /// Runs once per frame for the entity passed in A0, which stays in S2 throughout. RA and S0-S5
     /// are saved in a 176-byte frame, and SP+16..SP+115 holds a rect and a DRAWENV copy. Every path
@@ -1278,4 +1279,5 @@ public static partial class SoTN_te3 {
         c.S0 = ps.ReadU32(c.SP + 144u);
         c.SP = c.SP + 176u;
     }
+#endif
 }

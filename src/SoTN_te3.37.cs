@@ -9,6 +9,7 @@ using static SoTN_main;
 
 public static partial class SoTN_te3
 {
+#if false // Left out of the build (see README): needs TE3_CreateEntityFromCurrentEntity, which nothing defines
   [MethodImpl(MethodImplOptions.NoInlining)]
   public static void func_801D1620(CpuContext c, IMemory m)
   {
@@ -1168,4 +1169,5 @@ public static partial class SoTN_te3
     c.S0 = a.ReadU32(c.SP + 24);
     c.SP += 48;
   }
+#endif
 }

@@ -7,6 +7,7 @@ using System.Runtime.CompilerServices;
 namespace Recompiled;
 
 public static partial class SoTN_te3 {
+#if false // Left out of the build (see README): needs TE3_CreateEntityFromCurrentEntity, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801D377C(CpuContext c, IMemory m) {
         PSMemory mem = (PSMemory)m;
@@ -1496,4 +1497,5 @@ public static partial class SoTN_te3 {
         c.S0 = mem.ReadU32(c.SP + 24U);
         c.SP += 48;
     }
+#endif
 }

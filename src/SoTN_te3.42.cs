@@ -72,6 +72,7 @@ public static partial class SoTN_te3 {
         c.SP = c.SP + 32u;
     }
 
+#if false // Left out of the build (see README): needs TE3_CreateEntityFromCurrentEntity, which nothing defines
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_801D429C(CpuContext c, IMemory m) {
         PSMemory a = (PSMemory) m;
@@ -829,4 +830,5 @@ public static partial class SoTN_te3 {
         c.S0 = a.ReadU32(c.SP + 24u);
         c.SP = c.SP + 48u;
     }
+#endif
 }

@@ -442,6 +442,7 @@ PSMemory memory = (PSMemory)m;
             c.S0 = memory.ReadU32((c.SP + 16));
             c.SP += 32;
 }
+#if false // Left out of the build (see README): needs TE3_CreateEntityFromCurrentEntity, which nothing defines
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void TE3_EntityBreakable(CpuContext c, IMemory m) {
 PSMemory memory = (PSMemory)m;
@@ -542,6 +543,7 @@ PSMemory memory = (PSMemory)m;
             c.S0 = memory.ReadU32((c.SP + 16));
             c.SP += 32;
 }
+#endif
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void Random_te3(CpuContext c, IMemory m) {
 PSMemory memory = (PSMemory)m;

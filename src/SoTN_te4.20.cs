@@ -7,6 +7,7 @@ namespace Recompiled;
 
 public static partial class SoTN_te4
 {
+#if false // Left out of the build (see README): needs TE4_CreateEntityFromCurrentEntity, which nothing defines
     /// <summary>
     /// Per-frame update of the entity whose address arrives in A0 and is kept in S1. The halfword
     /// at +44 selects the state and the halfword at +46 the substep inside it. Every state that
@@ -2141,4 +2142,5 @@ public static partial class SoTN_te4
         c.S0 = mem.ReadU32(c.SP + 32u);
         c.SP = c.SP + 48u;
     }
+#endif
 }

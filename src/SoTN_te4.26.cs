@@ -5,6 +5,7 @@ using ZalriVel.Runtime.Memory;
 
 namespace Recompiled {
     public static partial class SoTN_te4 {
+#if false // Left out of the build (see README): needs TE4_CreateEntityFromCurrentEntity, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801CD4C0(CpuContext c, IMemory m) {
             // The cast needs the concrete PSMemory; any other IMemory throws InvalidCastException.
@@ -618,6 +619,7 @@ namespace Recompiled {
             c.S0 = (uint)a.ReadU32((c.SP + 16u));
             c.SP = c.SP + 40u;
         }
+#endif
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801CDBFC(CpuContext c, IMemory m) {
             PSMemory a = (PSMemory)(object)m;

@@ -3,6 +3,7 @@ using ZalriVel.Runtime.Context;
 
 namespace Recompiled {
 	public static partial class SoTN_te4 {
+#if false // Left out of the build (see README): needs TE4_CreateEntityFromCurrentEntity, which nothing defines
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static void func_801CDDFC(CpuContext c, IMemory m) {
 			PSMemory a = (PSMemory)m;
@@ -604,6 +605,7 @@ namespace Recompiled {
 			c.S0 = a.ReadU32(c.SP + 24);
 			c.SP = c.SP + 48;
 		}
+#endif
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static void func_801CE554(CpuContext c, IMemory m) {

@@ -85,6 +85,7 @@ namespace Recompiled
             c.SP += 0x10;
         }
 
+#if false // Left out of the build (see README): needs TE4_CreateEntityFromCurrentEntity, which nothing defines
         /// <summary>
         /// Per-frame update for one enemy. The step is the halfword at +0x2C and the sub-step is at
         /// +0x2E; func_801C3650 is called with A0 = the next step's number wherever the step
@@ -1024,5 +1025,6 @@ namespace Recompiled
             c.S0 = (uint)(ram.ReadU32((uint)(c.SP + 0x10)));
             c.SP += 0x28;
         }
+#endif
     }
 }

@@ -184,6 +184,7 @@ public static partial class SoTN_te4
         c.SP += 24;
     }
 
+#if false // Left out of the build (see README): needs TE4_CreateEntityFromCurrentEntity, which nothing defines
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_801D1FB4(CpuContext c, IMemory m)
     {
@@ -442,6 +443,7 @@ public static partial class SoTN_te4
         c.S0 = memory.ReadU32(c.SP + 16);
         c.SP += 40;
     }
+#endif
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void func_801D2248(CpuContext c, IMemory m)

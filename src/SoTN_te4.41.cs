@@ -6,6 +6,7 @@ namespace Recompiled
 {
     public static partial class SoTN_te4
     {
+#if false // Left out of the build (see README): needs TE4_CreateEntityFromCurrentEntity, which nothing defines
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_801D6EF8(CpuContext c, IMemory m)
         {
@@ -1212,5 +1213,6 @@ namespace Recompiled
                 LeaveLargeFrame();
             }
         }
+#endif
     }
 }

@@ -4,6 +4,7 @@ using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
 namespace Recompiled{
     public static partial class SoTN_te4{
+#if false // Left out of the build (see README): needs TE4_CreateEntityFromCurrentEntity, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801D7428(CpuContext c, IMemory m) {
             // Passing an IMemory that is not a PSMemory throws InvalidCastException here, before
@@ -1098,5 +1099,6 @@ namespace Recompiled{
             c.S0 = cpu.ReadU32(c.SP + 24);
             c.SP = c.SP + 48;
         }
+#endif
     }
 }

@@ -551,6 +551,7 @@ namespace Recompiled
             return;
         }
 
+#if false // Left out of the build (see README): needs TE4_CreateEntityFromCurrentEntity, which nothing defines
         /// void TE4_EntityBreakable(Entity* entity);
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void TE4_EntityBreakable(CpuContext c, IMemory m)
@@ -679,6 +680,7 @@ namespace Recompiled
             c.SP = c.SP + (uint)0x20; // 32&0xFFFF
             return;
         }
+#endif
 
         /// uint Random_te4()
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -8,6 +8,7 @@ using Recompiled;
 
 namespace Recompiled {
     public static partial class SoTN_te4 {
+#if false // Left out of the build (see README): needs TE4_CreateEntityFromCurrentEntity, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801C8D3C(CpuContext c, IMemory m) {
             // Per-frame update for the entity at A0. S1 holds that pointer throughout, and S0, S1
@@ -850,5 +851,6 @@ namespace Recompiled {
             c.S0 = a.ReadU32(c.SP + 0x10);
             c.SP += 0x20;
         }
+#endif
     }
 }

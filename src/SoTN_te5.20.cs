@@ -232,7 +232,6 @@ public static partial class SoTN_te5 {
         return;
     }
 
-#if false // Left out of the build (see README): needs func_801C7C70, which nothing defines
     // func_801C7FE4 @ 0x801C7FE4
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801C7FE4(CpuContext c, IMemory m) {
@@ -380,9 +379,7 @@ public static partial class SoTN_te5 {
         c.SP = c.SP + 104u;
         return;
     }
-#endif
 
-#if false // Left out of the build (see README): needs func_801C7C70, which nothing defines
     // func_801C81BC @ 0x801C81BC
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801C81BC(CpuContext c, IMemory m) {
@@ -514,9 +511,7 @@ public static partial class SoTN_te5 {
         c.SP = c.SP + 104u;
         return;
     }
-#endif
 
-#if false // Left out of the build (see README): needs func_801C7C70, which nothing defines
     // func_801C837C @ 0x801C837C
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801C837C(CpuContext c, IMemory m) {
@@ -606,5 +601,4 @@ public static partial class SoTN_te5 {
         c.SP = c.SP + 88u;
         return;
     }
-#endif
 }

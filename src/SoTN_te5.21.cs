@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 namespace Recompiled;
 
 public static partial class SoTN_te5 {
-#if false // Left out of the build (see README): needs func_801C7C70, which nothing defines
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801C84B0(CpuContext c, IMemory m) {
         PSMemory mem = (PSMemory)m;
@@ -227,7 +226,6 @@ public static partial class SoTN_te5 {
         c.S0 = mem.ReadU32(c.SP + 56);
         c.SP = c.SP + ((uint)(int)88);
     }
-#endif
 
     /// <summary>
     /// Moves the signed halfword at A0 one step of A2 toward A1. V0 is 1 only when the gap was

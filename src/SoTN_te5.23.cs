@@ -8,7 +8,6 @@ namespace Recompiled
 {
     public static partial class SoTN_te5
     {
-#if false // Left out of the build (see README): needs func_801C7C70, which nothing defines
         /// <summary>
         /// Per-frame update for the entity in A0. The halfword at +44 is the state and +46 the step
         /// within it. Parts live in 188-byte slots right after the entity, so slot k starts at
@@ -1420,6 +1419,5 @@ namespace Recompiled
             c.S0 = mem.ReadU32(c.SP + 80);
             c.SP = c.SP + 112;
         }
-#endif
     }
 }

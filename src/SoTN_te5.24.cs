@@ -8,7 +8,6 @@ namespace Recompiled
     public static partial class SoTN_te5
     {
 
-#if false // Left out of the build (see README): needs func_801C7C70, which nothing defines
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void func_801C97BC(CpuContext c, IMemory m)
         {
@@ -1209,6 +1208,5 @@ L40:         ;
             c.S0 = a.ReadU32(c.SP + 72u);
             c.SP = c.SP + 104u;
         }
-#endif
     }
 }

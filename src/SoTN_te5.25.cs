@@ -12,7 +12,6 @@ namespace Recompiled;
 /// </summary>
 public static partial class SoTN_te5
 {
-#if false // Left out of the build (see README): needs func_801C84B0, itself left out
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801C9E14(CpuContext c, IMemory m)
     {
@@ -658,7 +657,6 @@ public static partial class SoTN_te5
         c.SP = c.SP + 104u;
         return;
     }
-#endif
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void func_801CA478(CpuContext c, IMemory m)

@@ -8,7 +8,6 @@ namespace Recompiled
 {
     public static partial class SoTN_te5
     {
-#if false // Left out of the build (see README): needs func_801C7C70, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801CA6D8(CpuContext c, IMemory m)
         {
@@ -994,6 +993,5 @@ namespace Recompiled
             Dispatcher.Call(c, m, 2149367060u);
             return;
         }
-#endif
     }
 }

@@ -5,7 +5,6 @@ namespace Recompiled;
 
 public static partial class SoTN_te5
 {
-#if false // Left out of the build (see README): needs TE5_MakeEntityFromId, which nothing defines
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static void TE5_EntityFlailGuardFlail(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
     {
@@ -1315,7 +1314,6 @@ public static partial class SoTN_te5
         c.S0 = mem.ReadU32(c.SP + 0x00000010u);
         c.SP = c.SP + 0x00000028u;
     }
-#endif
 
     private static void ResetFlailStep(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m, ZalriVel.Runtime.Memory.PSMemory mem)
     {

@@ -617,7 +617,6 @@ namespace Recompiled
             a.WriteU16(c.V0 + 46, 0);
         }
 
-#if false // Left out of the build (see README): needs TE5_MakeEntityFromId, which nothing defines
         /// <summary>
         /// Spawns up to A0 &amp; 255 entities with id 0x3E from the entity at 0x8006C26C, each with
         /// random offsets at +2 and +6.
@@ -774,6 +773,5 @@ namespace Recompiled
             c.S0 = a.ReadU32(c.SP + 24);
             c.SP = c.SP + 48;
         }
-#endif
     }
 }

@@ -7,7 +7,7 @@ namespace Recompiled;
 
 public static partial class SoTN_te2
 {
-#if false // Left out of the build (see README): needs TE2_SetBlueExplode, which nothing defines
+#if false // Left out of the build (see README): needs TE2_GetDistanceToPlayerY, which nothing defines
     /// <summary>
     /// Per-frame update for the table. The entity pointer arrives in A0 and stays in S0. S0, S1, S2
     /// and RA are saved in a 32-byte frame and restored only at the shared exit label, so every
@@ -341,7 +341,7 @@ public static partial class SoTN_te2
         c.SP = c.SP + 32u;
     }
 #endif
-#if false // Left out of the build (see README): needs TE2_SetBlueExplode, which nothing defines
+#if false // Left out of the build (see README): needs TE2_CalcPlayerAngle, which nothing defines
     /// <summary>
     /// Per-frame update for one table part. A0 is held in S1, and +136 is the parent table.
     /// </summary>

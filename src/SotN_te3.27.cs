@@ -21,6 +21,7 @@ namespace Recompiled
             Store
         }
 
+#if false // Left out of the build (see README): needs TE3_CreateEntityFromCurrentEntity, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801C8138(CpuContext c, IMemory m)
         {
@@ -1854,5 +1855,6 @@ namespace Recompiled
                 return AzaghalExit.Update;
             }
         }
+#endif
     }
 }

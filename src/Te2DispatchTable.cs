@@ -72,7 +72,9 @@ namespace Recompiled
             [0x801C1558u] = TE2_EntityBackgroundBlock,
             [0x801C166Cu] = TE2_PlayerIsWithinHitbox,
             [0x801C16F0u] = func_801C16F0,
+#if false // Left out of the build (see README): needs TE2_EntityBreakable, itself left out
             [0x801C1B4Cu] = TE2_EntityBreakable,
+#endif
             [0x801C1C9Cu] = Random_te2,
             [0x801C1CCCu] = TE2_Update,
             [0x801C1FC8u] = TE2_UpdateStageEntities,
@@ -94,7 +96,9 @@ namespace Recompiled
             [0x801C3EB4u] = TE2_CreateEntitiesAbove,
             [0x801C3FB0u] = TE2_CreateEntitiesBelow,
             [0x801C40C4u] = TE2_InitRoomEntities_no1_Impl,
+#if false // Left out of the build (see README): needs TE2_CreateEntityFromCurrentEntity, which nothing defines
             [0x801C42F0u] = TE2_CreateEntityFromCurrentEntity,
+#endif
             [0x801C4364u] = TE2_CreateEntityFromEntity,
             [0x801C43E0u] = TE2_EntityIsNearPlayer,
             [0x801C4458u] = TE2_EntityRedDoor,
@@ -238,19 +242,29 @@ namespace Recompiled
             [0x801D61C8u] = func_801D61C8,
             [0x801D62F8u] = func_801D62F8,
             [0x801D63C8u] = func_801D63C8,
+#if false // Left out of the build (see README): needs TE2_EntityHammer, itself left out
             [0x801D6598u] = TE2_EntityHammer,
+#endif
+#if false // Left out of the build (see README): needs TE2_EntityGurkhaBodyParts, itself left out
             [0x801D7150u] = TE2_EntityGurkhaBodyParts,
+#endif
             [0x801D74B4u] = TE2_EntityHammerWeapon,
             [0x801D7674u] = func_801D7674,
             [0x801D769Cu] = func_801D769C,
+#if false // Left out of the build (see README): needs TE2_EntityGurkha, itself left out
             [0x801D7848u] = TE2_EntityGurkha,
+#endif
             [0x801D84C8u] = func_801D84C8,
             [0x801D85A0u] = func_801D85A0,
+#if false // Left out of the build (see README): needs TE2_EntityGurkhaWeapon, itself left out
             [0x801D862Cu] = TE2_EntityGurkhaWeapon,
+#endif
             [0x801D88FCu] = func_801D88FC,
             [0x801D8A3Cu] = func_801D8A3C,
             [0x801D8A74u] = func_801D8A74,
+#if false // Left out of the build (see README): needs TE2_EntityBlade, itself left out
             [0x801D8C3Cu] = TE2_EntityBlade,
+#endif
             [0x801D9774u] = func_801D9774_te2,
             [0x801D9784u] = func_801D9784,
             [0x801D9940u] = func_801D9940,
@@ -258,9 +272,13 @@ namespace Recompiled
             [0x801D9A28u] = func_801D9A28,
             [0x801D9AB4u] = func_801D9AB4,
             [0x801DA6B8u] = func_801DA6B8,
+#if false // Left out of the build (see README): needs func_801DA8EC, itself left out
             [0x801DA8ECu] = func_801DA8EC,
+#endif
             [0x801DB984u] = func_801DB984,
+#if false // Left out of the build (see README): needs func_801DBCFC, itself left out
             [0x801DBCFCu] = func_801DBCFC,
+#endif
             [0x801DC940u] = TE2_EntityMinotaurAttackHitbox,
             [0x801DCA34u] = TE2_EntityMinotaurFireball,
             [0x801DCB20u] = TE2_EntityMinotaurSpitLiquid,
@@ -273,7 +291,9 @@ namespace Recompiled
             [0x801DD3ECu] = TE2_PrimResetNext,
             [0x801DD4CCu] = TE2_UnkPolyFunc2,
             [0x801DD54Cu] = TE2_PrimDecreaseBrightness,
+#if false // Left out of the build (see README): needs func_801DD5B8, itself left out
             [0x801DD5B8u] = func_801DD5B8,
+#endif
             [0x801DE1BCu] = TE2_EntityWerewolfAttackHitbox,
             [0x801DE29Cu] = TE2_EntityWerewolfEnergyWave,
             [0x801DE38Cu] = func_801DE38C,

@@ -48,13 +48,17 @@ public sealed class Te4DispatchTable : ZalriVel.Runtime.Dispatch.IOverlay {
         [0x801BDFBC] = SoTN_te4.TE4_EntityBackgroundBlock,
         [0x801BE0D0] = SoTN_te4.TE4_PlayerIsWithinHitbox,
         [0x801BE154] = SoTN_te4.TE4_EntityLockCamera,
+#if false // Left out of the build (see README): needs TE4_EntityBreakable, itself left out
         [0x801BE5B0] = SoTN_te4.TE4_EntityBreakable,
+#endif
         [0x801BE700] = SoTN_te4.Random_te4,
         [0x801BEB54] = SoTN_te4.TE4_HitDetection_mad_Impl,
         [0x801BFC3C] = SoTN_te4.TE4_EntityDamageDisplay,
         [0x801C02E0] = SoTN_te4.TE4_CreateEntityFromLayout,
         [0x801C03A4] = SoTN_te4.TE4_CreateEntityWhenInVerticalRange,
+#if false // Left out of the build (see README): needs TE4_CreateEntityFromCurrentEntity, which nothing defines
         [0x801C0D54] = SoTN_te4.TE4_CreateEntityFromCurrentEntity,
+#endif
         [0x801C0DC8] = SoTN_te4.TE4_CreateEntityFromEntity,
         [0x801C0E44] = SoTN_te4.TE4_EntityIsNearPlayer,
         [0x801C0EBC] = SoTN_te4.TE4_EntityRedDoor,
@@ -127,10 +131,14 @@ public sealed class Te4DispatchTable : ZalriVel.Runtime.Dispatch.IOverlay {
         [0x801C8324] = SoTN_te4.TE4_ClutLerp,
         [0x801C851C] = SoTN_te4.TE4_PlaySfxPositional,
         [0x801C8614] = SoTN_te4.TE4_EntityStageNamePopup,
+#if false // Left out of the build (see README): needs func_801C8D3C, itself left out
         [0x801C8D3C] = SoTN_te4.func_801C8D3C,
+#endif
         [0x801C9980] = SoTN_te4.func_801C9980,
         [0x801C9B1C] = SoTN_te4.TE4_EntitySlograSpearProjectile,
+#if false // Left out of the build (see README): needs func_801C9C40, itself left out
         [0x801C9C40] = SoTN_te4.func_801C9C40,
+#endif
         [0x801CAD60] = SoTN_te4.TE4_EntityGaibonLeg,
         [0x801CAE24] = SoTN_te4.TE4_EntitySmallGaibonProjectile,
         [0x801CAF34] = SoTN_te4.TE4_EntityLargeGaibonProjectile,
@@ -147,11 +155,15 @@ public sealed class Te4DispatchTable : ZalriVel.Runtime.Dispatch.IOverlay {
         [0x801CCDE4] = SoTN_te4.TE4_EntitySkullLordOutline,
         [0x801CD0C0] = SoTN_te4.TE4_EntitySkullLordFlames,
         [0x801CD38C] = SoTN_te4.TE4_EntitySkullLordPieces,
+#if false // Left out of the build (see README): needs func_801CD4C0, itself left out
         [0x801CD4C0] = SoTN_te4.func_801CD4C0,
+#endif
         [0x801CDBFC] = SoTN_te4.func_801CDBFC,
         [0x801CDCDC] = SoTN_te4.func_801CDCDC,
         [0x801CDD7C] = SoTN_te4.TE4_ApproachTarget,
+#if false // Left out of the build (see README): needs func_801CDDFC, itself left out
         [0x801CDDFC] = SoTN_te4.func_801CDDFC,
+#endif
         [0x801CE554] = SoTN_te4.func_801CE554,
         [0x801CE7CC] = SoTN_te4.func_801CE7CC,
         [0x801CE860] = SoTN_te4.func_801CE860,
@@ -167,10 +179,14 @@ public sealed class Te4DispatchTable : ZalriVel.Runtime.Dispatch.IOverlay {
         [0x801D0BB4] = SoTN_te4.func_801D0BB4,
         [0x801D119C] = SoTN_te4.func_801D119C,
         [0x801D14C0] = SoTN_te4.TE4_StepTowards,
+#if false // Left out of the build (see README): needs func_801D152C, itself left out
         [0x801D152C] = SoTN_te4.func_801D152C,
+#endif
         [0x801D1D88] = SoTN_te4.func_801D1D88,
         [0x801D1EA0] = SoTN_te4.func_801D1EA0,
+#if false // Left out of the build (see README): needs func_801D1FB4, itself left out
         [0x801D1FB4] = SoTN_te4.func_801D1FB4,
+#endif
         [0x801D2248] = SoTN_te4.func_801D2248,
         [0x801D22C8] = SoTN_te4.func_801D22C8,
         [0x801D26C0] = SoTN_te4.func_801D26C0,
@@ -193,9 +209,13 @@ public sealed class Te4DispatchTable : ZalriVel.Runtime.Dispatch.IOverlay {
         [0x801D5F38] = SoTN_te4.func_801D5F38,
         [0x801D6B20] = SoTN_te4.TE4_EntityKarasumanFeatherAttack,
         [0x801D6C98] = SoTN_te4.func_801D6C98,
+#if false // Left out of the build (see README): needs func_801D6EF8, itself left out
         [0x801D6EF8] = SoTN_te4.func_801D6EF8,
+#endif
         [0x801D7254] = SoTN_te4.TE4_EntityKarasumanFeather,
+#if false // Left out of the build (see README): needs func_801D7428, itself left out
         [0x801D7428] = SoTN_te4.func_801D7428,
+#endif
         [0x801D80A0] = SoTN_te4.func_801D80A0,
         [0x801D817C] = SoTN_te4.func_801D817C,
         [0x801D8414] = SoTN_te4.func_801D8414,

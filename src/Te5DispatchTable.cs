@@ -194,7 +194,9 @@ public sealed class Te5DispatchTable : IOverlay {
       [2149373068] = func_801CD48C,
       [2149373424] = TE5_ent21Helper,
       [2149374020] = func_801CD844,
+#if false // Left out of the build (see README): needs TE5_ent20Helper2, which nothing defines
       [2149377208] = TE5_ent20Helper2,
+#endif
       [2149379060] = func_801CEBF4,
       [2149382868] = TE5_EntityBloodSplatter,
       [2149384148] = func_801CFFD4_te5,

@@ -7,7 +7,6 @@ namespace Recompiled
 {
     public static partial class SoTN_te5
     {
-#if false // Left out of the build (see README): needs Run, itself left out
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801D9FF0(CpuContext c, IMemory m)
         {
@@ -174,7 +173,6 @@ namespace Recompiled
             c.S0 = mem.ReadU32(c.SP + 56u);
             c.SP = c.SP + 88u;
         }
-#endif
 
         /// <summary>
         /// These are the state machine's steps. Each returns how the frame ends, and all of them
@@ -193,7 +191,6 @@ namespace Recompiled
                 Return
             }
 
-#if false // Left out of the build (see README): needs Step_801DA22C, itself left out
             internal static Exit Run(CpuContext c, IMemory m, PSMemory mem, uint target)
             {
                 switch (target)
@@ -224,7 +221,6 @@ namespace Recompiled
                     default: return RunShared(c, m, mem, target);
                 }
             }
-#endif
 
             // Targets reachable from both the state table and the substate table of 0x801DB394
             private static Exit RunShared(CpuContext c, IMemory m, PSMemory mem, uint target)
@@ -845,7 +841,6 @@ namespace Recompiled
                 return Exit.Update;
             }
 
-#if false // Left out of the build (see README): needs func_801D9E50, itself left out
             private static Exit Step_801DA22C(CpuContext c, IMemory m, PSMemory mem)
             {
                 c.V1 = mem.ReadU16(c.S3 + 46u);
@@ -970,7 +965,6 @@ namespace Recompiled
                 mem.WriteU32(c.S3 + 12u, c.V0);
                 return Exit.Update;
             }
-#endif
 
             /// <summary>
             /// Frames 6..7 lower +12 by 0x2800; all other frames raise it by 0xE00. On timeout, 3
@@ -1450,7 +1444,6 @@ namespace Recompiled
                 return SetStepTen(c, m);
             }
 
-#if false // Left out of the build (see README): needs func_801D9E50, itself left out
             private static Exit Step_801DAAA0(CpuContext c, IMemory m, PSMemory mem)
             {
                 c.V1 = mem.ReadU16(c.S3 + 46u);
@@ -1535,7 +1528,6 @@ namespace Recompiled
                 mem.WriteU16(c.S3 + 86u, (ushort)c.V1);
                 return NextSubstep(c, mem);
             }
-#endif
 
             private static Exit Step_801DABDC(CpuContext c, IMemory m, PSMemory mem)
             {
@@ -1640,7 +1632,6 @@ namespace Recompiled
                 return Exit.Update;
             }
 
-#if false // Left out of the build (see README): needs func_801D9E50, itself left out
             private static Exit Step_801DACF0(CpuContext c, IMemory m, PSMemory mem)
             {
                 c.V1 = mem.ReadU16(c.S3 + 46u);
@@ -1829,9 +1820,7 @@ namespace Recompiled
                 }
                 return SyncLinkedEntityIfFlagged(c, mem);
             }
-#endif
 
-#if false // Left out of the build (see README): needs func_801D9E50, itself left out
             private static Exit Step_801DAFB4(CpuContext c, IMemory m, PSMemory mem)
             {
                 c.V1 = mem.ReadU16(c.S3 + 46u);
@@ -1984,7 +1973,6 @@ namespace Recompiled
                 mem.WriteU32(c.S3 + 12u, c.V0);
                 return Exit.Update;
             }
-#endif
 
             /// <summary>
             /// Counts ground frames in +124 and pins +86 to 80 on each. The test uses the count
@@ -2017,7 +2005,6 @@ namespace Recompiled
                 return SetStepTen(c, m);
             }
 
-#if false // Left out of the build (see README): needs func_801D9E50, itself left out
             private static Exit Step_801DB210(CpuContext c, IMemory m, PSMemory mem)
             {
                 c.V1 = 0x80070000u + 10804u;
@@ -2074,7 +2061,6 @@ namespace Recompiled
                 func_801D9E50(c, m);
                 return Exit.Update;
             }
-#endif
 
             /// <summary>
             /// +108 counts down by 4. Whenever its low nibble is 0 and its high nibble is 5 or

@@ -15,7 +15,9 @@ public sealed class Te3DispatchTable : global::ZalriVel.Runtime.Dispatch.IOverla
         [0x801b94a4u] = global::Recompiled.SoTN_te3.TE3_EntityBackgroundBlock,
         [0x801b95b8u] = global::Recompiled.SoTN_te3.TE3_PlayerIsWithinHitbox,
         [0x801b963cu] = global::Recompiled.SoTN_te3.TE3_EntityLockCamera,
+#if false // Left out of the build (see README): needs TE3_EntityBreakable, itself left out
         [0x801b9a98u] = global::Recompiled.SoTN_te3.TE3_EntityBreakable,
+#endif
         [0x801b9be8u] = global::Recompiled.SoTN_te3.Random_te3,
         [0x801b9c18u] = global::Recompiled.SoTN_te3.Update_te3,
         [0x801b9f14u] = global::Recompiled.SoTN_te3.TE3_UpdateStageEntities,
@@ -23,7 +25,9 @@ public sealed class Te3DispatchTable : global::ZalriVel.Runtime.Dispatch.IOverla
         [0x801bb124u] = global::Recompiled.SoTN_te3.TE3_EntityDamageDisplay,
         [0x801bb7c8u] = global::Recompiled.SoTN_te3.TE3_CreateEntityFromLayout,
         [0x801bb88cu] = global::Recompiled.SoTN_te3.TE3_CreateEntityWhenInVerticalRange,
+#if false // Left out of the build (see README): needs TE3_CreateEntityFromCurrentEntity, which nothing defines
         [0x801bc23cu] = global::Recompiled.SoTN_te3.TE3_CreateEntityFromCurrentEntity,
+#endif
         [0x801bc2b0u] = global::Recompiled.SoTN_te3.TE3_CreateEntityFromEntity,
         [0x801bc32cu] = global::Recompiled.SoTN_te3.TE3_EntityIsNearPlayer,
         [0x801bc3a4u] = global::Recompiled.SoTN_te3.TE3_EntityRedDoor,
@@ -41,10 +45,14 @@ public sealed class Te3DispatchTable : global::ZalriVel.Runtime.Dispatch.IOverla
         [0x801be014u] = global::Recompiled.SoTN_te3.TE3_GetSideToPlayer,
         [0x801be058u] = global::Recompiled.SoTN_te3.func_801BE058,
         [0x801be088u] = global::Recompiled.SoTN_te3.TE3_FallEntity,
+#if false // Left out of the build (see README): needs TE3_UnkCollisionFunc3, which nothing defines
         [0x801be0f8u] = global::Recompiled.SoTN_te3.TE3_UnkCollisionFunc3,
+#endif
         [0x801be580u] = global::Recompiled.SoTN_te3.TE3_UnkCollisionFunc2,
         [0x801be768u] = global::Recompiled.SoTN_te3.TE3_AllocEntity,
+#if false // Left out of the build (see README): needs TE3_SetEntityVelocityFromAngle, which nothing defines
         [0x801be810u] = global::Recompiled.SoTN_te3.TE3_SetEntityVelocityFromAngle,
+#endif
         [0x801be87cu] = global::Recompiled.SoTN_te3.TE3_Ratan2Shifted,
         [0x801be8b4u] = global::Recompiled.SoTN_te3.TE3_GetAngleBetweenEntitiesShifted,
         [0x801be8fcu] = global::Recompiled.SoTN_te3.TE3_GetAnglePointToEntityShifted,
@@ -91,7 +99,9 @@ public sealed class Te3DispatchTable : global::ZalriVel.Runtime.Dispatch.IOverla
         [0x801c1eccu] = global::Recompiled.SoTN_te3.TE3_UnkCollisionFunc4,
         [0x801c244cu] = global::Recompiled.SoTN_te3.TE3_EntityIntenseExplosion,
         [0x801c254cu] = global::Recompiled.SoTN_te3.TE3_InitializeUnkEntity,
+#if false // Left out of the build (see README): needs func_801C2618, itself left out
         [0x801c2618u] = global::Recompiled.SoTN_te3.func_801C2618,
+#endif
         [0x801c27d4u] = global::Recompiled.SoTN_te3.TE3_MakeEntityFromId,
         [0x801c289cu] = global::Recompiled.SoTN_te3.TE3_MakeExplosions,
         [0x801c2954u] = global::Recompiled.SoTN_te3.TE3_EntityBigRedFireball,
@@ -102,50 +112,70 @@ public sealed class Te3DispatchTable : global::ZalriVel.Runtime.Dispatch.IOverla
         [0x801c4224u] = global::Recompiled.SoTN_te3.func_801C4224,
         [0x801c51a4u] = global::Recompiled.SoTN_te3.TE3_EntityFrozenHalfOrbitIcicle,
         [0x801c5328u] = global::Recompiled.SoTN_te3.TE3_EntityFrozenHalfThrownChunk,
+#if false // Left out of the build (see README): needs func_801C54D4, itself left out
         [0x801c54d4u] = global::Recompiled.SoTN_te3.func_801C54D4,
+#endif
         [0x801c5900u] = global::Recompiled.SoTN_te3.TE3_EntityFrozenHalfFallingIce,
         [0x801c5a2cu] = global::Recompiled.SoTN_te3.func_801C5A2C,
         [0x801c5b78u] = global::Recompiled.SoTN_te3.TE3_SalemWitchTrySpawnShadow,
+#if false // Left out of the build (see README): needs func_801C5C0C, itself left out
         [0x801c5c0cu] = global::Recompiled.SoTN_te3.func_801C5C0C,
+#endif
         [0x801c6864u] = global::Recompiled.SoTN_te3.func_801C6864_te3,
         [0x801c6928u] = global::Recompiled.SoTN_te3.TE3_EntitySalemWitchCurse,
         [0x801c6e50u] = global::Recompiled.SoTN_te3.TE3_EntitySalemWitchTriboltLaunch,
         [0x801c7004u] = global::Recompiled.SoTN_te3.TE3_EntitySalemWitchTriboltProjectile,
         [0x801c7244u] = global::Recompiled.SoTN_te3.func_801C7244,
         [0x801c76acu] = global::Recompiled.SoTN_te3.TE3_UpdateBodyDisplay,
+#if false // Left out of the build (see README): needs func_801C79F8, itself left out
         [0x801c79f8u] = global::Recompiled.SoTN_te3.func_801C79F8,
+#endif
         [0x801c7f3cu] = global::Recompiled.SoTN_te3.TE3_InitPositionLerp,
         [0x801c7f90u] = global::Recompiled.SoTN_te3.TE3_ApplyPositionLerp,
         [0x801c8020u] = global::Recompiled.SoTN_te3.TE3_AnimateAzaghal,
+#if false // Left out of the build (see README): needs func_801C8138, itself left out
         [0x801c8138u] = global::Recompiled.SoTN_te3.func_801C8138,
+#endif
         [0x801c9d48u] = global::Recompiled.SoTN_te3.func_801C9D48,
         [0x801ca0a8u] = global::Recompiled.SoTN_te3.TE3_HuntingGirlDrawSpirit,
         [0x801ca310u] = global::Recompiled.SoTN_te3.TE3_HuntingGirlTransitionToStep,
         [0x801caf98u] = global::Recompiled.SoTN_te3.TE3_EntityHuntingGirlAttack,
         [0x801cb060u] = global::Recompiled.SoTN_te3.func_801CB060,
+#if false // Left out of the build (see README): needs func_801CB32C, itself left out
         [0x801cb32cu] = global::Recompiled.SoTN_te3.func_801CB32C,
+#endif
         [0x801cbfc4u] = global::Recompiled.SoTN_te3.TE3_EntitySwordLordAttack,
         [0x801cc0a4u] = global::Recompiled.SoTN_te3.TE3_VandalSwordDrawAlastor,
         [0x801cc410u] = global::Recompiled.SoTN_te3.TE3_VandalSwordTriggerDeath,
         [0x801cc490u] = global::Recompiled.SoTN_te3.TE3_ApproachTarget,
+#if false // Left out of the build (see README): needs func_801CC510, itself left out
         [0x801cc510u] = global::Recompiled.SoTN_te3.func_801CC510,
+#endif
         [0x801ccd80u] = global::Recompiled.SoTN_te3.TE3_EntityVandalSwordHitbox,
         [0x801cce70u] = global::Recompiled.SoTN_te3.TE3_EntityVandalSwordDeath,
+#if false // Left out of the build (see README): needs func_801CCF24, itself left out
         [0x801ccf24u] = global::Recompiled.SoTN_te3.func_801CCF24,
+#endif
         [0x801cd708u] = global::Recompiled.SoTN_te3.TE3_EntitySalomeEffects,
         [0x801cd928u] = global::Recompiled.SoTN_te3.func_801CD928,
         [0x801cda14u] = global::Recompiled.SoTN_te3.func_801CDA14_te3,
         [0x801cdc88u] = global::Recompiled.SoTN_te3.func_801CDC88,
+#if false // Left out of the build (see README): needs func_801CE180, itself left out
         [0x801ce180u] = global::Recompiled.SoTN_te3.func_801CE180,
+#endif
         [0x801cf2e8u] = global::Recompiled.SoTN_te3.TE3_EntityCtulhuFireball,
         [0x801cf514u] = global::Recompiled.SoTN_te3.TE3_EntityCtulhuIceShockwave,
+#if false // Left out of the build (see README): needs func_801CFD1C, itself left out
         [0x801cfd1cu] = global::Recompiled.SoTN_te3.func_801CFD1C,
+#endif
         [0x801d0c70u] = global::Recompiled.SoTN_te3.func_801D0C70,
         [0x801d0f14u] = global::Recompiled.SoTN_te3.func_801D0F14,
         [0x801d1184u] = global::Recompiled.SoTN_te3.func_801D1184,
         [0x801d1268u] = global::Recompiled.SoTN_te3.func_801D1268,
         [0x801d1444u] = global::Recompiled.SoTN_te3.func_801D1444,
+#if false // Left out of the build (see README): needs func_801D1620, itself left out
         [0x801d1620u] = global::Recompiled.SoTN_te3.func_801D1620,
+#endif
         [0x801d2324u] = global::Recompiled.SoTN_te3.TE3_EntityHarpyDagger,
         [0x801d24bcu] = global::Recompiled.SoTN_te3.TE3_EntityHarpyFlame,
         [0x801d26e4u] = global::Recompiled.SoTN_te3.TE3_EntityHarpyKick,
@@ -164,9 +194,13 @@ public sealed class Te3DispatchTable : global::ZalriVel.Runtime.Dispatch.IOverla
         [0x801d3610u] = global::Recompiled.SoTN_te3.func_801D3610,
         [0x801d3650u] = global::Recompiled.SoTN_te3.func_801D3650,
         [0x801d36fcu] = global::Recompiled.SoTN_te3.func_801D36FC,
+#if false // Left out of the build (see README): needs func_801D377C, itself left out
         [0x801d377cu] = global::Recompiled.SoTN_te3.func_801D377C,
+#endif
         [0x801d41d4u] = global::Recompiled.SoTN_te3.func_801D41D4,
+#if false // Left out of the build (see README): needs func_801D429C, itself left out
         [0x801d429cu] = global::Recompiled.SoTN_te3.func_801D429C,
+#endif
         [0x801d4a8cu] = global::Recompiled.SoTN_te3.func_801D4A8C,
     };
 }

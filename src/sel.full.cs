@@ -9,7 +9,7 @@ namespace Recompiled
 {
     public static partial class SoTN_sel
     {
-#if false // Left out of the build (see README): needs func_801B60D4_Impl, itself left out
+#if false // Left out of the build (see README): needs func_801B60D4_Impl, which nothing defines
         /// <summary>
         /// A script hook runs first; if it returns false the recompiled body is skipped entirely,
         /// so a hook can fully replace this routine.

@@ -7,7 +7,6 @@ using ZalriVel.Runtime.Memory;
 namespace Recompiled {
 public static partial class SoTN_rbo5 {
 
-#if false // Left out of the build (see README): needs func_us_801C4954, which nothing defines
     /// <summary>
     /// Updates one flash entity per frame. The entity pointer arrives in A0 and is held in S1, and
     /// its +44 halfword is the state. Each drawn frame repositions and recolours eight linked
@@ -2111,7 +2110,6 @@ public static partial class SoTN_rbo5 {
         c.SP = c.SP + 88u;
         return;
     }
-#endif
 
 }
 

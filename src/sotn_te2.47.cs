@@ -3,6 +3,7 @@ namespace Recompiled
 {
     public static partial class SoTN_te2
     {
+#if false // Left out of the build (see README): needs TE2_CreateEntityFromCurrentEntity, which nothing defines
         /// <summary>
         /// Per-frame update for the parent entity passed in A0, which stays in S2 throughout. The
         /// step at +0x2C picks the behaviour and the sub-step at +0x2E orders the work inside a
@@ -1103,5 +1104,6 @@ namespace Recompiled
             c.S0 = Rdram.ReadU32((uint)(c.SP + 0x68));
             c.SP = (c.SP + 0x80);
         }
+#endif
     }
 }

@@ -7,6 +7,7 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 
 public static partial class SoTN_te2 {
+#if false // Left out of the build (see README): needs TE2_CreateEntityFromCurrentEntity, which nothing defines
 	/// <summary>
 	/// Per-frame update for one entity record, passed in A0 and kept in S1 for the whole call.
 	/// S0–S3 and RA are saved in a 40-byte stack frame and reloaded at epilogue. Paths that jump
@@ -1388,4 +1389,5 @@ public static partial class SoTN_te2 {
 		c.S0 = mem.ReadU32(c.SP + 16u);
 		c.SP = c.SP + 40u;
 	}
+#endif
 }

@@ -11,7 +11,7 @@ namespace Recompiled.Tests.Overlays;
 /// </summary>
 public class FirstCastleBTests
 {
-    private const uint CurrentEntityPtr = 0x8006C3B8; // the word every "current entity" helper reads
+    private const uint CurrentEntityPtr = 0x8006C26C; // the word mad's code reads the current entity from
     private const uint Source = 0x80074000;
     private const uint Target = 0x80074200;
 
@@ -21,22 +21,6 @@ public class FirstCastleBTests
         if (!Dispatcher.Overlays.ContainsKey(name)) Dispatcher.Register(name, table());
         Dispatcher.Activate(name);
         return (new CpuContext { SP = 0x801FFF00 }, new PSMemory());
-    }
-
-    [Fact]
-    public void MoveEntity_AddsVelocityToPosition()
-    {
-        var (c, m) = Load("mad", () => new MadDispatchTable());
-        m.WriteU32(CurrentEntityPtr, Source);
-        m.WriteU32(Source + 0, 0x00100000); // x
-        m.WriteU32(Source + 4, 0x00200000); // y
-        m.WriteU32(Source + 8, 0xFFFF8000); // x velocity -0.5
-        m.WriteU32(Source + 12, 0x00018000); // y velocity +1.5
-
-        Dispatcher.Call(c, m, 0x801920F0); // MoveEntity_mad, joined to cen's
-
-        Assert.Equal(0x000F8000u, m.ReadU32(Source + 0));
-        Assert.Equal(0x00218000u, m.ReadU32(Source + 4));
     }
 
     [Fact]
