@@ -87,7 +87,9 @@ namespace Recompiled
                 [0x8019C6DC] = SoTN_rbo0.CreateEntityFromCurrentEntity_rbo0,
                 [0x8019C750] = SoTN_rbo0.CreateEntityFromEntity_rbo0,
                 [0x8019C7CC] = SoTN_rbo0.EntityIsNearPlayer_rbo0,
+#if false // Left out of the build (see README): needs RBO0_EntityRedDoor, which nothing defines
                 [0x8019C844] = SoTN_rbo0.RBO0_EntityRedDoor,
+#endif
                 [0x8019D47C] = SoTN_rbo0.DestroyEntity_rbo0,
                 [0x8019D4E8] = SoTN_rbo0.DestroyEntitiesFromIndex_rbo0,
                 [0x8019D564] = SoTN_rbo0.PreventEntityFromRespawning_rbo0,

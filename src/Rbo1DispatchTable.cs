@@ -85,7 +85,9 @@ namespace Recompiled
                 [0x801977BC] = (Action<CpuContext, IMemory>)SoTN_rbo1.RBO1_CreateEntityFromCurrentEntity,
                 [0x80197830] = (Action<CpuContext, IMemory>)SoTN_rbo1.RBO1_CreateEntityFromEntity,
                 [0x801978AC] = (Action<CpuContext, IMemory>)SoTN_rbo1.func_801978AC,
+#if false // Left out of the build (see README): needs RBO1_EntityRedDoor, which nothing defines
                 [0x80197924] = (Action<CpuContext, IMemory>)SoTN_rbo1.RBO1_EntityRedDoor,
+#endif
                 [0x8019855C] = (Action<CpuContext, IMemory>)SoTN_rbo1.DestroyEntity_rbo1,
                 [0x801985C8] = (Action<CpuContext, IMemory>)SoTN_rbo1.RBO1_DestroyEntitiesFromIndex,
                 [0x80198644] = (Action<CpuContext, IMemory>)SoTN_rbo1.RBO1_PreventEntityFromRespawning,

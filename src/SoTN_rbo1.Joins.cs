@@ -11,6 +11,4 @@ public static partial class SoTN_rbo1
     /// <summary>Same routine as <see cref="SoTN_chi.CHI_EntityLockCamera"/>.</summary>
     public static void RBO1_EntityLockCamera(CpuContext c, IMemory m) => SoTN_chi.CHI_EntityLockCamera(c, m);
 
-    /// <summary>Same routine as <see cref="SoTN_bo3.BO3_EntityRedDoor"/>.</summary>
-    public static void RBO1_EntityRedDoor(CpuContext c, IMemory m) => SoTN_bo3.BO3_EntityRedDoor(c, m);
 }
