@@ -10,18 +10,21 @@ namespace Recompiled;
 /// </summary>
 public static class GameHooks
 {
-    public static bool PreApplySaveData(CpuContext c, IMemory m) => true;
+    /// <summary>The record (A0) of the save routine running now: the routines reuse A0 on the way.</summary>
+    private static uint record;
+
+    public static bool PreApplySaveData(CpuContext c, IMemory m) { record = c.A0; return true; }
 
     /// <summary>After a restore; V0 is 0 when the record was applied.</summary>
     public static void OnApplySaveData(CpuContext c, IMemory m)
     {
-        if (c.V0 == 0) SaveLoadManager.Applied(m, c.A0);
+        if (c.V0 == 0) SaveLoadManager.Applied(m, record);
     }
 
-    public static bool PreStoreSaveData(CpuContext c, IMemory m) => true;
+    public static bool PreStoreSaveData(CpuContext c, IMemory m) { record = c.A0; return true; }
 
-    /// <summary>After a store; A0 still points at the record the routine built.</summary>
-    public static void OnStoreSaveData(CpuContext c, IMemory m) => SaveLoadManager.Stored(m, c.A0);
+    /// <summary>After a store of the record the routine built.</summary>
+    public static void OnStoreSaveData(CpuContext c, IMemory m) => SaveLoadManager.Stored(m, record);
 
     public static void OnInitStatsAndGear(CpuContext c, IMemory m) { }
 }

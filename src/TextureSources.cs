@@ -15,8 +15,6 @@ public static class TextureSources
 
     private static readonly List<Source> sources = [];
 
-    public static IReadOnlyList<Source> All => sources;
-
     public static void Declare(string name, int x, int y, int width, int height, int cellWidth, int cellHeight,
         bool flag1, bool flag2) =>
         sources.Add(new Source(name, x, y, width, height, cellWidth, cellHeight, flag1, flag2));

@@ -1,7 +1,7 @@
 // STAND-IN: the window and renderer are outside code that can't be had here. This host opens no
 // window and draws no pixels: on each frame the runtime presents it runs one ImGui frame (new
 // frame, the UI's draw callback, render) at the console's display size, so the UI code runs as it
-// would under a real window, and it counts the frames.
+// would under a real window.
 using ImGuiNET;
 
 namespace Recompiled.Stubs;
@@ -10,8 +10,6 @@ public sealed class HeadlessWindow
 {
     /// <summary>Draws the program's UI inside the current ImGui frame.</summary>
     public Action? Draw { get; set; }
-
-    public long Frames { get; private set; }
 
     public HeadlessWindow(int width = 640, int height = 480)
     {
@@ -29,6 +27,5 @@ public sealed class HeadlessWindow
         ImGui.NewFrame();
         Draw?.Invoke();
         ImGui.Render();
-        Frames++;
     }
 }

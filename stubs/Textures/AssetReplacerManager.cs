@@ -11,10 +11,6 @@ public sealed class AssetReplacerManager
 
     private readonly Dictionary<string, TextureFolder> _folders = new();
 
-    /// <summary>Folders loaded now, highest priority first.</summary>
-    public IReadOnlyList<TextureFolder> Folders =>
-        _folders.Values.OrderByDescending(f => f.Priority).ToList();
-
     /// <summary>Loads an owner's folder, replacing the one it had loaded before.</summary>
     public void LoadTextureFolder(string owner, string folder, int priority)
     {

@@ -99,6 +99,28 @@ public class DispatchTests
     }
 
     [Fact]
+    public void TheReadDoneCallbackDeliversItsEventToTestEvent()
+    {
+        var m = new PSMemory();
+        ZalriVel.Runtime.Bios.Bios.Init(m);
+        var c = new CpuContext { SP = 0x801FFF00, A0 = 0xF0000003, A1 = 0x40, A2 = 0x2000, T1 = 0x08 };
+        Dispatcher.Call(c, m, 0xB0);                                     // OpenEvent(HwCdRom, read done, no interrupt)
+        uint handle = c.V0;
+        c.A0 = handle; c.T1 = 0x0C;
+        Dispatcher.Call(c, m, 0xB0);                                     // EnableEvent
+        c.A0 = handle; c.T1 = 0x0B;
+        Dispatcher.Call(c, m, 0xB0);                                     // TestEvent: nothing yet
+        Assert.Equal(0u, c.V0);
+
+        SoTN_main.def_cbread(c, m);                                      // DeliverEvent (B0:07h)
+
+        c.A0 = handle; c.T1 = 0x0B;
+        Dispatcher.Call(c, m, 0xB0);
+        Assert.Equal(1u, c.V0);
+        Assert.Equal(0x801FFF00u, c.SP);
+    }
+
+    [Fact]
     public void Krom2RawAddPointsIntoTheRomFont()
     {
         var m = new PSMemory();

@@ -63,6 +63,20 @@ public class GteTests
     }
 
     [Fact]
+    public void RotTransPersProjectsAVertexLeftOfAndAboveTheCentre()
+    {
+        var (c, m) = Camera(tz: 1000);
+        c.A0 = Vertex(m, 0, -100, -50, 0);
+        c.A1 = OutAt; c.A2 = OutAt + 4; c.A3 = OutAt + 8;
+
+        SoTN_main.RotTransPers(c, m);
+
+        Assert.Equal(((short)60, (short)70), Sxy(m.ReadU32(OutAt)));
+        Assert.Equal(0u, m.ReadU32(OutAt + 8));                               // no flag: IR1, IR2 keep their sign
+        Assert.Equal(250u, c.V0);                                             // SZ3 / 4
+    }
+
+    [Fact]
     public void RotTransAppliesTheMatrixAndTranslation()
     {
         var (c, m) = Camera(tz: 500);

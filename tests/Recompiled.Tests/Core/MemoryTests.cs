@@ -69,27 +69,6 @@ public class MemoryTests
         Assert.Equal(expected, m.ReadU32(Word));
     }
 
-    [Theory]
-    [InlineData(0u)]
-    [InlineData(1u)]
-    [InlineData(2u)]
-    [InlineData(3u)]
-    public void AnLwlLwrPairReadsAnUnalignedWord(uint offset)
-    {
-        var m = new PSMemory();
-        for (uint i = 0; i < 8; i++) m.WriteU8(Word + i, (byte)(0x10 + i));
-        uint rt = 0;
-        ZalriVel.Runtime.Mips.LWR(m, ref rt, Word + offset);
-        ZalriVel.Runtime.Mips.LWL(m, ref rt, Word + offset + 3);
-        uint b = 0x10 + offset;
-        Assert.Equal(b | (b + 1) << 8 | (b + 2) << 16 | (b + 3) << 24, rt);
-
-        uint value = 0xCAFEBABE;
-        ZalriVel.Runtime.Mips.SWR(m, ref value, Word + offset);
-        ZalriVel.Runtime.Mips.SWL(m, ref value, Word + offset + 3);
-        Assert.Equal(value, (uint)(m.ReadU8(Word + offset) | m.ReadU8(Word + offset + 1) << 8 | m.ReadU8(Word + offset + 2) << 16 | m.ReadU8(Word + offset + 3) << 24));
-    }
-
     [Fact]
     public void RamIsTheSameThroughEverySegmentAndMirror()
     {

@@ -72,6 +72,30 @@ public class RandomizerTests
     }
 
     [Fact]
+    public void A_save_of_a_randomized_run_brings_the_run_back_when_loaded()
+    {
+        const uint Record = 0x80100000, Other = 0x80110000;
+        SaveLoadManager.Register();
+        var m = Applied("4242");
+        var c = Runtime.Cpu!;
+        (c.SP, c.A0, c.A1, c.A2) = (0x801FFF00, Record, 0, 0);
+        SoTN_dra.StoreSaveData_dra(c, m);
+
+        // A later run: nothing applied yet, a plain save of another game state, another seed in the panel.
+        typeof(SaveLoadManager).GetProperty(nameof(SaveLoadManager.Current))!.SetValue(null, null);
+        m.WriteU32(0x80097BE8, 1);
+        (c.SP, c.A0, c.A1, c.A2) = (0x801FFF00, Other, 1, 0);
+        SoTN_dra.StoreSaveData_dra(c, m);
+        m.WriteU8(Marker, 0);
+        Rando.SeedNumber = 1;
+        (c.SP, c.A0) = (0x801FFF00, Record);
+        SoTN_dra.ApplySaveData_dra(c, m);
+
+        Assert.Equal(4242, Rando.SeedNumber);
+        Assert.Equal(13, m.ReadU8(Marker));
+    }
+
+    [Fact]
     public void The_nimble_names_choose_their_preset_and_its_starting_relics()
     {
         var c = new CpuContext();

@@ -182,7 +182,9 @@ public sealed class ShaderTests : IDisposable
         Headless.Frame(WindowUi.Frame);
         Headless.Frame(WindowUi.Frame);
 
-        Assert.Equal(4, PostFx.Parameters.Count);
+        // The open popup built its parameter labels for the active preset while it drew.
+        var popup = typeof(ShaderMod).GetField("popup", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(mod)!;
+        Assert.Equal(PostFx.Path, popup.GetType().GetField("labelsFor", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(popup));
     }
 
     [Theory]

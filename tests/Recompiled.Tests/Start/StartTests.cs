@@ -29,7 +29,7 @@ public sealed class StartTests : IDisposable
         using var disc = DiscFs.Open(cue);
         new CdController(disc, memory).LoadToMemory(TestDisc.ExeName, 0x80010000, 2048, 5000);
 
-        Assert.Equal(exe[2048..], memory.Span(0x80010000, 5000).ToArray());
+        Assert.Equal(exe[2048..], memory.Ram[0x10000..(0x10000 + 5000)]);
         Assert.Equal(0, memory.ReadU8(0x80010000 + 5000));
     }
 
@@ -69,7 +69,7 @@ public sealed class StartTests : IDisposable
 
         Dispatcher.Load("start_test");
 
-        Assert.Equal(raw, memory.Span(0x80180000, raw.Length).ToArray());
+        Assert.Equal(raw, memory.Ram[0x180000..(0x180000 + raw.Length)]);
         Assert.Equal("start_test", announced);
     }
 
@@ -88,14 +88,14 @@ public sealed class StartTests : IDisposable
         Assert.Equal(0x80100100u, c.V0);
         Assert.Equal((uint)exe.Length, memory.ReadU32(0x80100104));
         // LBA 20 is 00:02:20 in BCD minutes, seconds and sectors.
-        Assert.Equal(new byte[] { 0x00, 0x02, 0x20 }, memory.Span(0x80100100, 3).ToArray());
+        Assert.Equal(new byte[] { 0x00, 0x02, 0x20 }, memory.Ram[0x100100..0x100103]);
 
         c.A0 = 2; c.A1 = 0x80100100; c.A2 = 0;      // CdlSetloc
         LibCd.CdControl(c, memory);
         c.A0 = 2; c.A1 = 0x80110000; c.A2 = 0;      // two sectors, 2048-byte mode
         LibCd.CdRead(c, memory);
 
-        Assert.Equal(exe[..4096], memory.Span(0x80110000, 4096).ToArray());
+        Assert.Equal(exe[..4096], memory.Ram[0x110000..0x111000]);
     }
 
     [Fact]

@@ -20,9 +20,6 @@ public static class Bios
     /// <summary>The jump buffer given to HookEntryInt (B0:19h), 0 when none.</summary>
     public static uint InterruptHook { get; private set; }
 
-    /// <summary>The pressed buttons of pads 1 and 2 (1 = pressed, in the controller's bit order), read by PAD_dr.</summary>
-    public static Func<(ushort Pad1, ushort Pad2)>? Pads { get; set; }
-
     private static uint randState = 0x18;
     private static uint heapStart, heapEnd;
     private static readonly SortedDictionary<uint, uint> heapBlocks = new();
@@ -104,6 +101,7 @@ public static class Bios
         uint f = c.T1;
         switch (f)
         {
+            case 0x07: DeliverEvent(c.A0, c.A1); break;
             case 0x08: c.V0 = OpenEvent(c.A0, c.A1, c.A2, c.A3); break;
             case 0x09: if (Slot(c.A0) is { } closed) closed.Status = EvStUnused; c.V0 = 1; break;
             case 0x0A: case 0x0B: c.V0 = TestEvent(c.A0); break;   // WaitEvent never blocks: nothing else would run
@@ -111,10 +109,7 @@ public static class Bios
             case 0x0D: if (Slot(c.A0) is { } off) off.Status = EvStWait; c.V0 = 1; break;
             case 0x14: break;                                        // StopPAD
             case 0x15: c.V0 = 1; break;                              // PAD_init
-            case 0x16:                                               // PAD_dr: active-low pad bits
-                var (p1, p2) = Pads?.Invoke() ?? ((ushort)0, (ushort)0);
-                c.V0 = ~((uint)p2 << 16 | p1);
-                break;
+            case 0x16: c.V0 = 0xFFFFFFFF; break;                     // PAD_dr: active-low pad bits, no pad plugged in
             case 0x17: throw new ExceptionReturn();                 // ReturnFromException
             case 0x18: InterruptHook = 0; break;                     // ResetEntryInt
             case 0x19: InterruptHook = c.A0; break;                  // HookEntryInt

@@ -161,13 +161,6 @@ public sealed class DiscFs : IDisposable
         TryFind(path, out var lba, out var size) ? (lba, size)
             : throw new FileNotFoundException($"{path} is not on the disc {CuePath}", path);
 
-    /// <summary>The whole file at <paramref name="path"/> on the disc.</summary>
-    public byte[] ReadFile(string path)
-    {
-        var (lba, size) = Find(path);
-        return Read(lba, 0, (int)size);
-    }
-
     private bool TryFindIn(int dirLba, uint dirSize, string name, out int lba, out uint size, out bool isDirectory)
     {
         var sector = new byte[SectorSize];

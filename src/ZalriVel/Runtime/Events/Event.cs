@@ -17,12 +17,6 @@ public static class Event
         }
     }
 
-    public static void RemoveListener<T>(Action<T> listener)
-    {
-        lock (listeners)
-            if (listeners.TryGetValue(typeof(T), out var list)) list.Remove(listener);
-    }
-
     public static void Raise<T>(T e)
     {
         Delegate[] snapshot;

@@ -176,14 +176,6 @@ public sealed class PSMemory : IMemory
         if (a == null || o + length > a.Length) throw Unmapped(address, $"clear of {length} bytes");
         Array.Clear(a, o, (int)length);
     }
-
-    /// <summary>The bytes at <paramref name="address"/> as a span over RAM or the scratchpad.</summary>
-    public Span<byte> Span(uint address, int length)
-    {
-        var a = Locate(address, out int o);
-        if (a == null || o + length > a.Length) throw Unmapped(address, $"view of {length} bytes");
-        return a.AsSpan(o, length);
-    }
 }
 
 /// <summary>The device registers behind 0x1F801000; the console's hardware is a stand-in.</summary>

@@ -14,7 +14,7 @@ public static class LibGte
     public static void RotTransPers(CpuContext c, IMemory m)
     {
         LoadVector(m, 0, c.A0);
-        Gte.Rtps(12, true);
+        Gte.Rtps(12, false);
         m.WriteU32(c.A1, Gte.Read(14));
         Finish(c, m, c.A2, c.A3);
     }
@@ -25,7 +25,7 @@ public static class LibGte
         LoadVector(m, 0, c.A0);
         LoadVector(m, 1, c.A1);
         LoadVector(m, 2, c.A2);
-        Gte.Rtpt(12, true);
+        Gte.Rtpt(12, false);
         m.WriteU32(c.A3, Gte.Read(12));
         m.WriteU32(m.ReadU32(c.SP + 16), Gte.Read(13));
         m.WriteU32(m.ReadU32(c.SP + 20), Gte.Read(14));
@@ -38,13 +38,13 @@ public static class LibGte
         LoadVector(m, 0, c.A0);
         LoadVector(m, 1, c.A1);
         LoadVector(m, 2, c.A2);
-        Gte.Rtpt(12, true);
+        Gte.Rtpt(12, false);
         m.WriteU32(m.ReadU32(c.SP + 16), Gte.Read(12));
         m.WriteU32(m.ReadU32(c.SP + 20), Gte.Read(13));
         m.WriteU32(m.ReadU32(c.SP + 24), Gte.Read(14));
         uint flags = Gte.Flag;
         LoadVector(m, 0, c.A3);
-        Gte.Rtps(12, true);
+        Gte.Rtps(12, false);
         m.WriteU32(m.ReadU32(c.SP + 28), Gte.Read(14));
         Finish(c, m, m.ReadU32(c.SP + 32), m.ReadU32(c.SP + 36), flags);
     }
