@@ -10,13 +10,6 @@ namespace Recompiled.Translation;
 /// </summary>
 public static class DialogueAudio
 {
-    private const uint RequestedIndexAddr = 0x80139064;
-    private const uint StepAddr = 0x8013AE80;
-    private static Dictionary<int, string> _clips = new();
-
-    /// <summary>The clip the game asked for last, or null when the pack has none for that index.</summary>
-    public static string? Current { get; private set; }
-
     internal static Dictionary<int, string> Read(string root)
     {
         var clips = new Dictionary<int, string>();
@@ -33,22 +26,16 @@ public static class DialogueAudio
         return clips;
     }
 
-    /// <summary>Replaces the clips; a clip chosen under the previous pack is forgotten.</summary>
-    internal static void Load(Dictionary<int, string> clips, IMemory? memory)
-    {
-        _clips = clips;
-        Current = null;
-    }
+    /// <summary>The pack's clips, checked by Read, have no sound output to be played on.</summary>
+    internal static void Load(Dictionary<int, string> clips, IMemory? memory) { }
 
     /// <summary>
-    /// Runs before the CD sound command. At step 0, where the command takes the requested index,
-    /// the pack's clip for that index becomes Current. There is no sound output to play it on, so
-    /// the original command always goes on.
+    /// Runs before the CD sound command. There is no sound output to play a pack's clip on, so the
+    /// original command always goes on.
     /// </summary>
     public static bool StartVoice(CpuContext c, IMemory m)
     {
         GameLanguage.EnsureLoaded();
-        if (m.ReadU8(StepAddr) == 0) Current = _clips.GetValueOrDefault(m.ReadU16(RequestedIndexAddr));
         return true;
     }
 }

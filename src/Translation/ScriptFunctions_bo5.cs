@@ -9,7 +9,7 @@ namespace Recompiled.Translation;
 /// Stage routines for dialogue scripts, the timed cutscene list, the item orb and the message box,
 /// as in ScriptFunctions_bo6. Each entry point returns true without touching state when
 /// ScriptMemory.Enabled reports false, and returns false after running its body: the overlay's own
-/// routine with memory seen through ScriptMemory, whose script reader is the word at 0x801A553C.
+/// routine with memory seen through ScriptMemory, whose script reader is the word at 0x801B553C.
 /// </summary>
 public static class ScriptFunctions_bo5
 {
@@ -27,7 +27,7 @@ public static class ScriptFunctions_bo5
 
     private static void BO5_CutsceneUnk1_Body(CpuContext c, IMemory m)
     {
-            var a = new ScriptMemory(m, "bo5", 0x801A553Cu, true);
+            var a = new ScriptMemory(m, "bo5", 0x801B553Cu, true);
 
             // This is a leaf routine with no stack frame, and it only writes the cutscene globals.
             c.V0 = 2u;
@@ -69,7 +69,7 @@ public static class ScriptFunctions_bo5
     private static void BO5_SetCutsceneScript_Body(CpuContext c, IMemory m)
     {
             c.A0 = DialogueScripts.ResolveStart("bo5", c.A0, m);
-            var a = new ScriptMemory(m, "bo5", 0x801A553Cu, true);
+            var a = new ScriptMemory(m, "bo5", 0x801B553Cu, true);
 
             c.SP = c.SP - 32u;
             a.WriteU32(c.SP + 20u, c.S1);
@@ -217,7 +217,7 @@ public static class ScriptFunctions_bo5
 
     private static void BO5_CutsceneUnk3_Body(CpuContext c, IMemory m)
     {
-            var a = new ScriptMemory(m, "bo5", 0x801A553Cu, true);
+            var a = new ScriptMemory(m, "bo5", 0x801B553Cu, true);
 
             c.SP = c.SP - 32u;
             // The index is sign-extended from 16 bits, and y = 384 + 12 * index. Index 1 gives 396
@@ -261,7 +261,7 @@ public static class ScriptFunctions_bo5
 
     private static void BO5_CutsceneUnk4_Body(CpuContext c, IMemory m)
     {
-            var a = new ScriptMemory(m, "bo5", 0x801A553Cu, true);
+            var a = new ScriptMemory(m, "bo5", 0x801B553Cu, true);
             DialogueGlyphs.PrepareLine(c, a);
 
             c.SP = c.SP - 24u;
@@ -329,7 +329,7 @@ public static class ScriptFunctions_bo5
 
     private static void BO5_DrawCutsceneActorName_Body(CpuContext c, IMemory m)
     {
-            var a = new ScriptMemory(m, "bo5", 0x801A553Cu, true);
+            var a = new ScriptMemory(m, "bo5", 0x801B553Cu, true);
 
             c.SP = c.SP - 32u;
             a.WriteU32(c.SP + 20u, c.S1);
@@ -487,7 +487,7 @@ public static class ScriptFunctions_bo5
 
     private static void func_801A4A4C_Body(CpuContext c, IMemory m)
     {
-            var a = new ScriptMemory(m, "bo5", 0x801A553Cu, true);
+            var a = new ScriptMemory(m, "bo5", 0x801B553Cu, true);
 
             // This stores the argument plus 1048576 at 21884, clears 21882 and sets 21880 to 1.
             // BO5_SetCutsceneScript sets 21880 back to 0.
@@ -516,7 +516,7 @@ public static class ScriptFunctions_bo5
 
     private static void BO5_CutsceneRun_Body(CpuContext c, IMemory m)
     {
-            var a = new ScriptMemory(m, "bo5", 0x801A553Cu, true);
+            var a = new ScriptMemory(m, "bo5", 0x801B553Cu, true);
             c.SP = c.SP - 40u;
             c.A0 = 2149253120u;
             c.A0 = c.A0 + 21882u;
@@ -752,7 +752,7 @@ public static class ScriptFunctions_bo5
 
     private static void BO5_ScaleCutsceneAvatar_Body(CpuContext c, IMemory m)
     {
-            var a = new ScriptMemory(m, "bo5", 0x801A553Cu, true);
+            var a = new ScriptMemory(m, "bo5", 0x801B553Cu, true);
             c.V0 = 2149253120u;
             c.V0 = (uint)(short)a.ReadU16(c.V0 + 21834u);
             c.A3 = c.V0 + (uint)(a.LineCount - DialogueGlyphs.VisibleLines(a));
@@ -860,7 +860,7 @@ public static class ScriptFunctions_bo5
     {
             // Every access needs PSMemory, so any other IMemory makes this cast throw
             // InvalidCastException.
-            var ps = new ScriptMemory(m, "bo5", 0x801A553Cu, true);
+            var ps = new ScriptMemory(m, "bo5", 0x801B553Cu, true);
             // 72-byte frame. Saved registers sit at 48 to 68, SP+0x10 to 0x18 carry the LoadTPage
             // stack arguments, and SP+0x20 to 0x27 hold the MoveImage rectangle.
             c.SP = c.SP - 72u;
@@ -2741,7 +2741,7 @@ public static class ScriptFunctions_bo5
 
     private static void BO5_EntityRelicOrb_Body(CpuContext c, IMemory m)
     {
-            var p = new ScriptMemory(m, "bo5", 0x801A553Cu, true);
+            var p = new ScriptMemory(m, "bo5", 0x801B553Cu, true);
             // Frame layout, 0x50 bytes: saved registers at +0x30..+0x48, the ClearImage rectangle
             // and the BlitChar width word at +0x20..+0x28, and LoadTPage's stack arguments at
             // +0x10..+0x18. l_return restores S0 to S5 and RA from these slots.
@@ -4229,7 +4229,7 @@ public static class ScriptFunctions_bo5
 
     private static void BO5_EntityMessageBox_Body(CpuContext c, IMemory m)
     {
-            var p = new ScriptMemory(m, "bo5", 0x801A553Cu, true);
+            var p = new ScriptMemory(m, "bo5", 0x801B553Cu, true);
             // Saves S0-S3 and RA in the 80-byte frame, and L_Restore undoes this. S0 holds the
             // entity throughout.
             c.SP = c.SP - 80u;

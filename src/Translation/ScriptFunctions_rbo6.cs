@@ -9,7 +9,7 @@ namespace Recompiled.Translation;
 /// Stage routines for dialogue scripts, the timed cutscene list, the item orb and the message box,
 /// as in ScriptFunctions_bo6. Each entry point returns true without touching state when
 /// ScriptMemory.Enabled reports false, and returns false after running its body: the overlay's own
-/// routine with memory seen through ScriptMemory, whose script reader is the word at 0x801A3F50.
+/// routine with memory seen through ScriptMemory, whose script reader is the word at 0x801B3F50.
 /// </summary>
 public static class ScriptFunctions_rbo6
 {
@@ -27,7 +27,7 @@ public static class ScriptFunctions_rbo6
 
     private static void func_801A1BE0_Body(CpuContext c, IMemory m)
     {
-            var a = new ScriptMemory(m, "rbo6", 0x801A3F50u, true);
+            var a = new ScriptMemory(m, "rbo6", 0x801B3F50u, true);
             c.V0 = 2149253120u;
             c.V0 = a.ReadU16(c.V0 + 16216);
             c.V1 = 8;
@@ -64,7 +64,7 @@ public static class ScriptFunctions_rbo6
     private static void RBO6_SetCutsceneScript_Body(CpuContext c, IMemory m)
     {
             c.A0 = DialogueScripts.ResolveStart("rbo6", c.A0, m);
-            var a = new ScriptMemory(m, "rbo6", 0x801A3F50u, true);
+            var a = new ScriptMemory(m, "rbo6", 0x801B3F50u, true);
             c.SP = c.SP - 0x20;
             a.WriteU32((c.SP + 0x14), c.S1);
             c.S1 = c.A0;
@@ -211,7 +211,7 @@ public static class ScriptFunctions_rbo6
 
     private static void RBO6_CutsceneUnk3_Body(CpuContext c, IMemory m)
     {
-            var a = new ScriptMemory(m, "rbo6", 0x801A3F50u, true);
+            var a = new ScriptMemory(m, "rbo6", 0x801B3F50u, true);
             c.SP = c.SP - 0x20;
             c.A0 = c.A0 << 16;
             c.A0 = (uint)((int)c.A0 >> 16);
@@ -251,7 +251,7 @@ public static class ScriptFunctions_rbo6
 
     private static void RBO6_CutsceneUnk4_Body(CpuContext c, IMemory m)
     {
-            var a = new ScriptMemory(m, "rbo6", 0x801A3F50u, true);
+            var a = new ScriptMemory(m, "rbo6", 0x801B3F50u, true);
             DialogueGlyphs.PrepareLine(c, a);
             c.SP = c.SP - 0x18;
             a.WriteU32((c.SP + 0x10), c.S0);
@@ -316,7 +316,7 @@ public static class ScriptFunctions_rbo6
 
     private static void RBO6_DrawCutsceneActorName_Body(CpuContext c, IMemory m)
     {
-            var a = new ScriptMemory(m, "rbo6", 0x801A3F50u, true);
+            var a = new ScriptMemory(m, "rbo6", 0x801B3F50u, true);
             c.SP = c.SP - 0x20;
             a.WriteU32((c.SP + 0x14), c.S1);
             c.S1 = c.A1;
@@ -452,7 +452,7 @@ public static class ScriptFunctions_rbo6
 
     private static void func_801A208C_Body(CpuContext c, IMemory m)
     {
-            var a = new ScriptMemory(m, "rbo6", 0x801A3F50u, true);
+            var a = new ScriptMemory(m, "rbo6", 0x801B3F50u, true);
             c.V0 = 65536 << 4;
             c.A0 = c.A0 + c.V0;
             c.V0 = 1;
@@ -479,7 +479,7 @@ public static class ScriptFunctions_rbo6
 
     private static void RBO6_CutsceneRun_Body(CpuContext c, IMemory m)
     {
-        var p = new ScriptMemory(m, "rbo6", 0x801A3F50u, true);
+        var p = new ScriptMemory(m, "rbo6", 0x801B3F50u, true);
         c.SP -= 32;
         c.A0 = 2149253120;
         c.A0 += 16270;
@@ -682,7 +682,7 @@ public static class ScriptFunctions_rbo6
 
     private static void RBO6_CutsceneSkip_Body(CpuContext c, IMemory m)
     {
-        var p = new ScriptMemory(m, "rbo6", 0x801A3F50u, true);
+        var p = new ScriptMemory(m, "rbo6", 0x801B3F50u, true);
         c.SP -= 32;
         p.WriteU32(c.SP + 16, c.S0);
         c.S0 = c.A0;
@@ -758,7 +758,7 @@ public static class ScriptFunctions_rbo6
 
     private static void RBO6_ScaleCutsceneAvatar_Body(CpuContext c, IMemory m)
     {
-        var p = new ScriptMemory(m, "rbo6", 0x801A3F50u, true);
+        var p = new ScriptMemory(m, "rbo6", 0x801B3F50u, true);
         c.V0 = 2149253120;
         c.V0 = (uint)(short)p.ReadU16(c.V0 + 16222);
         c.A3 = c.V0 + (uint)(p.LineCount - DialogueGlyphs.VisibleLines(p));
@@ -857,7 +857,7 @@ public static class ScriptFunctions_rbo6
 
     private static void func_801A2578_Body(CpuContext c, IMemory m)
     {
-            var memory = new ScriptMemory(m, "rbo6", 0x801A3F50u, true);
+            var memory = new ScriptMemory(m, "rbo6", 0x801B3F50u, true);
             // The 0x48-byte frame holds S0..S4 and RA at +0x30..+0x44. It leaves +0x10..+0x2C for
             // outgoing stack arguments and the glyph rectangle. The restore at L_801A3608 must
             // read the same slots.
@@ -2520,7 +2520,7 @@ public static class ScriptFunctions_rbo6
 
     private static void RBO6_EntityMessageBox_Body(CpuContext c, IMemory m)
     {
-            var psm = new ScriptMemory(m, "rbo6", 0x801A3F50u, true);
+            var psm = new ScriptMemory(m, "rbo6", 0x801B3F50u, true);
             c.SP = (c.SP - 80);
             psm.WriteU32(c.SP + 56, c.S0);
             c.S0 = c.A0;
@@ -2947,7 +2947,7 @@ public static class ScriptFunctions_rbo6
 
     private static void func_801AB5A0_rbo6_Body(CpuContext context, IMemory rdram)
     {
-        var mem = new ScriptMemory(rdram, "rbo6", 0x801A3F50u, true);
+        var mem = new ScriptMemory(rdram, "rbo6", 0x801B3F50u, true);
         // Frame layout of 0x50 bytes: 0x10–0x18 hold outgoing stack arguments, 0x20–0x27 a RECT,
         // 0x28 the pen position, and 0x30–0x48 the saved registers.
         context.SP = context.SP - 0x50;

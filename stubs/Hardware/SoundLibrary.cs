@@ -1,4 +1,4 @@
-// Stand-in: the sound library's calls that command the sound chip. No audio is made; the
+// Stand-in: the sound library's calls that command the sound chip. No audio is made; the tone
 // attributes the callers set are kept and handed back when they ask for them.
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
@@ -11,18 +11,14 @@ namespace ZalriVel.Runtime.Sdk;
 /// </summary>
 public static class SoundLibrary
 {
-    private const int VagAtrSize = 32, ProgAtrSize = 16, CommonAttrSize = 40, Voices = 24;
+    private const int VagAtrSize = 32, ProgAtrSize = 16, Voices = 24;
 
     private static readonly Dictionary<(uint Vab, uint Prog, uint Tone), byte[]> vagAttributes = new();
-    private static readonly Dictionary<(uint Vab, uint Prog), byte[]> progAttributes = new();
-    private static readonly byte[] commonAttr = new byte[CommonAttrSize];
-    private static bool reverb;
-    private static uint reverbType, reverbDepthLeft, reverbDepthRight;
 
-    /// <summary>SsUtGetProgAtr(vabId, progNum, ProgAtr* attr): the program's attributes as last set, else zeros.</summary>
+    /// <summary>SsUtGetProgAtr(vabId, progNum, ProgAtr* attr): zeros, since no call sets a program's attributes.</summary>
     public static void SsUtGetProgAtr(CpuContext c, IMemory m)
     {
-        Copy(m, progAttributes.GetValueOrDefault((c.A0 & 0xFFFF, c.A1 & 0xFFFF)), c.A2, ProgAtrSize);
+        Copy(m, null, c.A2, ProgAtrSize);
         c.V0 = 0;
     }
 
@@ -40,21 +36,30 @@ public static class SoundLibrary
         c.V0 = 0;
     }
 
-    /// <summary>_SsSndSetVabAttr(vabId, progNum, toneNum, VagAtr* attr): as SsUtSetVagAtr.</summary>
-    public static void SetVabAttr(CpuContext c, IMemory m) => SsUtSetVagAtr(c, m);
+    /// <summary>
+    /// _SsSndSetVabAttr(vabId, progNum, toneNum, VagAtr attr, …): keeps the tone's attributes, which
+    /// come by value (their first word in A3, the rest from SP+16).
+    /// </summary>
+    public static void SetVabAttr(CpuContext c, IMemory m)
+    {
+        var attr = Read(m, c.SP + 12, VagAtrSize);
+        BitConverter.GetBytes(c.A3).CopyTo(attr, 0);
+        vagAttributes[(c.A0 & 0xFFFF, c.A1 & 0xFFFF, c.A2 & 0xFFFF)] = attr;
+        c.V0 = 0;
+    }
 
-    public static void SsUtReverbOn(CpuContext c, IMemory m) => reverb = true;
+    public static void SsUtReverbOn(CpuContext c, IMemory m) { }
 
-    public static void SsUtReverbOff(CpuContext c, IMemory m) => reverb = false;
+    public static void SsUtReverbOff(CpuContext c, IMemory m) { }
 
     /// <summary>SsUtSetReverbType(type): returns the type.</summary>
-    public static void SsUtSetReverbType(CpuContext c, IMemory m) { reverbType = c.A0 & 0xFFFF; c.V0 = reverbType; }
+    public static void SsUtSetReverbType(CpuContext c, IMemory m) => c.V0 = c.A0 & 0xFFFF;
 
-    /// <summary>SsUtSetReverbDepth(left, right).</summary>
-    public static void SsUtSetReverbDepth(CpuContext c, IMemory m) { reverbDepthLeft = c.A0 & 0xFFFF; reverbDepthRight = c.A1 & 0xFFFF; }
+    /// <summary>SsUtSetReverbDepth(left, right): there is no reverb to set.</summary>
+    public static void SsUtSetReverbDepth(CpuContext c, IMemory m) { }
 
-    /// <summary>SpuSetCommonAttr(SpuCommonAttr* attr): keeps the master and CD volumes.</summary>
-    public static void SpuSetCommonAttr(CpuContext c, IMemory m) => Read(m, c.A0, CommonAttrSize).CopyTo(commonAttr, 0);
+    /// <summary>SpuSetCommonAttr(SpuCommonAttr* attr): the volumes have no output to go to.</summary>
+    public static void SpuSetCommonAttr(CpuContext c, IMemory m) { }
 
     /// <summary>SpuGetAllKeysStatus(char* status): every voice off (SPU_OFF, 0).</summary>
     public static void SpuGetAllKeysStatus(CpuContext c, IMemory m)

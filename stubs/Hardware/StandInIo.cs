@@ -153,7 +153,7 @@ public sealed class StandInIo(IMemory memory) : IIoPorts, IInterruptRequests
     }
 
     // The drive answers every command with its status (motor on, shell closed): INT3, and for the
-    // commands that finish later, INT2. GetID reports a licensed data disc.
+    // commands that finish later, INT2.
     private void Command(byte command)
     {
         const byte stat = 0x02;
@@ -161,8 +161,7 @@ public sealed class StandInIo(IMemory memory) : IIoPorts, IInterruptRequests
         Answer(3, [stat]);
         cdSecond = command switch
         {
-            0x1A => (2, [stat, 0x00, 0x20, 0x00, (byte)'S', (byte)'C', (byte)'E', (byte)'A']),
-            0x07 or 0x08 or 0x09 or 0x0A or 0x12 or 0x15 or 0x16 or 0x1E => (2, [stat]),
+            0x07 or 0x08 or 0x09 or 0x0A or 0x12 or 0x15 or 0x16 or 0x1A or 0x1E => (2, [stat]),
             _ => null,
         };
     }
