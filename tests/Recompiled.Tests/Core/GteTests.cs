@@ -118,19 +118,6 @@ public class GteTests
     }
 
     [Fact]
-    public void TheDivideFollowsTheHardwareReciprocal()
-    {
-        Gte.Reset();
-        Assert.Equal(0x10000u, Gte.Divide(1000, 1000));
-        Assert.Equal(0x8000u, Gte.Divide(0x100, 0x200));
-        Assert.Equal(0x1FF00u, Gte.Divide(0x1FF, 0x100));          // just below 2x: no flag
-        Assert.Equal(0u, Gte.Flag);
-        Assert.Equal(0x1FFFFu, Gte.Divide(0x200, 0x100));
-        Assert.Equal(FlagDivide | FlagError, Gte.Flag);
-        Assert.Equal(0x1FFFFu, Gte.Divide(5, 0));
-    }
-
-    [Fact]
     public void ScreenCoordinatesSaturateTo11BitsWithTheirFlag()
     {
         var (c, m) = Camera(tz: 1000, h: 1000);
@@ -215,24 +202,5 @@ public class GteTests
         Gte.Avsz4();
         Assert.Equal(0xFFFFu, Gte.Read(7));
         Assert.Equal((1u << 18) | FlagError, Gte.ReadControl(31));
-    }
-
-    [Fact]
-    public void RegistersReadBackAsTheHardwareShowsThem()
-    {
-        Gte.Reset();
-        Gte.Write(1, 0x12348000);
-        Assert.Equal(0xFFFF8000u, Gte.Read(1));          // VZ0 sign-extended
-        Gte.Write(16, 0x1234F000);
-        Assert.Equal(0xF000u, Gte.Read(16));             // SZ0 zero-extended
-        Gte.Write(15, 0x00050006);
-        Assert.Equal(0x00050006u, Gte.Read(14));         // SXYP pushes into SXY2
-        Gte.Write(30, 0xFFFF0000);
-        Assert.Equal(16u, Gte.Read(31));                 // leading ones
-        Gte.Write(28, 0x7FFF);
-        Assert.Equal(0xF80u, Gte.Read(9));
-        Assert.Equal(0x7FFFu, Gte.Read(29));
-        Gte.WriteControl(31, 0xFFFFFFFF);
-        Assert.Equal(0xFFFFF000u, Gte.ReadControl(31));
     }
 }

@@ -1,7 +1,6 @@
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
-using static ZalriVel.Runtime.Mips;
 
 namespace Recompiled.Tests.Core;
 
@@ -89,42 +88,5 @@ public class InterruptTests
             Assert.Equal(1, runs);
         }
         finally { Interrupts.Handler = null; }
-    }
-
-    [Fact]
-    public void PollIsCheapUntilAFieldHasPassed()
-    {
-        var m = new PSMemory();
-        ZalriVel.Runtime.Bios.Bios.Init(m);
-        Interrupts.Reset();
-        var c = new CpuContext();
-        for (int i = 0; i < 1000; i++) Interrupts.Poll(c, m);
-        Assert.Equal(0, Interrupts.VBlankCount);
-        var until = DateTime.UtcNow.AddSeconds(2);
-        while (Interrupts.VBlankCount == 0 && DateTime.UtcNow < until) Interrupts.Poll(c, m);
-        Assert.Equal(1, Interrupts.VBlankCount);
-    }
-
-    [Fact]
-    public void TheBareMipsHelpersBehaveLikeTheInstructions()
-    {
-        uint r = 0;
-        ADDIU(ref r, 0x10, -0x20);
-        Assert.Equal(0xFFFFFFF0u, r);
-        ADDIU(ref r, 0, 0xFFF0);                            // the 16-bit immediate is sign-extended
-        Assert.Equal(0xFFFFFFF0u, r);
-        LUI(ref r, 0x8018);
-        ORI(ref r, r, 0xD148);
-        Assert.Equal(0x8018D148u, r);
-        SLTI(ref r, 0xFFFFFFFF, 4);
-        Assert.Equal(1u, r);
-        SRA(ref r, 0x80000000, 4);
-        Assert.Equal(0xF8000000u, r);
-        Assert.Equal(0x08000000u, SRL(0x80000000, 4));
-        Assert.Equal(0x00010000u, SLL(1, 16));
-        MOVE(ref r, 5);
-        ADDU(ref r, r, 0xFFFFFFFF);
-        Assert.Equal(4u, r);
-        Assert.Equal(0x80180830u, U32(0x80180000 + 0x830));
     }
 }

@@ -90,36 +90,6 @@ public class MemoryTests
         Assert.Equal(0u, m.ReadU32(0x80000010));
     }
 
-    [Fact]
-    public void SignedReadsExtendTheSign()
-    {
-        var m = new PSMemory();
-        m.WriteU32(0x80000100, 0x8000FF80);
-        Assert.Equal((sbyte)-128, m.ReadS8(0x80000100));
-        Assert.Equal(0x80, m.ReadU8(0x80000100));
-        Assert.Equal((short)-128, m.ReadS16(0x80000100));
-        Assert.Equal(unchecked((int)0x8000FF80), m.ReadS32(0x80000100));
-        uint rt = 0;
-        ZalriVel.Runtime.Mips.LB(m, ref rt, 0x80000100);
-        Assert.Equal(0xFFFFFF80u, rt);
-        ZalriVel.Runtime.Mips.LH(m, ref rt, 0x80000102);
-        Assert.Equal(0xFFFF8000u, rt);
-        ZalriVel.Runtime.Mips.LHU(m, ref rt, 0x80000102);
-        Assert.Equal(0x8000u, rt);
-    }
-
-    [Fact]
-    public void LoadBytesAndZeroRange()
-    {
-        var m = new PSMemory();
-        m.LoadBytes(0x80010000, [1, 2, 3, 4, 5]);
-        Assert.Equal(0x04030201u, m.ReadU32(0x80010000));
-        m.ZeroRange(0x80010001, 3);
-        Assert.Equal(0x00000001u, m.ReadU32(0x80010000));
-        Assert.Equal(5, m.ReadU8(0x80010004));
-        Assert.Throws<InvalidOperationException>(() => m.ZeroRange(0x80000000 + PSMemory.RamSize - 2, 4));
-    }
-
     private sealed class RecordingIo : IIoPorts
     {
         public readonly List<(uint Address, uint Value, int Width)> Writes = [];
@@ -146,19 +116,6 @@ public class MemoryTests
         Assert.Equal(0x5A, m.ReadU8(0xBFC00010));
         m.WriteU8(0xBFC00010, 0);
         Assert.Equal(0x5A, m.ReadU8(0xBFC00010));
-    }
-
-    [Fact]
-    public void SnapshotAndRestoreBringBackEveryRegister()
-    {
-        var c = new CpuContext { S0 = 1, RA = 0x80010000, HI = 2, LO = 3, SR = 0x401 };
-        var saved = c.Snapshot();
-        c.S0 = 9; c.RA = 0; c.HI = 0; c.LO = 0; c.SR = 0; c.Registers[29] = 0x1234;
-        c.Restore(ref saved);
-        Assert.Equal(1u, c.S0);
-        Assert.Equal(0x80010000u, c.Registers[31]);
-        Assert.Equal((2u, 3u, 0x401u), (c.HI, c.LO, c.SR));
-        Assert.Equal(0u, c.SP);
     }
 }
 

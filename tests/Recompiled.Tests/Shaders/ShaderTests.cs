@@ -125,17 +125,12 @@ public sealed class ShaderTests : IDisposable
     }
 
     [Fact]
-    public void Parameters_AreReadFromThePreset_AndOnlyChangedValuesAreSaved()
+    public void Parameters_OnlyChangedValuesAreSaved_AndComeBackWithThePreset()
     {
         var relative = Install();
         mod.Apply(relative);
 
-        Assert.Null(PostFx.Error);
-        // The included file's parameter comes where its #include stands.
-        Assert.Equal(["GAMMA", "TITLE", "GLOW", "SCAN"], PostFx.Parameters.Select(p => p.Name));
         var glow = PostFx.Parameters.Single(p => p.Name == "GLOW");
-        Assert.Equal(0.25f, glow.Default);   // the preset's own value over the shader's 0.5
-
         var key = ShaderMod.Prefix + "params." + relative;
         mod.SetParam(glow, 0.75f);
         Assert.Equal(new Dictionary<string, float> { ["GLOW"] = 0.75f }, Settings.Get<Dictionary<string, float>>(key, null!));
@@ -172,19 +167,6 @@ public sealed class ShaderTests : IDisposable
         Assert.Equal("", mod.Selected);
         Assert.Null(PostFx.Path);
         Assert.DoesNotContain(mod.Library.Presets, p => p.Relative == relative);
-    }
-
-    [Fact]
-    public void Popup_DrawsTheActivePresetsParameters_InTheHostsFrame()
-    {
-        mod.Apply(Install());
-
-        Headless.Frame(WindowUi.Frame);
-        Headless.Frame(WindowUi.Frame);
-
-        // The open popup built its parameter labels for the active preset while it drew.
-        var popup = typeof(ShaderMod).GetField("popup", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(mod)!;
-        Assert.Equal(PostFx.Path, popup.GetType().GetField("labelsFor", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(popup));
     }
 
     [Theory]

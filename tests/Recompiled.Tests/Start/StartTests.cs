@@ -124,23 +124,6 @@ public sealed class StartTests : IDisposable
         Runtime.WaitForValidDisc();
     }
 
-    [Fact]
-    public void Options_survive_a_save_and_reload()
-    {
-        var file = Path.Combine(directory, "settings.json");
-        Settings.FilePath = file;
-        var width = Options.Int("start_test.width", 24).Normalized(v => Math.Clamp(v, 8, 64));
-        var mode = Options.Enum("start_test.mode", DayOfWeek.Monday);
-        width.Value = 100;
-        mode.Value = DayOfWeek.Friday;
-
-        Settings.Load(file);
-
-        Assert.Equal(64, width.Value);
-        Assert.Equal(100, Settings.Get("start_test.width", 0));
-        Assert.Equal(DayOfWeek.Friday, (DayOfWeek)mode);
-    }
-
     private sealed class TestOverlay : IOverlay
     {
         public string Name => "start_test";

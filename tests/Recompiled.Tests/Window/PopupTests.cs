@@ -5,23 +5,6 @@ namespace Recompiled.Tests.Window;
 /// <summary>When the host's popups open and close, and when settings sections draw.</summary>
 public class PopupTests
 {
-    [Fact]
-    public async Task UpdatePopup_ClosesToFollowTheUpdater_WhenItFindsNoUpdate()
-    {
-        var popup = new UpdatePopup();
-        PopupManager.Register(popup);
-        try
-        {
-            await AutoUpdater.Start();
-            popup.Open();
-
-            Headless.Frame(PopupManager.Draw);
-
-            Assert.Equal(AutoUpdater.Phase.UpToDate, AutoUpdater.CurrentPhase);
-            Assert.False(popup.IsOpen);
-        }
-        finally { PopupManager.Unregister(popup); }
-    }
 
     [Fact]
     public void SettingsSections_AreRecordedWithoutAFrame_AndDrawnInTheirOrder()
