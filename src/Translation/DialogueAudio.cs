@@ -10,6 +10,9 @@ namespace Recompiled.Translation;
 /// </summary>
 public static class DialogueAudio
 {
+    private const uint VoiceIndexAddr = 0x80139064, CdStepAddr = 0x8013AE80;
+    private static Dictionary<int, string> _clips = new();
+
     internal static Dictionary<int, string> Read(string root)
     {
         var clips = new Dictionary<int, string>();
@@ -26,16 +29,20 @@ public static class DialogueAudio
         return clips;
     }
 
-    /// <summary>The pack's clips, checked by Read, have no sound output to be played on.</summary>
-    internal static void Load(Dictionary<int, string> clips, IMemory? memory) { }
+    /// <summary>The pack's clips, checked by Read, become the ones StartVoice plays.</summary>
+    internal static void Load(Dictionary<int, string> clips, IMemory? memory) => _clips = clips;
 
     /// <summary>
-    /// Runs before the CD sound command. There is no sound output to play a pack's clip on, so the
-    /// original command always goes on.
+    /// Runs before the CD sound command. When the command is about to start (step 0, where it reads
+    /// the index) and the active pack has a clip for the index, the clip goes to the sound output
+    /// and the command leaves the queue as an abandoned one does, without the original running.
     /// </summary>
     public static bool StartVoice(CpuContext c, IMemory m)
     {
         GameLanguage.EnsureLoaded();
-        return true;
+        if (m.ReadU8(CdStepAddr) != 0 || !_clips.TryGetValue(m.ReadU16(VoiceIndexAddr), out var clip)) return true;
+        SoundOutput.Play(clip);
+        SoTN_dra.AdvanceCdSoundCommandQueue(c, m);
+        return false;
     }
 }

@@ -160,6 +160,34 @@ public sealed class TranslationTests : IDisposable
     }
 
     [Fact]
+    public void PackClip_IsPlayedInsteadOfTheCdVoice_AndAnIndexWithoutOneGoesToTheCd()
+    {
+        var memory = ActiveLib();
+        var directory = Pack("voice", """{ "audio": { "5": "5.wav" } }""");
+        File.WriteAllBytes(Path.Combine(directory, "5.wav"), [0]);
+        Choose("voice", memory);
+        if (!Dispatcher.Overlays.ContainsKey("dra")) Dispatcher.Register("dra", new DraDispatchTable());
+        Dispatcher.Activate("dra");
+        var c = new CpuContext { SP = 0x801FFF00 };
+        var played = SoundOutput.Played.Count;
+        memory.WriteU16(0x801396F4, 2); // two CD sound commands queued
+        memory.WriteU16(0x80139064, 5);
+
+        Dispatcher.Call(c, memory, 0x80132F60);
+
+        Assert.Equal(Path.GetFullPath("translations/voice/5.wav"), Assert.Single(SoundOutput.Played.Skip(played)));
+        // The command left the queue without the original running.
+        Assert.Equal(1, memory.ReadU16(0x801396F4));
+
+        memory.WriteU32(0x800E2034, 0x80132F9C); // the routine's jump-table entry for step 0
+        memory.WriteU16(0x80139064, 6);
+        Dispatcher.Call(c, memory, 0x80132F60);
+
+        Assert.Equal(played + 1, SoundOutput.Played.Count);
+        Assert.Equal(6, memory.ReadU16(0x80138458));
+    }
+
+    [Fact]
     public void BadManifest_IsReportedByTheScan_AndOtherPacksStayListed()
     {
         Pack("good", """{ "language": "Good" }""");

@@ -32,8 +32,8 @@ public static class KromFont
     private static byte[]? rom;
 
     /// <summary>
-    /// Writes the font blocks into a 512 KB BIOS image. The console's own glyphs are Sony's and
-    /// are not shipped: the blocks are written as they stand (blank until a font is set).
+    /// Writes the font blocks into a 512 KB BIOS image. The console's own glyphs are not shipped:
+    /// the blocks are written as they stand (blank until a font is set).
     /// </summary>
     public static void InstallInto(byte[] bios)
     {
