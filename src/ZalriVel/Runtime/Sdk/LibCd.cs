@@ -152,6 +152,11 @@ public static class LibCd
         Cd.Disc.ReadSector(position, sector);
     }
 
+    // The streaming library takes a streamed read's sectors here: the one ready, with its LBA (-1
+    // while no streamed read is on), and, once it is taken, the next.
+    internal static int StreamedSector(out byte[] data) { data = sector; return streaming ? position : -1; }
+    internal static void TakeStreamedSector() => NextSector();
+
     // The drive's interrupts: the callbacks a command or read asked for run at the next vertical blank.
     private static void Subscribe()
     {
@@ -194,7 +199,7 @@ public static class LibCd
         return (Bcd(m.ReadU8(loc)) * 60 + Bcd(m.ReadU8(loc + 1))) * 75 + Bcd(m.ReadU8(loc + 2)) - 150;
     }
 
-    private static void WriteLoc(IMemory m, uint loc, int lba)
+    internal static void WriteLoc(IMemory m, uint loc, int lba)
     {
         static byte Bcd(int v) => (byte)(v / 10 << 4 | v % 10);
         lba += 150;
