@@ -32,7 +32,6 @@ public sealed class RandoPanel : Panel
         ImGui.Checkbox(Localization.T("rando.relics"), ref Randomizer.RandomizeRelics);
         ImGui.Checkbox(Localization.T("rando.starting_gear"), ref Randomizer.RandomizeStartingGear);
         ImGui.Checkbox(Localization.T("rando.remove_death"), ref Randomizer.RemoveDeathFromEntrance);
-        ImGui.Checkbox(Localization.T("rando.skip_prologue"), ref Randomizer.SkipPrologue);
 
         if (ImGui.Button(Localization.T("rando.apply"))) Apply(seedText);
     }

@@ -9,8 +9,9 @@ public static partial class RandoPatch
     public static int LastPresetStringLength;
 
     /// <summary>
-    /// Per stage id, the word func_800FF494 writes at +40 of a spawned relic pickup. Every entry is
-    /// 0, which the spawn treats as "no relic for this stage".
+    /// Per stage id, the routine func_800FF494 puts at +40 (the update routine) of a spawned relic
+    /// pickup: that stage's relic orb. Nothing in the code ties a stage id to its overlay's routine,
+    /// so every entry is 0, which the spawn treats as "no relic for this stage".
     /// </summary>
     private static readonly uint[] RelicTable = new uint[256];
 
@@ -22,8 +23,9 @@ public static partial class RandoPatch
     private static readonly uint[] MM_Filter = [0xFF, 0, 0, 0xFF, 0, 0];
 
     /// <summary>
-    /// Per stage id, the number of that stage's first room. Every entry is 0, which makes the
-    /// magic mirror fail (failure sound) on every stage.
+    /// Per stage id, what UseMagicMirror subtracts from the loaded room's halfword at 0x801375BC
+    /// to get the room's place in its stage. No stage's value can be derived from the code, so
+    /// every entry is 0, which makes the magic mirror fail (failure sound) on every stage.
     /// </summary>
     private static readonly ushort[] StageRoomTableBase = new ushort[256];
 
@@ -33,8 +35,15 @@ public static partial class RandoPatch
     /// <summary>In front of EntityAlucard, after the magic-mirror update: Alucard's update always runs.</summary>
     public static bool RecyclerFrameUpdate(CpuContext c, IMemory m) => true;
 
-    /// <summary>When a new game sets its stats and gear: gives the name preset's starting relics.</summary>
-    public static void InitStatsAndGear(CpuContext c, IMemory m) => SetupStartingRelics(c, m);
+    /// <summary>
+    /// When a new game sets its stats and gear: gives an applied run's starting gear and prologue
+    /// rewards, then the name preset's starting relics.
+    /// </summary>
+    public static void InitStatsAndGear(CpuContext c, IMemory m)
+    {
+        Randomizer.GiveStartingGearAndRewards(c, m);
+        SetupStartingRelics(c, m);
+    }
 
     /// <summary>After each fade-out step of the main menu; does nothing.</summary>
     public static void SkipPrologue(CpuContext c, IMemory m) { }

@@ -692,6 +692,36 @@ namespace Recompiled
             m.WriteU16(0x800FFF08, PrologueRewardItems[2]);
         }
 
+        /// <summary>
+        /// Gives a new game of an applied run what the starting gear and prologue reward patches
+        /// put into InitStatsAndGear's code, which is not run: the gear in the equip slots (words
+        /// at 0x80097C00, body items gap-adjusted as in the patches) and one more of each reward
+        /// in the hand items' count table at 0x8009798A.
+        /// </summary>
+        public static void GiveStartingGearAndRewards(CpuContext c, IMemory m)
+        {
+            if (m.ReadU8(0x8000C000) != 13)
+            {
+                return;
+            }
+            if (RandomizeStartingGear)
+            {
+                m.WriteU32(0x80097C04, StartingWeapon); // right hand
+                m.WriteU32(0x80097C00, StartingShield); // left hand
+                m.WriteU32(0x80097C08, (uint)(StartingHelm - ITEM_NOARMOR));
+                m.WriteU32(0x80097C0C, (uint)(StartingArmor - ITEM_NOARMOR));
+                m.WriteU32(0x80097C10, (uint)(StartingCape - ITEM_NOARMOR));
+                m.WriteU32(0x80097C14, (uint)(StartingAccessory - ITEM_NOARMOR)); // first accessory
+            }
+            if (RandomizeItems)
+            {
+                foreach (ushort ItemId in PrologueRewardItems)
+                {
+                    m.WriteU8(0x8009798Au + ItemId, (byte)(m.ReadU8(0x8009798Au + ItemId) + 1));
+                }
+            }
+        }
+
 
 
         // Enemy drops, stored as item and quantity pairs

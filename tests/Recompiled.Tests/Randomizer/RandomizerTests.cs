@@ -2,6 +2,7 @@ using System.Reflection;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Config;
 using ZalriVel.Runtime.Context;
+using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
 
 namespace Recompiled.Tests.Randomizer;
@@ -93,6 +94,24 @@ public class RandomizerTests
 
         Assert.Equal(4242, Rando.SeedNumber);
         Assert.Equal(13, m.ReadU8(Marker));
+    }
+
+    [Fact]
+    public void A_new_game_of_an_applied_run_wears_the_starting_gear_and_holds_the_prologue_rewards()
+    {
+        var m = Applied("2024");
+        var c = Runtime.Cpu!;
+        if (!Dispatcher.Overlays.ContainsKey("dra")) Dispatcher.Register("dra", new DraDispatchTable());
+        Dispatcher.Activate("dra");
+        c.A0 = 0;
+        Dispatcher.Call(c, m, 0x800FF7B8); // InitStatsAndGear
+
+        // The ids the randomizer wrote into the routine's code: weapon, shield, helm, armor, cape, accessory.
+        uint[] code = [0x800FF800, 0x800FF860, 0x800FF8C0, 0x800FF8FC, 0x800FF938, 0x800FF97C];
+        uint[] slots = [0x80097C04, 0x80097C00, 0x80097C08, 0x80097C0C, 0x80097C10, 0x80097C14];
+        Assert.Equal(code.Select(a => (uint)m.ReadU16(a)), slots.Select(m.ReadU32));
+        foreach (uint reward in new uint[] { 0x800FFDC0, 0x800FFEAC, 0x800FFF08 })
+            Assert.Equal(1, m.ReadU8(0x8009798A + m.ReadU16(reward)));
     }
 
     [Fact]
