@@ -10,7 +10,10 @@ namespace Recompiled;
 /// </summary>
 public static class QualityOfLife
 {
-    /// <summary>Set by a name preset or an applied randomization.</summary>
+    /// <summary>
+    /// Set by a name preset or an applied randomization. Nothing reads it: the fix hooks of
+    /// <see cref="FunctionFixes"/> don't say what they fix.
+    /// </summary>
     public static bool BugFixes;
 
     /// <summary>In front of RenderEntities: the entities are always drawn.</summary>

@@ -64,8 +64,13 @@ public static class RoomExtension
         Event.AddListener<TilemapRenderedEvent>(OnTilemapRendered);
 
         Window.SettingsPages.Page("display")
+            .Add("widescreen", DrawWidescreen, 150, "settings.display.widescreen", null)
             .Add("room_extension", Draw, 151, "settings.display.room_extension", null);
     }
+
+    /// <summary>The wider view itself, which the room extension's settings below act on.</summary>
+    private static void DrawWidescreen() =>
+        widgets.Toggle(WidescreenPatch.Widescreen, "display.widescreen", "display.widescreen_hint");
 
     private static void Draw()
     {

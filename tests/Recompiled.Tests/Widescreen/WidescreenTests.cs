@@ -1,4 +1,7 @@
+using System.Numerics;
+using ImGuiNET;
 using Recompiled;
+using Recompiled.Tests.Window;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Config;
 using ZalriVel.Runtime.Context;
@@ -9,8 +12,8 @@ using ZalriVel.Runtime.Memory;
 namespace Recompiled.Tests.Widescreen;
 
 /// <summary>
-/// The wider view's spawn window, run through an overlay's own range check, and the room
-/// extension's fill of the strips beside a room made in memory.
+/// The wider view's toggle on the display page, its spawn window, run through an overlay's own
+/// range check, and the room extension's fill of the strips beside a room made in memory.
 /// </summary>
 public class WidescreenTests
 {
@@ -63,6 +66,36 @@ public class WidescreenTests
         Dispatcher.Call(c, m, 0x801BA4A0);
 
         Assert.Equal(0, m.ReadU16(Slot2 + 38));
+    }
+
+    // --- The display page ---
+
+    [Fact]
+    public void DisplayPage_TheWidescreenToggleTurnsTheWiderViewOn()
+    {
+        WidescreenPatch.Widescreen.Value = false;
+        var page = ZalriVel.Runtime.Host.Window.SettingsPages.Page("display");
+        void Draw()
+        {
+            ImGui.SetNextWindowPos(Vector2.Zero);
+            ImGui.SetNextWindowSize(new Vector2(640f, 480f));
+            ImGui.Begin("display", ImGuiWindowFlags.NoDecoration);
+            page.Draw();
+            ImGui.End();
+        }
+
+        // The page's first control, the widescreen toggle, lies under its section's title and rule.
+        Headless.Frame(Draw);
+        var style = ImGui.GetStyle();
+        var y = style.WindowPadding.Y + ImGui.GetFontSize() + 2 * style.ItemSpacing.Y + 1;
+        ImGui.GetIO().AddMousePosEvent(style.WindowPadding.X + 4, y + 4);
+        Headless.Frame(Draw);
+        ImGui.GetIO().AddMouseButtonEvent(0, true);
+        Headless.Frame(Draw);
+        ImGui.GetIO().AddMouseButtonEvent(0, false);
+        Headless.Frame(Draw);
+
+        Assert.Equal(-64, WidescreenPatch.ViewLeft);
     }
 
     // --- The room's fill ---
