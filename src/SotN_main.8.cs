@@ -10,7 +10,7 @@ namespace Recompiled
     public static partial class SoTN_main
     {
         /// <summary>
-        /// Starts interrupt handling once. The halfword at 0x800A0000-0x3D48 (0x8009C2B8) is the
+        /// Starts interrupt handling once. The halfword at 0x80030000-0x3D48 (0x8002C2B8) is the
         /// started flag. A nonzero flag returns 0 and changes nothing; otherwise the flag's block
         /// address is returned in V0.
         /// </summary>
@@ -20,7 +20,7 @@ namespace Recompiled
             PSMemory mem=(PSMemory)m;
             c.SP-=24;
             mem.WriteU32(c.SP + 16u, c.S0);
-            c.S0=0x800A0000;
+            c.S0=0x80030000;
             c.S0-=0x3D48;
             mem.WriteU32(c.SP + 20u, c.RA);
             c.V0=mem.ReadU16(c.S0);
@@ -31,19 +31,19 @@ namespace Recompiled
             else
             {
                 c.V0=0;
-                c.V1=0x800A0000;
+                c.V1=0x80030000;
                 c.V1=mem.ReadU32(c.V1 - 0x2CBC);
-                c.V0=0x800A0000;
+                c.V0=0x80030000;
                 c.V0=mem.ReadU32(c.V0 - 0x2CB8);
                 c.A1=0x33330000;
                 // The halfword is cleared, then read back, and the value read is copied to the
-                // halfword behind the pointer at 0x800A0000-0x2CBC. The order of these three
+                // halfword behind the pointer at 0x80030000-0x2CBC. The order of these three
                 // accesses matters.
                 mem.WriteU16(c.V0 + 0, 0000);
                 c.V0=mem.ReadU16(c.V0);
                 c.A1=c.A1 | 0x3333;
                 mem.WriteU16(c.V1 + 0, (ushort)c.V0);
-                c.V0=0x800A0000;
+                c.V0=0x80030000;
                 c.V0=mem.ReadU32(c.V0 - 0x2CB4);
                 c.A0=c.S0;
                 mem.WriteU32(c.V0 + 0, c.A1);
@@ -67,7 +67,7 @@ namespace Recompiled
 
                     trapIntr(c,m);
                 }
-                c.S0=0x800A0000;
+                c.S0=0x80030000;
                 c.S0-=0x3D0C;
                 c.A0=c.S0 - 4;
                 // base+60 is the word at offset 4 of the jump buffer. It is set to base+4120
@@ -84,16 +84,16 @@ namespace Recompiled
                 c.RA=0x80015730;
 
                 startIntrVSync(c,m);
-                c.V1=0x800A0000;
+                c.V1=0x80030000;
                 c.V1=mem.ReadU32(c.V1 - 0x2CC0);
                 // startIntrVSync returns 0x80015D3C in V0, which is kept at offset 20 of the
-                // structure behind the pointer at 0x800A0000-0x2CC0. The DMA result goes to offset
+                // structure behind the pointer at 0x80030000-0x2CC0. The DMA result goes to offset
                 // 4.
                 mem.WriteU32(c.V1 + 20, c.V0);
                 c.RA=0x80015740;
 
                 startIntrDMA(c,m);
-                c.A0=0x800A0000;
+                c.A0=0x80030000;
                 c.A0=mem.ReadU32(c.A0 - 0x2CC0);
                 mem.WriteU32(c.A0 + 4, c.V0);
                 c.RA=0x80015750;
@@ -103,7 +103,7 @@ namespace Recompiled
                 c.RA=0x80015758;
 
                 ExitCriticalSection(c,m);
-                // Returns the block base (0x8009C2B8), so a successful start is always nonzero.
+                // Returns the block base (0x8002C2B8), so a successful start is always nonzero.
                 c.V0=c.S0;
             }
             c.RA=mem.ReadU32(c.SP + 20u);
@@ -121,7 +121,7 @@ namespace Recompiled
             PSMemory mem=(PSMemory)m;
             c.SP-=40;
             mem.WriteU32(c.SP + 20u, c.S1);
-            c.S1=0x800A0000;
+            c.S1=0x80030000;
             c.S1-=0x3D48;
             mem.WriteU32(c.SP + 36u, c.RA);
             mem.WriteU32(c.SP + 32u, c.S4);
@@ -131,7 +131,7 @@ namespace Recompiled
             c.V0=mem.ReadU16(c.S1);
             if (c.V0 == 0)
             {
-                c.V0=0x800A0000;
+                c.V0=0x80030000;
                 c.V0=mem.ReadU32(c.V0 - 0x2CBC);
                 c.A1=mem.ReadU16(c.V0 + 0);
                 c.A0=0x80010000;
@@ -145,16 +145,16 @@ namespace Recompiled
 
                 ReturnFromException(c,m);
             }
-            c.A0=0x800A0000;
+            c.A0=0x80030000;
             c.A0=mem.ReadU32(c.A0 - 0x2CBC);
             c.V0=1;
-            c.At=0x800A0000;
+            c.At=0x80030000;
             mem.WriteU16(c.At - 0x3D46, (ushort)c.V0);
-            c.V0=0x800A0000;
+            c.V0=0x80030000;
             // A source is pending only if its bit is set in all three halfwords: base+48 (sources
             // with a handler), the one behind the pointer at -0x2CBC, and the one behind -0x2CB8.
             c.V0=mem.ReadU16(c.V0 - 0x3D18);
-            c.V1=0x800A0000;
+            c.V1=0x80030000;
             c.V1=mem.ReadU32(c.V1 - 0x2CB8);
             c.A0=mem.ReadU16(c.A0 + 0);
             c.V1=mem.ReadU16(c.V1 + 0);
@@ -195,7 +195,7 @@ namespace Recompiled
                             else
                             {
                                 c.V0=c.S3 << ((int)c.S1 & 0x1F);
-                                c.V1=0x800A0000;
+                                c.V1=0x80030000;
                                 c.V1=mem.ReadU32(c.V1 - 0x2CBC);
                                 c.V0=~(0 | c.V0);
                                 // This write happens before the handler is called, and the value
@@ -223,11 +223,11 @@ namespace Recompiled
                             c.S1+=1;
                         }
                     }
-                    c.A0=0x800A0000;
+                    c.A0=0x80030000;
                     c.A0=mem.ReadU32(c.A0 - 0x2CBC);
-                    c.V0=0x800A0000;
+                    c.V0=0x80030000;
                     c.V0=mem.ReadU16(c.V0 - 0x3D18);
-                    c.V1=0x800A0000;
+                    c.V1=0x80030000;
                     c.V1=mem.ReadU32(c.V1 - 0x2CB8);
                     c.A0=mem.ReadU16(c.A0 + 0);
                     c.V1=mem.ReadU16(c.V1 + 0);
@@ -237,9 +237,9 @@ namespace Recompiled
                     c.S0=c.V1 & c.V0;
                 } while (c.S0 != 0);
             }
-            c.A1=0x800A0000;
+            c.A1=0x80030000;
             c.A1=mem.ReadU32(c.A1 - 0x2CBC);
-            c.A2=0x800A0000;
+            c.A2=0x80030000;
             c.A2=mem.ReadU32(c.A2 - 0x2CB8);
             c.V0=mem.ReadU16(c.A1 + 0);
             c.V1=mem.ReadU16(c.A2 + 0);
@@ -248,14 +248,14 @@ namespace Recompiled
             // grow. A clean exit resets it to 0.
             if (c.V0 != 0)
             {
-                c.V0=0x800A0000;
+                c.V0=0x80030000;
                 c.V0=mem.ReadU32(c.V0 - 0x2CB0);
                 c.V1=c.V0 + 1;
                 // The comparison is signed and uses the old count. Values 0..2048 pass silently,
                 // and reading 2049 prints both halfwords, zeroes the counter and writes 0 to the
                 // status halfword.
                 c.V0 = ((int)(c.V0) < 0x801) ? 1U : 0U;
-                c.At=0x800A0000;
+                c.At=0x80030000;
                 mem.WriteU32(c.At - 0x2CB0, c.V1);
                 if (c.V0 == 0)
                 {
@@ -266,19 +266,19 @@ namespace Recompiled
                     c.RA=0x80015900;
 
                     printf(c,m);
-                    c.V0=0x800A0000;
+                    c.V0=0x80030000;
                     c.V0=mem.ReadU32(c.V0 - 0x2CBC);
-                    c.At=0x800A0000;
+                    c.At=0x80030000;
                     mem.WriteU32(c.At - 0x2CB0, 0);
                     mem.WriteU16(c.V0 + 0, 0000);
                 }
             }
             else
             {
-                c.At=0x800A0000;
+                c.At=0x80030000;
                 mem.WriteU32(c.At - 0x2CB0, 0);
             }
-            c.At=0x800A0000;
+            c.At=0x80030000;
             // Cleared only after every pass has finished.
             mem.WriteU16(c.At - 0x3D46, 0000);
             c.RA=0x80015934;
@@ -327,7 +327,7 @@ namespace Recompiled
                     else
                     {
                         c.V0=c.S3 << ((int)c.S1 & 0x1F);
-                        c.V1=0x800A0000;
+                        c.V1=0x80030000;
                         c.V1=mem.ReadU32(c.V1 - 0x2CBC);
                         c.V0=~(0 | c.V0);
                         mem.WriteU16(c.V1 + 0, (ushort)c.V0);
@@ -350,16 +350,16 @@ namespace Recompiled
                     c.S1+=1;
                 }
             }
-            c.A0=0x800A0000;
+            c.A0=0x80030000;
             c.A0=mem.ReadU32(c.A0 - 0x2CBC);
-            c.V0=0x800A0000;
+            c.V0=0x80030000;
             c.V0=mem.ReadU16(c.V0 - 0x3D18);
-            c.V1=0x800A0000;
+            c.V1=0x80030000;
             func_80015880(c,m);
         }
 
         /// <summary>
-        /// Expects V0 = the enabled mask, A0 = the status pointer and V1 = 0x800A0000. It calls
+        /// Expects V0 = the enabled mask, A0 = the status pointer and V1 = 0x80030000. It calls
         /// func_80015810 again while sources are pending, so each extra pass nests one more call.
         /// The 40-byte frame it restores must be the one trapIntr built.
         /// </summary>
@@ -377,20 +377,20 @@ namespace Recompiled
                 func_80015810(c,m);
                 return;
             }
-            c.A1=0x800A0000;
+            c.A1=0x80030000;
             c.A1=mem.ReadU32(c.A1 - 0x2CBC);
-            c.A2=0x800A0000;
+            c.A2=0x80030000;
             c.A2=mem.ReadU32(c.A2 - 0x2CB8);
             c.V0=mem.ReadU16(c.A1 + 0);
             c.V1=mem.ReadU16(c.A2 + 0);
             c.V0&=c.V1;
             if (c.V0 != 0)
             {
-                c.V0=0x800A0000;
+                c.V0=0x80030000;
                 c.V0=mem.ReadU32(c.V0 - 0x2CB0);
                 c.V1=c.V0 + 1;
                 c.V0 = ((int)(c.V0) < 0x801) ? 1U : 0U;
-                c.At=0x800A0000;
+                c.At=0x80030000;
                 mem.WriteU32(c.At - 0x2CB0, c.V1);
                 if (c.V0 == 0)
                 {
@@ -401,19 +401,19 @@ namespace Recompiled
                     c.RA=0x80015900;
 
                     printf(c,m);
-                    c.V0=0x800A0000;
+                    c.V0=0x80030000;
                     c.V0=mem.ReadU32(c.V0 - 0x2CBC);
-                    c.At=0x800A0000;
+                    c.At=0x80030000;
                     mem.WriteU32(c.At - 0x2CB0, 0);
                     mem.WriteU16(c.V0 + 0, 0000);
                 }
             }
             else
             {
-                c.At=0x800A0000;
+                c.At=0x80030000;
                 mem.WriteU32(c.At - 0x2CB0, 0);
             }
-            c.At=0x800A0000;
+            c.At=0x80030000;
             mem.WriteU16(c.At - 0x3D46, 0000);
             c.RA=0x80015934;
 
@@ -440,7 +440,7 @@ namespace Recompiled
             c.S1=c.A0;
             mem.WriteU32(c.SP + 24u, c.S2);
             c.S2=c.A1;
-            c.A1=0x800A0000;
+            c.A1=0x80030000;
             c.A1-=0x3D44;
             c.V0=c.S1 << 2;
             // Slot address is base+4 + 4*index. Index 5 gives base+24.
@@ -465,7 +465,7 @@ namespace Recompiled
                 else
                 {
                     c.V0=c.S4;
-                    c.V0=0x800A0000;
+                    c.V0=0x80030000;
                     c.V0=mem.ReadU32(c.V0 - 0x2CB8);
                     c.V1=mem.ReadU16(c.V0 + 0);
                     // The mask halfword stays 0 while the table and the enabled bits change. The
@@ -480,11 +480,11 @@ namespace Recompiled
                         // Removing a handler clears the slot and the source's bit both in base+48
                         // and in the mask being restored.
                         mem.WriteU32(c.A0 + 0, 0);
-                        c.V1=0x800A0000;
+                        c.V1=0x80030000;
                         c.V1=mem.ReadU16(c.V1 - 0x3D18);
                         c.S3&=c.V0;
                         c.V1&=c.V0;
-                        c.At=0x800A0000;
+                        c.At=0x80030000;
                         mem.WriteU16(c.At - 0x3D18, (ushort)c.V1);
                     }
                     else
@@ -569,7 +569,7 @@ namespace Recompiled
                         ChangeClearRCnt(c,m);
                     }
 
-                    c.V0=0x800A0000;
+                    c.V0=0x80030000;
                     c.V0=mem.ReadU32(c.V0 - 0x2CB8);
                     mem.WriteU16(c.V0 + 0, (ushort)c.S3);
                     c.V0=c.S4;
@@ -600,11 +600,11 @@ namespace Recompiled
                 c.V0=c.V0 << ((int)c.S1 & 0x1F);
                 c.V0=~(0 | c.V0);
                 mem.WriteU32(c.A0 + 0, 0);
-                c.V1=0x800A0000;
+                c.V1=0x80030000;
                 c.V1=mem.ReadU16(c.V1 - 0x3D18);
                 c.S3&=c.V0;
                 c.V1&=c.V0;
-                c.At=0x800A0000;
+                c.At=0x80030000;
                 mem.WriteU16(c.At - 0x3D18, (ushort)c.V1);
             }
             else
@@ -682,7 +682,7 @@ namespace Recompiled
                 ChangeClearRCnt(c,m);
             }
 
-            c.V0=0x800A0000;
+            c.V0=0x80030000;
             c.V0=mem.ReadU32(c.V0 - 0x2CB8);
             mem.WriteU16(c.V0 + 0, (ushort)c.S3);
             c.V0=c.S4;
@@ -705,7 +705,7 @@ namespace Recompiled
             PSMemory mem=(PSMemory)m;
             c.SP-=24;
             mem.WriteU32(c.SP + 16u, c.S0);
-            c.S0=0x800A0000;
+            c.S0=0x80030000;
             c.S0-=0x3D48;
             mem.WriteU32(c.SP + 20u, c.RA);
             c.V0=mem.ReadU16(c.S0);
@@ -719,24 +719,24 @@ namespace Recompiled
                 c.RA=0x80015AD8;
 
                 EnterCriticalSection(c,m);
-                c.V0=0x800A0000;
+                c.V0=0x80030000;
                 c.V0=mem.ReadU32(c.V0 - 0x2CB8);
-                c.A0=0x800A0000;
+                c.A0=0x80030000;
                 c.A0=mem.ReadU32(c.A0 - 0x2CB4);
                 c.V1=mem.ReadU16(c.V0 + 0);
-                c.At=0x800A0000;
+                c.At=0x80030000;
                 // The mask is saved at base+50 and the word behind the pointer at -0x2CB4 at
                 // base+52. restartIntr restores both from here.
                 mem.WriteU16(c.At - 0x3D16, (ushort)c.V1);
                 c.V1=mem.ReadU32(c.A0 + 0);
-                c.A0=0x800A0000;
+                c.A0=0x80030000;
                 c.A0=mem.ReadU32(c.A0 - 0x2CBC);
-                c.At=0x800A0000;
+                c.At=0x80030000;
                 mem.WriteU32(c.At - 0x3D14, c.V1);
                 mem.WriteU16(c.V0 + 0, 0000);
                 c.V0=mem.ReadU16(c.V0);
                 mem.WriteU16(c.A0 + 0, (ushort)c.V0);
-                c.A0=0x800A0000;
+                c.A0=0x80030000;
                 c.A0=mem.ReadU32(c.A0 - 0x2CB4);
                 c.V1=0x77770000;
                 c.V0=mem.ReadU32(c.A0 + 0);
@@ -767,7 +767,7 @@ namespace Recompiled
             PSMemory mem=(PSMemory)m;
             c.SP-=24;
             mem.WriteU32(c.SP + 16u, c.S0);
-            c.S0=0x800A0000;
+            c.S0=0x80030000;
             c.S0-=0x3D48;
             mem.WriteU32(c.SP + 20u, c.RA);
             c.V0=mem.ReadU16(c.S0);
@@ -777,17 +777,17 @@ namespace Recompiled
                 c.RA=0x80015B84;
 
                 HookEntryInt(c,m);
-                c.A0=0x800A0000;
+                c.A0=0x80030000;
                 c.A0=mem.ReadU32(c.A0 - 0x2CB8);
-                c.V1=0x800A0000;
+                c.V1=0x80030000;
                 c.V1=mem.ReadU16(c.V1 - 0x3D16);
                 c.V0=1;
                 // The flag is set before the saved mask is written back.
                 mem.WriteU16(c.S0 + 0, (ushort)c.V0);
                 mem.WriteU16(c.A0 + 0, (ushort)c.V1);
-                c.V1=0x800A0000;
+                c.V1=0x80030000;
                 c.V1=mem.ReadU32(c.V1 - 0x2CB4);
-                c.V0=0x800A0000;
+                c.V0=0x80030000;
                 c.V0=mem.ReadU32(c.V0 - 0x3D14);
                 mem.WriteU32(c.V1 + 0, c.V0);
                 c.RA=0x80015BC0;
@@ -904,14 +904,14 @@ namespace Recompiled
         {
             PSMemory mem=(PSMemory)m;
             c.SP-=24;
-            c.A0=0x800A0000;
+            c.A0=0x80030000;
             c.A0-=0x2CAC;
-            c.V1=0x800A0000;
+            c.V1=0x80030000;
             c.V1=mem.ReadU32(c.V1 - 0x2C88);
             c.V0=0x107;
             mem.WriteU32(c.SP + 16u, c.RA);
             mem.WriteU32(c.V1 + 0, c.V0);
-            c.At=0x800A0000;
+            c.At=0x80030000;
             mem.WriteU32(c.At - 0x2C8C, 0);
             c.A1=0x8;
             c.RA=0x80015C9C;

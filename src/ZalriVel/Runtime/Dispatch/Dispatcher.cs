@@ -50,6 +50,17 @@ public static class Dispatcher
         Loaded?.Invoke(overlay);
     }
 
+    /// <summary>
+    /// A read by the game that puts the sectors starting at <paramref name="lba"/> at
+    /// <paramref name="address"/> activates the overlay whose image starts there and loads there.
+    /// </summary>
+    public static void Read(int lba, uint address)
+    {
+        uint key = address & 0x1FFFFFFF | 0x80000000;
+        foreach (var (name, o) in overlays)
+            if (o.LbaStart == lba && o.Base == key) Activate(name);
+    }
+
     /// <summary>Forgets every loaded overlay (the registrations stay).</summary>
     public static void Reset() => active.Clear();
 

@@ -1,0 +1,101 @@
+using Recompiled.Stubs;
+using ZalriVel.Runtime;
+using ZalriVel.Runtime.Cdrom;
+using ZalriVel.Runtime.Context;
+using ZalriVel.Runtime.Dispatch;
+using ZalriVel.Runtime.Memory;
+using ZalriVel.Runtime.Sdk;
+
+namespace Recompiled.Tests.Start;
+
+/// <summary>The start past main: the overlay main reads from the disc, and libetc's interrupt start-up.</summary>
+[Collection("Start")]
+public sealed class OverlayLoadTests : IDisposable
+{
+    private const uint Base = 0x801A0000, Routine = 0x801A0800;
+    private readonly string directory = Directory.CreateTempSubdirectory("overlay-").FullName;
+
+    public void Dispose() => Directory.Delete(directory, true);
+
+    [Fact]
+    public void A_read_that_puts_an_overlays_sectors_at_its_base_makes_its_routines_reachable()
+    {
+        var memory = new PSMemory();
+        using var disc = DiscFs.Open(TestDisc.Write(directory, 2352, TestDisc.Executable(8000), new byte[16]));
+        memory.SetCd(new CdController(disc, memory));
+        Runtime.Mem = memory;
+        if (!Dispatcher.Overlays.ContainsKey("read_test")) Dispatcher.Register("read_test", new ReadOverlay());
+        Dispatcher.Reset();
+        memory.LoadBytes(0x80100000, "\\SLUS_000.67;1\0"u8.ToArray());
+        var c = new CpuContext();
+
+        // As main_Impl reads its first program: search, Setloc from the file record, CdRead of whole sectors, CdReadSync.
+        void Read(uint to, bool setloc = true)
+        {
+            c.A0 = 0x80100100; c.A1 = 0x80100000;
+            LibCd.CdSearchFile(c, memory);
+            if (setloc) { c.A0 = 2; c.A1 = 0x80100100; c.A2 = 0; LibCd.CdControl(c, memory); }
+            c.A0 = 2; c.A1 = to; c.A2 = 0x80;
+            LibCd.CdRead(c, memory);
+            c.A0 = 0; c.A1 = 0;
+            LibCd.CdReadSync(c, memory);
+        }
+
+        Read(Base + 0x1000);                            // the right sectors, elsewhere
+        Read(Base, setloc: false);                      // the right place, the sectors after them
+        Assert.False(Dispatcher.TryFind(Routine, out _));
+
+        Read(Base);
+        Assert.True(Dispatcher.TryFind(Routine, out _));
+
+        // The streamed read: CdlReadN from the file's position, sectors taken with CdGetSector.
+        Dispatcher.Reset();
+        c.A0 = 6; c.A1 = 0x80100100; c.A2 = 0;
+        LibCd.CdControl(c, memory);
+        c.A0 = Base; c.A1 = 512;
+        LibCd.CdGetSector(c, memory);
+        Assert.True(Dispatcher.TryFind(Routine, out _));
+    }
+
+    [Fact]
+    public void Libetcs_interrupt_start_up_serves_a_vertical_blank_and_returns()
+    {
+        var m = new PSMemory();
+        m.Io = new StandInIo(m);
+        Runtime.Mem = m;
+        ZalriVel.Runtime.Bios.Bios.Init(m);
+        Interrupts.Reset();
+        if (!Dispatcher.Overlays.ContainsKey("main")) Dispatcher.Register("main", new MainDispatchTable());
+        Dispatcher.Activate("main");
+        // The executable's data: the callback table behind 0x8002D340 (+8 setIntr, +12 startIntr),
+        // then libetc's I_STAT, I_MASK, DPCR and DICR pointers.
+        m.WriteU32(0x8002D340, 0x80010060);
+        m.WriteU32(0x80010068, 0x80015958);
+        m.WriteU32(0x8001006C, 0x80015694);
+        m.WriteU32(0x8002D344, 0x1F801070);
+        m.WriteU32(0x8002D348, 0x1F801074);
+        m.WriteU32(0x8002D34C, 0x1F8010F0);
+        m.WriteU32(0x8002D37C, 0x1F8010F4);
+        var c = new CpuContext { SP = 0x801FFF00, RA = 0x80010ED0 };
+
+        Dispatcher.Call(c, m, 0x800154FCu);             // ResetCallback, as main_Impl calls it
+        var handler = Interrupts.Handler;
+        Interrupts.Handler = SoTN_main.trapIntr;
+        try { Assert.True(Task.Run(() => Interrupts.VBlank(c, m)).Wait(TimeSpan.FromSeconds(10)), "the interrupt never returned"); }
+        finally { Interrupts.Handler = handler; }
+
+        Assert.Equal(0u, m.ReadU32(0x1F801070) & 1);      // the vertical blank is acknowledged
+        Assert.Equal(1u, m.ReadU32(0x8002D374));          // and trapIntrVSync counted it
+        Assert.Equal(0x801FFF00u, c.SP);
+    }
+
+    private sealed class ReadOverlay : IOverlay
+    {
+        public string Name => "read_test";
+        public int LbaStart => TestDisc.ExeLba;
+        public uint Base => OverlayLoadTests.Base;
+        public uint Size => 0x3000;
+        public IReadOnlyDictionary<uint, Action<CpuContext, IMemory>> Functions { get; } =
+            new Dictionary<uint, Action<CpuContext, IMemory>> { [Routine] = (_, _) => { } };
+    }
+}
