@@ -54,6 +54,21 @@ namespace Recompiled {
             { 0x801B6DF0, SoTN_are.EntityCavernDoor_are},
             { 0x801B7184, SoTN_are.EntityElevator_are },
             { 0x801B7998, SoTN_are.EntityElevatorGates },
+#if false // Left out of the build (see README): needs EntityElevatorSwitch, which nothing defines
+            { 0x801B7B40, SoTN_are.EntityElevatorSwitch },
+#endif
+#if false // Left out of the build (see README): needs EntityFountainWater_are, which nothing defines
+            { 0x801B7C7C, SoTN_are.EntityFountainWater_are },
+#endif
+#if false // Left out of the build (see README): needs EntityBreakableCeilingSecret, which nothing defines
+            { 0x801B7E7C, SoTN_are.EntityBreakableCeilingSecret },
+#endif
+#if false // Left out of the build (see README): needs EntityBackgroundDoorRubble_are, which nothing defines
+            { 0x801B80C0, SoTN_are.EntityBackgroundDoorRubble_are },
+#endif
+#if false // Left out of the build (see README): needs CreateExplosionPuff_are, which nothing defines
+            { 0x801B8278, SoTN_are.CreateExplosionPuff_are },
+#endif
             { 0x801B8338, SoTN_are.EntityExplosionPuffOpaque_are },
             { 0x801B86D4, SoTN_are.Random_are },
             { 0x801B8704, SoTN_are.Update_are },
@@ -148,6 +163,15 @@ namespace Recompiled {
             { 0x801C1BB0, SoTN_are.PlaySfxPositional_are },
             { 0x801C1CA8, SoTN_are.StageNamePopupDissolver_are },
             { 0x801C1E78, SoTN_are.EntityStageNamePopup_are },
+#if false // Left out of the build (see README): needs EntitySoulStealOrb_are, which nothing defines
+            { 0x801C2AFC, SoTN_are.EntitySoulStealOrb_are },
+#endif
+#if false // Left out of the build (see README): needs EntityEnemyBlood_are, which nothing defines
+            { 0x801C2E90, SoTN_are.EntityEnemyBlood_are },
+#endif
+#if false // Left out of the build (see README): needs EntityRoomForeground_are, which nothing defines
+            { 0x801C3340, SoTN_are.EntityRoomForeground_are },
+#endif
             { 0x801C342C, SoTN_are.BottomCornerText_are },
             { 0x801C375C, SoTN_are.CheckPlayerApproaching },
             { 0x801C3844, SoTN_are.EntityBladeMaster },
@@ -239,6 +263,9 @@ namespace Recompiled {
             { 0x801D3D2C, SoTN_are.func_801D3D2C },
             { 0x801D3D60, SoTN_are.SpawnDustParticles_are_801D3D60 },
             { 0x801D3E24, SoTN_are.func_us_801D12E0_are },
+#if false // Left out of the build (see README): needs EntityGraveKeeper_are, which nothing defines
+            { 0x801D3FB8, SoTN_are.EntityGraveKeeper_are },
+#endif
             { 0x801D4AB4, SoTN_are.EntityGraveKeeperHitbox_are },
             { 0x801D4BAC, SoTN_are.EntityMistDoor_are },
             { 0x801D4C94, SoTN_are.UnkPrimHelper_are },

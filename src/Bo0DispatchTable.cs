@@ -145,6 +145,9 @@ public sealed class Bo0DispatchTable : IOverlay
         [0x801B888C] = SoTN_bo0.func_801B888C,
         [0x801B8970] = SoTN_bo0.func_801B8970,
         [0x801B8B64] = SoTN_bo0.func_801B8B64,
+#if false // Left out of the build (see README): needs func_801B8D8C, which nothing defines
+        [0x801B8D8C] = SoTN_bo0.func_801B8D8C,
+#endif
         [0x801B9AB4] = SoTN_bo0.func_801B9AB4,
         [0x801B9BC0] = SoTN_bo0.func_801B9BC0,
         [0x801B9BC4] = SoTN_bo0.func_801B9BC4,
@@ -226,7 +229,16 @@ public sealed class Bo0DispatchTable : IOverlay
         [0x801C0E9C] = SoTN_bo0.BO0_CollectLifeVessel,
         [0x801C0EEC] = SoTN_bo0.func_801C0EEC,
         [0x801C0F14] = SoTN_bo0.BO0_EntityPrizeDrop,
+#if false // Left out of the build (see README): needs func_801C1408_bo0, which nothing defines
+        [0x801C1408] = SoTN_bo0.func_801C1408_bo0,
+#endif
+#if false // Left out of the build (see README): needs BO0_EntityExplosion, which nothing defines
+        [0x801C1788] = SoTN_bo0.BO0_EntityExplosion,
+#endif
         [0x801C1884] = SoTN_bo0.BO0_BlinkItem,
+#if false // Left out of the build (see README): needs BO0_EntityEquipItemDrop, which nothing defines
+        [0x801C1928] = SoTN_bo0.BO0_EntityEquipItemDrop,
+#endif
         [0x801C1F10] = SoTN_bo0.BO0_BlitChar,
         [0x801C21C0] = SoTN_bo0.func_801C21C0,
         [0x801C2B7C] = SoTN_bo0.func_801C2B7C,
@@ -244,6 +256,15 @@ public sealed class Bo0DispatchTable : IOverlay
         [0x801C3904] = SoTN_bo0.BO0_EntityOlroxDrool,
         [0x801C3B34] = SoTN_bo0.BO0_UnkCollisionFunc5,
         [0x801C3C30] = SoTN_bo0.BO0_UnkCollisionFunc4,
+#if false // Left out of the build (see README): needs BO0_EntityIntenseExplosion, which nothing defines
+        [0x801C41B0] = SoTN_bo0.BO0_EntityIntenseExplosion,
+#endif
+#if false // Left out of the build (see README): needs BO0_InitializeUnkEntity, which nothing defines
+        [0x801C42B0] = SoTN_bo0.BO0_InitializeUnkEntity,
+#endif
+#if false // Left out of the build (see README): needs func_801C437C_bo0, which nothing defines
+        [0x801C437C] = SoTN_bo0.func_801C437C_bo0,
+#endif
         [0x801C4444] = SoTN_bo0.func_801C4444_bo0,
         [0x801C44FC] = SoTN_bo0.BO0_EntityBigRedFireball,
         [0x801C46D4] = SoTN_bo0.BO0_UnkRecursivePrimFunc1,
@@ -270,6 +291,12 @@ public sealed class Bo0DispatchTable : IOverlay
         [0x801C9360] = SoTN_bo0.BO0_EntityOwl,
         [0x801CA260] = SoTN_bo0.BO0_OwlKnightDeathAnim,
         [0x801CA628] = SoTN_bo0.BO0_EntityOwlKnight,
+#if false // Left out of the build (see README): needs BO0_EntityOwlKnightSword, which nothing defines
+        [0x801CB888] = SoTN_bo0.BO0_EntityOwlKnightSword,
+#endif
+#if false // Left out of the build (see README): needs BO0_EntityOwlTarget, which nothing defines
+        [0x801CB968] = SoTN_bo0.BO0_EntityOwlTarget,
+#endif
         [0x801CB9A0] = SoTN_bo0.BO0_EntityLifeUpSpawn,
         [0x801CC254] = SoTN_bo0.BO0_EntitySoulStealOrb,
         [0x801CC5E8] = SoTN_bo0.BO0_EntityEnemyBlood,

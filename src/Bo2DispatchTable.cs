@@ -67,12 +67,33 @@ public sealed class Bo2DispatchTable : IOverlay
         [0x801A54B4] = SoTN_bo2.BO2_SetCutsceneScript,
         [0x801A5678] = SoTN_bo2.BO2_CutsceneUnk3,
         [0x801A56D4] = SoTN_bo2.BO2_CutsceneUnk4,
+#if false // Left out of the build (see README): needs BO2_DrawCutsceneActorName, which nothing defines
+        [0x801A578C] = SoTN_bo2.BO2_DrawCutsceneActorName,
+#endif
+#if false // Left out of the build (see README): needs func_801A5910, which nothing defines
+        [0x801A5910] = SoTN_bo2.func_801A5910,
+#endif
+#if false // Left out of the build (see README): needs func_801A593C_bo2, which nothing defines
+        [0x801A593C] = SoTN_bo2.func_801A593C_bo2,
+#endif
+#if false // Left out of the build (see README): needs BO2_CutsceneSkip, which nothing defines
+        [0x801A5BE8] = SoTN_bo2.BO2_CutsceneSkip,
+#endif
+#if false // Left out of the build (see README): needs BO2_ScaleCutsceneAvatar, which nothing defines
+        [0x801A5CC8] = SoTN_bo2.BO2_ScaleCutsceneAvatar,
+#endif
+#if false // Left out of the build (see README): needs func_801A5DCC, which nothing defines
+        [0x801A5DCC] = SoTN_bo2.func_801A5DCC,
+#endif
         [0x801A6EF8] = SoTN_bo2.func_801A6EF8,
         [0x801A7340] = SoTN_bo2.func_801A7340,
         [0x801A75B4] = SoTN_bo2.func_801A75B4,
         [0x801A7670] = SoTN_bo2.Random_bo2,
         [0x801A76A0] = SoTN_bo2.Update_bo2,
         [0x801A799C] = SoTN_bo2.BO2_UpdateStageEntities,
+#if false // Left out of the build (see README): needs BO2_HitDetection, itself left out
+        [0x801A7AA4] = SoTN_bo2.BO2_HitDetection,
+#endif
         [0x801A8BBC] = SoTN_bo2.BO2_EntityDamageDisplay,
         [0x801A9260] = SoTN_bo2.BO2_CreateEntityFromLayout,
         [0x801A9324] = SoTN_bo2.BO2_CreateEntityWhenInVerticalRange,

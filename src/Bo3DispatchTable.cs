@@ -95,6 +95,15 @@ public sealed class Bo3DispatchTable : IOverlay
             [0x801a5338] = func_801A5338,
             [0x801a57a4] = func_801A57A4,
             [0x801a5948] = func_801A5948,
+#if false // Left out of the build (see README): needs BO3_CreateExplosionPuff, which nothing defines
+            [0x801a5e4c] = BO3_CreateExplosionPuff,
+#endif
+#if false // Left out of the build (see README): needs func_801A5F0C, which nothing defines
+            [0x801a5f0c] = func_801A5F0C,
+#endif
+#if false // Left out of the build (see README): needs func_801A61F0, which nothing defines
+            [0x801a61f0] = func_801A61F0,
+#endif
             [0x801a6370] = func_801A6370,
             [0x801a6568] = func_801A6568_bo3,
             [0x801a6704] = Random_bo3,
@@ -162,7 +171,13 @@ public sealed class Bo3DispatchTable : IOverlay
             [0x801ab4c4] = BO3_CollectLifeVessel,
             [0x801ab514] = func_801AB514,
             [0x801ab53c] = BO3_EntityPrizeDrop,
+#if false // Left out of the build (see README): needs BO3_EntityExplosion, which nothing defines
+            [0x801abdb0] = BO3_EntityExplosion,
+#endif
             [0x801abeac] = BO3_BlinkItem,
+#if false // Left out of the build (see README): needs BO3_EntityEquipItemDrop, which nothing defines
+            [0x801abf50] = BO3_EntityEquipItemDrop,
+#endif
             [0x801ac538] = BO3_BlitChar,
             [0x801ac7e8] = func_801AC7E8_bo3,
             [0x801ad2b8] = BO3_EntityHeartDrop,

@@ -38,6 +38,9 @@ public sealed class Bo4DispatchTable : IOverlay
     {
         [0x801B4838] = SoTN_bo4.BO4_EntityBackgroundBlock,
         [0x801B4900] = SoTN_bo4.BO4_EntityLockCamera,
+#if false // Left out of the build (see README): needs EntityBreakable_bo4, which nothing defines
+        [0x801B4ABC] = SoTN_bo4.EntityBreakable_bo4,
+#endif
         [0x801B4BF0] = SoTN_bo4.EntityUnkId18_bo4,
         [0x801B5040] = SoTN_bo4.EntityUnkId17_bo4,
         [0x801B55DC] = SoTN_bo4.EntityUnkId1C_bo4,
@@ -143,7 +146,13 @@ public sealed class Bo4DispatchTable : IOverlay
         [0x801C1708] = SoTN_bo4.BottomCornerText_bo4,
         [0x801C1A38] = SoTN_bo4.func_us_801C1A38,
         [0x801C1CB0] = SoTN_bo4.BO4_CheckStageCollision,
+#if false // Left out of the build (see README): needs EntityDoppleganger10, itself left out
+        [0x801C2284] = SoTN_bo4.EntityDoppleganger10,
+#endif
         [0x801C2DFC] = SoTN_bo4.DopplegangerThinking,
+#if false // Left out of the build (see README): needs EntityUnkId16_bo4, itself left out
+        [0x801C37B4] = SoTN_bo4.EntityUnkId16_bo4,
+#endif
         [0x801C38C0] = SoTN_bo4.BO4_CheckFloor,
         [0x801C3EEC] = SoTN_bo4.BO4_CheckCeiling,
         [0x801C44C8] = SoTN_bo4.BO4_CheckWallRight,
@@ -198,6 +207,21 @@ public sealed class Bo4DispatchTable : IOverlay
         [0x801C8184] = SoTN_bo4.func_8011690C_bo4,
         [0x801C820C] = SoTN_bo4.CheckWingSmashInput_bo4,
         [0x801C8224] = SoTN_bo4.BO4_ControlBatForm,
+#if false // Left out of the build (see README): needs DopplegangerStepUnmorphBat_bo4, which nothing defines
+        [0x801C8CE0] = SoTN_bo4.DopplegangerStepUnmorphBat_bo4,
+#endif
+#if false // Left out of the build (see README): needs func_us_801C8EE4, which nothing defines
+        [0x801C8EE4] = SoTN_bo4.func_us_801C8EE4,
+#endif
+#if false // Left out of the build (see README): needs BO4_ControlMistForm, which nothing defines
+        [0x801C8F3C] = SoTN_bo4.BO4_ControlMistForm,
+#endif
+#if false // Left out of the build (see README): needs DopplegangerStepUnmorphMist_bo4, which nothing defines
+        [0x801C93C4] = SoTN_bo4.DopplegangerStepUnmorphMist_bo4,
+#endif
+#if false // Left out of the build (see README): needs DopplegangerStepSwordWarp_bo4, which nothing defines
+        [0x801C95E4] = SoTN_bo4.DopplegangerStepSwordWarp_bo4,
+#endif
         [0x801C9694] = SoTN_bo4.DopplegangerStepStone_bo4,
         [0x801C9A6C] = SoTN_bo4.GetFreeEntity_bo4,
         [0x801C9AE0] = SoTN_bo4.GetFreeEntityReverse_bo4,

@@ -113,6 +113,13 @@ namespace Recompiled
             [0x801A6B74u] = SoTN_bo5.func_801A6B74,
             [0x801A6B94u] = SoTN_bo5.func_801A6B94,
             [0x801A6BB4u] = SoTN_bo5.Random_bo5,
+#if false // Left out of the build (see README): needs BO5_Update, itself left out
+            [0x801A6BE4u] = SoTN_bo5.BO5_Update,
+#endif
+#if false // Left out of the build (see README): needs BO5_UpdateStageEntities, which nothing defines
+            [0x801A6EE0u] = SoTN_bo5.BO5_UpdateStageEntities,
+#endif
+            [0x801A6FE8u] = SoTN_bo5.BO5_HitDetection_Impl,
             [0x801A8100u] = SoTN_bo5.BO5_EntityDamageDisplay,
             [0x801A87A4u] = SoTN_bo5.BO5_CreateEntityFromLayout,
             [0x801A8868u] = SoTN_bo5.BO5_CreateEntityWhenInVerticalRange,
@@ -194,6 +201,9 @@ namespace Recompiled
             [0x801AED88u] = SoTN_bo5.BO5_InitializeUnkEntity,
             [0x801AEE54u] = SoTN_bo5.BO5_MakeEntityFromId,
             [0x801AEF1Cu] = SoTN_bo5.BO5_MakeExplosions,
+#if false // Left out of the build (see README): needs BO5_EntityBigRedFireball, which nothing defines
+            [0x801AEFD4u] = SoTN_bo5.BO5_EntityBigRedFireball,
+#endif
             [0x801AF1ACu] = SoTN_bo5.BO5_UnkRecursivePrimFunc1,
             [0x801AF78Cu] = SoTN_bo5.BO5_UnkRecursivePrimFunc2,
             [0x801AFE8Cu] = SoTN_bo5.BO5_ClutLerp,

@@ -61,6 +61,21 @@ public sealed class Bo6DispatchTable : IOverlay
         [0x801A7638] = SoTN_bo6.CutsceneUnk3_bo6,
         [0x801A7698] = SoTN_bo6.CutsceneUnk4_bo6,
         [0x801A7750] = SoTN_bo6.DrawCutsceneActorName_bo6,
+#if false // Left out of the build (see README): needs SetCutsceneEnd_bo6, which nothing defines
+        [0x801A78D4] = SoTN_bo6.SetCutsceneEnd_bo6,
+#endif
+#if false // Left out of the build (see README): needs CutsceneRun_bo6, which nothing defines
+        [0x801A7900] = SoTN_bo6.CutsceneRun_bo6,
+#endif
+#if false // Left out of the build (see README): needs CutsceneSkip_bo6, which nothing defines
+        [0x801A7BDC] = SoTN_bo6.CutsceneSkip_bo6,
+#endif
+#if false // Left out of the build (see README): needs ScaleCutsceneAvatar_bo6, which nothing defines
+        [0x801A7CBC] = SoTN_bo6.ScaleCutsceneAvatar_bo6,
+#endif
+#if false // Left out of the build (see README): needs func_us_801A7DC0, which nothing defines
+        [0x801A7DC0] = SoTN_bo6.func_us_801A7DC0,
+#endif
         [0x801A8FC0] = SoTN_bo6.func_us_801A8FC0,
         [0x801A9028] = SoTN_bo6.BO6_CutsceneCameraPan,
         [0x801A9084] = SoTN_bo6.func_us_801A9084,
@@ -136,6 +151,7 @@ public sealed class Bo6DispatchTable : IOverlay
         [0x801AF2FC] = SoTN_bo6.BlinkItem_bo6,
         [0x801AF3A0] = SoTN_bo6.EntityEquipItemDrop_bo6,
         [0x801AF988] = SoTN_bo6.BlitChar_bo6,
+        [0x801AFC38] = SoTN_bo6.EntityRelicOrb_bo6_Impl,
         [0x801B0708] = SoTN_bo6.EntityHeartDrop_bo6,
         [0x801B0824] = SoTN_bo6.EntityMessageBox_bo6,
         [0x801B0D80] = SoTN_bo6.CheckColliderOffsets_bo6,
@@ -170,6 +186,9 @@ public sealed class Bo6DispatchTable : IOverlay
         [0x801B5A14] = SoTN_bo6.func_us_801B5A14,
         [0x801B5A2C] = SoTN_bo6.RichterThinking,
         [0x801B6998] = SoTN_bo6.func_us_801B6998,
+#if false // Left out of the build (see README): needs EntityRichter, itself left out
+        [0x801B6AC4] = SoTN_bo6.EntityRichter,
+#endif
         [0x801B6BD8] = SoTN_bo6.BO6_RicStepStand,
         [0x801B6E3C] = SoTN_bo6.BO6_RicStepWalk,
         [0x801B6EA8] = SoTN_bo6.BO6_RicStepRun,
@@ -239,8 +258,26 @@ public sealed class Bo6DispatchTable : IOverlay
         [0x801BB9E8] = SoTN_bo6.BO6_RicEntityHitByDark,
         [0x801BBBC0] = SoTN_bo6.func_us_801BBBC0,
         [0x801BBBC8] = SoTN_bo6.func_us_801BBBC8,
+#if false // Left out of the build (see README): needs func_us_801BBBD0, which nothing defines
+        [0x801BBBD0] = SoTN_bo6.func_us_801BBBD0,
+#endif
         [0x801BBDC0] = SoTN_bo6.BO6_RicCreateEntFactoryFromEntity,
         [0x801BBE64] = SoTN_bo6.BO6_RicEntityFactory,
+#if false // Left out of the build (see README): needs func_us_801BC2F0, which nothing defines
+        [0x801BC2F0] = SoTN_bo6.func_us_801BC2F0,
+#endif
+#if false // Left out of the build (see README): needs func_us_801BC3E0, which nothing defines
+        [0x801BC3E0] = SoTN_bo6.func_us_801BC3E0,
+#endif
+#if false // Left out of the build (see README): needs func_us_801BC4F8, which nothing defines
+        [0x801BC4F8] = SoTN_bo6.func_us_801BC4F8,
+#endif
+#if false // Left out of the build (see README): needs func_us_801BC5C8, which nothing defines
+        [0x801BC5C8] = SoTN_bo6.func_us_801BC5C8,
+#endif
+#if false // Left out of the build (see README): needs func_us_801BC678, which nothing defines
+        [0x801BC678] = SoTN_bo6.func_us_801BC678,
+#endif
         [0x801BC900] = SoTN_bo6.BO6_RicEntityHitByCutBlood,
         [0x801BD0B8] = SoTN_bo6.func_us_801BD0B8,
         [0x801BD384] = SoTN_bo6.func_us_801BD384,
@@ -248,6 +285,9 @@ public sealed class Bo6DispatchTable : IOverlay
         [0x801BD4D8] = SoTN_bo6.BO6_RicEntityPlayerBlinkWhite,
         [0x801BE79C] = SoTN_bo6.func_us_801BE79C,
         [0x801BEA40] = SoTN_bo6.BO6_RicEntityShrinkingPowerUpRing,
+#if false // Left out of the build (see README): needs BO6_RicEntityHitByIce, which nothing defines
+        [0x801BF3F4] = SoTN_bo6.BO6_RicEntityHitByIce,
+#endif
         [0x801BFCA8] = SoTN_bo6.BO6_RicEntityHitByLightning,
         [0x801C03E8] = SoTN_bo6.func_us_801C03E8,
         [0x801C0D90] = SoTN_bo6.EntityShaft,
@@ -291,17 +331,41 @@ public sealed class Bo6DispatchTable : IOverlay
         [0x801C7FEC] = SoTN_bo6.BO6_RicEntityVibhutiCrashCloud,
         [0x801C818C] = SoTN_bo6.BO6_RicEntityCrashVibhuti,
         [0x801C8590] = SoTN_bo6.func_us_801C8590,
+#if false // Left out of the build (see README): needs func_us_801C8618, which nothing defines
+        [0x801C8618] = SoTN_bo6.func_us_801C8618,
+#endif
+#if false // Left out of the build (see README): needs func_801C8950, which nothing defines
+        [0x801C8950] = SoTN_bo6.func_801C8950,
+#endif
         [0x801C8974] = SoTN_bo6.func_801C8974,
         [0x801C8998] = SoTN_bo6.func_801C8998,
         [0x801C89A8] = SoTN_bo6.func_801C89A8,
         [0x801C8BBC] = SoTN_bo6.BO6_RicEntityCrashReboundStoneExplosion,
         [0x801C8F40] = SoTN_bo6.BO6_RicEntityCrashReboundStone,
         [0x801C9088] = SoTN_bo6.BO6_RicEntityCrashBibleBeam,
+#if false // Left out of the build (see README): needs BO6_RicEntityCrashBible, which nothing defines
+        [0x801C9638] = SoTN_bo6.BO6_RicEntityCrashBible,
+#endif
+#if false // Left out of the build (see README): needs func_us_801C9DE8, which nothing defines
+        [0x801C9DE8] = SoTN_bo6.func_us_801C9DE8,
+#endif
+#if false // Left out of the build (see README): needs func_us_801CA340, which nothing defines
+        [0x801CA340] = SoTN_bo6.func_us_801CA340,
+#endif
+#if false // Left out of the build (see README): needs BO6_GetAguneaLightningAngle, which nothing defines
+        [0x801CA37C] = SoTN_bo6.BO6_GetAguneaLightningAngle,
+#endif
         [0x801CA530] = SoTN_bo6.BO6_AguneaShuffleParams,
+#if false // Left out of the build (see README): needs BO6_RicEntityAguneaLightning, itself left out
+        [0x801CA5D8] = SoTN_bo6.BO6_RicEntityAguneaLightning,
+#endif
         [0x801CAC20] = SoTN_bo6.BO6_RicEntityAguneaCircle,
         [0x801CB2DC] = SoTN_bo6.BO6_RicEntitySubwpnStopwatchCircle,
         [0x801CB664] = SoTN_bo6.BO6_EntityStopWatch,
         [0x801CC600] = SoTN_bo6.BO6_RicEntitySubwpnBibleTrail,
+#if false // Left out of the build (see README): needs BO6_RicEntitySubwpnBible, which nothing defines
+        [0x801CC818] = SoTN_bo6.BO6_RicEntitySubwpnBible,
+#endif
         [0x801CCD7C] = SoTN_bo6.BO6_RicEntityCrashCrossBeam,
         [0x801CD674] = SoTN_bo6.UnkPrimHelper_bo6,
         [0x801CDA5C] = SoTN_bo6.UpdateAnimation_bo6,

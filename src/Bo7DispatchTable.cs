@@ -51,7 +51,17 @@ public sealed class Bo7DispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x801959e0] = SoTN_bo7.func_801959E0,
             [0x80195af0] = SoTN_bo7.func_80195AF0,
             [0x80195c50] = SoTN_bo7.func_80195C50,
+#if false // Left out of the build (see README): needs func_801963D8, which nothing defines
+            [0x801963d8] = SoTN_bo7.func_801963D8,
+#endif
             [0x80196648] = SoTN_bo7.Random_bo7,
+#if false // Left out of the build (see README): needs BO7_Update, which nothing defines
+            [0x80196678] = SoTN_bo7.BO7_Update,
+#endif
+#if false // Left out of the build (see README): needs BO7_UpdateStageEntities, which nothing defines
+            [0x80196974] = SoTN_bo7.BO7_UpdateStageEntities,
+#endif
+            [0x80196a7c] = SoTN_bo7.BO7_HitDetection_Impl,
             [0x80197b94] = SoTN_bo7.BO7_EntityDamageDisplay,
             [0x80198238] = SoTN_bo7.BO7_CreateEntityFromLayout,
             [0x801982fc] = SoTN_bo7.BO7_CreateEntityWhenInVerticalRange,
@@ -138,6 +148,9 @@ public sealed class Bo7DispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x8019f220] = SoTN_bo7.BO7_UnkRecursivePrimFunc2,
             [0x8019f920] = SoTN_bo7.BO7_ClutLerp,
             [0x8019fb18] = SoTN_bo7.BO7_PlaySfxPositional,
+#if false // Left out of the build (see README): needs BO7_EntitySoulStealOrb, which nothing defines
+            [0x8019fc10] = SoTN_bo7.BO7_EntitySoulStealOrb,
+#endif
             [0x8019ffa4] = SoTN_bo7.BO7_EntityEnemyBlood,
             [0x801a0454] = SoTN_bo7.BO7_StageNamePopupDissolver,
             [0x801a0624] = SoTN_bo7.BO7_EntityStageNamePopup,
@@ -150,6 +163,9 @@ public sealed class Bo7DispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x801a1ca8] = SoTN_bo7.BO7_PrimToggleVisibility,
             [0x801a1d30] = SoTN_bo7.BO7_PrimResetNext,
             [0x801a1e10] = SoTN_bo7.BO7_UnkPolyFunc2,
+#if false // Left out of the build (see README): needs func_801A1E64, which nothing defines
+            [0x801a1e64] = SoTN_bo7.func_801A1E64,
+#endif
             [0x801a1e90] = SoTN_bo7.BO7_PrimDecreaseBrightness,
             [0x801a1ef4] = SoTN_bo7.BO7_EntityLifeUpSpawn,
         };

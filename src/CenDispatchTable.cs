@@ -143,6 +143,18 @@ public sealed class CenDispatchTable : IOverlay {
         { 0x80198084, (ctx, mem) => SoTN_cen.CheckColliderOffsets_cen(ctx, mem) },
         { 0x80198174, (ctx, mem) => SoTN_cen.EntityUnkId13_cen(ctx, mem) },
         { 0x80198284, (ctx, mem) => SoTN_cen.EntityExplosionVariantsSpawner_cen(ctx, mem) },
+#if false // Left out of the build (see README): needs EntityGreyPuffSpawner_cen, which nothing defines
+        { 0x801983B4, (ctx, mem) => SoTN_cen.EntityGreyPuffSpawner_cen(ctx, mem) },
+#endif
+#if false // Left out of the build (see README): needs EntityExplosionVariants_cen, which nothing defines
+        { 0x8019849C, (ctx, mem) => SoTN_cen.EntityExplosionVariants_cen(ctx, mem) },
+#endif
+#if false // Left out of the build (see README): needs EntityGreyPuff_cen, which nothing defines
+        { 0x8019858C, (ctx, mem) => SoTN_cen.EntityGreyPuff_cen(ctx, mem) },
+#endif
+#if false // Left out of the build (see README): needs EntityOlroxDrool_cen, which nothing defines
+        { 0x80198680, (ctx, mem) => SoTN_cen.EntityOlroxDrool_cen(ctx, mem) },
+#endif
         { 0x801988B0, (ctx, mem) => SoTN_cen.UnkCollisionFunc5_cen(ctx, mem) },
         { 0x801989AC, (ctx, mem) => SoTN_cen.UnkCollisionFunc4_cen(ctx, mem) },
         { 0x80198F2C, (ctx, mem) => SoTN_cen.EntityIntenseExplosion_cen(ctx, mem) },
@@ -151,6 +163,9 @@ public sealed class CenDispatchTable : IOverlay {
         { 0x801991C0, (ctx, mem) => SoTN_cen.MakeExplosions_cen(ctx, mem) },
         { 0x80199278, (ctx, mem) => SoTN_cen.EntityBigRedFireball_cen(ctx, mem) },
         { 0x80199450, (ctx, mem) => SoTN_cen.UnkRecursivePrimFunc1_cen(ctx, mem) },
+#if false // Left out of the build (see README): needs UnkRecursivePrimFunc2_cen, which nothing defines
+        { 0x80199A30, (ctx, mem) => SoTN_cen.UnkRecursivePrimFunc2_cen(ctx, mem) },
+#endif
         { 0x8019A130, (ctx, mem) => SoTN_cen.ClutLerp_cen(ctx, mem) },
         { 0x8019A328, (ctx, mem) => SoTN_cen.PlaySfxPositional_cen(ctx, mem) },
         { 0x8019A420, (ctx, mem) => SoTN_cen.StageNamePopupDissolver_cen(ctx, mem) },

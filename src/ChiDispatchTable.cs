@@ -117,6 +117,9 @@ public sealed class ChiDispatchTable : IOverlay
       [2149197760] = SoTN_chi.PrizeDropFall2_chi,
       [2149198108] = SoTN_chi.CollectHeart_chi,
       [2149198236] = SoTN_chi.CollectGold_chi,
+#if false // Left out of the build (see README): needs CollectSubweapon_chi, which nothing defines
+      [2149198456] = SoTN_chi.CollectSubweapon_chi,
+#endif
       [2149198736] = SoTN_chi.CollectHeartVessel_chi,
       [2149198900] = SoTN_chi.CollectLifeVessel_chi,
       [2149198980] = SoTN_chi.CollectDummy_chi,
@@ -141,7 +144,16 @@ public sealed class ChiDispatchTable : IOverlay
       [2149209768] = SoTN_chi.EntityOlroxDrool_chi,
       [2149210328] = SoTN_chi.UnkCollisionFunc5_chi,
       [2149210580] = SoTN_chi.UnkCollisionFunc4_chi,
+#if false // Left out of the build (see README): needs EntityIntenseExplosion_chi, which nothing defines
+      [2149211988] = SoTN_chi.EntityIntenseExplosion_chi,
+#endif
+#if false // Left out of the build (see README): needs InitializeUnkEntity_chi, which nothing defines
+      [2149212244] = SoTN_chi.InitializeUnkEntity_chi,
+#endif
       [2149212448] = SoTN_chi.MakeEntityFromId_chi,
+#if false // Left out of the build (see README): needs MakeExplosions_chi, which nothing defines
+      [2149212648] = SoTN_chi.MakeExplosions_chi,
+#endif
       [2149212832] = SoTN_chi.EntityBigRedFireball_chi,
       [2149213304] = SoTN_chi.UnkRecursivePrimFunc1_chi,
       [2149214808] = SoTN_chi.UnkRecursivePrimFunc2_chi,
@@ -153,6 +165,15 @@ public sealed class ChiDispatchTable : IOverlay
       [2149219704] = SoTN_chi.BottomCornerText_chi,
       [2149220520] = SoTN_chi.SalemWitchTrySpawnShadow_chi,
       [2149220668] = SoTN_chi.EntitySalemWitch_chi,
+#if false // Left out of the build (see README): needs EntitySalemWitchGlow_chi, which nothing defines
+      [2149223912] = SoTN_chi.EntitySalemWitchGlow_chi,
+#endif
+#if false // Left out of the build (see README): needs EntitySalemWitchCurse_chi, which nothing defines
+      [2149224108] = SoTN_chi.EntitySalemWitchCurse_chi,
+#endif
+#if false // Left out of the build (see README): needs EntitySalemWitchTriboltLaunch_chi, which nothing defines
+      [2149225428] = SoTN_chi.EntitySalemWitchTriboltLaunch_chi,
+#endif
       [2149225864] = SoTN_chi.EntitySalemWitchTriboltProjectile_chi,
       [2149226440] = SoTN_chi.EntityGremlin_chi,
       [2149227840] = SoTN_chi.EntityGremlinEffect_chi,

@@ -45,6 +45,15 @@ public sealed class DaiDispatchTable : IOverlay
     /// </summary>
     public IReadOnlyDictionary<uint, Action<CpuContext, IMemory>> Functions { get; } = new Dictionary<uint, Action<CpuContext, IMemory>>
     {
+#if false // Left out of the build (see README): needs DAI_EntityBackgroundBlock, which nothing defines
+        [0x801C02F0] = SoTN_dai.DAI_EntityBackgroundBlock,
+#endif
+#if false // Left out of the build (see README): needs DAI_EntityLockCamera, which nothing defines
+        [0x801C03B8] = SoTN_dai.DAI_EntityLockCamera,
+#endif
+#if false // Left out of the build (see README): needs DAI_EntityBreakable, which nothing defines
+        [0x801C0574] = SoTN_dai.DAI_EntityBreakable,
+#endif
         [0x801C08AC] = SoTN_dai.DAI_EntityBreakableDebris,
         [0x801C0BA4] = SoTN_dai.EntityTowerExit,
         [0x801C0F8C] = SoTN_dai.EntityBlock,
@@ -148,7 +157,16 @@ public sealed class DaiDispatchTable : IOverlay
         [0x801CACA4] = SoTN_dai.CollectHeartVessel_dai,
         [0x801CAD48] = SoTN_dai.CollectLifeVessel_dai,
         [0x801CAD98] = SoTN_dai.CollectDummy_dai,
+#if false // Left out of the build (see README): needs EntityPrizeDrop_dai, which nothing defines
+        [0x801CADC0] = SoTN_dai.EntityPrizeDrop_dai,
+#endif
+#if false // Left out of the build (see README): needs EntityExplosion_dai, which nothing defines
+        [0x801CB634] = SoTN_dai.EntityExplosion_dai,
+#endif
         [0x801CB730] = SoTN_dai.BlinkItem_dai,
+#if false // Left out of the build (see README): needs EntityEquipItemDrop_dai, which nothing defines
+        [0x801CB7D4] = SoTN_dai.EntityEquipItemDrop_dai,
+#endif
         [0x801CBDBC] = SoTN_dai.BlitChar_dai,
         [0x801CC06C] = SoTN_dai.EntityRelicOrb_dai,
         [0x801CCB3C] = SoTN_dai.EntityHeartDrop_dai,
@@ -187,6 +205,9 @@ public sealed class DaiDispatchTable : IOverlay
         [0x801D1BB0] = SoTN_dai.func_801D1BB0,
         [0x801D1BB4] = SoTN_dai.func_801D1BB4,
         [0x801D1C24] = SoTN_dai.EntityCornerGuardAttack,
+#if false // Left out of the build (see README): needs EntityBonePillarSkull, which nothing defines
+        [0x801D1D00] = SoTN_dai.EntityBonePillarSkull,
+#endif
         [0x801D2444] = SoTN_dai.EntityBonePillarSpikeBall,
         [0x801D2908] = SoTN_dai.EntityBonePillarFireBreath,
         [0x801D2CFC] = SoTN_dai.EntityBonePillarDeathParts,
@@ -239,6 +260,9 @@ public sealed class DaiDispatchTable : IOverlay
         [0x801D8AE8] = SoTN_dai.EntityClouds_dai,
         [0x801D9168] = SoTN_dai.StainedGlassBlendPalette,
         [0x801D9394] = SoTN_dai.StainedGlassRecurseDepth,
+#if false // Left out of the build (see README): needs EntityStainedGlass, which nothing defines
+        [0x801D97D0] = SoTN_dai.EntityStainedGlass,
+#endif
         [0x801D9F5C] = SoTN_dai.EntityStainedGlassBackground,
     };
 }

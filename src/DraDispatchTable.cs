@@ -53,6 +53,24 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x800E2438] = SoTN_dra.DebugInputWait_dra,
             [0x800E249C] = SoTN_dra.DebugCaptureScreen,
             [0x800E2824] = SoTN_dra.DebugCaptureVideo,
+#if false // Left out of the build (see README): needs func_800E2B00, which nothing defines
+            [0x800E2B00] = SoTN_dra.func_800E2B00,
+#endif
+#if false // Left out of the build (see README): needs DebugEditColorChannel, which nothing defines
+            [0x800E2E98] = SoTN_dra.DebugEditColorChannel,
+#endif
+#if false // Left out of the build (see README): needs DebugUpdate, which nothing defines
+            [0x800E2F34] = SoTN_dra.DebugUpdate,
+#endif
+#if false // Left out of the build (see README): needs PrintGpuInfo, which nothing defines
+            [0x800E2F3C] = SoTN_dra.PrintGpuInfo,
+#endif
+#if false // Left out of the build (see README): needs PrintHBlankInfo, which nothing defines
+            [0x800E31C0] = SoTN_dra.PrintHBlankInfo,
+#endif
+#if false // Left out of the build (see README): needs LoadVabData, which nothing defines
+            [0x800E3278] = SoTN_dra.LoadVabData,
+#endif
             [0x800E346C] = SoTN_dra.SetGPUBuffRGBZero,
             [0x800E34A4] = SoTN_dra.SetGPUBuffRGB,
             [0x800E34DC] = SoTN_dra.func_800E34DC,
@@ -224,6 +242,9 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x800F4994] = SoTN_dra.func_800F4994,
             [0x800F4D38] = SoTN_dra.CalcAttack,
             [0x800F4F48] = SoTN_dra.func_800F4F48,
+#if false // Left out of the build (see README): needs CalcDefense, which nothing defines
+            [0x800F4FD0] = SoTN_dra.CalcDefense,
+#endif
 #if false // Left out of the build (see README): needs func_800F53A4, which nothing defines
             [0x800F53A4] = SoTN_dra.func_800F53A4,
 #endif
@@ -349,6 +370,18 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x800F8C98] = SoTN_dra.MenuDrawLine,
 #if false // Left out of the build (see README): needs DrawConsumableCount, itself left out
             [0x800F8E18] = SoTN_dra.DrawConsumableCount,
+#endif
+#if false // Left out of the build (see README): needs MenuDraw, which nothing defines
+            [0x800F8F28] = SoTN_dra.MenuDraw,
+#endif
+#if false // Left out of the build (see README): needs func_800F9690, which nothing defines
+            [0x800F9690] = SoTN_dra.func_800F9690,
+#endif
+#if false // Left out of the build (see README): needs func_800F96F4, which nothing defines
+            [0x800F96F4] = SoTN_dra.func_800F96F4,
+#endif
+#if false // Left out of the build (see README): needs func_800F97DC, which nothing defines
+            [0x800F97DC] = SoTN_dra.func_800F97DC,
 #endif
 #if false // Left out of the build (see README): needs func_800F9808, itself left out
             [0x800F9808] = SoTN_dra.func_800F9808,
@@ -486,6 +519,9 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
 #if false // Left out of the build (see README): needs HandleSaveMenu, which nothing defines
             [0x80103238] = SoTN_dra.HandleSaveMenu,
 #endif
+#if false // Left out of the build (see README): needs func_80103758, which nothing defines
+            [0x80103758] = SoTN_dra.func_80103758,
+#endif
 #if false // Left out of the build (see README): needs func_80103EAC, which nothing defines
             [0x80103EAC] = SoTN_dra.func_80103EAC,
 #endif
@@ -529,6 +565,9 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x8010838C] = SoTN_dra.func_8010838C,
             [0x801083BC] = SoTN_dra.func_801083BC,
             [0x801083F0] = SoTN_dra.func_801083F0,
+#if false // Left out of the build (see README): needs UpdateCd, which nothing defines
+            [0x80108448] = SoTN_dra.UpdateCd,
+#endif
             [0x801092E8] = SoTN_dra.func_801092E8,
             [0x80109328] = SoTN_dra.func_80109328,
             [0x801093C4] = SoTN_dra.func_801093C4,
@@ -549,8 +588,14 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
 #if false // Left out of the build (see README): needs EntityAlucard, itself left out
             [0x8010A5BC] = SoTN_dra.EntityAlucard,
 #endif
+#if false // Left out of the build (see README): needs GetPlayerSensor, which nothing defines
+            [0x8010BF64] = SoTN_dra.GetPlayerSensor,
+#endif
 #if false // Left out of the build (see README): needs func_8010BFFC, which nothing defines
             [0x8010BFFC] = SoTN_dra.func_8010BFFC,
+#endif
+#if false // Left out of the build (see README): needs CheckFloor, which nothing defines
+            [0x8010C36C] = SoTN_dra.CheckFloor,
 #endif
             [0x8010C9F4] = SoTN_dra.CheckCeiling,
             [0x8010D010] = SoTN_dra.CheckWallRight,
@@ -616,6 +661,9 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
 #endif
 #if false // Left out of the build (see README): needs PerformSwordBrothers, which nothing defines
             [0x8010FD24] = SoTN_dra.PerformSwordBrothers,
+#endif
+#if false // Left out of the build (see README): needs func_8010FD88, which nothing defines
+            [0x8010FD88] = SoTN_dra.func_8010FD88,
 #endif
 #if false // Left out of the build (see README): needs func_8010FDF8, which nothing defines
             [0x8010FDF8] = SoTN_dra.func_8010FDF8,
@@ -769,6 +817,21 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x8011A870] = SoTN_dra.func_8011A870,
             [0x8011A9D8] = SoTN_dra.func_8011A9D8,
             [0x8011AAFC] = SoTN_dra.CreateEntFactoryFromEntity_dra,
+#if false // Left out of the build (see README): needs EntityFactory, which nothing defines
+            [0x8011AC3C] = SoTN_dra.EntityFactory,
+#endif
+#if false // Left out of the build (see README): needs EntityUnarmedAttack, which nothing defines
+            [0x8011B190] = SoTN_dra.EntityUnarmedAttack,
+#endif
+#if false // Left out of the build (see README): needs EntityDiveKickAttack, which nothing defines
+            [0x8011B334] = SoTN_dra.EntityDiveKickAttack,
+#endif
+#if false // Left out of the build (see README): needs func_8011B480, which nothing defines
+            [0x8011B480] = SoTN_dra.func_8011B480,
+#endif
+#if false // Left out of the build (see README): needs func_8011B530, which nothing defines
+            [0x8011B530] = SoTN_dra.func_8011B530,
+#endif
             [0x8011B5A4] = SoTN_dra.EntitySmokePuff_dra,
             [0x8011BBE0] = SoTN_dra.EntityUnkId24,
             [0x8011BD48] = SoTN_dra.func_8011BD48_dra,
@@ -776,6 +839,15 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x8011BDA4] = SoTN_dra.EntityPlayerBlinkWhite,
 #endif
             [0x8011D9F8] = SoTN_dra.EntityPlayerOutline,
+#if false // Left out of the build (see README): needs func_8011E0E4, which nothing defines
+            [0x8011E0E4] = SoTN_dra.func_8011E0E4,
+#endif
+#if false // Left out of the build (see README): needs EntityGravityBootBeam_dra, which nothing defines
+            [0x8011E0EC] = SoTN_dra.EntityGravityBootBeam_dra,
+#endif
+#if false // Left out of the build (see README): needs EntityWingSmashTrail_dra, which nothing defines
+            [0x8011E390] = SoTN_dra.EntityWingSmashTrail_dra,
+#endif
             [0x8011E4BC] = SoTN_dra.func_8011E4BC,
             [0x8011EA34] = SoTN_dra.func_8011EA34,
             [0x8011EA70] = SoTN_dra.func_8011EA70,
@@ -787,7 +859,16 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x8011EDA8] = SoTN_dra.func_8011EDA8_dra,
             [0x8011F074] = SoTN_dra.DRA_RicEntityHitByDark,
             [0x8011F24C] = SoTN_dra.EntityHitByLightning,
+#if false // Left out of the build (see README): needs EntityHitByIce_dra, which nothing defines
+            [0x8011F934] = SoTN_dra.EntityHitByIce_dra,
+#endif
             [0x801200AC] = SoTN_dra.EntityTransparentWhiteCircle,
+#if false // Left out of the build (see README): needs EntityPlayerPinkEffect, which nothing defines
+            [0x80120AF8] = SoTN_dra.EntityPlayerPinkEffect,
+#endif
+#if false // Left out of the build (see README): needs EntityPlayerDissolves, which nothing defines
+            [0x80120DD0] = SoTN_dra.EntityPlayerDissolves,
+#endif
             [0x80121980] = SoTN_dra.EntityLevelUpAnimation,
             [0x80121F14] = SoTN_dra.func_80121F14_dra,
             [0x80121F58] = SoTN_dra.func_80121F58_dra,
@@ -815,6 +896,9 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x80125B6C] = SoTN_dra.func_80125B6C,
             [0x80125C2C] = SoTN_dra.EntitySubwpnHolyWater,
             [0x80125E68] = SoTN_dra.EntitySubwpnHolyWaterBreakGlass,
+#if false // Left out of the build (see README): needs EntitySubwpnHolyWaterFlame, which nothing defines
+            [0x801262AC] = SoTN_dra.EntitySubwpnHolyWaterFlame,
+#endif
             [0x801267B0] = SoTN_dra.EntitySubwpnCrashCross,
             [0x80126C48] = SoTN_dra.EntitySubwpnCrashCrossParticles,
             [0x80126ECC] = SoTN_dra.EntityHellfire,
@@ -825,10 +909,31 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
             [0x80127CC8] = SoTN_dra.func_80127CC8,
             [0x80127EAC] = SoTN_dra.ReboundStoneBounce1_dra,
             [0x80127EF0] = SoTN_dra.ReboundStoneBounce2_dra,
+#if false // Left out of the build (see README): needs EntitySubwpnReboundStone_dra, which nothing defines
+            [0x80127F40] = SoTN_dra.EntitySubwpnReboundStone_dra,
+#endif
             [0x80128714] = SoTN_dra.EntitySubwpnThrownVibhuti,
             [0x80128BBC] = SoTN_dra.PrimDecreaseBrightness_dra,
             [0x80128C2C] = SoTN_dra.EntitySubwpnAgunea,
+#if false // Left out of the build (see README): needs EntityAguneaHitEnemy, which nothing defines
+            [0x801291C4] = SoTN_dra.EntityAguneaHitEnemy,
+#endif
             [0x80129864] = SoTN_dra.func_80129864,
+#if false // Left out of the build (see README): needs EntitySummonSpirit, which nothing defines
+            [0x8012A0A4] = SoTN_dra.EntitySummonSpirit,
+#endif
+#if false // Left out of the build (see README): needs EntityStopWatchExpandingCircle, which nothing defines
+            [0x8012A528] = SoTN_dra.EntityStopWatchExpandingCircle,
+#endif
+#if false // Left out of the build (see README): needs EntityStopWatch, which nothing defines
+            [0x8012A89C] = SoTN_dra.EntityStopWatch,
+#endif
+#if false // Left out of the build (see README): needs EntitySubwpnBibleTrail, which nothing defines
+            [0x8012B78C] = SoTN_dra.EntitySubwpnBibleTrail,
+#endif
+#if false // Left out of the build (see README): needs EntitySubwpnBible, which nothing defines
+            [0x8012B990] = SoTN_dra.EntitySubwpnBible,
+#endif
             [0x8012BEF8] = SoTN_dra.EntityBatEcho,
 #if false // Left out of the build (see README): needs func_8012C600, which nothing defines
             [0x8012C600] = SoTN_dra.func_8012C600,
@@ -902,7 +1007,7 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
 #endif
             [0x8012F178] = SoTN_dra.func_8012F178,
             [0x8012F83C] = SoTN_dra.func_8012F83C,
-#if false // Left out of the build (see README): needs func_8012F894, which nothing defines
+#if false // Left out of the build (see README): needs func_8012F894, itself left out
             [0x8012F894] = SoTN_dra.func_8012F894,
 #endif
             [0x801301BC] = SoTN_dra.func_801301BC,
@@ -914,14 +1019,23 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
 #if false // Left out of the build (see README): needs func_8013136C, itself left out
             [0x8013136C] = SoTN_dra.func_8013136C,
 #endif
+#if false // Left out of the build (see README): needs EntityGiantSpinningCross, which nothing defines
+            [0x801315F8] = SoTN_dra.EntityGiantSpinningCross,
+#endif
 #if false // Left out of the build (see README): needs func_80131EBC, which nothing defines
             [0x80131EBC] = SoTN_dra.func_80131EBC,
+#endif
+#if false // Left out of the build (see README): needs SetCdPos, which nothing defines
+            [0x80131ED8] = SoTN_dra.SetCdPos,
 #endif
 #if false // Left out of the build (see README): needs MuteCd, which nothing defines
             [0x80131EE8] = SoTN_dra.MuteCd,
 #endif
 #if false // Left out of the build (see README): needs UnMuteCd, which nothing defines
             [0x80131F04] = SoTN_dra.UnMuteCd,
+#endif
+#if false // Left out of the build (see README): needs func_80131F28, which nothing defines
+            [0x80131F28] = SoTN_dra.func_80131F28,
 #endif
             [0x80131F38] = SoTN_dra.func_80131F38,
             [0x80131F68] = SoTN_dra.func_80131F68,
@@ -956,6 +1070,9 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
 #endif
 #if false // Left out of the build (see README): needs PlaySeq, itself left out
             [0x80133810] = SoTN_dra.PlaySeq,
+#endif
+#if false // Left out of the build (see README): needs CdSoundCommandQueueEmpty, which nothing defines
+            [0x80133940] = SoTN_dra.CdSoundCommandQueueEmpty,
 #endif
 #if false // Left out of the build (see README): needs func_80133950, which nothing defines
             [0x80133950] = SoTN_dra.func_80133950,
@@ -1010,6 +1127,12 @@ public sealed class DraDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
 #endif
             [0x80135484] = SoTN_dra.PlaySfxScript,
             [0x80135624] = SoTN_dra.KeyOn12_19,
+#if false // Left out of the build (see README): needs func_8013572C, which nothing defines
+            [0x8013572C] = SoTN_dra.func_8013572C,
+#endif
+#if false // Left out of the build (see README): needs IncrementRingBufferPos, which nothing defines
+            [0x80135C00] = SoTN_dra.IncrementRingBufferPos,
+#endif
 #if false // Left out of the build (see README): needs ExecSfx, which nothing defines
             [0x80135C2C] = SoTN_dra.ExecSfx,
 #endif

@@ -42,6 +42,15 @@ public sealed class DreDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
         [0x80191D00u] = SoTN_dre.EntityBreakable_dre,
         [0x80191E34u] = SoTN_dre.EntityBackgroundClouds,
         [0x80192104u] = SoTN_dre.EntitySuccubus,
+#if false // Left out of the build (see README): needs EntitySuccubusPetal, which nothing defines
+        [0x80193B3Cu] = SoTN_dre.EntitySuccubusPetal,
+#endif
+#if false // Left out of the build (see README): needs EntitySuccubusWingOverlay, which nothing defines
+        [0x80193D7Cu] = SoTN_dre.EntitySuccubusWingOverlay,
+#endif
+#if false // Left out of the build (see README): needs EntitySuccubusClone, which nothing defines
+        [0x80193E18u] = SoTN_dre.EntitySuccubusClone,
+#endif
         [0x80194214u] = SoTN_dre.EntityPinkBallProjectile,
         [0x80194488u] = SoTN_dre.EntitySuccubusWingSpike,
         [0x801946C4u] = SoTN_dre.EntitySuccubusWingSpikeTip,
@@ -66,7 +75,7 @@ public sealed class DreDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
 #if false // Left out of the build (see README): needs ScaleCutsceneAvatar_dre, which nothing defines
         [0x80194FF4u] = SoTN_dre.ScaleCutsceneAvatar_dre,
 #endif
-#if false // Left out of the build (see README): needs DRE_EntityCutsceneDialogue, itself left out
+#if false // Left out of the build (see README): needs DRE_EntityCutsceneDialogue, which nothing defines
         [0x801950F8u] = SoTN_dre.DRE_EntityCutsceneDialogue,
 #endif
         [0x801961DCu] = SoTN_dre.CutsceneCameraPan_dre,
@@ -138,13 +147,35 @@ public sealed class DreDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
         [0x8019BCACu] = SoTN_dre.CollectHeartVessel_dre,
         [0x8019BD50u] = SoTN_dre.CollectLifeVessel_dre,
         [0x8019BDA0u] = SoTN_dre.CollectDummy_dre,
+#if false // Left out of the build (see README): needs EntityPrizeDrop_dre, which nothing defines
+        [0x8019BDC8u] = SoTN_dre.EntityPrizeDrop_dre,
+#endif
+#if false // Left out of the build (see README): needs EntityExplosion_dre, which nothing defines
+        [0x8019C63Cu] = SoTN_dre.EntityExplosion_dre,
+#endif
         [0x8019C738u] = SoTN_dre.BlinkItem_dre,
+#if false // Left out of the build (see README): needs EntityEquipItemDrop_dre, which nothing defines
+        [0x8019C7DCu] = SoTN_dre.EntityEquipItemDrop_dre,
+#endif
         [0x8019CDC4u] = SoTN_dre.BlitChar_dre,
+        [0x8019D074u] = SoTN_dre.EntityRelicOrb_dre_Impl,
         [0x8019DB44u] = SoTN_dre.EntityHeartDrop_dre,
         [0x8019DC6Cu] = SoTN_dre.EntityMessageBox_dre,
         [0x8019E1C8u] = SoTN_dre.CheckColliderOffsets_dre,
         [0x8019E2B8u] = SoTN_dre.EntityUnkId13_dre,
         [0x8019E3C8u] = SoTN_dre.EntityExplosionVariantsSpawner_dre,
+#if false // Left out of the build (see README): needs EntityGreyPuffSpawner_dre, which nothing defines
+        [0x8019E4F8u] = SoTN_dre.EntityGreyPuffSpawner_dre,
+#endif
+#if false // Left out of the build (see README): needs EntityExplosionVariants_dre, which nothing defines
+        [0x8019E5E0u] = SoTN_dre.EntityExplosionVariants_dre,
+#endif
+#if false // Left out of the build (see README): needs EntityGreyPuff_dre, which nothing defines
+        [0x8019E6D0u] = SoTN_dre.EntityGreyPuff_dre,
+#endif
+#if false // Left out of the build (see README): needs EntityOlroxDrool_dre, which nothing defines
+        [0x8019E7C4u] = SoTN_dre.EntityOlroxDrool_dre,
+#endif
         [0x8019E9F4u] = SoTN_dre.UnkCollisionFunc5_dre,
         [0x8019EAF0u] = SoTN_dre.UnkCollisionFunc4_dre,
         [0x8019F070u] = SoTN_dre.EntityIntenseExplosion_dre,
@@ -157,6 +188,9 @@ public sealed class DreDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
         [0x801A0274u] = SoTN_dre.ClutLerp_dre,
         [0x801A046Cu] = SoTN_dre.PlaySfxPositional_dre,
         [0x801A0564u] = SoTN_dre.StageNamePopupDissolver_dre,
+#if false // Left out of the build (see README): needs EntityStageNamePopup_dre, which nothing defines
+        [0x801A0734u] = SoTN_dre.EntityStageNamePopup_dre,
+#endif
         [0x801A13B8u] = SoTN_dre.EntitySoulStealOrb_dre,
         [0x801A174Cu] = SoTN_dre.EntityEnemyBlood_dre,
         [0x801A1BFCu] = SoTN_dre.EntityRoomForeground_dre,

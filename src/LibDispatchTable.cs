@@ -120,6 +120,15 @@ public sealed class LibDispatchTable : IOverlay
             [0x801BB8DC] = LibHandles.func_us_801BB8DC,
             [0x801BBAB4] = LibHandles.func_us_801BBAB4,
             [0x801BBEB0] = LibHandles.EntityLesserDemonSpit_lib,
+#if false // Left out of the build (see README): needs func_us_801BC28C, which nothing defines
+            [0x801BC28C] = LibHandles.func_us_801BC28C,
+#endif
+#if false // Left out of the build (see README): needs func_us_801BC57C, which nothing defines
+            [0x801BC57C] = LibHandles.func_us_801BC57C,
+#endif
+#if false // Left out of the build (see README): needs func_us_801BC814, which nothing defines
+            [0x801BC814] = LibHandles.func_us_801BC814,
+#endif
 #if false // Left out of the build (see README): needs func_us_801BCC10, itself left out
             [0x801BCC10] = LibHandles.func_us_801BCC10,
 #endif
@@ -158,6 +167,12 @@ public sealed class LibDispatchTable : IOverlay
             [0x801C17A8] = LibHandles.CreateEntityFromCurrentEntity_lib,
             [0x801C181C] = LibHandles.CreateEntityFromEntity_lib,
             [0x801C1898] = LibHandles.EntityIsNearPlayer_lib,
+#if false // Left out of the build (see README): needs LIB_EntityRedDoor, which nothing defines
+            [0x801C1910] = LibHandles.LIB_EntityRedDoor,
+#endif
+#if false // Left out of the build (see README): needs EntityRoomForeground_lib, which nothing defines
+            [0x801C2548] = LibHandles.EntityRoomForeground_lib,
+#endif
             [0x801C2634] = LibHandles.DestroyEntity_lib,
             [0x801C26A0] = LibHandles.DestroyEntitiesFromIndex_lib,
             [0x801C271C] = LibHandles.PreventEntityFromRespawning_lib,
@@ -171,6 +186,15 @@ public sealed class LibDispatchTable : IOverlay
             [0x801C2A44] = LibHandles.UnkCollisionFunc3_lib,
             [0x801C2CBC] = LibHandles.UnkCollisionFunc2_lib,
             [0x801C2EA4] = LibHandles.AllocEntity_lib,
+#if false // Left out of the build (see README): needs GetSineScaled_lib, which nothing defines
+            [0x801C2F04] = LibHandles.GetSineScaled_lib,
+#endif
+#if false // Left out of the build (see README): needs GetSine_lib, which nothing defines
+            [0x801C2F30] = LibHandles.GetSine_lib,
+#endif
+#if false // Left out of the build (see README): needs SetEntityVelocityFromAngle_lib, which nothing defines
+            [0x801C2F4C] = LibHandles.SetEntityVelocityFromAngle_lib,
+#endif
             [0x801C2FB8] = LibHandles.Ratan2Shifted_lib,
             [0x801C2FF0] = LibHandles.GetAngleBetweenEntitiesShifted_lib,
             [0x801C3038] = LibHandles.GetAnglePointToEntityShifted_lib,
@@ -182,6 +206,9 @@ public sealed class LibDispatchTable : IOverlay
             [0x801C3214] = LibHandles.GetNormalizedAngle_lib,
             [0x801C3274] = LibHandles.SetStep_lib,
             [0x801C3294] = LibHandles.SetSubStep_lib,
+#if false // Left out of the build (see README): needs EntityExplosionSpawn_lib, which nothing defines
+            [0x801C32B0] = LibHandles.EntityExplosionSpawn_lib,
+#endif
             [0x801C3344] = LibHandles.InitializeEntity_lib,
             [0x801C3440] = LibHandles.EntityDummy_lib,
             [0x801C3468] = LibHandles.UnkCollisionFunc_lib,
@@ -226,6 +253,15 @@ public sealed class LibDispatchTable : IOverlay
             [0x801C8294] = LibHandles.EntityMessageBox_lib,
             [0x801C87F0] = LibHandles.EntityBloodSplatter_lib,
             [0x801C8CF0] = LibHandles.func_801C53AC_lib,
+#if false // Left out of the build (see README): needs EntityBloodyZombie_lib, which nothing defines
+            [0x801C8EAC] = LibHandles.EntityBloodyZombie_lib,
+#endif
+#if false // Left out of the build (see README): needs func_801C923C, which nothing defines
+            [0x801C923C] = LibHandles.func_801C923C,
+#endif
+#if false // Left out of the build (see README): needs func_801C95FC, which nothing defines
+            [0x801C95FC] = LibHandles.func_801C95FC,
+#endif
             [0x801C9664] = LibHandles.EntityBloodDrips_lib,
             [0x801C9870] = LibHandles.EntityFlyingZombie2,
 #if false // Left out of the build (see README): needs EntityFlyingZombie1, itself left out
@@ -247,6 +283,15 @@ public sealed class LibDispatchTable : IOverlay
             [0x801CD318] = LibHandles.func_us_801CD318,
             [0x801CD9EC] = LibHandles.func_us_801CD9EC,
             [0x801CDB6C] = LibHandles.EntityThornweed_lib,
+#if false // Left out of the build (see README): needs EntityCorpseweed_lib, which nothing defines
+            [0x801CDEDC] = LibHandles.EntityCorpseweed_lib,
+#endif
+#if false // Left out of the build (see README): needs EntityCorpseweedProjectile_lib, which nothing defines
+            [0x801CEC0C] = LibHandles.EntityCorpseweedProjectile_lib,
+#endif
+#if false // Left out of the build (see README): needs SkeletonAttackCheck_lib, which nothing defines
+            [0x801CF094] = LibHandles.SkeletonAttackCheck_lib,
+#endif
 #if false // Left out of the build (see README): needs EntitySkeleton_lib, itself left out
             [0x801CF12C] = LibHandles.EntitySkeleton_lib,
 #endif

@@ -68,6 +68,9 @@ public sealed class MadDispatchTable : IOverlay
         [2149126072u] = SoTN_mad.CreateEntityFromCurrentEntity_mad,
         [2149126188u] = SoTN_mad.CreateEntityFromEntity_mad,
         [2149126312u] = SoTN_mad.EntityIsNearPlayer_mad,
+#if false // Left out of the build (see README): needs MAD_EntityRedDoor, which nothing defines
+        [2149126432u] = SoTN_mad.MAD_EntityRedDoor,
+#endif
         [2149129532u] = SoTN_mad.DestroyEntity_mad,
         [2149129640u] = SoTN_mad.DestroyEntitiesFromIndex_mad,
         [2149129764u] = SoTN_mad.PreventEntityFromRespawning_mad,
@@ -82,6 +85,9 @@ public sealed class MadDispatchTable : IOverlay
         [2149130480u] = SoTN_mad.MoveEntity_mad,
 #endif
         [2149130528u] = SoTN_mad.FallEntity_mad,
+#if false // Left out of the build (see README): needs func_8019214C_mad, which nothing defines
+        [2149130572u] = SoTN_mad.func_8019214C_mad,
+#endif
 #if false // Left out of the build (see README): needs UnkCollisionFunc3_mad, which nothing defines
         [2149130640u] = SoTN_mad.UnkCollisionFunc3_mad,
 #endif
@@ -113,6 +119,21 @@ public sealed class MadDispatchTable : IOverlay
         [2149135252u] = SoTN_mad.ReplaceBreakableWithItemDrop_mad,
         [2149135436u] = SoTN_mad.PrizeDropFall_mad,
         [2149135568u] = SoTN_mad.PrizeDropFall2_mad,
+#if false // Left out of the build (see README): needs CollectHeart_mad, which nothing defines
+        [2149135916u] = SoTN_mad.CollectHeart_mad,
+#endif
+#if false // Left out of the build (see README): needs CollectGold_mad, which nothing defines
+        [2149136096u] = SoTN_mad.CollectGold_mad,
+#endif
+#if false // Left out of the build (see README): needs func_801937BC_mad, which nothing defines
+        [2149136316u] = SoTN_mad.func_801937BC_mad,
+#endif
+#if false // Left out of the build (see README): needs UnusedDestroyCurrentEntity_mad, which nothing defines
+        [2149136324u] = SoTN_mad.UnusedDestroyCurrentEntity_mad,
+#endif
+#if false // Left out of the build (see README): needs CollectSubweapon_mad, which nothing defines
+        [2149136364u] = SoTN_mad.CollectSubweapon_mad,
+#endif
 #if false // Left out of the build (see README): needs CollectHeartVessel_mad, which nothing defines
         [2149136636u] = SoTN_mad.CollectHeartVessel_mad,
 #endif
@@ -121,6 +142,9 @@ public sealed class MadDispatchTable : IOverlay
 #endif
 #if false // Left out of the build (see README): needs CollectDummy_mad, which nothing defines
         [2149136796u] = SoTN_mad.CollectDummy_mad,
+#endif
+#if false // Left out of the build (see README): needs func_801939C4_mad, which nothing defines
+        [2149136836u] = SoTN_mad.func_801939C4_mad,
 #endif
 #if false // Left out of the build (see README): needs EntityPrizeDrop_mad, itself left out
         [2149136864u] = SoTN_mad.EntityPrizeDrop_mad,
@@ -142,6 +166,9 @@ public sealed class MadDispatchTable : IOverlay
         [2149144940u] = SoTN_mad.EntityGreyPuffSpawner_mad,
         [2149145172u] = SoTN_mad.EntityExplosionVariants_mad,
         [2149145412u] = SoTN_mad.EntityGreyPuff_mad,
+#if false // Left out of the build (see README): needs EntityOlroxDrool_mad, which nothing defines
+        [2149145656u] = SoTN_mad.EntityOlroxDrool_mad,
+#endif
         [2149146216u] = SoTN_mad.UnkCollisionFunc5_mad,
         [2149146468u] = SoTN_mad.UnkCollisionFunc4_mad,
         [2149147876u] = SoTN_mad.EntityIntenseExplosion_mad,

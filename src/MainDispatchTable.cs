@@ -86,7 +86,31 @@ public sealed class MainDispatchTable : IOverlay {
         [0x800121A4] = SoTN_main.SetLineG3,
         [0x800121C4] = SoTN_main.SetLineF4,
         [0x800121E4] = SoTN_main.SetLineG4,
+#if false // Left out of the build (see README): needs MargePrim, which nothing defines
+        [0x80012204] = SoTN_main.MargePrim,
+#endif
+#if false // Left out of the build (see README): needs DumpDrawEnv, which nothing defines
+        [0x80012238] = SoTN_main.DumpDrawEnv,
+#endif
+#if false // Left out of the build (see README): needs DumpDispEnv, which nothing defines
+        [0x80012388] = SoTN_main.DumpDispEnv,
+#endif
+#if false // Left out of the build (see README): needs ResetGraph, which nothing defines
+        [0x80012434] = SoTN_main.ResetGraph,
+#endif
+#if false // Left out of the build (see README): needs SetGraphReverse, which nothing defines
+        [0x80012604] = SoTN_main.SetGraphReverse,
+#endif
+#if false // Left out of the build (see README): needs SetGraphDebug, which nothing defines
+        [0x80012714] = SoTN_main.SetGraphDebug,
+#endif
+#if false // Left out of the build (see README): needs SetGraphQueue, which nothing defines
+        [0x8001277C] = SoTN_main.SetGraphQueue,
+#endif
         [0x80012818] = SoTN_main.GetGraphType,
+#if false // Left out of the build (see README): needs GetGraphDebug, which nothing defines
+        [0x80012828] = SoTN_main.GetGraphDebug,
+#endif
         [0x80012838] = SoTN_main.DrawSyncCallback,
         [0x80012894] = SoTN_main.SetDispMask,
         [0x8001290C] = SoTN_main.DrawSync,
@@ -145,9 +169,30 @@ public sealed class MainDispatchTable : IOverlay {
         [0x80014AD8] = SoTN_main.func_80014AD8,
         [0x80014B98] = SoTN_main.func_80014B98,
         [0x80014BD8] = SoTN_main._reset,
+#if false // Left out of the build (see README): needs func_80014C9C, which nothing defines
+        [0x80014C9C] = SoTN_main.func_80014C9C,
+#endif
+#if false // Left out of the build (see README): needs func_80014D04, which nothing defines
+        [0x80014D04] = SoTN_main.func_80014D04,
+#endif
         [0x80014D54] = SoTN_main._sync,
+#if false // Left out of the build (see README): needs func_80014E74, which nothing defines
+        [0x80014E74] = SoTN_main.func_80014E74,
+#endif
+#if false // Left out of the build (see README): needs func_80014E9C, which nothing defines
+        [0x80014E9C] = SoTN_main.func_80014E9C,
+#endif
+#if false // Left out of the build (see README): needs func_80014F2C, which nothing defines
+        [0x80014F2C] = SoTN_main.func_80014F2C,
+#endif
         [0x80014F40] = SoTN_main.set_alarm,
+#if false // Left out of the build (see README): needs func_80014F58, which nothing defines
+        [0x80014F58] = SoTN_main.func_80014F58,
+#endif
         [0x80014F74] = SoTN_main.get_alarm,
+#if false // Left out of the build (see README): needs func_80015028, which nothing defines
+        [0x80015028] = SoTN_main.func_80015028,
+#endif
         [0x8001504C] = SoTN_main.func_8001504C,
         [0x80015050] = SoTN_main.func_80015050,
         [0x80015054] = SoTN_main.func_80015054,
@@ -386,7 +431,13 @@ public sealed class MainDispatchTable : IOverlay {
         [0x80019A14] = SoTN_main.CdIntToPos,
         [0x80019B18] = SoTN_main.CdPosToInt,
         [0x80019B98] = SoTN_main.getintr,
+#if false // Left out of the build (see README): needs func_8001A0F0, which nothing defines
+        [0x8001A0F0] = SoTN_main.func_8001A0F0,
+#endif
         [0x8001A110] = SoTN_main.CD_sync,
+#if false // Left out of the build (see README): needs CD_ready, which nothing defines
+        [0x8001A390] = SoTN_main.CD_ready,
+#endif
         [0x8001A65C] = SoTN_main.CD_cw,
         [0x8001A860] = SoTN_main.func_8001A860,
         [0x8001A8F0] = SoTN_main.func_8001A8F0,
@@ -460,6 +511,9 @@ public sealed class MainDispatchTable : IOverlay {
         [0x8001E828] = SoTN_main._SsContRpn2,
         [0x8001E8A0] = SoTN_main._SsContDataEntry,
         [0x8001E8DC] = SoTN_main.func_8001E8DC,
+#if false // Left out of the build (see README): needs func_8001E8F0, which nothing defines
+        [0x8001E8F0] = SoTN_main.func_8001E8F0,
+#endif
         [0x8001EE40] = SoTN_main._SsSndSetVabAttr,
         [0x8001EF78] = SoTN_main.func_8001EF78,
         [0x8001F0DC] = SoTN_main.func_8001F0DC,
@@ -526,9 +580,18 @@ public sealed class MainDispatchTable : IOverlay {
         [0x80021B38] = SoTN_main.SpuVmVSetUp,
         [0x80021BFC] = SoTN_main.SsUtGetVagAtr,
         [0x80021E38] = SoTN_main.SsUtSetReverbType,
+#if false // Left out of the build (see README): needs SsUtGetReverbType, which nothing defines
+        [0x80021EDC] = SoTN_main.SsUtGetReverbType,
+#endif
         [0x80021EEC] = SoTN_main.SsUtReverbOn,
         [0x80021F0C] = SoTN_main.SsUtReverbOff,
+#if false // Left out of the build (see README): needs SsUtSetReverbFeedback, which nothing defines
+        [0x80021F2C] = SoTN_main.SsUtSetReverbFeedback,
+#endif
         [0x80021F6C] = SoTN_main.SsUtSetReverbDepth,
+#if false // Left out of the build (see README): needs SsUtSetReverbDelay, which nothing defines
+        [0x80022004] = SoTN_main.SsUtSetReverbDelay,
+#endif
         [0x80022044] = SoTN_main.SsUtSetVagAtr,
         [0x8002220C] = SoTN_main.SpuVmAlloc,
         [0x80022474] = SoTN_main.SpuVmKeyOnNow,
@@ -538,6 +601,15 @@ public sealed class MainDispatchTable : IOverlay {
         [0x800231D8] = SoTN_main.note2pitch,
         [0x80023290] = SoTN_main.note2pitch2,
         [0x80023324] = SoTN_main.func_80023324,
+#if false // Left out of the build (see README): needs SePitchBend, which nothing defines
+        [0x8002338C] = SoTN_main.SePitchBend,
+#endif
+#if false // Left out of the build (see README): needs SsUtVibrateOn, which nothing defines
+        [0x80023530] = SoTN_main.SsUtVibrateOn,
+#endif
+#if false // Left out of the build (see README): needs SsUtVibrateOff, which nothing defines
+        [0x80023538] = SoTN_main.SsUtVibrateOff,
+#endif
         [0x80023540] = SoTN_main.SeAutoVol,
         [0x800236F0] = SoTN_main.SetAutoVol,
         [0x80023A40] = SoTN_main.SeAutoPan,
@@ -553,6 +625,9 @@ public sealed class MainDispatchTable : IOverlay {
         [0x80025164] = SoTN_main.SpuVmKeyOff,
         [0x80025354] = SoTN_main.SpuVmSeKeyOn,
         [0x80025440] = SoTN_main.SpuVmSeKeyOff,
+#if false // Left out of the build (see README): needs KeyOnCheck, which nothing defines
+        [0x80025474] = SoTN_main.KeyOnCheck,
+#endif
         [0x8002547C] = SoTN_main.SpuVmSetSeqVol,
         [0x800255F0] = SoTN_main.SpuVmGetSeqVol,
         [0x8002565C] = SoTN_main.SpuVmGetSeqLVol,
@@ -632,6 +707,9 @@ public sealed class MainDispatchTable : IOverlay {
         [0x8002ADA8] = SoTN_main.SpuSetCommonAttr,
         [0x8002B13C] = SoTN_main._spu_note2pitch,
         [0x8002B22C] = SoTN_main._spu_pitch2note,
+#if false // Left out of the build (see README): needs SpuRGetAllKeysStatus, which nothing defines
+        [0x8002B388] = SoTN_main.SpuRGetAllKeysStatus,
+#endif
         [0x8002B458] = SoTN_main.SpuGetAllKeysStatus,
     };
 }

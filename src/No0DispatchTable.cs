@@ -88,6 +88,9 @@ namespace Recompiled
             [2149346208u] = SoTN_no0.EntityRoomForeground_no0,
             [2149346444u] = SoTN_no0.BottomCornerText_no0,
             [2149347260u] = SoTN_no0.EntitySoulStealOrb_no0,
+#if false // Left out of the build (see README): needs EntityEnemyBlood_no0, which nothing defines
+            [2149348176u] = SoTN_no0.EntityEnemyBlood_no0,
+#endif
             [2149349376u] = SoTN_no0.DestroyEntity_no0,
             [2149349484u] = SoTN_no0.DestroyEntitiesFromIndex_no0,
             [2149349608u] = SoTN_no0.PreventEntityFromRespawning_no0,
@@ -140,7 +143,25 @@ namespace Recompiled
             [2149363896u] = SoTN_no0.EntityMessageBox_no0,
             [2149365268u] = SoTN_no0.CheckColliderOffsets_no0,
             [2149365508u] = SoTN_no0.EntityUnkId13_no0,
+#if false // Left out of the build (see README): needs EntityExplosionVariantsSpawner_no0, which nothing defines
+            [2149365780u] = SoTN_no0.EntityExplosionVariantsSpawner_no0,
+#endif
+#if false // Left out of the build (see README): needs EntityGreyPuffSpawner_no0, which nothing defines
+            [2149366084u] = SoTN_no0.EntityGreyPuffSpawner_no0,
+#endif
+#if false // Left out of the build (see README): needs EntityExplosionVariants_no0, which nothing defines
+            [2149366316u] = SoTN_no0.EntityExplosionVariants_no0,
+#endif
+#if false // Left out of the build (see README): needs EntityGreyPuff_no0, which nothing defines
+            [2149366556u] = SoTN_no0.EntityGreyPuff_no0,
+#endif
+#if false // Left out of the build (see README): needs EntityOlroxDrool_no0, which nothing defines
+            [2149366800u] = SoTN_no0.EntityOlroxDrool_no0,
+#endif
             [2149367360u] = SoTN_no0.UnkCollisionFunc5_no0,
+#if false // Left out of the build (see README): needs EntityIntenseExplosion_no0, which nothing defines
+            [2149367612u] = SoTN_no0.EntityIntenseExplosion_no0,
+#endif
             [2149367868u] = SoTN_no0.InitializeUnkEntity_no0,
             [2149368072u] = SoTN_no0.MakeEntityFromId_no0,
             [2149368272u] = SoTN_no0.MakeExplosions_no0,
@@ -236,6 +257,15 @@ namespace Recompiled
             [2149420528u] = SoTN_no0.func_us_801D8DF0,
             [2149421052u] = SoTN_no0.func_us_801D8FFC,
             [2149421508u] = SoTN_no0.func_us_801D91C4,
+#if false // Left out of the build (see README): needs EntityCtulhu_no0, which nothing defines
+            [2149421668u] = SoTN_no0.EntityCtulhu_no0,
+#endif
+#if false // Left out of the build (see README): needs EntityCtulhuFireball_no0, which nothing defines
+            [2149426312u] = SoTN_no0.EntityCtulhuFireball_no0,
+#endif
+#if false // Left out of the build (see README): needs EntityCtulhuIceShockwave_no0, which nothing defines
+            [2149426868u] = SoTN_no0.EntityCtulhuIceShockwave_no0,
+#endif
             [2149428688u] = SoTN_no0.EntityCtulhuDeath_no0,
             [2149428924u] = SoTN_no0.AxeKnightUnkFunc1_no0,
             [2149429432u] = SoTN_no0.func_801C4198_no0,
@@ -243,6 +273,9 @@ namespace Recompiled
             [2149430492u] = SoTN_no0.EntityAxeKnight_no0,
             [2149432288u] = SoTN_no0.EntityAxeKnightRotateAxe_no0,
             [2149432376u] = SoTN_no0.EntityAxeKnightThrowingAxe_no0,
+#if false // Left out of the build (see README): needs EntityOuijaTable, which nothing defines
+            [2149432780u] = SoTN_no0.EntityOuijaTable,
+#endif
             [2149433748u] = SoTN_no0.EntityOuijaTableComponent,
             [2149434956u] = SoTN_no0.CheckFieldCollisionY_no0,
             [2149435220u] = SoTN_no0.UpdateFacingDirection_no0,

@@ -170,7 +170,13 @@ namespace Recompiled
             [0x801C5B00] = SoTN_no1.CollectLifeVessel_no1,
             [0x801C5B50] = SoTN_no1.CollectDummy_no1,
             [0x801C5B78] = SoTN_no1.EntityPrizeDrop_no1,
+#if false // Left out of the build (see README): needs EntityExplosion_no1, which nothing defines
+            [0x801C63EC] = SoTN_no1.EntityExplosion_no1,
+#endif
             [0x801C64E8] = SoTN_no1.BlinkItem_no1,
+#if false // Left out of the build (see README): needs EntityEquipItemDrop_no1, which nothing defines
+            [0x801C658C] = SoTN_no1.EntityEquipItemDrop_no1,
+#endif
             [0x801C6B74] = SoTN_no1.BlitChar_no1,
             [0x801C6E24] = SoTN_no1.EntityRelicOrb_no1,
             [0x801C78F4] = SoTN_no1.EntityHeartDrop_no1,
@@ -198,6 +204,12 @@ namespace Recompiled
             [0x801CAD20] = SoTN_no1.func_us_801CAD20_no1,
             [0x801CAE04] = SoTN_no1.EntityAxeKnightBlue_no1,
             [0x801CB848] = SoTN_no1.EntityAxeKnightRotateAxe_no1,
+#if false // Left out of the build (see README): needs EntityAxeKnightThrowingAxe_no1, which nothing defines
+            [0x801CB8A0] = SoTN_no1.EntityAxeKnightThrowingAxe_no1,
+#endif
+#if false // Left out of the build (see README): needs func_us_801CBA30_no1, which nothing defines
+            [0x801CBA30] = SoTN_no1.func_us_801CBA30_no1,
+#endif
             [0x801CBB24] = SoTN_no1.StageNamePopupDissolver_no1,
             [0x801CBCF4] = SoTN_no1.EntityStageNamePopup_no1,
             [0x801CC978] = SoTN_no1.EntitySoulStealOrb_no1,
@@ -223,6 +235,12 @@ namespace Recompiled
             [0x801CF850] = SoTN_no1.EntitySwordLord_no1,
             [0x801D04B8] = SoTN_no1.EntitySwordLordAttack_no1,
             [0x801D0598] = SoTN_no1.EntityBoneArcher_no1,
+#if false // Left out of the build (see README): needs EntityBoneArcherArrow_no1, which nothing defines
+            [0x801D0F0C] = SoTN_no1.EntityBoneArcherArrow_no1,
+#endif
+#if false // Left out of the build (see README): needs func_us_801D1184_no1, which nothing defines
+            [0x801D1184] = SoTN_no1.func_us_801D1184_no1,
+#endif
             [0x801D1388] = SoTN_no1.func_us_801D1388_no1,
             [0x801D18BC] = SoTN_no1.EntityArmorLordFireWave_no1,
             [0x801D1A94] = SoTN_no1.EntityArmorLordUnused_no1,

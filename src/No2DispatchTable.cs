@@ -169,13 +169,28 @@ namespace Recompiled
 [0x801C1BF0u] = SoTN_no2.PlaySfxPositional_no2,
 [0x801C1CE8u] = SoTN_no2.StageNamePopupDissolver_no2,
 [0x801C1EB8u] = SoTN_no2.EntityStageNamePopup_no2,
+#if false // Left out of the build (see README): needs EntitySkelerang_no2, which nothing defines
+[0x801C2B3Cu] = SoTN_no2.EntitySkelerang_no2,
+#endif
 [0x801C32C4u] = SoTN_no2.EntitySkelerangBoomerang_no2,
 [0x801C3538u] = SoTN_no2.EntitySkelerangUnknown_no2,
 [0x801C3594u] = SoTN_no2.EntityBloodSplatter_no2,
 [0x801C3A94u] = SoTN_no2.func_801C53AC_no2,
+#if false // Left out of the build (see README): needs EntityBloodyZombie_no2, which nothing defines
+[0x801C3C50u] = SoTN_no2.EntityBloodyZombie_no2,
+#endif
+#if false // Left out of the build (see README): needs EntityBloodDrips_no2, which nothing defines
+[0x801C4408u] = SoTN_no2.EntityBloodDrips_no2,
+#endif
 [0x801C4614u] = SoTN_no2.EntityOwl_no2,
 [0x801C5514u] = SoTN_no2.OwlKnightDeathAnim_no2,
 [0x801C58DCu] = SoTN_no2.EntityOwlKnight_no2,
+#if false // Left out of the build (see README): needs EntityOwlKnightSword_no2, which nothing defines
+[0x801C6B3Cu] = SoTN_no2.EntityOwlKnightSword_no2,
+#endif
+#if false // Left out of the build (see README): needs EntityOwlTarget_no2, which nothing defines
+[0x801C6C1Cu] = SoTN_no2.EntityOwlTarget_no2,
+#endif
 [0x801C6C54u] = SoTN_no2.EntityLifeUpSpawn_no2,
 [0x801C7508u] = SoTN_no2.EntitySoulStealOrb_no2,
 [0x801C789Cu] = SoTN_no2.EntityEnemyBlood_no2,

@@ -83,6 +83,18 @@ namespace Recompiled
             [0x801BBF38] = EntityHeartRoomSwitch_no3,
             [0x801BC05C] = EntityHeartRoomGoldDoor_no3,
             [0x801BC3FC] = EntityTilemapShufflerUnused_no3,
+#if false // Left out of the build (see README): needs EntityPushAlucard, which nothing defines
+            [0x801BC4EC] = EntityPushAlucard,
+#endif
+#if false // Left out of the build (see README): needs EntityCastleDoorTransition, which nothing defines
+            [0x801BC780] = EntityCastleDoorTransition,
+#endif
+#if false // Left out of the build (see README): needs EntityForegroundTree, which nothing defines
+            [0x801BC93C] = EntityForegroundTree,
+#endif
+#if false // Left out of the build (see README): needs EntityFoliageMaker, which nothing defines
+            [0x801BCC4C] = EntityFoliageMaker,
+#endif
             [0x801BCE08] = EntityBackgroundPineTrees,
             [0x801BD564] = EntityDistantTreeMaker,
             [0x801BD71C] = EntityCastleBridge,
@@ -115,7 +127,7 @@ namespace Recompiled
 #if false // Left out of the build (see README): needs ScaleCutsceneAvatar_no3, which nothing defines
             [0x801BEDAC] = ScaleCutsceneAvatar_no3,
 #endif
-#if false // Left out of the build (see README): needs NO3_EntityCutscene, itself left out
+#if false // Left out of the build (see README): needs NO3_EntityCutscene, which nothing defines
             [0x801BEEB0] = NO3_EntityCutscene,
 #endif
             [0x801BFF00] = EntityDeathCutsceneManager,
@@ -134,6 +146,36 @@ namespace Recompiled
             [0x801C343C] = CreateEntityFromLayout_no3,
             [0x801C3500] = CreateEntityWhenInVerticalRange_no3,
             [0x801C3618] = CreateEntityWhenInHorizontalRange_no3,
+#if false // Left out of the build (see README): needs FindFirstEntityToTheRight_no3, which nothing defines
+            [0x801C3730] = FindFirstEntityToTheRight_no3,
+#endif
+#if false // Left out of the build (see README): needs FindFirstEntityToTheLeft_no3, which nothing defines
+            [0x801C377C] = FindFirstEntityToTheLeft_no3,
+#endif
+#if false // Left out of the build (see README): needs CreateEntitiesToTheRight_no3, which nothing defines
+            [0x801C37D4] = CreateEntitiesToTheRight_no3,
+#endif
+#if false // Left out of the build (see README): needs CreateEntitiesToTheLeft_no3, which nothing defines
+            [0x801C38D0] = CreateEntitiesToTheLeft_no3,
+#endif
+#if false // Left out of the build (see README): needs FindFirstEntityAbove_no3, which nothing defines
+            [0x801C39E4] = FindFirstEntityAbove_no3,
+#endif
+#if false // Left out of the build (see README): needs FindFirstEntityBelow_no3, which nothing defines
+            [0x801C3A30] = FindFirstEntityBelow_no3,
+#endif
+#if false // Left out of the build (see README): needs CreateEntitiesAbove_no3, which nothing defines
+            [0x801C3A88] = CreateEntitiesAbove_no3,
+#endif
+#if false // Left out of the build (see README): needs CreateEntitiesBelow_no3, which nothing defines
+            [0x801C3B84] = CreateEntitiesBelow_no3,
+#endif
+#if false // Left out of the build (see README): needs InitRoomEntities_no3, which nothing defines
+            [0x801C3C98] = InitRoomEntities_no3,
+#endif
+#if false // Left out of the build (see README): needs UpdateRoomPosition_no3, which nothing defines
+            [0x801C3E10] = UpdateRoomPosition_no3,
+#endif
             [0x801C3EC4] = CreateEntityFromCurrentEntity_no3,
             [0x801C3F38] = CreateEntityFromEntity_no3,
             [0x801C3FB4] = EntityIsNearPlayer_no3,
@@ -235,6 +277,9 @@ namespace Recompiled
             [0x801D06FC] = BottomCornerText_no3,
             [0x801D0A2C] = func_801C4144_no3,
             [0x801D0B34] = EntityAlucardWaterEffect_no3,
+#if false // Left out of the build (see README): needs EntitySplashWater_no3, which nothing defines
+            [0x801D16B4] = EntitySplashWater_no3,
+#endif
             [0x801D1FC0] = EntitySurfacingWater_no3,
             [0x801D24AC] = EntitySideWaterSplash_no3,
             [0x801D2840] = EntitySmallWaterDrop_no3,
@@ -248,6 +293,9 @@ namespace Recompiled
             [0x801D4700] = EntityHighWaterSplash_no3,
             [0x801D48F8] = EntityDeadMerman_no3,
             [0x801D49C4] = EntityMermanSpawner_no3,
+#if false // Left out of the build (see README): needs EntityMerman_no3, which nothing defines
+            [0x801D4B20] = EntityMerman_no3,
+#endif
             [0x801D4F58] = func_801D4F58,
             [0x801D4F64] = func_801D4F64,
             [0x801D50B8] = func_801D50B8,

@@ -85,6 +85,12 @@ public sealed class No4DispatchTable : IOverlay
         [0x801c582c] = func_us_801C582C,
         [0x801c5868] = func_us_801C5868,
         [0x801c58a0] = func_us_801C58A0,
+#if false // Left out of the build (see README): needs GenerateBowWave, which nothing defines
+        [0x801c59e0] = GenerateBowWave,
+#endif
+#if false // Left out of the build (see README): needs MoveBoat, which nothing defines
+        [0x801c5ad4] = MoveBoat,
+#endif
 #if false // Left out of the build (see README): needs EntityFerrymanController, itself left out
         [0x801c5c7c] = EntityFerrymanController,
 #endif
@@ -114,10 +120,47 @@ public sealed class No4DispatchTable : IOverlay
         [0x801c9950] = ScaleCutsceneAvatar_no4,
         [0x801c9a54] = NO4_EntityCutscene,
         [0x801ca5f0] = Random_no4,
+#if false // Left out of the build (see README): needs Update_no4, which nothing defines
+        [0x801ca620] = Update_no4,
+#endif
+#if false // Left out of the build (see README): needs UpdateStageEntities_no4, which nothing defines
+        [0x801ca91c] = UpdateStageEntities_no4,
+#endif
+        [0x801caa24] = HitDetection_no4_Impl,
         [0x801cbb3c] = EntityDamageDisplay_no4,
         [0x801cc1e0] = CreateEntityFromLayout_no4,
         [0x801cc2a4] = CreateEntityWhenInVerticalRange_no4,
         [0x801cc3bc] = CreateEntityWhenInHorizontalRange_no4,
+#if false // Left out of the build (see README): needs FindFirstEntityToTheRight_no4, which nothing defines
+        [0x801cc4d4] = FindFirstEntityToTheRight_no4,
+#endif
+#if false // Left out of the build (see README): needs FindFirstEntityToTheLeft_no4, which nothing defines
+        [0x801cc520] = FindFirstEntityToTheLeft_no4,
+#endif
+#if false // Left out of the build (see README): needs CreateEntitiesToTheRight_no4, which nothing defines
+        [0x801cc578] = CreateEntitiesToTheRight_no4,
+#endif
+#if false // Left out of the build (see README): needs CreateEntitiesToTheLeft_no4, which nothing defines
+        [0x801cc674] = CreateEntitiesToTheLeft_no4,
+#endif
+#if false // Left out of the build (see README): needs FindFirstEntityAbove_no4, which nothing defines
+        [0x801cc788] = FindFirstEntityAbove_no4,
+#endif
+#if false // Left out of the build (see README): needs FindFirstEntityBelow_no4, which nothing defines
+        [0x801cc7d4] = FindFirstEntityBelow_no4,
+#endif
+#if false // Left out of the build (see README): needs CreateEntitiesAbove_no4, which nothing defines
+        [0x801cc82c] = CreateEntitiesAbove_no4,
+#endif
+#if false // Left out of the build (see README): needs CreateEntitiesBelow_no4, which nothing defines
+        [0x801cc928] = CreateEntitiesBelow_no4,
+#endif
+#if false // Left out of the build (see README): needs InitRoomEntities_no4, which nothing defines
+        [0x801cca3c] = InitRoomEntities_no4,
+#endif
+#if false // Left out of the build (see README): needs UpdateRoomPosition_no4, which nothing defines
+        [0x801ccbb4] = UpdateRoomPosition_no4,
+#endif
         [0x801ccc68] = CreateEntityFromCurrentEntity_no4,
         [0x801cccdc] = CreateEntityFromEntity_no4,
         [0x801ccd58] = EntityIsNearPlayer_no4,
@@ -165,7 +208,13 @@ public sealed class No4DispatchTable : IOverlay
         [0x801cf3b0] = CollectLifeVessel_no4,
         [0x801cf400] = CollectDummy_no4,
         [0x801cf428] = EntityPrizeDrop_no4,
+#if false // Left out of the build (see README): needs EntityExplosion_no4, which nothing defines
+        [0x801cfc9c] = EntityExplosion_no4,
+#endif
         [0x801cfd98] = BlinkItem_no4,
+#if false // Left out of the build (see README): needs EntityEquipItemDrop_no4, which nothing defines
+        [0x801cfe3c] = EntityEquipItemDrop_no4,
+#endif
         [0x801d0424] = BlitChar_no4,
         [0x801d06d4] = EntityRelicOrb_no4,
         [0x801d11a4] = EntityHeartDrop_no4,
@@ -185,9 +234,15 @@ public sealed class No4DispatchTable : IOverlay
         [0x801d2964] = MakeExplosions_no4,
         [0x801d2a1c] = EntityBigRedFireball_no4,
         [0x801d2bf4] = UnkRecursivePrimFunc1_no4,
+#if false // Left out of the build (see README): needs UnkRecursivePrimFunc2_no4, which nothing defines
+        [0x801d31d4] = UnkRecursivePrimFunc2_no4,
+#endif
         [0x801d38d4] = ClutLerp_no4,
         [0x801d3acc] = PlaySfxPositional_no4,
         [0x801d3bc4] = StageNamePopupDissolver_no4,
+#if false // Left out of the build (see README): needs EntityStageNamePopup_no4, which nothing defines
+        [0x801d3d94] = EntityStageNamePopup_no4,
+#endif
         [0x801d4a18] = EntitySoulStealOrb_no4,
         [0x801d4dac] = EntityEnemyBlood_no4,
         [0x801d525c] = EntityRoomForeground_no4,
@@ -229,6 +284,12 @@ public sealed class No4DispatchTable : IOverlay
         [0x801dd688] = EntitySkeletonApe_no4,
         [0x801ddbbc] = EntitySkeletonApePunch_no4,
         [0x801ddcac] = SkeletonApeBarrelHelper_no4,
+#if false // Left out of the build (see README): needs EntitySkeletonApeBarrel_no4, which nothing defines
+        [0x801ddce4] = EntitySkeletonApeBarrel_no4,
+#endif
+#if false // Left out of the build (see README): needs EntityThrownBarrel_no4, which nothing defines
+        [0x801de0f0] = EntityThrownBarrel_no4,
+#endif
         [0x801de2e0] = UnkPrimHelper_no4,
         [0x801de6c8] = UpdateAnimation_no4,
         [0x801de818] = FindFirstUnkPrim_no4,

@@ -85,6 +85,9 @@ namespace Recompiled
             [0x801B6990] = SoTN_np3.EntitySlogra_np3,
             [0x801B75EC] = SoTN_np3.EntitySlograSpear_np3,
             [0x801B7798] = SoTN_np3.EntitySlograSpearProjectile_np3,
+#if false // Left out of the build (see README): needs EntityGaibon_np3, which nothing defines
+            [0x801B78BC] = SoTN_np3.EntityGaibon_np3,
+#endif
             [0x801B8CC0] = SoTN_np3.EntityGaibonLeg_np3,
             [0x801B8D84] = SoTN_np3.EntitySmallGaibonProjectile_np3,
             [0x801B8E94] = SoTN_np3.EntityLargeGaibonProjectile_np3,
@@ -150,13 +153,22 @@ namespace Recompiled
             [0x801BDA08] = SoTN_np3.PrizeDropFall2_np3,
             [0x801BDB64] = SoTN_np3.CollectHeart_np3,
             [0x801BDBE4] = SoTN_np3.CollectGold_np3,
+#if false // Left out of the build (see README): needs CollectSubweapon_np3, which nothing defines
+            [0x801BDCC0] = SoTN_np3.CollectSubweapon_np3,
+#endif
             [0x801BDDD8] = SoTN_np3.CollectHeartVessel_np3,
             [0x801BDE7C] = SoTN_np3.CollectLifeVessel_np3,
             [0x801BDECC] = SoTN_np3.CollectDummy_np3,
 #if false // Left out of the build (see README): needs EntityPrizeDrop_np3, itself left out
             [0x801BDEF4] = SoTN_np3.EntityPrizeDrop_np3,
 #endif
+#if false // Left out of the build (see README): needs EntityExplosion_np3, which nothing defines
+            [0x801BE768] = SoTN_np3.EntityExplosion_np3,
+#endif
             [0x801BE864] = SoTN_np3.BlinkItem_np3,
+#if false // Left out of the build (see README): needs EntityEquipItemDrop_np3, which nothing defines
+            [0x801BE908] = SoTN_np3.EntityEquipItemDrop_np3,
+#endif
             [0x801BEEF0] = SoTN_np3.BlitChar_np3,
             [0x801BF1A0] = SoTN_np3.EntityRelicOrb_np3,
             [0x801BFC70] = SoTN_np3.EntityHeartDrop_np3,
@@ -182,10 +194,25 @@ namespace Recompiled
             [0x801C2598] = SoTN_np3.PlaySfxPositional_np3,
             [0x801C2690] = SoTN_np3.StageNamePopupDissolver_np3,
             [0x801C2860] = SoTN_np3.EntityStageNamePopup_np3,
+#if false // Left out of the build (see README): needs EntitySoulStealOrb_np3, which nothing defines
+            [0x801C34E4] = SoTN_np3.EntitySoulStealOrb_np3,
+#endif
+#if false // Left out of the build (see README): needs EntityEnemyBlood_np3, which nothing defines
+            [0x801C3878] = SoTN_np3.EntityEnemyBlood_np3,
+#endif
+#if false // Left out of the build (see README): needs EntityRoomForeground_np3, which nothing defines
+            [0x801C3D28] = SoTN_np3.EntityRoomForeground_np3,
+#endif
             [0x801C3E14] = SoTN_np3.BottomCornerText_np3,
             [0x801C4144] = SoTN_np3.func_801C4144_np3,
             [0x801C424C] = SoTN_np3.EntityAlucardWaterEffect_np3,
             [0x801C4DCC] = SoTN_np3.EntitySplashWater_np3,
+#if false // Left out of the build (see README): needs EntitySurfacingWater_np3, which nothing defines
+            [0x801C56D8] = SoTN_np3.EntitySurfacingWater_np3,
+#endif
+#if false // Left out of the build (see README): needs EntitySideWaterSplash_np3, which nothing defines
+            [0x801C5BC4] = SoTN_np3.EntitySideWaterSplash_np3,
+#endif
             [0x801C5F58] = SoTN_np3.EntitySmallWaterDrop_np3,
             [0x801C61B4] = SoTN_np3.EntityWaterDrop_np3,
             [0x801C6458] = SoTN_np3.CheckMermanEnteringWater_np3,
@@ -220,6 +247,15 @@ namespace Recompiled
 #endif
             [0x801C9E08] = SoTN_np3.func_801C9E08,
             [0x801C9E10] = SoTN_np3.func_801C9E10,
+#if false // Left out of the build (see README): needs EntityZombieSpawner_np3, which nothing defines
+            [0x801C9E28] = SoTN_np3.EntityZombieSpawner_np3,
+#endif
+#if false // Left out of the build (see README): needs EntityBloodSplatter_np3, which nothing defines
+            [0x801C9F98] = SoTN_np3.EntityBloodSplatter_np3,
+#endif
+#if false // Left out of the build (see README): needs func_801C53AC_np3, which nothing defines
+            [0x801CA498] = SoTN_np3.func_801C53AC_np3,
+#endif
 #if false // Left out of the build (see README): needs EntityBloodyZombie_np3, itself left out
             [0x801CA654] = SoTN_np3.EntityBloodyZombie_np3,
 #endif
@@ -259,6 +295,12 @@ namespace Recompiled
             [0x801CE3FC] = SoTN_np3.func_801CE3FC_np3,
             [0x801CE4CC] = SoTN_np3.func_801CE4CC_np3,
             [0x801CE69C] = SoTN_np3.EntityHammer_np3,
+#if false // Left out of the build (see README): needs EntityGurkhaBodyParts_np3, which nothing defines
+            [0x801CF254] = SoTN_np3.EntityGurkhaBodyParts_np3,
+#endif
+#if false // Left out of the build (see README): needs EntityHammerWeapon_np3, which nothing defines
+            [0x801CF5B8] = SoTN_np3.EntityHammerWeapon_np3,
+#endif
             [0x801CF778] = SoTN_np3.func_801CF778_np3,
             [0x801CF7A0] = SoTN_np3.func_801CF7A0_np3,
             [0x801CF94C] = SoTN_np3.EntityGurkha_np3,
@@ -275,6 +317,9 @@ namespace Recompiled
             [0x801D1A50] = SoTN_np3.func_801D1A50,
             [0x801D1B2C] = SoTN_np3.func_801D1B2C,
             [0x801D1BB8] = SoTN_np3.EntityBladeWeapon_np3,
+#if false // Left out of the build (see README): needs UnkPrimHelper_np3, which nothing defines
+            [0x801D1F38] = SoTN_np3.UnkPrimHelper_np3,
+#endif
             [0x801D2320] = SoTN_np3.UpdateAnimation_np3,
             [0x801D2470] = SoTN_np3.FindFirstUnkPrim_np3,
             [0x801D24A0] = SoTN_np3.FindFirstUnkPrim2_np3,

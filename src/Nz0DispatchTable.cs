@@ -70,6 +70,9 @@ public sealed class Nz0DispatchTable : IOverlay {
 		[0x801B3FCC] = SoTN_nz0.EntityBossFightManager,
 		[0x801B4518] = SoTN_nz0.EntityBossRoomBlock,
 		[0x801B4690] = SoTN_nz0.EntitySlograSpecialCollision,
+#if false // Left out of the build (see README): needs EntitySlogra_nz0, which nothing defines
+		[0x801B4778] = SoTN_nz0.EntitySlogra_nz0,
+#endif
 		[0x801B54A8] = SoTN_nz0.EntitySlograSpear_nz0,
 		[0x801B5654] = SoTN_nz0.EntitySlograSpearProjectile_nz0,
 		[0x801B5778] = SoTN_nz0.EntityGaibon_nz0,
@@ -192,6 +195,12 @@ public sealed class Nz0DispatchTable : IOverlay {
 		[0x801C4550] = SoTN_nz0.func_801C4550_nz0,
 		[0x801C45BC] = SoTN_nz0.EntityAxeKnight_nz0,
 		[0x801C4CC0] = SoTN_nz0.EntityAxeKnightRotateAxe_nz0,
+#if false // Left out of the build (see README): needs EntityAxeKnightThrowingAxe_nz0, which nothing defines
+		[0x801C4D18] = SoTN_nz0.EntityAxeKnightThrowingAxe_nz0,
+#endif
+#if false // Left out of the build (see README): needs EntityBloodSplatter_nz0, which nothing defines
+		[0x801C4EAC] = SoTN_nz0.EntityBloodSplatter_nz0,
+#endif
 		[0x801C53AC] = SoTN_nz0.func_801C53AC_nz0,
 		[0x801C5568] = SoTN_nz0.EntityBloodyZombie_nz0,
 		[0x801C5D08] = SoTN_nz0.func_801C5D08,
@@ -199,6 +208,18 @@ public sealed class Nz0DispatchTable : IOverlay {
 		[0x801C5F2C] = SoTN_nz0.SkeletonAttackCheck_nz0,
 		[0x801C5FC4] = SoTN_nz0.EntitySkeleton_nz0,
 		[0x801C6494] = SoTN_nz0.EntitySkeletonPieces_nz0,
+#if false // Left out of the build (see README): needs EntitySkeletonThrownBone_nz0, which nothing defines
+		[0x801C6574] = SoTN_nz0.EntitySkeletonThrownBone_nz0,
+#endif
+#if false // Left out of the build (see README): needs UnusedSkeletonEntity_nz0, which nothing defines
+		[0x801C6678] = SoTN_nz0.UnusedSkeletonEntity_nz0,
+#endif
+#if false // Left out of the build (see README): needs EntitySpittleBone, which nothing defines
+		[0x801C672C] = SoTN_nz0.EntitySpittleBone,
+#endif
+#if false // Left out of the build (see README): needs EntityRotateSpittlebone, which nothing defines
+		[0x801C6B24] = SoTN_nz0.EntityRotateSpittlebone,
+#endif
 		[0x801C6C6C] = SoTN_nz0.EntitySpittleBoneSpit,
 		[0x801C7048] = SoTN_nz0.EntitySubWeaponContainer,
 		[0x801C7538] = SoTN_nz0.EntitySubWpnContGlass,

@@ -149,6 +149,9 @@ public sealed class Nz1DispatchTable : IOverlay
         [0x801B1050] = SoTN_nz1.PrizeDropFall2_nz1,
         [0x801B11AC] = SoTN_nz1.CollectHeart_nz1,
         [0x801B122C] = SoTN_nz1.CollectGold_nz1,
+#if false // Left out of the build (see README): needs CollectSubweapon_nz1, which nothing defines
+        [0x801B1308] = SoTN_nz1.CollectSubweapon_nz1,
+#endif
         [0x801B1420] = SoTN_nz1.CollectHeartVessel_nz1,
         [0x801B14C4] = SoTN_nz1.CollectLifeVessel_nz1,
         [0x801B1514] = SoTN_nz1.CollectDummy_nz1,
@@ -173,6 +176,18 @@ public sealed class Nz1DispatchTable : IOverlay
         [0x801B3F38] = SoTN_nz1.EntityOlroxDrool_nz1,
         [0x801B4168] = SoTN_nz1.UnkCollisionFunc5_nz1,
         [0x801B4264] = SoTN_nz1.UnkCollisionFunc4_nz1,
+#if false // Left out of the build (see README): needs EntityIntenseExplosion_nz1, which nothing defines
+        [0x801B47E4] = SoTN_nz1.EntityIntenseExplosion_nz1,
+#endif
+#if false // Left out of the build (see README): needs InitializeUnkEntity_nz1, which nothing defines
+        [0x801B48E4] = SoTN_nz1.InitializeUnkEntity_nz1,
+#endif
+#if false // Left out of the build (see README): needs MakeEntityFromId_nz1, which nothing defines
+        [0x801B49B0] = SoTN_nz1.MakeEntityFromId_nz1,
+#endif
+#if false // Left out of the build (see README): needs MakeExplosions_nz1, which nothing defines
+        [0x801B4A78] = SoTN_nz1.MakeExplosions_nz1,
+#endif
         [0x801B4B30] = SoTN_nz1.EntityBigRedFireball_nz1,
         [0x801B4D08] = SoTN_nz1.UnkRecursivePrimFunc1_nz1,
         [0x801B52E8] = SoTN_nz1.UnkRecursivePrimFunc2_nz1,
@@ -211,6 +226,9 @@ public sealed class Nz1DispatchTable : IOverlay
         [0x801BDA50] = SoTN_nz1.VandalSwordDrawAlastor,
         [0x801BDDBC] = SoTN_nz1.VandalSwordTriggerDeath,
         [0x801BDE3C] = SoTN_nz1.ApproachTarget,
+#if false // Left out of the build (see README): needs EntityVandalSword, which nothing defines
+        [0x801BDEBC] = SoTN_nz1.EntityVandalSword,
+#endif
         [0x801BE73C] = SoTN_nz1.EntityVandalSwordHitbox,
         [0x801BE82C] = SoTN_nz1.EntityVandalSwordDeath,
         [0x801BE8E0] = SoTN_nz1.EntityPhantomSkull,

@@ -134,12 +134,24 @@ namespace Recompiled
                 [0x801B4C78u] = (Action<CpuContext, IMemory>)SoTN_st0.GetSideToPlayer_st0,
                 [0x801B4CBCu] = (Action<CpuContext, IMemory>)SoTN_st0.MoveEntity_st0,
                 [0x801B4CECu] = (Action<CpuContext, IMemory>)SoTN_st0.FallEntity_st0,
+#if false // Left out of the build (see README): needs func_8019214C_st0, which nothing defines
+                [0x801B4D18u] = (Action<CpuContext, IMemory>)SoTN_st0.func_8019214C_st0,
+#endif
                 [0x801B4D5Cu] = (Action<CpuContext, IMemory>)SoTN_st0.UnkCollisionFunc3_st0,
 #if false // Left out of the build (see README): needs func_80192408_st0, which nothing defines
                 [0x801B4FD4u] = (Action<CpuContext, IMemory>)SoTN_st0.func_80192408_st0,
 #endif
                 [0x801B51E4u] = (Action<CpuContext, IMemory>)SoTN_st0.UnkCollisionFunc2_st0,
                 [0x801B53CCu] = (Action<CpuContext, IMemory>)SoTN_st0.AllocEntity_st0,
+#if false // Left out of the build (see README): needs GetSineScaled_st0, which nothing defines
+                [0x801B542Cu] = (Action<CpuContext, IMemory>)SoTN_st0.GetSineScaled_st0,
+#endif
+#if false // Left out of the build (see README): needs GetSine_st0, which nothing defines
+                [0x801B5458u] = (Action<CpuContext, IMemory>)SoTN_st0.GetSine_st0,
+#endif
+#if false // Left out of the build (see README): needs SetEntityVelocityFromAngle_st0, which nothing defines
+                [0x801B5474u] = (Action<CpuContext, IMemory>)SoTN_st0.SetEntityVelocityFromAngle_st0,
+#endif
                 [0x801B54E0u] = (Action<CpuContext, IMemory>)SoTN_st0.Ratan2Shifted_st0,
                 [0x801B5518u] = (Action<CpuContext, IMemory>)SoTN_st0.GetAngleBetweenEntitiesShifted_st0,
                 [0x801B5560u] = (Action<CpuContext, IMemory>)SoTN_st0.GetAnglePointToEntityShifted_st0,
@@ -160,7 +172,25 @@ namespace Recompiled
                 [0x801B5E38u] = (Action<CpuContext, IMemory>)SoTN_st0.ReplaceBreakableWithItemDrop_st0,
                 [0x801B5EC8u] = (Action<CpuContext, IMemory>)SoTN_st0.PrizeDropFall_st0,
                 [0x801B5F4Cu] = (Action<CpuContext, IMemory>)SoTN_st0.PrizeDropFall2_st0,
+#if false // Left out of the build (see README): needs CollectHeart_st0, which nothing defines
+                [0x801B60A8u] = (Action<CpuContext, IMemory>)SoTN_st0.CollectHeart_st0,
+#endif
+#if false // Left out of the build (see README): needs CollectGold_st0, which nothing defines
+                [0x801B615Cu] = (Action<CpuContext, IMemory>)SoTN_st0.CollectGold_st0,
+#endif
+#if false // Left out of the build (see README): needs func_801937BC_st0, which nothing defines
+                [0x801B61D4u] = (Action<CpuContext, IMemory>)SoTN_st0.func_801937BC_st0,
+#endif
+#if false // Left out of the build (see README): needs UnusedDestroyCurrentEntity_st0, which nothing defines
+                [0x801B61DCu] = (Action<CpuContext, IMemory>)SoTN_st0.UnusedDestroyCurrentEntity_st0,
+#endif
+#if false // Left out of the build (see README): needs CollectSubweapon_st0, which nothing defines
+                [0x801B6204u] = (Action<CpuContext, IMemory>)SoTN_st0.CollectSubweapon_st0,
+#endif
                 [0x801B6314u] = (Action<CpuContext, IMemory>)SoTN_st0.CollectDummy_st0,
+#if false // Left out of the build (see README): needs func_801939C4_st0, which nothing defines
+                [0x801B633Cu] = (Action<CpuContext, IMemory>)SoTN_st0.func_801939C4_st0,
+#endif
 #if false // Left out of the build (see README): needs EntityPrizeDrop_st0, itself left out
                 [0x801B6358u] = (Action<CpuContext, IMemory>)SoTN_st0.EntityPrizeDrop_st0,
 #endif

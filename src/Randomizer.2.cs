@@ -5,6 +5,14 @@ namespace Recompiled;
 
 public static partial class Randomizer
 {
+#if false // Left out of the build (see README): a second declaration of WhatIsAtLoc, which Randomizer.cs declares
+    /// <summary>
+    /// Per-location reward ids, one byte each. Values 0 to 29 are written out as relic ids
+    /// unchanged, and larger values are converted with RelicIdToItemNumber first.
+    /// </summary>
+    private static byte[] WhatIsAtLoc;
+#endif
+
     // these are just changed pointers
     public static void UpdateReverseCastleBossRelics(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m)
     {

@@ -146,10 +146,31 @@ public sealed class RareDispatchTable : IOverlay {
         [0x801b17ac] = SoTN_rare.EntityRoomForeground_rare,
         [0x801b1898] = SoTN_rare.BottomCornerText_rare,
         [0x801b1bc8] = SoTN_rare.EntityMinotaur,
+#if false // Left out of the build (see README): needs EntityMinotaurAttackHitbox, which nothing defines
+        [0x801b2800] = SoTN_rare.EntityMinotaurAttackHitbox,
+#endif
+#if false // Left out of the build (see README): needs EntityMinotaurFireball, which nothing defines
+        [0x801b28f4] = SoTN_rare.EntityMinotaurFireball,
+#endif
+#if false // Left out of the build (see README): needs EntityMinotaurSpitLiquid, which nothing defines
+        [0x801b29e0] = SoTN_rare.EntityMinotaurSpitLiquid,
+#endif
+#if false // Left out of the build (see README): needs EntityMinotaurDeathPuff, which nothing defines
+        [0x801b2b2c] = SoTN_rare.EntityMinotaurDeathPuff,
+#endif
+#if false // Left out of the build (see README): needs func_us_801B2C40, which nothing defines
+        [0x801b2c40] = SoTN_rare.func_us_801B2C40,
+#endif
         [0x801b30a8] = SoTN_rare.UpdateBodyDisplay,
+#if false // Left out of the build (see README): needs func_us_801B33F4, itself left out
+        [0x801b33f4] = SoTN_rare.func_us_801B33F4,
+#endif
         [0x801b3938] = SoTN_rare.InitPositionLerp,
         [0x801b398c] = SoTN_rare.ApplyPositionLerp,
         [0x801b3a1c] = SoTN_rare.AnimateAzaghal,
+#if false // Left out of the build (see README): needs EntityAzaghal, which nothing defines
+        [0x801b3b34] = SoTN_rare.EntityAzaghal,
+#endif
         [0x801b4e9c] = SoTN_rare.EntityAzaghalSwordHitbox,
         [0x801b4f00] = SoTN_rare.func_us_801B4F00,
         [0x801b5250] = SoTN_rare.func_us_801B5250,

@@ -59,6 +59,21 @@ namespace Recompiled
                 [0x80195E98] = SoTN_rbo0.EntityGiantBoneCross,
                 [0x801960C4] = SoTN_rbo0.EntityBoneCrossAfterImage,
                 [0x80196228] = SoTN_rbo0.EntityDagger,
+#if false // Left out of the build (see README): needs EntityHolyWaterFlask, which nothing defines
+                [0x8019640C] = SoTN_rbo0.EntityHolyWaterFlask,
+#endif
+#if false // Left out of the build (see README): needs EntityHolyWaterFlame, which nothing defines
+                [0x80196664] = SoTN_rbo0.EntityHolyWaterFlame,
+#endif
+#if false // Left out of the build (see README): needs func_us_80196768, which nothing defines
+                [0x80196768] = SoTN_rbo0.func_us_80196768,
+#endif
+#if false // Left out of the build (see README): needs func_us_80196838, which nothing defines
+                [0x80196838] = SoTN_rbo0.func_us_80196838,
+#endif
+#if false // Left out of the build (see README): needs EntityFakeGrant, itself left out
+                [0x80196894] = SoTN_rbo0.EntityFakeGrant,
+#endif
                 [0x8019743C] = SoTN_rbo0.EntityVerticalDagger,
                 [0x80197598] = SoTN_rbo0.EntityHorizontalDagger,
                 [0x80197764] = SoTN_rbo0.func_us_80197764,
@@ -67,7 +82,16 @@ namespace Recompiled
                 [0x80198BF8] = SoTN_rbo0.EntityPetrifyCloud,
                 [0x80198E30] = SoTN_rbo0.EntityHolyLightning,
                 [0x801993FC] = SoTN_rbo0.EntitySummonAttack,
+#if false // Left out of the build (see README): needs CreateExplosionPuff_rbo0, which nothing defines
+                [0x80199AD4] = SoTN_rbo0.CreateExplosionPuff_rbo0,
+#endif
+#if false // Left out of the build (see README): needs EntityDeathFlames, which nothing defines
+                [0x80199B94] = SoTN_rbo0.EntityDeathFlames,
+#endif
                 [0x8019A064] = SoTN_rbo0.Random_rbo0,
+#if false // Left out of the build (see README): needs Update_rbo0, which nothing defines
+                [0x8019A094] = SoTN_rbo0.Update_rbo0,
+#endif
                 [0x8019A390] = SoTN_rbo0.UpdateStageEntities_rbo0,
                 [0x8019A498] = SoTN_rbo0.HitDetection_rbo0,
                 [0x8019B5B0] = SoTN_rbo0.EntityDamageDisplay_rbo0,

@@ -42,8 +42,17 @@ namespace Recompiled
         public IReadOnlyDictionary<uint, Action<CpuContext, IMemory>> Functions { get; } =
             new Dictionary<uint, Action<CpuContext, IMemory>>
             {
+#if false // Left out of the build (see README): needs func_801807B8, which nothing defines
+                [0x801807B8] = (Action<CpuContext, IMemory>)SoTN_rbo1.func_801807B8,
+#endif
+#if false // Left out of the build (see README): needs func_801807CC, which nothing defines
+                [0x801807CC] = (Action<CpuContext, IMemory>)SoTN_rbo1.func_801807CC,
+#endif
                 [0x80191FD8] = (Action<CpuContext, IMemory>)SoTN_rbo1.RBO1_EntityBackgroundBlock,
                 [0x801920B8] = (Action<CpuContext, IMemory>)SoTN_rbo1.RBO1_EntityLockCamera,
+#if false // Left out of the build (see README): needs RBO1_EntityBreakable, which nothing defines
+                [0x80192274] = (Action<CpuContext, IMemory>)SoTN_rbo1.RBO1_EntityBreakable,
+#endif
                 [0x801923A8] = (Action<CpuContext, IMemory>)SoTN_rbo1.func_801923A8,
                 [0x80192C5C] = (Action<CpuContext, IMemory>)SoTN_rbo1.func_80192C5C,
                 [0x80192F84] = (Action<CpuContext, IMemory>)SoTN_rbo1.func_80192F84,

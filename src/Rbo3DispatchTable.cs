@@ -110,11 +110,20 @@ public sealed class Rbo3DispatchTable : IOverlay {
         [2149153508] = SoTN_rbo3.PrizeDropFall2_rbo3,
         [2149153856] = SoTN_rbo3.CollectHeart_rbo3,
         [2149153984] = SoTN_rbo3.CollectGold_rbo3,
+#if false // Left out of the build (see README): needs CollectSubweapon_rbo3, which nothing defines
+        [2149154204] = SoTN_rbo3.CollectSubweapon_rbo3,
+#endif
         [2149154484] = SoTN_rbo3.CollectHeartVessel_rbo3,
         [2149154648] = SoTN_rbo3.CollectLifeVessel_rbo3,
         [2149154728] = SoTN_rbo3.CollectDummy_rbo3,
+#if false // Left out of the build (see README): needs EntityPrizeDrop_rbo3, itself left out
+        [2149154768] = SoTN_rbo3.EntityPrizeDrop_rbo3,
+#endif
         [2149156932] = SoTN_rbo3.EntityExplosion_rbo3,
         [2149157184] = SoTN_rbo3.BlinkItem_rbo3,
+#if false // Left out of the build (see README): needs EntityEquipItemDrop_rbo3, itself left out
+        [2149157348] = SoTN_rbo3.EntityEquipItemDrop_rbo3,
+#endif
         [2149158860] = SoTN_rbo3.BlitChar_rbo3,
         [2149159548] = SoTN_rbo3.EntityRelicOrb_rbo3,
         [2149162316] = SoTN_rbo3.EntityHeartDrop_rbo3,
@@ -132,6 +141,9 @@ public sealed class Rbo3DispatchTable : IOverlay {
         [2149167980] = SoTN_rbo3.InitializeUnkEntity_rbo3,
         [2149168184] = SoTN_rbo3.MakeEntityFromId_rbo3,
         [2149168384] = SoTN_rbo3.MakeExplosions_rbo3,
+#if false // Left out of the build (see README): needs EntityBigRedFireball_rbo3, which nothing defines
+        [2149168568] = SoTN_rbo3.EntityBigRedFireball_rbo3,
+#endif
         [2149169040] = SoTN_rbo3.UnkRecursivePrimFunc1_rbo3,
         [2149170544] = SoTN_rbo3.UnkRecursivePrimFunc2_rbo3,
         [2149172336] = SoTN_rbo3.ClutLerp_rbo3,

@@ -131,6 +131,18 @@ namespace Recompiled
                 [0x801A0038] = SoTN_rbo4.RBO4_CheckColliderOffsets,
                 [0x801A0128] = SoTN_rbo4.RBO4_EntityUnkId13,
                 [0x801A0238] = SoTN_rbo4.RBO4_EntityExplosionVariantsSpawner,
+#if false // Left out of the build (see README): needs RBO4_EntityGreyPuffSpawner, which nothing defines
+                [0x801A0368] = SoTN_rbo4.RBO4_EntityGreyPuffSpawner,
+#endif
+#if false // Left out of the build (see README): needs RBO4_EntityExplosionVariants, which nothing defines
+                [0x801A0450] = SoTN_rbo4.RBO4_EntityExplosionVariants,
+#endif
+#if false // Left out of the build (see README): needs RBO4_EntityGreyPuff, which nothing defines
+                [0x801A0540] = SoTN_rbo4.RBO4_EntityGreyPuff,
+#endif
+#if false // Left out of the build (see README): needs RBO4_EntityOlroxDrool, which nothing defines
+                [0x801A0634] = SoTN_rbo4.RBO4_EntityOlroxDrool,
+#endif
                 [0x801A0864] = SoTN_rbo4.RBO4_UnkCollisionFunc5,
                 [0x801A0960] = SoTN_rbo4.func_801A0960_rbo4,
                 [0x801A0EE0] = SoTN_rbo4.RBO4_EntityIntenseExplosion,

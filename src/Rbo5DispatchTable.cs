@@ -122,7 +122,13 @@ public sealed class Rbo5DispatchTable : global::ZalriVel.Runtime.Dispatch.IOverl
 		[0x801BA6B0] = SoTN_rbo5.CollectLifeVessel_rbo5,
 		[0x801BA700] = SoTN_rbo5.CollectDummy_rbo5,
 		[0x801BA728] = SoTN_rbo5.EntityPrizeDrop_rbo5,
+#if false // Left out of the build (see README): needs EntityExplosion_rbo5, which nothing defines
+		[0x801BAF9C] = SoTN_rbo5.EntityExplosion_rbo5,
+#endif
 		[0x801BB098] = SoTN_rbo5.BlinkItem_rbo5,
+#if false // Left out of the build (see README): needs EntityEquipItemDrop_rbo5, which nothing defines
+		[0x801BB13C] = SoTN_rbo5.EntityEquipItemDrop_rbo5,
+#endif
 		[0x801BB724] = SoTN_rbo5.BlitChar_rbo5,
 		[0x801BB9D4] = SoTN_rbo5.EntityRelicOrb_rbo5,
 		[0x801BC4A4] = SoTN_rbo5.EntityHeartDrop_rbo5,
@@ -151,8 +157,21 @@ public sealed class Rbo5DispatchTable : global::ZalriVel.Runtime.Dispatch.IOverl
 		[0x801C00A0] = SoTN_rbo5.EntityEnemyBlood_rbo5,
 		[0x801C0550] = SoTN_rbo5.EntityRoomForeground_rbo5,
 		[0x801C063C] = SoTN_rbo5.BottomCornerText_rbo5,
+#if false // Left out of the build (see README): needs func_us_801C096C, itself left out
+		[0x801C096C] = SoTN_rbo5.func_us_801C096C,
+#endif
 		[0x801C0C00] = SoTN_rbo5.RBO5_CheckStageCollision,
+#if false // Left out of the build (see README): needs EntityDoppleganger40, itself left out
+		[0x801C11D4] = SoTN_rbo5.EntityDoppleganger40,
+#endif
+#if false // Left out of the build (see README): needs func_801C1408_rbo5, itself left out
+		[0x801C1408] = SoTN_rbo5.func_801C1408_rbo5,
+#endif
 		[0x801C1DB0] = SoTN_rbo5.func_us_801C1DB0,
+		[0x801C1DC8] = SoTN_rbo5.func_us_801C1DC8,
+#if false // Left out of the build (see README): needs EntityUnkId16_rbo5, itself left out
+		[0x801C2D90] = SoTN_rbo5.EntityUnkId16_rbo5,
+#endif
 		[0x801C2EC0] = SoTN_rbo5.RBO5_CheckFloor,
 		[0x801C34EC] = SoTN_rbo5.RBO5_CheckCeiling,
 		[0x801C3AC8] = SoTN_rbo5.RBO5_CheckWallRight,
@@ -164,29 +183,87 @@ public sealed class Rbo5DispatchTable : global::ZalriVel.Runtime.Dispatch.IOverl
 		[0x801C442C] = SoTN_rbo5.SetDopplegangerAnim_rbo5,
 		[0x801C4454] = SoTN_rbo5.RBO5_func_8010DA70,
 		[0x801C451C] = SoTN_rbo5.RBO5_UpdateUnarmedAnim,
+#if false // Left out of the build (see README): needs RBO5_PlayAnimation, which nothing defines
+		[0x801C45E0] = SoTN_rbo5.RBO5_PlayAnimation,
+#endif
 		[0x801C4784] = SoTN_rbo5.RBO5_UpdateAnim,
+		[0x801C4954] = SoTN_rbo5.func_us_801C4954,
 		[0x801C4A08] = SoTN_rbo5.ForceAfterImageOn_rbo5,
 		[0x801C4A18] = SoTN_rbo5.EnableAfterImage_rbo5,
+		[0x801C4A30] = SoTN_rbo5.func_us_801C4A30,
 		[0x801C4A60] = SoTN_rbo5.DecelerateX_rbo5,
 		[0x801C4AA8] = SoTN_rbo5.DecelerateY_rbo5,
+		[0x801C4AF0] = SoTN_rbo5.CheckMoveDirection_rbo5,
+#if false // Left out of the build (see README): needs func_us_801C4BA8, which nothing defines
+		[0x801C4BA8] = SoTN_rbo5.func_us_801C4BA8,
+#endif
 		[0x801C4BF8] = SoTN_rbo5.SetSpeedX_rbo5,
+#if false // Left out of the build (see README): needs func_8010E3B8_rbo5, which nothing defines
+		[0x801C4C20] = SoTN_rbo5.func_8010E3B8_rbo5,
+#endif
+#if false // Left out of the build (see README): needs func_8010E470_rbo5, which nothing defines
+		[0x801C4C48] = SoTN_rbo5.func_8010E470_rbo5,
+#endif
+#if false // Left out of the build (see README): needs func_8010E570_rbo5, which nothing defines
+		[0x801C4CA8] = SoTN_rbo5.func_8010E570_rbo5,
+#endif
+#if false // Left out of the build (see README): needs func_8010E6AC_rbo5, which nothing defines
+		[0x801C4DE4] = SoTN_rbo5.func_8010E6AC_rbo5,
+#endif
+		[0x801C4EE4] = SoTN_rbo5.func_us_801C4EE4,
 		[0x801C4F90] = SoTN_rbo5.func_us_801C4F90,
 		[0x801C4FDC] = SoTN_rbo5.func_us_801C4FDC,
+		[0x801C504C] = SoTN_rbo5.func_us_801C504C,
 		[0x801C50D8] = SoTN_rbo5.func_8010EA54_rbo5,
 		[0x801C5168] = SoTN_rbo5.func_us_801C5168,
 		[0x801C5294] = SoTN_rbo5.func_8010ED54_rbo5,
 		[0x801C52F8] = SoTN_rbo5.func_us_801C52F8,
 		[0x801C55BC] = SoTN_rbo5.func_8010FAF4_rbo5,
 		[0x801C55EC] = SoTN_rbo5.func_us_801C55EC,
+#if false // Left out of the build (see README): needs func_us_801C5650, itself left out
+		[0x801C5650] = SoTN_rbo5.func_us_801C5650,
+#endif
 		[0x801C5C00] = SoTN_rbo5.func_80111CC0_rbo5,
+#if false // Left out of the build (see README): needs DopplegangerStepStand_rbo5, itself left out
+		[0x801C5C64] = SoTN_rbo5.DopplegangerStepStand_rbo5,
+#endif
+#if false // Left out of the build (see README): needs DopplegangerStepWalk_rbo5, itself left out
+		[0x801C5E94] = SoTN_rbo5.DopplegangerStepWalk_rbo5,
+#endif
+#if false // Left out of the build (see README): needs DopplegangerStepJump_rbo5, itself left out
+		[0x801C5EE0] = SoTN_rbo5.DopplegangerStepJump_rbo5,
+#endif
+#if false // Left out of the build (see README): needs DopplegangerStepFall_rbo5, itself left out
+		[0x801C61B0] = SoTN_rbo5.DopplegangerStepFall_rbo5,
+#endif
+#if false // Left out of the build (see README): needs DopplegangerStepCrouch_rbo5, itself left out
+		[0x801C61F8] = SoTN_rbo5.DopplegangerStepCrouch_rbo5,
+#endif
 		[0x801C648C] = SoTN_rbo5.func_us_801C648C,
+#if false // Left out of the build (see README): needs DopplegangerStepHighJump_rbo5, itself left out
+		[0x801C6584] = SoTN_rbo5.DopplegangerStepHighJump_rbo5,
+#endif
 		[0x801C6854] = SoTN_rbo5.func_80113E68_rbo5,
 		[0x801C68CC] = SoTN_rbo5.func_us_801C68CC,
 		[0x801C6950] = SoTN_rbo5.func_us_801C6950,
+#if false // Left out of the build (see README): needs DopplegangerHandleDamage_rbo5, itself left out
+		[0x801C6990] = SoTN_rbo5.DopplegangerHandleDamage_rbo5,
+#endif
 		[0x801C6EEC] = SoTN_rbo5.DopplegangerStepKill_rbo5,
 		[0x801C76E8] = SoTN_rbo5.BatFormFinished_rbo5,
 		[0x801C7794] = SoTN_rbo5.func_8011690C_rbo5,
 		[0x801C781C] = SoTN_rbo5.CheckWingSmashInput_rbo5,
+		[0x801C7834] = SoTN_rbo5.ControlBatForm_rbo5,
+		[0x801C82F0] = SoTN_rbo5.DopplegangerStepUnmorphBat_rbo5,
+		[0x801C84F4] = SoTN_rbo5.func_us_801C84F4,
+		[0x801C854C] = SoTN_rbo5.ControlMistForm_rbo5,
+		[0x801C89D4] = SoTN_rbo5.DopplegangerStepUnmorphMist_rbo5,
+#if false // Left out of the build (see README): needs DopplegangerStepSwordWarp_rbo5, itself left out
+		[0x801C8BF4] = SoTN_rbo5.DopplegangerStepSwordWarp_rbo5,
+#endif
+#if false // Left out of the build (see README): needs DopplegangerStepStone_rbo5, itself left out
+		[0x801C8CA4] = SoTN_rbo5.DopplegangerStepStone_rbo5,
+#endif
 		[0x801C907C] = SoTN_rbo5.GetFreeEntity_rbo5,
 		[0x801C90F0] = SoTN_rbo5.GetFreeEntityReverse_rbo5,
 		[0x801C9174] = SoTN_rbo5.func_80118C28_rbo5,
@@ -195,22 +272,40 @@ public sealed class Rbo5DispatchTable : global::ZalriVel.Runtime.Dispatch.IOverl
 		[0x801C95FC] = SoTN_rbo5.PrintDummySet_rbo5,
 		[0x801C9624] = SoTN_rbo5.func_us_801C9624,
 		[0x801C9818] = SoTN_rbo5.CreateEntFactoryFromEntity_rbo5,
+#if false // Left out of the build (see README): needs func_us_801C98BC, which nothing defines
+		[0x801C98BC] = SoTN_rbo5.func_us_801C98BC,
+#endif
 		[0x801C9D58] = SoTN_rbo5.func_us_801C9D58,
 		[0x801C9E44] = SoTN_rbo5.EntitySmokePuff_rbo5,
 		[0x801CA458] = SoTN_rbo5.DopEntityHitByDark_rbo5,
 		[0x801CA630] = SoTN_rbo5.func_8011BD48_rbo5,
+		[0x801CA68C] = SoTN_rbo5.EntityDopplegangerBlinkWhite_rbo5,
 		[0x801CBC80] = SoTN_rbo5.func_801CBC80,
+		[0x801CBCB4] = SoTN_rbo5.EntityDopplegangerOutline_rbo5,
+#if false // Left out of the build (see README): needs EntityGravityBootBeam_rbo5, which nothing defines
+		[0x801CC3A0] = SoTN_rbo5.EntityGravityBootBeam_rbo5,
+#endif
+#if false // Left out of the build (see README): needs EntityWingSmashTrail_rbo5, which nothing defines
+		[0x801CC658] = SoTN_rbo5.EntityWingSmashTrail_rbo5,
+#endif
 		[0x801CC788] = SoTN_rbo5.func_us_801CC788,
 		[0x801CCEAC] = SoTN_rbo5.func_8011EDA8_rbo5,
 		[0x801CD178] = SoTN_rbo5.DopEntityHitByLightning_rbo5,
 		[0x801CD890] = SoTN_rbo5.EntityHitByIce_rbo5,
 		[0x801CDFFC] = SoTN_rbo5.func_80121F14_rbo5,
 		[0x801CE040] = SoTN_rbo5.func_80121F58_rbo5,
+#if false // Left out of the build (see README): needs EntityMist_rbo5, which nothing defines
+		[0x801CE404] = SoTN_rbo5.EntityMist_rbo5,
+#endif
+		[0x801CF8C4] = SoTN_rbo5.EntityDopplegangerDissolves_rbo5,
 		[0x801D02F8] = SoTN_rbo5.ReboundStoneBounce1_rbo5,
 		[0x801D033C] = SoTN_rbo5.ReboundStoneBounce2_rbo5,
 		[0x801D038C] = SoTN_rbo5.EntitySubwpnReboundStone_rbo5,
 		[0x801D0BD8] = SoTN_rbo5.DopplegangerUnarmedAttack_rbo5,
 		[0x801D0D98] = SoTN_rbo5.EntitySubwpnKnife_rbo5,
+#if false // Left out of the build (see README): needs UnkPrimHelper_rbo5, which nothing defines
+		[0x801D15F0] = SoTN_rbo5.UnkPrimHelper_rbo5,
+#endif
 		[0x801D19D8] = SoTN_rbo5.UpdateAnimation_rbo5,
 		[0x801D1B28] = SoTN_rbo5.FindFirstUnkPrim_rbo5,
 		[0x801D1B58] = SoTN_rbo5.FindFirstUnkPrim2_rbo5,

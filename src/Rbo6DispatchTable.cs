@@ -180,6 +180,15 @@ public sealed class Rbo6DispatchTable : IOverlay
     {0x801AE98C, SoTN_rbo6.func_801AE98C_rbo6},
     {0x801AEA84, SoTN_rbo6.RBO6_StageNamePopupDissolver},
     {0x801AEC54, SoTN_rbo6.RBO6_EntityStageNamePopup},
+#if false // Left out of the build (see README): needs RBO6_EntitySoulStealOrb, which nothing defines
+    {0x801AF8D8, SoTN_rbo6.RBO6_EntitySoulStealOrb},
+#endif
+#if false // Left out of the build (see README): needs RBO6_EntityEnemyBlood, which nothing defines
+    {0x801AFC6C, SoTN_rbo6.RBO6_EntityEnemyBlood},
+#endif
+#if false // Left out of the build (see README): needs RBO6_EntityRoomForeground, which nothing defines
+    {0x801B011C, SoTN_rbo6.RBO6_EntityRoomForeground},
+#endif
     {0x801B0208, SoTN_rbo6.RBO6_BottomCornerText},
     {0x801B0538, SoTN_rbo6.RBO6_UnkPrimHelper},
     {0x801B0920, SoTN_rbo6.RBO6_UpdateAnimation},

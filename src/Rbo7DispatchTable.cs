@@ -153,12 +153,18 @@ public sealed class Rbo7DispatchTable : IOverlay
             [0x801a0684u] = SoTN_rbo7.RBO7_EntityEnemyBlood,
             [0x801a0b34u] = SoTN_rbo7.RBO7_EntityRoomForeground,
             [0x801a0c20u] = SoTN_rbo7.RBO7_BottomCornerText,
+#if false // Left out of the build (see README): needs RBO7_UnkPrimHelper, which nothing defines
+            [0x801a0f50u] = SoTN_rbo7.RBO7_UnkPrimHelper,
+#endif
             [0x801a1338u] = SoTN_rbo7.RBO7_UpdateAnimation,
             [0x801a1488u] = SoTN_rbo7.RBO7_FindFirstUnkPrim,
             [0x801a14b8u] = SoTN_rbo7.RBO7_FindFirstUnkPrim2,
             [0x801a1534u] = SoTN_rbo7.RBO7_PrimToggleVisibility,
             [0x801a15bcu] = SoTN_rbo7.RBO7_PrimResetNext,
             [0x801a169cu] = SoTN_rbo7.RBO7_UnkPolyFunc2,
+#if false // Left out of the build (see README): needs func_801A16F0, which nothing defines
+            [0x801a16f0u] = SoTN_rbo7.func_801A16F0,
+#endif
             [0x801a171cu] = SoTN_rbo7.RBO7_PrimDecreaseBrightness,
             [0x801a1780u] = SoTN_rbo7.RBO7_EntityLifeUpSpawn,
         };

@@ -67,6 +67,9 @@ public sealed class Rbo8DispatchTable : IOverlay
         [0x80195938] = SoTN_rbo8.func_80195938,
         [0x80195AA0] = SoTN_rbo8.func_80195AA0,
         [0x80195AD8] = SoTN_rbo8.func_80195AD8,
+#if false // Left out of the build (see README): needs func_80195D80, which nothing defines
+        [0x80195D80] = SoTN_rbo8.func_80195D80,
+#endif
         [0x80197B1C] = SoTN_rbo8.func_80197B1C,
         [0x801980E4] = SoTN_rbo8.func_801980E4,
         [0x80198210] = SoTN_rbo8.func_80198210,
@@ -145,6 +148,15 @@ public sealed class Rbo8DispatchTable : IOverlay
         [0x8019EB58] = SoTN_rbo8.RBO8_CollectLifeVessel,
         [0x8019EBA8] = SoTN_rbo8.func_8019EBA8,
         [0x8019EBD0] = SoTN_rbo8.RBO8_EntityPrizeDrop,
+#if false // Left out of the build (see README): needs RBO8_EntityExplosion, which nothing defines
+        [0x8019F444] = SoTN_rbo8.RBO8_EntityExplosion,
+#endif
+#if false // Left out of the build (see README): needs func_8019F540_rbo8, which nothing defines
+        [0x8019F540] = SoTN_rbo8.func_8019F540_rbo8,
+#endif
+#if false // Left out of the build (see README): needs RBO8_EntityEquipItemDrop, which nothing defines
+        [0x8019F5E4] = SoTN_rbo8.RBO8_EntityEquipItemDrop,
+#endif
         [0x8019FBCC] = SoTN_rbo8.RBO8_BlitChar,
         [0x8019FE7C] = SoTN_rbo8.RBO8_EntityRelicOrb,
         [0x801A094C] = SoTN_rbo8.RBO8_EntityHeartDrop,

@@ -70,7 +70,16 @@ namespace Recompiled {
                 [0x801B3248u] = SoTN_rcat.func_us_801B3248,
                 [0x801B34E4u] = SoTN_rcat.EntityBreakableWallSegment_rcat,
                 [0x801B378Cu] = SoTN_rcat.EntitySecretWall_rcat,
+#if false // Left out of the build (see README): needs EntityBat_rcat, which nothing defines
+                [0x801B3C34u] = SoTN_rcat.EntityBat_rcat,
+#endif
                 [0x801B3F50u] = SoTN_rcat.Random_rcat,
+#if false // Left out of the build (see README): needs Update_rcat, which nothing defines
+                [0x801B3F80u] = SoTN_rcat.Update_rcat,
+#endif
+#if false // Left out of the build (see README): needs UpdateStageEntities_rcat, which nothing defines
+                [0x801B427Cu] = SoTN_rcat.UpdateStageEntities_rcat,
+#endif
                 [0x801B4384u] = SoTN_rcat.HitDetection_rcat,
                 [0x801B549Cu] = SoTN_rcat.EntityDamageDisplay_rcat,
                 [0x801B5B40u] = SoTN_rcat.CreateEntityFromLayout_rcat,
@@ -128,11 +137,20 @@ namespace Recompiled {
                 [0x801B889Cu] = SoTN_rcat.PrizeDropFall2_rcat,
                 [0x801B89F8u] = SoTN_rcat.CollectHeart_rcat,
                 [0x801B8A78u] = SoTN_rcat.CollectGold_rcat,
+#if false // Left out of the build (see README): needs CollectSubweapon_rcat, which nothing defines
+                [0x801B8B54u] = SoTN_rcat.CollectSubweapon_rcat,
+#endif
                 [0x801B8C6Cu] = SoTN_rcat.CollectHeartVessel_rcat,
                 [0x801B8D10u] = SoTN_rcat.CollectLifeVessel_rcat,
                 [0x801B8D60u] = SoTN_rcat.CollectDummy_rcat,
                 [0x801B8D88u] = SoTN_rcat.EntityPrizeDrop_rcat,
+#if false // Left out of the build (see README): needs EntityExplosion_rcat, which nothing defines
+                [0x801B95FCu] = SoTN_rcat.EntityExplosion_rcat,
+#endif
                 [0x801B96F8u] = SoTN_rcat.BlinkItem_rcat,
+#if false // Left out of the build (see README): needs EntityEquipItemDrop_rcat, which nothing defines
+                [0x801B979Cu] = SoTN_rcat.EntityEquipItemDrop_rcat,
+#endif
                 [0x801B9D84u] = SoTN_rcat.BlitChar_rcat,
                 [0x801BA034u] = SoTN_rcat.EntityRelicOrb_rcat,
                 [0x801BAB04u] = SoTN_rcat.EntityHeartDrop_rcat,

@@ -177,6 +177,9 @@ public sealed class RcenDispatchTable : IOverlay {
             [0x801ABAD8u] = SoTN_rcen.RCEN_PrimToggleVisibility,
             [0x801ABB60u] = SoTN_rcen.RCEN_PrimResetNext,
             [0x801ABC40u] = SoTN_rcen.RCEN_UnkPolyFunc2,
+#if false // Left out of the build (see README): needs func_801ABC94, which nothing defines
+            [0x801ABC94u] = SoTN_rcen.func_801ABC94,
+#endif
             [0x801ABCC0u] = SoTN_rcen.RCEN_PrimDecreaseBrightness,
             [0x801ABD24u] = SoTN_rcen.func_801ABD24,
         };

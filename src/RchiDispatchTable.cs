@@ -49,6 +49,9 @@ namespace Recompiled {
                 [0x801993BCu] = func_801993BC,
                 [0x8019962Cu] = func_8019962C,
                 [0x80199A30u] = RCHI_UpdateFallingPebble,
+#if false // Left out of the build (see README): needs RCHI_EntityDemonSwitch, which nothing defines
+                [0x80199B1Cu] = RCHI_EntityDemonSwitch,
+#endif
                 [0x80199C00u] = func_80199C00,
                 [0x8019A048u] = func_8019A048,
                 [0x8019A2FCu] = func_8019A2FC,
@@ -123,7 +126,16 @@ namespace Recompiled {
                 [0x801A0440u] = RCHI_EntityEquipItemDrop,
                 [0x801A0A28u] = RCHI_BlitChar,
                 [0x801A0CD8u] = RCHI_EntityRelicOrb,
+#if false // Left out of the build (see README): needs RCHI_EntityHeartDrop, which nothing defines
+                [0x801A17A8u] = RCHI_EntityHeartDrop,
+#endif
+#if false // Left out of the build (see README): needs RCHI_EntityMessageBox, which nothing defines
+                [0x801A18D0u] = RCHI_EntityMessageBox,
+#endif
                 [0x801A1E2Cu] = RCHI_CheckColliderOffsets,
+#if false // Left out of the build (see README): needs RCHI_EntityUnkId13, which nothing defines
+                [0x801A1F1Cu] = RCHI_EntityUnkId13,
+#endif
                 [0x801A202Cu] = RCHI_EntityExplosionVariantsSpawner,
                 [0x801A215Cu] = RCHI_EntityGreyPuffSpawner,
                 [0x801A2244u] = RCHI_EntityExplosionVariants,
@@ -149,6 +161,9 @@ namespace Recompiled {
                 [0x801A5C7Cu] = func_801A5C7C,
                 [0x801A6900u] = RCHI_EntitySlograSpear,
                 [0x801A6AACu] = RCHI_EntitySlograSpearProjectile,
+#if false // Left out of the build (see README): needs func_801A6BD0, which nothing defines
+                [0x801A6BD0u] = func_801A6BD0,
+#endif
                 [0x801A7D20u] = RCHI_EntityGaibonLeg,
                 [0x801A7DE4u] = RCHI_EntitySmallGaibonProjectile,
                 [0x801A7EF4u] = RCHI_EntityLargeGaibonProjectile,

@@ -18,6 +18,9 @@ namespace Recompiled
             [0x801B1380] = SoTN_rdai.func_801B1380,
             [0x801B1448] = SoTN_rdai.RDAI_EntityLockCamera,
             [0x801B1604] = SoTN_rdai.RDAI_EntityBreakable,
+#if false // Left out of the build (see README): needs RDAI_EntityBreakableDebris, itself left out
+            [0x801B193C] = SoTN_rdai.RDAI_EntityBreakableDebris,
+#endif
             [0x801B1C34] = SoTN_rdai.func_801B1C34,
             [0x801B20CC] = SoTN_rdai.func_801B20CC,
             [0x801B225C] = SoTN_rdai.func_801B225C,
@@ -55,6 +58,9 @@ namespace Recompiled
             [0x801B6CA4] = SoTN_rdai.CreateEntityFromCurrentEntity_rdai,
             [0x801B6D18] = SoTN_rdai.RDAI_CreateEntityFromEntity,
             [0x801B6D94] = SoTN_rdai.func_801B6D94,
+#if false // Left out of the build (see README): needs RDAI_EntityRedDoor, which nothing defines
+            [0x801B6E0C] = SoTN_rdai.RDAI_EntityRedDoor,
+#endif
             [0x801B7A44] = SoTN_rdai.DestroyEntity_rdai,
             [0x801B7AB0] = SoTN_rdai.RDAI_DestroyEntitiesFromIndex,
             [0x801B7B2C] = SoTN_rdai.RDAI_PreventEntityFromRespawning,
@@ -114,6 +120,18 @@ namespace Recompiled
             [0x801BBE60] = SoTN_rdai.RDAI_EntityOlroxDrool,
             [0x801BC090] = SoTN_rdai.func_801BC090_rdai,
             [0x801BC18C] = SoTN_rdai.RDAI_UnkCollisionFunc4,
+#if false // Left out of the build (see README): needs RDAI_EntityIntenseExplosion, which nothing defines
+            [0x801BC70C] = SoTN_rdai.RDAI_EntityIntenseExplosion,
+#endif
+#if false // Left out of the build (see README): needs RDAI_InitializeUnkEntity, which nothing defines
+            [0x801BC80C] = SoTN_rdai.RDAI_InitializeUnkEntity,
+#endif
+#if false // Left out of the build (see README): needs RDAI_MakeEntityFromId, which nothing defines
+            [0x801BC8D8] = SoTN_rdai.RDAI_MakeEntityFromId,
+#endif
+#if false // Left out of the build (see README): needs RDAI_MakeExplosions, which nothing defines
+            [0x801BC9A0] = SoTN_rdai.RDAI_MakeExplosions,
+#endif
             [0x801BCA58] = SoTN_rdai.RDAI_EntityBigRedFireball,
             [0x801BCC30] = SoTN_rdai.RDAI_UnkRecursivePrimFunc1,
             [0x801BD210] = SoTN_rdai.RDAI_UnkRecursivePrimFunc2,
@@ -147,13 +165,25 @@ namespace Recompiled
             [0x801C4668] = SoTN_rdai.func_801C4668,
             [0x801C4908] = SoTN_rdai.func_801C4908,
             [0x801C4B2C] = SoTN_rdai.func_801C4B2C,
+#if false // Left out of the build (see README): needs func_801C4C4C, itself left out
+            [0x801C4C4C] = SoTN_rdai.func_801C4C4C,
+#endif
             [0x801C5AA0] = SoTN_rdai.func_801C5AA0,
+#if false // Left out of the build (see README): needs func_801C6040, itself left out
+            [0x801C6040] = SoTN_rdai.func_801C6040,
+#endif
+#if false // Left out of the build (see README): needs RDAI_UnkPrimHelper, which nothing defines
+            [0x801C67B4] = SoTN_rdai.RDAI_UnkPrimHelper,
+#endif
             [0x801C6B9C] = SoTN_rdai.RDAI_UpdateAnimation,
             [0x801C6CEC] = SoTN_rdai.RDAI_FindFirstUnkPrim,
             [0x801C6D1C] = SoTN_rdai.RDAI_FindFirstUnkPrim2,
             [0x801C6D98] = SoTN_rdai.RDAI_PrimToggleVisibility,
             [0x801C6E20] = SoTN_rdai.RDAI_PrimResetNext,
             [0x801C6F00] = SoTN_rdai.RDAI_UnkPolyFunc2,
+#if false // Left out of the build (see README): needs func_801C6F54, which nothing defines
+            [0x801C6F54] = SoTN_rdai.func_801C6F54,
+#endif
             [0x801C6F80] = SoTN_rdai.RDAI_PrimDecreaseBrightness,
             [0x801C6FE4] = SoTN_rdai.func_801C6FE4_rdai,
         };

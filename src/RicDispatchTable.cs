@@ -56,27 +56,87 @@ public sealed class RicDispatchTable : IOverlay
         [0x80157894] = CheckBladeDashInput, // @ 0x1b894
 #endif
         [0x80157a50] = CheckHighJumpInput, // @ 0x1ba50
+#if false // Left out of the build (see README): needs RicMain, which nothing defines
+        [0x80157bfc] = RicMain, // @ 0x1bbfc
+#endif
 #if false // Left out of the build (see README): needs RicDebugOff, which nothing defines
         [0x801587c0] = RicDebugOff, // @ 0x1c7c0
 #endif
+#if false // Left out of the build (see README): needs RicDebugEnter, which nothing defines
+        [0x801587d0] = RicDebugEnter, // @ 0x1c7d0
+#endif
+#if false // Left out of the build (see README): needs RicDebugExit, which nothing defines
+        [0x80158814] = RicDebugExit, // @ 0x1c814
+#endif
+#if false // Left out of the build (see README): needs RicDebug, which nothing defines
+        [0x8015885c] = RicDebug, // @ 0x1c85c
+#endif
 #if false // Left out of the build (see README): needs func_80158B04, which nothing defines
         [0x80158b04] = func_80158B04, // @ 0x1cb04
+#endif
+#if false // Left out of the build (see README): needs RicStepStand, which nothing defines
+        [0x80158bfc] = RicStepStand, // @ 0x1cbfc
+#endif
+#if false // Left out of the build (see README): needs RicStepWalk, which nothing defines
+        [0x80158f38] = RicStepWalk, // @ 0x1cf38
+#endif
+#if false // Left out of the build (see README): needs RicStepRun, which nothing defines
+        [0x80158fa4] = RicStepRun, // @ 0x1cfa4
+#endif
+#if false // Left out of the build (see README): needs RicStepJump, which nothing defines
+        [0x801590a0] = RicStepJump, // @ 0x1d0a0
+#endif
+#if false // Left out of the build (see README): needs RicStepFall, which nothing defines
+        [0x801595d8] = RicStepFall, // @ 0x1d5d8
+#endif
+#if false // Left out of the build (see README): needs RicStepCrouch, which nothing defines
+        [0x80159670] = RicStepCrouch, // @ 0x1d670
 #endif
         [0x80159bc8] = RicResetPose, // @ 0x1dbc8
         [0x80159c04] = func_80159C04, // @ 0x1dc04
 #if false // Left out of the build (see README): needs RicStepHit, itself left out
         [0x80159ce4] = RicStepHit, // @ 0x1dce4
 #endif
+#if false // Left out of the build (see README): needs RicStepBossGrab, which nothing defines
+        [0x8015a7d0] = RicStepBossGrab, // @ 0x1e7d0
+#endif
 #if false // Left out of the build (see README): needs RicStepDead, which nothing defines
         [0x8015a9b0] = RicStepDead, // @ 0x1e9b0
 #endif
+#if false // Left out of the build (see README): needs RicStepStandInAir, which nothing defines
+        [0x8015afe0] = RicStepStandInAir, // @ 0x1efe0
+#endif
+#if false // Left out of the build (see README): needs RicStepEnableFlameWhip, which nothing defines
+        [0x8015b098] = RicStepEnableFlameWhip, // @ 0x1f098
+#endif
+#if false // Left out of the build (see README): needs RicStepHydrostorm, which nothing defines
+        [0x8015b18c] = RicStepHydrostorm, // @ 0x1f18c
+#endif
+#if false // Left out of the build (see README): needs RicStepGenericSubwpnCrash, which nothing defines
+        [0x8015b1e8] = RicStepGenericSubwpnCrash, // @ 0x1f1e8
+#endif
+#if false // Left out of the build (see README): needs RicStepThrowDaggers, which nothing defines
+        [0x8015b244] = RicStepThrowDaggers, // @ 0x1f244
+#endif
+#if false // Left out of the build (see README): needs RicStepDeadPrologue, which nothing defines
+        [0x8015b348] = RicStepDeadPrologue, // @ 0x1f348
+#endif
+#if false // Left out of the build (see README): needs RicStepSlide, which nothing defines
+        [0x8015b898] = RicStepSlide, // @ 0x1f898
+#endif
         [0x8015bb80] = func_8015BB80, // @ 0x1fb80
         [0x8015bcd0] = RicStepTeleport, // @ 0x1fcd0
-#if false // Left out of the build (see README): needs RicStepSlide_Impl, itself left out
-        [0x8015b898] = RicStepSlide_Impl, // @ 0x1f898
-#endif
         [0x8015be84] = RicStepSlideKick, // @ 0x1fe84
         [0x8015c178] = RicStepBladeDash, // @ 0x20178
+#if false // Left out of the build (see README): needs RicStepHighJump, which nothing defines
+        [0x8015c2a8] = RicStepHighJump, // @ 0x202a8
+#endif
+#if false // Left out of the build (see README): needs InitRicAfterImage, which nothing defines
+        [0x8015c4ac] = InitRicAfterImage, // @ 0x204ac
+#endif
+#if false // Left out of the build (see README): needs DrawRicAfterImage, which nothing defines
+        [0x8015c6d4] = DrawRicAfterImage, // @ 0x206d4
+#endif
         [0x8015c908] = RicSetStep, // @ 0x20908
         [0x8015c920] = RicSetAnimation, // @ 0x20920
         [0x8015c93c] = RicDecelerateX, // @ 0x2093c
@@ -87,6 +147,12 @@ public sealed class RicDispatchTable : IOverlay
         [0x8015ca84] = RicSetSpeedX, // @ 0x20a84
 #if false // Left out of the build (see README): needs func_8015CAAC, which nothing defines
         [0x8015caac] = func_8015CAAC, // @ 0x20aac
+#endif
+#if false // Left out of the build (see README): needs RicSetInvincibilityFrames, which nothing defines
+        [0x8015cad4] = RicSetInvincibilityFrames, // @ 0x20ad4
+#endif
+#if false // Left out of the build (see README): needs DisableAfterImage, which nothing defines
+        [0x8015cb58] = DisableAfterImage, // @ 0x20b58
 #endif
         [0x8015cc28] = func_8015CC28, // @ 0x20c28
         [0x8015cc50] = RicSetDebug, // @ 0x20c50
@@ -101,8 +167,20 @@ public sealed class RicDispatchTable : IOverlay
 #endif
         [0x8015d120] = RicSetHighJump, // @ 0x21120
         [0x8015d1d0] = RicCheckSubwpnChainLimit, // @ 0x211d0
+#if false // Left out of the build (see README): needs RicDoSubweapon, which nothing defines
+        [0x8015d250] = RicDoSubweapon, // @ 0x21250
+#endif
+#if false // Left out of the build (see README): needs RicDoAttack, which nothing defines
+        [0x8015d3cc] = RicDoAttack, // @ 0x213cc
+#endif
+#if false // Left out of the build (see README): needs RicDoCrash, which nothing defines
+        [0x8015d678] = RicDoCrash, // @ 0x21678
+#endif
 #if false // Left out of the build (see README): needs RicSetDeadPrologue, which nothing defines
         [0x8015d9b4] = RicSetDeadPrologue, // @ 0x219b4
+#endif
+#if false // Left out of the build (see README): needs RicSetSlide, which nothing defines
+        [0x8015d9d4] = RicSetSlide, // @ 0x219d4
 #endif
 #if false // Left out of the build (see README): needs RicSetSlideKick, which nothing defines
         [0x8015da60] = RicSetSlideKick, // @ 0x21a60
@@ -112,6 +190,12 @@ public sealed class RicDispatchTable : IOverlay
 #endif
 #if false // Left out of the build (see README): needs RicCheckInput, which nothing defines
         [0x8015dbb0] = RicCheckInput, // @ 0x21bb0
+#endif
+#if false // Left out of the build (see README): needs DebugShowWaitInfo_ric, which nothing defines
+        [0x8015e380] = DebugShowWaitInfo_ric, // @ 0x22380
+#endif
+#if false // Left out of the build (see README): needs DebugInputWait_ric, which nothing defines
+        [0x8015e420] = DebugInputWait_ric, // @ 0x22420
 #endif
         [0x8015e484] = func_8015E484, // @ 0x22484
         [0x8015e7b4] = RicGetPlayerSensor, // @ 0x227b4
@@ -130,9 +214,39 @@ public sealed class RicDispatchTable : IOverlay
         [0x8015fab8] = RicSetSubweaponParams, // @ 0x23ab8
         [0x8015fb84] = RicCheckSubweapon, // @ 0x23b84
         [0x8015fdb0] = func_8015FDB0, // @ 0x23db0
+#if false // Left out of the build (see README): needs RicEntityHitByHoly, which nothing defines
+        [0x8015fea8] = RicEntityHitByHoly, // @ 0x23ea8
+#endif
+#if false // Left out of the build (see README): needs RicEntityHitByDark, which nothing defines
+        [0x801601dc] = RicEntityHitByDark, // @ 0x241dc
+#endif
         [0x801603b4] = RicEntityDummy, // @ 0x243b4
+#if false // Left out of the build (see README): needs func_801603BC, which nothing defines
+        [0x801603bc] = func_801603BC, // @ 0x243bc
+#endif
+#if false // Left out of the build (see README): needs RicUpdatePlayerEntities, which nothing defines
+        [0x801603c4] = RicUpdatePlayerEntities, // @ 0x243c4
+#endif
         [0x801606bc] = RicCreateEntFactoryFromEntity, // @ 0x246bc
         [0x80160788] = RicEntityFactory, // @ 0x24788
+#if false // Left out of the build (see README): needs RicEntitySlideKick, which nothing defines
+        [0x80160c38] = RicEntitySlideKick, // @ 0x24c38
+#endif
+#if false // Left out of the build (see README): needs func_80160D2C, which nothing defines
+        [0x80160d2c] = func_80160D2C, // @ 0x24d2c
+#endif
+#if false // Left out of the build (see README): needs RicEntityBladeDash, which nothing defines
+        [0x80160e4c] = RicEntityBladeDash, // @ 0x24e4c
+#endif
+#if false // Left out of the build (see README): needs func_80160F0C, which nothing defines
+        [0x80160f0c] = func_80160F0C, // @ 0x24f0c
+#endif
+#if false // Left out of the build (see README): needs RicEntitySmokePuff, which nothing defines
+        [0x80160fc4] = RicEntitySmokePuff, // @ 0x24fc4
+#endif
+#if false // Left out of the build (see README): needs RicEntityHitByCutBlood, which nothing defines
+        [0x8016147c] = RicEntityHitByCutBlood, // @ 0x2547c
+#endif
         [0x80161c2c] = func_80161C2C, // @ 0x25c2c
         [0x80161ef8] = func_80161EF8, // @ 0x25ef8
         [0x80161ff0] = RicEntityApplyMariaPowerAnim, // @ 0x25ff0
@@ -142,8 +256,14 @@ public sealed class RicDispatchTable : IOverlay
         [0x80162c7c] = RicEntityNotImplemented4, // @ 0x26c7c
         [0x80162c84] = RicEntityMaria, // @ 0x26c84
         [0x80162e9c] = func_80162E9C, // @ 0x26e9c
+#if false // Left out of the build (see README): needs RicEntityPlayerBlinkWhite, which nothing defines
+        [0x80162ef8] = RicEntityPlayerBlinkWhite, // @ 0x26ef8
+#endif
         [0x801641a0] = func_801641A0, // @ 0x281a0
         [0x80164444] = RicEntityShrinkingPowerUpRing, // @ 0x28444
+#if false // Left out of the build (see README): needs RicEntityHitByIce, which nothing defines
+        [0x80164df8] = RicEntityHitByIce, // @ 0x28df8
+#endif
         [0x801656b0] = RicEntityHitByLightning, // @ 0x296b0
         [0x80165dd8] = func_80165DD8, // @ 0x29dd8
         [0x80166024] = func_80166024, // @ 0x2a024
@@ -170,6 +290,12 @@ public sealed class RicDispatchTable : IOverlay
         [0x80169470] = RicEntityRevivalColumn, // @ 0x2d470
 #if false // Left out of the build (see README): needs RicEntitySubwpnCross, itself left out
         [0x80169704] = RicEntitySubwpnCross, // @ 0x2d704
+#endif
+#if false // Left out of the build (see README): needs func_80169C10, which nothing defines
+        [0x80169c10] = func_80169C10, // @ 0x2dc10
+#endif
+#if false // Left out of the build (see README): needs RicEntitySubwpnCrossTrail, which nothing defines
+        [0x80169d74] = RicEntitySubwpnCrossTrail, // @ 0x2dd74
 #endif
         [0x80169f04] = RicEntitySubwpnCrashCrossParticles, // @ 0x2df04
         [0x8016a26c] = RicEntitySubwpnThrownAxe, // @ 0x2e26c

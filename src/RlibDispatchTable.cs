@@ -136,7 +136,13 @@ public sealed class RlibDispatchTable : IOverlay
         [0x801A7920] = SoTN_rlib.RLIB_CollectLifeVessel,   /* address=0x801A7920 name=RLIB_CollectLifeVessel */
         [0x801A7970] = SoTN_rlib.func_801A7970,   /* address=0x801A7970 name=func_801A7970 */
         [0x801A7998] = SoTN_rlib.RLIB_EntityPrizeDrop,   /* address=0x801A7998 name=RLIB_EntityPrizeDrop */
+#if false // Left out of the build (see README): needs RLIB_EntityExplosion, which nothing defines
+        [0x801A820C] = SoTN_rlib.RLIB_EntityExplosion,   /* address=0x801A820C name=RLIB_EntityExplosion */
+#endif
         [0x801A8308] = SoTN_rlib.RLIB_BlinkItem,   /* address=0x801A8308 name=RLIB_BlinkItem */
+#if false // Left out of the build (see README): needs RLIB_EntityEquipItemDrop, which nothing defines
+        [0x801A83AC] = SoTN_rlib.RLIB_EntityEquipItemDrop,   /* address=0x801A83AC name=RLIB_EntityEquipItemDrop */
+#endif
         [0x801A8994] = SoTN_rlib.RLIB_BlitChar,   /* address=0x801A8994 name=RLIB_BlitChar */
         [0x801A8C44] = SoTN_rlib.func_801A8C44_rlib,   /* address=0x801A8C44 name=func_801A8C44 */
         [0x801A9714] = SoTN_rlib.RLIB_EntityHeartDrop,   /* address=0x801A9714 name=RLIB_EntityHeartDrop */
@@ -160,6 +166,9 @@ public sealed class RlibDispatchTable : IOverlay
         [0x801ABE44] = SoTN_rlib.RLIB_ClutLerp,   /* address=0x801ABE44 name=RLIB_ClutLerp */
         [0x801AC03C] = SoTN_rlib.RLIB_PlaySfxPositional,   /* address=0x801AC03C name=RLIB_PlaySfxPositional */
         [0x801AC134] = SoTN_rlib.RLIB_StageNamePopupDissolver,   /* address=0x801AC134 name=RLIB_StageNamePopupDissolver */
+#if false // Left out of the build (see README): needs RLIB_EntityStageNamePopup, which nothing defines
+        [0x801AC304] = SoTN_rlib.RLIB_EntityStageNamePopup,   /* address=0x801AC304 name=RLIB_EntityStageNamePopup */
+#endif
         [0x801ACF88] = SoTN_rlib.RLIB_EntitySoulStealOrb,   /* address=0x801ACF88 name=RLIB_EntitySoulStealOrb */
         [0x801AD31C] = SoTN_rlib.RLIB_EntityEnemyBlood,   /* address=0x801AD31C name=RLIB_EntityEnemyBlood */
         [0x801AD7CC] = SoTN_rlib.RLIB_EntityRoomForeground,   /* address=0x801AD7CC name=RLIB_EntityRoomForeground */

@@ -75,6 +75,39 @@ public sealed class Rno0DispatchTable : IOverlay {
         [0x801B8870] = SoTN_rno0.RNO0_EntityDamageDisplay,
         [0x801B8F14] = SoTN_rno0.RNO0_CreateEntityFromLayout,
         [0x801B8FD8] = SoTN_rno0.RNO0_CreateEntityWhenInVerticalRange,
+#if false // Left out of the build (see README): needs RNO0_CreateEntityWhenInHorizontalRange, itself left out
+        [0x801B90F0] = SoTN_rno0.RNO0_CreateEntityWhenInHorizontalRange,
+#endif
+#if false // Left out of the build (see README): needs RNO0_FindFirstEntityToTheRight, which nothing defines
+        [0x801B9208] = SoTN_rno0.RNO0_FindFirstEntityToTheRight,
+#endif
+#if false // Left out of the build (see README): needs RNO0_FindFirstEntityToTheLeft, which nothing defines
+        [0x801B9254] = SoTN_rno0.RNO0_FindFirstEntityToTheLeft,
+#endif
+#if false // Left out of the build (see README): needs RNO0_CreateEntitiesToTheRight, which nothing defines
+        [0x801B92AC] = SoTN_rno0.RNO0_CreateEntitiesToTheRight,
+#endif
+#if false // Left out of the build (see README): needs RNO0_CreateEntitiesToTheLeft, which nothing defines
+        [0x801B93A8] = SoTN_rno0.RNO0_CreateEntitiesToTheLeft,
+#endif
+#if false // Left out of the build (see README): needs RNO0_FindFirstEntityAbove, which nothing defines
+        [0x801B94BC] = SoTN_rno0.RNO0_FindFirstEntityAbove,
+#endif
+#if false // Left out of the build (see README): needs RNO0_FindFirstEntityBelow, which nothing defines
+        [0x801B9508] = SoTN_rno0.RNO0_FindFirstEntityBelow,
+#endif
+#if false // Left out of the build (see README): needs RNO0_CreateEntitiesAbove, which nothing defines
+        [0x801B9560] = SoTN_rno0.RNO0_CreateEntitiesAbove,
+#endif
+#if false // Left out of the build (see README): needs RNO0_CreateEntitiesBelow, which nothing defines
+        [0x801B965C] = SoTN_rno0.RNO0_CreateEntitiesBelow,
+#endif
+#if false // Left out of the build (see README): needs RNO0_InitRoomEntities, which nothing defines
+        [0x801B9770] = SoTN_rno0.RNO0_InitRoomEntities,
+#endif
+#if false // Left out of the build (see README): needs RNO0_UpdateRoomPosition, which nothing defines
+        [0x801B98E8] = SoTN_rno0.RNO0_UpdateRoomPosition,
+#endif
         [0x801B999C] = SoTN_rno0.RNO0_CreateEntityFromCurrentEntity,
         [0x801B9A10] = SoTN_rno0.RNO0_CreateEntityFromEntity,
         [0x801B9A8C] = SoTN_rno0.func_801B9A8C,
@@ -234,6 +267,21 @@ public sealed class Rno0DispatchTable : IOverlay {
         [0x801CDD48] = SoTN_rno0.func_801CDD48,
         [0x801CDE24] = SoTN_rno0.func_801CDE24,
         [0x801CDEB0] = SoTN_rno0.RNO0_EntityBladeWeapon,
+#if false // Left out of the build (see README): needs RNO0_EntitySubWeaponContainer, which nothing defines
+        [0x801CE230] = SoTN_rno0.RNO0_EntitySubWeaponContainer,
+#endif
+#if false // Left out of the build (see README): needs RNO0_EntitySubWpnContGlass, which nothing defines
+        [0x801CE720] = SoTN_rno0.RNO0_EntitySubWpnContGlass,
+#endif
+#if false // Left out of the build (see README): needs func_801CE83C, which nothing defines
+        [0x801CE83C] = SoTN_rno0.func_801CE83C,
+#endif
+#if false // Left out of the build (see README): needs func_801CE9A0, which nothing defines
+        [0x801CE9A0] = SoTN_rno0.func_801CE9A0,
+#endif
+#if false // Left out of the build (see README): needs func_801CEA6C, which nothing defines
+        [0x801CEA6C] = SoTN_rno0.func_801CEA6C,
+#endif
         [0x801CEB40] = SoTN_rno0.func_801CEB40,
         [0x801CEBF0] = SoTN_rno0.func_801CEBF0,
         [0x801CEEB4] = SoTN_rno0.func_801CEEB4,

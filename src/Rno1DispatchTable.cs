@@ -99,8 +99,14 @@ namespace Recompiled {
             [2149238068u] = SoTN_rno1.RNO1_AnimateEntity,
             [2149238252u] = SoTN_rno1.RNO1_UnkAnimFunc,
             [2149238532u] = SoTN_rno1.RNO1_GetDistanceToPlayerX,
+#if false // Left out of the build (see README): needs func_801AC740, which nothing defines
+            [2149238592u] = SoTN_rno1.func_801AC740,
+#endif
             [2149238644u] = SoTN_rno1.func_801AC774_rno1,
             [2149238712u] = SoTN_rno1.func_801AC7B8,
+#if false // Left out of the build (see README): needs func_801AC7E8_rno1, which nothing defines
+            [2149238760u] = SoTN_rno1.func_801AC7E8_rno1,
+#endif
             [2149238804u] = SoTN_rno1.RNO1_UnkCollisionFunc3,
             [2149239436u] = SoTN_rno1.RNO1_UnkCollisionFunc2,
             [2149239924u] = SoTN_rno1.RNO1_AllocEntity,
@@ -133,11 +139,26 @@ namespace Recompiled {
             [2149244168u] = SoTN_rno1.RNO1_CollectHeartVessel,
             [2149244332u] = SoTN_rno1.RNO1_CollectLifeVessel,
             [2149244412u] = SoTN_rno1.func_801ADDFC,
+#if false // Left out of the build (see README): needs RNO1_EntityPrizeDrop, which nothing defines
+            [2149244452u] = SoTN_rno1.RNO1_EntityPrizeDrop,
+#endif
             [2149246616u] = SoTN_rno1.RNO1_EntityExplosion,
             [2149246868u] = SoTN_rno1.func_801AE794_rno1,
+#if false // Left out of the build (see README): needs RNO1_EntityEquipItemDrop, itself left out
+            [2149247032u] = SoTN_rno1.RNO1_EntityEquipItemDrop,
+#endif
             [2149248544u] = SoTN_rno1.RNO1_BlitChar,
             [2149249232u] = SoTN_rno1.RNO1_EntityRelicOrb,
+#if false // Left out of the build (see README): needs RNO1_EntityHeartDrop, which nothing defines
+            [2149252000u] = SoTN_rno1.RNO1_EntityHeartDrop,
+#endif
+#if false // Left out of the build (see README): needs RNO1_EntityMessageBox, which nothing defines
+            [2149252296u] = SoTN_rno1.RNO1_EntityMessageBox,
+#endif
             [2149253668u] = SoTN_rno1.RNO1_CheckColliderOffsets,
+#if false // Left out of the build (see README): needs RNO1_EntityUnkId13, which nothing defines
+            [2149253908u] = SoTN_rno1.RNO1_EntityUnkId13,
+#endif
             [2149254180u] = SoTN_rno1.RNO1_EntityExplosionVariantsSpawner,
             [2149254484u] = SoTN_rno1.RNO1_EntityGreyPuffSpawner,
             [2149254716u] = SoTN_rno1.RNO1_EntityExplosionVariants,
@@ -155,11 +176,17 @@ namespace Recompiled {
             [2149262032u] = SoTN_rno1.func_801B22D0_rno1,
             [2149262536u] = SoTN_rno1.RNO1_PlaySfxPositional,
             [2149262784u] = SoTN_rno1.RNO1_StageNamePopupDissolver,
+#if false // Left out of the build (see README): needs RNO1_EntityStageNamePopup, which nothing defines
+            [2149263248u] = SoTN_rno1.RNO1_EntityStageNamePopup,
+#endif
             [2149266452u] = SoTN_rno1.RNO1_EntitySoulStealOrb,
             [2149267368u] = SoTN_rno1.RNO1_EntityEnemyBlood,
             [2149268568u] = SoTN_rno1.RNO1_EntityRoomForeground,
             [2149268804u] = SoTN_rno1.RNO1_BottomCornerText,
             [2149269620u] = SoTN_rno1.RNO1_ParanthropusSetStep,
+#if false // Left out of the build (see README): needs RNO1_EntityParanthropus, which nothing defines
+            [2149269672u] = SoTN_rno1.RNO1_EntityParanthropus,
+#endif
             [2149270564u] = SoTN_rno1.func_801B4424,
             [2149273028u] = SoTN_rno1.func_801B4DC4,
             [2149273268u] = SoTN_rno1.RNO1_EntityParanthropusThrownBone,

@@ -121,16 +121,37 @@ public sealed class Rno3DispatchTable : IOverlay
             [0x801B76D8] = SoTN_rno3.RNO3_UnkCollisionFunc3,
             [0x801B7950] = SoTN_rno3.RNO3_UnkCollisionFunc2,
             [0x801B7B38] = SoTN_rno3.RNO3_AllocEntity,
+#if false // Left out of the build (see README): needs func_801B7B98_rno3, which nothing defines
+            [0x801B7B98] = SoTN_rno3.func_801B7B98_rno3,
+#endif
+#if false // Left out of the build (see README): needs func_801B7BC4, which nothing defines
+            [0x801B7BC4] = SoTN_rno3.func_801B7BC4,
+#endif
+#if false // Left out of the build (see README): needs RNO3_SetEntityVelocityFromAngle, which nothing defines
+            [0x801B7BE0] = SoTN_rno3.RNO3_SetEntityVelocityFromAngle,
+#endif
             [0x801B7C4C] = SoTN_rno3.RNO3_Ratan2Shifted,
             [0x801B7C84] = SoTN_rno3.RNO3_GetAngleBetweenEntitiesShifted,
             [0x801B7CCC] = SoTN_rno3.RNO3_GetAnglePointToEntityShifted,
             [0x801B7D14] = SoTN_rno3.RNO3_AdjustValueWithinThreshold,
             [0x801B7D6C] = SoTN_rno3.RNO3_UnkEntityFunc0,
+#if false // Left out of the build (see README): needs func_801B7DF8_rno3, which nothing defines
+            [0x801B7DF8] = SoTN_rno3.func_801B7DF8_rno3,
+#endif
+#if false // Left out of the build (see README): needs func_801B7E28_rno3, which nothing defines
+            [0x801B7E28] = SoTN_rno3.func_801B7E28_rno3,
+#endif
             [0x801B7E60] = SoTN_rno3.RNO3_GetAnglePointToEntity,
             [0x801B7EA8] = SoTN_rno3.RNO3_GetNormalizedAngle,
             [0x801B7F08] = SoTN_rno3.func_801B7F08,
             [0x801B7F28] = SoTN_rno3.func_801B7F28,
+#if false // Left out of the build (see README): needs RNO3_EntityExplosionSpawn, which nothing defines
+            [0x801B7F44] = SoTN_rno3.RNO3_EntityExplosionSpawn,
+#endif
             [0x801B7FD8] = SoTN_rno3.RNO3_InitializeEntity,
+#if false // Left out of the build (see README): needs func_801B80D4, which nothing defines
+            [0x801B80D4] = SoTN_rno3.func_801B80D4,
+#endif
             [0x801B80FC] = SoTN_rno3.RNO3_UnkCollisionFunc,
             [0x801B8224] = SoTN_rno3.RNO3_CheckFieldCollision,
             [0x801B837C] = SoTN_rno3.RNO3_GetPlayerCollisionWith,
@@ -139,8 +160,14 @@ public sealed class Rno3DispatchTable : IOverlay
             [0x801B87FC] = SoTN_rno3.RNO3_PrizeDropFall2,
             [0x801B8958] = SoTN_rno3.RNO3_CollectHeart,
             [0x801B89D8] = SoTN_rno3.RNO3_CollectGold,
+#if false // Left out of the build (see README): needs RNO3_CollectSubweapon, which nothing defines
+            [0x801B8AB4] = SoTN_rno3.RNO3_CollectSubweapon,
+#endif
             [0x801B8BCC] = SoTN_rno3.RNO3_CollectHeartVessel,
             [0x801B8C70] = SoTN_rno3.RNO3_CollectLifeVessel,
+#if false // Left out of the build (see README): needs func_801B8CC0, which nothing defines
+            [0x801B8CC0] = SoTN_rno3.func_801B8CC0,
+#endif
             [0x801B8CE8] = SoTN_rno3.RNO3_EntityPrizeDrop,
             [0x801B955C] = SoTN_rno3.RNO3_EntityExplosion,
             [0x801B9658] = SoTN_rno3.RNO3_BlinkItem,
@@ -196,6 +223,9 @@ public sealed class Rno3DispatchTable : IOverlay
             [0x801C2EF8] = SoTN_rno3.func_801C2EF8,
             [0x801C2FF0] = SoTN_rno3.func_801C2FF0,
             [0x801C34A0] = SoTN_rno3.func_801C34A0,
+#if false // Left out of the build (see README): needs func_801C35F8, which nothing defines
+            [0x801C35F8] = SoTN_rno3.func_801C35F8,
+#endif
             [0x801C3DE0] = SoTN_rno3.func_801C3DE0,
             [0x801C406C] = SoTN_rno3.func_801C406C,
             [0x801C4178] = SoTN_rno3.func_801C4178,

@@ -357,6 +357,12 @@ public sealed class Rnz0DispatchTable : IOverlay
             2149259052u,
             SoTN_rnz0.CollectGold_rnz0
         },
+#if false // Left out of the build (see README): needs CollectSubweapon_rnz0, which nothing defines
+        {
+            2149259272u,
+            SoTN_rnz0.CollectSubweapon_rnz0
+        },
+#endif
         {
             2149259552u,
             SoTN_rnz0.CollectHeartVessel_rnz0
@@ -369,10 +375,26 @@ public sealed class Rnz0DispatchTable : IOverlay
             2149259796u,
             SoTN_rnz0.CollectDummy_rnz0
         },
+#if false // Left out of the build (see README): needs EntityPrizeDrop_rnz0, itself left out
+        {
+            2149259836u,
+            SoTN_rnz0.EntityPrizeDrop_rnz0
+        },
+#endif
+        {
+            2149262000u,
+            SoTN_rnz0.EntityExplosion_rnz0
+        },
         {
             2149262252u,
             SoTN_rnz0.BlinkItem_rnz0
         },
+#if false // Left out of the build (see README): needs EntityEquipItemDrop_rnz0, itself left out
+        {
+            2149262416u,
+            SoTN_rnz0.EntityEquipItemDrop_rnz0
+        },
+#endif
         {
             2149263928u,
             SoTN_rnz0.BlitChar_rnz0
@@ -397,6 +419,36 @@ public sealed class Rnz0DispatchTable : IOverlay
             2149269292u,
             SoTN_rnz0.EntityUnkId13_rnz0
         },
+#if false // Left out of the build (see README): needs EntityExplosionVariantsSpawner_rnz0, which nothing defines
+        {
+            2149269564u,
+            SoTN_rnz0.EntityExplosionVariantsSpawner_rnz0
+        },
+#endif
+#if false // Left out of the build (see README): needs EntityGreyPuffSpawner_rnz0, which nothing defines
+        {
+            2149269868u,
+            SoTN_rnz0.EntityGreyPuffSpawner_rnz0
+        },
+#endif
+#if false // Left out of the build (see README): needs EntityExplosionVariants_rnz0, which nothing defines
+        {
+            2149270100u,
+            SoTN_rnz0.EntityExplosionVariants_rnz0
+        },
+#endif
+#if false // Left out of the build (see README): needs EntityGreyPuff_rnz0, which nothing defines
+        {
+            2149270340u,
+            SoTN_rnz0.EntityGreyPuff_rnz0
+        },
+#endif
+#if false // Left out of the build (see README): needs EntityOlroxDrool_rnz0, which nothing defines
+        {
+            2149270584u,
+            SoTN_rnz0.EntityOlroxDrool_rnz0
+        },
+#endif
         {
             2149271144u,
             SoTN_rnz0.UnkCollisionFunc5_rnz0
@@ -477,6 +529,18 @@ public sealed class Rnz0DispatchTable : IOverlay
             2149291056u,
             SoTN_rnz0.EntityCtulhuFireball_rnz0
         },
+#if false // Left out of the build (see README): needs EntityCtulhuIceShockwave_rnz0, which nothing defines
+        {
+            2149291612u,
+            SoTN_rnz0.EntityCtulhuIceShockwave_rnz0
+        },
+#endif
+#if false // Left out of the build (see README): needs EntityCtulhuDeath_rnz0, which nothing defines
+        {
+            2149293432u,
+            SoTN_rnz0.EntityCtulhuDeath_rnz0
+        },
+#endif
         {
             2149293668u,
             SoTN_rnz0.EntityFireDemonFlames
@@ -553,6 +617,12 @@ public sealed class Rnz0DispatchTable : IOverlay
             2149311824u,
             SoTN_rnz0.checkHit
         },
+#if false // Left out of the build (see README): needs EntityLesserDemon_rnz0, itself left out
+        {
+            2149312000u,
+            SoTN_rnz0.EntityLesserDemon_rnz0
+        },
+#endif
         {
             2149316528u,
             SoTN_rnz0.EntityLesserDemonDummy

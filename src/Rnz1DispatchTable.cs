@@ -53,6 +53,9 @@ public sealed class Rnz1DispatchTable : IOverlay
     [0x80182134] = SoTN_rnz1.func_80182134,
     [0x801A62CC] = SoTN_rnz1.RNZ1_EntityBackgroundBlock,
     [0x801A63AC] = SoTN_rnz1.RNZ1_EntityLockCamera,
+#if false // Left out of the build (see README): needs func_801A6568_rnz1, itself left out
+    [0x801A6568] = SoTN_rnz1.func_801A6568_rnz1,
+#endif
     [0x801A6A10] = SoTN_rnz1.RNZ1_EntityBreakableDebris,
     [0x801A6D08] = SoTN_rnz1.RNZ1_CreateExplosionPuff,
     [0x801A6DC8] = SoTN_rnz1.RNZ1_EntityExplosionPuffOpaque,
@@ -148,14 +151,29 @@ public sealed class Rnz1DispatchTable : IOverlay
     [0x801B10EC] = SoTN_rnz1.RNZ1_UnkCollisionFunc,
     [0x801B1214] = SoTN_rnz1.RNZ1_CheckFieldCollision,
     [0x801B136C] = SoTN_rnz1.RNZ1_GetPlayerCollisionWith,
+#if false // Left out of the build (see README): needs RNZ1_ReplaceBreakableWithItemDrop, which nothing defines
+    [0x801B16B0] = SoTN_rnz1.RNZ1_ReplaceBreakableWithItemDrop,
+#endif
     [0x801B1768] = SoTN_rnz1.RNZ1_PrizeDropFall,
     [0x801B17EC] = SoTN_rnz1.RNZ1_PrizeDropFall2,
+#if false // Left out of the build (see README): needs RNZ1_CollectHeart, which nothing defines
+    [0x801B1948] = SoTN_rnz1.RNZ1_CollectHeart,
+#endif
+#if false // Left out of the build (see README): needs RNZ1_CollectGold, which nothing defines
+    [0x801B19C8] = SoTN_rnz1.RNZ1_CollectGold,
+#endif
     [0x801B1AA4] = SoTN_rnz1.RNZ1_CollectSubweapon,
     [0x801B1BBC] = SoTN_rnz1.RNZ1_CollectHeartVessel,
     [0x801B1C60] = SoTN_rnz1.func_801B1C60_rnz1,
     [0x801B1CB0] = SoTN_rnz1.func_801B1CB0,
+#if false // Left out of the build (see README): needs RNZ1_EntityPrizeDrop, itself left out
+    [0x801B1CD8] = SoTN_rnz1.RNZ1_EntityPrizeDrop,
+#endif
     [0x801B254C] = SoTN_rnz1.RNZ1_EntityExplosion,
     [0x801B2648] = SoTN_rnz1.RNZ1_BlinkItem,
+#if false // Left out of the build (see README): needs func_801B26EC_rnz1, itself left out
+    [0x801B26EC] = SoTN_rnz1.func_801B26EC_rnz1,
+#endif
     [0x801B2CD4] = SoTN_rnz1.RNZ1_BlitChar,
     [0x801B2F80] = SoTN_rnz1.RNZ1_EntityRelicOrb,
     [0x801B3A54] = SoTN_rnz1.func_801B3A54_rnz1,
@@ -178,6 +196,9 @@ public sealed class Rnz1DispatchTable : IOverlay
     [0x801B5A84] = SoTN_rnz1.RNZ1_UnkRecursivePrimFunc2,
     [0x801B6184] = SoTN_rnz1.RNZ1_ClutLerp,
     [0x801B637C] = SoTN_rnz1.RNZ1_PlaySfxPositional,
+#if false // Left out of the build (see README): needs func_801B6474, which nothing defines
+    [0x801B6474] = SoTN_rnz1.func_801B6474,
+#endif
     [0x801B6644] = SoTN_rnz1.RNZ1_EntityStageNamePopup,
     [0x801B72C8] = SoTN_rnz1.func_801B72C8,
     [0x801B765C] = SoTN_rnz1.RNZ1_EntityEnemyBlood,
@@ -191,6 +212,9 @@ public sealed class Rnz1DispatchTable : IOverlay
     [0x801B9BA0] = SoTN_rnz1.func_801B9BA0,
     [0x801B9E44] = SoTN_rnz1.RNZ1_BottomCornerText,
     [0x801BA174] = SoTN_rnz1.func_801BA174_rnz1,
+#if false // Left out of the build (see README): needs RNZ1_EntityCloakedKnight, which nothing defines
+    [0x801BA1E0] = SoTN_rnz1.RNZ1_EntityCloakedKnight,
+#endif
     [0x801BAA9C] = SoTN_rnz1.RNZ1_EntityCloakedKnightCloak,
     [0x801BABCC] = SoTN_rnz1.RNZ1_EntityCloakedKnightAura,
     [0x801BACF0] = SoTN_rnz1.RNZ1_EntityCloakedKnightSword,

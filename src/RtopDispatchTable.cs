@@ -42,8 +42,20 @@ public sealed class RtopDispatchTable : IOverlay {
     /// interface.
     /// </summary>
     public IReadOnlyDictionary<uint, Action<CpuContext, IMemory>> Functions { get; } = new Dictionary<uint, Action<CpuContext, IMemory>> {
+#if false // Left out of the build (see README): needs RTOP_EntityBackgroundBlock, which nothing defines
+        [0x8019FDFC] = SoTN_rtop.RTOP_EntityBackgroundBlock,
+#endif
         [0x8019FEDC] = SoTN_rtop.PlayerIsWithinHitbox_rtop,
+#if false // Left out of the build (see README): needs RTOP_EntityLockCamera, which nothing defines
+        [0x8019FF60] = SoTN_rtop.RTOP_EntityLockCamera,
+#endif
+#if false // Left out of the build (see README): needs func_us_801A9250_rtop, which nothing defines
+        [0x801A03A8] = SoTN_rtop.func_us_801A9250_rtop,
+#endif
         [0x801A04E8] = SoTN_rtop.RTOP_EntityBreakable,
+#if false // Left out of the build (see README): needs RTOP_EntityBreakableDebris, itself left out
+        [0x801A0850] = SoTN_rtop.RTOP_EntityBreakableDebris,
+#endif
         [0x801A0B48] = SoTN_rtop.EntityStairSwitch_rtop,
         [0x801A0BF4] = SoTN_rtop.func_us_801A0BF4,
         [0x801A0D4C] = SoTN_rtop.EntitySecretStairs_rtop,
@@ -113,11 +125,20 @@ public sealed class RtopDispatchTable : IOverlay {
         [0x801A6E40] = SoTN_rtop.PrizeDropFall2_rtop,
         [0x801A6F9C] = SoTN_rtop.CollectHeart_rtop,
         [0x801A701C] = SoTN_rtop.CollectGold_rtop,
+#if false // Left out of the build (see README): needs CollectSubweapon_rtop, which nothing defines
+        [0x801A70F8] = SoTN_rtop.CollectSubweapon_rtop,
+#endif
         [0x801A7210] = SoTN_rtop.CollectHeartVessel_rtop,
         [0x801A72B4] = SoTN_rtop.CollectLifeVessel_rtop,
         [0x801A7304] = SoTN_rtop.CollectDummy_rtop,
+#if false // Left out of the build (see README): needs EntityPrizeDrop_rtop, itself left out
+        [0x801A732C] = SoTN_rtop.EntityPrizeDrop_rtop,
+#endif
         [0x801A7BA0] = SoTN_rtop.EntityExplosion_rtop,
         [0x801A7C9C] = SoTN_rtop.BlinkItem_rtop,
+#if false // Left out of the build (see README): needs EntityEquipItemDrop_rtop, itself left out
+        [0x801A7D40] = SoTN_rtop.EntityEquipItemDrop_rtop,
+#endif
         [0x801A8328] = SoTN_rtop.BlitChar_rtop,
         [0x801A85D8] = SoTN_rtop.EntityRelicOrb_rtop,
         [0x801A90A8] = SoTN_rtop.EntityHeartDrop_rtop,
@@ -142,13 +163,37 @@ public sealed class RtopDispatchTable : IOverlay {
         [0x801AB9D0] = SoTN_rtop.PlaySfxPositional_rtop,
         [0x801ABAC8] = SoTN_rtop.StageNamePopupDissolver_rtop,
         [0x801ABC98] = SoTN_rtop.EntityStageNamePopup_rtop,
+#if false // Left out of the build (see README): needs EntitySoulStealOrb_rtop, which nothing defines
+        [0x801AC91C] = SoTN_rtop.EntitySoulStealOrb_rtop,
+#endif
+#if false // Left out of the build (see README): needs EntityEnemyBlood_rtop, which nothing defines
+        [0x801ACCB0] = SoTN_rtop.EntityEnemyBlood_rtop,
+#endif
+#if false // Left out of the build (see README): needs EntityRoomForeground_rtop, which nothing defines
+        [0x801AD160] = SoTN_rtop.EntityRoomForeground_rtop,
+#endif
         [0x801AD24C] = SoTN_rtop.BottomCornerText_rtop,
         [0x801AD57C] = SoTN_rtop.EntityTombstone_rtop,
+#if false // Left out of the build (see README): needs EntityYorick, which nothing defines
+        [0x801AD800] = SoTN_rtop.EntityYorick,
+#endif
+#if false // Left out of the build (see README): needs func_801AD928, which nothing defines
+        [0x801AD928] = SoTN_rtop.func_801AD928,
+#endif
+#if false // Left out of the build (see README): needs func_801ADD08, which nothing defines
+        [0x801ADD08] = SoTN_rtop.func_801ADD08,
+#endif
+#if false // Left out of the build (see README): needs EntityYorickSkull, which nothing defines
+        [0x801ADD30] = SoTN_rtop.EntityYorickSkull,
+#endif
         [0x801AE0A8] = SoTN_rtop.EntitySkeletonPieces_rtop,
         [0x801AE19C] = SoTN_rtop.EntitySkullLord_rtop,
         [0x801AE94C] = SoTN_rtop.EntitySkullLordOutline_rtop,
         [0x801AEC28] = SoTN_rtop.EntitySkullLordFlames_rtop,
         [0x801AEEF4] = SoTN_rtop.EntitySkullLordPieces_rtop,
+#if false // Left out of the build (see README): needs UnkPrimHelper_rtop, which nothing defines
+        [0x801AF028] = SoTN_rtop.UnkPrimHelper_rtop,
+#endif
         [0x801AF410] = SoTN_rtop.UpdateAnimation_rtop,
         [0x801AF560] = SoTN_rtop.FindFirstUnkPrim_rtop,
         [0x801AF590] = SoTN_rtop.FindFirstUnkPrim2_rtop,
@@ -157,6 +202,9 @@ public sealed class RtopDispatchTable : IOverlay {
         [0x801AF774] = SoTN_rtop.UnkPolyFunc2_rtop,
         [0x801AF7C8] = SoTN_rtop.UnkPolyFunc0_rtop,
         [0x801AF7F4] = SoTN_rtop.PrimDecreaseBrightness_rtop,
+#if false // Left out of the build (see README): needs EntityClouds_rtop, which nothing defines
+        [0x801AF858] = SoTN_rtop.EntityClouds_rtop,
+#endif
         [0x801AFFBC] = SoTN_rtop.EntityClockTower3D_rtop,
     };
 }

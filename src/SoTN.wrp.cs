@@ -333,9 +333,15 @@ namespace Recompiled
             [2149108532u] = SoTN_wrp.PrizeDropFall2_wrp,
             [2149108880u] = SoTN_wrp.CollectHeart_wrp,
             [2149109008u] = SoTN_wrp.CollectGold_wrp,
+#if false // Left out of the build (see README): needs CollectSubweapon_wrp, which nothing defines
+            [2149109228u] = SoTN_wrp.CollectSubweapon_wrp,
+#endif
             [2149109508u] = SoTN_wrp.CollectHeartVessel_wrp,
             [2149109672u] = SoTN_wrp.CollectLifeVessel_wrp,
             [2149109752u] = SoTN_wrp.CollectDummy_wrp,
+#if false // Left out of the build (see README): needs EntityPrizeDrop_wrp, which nothing defines
+            [2149109792u] = SoTN_wrp.EntityPrizeDrop_wrp,
+#endif
             [2149111956u] = SoTN_wrp.EntityExplosion_wrp,
             [2149112208u] = SoTN_wrp.BlinkItem_wrp,
 #if false // Left out of the build (see README): needs EntityEquipItemDrop_wrp, itself left out
@@ -355,7 +361,16 @@ namespace Recompiled
             [2149120540u] = SoTN_wrp.EntityOlroxDrool_wrp,
             [2149121100u] = SoTN_wrp.UnkCollisionFunc5_wrp,
             [2149121352u] = SoTN_wrp.UnkCollisionFunc4_wrp,
+#if false // Left out of the build (see README): needs EntityIntenseExplosion_wrp, which nothing defines
+            [2149122760u] = SoTN_wrp.EntityIntenseExplosion_wrp,
+#endif
+#if false // Left out of the build (see README): needs InitializeUnkEntity_wrp, which nothing defines
+            [2149123016u] = SoTN_wrp.InitializeUnkEntity_wrp,
+#endif
             [2149123220u] = SoTN_wrp.MakeEntityFromId_wrp,
+#if false // Left out of the build (see README): needs MakeExplosions_wrp, which nothing defines
+            [2149123420u] = SoTN_wrp.MakeExplosions_wrp,
+#endif
             [2149123604u] = SoTN_wrp.EntityBigRedFireball_wrp,
             [2149124076u] = SoTN_wrp.UnkRecursivePrimFunc1_wrp,
             [2149125580u] = SoTN_wrp.UnkRecursivePrimFunc2_wrp,

@@ -785,5 +785,14 @@ namespace Recompiled
             c.RA = (uint)m.ReadU32(c.SP + 16u);
             c.SP = (uint)(c.SP + 24u);
         }
+#if false // Left out of the build (see README): needs RNO0_CreateEntityWhenInHorizontalRange_Impl, which nothing defines
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void RNO0_CreateEntityWhenInHorizontalRange(CpuContext c, IMemory m)
+        {
+            // As above, a false return from PreHook.Run skips the horizontal check.
+            if (!PreHook.Run(WidescreenPatch.CreateEntityWhenInHorizontalRangeWide, c, m)) return;
+            RNO0_CreateEntityWhenInHorizontalRange_Impl(c, m);
+        }
+#endif
     }
 }

@@ -9,8 +9,8 @@ public static partial class SoTN_rno1
     /// <summary>
     /// Spawns an object of type A0 into the slot in A1. The slot is cleared with DestroyEntity_rno1,
     /// +0x26 gets the type, +0x28 the word the type picks from the table at 0x801805A4 (as
-    /// RNO1_CreateEntityFromLayout does), and +2/+6 the position of the object whose pointer is
-    /// stored at 0x800AC3B8.
+    /// RNO1_CreateEntityFromLayout does), and +2/+6 the position of the current entity, whose pointer
+    /// is stored at 0x8006C3B8.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void RNO1_CreateEntityFromCurrentEntity(CpuContext c, IMemory m)
@@ -29,7 +29,7 @@ public static partial class SoTN_rno1
         c.S0 = (c.S0 & 0xFFFF) << 2;
         c.At = 0x80180000 + c.S0;
         c.V0 = a.ReadU32(c.At + 0x5A4);
-        c.V1 = 0x800B0000;
+        c.V1 = 0x80070000;
         c.V1 = a.ReadU32(c.V1 - 0x3C48);
         a.WriteU32(c.S1 + 0x28, c.V0);
         c.V0 = a.ReadU16(c.V1 + 2);

@@ -431,5 +431,18 @@ namespace Recompiled {
             c.S0 = mem.ReadU32(c.SP + 0x10);
             c.SP = c.SP + 0x20;
         }
+
+#if false // Left out of the build (see README): needs RNO2_HitDetection_Impl, which nothing defines
+        /// <summary>
+        /// A false result from the widescreen hook skips RNO2_HitDetection_Impl.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void RNO2_HitDetection(CpuContext c, IMemory m) {
+            if (!PreHook.Run(WidescreenPatch.HitDetectionWide, c, m)) {
+                return;
+            }
+            RNO2_HitDetection_Impl(c, m);
+        }
+#endif
     }
 }

@@ -43,7 +43,7 @@ public static partial class SoTN_te1
             {
                 c.A0 = 8;
                 c.RA = 2149394784u;
-                Dispatcher.Call(c, m, 2149336440u);
+                Dispatcher.Call(context: c, memory: m, func: 2149336440u);
             }
         }
         // On the step 4 path A0 still holds 3, and L5 compares the sub-step with it. On the step 2
@@ -123,7 +123,7 @@ public static partial class SoTN_te1
             c.V0 = mem.ReadU32(address: c.V0 - 14668);
             c.A1 = 1;
             c.RA = 2149394960u;
-            Dispatcher.Call(c, m, c.V0);
+            Dispatcher.Call(context: c, memory: m, func: c.V0);
             c.V0 = c.V0 << 16;
             c.A1 = (uint)((int)c.V0 >> 16);
             c.V0 = uint.MaxValue;
@@ -220,7 +220,7 @@ public static partial class SoTN_te1
             goto L22;
         L0:
             c.RA = 2149395220u;
-            Dispatcher.Call(c, m, 2149333476u);
+            Dispatcher.Call(context: c, memory: m, func: 2149333476u);
             // The result is compared as signed; 64 or more keeps step 1 waiting.
             c.V0 = (uint)((int)c.V0 < 64 ? 1 : 0);
             if (c.V0 == 0)
@@ -229,7 +229,7 @@ public static partial class SoTN_te1
             }
             c.A0 = 2;
             c.RA = 2149395240u;
-            Dispatcher.Call(c, m, 2149336440u);
+            Dispatcher.Call(context: c, memory: m, func: 2149336440u);
             goto L22;
         L1:
             c.V0 = mem.ReadU16(address: c.S3 + 46);
@@ -326,7 +326,7 @@ public static partial class SoTN_te1
             c.S2 = c.S2 + 188;
             c.A0 = 3;
             c.RA = 2149395452u;
-            Dispatcher.Call(c, m, 2149336440u);
+            Dispatcher.Call(context: c, memory: m, func: 2149336440u);
             goto L22;
         }
         c.V1 = mem.ReadU16(address: c.S3 + 46);
@@ -570,7 +570,7 @@ public static partial class SoTN_te1
             {
                 c.A0 = 5;
                 c.RA = 2149396088u;
-                Dispatcher.Call(c, m, 2149336440u);
+                Dispatcher.Call(context: c, memory: m, func: 2149336440u);
             }
         }
         // +158 moves toward the distance, given the sign of dx, by 4 per frame.
@@ -614,7 +614,7 @@ public static partial class SoTN_te1
             if (jumpAddr == 2149396268u) goto L12;
             if (jumpAddr == 2149396300u) goto L13;
         }
-        Dispatcher.Call(c, m, c.V0);
+        Dispatcher.Call(context: c, memory: m, func: c.V0);
         return;
     L9:
         c.A0 = c.S3 + 158;
@@ -677,7 +677,7 @@ public static partial class SoTN_te1
     L14:
         c.A0 = 4;
         c.RA = 2149396332u;
-        Dispatcher.Call(c, m, 2149336440u);
+        Dispatcher.Call(context: c, memory: m, func: 2149336440u);
         goto L22;
     L15:
         c.V1 = mem.ReadU16(address: c.S3 + 46);

@@ -92,6 +92,9 @@ namespace Recompiled
                 [0x801BF628u] = SoTN_te1.Random_te1,
                 [0x801BF658u] = SoTN_te1.TE1_Update,
                 [0x801BF954u] = SoTN_te1.TE1_UpdateStageEntities,
+#if false // Left out of the build (see README): needs TE1_HitDetection_mad_Impl, which nothing defines
+                [0x801BFA7Cu] = SoTN_te1.TE1_HitDetection_mad_Impl,
+#endif
                 [0x801C0B64u] = SoTN_te1.TE1_EntityDamageDisplay,
                 [0x801C1208u] = SoTN_te1.TE1_CreateEntityFromLayout,
                 [0x801C12CCu] = SoTN_te1.TE1_CreateEntityWhenInVerticalRange,

@@ -96,6 +96,9 @@ namespace Recompiled
             [0x801C3EB4u] = TE2_CreateEntitiesAbove,
             [0x801C3FB0u] = TE2_CreateEntitiesBelow,
             [0x801C40C4u] = TE2_InitRoomEntities_no1_Impl,
+#if false // Left out of the build (see README): needs func_801C423C_te2, which nothing defines
+            [0x801C423Cu] = func_801C423C_te2,
+#endif
 #if false // Left out of the build (see README): needs TE2_CreateEntityFromCurrentEntity, which nothing defines
             [0x801C42F0u] = TE2_CreateEntityFromCurrentEntity,
 #endif
@@ -185,11 +188,20 @@ namespace Recompiled
             [0x801CD164u] = TE2_EntityParanthropusBoneHitbox,
             [0x801CD248u] = func_801CD248,
             [0x801CD380u] = func_801CD380,
+#if false // Left out of the build (see README): needs TE2_EntitySpittleBone, which nothing defines
+            [0x801CD878u] = TE2_EntitySpittleBone,
+#endif
+#if false // Left out of the build (see README): needs TE2_EntityRotateSpittlebone, which nothing defines
+            [0x801CDC70u] = TE2_EntityRotateSpittlebone,
+#endif
             [0x801CDDB8u] = TE2_EntitySpittleBoneSpit,
             [0x801CE194u] = func_801CE194_te2,
             [0x801CE2B4u] = func_801CE2B4,
             [0x801CF0F8u] = func_801CF0F8,
             [0x801CF678u] = func_801CF678,
+#if false // Left out of the build (see README): needs func_801CFDB0, which nothing defines
+            [0x801CFDB0u] = func_801CFDB0,
+#endif
             [0x801D044Cu] = TE2_EntityFleaArmorAttackHitbox,
             [0x801D0550u] = TE2_CheckFieldCollisionY,
             [0x801D0658u] = TE2_UpdateFacingDirection,
@@ -271,6 +283,12 @@ namespace Recompiled
             [0x801D994Cu] = func_801D994C,
             [0x801D9A28u] = func_801D9A28,
             [0x801D9AB4u] = func_801D9AB4,
+#if false // Left out of the build (see README): needs TE2_EntityOuijaTable, itself left out
+            [0x801D9E38u] = TE2_EntityOuijaTable,
+#endif
+#if false // Left out of the build (see README): needs TE2_EntityOuijaTableComponent, itself left out
+            [0x801DA200u] = TE2_EntityOuijaTableComponent,
+#endif
             [0x801DA6B8u] = func_801DA6B8,
 #if false // Left out of the build (see README): needs func_801DA8EC, itself left out
             [0x801DA8ECu] = func_801DA8EC,
@@ -290,6 +308,7 @@ namespace Recompiled
             [0x801DD364u] = TE2_PrimToggleVisibility,
             [0x801DD3ECu] = TE2_PrimResetNext,
             [0x801DD4CCu] = TE2_UnkPolyFunc2,
+            [0x801DD520u] = func_801DD520,
             [0x801DD54Cu] = TE2_PrimDecreaseBrightness,
 #if false // Left out of the build (see README): needs func_801DD5B8, itself left out
             [0x801DD5B8u] = func_801DD5B8,
@@ -297,6 +316,7 @@ namespace Recompiled
             [0x801DE1BCu] = TE2_EntityWerewolfAttackHitbox,
             [0x801DE29Cu] = TE2_EntityWerewolfEnergyWave,
             [0x801DE38Cu] = func_801DE38C,
+            [0x801DE444u] = func_801DE444,
         };
     }
 }

@@ -52,10 +52,49 @@ public sealed class Te4DispatchTable : ZalriVel.Runtime.Dispatch.IOverlay {
         [0x801BE5B0] = SoTN_te4.TE4_EntityBreakable,
 #endif
         [0x801BE700] = SoTN_te4.Random_te4,
+#if false // Left out of the build (see README): needs TE4_Update, itself left out
+        [0x801BE730] = SoTN_te4.TE4_Update,
+#endif
+#if false // Left out of the build (see README): needs TE4_UpdateStageEntities, which nothing defines
+        [0x801BEA2C] = SoTN_te4.TE4_UpdateStageEntities,
+#endif
         [0x801BEB54] = SoTN_te4.TE4_HitDetection_mad_Impl,
         [0x801BFC3C] = SoTN_te4.TE4_EntityDamageDisplay,
         [0x801C02E0] = SoTN_te4.TE4_CreateEntityFromLayout,
         [0x801C03A4] = SoTN_te4.TE4_CreateEntityWhenInVerticalRange,
+#if false // Left out of the build (see README): needs TE4_CreateEntityWhenInHorizontalRange_mad_Impl, which nothing defines
+        [0x801C04BC] = SoTN_te4.TE4_CreateEntityWhenInHorizontalRange_mad_Impl,
+#endif
+#if false // Left out of the build (see README): needs TE4_FindFirstEntityToTheRight, which nothing defines
+        [0x801C05D4] = SoTN_te4.TE4_FindFirstEntityToTheRight,
+#endif
+#if false // Left out of the build (see README): needs TE4_FindFirstEntityToTheLeft, which nothing defines
+        [0x801C0620] = SoTN_te4.TE4_FindFirstEntityToTheLeft,
+#endif
+#if false // Left out of the build (see README): needs TE4_CreateEntitiesToTheRight, which nothing defines
+        [0x801C0678] = SoTN_te4.TE4_CreateEntitiesToTheRight,
+#endif
+#if false // Left out of the build (see README): needs TE4_CreateEntitiesToTheLeft, which nothing defines
+        [0x801C0774] = SoTN_te4.TE4_CreateEntitiesToTheLeft,
+#endif
+#if false // Left out of the build (see README): needs TE4_FindFirstEntityAbove, which nothing defines
+        [0x801C0874] = SoTN_te4.TE4_FindFirstEntityAbove,
+#endif
+#if false // Left out of the build (see README): needs TE4_FindFirstEntityBelow, which nothing defines
+        [0x801C08C0] = SoTN_te4.TE4_FindFirstEntityBelow,
+#endif
+#if false // Left out of the build (see README): needs TE4_CreateEntitiesAbove, which nothing defines
+        [0x801C0918] = SoTN_te4.TE4_CreateEntitiesAbove,
+#endif
+#if false // Left out of the build (see README): needs TE4_CreateEntitiesBelow, which nothing defines
+        [0x801C0A14] = SoTN_te4.TE4_CreateEntitiesBelow,
+#endif
+#if false // Left out of the build (see README): needs func_801C0B28, which nothing defines
+        [0x801C0B28] = SoTN_te4.func_801C0B28,
+#endif
+#if false // Left out of the build (see README): needs TE4_UpdateRoomPosition_mad_Impl, which nothing defines
+        [0x801C0CA0] = SoTN_te4.TE4_UpdateRoomPosition_mad_Impl,
+#endif
 #if false // Left out of the build (see README): needs TE4_CreateEntityFromCurrentEntity, which nothing defines
         [0x801C0D54] = SoTN_te4.TE4_CreateEntityFromCurrentEntity,
 #endif
@@ -88,6 +127,9 @@ public sealed class Te4DispatchTable : ZalriVel.Runtime.Dispatch.IOverlay {
         [0x801C3328] = SoTN_te4.TE4_SetEntityVelocityFromAngle,
         [0x801C3394] = SoTN_te4.func_801C3394_te4,
         [0x801C33CC] = SoTN_te4.TE4_GetAngleBetweenEntitiesShifted,
+#if false // Left out of the build (see README): needs func_801C341C, which nothing defines
+        [0x801C341C] = SoTN_te4.func_801C341C,
+#endif
         [0x801C345C] = SoTN_te4.TE4_AdjustValueWithinThreshold,
         [0x801C34B4] = SoTN_te4.TE4_UnkEntityFunc0,
         [0x801C3540] = SoTN_te4.TE4_Ratan2,
@@ -96,7 +138,13 @@ public sealed class Te4DispatchTable : ZalriVel.Runtime.Dispatch.IOverlay {
         [0x801C35F0] = SoTN_te4.TE4_GetNormalizedAngle,
         [0x801C3650] = SoTN_te4.func_801C3650,
         [0x801C3670] = SoTN_te4.func_801C3670,
+#if false // Left out of the build (see README): needs TE4_EntityExplosionSpawn, which nothing defines
+        [0x801C368C] = SoTN_te4.TE4_EntityExplosionSpawn,
+#endif
         [0x801C372C] = SoTN_te4.TE4_InitializeEntity,
+#if false // Left out of the build (see README): needs func_801C3828, which nothing defines
+        [0x801C3828] = SoTN_te4.func_801C3828,
+#endif
         [0x801C3850] = SoTN_te4.TE4_UnkCollisionFunc,
         [0x801C3978] = SoTN_te4.TE4_CheckFieldCollision,
         [0x801C3AD0] = SoTN_te4.TE4_GetPlayerCollisionWith,
@@ -112,6 +160,9 @@ public sealed class Te4DispatchTable : ZalriVel.Runtime.Dispatch.IOverlay {
         [0x801C43CC] = SoTN_te4.func_801C43CC,
         [0x801C441C] = SoTN_te4.func_801C441C,
         [0x801C4444] = SoTN_te4.func_801C4444_te4,
+#if false // Left out of the build (see README): needs TE4_EntityPrizeDrop, which nothing defines
+        [0x801C4460] = SoTN_te4.TE4_EntityPrizeDrop,
+#endif
         [0x801C4C98] = SoTN_te4.TE4_EntityExplosion,
         [0x801C4D94] = SoTN_te4.TE4_Unreferenced_MAD_ST0_func,
         [0x801C4E6C] = SoTN_te4.TE4_EntityEquipItemDrop,
@@ -126,6 +177,24 @@ public sealed class Te4DispatchTable : ZalriVel.Runtime.Dispatch.IOverlay {
         [0x801C66B8] = SoTN_te4.TE4_EntityOlroxDrool,
         [0x801C68E8] = SoTN_te4.TE4_UnkCollisionFunc5,
         [0x801C69E4] = SoTN_te4.TE4_UnkCollisionFunc4,
+#if false // Left out of the build (see README): needs TE4_EntityIntenseExplosion, which nothing defines
+        [0x801C6F64] = SoTN_te4.TE4_EntityIntenseExplosion,
+#endif
+#if false // Left out of the build (see README): needs TE4_InitializeUnkEntity, which nothing defines
+        [0x801C7064] = SoTN_te4.TE4_InitializeUnkEntity,
+#endif
+#if false // Left out of the build (see README): needs func_801C7130, which nothing defines
+        [0x801C7130] = SoTN_te4.func_801C7130,
+#endif
+#if false // Left out of the build (see README): needs TE4_MakeEntityFromId, which nothing defines
+        [0x801C72EC] = SoTN_te4.TE4_MakeEntityFromId,
+#endif
+#if false // Left out of the build (see README): needs TE4_MakeExplosions, which nothing defines
+        [0x801C73B4] = SoTN_te4.TE4_MakeExplosions,
+#endif
+#if false // Left out of the build (see README): needs TE4_EntityBigRedFireball, which nothing defines
+        [0x801C746C] = SoTN_te4.TE4_EntityBigRedFireball,
+#endif
         [0x801C7644] = SoTN_te4.TE4_UnkRecursivePrimFunc1,
         [0x801C7C24] = SoTN_te4.TE4_UnkRecursivePrimFunc2,
         [0x801C8324] = SoTN_te4.TE4_ClutLerp,
@@ -168,6 +237,9 @@ public sealed class Te4DispatchTable : ZalriVel.Runtime.Dispatch.IOverlay {
         [0x801CE7CC] = SoTN_te4.func_801CE7CC,
         [0x801CE860] = SoTN_te4.func_801CE860,
         [0x801CE900] = SoTN_te4.func_801CE900,
+#if false // Left out of the build (see README): needs func_801CEBA4, which nothing defines
+        [0x801CEBA4] = SoTN_te4.func_801CEBA4,
+#endif
         [0x801D0214] = SoTN_te4.func_801D0214,
         [0x801D03F4] = SoTN_te4.func_801D03F4,
         [0x801D04E0] = SoTN_te4.func_801D04E0,
@@ -203,6 +275,15 @@ public sealed class Te4DispatchTable : ZalriVel.Runtime.Dispatch.IOverlay {
         [0x801D45A8] = SoTN_te4.func_801D45A8,
         [0x801D45B0] = SoTN_te4.func_801D45B0,
         [0x801D45CC] = SoTN_te4.func_801D45CC,
+#if false // Left out of the build (see README): needs TE4_EntityFishheadSpawner, which nothing defines
+        [0x801D4F84] = SoTN_te4.TE4_EntityFishheadSpawner,
+#endif
+#if false // Left out of the build (see README): needs func_801D5034, which nothing defines
+        [0x801D5034] = SoTN_te4.func_801D5034,
+#endif
+#if false // Left out of the build (see README): needs TE4_EntityFishheadFireball, which nothing defines
+        [0x801D571C] = SoTN_te4.TE4_EntityFishheadFireball,
+#endif
         [0x801D57C8] = SoTN_te4.TE4_EntityFishheadParticles,
         [0x801D59B8] = SoTN_te4.TE4_EntityFishheadFireBreath,
         [0x801D5DB8] = SoTN_te4.TE4_EntityFishheadDeathParts,
@@ -226,6 +307,9 @@ public sealed class Te4DispatchTable : ZalriVel.Runtime.Dispatch.IOverlay {
         [0x801D8C1C] = SoTN_te4.TE4_PrimToggleVisibility,
         [0x801D8CA4] = SoTN_te4.TE4_PrimResetNext,
         [0x801D8D84] = SoTN_te4.TE4_UnkPolyFunc2,
+#if false // Left out of the build (see README): needs func_801D8DD8, which nothing defines
+        [0x801D8DD8] = SoTN_te4.func_801D8DD8,
+#endif
         [0x801D8E04] = SoTN_te4.TE4_PrimDecreaseBrightness,
     };
 }

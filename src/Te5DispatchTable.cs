@@ -160,11 +160,35 @@ public sealed class Te5DispatchTable : IOverlay {
       [2149340652] = TE5_EntityOlroxDrool,
       [2149341212] = TE5_UnkCollisionFunc5,
       [2149341464] = TE5_UnkCollisionFunc4,
+#if false // Left out of the build (see README): needs TE5_EntityIntenseExplosion, which nothing defines
+      [2149342872] = TE5_EntityIntenseExplosion,
+#endif
+#if false // Left out of the build (see README): needs TE5_InitializeUnkEntity, which nothing defines
+      [2149343128] = TE5_InitializeUnkEntity,
+#endif
+#if false // Left out of the build (see README): needs func_801C6064, which nothing defines
+      [2149343332] = func_801C6064,
+#endif
+      [2149343776] = TE5_MakeEntityFromId,
+#if false // Left out of the build (see README): needs TE5_MakeExplosions, which nothing defines
+      [2149343976] = TE5_MakeExplosions,
+#endif
+#if false // Left out of the build (see README): needs TE5_EntityBigRedFireball, which nothing defines
+      [2149344160] = TE5_EntityBigRedFireball,
+#endif
       [2149344632] = TE5_UnkRecursivePrimFunc1,
       [2149346136] = TE5_UnkRecursivePrimFunc2,
       [2149347928] = TE5_ClutLerp,
       [2149348432] = TE5_PlaySfxPositional,
+#if false // Left out of the build (see README): needs TE5_EntityStageNamePopup, which nothing defines
+      [2149348680] = TE5_EntityStageNamePopup,
+#endif
+      [2149350512] = func_801C7C70,
       [2149350688] = func_801C7D20,
+      [2149351396] = func_801C7FE4,
+      [2149351868] = func_801C81BC,
+      [2149352316] = func_801C837C,
+      [2149352624] = func_801C84B0,
       [2149353232] = TE5_StepTowards,
       [2149353340] = func_801C877C,
       [2149353728] = func_801C8900,
@@ -173,15 +197,29 @@ public sealed class Te5DispatchTable : IOverlay {
       [2149354952] = func_801C8DC8,
       [2149355168] = func_801C8EA0,
       [2149355420] = func_801C8F9C,
+      [2149355472] = func_801C8FD0,
+      [2149357500] = func_801C97BC,
+      [2149359124] = func_801C9E14,
       [2149360760] = func_801CA478,
+      [2149361368] = func_801CA6D8,
       [2149362964] = func_801CAD14,
       [2149364060] = func_801CB15C_te5,
       [2149364460] = func_801CB2EC,
       [2149364616] = func_801CB388,
+#if false // Left out of the build (see README): needs TE5_EntityPhantomSkull, which nothing defines
+      [2149365228] = TE5_EntityPhantomSkull,
+#endif
+#if false // Left out of the build (see README): needs TE5_EntityPhantomSkullTrail, which nothing defines
+      [2149366004] = TE5_EntityPhantomSkullTrail,
+#endif
       [2149366180] = TE5_EntityFlailGuard,
       [2149367268] = func_801CBDE4,
       [2149367276] = func_801CBDEC,
+      [2149367312] = TE5_EntityFlailGuardFlail,
       [2149368520] = func_801CC2C8,
+#if false // Left out of the build (see README): needs func_801CC310, itself left out
+      [2149368592] = func_801CC310,
+#endif
       [2149371380] = func_801CCDF4,
       [2149371592] = func_801CCEC8,
       [2149371844] = func_801CCFC4,
@@ -194,14 +232,29 @@ public sealed class Te5DispatchTable : IOverlay {
       [2149373068] = func_801CD48C,
       [2149373424] = TE5_ent21Helper,
       [2149374020] = func_801CD844,
+#if false // Left out of the build (see README): needs func_801CE1B4, which nothing defines
+      [2149376436] = func_801CE1B4,
+#endif
+#if false // Left out of the build (see README): needs func_801CE1C4, which nothing defines
+      [2149376452] = func_801CE1C4,
+#endif
+#if false // Left out of the build (see README): needs TE5_ent20Helper1, which nothing defines
+      [2149376824] = TE5_ent20Helper1,
+#endif
 #if false // Left out of the build (see README): needs TE5_ent20Helper2, which nothing defines
       [2149377208] = TE5_ent20Helper2,
+#endif
+#if false // Left out of the build (see README): needs TE5_EntityFireDemonPopoutEffect, itself left out
+      [2149377564] = TE5_EntityFireDemonPopoutEffect,
 #endif
       [2149379060] = func_801CEBF4,
       [2149382868] = TE5_EntityBloodSplatter,
       [2149384148] = func_801CFFD4_te5,
       [2149384592] = func_801D0190,
       [2149386524] = TE5_EntityBloodDrips,
+#if false // Left out of the build (see README): needs func_801D0B28, itself left out
+      [2149387048] = func_801D0B28,
+#endif
       [2149389056] = func_801D1300,
       [2149390548] = func_801D18D4,
       [2149391552] = func_801D1CC0,
@@ -238,6 +291,8 @@ public sealed class Te5DispatchTable : IOverlay {
       [2149423016] = func_801D97A8,
       [2149424432] = TE5_EntityFrozenShadeIcicleUnk,
       [2149424672] = func_801D9E20,
+      [2149424720] = func_801D9E50,
+      [2149425136] = func_801D9FF0,
       [2149433064] = func_801DBEE8,
       [2149434264] = func_801DC398,
       [2149435024] = func_801DC690,

@@ -70,6 +70,9 @@ public sealed class TopDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
 #if false // Left out of the build (see README): needs Update_top, itself left out
         [0x801ad660u] = SoTN_top.Update_top,
 #endif
+#if false // Left out of the build (see README): needs UpdateStageEntities_top, which nothing defines
+        [0x801ad95cu] = SoTN_top.UpdateStageEntities_top,
+#endif
         [0x801ada64u] = SoTN_top.HitDetection_top,
         [0x801aeb7cu] = SoTN_top.EntityDamageDisplay_top,
         [0x801af220u] = SoTN_top.CreateEntityFromLayout_top,
@@ -131,6 +134,9 @@ public sealed class TopDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
         [0x801b234cu] = SoTN_top.CollectHeartVessel_top,
         [0x801b23f0u] = SoTN_top.CollectLifeVessel_top,
         [0x801b2440u] = SoTN_top.CollectDummy_top,
+#if false // Left out of the build (see README): needs EntityPrizeDrop_top, which nothing defines
+        [0x801b2468u] = SoTN_top.EntityPrizeDrop_top,
+#endif
         [0x801b2cdcu] = SoTN_top.EntityExplosion_top,
         [0x801b2dd8u] = SoTN_top.BlinkItem_top,
 #if false // Left out of the build (see README): needs EntityEquipItemDrop_top, itself left out
@@ -160,6 +166,15 @@ public sealed class TopDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
         [0x801b6b0cu] = SoTN_top.PlaySfxPositional_top,
         [0x801b6c04u] = SoTN_top.StageNamePopupDissolver_top,
         [0x801b6dd4u] = SoTN_top.EntityStageNamePopup_top,
+#if false // Left out of the build (see README): needs EntitySoulStealOrb_top, which nothing defines
+        [0x801b7a58u] = SoTN_top.EntitySoulStealOrb_top,
+#endif
+#if false // Left out of the build (see README): needs EntityEnemyBlood_top, which nothing defines
+        [0x801b7decu] = SoTN_top.EntityEnemyBlood_top,
+#endif
+#if false // Left out of the build (see README): needs EntityRoomForeground_top, which nothing defines
+        [0x801b829cu] = SoTN_top.EntityRoomForeground_top,
+#endif
         [0x801b8388u] = SoTN_top.BottomCornerText_top,
         [0x801b86b8u] = SoTN_top.EntityFleaRider,
         [0x801b8b98u] = SoTN_top.func_801B8B98,
@@ -168,6 +183,15 @@ public sealed class TopDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
         [0x801b95c4u] = SoTN_top.func_us_801CAD20_top,
         [0x801b96a8u] = SoTN_top.EntityAxeKnightBlue_top,
         [0x801ba0ecu] = SoTN_top.EntityAxeKnightRotateAxe_top,
+#if false // Left out of the build (see README): needs EntityAxeKnightThrowingAxe_top, which nothing defines
+        [0x801ba144u] = SoTN_top.EntityAxeKnightThrowingAxe_top,
+#endif
+#if false // Left out of the build (see README): needs func_us_801CBA30_top, which nothing defines
+        [0x801ba2d4u] = SoTN_top.func_us_801CBA30_top,
+#endif
+#if false // Left out of the build (see README): needs UnkPrimHelper_top, which nothing defines
+        [0x801ba3c8u] = SoTN_top.UnkPrimHelper_top,
+#endif
         [0x801ba7b0u] = SoTN_top.UpdateAnimation_top,
         [0x801ba900u] = SoTN_top.FindFirstUnkPrim_top,
         [0x801ba930u] = SoTN_top.FindFirstUnkPrim2_top,

@@ -51,7 +51,19 @@ namespace Recompiled
                 [0x8017666C] = SoTN_tt_004.func_us_8017666C,
                 [0x80176674] = SoTN_tt_004.func_us_80176674,
                 [0x80176BF0] = SoTN_tt_004.func_us_80176BF0,
+#if false // Left out of the build (see README): needs func_us_80176BF8, which nothing defines
+                [0x80176BF8] = SoTN_tt_004.func_us_80176BF8,
+#endif
+#if false // Left out of the build (see README): needs func_us_80176F28, which nothing defines
+                [0x80176F28] = SoTN_tt_004.func_us_80176F28,
+#endif
+#if false // Left out of the build (see README): needs func_us_801773CC, which nothing defines
+                [0x801773CC] = SoTN_tt_004.func_us_801773CC,
+#endif
                 [0x80177460] = SoTN_tt_004.UpdateServantSfxPassthrough_tt_004,
+#if false // Left out of the build (see README): needs func_us_80177480, which nothing defines
+                [0x80177480] = SoTN_tt_004.func_us_80177480,
+#endif
                 [0x80177590] = SoTN_tt_004.func_us_80177590,
                 [0x8017763C] = SoTN_tt_004.ServantUpdateAnim_tt_004,
                 [0x801777E4] = SoTN_tt_004.DestroyEntity_tt_004,

@@ -66,6 +66,15 @@ public sealed class CatDispatchTable : IOverlay
 #if false // Left out of the build (see README): needs EntityBreakableWallDebris_cat, itself left out
         [0x801B907Cu] = SoTN_cat.EntityBreakableWallDebris_cat,
 #endif
+#if false // Left out of the build (see README): needs EntityBreakableWallParticles_cat, which nothing defines
+        [0x801B951Cu] = SoTN_cat.EntityBreakableWallParticles_cat,
+#endif
+#if false // Left out of the build (see README): needs EntitySecretWallLeft, which nothing defines
+        [0x801B972Cu] = SoTN_cat.EntitySecretWallLeft,
+#endif
+#if false // Left out of the build (see README): needs EntityBreakableWallSegment_cat, which nothing defines
+        [0x801B9A74u] = SoTN_cat.EntityBreakableWallSegment_cat,
+#endif
         [0x801B9D1Cu] = SoTN_cat.EntitySecretWall_cat,
         [0x801BA164u] = SoTN_cat.func_us_801BA164,
         [0x801BA388u] = SoTN_cat.func_us_801BA388,
@@ -156,7 +165,13 @@ public sealed class CatDispatchTable : IOverlay
         [0x801C2800u] = SoTN_cat.CollectLifeVessel_cat,
         [0x801C2850u] = SoTN_cat.CollectDummy_cat,
         [0x801C2878u] = SoTN_cat.EntityPrizeDrop_cat,
+#if false // Left out of the build (see README): needs EntityExplosion_cat, which nothing defines
+        [0x801C30ECu] = SoTN_cat.EntityExplosion_cat,
+#endif
         [0x801C31E8u] = SoTN_cat.BlinkItem_cat,
+#if false // Left out of the build (see README): needs EntityEquipItemDrop_cat, which nothing defines
+        [0x801C328Cu] = SoTN_cat.EntityEquipItemDrop_cat,
+#endif
         [0x801C3874u] = SoTN_cat.BlitChar_cat,
         [0x801C3B24u] = SoTN_cat.EntityRelicOrb_cat,
         [0x801C45F4u] = SoTN_cat.EntityHeartDrop_cat,
@@ -177,16 +192,28 @@ public sealed class CatDispatchTable : IOverlay
 #if false // Left out of the build (see README): needs RenderDeathParts, itself left out
         [0x801C80E0u] = SoTN_cat.RenderDeathParts,
 #endif
+#if false // Left out of the build (see README): needs EntityBoneArk, which nothing defines
+        [0x801C839Cu] = SoTN_cat.EntityBoneArk,
+#endif
+#if false // Left out of the build (see README): needs EntityBoneArkSkeleton, which nothing defines
+        [0x801C8CE0u] = SoTN_cat.EntityBoneArkSkeleton,
+#endif
         [0x801C92E8u] = SoTN_cat.StageNamePopupDissolver_cat,
 #if false // Left out of the build (see README): needs EntityStageNamePopup_cat, itself left out
         [0x801C94B8u] = SoTN_cat.EntityStageNamePopup_cat,
 #endif
         [0x801CA13Cu] = SoTN_cat.EntityLavaGlow,
+#if false // Left out of the build (see README): needs EntityDiscusLord, which nothing defines
+        [0x801CA2A4u] = SoTN_cat.EntityDiscusLord,
+#endif
         [0x801CADC4u] = SoTN_cat.func_us_801CADC4,
         [0x801CAF68u] = SoTN_cat.EntityDiscus,
         [0x801CBB24u] = SoTN_cat.EntityDiscusTrail,
         [0x801CBC10u] = SoTN_cat.EntityDiscusChain,
         [0x801CBE14u] = SoTN_cat.SpawnDeathParts,
+#if false // Left out of the build (see README): needs EntityHellfireBeast, which nothing defines
+        [0x801CC2E4u] = SoTN_cat.EntityHellfireBeast,
+#endif
         [0x801CCEF0u] = SoTN_cat.EntityHellfireBeastThorsHammer,
         [0x801CD614u] = SoTN_cat.EntityHellfireBeastFlamePillarAnimation,
         [0x801CD728u] = SoTN_cat.UpdateFlamePillarPrims,
@@ -212,6 +239,15 @@ public sealed class CatDispatchTable : IOverlay
         [0x801CF74Cu] = SoTN_cat.func_801CDF1C_cat,
         [0x801CF808u] = SoTN_cat.func_801CDFD8_cat,
         [0x801CF87Cu] = SoTN_cat.DrawNapalmEffect,
+#if false // Left out of the build (see README): needs EntityLossoth, which nothing defines
+        [0x801CFAE8u] = SoTN_cat.EntityLossoth,
+#endif
+#if false // Left out of the build (see README): needs EntityLossothEffects, which nothing defines
+        [0x801D033Cu] = SoTN_cat.EntityLossothEffects,
+#endif
+#if false // Left out of the build (see README): needs EntityLossothFireball, which nothing defines
+        [0x801D08A8u] = SoTN_cat.EntityLossothFireball,
+#endif
         [0x801D0B38u] = SoTN_cat.EntityLossothNapalmFlare,
         [0x801D0F10u] = SoTN_cat.EntityLossothFlames,
         [0x801D121Cu] = SoTN_cat.SpawnDustParticles_cat,
@@ -243,6 +279,9 @@ public sealed class CatDispatchTable : IOverlay
         [0x801D5AB8u] = SoTN_cat.EntityCorpseweed_cat,
         [0x801D67E8u] = SoTN_cat.EntityCorpseweedProjectile_cat,
         [0x801D6C70u] = SoTN_cat.EntityBloodSkeleton_cat,
+#if false // Left out of the build (see README): needs UnkPrimHelper_cat, which nothing defines
+        [0x801D7054u] = SoTN_cat.UnkPrimHelper_cat,
+#endif
         [0x801D743Cu] = SoTN_cat.UpdateAnimation_cat,
         [0x801D758Cu] = SoTN_cat.FindFirstUnkPrim_cat,
         [0x801D75BCu] = SoTN_cat.FindFirstUnkPrim2_cat,

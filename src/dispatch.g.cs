@@ -25,6 +25,39 @@ public sealed class Te3DispatchTable : global::ZalriVel.Runtime.Dispatch.IOverla
         [0x801bb124u] = global::Recompiled.SoTN_te3.TE3_EntityDamageDisplay,
         [0x801bb7c8u] = global::Recompiled.SoTN_te3.TE3_CreateEntityFromLayout,
         [0x801bb88cu] = global::Recompiled.SoTN_te3.TE3_CreateEntityWhenInVerticalRange,
+#if false // Left out of the build (see README): needs TE3_CreateEntityWhenInHorizontalRange_mad_Impl, which nothing defines
+        [0x801bb9a4u] = global::Recompiled.SoTN_te3.TE3_CreateEntityWhenInHorizontalRange_mad_Impl,
+#endif
+#if false // Left out of the build (see README): needs TE3_FindFirstEntityToTheRight, which nothing defines
+        [0x801bbabcu] = global::Recompiled.SoTN_te3.TE3_FindFirstEntityToTheRight,
+#endif
+#if false // Left out of the build (see README): needs TE3_FindFirstEntityToTheLeft, which nothing defines
+        [0x801bbb08u] = global::Recompiled.SoTN_te3.TE3_FindFirstEntityToTheLeft,
+#endif
+#if false // Left out of the build (see README): needs TE3_CreateEntitiesToTheRight, which nothing defines
+        [0x801bbb60u] = global::Recompiled.SoTN_te3.TE3_CreateEntitiesToTheRight,
+#endif
+#if false // Left out of the build (see README): needs TE3_CreateEntitiesToTheLeft, which nothing defines
+        [0x801bbc5cu] = global::Recompiled.SoTN_te3.TE3_CreateEntitiesToTheLeft,
+#endif
+#if false // Left out of the build (see README): needs TE3_FindFirstEntityAbove, which nothing defines
+        [0x801bbd5cu] = global::Recompiled.SoTN_te3.TE3_FindFirstEntityAbove,
+#endif
+#if false // Left out of the build (see README): needs TE3_FindFirstEntityBelow, which nothing defines
+        [0x801bbda8u] = global::Recompiled.SoTN_te3.TE3_FindFirstEntityBelow,
+#endif
+#if false // Left out of the build (see README): needs TE3_CreateEntitiesAbove, which nothing defines
+        [0x801bbe00u] = global::Recompiled.SoTN_te3.TE3_CreateEntitiesAbove,
+#endif
+#if false // Left out of the build (see README): needs TE3_CreateEntitiesBelow, which nothing defines
+        [0x801bbefcu] = global::Recompiled.SoTN_te3.TE3_CreateEntitiesBelow,
+#endif
+#if false // Left out of the build (see README): needs func_801BC010, which nothing defines
+        [0x801bc010u] = global::Recompiled.SoTN_te3.func_801BC010,
+#endif
+#if false // Left out of the build (see README): needs TE3_UpdateRoomPosition_mad_Impl, which nothing defines
+        [0x801bc188u] = global::Recompiled.SoTN_te3.TE3_UpdateRoomPosition_mad_Impl,
+#endif
 #if false // Left out of the build (see README): needs TE3_CreateEntityFromCurrentEntity, which nothing defines
         [0x801bc23cu] = global::Recompiled.SoTN_te3.TE3_CreateEntityFromCurrentEntity,
 #endif
@@ -45,11 +78,23 @@ public sealed class Te3DispatchTable : global::ZalriVel.Runtime.Dispatch.IOverla
         [0x801be014u] = global::Recompiled.SoTN_te3.TE3_GetSideToPlayer,
         [0x801be058u] = global::Recompiled.SoTN_te3.func_801BE058,
         [0x801be088u] = global::Recompiled.SoTN_te3.TE3_FallEntity,
+#if false // Left out of the build (see README): needs func_801BE0B4, which nothing defines
+        [0x801be0b4u] = global::Recompiled.SoTN_te3.func_801BE0B4,
+#endif
 #if false // Left out of the build (see README): needs TE3_UnkCollisionFunc3, which nothing defines
         [0x801be0f8u] = global::Recompiled.SoTN_te3.TE3_UnkCollisionFunc3,
 #endif
+#if false // Left out of the build (see README): needs func_801BE370, which nothing defines
+        [0x801be370u] = global::Recompiled.SoTN_te3.func_801BE370,
+#endif
         [0x801be580u] = global::Recompiled.SoTN_te3.TE3_UnkCollisionFunc2,
         [0x801be768u] = global::Recompiled.SoTN_te3.TE3_AllocEntity,
+#if false // Left out of the build (see README): needs func_801BE7C8, which nothing defines
+        [0x801be7c8u] = global::Recompiled.SoTN_te3.func_801BE7C8,
+#endif
+#if false // Left out of the build (see README): needs func_801BE7F4, which nothing defines
+        [0x801be7f4u] = global::Recompiled.SoTN_te3.func_801BE7F4,
+#endif
 #if false // Left out of the build (see README): needs TE3_SetEntityVelocityFromAngle, which nothing defines
         [0x801be810u] = global::Recompiled.SoTN_te3.TE3_SetEntityVelocityFromAngle,
 #endif
@@ -83,6 +128,15 @@ public sealed class Te3DispatchTable : global::ZalriVel.Runtime.Dispatch.IOverla
         [0x801bf904u] = global::Recompiled.SoTN_te3.func_801BF904_te3,
         [0x801bf92cu] = global::Recompiled.SoTN_te3.func_801BF92C,
         [0x801bf948u] = global::Recompiled.SoTN_te3.func_801BF948_te3,
+#if false // Left out of the build (see README): needs TE3_EntityExplosion, which nothing defines
+        [0x801c0180u] = global::Recompiled.SoTN_te3.TE3_EntityExplosion,
+#endif
+#if false // Left out of the build (see README): needs TE3_Unreferenced_MAD_ST0_func, which nothing defines
+        [0x801c027cu] = global::Recompiled.SoTN_te3.TE3_Unreferenced_MAD_ST0_func,
+#endif
+#if false // Left out of the build (see README): needs TE3_EntityEquipItemDrop, which nothing defines
+        [0x801c0354u] = global::Recompiled.SoTN_te3.TE3_EntityEquipItemDrop,
+#endif
         [0x801c0928u] = global::Recompiled.SoTN_te3.TE3_EntityRelicOrb,
         [0x801c1370u] = global::Recompiled.SoTN_te3.func_801C1370,
         [0x801c1408u] = global::Recompiled.SoTN_te3.func_801C1408_te3,
@@ -105,6 +159,9 @@ public sealed class Te3DispatchTable : global::ZalriVel.Runtime.Dispatch.IOverla
         [0x801c27d4u] = global::Recompiled.SoTN_te3.TE3_MakeEntityFromId,
         [0x801c289cu] = global::Recompiled.SoTN_te3.TE3_MakeExplosions,
         [0x801c2954u] = global::Recompiled.SoTN_te3.TE3_EntityBigRedFireball,
+#if false // Left out of the build (see README): needs func_801C2B2C_te3, which nothing defines
+        [0x801c2b2cu] = global::Recompiled.SoTN_te3.func_801C2B2C_te3,
+#endif
         [0x801c310cu] = global::Recompiled.SoTN_te3.TE3_UnkRecursivePrimFunc2,
         [0x801c380cu] = global::Recompiled.SoTN_te3.TE3_ClutLerp,
         [0x801c3a04u] = global::Recompiled.SoTN_te3.TE3_PlaySfxPositional,
@@ -136,9 +193,24 @@ public sealed class Te3DispatchTable : global::ZalriVel.Runtime.Dispatch.IOverla
 #if false // Left out of the build (see README): needs func_801C8138, itself left out
         [0x801c8138u] = global::Recompiled.SoTN_te3.func_801C8138,
 #endif
+#if false // Left out of the build (see README): needs TE3_EntityAzaghalSwordHitbox, which nothing defines
+        [0x801c948cu] = global::Recompiled.SoTN_te3.TE3_EntityAzaghalSwordHitbox,
+#endif
+#if false // Left out of the build (see README): needs TE3_EntityGremlin, which nothing defines
+        [0x801c94f0u] = global::Recompiled.SoTN_te3.TE3_EntityGremlin,
+#endif
+#if false // Left out of the build (see README): needs TE3_EntityGremlinEffect, which nothing defines
+        [0x801c9a68u] = global::Recompiled.SoTN_te3.TE3_EntityGremlinEffect,
+#endif
+#if false // Left out of the build (see README): needs TE3_EntityGremlinFire, which nothing defines
+        [0x801c9bbcu] = global::Recompiled.SoTN_te3.TE3_EntityGremlinFire,
+#endif
         [0x801c9d48u] = global::Recompiled.SoTN_te3.func_801C9D48,
         [0x801ca0a8u] = global::Recompiled.SoTN_te3.TE3_HuntingGirlDrawSpirit,
         [0x801ca310u] = global::Recompiled.SoTN_te3.TE3_HuntingGirlTransitionToStep,
+#if false // Left out of the build (see README): needs func_801CA344, which nothing defines
+        [0x801ca344u] = global::Recompiled.SoTN_te3.func_801CA344,
+#endif
         [0x801caf98u] = global::Recompiled.SoTN_te3.TE3_EntityHuntingGirlAttack,
         [0x801cb060u] = global::Recompiled.SoTN_te3.func_801CB060,
 #if false // Left out of the build (see README): needs func_801CB32C, itself left out
@@ -165,6 +237,9 @@ public sealed class Te3DispatchTable : global::ZalriVel.Runtime.Dispatch.IOverla
 #endif
         [0x801cf2e8u] = global::Recompiled.SoTN_te3.TE3_EntityCtulhuFireball,
         [0x801cf514u] = global::Recompiled.SoTN_te3.TE3_EntityCtulhuIceShockwave,
+#if false // Left out of the build (see README): needs TE3_EntityCtulhuDeath, which nothing defines
+        [0x801cfc30u] = global::Recompiled.SoTN_te3.TE3_EntityCtulhuDeath,
+#endif
 #if false // Left out of the build (see README): needs func_801CFD1C, itself left out
         [0x801cfd1cu] = global::Recompiled.SoTN_te3.func_801CFD1C,
 #endif

@@ -42,6 +42,33 @@ public sealed class Rno2DispatchTable : IOverlay
     /// </summary>
     public IReadOnlyDictionary<uint, Action<CpuContext, NovaMemory>> Functions { get; } = new Dictionary<uint, Action<CpuContext, NovaMemory>>
     {
+#if false // Left out of the build (see README): needs func_80180B70, which nothing defines
+        [2149059440u] = SoTN_rno2.func_80180B70,
+#endif
+#if false // Left out of the build (see README): needs func_801820CC, which nothing defines
+        [2149064908u] = SoTN_rno2.func_801820CC,
+#endif
+#if false // Left out of the build (see README): needs func_80182328, which nothing defines
+        [2149065512u] = SoTN_rno2.func_80182328,
+#endif
+#if false // Left out of the build (see README): needs func_80182358, which nothing defines
+        [2149065560u] = SoTN_rno2.func_80182358,
+#endif
+#if false // Left out of the build (see README): needs func_80182C08, which nothing defines
+        [2149067784u] = SoTN_rno2.func_80182C08,
+#endif
+#if false // Left out of the build (see README): needs func_801AFB20, which nothing defines
+        [2149251872u] = SoTN_rno2.func_801AFB20,
+#endif
+#if false // Left out of the build (see README): needs func_801B2060, which nothing defines
+        [2149261408u] = SoTN_rno2.func_801B2060,
+#endif
+#if false // Left out of the build (see README): needs RNO2_EntityLockCamera, which nothing defines
+        [2149261608u] = SoTN_rno2.RNO2_EntityLockCamera,
+#endif
+#if false // Left out of the build (see README): needs func_801B22E4, which nothing defines
+        [2149262052u] = SoTN_rno2.func_801B22E4,
+#endif
         [2149262948u] = SoTN_rno2.RNO2_EntityBreakableDebris,
         [2149263708u] = SoTN_rno2.func_801B295C,
         [2149264128u] = SoTN_rno2.func_801B2B00,
@@ -71,6 +98,9 @@ public sealed class Rno2DispatchTable : IOverlay
         [2149281008u] = SoTN_rno2.Random_rno2,
         [2149281056u] = SoTN_rno2.RNO2_Update,
         [2149281820u] = SoTN_rno2.RNO2_UpdateStageEntities,
+#if false // Left out of the build (see README): needs RNO2_HitDetection, itself left out
+        [2149282084u] = SoTN_rno2.RNO2_HitDetection,
+#endif
         [2149286460u] = SoTN_rno2.RNO2_EntityDamageDisplay,
         [2149288160u] = SoTN_rno2.RNO2_CreateEntityFromLayout,
         [2149288356u] = SoTN_rno2.RNO2_CreateEntityWhenInVerticalRange,
@@ -90,6 +120,9 @@ public sealed class Rno2DispatchTable : IOverlay
         [2149291096u] = SoTN_rno2.func_801B9458,
         [2149291216u] = SoTN_rno2.RNO2_EntityRedDoor,
         [2149294344u] = SoTN_rno2.DestroyEntity_rno2,
+#if false // Left out of the build (see README): needs func_801BA174_rno2, which nothing defines
+        [2149294452u] = SoTN_rno2.func_801BA174_rno2,
+#endif
         [2149294576u] = SoTN_rno2.RNO2_PreventEntityFromRespawning,
         [2149294648u] = SoTN_rno2.RNO2_AnimateEntity,
         [2149294832u] = SoTN_rno2.RNO2_UnkAnimFunc,

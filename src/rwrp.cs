@@ -236,7 +236,34 @@ namespace Recompiled
         /// silently replaces the earlier entry instead of throwing.
         /// </summary>
         public IReadOnlyDictionary<uint, Action<CpuContext, IMemory> > Functions { get; } = new Dictionary<uint, Action<CpuContext, IMemory> > {
+#if false // Left out of the build (see README): needs RWRP_EntityBackgroundBlock, which nothing defines
+            [2149092848u] = (c, m) => SoTN_rwrp.RWRP_EntityBackgroundBlock(c, m),
+#endif
+#if false // Left out of the build (see README): needs RWRP_EntityLockCamera, which nothing defines
+            [2149093072u] = (c, m) => SoTN_rwrp.RWRP_EntityLockCamera(c, m),
+#endif
+#if false // Left out of the build (see README): needs EntityBreakable_rwrp, which nothing defines
+            [2149093516u] = (c, m) => SoTN_rwrp.EntityBreakable_rwrp(c, m),
+#endif
+#if false // Left out of the build (see README): needs EntityRWarpRoom, which nothing defines
+            [2149093824u] = (c, m) => SoTN_rwrp.EntityRWarpRoom(c, m),
+#endif
+#if false // Left out of the build (see README): needs EntityWarpSmallRocks_rwrp, which nothing defines
+            [2149097116u] = (c, m) => SoTN_rwrp.EntityWarpSmallRocks_rwrp(c, m),
+#endif
+#if false // Left out of the build (see README): needs func_8018A090_rwrp, which nothing defines
+            [2149097616u] = (c, m) => SoTN_rwrp.func_8018A090_rwrp(c, m),
+#endif
             [2149097832u] = (c, m) => SoTN_rwrp.Random_rwrp(c, m),
+#if false // Left out of the build (see README): needs Update_rwrp, which nothing defines
+            [2149097880u] = (c, m) => SoTN_rwrp.Update_rwrp(c, m),
+#endif
+#if false // Left out of the build (see README): needs UpdateStageEntities_rwrp, which nothing defines
+            [2149098644u] = (c, m) => SoTN_rwrp.UpdateStageEntities_rwrp(c, m),
+#endif
+#if false // Left out of the build (see README): needs HitDetection_rwrp, which nothing defines
+            [2149098908u] = (c, m) => SoTN_rwrp.HitDetection_rwrp(c, m),
+#endif
             [2149103284u] = (c, m) => SoTN_rwrp.EntityDamageDisplay_rwrp(c, m),
             [2149104984u] = (c, m) => SoTN_rwrp.CreateEntityFromLayout_rwrp(c, m),
             [2149105180u] = (c, m) => SoTN_rwrp.CreateEntityWhenInVerticalRange_rwrp(c, m),
@@ -298,7 +325,14 @@ namespace Recompiled
             [2149117572u] = (c, m) => SoTN_rwrp.CollectHeartVessel_rwrp(c, m),
             [2149117736u] = (c, m) => SoTN_rwrp.CollectLifeVessel_rwrp(c, m),
             [2149117816u] = (c, m) => SoTN_rwrp.CollectDummy_rwrp(c, m),
+#if false // Left out of the build (see README): needs EntityPrizeDrop_rwrp, which nothing defines
+            [2149117856u] = (c, m) => SoTN_rwrp.EntityPrizeDrop_rwrp(c, m),
+#endif
+            [2149120020u] = (c, m) => SoTN_rwrp.EntityExplosion_rwrp(c, m),
             [2149120272u] = (c, m) => SoTN_rwrp.BlinkItem_rwrp(c, m),
+#if false // Left out of the build (see README): needs EntityEquipItemDrop_rwrp, itself left out
+            [2149120436u] = (c, m) => SoTN_rwrp.EntityEquipItemDrop_rwrp(c, m),
+#endif
             [2149121948u] = (c, m) => SoTN_rwrp.BlitChar_rwrp(c, m),
             [2149122636u] = (c, m) => SoTN_rwrp.EntityRelicOrb_rwrp(c, m),
             [2149125404u] = (c, m) => SoTN_rwrp.EntityHeartDrop_rwrp(c, m),

@@ -33,6 +33,9 @@ public static class GameLanguage
         Event.AddListener<RuntimeReadyEvent>(_ => EnsureLoaded());
         Event.AddListener<OverlayLoadedEvent>(overlay => TextPatches.OverlayLoaded(overlay.Name));
         Event.AddListener<VSyncEvent>(Update);
+#if false // Left out of the build (see README): needs CornerTextMarks.Combine, which nothing defines
+        Event.AddListener<TilemapRenderedEvent>(CornerTextMarks.Combine);
+#endif
     }
 
     public static void Select(string id)

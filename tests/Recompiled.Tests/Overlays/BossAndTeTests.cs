@@ -11,7 +11,7 @@ namespace Recompiled.Tests.Overlays;
 /// </summary>
 public class BossAndTeTests
 {
-    private const uint CurrentEntityPtr = 0x8006C3B8; // the word every "current entity" helper reads
+    private const uint CurrentEntityPtr = 0x8006C26C; // the word te4's "current entity" helpers read (te1–te5 and mad)
     private const uint Entity = 0x80074000;
 
     private static (CpuContext, PSMemory) Load(string name, Func<IOverlay> table)

@@ -36,6 +36,22 @@ public class InvertedCastleTests
     }
 
     [Fact]
+    public void Rno1CreateEntityFromCurrentEntity_TakesThePositionOfTheCurrentEntity()
+    {
+        var (c, m) = Run("rno1", () => new Rno1DispatchTable());
+        const uint current = 0x80091000, slot = 0x80092000;
+        m.WriteU32(0x8006C3B8, current); // rno1's current-entity pointer
+        m.WriteU32(0x801805A4 + 3 * 4, 0x801B1234);
+        m.WriteU16(current + 2, 100); m.WriteU16(current + 6, 200);
+        (c.A0, c.A1) = (3u, slot);
+        Dispatcher.Call(c, m, 0x801AC314);
+        Assert.Equal(3, m.ReadU16(slot + 0x26));
+        Assert.Equal(0x801B1234u, m.ReadU32(slot + 0x28));
+        Assert.Equal(100, m.ReadU16(slot + 2));
+        Assert.Equal(200, m.ReadU16(slot + 6));
+    }
+
+    [Fact]
     public void Rno1CreateEntityFromEntity_ClearsTheSlotAndTakesTypeUpdateAndPosition()
     {
         var (c, m) = Run("rno1", () => new Rno1DispatchTable());

@@ -7,7 +7,8 @@ namespace Recompiled.Tests.Overlays;
 
 /// <summary>
 /// Routines written on a second look at calls that no file defined: te5's MakeEntityFromId and
-/// point-along-angle helper, and rbo5's move-direction check and after-image helpers.
+/// point-along-angle helper, and rbo5's move-direction check and after-image helpers, each run
+/// through its dispatch-table address the way the program calls it.
 /// </summary>
 public class SecondLookTests
 {
@@ -32,7 +33,7 @@ public class SecondLookTests
         m.WriteU16(dst + 44, 7); // cleared first
 
         c.A0 = 35; c.A1 = src; c.A2 = dst;
-        SoTN_te5.TE5_MakeEntityFromId(c, m);
+        Dispatcher.Call(c, m, 0x801C6220);
 
         Assert.Equal(35, m.ReadU16(dst + 38));
         Assert.Equal(0x801D1234u, m.ReadU32(dst + 40));
@@ -56,7 +57,7 @@ public class SecondLookTests
         m.WriteU32(point + 4, 0x00200000);
 
         c.A0 = point; c.A1 = 16; c.A2 = 1024; c.A3 = output;
-        SoTN_te5.func_801C7C70(c, m);
+        Dispatcher.Call(c, m, 0x801C7C70);
 
         Assert.Equal(0x00200000u, m.ReadU32(output)); // x - 16 * sin(-1024) << 4
         Assert.Equal(0x00200000u, m.ReadU32(output + 4)); // y + 16 * cos(-1024) << 4
@@ -70,7 +71,7 @@ public class SecondLookTests
         m.WriteU16(0x800762EC, 0);
         m.WriteU32(0x801D4308, 0x8000);
 
-        SoTN_rbo5.CheckMoveDirection_rbo5(c, m);
+        Dispatcher.Call(c, m, 0x801C4AF0);
 
         Assert.Equal(0xFFFFFFFFu, c.V0);
         Assert.Equal(1, m.ReadU16(0x800762EC));
@@ -86,7 +87,7 @@ public class SecondLookTests
         m.WriteU16(0x80087000 + 0x14, 6);
 
         c.A0 = 1; c.A1 = 2;
-        SoTN_rbo5.func_us_801C4954(c, m);
+        Dispatcher.Call(c, m, 0x801C4954);
 
         Assert.Equal(0, m.ReadU16(0x80086FEC + 0x14));
         Assert.Equal(0, m.ReadU16(0x80087000 + 0x14));
@@ -103,11 +104,11 @@ public class SecondLookTests
         m.WriteU16(0x801D433C, 3);
 
         c.A0 = 1; c.A1 = 5;
-        SoTN_rbo5.func_us_801C4A30(c, m);
+        Dispatcher.Call(c, m, 0x801C4A30);
         Assert.Equal(5, m.ReadU16(0x801D433C));
 
         c.A1 = 0xFFFF; // -1 as a signed halfword
-        SoTN_rbo5.func_us_801C4A30(c, m);
+        Dispatcher.Call(c, m, 0x801C4A30);
         Assert.Equal(5, m.ReadU16(0x801D433C));
     }
 }

@@ -53,17 +53,17 @@ public static class Dispatcher
     /// <summary>Forgets every loaded overlay (the registrations stay).</summary>
     public static void Reset() => active.Clear();
 
-    /// <summary>Runs the routine that starts at <paramref name="address"/> in a loaded overlay.</summary>
-    public static void Call(CpuContext c, IMemory m, uint address)
+    /// <summary>Runs the routine that starts at <paramref name="func"/> in a loaded overlay.</summary>
+    public static void Call(CpuContext context, IMemory memory, uint func)
     {
-        if (!TryFind(address, out var routine))
+        if (!TryFind(func, out var routine))
             throw new InvalidOperationException(
-                $"no recompiled routine at 0x{address:X8} (called from 0x{c.RA:X8}; loaded: {string.Join(", ", active)})");
-        routine(c, m);
+                $"no recompiled routine at 0x{func:X8} (called from 0x{context.RA:X8}; loaded: {string.Join(", ", active)})");
+        routine(context, memory);
     }
 
     /// <summary>The same call with the address computed as a ulong: the low 32 bits count.</summary>
-    public static void Call(CpuContext c, IMemory m, ulong address) => Call(c, m, (uint)address);
+    public static void Call(CpuContext context, IMemory memory, ulong func) => Call(context, memory, (uint)func);
 
     /// <summary>
     /// Finds the routine at an address, looking in the most recently loaded overlay first. The BIOS
