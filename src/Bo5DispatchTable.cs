@@ -119,7 +119,7 @@ namespace Recompiled
 #if false // Left out of the build (see README): needs BO5_UpdateStageEntities, which nothing defines
             [0x801A6EE0u] = SoTN_bo5.BO5_UpdateStageEntities,
 #endif
-            [0x801A6FE8u] = SoTN_bo5.BO5_HitDetection_Impl,
+            [0x801A6FE8u] = SoTN_bo5.BO5_HitDetection,
             [0x801A8100u] = SoTN_bo5.BO5_EntityDamageDisplay,
             [0x801A87A4u] = SoTN_bo5.BO5_CreateEntityFromLayout,
             [0x801A8868u] = SoTN_bo5.BO5_CreateEntityWhenInVerticalRange,

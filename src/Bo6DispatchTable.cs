@@ -151,7 +151,7 @@ public sealed class Bo6DispatchTable : IOverlay
         [0x801AF2FC] = SoTN_bo6.BlinkItem_bo6,
         [0x801AF3A0] = SoTN_bo6.EntityEquipItemDrop_bo6,
         [0x801AF988] = SoTN_bo6.BlitChar_bo6,
-        [0x801AFC38] = SoTN_bo6.EntityRelicOrb_bo6_Impl,
+        [0x801AFC38] = SoTN_bo6.EntityRelicOrb_bo6,
         [0x801B0708] = SoTN_bo6.EntityHeartDrop_bo6,
         [0x801B0824] = SoTN_bo6.EntityMessageBox_bo6,
         [0x801B0D80] = SoTN_bo6.CheckColliderOffsets_bo6,

@@ -61,7 +61,7 @@ public sealed class Bo7DispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
 #if false // Left out of the build (see README): needs BO7_UpdateStageEntities, which nothing defines
             [0x80196974] = SoTN_bo7.BO7_UpdateStageEntities,
 #endif
-            [0x80196a7c] = SoTN_bo7.BO7_HitDetection_Impl,
+            [0x80196a7c] = SoTN_bo7.BO7_HitDetection,
             [0x80197b94] = SoTN_bo7.BO7_EntityDamageDisplay,
             [0x80198238] = SoTN_bo7.BO7_CreateEntityFromLayout,
             [0x801982fc] = SoTN_bo7.BO7_CreateEntityWhenInVerticalRange,

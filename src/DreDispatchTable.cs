@@ -158,7 +158,7 @@ public sealed class DreDispatchTable : ZalriVel.Runtime.Dispatch.IOverlay
         [0x8019C7DCu] = SoTN_dre.EntityEquipItemDrop_dre,
 #endif
         [0x8019CDC4u] = SoTN_dre.BlitChar_dre,
-        [0x8019D074u] = SoTN_dre.EntityRelicOrb_dre_Impl,
+        [0x8019D074u] = SoTN_dre.EntityRelicOrb_dre,
         [0x8019DB44u] = SoTN_dre.EntityHeartDrop_dre,
         [0x8019DC6Cu] = SoTN_dre.EntityMessageBox_dre,
         [0x8019E1C8u] = SoTN_dre.CheckColliderOffsets_dre,

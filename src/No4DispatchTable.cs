@@ -126,7 +126,7 @@ public sealed class No4DispatchTable : IOverlay
 #if false // Left out of the build (see README): needs UpdateStageEntities_no4, which nothing defines
         [0x801ca91c] = UpdateStageEntities_no4,
 #endif
-        [0x801caa24] = HitDetection_no4_Impl,
+        [0x801caa24] = HitDetection_no4,
         [0x801cbb3c] = EntityDamageDisplay_no4,
         [0x801cc1e0] = CreateEntityFromLayout_no4,
         [0x801cc2a4] = CreateEntityWhenInVerticalRange_no4,

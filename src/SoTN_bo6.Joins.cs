@@ -16,4 +16,11 @@ public static partial class SoTN_bo6
 
     /// <summary>Same routine as <see cref="SoTN_bo0.BO0_BlitChar"/>.</summary>
     public static void BlitChar_bo6(CpuContext c, IMemory m) => SoTN_bo0.BO0_BlitChar(c, m);
+
+    /// <summary>The translation hook runs first; when it returns false the original routine does not run.</summary>
+    public static void EntityRelicOrb_bo6(CpuContext c, IMemory m)
+    {
+        if (!ZalriVel.Runtime.Context.PreHook.Run(Translation.ScriptFunctions_bo6.EntityRelicOrb_bo6, c, m)) return;
+        EntityRelicOrb_bo6_Impl(c, m);
+    }
 }

@@ -34,4 +34,11 @@ public static partial class SoTN_bo7
 
     /// <summary>Same routine as <see cref="SoTN_are.Random_are"/>.</summary>
     public static void Random_bo7(CpuContext c, IMemory m) => SoTN_are.Random_are(c, m);
+
+    /// <summary>The widescreen hook runs first; when it returns false the original routine does not run.</summary>
+    public static void BO7_HitDetection(CpuContext c, IMemory m)
+    {
+        if (!ZalriVel.Runtime.Context.PreHook.Run(WidescreenPatch.HitDetectionWide, c, m)) return;
+        BO7_HitDetection_Impl(c, m);
+    }
 }

@@ -15,4 +15,11 @@ public static partial class SoTN_no4
 
     /// <summary>Same routine as <see cref="SoTN_lib.Random_lib"/>.</summary>
     public static void Random_no4(CpuContext c, IMemory m) => SoTN_lib.Random_lib(c, m);
+
+    /// <summary>The widescreen hook runs first; when it returns false the original routine does not run.</summary>
+    public static void HitDetection_no4(CpuContext c, IMemory m)
+    {
+        if (!ZalriVel.Runtime.Context.PreHook.Run(WidescreenPatch.HitDetectionWide, c, m)) return;
+        HitDetection_no4_Impl(c, m);
+    }
 }
