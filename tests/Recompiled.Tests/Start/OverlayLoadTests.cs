@@ -21,7 +21,8 @@ public sealed class OverlayLoadTests : IDisposable
     public void A_read_that_puts_an_overlays_sectors_at_its_base_makes_its_routines_reachable()
     {
         var memory = new PSMemory();
-        using var disc = DiscFs.Open(TestDisc.Write(directory, 2352, TestDisc.Executable(8000), new byte[16]));
+        var exe = TestDisc.Executable(8000);
+        using var disc = DiscFs.Open(TestDisc.Write(directory, 2352, exe, new byte[16]));
         memory.SetCd(new CdController(disc, memory));
         Runtime.Mem = memory;
         if (!Dispatcher.Overlays.ContainsKey("read_test")) Dispatcher.Register("read_test", new ReadOverlay());
@@ -47,6 +48,10 @@ public sealed class OverlayLoadTests : IDisposable
 
         Read(Base);
         Assert.True(Dispatcher.TryFind(Routine, out _));
+        // The file record: its size, and LBA 20 as 00:02:20 in BCD minutes, seconds and sectors; then the sectors read.
+        Assert.Equal((uint)exe.Length, memory.ReadU32(0x80100104));
+        Assert.Equal(new byte[] { 0x00, 0x02, 0x20 }, memory.Ram[0x100100..0x100103]);
+        Assert.Equal(exe[..4096], memory.Ram[0x1A0000..0x1A1000]);
 
         // The streamed read: CdlReadN from the file's position, sectors taken with CdGetSector.
         Dispatcher.Reset();

@@ -5,7 +5,6 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Events;
 using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Sdk;
 
 namespace Recompiled.Tests.Start;
 
@@ -71,31 +70,6 @@ public sealed class StartTests : IDisposable
 
         Assert.Equal(raw, memory.Ram[0x180000..(0x180000 + raw.Length)]);
         Assert.Equal("start_test", announced);
-    }
-
-    [Fact]
-    public void The_game_finds_a_file_and_reads_it_through_the_CD_library()
-    {
-        var exe = TestDisc.Executable(3000);
-        var memory = new PSMemory();
-        using var disc = DiscFs.Open(TestDisc.Write(directory, 2352, exe, new byte[16]));
-        memory.SetCd(new CdController(disc, memory));
-        Runtime.Mem = memory;
-        memory.LoadBytes(0x80100000, "\\SLUS_000.67;1\0"u8.ToArray());
-        var c = new CpuContext { A0 = 0x80100100, A1 = 0x80100000 };
-
-        LibCd.CdSearchFile(c, memory);
-        Assert.Equal(0x80100100u, c.V0);
-        Assert.Equal((uint)exe.Length, memory.ReadU32(0x80100104));
-        // LBA 20 is 00:02:20 in BCD minutes, seconds and sectors.
-        Assert.Equal(new byte[] { 0x00, 0x02, 0x20 }, memory.Ram[0x100100..0x100103]);
-
-        c.A0 = 2; c.A1 = 0x80100100; c.A2 = 0;      // CdlSetloc
-        LibCd.CdControl(c, memory);
-        c.A0 = 2; c.A1 = 0x80110000; c.A2 = 0;      // two sectors, 2048-byte mode
-        LibCd.CdRead(c, memory);
-
-        Assert.Equal(exe[..4096], memory.Ram[0x110000..0x111000]);
     }
 
     [Fact]

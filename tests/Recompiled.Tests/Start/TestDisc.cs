@@ -20,10 +20,15 @@ internal static class TestDisc
         return exe;
     }
 
-    /// <summary>Writes disc.cue and disc.bin into <paramref name="directory"/> and returns the .cue's path.</summary>
-    public static string Write(string directory, int sectorSize, byte[] executable, byte[] raw)
+    /// <summary>
+    /// Writes disc.cue and disc.bin into <paramref name="directory"/> and returns the .cue's path;
+    /// each of <paramref name="files"/> is named in the root directory and placed at its sector.
+    /// </summary>
+    public static string Write(string directory, int sectorSize, byte[] executable, byte[] raw,
+                               params (string Name, int Lba, byte[] Data)[] files)
     {
-        var sectors = new byte[RawLba + (raw.Length + 2047) / 2048][];
+        int end = files.Select(f => f.Lba + (f.Data.Length + 2047) / 2048).Append(RawLba + (raw.Length + 2047) / 2048).Max();
+        var sectors = new byte[end][];
         for (int i = 0; i < sectors.Length; i++) sectors[i] = new byte[2048];
 
         var pvd = sectors[16];
@@ -41,13 +46,14 @@ internal static class TestDisc
                      DirectoryRecord(18, 2048, 2, [0]),
                      DirectoryRecord(18, 2048, 2, [1]),
                      DirectoryRecord(ExeLba, (uint)executable.Length, 0, Encoding.ASCII.GetBytes(ExeName + ";1")),
-                 })
+                 }.Concat(files.Select(f => DirectoryRecord(f.Lba, (uint)f.Data.Length, 0, Encoding.ASCII.GetBytes(f.Name + ";1")))))
         {
             record.CopyTo(root, p);
             p += record.Length;
         }
         Place(sectors, ExeLba, executable);
         Place(sectors, RawLba, raw);
+        foreach (var f in files) Place(sectors, f.Lba, f.Data);
 
         var bin = new MemoryStream();
         foreach (var sector in sectors)
