@@ -695,8 +695,8 @@ namespace Recompiled
         /// <summary>
         /// Gives a new game of an applied run what the starting gear and prologue reward patches
         /// put into InitStatsAndGear's code, which is not run: the gear in the equip slots (words
-        /// at 0x80097C00, body items gap-adjusted as in the patches) and one more of each reward
-        /// in the hand items' count table at 0x8009798A.
+        /// at 0x80097C00, body items gap-adjusted as in the patches) and each reward given through
+        /// AddToInventory to the hand items (A1 = 0).
         /// </summary>
         public static void GiveStartingGearAndRewards(CpuContext c, IMemory m)
         {
@@ -706,8 +706,8 @@ namespace Recompiled
             }
             if (RandomizeStartingGear)
             {
-                m.WriteU32(0x80097C04, StartingWeapon); // right hand
-                m.WriteU32(0x80097C00, StartingShield); // left hand
+                m.WriteU32(0x80097C00, StartingWeapon); // right hand
+                m.WriteU32(0x80097C04, StartingShield); // left hand
                 m.WriteU32(0x80097C08, (uint)(StartingHelm - ITEM_NOARMOR));
                 m.WriteU32(0x80097C0C, (uint)(StartingArmor - ITEM_NOARMOR));
                 m.WriteU32(0x80097C10, (uint)(StartingCape - ITEM_NOARMOR));
@@ -715,10 +715,16 @@ namespace Recompiled
             }
             if (RandomizeItems)
             {
+                // A0 and A1 are overwritten to pass arguments to AddToInventory. Restoring the
+                // snapshot hands the caller its registers back.
+                CpuSnapshot ctx = c.Snapshot();
                 foreach (ushort ItemId in PrologueRewardItems)
                 {
-                    m.WriteU8(0x8009798Au + ItemId, (byte)(m.ReadU8(0x8009798Au + ItemId) + 1));
+                    c.A0 = ItemId;
+                    c.A1 = 0x00;
+                    SoTN_dra.AddToInventory(c, m);
                 }
+                c.Restore(ref ctx);
             }
         }
 

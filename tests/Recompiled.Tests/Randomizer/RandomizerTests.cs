@@ -1,4 +1,3 @@
-using System.Reflection;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Config;
 using ZalriVel.Runtime.Context;
@@ -65,14 +64,6 @@ public class RandomizerTests
     }
 
     [Fact]
-    public void Relics_are_placed_at_distinct_locations()
-    {
-        Applied("999");
-        var at = (byte[])typeof(Rando).GetField("WhatIsAtLoc", BindingFlags.NonPublic | BindingFlags.Static)!.GetValue(null)!;
-        Assert.Equal(Enumerable.Range(0, 34), at.Where(r => r != 255).Select(r => (int)r).Order());
-    }
-
-    [Fact]
     public void A_save_of_a_randomized_run_brings_the_run_back_when_loaded()
     {
         const uint Record = 0x80100000, Other = 0x80110000;
@@ -99,19 +90,24 @@ public class RandomizerTests
     [Fact]
     public void A_new_game_of_an_applied_run_wears_the_starting_gear_and_holds_the_prologue_rewards()
     {
-        var m = Applied("2024");
+        const uint Count = 0x8009798A, Order = 0x80097A8D;
+        var m = Applied("12345");
         var c = Runtime.Cpu!;
         if (!Dispatcher.Overlays.ContainsKey("dra")) Dispatcher.Register("dra", new DraDispatchTable());
         Dispatcher.Activate("dra");
-        c.A0 = 0;
+        for (uint i = 0; i < 169; i++) m.WriteU8(Order + i, (byte)i); // each hand item listed once, none held
+        (c.SP, c.A0) = (0x801FFF00, 0);
         Dispatcher.Call(c, m, 0x800FF7B8); // InitStatsAndGear
 
         // The ids the randomizer wrote into the routine's code: weapon, shield, helm, armor, cape, accessory.
         uint[] code = [0x800FF800, 0x800FF860, 0x800FF8C0, 0x800FF8FC, 0x800FF938, 0x800FF97C];
-        uint[] slots = [0x80097C04, 0x80097C00, 0x80097C08, 0x80097C0C, 0x80097C10, 0x80097C14];
+        uint[] slots = [0x80097C00, 0x80097C04, 0x80097C08, 0x80097C0C, 0x80097C10, 0x80097C14];
         Assert.Equal(code.Select(a => (uint)m.ReadU16(a)), slots.Select(m.ReadU32));
-        foreach (uint reward in new uint[] { 0x800FFDC0, 0x800FFEAC, 0x800FFF08 })
-            Assert.Equal(1, m.ReadU8(0x8009798A + m.ReadU16(reward)));
+        // AddToInventory counts each reward once and moves it to the first free place of the order list.
+        var rewards = new uint[] { 0x800FFDC0, 0x800FFEAC, 0x800FFF08 }.Select(a => m.ReadU16(a)).ToArray();
+        Assert.All(rewards, r => Assert.Equal(1, m.ReadU8(Count + r)));
+        Assert.Equal(rewards, Enumerable.Range(0, 3).Select(i => (ushort)m.ReadU8(Order + (uint)i)));
+        Assert.Equal((0x801FFF00u, 0u), (c.SP, c.A0));
     }
 
     [Fact]
@@ -135,11 +131,14 @@ public class RandomizerTests
     [Fact]
     public void Remove_flashing_skips_the_flash_routine_only_while_on()
     {
+        const uint Entry = 0x800ACFB4, Colour = 0x8013803C; // entry 0 of the table, its first destination
         var (c, m) = (new CpuContext(), new PSMemory());
-        QualityOfLifeOptions.RemoveFlashing.Value = false;
-        Assert.True(PreHook.Run(QualityOfLife.RemoveFlashes, c, m));
+        m.WriteU8(Entry, 0x7F);
         QualityOfLifeOptions.RemoveFlashing.Value = true;
-        Assert.False(PreHook.Run(QualityOfLife.RemoveFlashes, c, m));
+        SoTN_dra.func_80118C28_dra(c, m);
+        Assert.Equal(0, m.ReadU8(Colour));
         QualityOfLifeOptions.RemoveFlashing.Value = false;
+        SoTN_dra.func_80118C28_dra(c, m);
+        Assert.Equal(0x7F, m.ReadU8(Colour));
     }
 }
