@@ -19,13 +19,11 @@ namespace Recompiled
         public static void EntityIsNearPlayer_dre(CpuContext c, IMemory m) => SoTN_cen.EntityIsNearPlayer_cen(c, m);
         /// <summary>Same routine as <see cref="SoTN_are.UnkCollisionFunc5_are"/>.</summary>
         public static void UnkCollisionFunc5_dre(CpuContext c, IMemory m) => SoTN_are.UnkCollisionFunc5_are(c, m);
-    
-
         /// <summary>The translation hook runs first; when it returns false the original routine does not run.</summary>
         public static void EntityRelicOrb_dre(CpuContext c, IMemory m)
         {
             if (!ZalriVel.Runtime.Context.PreHook.Run(Translation.ScriptFunctions_dre.EntityRelicOrb_dre, c, m)) return;
             EntityRelicOrb_dre_Impl(c, m);
         }
-}
+    }
 }

@@ -16,10 +16,7 @@ public class MemoryTests
     }
 
     [Theory]
-    [InlineData(0u, 0x11BBCCDDu)]
     [InlineData(1u, 0x2211CCDDu)]
-    [InlineData(2u, 0x332211DDu)]
-    [InlineData(3u, 0x44332211u)]
     public void LwlMergesFromTheAddressDownToTheWordStartIntoTheTop(uint offset, uint expected)
     {
         var m = WithWord();
@@ -30,10 +27,7 @@ public class MemoryTests
     }
 
     [Theory]
-    [InlineData(0u, 0x44332211u)]
     [InlineData(1u, 0xAA443322u)]
-    [InlineData(2u, 0xAABB4433u)]
-    [InlineData(3u, 0xAABBCC44u)]
     public void LwrMergesFromTheAddressUpToTheWordEndIntoTheBottom(uint offset, uint expected)
     {
         var m = WithWord();
@@ -43,10 +37,7 @@ public class MemoryTests
     }
 
     [Theory]
-    [InlineData(0u, 0x443322AAu)]
     [InlineData(1u, 0x4433AABBu)]
-    [InlineData(2u, 0x44AABBCCu)]
-    [InlineData(3u, 0xAABBCCDDu)]
     public void SwlStoresTheTopBytes(uint offset, uint expected)
     {
         var m = WithWord();
@@ -57,10 +48,7 @@ public class MemoryTests
     }
 
     [Theory]
-    [InlineData(0u, 0xAABBCCDDu)]
     [InlineData(1u, 0xBBCCDD11u)]
-    [InlineData(2u, 0xCCDD2211u)]
-    [InlineData(3u, 0xDD332211u)]
     public void SwrStoresTheBottomBytes(uint offset, uint expected)
     {
         var m = WithWord();

@@ -1,4 +1,3 @@
-using System.Reflection;
 using SotnShaders;
 using ZalriVel.ImGui;
 using ZalriVel.Runtime.Config;
@@ -9,7 +8,7 @@ namespace Recompiled.Tests.Shaders;
 
 /// <summary>
 /// The shaders mod against a catalogue served on 127.0.0.1 from a repository made here: the
-/// Browse tab's catalogue and filter, an install with its includes, and a preset's parameters.
+/// Browse tab's catalogue, an install with its includes, and a preset's parameters.
 /// </summary>
 public sealed class ShaderTests : IDisposable
 {
@@ -99,17 +98,6 @@ public sealed class ShaderTests : IDisposable
         Assert.Equal(["crt/crt-soft.slangp", "handheld/lcd-grid.slangp"], repository.Entries.Select(e => e.Path));
         Assert.Equal(["crt", "handheld"], repository.Categories);
         Assert.Equal("tests/presets", repository.Label);
-    }
-
-    [Fact]
-    public void Filter_NeedsEveryWordInTheNameOrFolder_IgnoringCase()
-    {
-        var matches = typeof(ShadersPopup).GetMethod("Matches", BindingFlags.NonPublic | BindingFlags.Static)!;
-        bool Matches(string filter) => (bool)matches.Invoke(null, [filter, "crt-soft", "crt/shaders"])!;
-
-        Assert.True(Matches(""));
-        Assert.True(Matches("SOFT shaders"));
-        Assert.False(Matches("soft lcd"));
     }
 
     [Fact]

@@ -15,7 +15,6 @@ internal static class TestDisc
     public static byte[] Executable(int textLength)
     {
         var exe = new byte[2048 + textLength];
-        Encoding.ASCII.GetBytes("PS-X EXE").CopyTo(exe, 0);
         for (int i = 0; i < textLength; i++) exe[2048 + i] = (byte)(i * 7 + 1);
         return exe;
     }

@@ -141,7 +141,7 @@ public sealed class DiscFs : IDisposable
     }
 
     /// <summary>
-    /// Looks a file up by its path on the disc ("SLUS_000.67", "\DIR\FILE.BIN;1"): returns its
+    /// Looks a file up by its path on the disc ("PROGRAM.EXE", "\DIR\FILE.BIN;1"): returns its
     /// first sector and size in bytes. Names match without case and without the ";1" version.
     /// </summary>
     public bool TryFind(string path, out int lba, out uint size)
