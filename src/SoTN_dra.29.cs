@@ -1876,11 +1876,11 @@ namespace Recompiled {
             c.S1 = 2147942400U;
             c.S1 = c.S1 + 13278U;
             c.V0 = psm.ReadU8(c.S1 + 0U);
-            c.V1 = psm.ReadU8(c.S1 - 4U);
+            c.V1 = psm.ReadU8(c.S1 + -4U);
             c.A0 = 2148728832U;
             c.A0 = psm.ReadU32(c.A0 + 30140U);
             psm.WriteU16(c.S1 + 0U, (ushort)c.V0);
-            psm.WriteU16(c.S1 - 4U, (ushort)c.V1);
+            psm.WriteU16(c.S1 + -4U, (ushort)c.V1);
             c.A0 = psm.ReadU8(c.A0 + 0U);
             c.RA = 2148482872U;
             LoadRoomLayer(c, m);
@@ -1904,21 +1904,21 @@ namespace Recompiled {
             c.A1 = psm.ReadU32(c.A1 + 30140U);
             c.V1 = 2147942400U;
             c.V1 = psm.ReadU32(c.V1 + 12464U);
-            c.V0 = psm.ReadU8(c.A1 - 4U);
+            c.V0 = psm.ReadU8(c.A1 + -4U);
             c.A3 = 2147942400U;
             c.A3 = psm.ReadU32(c.A3 + 12468U);
             c.V0 = c.V0 - c.V1;
             c.V0 = c.V0 << 8;
             c.At = 2147942400U;
             psm.WriteU32(c.At + 12480U, c.V0);
-            c.V0 = psm.ReadU8(c.A1 - 3U);
+            c.V0 = psm.ReadU8(c.A1 + -3U);
             c.A0 = 2148073472U;
             c.A0 = psm.ReadU16(c.A0 + 31004U);
             c.V0 = c.V0 - c.A3;
             c.V0 = c.V0 << 8;
             c.At = 2147942400U;
             psm.WriteU32(c.At + 12484U, c.V0);
-            c.V0 = psm.ReadU8(c.A1 - 2U);
+            c.V0 = psm.ReadU8(c.A1 + -2U);
             c.A2 = 2147942400U;
             c.A2 = psm.ReadU16(c.A2 + 12468U);
             c.V0 = c.V0 - c.V1;
@@ -1928,7 +1928,7 @@ namespace Recompiled {
             c.V0 = c.V0 << 8;
             c.At = 2147942400U;
             psm.WriteU32(c.At + 12488U, c.V0);
-            c.A1 = psm.ReadU8(c.A1 - 1U);
+            c.A1 = psm.ReadU8(c.A1 + -1U);
             c.A0 = c.A0 - c.V1;
             c.V0 = c.A0 << 8;
             // (d << 24) >> 16 keeps only the low byte of the block difference, sign-extends it and
@@ -1946,7 +1946,7 @@ namespace Recompiled {
             c.V0 = c.V1 << 8;
             c.At = 2147942400U;
             psm.WriteU16(c.At + 12434U, (ushort)c.V0);
-            c.V0 = unchecked((uint)(short)psm.ReadU16(c.S1 - 4U));
+            c.V0 = unchecked((uint)(short)psm.ReadU16(c.S1 + -4U));
             c.V1 = c.V1 << 24;
             c.V0 = c.V0 + c.A0;
             c.At = 2148073472U;
@@ -1973,7 +1973,7 @@ namespace Recompiled {
             // +29680/+29684 are rebuilt as position halfword plus block offset after
             // func_8011A9D8, func_800F0CD8 and func_8010BFFC. This replaces the values stored
             // above.
-            c.V0 = unchecked((uint)(short)psm.ReadU16(c.S1 - 4U));
+            c.V0 = unchecked((uint)(short)psm.ReadU16(c.S1 + -4U));
             c.A1 = 2147942400U;
             c.A1 = unchecked((uint)(short)psm.ReadU16(c.A1 + 12430U));
             c.V1 = unchecked((uint)(short)psm.ReadU16(c.S1 + 0U));

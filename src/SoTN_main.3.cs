@@ -3,6 +3,7 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
+using LibGpu = ZalriVel.Runtime.Sdk.LibGpu;
 
 namespace Recompiled
 {

@@ -1,5 +1,5 @@
 namespace Recompiled;
-using static Recompiled.SoTN_main;
+using static SoTN_main;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;

@@ -35,7 +35,7 @@ public static partial class SoTN_np3 {
         c.V0 = ram.ReadU32(c.V0 - 14408);
         c.A1 = 1;
         c.RA = 2149363304;
-        Dispatcher.Call(c, m, (uint)c.V0); // jalr
+        Dispatcher.Call(c, m, (ulong)(uint)c.V0); // jalr
         // Sign-extends the 16-bit result, so 0xFFFF becomes -1, which skips sprite setup and
         // destroys the entity.
         c.V0 = c.V0 << 16;
@@ -150,7 +150,7 @@ public static partial class SoTN_np3 {
         c.V0 = 2147745792;
         c.V0 = ram.ReadU32(c.V0 - 14412);
         c.RA = 2149363704;
-        Dispatcher.Call(c, m, (uint)c.V0); // jalr
+        Dispatcher.Call(c, m, (ulong)(uint)c.V0); // jalr
     L_8011415C:
         c.A0 = c.S1;
         c.RA = 2149363712;

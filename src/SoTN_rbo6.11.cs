@@ -4,6 +4,7 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Dispatch;
 using Recompiled.Translation;
+using static Recompiled.Translation.ScriptFunctions_rbo6;
 using static Recompiled.SoTN_main;
 using Recompiled;
 

@@ -119,7 +119,7 @@ public static partial class SoTN_rnz0
     {
         // A false result means TextPatches.MessageBox took over this frame, so the native body is
         // skipped. A true result runs it as usual.
-        if (!PreHook.Run(Translation.TextPatches.MessageBox, c, m))
+        if (!PreHook.Run((Action<CpuContext, IMemory>)Translation.TextPatches.MessageBox, c, m))
         {
             return;
         }

@@ -277,7 +277,7 @@ namespace Recompiled {
                         }
                         a.WriteU32(c.S2 + 8, (uint)(c.V0));
                         c.V0 = (uint)(0x80040000);
-                        c.V0 = a.ReadU32(c.V0 - 14252);
+                        c.V0 = a.ReadU32(c.V0 + -14252);
                         c.V0 = (uint)(c.V0 & 0x0000000F);
                         // Plays sound 1575 only when the low 4 bits of the global word are zero,
                         // which is one value in sixteen.
@@ -472,9 +472,9 @@ namespace Recompiled {
                                     c.A1 = c.S0;
                                     c.RA = (uint)(0x801D8DC0);
                                     SoTN_te2.TE2_CreateEntityFromCurrentEntity(c, m);
-                                    c.V0 = a.ReadU16(c.S1 - 4);
+                                    c.V0 = a.ReadU16(c.S1 + -4);
                                     a.WriteU16(c.S0 + 158, (ushort)(c.V0));
-                                    c.V1 = (uint)(short)a.ReadU16(c.S1 - 6);
+                                    c.V1 = (uint)(short)a.ReadU16(c.S1 + -6);
                                     c.V0 = (uint)(c.V1 << 1);
                                     c.V0 = (uint)(c.V0 + c.V1);
                                     c.V0 = (uint)(c.V0 << 4);
@@ -482,7 +482,7 @@ namespace Recompiled {
                                     c.V0 = (uint)(c.V0 << 2);
                                     c.V0 = (uint)(c.S2 + c.V0);
                                     a.WriteU32(c.S0 + 160, (uint)(c.V0));
-                                    c.V0 = a.ReadU16(c.S1 - 2);
+                                    c.V0 = a.ReadU16(c.S1 + -2);
                                     c.V0 = (uint)(c.V0 + 512);
                                     a.WriteU16(c.S0 + 48, (ushort)(c.V0));
                                     c.V0 = a.ReadU16(c.S2 + 36);

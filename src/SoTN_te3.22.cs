@@ -315,7 +315,7 @@ namespace Recompiled
    // evenly: -100 becomes -94, and 100 becomes 94.
    c.V0 = unchecked(c.V1 + 15u);
   }
-  c.V0 = (uint)(((int)c.V0 >> (int)4));
+  c.V0 = ((int)c.V0 >> (int)4);
   c.A0 = a.ReadU32(unchecked(c.S1 + 12u));
   c.V0 = unchecked(c.V1 - c.V0);
    a.WriteU32(unchecked(c.S1 + 8u), c.V0);
@@ -328,7 +328,7 @@ namespace Recompiled
    c.V0 = c.A0;
    c.V0 = unchecked(c.A0 + 15u);
   }
-  c.V0 = (uint)(((int)c.V0 >> (int)4));
+  c.V0 = ((int)c.V0 >> (int)4);
   c.V0 = unchecked(c.A0 - c.V0);
    a.WriteU32(unchecked(c.S1 + 12u), c.V0);
   c.A0 = 2149056512u;
@@ -524,7 +524,7 @@ namespace Recompiled
    c.V0 = c.V1;
    c.V0 = unchecked(c.V1 + 15u);
   }
-  c.V0 = (uint)(((int)c.V0 >> (int)4));
+  c.V0 = ((int)c.V0 >> (int)4);
   c.V0 = unchecked(c.V1 - c.V0);
    a.WriteU32(unchecked(c.S1 + 8u), c.V0);
   c.V0 = a.ReadU32(unchecked(c.S1 + 8u));
@@ -564,7 +564,7 @@ namespace Recompiled
    c.V0 = c.V1;
    c.V0 = unchecked(c.V1 + 15u);
   }
-  c.V0 = (uint)(((int)c.V0 >> (int)4));
+  c.V0 = ((int)c.V0 >> (int)4);
   c.V0 = unchecked(c.V1 - c.V0);
    a.WriteU32(unchecked(c.S1 + 8u), c.V0);
   c.V0 = a.ReadU32(unchecked(c.S1 + 8u));
@@ -865,7 +865,7 @@ namespace Recompiled
    // 63488.
    c.V0 = unchecked(c.V1 + 31u);
   }
-  c.V0 = (uint)(((int)c.V0 >> (int)5));
+  c.V0 = ((int)c.V0 >> (int)5);
   c.A0 = a.ReadU32(unchecked(c.S1 + 12u));
   c.V0 = unchecked(c.V1 - c.V0);
    a.WriteU32(unchecked(c.S1 + 8u), c.V0);
@@ -878,7 +878,7 @@ namespace Recompiled
    c.V0 = c.A0;
    c.V0 = unchecked(c.A0 + 31u);
   }
-  c.V0 = (uint)(((int)c.V0 >> (int)5));
+  c.V0 = ((int)c.V0 >> (int)5);
   c.V1 = a.ReadU16(unchecked(c.S1 + 128u));
   c.V0 = unchecked(c.A0 - c.V0);
    a.WriteU32(unchecked(c.S1 + 12u), c.V0);
@@ -956,7 +956,7 @@ namespace Recompiled
    c.V0 = c.A0;
    c.V0 = unchecked(c.A0 + 31u);
   }
-  c.V0 = (uint)(((int)c.V0 >> (int)5));
+  c.V0 = ((int)c.V0 >> (int)5);
   c.V1 = a.ReadU16(unchecked(c.S1 + 128u));
   c.V0 = unchecked(c.A0 - c.V0);
    a.WriteU32(unchecked(c.S1 + 8u), c.V0);

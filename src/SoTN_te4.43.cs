@@ -24,7 +24,7 @@ namespace Recompiled{
             c.V0 = c.V0 & 0x3;
             if (c.V0 != 0) {
                 c.V0 = cpu.ReadU16(c.S2 + 44);
-                c.V0 = (uint)(((uint)c.V0 < 0xA) ? 1 : 0);
+                c.V0 = ((uint)c.V0 < 0xA) ? 1 : 0;
                 if (c.V0 != 0) {
                     c.A0 = 0xA;
                     c.RA = 0x801D7478;
@@ -43,11 +43,11 @@ namespace Recompiled{
                 if (c.V1 == c.V0) {
                     // No call was made on this path, so the bound test uses the value already read
                     // and skips the reread below.
-                    c.V0 = (uint)(((uint)c.V1 < 0xC) ? 1 : 0);
+                    c.V0 = ((uint)c.V1 < 0xC) ? 1 : 0;
                     goto L0;
                 }
                 
-                c.V0 = (uint)(((uint)c.V1 < 0xC) ? 1 : 0);
+                c.V0 = ((uint)c.V1 < 0xC) ? 1 : 0;
                 c.A0 = 0xB;
                 c.RA = 0x801D74A4;
                 func_801C3650(c, m);
@@ -55,7 +55,7 @@ namespace Recompiled{
             // Read again after any call above, so the handler picked reflects memory as it is at
             // this point.
             c.V1 = cpu.ReadU16(c.S2 + 44);
-            c.V0 = (uint)(((uint)c.V1 < 0xC) ? 1 : 0);
+            c.V0 = ((uint)c.V1 < 0xC) ? 1 : 0;
             L0:
             if (c.V0 == 0) {
                 c.V0 = c.V1 << 2;
@@ -109,7 +109,7 @@ namespace Recompiled{
                 TE4_AnimateEntity(c, m);
                 c.RA = 0x801D7508;
                 TE4_GetDistanceToPlayerX(c, m);
-                c.V0 = (uint)((((int)c.V0 < 128) ? 1 : 0));
+                c.V0 = (((int)c.V0 < 128) ? 1 : 0);
                 if (c.V0 != 0) {
                     goto L24;
                 }
@@ -229,7 +229,7 @@ namespace Recompiled{
                             c.V0 = c.S1;
                             c.V0 = 0 - c.V0;
                         }
-                        c.V0 = (uint)((((int)c.V0 < 0x40) ? 1 : 0));
+                        c.V0 = (((int)c.V0 < 0x40) ? 1 : 0);
                         if (c.V0 == 0) {
                             c.V0 = c.S4 & 0x1800;
                         } else {
@@ -240,7 +240,7 @@ namespace Recompiled{
                                 c.V0 = c.S0;
                                 c.V0 = 0 - c.V0;
                             }
-                            c.V0 = (uint)((((int)c.V0 < 0x20) ? 1 : 0));
+                            c.V0 = (((int)c.V0 < 0x20) ? 1 : 0);
                             if (c.V0 == 0) {
                                 c.V0 = c.S4 & 0x1800;
                             } else {
@@ -260,7 +260,7 @@ namespace Recompiled{
                         c.S0 = c.S0 + 0xC;
                     } else {
                         c.S0 = c.S0 + 0xC;
-                        c.V0 = (uint)(((uint)c.S0 < 0x50) ? 1 : 0);
+                        c.V0 = ((uint)c.S0 < 0x50) ? 1 : 0;
                         if (c.V0 != 0) {
                             c.A0 = 0x9;
                             c.RA = 0x801D76B0;
@@ -352,9 +352,9 @@ namespace Recompiled{
                 c.V1 = cpu.ReadU16(c.S2 + 46);
                 c.V0 = 0x1;
                 if (c.V1 == c.V0) {
-                    c.V0 = (uint)((((uint)c.V1 < 0x2) ? 1 : 0));
+                    c.V0 = (((uint)c.V1 < 0x2) ? 1 : 0);
                 } else {
-                    c.V0 = (uint)((((uint)c.V1 < 0x2) ? 1 : 0));
+                    c.V0 = (((uint)c.V1 < 0x2) ? 1 : 0);
                     if (c.V0 != 0) {
                         if (c.V1 != 0) {
                             goto L27;
@@ -462,12 +462,12 @@ namespace Recompiled{
                     c.V1 = c.V0;
                 } else {
                     c.V1 = c.V0;
-                    c.V0 = (uint)((((int)c.S1 < 0x21) ? 1 : 0));
+                    c.V0 = (((int)c.S1 < 0x21) ? 1 : 0);
                     if (c.V0 == 0) {
                         c.V1 = 0x40;
                     } else {
                         c.V1 = 0x40;
-                        c.V0 = (uint)((((int)c.S0 < 0x21) ? 1 : 0));
+                        c.V0 = (((int)c.S0 < 0x21) ? 1 : 0);
                         if (c.V0 != 0) {
                             goto L8;
                         }
@@ -488,16 +488,16 @@ namespace Recompiled{
                     c.S0 = (uint)(0 - c.S0);
                 }
                 if ((int)c.S1 >= 0) {
-                    c.V0 = (uint)((((int)c.S0 < 0x6) ? 1 : 0));
+                    c.V0 = (((int)c.S0 < 0x6) ? 1 : 0);
                 } else {
-                    c.V0 = (uint)((((int)c.S0 < 0x6) ? 1 : 0));
+                    c.V0 = (((int)c.S0 < 0x6) ? 1 : 0);
                     c.S1 = (uint)(0 - c.S1);
                 }
                 if (c.V0 == 0) {
-                    c.V0 = (uint)((((int)c.S1 < 0x4) ? 1 : 0));
+                    c.V0 = (((int)c.S1 < 0x4) ? 1 : 0);
                     goto L27;
                 }
-                c.V0 = (uint)((((int)c.S1 < 0x4) ? 1 : 0));
+                c.V0 = (((int)c.S1 < 0x4) ? 1 : 0);
                 if (c.V0 == 0) {
                     goto L27;
                 }
@@ -535,9 +535,9 @@ namespace Recompiled{
                 c.V1 = cpu.ReadU16(c.S2 + 46);
                 c.V0 = 0x1;
                 if (c.V1 == c.V0) {
-                    c.V0 = (uint)((((uint)c.V1 < 0x2) ? 1 : 0));
+                    c.V0 = (((uint)c.V1 < 0x2) ? 1 : 0);
                 } else {
-                    c.V0 = (uint)((((uint)c.V1 < 0x2) ? 1 : 0));
+                    c.V0 = (((uint)c.V1 < 0x2) ? 1 : 0);
                     if (c.V0 != 0) {
                         if (c.V1 != 0) {
                             goto L27;
@@ -704,7 +704,7 @@ namespace Recompiled{
                 }
                 // While the signed X distance is at most 64, the timer keeps running. A larger
                 // distance calls func_801C3650 with 5.
-                c.V0 = (uint)((((int)c.S1 < 0x41) ? 1 : 0));
+                c.V0 = (((int)c.S1 < 0x41) ? 1 : 0);
                 if (c.V0 != 0) {
                     goto L15;
                 }
@@ -898,9 +898,9 @@ namespace Recompiled{
                 c.V1 = cpu.ReadU16(c.S2 + 46);
                 c.V0 = 0x1;
                 if (c.V1 == c.V0) {
-                    c.V0 = (uint)((((uint)c.V1 < 0x2) ? 1 : 0));
+                    c.V0 = (((uint)c.V1 < 0x2) ? 1 : 0);
                 } else {
-                    c.V0 = (uint)((((uint)c.V1 < 0x2) ? 1 : 0));
+                    c.V0 = (((uint)c.V1 < 0x2) ? 1 : 0);
                     if (c.V0 != 0) {
                         if (c.V1 != 0) {
                             goto L27;
@@ -943,7 +943,7 @@ namespace Recompiled{
                 // velocities lose 1/8 per frame, and when the timer reaches zero the substep
                 // advances.
                 c.V0 = (uint)(short)cpu.ReadU16(c.S2 + 128);
-                c.V0 = (uint)((((int)c.V0 < 0x28) ? 1 : 0));
+                c.V0 = (((int)c.V0 < 0x28) ? 1 : 0);
                 if (c.V0 == 0) {
                     c.V0 = 0x3;
                 } else {
@@ -1009,7 +1009,7 @@ namespace Recompiled{
                 c.RA = 0x801D7F9C;
                 // Keeps moving until TE4_GetDistanceToPlayerX reaches 97 or more, then takes L24.
                 TE4_GetDistanceToPlayerX(c, m);
-                c.V0 = (uint)((((int)c.V0 < 0x61) ? 1 : 0));
+                c.V0 = (((int)c.V0 < 0x61) ? 1 : 0);
                 if (c.V0 != 0) {
                     goto L27;
                 }

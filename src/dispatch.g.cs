@@ -16,7 +16,7 @@ public sealed class Te3DispatchTable : global::ZalriVel.Runtime.Dispatch.IOverla
         [0x801b95b8u] = global::Recompiled.SoTN_te3.TE3_PlayerIsWithinHitbox,
         [0x801b963cu] = global::Recompiled.SoTN_te3.TE3_EntityLockCamera,
 #if false // Left out of the build (see README): needs TE3_EntityBreakable, itself left out
-        [0x801b9a98u] = global::Recompiled.SoTN_te3.TE3_EntityBreakable,
+        [0x801b9a98u] = global::SoTN_te3.TE3_EntityBreakable,
 #endif
         [0x801b9be8u] = global::Recompiled.SoTN_te3.Random_te3,
         [0x801b9c18u] = global::Recompiled.SoTN_te3.Update_te3,
@@ -26,40 +26,40 @@ public sealed class Te3DispatchTable : global::ZalriVel.Runtime.Dispatch.IOverla
         [0x801bb7c8u] = global::Recompiled.SoTN_te3.TE3_CreateEntityFromLayout,
         [0x801bb88cu] = global::Recompiled.SoTN_te3.TE3_CreateEntityWhenInVerticalRange,
 #if false // Left out of the build (see README): needs TE3_CreateEntityWhenInHorizontalRange_mad_Impl, which nothing defines
-        [0x801bb9a4u] = global::Recompiled.SoTN_te3.TE3_CreateEntityWhenInHorizontalRange_mad_Impl,
+        [0x801bb9a4u] = global::SoTN_te3.TE3_CreateEntityWhenInHorizontalRange_mad_Impl,
 #endif
 #if false // Left out of the build (see README): needs TE3_FindFirstEntityToTheRight, which nothing defines
-        [0x801bbabcu] = global::Recompiled.SoTN_te3.TE3_FindFirstEntityToTheRight,
+        [0x801bbabcu] = global::SoTN_te3.TE3_FindFirstEntityToTheRight,
 #endif
 #if false // Left out of the build (see README): needs TE3_FindFirstEntityToTheLeft, which nothing defines
-        [0x801bbb08u] = global::Recompiled.SoTN_te3.TE3_FindFirstEntityToTheLeft,
+        [0x801bbb08u] = global::SoTN_te3.TE3_FindFirstEntityToTheLeft,
 #endif
 #if false // Left out of the build (see README): needs TE3_CreateEntitiesToTheRight, which nothing defines
-        [0x801bbb60u] = global::Recompiled.SoTN_te3.TE3_CreateEntitiesToTheRight,
+        [0x801bbb60u] = global::SoTN_te3.TE3_CreateEntitiesToTheRight,
 #endif
 #if false // Left out of the build (see README): needs TE3_CreateEntitiesToTheLeft, which nothing defines
-        [0x801bbc5cu] = global::Recompiled.SoTN_te3.TE3_CreateEntitiesToTheLeft,
+        [0x801bbc5cu] = global::SoTN_te3.TE3_CreateEntitiesToTheLeft,
 #endif
 #if false // Left out of the build (see README): needs TE3_FindFirstEntityAbove, which nothing defines
-        [0x801bbd5cu] = global::Recompiled.SoTN_te3.TE3_FindFirstEntityAbove,
+        [0x801bbd5cu] = global::SoTN_te3.TE3_FindFirstEntityAbove,
 #endif
 #if false // Left out of the build (see README): needs TE3_FindFirstEntityBelow, which nothing defines
-        [0x801bbda8u] = global::Recompiled.SoTN_te3.TE3_FindFirstEntityBelow,
+        [0x801bbda8u] = global::SoTN_te3.TE3_FindFirstEntityBelow,
 #endif
 #if false // Left out of the build (see README): needs TE3_CreateEntitiesAbove, which nothing defines
-        [0x801bbe00u] = global::Recompiled.SoTN_te3.TE3_CreateEntitiesAbove,
+        [0x801bbe00u] = global::SoTN_te3.TE3_CreateEntitiesAbove,
 #endif
 #if false // Left out of the build (see README): needs TE3_CreateEntitiesBelow, which nothing defines
-        [0x801bbefcu] = global::Recompiled.SoTN_te3.TE3_CreateEntitiesBelow,
+        [0x801bbefcu] = global::SoTN_te3.TE3_CreateEntitiesBelow,
 #endif
 #if false // Left out of the build (see README): needs func_801BC010, which nothing defines
-        [0x801bc010u] = global::Recompiled.SoTN_te3.func_801BC010,
+        [0x801bc010u] = global::SoTN_te3.func_801BC010,
 #endif
 #if false // Left out of the build (see README): needs TE3_UpdateRoomPosition_mad_Impl, which nothing defines
-        [0x801bc188u] = global::Recompiled.SoTN_te3.TE3_UpdateRoomPosition_mad_Impl,
+        [0x801bc188u] = global::SoTN_te3.TE3_UpdateRoomPosition_mad_Impl,
 #endif
 #if false // Left out of the build (see README): needs TE3_CreateEntityFromCurrentEntity, which nothing defines
-        [0x801bc23cu] = global::Recompiled.SoTN_te3.TE3_CreateEntityFromCurrentEntity,
+        [0x801bc23cu] = global::SoTN_te3.TE3_CreateEntityFromCurrentEntity,
 #endif
         [0x801bc2b0u] = global::Recompiled.SoTN_te3.TE3_CreateEntityFromEntity,
         [0x801bc32cu] = global::Recompiled.SoTN_te3.TE3_EntityIsNearPlayer,
@@ -79,24 +79,24 @@ public sealed class Te3DispatchTable : global::ZalriVel.Runtime.Dispatch.IOverla
         [0x801be058u] = global::Recompiled.SoTN_te3.func_801BE058,
         [0x801be088u] = global::Recompiled.SoTN_te3.TE3_FallEntity,
 #if false // Left out of the build (see README): needs func_801BE0B4, which nothing defines
-        [0x801be0b4u] = global::Recompiled.SoTN_te3.func_801BE0B4,
+        [0x801be0b4u] = global::SoTN_te3.func_801BE0B4,
 #endif
 #if false // Left out of the build (see README): needs TE3_UnkCollisionFunc3, which nothing defines
-        [0x801be0f8u] = global::Recompiled.SoTN_te3.TE3_UnkCollisionFunc3,
+        [0x801be0f8u] = global::SoTN_te3.TE3_UnkCollisionFunc3,
 #endif
 #if false // Left out of the build (see README): needs func_801BE370, which nothing defines
-        [0x801be370u] = global::Recompiled.SoTN_te3.func_801BE370,
+        [0x801be370u] = global::SoTN_te3.func_801BE370,
 #endif
         [0x801be580u] = global::Recompiled.SoTN_te3.TE3_UnkCollisionFunc2,
         [0x801be768u] = global::Recompiled.SoTN_te3.TE3_AllocEntity,
 #if false // Left out of the build (see README): needs func_801BE7C8, which nothing defines
-        [0x801be7c8u] = global::Recompiled.SoTN_te3.func_801BE7C8,
+        [0x801be7c8u] = global::SoTN_te3.func_801BE7C8,
 #endif
 #if false // Left out of the build (see README): needs func_801BE7F4, which nothing defines
-        [0x801be7f4u] = global::Recompiled.SoTN_te3.func_801BE7F4,
+        [0x801be7f4u] = global::SoTN_te3.func_801BE7F4,
 #endif
 #if false // Left out of the build (see README): needs TE3_SetEntityVelocityFromAngle, which nothing defines
-        [0x801be810u] = global::Recompiled.SoTN_te3.TE3_SetEntityVelocityFromAngle,
+        [0x801be810u] = global::SoTN_te3.TE3_SetEntityVelocityFromAngle,
 #endif
         [0x801be87cu] = global::Recompiled.SoTN_te3.TE3_Ratan2Shifted,
         [0x801be8b4u] = global::Recompiled.SoTN_te3.TE3_GetAngleBetweenEntitiesShifted,
@@ -129,13 +129,13 @@ public sealed class Te3DispatchTable : global::ZalriVel.Runtime.Dispatch.IOverla
         [0x801bf92cu] = global::Recompiled.SoTN_te3.func_801BF92C,
         [0x801bf948u] = global::Recompiled.SoTN_te3.func_801BF948_te3,
 #if false // Left out of the build (see README): needs TE3_EntityExplosion, which nothing defines
-        [0x801c0180u] = global::Recompiled.SoTN_te3.TE3_EntityExplosion,
+        [0x801c0180u] = global::SoTN_te3.TE3_EntityExplosion,
 #endif
 #if false // Left out of the build (see README): needs TE3_Unreferenced_MAD_ST0_func, which nothing defines
-        [0x801c027cu] = global::Recompiled.SoTN_te3.TE3_Unreferenced_MAD_ST0_func,
+        [0x801c027cu] = global::SoTN_te3.TE3_Unreferenced_MAD_ST0_func,
 #endif
 #if false // Left out of the build (see README): needs TE3_EntityEquipItemDrop, which nothing defines
-        [0x801c0354u] = global::Recompiled.SoTN_te3.TE3_EntityEquipItemDrop,
+        [0x801c0354u] = global::SoTN_te3.TE3_EntityEquipItemDrop,
 #endif
         [0x801c0928u] = global::Recompiled.SoTN_te3.TE3_EntityRelicOrb,
         [0x801c1370u] = global::Recompiled.SoTN_te3.func_801C1370,
@@ -154,13 +154,13 @@ public sealed class Te3DispatchTable : global::ZalriVel.Runtime.Dispatch.IOverla
         [0x801c244cu] = global::Recompiled.SoTN_te3.TE3_EntityIntenseExplosion,
         [0x801c254cu] = global::Recompiled.SoTN_te3.TE3_InitializeUnkEntity,
 #if false // Left out of the build (see README): needs func_801C2618, itself left out
-        [0x801c2618u] = global::Recompiled.SoTN_te3.func_801C2618,
+        [0x801c2618u] = global::SoTN_te3.func_801C2618,
 #endif
         [0x801c27d4u] = global::Recompiled.SoTN_te3.TE3_MakeEntityFromId,
         [0x801c289cu] = global::Recompiled.SoTN_te3.TE3_MakeExplosions,
         [0x801c2954u] = global::Recompiled.SoTN_te3.TE3_EntityBigRedFireball,
 #if false // Left out of the build (see README): needs func_801C2B2C_te3, which nothing defines
-        [0x801c2b2cu] = global::Recompiled.SoTN_te3.func_801C2B2C_te3,
+        [0x801c2b2cu] = global::SoTN_te3.func_801C2B2C_te3,
 #endif
         [0x801c310cu] = global::Recompiled.SoTN_te3.TE3_UnkRecursivePrimFunc2,
         [0x801c380cu] = global::Recompiled.SoTN_te3.TE3_ClutLerp,
@@ -170,13 +170,13 @@ public sealed class Te3DispatchTable : global::ZalriVel.Runtime.Dispatch.IOverla
         [0x801c51a4u] = global::Recompiled.SoTN_te3.TE3_EntityFrozenHalfOrbitIcicle,
         [0x801c5328u] = global::Recompiled.SoTN_te3.TE3_EntityFrozenHalfThrownChunk,
 #if false // Left out of the build (see README): needs func_801C54D4, itself left out
-        [0x801c54d4u] = global::Recompiled.SoTN_te3.func_801C54D4,
+        [0x801c54d4u] = global::SoTN_te3.func_801C54D4,
 #endif
         [0x801c5900u] = global::Recompiled.SoTN_te3.TE3_EntityFrozenHalfFallingIce,
         [0x801c5a2cu] = global::Recompiled.SoTN_te3.func_801C5A2C,
         [0x801c5b78u] = global::Recompiled.SoTN_te3.TE3_SalemWitchTrySpawnShadow,
 #if false // Left out of the build (see README): needs func_801C5C0C, itself left out
-        [0x801c5c0cu] = global::Recompiled.SoTN_te3.func_801C5C0C,
+        [0x801c5c0cu] = global::SoTN_te3.func_801C5C0C,
 #endif
         [0x801c6864u] = global::Recompiled.SoTN_te3.func_801C6864_te3,
         [0x801c6928u] = global::Recompiled.SoTN_te3.TE3_EntitySalemWitchCurse,
@@ -185,63 +185,63 @@ public sealed class Te3DispatchTable : global::ZalriVel.Runtime.Dispatch.IOverla
         [0x801c7244u] = global::Recompiled.SoTN_te3.func_801C7244,
         [0x801c76acu] = global::Recompiled.SoTN_te3.TE3_UpdateBodyDisplay,
 #if false // Left out of the build (see README): needs func_801C79F8, itself left out
-        [0x801c79f8u] = global::Recompiled.SoTN_te3.func_801C79F8,
+        [0x801c79f8u] = global::SoTN_te3.func_801C79F8,
 #endif
         [0x801c7f3cu] = global::Recompiled.SoTN_te3.TE3_InitPositionLerp,
         [0x801c7f90u] = global::Recompiled.SoTN_te3.TE3_ApplyPositionLerp,
         [0x801c8020u] = global::Recompiled.SoTN_te3.TE3_AnimateAzaghal,
 #if false // Left out of the build (see README): needs func_801C8138, itself left out
-        [0x801c8138u] = global::Recompiled.SoTN_te3.func_801C8138,
+        [0x801c8138u] = global::SoTN_te3.func_801C8138,
 #endif
 #if false // Left out of the build (see README): needs TE3_EntityAzaghalSwordHitbox, which nothing defines
-        [0x801c948cu] = global::Recompiled.SoTN_te3.TE3_EntityAzaghalSwordHitbox,
+        [0x801c948cu] = global::SoTN_te3.TE3_EntityAzaghalSwordHitbox,
 #endif
 #if false // Left out of the build (see README): needs TE3_EntityGremlin, which nothing defines
-        [0x801c94f0u] = global::Recompiled.SoTN_te3.TE3_EntityGremlin,
+        [0x801c94f0u] = global::SoTN_te3.TE3_EntityGremlin,
 #endif
 #if false // Left out of the build (see README): needs TE3_EntityGremlinEffect, which nothing defines
-        [0x801c9a68u] = global::Recompiled.SoTN_te3.TE3_EntityGremlinEffect,
+        [0x801c9a68u] = global::SoTN_te3.TE3_EntityGremlinEffect,
 #endif
 #if false // Left out of the build (see README): needs TE3_EntityGremlinFire, which nothing defines
-        [0x801c9bbcu] = global::Recompiled.SoTN_te3.TE3_EntityGremlinFire,
+        [0x801c9bbcu] = global::SoTN_te3.TE3_EntityGremlinFire,
 #endif
         [0x801c9d48u] = global::Recompiled.SoTN_te3.func_801C9D48,
         [0x801ca0a8u] = global::Recompiled.SoTN_te3.TE3_HuntingGirlDrawSpirit,
         [0x801ca310u] = global::Recompiled.SoTN_te3.TE3_HuntingGirlTransitionToStep,
 #if false // Left out of the build (see README): needs func_801CA344, which nothing defines
-        [0x801ca344u] = global::Recompiled.SoTN_te3.func_801CA344,
+        [0x801ca344u] = global::SoTN_te3.func_801CA344,
 #endif
         [0x801caf98u] = global::Recompiled.SoTN_te3.TE3_EntityHuntingGirlAttack,
         [0x801cb060u] = global::Recompiled.SoTN_te3.func_801CB060,
 #if false // Left out of the build (see README): needs func_801CB32C, itself left out
-        [0x801cb32cu] = global::Recompiled.SoTN_te3.func_801CB32C,
+        [0x801cb32cu] = global::SoTN_te3.func_801CB32C,
 #endif
         [0x801cbfc4u] = global::Recompiled.SoTN_te3.TE3_EntitySwordLordAttack,
         [0x801cc0a4u] = global::Recompiled.SoTN_te3.TE3_VandalSwordDrawAlastor,
         [0x801cc410u] = global::Recompiled.SoTN_te3.TE3_VandalSwordTriggerDeath,
         [0x801cc490u] = global::Recompiled.SoTN_te3.TE3_ApproachTarget,
 #if false // Left out of the build (see README): needs func_801CC510, itself left out
-        [0x801cc510u] = global::Recompiled.SoTN_te3.func_801CC510,
+        [0x801cc510u] = global::SoTN_te3.func_801CC510,
 #endif
         [0x801ccd80u] = global::Recompiled.SoTN_te3.TE3_EntityVandalSwordHitbox,
         [0x801cce70u] = global::Recompiled.SoTN_te3.TE3_EntityVandalSwordDeath,
 #if false // Left out of the build (see README): needs func_801CCF24, itself left out
-        [0x801ccf24u] = global::Recompiled.SoTN_te3.func_801CCF24,
+        [0x801ccf24u] = global::SoTN_te3.func_801CCF24,
 #endif
         [0x801cd708u] = global::Recompiled.SoTN_te3.TE3_EntitySalomeEffects,
         [0x801cd928u] = global::Recompiled.SoTN_te3.func_801CD928,
         [0x801cda14u] = global::Recompiled.SoTN_te3.func_801CDA14_te3,
         [0x801cdc88u] = global::Recompiled.SoTN_te3.func_801CDC88,
 #if false // Left out of the build (see README): needs func_801CE180, itself left out
-        [0x801ce180u] = global::Recompiled.SoTN_te3.func_801CE180,
+        [0x801ce180u] = global::SoTN_te3.func_801CE180,
 #endif
         [0x801cf2e8u] = global::Recompiled.SoTN_te3.TE3_EntityCtulhuFireball,
         [0x801cf514u] = global::Recompiled.SoTN_te3.TE3_EntityCtulhuIceShockwave,
 #if false // Left out of the build (see README): needs TE3_EntityCtulhuDeath, which nothing defines
-        [0x801cfc30u] = global::Recompiled.SoTN_te3.TE3_EntityCtulhuDeath,
+        [0x801cfc30u] = global::SoTN_te3.TE3_EntityCtulhuDeath,
 #endif
 #if false // Left out of the build (see README): needs func_801CFD1C, itself left out
-        [0x801cfd1cu] = global::Recompiled.SoTN_te3.func_801CFD1C,
+        [0x801cfd1cu] = global::SoTN_te3.func_801CFD1C,
 #endif
         [0x801d0c70u] = global::Recompiled.SoTN_te3.func_801D0C70,
         [0x801d0f14u] = global::Recompiled.SoTN_te3.func_801D0F14,
@@ -249,7 +249,7 @@ public sealed class Te3DispatchTable : global::ZalriVel.Runtime.Dispatch.IOverla
         [0x801d1268u] = global::Recompiled.SoTN_te3.func_801D1268,
         [0x801d1444u] = global::Recompiled.SoTN_te3.func_801D1444,
 #if false // Left out of the build (see README): needs func_801D1620, itself left out
-        [0x801d1620u] = global::Recompiled.SoTN_te3.func_801D1620,
+        [0x801d1620u] = global::SoTN_te3.func_801D1620,
 #endif
         [0x801d2324u] = global::Recompiled.SoTN_te3.TE3_EntityHarpyDagger,
         [0x801d24bcu] = global::Recompiled.SoTN_te3.TE3_EntityHarpyFlame,
@@ -270,11 +270,11 @@ public sealed class Te3DispatchTable : global::ZalriVel.Runtime.Dispatch.IOverla
         [0x801d3650u] = global::Recompiled.SoTN_te3.func_801D3650,
         [0x801d36fcu] = global::Recompiled.SoTN_te3.func_801D36FC,
 #if false // Left out of the build (see README): needs func_801D377C, itself left out
-        [0x801d377cu] = global::Recompiled.SoTN_te3.func_801D377C,
+        [0x801d377cu] = global::SoTN_te3.func_801D377C,
 #endif
         [0x801d41d4u] = global::Recompiled.SoTN_te3.func_801D41D4,
 #if false // Left out of the build (see README): needs func_801D429C, itself left out
-        [0x801d429cu] = global::Recompiled.SoTN_te3.func_801D429C,
+        [0x801d429cu] = global::SoTN_te3.func_801D429C,
 #endif
         [0x801d4a8cu] = global::Recompiled.SoTN_te3.func_801D4A8C,
     };

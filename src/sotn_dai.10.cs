@@ -76,7 +76,7 @@ if (c.V0 == 0u) {
                     c.S0 = c.V0 + c.V1;
                     c.A0 = c.S0;
                     c.RA = 2149336376u;
-                    ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (2149356448u));
+                    ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (ulong)(2149356448u));
                     c.V1 = vm.ReadU32(c.S1);
                     c.V0 = c.V1 + 1u;
                     vm.WriteU32(c.S1, c.V0);
@@ -192,7 +192,7 @@ if (c.V0 == 0u) {
         c.V0 = c.V0 + 25304u;
         c.A0 = c.A0 + c.V0;
         c.RA = 2149336676u;
-        ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (2149356448u));
+        ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (ulong)(2149356448u));
     }
 }
 else {

@@ -998,7 +998,7 @@ L_Exit:
                         }
                         c.RA = 2149142948u;
                         // The overlay routines called here hand over to this class's hooks while its scripts are enabled, as they are in this body, so the hooks are called directly.
-                        CutsceneSkip_dre(c, m);
+                        SoTN_dre.CutsceneSkip_dre(c, m);
                     }
                 }
 // The routine at 2149141584 runs every frame while the step is non-zero and +16148 is set.
@@ -1455,7 +1455,7 @@ L_SetPortraitUv:
                 g.WriteU16(c.S1 + 38u, (ushort)c.V0);
                 g.WriteU16(c.S1 + 50u, 0);
                 c.RA = 2149144084u;
-                DrawCutsceneActorName_dre(c, m);
+                SoTN_dre.DrawCutsceneActorName_dre(c, m);
                 // +16104 = 6 is the frame count L_80195C4C counts down; the entity moves to step
                 // 3.
                 c.V0 = 6u;
@@ -1638,7 +1638,7 @@ L_80195804:
                 c.T1 = c.T1 << 4;
                 c.A0 = c.T1 | c.A0;
                 c.RA = 2149144664u;
-                SetCutsceneEnd_dre(c, m);
+                SoTN_dre.SetCutsceneEnd_dre(c, m);
                 goto L_80195338;
 // Table jump. Four bytes pack a 16-bit address; the byte there (after the 0x100000 bias) selects a
 // 4-byte target entry right after the operands. A value of 2 uses the entry 8 bytes in.
@@ -1921,7 +1921,7 @@ L_DrawGlyph:
 L_80195C18:
                 c.A0 = 2u;
                 c.RA = 2149145632u;
-                ScaleCutsceneAvatar_dre(c, m);
+                SoTN_dre.ScaleCutsceneAvatar_dre(c, m);
                 c.V0 = 2149187584u;
                 c.V0 = (uint)(short)g.ReadU16(c.V0 + 16104u);
                 c.V0 = (uint)((int)c.V0 < 6 ? 1 : 0);

@@ -11,7 +11,7 @@ public static partial class ScriptFunctions_lib
 #if false // Left out of the build (see README): needs func_801C923C, which nothing defines
     private static void EntityRelicOrb_lib_Body(CpuContext c, IMemory m)
     {
-        var ram = new ScriptMemory(m, "lib", 0x801D51D8, layout: true);
+        var ram = new ScriptMemory(m, "lib", 0x801D51D8, assumeMirroredRdram: true);
         // Saves S0 to S5 and RA in a 0x50-byte frame, restored at block_23. S1 holds the entity
         // pointer from A0 for the orb path.
         c.SP -= 0x50; ram.WriteU32(c.SP + 0x34, c.S1); c.S1 = c.A0; ram.WriteU32(c.SP + 0x48, c.RA); ram.WriteU32(c.SP + 0x44, c.S5); ram.WriteU32(c.SP + 0x40, c.S4); ram.WriteU32(c.SP + 0x3C, c.S3); ram.WriteU32(c.SP + 0x38, c.S2); ram.WriteU32(c.SP + 0x30, c.S0);

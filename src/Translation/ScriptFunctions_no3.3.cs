@@ -18,8 +18,8 @@ c.V0 = w.ReadU16(c.S2 + 0x2c); if (c.V0 != 0) { c.V0 = 0x801d0000U; c.V0 = w.Rea
 // The overlay routines called here hand over to this class's hooks while its scripts are enabled, as they are in this body, so the hooks are called directly.
 // The step is read again because CutsceneSkip may change it. CutsceneRun is gated by the halfword
 // at 0x801d7d60, which L26 clears.
-CutsceneSkip_no3(c, m); }} skip_0: c.V0 = w.ReadU16(c.S2 + 0x2c); if (c.V0 != 0) { c.V0 = 0x801d0000U; c.V0 = w.ReadU16(c.V0 + 0x7d60); if (c.V0 != 0) { c.RA = 2149314408U;
-CutsceneRun_no3(c, m); }} }
+SoTN_no3.CutsceneSkip_no3(c, m); }} skip_0: c.V0 = w.ReadU16(c.S2 + 0x2c); if (c.V0 != 0) { c.V0 = 0x801d0000U; c.V0 = w.ReadU16(c.V0 + 0x7d60); if (c.V0 != 0) { c.RA = 2149314408U;
+SoTN_no3.CutsceneRun_no3(c, m); }} }
 // Steps 8 and above go straight to the epilogue. Step n uses the word at 0x801b7458 + 4n, so step
 // 3 reads 0x801b7464.
 c.V1 = w.ReadU16(c.S2 + 0x2c); c.V0 = (uint)(c.V1 < 8U ? 1 : 0); uint v0;
@@ -170,7 +170,7 @@ else { w.WriteU16(c.S0, (ushort)c.V1); c.V0 = w.ReadU16(c.S0 - 4); c.V0 = c.V0 +
 c.V0 = w.ReadU16(c.S0 + 0x4); c.V0 = c.V0 + 1; w.WriteU16(c.S0 + 0x4, (ushort)c.V0); c.V0 = c.V0 << 16; c.V0 = (uint)((int)c.V0 >> 16); c.V0 = (uint)((int)c.V0 < 5 ? 1 : 0);
 if (c.V0 == 0) { w.WriteU16(c.S0 + 0x4, 0); }
 c.RA = 2149314884U;
-CutsceneUnk4_no3(c, m);
+SoTN_no3.CutsceneUnk4_no3(c, m);
 // Until four lines are used, a newline continues in the same frame. At four lines, or if bit 0 is
 // already set, it sets the bit, ends the frame and advances the step with sub-state +0x2e cleared.
 c.V1 = w.ReadU16(c.S0 + 0x8); c.V0 = c.V1 & 1;
@@ -227,10 +227,10 @@ c.V0 = c.S0 << 1; c.At = 0x80180000U; c.At = c.At + c.V0; c.V0 = w.ReadU16(c.At 
 c.RA = 2149315368U;
 SoTN_no3.CutsceneUnk1_no3(c, m);
 c.RA = 2149315376U;
-CutsceneUnk4_no3(c, m);
+SoTN_no3.CutsceneUnk4_no3(c, m);
 c.A0 = c.S0 & 0xffff; c.A1 = c.S2; c.V0 = 0x1fe; w.WriteU16(c.S1 + 0x26, (ushort)c.V0); w.WriteU16(c.S1 + 0x32, 0);
 c.RA = 2149315400U;
-DrawCutsceneActorName_no3(c, m);
+SoTN_no3.DrawCutsceneActorName_no3(c, m);
 c.V0 = 6; w.WriteU16(c.S3 + 0xc, (ushort)c.V0); c.V0 = 3; w.WriteU16(c.S2 + 0x2c, (ushort)c.V0);
 goto L48;
 L12: c.V0 = 0x801d0000U; c.V0 = w.ReadU32(c.V0 + 0x7d20); if (c.V0 != 0) { c.V1 = 8;
@@ -270,7 +270,7 @@ c.V1 = 1; if (c.V0 != c.V1) { goto L4; }
 L19: c.V0 = w.ReadU32(c.S1); c.V0 = c.V0 - 1; w.WriteU32(c.S1, c.V0);
 goto L48;
 L20: c.V1 = w.ReadU32(c.S1); c.V0 = c.V1 + 1; w.WriteU32(c.S1, c.V0); c.T1 = w.ReadU8(c.V1); c.V0 = c.V1 + 2; w.WriteU32(c.S1, c.V0); c.A1 = w.ReadU8(c.V1 + 1); c.V0 = c.V1 + 3; w.WriteU32(c.S1, c.V0); c.A0 = w.ReadU8(c.V1 + 2); c.V0 = c.V1 + 4; w.WriteU32(c.S1, c.V0); c.T1 = c.T1 << 4; c.T1 = c.T1 | c.A1; c.T1 = c.T1 << 4; c.T1 = c.T1 | c.A0; c.A0 = w.ReadU8(c.V1 + 3); c.T1 = c.T1 << 4; c.A0 = c.T1 | c.A0; c.RA = 2149315980U;
-SetCutsceneEnd_no3(c, m);
+SoTN_no3.SetCutsceneEnd_no3(c, m);
 goto L4;
 // Reads a halfword index at the address the four digits form. It then picks the 4-byte entry that
 // many entries past the operands: index 2 selects the entry 8 bytes after them. L23 decodes that
@@ -332,7 +332,7 @@ if (!DialogueGlyphs.Draw(c, w)) { SoTN_main.MoveImage(c, m); }
 c.V0 = 0x801d0000U; c.V0 = w.ReadU16(c.V0 + 0x7d2e); c.V0 = c.V0 + 2; c.At = 0x801d0000U; w.WriteU16(c.At + 0x7d2e, (ushort)c.V0);
 goto L48;
 L33: c.A0 = 2; c.RA = 2149316940U;
-ScaleCutsceneAvatar_no3(c, m);
+SoTN_no3.ScaleCutsceneAvatar_no3(c, m);
 c.V0 = 0x801d0000U; c.V0 = (uint)(short)w.ReadU16(c.V0 + 0x7d34); c.V0 = (uint)((int)c.V0 < 6 ? 1 : 0);
 if (c.V0 != 0) {
 goto L48; }
