@@ -997,7 +997,6 @@ L_Exit:
                             c.A0 = c.S2;
                         }
                         c.RA = 2149142948u;
-                        // The overlay routines called here hand over to this class's hooks while its scripts are enabled, as they are in this body, so the hooks are called directly.
                         SoTN_dre.CutsceneSkip_dre(c, m);
                     }
                 }
