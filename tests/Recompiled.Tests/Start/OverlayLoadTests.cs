@@ -18,7 +18,7 @@ public sealed class OverlayLoadTests : IDisposable
     public void Dispose() => Directory.Delete(directory, true);
 
     [Fact]
-    public void A_read_that_puts_an_overlays_sectors_at_its_base_makes_its_routines_reachable()
+    public void A_read_that_starts_at_an_overlays_first_sector_makes_its_routines_reachable_wherever_it_lands()
     {
         var memory = new PSMemory();
         var exe = TestDisc.Executable(8000);
@@ -42,10 +42,6 @@ public sealed class OverlayLoadTests : IDisposable
             LibCd.CdReadSync(c, memory);
         }
 
-        Read(Base + 0x1000);                            // the right sectors, elsewhere
-        Read(Base, setloc: false);                      // the right place, the sectors after them
-        Assert.False(Dispatcher.TryFind(Routine, out _));
-
         Read(Base);
         Assert.True(Dispatcher.TryFind(Routine, out _));
         // The file record: its size, and LBA 20 as 00:02:20 in BCD minutes, seconds and sectors; then the sectors read.
@@ -53,11 +49,15 @@ public sealed class OverlayLoadTests : IDisposable
         Assert.Equal(new byte[] { 0x00, 0x02, 0x20 }, memory.Ram[0x100100..0x100103]);
         Assert.Equal(exe[..4096], memory.Ram[0x1A0000..0x1A1000]);
 
-        // The streamed read: CdlReadN from the file's position, sectors taken with CdGetSector.
         Dispatcher.Reset();
+        Read(Base, setloc: false);                      // the right place, the sectors after them
+        Assert.False(Dispatcher.TryFind(Routine, out _));
+
+        // The streamed read, as dra reads a stage: CdlReadN from the file's position, sectors taken
+        // with CdGetSector into a staging slot at 0x801EC000, copied to the Base later.
         c.A0 = 6; c.A1 = 0x80100100; c.A2 = 0;
         LibCd.CdControl(c, memory);
-        c.A0 = Base; c.A1 = 512;
+        c.A0 = 0x801EC000; c.A1 = 512;
         LibCd.CdGetSector(c, memory);
         Assert.True(Dispatcher.TryFind(Routine, out _));
     }

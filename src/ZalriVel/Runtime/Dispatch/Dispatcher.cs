@@ -51,14 +51,14 @@ public static class Dispatcher
     }
 
     /// <summary>
-    /// A read by the game that puts the sectors starting at <paramref name="lba"/> at
-    /// <paramref name="address"/> activates the overlay whose image starts there and loads there.
+    /// A read by the game whose first sector is <paramref name="lba"/> activates the overlay whose
+    /// image starts there, wherever the sectors land: the game may read them into a staging buffer
+    /// and copy them to the overlay's Base later. No two overlays start at the same sector.
     /// </summary>
-    public static void Read(int lba, uint address)
+    public static void Read(int lba)
     {
-        uint key = address & 0x1FFFFFFF | 0x80000000;
         foreach (var (name, o) in overlays)
-            if (o.LbaStart == lba && o.Base == key) Activate(name);
+            if (o.LbaStart == lba) Activate(name);
     }
 
     /// <summary>Forgets every loaded overlay (the registrations stay).</summary>

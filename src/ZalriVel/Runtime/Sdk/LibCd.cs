@@ -11,8 +11,8 @@ namespace ZalriVel.Runtime.Sdk;
 /// The CD library routines the executable calls, served from the disc attached to memory
 /// (<see cref="PSMemory.Cd"/>). Commands finish at once; a streamed read (CdlReadN/ReadS) hands
 /// out one sector per CdGetSector, and the ready, sync and read callbacks are run at the next
-/// vertical blank, as the drive's interrupt would. A read that puts the sectors at a registered
-/// overlay's LbaStart at its Base makes that overlay active (<see cref="Dispatcher.Read"/>).
+/// vertical blank, as the drive's interrupt would. A read that starts at a registered overlay's
+/// LbaStart makes that overlay active, wherever it lands (<see cref="Dispatcher.Read"/>).
 /// </summary>
 public static class LibCd
 {
@@ -93,7 +93,7 @@ public static class LibCd
         int bytes = (int)c.A1 * 4;
         for (int i = 0; i < bytes; i++)
             m.WriteU8(c.A0 + (uint)i, sectorOffset + i < sector.Length ? sector[sectorOffset + i] : (byte)0);
-        if (sectorOffset == 0) Dispatcher.Read(position, c.A0);
+        if (sectorOffset == 0) Dispatcher.Read(position);
         sectorOffset += bytes;
         if (sectorOffset >= sector.Length) NextSector();
         c.V0 = 1;
@@ -106,7 +106,7 @@ public static class LibCd
         mode = (byte)c.A2;
         if ((mode & 0x30) != 0) throw new NotSupportedException($"CdRead in mode 0x{mode:X2}: only 2048-byte sectors are read");
         Cd.ReadSectors(position, c.A1, c.A0 * DiscFs.SectorSize);
-        Dispatcher.Read(position, c.A1);
+        Dispatcher.Read(position);
         position += (int)c.A0;
         streaming = false;
         status = StatusStandby;
