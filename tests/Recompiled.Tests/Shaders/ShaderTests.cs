@@ -2,7 +2,6 @@ using SotnShaders;
 using ZalriVel.ImGui;
 using ZalriVel.Runtime.Config;
 using ZalriVel.Runtime.Host.Window;
-using Recompiled.Tests.Window;
 
 namespace Recompiled.Tests.Shaders;
 
