@@ -3,6 +3,7 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Cdrom;
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
+using ZalriVel.Runtime.Events;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Sdk;
 
@@ -60,6 +61,39 @@ public sealed class OverlayLoadTests : IDisposable
         c.A0 = 0x801EC000; c.A1 = 512;
         LibCd.CdGetSector(c, memory);
         Assert.True(Dispatcher.TryFind(Routine, out _));
+    }
+
+    [Fact]
+    public void Dras_loader_callbacks_copy_a_streamed_file_to_the_stage_area_on_vertical_blanks_alone()
+    {
+        var memory = new PSMemory();
+        var exe = TestDisc.Executable(8000);
+        using var disc = DiscFs.Open(TestDisc.Write(directory, 2352, exe, new byte[16]));
+        memory.SetCd(new CdController(disc, memory));
+        var c = new CpuContext { SP = 0x801FFF00 };
+        Runtime.SetContext(c, memory);
+        Dispatcher.Reset();
+        if (!Dispatcher.Overlays.ContainsKey("dra")) Dispatcher.Register("dra", new DraDispatchTable());
+        Dispatcher.Activate("dra");
+        memory.WriteU32(0x80137F8C, 2);                 // two whole sectors, no tail
+        memory.LoadBytes(0x80100100, [0x00, 0x02, 0x20, 0x00]);  // the file's LBA 20
+        try
+        {
+            c.A0 = 0x80107460; LibCd.CdReadyCallback(c, memory);
+            c.A0 = 0x801074BC; LibCd.CdDataCallback(c, memory);
+            c.A0 = 6; c.A1 = 0x80100100; c.A2 = 0;
+            LibCd.CdControl(c, memory);
+            for (int i = 0; i < 8 && memory.ReadU32(0x80137F78) != 1; i++) Event.Raise(new VSyncEvent(memory));
+
+            Assert.Equal(1u, memory.ReadU32(0x80137F78));
+            Assert.Equal(exe[..4096], memory.Ram[0x180000..0x181000]);
+        }
+        finally
+        {
+            c.A0 = 0; LibCd.CdReadyCallback(c, memory);
+            c.A0 = 0; LibCd.CdDataCallback(c, memory);
+            c.A0 = 9; c.A1 = 0; LibCd.CdControl(c, memory);
+        }
     }
 
     [Fact]

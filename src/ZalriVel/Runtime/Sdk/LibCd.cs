@@ -11,8 +11,11 @@ namespace ZalriVel.Runtime.Sdk;
 /// The CD library routines the executable calls, served from the disc attached to memory
 /// (<see cref="PSMemory.Cd"/>). Commands finish at once; a streamed read (CdlReadN/ReadS) hands
 /// out one sector per CdGetSector, and the ready, sync and read callbacks are run at the next
-/// vertical blank, as the drive's interrupt would. A read that starts at a registered overlay's
-/// LbaStart makes that overlay active, wherever it lands (<see cref="Dispatcher.Read"/>).
+/// vertical blank, as the drive's interrupt would; the data callback runs each time CdGetSector
+/// has moved its words, as the DMA-done interrupt would. While one of these callbacks runs, as
+/// with interrupts off, a vertical blank leaves the others to the next. A read that starts at a
+/// registered overlay's LbaStart makes that overlay active, wherever it lands
+/// (<see cref="Dispatcher.Read"/>).
 /// </summary>
 public static class LibCd
 {
@@ -26,7 +29,7 @@ public static class LibCd
     private static int sectorOffset;            // bytes of the current streamed sector already taken
     private static readonly byte[] sector = new byte[DiscFs.SectorSize];
     private static uint readyCallback, syncCallback, readCallback, dataCallback;
-    private static bool readDone, syncDone, subscribed;
+    private static bool readDone, syncDone, subscribed, inCallback;
 
     private static CdController Cd => (Runtime.Mem as PSMemory)?.Cd
         ?? throw new InvalidOperationException("the CD library was called with no disc attached");
@@ -96,6 +99,7 @@ public static class LibCd
         if (sectorOffset == 0) Dispatcher.Read(position);
         sectorOffset += bytes;
         if (sectorOffset >= sector.Length) NextSector();
+        Callback(c, m, dataCallback, CdlComplete);
         c.V0 = 1;
     }
 
@@ -169,7 +173,7 @@ public static class LibCd
         {
             var c = Runtime.Cpu;
             var m = Runtime.Mem;
-            if (c == null || m == null) return;
+            if (c == null || m == null || inCallback) return;
             if (syncDone) { syncDone = false; Callback(c, m, syncCallback, CdlComplete); }
             if (readDone) { readDone = false; Callback(c, m, readCallback, CdlComplete); }
             if (streaming) Callback(c, m, readyCallback, CdlDataReady);
@@ -180,6 +184,8 @@ public static class LibCd
     {
         if (function == 0) return;
         var saved = c.Snapshot();
+        bool outer = inCallback;
+        inCallback = true;
         try
         {
             c.A0 = (uint)intr;
@@ -187,7 +193,7 @@ public static class LibCd
             c.RA = 0;
             Dispatcher.Call(c, m, function);
         }
-        finally { c.Restore(ref saved); }
+        finally { c.Restore(ref saved); inCallback = outer; }
     }
 
     private static void Result(IMemory m, uint result)
