@@ -90,8 +90,7 @@ public sealed class OverlayLoadTests : IDisposable
         }
         finally
         {
-            c.A0 = 0; LibCd.CdReadyCallback(c, memory);
-            c.A0 = 0; LibCd.CdDataCallback(c, memory);
+            c.A0 = 0; LibCd.CdReadyCallback(c, memory); LibCd.CdDataCallback(c, memory);
             c.A0 = 9; c.A1 = 0; LibCd.CdControl(c, memory);
         }
     }
