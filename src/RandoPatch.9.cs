@@ -620,7 +620,7 @@ L5:;
             c.V0 = (uint)(c.V1 << 16);
             c.V1 = (uint)(((int)(c.V0)) >> 16);
             c.V0 = (uint)(((int)(c.V1) < 73) ? 1 : 0);
-            if (c.V0 == 0) {
+            if (c.V0 != 0) {
                 c.V0 = (uint)(((int)(c.V1) < 184) ? 1 : 0);
                 goto L19;
             }
