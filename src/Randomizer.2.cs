@@ -188,9 +188,9 @@ public static partial class Randomizer
                 // top-bit form only.
                 m.WriteU16(0x801AC84C, 0x26EC);
                 m.WriteU16(0x801AC85C, wiaal);
-                // This adds onto the flagged value, so the second pickup gets both the top bit and
-                // the offset. For example, 5 becomes 0x8005 + RELIC_MAX.
-                wiaal += RELIC_MAX;
+                // The second pickup drops the top bit and takes the relic offset instead.
+                // For example, 5 becomes 5 + RELIC_MAX.
+                wiaal = (ushort)((wiaal & 0x7FFF) + RELIC_MAX);
                 m.WriteU16(0x801ACB0C, 0x0000);
                 m.WriteU16(0x80182570, wiaal);
             }
