@@ -394,6 +394,7 @@ l_801c3690:
     c.RA = 0x8017302C;
     Recompiled.SoTN_main.rcos(c, m);
     c.A2 = c.V0;
+    c.S4 = 0u;
     long d5 = (long)(int)c.A2 * (long)(int)c.S2;
     c.LO = (uint)d5; c.HI = (uint)(d5 >> 32);
     c.V0 = c.LO;
