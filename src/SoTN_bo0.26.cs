@@ -516,6 +516,7 @@ namespace Recompiled
             c.V0 = (c.V0) | (c.V1);
             a.WriteU32(c.S0 + 52u, (uint)(c.V0));
             L0:
+            c.T0 = a.ReadU32(c.S0 + 124u);
             c.V0 = 2147942400u;
             // Copies 92 bytes into the stack at SP+16, starting at +4 of the object whose pointer
             // is stored here: five 16-byte blocks in the loop and a 12-byte tail. They fill
