@@ -644,7 +644,7 @@ namespace Recompiled
                     else
                     {
                         mem.WriteU32((c.S3 + 8), c.V1);
-                        mem.WriteU32((c.S3 + 8), c.V1);
+                        mem.WriteU32((c.S3 + 8), 32768);
                     }
                 }
                 c.A0 = 2149056512;
