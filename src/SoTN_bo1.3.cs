@@ -1268,7 +1268,7 @@ namespace Recompiled
             c.S1 = c.A0 - c.V1;
             c.V0 = (uint)((int)c.V0 < (int)c.S1 ? 1 : 0);
             if (c.V0 == 0) goto L_801A2300;
-            m.WriteU16(c.S3 + 2, ((ushort)(c.S1)));
+            m.WriteU16(c.S3 + 6, ((ushort)(c.S1)));
 
         L_801A2300:
             // Restore stack frame
