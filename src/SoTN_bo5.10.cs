@@ -23,7 +23,7 @@ namespace Recompiled {
             // the difference.
             c.V1 = (uint)(c.V1 << (int)unchecked((uint)16));
             c.V1 = (uint)((int)c.V1 >> (int)unchecked((uint)16));
-            c.V0 = ((int)c.V1 >= 2) ? 1u : 0u;
+            c.V0 = ((int)c.V1 < 2) ? 1u : 0u;
             if (c.V0 == 0){
             c.V0 = mem.ReadU32(c.A1);
             c.V0 = c.V0 + 1u;
