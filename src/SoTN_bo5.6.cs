@@ -1820,7 +1820,7 @@ public static partial class SoTN_bo5 {
                 a.WriteU32(c.S3 + 8, c.V0);
             }
             c.V0 = ((int)c.S1 < (int)472) ? 1u : 0u;
-            if (c.V0 == 0) {
+            if (c.V0 != 0) {
                 c.V0 = 4294934528u;
             }
             else {
