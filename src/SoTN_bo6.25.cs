@@ -36,6 +36,7 @@ namespace Recompiled
             a.WriteU32(c.SP + 56u, c.S6);
             a.WriteU32(c.SP + 52u, c.S5);
             a.WriteU32(c.SP + 44u, c.S3);
+            c.S3 = 0u;
             a.WriteU32(c.SP + 32u, c.S0);
             c.At = 2147942400u;
             // Stores the address +25304 in the pointer at -15432. The forced-step checks below
