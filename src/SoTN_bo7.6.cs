@@ -410,8 +410,8 @@ public static partial class SoTN_bo7{
         c.A1 = c.S1;
         c.RA = 0x801952B0;
         BO7_AnimateEntity(c, m);
-        if (c.V0 != 0) goto L_80195538;
-        goto L_80195914;
+        if (c.V0 != 0) goto L_80195914;
+        goto L_80195538;
     L_801952C0:
         c.A0 = 0x80180000;
         c.A0 = c.A0 + 0x73C;
