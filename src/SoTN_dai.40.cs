@@ -996,6 +996,7 @@ namespace Recompiled {
 			// The method continues at 0x801D6088 once the value at 0xC plus 0x2000 is above 0.
 			c.V0 = mem.ReadU32(c.S1 + 0xC);
 			c.V0 = (UInt32)(c.V0 + 0x2000);
+			mem.WriteU32(c.S1 + 0xC, c.V0);
 			if ((Int32)c.V0 <= 0) {
 				func_801D61C4(c, m);
 				return;
