@@ -323,10 +323,10 @@ public static partial class SoTN_dra
             {
                 c.V1 = a.ReadU32(c.S0);
                 c.V0 = c.V0 | 0x0000FFFFu;
-                c.V0 = (int)c.V0 < (int)c.V1 ? 1u : 0u;
+                c.V0 = (int)c.V1 < -0x00030000 ? 1u : 0u;
                 bool over = c.V0 != 0u;
                 c.V0 = 0xFFFD0000u;
-                if (!over)
+                if (over)
                     a.WriteU32(c.S0, c.V0);
             }
         }
