@@ -655,6 +655,7 @@ public static partial class SoTN_dra {
         }
         if (!done) {
             c.S1 = c.S1 - 0x34;
+            c.V0 = 0xFFFFFFFF;
         }
         c.RA = a.ReadU32(c.SP + 0x24);
         c.S4 = a.ReadU32(c.SP + 0x20);
