@@ -764,15 +764,15 @@ namespace Recompiled {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_800F9F40(CpuContext c, IMemory m) {
             PSMemory a = (PSMemory)m;
-            c.SP = c.SP - 72u;
-            a.WriteU32(c.SP + 60u, c.S1);
+            c.SP = c.SP - 80u;
+            a.WriteU32(c.SP + 68u, c.S1);
             c.S1 = 0u;
-            a.WriteU32(c.SP + 64u, c.S2);
+            a.WriteU32(c.SP + 72u, c.S2);
             c.S2 = 2148401152u;
             c.S2 = c.S2 - 14580u;
-            a.WriteU32(c.SP + 56u, c.S0);
+            a.WriteU32(c.SP + 64u, c.S0);
             c.S0 = 128u;
-            a.WriteU32(c.SP + 68u, c.RA);
+            a.WriteU32(c.SP + 76u, c.RA);
             while (true) {
                 Interrupts.Poll(c, m);
                 c.At = 2148073472u;
@@ -838,11 +838,11 @@ namespace Recompiled {
                 c.S0 = c.S0 + 1u;
             }
             c.S0 = c.S0 + 1u;
-            c.RA = a.ReadU32(c.SP + 68u);
-            c.S2 = a.ReadU32(c.SP + 64u);
-            c.S1 = a.ReadU32(c.SP + 60u);
-            c.S0 = a.ReadU32(c.SP + 56u);
-            c.SP = c.SP + 72u;
+            c.RA = a.ReadU32(c.SP + 76u);
+            c.S2 = a.ReadU32(c.SP + 72u);
+            c.S1 = a.ReadU32(c.SP + 68u);
+            c.S0 = a.ReadU32(c.SP + 64u);
+            c.SP = c.SP + 80u;
         }
 #endif
     }
