@@ -76,10 +76,10 @@ public static void CheckSummonSpiritInput(ZalriVel.Runtime.Context.CpuContext c,
     c.A0 = c.V1 & 0xF000u;
     } else {
     c.A0 = c.V1 & 0xF000u;
-    c.A1 = c.V1 & 0x8000u;
+    c.A1 = 0x00008000u;
     goto L_ButtonsMasked;
     }
-    c.A1 = c.V1 & 0x2000u;
+    c.A1 = 0x00002000u;
 L_ButtonsMasked:
     c.V1 = 0x80140000u;
     // The step at 0x80138FF8 is sign-extended before the unsigned compare. A negative step counts
