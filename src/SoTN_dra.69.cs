@@ -199,7 +199,7 @@ namespace Recompiled {
                                         c.A1 = 0x00030000;
                                         c.A0 = 0x80070000;
                                         c.A0 = mem.ReadU32(c.A0 - 0x00003c48);
-                                        c.A1 = 0x00000020;
+                                        c.A1 |= 0x00000020;
                                     } else {
                                         c.A1 = 0x00030000;
                                         c.A0 = 0x80070000;
