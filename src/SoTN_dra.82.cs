@@ -141,7 +141,7 @@ namespace Recompiled {
             c.V0 = 1;
             if (c.V1 == c.V0) {
                 c.S6 = c.T0 + c.A3;
-                goto L_AdvanceState;
+                goto L_State1;
             }
             c.S6 = c.T0 + c.A3;
             // States 0 to 3 are handled below; any value above 3 skips the animation and only
@@ -335,6 +335,48 @@ namespace Recompiled {
             c.V0 = mem.ReadU16(c.S1 + 44);
             c.V0 = c.V0 + 1;
             goto L_StoreState;
+            L_State1:
+            c.V0 = (uint)(c.A0 < 24 ? 1 : 0);
+            if (c.V0 == 0) {
+                goto L_Update;
+            }
+            c.At = 0x800E0000;
+            c.At = c.At + c.A1;
+            c.V0 = mem.ReadU32(c.At + 7156);
+            switch (c.V0) {
+                case 0x8011DD78: goto L_8011DD78;
+                case 0x8011DD88: goto L_8011DD88;
+                case 0x8011DDD4: goto L_8011DDD4;
+                case 0x8011DE08: goto L_8011DE08;
+                case 0x8011DE3C: goto L_8011DE3C;
+                case 0x8011E588: goto L_8011E588;
+                case 0x8011E590: goto L_8011E590;
+                case 0x8011E598: goto L_8011E598;
+                case 0x8011E5BC: goto L_8011E5BC;
+                case 0x8011E5C4: goto L_8011E5C4;
+                case 0x8011E650: goto L_8011E650;
+                case 0x8011E68C: goto L_8011E68C;
+                case 0x8011E6BC: goto L_8011E6BC;
+                case 0x8011E728: goto L_8011E728;
+                case 0x8011E7C0: goto L_8011E7C0;
+                case 0x8011E82C: goto L_8011E82C;
+                case 0x8011E88C: goto L_8011E88C;
+                case 0x8011E8BC: goto L_8011E8BC;
+                case 0x8011E918: goto L_8011E918;
+                case 0x8011E94C: goto L_8011E94C;
+                case 0x8011E9DC: goto L_8011E9DC;
+                case 0x8011E9F0: goto L_8011E9F0;
+                case 0x8011EA0C: goto L_8011EA0C;
+                case 0x8011EA70: goto L_8011EA70;
+                case 0x8011EAE4: goto L_8011EAE4;
+                case 0x8011EB2C: goto L_8011EB2C;
+                case 0x8011EB98: goto L_8011EB98;
+                case 0x8011EBF4: goto L_8011EBF4;
+                case 0x8011EC20: goto L_8011EC20;
+                case 0x8011EC9C: goto L_8011EC9C;
+                case 0x8011ED50: goto L_8011ED50;
+                default: ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0); return;
+            }
             L_State2:
             c.V0 = (uint)(c.A0 < 24 ? 1 : 0);
             if (c.V0 == 0) {
