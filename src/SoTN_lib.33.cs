@@ -137,7 +137,7 @@ public static void func_us_801BCC10(CpuContext c, IMemory m)
             // that gives (100,94), (116,80) and (84,80).
             c.V0 = p.ReadU16(c.S1 + 2u);
             p.WriteU16(c.S0 + 8u, (ushort)c.V0);
-            c.V0 = p.ReadU16(c.S2 + 8u);
+            c.V0 = p.ReadU16(c.S0 + 8u);
             c.V1 = p.ReadU16(c.S0 + 8u);
             p.WriteU16(c.S0 + 44u, (ushort)c.V0);
             c.V0 = p.ReadU16(c.S0 + 8u);
