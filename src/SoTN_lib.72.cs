@@ -23,13 +23,13 @@ namespace Recompiled
 			// addiu $sp,$sp,-0x20
 			c.SP = unchecked((uint)((int)c.SP - 32)); // addiu $sp, $sp, -0x20
 			// sw $s2,0x18($sp)
-			a.WriteU32((uint)(c.S2 + 24), c.S2); // sw $s2, 0x18($sp)
+			a.WriteU32((uint)(c.SP + 24), c.S2); // sw $s2, 0x18($sp)
 			// move $s2,$a0
 			c.S2 = c.A0; // move $s2, $a0
 			// lui $v1,0x801d
 			c.V1 = 2149056512u; // lui $v1, 0x801d
 			// addiu $v1,$v1,0x3154
-			c.V1 = unchecked((uint)((int)c.V1 + 12652)); // addiu $v1, $v1, 0x3154
+			c.V1 = unchecked((uint)((int)c.V1 + 12628)); // addiu $v1, $v1, 0x3154
 			// li $a1,0x1
 			c.A1 = 1u; // addiu $a1, $zero, 0x1
 			// sw $ra,0x1c($sp)
@@ -58,7 +58,7 @@ namespace Recompiled
 					// sh $zero,0x3c($s2)
 					a.WriteU16((uint)(c.S2 + 60), (ushort)(0)); // sh $zero, 0x3c($s2)
 					// li $a0,0x786
-					c.A0 = 1934; // addiu $a0, $zero, 0x786
+					c.A0 = 1926; // addiu $a0, $zero, 0x786
 					// jal PlaySfxPositional
 					c.RA = 0x801D3658u;
 					// Step 1 with a nonzero byte at 0x94 plays sound 0x786 once and then requests
