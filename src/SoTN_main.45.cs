@@ -755,7 +755,7 @@ public static partial class SoTN_main
                     {
                         c.V0 = mm.ReadU32(seg2 + 0x355C);
                         c.V1 = mm.ReadU32(seg2 + 0x3560);
-                        c.V0 = c.V0 - 1;
+                        c.V0 = c.V0 - 2;
                     }
                     c.V0 = (uint)((int)(c.V0) < (int)(c.V1) ? 1 : 0);
                     if (c.V0 != 0)
