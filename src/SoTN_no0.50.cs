@@ -355,6 +355,7 @@ namespace Recompiled {
             if (c.V0 != 0u) goto L_801DE1B8;
             goto L_801DE2AC;
         L_801DE234:
+            c.S2 = 0u;
             c.A3 = 0x80070000u;
             c.A3 = c.A3 + 0x308Eu;
             c.V1 = 0x80180000u;
