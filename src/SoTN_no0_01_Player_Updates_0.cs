@@ -611,14 +611,17 @@ label_us_801c2cbc:
             label_us_801c2fd0:
                 _m.WriteU16(c.A1 + (uint)8, (ushort)c.V1);
                 _m.WriteU16(c.A1 + (uint)44, (ushort)c.V0);
-                if (c.A1 == 0u)
+                c.V0 = _m.ReadU32(c.A1 + (uint)0);
+                if (c.V0 == 0u)
                 {
                     goto label_us_801c3008;
                 }
                 _m.WriteU16(c.A1 + (uint)20, (ushort)c.A0);
+                c.A1 = c.V0;
                 goto label_us_801c2fa8;
             label_us_801c3008:
                 _m.WriteU16(c.A1 + (uint)20, (ushort)c.A0);
+                c.A1 = c.V0;
             }
             // Only the low 16 bits are tested; starting from the 32 set in step 1, the slide lasts
             // 32 frames and moves each coordinate by 32 in all.
