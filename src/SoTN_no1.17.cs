@@ -596,6 +596,7 @@ public static partial class SoTN_no1 {
                 c.V1 = (uint)((int)c.V1 < -16 ? 1 : 0);
                 mem.WriteU16(c.S1 + 50u, (ushort)c.V0);
                 if (c.V1 != 0u) {
+                    c.S1 = mem.ReadU32(c.S1);
                     break;
                 }
                 c.V1 = 2147942400u;
@@ -611,6 +612,7 @@ public static partial class SoTN_no1 {
                     c.V0 = 768u - c.V1;
                     mem.WriteU16(c.S1 + 10u, (ushort)c.V0);
                     mem.WriteU16(c.S1 + 22u, (ushort)c.V0);
+                    c.S1 = mem.ReadU32(c.S1);
                     break;
                 }
                 c.S1 = mem.ReadU32(c.S1);
@@ -620,8 +622,8 @@ public static partial class SoTN_no1 {
                 }
             }
             c.V0 = 8u;
-            // After either early stop, S1 still points at the piece just placed. That piece is set
-            // back to 8 along with every piece after it.
+            // After either early stop, S1 points at the piece after the one just placed. That piece
+            // is set to 8 along with every piece after it.
             while (c.S1 != 0u) {
                 ZalriVel.Runtime.Interrupts.Poll(c, m);
                 mem.WriteU16(c.S1 + 50u, (ushort)c.V0);
