@@ -1006,7 +1006,7 @@ namespace Recompiled
             InitializeEntity_nz1(c, m);
             L23:
             c.T0 = memory.ReadU16((uint)(c.SP + 0x28));
-            memory.WriteU16((uint)(c.S4 + 0x7E), (ushort)c.T0);
+            memory.WriteU16((uint)(c.S4 + 0x7C), (ushort)c.T0);
             c.T0 = memory.ReadU16((uint)(c.SP + 0x18));
             memory.WriteU16((uint)(c.S4 + 0x80), (ushort)c.T0);
             c.T0 = memory.ReadU16((uint)(c.SP + 0x20));
