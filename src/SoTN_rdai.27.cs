@@ -193,6 +193,9 @@ public static partial class SoTN_rdai {
                                     c.V0 = 64;
                                     a.WriteU16(c.S1 + 128, (ushort) c.V0);
                                     a.WriteU32(c.S1 + 12, 0);
+                                    c.V1 = a.ReadU16(c.S1 + 46);
+                                    c.V1 = c.V1 + 1;
+                                    a.WriteU16(c.S1 + 46, (ushort) c.V1);
                                 }
                                 c.RA = 2149321640;
                                 Dispatcher.Call(c, m, 2149285368);
