@@ -140,6 +140,18 @@ public class MainDraRicTests
         Assert.Equal(0x55555555u, m.ReadU32(0x80080114));
     }
 
+    [Fact]
+    public void AllocPrimitivesReverse_IsMinusOneWhenEveryRecordIsTaken()
+    {
+        var (c, m) = Run("dra", () => new DraDispatchTable());
+        for (uint i = 0; i < 0x500; i++) m.WriteU8(0x80086FEC + i * 0x34 + 7, 1); // every type byte in use
+        m.WriteU8(0x80086FEC + 7, 5); // record 0, the last one the downward search reads
+        c.A0 = 4; c.A1 = 1;
+        Dispatcher.Call(c, m, 0x800EDD9C);
+        Assert.Equal(0xFFFFFFFFu, c.V0);
+        Assert.Equal(0x801FFF00u, c.SP);
+    }
+
     private static (CpuContext c, PSMemory m) MainTable() => Run("main", () => new MainDispatchTable());
 
     [Fact]
