@@ -120,4 +120,22 @@ public class FirstCastleATests
         Dispatcher.Call(c, m, 0x801CC3BC); // the slot is taken now: mode 0 leaves it
         Assert.Equal(0, m.ReadU16(slot + 48));
     }
+
+    [Fact]
+    public void LibUpdate801D35B8_RestoresTheCallersS2AndLeavesItsMemoryAlone()
+    {
+        var (c, m) = Load("lib", () => new LibDispatchTable());
+        const uint CallerS2 = 0x80075000;
+        m.WriteU16(Source + 44, 1); // step 1, idle: no sound, no removal
+        m.WriteU16(Source - 150, 1);
+        m.WriteU32(CallerS2 + 24, 0x11111111);
+        c.S2 = CallerS2;
+
+        c.A0 = Source;
+        Dispatcher.Call(c, m, 0x801D35B8); // func_us_801D35B8
+
+        Assert.Equal(CallerS2, c.S2);
+        Assert.Equal(0x11111111u, m.ReadU32(CallerS2 + 24));
+        Assert.Equal(0x801FFF00u, c.SP);
+    }
 }
