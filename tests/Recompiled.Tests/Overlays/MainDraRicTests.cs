@@ -165,4 +165,26 @@ public class MainDraRicTests
         Dispatcher.Call(c, m, 0x8002B22C);
         Assert.Equal(72u << 8, c.V0);
     }
+
+    [Fact]
+    public void SpuMallocSeparateTo3_RefusesAMiddleCarveThatWouldWritePastTheTable()
+    {
+        var (c, m) = MainTable();
+        const uint Table = 0x80080000;
+        m.WriteU32(0x8003355C, 4); // room for entries 0..4
+        m.WriteU32(0x80033560, 3); // entry 3 is the end marker
+        m.WriteU32(0x80033564, Table);
+        m.WriteU32(Table + 0, 0x80001000); m.WriteU32(Table + 4, 0x1000); // free block
+        m.WriteU32(Table + 8, 0x00002000); m.WriteU32(Table + 12, 0x100);
+        m.WriteU32(Table + 16, 0x00002100); m.WriteU32(Table + 20, 0x100);
+        m.WriteU32(Table + 24, 0x40002200); m.WriteU32(Table + 28, 0x7DE00);
+        m.WriteU32(Table + 40, 0x12345678); // the word after entry 4
+
+        c.A0 = 0; c.A1 = 0x1400; c.A2 = 0x400; // from the middle of the free block, leaving a tail piece
+        Dispatcher.Call(c, m, 0x800289E0); // _SpuMallocSeparateTo3
+
+        Assert.Equal(0xFFFFFFFFu, c.V0); // three pieces need two more entries, and only one is left
+        Assert.Equal(3u, m.ReadU32(0x80033560));
+        Assert.Equal(0x12345678u, m.ReadU32(Table + 40));
+    }
 }
