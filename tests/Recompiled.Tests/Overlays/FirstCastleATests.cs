@@ -138,4 +138,19 @@ public class FirstCastleATests
         Assert.Equal(0x11111111u, m.ReadU32(CallerS2 + 24));
         Assert.Equal(0x801FFF00u, c.SP);
     }
+
+    [Fact]
+    public void AlucardWaterEffect_StoresTheProbeResultAtItsOwnFieldAndLeavesTheWakeCountdown()
+    {
+        var (c, m) = Load("nz1", () => new Nz1DispatchTable());
+        m.WriteU16(Source + 0x7C, 5); // last probe result, replaced by this call's (none: 0)
+        m.WriteU16(Source + 0x7E, 6); // wake countdown, not touched on the first call
+
+        c.A0 = Source; // step 0 and no scan (+0x30 is 0)
+        Dispatcher.Call(c, m, 0x801B7894); // EntityAlucardWaterEffect_nz1
+
+        Assert.Equal(0, m.ReadU16(Source + 0x7C));
+        Assert.Equal(6, m.ReadU16(Source + 0x7E));
+        Assert.Equal(0x801FFF00u, c.SP);
+    }
 }
