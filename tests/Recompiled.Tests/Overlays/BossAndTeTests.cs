@@ -72,4 +72,16 @@ public class BossAndTeTests
         Assert.Equal(0x801FFF00u, c.SP);
         Assert.Equal(0x80174000u, c.RA);
     }
+
+    [Fact]
+    public void Bo5ApproachScrollWord_KeepsTheWordAtTheTargetOnceReached()
+    {
+        var (c, m) = Load("bo5", () => new Bo5DispatchTable());
+        m.WriteU32(0x8009740C, 128); // the word step 5 waits to see equal to 128
+
+        c.A0 = 256; // target 384 - 256 = 128
+        Dispatcher.Call(c, m, 0x801A5F28);
+
+        Assert.Equal(128u, m.ReadU32(0x8009740C));
+    }
 }
