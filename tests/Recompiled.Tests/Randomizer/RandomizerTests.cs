@@ -111,6 +111,17 @@ public class RandomizerTests
     }
 
     [Fact]
+    public void An_item_in_slot_26_reaches_the_second_pickup_of_stage_45_past_the_relics_without_the_top_bit()
+    {
+        const ushort SpikeBreaker = 183, RelicMax = 128;
+        var m = Applied("19"); // this seed puts relic 33, the Spike Breaker item, at location 26
+        m.WriteU8(Stage, 0x2D);
+        Rando.ApplyInternalRandomizer(Runtime.Cpu!, m);
+        Assert.Equal(0x8000 | SpikeBreaker, m.ReadU16(0x801AC85C));
+        Assert.Equal(SpikeBreaker + RelicMax, m.ReadU16(0x80182570));
+    }
+
+    [Fact]
     public void The_nimble_names_choose_their_preset_and_its_starting_relics()
     {
         var c = new CpuContext();
