@@ -84,4 +84,26 @@ public class BossAndTeTests
 
         Assert.Equal(128u, m.ReadU32(0x8009740C));
     }
+
+    [Fact]
+    public void Bo0RecordAtStep1_WritesThroughTheRecordAt124NotTheCallersT0()
+    {
+        var (c, m) = Load("bo0", () => new Bo0DispatchTable());
+        const uint Record = 0x80075000;
+        const uint CallersT0 = 0x80076000;
+        m.WriteU16(Entity + 44, 1); // step 1 skips the allocation and goes straight to the writes
+        m.WriteU32(Entity + 124, Record);
+        m.WriteU32(0x8006C37C, 0x80077000); // the object whose +4..+95 is copied to the stack (zeroed)
+        c.A0 = Entity;
+        c.T0 = CallersT0;
+
+        Dispatcher.Call(c, m, 0x801BA724);
+
+        Assert.Equal(255, m.ReadU8(Record + 24));
+        Assert.Equal(256, m.ReadU16(Record + 26));
+        Assert.Equal(240, m.ReadU8(Record + 37));
+        Assert.Equal(255, m.ReadU8(Record + 48));
+        Assert.Equal(240, m.ReadU8(Record + 49));
+        for (uint i = 12; i < 50; i++) Assert.Equal(0, m.ReadU8(CallersT0 + i));
+    }
 }
