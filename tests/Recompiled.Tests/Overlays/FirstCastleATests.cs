@@ -153,4 +153,37 @@ public class FirstCastleATests
         Assert.Equal(6, m.ReadU16(Source + 0x7E));
         Assert.Equal(0x801FFF00u, c.SP);
     }
+
+    [Fact]
+    public void No0Step2Slide_FollowsTheNodeChainAndMovesEveryNode()
+    {
+        var (c, m) = Load("no0", () => new No0DispatchTable());
+        const uint Nodes = 0x80086FEC; // record 0 of the node array, 52 bytes a record
+        m.WriteU16(Source + 44, 2); // step 2: the slide
+        m.WriteU16(Source + 48, 1); // nonzero param: +32 and +44 of each node go up by one
+        m.WriteU32(Source + 100, 0); // the chain starts at record 0
+        m.WriteU16(Source + 124, 5); // the slide is not over after this frame
+        for (uint i = 0; i < 3; i++)
+        {
+            uint node = Nodes + i * 52;
+            m.WriteU32(node, i < 2 ? node + 52 : 0); // link at +0: three nodes, then zero
+            m.WriteU16(node + 32, (ushort)(10 + i));
+            m.WriteU16(node + 44, (ushort)(20 + i));
+        }
+
+        c.A0 = Source;
+        Assert.True(Task.Run(() => Dispatcher.Call(c, m, 0x801C2E7C)).Wait(TimeSpan.FromSeconds(5))); // func_us_801C2E7C
+
+        for (uint i = 0; i < 3; i++)
+        {
+            uint node = Nodes + i * 52;
+            Assert.Equal(11 + (int)i, m.ReadU16(node + 32));
+            Assert.Equal(21 + (int)i, m.ReadU16(node + 44));
+            Assert.Equal(10 + (int)i, m.ReadU16(node + 8)); // the values from before the change
+            Assert.Equal(20 + (int)i, m.ReadU16(node + 20));
+        }
+        Assert.Equal(4, m.ReadU16(Source + 124));
+        Assert.Equal(2, m.ReadU16(Source + 44)); // still sliding
+        Assert.Equal(0x801FFF00u, c.SP);
+    }
 }
