@@ -200,10 +200,10 @@ public static partial class SoTN_rno4
                 c.V0 = (uint)((int)c.A1 < 0x100 ? 1 : 0);
                 c.A2 = c.A1 + 0x2;
                 if (c.V0 == 0) break;
-                c.V0 = memory.ReadU8(c.A0 + 0xD);
+                c.V0 = c.T5;
                 memory.WriteU16(c.A0 + 0xE, (ushort)c.T2);
-                memory.WriteU8(c.A0 + 0x31, (byte)c.T5);
-                memory.WriteU8(c.A0 + 0x25, (byte)c.T5);
+                memory.WriteU8(c.A0 + 0x19, (byte)c.T5);
+                memory.WriteU8(c.A0 + 0xD, (byte)c.T5);
                 // Each column is 2 wide: the pairs at 0x8/0x20 take x, and those at 0x14/0x2C take
                 // x + 2.
                 memory.WriteU16(c.A0 + 0x20, (ushort)c.A1);
@@ -216,8 +216,8 @@ public static partial class SoTN_rno4
                 memory.WriteU16(c.A0 + 0x22, (ushort)c.A3);
                 memory.WriteU16(c.A0 + 0x32, (ushort)c.T9);
                 c.V0 = c.V0 + c.T0;
-                memory.WriteU8(c.A0 + 0x19, (byte)c.V0);
-                memory.WriteU8(c.A0 + 0xD, (byte)c.V0);
+                memory.WriteU8(c.A0 + 0x31, (byte)c.V0);
+                memory.WriteU8(c.A0 + 0x25, (byte)c.V0);
                 c.A0 = memory.ReadU32(c.A0);
                 // The second piece is filled only when the span was split. Otherwise the next
                 // column starts on that piece.
