@@ -273,12 +273,12 @@ public static partial class SoTN_rnz1
     L_801A6820:
         c.A0 = ps.ReadU32(c.S1 + 0x64u);
         c.V0 = 0x80040000u;
-        // Calls the function pointer at 0x8003C7B4 with the index from +0x64. The mask 0xFF80FFFF
-        // then clears bits 16–22 of +0x34, and the entity is replaced by its drop without a sound.
+        // Calls the function pointer at 0x8003C7B4 with the index from +0x64. The mask 0xFF7FFFFF
+        // then clears bit 23 of +0x34, and the entity is replaced by its drop without a sound.
         c.V0 = ps.ReadU32(c.V0 - 0x384Cu);
         c.RA = 0x801A6838u;
         Dispatcher.Call(c, m, c.V0);
-        c.V1 = 0xFF800000u;
+        c.V1 = 0xFF7F0000u;
         c.V0 = ps.ReadU32(c.S1 + 0x34u);
         c.V1 = c.V1 | 0xFFFFu;
         c.V0 = c.V0 & c.V1;
