@@ -21,6 +21,7 @@ public static partial class SoTN_sel
         c.S2 = c.A0;
         mem.WriteU32(c.SP + 0x40, c.RA);
         mem.WriteU32(c.SP + 0x3C, c.S5);
+        c.S5 = c.SP + 0x20;
         mem.WriteU32(c.SP + 0x38, c.S4);
         mem.WriteU32(c.SP + 0x34, c.S3);
         mem.WriteU32(c.SP + 0x2C, c.S1);
