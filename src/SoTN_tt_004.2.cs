@@ -172,7 +172,6 @@ public static partial class SoTN_tt_004
         ps.WriteU16(c.S1 + 6, (ushort)c.T6);
         c.V0 = c.LO;
         c.A1 = 0 - c.A1;
-        c.A1 = ((uint)((int)c.A1 >> 12));
         long p13 = (long)(int)c.S0 * (long)(int)c.T5;
         c.LO = (uint)(uint)p13;
         c.HI = (uint)(uint)((ulong)p13 >> 32);
