@@ -401,10 +401,10 @@ public static partial class SoTN_wrp
             c.V0 = c.V0 & 4096; // ANDI V0, V0, 0x1000
             if (c.V0 == 0) // BEQ V0, R0
             {
-                c.V1 = 3318677504; // LUI V1, 0xC5D0
+                c.V1 = 3318743040; // LUI V1, 0xC5D0
                 goto L11;
             }
-            c.V1 = 3318677504; // LUI V1, 0xC5D0
+            c.V1 = 3318743040; // LUI V1, 0xC5D0
             c.V0 = 0x80070000; // LUI V0, 0x8007
             c.V0 = mem.ReadU32(c.V0 + 0x2F2C); // LW V0, 0x2F2C(V0)
             c.V1 = c.V1 | 16119; // ORI V1, V1, 0x3EF7
