@@ -26,6 +26,7 @@ namespace Recompiled
             c.S2 = c.A0;
             mem.WriteU32(c.SP + 64u, c.RA);
             mem.WriteU32(c.SP + 60u, c.S5);
+            c.S5 = c.SP + 32u;
             mem.WriteU32(c.SP + 56u, c.S4);
             mem.WriteU32(c.SP + 52u, c.S3);
             mem.WriteU32(c.SP + 44u, c.S1);
