@@ -1807,6 +1807,7 @@ public static class ScriptFunctions_sel
         mem.WriteU32(c.SP + 52, c.S3);
         mem.WriteU32(c.SP + 44, c.S1);
         mem.WriteU32(c.SP + 40, c.S0);
+        c.S5 = c.SP + 32;
         c.V1 = mem.ReadU16(c.S2 + 44);
         c.V0 = c.V1 < 8 ? 1u : 0u;
         if (c.V0 == 0u)
