@@ -1609,6 +1609,7 @@ namespace Recompiled.Translation {
                 // 0x801A0000-0x518c.
                 c.V0 = r.ReadU8(c.S1 + 23);
                 r.WriteU8(c.S1 + 22, (byte)(c.V0));
+                c.S5 = c.SP + 0x20;
                 c.V0 = 32;
                 // Code 32 draws nothing but still advances x by 2.
                 if (c.A0 != c.V0) {
