@@ -219,7 +219,7 @@ public static partial class SoTN_dra
         UnpauseSfxScripts(c, m);
         goto loc_8013536C;
     loc_801350D0:
-        c.V0 = 32;
+        c.V0 = 128;
         goto loc_801350F8;
     loc_801350D8:
         c.V0 = 8;
