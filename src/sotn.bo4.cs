@@ -807,7 +807,7 @@ namespace Recompiled
                     c.V0 = memory.ReadU32(c.V0 - 14412);
                     c.RA = 0x801BC028;
                     Dispatcher.Call(c, m, c.V0);
-                    c.A0 = 0xFF800000;
+                    c.A0 = 0xFF7F0000;
                     c.A0 = c.A0 | 0xFFFFu;
                     c.V1 = memory.ReadU32(c.S0 + 52u);
                     c.V0 = 208u;
