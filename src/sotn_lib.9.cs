@@ -422,7 +422,7 @@ namespace Recompiled
                     c.V0 = c.V0 - 1;
                     mm.WriteU16(c.S1 + 0x7e, (ushort)c.V0);
                     c.V0 = c.V0 & 0xffff;
-                    if (c.V0 == 0) { goto L21; }
+                    if (c.V0 != 0) { goto L21; }
                     c.A0 = 0x2;
                     c.RA = 0x801b0858;
                     SetStep_lib(c, m);
