@@ -805,7 +805,7 @@ namespace Recompiled
                 c.V0 = 0x20u;
                 // At count 32 the box has shrunk to nothing. The primitive index is passed to the
                 // function at 0x8003C7B4, the timer gets 0xD0, and the step goes back to 3 with
-                // sub-step 0. The mask 0xFF80FFFF clears bits 16..22 of +0x34.
+                // sub-step 0. The mask 0xFF7FFFFF clears bit 23 of +0x34.
                 if (c.V1 == c.V0)
                 {
                     c.A0 = ps.ReadU32(c.S0 + 0x64u);
@@ -813,7 +813,7 @@ namespace Recompiled
                     c.V0 = ps.ReadU32(c.V0 - 0x384Cu);
                     c.RA = 0x801BDD40u;
                     Dispatcher.Call(c, m, c.V0);
-                    c.A0 = 0xFF800000u;
+                    c.A0 = 0xFF7F0000u;
                     c.A0 = c.A0 | 0xFFFFu;
                     c.V1 = ps.ReadU32(c.S0 + 0x34u);
                     c.V0 = 0xD0u;
