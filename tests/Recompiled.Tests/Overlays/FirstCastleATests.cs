@@ -140,6 +140,28 @@ public class FirstCastleATests
     }
 
     [Fact]
+    public void LibChairStep1_WaitsThirtyTwoCallsBeforeStep2()
+    {
+        var (c, m) = Load("lib", () => new LibDispatchTable());
+        m.WriteU32(CurrentEntityPtr, Source);
+        m.WriteU16(PlayerX, 0x80); // far from the chair: no sitting checks
+        m.WriteU32(0x801D5284, 2); // bit 2: the wait runs
+        m.WriteU16(Source + 44, 1);
+        m.WriteU16(Source + 0x7E, 32);
+
+        for (int i = 1; i < 32; i++)
+        {
+            c.A0 = Source;
+            Dispatcher.Call(c, m, 0x801B037C); // EntityLibrarianChair
+            Assert.Equal(1, m.ReadU16(Source + 44));
+        }
+        c.A0 = Source;
+        Dispatcher.Call(c, m, 0x801B037C);
+
+        Assert.Equal(2, m.ReadU16(Source + 44));
+    }
+
+    [Fact]
     public void AlucardWaterEffect_StoresTheProbeResultAtItsOwnFieldAndLeavesTheWakeCountdown()
     {
         var (c, m) = Load("nz1", () => new Nz1DispatchTable());
