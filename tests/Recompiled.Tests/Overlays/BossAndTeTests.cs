@@ -74,6 +74,22 @@ public class BossAndTeTests
     }
 
     [Fact]
+    public void Tt004RotationMatrix_KeepsTheNegatedSineAtFullScale()
+    {
+        var (c, m) = Load("tt_004", () => new Tt_004DispatchTable());
+        const uint Angles = 0x80075000, Matrix = 0x80075100;
+        m.WriteU16(0x8002D3CC + 1024 * 2, 4096); // sine table entry 1024: sin(90°) = cos(0) = 4096
+        m.WriteU16(Angles + 2, 1024); // a quarter turn about y, none about x and z
+        c.A0 = Angles;
+        c.A1 = Matrix;
+
+        Dispatcher.Call(c, m, 0x80172C8C);
+
+        Assert.Equal(4096, (short)m.ReadU16(Matrix + 4)); // sin y
+        Assert.Equal(-4096, (short)m.ReadU16(Matrix + 12)); // -sin y
+    }
+
+    [Fact]
     public void Bo5ApproachScrollWord_KeepsTheWordAtTheTargetOnceReached()
     {
         var (c, m) = Load("bo5", () => new Bo5DispatchTable());
