@@ -71,6 +71,29 @@ public class MarSelTests
     }
 
     [Fact]
+    public void SelCutsceneGlyph_KeepsItsRectangleOffTheCallersS5()
+    {
+        ZalriVel.Runtime.Runtime.Initialize("tests"); // the glyph is copied in VRAM
+        if (!Dispatcher.Overlays.ContainsKey("sel")) Dispatcher.Register("sel", new SelDispatchTable());
+        Dispatcher.Reset();
+        Dispatcher.Activate("sel");
+        var (c, m) = (new CpuContext { SP = 0x801FFF00 }, new PSMemory());
+        const uint Entity = 0x80074000, Script = 0x80078000, Callers = 0x80079000;
+        m.WriteU16(Entity + 44, 1); // step 1
+        m.WriteU32(0x801A7CF4 + 1 * 4, 0x801B6AB4); // step 1 runs the script
+        m.WriteU32(0x801BC354, Script); // the script cursor
+        m.WriteU8(Script, 0x41); // one character to draw
+        m.WriteU32(Callers, 0xAAAAAAAA); m.WriteU32(Callers + 4, 0xAAAAAAAA);
+        (c.A0, c.S5) = (Entity, Callers);
+
+        Dispatcher.Call(c, m, 0x801B69F8); // SEL_EntityCutscene
+
+        Assert.Equal(Script + 1, m.ReadU32(0x801BC354)); // the character was read
+        Assert.Equal(0xAAAAAAAAu, m.ReadU32(Callers));
+        Assert.Equal(0xAAAAAAAAu, m.ReadU32(Callers + 4));
+    }
+
+    [Fact]
     public void DamageDisplayPieceEntry_FinishesThePieceAndClosesTheLoop()
     {
         var (c, m) = Load();
