@@ -133,6 +133,40 @@ public sealed class TranslationTests : IDisposable
     }
 
     [Fact]
+    public void CutsceneGlyph_BuildsItsSourceRectangleInTheOwnFrame()
+    {
+        Dispatcher.Reset();
+        if (!Dispatcher.Overlays.ContainsKey("sel")) Dispatcher.Register("sel", new SelDispatchTable());
+        Dispatcher.Activate("sel");
+        var memory = new PSMemory();
+        Runtime.Mem = memory;
+        var directory = Pack("sel", """{ "scripts": "scripts", "overlays": { "sel": { "base": 2149056512, "loadOffset": 0, "end": 262144 } } }""");
+        Directory.CreateDirectory(Path.Combine(directory, "scripts"));
+        File.WriteAllText(Path.Combine(directory, "scripts", "sel_intro.yaml"), """
+            script:
+              - [TEXT, "A"]
+              - [END_CUTSCENE]
+            """);
+        Choose("sel", memory);
+        const uint Entity = 0x80074000, Text = 0x80075000, Elsewhere = 0x80076000;
+        memory.WriteU16(Entity + 44, 1); // step 1: run the script
+        memory.WriteU32(0x801A7CF8, 0x801B6AB4); // the step table's entry for step 1
+        memory.WriteU32(0x801BC354, Text); // the script pointer
+        memory.WriteU8(Text, 0x41); // a plain character
+        var c = new CpuContext { SP = 0x801FFF00, A0 = Entity, S5 = Elsewhere };
+
+        Dispatcher.Call(c, memory, 0x801B69F8); // SEL_EntityCutscene
+        Choose("", memory);
+
+        uint rectangle = 0x801FFF00 - 72 + 32;
+        Assert.Equal(898, memory.ReadU16(rectangle)); // 0x41: x = 1 * 2 + 896
+        Assert.Equal(272, memory.ReadU16(rectangle + 2)); // y = 0x40 / 2 + 240
+        Assert.Equal(0u, memory.ReadU32(Elsewhere)); // the caller's S5 is left alone
+        Assert.Equal(Elsewhere, c.S5);
+        Assert.Equal(0x801FFF00u, c.SP);
+    }
+
+    [Fact]
     public void SmallFontAtlas_IsUploadedIntoVram()
     {
         var memory = ActiveLib();
