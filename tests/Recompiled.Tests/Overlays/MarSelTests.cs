@@ -16,11 +16,11 @@ public class MarSelTests
     private const uint EntityTable = 0x8018030C; // mar's update routines, read by CreateEntityFromEntity_mar
     private const uint Slots = 0x800762D8;
 
-    private static (CpuContext, PSMemory) Load()
+    private static (CpuContext, PSMemory) Load(string name, Func<IOverlay> table)
     {
-        if (!Dispatcher.Overlays.ContainsKey("mar")) Dispatcher.Register("mar", new MarDispatchTable());
+        if (!Dispatcher.Overlays.ContainsKey(name)) Dispatcher.Register(name, table());
         Dispatcher.Reset();
-        Dispatcher.Activate("mar");
+        Dispatcher.Activate(name);
         return (new CpuContext { SP = 0x801FFF00 }, new PSMemory());
     }
 
@@ -36,7 +36,7 @@ public class MarSelTests
     [Fact]
     public void CreateEntitiesToTheRight_SpawnsEntriesUpToTheEdgeInTheVerticalWindow()
     {
-        var (c, m) = Load();
+        var (c, m) = Load("mar", () => new MarDispatchTable());
         const uint List = 0x80075000;
         m.WriteU16(0x8007308E, 100); // camera x
         m.WriteU16(0x80073092, 200); // camera y: the vertical window is 136..488
@@ -74,10 +74,7 @@ public class MarSelTests
     public void SelCutsceneGlyph_KeepsItsRectangleOffTheCallersS5()
     {
         ZalriVel.Runtime.Runtime.Initialize("tests"); // the glyph is copied in VRAM
-        if (!Dispatcher.Overlays.ContainsKey("sel")) Dispatcher.Register("sel", new SelDispatchTable());
-        Dispatcher.Reset();
-        Dispatcher.Activate("sel");
-        var (c, m) = (new CpuContext { SP = 0x801FFF00 }, new PSMemory());
+        var (c, m) = Load("sel", () => new SelDispatchTable());
         const uint Entity = 0x80074000, Script = 0x80078000, Callers = 0x80079000;
         m.WriteU16(Entity + 44, 1); // step 1
         m.WriteU32(0x801A7CF4 + 1 * 4, 0x801B6AB4); // step 1 runs the script
@@ -96,7 +93,7 @@ public class MarSelTests
     [Fact]
     public void DamageDisplayPieceEntry_FinishesThePieceAndClosesTheLoop()
     {
-        var (c, m) = Load();
+        var (c, m) = Load("mar", () => new MarDispatchTable());
         const uint Entity = 0x80074000, Piece = 0x80078000;
         m.WriteU32(Piece, 0); // no next piece: the loop ends
         m.WriteU16(Entity + 44, 0); // step
