@@ -1,8 +1,0 @@
-namespace Recompiled;
-
-using ZalriVel.Runtime.Memory;
-using ZalriVel.Runtime.Context;
-
-public static partial class SoTN_dra
-{
-}

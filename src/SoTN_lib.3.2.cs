@@ -1,7 +1,0 @@
-using ZalriVel.Runtime;
-
-namespace Recompiled;
-
-public static partial class SoTN_lib
-{
-}

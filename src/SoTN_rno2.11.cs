@@ -1,4 +1,0 @@
-namespace Recompiled;
-
-public static partial class SoTN_rno2 {
-}
