@@ -6,7 +6,7 @@ namespace ZalriVel.Runtime;
 /// <summary>
 /// The bare MIPS operations that instruction-by-instruction translations call by name, such as
 /// <c>ADDIU(ref c.SP, c.SP, -0x40)</c> or <c>c.V0 = SLL(c.A0, 16)</c>. They are imported into
-/// every file by a <c>global using static</c> in pch.cs. Immediates arrive as the assembler wrote
+/// every file by a <c>global using static</c> in GlobalUsings.cs. Immediates arrive as the assembler wrote
 /// them: ADDIU and SLTI sign-extend their 16-bit immediate, ORI zero-extends it.
 /// </summary>
 public static class Mips
