@@ -13,7 +13,7 @@ namespace Recompiled
         /// <summary>
         /// A0 = type id, A1 = the new entity. The entity is cleared, takes the id at +38 and the update routine
         /// for that id from this stage's table at 0x80180498, and the position (+2, +6) of the current entity,
-        /// whose pointer is stored at 0x8006C26C (this stage reads the current entity there, as SoTN_mad.7.cs does).
+        /// whose pointer is stored at 0x8006C26C (this stage reads the current entity there, as SoTN_mad.func_80192408_mad.cs does).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void CreateEntityFromCurrentEntity_mad(CpuContext c, IMemory m)
