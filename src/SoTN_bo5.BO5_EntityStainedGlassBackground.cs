@@ -384,7 +384,7 @@ namespace Recompiled
                     Gte.Write(0, Gte_Write_Hack_0);
                     uint Gte_Write_Hack_1 = ps.ReadU32(c.T9 + 4u);
                     Gte.Write(1, Gte_Write_Hack_1);
-                    Gte.Rtps(12, sf: false);
+                    Gte.Rtps(12, lm: false);
                     uint Gte_Read_Hack_0 = Gte.Read(14);
                     ps.WriteU32(c.S5, Gte_Read_Hack_0);
                     ps.WriteU16(c.S0 + 50u, (ushort)c.S7);
@@ -496,7 +496,7 @@ namespace Recompiled
                     Gte.Write(0, Gte_Write_Hack_8);
                     uint Gte_Write_Hack_9 = ps.ReadU32(c.T7 + 4u);
                     Gte.Write(1, Gte_Write_Hack_9);
-                    Gte.Rtps(12, sf: false);
+                    Gte.Rtps(12, lm: false);
                     c.V0 = c.SP + 100u;
                     uint Gte_Read_Hack_4 = Gte.Read(14);
                     ps.WriteU32(c.V0, Gte_Read_Hack_4);

@@ -12,7 +12,7 @@ namespace ZalriVel.Runtime;
 /// 1FFFFh clamp, and FLAG bit 31 as the OR of bits 30-23 and 18-13.
 /// <para>
 /// Every command takes the fraction shift first: 12 when the instruction's sf bit is set, 0 when
-/// it is clear. The boolean is the instruction's lm bit (RTPS call sites name it <c>sf</c>).
+/// it is clear. The boolean is the instruction's lm bit.
 /// </para>
 /// </summary>
 public static class Gte
@@ -278,10 +278,10 @@ public static class Gte
     // ---------------------------------------------------------------- commands
 
     /// <summary>RTPS: rotates, translates and projects V0.</summary>
-    public static void Rtps(int shift, bool sf)
+    public static void Rtps(int shift, bool lm)
     {
         flag = 0;
-        TransformProject(0, shift, sf, true);
+        TransformProject(0, shift, lm, true);
     }
 
     /// <summary>RTPT: RTPS for V0, V1 and V2; IR0 comes from the last vertex.</summary>
