@@ -157,9 +157,9 @@ public static class Gte
     private static short ZSF3 => Lo(ctrl[29]);
     private static short ZSF4 => Lo(ctrl[30]);
 
-    private static void SetMac(int i, long v) => data[24 + i] = (uint)(int)v;
+    private static void SetMac(int i, long v) => data[24 + i] = (uint)v;
     private static int Mac(int i) => (int)data[24 + i];
-    private static void SetIr(int i, int v) => data[8 + i] = (uint)(ushort)(short)v;
+    private static void SetIr(int i, int v) => data[8 + i] = (uint)(ushort)v;
 
     // ---------------------------------------------------------------- saturation and flags
 
@@ -202,7 +202,7 @@ public static class Gte
     {
         if (v > int.MaxValue) flag |= FlagMac0Pos;
         else if (v < int.MinValue) flag |= FlagMac0Neg;
-        data[24] = (uint)(int)v;
+        data[24] = (uint)v;
         return v;
     }
 
