@@ -124,16 +124,16 @@ public sealed class Gpu
                 return;
             case 4:
                 MoveImage((int)(command[1] & 0x3FF), (int)(command[1] >> 16 & 0x1FF), (int)(command[2] & 0x3FF),
-                    (int)(command[2] >> 16 & 0x1FF), Size(command[3] & 0xFFFF, 0x400), Size(command[3] >> 16, 0x200));
+                    (int)(command[2] >> 16 & 0x1FF), Size(command[3] & 0xFFFF, Width), Size(command[3] >> 16, Height));
                 return;
             case 5:
                 loadX = (int)(command[1] & 0x3FF); loadY = (int)(command[1] >> 16 & 0x1FF);
-                loadW = Size(command[2] & 0xFFFF, 0x400); loadH = Size(command[2] >> 16, 0x200);
+                loadW = Size(command[2] & 0xFFFF, Width); loadH = Size(command[2] >> 16, Height);
                 loadIndex = 0; loadCount = loadW * loadH;
                 return;
             case 6:
                 storeX = (int)(command[1] & 0x3FF); storeY = (int)(command[1] >> 16 & 0x1FF);
-                storeW = Size(command[2] & 0xFFFF, 0x400); storeH = Size(command[2] >> 16, 0x200);
+                storeW = Size(command[2] & 0xFFFF, Width); storeH = Size(command[2] >> 16, Height);
                 storeIndex = 0; storeCount = storeW * storeH;
                 return;
         }
