@@ -20,7 +20,7 @@ public static class LibCdStream
     private static readonly Queue<int> ready = new();   // whole frames not yet handed out, by first slot
     private static int write, partial = -1, nextSector;  // the slot to fill; the frame being put together and its next sector
     private static uint partialFrame;
-    private static int back;                            // the LBA of the sector last put in
+    private static int lastLba;                         // the LBA of the sector last put in
 
     /// <summary>StSetRing(u_long* ring_addr, u_long ring_size): the ring, in sectors.</summary>
     public static void StSetRing(CpuContext c, IMemory m)
@@ -80,7 +80,7 @@ public static class LibCdStream
     public static void StGetBackloc(CpuContext c, IMemory m)
     {
         c.V0 = (uint)frameAt.Count(f => f >= 0);
-        if (c.V0 != 0) LibCd.WriteLoc(m, c.A0, back);
+        if (c.V0 != 0) LibCd.WriteLoc(m, c.A0, lastLba);
     }
 
     private static uint DataAt(int slot) => ringAddress + ringSize * HeaderSize + (uint)slot * DataSize;
@@ -137,7 +137,7 @@ public static class LibCdStream
             m.LoadBytes(DataAt(write), sector[HeaderSize..]);
             frameAt[write] = partial;
             write = (write + 1) % (int)ringSize;
-            back = lba;
+            lastLba = lba;
             LibCd.TakeStreamedSector();
             if (++nextSector == count) { ready.Enqueue(partial); partial = -1; }
         }
