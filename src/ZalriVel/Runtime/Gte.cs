@@ -303,8 +303,7 @@ public static class Gte
         StoreIr(2, StoreMac(2, m2, shift), lm);
         int mac3 = StoreMac(3, m3, shift);
         // IR3 is clamped as usual, but its flag looks at MAC3 >> 12 whatever the shift.
-        int clampedIr3 = Math.Clamp(mac3, lm ? 0 : -0x8000, 0x7FFF);
-        SetIr(3, clampedIr3);
+        SetIr(3, Math.Clamp(mac3, lm ? 0 : -0x8000, 0x7FFF));
         int flagged = (int)(m3 >> 12);
         if (flagged < (lm ? 0 : -0x8000) || flagged > 0x7FFF) flag |= FlagIr3;
 
@@ -315,8 +314,7 @@ public static class Gte
         PushSxy(sx >> 16, sy >> 16);
         if (depthCue)
         {
-            long dq = StoreMac0(q * DQA + DQB);
-            SetIr0(dq);
+            SetIr0(StoreMac0(q * DQA + DQB));
         }
     }
 
