@@ -13,26 +13,26 @@ namespace Recompiled.Translation;
 /// </summary>
 internal readonly struct ScriptMemory : IMemory
 {
-    private readonly IMemory rd;
-    private readonly string re;
-    private readonly uint rf;
-    private readonly bool rg;
+    private readonly IMemory _native;
+    private readonly string _overlay;
+    private readonly uint _cursor;
+    private readonly bool _layout;
     // Tracks whether dialogue was handled since the last frame ended
     private static bool _executing;
 
     public ScriptMemory(IMemory memory, string overlay, uint cursor, bool layout = true)
     {
-        rd = memory;
-        re = overlay;
-        rf = cursor;
-        rg = layout;
+        _native = memory;
+        _overlay = overlay;
+        _cursor = cursor;
+        _layout = layout;
     }
     /// <summary>
     /// Reports whether dialogue ran since the previous call, then clears the flag for the next
     /// frame.
     /// </summary>
     internal static bool EndFrame() 
-    { bool a = _executing; _executing = false; return a; }
+    { bool executed = _executing; _executing = false; return executed; }
     // Per overlay script tables
     private static readonly Dictionary<string, Buffer[]> Scripts = new(StringComparer.OrdinalIgnoreCase);
     private static readonly Dictionary<string, Dictionary<uint, uint>> Active = new(StringComparer.OrdinalIgnoreCase);
@@ -101,21 +101,21 @@ internal readonly struct ScriptMemory : IMemory
     }
     internal static bool Enabled(string overlay, IMemory memory, bool dialogue = false)
     { GameLanguage.EnsureLoaded(); _executing |= dialogue; Activate(overlay, memory); return Scripts.ContainsKey(overlay); }
-    internal IMemory Native => rd;
-    internal uint Cursor => rf;
-    internal bool Layout => rg;
+    internal IMemory Native => _native;
+    internal uint Cursor => _cursor;
+    internal bool Layout => _layout;
     internal int LineCount => Ferryman ? 3 : 5;
-    internal bool Richter => re.Equals("st0", StringComparison.OrdinalIgnoreCase);
-    internal bool Ferryman => re.Equals("no4", StringComparison.OrdinalIgnoreCase);
+    internal bool Richter => _overlay.Equals("st0", StringComparison.OrdinalIgnoreCase);
+    internal bool Ferryman => _overlay.Equals("no4", StringComparison.OrdinalIgnoreCase);
 
     internal bool TryGlyph(out int code)
     {
-        uint a = rd.ReadU32(rf);
-        if (a > 0x40000000 && a < 0x60000000)
+        uint script = _native.ReadU32(_cursor);
+        if (script > 0x40000000 && script < 0x60000000)
         {
             // The lookup uses the byte before the cursor. A cursor of 0x41000011 checks offset
             // 0x10 of script 1, which is why a cursor equal to 0x40000000 is excluded.
-            uint address = a - 1, offset = address & 0xffffff;
+            uint address = script - 1, offset = address & 0xffffff;
             int id = ((int)address - 0x40000000) >> 24;
             if (id < Buffers.Count && Buffers[id].Script.Glyphs.TryGetValue((int)offset, out code)) return true;
         }
@@ -128,7 +128,7 @@ internal readonly struct ScriptMemory : IMemory
         // Addresses below 0x200000 get the 0x80000000 bit, so 0x1F000 and 0x8001F000 hit the same
         // label entry. An address with no label passes through unchanged.
         uint virt = address < 0x200000 ? address | 0x80000000 : address;
-        return Active.TryGetValue(re, out Dictionary<uint, uint>? entries) && entries.TryGetValue(virt, out uint target)
+        return Active.TryGetValue(_overlay, out Dictionary<uint, uint>? entries) && entries.TryGetValue(virt, out uint target)
             ? target : address;
     }
 
@@ -136,12 +136,12 @@ internal readonly struct ScriptMemory : IMemory
     /// Only values stored in these three slots are resolved through labels. Every other word is
     /// read and written as is.
     /// </summary>
-    private bool IsCursor(uint address) => address == rf || address == rf + 0x40 || address == rf + 0x3C;
+    private bool IsCursor(uint address) => address == _cursor || address == _cursor + 0x40 || address == _cursor + 0x3C;
     private static bool Virtual(uint address) => address >= 0x40000000 && address < 0x60000000;
 
     public byte ReadU8(uint address)
     {
-        if (!Virtual(address)) return (byte)DialogueGlyphs.ReadLayout(this, address, rd.ReadU8(address));
+        if (!Virtual(address)) return (byte)DialogueGlyphs.ReadLayout(this, address, _native.ReadU8(address));
         int id = ((int)address - 0x40000000) >> 24;
         uint offset = address & 0xffffff;
         // A read past the replacement bytes throws rather than falling back to native memory.
@@ -154,31 +154,31 @@ internal readonly struct ScriptMemory : IMemory
     /// </summary>
     public ushort ReadU16(uint address) => Virtual(address)
         ? (ushort)(ReadU8(address) | (ReadU8(address + 1) << 8))
-        : (ushort)DialogueGlyphs.ReadLayout(this, address, rd.ReadU16(address));
+        : (ushort)DialogueGlyphs.ReadLayout(this, address, _native.ReadU16(address));
     public uint ReadU32(uint address)
     {
         if (Virtual(address))
             return ReadU8(address) | ((uint)ReadU8(address + 1) << 8) | ((uint)ReadU8(address + 2) << 16)
                 | ((uint)ReadU8(address + 3) << 24);
-        uint value = rd.ReadU32(address);
+        uint value = _native.ReadU32(address);
         return IsCursor(address) ? Resolve(value) : value;
     }
-    public void WriteU32(uint address, uint value) => rd.WriteU32(address, IsCursor(address) ? Resolve(value) : value);
+    public void WriteU32(uint address, uint value) => _native.WriteU32(address, IsCursor(address) ? Resolve(value) : value);
     public byte ReadU8(nuint address) => ReadU8((uint)address);
     public ushort ReadU16(nuint address) => ReadU16((uint)address);
     public uint ReadU32(nuint address) => ReadU32((uint)address);
     public void WriteU8(nuint address, byte value) => WriteU8((uint)address, value);
     public void WriteU16(nuint address, ushort value) => WriteU16((uint)address, value);
     public void WriteU32(nuint address, uint value) => WriteU32((uint)address, value);
-    public void WriteU8(uint address, byte value) => rd.WriteU8(address, (byte)DialogueGlyphs.WriteLayout(this, address, value));
-    public void WriteU16(uint address, ushort value) => rd.WriteU16(address, (ushort)DialogueGlyphs.WriteLayout(this, address, value));
-    public uint ReadWordLeft(uint current, uint address) => rd.ReadWordLeft(current, address);
-    public uint ReadWordRight(uint current, uint address) => rd.ReadWordRight(current, address);
-    public void WriteWordLeft(uint address, uint value) => rd.WriteWordLeft(address, value);
-    public void WriteWordRight(uint address, uint value) => rd.WriteWordRight(address, value);
-    public void LoadBytes(uint address, byte[] data) => rd.LoadBytes(address, data);
-    public void ZeroRange(uint address, uint length) => rd.ZeroRange(address, length);
-    public void SetCd(CdController cd) => rd.SetCd(cd);
+    public void WriteU8(uint address, byte value) => _native.WriteU8(address, (byte)DialogueGlyphs.WriteLayout(this, address, value));
+    public void WriteU16(uint address, ushort value) => _native.WriteU16(address, (ushort)DialogueGlyphs.WriteLayout(this, address, value));
+    public uint ReadWordLeft(uint current, uint address) => _native.ReadWordLeft(current, address);
+    public uint ReadWordRight(uint current, uint address) => _native.ReadWordRight(current, address);
+    public void WriteWordLeft(uint address, uint value) => _native.WriteWordLeft(address, value);
+    public void WriteWordRight(uint address, uint value) => _native.WriteWordRight(address, value);
+    public void LoadBytes(uint address, byte[] data) => _native.LoadBytes(address, data);
+    public void ZeroRange(uint address, uint length) => _native.ZeroRange(address, length);
+    public void SetCd(CdController cd) => _native.SetCd(cd);
 
     private sealed record Buffer(ScriptWrite Script, uint Base, Dictionary<uint, uint> Labels);
 }
