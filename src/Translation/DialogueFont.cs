@@ -110,7 +110,7 @@ internal sealed class DialogueFont
     }
 
     static void ReadAtlas(string directory, string file, JsonElement font, JsonElement entries,
-        Dictionary<int, DialogueGlyph> target, string type, bool ascii)
+        Dictionary<int, DialogueGlyph> target, string type, bool sizeFromRect)
     {
         var atlas = RgbaImage.Load(Path.Combine(directory, file));
         foreach (var entry in entries.EnumerateArray())
@@ -118,8 +118,8 @@ internal sealed class DialogueFont
             var rect = entry.GetProperty("rect").EnumerateArray().Select(v => v.GetInt32()).ToArray();
             var render = entry.TryGetProperty("renderSize", out var own) ? own :
                 font.TryGetProperty("renderSize", out var shared) ? shared : default;
-            int width = render.ValueKind == JsonValueKind.Array ? render[0].GetInt32() : ascii ? rect[2] : 12;
-            int height = render.ValueKind == JsonValueKind.Array ? render[1].GetInt32() : ascii ? rect[3] : 12;
+            int width = render.ValueKind == JsonValueKind.Array ? render[0].GetInt32() : sizeFromRect ? rect[2] : 12;
+            int height = render.ValueKind == JsonValueKind.Array ? render[1].GetInt32() : sizeFromRect ? rect[3] : 12;
             int advance = entry.TryGetProperty("advance", out var value) ? value.GetInt32() : width;
             var offset = entry.TryGetProperty("offset", out var shift) ? shift : default;
             int dx = offset.ValueKind != JsonValueKind.Undefined ? offset[0].GetInt32() : 0;
@@ -297,25 +297,25 @@ internal static class DialogueGlyphs
     internal static void Clear(ZalriVel.Runtime.Context.CpuContext context, ScriptMemory memory)
     {
         uint rectangle = context.A0;
-        ushort x = memory.Native.ReadU16(rectangle + 2), y = memory.Native.ReadU16(rectangle + 6);
-        int lower = StagingBase(x);
+        ushort y = memory.Native.ReadU16(rectangle + 2), height = memory.Native.ReadU16(rectangle + 6);
+        int lower = StagingBase(y);
         // Only a 12-high, 0x40-wide clear starting on a line boundary within the staging rows is
         // rescaled. Everything else clears as given.
-        bool standard = LineSpacing == NativeLine || x < UpperStaging ||
-            x >= lower + memory.LineCount * NativeLine || (x - lower) % NativeLine != 0 ||
-            y != NativeLine || memory.Native.ReadU16(rectangle + 4) != 0x40;
+        bool standard = LineSpacing == NativeLine || y < UpperStaging ||
+            y >= lower + memory.LineCount * NativeLine || (y - lower) % NativeLine != 0 ||
+            height != NativeLine || memory.Native.ReadU16(rectangle + 4) != 0x40;
         if (standard)
         {
             SoTN_main.ClearImage(context, memory.Native);
             return;
         }
-        memory.Native.WriteU16(rectangle + 2, (ushort)StagingRow(x));
+        memory.Native.WriteU16(rectangle + 2, (ushort)StagingRow(y));
         memory.Native.WriteU16(rectangle + 6, (ushort)LineSpacing);
         try { SoTN_main.ClearImage(context, memory.Native); }
         finally
         {
-            memory.Native.WriteU16(rectangle + 2, x);
-            memory.Native.WriteU16(rectangle + 6, y);
+            memory.Native.WriteU16(rectangle + 2, y);
+            memory.Native.WriteU16(rectangle + 6, height);
         }
     }
 
