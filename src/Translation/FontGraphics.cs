@@ -76,11 +76,11 @@ internal static class FontGraphics
         {
             if (Originals.TryGetValue((_small, 0x30000), out var small))
                 Upload(896, 256, 32, 128, Chunk(pack, _small, 0x30000, small), small);
-            if (Originals.TryGetValue((_small, 0x40000), out var formula))
+            if (Originals.TryGetValue((_small, 0x40000), out var paletteBlock))
             {
                 // 32 bytes starting at 4800 hold one 16-entry CLUT row.
-                var original = formula.AsSpan(4800, 32).ToArray();
-                var replacement = Chunk(pack, _small, 0x40000, formula).AsSpan(4800, 32).ToArray();
+                var original = paletteBlock.AsSpan(4800, 32).ToArray();
+                var replacement = Chunk(pack, _small, 0x40000, paletteBlock).AsSpan(4800, 32).ToArray();
                 // RAM is updated only when the VRAM upload happened.
                 if (Upload(96, 249, 16, 1, replacement, original))
                     memory.LoadBytes(0x8006FE8Cu, replacement);

@@ -14,8 +14,8 @@ internal static class ScriptYaml
     public static List<string[]> Read(string text, string key)
     {
         var rows = new List<string[]>();
-        var inReferences = false;
-        var foundReferences = false;
+        var inKey = false;
+        var foundKey = false;
         var lines = text.Replace("\r\n", "\n").Split('\n');
         var index = 0;
         while (index < lines.Length)
@@ -33,12 +33,12 @@ internal static class ScriptYaml
             {
                 var colon = line.IndexOf(':');
                 if (colon < 0) throw Error(index, "expected a top-level key.");
-                inReferences = line[..colon].Trim() == key;
-                foundReferences |= inReferences;
-                if (inReferences && line[(colon + 1)..].Trim().Length != 0)
+                inKey = line[..colon].Trim() == key;
+                foundKey |= inKey;
+                if (inKey && line[(colon + 1)..].Trim().Length != 0)
                     throw Error(index, $"{key} must be a block list.");
             }
-            else if (inReferences)
+            else if (inKey)
             {
                 var item = line.TrimStart();
                 if (!item.StartsWith('-')) throw Error(index, "expected a list item.");
@@ -53,7 +53,7 @@ internal static class ScriptYaml
                 rows.Add(Row(flow.ToString(), number));
             }
         }
-        if (!foundReferences) throw new InvalidDataException($"Missing '{key}:' list.");
+        if (!foundKey) throw new InvalidDataException($"Missing '{key}:' list.");
         return rows;
     }
 

@@ -26,8 +26,8 @@ internal static partial class TranslationBindings
 		// Address = base + hex offset - loadOffset, e.g. 0x80010000 + "200" - 0x100 = 0x80010100.
 		// Because the sum is checked, overflow, underflow or a negative loadOffset throws
 		// OverflowException instead of wrapping.
-		uint ps1 = checked(item.GetProperty("base").GetUInt32() + Convert.ToUInt32(item.GetProperty("offset").GetString(), 16) - (uint)item.GetProperty("loadOffset").GetInt32());
-		return new(item.GetProperty("overlay").GetString(), item.GetProperty("kind").GetString(), ps1, Convert.FromHexString(item.GetProperty("originalHex").GetString()));
+		uint address = checked(item.GetProperty("base").GetUInt32() + Convert.ToUInt32(item.GetProperty("offset").GetString(), 16) - (uint)item.GetProperty("loadOffset").GetInt32());
+		return new(item.GetProperty("overlay").GetString(), item.GetProperty("kind").GetString(), address, Convert.FromHexString(item.GetProperty("originalHex").GetString()));
 	}
 
 	internal static ScriptEvents Events(string overlay, string path)
