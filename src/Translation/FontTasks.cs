@@ -262,7 +262,7 @@ public static class FontPatches
         // Block counts 8192-byte chunks of the file being read. checked throws instead of wrapping
         // past int range.
         int lba = LoadingLba(m), block = checked((int)m.ReadU32(CdBlockAddr) * 8192);
-        uint destination = (uint)(phase == 7 ? 0x801EE000 : 0x801EC000);
+        uint destination = phase == 7 ? 0x801EE000 : 0x801EC000;
         // The is-pattern binds before &&, so both LBAs require callback 1.
         if (callback == 1 && lba is GameChrLba or RichterGameChrLba)
         {
