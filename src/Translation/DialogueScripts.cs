@@ -13,7 +13,7 @@ public static class DialogueScripts
     private sealed record Registration(string Yaml, string Directory);
 
     private static readonly Dictionary<string, Registration> Registrations = new(StringComparer.Ordinal);
-    private static uint _nextLabel = 0x80100000u;
+    private static uint _nextLabel = TextPack.FirstLabel;
     private static uint _startingEntity;
     private static uint _startingScript;
     private static string? _startingOverlay;

@@ -16,7 +16,7 @@ internal sealed record TextWrite(string Key, uint Address, byte[] Original, byte
 
 internal sealed partial class TextPack
 {
-    const uint FirstLabel = 0x80100000;
+    internal const uint FirstLabel = 0x80100000;
     internal const string EventsName = "cutscene_events";
     public Dictionary<string, List<TextWrite>> Overlays { get; } = new(StringComparer.OrdinalIgnoreCase);
     public List<string> Errors { get; } = [];

@@ -25,7 +25,7 @@ namespace Recompiled.Translation {
             if(memory is not null)foreach(var authored in Changes){if(!IsCurrent(authored.Key))continue;foreach(var touched in authored.Value.Values)if(Matches(memory,touched.Address,touched.After))memory.LoadBytes(touched.Address,touched.Before);}
             // All allocation state resets, so strings already copied into the reserved area are
             // overwritten by later allocations.
-            Changes.Clear();Reported.Clear();Allocated.Clear();_textNext=TextBase;ScriptMemory.Load(pack.Scripts);DialogueGlyphs.Load(font);DialogueScripts.Reset(Math.Max(0x80100000u,pack.NextLabel));
+            Changes.Clear();Reported.Clear();Allocated.Clear();_textNext=TextBase;ScriptMemory.Load(pack.Scripts);DialogueGlyphs.Load(font);DialogueScripts.Reset(Math.Max(TextPack.FirstLabel,pack.NextLabel));
             _writes=pack.Overlays.ToDictionary(p=>p.Key,p=>p.Value.Where(w=>w.Changed).ToArray(),StringComparer.OrdinalIgnoreCase);
             // Keyed by the original string address; if two entries share it, the first wins.
             _menuTexts=_writes.GetValueOrDefault("sel",Array.Empty<TextWrite>()).Where(w=>w.Reader=="menu"&&w.Relocated).GroupBy(w=>w.Address).ToDictionary(g=>g.Key,g=>g.First());
