@@ -17,7 +17,7 @@ public static class GameLanguage
     public const string DefaultPack = "default";
 
     public static readonly Option<string> Pack = Options.String("translation.pack", DefaultPack);
-    public static string Active { get; private set; } = "default";
+    public static string Active { get; private set; } = DefaultPack;
     public static string? Error { get; private set; }
     private sealed record Request(string Id, Task<LanguagePack> Task);
     private static Request? _request;

@@ -30,7 +30,7 @@ internal static class TranslationSettings
         var original = Host.Window.Localization.T("translation.original");
         // An empty id means the original text. A selected id with no matching scanned pack, such
         // as a removed pack, is shown as its raw id.
-        var current = selected == ""
+        var current = selected == GameLanguage.OriginalPack
             ? original
             : _packs!.FirstOrDefault(p => p.Id == selected)?.Name ?? selected;
 
@@ -39,7 +39,7 @@ internal static class TranslationSettings
         if (ImGui.BeginCombo("##game-language", current))
         {
             // The original text is always the first entry, and choosing it selects the empty id.
-            if (ImGui.Selectable(original, selected == "")) GameLanguage.Select("");
+            if (ImGui.Selectable(original, selected == GameLanguage.OriginalPack)) GameLanguage.Select(GameLanguage.OriginalPack);
             foreach (var pack in _packs!)
             {
                 // ImGui hides the "##pack-" + Id suffix. It keeps entry IDs distinct when two
