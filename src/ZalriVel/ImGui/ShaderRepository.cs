@@ -402,15 +402,15 @@ internal sealed class ShaderRepository
     }
 
     /// <summary>
-    /// Example: "crt/shaders/crt-x.slangp" gives name "crt-x", top "crt" and category
+    /// Example: "crt/shaders/crt-x.slangp" gives name "crt-x", category "crt" and folder
     /// "crt/shaders"; a root-level preset gets "" for both.
     /// </summary>
     private static CatalogEntry Entry(string path)
     {
         var slash = path.LastIndexOf('/');
-        var category = slash < 0 ? "" : path[..slash];
-        var top = slash < 0 ? "" : path[..path.IndexOf('/')];
-        return new(path, Path.GetFileNameWithoutExtension(path), top, category);
+        var folder = slash < 0 ? "" : path[..slash];
+        var category = slash < 0 ? "" : path[..path.IndexOf('/')];
+        return new(path, Path.GetFileNameWithoutExtension(path), category, folder);
     }
 
     private void Publish(List<CatalogEntry> found)
