@@ -55,7 +55,7 @@ public static class RoomExtension
 
     private static readonly Dictionary<uint, int> _solid = new();
     private static readonly Dictionary<(uint Color, int Side, int Size), int> _fades = new();
-    private static (uint Layer, int W, int H, int X, int Y) _room;
+    private static (uint Overlay, int W, int H, int X, int Y) _room;
     private static uint _color;
     private static bool _colorReady;
 
@@ -339,7 +339,7 @@ public static class RoomExtension
             if (cell != 0) used[cell] = used.GetValueOrDefault(cell) + 1;
         }
 
-        foreach (var (tile, cells_count) in used)
+        foreach (var (tile, cellCount) in used)
         {
             var texcoord = m.ReadU8(tilesAddr + tile) + tpageX;
             var palette = m.ReadU8(clutsAddr + tile);
@@ -379,7 +379,7 @@ public static class RoomExtension
 
                     // Bit 15 is dropped so both forms of a color count together.
                     color &= 0x7FFF;
-                    histogram[color] = histogram.GetValueOrDefault(color) + cells_count;
+                    histogram[color] = histogram.GetValueOrDefault(color) + cellCount;
                 }
             }
         }
