@@ -275,7 +275,7 @@ public static class RoomExtension
         {
             // The 16 layer slots are 48 bytes apart, and only slots with the show bit set add to
             // the histogram.
-            var layer = BgLayersAddr + (uint)(i * (int)BgLayerStride);
+            var layer = BgLayersAddr + (uint)i * BgLayerStride;
             if ((m.ReadU32(layer + 0x1C) & LayerShow) != 0) Accumulate(m, gpu.Vram, layer, histogram);
         }
         // This is empty when every sampled pixel is transparent, and the room is then sampled
