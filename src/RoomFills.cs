@@ -6,8 +6,8 @@ namespace Recompiled;
 public readonly record struct RoomSides(bool Left, bool Right, bool Top, bool Bottom);
 
 /// <summary>
-/// The image fills (<see cref="RoomFill"/>) drawn beside rooms. The first commit ships no fill
-/// entries and nothing that loads them, so no side of any room is covered by one.
+/// The image fills (<see cref="RoomFill"/>) drawn beside rooms. No fill entries ship, and
+/// nothing loads them, so no side of any room is covered by one.
 /// </summary>
 public static class RoomFills
 {
