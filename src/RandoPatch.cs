@@ -45,7 +45,7 @@ public static partial class RandoPatch
 
         while (true)
         {
-            PresetChar = m.ReadU8((uint)(NamePosition + StringPosition));
+            PresetChar = m.ReadU8(NamePosition + StringPosition);
             StringPosition++;
             // Counts every byte read, including the terminating 0x00 or space. "nimble" followed
             // by a terminator gives 7.
@@ -54,7 +54,7 @@ public static partial class RandoPatch
             if(PresetChar == 0x20) break;
             // The byte pair 0x81 0x7C is read as one '-' so hyphenated names can match. Both bytes
             // count toward LastPresetStringLength.
-            if(PresetChar == 0x81 && m.ReadU8((uint)(NamePosition + StringPosition)) == 0x7c) {
+            if(PresetChar == 0x81 && m.ReadU8(NamePosition + StringPosition) == 0x7c) {
                 PresetChar = 0x2D;
                 StringPosition++;
             }

@@ -41,12 +41,12 @@ public static partial class Randomizer
             else
             {
                 m.WriteU16(0x8019465C, 17);
-                m.WriteU16(0x801819AA, (ushort)wiaal);
+                m.WriteU16(0x801819AA, wiaal);
             }
         }
 
         // Reloaded because the block above may have overwritten wiaal with a converted value.
-        wiaal = (ushort)WhatIsAtLoc[35];
+        wiaal = WhatIsAtLoc[35];
         if (castle == 0x2A)
         {
             if (wiaal > 29) // skill o doom
@@ -63,7 +63,7 @@ public static partial class Randomizer
                     m.WriteU16(0x801823B2, 0xA8);
                     m.WriteU16(0x801823B4, 0xA);
                     m.WriteU16(0x801823B6, 16);
-                    m.WriteU16(0x801823B8, (ushort)wiaal);
+                    m.WriteU16(0x801823B8, wiaal);
                 }
             }
             else
@@ -72,11 +72,11 @@ public static partial class Randomizer
                 m.WriteU16(0x801823B2, 0xA8);
                 m.WriteU16(0x801823B4, 0xB);
                 m.WriteU16(0x801823B6, 16);
-                m.WriteU16(0x801823B8, (ushort)wiaal);
+                m.WriteU16(0x801823B8, wiaal);
             }
         }
 
-        wiaal = (ushort)WhatIsAtLoc[23];
+        wiaal = WhatIsAtLoc[23];
         if (castle == 0x3B) // 59
         {
             if (wiaal > 29) // skill o doom
@@ -92,7 +92,7 @@ public static partial class Randomizer
             }
         }
 
-        wiaal = (ushort)WhatIsAtLoc[23];
+        wiaal = WhatIsAtLoc[23];
         if (castle == 0x26)
         {
             if (wiaal > 29) // skill o doom
@@ -108,7 +108,7 @@ public static partial class Randomizer
             }
         }
 
-        wiaal = (ushort)WhatIsAtLoc[24];
+        wiaal = WhatIsAtLoc[24];
         if (castle == 0x3A) // 58
         {
             if (wiaal > 29) // skill o doom
@@ -124,7 +124,7 @@ public static partial class Randomizer
             }
         }
 
-        wiaal = (ushort)WhatIsAtLoc[24];
+        wiaal = WhatIsAtLoc[24];
         if (castle == 0x21) // 33
         {
             if (wiaal > 29) // skill o doom
@@ -140,7 +140,7 @@ public static partial class Randomizer
             }
         }
 
-        wiaal = (ushort)WhatIsAtLoc[25];
+        wiaal = WhatIsAtLoc[25];
         if (castle == 0x37) // 55
         {
             if (wiaal > 29) // skill o doom
@@ -156,7 +156,7 @@ public static partial class Randomizer
             }
         }
 
-        wiaal = (ushort)WhatIsAtLoc[25];
+        wiaal = WhatIsAtLoc[25];
         if (castle == 0x24)
         {
             if (wiaal > 29) // skill o doom
@@ -177,7 +177,7 @@ public static partial class Randomizer
 
         // cc is 45 after big teddy miniboss
         // nz is 44 after teddy talos
-        wiaal = (ushort)WhatIsAtLoc[26];
+        wiaal = WhatIsAtLoc[26];
         if (castle == 0x2D)
         {
             if (wiaal > 29) // skill o doom
@@ -201,7 +201,7 @@ public static partial class Randomizer
             }
         }
 
-        wiaal = (ushort)WhatIsAtLoc[27];
+        wiaal = WhatIsAtLoc[27];
         if (castle == 0x3C) // 60
         {
             if (wiaal > 29) // skill o doom
@@ -217,7 +217,7 @@ public static partial class Randomizer
             }
         }
 
-        wiaal = (ushort)WhatIsAtLoc[27];
+        wiaal = WhatIsAtLoc[27];
         if (castle == 0x25)
         {
             if (wiaal > 29) // skill o doom

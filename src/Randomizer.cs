@@ -473,12 +473,12 @@ namespace Recompiled
         {
             // Always 1, so the picks are always printed.
             int debugprint = 1;
-            SetStartingRightHand((ushort)GetRandomWeapon(), c, m);
-            SetStartingLeftHand((ushort)GetRandomShield(), c, m);
-            SetStartingHelm((ushort)GetRandomHelm(), c, m);
-            SetStartingArmor((ushort)GetRandomArmor(), c, m);
-            SetStartingCape((ushort)GetRandomCape(), c, m);
-            SetStartingAccessory((ushort)GetRandomAccessory(), c, m);
+            SetStartingRightHand(GetRandomWeapon(), c, m);
+            SetStartingLeftHand(GetRandomShield(), c, m);
+            SetStartingHelm(GetRandomHelm(), c, m);
+            SetStartingArmor(GetRandomArmor(), c, m);
+            SetStartingCape(GetRandomCape(), c, m);
+            SetStartingAccessory(GetRandomAccessory(), c, m);
 
             if (debugprint > 0)
             {
@@ -1081,7 +1081,7 @@ namespace Recompiled
         {
             ushort ItemId;
 
-            ItemId = (ushort)WhatIsAtLoc[28];
+            ItemId = WhatIsAtLoc[28];
             if (ItemId > 29)
             {
                 // Special items not in the list?
@@ -1111,7 +1111,7 @@ namespace Recompiled
             byte color;
             UInt16 PatchId = 0x7964;
 
-            ItemId = (byte)(WhatIsAtLoc[16]);
+            ItemId = WhatIsAtLoc[16];
             if (ItemId > 29)
             {
                 // Special items not in the list?
@@ -1158,7 +1158,7 @@ namespace Recompiled
                 {
                     color = ((byte)RelicNames[ItemId][(int)j]);
                     color -= 32;
-                    m.WriteU8((UInt32)(0x801AD088 + j), color);
+                    m.WriteU8(0x801AD088 + j, color);
                 }
                 // The name is closed with 255 and then 0.
                 m.WriteU8((UInt32)(0x801AD088 + RelicNames[ItemId].Length), 255);
