@@ -274,19 +274,15 @@ namespace Recompiled
         // Used for the Prologue rewards and the shop
         private static ushort GetRandomConsumable()
         {
-            ushort ItemId = 0;
             // ConsumableList must not be empty: Next(0, 0) returns 0 and indexing an empty array
             // throws.
-            ItemId = (ushort)SeedRNG.Next(0, ConsumableList.Length);
-            return ConsumableList[ItemId];
+            return ConsumableList[SeedRNG.Next(0, ConsumableList.Length)];
         }
 
         // Get weapons that alucard can hold in right hand
         private static ushort GetRandomWeapon()
         {
-            ushort ItemId = 0;
-            ItemId = (ushort)SeedRNG.Next(0, OneHandedWeapons.Length);
-            return OneHandedWeapons[ItemId];
+            return OneHandedWeapons[SeedRNG.Next(0, OneHandedWeapons.Length)];
         }
 
 
@@ -344,10 +340,8 @@ namespace Recompiled
         // Get capes Alucard can wear on his back
         private static ushort GetRandomCape()
         {
-            ushort ItemId = 0;
             // Draws 218 to 225.
-            ItemId = (ushort)SeedRNG.Next(ITEM_NOCAPE + 1, ITEM_NOACCESSORY);
-            return ItemId;
+            return (ushort)SeedRNG.Next(ITEM_NOCAPE + 1, ITEM_NOACCESSORY);
         }
 
         // Get armor Alucard can wear on his right finger
@@ -733,11 +727,9 @@ namespace Recompiled
         // Enemy drops, stored as item and quantity pairs
         public static void DoRandomizeDrops()
         {
-            ushort ItemId;
             for (int i = 0; i < 800; i++)
             {
-                ItemId = GetRandomItem();
-                EnemyDrops[i] = ItemId;
+                EnemyDrops[i] = GetRandomItem();
             }
         }
 
