@@ -73,7 +73,7 @@ public static partial class RandoPatch
     {
         // Preset 3 always sets V0 to 0 and returns false. Other presets get that result only when
         // the word matches and bit 0x02 is set in both bytes.
-        if(m.ReadU8(PresetMemoryOffset)==3) {
+        if(m.ReadU8(PresetMemoryOffset)==(byte)PresetId.NimbleLite) {
             c.V0 = 0;
             return false;
         }
@@ -92,7 +92,7 @@ public static partial class RandoPatch
         byte CurrentPreset         = m.ReadU8(PresetMemoryOffset);
         uint CurrentFrameCount     = m.ReadU32(0x8003C8C4);
         uint CurrentManaFramecount = m.ReadU32(0x80097BB0);
-        if(CurrentPreset==1 && c.A0==2 && c.A1==1) {
+        if(CurrentPreset==(byte)PresetId.Lycanthrope && c.A0==2 && c.A1==1) {
             // Adds 1 when the counter is a multiple of 120, and only when A0 is 2 and A1 is 1.
             if(CurrentFrameCount%120==0) {
                 CurrentManaFramecount++;
@@ -101,7 +101,7 @@ public static partial class RandoPatch
         }
         // If the byte at 0x8009796C is above 1, this adds 2 every 30 counts. Otherwise it adds 10
         // every 8 counts. Over 240 counts that is 16 against 300.
-        if(CurrentPreset==5) {
+        if(CurrentPreset==(byte)PresetId.Warlock) {
             if(m.ReadU8(0x8009796C)>1 && c.A0==1 && c.A1==1) {
                 if(CurrentFrameCount%30==0)
                 {
@@ -117,7 +117,7 @@ public static partial class RandoPatch
                 }
             }
         }
-        if(CurrentPreset==11) {
+        if(CurrentPreset==(byte)PresetId.Recycler) {
             byte EquipOffsetIsGravityBoots1 = m.ReadU8(0x8009796B);
             byte EquipOffsetIsGravityBoots2 = m.ReadU8(0x80097977);
             // Uses the same rates as preset 5, but only when bit 0x02 is set in both bytes.
@@ -145,24 +145,24 @@ public static partial class RandoPatch
         // A0 and A1 are overwritten to pass arguments to AddToInventory. Restoring the snapshot
         // hands the caller its registers back.
         CpuSnapshot ctx = c.Snapshot();
-        if(CurrentPreset==1)
+        if(CurrentPreset==(byte)PresetId.Lycanthrope)
             m.WriteU32(0x80097968, 0x00030303);
-        if(CurrentPreset==2 || CurrentPreset==3 || CurrentPreset==4) {
+        if(CurrentPreset==(byte)PresetId.Nimble || CurrentPreset==(byte)PresetId.NimbleLite || CurrentPreset==(byte)PresetId.Expedition) {
             m.WriteU8(0x80097964, 0x03);
             m.WriteU16(0x80097970, 0x0303);
         }
-        if(CurrentPreset==5) {
+        if(CurrentPreset==(byte)PresetId.Warlock) {
             m.WriteU8(0x8009796B, 0x03);
             m.WriteU8(0x80097BB8, 0x01);
             m.WriteU8(0x80097BBC, 0x01);
             m.WriteU8(0x80097BC0, 0x99);
             m.WriteU8(0x80097BC4, 0x01);
         }
-        if(CurrentPreset==6 || CurrentPreset==8) {
+        if(CurrentPreset==(byte)PresetId.BountyHunter || CurrentPreset==(byte)PresetId.TargetConfirmed) {
             m.WriteU8(0x80097973, 0x03);
             m.WriteU8(0x80097BC4, 0x63);
         }
-        if(CurrentPreset==7) {
+        if(CurrentPreset==(byte)PresetId.Hitman) {
             m.WriteU8(0x80097973, 0x03);
                 
             m.WriteU8(0x80097976, 0x1);
@@ -172,14 +172,14 @@ public static partial class RandoPatch
             m.WriteU8(0x8009797A, 0x1);
             m.WriteU8(0x80097BC4, 0x63);
         }
-        if(CurrentPreset==9) {
+        if(CurrentPreset==(byte)PresetId.MagicMirror) {
             m.WriteU8(0x8003BE1E, 0x01);
             m.WriteU8(0x8003BEBC, 0x05);
             c.A0=0x19;
             c.A1=0x01;
             SoTN_dra.AddToInventory(c, m);
         }
-        if(CurrentPreset==10) {
+        if(CurrentPreset==(byte)PresetId.Mobility) {
             m.WriteU8(0x80097964, 0x03);
             m.WriteU8(0x80097970, 0x03);
             m.WriteU8(0x80097971, 0x03);
@@ -189,7 +189,7 @@ public static partial class RandoPatch
             m.WriteU8(0x8003BEBC, 0x1f);
             m.WriteU8(0x8003BEBD, 0x1f);
         }
-        if(CurrentPreset==11) {
+        if(CurrentPreset==(byte)PresetId.Recycler) {
             // Adds items 0x94 through 0x98, each with A1 = 0.
             for(int i=0;i<5;i++) {
                 c.A0=(uint)(0x94+i);
@@ -205,44 +205,44 @@ public static partial class RandoPatch
         // A nonzero stored preset is never detected again here.
         if(m.ReadU8(PresetMemoryOffset)!=0) return;
         if (PresetNameIs(c, m, "lycanthrope")) {
-            m.WriteU8(PresetMemoryOffset, 0x01);
+            m.WriteU8(PresetMemoryOffset, (byte)PresetId.Lycanthrope);
         }
         if(PresetNameIs(c, m, "nimble")) {
-            m.WriteU8(PresetMemoryOffset, 0x02);
+            m.WriteU8(PresetMemoryOffset, (byte)PresetId.Nimble);
         }
         // This test runs after "nimble", so a longer name overrides 2 with 3. The length test
         // keeps a bare "nimble" (length 7) from matching here too.
         if(PresetNameIs(c, m, "nimble-lite") && LastPresetStringLength > 7) {
-            m.WriteU8(PresetMemoryOffset, 0x03);
+            m.WriteU8(PresetMemoryOffset, (byte)PresetId.NimbleLite);
         }
         if(PresetNameIs(c, m, "warlock")) {
-            m.WriteU8(PresetMemoryOffset, 0x05);
+            m.WriteU8(PresetMemoryOffset, (byte)PresetId.Warlock);
         }
         if(PresetNameIs(c, m, "expedition")) {
-            m.WriteU8(PresetMemoryOffset, 0x04);
+            m.WriteU8(PresetMemoryOffset, (byte)PresetId.Expedition);
         }
         if(PresetNameIs(c, m, "bounty-hunter")) {
-            m.WriteU8(PresetMemoryOffset, 0x06);
+            m.WriteU8(PresetMemoryOffset, (byte)PresetId.BountyHunter);
         }
         if(PresetNameIs(c, m, "hitman")) {
-            m.WriteU8(PresetMemoryOffset, 0x07);
+            m.WriteU8(PresetMemoryOffset, (byte)PresetId.Hitman);
         }
         if(PresetNameIs(c, m, "target-confirmed")) {
-            m.WriteU8(PresetMemoryOffset, 0x08);
+            m.WriteU8(PresetMemoryOffset, (byte)PresetId.TargetConfirmed);
         }
         if(PresetNameIs(c, m, "magic-mirror")) {
-            m.WriteU8(PresetMemoryOffset, 0x09);
+            m.WriteU8(PresetMemoryOffset, (byte)PresetId.MagicMirror);
         }
         if(PresetNameIs(c, m, "mobility")) {
-            m.WriteU8(PresetMemoryOffset, 0x0A);
+            m.WriteU8(PresetMemoryOffset, (byte)PresetId.Mobility);
         }
         if(PresetNameIs(c, m, "recycler")) {
-            m.WriteU8(PresetMemoryOffset, 0x0B);
+            m.WriteU8(PresetMemoryOffset, (byte)PresetId.Recycler);
         }
         // The fallback 0x0C applies only when no name matched and the word tested in PresetNameIs
         // lacks its marker value.
         if(m.ReadU8(PresetMemoryOffset)==0 && m.ReadU32(0x801A78B4)!=0x75706E49) {
-            m.WriteU8(PresetMemoryOffset, 0x0C);
+            m.WriteU8(PresetMemoryOffset, (byte)PresetId.Unknown);
         }
         // Any nonzero preset, the fallback included, turns on bug fixes.
         if(m.ReadU8(PresetMemoryOffset)>0)
