@@ -19,7 +19,7 @@ public static partial class Randomizer
         // Read once per call. The stage ids tested below are all distinct, so at most one
         // block writes on any call.
         var stageId = m.ReadU8(0x800974A0);
-        var rewardId = (ushort)WhatIsAtLoc[35];
+        var rewardId = (ushort)WhatIsAtLoc[(int)RelicLocationId.LOC_TRIO];
 
         // we patch the adjacent chest after beating the boss
         // to avoid patching too much we only patch with actual relics
@@ -46,7 +46,7 @@ public static partial class Randomizer
         }
 
         // Reloaded because the block above may have overwritten rewardId with a converted value.
-        rewardId = WhatIsAtLoc[35];
+        rewardId = WhatIsAtLoc[(int)RelicLocationId.LOC_TRIO];
         if (stageId == 0x2A)
         {
             if (rewardId > 29) // skill o doom
@@ -76,7 +76,7 @@ public static partial class Randomizer
             }
         }
 
-        rewardId = WhatIsAtLoc[23];
+        rewardId = WhatIsAtLoc[(int)RelicLocationId.LOC_HEARTOFVLAD];
         if (stageId == 0x3B) // 59
         {
             if (rewardId > 29) // skill o doom
@@ -92,7 +92,7 @@ public static partial class Randomizer
             }
         }
 
-        rewardId = WhatIsAtLoc[23];
+        rewardId = WhatIsAtLoc[(int)RelicLocationId.LOC_HEARTOFVLAD];
         if (stageId == 0x26)
         {
             if (rewardId > 29) // skill o doom
@@ -108,7 +108,7 @@ public static partial class Randomizer
             }
         }
 
-        rewardId = WhatIsAtLoc[24];
+        rewardId = WhatIsAtLoc[(int)RelicLocationId.LOC_TOOTHOFVLAD];
         if (stageId == 0x3A) // 58
         {
             if (rewardId > 29) // skill o doom
@@ -124,7 +124,7 @@ public static partial class Randomizer
             }
         }
 
-        rewardId = WhatIsAtLoc[24];
+        rewardId = WhatIsAtLoc[(int)RelicLocationId.LOC_TOOTHOFVLAD];
         if (stageId == 0x21) // 33
         {
             if (rewardId > 29) // skill o doom
@@ -140,7 +140,7 @@ public static partial class Randomizer
             }
         }
 
-        rewardId = WhatIsAtLoc[25];
+        rewardId = WhatIsAtLoc[(int)RelicLocationId.LOC_RIBOFVLAD];
         if (stageId == 0x37) // 55
         {
             if (rewardId > 29) // skill o doom
@@ -156,7 +156,7 @@ public static partial class Randomizer
             }
         }
 
-        rewardId = WhatIsAtLoc[25];
+        rewardId = WhatIsAtLoc[(int)RelicLocationId.LOC_RIBOFVLAD];
         if (stageId == 0x24)
         {
             if (rewardId > 29) // skill o doom
@@ -177,7 +177,7 @@ public static partial class Randomizer
 
         // cc is 45 after big teddy miniboss
         // nz is 44 after teddy talos
-        rewardId = WhatIsAtLoc[26];
+        rewardId = WhatIsAtLoc[(int)RelicLocationId.LOC_RINGOFVLAD];
         if (stageId == 0x2D)
         {
             if (rewardId > 29) // skill o doom
@@ -201,7 +201,7 @@ public static partial class Randomizer
             }
         }
 
-        rewardId = WhatIsAtLoc[27];
+        rewardId = WhatIsAtLoc[(int)RelicLocationId.LOC_EYEOFVLAD];
         if (stageId == 0x3C) // 60
         {
             if (rewardId > 29) // skill o doom
@@ -217,7 +217,7 @@ public static partial class Randomizer
             }
         }
 
-        rewardId = WhatIsAtLoc[27];
+        rewardId = WhatIsAtLoc[(int)RelicLocationId.LOC_EYEOFVLAD];
         if (stageId == 0x25)
         {
             if (rewardId > 29) // skill o doom

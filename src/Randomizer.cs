@@ -74,35 +74,35 @@ namespace Recompiled
 
             // LocIds 5 and 10 appear for stages 7 and 65, and 32 for stages 9 and 27, so one
             // placement is patched wherever it is visited. The 29 entries stay within RELIC_MAX.
-            AddRelicCheck(0, 2, 0x80183826, 0x80183F06, 0, false);
-            AddRelicCheck(1, 13, 0x801828AE, 0x0, 2, false);
-            AddRelicCheck(2, 4, 0x801835F6, 0x0, 2, false);
-            AddRelicCheck(3, 41, 0x80183718, 0x0, 27, false);
-            AddRelicCheck(4, 1, 0x80183C2E, 0x80184356, 2, false);
-            AddRelicCheck(5, 7, 0x80183FBE, 0x8018468C, 8, false);
-            AddRelicCheck(5, 65, 0x801841E2, 0x80184914, 8, false);
-            AddRelicCheck(7, 10, 0x8018304A, 0x0, 2, false);
-            AddRelicCheck(8, 11, 0x80182138, 0x801827AC, 13, false);
-            AddRelicCheck(9, 35, 0x80182596, 0x0, 17, false);
-            AddRelicCheck(10, 7, 0x80183ECE, 0x8018460A, 3, false);
-            AddRelicCheck(10, 65, 0x8018411A, 0x801848A6, 3, false);
-            AddRelicCheck(11, 0, 0x8018309E, 0x80183FF0, 3, false);
-            AddRelicCheck(12, 0, 0x8018298A, 0x0, 4, false);
-            AddRelicCheck(13, 11, 0x80182142, 0x8018286A, 17, false);
-            AddRelicCheck(14, 9, 0x80183EA6, 0x0, 25, false);
-            AddRelicCheck(15, 2, 0x80183510, 0x80183A92, 8, false);
-            AddRelicCheck(17, 9, 0x80184004, 0x0, 0, false);
-            AddRelicCheck(19, 11, 0x801825FC, 0x80182BA8, 14, false);
-            AddRelicCheck(20, 2, 0x80183574, 0x0, 9, false);
-            AddRelicCheck(21, 5, 0x80181ADE, 0x0, 2, false);
-            AddRelicCheck(22, 4, 0x80183416, 0x0, 3, false);
-            AddRelicCheck(29, 6, 0x8018281A, 0x0, 2, true);
-            AddRelicCheck(31, 3, 0x8018342C, 0x0, 16, true);
-            AddRelicCheck(32, 9, 0x80183352, 0x0, 2, true);
-            AddRelicCheck(32, 27, 0x80181E42, 0x0, 2, true);
-            AddRelicCheck(33, 41, 0x8018309C, 0x0, 23, true);
-            AddRelicCheck(34, 3, 0x80182C02, 0x0, 3, true);
-            AddRelicCheck(36, 44, 0x80182368, 0x0, 8, true);
+            AddRelicCheck((byte)RelicLocationId.LOC_SOULOFBAT, 2, 0x80183826, 0x80183F06, 0, false);
+            AddRelicCheck((byte)RelicLocationId.LOC_FIREOFBAT, 13, 0x801828AE, 0x0, 2, false);
+            AddRelicCheck((byte)RelicLocationId.LOC_ECHOOFBAT, 4, 0x801835F6, 0x0, 2, false);
+            AddRelicCheck((byte)RelicLocationId.LOC_FORCEOFECHO, 41, 0x80183718, 0x0, 27, false);
+            AddRelicCheck((byte)RelicLocationId.LOC_SOULOFWOLF, 1, 0x80183C2E, 0x80184356, 2, false);
+            AddRelicCheck((byte)RelicLocationId.LOC_POWEROFWOLF, 7, 0x80183FBE, 0x8018468C, 8, false);
+            AddRelicCheck((byte)RelicLocationId.LOC_POWEROFWOLF, 65, 0x801841E2, 0x80184914, 8, false);
+            AddRelicCheck((byte)RelicLocationId.LOC_FORMOFMIST, 10, 0x8018304A, 0x0, 2, false);
+            AddRelicCheck((byte)RelicLocationId.LOC_POWEROFMIST, 11, 0x80182138, 0x801827AC, 13, false);
+            AddRelicCheck((byte)RelicLocationId.LOC_GASCLOUD, 35, 0x80182596, 0x0, 17, false);
+            AddRelicCheck((byte)RelicLocationId.LOC_CUBEOFZOE, 7, 0x80183ECE, 0x8018460A, 3, false);
+            AddRelicCheck((byte)RelicLocationId.LOC_CUBEOFZOE, 65, 0x8018411A, 0x801848A6, 3, false);
+            AddRelicCheck((byte)RelicLocationId.LOC_SPIRITORB, 0, 0x8018309E, 0x80183FF0, 3, false);
+            AddRelicCheck((byte)RelicLocationId.LOC_GRAVITYBOOTS, 0, 0x8018298A, 0x0, 4, false);
+            AddRelicCheck((byte)RelicLocationId.LOC_LEAPSTONE, 11, 0x80182142, 0x8018286A, 17, false);
+            AddRelicCheck((byte)RelicLocationId.LOC_HOLYSYMBOL, 9, 0x80183EA6, 0x0, 25, false);
+            AddRelicCheck((byte)RelicLocationId.LOC_FAERIESCROLL, 2, 0x80183510, 0x80183A92, 8, false);
+            AddRelicCheck((byte)RelicLocationId.LOC_MERMANSTATUE, 9, 0x80184004, 0x0, 0, false);
+            AddRelicCheck((byte)RelicLocationId.LOC_GHOSTCARD, 11, 0x801825FC, 0x80182BA8, 14, false);
+            AddRelicCheck((byte)RelicLocationId.LOC_FAERIECARD, 2, 0x80183574, 0x0, 9, false);
+            AddRelicCheck((byte)RelicLocationId.LOC_DEMONCARD, 5, 0x80181ADE, 0x0, 2, false);
+            AddRelicCheck((byte)RelicLocationId.LOC_SWORDCARD, 4, 0x80183416, 0x0, 3, false);
+            AddRelicCheck((byte)RelicLocationId.LOC_SILVERRING, 6, 0x8018281A, 0x0, 2, true);
+            AddRelicCheck((byte)RelicLocationId.LOC_SPIKEBREAKER, 3, 0x8018342C, 0x0, 16, true);
+            AddRelicCheck((byte)RelicLocationId.LOC_CRYSTALCLOAK, 9, 0x80183352, 0x0, 2, true);
+            AddRelicCheck((byte)RelicLocationId.LOC_CRYSTALCLOAK, 27, 0x80181E42, 0x0, 2, true);
+            AddRelicCheck((byte)RelicLocationId.LOC_DARKBLADE, 41, 0x8018309C, 0x0, 23, true);
+            AddRelicCheck((byte)RelicLocationId.LOC_MORMEGIL, 3, 0x80182C02, 0x0, 3, true);
+            AddRelicCheck((byte)RelicLocationId.LOC_RINGOFARCANA, 44, 0x80182368, 0x0, 8, true);
         }
 
         private static readonly byte[] RelicConfigs;
@@ -978,7 +978,7 @@ namespace Recompiled
             UInt16 ItemId;
 
             // Left orb
-            ItemId = WhatIsAtLoc[6];
+            ItemId = WhatIsAtLoc[(int)RelicLocationId.LOC_SKILLOFWOLF];
             // Above 29 the location holds one of the item relics or nothing. 255 writes an empty
             // entry; otherwise it writes classification 0xA and the item ID plus 0x8000, matching
             // ApplyRelicWrites.
@@ -1005,7 +1005,7 @@ namespace Recompiled
             }
 
             // Right orb
-            ItemId = WhatIsAtLoc[18];
+            ItemId = WhatIsAtLoc[(int)RelicLocationId.LOC_BATCARD];
             if (ItemId > 29)
             {
                 // Special items not in the list?
@@ -1033,7 +1033,7 @@ namespace Recompiled
             byte ItemId;
             UInt32 PointerToChecks;
 
-            ItemId = WhatIsAtLoc[30];
+            ItemId = WhatIsAtLoc[(int)RelicLocationId.LOC_HOLYGLASSES];
             if (ItemId > 29)
             {
                 // Special items not in the list?
@@ -1073,7 +1073,7 @@ namespace Recompiled
         {
             ushort ItemId;
 
-            ItemId = WhatIsAtLoc[28];
+            ItemId = WhatIsAtLoc[(int)RelicLocationId.LOC_GOLDRING];
             if (ItemId > 29)
             {
                 // Special items not in the list?
@@ -1103,7 +1103,7 @@ namespace Recompiled
             byte color;
             UInt16 PatchId = 0x7964;
 
-            ItemId = WhatIsAtLoc[16];
+            ItemId = WhatIsAtLoc[(int)RelicLocationId.LOC_JEWELOFOPEN];
             if (ItemId > 29)
             {
                 // Special items not in the list?
@@ -1120,17 +1120,17 @@ namespace Recompiled
                     m.WriteU16(0x8018134C, 0xFF01);
                     m.WriteU16(0x8018134E, ItemId);
 
-                    if (WhatIsAtLoc[16] == 30)
+                    if (WhatIsAtLoc[(int)RelicLocationId.LOC_JEWELOFOPEN] == 30)
                         m.WriteU16(0x801B2B08, 0x7A7B);
-                    if (WhatIsAtLoc[16] == 31)
+                    if (WhatIsAtLoc[(int)RelicLocationId.LOC_JEWELOFOPEN] == 31)
                     {
                         m.WriteU16(0x801B2B08, 0x7A7C);
                     }
-                    if (WhatIsAtLoc[16] == 32)
+                    if (WhatIsAtLoc[(int)RelicLocationId.LOC_JEWELOFOPEN] == 32)
                     {
                         m.WriteU16(0x801B2B08, 0x7A55);
                     }
-                    if (WhatIsAtLoc[16] == 33)
+                    if (WhatIsAtLoc[(int)RelicLocationId.LOC_JEWELOFOPEN] == 33)
                     {
                         m.WriteU16(0x801B2B08, 0x7A41);
                     }
