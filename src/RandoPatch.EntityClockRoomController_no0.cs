@@ -273,7 +273,7 @@ L2:;
                     m.WriteU16(((c.S1 + 48)), (ushort)(c.S0));
                     c.S0 = c.S0 + 1;
                     c.V0 = c.S0 & 65535;
-                    c.V0 = (uint)(((uint)(c.V0) < 2) ? 1 : 0);
+                    c.V0 = (uint)((c.V0 < 2) ? 1 : 0);
                     if (c.V0 == 0) {
                         break;
                     }
@@ -294,7 +294,7 @@ L2:;
                     m.WriteU16(((c.S1 + 48)), (ushort)(c.S0));
                     c.S0 = c.S0 + 1;
                     c.V0 = c.S0 & 65535;
-                    c.V0 = (uint)(((uint)(c.V0) < 2) ? 1 : 0);
+                    c.V0 = (uint)((c.V0 < 2) ? 1 : 0);
                     if (c.V0 == 0) {
                         break;
                     }
@@ -336,7 +336,7 @@ L2:;
                     m.WriteU16(((c.S1 + 48)), (ushort)(c.S0));
                     c.S0 = c.S0 + 1;
                     c.V0 = c.S0 & 65535;
-                    c.V0 = (uint)(((uint)(c.V0) < 2) ? 1 : 0);
+                    c.V0 = (uint)((c.V0 < 2) ? 1 : 0);
                     if (c.V0 == 0) {
                         break;
                     }
@@ -353,7 +353,7 @@ L2:;
                     m.WriteU16(((c.S1 + 48)), (ushort)(c.S0));
                     c.S0 = c.S0 + 1;
                     c.V0 = c.S0 & 65535;
-                    c.V0 = (uint)(((uint)(c.V0) < 2) ? 1 : 0);
+                    c.V0 = (uint)((c.V0 < 2) ? 1 : 0);
                     if (c.V0 == 0) {
                         break;
                     }
@@ -370,7 +370,7 @@ L2:;
                     m.WriteU16(((c.S1 + 48)), (ushort)(c.S0));
                     c.S0 = c.S0 + 1;
                     c.V0 = c.S0 & 65535;
-                    c.V0 = (uint)(((uint)(c.V0) < 2) ? 1 : 0);
+                    c.V0 = (uint)((c.V0 < 2) ? 1 : 0);
                     if (c.V0 == 0) {
                         break;
                     }
@@ -455,7 +455,7 @@ L2:;
             c.V0 = m.ReadU16(((c.V0 + 13274)));
             c.V0 = c.V0 - 48;
             // This unsigned subtract-and-compare is true only for values 48 through 208.
-            c.V0 = (uint)(((uint)(c.V0) < 161) ? 1 : 0);
+            c.V0 = (uint)((c.V0 < 161) ? 1 : 0);
             if (c.V0 == 0) {
                 c.V1 = 65464;
                 goto L19;
@@ -467,7 +467,7 @@ L2:;
             // 73; for example, 73 gives 1. Both halfwords must be in that pair.
             c.V0 = c.S0 + c.V1;
             c.V0 = c.V0 & 65535;
-            c.V0 = (uint)(((uint)(c.V0) < 2) ? 1 : 0);
+            c.V0 = (uint)((c.V0 < 2) ? 1 : 0);
             if (c.V0 == 0) {
                 goto L19;
             }
@@ -475,7 +475,7 @@ L2:;
             c.S0 = m.ReadU16(((c.S0 + 31768)));
             c.V0 = c.S0 + c.V1;
             c.V0 = c.V0 & 65535;
-            c.V0 = (uint)(((uint)(c.V0) < 2) ? 1 : 0);
+            c.V0 = (uint)((c.V0 < 2) ? 1 : 0);
             if (c.V0 == 0) {
                 c.A0 = 2;
                 goto L19;
@@ -507,7 +507,7 @@ L3:;
             c.V1 = m.ReadU16(((c.V1 + 13274)));
             // Substeps 10 and above exit without action. Below that, the word from the table at
             // +5224 picks the handler by its stored address.
-            c.V0 = (uint)(((uint)(c.A0) < 10) ? 1 : 0);
+            c.V0 = (uint)((c.A0 < 10) ? 1 : 0);
             if (c.V0 == 0) {
                 c.V0 = c.A0 << 2;
                 goto L19;
@@ -637,7 +637,7 @@ L6:;
             // The unsigned wrap tests 65..127 here and 128..191 below. Each range writes its own
             // value to +12020 and holds the substep. Other values wait for bit 0 of +12064 before
             // advancing.
-            c.V0 = (uint)(((uint)(c.V0) < 63) ? 1 : 0);
+            c.V0 = (uint)((c.V0 < 63) ? 1 : 0);
             if (c.V0 == 0) {
                 c.V0 = 32832;
             }
@@ -648,7 +648,7 @@ L6:;
                 goto L19;
             }
             c.V0 = c.V1 - 128;
-            c.V0 = (uint)(((uint)(c.V0) < 64) ? 1 : 0);
+            c.V0 = (uint)((c.V0 < 64) ? 1 : 0);
             if (c.V0 == 0) {
                 c.V0 = 8256;
             }
@@ -720,7 +720,7 @@ L9:;
             c.V1 = m.ReadU8(((c.A3 + 4)));
             c.V0 = 49;
             m.WriteU16(((c.A3 + 50)), (ushort)(c.V0));
-            c.V1 = (uint)(((uint)(c.V1) < 193) ? 1 : 0);
+            c.V1 = (uint)((c.V1 < 193) ? 1 : 0);
             m.WriteU32(((c.A3 + 16)), c.A0);
             m.WriteU32(((c.A3 + 28)), c.A1);
             if (c.V1 != 0) {
@@ -752,7 +752,7 @@ L10:;
             c.A1 = m.ReadU32(((c.A3 + 4)));
             // The byte falls by 4 per pass until it is below 8. From 208 that takes 51 passes and
             // ends at 4. +50 then gets 8 again, the value setup wrote.
-            c.V0 = (uint)(((uint)(c.V0) < 8) ? 1 : 0);
+            c.V0 = (uint)((c.V0 < 8) ? 1 : 0);
             m.WriteU32(((c.A3 + 16)), c.V1);
             m.WriteU32(((c.A3 + 28)), c.A0);
             if (c.V0 == 0) {
@@ -852,7 +852,7 @@ L13:;
             // top for 13 calls, one more than the 1..12 count set in state 1, and +136 = 896
             // starts the next countdown.
             c.V0 = m.ReadU16(((c.S2 + 136)));
-            c.V0 = (uint)(((uint)(c.V0) < 512) ? 1 : 0);
+            c.V0 = (uint)((c.V0 < 512) ? 1 : 0);
             if (c.V0 != 0) {
                 c.V0 = 13;
                 goto L19;
@@ -954,7 +954,7 @@ L17:;
             c.RA = 2149373716;
             SoTN_no0.func_us_801CCAAC(c, m);
             c.V0 = m.ReadU16(((c.S2 + 136)));
-            c.V0 = (uint)(((uint)(c.V0) < 512) ? 1 : 0);
+            c.V0 = (uint)((c.V0 < 512) ? 1 : 0);
             if (c.V0 != 0) {
                 c.A0 = 1;
                 goto L19;

@@ -79,15 +79,15 @@ public static partial class SoTN_are {
         c.V1 = 0x80180000;
         c.V1 = c.V1 + 0x2DFC;
         c.V0 = c.V0 + c.V1;
-        c.V1 = ps.ReadU16((uint)(c.V0));
+        c.V1 = ps.ReadU16(c.V0);
         c.V0 = c.V0 + 0x2;
         ps.WriteU16((uint)(c.S0 + 0x10), (u16)c.V1);
-        c.V1 = ps.ReadU16((uint)(c.V0));
+        c.V1 = ps.ReadU16(c.V0);
         c.V0 = c.V0 + 0x2;
         ps.WriteU16((uint)(c.S0 + 0x12), (u16)c.V1);
         // The two byte fields come from the low bytes of the entry's third and fourth halfwords,
         // at +4 and +6.
-        c.V1 = ps.ReadU8((uint)(c.V0));
+        c.V1 = ps.ReadU8(c.V0);
         ps.WriteU8((uint)(c.S0 + 0x46), (u8)c.V1);
         c.V0 = ps.ReadU8((uint)(c.V0 + 0x2));
         ps.WriteU8((uint)(c.S0 + 0x47), (u8)c.V0);
@@ -221,24 +221,24 @@ public static partial class SoTN_are {
         // Here +0x14 is the high half and +0x16 the low half, so the pair is rebuilt as a native
         // word on the stack before the 32-bit value at +0xC is added. The carry then reaches
         // +0x14: for example, 1:0xFFFF plus 1 gives 2:0.
-        c.V0 = ps.ReadU32((uint)(c.S0));
+        c.V0 = ps.ReadU32(c.S0);
         c.V0 = ps.ReadU16((uint)(c.V0 + 0x14));
         ps.WriteU16((uint)(c.SP + 0x12), (u16)c.V0);
-        c.V0 = ps.ReadU32((uint)(c.S0));
+        c.V0 = ps.ReadU32(c.S0);
         c.V0 = ps.ReadU16((uint)(c.V0 + 0x16));
         ps.WriteU16((uint)(c.SP + 0x10), (u16)c.V0);
-        c.V1 = ps.ReadU32((uint)(c.S0));
+        c.V1 = ps.ReadU32(c.S0);
         c.V0 = ps.ReadU32((uint)(c.SP + 0x10));
         c.V1 = ps.ReadU32((uint)(c.V1 + 0xC));
         c.V0 = c.V0 + c.V1;
         ps.WriteU32((uint)(c.SP + 0x10), c.V0);
-        c.V1 = ps.ReadU32((uint)(c.S0));
+        c.V1 = ps.ReadU32(c.S0);
         c.V0 = ps.ReadU16((uint)(c.SP + 0x12));
         ps.WriteU16((uint)(c.V1 + 0x14), (u16)c.V0);
-        c.V1 = ps.ReadU32((uint)(c.S0));
+        c.V1 = ps.ReadU32(c.S0);
         c.V0 = ps.ReadU16((uint)(c.SP + 0x10));
         ps.WriteU16((uint)(c.V1 + 0x16), (u16)c.V0);
-        c.V1 = ps.ReadU32((uint)(c.S0));
+        c.V1 = ps.ReadU32(c.S0);
         // The word at +0x8 is already in native order, with +0xA as the high half, so a plain add
         // of +0x10 steps it. For example, 0x00058000 + 0x8000 = 0x00060000 moves +0xA from 5 to 6.
         c.V0 = ps.ReadU32((uint)(c.V1 + 0x8));
@@ -246,7 +246,7 @@ public static partial class SoTN_are {
         c.V0 = c.V0 + c.A0;
         ps.WriteU32((uint)(c.V1 + 0x8), c.V0);
         skip_0:
-        c.V0 = ps.ReadU32((uint)(c.S0));
+        c.V0 = ps.ReadU32(c.S0);
         c.A0 = c.A1;
         // Each 12-byte group gets the byte at +0x2a in all three of its first bytes; for example,
         // 0x40 gives halfword 0x4040 plus byte 0x40. Byte and halfword stores leave each group's
@@ -268,7 +268,7 @@ public static partial class SoTN_are {
         // 0x300.
         ps.WriteU32((uint)(c.SP + 0x28), 0);
         ps.WriteU32((uint)(c.SP + 0x2c), 0);
-        c.V0 = ps.ReadU32((uint)(c.S0));
+        c.V0 = ps.ReadU32(c.S0);
         c.A1 = c.S1;
         c.V1 = (uint)((i16)ps.ReadU16((uint)(c.V0 + 0x18)));
         c.V0 = 0x400;
@@ -281,11 +281,11 @@ public static partial class SoTN_are {
         // Flag bit 0x20 applies the X rotation from +0x2c, then the Y rotation from +0x2e.
         // Swapping the two calls gives a different matrix.
         if (c.V0 != 0) {
-            c.V0 = ps.ReadU32((uint)(c.S0));
+            c.V0 = ps.ReadU32(c.S0);
             c.A0 = ps.ReadU16((uint)(c.V0 + 0x2c));
             c.A1 = c.S1;
             ps.WriteU16((uint)(c.SP + 0x20), (u16)c.A0);
-            c.V0 = ps.ReadU32((uint)(c.S0));
+            c.V0 = ps.ReadU32(c.S0);
             c.A0 = c.A0 << 16;
             c.V0 = ps.ReadU16((uint)(c.V0 + 0x2e));
             c.A0 = (uint)((i32)c.A0 >> 16);
@@ -297,7 +297,7 @@ public static partial class SoTN_are {
             c.RA = 0x801D4E0C;
             SoTN_main.RotMatrixY(c, m);
         }
-        c.V0 = ps.ReadU32((uint)(c.S0));
+        c.V0 = ps.ReadU32(c.S0);
         c.V0 = ps.ReadU16((uint)(c.V0 + 0x1a));
         c.A1 = c.S1;
         c.A0 = c.V0 << 16;
@@ -320,10 +320,10 @@ public static partial class SoTN_are {
         // fixed point, so z stays unscaled. It refills the buffer just handed to TransMatrix, so
         // it must stay after that call.
         c.A0 = c.S1;
-        c.V0 = ps.ReadU32((uint)(c.S0));
+        c.V0 = ps.ReadU32(c.S0);
         c.V0 = (uint)((i16)ps.ReadU16((uint)(c.V0 + 0x20)));
         ps.WriteU32((uint)(c.SP + 0x28), c.V0);
-        c.V0 = ps.ReadU32((uint)(c.S0));
+        c.V0 = ps.ReadU32(c.S0);
         c.A1 = c.S2;
         c.V1 = (uint)((i16)ps.ReadU16((uint)(c.V0 + 0x22)));
         c.V0 = 0x1000;
@@ -342,12 +342,12 @@ public static partial class SoTN_are {
         c.A0 = 0x400;
         c.RA = 0x801D4E98;
         SoTN_main.SetGeomScreen(c, m);
-        c.V0 = ps.ReadU32((uint)(c.S0));
+        c.V0 = ps.ReadU32(c.S0);
         c.A0 = (uint)((i16)ps.ReadU16((uint)(c.V0 + 0x14)));
         c.A1 = (uint)((i16)ps.ReadU16((uint)(c.V0 + 0xA)));
         c.RA = 0x801D4EB0;
         SoTN_main.SetGeomOffset(c, m);
-        c.V0 = ps.ReadU32((uint)(c.S0));
+        c.V0 = ps.ReadU32(c.S0);
         // Each corner is half of +0x1c along x and half of +0x1e along y. Adding the sign bit
         // before the shift rounds toward zero, so 33 gives -16 and 16. The order (-,-), (+,-),
         // (-,+), (+,+) must match the four output positions.
@@ -357,7 +357,7 @@ public static partial class SoTN_are {
         c.V0 = c.V0 + c.V1;
         c.V0 = (uint)((i32)c.V0 >> 1);
         ps.WriteU16((uint)(c.SP + 0x38), (u16)c.V0);
-        c.V0 = ps.ReadU32((uint)(c.S0));
+        c.V0 = ps.ReadU32(c.S0);
         c.V0 = (uint)((i16)ps.ReadU16((uint)(c.V0 + 0x1e)));
         ps.WriteU16((uint)(c.SP + 0x3c), (u16)0);
         c.V0 = 0 - c.V0;
@@ -365,7 +365,7 @@ public static partial class SoTN_are {
         c.V0 = c.V0 + c.V1;
         c.V0 = (uint)((i32)c.V0 >> 1);
         ps.WriteU16((uint)(c.SP + 0x3a), (u16)c.V0);
-        c.V0 = ps.ReadU32((uint)(c.S0));
+        c.V0 = ps.ReadU32(c.S0);
         c.V0 = ps.ReadU16((uint)(c.V0 + 0x1c));
         c.V0 = c.V0 << 16;
         c.V1 = (uint)((i32)c.V0 >> 16);
@@ -373,7 +373,7 @@ public static partial class SoTN_are {
         c.V1 = c.V1 + c.V0;
         c.V1 = (uint)((i32)c.V1 >> 1);
         ps.WriteU16((uint)(c.SP + 0x40), (u16)c.V1);
-        c.V0 = ps.ReadU32((uint)(c.S0));
+        c.V0 = ps.ReadU32(c.S0);
         c.V0 = (uint)((i16)ps.ReadU16((uint)(c.V0 + 0x1e)));
         ps.WriteU16((uint)(c.SP + 0x44), (u16)0);
         c.V0 = 0 - c.V0;
@@ -381,14 +381,14 @@ public static partial class SoTN_are {
         c.V0 = c.V0 + c.V1;
         c.V0 = (uint)((i32)c.V0 >> 1);
         ps.WriteU16((uint)(c.SP + 0x42), (u16)c.V0);
-        c.V0 = ps.ReadU32((uint)(c.S0));
+        c.V0 = ps.ReadU32(c.S0);
         c.V0 = (uint)((i16)ps.ReadU16((uint)(c.V0 + 0x1c)));
         c.V0 = 0 - c.V0;
         c.V1 = c.V0 >> 31;
         c.V0 = c.V0 + c.V1;
         c.V0 = (uint)((i32)c.V0 >> 1);
         ps.WriteU16((uint)(c.SP + 0x48), (u16)c.V0);
-        c.V0 = ps.ReadU32((uint)(c.S0));
+        c.V0 = ps.ReadU32(c.S0);
         c.V1 = ps.ReadU16((uint)(c.V0 + 0x1e));
         ps.WriteU16((uint)(c.SP + 0x4c), (u16)0);
         c.V1 = c.V1 << 16;
@@ -397,7 +397,7 @@ public static partial class SoTN_are {
         c.V0 = c.V0 + c.V1;
         c.V0 = (uint)((i32)c.V0 >> 1);
         ps.WriteU16((uint)(c.SP + 0x4a), (u16)c.V0);
-        c.V0 = ps.ReadU32((uint)(c.S0));
+        c.V0 = ps.ReadU32(c.S0);
         c.V0 = ps.ReadU16((uint)(c.V0 + 0x1c));
         c.V0 = c.V0 << 16;
         c.V1 = (uint)((i32)c.V0 >> 16);
@@ -405,7 +405,7 @@ public static partial class SoTN_are {
         c.V1 = c.V1 + c.V0;
         c.V1 = (uint)((i32)c.V1 >> 1);
         ps.WriteU16((uint)(c.SP + 0x50), (u16)c.V1);
-        c.V0 = ps.ReadU32((uint)(c.S0));
+        c.V0 = ps.ReadU32(c.S0);
         c.V1 = ps.ReadU16((uint)(c.V0 + 0x1e));
         ps.WriteU16((uint)(c.SP + 0x54), (u16)0);
         c.V1 = c.V1 << 16;
@@ -417,33 +417,33 @@ public static partial class SoTN_are {
         // Each RTPS (shift 12, for the 4.12 matrix) stores its screen XY from register 14 at a
         // 12-byte step, +0x8 to +0x2c, in the same corner order.
         c.V0 = c.SP + 0x38;
-        u32 t17 = ps.ReadU32((uint)(c.V0));
+        u32 t17 = ps.ReadU32(c.V0);
         Gte.Write(0, t17);
         Gte.Write(1, ps.ReadU32((uint)(c.V0 + 0x4u)));
         Gte.Rtps(12, false);
         c.V0 = c.S0 + 0x8;
-        ps.WriteU32((uint)(c.V0), Gte.Read(14));
+        ps.WriteU32(c.V0, Gte.Read(14));
         c.V0 = c.SP + 0x40;
-        u32 t18 = ps.ReadU32((uint)(c.V0));
+        u32 t18 = ps.ReadU32(c.V0);
         Gte.Write(0, t18);
         Gte.Write(1, ps.ReadU32((uint)(c.V0 + 0x4u)));
         Gte.Rtps(12, false);
         c.V0 = c.S0 + 0x14;
-        ps.WriteU32((uint)(c.V0), Gte.Read(14));
+        ps.WriteU32(c.V0, Gte.Read(14));
         c.V0 = c.SP + 0x48;
-        u32 t19 = ps.ReadU32((uint)(c.V0));
+        u32 t19 = ps.ReadU32(c.V0);
         Gte.Write(0, t19);
         Gte.Write(1, ps.ReadU32((uint)(c.V0 + 0x4u)));
         Gte.Rtps(12, false);
         c.V0 = c.S0 + 0x20;
-        ps.WriteU32((uint)(c.V0), Gte.Read(14));
+        ps.WriteU32(c.V0, Gte.Read(14));
         c.V0 = c.SP + 0x50;
-        u32 t20 = ps.ReadU32((uint)(c.V0));
+        u32 t20 = ps.ReadU32(c.V0);
         Gte.Write(0, t20);
         Gte.Write(1, ps.ReadU32((uint)(c.V0 + 0x4u)));
         Gte.Rtps(12, false);
         c.V0 = c.S0 + 0x2C;
-        ps.WriteU32((uint)(c.V0), Gte.Read(14));
+        ps.WriteU32(c.V0, Gte.Read(14));
         c.RA = ps.ReadU32((uint)(c.SP + 0x8C));
         c.S2 = ps.ReadU32((uint)(c.SP + 0x88));
         c.S1 = ps.ReadU32((uint)(c.SP + 0x84));
@@ -475,7 +475,7 @@ public static partial class SoTN_are {
             c.A1 = c.T0 + c.V1;
         } else {
             c.A1 = c.T0 + c.V1;
-            c.V1 = ps.ReadU8((uint)(c.A1));
+            c.V1 = ps.ReadU8(c.A1);
             // Duration 0 ends the list: playback restarts from entry 0 and 0 is returned.
             if (c.V1 == 0) {
                 c.V0 = 0xFF;
@@ -489,14 +489,14 @@ public static partial class SoTN_are {
                     c.V0 = 0;
                     goto l_pos_0_exit;
                 }
-                c.V0 = ps.ReadU8((uint)(c.A1));
+                c.V0 = ps.ReadU8(c.A1);
                 c.A1 = c.A1 + 0x1;
                 ps.WriteU8((uint)(c.A3 + 0x1f), (u8)c.V0);
-                c.V1 = ps.ReadU8((uint)(c.A1));
+                c.V1 = ps.ReadU8(c.A1);
                 c.A0 = ps.ReadU8((uint)(c.A1 + 0x1));
                 c.A1 = c.A1 + 0x2;
                 c.V0 = ps.ReadU8((uint)(c.A1 + 0x1));
-                c.A1 = ps.ReadU8((uint)(c.A1));
+                c.A1 = ps.ReadU8(c.A1);
                 // The halfwords at +0x0C, +0x18, +0x24 and +0x30 get base, base + dx, base + (dy
                 // << 8), and base plus both, in UnkPrimHelper's corner order. For example, base
                 // 0x2010 with offsets 8 and 0x10 gives 0x2010, 0x2018, 0x3010, 0x3018. The sums
@@ -525,7 +525,7 @@ public static partial class SoTN_are {
             // the decrement below, so entry 0 lasts one call more than its duration here.
             ps.WriteU8((uint)(c.A3 + 0x13), (u8)0);
             ps.WriteU8((uint)(c.A3 + 0x1f), (u8)0);
-            c.V0 = ps.ReadU8((uint)(c.T0));
+            c.V0 = ps.ReadU8(c.T0);
             ps.WriteU8((uint)(c.A3 + 0x1f), (u8)c.V0);
             c.V0 = 0;
             c.A1 = ps.ReadU8((uint)(c.T0 + 0x4));
@@ -581,7 +581,7 @@ public static partial class SoTN_are {
                 return;
             }
             c.V0 = c.A0;
-            c.A0 = ps.ReadU32((uint)(c.A0));
+            c.A0 = ps.ReadU32(c.A0);
             if (c.A0 == 0) {
                 c.V0 = 0;
                 goto skip_0;
@@ -619,7 +619,7 @@ public static partial class SoTN_are {
                     c.A2 = c.A1 & 0xFF;
                     do {
                         Interrupts.Poll(c, m);
-                        c.A0 = ps.ReadU32((uint)(c.A0));
+                        c.A0 = ps.ReadU32(c.A0);
                         // A run cut short by the end of the chain returns 0 at once.
                         if (c.A0 == 0) {
                             c.V0 = 0;
@@ -642,7 +642,7 @@ public static partial class SoTN_are {
                 c.V0 = c.A3;
             }
             // A0 now holds a node with nonzero +0x2b, so the search resumes just past it.
-            c.A0 = ps.ReadU32((uint)(c.A0));
+            c.A0 = ps.ReadU32(c.A0);
             if (c.A0 == 0) {
                 c.V0 = 0;
                 goto skip_0;
@@ -696,7 +696,7 @@ public static partial class SoTN_are {
                 c.V0 = c.V0 | 0x8;
                 skip_2:
                 ps.WriteU16((uint)(c.A0 + 0x32), (u16)c.V0);
-                c.A0 = ps.ReadU32((uint)(c.A0));
+                c.A0 = ps.ReadU32(c.A0);
                 // If the chain ends early the result is 0, but nodes already passed keep their
                 // changes.
                 if (c.A0 == 0) {
@@ -724,46 +724,46 @@ public static partial class SoTN_are {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void PrimResetNext_are(CpuContext c, IMemory m) {
         var ps = (PSMemory)m;
-        c.V0 = ps.ReadU32((uint)(c.A0));
+        c.V0 = ps.ReadU32(c.A0);
         ps.WriteU8((uint)(c.A0 + 0x13), (u8)0);
         ps.WriteU8((uint)(c.A0 + 0x1f), (u8)0);
         ps.WriteU8((uint)(c.A0 + 0x2b), (u8)0);
         ps.WriteU16((uint)(c.V0 + 0x14), (u16)0);
-        c.V0 = ps.ReadU32((uint)(c.A0));
+        c.V0 = ps.ReadU32(c.A0);
         ps.WriteU16((uint)(c.V0 + 0x16), (u16)0);
-        c.V0 = ps.ReadU32((uint)(c.A0));
+        c.V0 = ps.ReadU32(c.A0);
         // The halfword pairs clear the 32-bit values at +0x8, +0xC and +0x10 that the step in
         // UnkPrimHelper uses.
         ps.WriteU16((uint)(c.V0 + 0xA), (u16)0);
-        c.V0 = ps.ReadU32((uint)(c.A0));
+        c.V0 = ps.ReadU32(c.A0);
         ps.WriteU16((uint)(c.V0 + 0x8), (u16)0);
-        c.V0 = ps.ReadU32((uint)(c.A0));
+        c.V0 = ps.ReadU32(c.A0);
         ps.WriteU16((uint)(c.V0 + 0xE), (u16)0);
-        c.V0 = ps.ReadU32((uint)(c.A0));
+        c.V0 = ps.ReadU32(c.A0);
         ps.WriteU16((uint)(c.V0 + 0xC), (u16)0);
-        c.V0 = ps.ReadU32((uint)(c.A0));
+        c.V0 = ps.ReadU32(c.A0);
         ps.WriteU16((uint)(c.V0 + 0x12), (u16)0);
-        c.V0 = ps.ReadU32((uint)(c.A0));
+        c.V0 = ps.ReadU32(c.A0);
         ps.WriteU16((uint)(c.V0 + 0x10), (u16)0);
-        c.V0 = ps.ReadU32((uint)(c.A0));
+        c.V0 = ps.ReadU32(c.A0);
         ps.WriteU16((uint)(c.V0 + 0x18), (u16)0);
-        c.V0 = ps.ReadU32((uint)(c.A0));
+        c.V0 = ps.ReadU32(c.A0);
         ps.WriteU16((uint)(c.V0 + 0x1a), (u16)0);
-        c.V0 = ps.ReadU32((uint)(c.A0));
+        c.V0 = ps.ReadU32(c.A0);
         ps.WriteU16((uint)(c.V0 + 0x1c), (u16)0);
-        c.V0 = ps.ReadU32((uint)(c.A0));
+        c.V0 = ps.ReadU32(c.A0);
         ps.WriteU16((uint)(c.V0 + 0x1e), (u16)0);
-        c.V0 = ps.ReadU32((uint)(c.A0));
+        c.V0 = ps.ReadU32(c.A0);
         ps.WriteU8((uint)(c.V0 + 0x24), (u8)0);
-        c.V0 = ps.ReadU32((uint)(c.A0));
+        c.V0 = ps.ReadU32(c.A0);
         ps.WriteU8((uint)(c.V0 + 0x25), (u8)0);
-        c.V0 = ps.ReadU32((uint)(c.A0));
+        c.V0 = ps.ReadU32(c.A0);
         ps.WriteU8((uint)(c.V0 + 0x28), (u8)0);
-        c.V0 = ps.ReadU32((uint)(c.A0));
+        c.V0 = ps.ReadU32(c.A0);
         ps.WriteU8((uint)(c.V0 + 0x2a), (u8)0);
-        c.V0 = ps.ReadU32((uint)(c.A0));
+        c.V0 = ps.ReadU32(c.A0);
         ps.WriteU16((uint)(c.V0 + 0x20), (u16)0);
-        c.V0 = ps.ReadU32((uint)(c.A0));
+        c.V0 = ps.ReadU32(c.A0);
         ps.WriteU16((uint)(c.V0 + 0x22), (u16)0);
         return;
     }

@@ -604,9 +604,9 @@ namespace Recompiled
                         c.V1 = 0x800000u;
                         // The primitive index is kept at +0x64 because later sub-steps rebuild the
                         // address from it.
-                        ps.WriteU32(c.S0 + 0x64u, (uint)c.A0);
+                        ps.WriteU32(c.S0 + 0x64u, c.A0);
                         c.V0 = c.V0 | c.V1;
-                        ps.WriteU32(c.S0 + 0x34u, (uint)c.V0);
+                        ps.WriteU32(c.S0 + 0x34u, c.V0);
                         // The four byte triples at 4, 16, 28 and 40 start at 0x80. The shrink
                         // phase reads its current value from offset 40.
                         c.V0 = 0x1Au;
@@ -822,7 +822,7 @@ namespace Recompiled
                     ps.WriteU16(c.S0 + 44u, (ushort)c.V0);
                     ps.WriteU16(c.S0 + 0x2Eu, (ushort)0u);
                     c.V1 = c.V1 & c.A0;
-                    ps.WriteU32(c.S0 + 0x34u, (uint)c.V1);
+                    ps.WriteU32(c.S0 + 0x34u, c.V1);
                 }
             }
         L_Return:
@@ -848,7 +848,7 @@ namespace Recompiled
                 c.A0 = 0x0u;
                 c.V0 = 0x801C0000u;
                 c.V0 = c.V0 - 0x2AF4u;
-                ps.WriteU32(c.S0 + 0x28u, (uint)c.V0);
+                ps.WriteU32(c.S0 + 0x28u, c.V0);
                 c.V0 = 0x3u;
                 ps.WriteU16(c.S0 + 48u, (ushort)0u);
                 ps.WriteU16(c.S0 + 38u, (ushort)c.V0);
@@ -973,9 +973,9 @@ namespace Recompiled
             goto L_ReturnLarge;
         L_InitSlot:
             c.V0 = ps.ReadU32(c.S0 + 0x34u);
-            ps.WriteU32(c.S0 + 0x64u, (uint)c.S3);
+            ps.WriteU32(c.S0 + 0x64u, c.S3);
             c.V0 = c.V0 | c.V1;
-            ps.WriteU32(c.S0 + 0x34u, (uint)c.V0);
+            ps.WriteU32(c.S0 + 0x34u, c.V0);
             c.V0 = c.S4 << 1;
             c.V0 = c.V0 + c.S5;
             // A nonzero value marks the slot as taken for later searches. The slot index is kept

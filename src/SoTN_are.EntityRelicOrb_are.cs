@@ -176,7 +176,7 @@ public static partial class SoTN_are
         c.V0 = c.S3 << 1;
         c.V0 = c.V0 + c.S5;
         c.V1 = 16;
-        GetMemory().WriteU16((uint)c.V0, (ushort)c.V1);
+        GetMemory().WriteU16(c.V0, (ushort)c.V1);
         // The id's 16-byte record (id<<4) supplies the halfwords at +8 and +10. These are passed
         // with the slot to the function whose pointer is at -14292.
         c.V1 = 2147745792;
@@ -251,7 +251,7 @@ public static partial class SoTN_are
             L4:
                 c.V0 = 126;
                 GetMemory().WriteU16((uint)(c.A2 + 38), (ushort)c.V0);
-                c.A2 = GetMemory().ReadU32((uint)c.A2);
+                c.A2 = GetMemory().ReadU32(c.A2);
                 if (c.A2 == 0) break;
                 c.A3 += 1;
             }
@@ -441,7 +441,7 @@ public static partial class SoTN_are
             c.V0 = 17;
         L9:
             GetMemory().WriteU16((uint)(c.A2 + 50), (ushort)c.V0);
-            c.A2 = GetMemory().ReadU32((uint)c.A2);
+            c.A2 = GetMemory().ReadU32(c.A2);
             c.A3 += 1;
             c.V0 = (int)c.A3 < 3 ? 1u : 0u;
         } while (c.V0 != 0);
@@ -464,7 +464,7 @@ public static partial class SoTN_are
         while (true)
         {
             ZalriVel.Runtime.Interrupts.Poll(c, m);
-            GetMemory().WriteU8((uint)c.V0, (byte)0);
+            GetMemory().WriteU8(c.V0, (byte)0);
             c.A3 -= 1;
             if ((int)c.A3 < 0) break;
             c.V0 = c.V0 + 1;
@@ -479,7 +479,7 @@ public static partial class SoTN_are
         while (true)
         {
             ZalriVel.Runtime.Interrupts.Poll(c, m);
-            c.V0 = GetMemory().ReadU8((uint)c.A0);
+            c.V0 = GetMemory().ReadU8(c.A0);
             if (c.V0 != 0)
             {
                 c.A1 = c.SP + 40;
@@ -496,7 +496,7 @@ public static partial class SoTN_are
                 c.V0 = 2147745792;
                 c.V0 = GetMemory().ReadU32((uint)(c.V0 - 14256));
                 c.V0 = c.S2 + c.V0;
-                c.A0 = GetMemory().ReadU32((uint)c.V0);
+                c.A0 = GetMemory().ReadU32(c.V0);
                 continue;
             }
             c.A2 = c.S3;
@@ -575,7 +575,7 @@ public static partial class SoTN_are
             GetMemory().WriteU16((uint)(c.A2 + 10), (ushort)c.A0);
             GetMemory().WriteU16((uint)(c.A2 + 46), (ushort)c.A1);
             GetMemory().WriteU16((uint)(c.A2 + 34), (ushort)c.A1);
-            c.A2 = GetMemory().ReadU32((uint)c.A2);
+            c.A2 = GetMemory().ReadU32(c.A2);
             c.A3 += 1;
             c.V0 = (int)c.A3 < 2 ? 1u : 0u;
         } while (c.V0 != 0);
@@ -678,7 +678,7 @@ public static partial class SoTN_are
         L13:
             GetMemory().WriteU16((uint)(c.A2 + 46), (ushort)c.V1);
             GetMemory().WriteU16((uint)(c.A2 + 34), (ushort)c.V1);
-            c.A2 = GetMemory().ReadU32((uint)c.A2);
+            c.A2 = GetMemory().ReadU32(c.A2);
             c.A3 += 1;
             c.V0 = (int)c.A3 < 3 ? 1u : 0u;
         } while (c.V0 != 0);
@@ -814,7 +814,7 @@ public static partial class SoTN_are
         do
         {
             ZalriVel.Runtime.Interrupts.Poll(c, m);
-            c.A2 = GetMemory().ReadU32((uint)c.A2);
+            c.A2 = GetMemory().ReadU32(c.A2);
             c.A3 -= 1;
         } while ((int)c.A3 >= 0);
         // +128 is a spawn delay. It is reset to 4 after every attempt and counted down once per
@@ -840,7 +840,7 @@ public static partial class SoTN_are
                 goto L18;
             }
             c.A3 += 1;
-            c.A2 = GetMemory().ReadU32((uint)c.A2);
+            c.A2 = GetMemory().ReadU32(c.A2);
             c.V0 = (int)c.A3 < 4 ? 1u : 0u;
         } while (c.V0 != 0);
     L20:
@@ -872,7 +872,7 @@ public static partial class SoTN_are
         do
         {
             ZalriVel.Runtime.Interrupts.Poll(c, m);
-            c.A2 = GetMemory().ReadU32((uint)c.A2);
+            c.A2 = GetMemory().ReadU32(c.A2);
             c.A3 -= 1;
         } while ((int)c.A3 >= 0);
         if (c.A2 == 0)
@@ -949,7 +949,7 @@ public static partial class SoTN_are
                         GetMemory().WriteU16((uint)(c.A2 + 50), (ushort)c.A3);
                     }
                 }
-                c.A2 = GetMemory().ReadU32((uint)c.A2);
+                c.A2 = GetMemory().ReadU32(c.A2);
             } while (c.A2 != 0);
         }
     // Restores the registers saved in the prologue and pops the 80-byte frame.
@@ -1030,13 +1030,13 @@ public static partial class SoTN_are
             {
                 ZalriVel.Runtime.Interrupts.Poll(c, m);
                 GetMemory().WriteU16((uint)(c.A1 + 50), (ushort)c.V0);
-                c.A1 = GetMemory().ReadU32((uint)c.A1);
+                c.A1 = GetMemory().ReadU32(c.A1);
             } while (c.A1 != 0);
         }
         // +124 points at the box data. Byte 0 is the width, stored to +128, and byte 1 is the
         // height, stored to +130. The pointer then moves 2 bytes on to the text.
         c.A0 = GetMemory().ReadU32((uint)(c.S0 + 124));
-        c.V0 = GetMemory().ReadU8((uint)c.A0);
+        c.V0 = GetMemory().ReadU8(c.A0);
         GetMemory().WriteU16((uint)(c.S0 + 128), (ushort)c.V0);
         c.V0 = GetMemory().ReadU32((uint)(c.S0 + 124));
         c.V1 = GetMemory().ReadU8((uint)(c.A0 + 1));
@@ -1179,7 +1179,7 @@ public static partial class SoTN_are
                 c.V0 = 17;
                 GetMemory().WriteU16((uint)(c.A1 + 50), (ushort)c.V0);
             L26:
-                c.A1 = GetMemory().ReadU32((uint)c.A1);
+                c.A1 = GetMemory().ReadU32(c.A1);
                 if (c.A1 == 0) break;
                 c.A2 += 1;
             }
@@ -1213,7 +1213,7 @@ public static partial class SoTN_are
             while (true)
             {
                 ZalriVel.Runtime.Interrupts.Poll(c, m);
-                GetMemory().WriteU8((uint)c.S1, (byte)0);
+                GetMemory().WriteU8(c.S1, (byte)0);
                 c.V0 = GetMemory().ReadU16((uint)(c.S0 + 128));
                 c.V1 = GetMemory().ReadU16((uint)(c.S0 + 130));
                 c.V0 = c.V0 >> 1;
@@ -1236,7 +1236,7 @@ public static partial class SoTN_are
         while (true)
         {
             ZalriVel.Runtime.Interrupts.Poll(c, m);
-            c.V0 = GetMemory().ReadU8((uint)c.A0);
+            c.V0 = GetMemory().ReadU8(c.A0);
             if (c.V0 == 0)
             {
                 c.A1 = 0;
@@ -1352,7 +1352,7 @@ public static partial class SoTN_are
                     GetMemory().WriteU8((uint)(c.A1 + 41), (byte)c.A0);
                     GetMemory().WriteU8((uint)(c.A1 + 29), (byte)c.A0);
                 }
-                c.A1 = GetMemory().ReadU32((uint)c.A1);
+                c.A1 = GetMemory().ReadU32(c.A1);
                 if (c.A1 == 0) break;
                 c.A2 += 1;
             }

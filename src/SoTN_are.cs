@@ -584,10 +584,10 @@ namespace Recompiled {
             c.V1 = 8388608u;
             // The index at +100 and the entry address at +124 are kept, and later frames read the
             // entry back from +124.
-            mem.WriteU32(c.S1 + 100u, (uint)(c.A1));
-            mem.WriteU32(c.S1 + 124u, (uint)(c.S0));
+            mem.WriteU32(c.S1 + 100u, c.A1);
+            mem.WriteU32(c.S1 + 124u, c.S0);
             c.V0 = c.V0 | c.V1;
-            mem.WriteU32(c.S1 + 52u, (uint)(c.V0));
+            mem.WriteU32(c.S1 + 52u, c.V0);
             c.RA = 0x801B6098u;
             UnkPolyFunc2_are(c, memory);// Call
             c.V0 = 22u;
@@ -638,12 +638,12 @@ namespace Recompiled {
             c.V1 = mem.ReadU16(c.S1 + 20u);
             c.V0 = c.V0 + c.S0;
             if (c.V1 == 0) goto L16; // no loop
-            mem.WriteU32(c.S1 + 8u, (uint)(c.V0));
+            mem.WriteU32(c.S1 + 8u, c.V0);
             goto L17;
             L16: // no loop
-            mem.WriteU32(c.S1 + 8u, (uint)(c.V0));
+            mem.WriteU32(c.S1 + 8u, c.V0);
             c.V0 = 0u - c.V0;
-            mem.WriteU32(c.S1 + 8u, (uint)(c.V0));
+            mem.WriteU32(c.S1 + 8u, c.V0);
             L17: // no loop
             c.RA = 0x801B6168u;
             Random_are(c, memory);// Call
@@ -651,7 +651,7 @@ namespace Recompiled {
             c.V0 = c.V0 << 12;
             // Vertical start is 0 to 7 steps of 4096 minus 32768, which gives -32768 to -4096.
             c.V0 = c.V0 - c.S0;
-            mem.WriteU32(c.S1 + 12u, (uint)(c.V0));
+            mem.WriteU32(c.S1 + 12u, c.V0);
             // Initialisation falls through to here, so a new piece also moves on its first frame.
             L20: // no loop
             c.RA = 0x801B6180u;
@@ -661,7 +661,7 @@ namespace Recompiled {
             // After each move the +12 value grows by 8192. A start of -32768 reaches 0 after four
             // frames.
             c.V0 = c.V0 + 8192u;
-            mem.WriteU32(c.S1 + 12u, (uint)(c.V0));
+            mem.WriteU32(c.S1 + 12u, c.V0);
             c.V1 = mem.ReadU32(c.S0 + 0u);
             c.V0 = mem.ReadU16(c.S1 + 2u);
             mem.WriteU16(c.V1 + 20u, (ushort)(c.V0));

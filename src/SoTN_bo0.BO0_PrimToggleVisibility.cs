@@ -130,8 +130,8 @@ var p = (PSMemory)m;
     {
 var p = (PSMemory)m;
         c.SP -= 24;
-        p.WriteU32((uint)(c.SP+0x10), (uint)c.S0);
-        p.WriteU32((uint)(c.SP+0x14), (uint)c.RA);
+        p.WriteU32((uint)(c.SP+0x10), c.S0);
+        p.WriteU32((uint)(c.SP+0x14), c.RA);
         // S0 keeps the primitive across the call, because callees may change argument registers.
         c.S0 = c.A0;
         c.RA = 0x801CD614;

@@ -24,7 +24,7 @@ namespace Recompiled
             // The left/right word pairs load eight bytes that need not be word aligned, and store
             // them at SP+112..119 the same way.
             c.V0 = mem.ReadWordLeft(c.V0, (c.A1 + 3));
-            c.V0 = mem.ReadWordRight(c.V0, (uint)(c.A1));
+            c.V0 = mem.ReadWordRight(c.V0, c.A1);
             c.V1 = mem.ReadWordLeft(c.V1, (c.A1 + 7));
             c.V1 = mem.ReadWordRight(c.V1, (uint)(c.A1 + 4));
             mem.WriteWordLeft((c.SP + 115), c.V0);
@@ -731,7 +731,7 @@ namespace Recompiled
                 c.S0 = c.S0 + 1;
                 c.V0 = mem.ReadU16((c.S3 + 6));
                 c.S2 = c.S2 + 188;
-                mem.WriteU32((c.S1 + 116), (uint)(c.S3));
+                mem.WriteU32((c.S1 + 116), c.S3);
                 mem.WriteU16((c.S1), (ushort)c.V1);
                 c.V0 = c.V0 + 30;
                 mem.WriteU16((uint)(c.S1 - 42), (ushort)c.V0);
@@ -921,7 +921,7 @@ namespace Recompiled
                 mem.WriteU16((c.S3 + 128), (ushort)c.V0);
                 c.V0 = mem.ReadU16((c.S3 + 1886));
                 c.A0 = 1590;
-                mem.WriteU32((c.S3 + 2044), (uint)(c.S3));
+                mem.WriteU32((c.S3 + 2044), c.S3);
                 mem.WriteU8((c.S3 + 133), 0);
                 c.V1 = c.V1 + 1;
                 c.V0 = c.V0 - 70;
@@ -1008,7 +1008,7 @@ namespace Recompiled
                 mem.WriteU16((uint)(c.S1 - 46), (ushort)c.V0);
                 c.V0 = mem.ReadU16((c.S4));
                 c.S4 = c.S4 + 2;
-                mem.WriteU32((c.S1 + 116), (uint)(c.S3));
+                mem.WriteU32((c.S1 + 116), c.S3);
                 // Each filled slot gets its index 0..8 at +48 and this object's address at +164.
                 mem.WriteU16((c.S1), (ushort)c.S0);
                 mem.WriteU16((uint)(c.S1 - 42), (ushort)c.V0);

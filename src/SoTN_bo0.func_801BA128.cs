@@ -20,12 +20,12 @@ namespace Recompiled
             // S0 to S3 and RA are saved in this 56-byte frame and restored at L3, so every exit
             // path must pass through L3.
             c.SP = c.SP - 56u;
-            a.WriteU32(c.SP + 36u, (uint)(c.S1));
+            a.WriteU32(c.SP + 36u, c.S1);
             c.S1 = c.A0;
             a.WriteU32(c.SP + 48u, c.RA);
-            a.WriteU32(c.SP + 44u, (uint)(c.S3));
-            a.WriteU32(c.SP + 40u, (uint)(c.S2));
-            a.WriteU32(c.SP + 32u, (uint)(c.S0));
+            a.WriteU32(c.SP + 44u, c.S3);
+            a.WriteU32(c.SP + 40u, c.S2);
+            a.WriteU32(c.SP + 32u, c.S0);
             c.V1 = unchecked((uint)((ushort)(a.ReadU16(c.S1 + 44u))));
             c.V0 = 1u;
             if (c.V1 == 0u) goto L4;
@@ -66,16 +66,16 @@ namespace Recompiled
             c.V1 = 8388608u;
             // The index and record address go to +100 and +124. Bit 0x800000 is set at +52 on both
             // branches below.
-            a.WriteU32(c.S1 + 100u, (uint)(c.A0));
+            a.WriteU32(c.S1 + 100u, c.A0);
             a.WriteU16(c.S1 + 60u, (ushort)(0u));
-            a.WriteU32(c.S1 + 124u, (uint)(c.S0));
+            a.WriteU32(c.S1 + 124u, c.S0);
             c.V0 = (c.V0) | (c.V1);
             // A null record address leaves nothing to set up, so only the flag is stored.
             if (c.S0 != 0u) goto L1;
-            a.WriteU32(c.S1 + 52u, (uint)(c.V0));
+            a.WriteU32(c.S1 + 52u, c.V0);
             goto L3;
             L1:
-            a.WriteU32(c.S1 + 52u, (uint)(c.V0));
+            a.WriteU32(c.S1 + 52u, c.V0);
             c.A0 = 96u;
             c.A3 = 128u;
             c.A2 = 32u;
@@ -134,7 +134,7 @@ namespace Recompiled
             c.A3 = 0u;
             // The fifth to seventh arguments go in the caller's stack slots at +16, +20 and +24.
             a.WriteU32(c.SP + 16u, 0u);
-            a.WriteU32(c.SP + 20u, (uint)(c.V0));
+            a.WriteU32(c.SP + 20u, c.V0);
             a.WriteU32(c.SP + 24u, 0u);
             c.RA = 2149294780u;
             BO0_EntityExplosionVariantsSpawner(c, m);
@@ -146,8 +146,8 @@ namespace Recompiled
             c.V1 = a.ReadU32(c.S1 + 4u);
             c.V0 = unchecked((uint)((int)c.V0 + 4096u));
             c.V1 = unchecked((uint)((int)c.V1 + (int)c.V0));
-            a.WriteU32(c.S1 + 12u, (uint)(c.V0));
-            a.WriteU32(c.S1 + 4u, (uint)(c.V1));
+            a.WriteU32(c.S1 + 12u, c.V0);
+            a.WriteU32(c.S1 + 4u, c.V1);
             c.V0 = unchecked((uint)((short)(a.ReadU16(c.S0 + 10u))));
             c.V1 = unchecked((uint)((short)(a.ReadU16(c.S0 + 22u))));
             c.V0 = unchecked(c.V0 - c.V1);
@@ -174,7 +174,7 @@ namespace Recompiled
             c.V1 = a.ReadU32(c.S1);
             c.V0 = unchecked((uint)((int)c.V0 >> 2));
             c.V0 = unchecked(c.V0 + c.V1);
-            a.WriteU32(c.S1, (uint)(c.V0));
+            a.WriteU32(c.S1, c.V0);
             goto L23;
             L26:
             c.V1 = a.ReadU32(c.S1 + 164u);
@@ -262,7 +262,7 @@ namespace Recompiled
             a.WriteU16(c.S0 + 20u, (ushort)(c.V0));
             c.V1 = a.ReadU32(c.S1 + 164u);
             c.V0 = a.ReadU32(c.V1);
-            a.WriteU32(c.S1 + 128u, (uint)(c.V0));
+            a.WriteU32(c.S1 + 128u, c.V0);
             c.V0 = unchecked((uint)((short)(a.ReadU16(c.S0 + 10u))));
             c.V1 = unchecked((uint)((short)(a.ReadU16(c.S0 + 22u))));
             c.V0 = unchecked(((int)c.V0 < (int)c.V1) ? 1u : 0u);
@@ -289,10 +289,10 @@ namespace Recompiled
         {
             PSMemory a = (PSMemory)m;
             c.SP = c.SP - 32u;
-            a.WriteU32(c.SP + 20u, (uint)(c.S1));
+            a.WriteU32(c.SP + 20u, c.S1);
             c.S1 = c.A0;
             a.WriteU32(c.SP + 24u, c.RA);
-            a.WriteU32(c.SP + 16u, (uint)(c.S0));
+            a.WriteU32(c.SP + 16u, c.S0);
             c.V1 = unchecked((uint)((ushort)(a.ReadU16(c.S1 + 44u))));
             c.V0 = 1u;
             if (c.V1 == c.V0)
@@ -339,14 +339,14 @@ namespace Recompiled
             c.S0 = unchecked(c.V0 + c.V1);
             c.V0 = a.ReadU32(c.S1 + 52u);
             c.V1 = 8388608u;
-            a.WriteU32(c.S1 + 100u, (uint)(c.A0));
-            a.WriteU32(c.S1 + 124u, (uint)(c.S0));
+            a.WriteU32(c.S1 + 100u, c.A0);
+            a.WriteU32(c.S1 + 124u, c.S0);
             c.V0 = (c.V0) | (c.V1);
             if (c.S0 != 0u) goto L11;
-            a.WriteU32(c.S1 + 52u, (uint)(c.V0));
+            a.WriteU32(c.S1 + 52u, c.V0);
             goto L20;
             L11:
-            a.WriteU32(c.S1 + 52u, (uint)(c.V0));
+            a.WriteU32(c.S1 + 52u, c.V0);
             // Every record in the list gets +38=176 and +50=8 before any is spawned.
             c.V1 = 176u;
             c.V0 = 8u;
@@ -472,7 +472,7 @@ namespace Recompiled
         {
             PSMemory a = (PSMemory)m;
             c.SP = c.SP - 120u;
-            a.WriteU32(c.SP + 112u, (uint)(c.S0));
+            a.WriteU32(c.SP + 112u, c.S0);
             c.S0 = c.A0;
             a.WriteU32(c.SP + 116u, c.RA);
             c.V1 = unchecked((uint)((ushort)(a.ReadU16(c.S0 + 44u))));
@@ -506,15 +506,15 @@ namespace Recompiled
             c.V0 = unchecked((uint)((int)c.V0 << 2));
             c.V0 = unchecked(c.V0 + c.V1);
             c.V0 = unchecked((uint)((int)c.V0 << 2));
-            a.WriteU32(c.S0 + 100u, (uint)(c.V1));
+            a.WriteU32(c.S0 + 100u, c.V1);
             c.V1 = 2148007936u;
             c.V1 = unchecked(c.V1 + 28652u);
             c.T0 = unchecked(c.V0 + c.V1);
             c.V0 = a.ReadU32(c.S0 + 52u);
             c.V1 = 8388608u;
-            a.WriteU32(c.S0 + 124u, (uint)(c.T0));
+            a.WriteU32(c.S0 + 124u, c.T0);
             c.V0 = (c.V0) | (c.V1);
-            a.WriteU32(c.S0 + 52u, (uint)(c.V0));
+            a.WriteU32(c.S0 + 52u, c.V0);
             L0:
             c.T0 = a.ReadU32(c.S0 + 124u);
             c.V0 = 2147942400u;
@@ -532,10 +532,10 @@ namespace Recompiled
                 c.V1 = a.ReadU32(c.A2 + 4u);
                 c.A0 = a.ReadU32(c.A2 + 8u);
                 c.A1 = a.ReadU32(c.A2 + 12u);
-                a.WriteU32(c.A3, (uint)(c.V0));
-                a.WriteU32(c.A3 + 4u, (uint)(c.V1));
-                a.WriteU32(c.A3 + 8u, (uint)(c.A0));
-                a.WriteU32(c.A3 + 12u, (uint)(c.A1));
+                a.WriteU32(c.A3, c.V0);
+                a.WriteU32(c.A3 + 4u, c.V1);
+                a.WriteU32(c.A3 + 8u, c.A0);
+                a.WriteU32(c.A3 + 12u, c.A1);
                 c.A2 = unchecked(c.A2 + 16u);
                 if (c.A2 == c.T1) break;
                 c.A3 = unchecked(c.A3 + 16u);
@@ -544,9 +544,9 @@ namespace Recompiled
             c.V0 = a.ReadU32(c.A2);
             c.V1 = a.ReadU32(c.A2 + 4u);
             c.A0 = a.ReadU32(c.A2 + 8u);
-            a.WriteU32(c.A3, (uint)(c.V0));
-            a.WriteU32(c.A3 + 4u, (uint)(c.V1));
-            a.WriteU32(c.A3 + 8u, (uint)(c.A0));
+            a.WriteU32(c.A3, c.V0);
+            a.WriteU32(c.A3 + 4u, c.V1);
+            a.WriteU32(c.A3 + 8u, c.A0);
             // Only the halfword at SP+24 (source +12) is read from the copy. Zero gives 256 for
             // the record's +26; non-zero gives 260.
             c.V0 = unchecked((uint)((short)(a.ReadU16(c.SP + 24u))));

@@ -20,15 +20,15 @@ public static partial class SoTN_bo2 {
         PSMemory mem = (PSMemory) m;
         c.V1 = 2148073472;
         c.V1 = mem.ReadU32((uint) ((int) c.V1 + 30904));
-        c.V0 = (uint) c.V1 << 8;
+        c.V0 = c.V1 << 8;
         c.V0 = (uint) ((int) c.V0 + c.V1);
-        c.V1 = (uint) c.V0 << 16;
+        c.V1 = c.V0 << 16;
         c.V0 = (uint) ((int) c.V0 + c.V1);
         c.V0 = (uint) ((int) c.V0 + 1);
         c.At = 2148073472;
-        mem.WriteU32((uint) ((int) c.At + 30904), (uint) c.V0);
+        mem.WriteU32((uint) ((int) c.At + 30904), c.V0);
 
-        c.V0 = (uint) c.V0 >> 24;
+        c.V0 = c.V0 >> 24;
     }
 
     /// <summary>
@@ -56,10 +56,10 @@ public static partial class SoTN_bo2 {
         c.A2 = 2149253120;
         c.A2 = (uint) ((int) c.A2 + 26868);
         c.A1 = 65535;
-        mem.WriteU32((uint) ((int) c.SP + 32), (uint) c.RA);
-        mem.WriteU32((uint) ((int) c.SP + 28), (uint) c.S1);
-        mem.WriteU32((uint) ((int) c.SP + 24), (uint) c.S0);
-        c.V0 = (uint) c.A0 << 16;
+        mem.WriteU32((uint) ((int) c.SP + 32), c.RA);
+        mem.WriteU32((uint) ((int) c.SP + 28), c.S1);
+        mem.WriteU32((uint) ((int) c.SP + 24), c.S0);
+        c.V0 = c.A0 << 16;
 label0:
         Poll(c, m);
         // The index is sign-extended from 16 bits and doubled, giving the byte offset of halfword
@@ -78,13 +78,13 @@ label0:
 label1:
         c.V0 = (uint) ((int) c.A0 + 1);
 label2:
-        c.A0 = (uint) c.V0;
-        c.V0 = (uint) c.V0 << 16;
+        c.A0 = c.V0;
+        c.V0 = c.V0 << 16;
         c.V0 = (uint) ((int) c.V0 >> 16);
         // The signed 16-bit compare limits the loop to indices 0 to 31.
         c.V0 = (uint) ((int) c.V0 < 32 ? 1 : 0);
-        if ((int) c.V0 != 0) { c.V0 = (uint) c.A0 << 16; goto label0; }
-        c.V0 = (uint) c.A0 << 16;
+        if ((int) c.V0 != 0) { c.V0 = c.A0 << 16; goto label0; }
+        c.V0 = c.A0 << 16;
         c.V1 = 2148073472;
         c.V1 = (uint) ((int) c.V1 + 29712);
         c.V0 = mem.ReadU32((uint) ((int) c.V1 + 0));
@@ -92,8 +92,8 @@ label2:
         // pointer at 0x8003C7B4, once, with the word four bytes after the counter as its argument.
         if ((int) c.V0 == 0) { goto label3; }
         c.V0 = (uint) ((int) c.V0 - 1);
-        if ((int) c.V0 != 0) { mem.WriteU32((uint) ((int) c.V1 + 0), (uint) c.V0); goto label4; }
-        mem.WriteU32((uint) ((int) c.V1 + 0), (uint) c.V0);
+        if ((int) c.V0 != 0) { mem.WriteU32((uint) ((int) c.V1 + 0), c.V0); goto label4; }
+        mem.WriteU32((uint) ((int) c.V1 + 0), c.V0);
         c.A0 = 2148073472;
         c.A0 = mem.ReadU32((uint) ((int) c.A0 + 29716));
         c.V0 = 2147745792;
@@ -109,7 +109,7 @@ label4:
         c.S1 = (uint) ((int) c.S1 + 25304);
         c.V0 = 2148007936;
         c.V0 = (uint) ((int) c.V0 - 4136);
-        c.V0 = (uint) ((uint) c.S1 < (uint) c.V0 ? 1 : 0);
+        c.V0 = (uint) (c.S1 < c.V0 ? 1 : 0);
         // Fields are addressed from S0 = slot + 72. So S0 - 32 is slot offset 40 and S0 + 16 is
         // offset 88. S1 stays at the slot start and is what callees get in A0.
         if ((int) c.V0 == 0) { c.S0 = (uint) ((int) c.S1 + 72); goto label6; }
@@ -129,7 +129,7 @@ label7:
         if ((int) c.A1 >= 0) { c.V0 = 33554432; goto label15; }
         c.V0 = 33554432;
         c.V0 = 1 << 30;
-        c.V0 = (uint) ((uint) c.A1 & (uint) c.V0);
+        c.V0 = (uint) (c.A1 & c.V0);
         c.A0 = mem.ReadU16((uint) ((int) c.S0 + -70));
         c.V1 = mem.ReadU16((uint) ((int) c.S0 + -66));
         if ((int) c.V0 != 0) { goto label11; }
@@ -137,65 +137,65 @@ label7:
         goto label12;
 label11:
         c.V0 = (uint) ((int) c.A0 + 64);
-        c.V0 = (uint) c.V0 & 65535;
-        c.V0 = (uint) ((uint) c.V0 < 385 ? 1 : 0);
+        c.V0 = c.V0 & 65535;
+        c.V0 = (uint) (c.V0 < 385 ? 1 : 0);
         if ((int) c.V0 == 0) { c.V0 = (uint) ((int) c.V1 + 64); goto label13; }
         c.V0 = (uint) ((int) c.V1 + 64);
-        c.V0 = (uint) c.V0 & 65535;
-        c.V0 = (uint) ((uint) c.V0 < 353 ? 1 : 0);
+        c.V0 = c.V0 & 65535;
+        c.V0 = (uint) (c.V0 < 353 ? 1 : 0);
         if ((int) c.V0 != 0) { c.V0 = 33554432; goto label15; }
         c.V0 = 33554432;
         goto label13;
 label12:
         c.V0 = (uint) ((int) c.A0 + 128);
-        c.V0 = (uint) c.V0 & 65535;
-        c.V0 = (uint) ((uint) c.V0 < 513 ? 1 : 0);
+        c.V0 = c.V0 & 65535;
+        c.V0 = (uint) (c.V0 < 513 ? 1 : 0);
         if ((int) c.V0 == 0) { c.V0 = (uint) ((int) c.V1 + 128); goto label13; }
         c.V0 = (uint) ((int) c.V1 + 128);
-        c.V0 = (uint) c.V0 & 65535;
-        c.V0 = (uint) ((uint) c.V0 < 481 ? 1 : 0);
+        c.V0 = c.V0 & 65535;
+        c.V0 = (uint) (c.V0 < 481 ? 1 : 0);
         if ((int) c.V0 == 0) { c.V0 = 33554432; goto label13; }
         c.V0 = 33554432;
 label15:
-        c.V0 = (uint) ((uint) c.A1 & (uint) c.V0);
+        c.V0 = (uint) (c.A1 & c.V0);
         // With flag bit 25 set, the object is also removed once the offset-6 halfword plus the
         // halfword at 0x80073092 exceeds (halfword at 0x800730A8 << 8) + 128, compared as signed
         // 16-bit values.
-        if ((int) c.V0 == 0) { c.V0 = (uint) c.A1 & 15; goto label20; }
-        c.V0 = (uint) c.A1 & 15;
+        if ((int) c.V0 == 0) { c.V0 = c.A1 & 15; goto label20; }
+        c.V0 = c.A1 & 15;
         c.V0 = mem.ReadU16((uint) ((int) c.S0 + -66));
         c.A0 = 2147942400;
         c.A0 = mem.ReadU16((uint) ((int) c.A0 + 12434));
         c.V1 = 2147942400;
         c.V1 = mem.ReadU16((uint) ((int) c.V1 + 12456));
         c.V0 = (uint) ((int) c.V0 + (int) c.A0);
-        c.V1 = (uint) c.V1 << 8;
+        c.V1 = c.V1 << 8;
         c.V1 = (uint) ((int) c.V1 + 128);
-        c.V0 = (uint) c.V0 << 16;
+        c.V0 = c.V0 << 16;
         c.V0 = (uint) ((int) c.V0 >> 16);
-        c.V1 = (uint) c.V1 << 16;
+        c.V1 = c.V1 << 16;
         c.V1 = (uint) ((int) c.V1 >> 16);
         c.V1 = (uint) ((int) c.V1 < (int) c.V0 ? 1 : 0);
-        if ((int) c.V1 == 0) { c.V0 = (uint) c.A1 & 15; goto label20; }
-        c.V0 = (uint) c.A1 & 15;
+        if ((int) c.V1 == 0) { c.V0 = c.A1 & 15; goto label20; }
+        c.V0 = c.A1 & 15;
 // An object outside the window is passed to the removal routine and gets no update this frame. S1
 // is advanced here, so the jump lands past the normal advance at label8.
 label13:
-        c.A0 = (uint) c.S1;
+        c.A0 = c.S1;
         c.RA = 2149218372;
         Call(c, m, 2149231240);
         c.S1 = (uint) ((int) c.S1 + 188);
         goto label14;
 label20:
         if ((int) c.V0 != 0) { goto label21; }
-        c.V1 = (uint) c.A1 & 1;
+        c.V1 = c.A1 & 1;
         goto label22;
 label21:
-        c.V1 = (uint) c.A1 & 1;
+        c.V1 = c.A1 & 1;
         c.V0 = mem.ReadU8((uint) ((int) c.S0 + 1));
-        c.V0 = (uint) c.V0 << 1;
+        c.V0 = c.V0 << 1;
         c.V0 = (uint) ((int) c.V0 | (int) c.V1);
-        c.V0 = (uint) c.V0 << 1;
+        c.V0 = c.V0 << 1;
         c.V1 = mem.ReadU32((uint) ((int) c.S0 + -20));
         c.At = 2149056512;
         c.At = (uint) ((int) c.At + (int) c.V0);
@@ -203,8 +203,8 @@ label21:
         // Decrementing the whole flag word only changes the low nibble, since the nibble is at
         // least 1 here.
         c.V1 = (uint) ((int) c.V1 + -1);
-        mem.WriteU32((uint) ((int) c.S0 + -20), (uint) c.V1);
-        c.V1 = (uint) c.V1 & 15;
+        mem.WriteU32((uint) ((int) c.S0 + -20), c.V1);
+        c.V1 = c.V1 & 15;
         // When the nibble reaches zero, the pending halfword at offset 106 replaces the table
         // value at offset 22 and is then cleared, so it is applied once.
         if ((int) c.V1 != 0) { goto label23; }
@@ -218,50 +218,50 @@ label23:
 label24:
 label22:
         c.V0 = 1 << 29;
-        c.V0 = (uint) ((uint) c.A1 & (uint) c.V0);
+        c.V0 = (uint) (c.A1 & c.V0);
         if ((int) c.V0 == 0) { c.V0 = 268435456; goto label26; }
         c.V0 = 268435456;
-        c.V0 = (uint) ((uint) c.A1 & (uint) c.V0);
+        c.V0 = (uint) (c.A1 & c.V0);
         if ((int) c.V0 != 0) { goto label26; }
         c.V0 = mem.ReadU16((uint) ((int) c.S0 + -70));
         c.V0 = (uint) ((int) c.V0 + 64);
-        c.V0 = (uint) c.V0 & 65535;
-        c.V0 = (uint) ((uint) c.V0 < 385 ? 1 : 0);
+        c.V0 = c.V0 & 65535;
+        c.V0 = (uint) (c.V0 < 385 ? 1 : 0);
         if ((int) c.V0 == 0) { goto label8; }
         c.V0 = mem.ReadU16((uint) ((int) c.S0 + -66));
         c.V0 = (uint) ((int) c.V0 + 64);
-        c.V0 = (uint) c.V0 & 65535;
-        c.V0 = (uint) ((uint) c.V0 < 353 ? 1 : 0);
+        c.V0 = c.V0 & 65535;
+        c.V0 = (uint) (c.V0 < 353 ? 1 : 0);
         if ((int) c.V0 == 0) { goto label8; }
 label26:
         c.V0 = (uint) (short) mem.ReadU16((uint) ((int) c.S0 + 16));
-        if ((int) c.V0 == 0) { c.V1 = (uint) c.V0; goto label29; }
-        c.V1 = (uint) c.V0;
+        if ((int) c.V0 == 0) { c.V1 = c.V0; goto label29; }
+        c.V1 = c.V0;
         c.V0 = (uint) ((int) c.V1 + -1);
         mem.WriteU16((uint) ((int) c.S0 + 16), (ushort) c.V0);
         c.V0 = 1048576;
-        c.V0 = (uint) ((uint) c.A1 & (uint) c.V0);
+        c.V0 = (uint) (c.A1 & c.V0);
         if ((int) c.V0 == 0) { goto label8; }
 // While the word at 0x800973FC is nonzero, only objects with flag bit 8 or 13 always update.
 // Objects with bit 9 update only when the low two bits of the word at 0x8003C8C4 are zero.
 label29:
         c.V0 = 2148073472;
         c.V0 = mem.ReadU32((uint) ((int) c.V0 + 29692));
-        if ((int) c.V0 == 0) { c.V0 = (uint) c.A1 & 8448; goto label32; }
-        c.V0 = (uint) c.A1 & 8448;
-        if ((int) c.V0 != 0) { c.V0 = (uint) c.A1 & 512; goto label32; }
-        c.V0 = (uint) c.A1 & 512;
+        if ((int) c.V0 == 0) { c.V0 = c.A1 & 8448; goto label32; }
+        c.V0 = c.A1 & 8448;
+        if ((int) c.V0 != 0) { c.V0 = c.A1 & 512; goto label32; }
+        c.V0 = c.A1 & 512;
         if ((int) c.V0 == 0) { goto label8; }
         c.V0 = 2147745792;
         c.V0 = mem.ReadU32((uint) ((int) c.V0 - 14140));
-        c.V0 = (uint) c.V0 & 3;
+        c.V0 = c.V0 & 3;
         if ((int) c.V0 != 0) { goto label8; }
 label32:
         c.V0 = mem.ReadU32((uint) ((int) c.S0 + -32));
         c.At = 2147942400;
         // The slot address is written to 0x8006C3B8 before the call, as well as passed in A0.
-        mem.WriteU32((uint) ((int) c.At + -15432), (uint) c.S1);
-        c.A0 = (uint) c.S1;
+        mem.WriteU32((uint) ((int) c.At + -15432), c.S1);
+        c.A0 = c.S1;
         c.RA = 2149218660;
         Call(c, m, c.V0);
         mem.WriteU16((uint) ((int) c.S0 + -4), (ushort) 0);
@@ -271,7 +271,7 @@ label8:
 label14:
         c.V0 = 2148007936;
         c.V0 = (uint) ((int) c.V0 - 4136);
-        c.V0 = (uint) ((uint) c.S1 < (uint) c.V0 ? 1 : 0);
+        c.V0 = (uint) (c.S1 < c.V0 ? 1 : 0);
         if ((int) c.V0 == 0) { c.S0 = (uint) ((int) c.S0 + 188); goto label6; }
         c.S0 = (uint) ((int) c.S0 + 188);
         goto label7;
@@ -290,16 +290,16 @@ label6:
     public static void BO2_UpdateStageEntities(CpuContext c, IMemory m) {
         PSMemory mem = (PSMemory) m;
         c.SP = (uint) ((int) c.SP - 32);
-        mem.WriteU32((uint) ((int) c.SP + 20), (uint) c.S1);
+        mem.WriteU32((uint) ((int) c.SP + 20), c.S1);
         c.S1 = 2147942400;
         c.S1 = (uint) ((int) c.S1 + 25304);
         c.V0 = 2148007936;
         c.V0 = (uint) ((int) c.V0 - 4136);
-        c.V0 = (uint) ((uint) c.S1 < (uint) c.V0 ? 1 : 0);
-        mem.WriteU32((uint) ((int) c.SP + 28), (uint) c.RA);
-        mem.WriteU32((uint) ((int) c.SP + 24), (uint) c.S2);
-        if ((int) c.V0 == 0) { mem.WriteU32((uint) ((int) c.SP + 16), (uint) c.S0); goto label35; }
-        mem.WriteU32((uint) ((int) c.SP + 16), (uint) c.S0);
+        c.V0 = (uint) (c.S1 < c.V0 ? 1 : 0);
+        mem.WriteU32((uint) ((int) c.SP + 28), c.RA);
+        mem.WriteU32((uint) ((int) c.SP + 24), c.S2);
+        if ((int) c.V0 == 0) { mem.WriteU32((uint) ((int) c.SP + 16), c.S0); goto label35; }
+        mem.WriteU32((uint) ((int) c.SP + 16), c.S0);
         c.S2 = 2149056512;
         c.S2 = (uint) ((int) c.S2 + 3268);
         c.S0 = (uint) ((int) c.S1 + 72);
@@ -311,22 +311,22 @@ label36:
         if ((int) c.V0 == 0) { c.V0 = 65536; goto label40; }
         c.V0 = 65536;
         c.V1 = mem.ReadU32((uint) ((int) c.S0 + -20));
-        c.V0 = (uint) ((uint) c.V1 & (uint) c.V0);
-        if ((int) c.V0 == 0) { c.V0 = (uint) c.V1 & 15; goto label37; }
-        c.V0 = (uint) c.V1 & 15;
+        c.V0 = (uint) (c.V1 & c.V0);
+        if ((int) c.V0 == 0) { c.V0 = c.V1 & 15; goto label37; }
+        c.V0 = c.V1 & 15;
         if ((int) c.V0 == 0) { goto label41; }
         c.V0 = mem.ReadU8((uint) ((int) c.S0 + 1));
         c.V1 = mem.ReadU16((uint) ((int) c.S0 + -20));
-        c.V0 = (uint) c.V0 << 1;
-        c.V1 = (uint) c.V1 & 1;
+        c.V0 = c.V0 << 1;
+        c.V1 = c.V1 & 1;
         c.V0 = (uint) ((int) c.V0 | (int) c.V1);
-        c.V0 = (uint) c.V0 << 1;
+        c.V0 = c.V0 << 1;
         c.V0 = (uint) ((int) c.V0 + (int) c.S2);
         c.V1 = mem.ReadU32((uint) ((int) c.S0 + -20));
         c.V0 = mem.ReadU16((uint) ((int) c.V0 + 0));
         c.V1 = (uint) ((int) c.V1 + -1);
-        mem.WriteU32((uint) ((int) c.S0 + -20), (uint) c.V1);
-        c.V1 = (uint) c.V1 & 15;
+        mem.WriteU32((uint) ((int) c.S0 + -20), c.V1);
+        c.V1 = c.V1 & 15;
         if ((int) c.V1 != 0) { goto label42; }
         mem.WriteU16((uint) ((int) c.S0 + -50), (ushort) c.V0);
         c.V0 = mem.ReadU16((uint) ((int) c.S0 + 34));
@@ -340,8 +340,8 @@ label41:
 label40:
         c.V0 = mem.ReadU32((uint) ((int) c.S0 + -32));
         c.At = 2147942400;
-        mem.WriteU32((uint) ((int) c.At + -15432), (uint) c.S1);
-        c.A0 = (uint) c.S1;
+        mem.WriteU32((uint) ((int) c.At + -15432), c.S1);
+        c.A0 = c.S1;
         c.RA = 2149218920;
         Call(c, m, c.V0);
         mem.WriteU16((uint) ((int) c.S0 + -4), (ushort) 0);
@@ -350,7 +350,7 @@ label37:
         c.S1 = (uint) ((int) c.S1 + 188);
         c.V0 = 2148007936;
         c.V0 = (uint) ((int) c.V0 - 4136);
-        c.V0 = (uint) ((uint) c.S1 < (uint) c.V0 ? 1 : 0);
+        c.V0 = (uint) (c.S1 < c.V0 ? 1 : 0);
         if ((int) c.V0 == 0) { c.S0 = (uint) ((int) c.S0 + 188); goto label35; }
         c.S0 = (uint) ((int) c.S0 + 188);
         goto label36;

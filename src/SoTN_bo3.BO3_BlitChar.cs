@@ -21,16 +21,16 @@ namespace Recompiled
             // Opens a 48-byte frame. The saved registers are restored from the same offsets before
             // returning, so any change to a slot here must be matched there.
             c.SP = unchecked(c.SP - 48u);
-            pm.WriteU32(unchecked(c.SP + 20u), unchecked((uint)c.S1));
-            c.S1 = unchecked((uint)c.A0);
-            pm.WriteU32(unchecked(c.SP + 24u), unchecked((uint)c.S2));
-            c.S2 = unchecked((uint)c.A1);
-            pm.WriteU32(unchecked(c.SP + 32u), unchecked((uint)c.S4));
-            c.S4 = unchecked((uint)c.A2);
-            pm.WriteU32(unchecked(c.SP + 40u), unchecked((uint)c.RA));
-            pm.WriteU32(unchecked(c.SP + 36u), unchecked((uint)c.S5));
-            pm.WriteU32(unchecked(c.SP + 28u), unchecked((uint)c.S3));
-            pm.WriteU32(unchecked(c.SP + 16u), unchecked((uint)c.S0));
+            pm.WriteU32(unchecked(c.SP + 20u), unchecked(c.S1));
+            c.S1 = unchecked(c.A0);
+            pm.WriteU32(unchecked(c.SP + 24u), unchecked(c.S2));
+            c.S2 = unchecked(c.A1);
+            pm.WriteU32(unchecked(c.SP + 32u), unchecked(c.S4));
+            c.S4 = unchecked(c.A2);
+            pm.WriteU32(unchecked(c.SP + 40u), unchecked(c.RA));
+            pm.WriteU32(unchecked(c.SP + 36u), unchecked(c.S5));
+            pm.WriteU32(unchecked(c.SP + 28u), unchecked(c.S3));
+            pm.WriteU32(unchecked(c.SP + 16u), unchecked(c.S0));
             c.A0 = pm.ReadU8(c.S1);
             c.S1 = unchecked(c.S1 + 1u);
             c.S3 = 0u;

@@ -188,7 +188,7 @@ namespace Recompiled {
                             // An entry not listed above is handed to the dispatcher, and this
                             // method returns straight after it, so nothing below runs for this
                             // frame.
-                            ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)c.V0);
+                            ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                             return;
 case_1:;
                             c.A0 = 0;
@@ -284,7 +284,7 @@ case_2:;
                                 goto case_29;
                             }
                         }
-                        ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)c.V0);
+                        ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                         return;
 // Writes 33280 to +25326 and advances S0 itself, then jumps past default_case so the timer pointer
 // moves by exactly 2.
@@ -505,7 +505,7 @@ L8:;
                         goto case_29;
                     }
                 }
-                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)c.V0);
+                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                 return;
 // case_9 and case_10 switch to steps 11 and 12. case_11 only sets S5, which is later passed to
 // DopplegangerStepStone_bo4 as A0.
@@ -571,7 +571,7 @@ L12:;
                     c.V0 = mem.ReadU32(c.V0 - 14372);
                     c.A0 = 1696;
                     c.RA = 2149328476;
-                    ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)c.V0);
+                    ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                     c.V1 = 2147942400;
                     c.V1 = c.V1 + 25334;
                     // When +25334 equals 2048, it is reset to 0, +25390 becomes 157, and bit 0 of
@@ -663,7 +663,7 @@ L13:;
                     c.V0 = mem.ReadU32(c.V0 - 14372);
                     c.A0 = 1696;
                     c.RA = 2149328740;
-                    ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)c.V0);
+                    ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                 }
             }
 L14:;
@@ -742,7 +742,7 @@ L14:;
                     goto case_29;
                 }
             }
-            ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)c.V0);
+            ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
             return;
 case_15:;
             c.S0 = 0;
@@ -906,7 +906,7 @@ L30:;
                         goto L46;
                     }
                 }
-                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)c.V0);
+                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                 return;
 case_32:;
                 c.S0 = 8192;

@@ -52,7 +52,7 @@ namespace Recompiled {
             // Claims slots through a function pointer read from memory. A1 is one more than the
             // count byte at record+1.
             c.A0 = 17;
-            c.A1 = a.ReadU8((uint)(c.S4));
+            c.A1 = a.ReadU8(c.S4);
             c.V0 = 2147745792;
             c.V0 = a.ReadU32((uint)(c.V0 - 14368));
             c.A1 = (uint)(c.A1 + 1);
@@ -85,7 +85,7 @@ namespace Recompiled {
             c.V0 = a.ReadU32((uint)(c.At + 18232));
             // A jump-table value that matches no label here is handed to the dispatcher, and this
             // method returns right after.
-            uint switchValue_1 = (uint)c.V0;
+            uint switchValue_1 = c.V0;
             if (switchValue_1 <= 2149372488) {
                 if (switchValue_1 == 2149372480) {
                     goto L0;
@@ -147,9 +147,9 @@ namespace Recompiled {
                 c.V0 = 2147942400;
                 c.V0 = (uint)(c.V0 | 25264);
                 c.V0 = (uint)(c.V0 + 76);
-                c.V0 = a.ReadU16((uint)(c.V0));
+                c.V0 = a.ReadU16(c.V0);
                 c.V1 = a.ReadU16((uint)(c.S4 + 6));
-                c.A0 = a.ReadU32((uint)(c.S2));
+                c.A0 = a.ReadU32(c.S2);
                 c.V0 = (uint)(c.V0 + c.V1);
                 // The terminal slot still receives +50 and +38 before it is blanked.
                 if (c.A0 == 0) {
@@ -175,7 +175,7 @@ namespace Recompiled {
                     c.At = 2149253120;
                     c.At = (uint)(c.At + c.V0);
                     c.V0 = a.ReadU32((uint)(c.At + 18272));
-                    switchValue_1 = (uint)c.V0;
+                    switchValue_1 = c.V0;
                     if (switchValue_1 <= 2149373040) {
                         if (switchValue_1 <= 2149372736) {
                             if (switchValue_1 == 2149372672) {
@@ -293,7 +293,7 @@ namespace Recompiled {
                     c.V0 = 2147942400;
                     c.V0 = (uint)(c.V0 | 25264);
                     c.V0 = (uint)(c.V0 + 60);
-                    c.V0 = a.ReadU16((uint)(c.V0));
+                    c.V0 = a.ReadU16(c.V0);
                     // This global halfword chooses an x offset of -12 or +12 px.
                     if (c.V0 == 0) {
                         c.S0 = 4294967284;
@@ -414,7 +414,7 @@ namespace Recompiled {
                 a.WriteU8((uint)(c.S2 + 12), (byte)c.V0);
                 c.V0 = a.ReadU8((uint)(c.S4 + 5));
                 a.WriteU8((uint)(c.S2 + 13), (byte)c.V0);
-                c.S2 = a.ReadU32((uint)(c.S2));
+                c.S2 = a.ReadU32(c.S2);
                 c.S6 = (uint)(c.S6 + 1);
             }
         L15:;
@@ -434,7 +434,7 @@ namespace Recompiled {
             c.At = 2149253120;
             c.At = (uint)(c.At + c.V0);
             c.V0 = a.ReadU32((uint)(c.At + 18328));
-            uint switchValue_2 = (uint)c.V0;
+            uint switchValue_2 = c.V0;
             if (switchValue_2 != 2149373372) {
                 if (switchValue_2 == 2149373400) {
                     goto L18;
@@ -499,7 +499,7 @@ namespace Recompiled {
             c.S2 = (uint)(c.V1 + c.V0);
         L22:;
             Interrupts.Poll(c, m);
-            c.V0 = a.ReadU32((uint)(c.S2));
+            c.V0 = a.ReadU32(c.S2);
             if (c.V0 == 0) {
                 goto L19;
             }
@@ -520,7 +520,7 @@ namespace Recompiled {
             c.At = 2149253120;
             c.At = (uint)(c.At + c.V0);
             c.V0 = a.ReadU32((uint)(c.At + 18368));
-            switchValue_2 = (uint)c.V0;
+            switchValue_2 = c.V0;
             if (switchValue_2 <= 2149373780) {
                 if (switchValue_2 == 2149373600) {
                     goto L23;
@@ -689,7 +689,7 @@ namespace Recompiled {
             c.V1 = a.ReadU16((uint)(c.S2 + 22));
             a.WriteU16((uint)(c.S2 + 8), (ushort)c.V0);
             a.WriteU16((uint)(c.S2 + 10), (ushort)c.V1);
-            c.S2 = a.ReadU32((uint)(c.S2));
+            c.S2 = a.ReadU32(c.S2);
             goto L22;
         L31:;
             // Restores the registers in the mirror of the prologue, offset for offset.

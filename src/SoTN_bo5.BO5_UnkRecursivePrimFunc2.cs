@@ -14,11 +14,11 @@ public static partial class SoTN_bo5 {
         // saved registers that are restored at the end.
         c.SP = (uint) ((int) c.SP -64);
         v.WriteU32(c.SP +44, c.S5);
-        c.S5 = (uint) c.A0;
-        c.T4 = (uint) c.A1;
-        c.T3 = (uint) c.A2;
+        c.S5 = c.A0;
+        c.T4 = c.A1;
+        c.T3 = c.A2;
         v.WriteU32(c.SP +52, c.S7);
-        c.S7 = (uint) c.A3;
+        c.S7 = c.A3;
         v.WriteU32(c.SP +60, c.RA);
         v.WriteU32(c.SP +56, c.FP);
         v.WriteU32(c.SP +48, c.S6);
@@ -36,9 +36,9 @@ public static partial class SoTN_bo5 {
         // Scratch layout: the 52-byte template at +0, then colours (9×4 bytes at +52), positions
         // (9×4 bytes at +88) and texture coordinates (9×2 bytes at +124). The recursive call gets
         // the space from +144 on, so depth d needs 144·d bytes; depth 3 needs 432.
-        c.S4 = (uint) c.S7;
+        c.S4 = c.S7;
         c.S7 = (uint) ((int) c.S7 +52);
-        c.S2 = (uint) c.S7;
+        c.S2 = c.S7;
         // Each left/right pair moves one 32-bit value without relying on its alignment. Here it
         // takes the four corner colours, found at 12-byte steps from offset 4, into grid entries
         // 0, 2, 6 and 8.
@@ -59,12 +59,12 @@ public static partial class SoTN_bo5 {
         v.WriteWordLeft(c.S2 +35, c.V0);
         v.WriteWordRight(c.S2 +32, c.V0);
         c.S7 = (uint) ((int) c.S7 +36);
-        c.S3 = (uint) c.S7;
+        c.S3 = c.S7;
         c.S7 = (uint) ((int) c.S7 +36);
-        c.S1 = (uint) c.S7;
+        c.S1 = c.S7;
         c.S7 = (uint) ((int) c.S7 +20);
-        c.A3 = (uint) c.S4;
-        c.A2 = (uint) c.S5;
+        c.A3 = c.S4;
+        c.A2 = c.S5;
         c.T0 = (uint) ((int) c.S5 +48);
         // Grids are 3×3 and row-major, with corners at 0/2/6/8, edge midpoints at 1/3/5/7 and the
         // centre at 4. Each midpoint is (a+b+1)>>1 per colour channel, so 10 and 13 give 12. Only
@@ -336,7 +336,7 @@ public static partial class SoTN_bo5 {
           v.WriteU32(c.A3 +8, c.A0);
           v.WriteU32(c.A3 +12, c.A1);
           c.A2 = (uint) ((int) c.A2 +16);
-          if(((uint) c.A2) == ((uint) c.T0)) break;
+          if((c.A2) == (c.T0)) break;
           c.A3 = (uint) ((int) c.A3 +16);
         }
         c.A3 = (uint) ((int) c.A3 +16);
@@ -434,7 +434,7 @@ public static partial class SoTN_bo5 {
         c.V0 = (uint) 1;
         // Depth counts down. At 1 the quarter is emitted into the output chain; otherwise it is
         // split again with depth minus one. Depth d emits up to 4^d shapes, so depth 2 emits 16.
-        if(((uint) c.T4) != c.V0) {
+        if((c.T4) != c.V0) {
           c.S0 = (uint) ((int) c.S0 +2);
           goto L2;
         }
@@ -442,8 +442,8 @@ public static partial class SoTN_bo5 {
         // The first word of the output shape is its link to the next one. It is saved before the
         // copy overwrites it.
         c.T0 = (uint) v.ReadU32(c.T3);
-        c.A3 = (uint) c.T3;
-        c.A2 = (uint) c.S4;
+        c.A3 = c.T3;
+        c.A2 = c.S4;
         while(true) {
           Interrupts.Poll(c, m);
           c.V0 = (uint) v.ReadU32(c.A2);
@@ -455,7 +455,7 @@ public static partial class SoTN_bo5 {
           v.WriteU32(c.A3 +8, c.A0);
           v.WriteU32(c.A3 +12, c.A1);
           c.A2 = (uint) ((int) c.A2 +16);
-          if(((uint) c.A2) == ((uint) c.FP)) break;
+          if((c.A2) == (c.FP)) break;
           c.A3 = (uint) ((int) c.A3 +16);
         }
         c.A3 = (uint) ((int) c.A3 +16);
@@ -463,7 +463,7 @@ public static partial class SoTN_bo5 {
         v.WriteU32(c.A3, c.V0);
         // Puts the link back so the chain stays intact, then moves on to the linked shape.
         v.WriteU32(c.T3, c.T0);
-        c.T3 = (uint) c.T0;
+        c.T3 = c.T0;
         // A zero link means the chain is used up. The call returns 0 straight away and skips the
         // remaining quarters.
         if(c.T3 != 0) {
@@ -475,26 +475,26 @@ public static partial class SoTN_bo5 {
         c.V0 = (uint) 0;
         goto L4;
         L2:
-        c.A0 = (uint) c.S4;
+        c.A0 = c.S4;
         c.A1 = (uint) ((int) c.T4 -1);
-        c.A2 = (uint) c.T3;
-        c.A3 = (uint) c.S7;
+        c.A2 = c.T3;
+        c.A3 = c.S7;
         // T4 is spilled because the recursive call reuses it as its own depth counter.
         v.WriteU32(c.SP +16, c.T4);
         c.RA = (uint) 2149252672;
         BO5_UnkRecursivePrimFunc2(c, m);
         // Continue with the output shape the recursive call left off at. If it returned 0, the
         // later calls at this level return 0 immediately.
-        c.T3 = (uint) c.V0;
+        c.T3 = c.V0;
         c.T4 = (uint) v.ReadU32(c.SP +16);
         c.S6 = (uint) ((int) c.S6 +1);
         L3:
         c.V0 = (uint) (((int) c.S6) < 4 ? 1 : 0);
         if(c.V0 != 0) {
-          c.V0 = (uint) c.T3;
+          c.V0 = c.T3;
           goto L0;
         }
-        c.V0 = (uint) c.T3;
+        c.V0 = c.T3;
         L4:
         c.RA = (uint) v.ReadU32(c.SP +60);
         c.FP = (uint) v.ReadU32(c.SP +56);

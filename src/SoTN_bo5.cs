@@ -488,7 +488,7 @@ namespace Recompiled {
                         c.V1 = (uint) ((int) c.V0 >> 16);
                         // This compare is unsigned, so a negative param becomes a large value and
                         // fails. Only params 0 to 14 reach the table.
-                        c.V0 = (uint) (((uint) c.V1 < 15u) ? 1u : 0u);
+                        c.V0 = (uint) ((c.V1 < 15u) ? 1u : 0u);
                         if (c.V0 == 0) {
                             c.V0 = (uint) (c.V1 << 2);
                         } else {

@@ -54,7 +54,7 @@ public static partial class SoTN_bo6 {
                 }
             }
             // Jump table fallback
-            Dispatcher.Call(c, m, (uint)c.V0);
+            Dispatcher.Call(c, m, c.V0);
             return;
 L_80048EC8:
             c.A0 = 2149056512u; // lui $a0, 32792
@@ -69,7 +69,7 @@ L_80048EC8:
             c.A1 = 1u; // li $a1, 1
             // Function call to $v0
             c.RA = 2149334580u; // la $ra, 0x801C3E34
-            Dispatcher.Call(c, m, (uint)c.V0);
+            Dispatcher.Call(c, m, c.V0);
             // The result is sign-extended from 16 bits, so any value whose low half is 0xFFFF
             // counts as failure. It is stored to +100 and the entity is destroyed.
             c.V0 = c.V0 << 16; // sll $v0, $v0, 16
@@ -98,13 +98,13 @@ L_80048EC8:
             c.A0 = 1759u; // li $a0, 1759
             // Function call to $v0
             c.RA = 2149334664u; // la $ra, 0x801C3E88
-            Dispatcher.Call(c, m, (uint)c.V0);
+            Dispatcher.Call(c, m, c.V0);
             c.V0 = 2147745792u; // lui $v0, 32772
             c.V0 = mem.ReadU32(c.V0 - 14372u); // lw $v0, -14372($v0)
             c.A0 = 1590u; // li $a0, 1590
             // Function call to $v0
             c.RA = 2149334684u; // la $ra, 0x801C3E9C
-            Dispatcher.Call(c, m, (uint)c.V0);
+            Dispatcher.Call(c, m, c.V0);
             c.V0 = 1u; // li $v0, 1
             mem.WriteU16(c.S0 + 44u, (ushort)c.V0);
             goto L_80049010;
@@ -179,7 +179,7 @@ L_80049008:
             c.A0 = 0u; // li $a0, 0
             // Function call to $v0
             c.RA = 2149334896u; // la $ra, 0x801C3F70
-            Dispatcher.Call(c, m, (uint)c.V0);
+            Dispatcher.Call(c, m, c.V0);
             c.A0 = mem.ReadU16(c.S0 + 2u);
             // S2 and S1 are worked out here because the step counter becomes 4 below, and the draw
             // code uses them for step 4 in this same frame.
@@ -208,7 +208,7 @@ L_80049008:
             c.A0 = 1583u; // li $a0, 1583
             // Function call to $v0
             c.RA = 2149334980u; // la $ra, 0x801C3FC4
-            Dispatcher.Call(c, m, (uint)c.V0);
+            Dispatcher.Call(c, m, c.V0);
 L_80048F64:
             c.V0 = mem.ReadU16(c.S0 + 44u);
 L_80048F6C:

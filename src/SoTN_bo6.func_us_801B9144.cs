@@ -183,7 +183,7 @@ public static partial class SoTN_bo6 {
         c.V0 = 4294639616u;
         c.At = 2147942400u;
         // As a signed word this is -262144.
-        mem.WriteU32(c.At+25316u, (uint)(c.V0));
+        mem.WriteU32(c.At+25316u, c.V0);
         // A0 ends up as 0xFFFF1000, which is -61440 when read signed.
         c.A0 = c.A0 | 4096u;
         c.RA = 2149290928u;
@@ -193,7 +193,7 @@ public static partial class SoTN_bo6 {
         c.V0 = 2149056512u;
         c.V0 = c.V0 + 8732u;
         c.At = 2147942400u;
-        mem.WriteU32(c.At+25380u, (uint)(c.V0));
+        mem.WriteU32(c.At+25380u, c.V0);
         c.A0 = 2110u;
         c.RA = 2149290960u;
         Dispatcher.Call(c, m, c.V1);
@@ -231,7 +231,7 @@ public static partial class SoTN_bo6 {
         c.V0 = ((int)(c.V0) < (int)(c.V1)) ? 1u : 0u;
         if(c.V0 == 0) goto L6;
         c.At = 2147942400u;
-        mem.WriteU32(c.At+25316u, (uint)(c.V1));
+        mem.WriteU32(c.At+25316u, c.V1);
         L6:
         L5:
         c.A0 = c.A0 | 640u;
@@ -315,7 +315,7 @@ public static partial class SoTN_bo6 {
         c.V1 = 2147942400u;
         c.V1 = mem.ReadU8(c.V1+25618u);
         // The counter stops at 10. From then on the call skips the trail refresh below as well.
-        c.V0 = ((uint)(c.V1) < (uint)(10u)) ? 1u : 0u;
+        c.V0 = (c.V1 < (uint)(10u)) ? 1u : 0u;
         if(c.V0 == 0) goto L5;
         c.V0 = 2147942400u;
         c.V0 = mem.ReadU8(c.V0+25619u);
@@ -416,7 +416,7 @@ public static partial class SoTN_bo6 {
         // 0.
         mem.WriteU16(c.At+25572u, (ushort)(c.V1));
         // The refreshed position cycles 0 to 5: after 5 it reaches 6 and is set back to 0.
-        c.V0 = ((uint)(c.V0) < (uint)(6u)) ? 1u : 0u;
+        c.V0 = (c.V0 < (uint)(6u)) ? 1u : 0u;
         if(c.V0 != 0) goto L14;
         c.At = 2147942400u;
         mem.WriteU16(c.At+25530u, (ushort)(0u));
@@ -467,7 +467,7 @@ public static partial class SoTN_bo6 {
         Interrupts.Poll(c, m);
         c.V0 = mem.ReadU8(c.A1+4u);
         // Byte +4 drops by T1 only while it is above T0.
-        c.V0 = ((uint)(c.T0) < (uint)(c.V0)) ? 1u : 0u;
+        c.V0 = (c.T0 < c.V0) ? 1u : 0u;
         if(c.V0 == 0) goto L2;
         c.V0 = mem.ReadU8(c.A1+4u);
         c.V0 = c.V0 - c.T1;
@@ -476,10 +476,10 @@ public static partial class SoTN_bo6 {
         c.V0 = mem.ReadU8(c.A1+4u);
         // Once +4 is below 112, byte +6 grows by 6 per call until it reaches 240 or more. For
         // example, 234 becomes 240 and then stops.
-        c.V0 = ((uint)(c.V0) < (uint)(112u)) ? 1u : 0u;
+        c.V0 = (c.V0 < (uint)(112u)) ? 1u : 0u;
         if(c.V0 == 0) goto L3;
         c.V0 = mem.ReadU8(c.A1+6u);
-        c.V0 = ((uint)(c.V0) < (uint)(240u)) ? 1u : 0u;
+        c.V0 = (c.V0 < (uint)(240u)) ? 1u : 0u;
         if(c.V0 == 0) goto L4;
         c.V0 = mem.ReadU8(c.A1+6u);
         c.V0 = c.V0 + 6u;
@@ -488,7 +488,7 @@ public static partial class SoTN_bo6 {
         L3:
         c.V0 = mem.ReadU8(c.A1+4u);
         // Halfword +22 is 16 while +4 is below 88, and 0 otherwise.
-        c.V0 = ((uint)(c.V0) < (uint)(88u)) ? 1u : 0u;
+        c.V0 = (c.V0 < (uint)(88u)) ? 1u : 0u;
         if(c.V0 == 0) { c.V0 = 16u; goto L5; }
         c.V0 = 16u;
         mem.WriteU16(c.A1+22u, (ushort)(c.V0));
@@ -497,7 +497,7 @@ public static partial class SoTN_bo6 {
         mem.WriteU16(c.A1+22u, (ushort)(0u));
         L6:
         c.V0 = mem.ReadU8(c.A1+4u);
-        c.V0 = ((uint)(c.T0) < (uint)(c.V0)) ? 1u : 0u;
+        c.V0 = (c.T0 < c.V0) ? 1u : 0u;
         if(c.V0 != 0) goto L7;
         mem.WriteU16(c.A1+20u, (ushort)(0u));
         L7:
@@ -624,19 +624,19 @@ public static partial class SoTN_bo6 {
         if((int)(c.V0) >= 0) goto L0;
         c.V0 = c.A0 + c.V0;
         if((int)(c.V0) > 0) goto L1;
-        mem.WriteU32(c.V1+8u, (uint)(c.V0));
+        mem.WriteU32(c.V1+8u, c.V0);
         goto L2;
         L1:
-        mem.WriteU32(c.V1+8u, (uint)(c.V0));
+        mem.WriteU32(c.V1+8u, c.V0);
         mem.WriteU32(c.V1+8u, (uint)(0u));
         goto L2;
         L0:
         c.V0 = c.V0 - c.A0;
         if((int)(c.V0) < 0) goto L3;
-        mem.WriteU32(c.V1+8u, (uint)(c.V0));
+        mem.WriteU32(c.V1+8u, c.V0);
         goto L4;
         L3:
-        mem.WriteU32(c.V1+8u, (uint)(c.V0));
+        mem.WriteU32(c.V1+8u, c.V0);
         mem.WriteU32(c.V1+8u, (uint)(0u));
         L4:
         L2:
@@ -655,19 +655,19 @@ public static partial class SoTN_bo6 {
         if((int)(c.V0) >= 0) goto L0;
         c.V0 = c.A0 + c.V0;
         if((int)(c.V0) > 0) goto L1;
-        mem.WriteU32(c.V1+12u, (uint)(c.V0));
+        mem.WriteU32(c.V1+12u, c.V0);
         goto L2;
         L1:
-        mem.WriteU32(c.V1+12u, (uint)(c.V0));
+        mem.WriteU32(c.V1+12u, c.V0);
         mem.WriteU32(c.V1+12u, (uint)(0u));
         goto L2;
         L0:
         c.V0 = c.V0 - c.A0;
         if((int)(c.V0) < 0) goto L3;
-        mem.WriteU32(c.V1+12u, (uint)(c.V0));
+        mem.WriteU32(c.V1+12u, c.V0);
         goto L4;
         L3:
-        mem.WriteU32(c.V1+12u, (uint)(c.V0));
+        mem.WriteU32(c.V1+12u, c.V0);
         mem.WriteU32(c.V1+12u, (uint)(0u));
         L4:
         L2:
@@ -757,6 +757,6 @@ public static partial class SoTN_bo6 {
         if(c.V1 != c.V0) goto L0;
         c.A0 = 0u - c.A0;
         L0:
-        mem.WriteU32(c.A1+8u, (uint)(c.A0));
+        mem.WriteU32(c.A1+8u, c.A0);
     }
 }

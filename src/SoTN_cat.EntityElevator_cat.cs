@@ -16,11 +16,11 @@ public static partial class SoTN_cat
         // S0 holds the entity for the whole function. S0–S2 and RA are saved because the calls
         // below may change them, and they are restored before returning.
         c.SP = (uint)(c.SP - 0x38);
-        p.WriteU32((uint)(c.SP + 0x28), (uint)c.S0);
+        p.WriteU32((uint)(c.SP + 0x28), c.S0);
         c.S0 = c.A0;
-        p.WriteU32((uint)(c.SP + 0x34), (uint)c.RA);
-        p.WriteU32((uint)(c.SP + 0x30), (uint)c.S2);
-        p.WriteU32((uint)(c.SP + 0x2C), (uint)c.S1);
+        p.WriteU32((uint)(c.SP + 0x34), c.RA);
+        p.WriteU32((uint)(c.SP + 0x30), c.S2);
+        p.WriteU32((uint)(c.SP + 0x2C), c.S1);
 
         c.A1 = 0x801B0000;
         c.A1 = (uint)(c.A1 + 0x673C);
@@ -62,7 +62,7 @@ public static partial class SoTN_cat
                 c.V0 = (uint)0x8000;
             }
 
-            p.WriteU32((uint)(c.S0 + 0x0C), (uint)c.V0);
+            p.WriteU32((uint)(c.S0 + 0x0C), c.V0);
             c.V0 = (uint)(short)p.ReadU16((uint)(c.S0 + 0x86));
             // +0x86 at or above 329 sets +0x7E, and below 152 clears it. Between the two the
             // previous direction holds, so the lift travels back and forth inside that band.
@@ -137,11 +137,11 @@ public static partial class SoTN_cat
                 // move with the lift.
                 c.V0 = (uint)((0x80090000 + 0x748E) & 0xffffffffUL);
                 c.V1 = (uint)p.ReadU16((uint)(c.S2 + 6));
-                c.A0 = (uint)p.ReadU16((uint)c.V0);
+                c.A0 = (uint)p.ReadU16(c.V0);
                 c.V1 = (uint)(c.A1 + c.V1);
                 c.A0 = (uint)(c.A1 + c.A0);
                 p.WriteU16((uint)(c.S2 + 6), (ushort)c.V1);
-                p.WriteU16((uint)c.V0, (ushort)c.A0);
+                p.WriteU16(c.V0, (ushort)c.A0);
             }
 
             L0:
@@ -152,11 +152,11 @@ public static partial class SoTN_cat
             // The countdown is set to 8 when bit 4 of the result drops.
             if (c.V0 == 0)
             {
-                c.V1 = (uint)c.V0;
+                c.V1 = c.V0;
             }
             else
             {
-                c.V1 = (uint)c.V0;
+                c.V1 = c.V0;
                 c.V0 = (uint)(c.V1 - 1);
                 p.WriteU16((uint)(c.S0 + 0x8A), (ushort)c.V0);
                 c.A3 = 0;
@@ -167,11 +167,11 @@ public static partial class SoTN_cat
 
             if (c.V0 == 0)
             {
-                c.A0 = (uint)c.S0;
+                c.A0 = c.S0;
             }
             else
             {
-                c.A0 = (uint)c.S0;
+                c.A0 = c.S0;
                 c.V0 = (uint)(c.V1 & 0xF0);
 
                 if (c.V0 == 0)
@@ -198,11 +198,11 @@ public static partial class SoTN_cat
 
             if (c.A0 == 0)
             {
-                c.S1 = (uint)c.V0;
+                c.S1 = c.V0;
             }
             else
             {
-                c.S1 = (uint)c.V0;
+                c.S1 = c.V0;
                 c.V0 = (uint)(c.V1 & 0xF0);
 
                 if (c.V0 == 0)
@@ -239,11 +239,11 @@ public static partial class SoTN_cat
                 {
                     c.V0 = (uint)((0x80090000 + 0x748E) & 0xffffffffUL);
                     c.V1 = (uint)p.ReadU16((uint)(c.S2 + 6));
-                    c.A0 = (uint)p.ReadU16((uint)c.V0);
+                    c.A0 = (uint)p.ReadU16(c.V0);
                     c.V1 = (uint)(c.A1 + c.V1);
                     c.A0 = (uint)(c.A1 + c.A0);
                     p.WriteU16((uint)(c.S2 + 6), (ushort)c.V1);
-                    p.WriteU16((uint)c.V0, (ushort)c.A0);
+                    p.WriteU16(c.V0, (ushort)c.A0);
                 }
 
                 c.V0 = (uint)p.ReadU16((uint)(c.S0 + 0x80));
@@ -381,12 +381,12 @@ public static partial class SoTN_cat
         var p = (PSMemory)m;
 
         c.SP = (uint)(c.SP - 0x50);
-        p.WriteU32((uint)(c.SP + 0x3C), (uint)c.S1);
+        p.WriteU32((uint)(c.SP + 0x3C), c.S1);
         c.S1 = c.A0;
-        p.WriteU32((uint)(c.SP + 0x48), (uint)c.RA);
-        p.WriteU32((uint)(c.SP + 0x44), (uint)c.S3);
-        p.WriteU32((uint)(c.SP + 0x40), (uint)c.S2);
-        p.WriteU32((uint)(c.SP + 0x38), (uint)c.S0);
+        p.WriteU32((uint)(c.SP + 0x48), c.RA);
+        p.WriteU32((uint)(c.SP + 0x44), c.S3);
+        p.WriteU32((uint)(c.SP + 0x40), c.S2);
+        p.WriteU32((uint)(c.SP + 0x38), c.S0);
         c.V1 = (uint)p.ReadU16((uint)(c.S1 + 0x2C));
         c.V0 = (uint)0 + 0x1;
 
@@ -450,14 +450,14 @@ public static partial class SoTN_cat
                 c.V0 = (uint)(c.V0 << 2);
                 c.V1 = (uint)((0x80080000 + 0x6FEC) & 0xffffffffUL);
                 c.S0 = (uint)(c.V0 + c.V1);
-                c.A0 = (uint)c.S0;
+                c.A0 = c.S0;
                 c.V0 = (uint)p.ReadU32((uint)(c.S1 + 0x34));
                 c.V1 = (uint)0 + 0x800000;
                 // +0x64 keeps the slot index and +0x7C the slot address that later steps use.
-                p.WriteU32((uint)(c.S1 + 0x64), (uint)c.A1);
-                p.WriteU32((uint)(c.S1 + 0x7C), (uint)c.S0);
+                p.WriteU32((uint)(c.S1 + 0x64), c.A1);
+                p.WriteU32((uint)(c.S1 + 0x7C), c.S0);
                 c.V0 = (uint)(c.V0 | c.V1);
-                p.WriteU32((uint)(c.S1 + 0x34), (uint)c.V0);
+                p.WriteU32((uint)(c.S1 + 0x34), c.V0);
                 c.RA = 0x801B914C;
                 UnkPolyFunc2_cat(c, m);
                 c.V0 = (uint)0 + 0xB;
@@ -485,27 +485,27 @@ public static partial class SoTN_cat
                 c.V1 = (uint)(c.V0 + 0xF);
                 p.WriteU8((uint)(c.S0 + 0x19), (byte)c.V1);
                 p.WriteU8((uint)(c.S0 + 0x0D), (byte)c.V1);
-                c.V1 = (uint)p.ReadU32((uint)c.S0);
+                c.V1 = (uint)p.ReadU32(c.S0);
                 p.WriteU8((uint)(c.S0 + 0x31), (byte)c.V0);
                 p.WriteU8((uint)(c.S0 + 0x25), (byte)c.V0);
                 c.V0 = (uint)p.ReadU16((uint)(c.S1 + 0x02));
                 p.WriteU16((uint)(c.V1 + 0x14), (ushort)c.V0);
-                c.V1 = (uint)p.ReadU32((uint)c.S0);
+                c.V1 = (uint)p.ReadU32(c.S0);
                 c.V0 = (uint)p.ReadU16((uint)(c.S1 + 0x06));
                 p.WriteU16((uint)(c.V1 + 0x0A), (ushort)c.V0);
-                c.V0 = (uint)p.ReadU32((uint)c.S0);
+                c.V0 = (uint)p.ReadU32(c.S0);
                 c.V1 = (uint)0 + 0x10;
                 p.WriteU16((uint)(c.V0 + 0x1C), (ushort)c.V1);
-                c.V0 = (uint)p.ReadU32((uint)c.S0);
+                c.V0 = (uint)p.ReadU32(c.S0);
                 p.WriteU16((uint)(c.V0 + 0x1E), (ushort)c.V1);
-                c.V1 = (uint)p.ReadU32((uint)c.S0);
+                c.V1 = (uint)p.ReadU32(c.S0);
                 c.V0 = (uint)0 + 0x80;
                 p.WriteU8((uint)(c.V1 + 0x2A), (byte)c.V0);
                 c.V0 = (uint)p.ReadU16((uint)(c.S1 + 0x24));
                 p.WriteU16((uint)(c.S0 + 0x32), (ushort)0);
                 p.WriteU16((uint)(c.S0 + 0x26), (ushort)c.V0);
-                c.S0 = (uint)p.ReadU32((uint)c.S0);
-                c.S0 = (uint)p.ReadU32((uint)c.S0);
+                c.S0 = (uint)p.ReadU32(c.S0);
+                c.S0 = (uint)p.ReadU32(c.S0);
                 c.V0 = (uint)0 + 0x15E;
                 p.WriteU16((uint)(c.S0 + 0x0E), (ushort)c.V0);
                 c.V0 = (uint)0 + 0x11;
@@ -519,45 +519,45 @@ public static partial class SoTN_cat
         c.S0 = (uint)p.ReadU32((uint)(c.S1 + 0x7C));
         c.V1 = (uint)p.ReadU16((uint)(c.S1 + 0x02));
         c.V0 = (uint)p.ReadU32((uint)(c.S1 + 0x0C));
-        c.S3 = (uint)c.V1;
+        c.S3 = c.V1;
         // 0x2000 is added to +0x0C every frame, so eight frames add 0x10000 and the fall speeds
         // up.
         c.V0 = (uint)(c.V0 + 0x2000);
-        p.WriteU32((uint)(c.S1 + 0x0C), (uint)c.V0);
-        c.V0 = (uint)p.ReadU32((uint)c.S0);
-        c.A0 = (uint)c.S0;
+        p.WriteU32((uint)(c.S1 + 0x0C), c.V0);
+        c.V0 = (uint)p.ReadU32(c.S0);
+        c.A0 = c.S0;
         p.WriteU16((uint)(c.V0 + 0x14), (ushort)c.S3);
         c.V0 = (uint)p.ReadU16((uint)(c.S1 + 0x06));
-        c.V1 = (uint)p.ReadU32((uint)c.S0);
-        c.S2 = (uint)c.V0;
+        c.V1 = (uint)p.ReadU32(c.S0);
+        c.S2 = c.V0;
         p.WriteU16((uint)(c.V1 + 0x0A), (ushort)c.S2);
         c.RA = 0x801B926C;
         UnkPrimHelper_cat(c, m);
         // A3 is the record from +0x7C. S0 ends on the record reached by following first words
         // twice, which is the same record the setup step gave 0x15E and 0x11.
-        c.V0 = (uint)c.S0;
-        c.S0 = (uint)p.ReadU32((uint)c.S0);
-        c.A3 = (uint)c.V0;
-        c.S0 = (uint)p.ReadU32((uint)c.S0);
+        c.V0 = c.S0;
+        c.S0 = (uint)p.ReadU32(c.S0);
+        c.A3 = c.V0;
+        c.S0 = (uint)p.ReadU32(c.S0);
         c.T1 = (uint)(c.A3 + 0x30);
-        c.A2 = (uint)c.S0;
+        c.A2 = c.S0;
         // T0 keeps the destination's first word. The copy below overwrites all 52 bytes, and this
         // word is written back afterwards, so the destination keeps its own first word.
-        c.T0 = (uint)p.ReadU32((uint)c.S0);
+        c.T0 = (uint)p.ReadU32(c.S0);
 
         // Copies 0x30 bytes in 16-byte blocks from A3 to A2 and stops when A3 reaches T1. The
         // single word after the loop brings the total to 0x34 (52) bytes.
         while (true)
         {
             Interrupts.Poll(c, m);
-            c.V0 = (uint)p.ReadU32((uint)c.A3);
+            c.V0 = (uint)p.ReadU32(c.A3);
             c.V1 = (uint)p.ReadU32((uint)(c.A3 + 0x4));
             c.A0 = (uint)p.ReadU32((uint)(c.A3 + 0x8));
             c.A1 = (uint)p.ReadU32((uint)(c.A3 + 0xC));
-            p.WriteU32((uint)c.A2, (uint)c.V0);
-            p.WriteU32((uint)(c.A2 + 0x4), (uint)c.V1);
-            p.WriteU32((uint)(c.A2 + 0x8), (uint)c.A0);
-            p.WriteU32((uint)(c.A2 + 0xC), (uint)c.A1);
+            p.WriteU32(c.A2, c.V0);
+            p.WriteU32((uint)(c.A2 + 0x4), c.V1);
+            p.WriteU32((uint)(c.A2 + 0x8), c.A0);
+            p.WriteU32((uint)(c.A2 + 0xC), c.A1);
             c.A3 = (uint)(c.A3 + 0x10);
             if (c.A3 == c.T1)
             {
@@ -570,8 +570,8 @@ public static partial class SoTN_cat
         // A2 still points at the last block written, so it must advance before the final word is
         // copied.
         c.A2 = (uint)(c.A2 + 0x10);
-        c.V0 = (uint)p.ReadU32((uint)c.A3);
-        p.WriteU32((uint)c.A2, (uint)c.V0);
+        c.V0 = (uint)p.ReadU32(c.A3);
+        p.WriteU32(c.A2, c.V0);
         // Position arguments are sign-extended 16-bit values: x, and y+2.
         c.A0 = (uint)(c.S3 << 16);
         c.A0 = (uint)((int)c.A0 >> 16);
@@ -585,7 +585,7 @@ public static partial class SoTN_cat
         p.WriteU16((uint)(c.S0 + 0x32), (ushort)c.V1);
         c.V1 = (uint)p.ReadU16((uint)(c.S0 + 0x22));
         c.A2 = (uint)(c.SP + 0x10);
-        p.WriteU32((uint)c.S0, (uint)c.T0);
+        p.WriteU32(c.S0, c.T0);
         c.V0 = (uint)(c.V0 - 0x2);
         p.WriteU16((uint)(c.S0 + 0x0A), (ushort)c.V0);
         c.V0 = (uint)p.ReadU16((uint)(c.S0 + 0x16));
@@ -600,7 +600,7 @@ public static partial class SoTN_cat
         c.V0 = (uint)(c.V0 - 0x2);
         p.WriteU16((uint)(c.S0 + 0x2E), (ushort)c.V0);
         c.V0 = (uint)((0x80040000 - 0x3844) & 0xffffffffUL);
-        c.V0 = (uint)p.ReadU32((uint)c.V0);
+        c.V0 = (uint)p.ReadU32(c.V0);
         c.A3 = (uint)0 + 0x0;
         c.RA = 0x801B933C;
         Dispatcher.Call(c, m, c.V0);
@@ -617,7 +617,7 @@ public static partial class SoTN_cat
             c.V1 = 0xFFFE0000;
             c.V0 = (uint)p.ReadU16((uint)(c.S1 + 0x2C));
             c.V1 = (uint)(c.V1 | 0x4000);
-            p.WriteU32((uint)(c.S1 + 0x0C), (uint)c.V1);
+            p.WriteU32((uint)(c.S1 + 0x0C), c.V1);
             c.V0 = (uint)(c.V0 + 0x1);
             p.WriteU16((uint)(c.S1 + 0x2C), (ushort)c.V0);
             goto L2;
@@ -629,15 +629,15 @@ public static partial class SoTN_cat
         c.S0 = (uint)p.ReadU32((uint)(c.S1 + 0x7C));
         c.V1 = (uint)p.ReadU16((uint)(c.S1 + 0x02));
         c.V0 = (uint)p.ReadU32((uint)(c.S1 + 0x0C));
-        c.S3 = (uint)c.V1;
+        c.S3 = c.V1;
         c.V0 = (uint)(c.V0 + 0x2000);
-        p.WriteU32((uint)(c.S1 + 0x0C), (uint)c.V0);
-        c.V0 = (uint)p.ReadU32((uint)c.S0);
-        c.A0 = (uint)c.S0;
+        p.WriteU32((uint)(c.S1 + 0x0C), c.V0);
+        c.V0 = (uint)p.ReadU32(c.S0);
+        c.A0 = c.S0;
         p.WriteU16((uint)(c.V0 + 0x14), (ushort)c.S3);
         c.V0 = (uint)p.ReadU16((uint)(c.S1 + 0x06));
-        c.V1 = (uint)p.ReadU32((uint)c.S0);
-        c.S2 = (uint)c.V0;
+        c.V1 = (uint)p.ReadU32(c.S0);
+        c.S2 = c.V0;
         p.WriteU16((uint)(c.V1 + 0x0A), (ushort)c.S2);
         c.RA = 0x801B93A4;
         UnkPrimHelper_cat(c, m);
@@ -647,38 +647,38 @@ public static partial class SoTN_cat
         // Otherwise it rises 0x10.
         if (c.V0 == 0)
         {
-            c.V1 = (uint)p.ReadU32((uint)c.S0);
+            c.V1 = (uint)p.ReadU32(c.S0);
             c.V0 = (uint)p.ReadU16((uint)(c.V1 + 0x1A));
             c.V0 = (uint)(c.V0 + 0x10);
         }
         else
         {
-            c.V1 = (uint)p.ReadU32((uint)c.S0);
+            c.V1 = (uint)p.ReadU32(c.S0);
             c.V0 = (uint)p.ReadU16((uint)(c.V1 + 0x1A));
             c.V0 = (uint)(c.V0 - 0x10);
         }
 
         p.WriteU16((uint)(c.V1 + 0x1A), (ushort)c.V0);
         c.S2 = (uint)(c.S2 + 0x2);
-        c.V0 = (uint)c.S0;
-        c.S0 = (uint)p.ReadU32((uint)c.S0);
-        c.A3 = (uint)c.V0;
-        c.S0 = (uint)p.ReadU32((uint)c.S0);
+        c.V0 = c.S0;
+        c.S0 = (uint)p.ReadU32(c.S0);
+        c.A3 = c.V0;
+        c.S0 = (uint)p.ReadU32(c.S0);
         c.T1 = (uint)(c.A3 + 0x30);
-        c.A2 = (uint)c.S0;
-        c.T0 = (uint)p.ReadU32((uint)c.S0);
+        c.A2 = c.S0;
+        c.T0 = (uint)p.ReadU32(c.S0);
 
         while (true)
         {
             Interrupts.Poll(c, m);
-            c.V0 = (uint)p.ReadU32((uint)c.A3);
+            c.V0 = (uint)p.ReadU32(c.A3);
             c.V1 = (uint)p.ReadU32((uint)(c.A3 + 0x4));
             c.A0 = (uint)p.ReadU32((uint)(c.A3 + 0x8));
             c.A1 = (uint)p.ReadU32((uint)(c.A3 + 0xC));
-            p.WriteU32((uint)c.A2, (uint)c.V0);
-            p.WriteU32((uint)(c.A2 + 0x4), (uint)c.V1);
-            p.WriteU32((uint)(c.A2 + 0x8), (uint)c.A0);
-            p.WriteU32((uint)(c.A2 + 0xC), (uint)c.A1);
+            p.WriteU32(c.A2, c.V0);
+            p.WriteU32((uint)(c.A2 + 0x4), c.V1);
+            p.WriteU32((uint)(c.A2 + 0x8), c.A0);
+            p.WriteU32((uint)(c.A2 + 0xC), c.A1);
             c.A3 = (uint)(c.A3 + 0x10);
             if (c.A3 == c.T1)
             {
@@ -689,8 +689,8 @@ public static partial class SoTN_cat
         }
 
         c.A2 = (uint)(c.A2 + 0x10);
-        c.V0 = (uint)p.ReadU32((uint)c.A3);
-        p.WriteU32((uint)c.A2, (uint)c.V0);
+        c.V0 = (uint)p.ReadU32(c.A3);
+        p.WriteU32(c.A2, c.V0);
         c.A0 = (uint)(c.S3 << 16);
         c.A0 = (uint)((int)c.A0 >> 16);
         c.A1 = (uint)(c.S2 << 16);
@@ -702,7 +702,7 @@ public static partial class SoTN_cat
         p.WriteU16((uint)(c.S0 + 0x32), (ushort)c.V1);
         c.V1 = (uint)p.ReadU16((uint)(c.S0 + 0x22));
         c.A2 = (uint)(c.SP + 0x10);
-        p.WriteU32((uint)c.S0, (uint)c.T0);
+        p.WriteU32(c.S0, c.T0);
         c.V0 = (uint)(c.V0 - 0x2);
         p.WriteU16((uint)(c.S0 + 0x0A), (ushort)c.V0);
         c.V0 = (uint)p.ReadU16((uint)(c.S0 + 0x16));
@@ -717,7 +717,7 @@ public static partial class SoTN_cat
         c.V0 = (uint)(c.V0 - 0x2);
         p.WriteU16((uint)(c.S0 + 0x2E), (ushort)c.V0);
         c.V0 = (uint)((0x80040000 - 0x3844) & 0xffffffffUL);
-        c.V0 = (uint)p.ReadU32((uint)c.V0);
+        c.V0 = (uint)p.ReadU32(c.V0);
         c.A3 = (uint)0 + 0x0;
         c.RA = 0x801B94B4;
         Dispatcher.Call(c, m, c.V0);
@@ -734,7 +734,7 @@ public static partial class SoTN_cat
         c.A1 = (uint)(c.A0 + (short)0x1780);
         c.RA = 0x801B94D4;
         AllocEntity_cat(c, m);
-        c.S0 = (uint)c.V0;
+        c.S0 = c.V0;
         if (c.S0 == 0)
         {
             c.A0 = (uint)0 + 0x6;
@@ -742,8 +742,8 @@ public static partial class SoTN_cat
         else
         {
             c.A0 = (uint)0 + 0x6;
-            c.A1 = (uint)c.S1;
-            c.A2 = (uint)c.S0;
+            c.A1 = c.S1;
+            c.A2 = c.S0;
             c.RA = 0x801B94EC;
             // Passes 6, this debris as source and the new entity, then sets the new entity's +0x30
             // to 0x10.
@@ -753,7 +753,7 @@ public static partial class SoTN_cat
         }
 
         L1:
-        c.A0 = (uint)c.S1;
+        c.A0 = c.S1;
         c.RA = 0x801B94FC;
         DestroyEntity_cat(c, m);
 

@@ -17,9 +17,9 @@ public static partial class SoTN_cat
     {
         var a = (PSMemory)m;
         c.SP = c.SP - 24u;
-        a.WriteU32(((uint)(c.SP + 16u)), ((uint)c.S0));
+        a.WriteU32(((uint)(c.SP + 16u)), (c.S0));
         c.S0 = c.A0;
-        a.WriteU32(((uint)(c.SP + 20u)), ((uint)c.RA));
+        a.WriteU32(((uint)(c.SP + 20u)), (c.RA));
         c.V0 = a.ReadU16(((uint)(c.S0 + 46u)));
         // A zero at +46 marks the first run, so InitializeEntity_cat is only called then.
         if (c.V0 == 0u) {
@@ -73,13 +73,13 @@ public static partial class SoTN_cat
         c.V1 = 2149056512u;
         c.V1 = ((uint)(c.V1 + 10064u));
         c.V0 = ((uint)(c.V0 + c.V1));
-        c.V1 = a.ReadU16(((uint)c.V0));
+        c.V1 = a.ReadU16((c.V0));
         c.V0 = ((uint)(c.V0 + 2u));
         a.WriteU16(((uint)(c.S0 + 16u)), ((ushort)c.V1));
-        c.V1 = a.ReadU16(((uint)c.V0));
+        c.V1 = a.ReadU16((c.V0));
         c.V0 = ((uint)(c.V0 + 2u));
         a.WriteU16(((uint)(c.S0 + 18u)), ((ushort)c.V1));
-        c.V1 = a.ReadU8(((uint)c.V0));
+        c.V1 = a.ReadU8((c.V0));
         a.WriteU8(((uint)(c.S0 + 70u)), ((byte)c.V1));
         c.V0 = a.ReadU8(((uint)(c.V0 + 2u)));
         a.WriteU8(((uint)(c.S0 + 71u)), ((byte)c.V0));
@@ -108,10 +108,10 @@ public static partial class SoTN_cat
     {
         var a = (PSMemory)m;
         c.SP = c.SP - 40u;
-        a.WriteU32(((uint)(c.SP + 24u)), ((uint)c.S0));
+        a.WriteU32(((uint)(c.SP + 24u)), (c.S0));
         c.S0 = c.A0;
-        a.WriteU32(((uint)(c.SP + 32u)), ((uint)c.RA));
-        a.WriteU32(((uint)(c.SP + 28u)), ((uint)c.S1));
+        a.WriteU32(((uint)(c.SP + 32u)), (c.RA));
+        a.WriteU32(((uint)(c.SP + 28u)), (c.S1));
         c.V0 = a.ReadU32(((uint)(c.S0 + 52u)));
         // With bit 0x100 set, a slot is requested from the range starting at A0 and ending 6016
         // bytes later. It is set up through the call with 2 and given 2 at +48. This entity is
@@ -127,7 +127,7 @@ public static partial class SoTN_cat
             c.A1 = ((uint)(c.A0 + 6016u));
             c.RA = 2149392536u;
             AllocEntity_cat(c, m);
-            c.S1 = ((uint)c.V0);
+            c.S1 = (c.V0);
             if (c.S1 == 0u) {
                 c.A0 = 2u;
             } else {
@@ -196,9 +196,9 @@ public static partial class SoTN_cat
         L0:
         c.V0 = ((uint)(short)a.ReadU16(((uint)(c.S0 + 128u))));
         if (c.V0 == 0u) {
-            c.V1 = ((uint)c.V0);
+            c.V1 = (c.V0);
         } else {
-            c.V1 = ((uint)c.V0);
+            c.V1 = (c.V0);
             c.V0 = ((uint)(c.V1 - 1u));
             a.WriteU16(((uint)(c.S0 + 128u)), ((ushort)c.V0));
             goto L2;
@@ -251,10 +251,10 @@ public static partial class SoTN_cat
                     c.V0 = 131072u;
                     c.V0 = 4294836224u;
                 }
-                a.WriteU32(((uint)(c.S0 + 8u)), ((uint)c.V0));
+                a.WriteU32(((uint)(c.S0 + 8u)), (c.V0));
                 c.V0 = a.ReadU16(((uint)(c.S0 + 46u)));
                 c.V1 = 4294705152u;
-                a.WriteU32(((uint)(c.S0 + 12u)), ((uint)c.V1));
+                a.WriteU32(((uint)(c.S0 + 12u)), (c.V1));
                 c.V0 = ((uint)(c.V0 + 1u));
                 a.WriteU16(((uint)(c.S0 + 46u)), ((ushort)c.V0));
                 goto L2;
@@ -322,11 +322,11 @@ public static partial class SoTN_cat
     {
         var a = (PSMemory)m;
         c.SP = c.SP - 80u;
-        a.WriteU32(((uint)(c.SP + 68u)), ((uint)c.S1));
+        a.WriteU32(((uint)(c.SP + 68u)), (c.S1));
         c.S1 = c.A0;
-        a.WriteU32(((uint)(c.SP + 76u)), ((uint)c.RA));
-        a.WriteU32(((uint)(c.SP + 72u)), ((uint)c.S2));
-        a.WriteU32(((uint)(c.SP + 64u)), ((uint)c.S0));
+        a.WriteU32(((uint)(c.SP + 76u)), (c.RA));
+        a.WriteU32(((uint)(c.SP + 72u)), (c.S2));
+        a.WriteU32(((uint)(c.SP + 64u)), (c.S0));
         // The low two bits of the byte at +72 force step 2 with a sound, unless the step is
         // already 2.
         c.V0 = a.ReadU8(((uint)(c.S1 + 72u)));
@@ -428,10 +428,10 @@ public static partial class SoTN_cat
                 c.V0 = 65536u;
                 c.V0 = 4294901760u;
             }
-            a.WriteU32(((uint)(c.S1 + 8u)), ((uint)c.V0));
+            a.WriteU32(((uint)(c.S1 + 8u)), (c.V0));
             c.V0 = a.ReadU16(((uint)(c.S1 + 46u)));
             c.V1 = 65536u;
-            a.WriteU32(((uint)(c.S1 + 12u)), ((uint)c.V1));
+            a.WriteU32(((uint)(c.S1 + 12u)), (c.V1));
             c.V0 = ((uint)(c.V0 + 1u));
             a.WriteU16(((uint)(c.S1 + 46u)), ((ushort)c.V0));
         }
@@ -481,7 +481,7 @@ public static partial class SoTN_cat
                 c.V1 = 4294901760u;
                 c.V0 = a.ReadU16(((uint)(c.S1 + 2u)));
                 c.A0 = a.ReadU16(((uint)(c.SP + 36u)));
-                a.WriteU32(((uint)(c.S1 + 8u)), ((uint)c.V1));
+                a.WriteU32(((uint)(c.S1 + 8u)), (c.V1));
                 goto L2;
             }
             c.V1 = 2147942400u;
@@ -495,7 +495,7 @@ public static partial class SoTN_cat
                 goto L4;
             }
             c.V0 = 4294901760u;
-            a.WriteU32(((uint)(c.S1 + 8u)), ((uint)c.V0));
+            a.WriteU32(((uint)(c.S1 + 8u)), (c.V0));
             goto L4;
         }
         c.S2 = ((uint)(c.S2 - 16u));
@@ -515,7 +515,7 @@ public static partial class SoTN_cat
         c.V1 = 65536u;
         c.V0 = a.ReadU16(((uint)(c.S1 + 2u)));
         c.A0 = a.ReadU16(((uint)(c.SP + 44u)));
-        a.WriteU32(((uint)(c.S1 + 8u)), ((uint)c.V1));
+        a.WriteU32(((uint)(c.S1 + 8u)), (c.V1));
         L2:
         c.V0 = ((uint)(c.V0 + c.A0));
         a.WriteU16(((uint)(c.S1 + 2u)), ((ushort)c.V0));
@@ -531,7 +531,7 @@ public static partial class SoTN_cat
             c.V0 = 65536u;
         } else {
             c.V0 = 65536u;
-            a.WriteU32(((uint)(c.S1 + 8u)), ((uint)c.V0));
+            a.WriteU32(((uint)(c.S1 + 8u)), (c.V0));
         }
         L4:
         c.S2 = ((uint)((short)a.ReadU16(((uint)(c.S1 + 2u)))));
@@ -557,7 +557,7 @@ public static partial class SoTN_cat
                 c.V1 = 4294901760u;
                 c.V0 = a.ReadU16(((uint)(c.S1 + 2u)));
                 c.A0 = a.ReadU16(((uint)(c.SP + 40u)));
-                a.WriteU32(((uint)(c.S1 + 12u)), ((uint)c.V1));
+                a.WriteU32(((uint)(c.S1 + 12u)), (c.V1));
                 goto L5;
             }
             c.V1 = 2147942400u;
@@ -571,7 +571,7 @@ public static partial class SoTN_cat
                 goto L7;
             }
             c.V0 = 4294901760u;
-            a.WriteU32(((uint)(c.S1 + 12u)), ((uint)c.V0));
+            a.WriteU32(((uint)(c.S1 + 12u)), (c.V0));
             goto L7;
         }
         c.S0 = ((uint)(c.S0 - 16u));
@@ -591,7 +591,7 @@ public static partial class SoTN_cat
         c.V1 = 65536u;
         c.V0 = a.ReadU16(((uint)(c.S1 + 2u)));
         c.A0 = a.ReadU16(((uint)(c.SP + 48u)));
-        a.WriteU32(((uint)(c.S1 + 12u)), ((uint)c.V1));
+        a.WriteU32(((uint)(c.S1 + 12u)), (c.V1));
         L5:
         c.V0 = ((uint)(c.V0 + c.A0));
         a.WriteU16(((uint)(c.S1 + 2u)), ((ushort)c.V0));
@@ -607,7 +607,7 @@ public static partial class SoTN_cat
             c.V0 = 65536u;
         } else {
             c.V0 = 65536u;
-            a.WriteU32(((uint)(c.S1 + 12u)), ((uint)c.V0));
+            a.WriteU32(((uint)(c.S1 + 12u)), (c.V0));
         }
         L7:
         c.V0 = ((uint)(short)a.ReadU16(((uint)(c.S1 + 128u))));
@@ -628,7 +628,7 @@ public static partial class SoTN_cat
             c.A1 = ((uint)(c.A0 + 6016u));
             c.RA = 2149394060u;
             AllocEntity_cat(c, m);
-            c.S0 = ((uint)c.V0);
+            c.S0 = (c.V0);
             if (c.S0 == 0u) {
                 c.A0 = 73u;
                 goto L10;
@@ -671,7 +671,7 @@ public static partial class SoTN_cat
         c.V0 = ((uint)((int)c.V0>>4));
         c.A0 = a.ReadU32(((uint)(c.S1 + 12u)));
         c.V0 = ((uint)(c.V1 - c.V0));
-        a.WriteU32(((uint)(c.S1 + 8u)), ((uint)c.V0));
+        a.WriteU32(((uint)(c.S1 + 8u)), (c.V0));
         if ((int)c.A0 >= 0) {
             c.V0 = c.A0;
         } else {
@@ -681,7 +681,7 @@ public static partial class SoTN_cat
         c.V0 = ((uint)((int)c.V0>>4));
         c.V1 = a.ReadU16(((uint)(c.S1 + 128u)));
         c.V0 = ((uint)(c.A0 - c.V0));
-        a.WriteU32(((uint)(c.S1 + 12u)), ((uint)c.V0));
+        a.WriteU32(((uint)(c.S1 + 12u)), (c.V0));
         c.V1 = ((uint)(c.V1 - 1u));
         a.WriteU16(((uint)(c.S1 + 128u)), ((ushort)c.V1));
         // Only the low 16 bits decide when the timer has run out.
@@ -707,7 +707,7 @@ public static partial class SoTN_cat
         c.A1 = ((uint)(c.A0 + 6016u));
         c.RA = 2149394284u;
         AllocEntity_cat(c, m);
-        c.S0 = ((uint)c.V0);
+        c.S0 = (c.V0);
         if (c.S0 == 0u) {
             c.A0 = 2u;
         } else {

@@ -18,14 +18,14 @@ namespace Recompiled {
             PSMemory psMem = (PSMemory)m;
             // A 0xA8-byte frame. RA and S0–S4 are saved at +0x90..+0xA4 and restored at block_16.
             c.SP -= 0xA8u;
-            psMem.WriteU32(c.SP + 0x98u, (uint)(c.S2));
+            psMem.WriteU32(c.SP + 0x98u, c.S2);
             // Kept in S2 because A0 does not survive the calls below.
             c.S2 = c.A0;
-            psMem.WriteU32(c.SP + 0xA4u, (uint)(c.RA));
-            psMem.WriteU32(c.SP + 0xA0u, (uint)(c.S4));
-            psMem.WriteU32(c.SP + 0x9Cu, (uint)(c.S3));
-            psMem.WriteU32(c.SP + 0x94u, (uint)(c.S1));
-            psMem.WriteU32(c.SP + 0x90u, (uint)(c.S0));
+            psMem.WriteU32(c.SP + 0xA4u, c.RA);
+            psMem.WriteU32(c.SP + 0xA0u, c.S4);
+            psMem.WriteU32(c.SP + 0x9Cu, c.S3);
+            psMem.WriteU32(c.SP + 0x94u, c.S1);
+            psMem.WriteU32(c.SP + 0x90u, c.S0);
             c.A0 = psMem.ReadU16(c.S2 + 0x2Cu);
             c.A2 = 0x1u;
             // Step 0 initialises and then falls into step 1's substep table in the same frame.
@@ -100,13 +100,13 @@ namespace Recompiled {
                 c.V1 = 0x800000u;
                 // The index goes to +0x64, the first node to +0x7C, and bit 0x800000 is set in the
                 // flags at +0x34.
-                psMem.WriteU32(c.S2 + 0x64u, (uint)(c.A0));
-                psMem.WriteU32(c.S2 + 0x7Cu, (uint)(c.S0));
+                psMem.WriteU32(c.S2 + 0x64u, c.A0);
+                psMem.WriteU32(c.S2 + 0x7Cu, c.S0);
                 c.V0 = c.V0 | c.V1;
                 if (c.S0 == 0x0u) {
-                    psMem.WriteU32(c.S2 + 0x34u, (uint)(c.V0));
+                    psMem.WriteU32(c.S2 + 0x34u, c.V0);
                 } else {
-                    psMem.WriteU32(c.S2 + 0x34u, (uint)(c.V0));
+                    psMem.WriteU32(c.S2 + 0x34u, c.V0);
                     c.V0 = 0x8u;
                     // Every node in the chain first gets +0x32 = 8; this walk, unlike the ones
                     // below, stops at a null link.
@@ -203,7 +203,7 @@ namespace Recompiled {
                 c.T2 = 0x11u;
                 c.A2 = 0x19Du;
                 c.V0 = 0x4u;
-                psMem.WriteU32(c.S2 + 0x88u, (uint)(c.S0));
+                psMem.WriteU32(c.S2 + 0x88u, c.S0);
                 psMem.WriteU8(c.S0 + 0x24u, (byte)(c.V0));
                 psMem.WriteU8(c.S0 + 0xCu, (byte)(c.V0));
                 c.V0 = 0x78u;
@@ -262,7 +262,7 @@ namespace Recompiled {
                 c.S3 = 0x80u;
                 // Node 6, kept at +0x84, is one quad spanning x 0x0C–0xF4 and y 0x9B–0xC7 with
                 // +0x32 = 0x1D. Substeps 0, 1 and step 3's last substep reshape it.
-                psMem.WriteU32(c.S2 + 0x84u, (uint)(c.S0));
+                psMem.WriteU32(c.S2 + 0x84u, c.S0);
                 // Writing then reading back +0xC and +0x18 loads V1 = 0 and A0 = 0x40. These are
                 // stored to +0x24 and +0x30 further down.
                 psMem.WriteU8(c.S0 + 0xCu, (byte)(0x0));
@@ -311,13 +311,13 @@ namespace Recompiled {
                 psMem.WriteU16(c.S0 + 0x26u, (ushort)(c.V0));
                 c.V0 = 0x1Du;
                 psMem.WriteU16(c.S0 + 0x32u, (ushort)(c.V0));
-                psMem.WriteU32(c.S0 + 0x10u, (uint)(c.V1));
-                psMem.WriteU32(c.S0 + 0x28u, (uint)(c.A0));
+                psMem.WriteU32(c.S0 + 0x10u, c.V1);
+                psMem.WriteU32(c.S0 + 0x28u, c.A0);
                 c.S0 = psMem.ReadU32(c.S0 + 0x0u);
                 c.A2 = 0x78u;
                 // Node 7 begins the 80 one-pixel strips. +0x8C points at it, and step 3 and the
                 // dissolver work from there.
-                psMem.WriteU32(c.S2 + 0x8Cu, (uint)(c.S0));
+                psMem.WriteU32(c.S2 + 0x8Cu, c.S0);
                 c.V1 = c.S1 + 0x9Du;
                 // Forty strips of the left half. Strip i covers y 0x9D+i to 0x9E+i and texture
                 // rows i to i+1, so strip 39 ends at y 0xC5, the bottom of the halves above. All
@@ -358,9 +358,9 @@ namespace Recompiled {
                     psMem.WriteU8(c.S0 + 0x30u, (byte)(c.A2));
                     psMem.WriteU8(c.S0 + 0x18u, (byte)(c.A2));
                     psMem.WriteU16(c.S0 + 0x32u, (ushort)(c.T7));
-                    psMem.WriteU32(c.S0 + 0x10u, (uint)(c.V1));
-                    psMem.WriteU32(c.S0 + 0x1Cu, (uint)(c.A0));
-                    psMem.WriteU32(c.S0 + 0x28u, (uint)(c.A1));
+                    psMem.WriteU32(c.S0 + 0x10u, c.V1);
+                    psMem.WriteU32(c.S0 + 0x1Cu, c.A0);
+                    psMem.WriteU32(c.S0 + 0x28u, c.A1);
                     c.S0 = psMem.ReadU32(c.S0 + 0x0u);
                     if (c.V0 == 0x0u) {
                         break;
@@ -415,9 +415,9 @@ namespace Recompiled {
                     psMem.WriteU8(c.S0 + 0x18u, (byte)(c.T0));
                     psMem.WriteU8(c.S0 + 0x31u, (byte)(c.A2));
                     psMem.WriteU8(c.S0 + 0x25u, (byte)(c.A2));
-                    psMem.WriteU32(c.S0 + 0x10u, (uint)(c.V1));
-                    psMem.WriteU32(c.S0 + 0x1Cu, (uint)(c.A0));
-                    psMem.WriteU32(c.S0 + 0x28u, (uint)(c.A1));
+                    psMem.WriteU32(c.S0 + 0x10u, c.V1);
+                    psMem.WriteU32(c.S0 + 0x1Cu, c.A0);
+                    psMem.WriteU32(c.S0 + 0x28u, c.A1);
                     c.S0 = psMem.ReadU32(c.S0 + 0x0u);
                     if (c.V0 == 0x0u) {
                         break;
@@ -427,7 +427,7 @@ namespace Recompiled {
                 c.V1 = c.S1 + 0x9Du;
                 c.V0 = 0x20u;
                 // Substep 0 waits on this countdown.
-                psMem.WriteU32(c.S2 + 0x80u, (uint)(c.V0));
+                psMem.WriteU32(c.S2 + 0x80u, c.V0);
             }
             // Substeps 0–4 jump through a word table at 0x801B6A7C; a substep of 5 or more goes
             // straight to the print.
@@ -537,7 +537,7 @@ namespace Recompiled {
                 c.V0 = c.V0 - 0x1u;
             } else {
                 c.V0 = c.V0 - 0x1u;
-                psMem.WriteU32(c.S2 + 0x80u, (uint)(c.V0));
+                psMem.WriteU32(c.S2 + 0x80u, c.V0);
                 goto block_15;
             }
             // Collapses node 6 to a single point at x 0x80, y 0xB1, ready to be widened.
@@ -761,7 +761,7 @@ namespace Recompiled {
             c.V0 = 0x8u;
             psMem.WriteU16(c.S0 + 0x32u, (ushort)(c.V0));
             c.V0 = 0x40u;
-            psMem.WriteU32(c.S2 + 0x80u, (uint)(c.V0));
+            psMem.WriteU32(c.S2 + 0x80u, c.V0);
             c.V0 = 0x2u;
             psMem.WriteU16(c.S2 + 0x2Cu, (ushort)(c.V0));
             c.V0 = 0x1u;
@@ -775,10 +775,10 @@ namespace Recompiled {
             c.V0 = psMem.ReadU32(c.S2 + 0x80u);
             c.V0 = c.V0 - 0x1u;
             if (c.V0 != 0x0u) {
-                psMem.WriteU32(c.S2 + 0x80u, (uint)(c.V0));
+                psMem.WriteU32(c.S2 + 0x80u, c.V0);
                 goto block_15;
             }
-            psMem.WriteU32(c.S2 + 0x80u, (uint)(c.V0));
+            psMem.WriteU32(c.S2 + 0x80u, c.V0);
             c.V0 = 0x3u;
             psMem.WriteU16(c.S2 + 0x2Eu, (ushort)(0x0));
             psMem.WriteU16(c.S2 + 0x2Cu, (ushort)(c.V0));
@@ -877,9 +877,9 @@ namespace Recompiled {
                 c.V1 = psMem.ReadU32(c.S0 + 0x4u);
                 c.A0 = psMem.ReadU32(c.S0 + 0x4u);
                 c.S1 = c.S1 + 0x1u;
-                psMem.WriteU32(c.S0 + 0x10u, (uint)(c.V0));
-                psMem.WriteU32(c.S0 + 0x1Cu, (uint)(c.V1));
-                psMem.WriteU32(c.S0 + 0x28u, (uint)(c.A0));
+                psMem.WriteU32(c.S0 + 0x10u, c.V0);
+                psMem.WriteU32(c.S0 + 0x1Cu, c.V1);
+                psMem.WriteU32(c.S0 + 0x28u, c.A0);
                 // In the first and third runs strip i gets 4·i at +0x13 (0, 4, … 76).
                 psMem.WriteU8(c.S0 + 0x13u, (byte)(c.A1));
                 c.RA = 0x801C9E98u;
@@ -915,9 +915,9 @@ namespace Recompiled {
                 c.A0 = psMem.ReadU32(c.S0 + 0x4u);
                 c.A1 = psMem.ReadU32(c.S0 + 0x4u);
                 c.V0 = 0x0u - c.V0;
-                psMem.WriteU32(c.S0 + 0x10u, (uint)(c.V1));
-                psMem.WriteU32(c.S0 + 0x1Cu, (uint)(c.A0));
-                psMem.WriteU32(c.S0 + 0x28u, (uint)(c.A1));
+                psMem.WriteU32(c.S0 + 0x10u, c.V1);
+                psMem.WriteU32(c.S0 + 0x1Cu, c.A0);
+                psMem.WriteU32(c.S0 + 0x28u, c.A1);
                 psMem.WriteU8(c.S0 + 0x13u, (byte)(c.V0));
                 c.RA = 0x801C9F00u;
                 Random_cat(c, m);
@@ -947,9 +947,9 @@ namespace Recompiled {
                 c.V1 = psMem.ReadU32(c.S0 + 0x4u);
                 c.A0 = psMem.ReadU32(c.S0 + 0x4u);
                 c.S1 = c.S1 + 0x1u;
-                psMem.WriteU32(c.S0 + 0x10u, (uint)(c.V0));
-                psMem.WriteU32(c.S0 + 0x1Cu, (uint)(c.V1));
-                psMem.WriteU32(c.S0 + 0x28u, (uint)(c.A0));
+                psMem.WriteU32(c.S0 + 0x10u, c.V0);
+                psMem.WriteU32(c.S0 + 0x1Cu, c.V1);
+                psMem.WriteU32(c.S0 + 0x28u, c.A0);
                 psMem.WriteU8(c.S0 + 0x13u, (byte)(c.A1));
                 c.RA = 0x801C9F64u;
                 Random_cat(c, m);
@@ -980,9 +980,9 @@ namespace Recompiled {
                 c.A0 = psMem.ReadU32(c.S0 + 0x4u);
                 c.A1 = psMem.ReadU32(c.S0 + 0x4u);
                 c.V0 = 0x0u - c.V0;
-                psMem.WriteU32(c.S0 + 0x10u, (uint)(c.V1));
-                psMem.WriteU32(c.S0 + 0x1Cu, (uint)(c.A0));
-                psMem.WriteU32(c.S0 + 0x28u, (uint)(c.A1));
+                psMem.WriteU32(c.S0 + 0x10u, c.V1);
+                psMem.WriteU32(c.S0 + 0x1Cu, c.A0);
+                psMem.WriteU32(c.S0 + 0x28u, c.A1);
                 psMem.WriteU8(c.S0 + 0x13u, (byte)(c.V0));
                 c.RA = 0x801C9FCCu;
                 Random_cat(c, m);
@@ -1002,7 +1002,7 @@ namespace Recompiled {
             c.V0 = psMem.ReadU16(c.S2 + 0x2Eu);
             c.V1 = 0x70u;
             // Loads a 0x70-frame countdown for the dissolve substep, then advances the substep.
-            psMem.WriteU32(c.S2 + 0x80u, (uint)(c.V1));
+            psMem.WriteU32(c.S2 + 0x80u, c.V1);
             goto block_12;
             block_10:
             c.S0 = psMem.ReadU32(c.S2 + 0x8Cu);
@@ -1018,10 +1018,10 @@ namespace Recompiled {
             c.V0 = psMem.ReadU32(c.S2 + 0x80u);
             c.V0 = c.V0 - 0x1u;
             if (c.V0 != 0x0u) {
-                psMem.WriteU32(c.S2 + 0x80u, (uint)(c.V0));
+                psMem.WriteU32(c.S2 + 0x80u, c.V0);
                 goto block_15;
             }
-            psMem.WriteU32(c.S2 + 0x80u, (uint)(c.V0));
+            psMem.WriteU32(c.S2 + 0x80u, c.V0);
             block_11:
             c.V0 = psMem.ReadU16(c.S2 + 0x2Eu);
             block_12:
@@ -1286,9 +1286,9 @@ namespace Recompiled {
                     c.V0 = 0x30u;
                     // EntityGreyPuffSpawner_cat takes seven arguments: A0–A3, then the words at
                     // SP+0x10, +0x14 and +0x18.
-                    psMem.WriteU32(c.SP + 0x10u, (uint)(c.V0));
+                    psMem.WriteU32(c.SP + 0x10u, c.V0);
                     c.V0 = 0x2u;
-                    psMem.WriteU32(c.SP + 0x14u, (uint)(c.V0));
+                    psMem.WriteU32(c.SP + 0x14u, c.V0);
                     c.V0 = 0x7u;
                     goto block_22;
                 }
@@ -1296,12 +1296,12 @@ namespace Recompiled {
                 c.A2 = 0x3u;
                 c.A3 = 0x4u;
                 c.V0 = 0x30u;
-                psMem.WriteU32(c.SP + 0x10u, (uint)(c.V0));
+                psMem.WriteU32(c.SP + 0x10u, c.V0);
                 c.V0 = 0x2u;
-                psMem.WriteU32(c.SP + 0x14u, (uint)(c.V0));
+                psMem.WriteU32(c.SP + 0x14u, c.V0);
                 c.V0 = 0xFFFFFFF9u;
                 block_22:
-                psMem.WriteU32(c.SP + 0x18u, (uint)(c.V0));
+                psMem.WriteU32(c.SP + 0x18u, c.V0);
                 c.RA = 0x801CA5D0u;
                 EntityGreyPuffSpawner_cat(c, m);
                 goto block_43;
@@ -1442,10 +1442,10 @@ namespace Recompiled {
             c.A0 = c.S0;
             c.V0 = psMem.ReadU32(c.S1 + 0x34u);
             c.V1 = 0x800000u;
-            psMem.WriteU32(c.S1 + 0x64u, (uint)(c.A1));
-            psMem.WriteU32(c.S1 + 0x7Cu, (uint)(c.S0));
+            psMem.WriteU32(c.S1 + 0x64u, c.A1);
+            psMem.WriteU32(c.S1 + 0x7Cu, c.S0);
             c.V0 = c.V0 | c.V1;
-            psMem.WriteU32(c.S1 + 0x34u, (uint)(c.V0));
+            psMem.WriteU32(c.S1 + 0x34u, c.V0);
             c.RA = 0x801CA758u;
             UnkPolyFunc2_cat(c, m);
             c.V0 = 0x1Au;
@@ -1537,10 +1537,10 @@ namespace Recompiled {
                     c.A0 = psMem.ReadU16(c.S1 + 0x14u);
                     c.V1 = psMem.ReadU32(c.S0 + 0x34u);
                     c.V0 = 0x11u;
-                    psMem.WriteU32(c.S0 + 0xA4u, (uint)(c.S1));
+                    psMem.WriteU32(c.S0 + 0xA4u, c.S1);
                     psMem.WriteU16(c.S0 + 0x2Cu, (ushort)(c.V0));
                     c.V1 = c.V1 | 0x2000u;
-                    psMem.WriteU32(c.S0 + 0x34u, (uint)(c.V1));
+                    psMem.WriteU32(c.S0 + 0x34u, c.V1);
                     psMem.WriteU16(c.S0 + 0x14u, (ushort)(c.A0));
                 }
                 c.A0 = c.S5;
@@ -1698,7 +1698,7 @@ namespace Recompiled {
             psMem.WriteU16(c.S1 + 0x3Cu, (ushort)(0x0));
             c.V0 = c.V0 & c.A3;
             c.V0 = c.V0 | c.A2;
-            psMem.WriteU32(c.S1 + 0x34u, (uint)(c.V0));
+            psMem.WriteU32(c.S1 + 0x34u, c.V0);
             c.V0 = psMem.ReadU8(c.S1 + 0x19u);
             c.V1 = c.V1 + 0x11u;
             psMem.WriteU16(c.S1 + 0x56u, (ushort)(c.V1));
@@ -1722,13 +1722,13 @@ namespace Recompiled {
             }
             c.V0 = (uint)((int)c.V0 >> 0x5);
             if ((int)c.V0 >= 0x0) {
-                psMem.WriteU32(c.S1 + 0xA8u, (uint)(c.V0));
+                psMem.WriteU32(c.S1 + 0xA8u, c.V0);
             } else {
-                psMem.WriteU32(c.S1 + 0xA8u, (uint)(c.V0));
+                psMem.WriteU32(c.S1 + 0xA8u, c.V0);
                 c.V0 = c.V0 + 0x1Fu;
             }
             c.V0 = (uint)((int)c.V0 >> 0x5);
-            psMem.WriteU32(c.S1 + 0xACu, (uint)(c.V0));
+            psMem.WriteU32(c.S1 + 0xACu, c.V0);
             block_37:
             c.A1 = psMem.ReadU32(c.S1 + 0xA8u);
             c.A0 = psMem.ReadU8(c.S1 + 0x81u);
@@ -1744,10 +1744,10 @@ namespace Recompiled {
             // whatever Random_cat gave; only the speed differs. With +0xA8 = 0x10000 the speed
             // starts at 16 and drops by half a unit per call.
             if ((int)c.V0 >= 0x0) {
-                psMem.WriteU32(c.S1 + 0xA8u, (uint)(c.V0));
+                psMem.WriteU32(c.S1 + 0xA8u, c.V0);
                 goto block_43;
             }
-            psMem.WriteU32(c.S1 + 0xA8u, (uint)(c.V0));
+            psMem.WriteU32(c.S1 + 0xA8u, c.V0);
             c.V0 = psMem.ReadU16(c.S1 + 0x2Cu);
             c.V0 = c.V0 + 0x1u;
             goto block_40;
@@ -1860,7 +1860,7 @@ namespace Recompiled {
             c.V0 = psMem.ReadU16(c.S1 + 0x2Cu);
             // +0xA4 now points at the follower instead of the spawner. The next step moves the
             // follower with this entity.
-            psMem.WriteU32(c.S1 + 0xA4u, (uint)(c.S0));
+            psMem.WriteU32(c.S1 + 0xA4u, c.S0);
             psMem.WriteU16(c.S1 + 0x56u, (ushort)(0x0));
             c.V0 = c.V0 + 0x1u;
             block_40:

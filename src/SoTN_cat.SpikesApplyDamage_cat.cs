@@ -142,17 +142,17 @@ lB:
   c.V1 = 0x80070000;
   c.V1 = mem.ReadU32((uint)(c.V1 + 12424));
   c.V0 = c.S1 + c.V0;
-  c.A0 = mem.ReadU16((uint)(c.V0));
+  c.A0 = mem.ReadU16(c.V0);
   c.V0 = mem.ReadU32((uint)(c.V1 + 12));
   c.V0 = c.V0 + c.A0;
-  c.V0 = mem.ReadU8((uint)(c.V0));
+  c.V0 = mem.ReadU8(c.V0);
   // Only collision bytes 0xF4..0xF7 pass, because adding 12 wraps them to 0..3.
   c.V0 = c.V0 + 12;
   c.V0 = c.V0 & 0xFF;
   c.V0 = (uint)(c.V0 < 4 ? 1 : 0);
   if (c.V0 != 0) {
     c.A0 = 14;
-    c.V0 = mem.ReadU32((uint)(c.S3));
+    c.V0 = mem.ReadU32(c.S3);
     c.A1 = 2;
     c.RA = 0x801B8640;
     // A nonzero result from the function at S3 (called with 14 and 2) breaks the tile instead of
@@ -166,7 +166,7 @@ lB:
       c.V0 = mem.ReadU32((uint)(c.V0 + 12420));
       c.V0 = c.S1 + c.V0;
       // The layout entry is cleared before SpikesBreak_cat and the 1618 call run.
-      mem.WriteU16((uint)(c.V0), (ushort)(0));
+      mem.WriteU16(c.V0, (ushort)(0));
       c.RA = 0x801B8660;
       SpikesBreak_cat(c, m);
       c.V0 = mem.ReadU32((uint)(c.S3 - 136));
@@ -345,9 +345,9 @@ exit:
     c.V0 = (uint)((int)c.V0 >> 16);
     c.V1 = 0xFFFFFFFF;
     if (c.V0 != c.V1) {
-      mem.WriteU32((uint)(c.S0 + 100), (uint)(c.V0));
+      mem.WriteU32((uint)(c.S0 + 100), c.V0);
     } else {
-      mem.WriteU32((uint)(c.S0 + 100), (uint)(c.V0));
+      mem.WriteU32((uint)(c.S0 + 100), c.V0);
       c.A0 = c.S0;
       c.RA = 0x801B8870;
       DestroyEntity_cat(c, m);
@@ -355,7 +355,7 @@ exit:
     }
     c.V1 = mem.ReadU32((uint)(c.S0 + 100));
     c.V0 = 0x04800000;
-    mem.WriteU32((uint)(c.S0 + 52), (uint)(c.V0));
+    mem.WriteU32((uint)(c.S0 + 52), c.V0);
     // Primitive address = index * 52 + 0x80086FEC, so index 3 gives 0x80087088.
     c.V0 = c.V1 << 1;
     c.V0 = c.V0 + c.V1;
@@ -430,7 +430,7 @@ lB2:
       mem.WriteU16((uint)(c.A2 + 50), (ushort)(c.V0));
     }
     // The first word of each primitive links to the next one, and zero ends the walk.
-    c.A2 = mem.ReadU32((uint)(c.A2));
+    c.A2 = mem.ReadU32(c.A2);
     if (c.A2 == 0) {
       goto exit_2;
     }
@@ -445,7 +445,7 @@ exit_2:
   // +128 holds the previous frame's value of the byte, and a change sets +129 to start the
   // brightening below.
   c.V1 = mem.ReadU8((uint)(c.S0 + 128));
-  c.V0 = mem.ReadU8((uint)(c.A0));
+  c.V0 = mem.ReadU8(c.A0);
   if (c.V1 == c.V0) {
     c.A3 = 0;
   } else {
@@ -466,7 +466,7 @@ exit_2:
     c.A1 = c.A0;
 lB3:
     ZalriVel.Runtime.Interrupts.Poll(c, m);
-    c.V0 = mem.ReadU8((uint)(c.A1));
+    c.V0 = mem.ReadU8(c.A1);
     // While that byte is set, bit 3 of +50 is cleared on every primitive.
     if (c.V0 != 0) {
       c.V0 = mem.ReadU16((uint)(c.A2 + 50));
@@ -493,9 +493,9 @@ lB3:
         c.V0 = mem.ReadU32((uint)(c.A2 + 4));
         c.V1 = mem.ReadU32((uint)(c.A2 + 4));
         c.A0 = mem.ReadU32((uint)(c.A2 + 4));
-        mem.WriteU32((uint)(c.A2 + 16), (uint)(c.V0));
-        mem.WriteU32((uint)(c.A2 + 28), (uint)(c.V1));
-        mem.WriteU32((uint)(c.A2 + 40), (uint)(c.A0));
+        mem.WriteU32((uint)(c.A2 + 16), c.V0);
+        mem.WriteU32((uint)(c.A2 + 28), c.V1);
+        mem.WriteU32((uint)(c.A2 + 40), c.A0);
       }
       c.V0 = c.A3 & 7;
     }
@@ -509,7 +509,7 @@ lB3:
     mem.WriteU16((uint)(c.A2 + 8), (ushort)(c.V1));
     mem.WriteU16((uint)(c.A2 + 44), (ushort)(c.V0));
     mem.WriteU16((uint)(c.A2 + 20), (ushort)(c.V0));
-    c.A2 = mem.ReadU32((uint)(c.A2));
+    c.A2 = mem.ReadU32(c.A2);
     if (c.A2 == 0) {
       goto exit_3;
     }
@@ -591,10 +591,10 @@ caseInit:
     Dispatcher.Call(c, m, c.V0);
     c.V1 = 0x80070000;
     c.V1 = c.V1 + 12448;
-    c.V0 = mem.ReadU32((uint)(c.V1));
+    c.V0 = mem.ReadU32(c.V1);
     c.A0 = c.S1;
     c.V0 = c.V0 & 65407;
-    mem.WriteU32((uint)(c.V1), (uint)(c.V0));
+    mem.WriteU32(c.V1, c.V0);
     c.RA = 0x801B8B74;
     DestroyEntity_cat(c, m);
     goto L;
@@ -610,25 +610,25 @@ caseInit:
     c.S0 = 0x80040000;
     // S0 holds the address of the function pointer, so the pointer is reread before every call.
     c.S0 = c.S0 - 14380;
-    c.V0 = mem.ReadU32((uint)(c.A1));
-    c.V1 = mem.ReadU32((uint)(c.S0));
+    c.V0 = mem.ReadU32(c.A1);
+    c.V1 = mem.ReadU32(c.S0);
     c.V0 = c.V0 | 128;
-    mem.WriteU32((uint)(c.A1), (uint)(c.V0));
+    mem.WriteU32(c.A1, c.V0);
     c.RA = 0x801B8BB4;
     Dispatcher.Call(c, m, c.V1);
-    c.V0 = mem.ReadU32((uint)(c.S0));
+    c.V0 = mem.ReadU32(c.S0);
     c.A0 = 32774;
     c.RA = 0x801B8BC4;
     Dispatcher.Call(c, m, c.V0);
-    c.V0 = mem.ReadU32((uint)(c.S0));
+    c.V0 = mem.ReadU32(c.S0);
     c.A0 = 32775;
     c.RA = 0x801B8BD4;
     Dispatcher.Call(c, m, c.V0);
-    c.V0 = mem.ReadU32((uint)(c.S0));
+    c.V0 = mem.ReadU32(c.S0);
     c.A0 = 32776;
     c.RA = 0x801B8BE4;
     Dispatcher.Call(c, m, c.V0);
-    c.V0 = mem.ReadU32((uint)(c.S0));
+    c.V0 = mem.ReadU32(c.S0);
     c.A0 = 32779;
     c.RA = 0x801B8BF4;
     Dispatcher.Call(c, m, c.V0);
@@ -641,22 +641,22 @@ caseInit:
   c.A0 = 32778;
   c.V0 = 0x80070000;
   c.V0 = c.V0 + 12448;
-  c.V1 = mem.ReadU32((uint)(c.V0));
+  c.V1 = mem.ReadU32(c.V0);
   c.A1 = 0x80040000;
   c.A1 = mem.ReadU32((uint)(c.A1 - 14380));
   c.V1 = c.V1 & 65407;
-  mem.WriteU32((uint)(c.V0), (uint)(c.V1));
+  mem.WriteU32(c.V0, c.V1);
   c.RA = 0x801B8C24;
   Dispatcher.Call(c, m, c.A1);
   goto L;
 caseSounds:
   c.S0 = 0x80040000;
   c.S0 = c.S0 - 14380;
-  c.V0 = mem.ReadU32((uint)(c.S0));
+  c.V0 = mem.ReadU32(c.S0);
   c.A0 = 40963;
   c.RA = 0x801B8C44;
   Dispatcher.Call(c, m, c.V0);
-  c.V0 = mem.ReadU32((uint)(c.S0));
+  c.V0 = mem.ReadU32(c.S0);
   c.A0 = 40965;
   goto callAndAdvance;
 // Waits without advancing until the byte at 0x8003BE2E is nonzero, then calls the pointer at
@@ -681,25 +681,25 @@ caseSetup:
   c.A1 = c.A1 + 12448;
   c.S0 = 0x80040000;
   c.S0 = c.S0 - 14380;
-  c.V0 = mem.ReadU32((uint)(c.A1));
-  c.V1 = mem.ReadU32((uint)(c.S0));
+  c.V0 = mem.ReadU32(c.A1);
+  c.V1 = mem.ReadU32(c.S0);
   c.V0 = c.V0 | 128;
-  mem.WriteU32((uint)(c.A1), (uint)(c.V0));
+  mem.WriteU32(c.A1, c.V0);
   c.RA = 0x801B8CA8;
   Dispatcher.Call(c, m, c.V1);
-  c.V0 = mem.ReadU32((uint)(c.S0));
+  c.V0 = mem.ReadU32(c.S0);
   c.A0 = 32774;
   c.RA = 0x801B8CB8;
   Dispatcher.Call(c, m, c.V0);
-  c.V0 = mem.ReadU32((uint)(c.S0));
+  c.V0 = mem.ReadU32(c.S0);
   c.A0 = 32775;
   c.RA = 0x801B8CC8;
   Dispatcher.Call(c, m, c.V0);
-  c.V0 = mem.ReadU32((uint)(c.S0));
+  c.V0 = mem.ReadU32(c.S0);
   c.A0 = 32776;
   c.RA = 0x801B8CD8;
   Dispatcher.Call(c, m, c.V0);
-  c.V0 = mem.ReadU32((uint)(c.S0));
+  c.V0 = mem.ReadU32(c.S0);
   c.A0 = 32779;
 callAndAdvance:
   c.RA = 0x801B8CE8;
@@ -713,9 +713,9 @@ advance:
 caseSetFlag:
   c.V1 = 0x80070000;
   c.V1 = c.V1 + 12448;
-  c.V0 = mem.ReadU32((uint)(c.V1));
+  c.V0 = mem.ReadU32(c.V1);
   c.V0 = c.V0 | 128;
-  mem.WriteU32((uint)(c.V1), (uint)(c.V0));
+  mem.WriteU32(c.V1, c.V0);
 L:
   c.RA = mem.ReadU32((uint)(c.SP + 24));
   c.S1 = mem.ReadU32((uint)(c.SP + 20));

@@ -29,11 +29,11 @@ namespace Recompiled
 // and, at sp+0x10, the depth across the recursive call.
 c.SP = (uint)(c.SP - 0x40); // addiu sp, sp, -0x40
             mm.WriteU32(c.SP + 0x002C, c.S5); // sw s5, 0x002C(sp)
-c.S5 = (uint)(c.A0); // addu s5, a0, zero
-c.T4 = (uint)(c.A1); // addu t4, a1, zero
-c.T3 = (uint)(c.A2); // addu t3, a2, zero
+c.S5 = c.A0; // addu s5, a0, zero
+c.T4 = c.A1; // addu t4, a1, zero
+c.T3 = c.A2; // addu t3, a2, zero
             mm.WriteU32(c.SP + 0x0034, c.S7); // sw s7, 0x0034(sp)
-c.S7 = (uint)(c.A3); // addu s7, a3, zero
+c.S7 = c.A3; // addu s7, a3, zero
             mm.WriteU32(c.SP + 0x003C, c.RA); // sw ra, 0x003C(sp)
             mm.WriteU32(c.SP + 0x0038, c.FP); // sw fp, 0x0038(sp)
             mm.WriteU32(c.SP + 0x0030, c.S6); // sw s6, 0x0030(sp)
@@ -48,9 +48,9 @@ if ((int)c.T3 == 0) { mm.WriteU32(c.SP + 0x0018, c.S0); goto L101C; }
             mm.WriteU32(c.SP + 0x0018, c.S0); // sw s0, 0x0018(sp)
 // Scratch layout from A3: +0x00 working quad (0x34 bytes), +0x34 colour grid (9 x 4 bytes), +0x58
 // position grid (9 x 4), +0x7C u,v grid (9 x 2, padded to 0x14), +0x90 scratch for the next level.
-c.S4 = (uint)(c.S7); // addu s4, s7, zero
+c.S4 = c.S7; // addu s4, s7, zero
 c.S7 = (uint)((int)c.S7 + 0x34); // addiu s7, s7, 0x0034
-c.S2 = (uint)(c.S7); // addu s2, s7, zero
+c.S2 = c.S7; // addu s2, s7, zero
 // The corner colour words at +4, +0x10, +0x1C and +0x28 fill grid entries 0, 2, 6 and 8 (offsets
 // 0, 8, 0x18, 0x20). Averaging only ever touches the first three bytes of each entry.
 c.V0 = mm.ReadWordLeft(c.V0,   c.S5 + 0x0007); // lwl v0, 0x0007(s5)
@@ -70,12 +70,12 @@ c.V0 = mm.ReadWordRight(c.V0, c.S5 + 0x0028); // lwr v0, 0x0028(s5)
 mm.WriteWordLeft(c.S2 + 0x0023, c.V0); // swl v0, 0x0023(s2)
 mm.WriteWordRight(c.S2 + 0x0020, c.V0); // swr v0, 0x0020(s2)
 c.S7 = (uint)((int)c.S7 + 0x24); // addiu s7, s7, 0x0024
-c.S3 = (uint)(c.S7); // addu s3, s7, zero
+c.S3 = c.S7; // addu s3, s7, zero
 c.S7 = (uint)((int)c.S7 + 0x24); // addiu s7, s7, 0x0024
-c.S1 = (uint)(c.S7); // addu s1, s7, zero
+c.S1 = c.S7; // addu s1, s7, zero
 c.S7 = (uint)((int)c.S7 + 0x14); // addiu s7, s7, 0x0014
-c.A3 = (uint)(c.S4); // addu a3, s4, zero
-c.A2 = (uint)(c.S5); // addu a2, s5, zero
+c.A3 = c.S4; // addu a3, s4, zero
+c.A2 = c.S5; // addu a2, s5, zero
 c.T0 = (uint)((int)c.S5 + 0x30); // addiu t0, s5, 0x0030
 // Each channel midpoint is (a+b+1)>>1, so halves round up: 10 and 13 give 12. The sum is at most
 // 511, so the result always fits a byte.
@@ -457,8 +457,8 @@ c.S0 = (uint)((int)c.S0 + 0x0002); // addiu s0, s0, 0x0002
 // Read the destination's first word before the copy clobbers it, because it links to the next
 // output prim.
 c.T0 = mm.ReadU32(c.T3); // lw t0, 0x0000(t3)
-c.A3 = (uint)(c.T3); // addu a3, t3, zero
-c.A2 = (uint)(c.S4); // addu a2, s4, zero
+c.A3 = c.T3; // addu a3, t3, zero
+c.A2 = c.S4; // addu a2, s4, zero
 
 L0F88:
 ZalriVel.Runtime.Interrupts.Poll(c, m);
@@ -481,7 +481,7 @@ c.V0 = mm.ReadU32(c.A2); // lw v0, 0x0000(a2)
 mm.WriteU32(c.A3, c.V0); // sw v0, 0x0000(a3)
 // Put the link back, then follow it, so the next piece goes into the prim it names.
 mm.WriteU32(c.T3, c.T0); // sw t0, 0x0000(t3)
-c.T3 = (uint)(c.T0); // addu t3, t0, zero
+c.T3 = c.T0; // addu t3, t0, zero
 // A zero link ends the chain: return 0 and leave the remaining pieces unwritten.
 if (c.T3 != 0) { goto L1088; }
 c.S6 = (uint)((int)c.S6 + 1); // addiu s6, s6, 0x0001
@@ -491,11 +491,11 @@ c.V0 = 0; // addiu v0, zero, 0x0000
 goto L11F8;
 
 L1040:
-c.A0 = (uint)(c.S4); // addu a0, s4, zero
+c.A0 = c.S4; // addu a0, s4, zero
 // Recurse with the piece as the source, depth one less, and scratch past this level's 0x90 bytes.
 c.A1 = (uint)((int)c.T4 - 0x0001); // addiu a1, t4, -0x0001
-c.A2 = (uint)(c.T3); // addu a2, t3, zero
-c.A3 = (uint)(c.S7); // addu a3, s7, zero
+c.A2 = c.T3; // addu a2, t3, zero
+c.A3 = c.S7; // addu a3, s7, zero
             // T4 is saved because the callee overwrites it with its own depth.
             mm.WriteU32(c.SP + 0x0010, c.T4); // sw t4, 0x0010(sp)
 // RA gets the resume address a jal would leave, and the callee saves and restores it.
@@ -505,14 +505,14 @@ UnkRecursivePrimFunc2_cat(c, m);
 c.T4 = mm.ReadU32(c.SP + 0x0010); // lw t4, 0x0010(sp)
 // The callee returns the next free prim. Once that is 0, every later call returns 0 at once
 // through the entry check, so 0 reaches the caller.
-c.T3 = (uint)(c.V0); // addu t3, v0, zero
+c.T3 = c.V0; // addu t3, v0, zero
 
 L1088:
 c.S6 = (uint)((int)c.S6 + 1); // addiu s6, s6, 0x0001
 // There are four pieces per quad.
 c.V0 = (uint)((int)c.S6 < 0x0004 ? 1 : 0); // slti v0, s6, 0x0004
-if (c.V0 != 0) { c.V0 = (uint)(c.T3); goto L0B4C; }
-c.V0 = (uint)(c.T3); // addu v0, t3, zero
+if (c.V0 != 0) { c.V0 = c.T3; goto L0B4C; }
+c.V0 = c.T3; // addu v0, t3, zero
 
 // The epilogue restores the callee-saved registers, so the caller's S0-S7 and FP survive each
 // level of recursion.

@@ -179,9 +179,9 @@ public static partial class SoTN_cen
 
         c.SP = c.SP - 24u;
 
-        memoryContext.WriteU32((c.SP + 16u), (uint)c.S0);
+        memoryContext.WriteU32((c.SP + 16u), c.S0);
 
-        memoryContext.WriteU32((c.SP + 20u), (uint)c.RA);
+        memoryContext.WriteU32((c.SP + 20u), c.RA);
 
         // S0 keeps the prim address across the call. It is saved on the stack with RA so both
         // reach the caller unchanged.

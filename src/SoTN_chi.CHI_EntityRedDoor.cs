@@ -21,17 +21,17 @@ namespace Recompiled
             c.SP -= unchecked((uint)(64));
             // S1 is saved before it is overwritten with A0. Reversing these two lines would lose
             // the caller's S1.
-            ram.WriteU32(unchecked((uint)(c.SP + unchecked((uint)(28)))), (uint)(c.S1));
+            ram.WriteU32(unchecked((uint)(c.SP + unchecked((uint)(28)))), c.S1);
             c.S1 = c.A0;
-            ram.WriteU32(unchecked((uint)(c.SP + unchecked((uint)(60)))), (uint)(c.RA));
-            ram.WriteU32(unchecked((uint)(c.SP + unchecked((uint)(56)))), (uint)(c.FP));
-            ram.WriteU32(unchecked((uint)(c.SP + unchecked((uint)(52)))), (uint)(c.S7));
-            ram.WriteU32(unchecked((uint)(c.SP + unchecked((uint)(48)))), (uint)(c.S6));
-            ram.WriteU32(unchecked((uint)(c.SP + unchecked((uint)(44)))), (uint)(c.S5));
-            ram.WriteU32(unchecked((uint)(c.SP + unchecked((uint)(40)))), (uint)(c.S4));
-            ram.WriteU32(unchecked((uint)(c.SP + unchecked((uint)(36)))), (uint)(c.S3));
-            ram.WriteU32(unchecked((uint)(c.SP + unchecked((uint)(32)))), (uint)(c.S2));
-            ram.WriteU32(unchecked((uint)(c.SP + unchecked((uint)(24)))), (uint)(c.S0));
+            ram.WriteU32(unchecked((uint)(c.SP + unchecked((uint)(60)))), c.RA);
+            ram.WriteU32(unchecked((uint)(c.SP + unchecked((uint)(56)))), c.FP);
+            ram.WriteU32(unchecked((uint)(c.SP + unchecked((uint)(52)))), c.S7);
+            ram.WriteU32(unchecked((uint)(c.SP + unchecked((uint)(48)))), c.S6);
+            ram.WriteU32(unchecked((uint)(c.SP + unchecked((uint)(44)))), c.S5);
+            ram.WriteU32(unchecked((uint)(c.SP + unchecked((uint)(40)))), c.S4);
+            ram.WriteU32(unchecked((uint)(c.SP + unchecked((uint)(36)))), c.S3);
+            ram.WriteU32(unchecked((uint)(c.SP + unchecked((uint)(32)))), c.S2);
+            ram.WriteU32(unchecked((uint)(c.SP + unchecked((uint)(24)))), c.S0);
             c.V1 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(44))))));
             // +44 is read unsigned, so this signed test passes only steps 0 to 5 into the table. A
             // step of 6 or more skips every handler and reaches the shared part with V1 still
@@ -39,14 +39,14 @@ namespace Recompiled
             c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V1)) < unchecked((int)(unchecked((uint)(6)))) ? 1 : 0)));
             if (c.V0 == unchecked((uint)(0)))
             {
-                c.V0 = (uint)(unchecked((uint)((uint)(c.V1)) << 2));
+                c.V0 = (uint)(unchecked((uint)(c.V1) << 2));
             }
             else
             {
                 bool advance = false;
-                c.V0 = (uint)(unchecked((uint)((uint)(c.V1)) << 2));
+                c.V0 = (uint)(unchecked((uint)(c.V1) << 2));
                 c.At = (uint)(unchecked((uint)(2149187584)));
-                c.At = (uint)(((uint)(c.At) + (uint)(c.V0)));
+                c.At = (uint)((c.At + c.V0));
                 c.V0 = (uint)(ram.ReadU32(unchecked((uint)(c.At + unchecked((uint)(-20076))))));
                 // The word read here is a code address, not a small number. It sits at 2149187584
                 // + step·4 - 20076, so step 3 reads 12 bytes past step 0. Each case label is one
@@ -58,7 +58,7 @@ namespace Recompiled
                     // then picks its opening state from whether the player is already near.
                     case 2149189296u:
                         c.A0 = (uint)(unchecked((uint)(2149056512)));
-                        c.A0 = (uint)(((uint)(c.A0) + unchecked((uint)(unchecked((int)unchecked((uint)(1636)))))));
+                        c.A0 = (uint)((c.A0 + unchecked((uint)(unchecked((int)unchecked((uint)(1636)))))));
                         // RA is loaded with the return address before each call, as the runtime
                         // expects for the callee's return.
                         c.RA = (uint)(unchecked((uint)(2149189312)));
@@ -106,8 +106,8 @@ namespace Recompiled
                         c.RA = (uint)(unchecked((uint)(2149189428)));
                         // Called with A0 = 4 and A1 = 3. Only the low 16 bits of the result are
                         // kept, sign-extended, so a return of 65535 reads as -1 and one of 5 as 5.
-                        ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)c.V0);
-                        c.V0 = (uint)(unchecked((uint)((uint)(c.V0)) << 16));
+                        ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
+                        c.V0 = (uint)(unchecked((uint)(c.V0) << 16));
                         c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) >> 16)));
                         c.V1 = (uint)(unchecked((uint)(4294967295)));
                         // -1 is the only failure value. It is still stored at +100, then the
@@ -115,19 +115,19 @@ namespace Recompiled
                         // other value is taken as the index of the head record of the chain.
                         if (c.V0 != c.V1)
                         {
-                            ram.WriteU32(unchecked((uint)(c.S1 + unchecked((uint)(100)))), (uint)(c.V0));
+                            ram.WriteU32(unchecked((uint)(c.S1 + unchecked((uint)(100)))), c.V0);
                         }
                         else
                         {
-                            ram.WriteU32(unchecked((uint)(c.S1 + unchecked((uint)(100)))), (uint)(c.V0));
-                            c.A0 = (uint)(c.S1);
+                            ram.WriteU32(unchecked((uint)(c.S1 + unchecked((uint)(100)))), c.V0);
+                            c.A0 = c.S1;
                             c.RA = (uint)(unchecked((uint)(2149189456)));
                             DestroyEntity_chi(c, m);
                             finished = true;
                             break;
                         }
                         c.T0 = (uint)(unchecked((uint)(2149056512)));
-                        c.T0 = (uint)(((uint)(c.T0) + unchecked((uint)(3596))));
+                        c.T0 = (uint)((c.T0 + unchecked((uint)(3596))));
                         c.S2 = (uint)(unchecked((uint)(0)));
                         c.V1 = (uint)(ram.ReadU32(unchecked((uint)(c.S1 + unchecked((uint)(100))))));
                         c.A0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(6))))));
@@ -135,27 +135,27 @@ namespace Recompiled
                         // i = 3 that gives 9, 36, 39, then 156 = 3·52. So records are 52 bytes
                         // apart from base+28652, and the same expression recurs in every later
                         // walk.
-                        c.V0 = (uint)(unchecked((uint)((uint)(c.V1)) << 1));
-                        c.V0 = (uint)(unchecked((uint)(((uint)(c.V0)) + ((uint)(c.V1)))));
-                        c.V0 = (uint)(unchecked((uint)((uint)(c.V0)) << 2));
-                        c.V0 = (uint)(unchecked((uint)(((uint)(c.V0)) + ((uint)(c.V1)))));
-                        c.V0 = (uint)(unchecked((uint)((uint)(c.V0)) << 2));
+                        c.V0 = (uint)(unchecked((uint)(c.V1) << 1));
+                        c.V0 = (uint)(unchecked((uint)((c.V0) + (c.V1))));
+                        c.V0 = (uint)(unchecked((uint)(c.V0) << 2));
+                        c.V0 = (uint)(unchecked((uint)((c.V0) + (c.V1))));
+                        c.V0 = (uint)(unchecked((uint)(c.V0) << 2));
                         c.V1 = (uint)(unchecked((uint)(2148007936)));
-                        c.V1 = (uint)(((uint)(c.V1) + unchecked((uint)(unchecked((int)unchecked((uint)(28652)))))));
-                        c.S0 = (uint)(unchecked((uint)(((uint)(c.V0)) + ((uint)(c.V1)))));
+                        c.V1 = (uint)((c.V1 + unchecked((uint)(unchecked((int)unchecked((uint)(28652)))))));
+                        c.S0 = (uint)(unchecked((uint)((c.V0) + (c.V1))));
                         c.A3 = (uint)(unchecked((uint)(c.A0 - unchecked((uint)(31)))));
                         c.V0 = (uint)(ram.ReadU32(unchecked((uint)(c.S1 + unchecked((uint)(52))))));
                         c.V1 = (uint)(unchecked((uint)(8388608)));
                         // Bit 23 (8388608) of +52 is set before the walk, whether or not any
                         // record follows.
-                        c.V0 = (uint)(((uint)(c.V0)) | ((uint)(c.V1)));
+                        c.V0 = (uint)((c.V0) | (c.V1));
                         if (c.S0 == unchecked((uint)(0)))
                         {
-                            ram.WriteU32(unchecked((uint)(c.S1 + unchecked((uint)(52)))), (uint)(c.V0));
+                            ram.WriteU32(unchecked((uint)(c.S1 + unchecked((uint)(52)))), c.V0);
                         }
                         else
                         {
-                            ram.WriteU32(unchecked((uint)(c.S1 + unchecked((uint)(52)))), (uint)(c.V0));
+                            ram.WriteU32(unchecked((uint)(c.S1 + unchecked((uint)(52)))), c.V0);
                             c.A2 = (uint)(unchecked((uint)(c.A0 + unchecked((uint)(31)))));
                             c.A1 = (uint)(unchecked((uint)(127)));
                             c.A0 = (uint)(unchecked((uint)(c.T0 + unchecked((uint)(7)))));
@@ -166,7 +166,7 @@ namespace Recompiled
                             while (true)
                             {
                                 ZalriVel.Runtime.Interrupts.Poll(c, m);
-                                c.V0 = (uint)(ram.ReadU8(unchecked((uint)(c.T0))));
+                                c.V0 = (uint)(ram.ReadU8(unchecked(c.T0)));
                                 // The eight table bytes go to record offsets 12, 24, 36, 48, 13,
                                 // 25, 37 and 49, in that order.
                                 ram.WriteU8(unchecked((uint)(c.S0 + unchecked((uint)(12)))), (byte)(c.V0));
@@ -182,7 +182,7 @@ namespace Recompiled
                                 ram.WriteU8(unchecked((uint)(c.S0 + unchecked((uint)(25)))), (byte)(c.V0));
                                 c.V0 = (uint)(ram.ReadU8(unchecked((uint)(c.A0 - unchecked((uint)(1))))));
                                 ram.WriteU8(unchecked((uint)(c.S0 + unchecked((uint)(37)))), (byte)(c.V0));
-                                c.V1 = (uint)(ram.ReadU8(unchecked((uint)(c.A0))));
+                                c.V1 = (uint)(ram.ReadU8(unchecked(c.A0)));
                                 c.V0 = (uint)(unchecked((uint)(31)));
                                 ram.WriteU16(unchecked((uint)(c.S0 + unchecked((uint)(26)))), (ushort)(c.V0));
                                 c.V0 = (uint)(unchecked((uint)(408)));
@@ -236,7 +236,7 @@ namespace Recompiled
                                 {
                                     ram.WriteU8(unchecked((uint)(c.S0 + unchecked((uint)(40)))), (byte)(c.A1));
                                     c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
-                                    c.V0 = (uint)(((uint)(c.V0)) & unchecked((uint)(256)));
+                                    c.V0 = (uint)((c.V0) & unchecked((uint)(256)));
                                     if (c.V0 != unchecked((uint)(0)))
                                     {
                                         c.V0 = (uint)(unchecked((uint)(1)));
@@ -245,7 +245,7 @@ namespace Recompiled
                                     {
                                         c.V0 = (uint)(unchecked((uint)(1)));
                                         c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(50))))));
-                                        c.V0 = (uint)(((uint)(c.V0)) | unchecked((uint)(8)));
+                                        c.V0 = (uint)((c.V0) | unchecked((uint)(8)));
                                         ram.WriteU16(unchecked((uint)(c.S0 + unchecked((uint)(50)))), (ushort)(c.V0));
                                     }
                                 }
@@ -258,25 +258,25 @@ namespace Recompiled
                                 {
                                     c.A0 = (uint)(unchecked((uint)(c.A0 + unchecked((uint)(8)))));
                                     c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
-                                    c.V0 = (uint)(((uint)(c.V0)) & unchecked((uint)(256)));
+                                    c.V0 = (uint)((c.V0) & unchecked((uint)(256)));
                                     if (c.V0 != unchecked((uint)(0)))
                                     {
                                         c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(50))))));
-                                        c.V0 = (uint)(((uint)(c.V0)) | unchecked((uint)(8)));
+                                        c.V0 = (uint)((c.V0) | unchecked((uint)(8)));
                                         ram.WriteU16(unchecked((uint)(c.S0 + unchecked((uint)(50)))), (ushort)(c.V0));
                                     }
                                 }
                                 c.S2 = (uint)(unchecked((uint)(c.S2 + unchecked((uint)(1)))));
                                 // Move to the next record through the link word at offset 0; a
                                 // link of 0 ends the walk.
-                                c.S0 = (uint)(ram.ReadU32(unchecked((uint)(c.S0))));
+                                c.S0 = (uint)(ram.ReadU32(unchecked(c.S0)));
                                 if (c.S0 == unchecked((uint)(0)))
                                     break;
                                 c.T0 = (uint)(unchecked((uint)(c.T0 + unchecked((uint)(8)))));
                             }
                             c.T0 = (uint)(unchecked((uint)(c.T0 + unchecked((uint)(8)))));
                         }
-                        c.A0 = (uint)(c.S1);
+                        c.A0 = c.S1;
                         c.RA = (uint)(unchecked((uint)(2149189888)));
                         // If the player is not near at setup, the angle rests at 3072 and the
                         // first three records get bit 8. The step is left unchanged, so the whole
@@ -288,14 +288,14 @@ namespace Recompiled
                             c.V0 = (uint)(unchecked((uint)(3072)));
                             c.V1 = (uint)(ram.ReadU32(unchecked((uint)(c.S1 + unchecked((uint)(100))))));
                             ram.WriteU16(unchecked((uint)(c.S1 + unchecked((uint)(132)))), (ushort)(c.V0));
-                            c.V0 = (uint)(unchecked((uint)((uint)(c.V1)) << 1));
-                            c.V0 = (uint)(unchecked((uint)(((uint)(c.V0)) + ((uint)(c.V1)))));
-                            c.V0 = (uint)(unchecked((uint)((uint)(c.V0)) << 2));
-                            c.V0 = (uint)(unchecked((uint)(((uint)(c.V0)) + ((uint)(c.V1)))));
-                            c.V0 = (uint)(unchecked((uint)((uint)(c.V0)) << 2));
+                            c.V0 = (uint)(unchecked((uint)(c.V1) << 1));
+                            c.V0 = (uint)(unchecked((uint)((c.V0) + (c.V1))));
+                            c.V0 = (uint)(unchecked((uint)(c.V0) << 2));
+                            c.V0 = (uint)(unchecked((uint)((c.V0) + (c.V1))));
+                            c.V0 = (uint)(unchecked((uint)(c.V0) << 2));
                             c.V1 = (uint)(unchecked((uint)(2148007936)));
-                            c.V1 = (uint)(((uint)(c.V1) + unchecked((uint)(unchecked((int)unchecked((uint)(28652)))))));
-                            c.S0 = (uint)(unchecked((uint)(((uint)(c.V0)) + ((uint)(c.V1)))));
+                            c.V1 = (uint)((c.V1 + unchecked((uint)(unchecked((int)unchecked((uint)(28652)))))));
+                            c.S0 = (uint)(unchecked((uint)((c.V0) + (c.V1))));
                             if (c.S0 == unchecked((uint)(0)))
                             {
                                 c.S2 = (uint)(unchecked((uint)(0)));
@@ -312,21 +312,21 @@ namespace Recompiled
                                     ZalriVel.Runtime.Interrupts.Poll(c, m);
                                     c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(50))))));
                                     c.S2 = (uint)(unchecked((uint)(unchecked((int)(c.S2)) + unchecked((int)unchecked((uint)(1))))));
-                                    c.V0 = (uint)(((uint)(c.V0)) | unchecked((uint)(unchecked((int)unchecked((uint)(8))))));
+                                    c.V0 = (uint)((c.V0) | unchecked((uint)(unchecked((int)unchecked((uint)(8))))));
                                     if (c.S2 == c.V1)
                                     {
                                         ram.WriteU16(unchecked((uint)(c.S0 + unchecked((uint)(50)))), (ushort)(c.V0));
                                         break;
                                     }
                                     ram.WriteU16(unchecked((uint)(c.S0 + unchecked((uint)(50)))), (ushort)(c.V0));
-                                    c.S0 = (uint)(ram.ReadU32(unchecked((uint)(c.S0))));
+                                    c.S0 = (uint)(ram.ReadU32(unchecked(c.S0)));
                                 } while (c.S0 != unchecked((uint)(0)));
                             }
                             break;
                         }
                         c.V0 = (uint)(unchecked((uint)(3072)));
                         c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
-                        c.V0 = (uint)(((uint)(c.V0)) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
+                        c.V0 = (uint)((c.V0) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
                         // When the player is near at setup, the slot at -14248 is called with
                         // 1602, 96 and -6 if bit 256 is clear, or 6 if set. The angle starts at
                         // 4096 or 2048 to match. V0 is re-read from +48 after the call, so only
@@ -339,10 +339,10 @@ namespace Recompiled
                             c.V0 = (uint)(ram.ReadU32(unchecked((uint)(c.V0 + unchecked((uint)(-14248))))));
                             c.A2 = (uint)(unchecked((uint)(4294967290)));
                             c.RA = (uint)(unchecked((uint)(2149189940)));
-                            ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)c.V0);
+                            ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                             c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
                             c.V1 = (uint)(unchecked((uint)(4096)));
-                            c.V0 = (uint)(((uint)(c.V0)) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
+                            c.V0 = (uint)((c.V0) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
                             ram.WriteU16(unchecked((uint)(c.S1 + unchecked((uint)(132)))), (ushort)(c.V1));
                         }
                         if (c.V0 != unchecked((uint)(0)))
@@ -353,7 +353,7 @@ namespace Recompiled
                             c.V0 = (uint)(ram.ReadU32(unchecked((uint)(c.V0 + unchecked((uint)(-14248))))));
                             c.A2 = (uint)(unchecked((uint)(6)));
                             c.RA = (uint)(unchecked((uint)(2149189988)));
-                            ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)c.V0);
+                            ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                             c.V0 = (uint)(unchecked((uint)(2048)));
                             ram.WriteU16(unchecked((uint)(c.S1 + unchecked((uint)(132)))), (ushort)(c.V0));
                         }
@@ -368,7 +368,7 @@ namespace Recompiled
                         c.At = (uint)(unchecked((uint)(2147942400)));
                         ram.WriteU32(unchecked((uint)(c.At + unchecked((uint)(12020)))), (uint)(unchecked((uint)(0))));
                         c.At = (uint)(unchecked((uint)(2147942400)));
-                        ram.WriteU32(unchecked((uint)(c.At + unchecked((uint)(12028)))), (uint)(c.V0));
+                        ram.WriteU32(unchecked((uint)(c.At + unchecked((uint)(12028)))), c.V0);
                         break;
                     // Waits for four things: the side from GetSideToPlayer_chi differs from the
                     // halfword at 13292, the halfword at 13316 passes the test below, the player
@@ -405,13 +405,13 @@ namespace Recompiled
                         // when 13316 is 25 and the word at -13920 is nonzero.
                         if (!flagSet && c.V1 != c.V0)
                             break;
-                        c.A0 = (uint)(c.S1);
+                        c.A0 = c.S1;
                         c.RA = (uint)(unchecked((uint)(2149190220)));
                         EntityIsNearPlayer_chi(c, m);
                         if (c.V0 == unchecked((uint)(0)))
                             break;
                         c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
-                        c.V0 = (uint)(((uint)(c.V0)) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
+                        c.V0 = (uint)((c.V0) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
                         if (c.V0 == unchecked((uint)(0)))
                         {
                             c.A0 = (uint)(unchecked((uint)(1602)));
@@ -420,9 +420,9 @@ namespace Recompiled
                             c.V0 = (uint)(ram.ReadU32(unchecked((uint)(c.V0 + unchecked((uint)(-14248))))));
                             c.A2 = (uint)(unchecked((uint)(4294967290)));
                             c.RA = (uint)(unchecked((uint)(2149190272)));
-                            ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)c.V0);
+                            ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                             c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
-                            c.V0 = (uint)(((uint)(c.V0)) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
+                            c.V0 = (uint)((c.V0) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
                             c.A0 = (uint)(unchecked((uint)(1602)));
                         }
                         if (c.V0 != unchecked((uint)(0)))
@@ -433,20 +433,20 @@ namespace Recompiled
                             c.V0 = (uint)(ram.ReadU32(unchecked((uint)(c.V0 + unchecked((uint)(-14248))))));
                             c.A2 = (uint)(unchecked((uint)(6)));
                             c.RA = (uint)(unchecked((uint)(2149190316)));
-                            ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)c.V0);
+                            ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                         }
                         // Clears bit 8 by chain position. Position 0 is always cleared, position 1
                         // only when bit 256 is clear, position 2 only when it is set. Positions
                         // after 2 are walked but left alone; 65527 is every bit except 8.
                         c.V0 = (uint)(ram.ReadU32(unchecked((uint)(c.S1 + unchecked((uint)(100))))));
-                        c.V1 = (uint)(unchecked((uint)((uint)(c.V0)) << 1));
-                        c.V1 = (uint)(unchecked((uint)(((uint)(c.V1)) + ((uint)(c.V0)))));
-                        c.V1 = (uint)(unchecked((uint)((uint)(c.V1)) << 2));
-                        c.V1 = (uint)(unchecked((uint)(((uint)(c.V1)) + ((uint)(c.V0)))));
-                        c.V1 = (uint)(unchecked((uint)((uint)(c.V1)) << 2));
+                        c.V1 = (uint)(unchecked((uint)(c.V0) << 1));
+                        c.V1 = (uint)(unchecked((uint)((c.V1) + (c.V0))));
+                        c.V1 = (uint)(unchecked((uint)(c.V1) << 2));
+                        c.V1 = (uint)(unchecked((uint)((c.V1) + (c.V0))));
+                        c.V1 = (uint)(unchecked((uint)(c.V1) << 2));
                         c.V0 = (uint)(unchecked((uint)(2148007936)));
-                        c.V0 = (uint)(((uint)(c.V0) + unchecked((uint)(unchecked((int)unchecked((uint)(28652)))))));
-                        c.S0 = (uint)(unchecked((uint)(((uint)(c.V1)) + ((uint)(c.V0)))));
+                        c.V0 = (uint)((c.V0 + unchecked((uint)(unchecked((int)unchecked((uint)(28652)))))));
+                        c.S0 = (uint)(unchecked((uint)((c.V1) + (c.V0))));
                         if (c.S0 == unchecked((uint)(0)))
                         {
                             c.S2 = (uint)(unchecked((uint)(0)));
@@ -462,7 +462,7 @@ namespace Recompiled
                                 if (c.S2 == c.A0)
                                 {
                                     c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
-                                    c.V0 = (uint)(((uint)(c.V0)) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
+                                    c.V0 = (uint)((c.V0) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
                                     if (c.V0 == unchecked((uint)(0)))
                                     {
                                         c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(50))))));
@@ -474,7 +474,7 @@ namespace Recompiled
                                 if (c.S2 == c.V1)
                                 {
                                     c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
-                                    c.V0 = (uint)(((uint)(c.V0)) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
+                                    c.V0 = (uint)((c.V0) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
                                     if (c.V0 != unchecked((uint)(0)))
                                     {
                                         c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(50))))));
@@ -490,7 +490,7 @@ namespace Recompiled
                                     ram.WriteU16(unchecked((uint)(c.S0 + unchecked((uint)(50)))), (ushort)(c.V0));
                                 }
 
-                                c.S0 = (uint)(ram.ReadU32(unchecked((uint)(c.S0))));
+                                c.S0 = (uint)(ram.ReadU32(unchecked(c.S0)));
                                 if (c.S0 == unchecked((uint)(0)))
                                     break;
                                 c.S2 = (uint)(unchecked((uint)(unchecked((int)(c.S2)) + unchecked((int)unchecked((uint)(1))))));
@@ -503,7 +503,7 @@ namespace Recompiled
                         c.At = (uint)(unchecked((uint)(2147942400)));
                         ram.WriteU32(unchecked((uint)(c.At + unchecked((uint)(12020)))), (uint)(unchecked((uint)(0))));
                         c.At = (uint)(unchecked((uint)(2147942400)));
-                        ram.WriteU32(unchecked((uint)(c.At + unchecked((uint)(12028)))), (uint)(c.V0));
+                        ram.WriteU32(unchecked((uint)(c.At + unchecked((uint)(12028)))), c.V0);
                         c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(44))))));
                         c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) + unchecked((int)unchecked((uint)(1))))));
                         advance = true;
@@ -517,9 +517,9 @@ namespace Recompiled
                         c.At = (uint)(unchecked((uint)(2147942400)));
                         ram.WriteU32(unchecked((uint)(c.At + unchecked((uint)(12020)))), (uint)(unchecked((uint)(0))));
                         c.At = (uint)(unchecked((uint)(2147942400)));
-                        ram.WriteU32(unchecked((uint)(c.At + unchecked((uint)(12028)))), (uint)(c.V0));
+                        ram.WriteU32(unchecked((uint)(c.At + unchecked((uint)(12028)))), c.V0);
                         c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
-                        c.V0 = (uint)(((uint)(c.V0)) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
+                        c.V0 = (uint)((c.V0) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
                         if (c.V0 == unchecked((uint)(0)))
                         {
                             c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(132))))));
@@ -528,7 +528,7 @@ namespace Recompiled
                             // The <<16 then >>16 pair sign-extends the new angle before the
                             // compare. The limit is written back once the angle reaches or passes
                             // it.
-                            c.V0 = (uint)(unchecked((uint)((uint)(c.V0)) << 16));
+                            c.V0 = (uint)(unchecked((uint)(c.V0) << 16));
                             c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) >> 16)));
                             c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) < 4096 ? 1 : 0)));
                             if (c.V0 != unchecked((uint)(0)))
@@ -550,7 +550,7 @@ namespace Recompiled
                             c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(132))))));
                             c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) - unchecked((int)unchecked((uint)(32))))));
                             ram.WriteU16(unchecked((uint)(c.S1 + unchecked((uint)(132)))), (ushort)(c.V0));
-                            c.V0 = (uint)(unchecked((uint)((uint)(c.V0)) << 16));
+                            c.V0 = (uint)(unchecked((uint)(c.V0) << 16));
                             c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) >> 16)));
                             c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) < 2049 ? 1 : 0)));
                             if (c.V0 == unchecked((uint)(0)))
@@ -585,7 +585,7 @@ namespace Recompiled
                             break;
                         }
                         c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
-                        c.V0 = (uint)(((uint)(c.V0)) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
+                        c.V0 = (uint)((c.V0) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
                         if (c.V0 != unchecked((uint)(0)))
                         {
                             c.V0 = (uint)(unchecked((uint)(8192)));
@@ -596,17 +596,17 @@ namespace Recompiled
                             c.V0 = (uint)(unchecked((uint)(32768)));
                         }
                         c.At = (uint)(unchecked((uint)(2147942400)));
-                        ram.WriteU32(unchecked((uint)(c.At + unchecked((uint)(12020)))), (uint)(c.V0));
+                        ram.WriteU32(unchecked((uint)(c.At + unchecked((uint)(12020)))), c.V0);
                         c.V0 = (uint)(unchecked((uint)(3)));
                         c.At = (uint)(unchecked((uint)(2147942400)));
-                        ram.WriteU32(unchecked((uint)(c.At + unchecked((uint)(12028)))), (uint)(c.V0));
+                        ram.WriteU32(unchecked((uint)(c.At + unchecked((uint)(12028)))), c.V0);
                         break;
                     // Writes 12020 the other way round from the handler above: 32768 when bit 256
                     // is set, 8192 when clear, with 12028 = 4. The step moves on only once the
                     // player is no longer near.
                     case 2149190788u:
                         c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
-                        c.V0 = (uint)(((uint)(c.V0)) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
+                        c.V0 = (uint)((c.V0) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
                         if (c.V0 != unchecked((uint)(0)))
                         {
                             c.V0 = (uint)(unchecked((uint)(32768)));
@@ -617,11 +617,11 @@ namespace Recompiled
                             c.V0 = (uint)(unchecked((uint)(8192)));
                         }
                         c.At = (uint)(unchecked((uint)(2147942400)));
-                        ram.WriteU32(unchecked((uint)(c.At + unchecked((uint)(12020)))), (uint)(c.V0));
+                        ram.WriteU32(unchecked((uint)(c.At + unchecked((uint)(12020)))), c.V0);
                         c.V0 = (uint)(unchecked((uint)(4)));
                         c.At = (uint)(unchecked((uint)(2147942400)));
-                        ram.WriteU32(unchecked((uint)(c.At + unchecked((uint)(12028)))), (uint)(c.V0));
-                        c.A0 = (uint)(c.S1);
+                        ram.WriteU32(unchecked((uint)(c.At + unchecked((uint)(12028)))), c.V0);
+                        c.A0 = c.S1;
                         c.RA = (uint)(unchecked((uint)(2149190840)));
                         EntityIsNearPlayer_chi(c, m);
                         if (c.V0 != unchecked((uint)(0)))
@@ -638,15 +638,15 @@ namespace Recompiled
                         c.At = (uint)(unchecked((uint)(2147942400)));
                         ram.WriteU32(unchecked((uint)(c.At + unchecked((uint)(12020)))), (uint)(unchecked((uint)(0))));
                         c.At = (uint)(unchecked((uint)(2147942400)));
-                        ram.WriteU32(unchecked((uint)(c.At + unchecked((uint)(12028)))), (uint)(c.V0));
+                        ram.WriteU32(unchecked((uint)(c.At + unchecked((uint)(12028)))), c.V0);
                         c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
-                        c.V0 = (uint)(((uint)(c.V0)) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
+                        c.V0 = (uint)((c.V0) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
                         if (c.V0 == unchecked((uint)(0)))
                         {
                             c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(132))))));
                             c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) - unchecked((int)unchecked((uint)(32))))));
                             ram.WriteU16(unchecked((uint)(c.S1 + unchecked((uint)(132)))), (ushort)(c.V0));
-                            c.V0 = (uint)(unchecked((uint)((uint)(c.V0)) << 16));
+                            c.V0 = (uint)(unchecked((uint)(c.V0) << 16));
                             c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) >> 16)));
                             c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) < 3073 ? 1 : 0)));
                             if (c.V0 == unchecked((uint)(0)))
@@ -664,7 +664,7 @@ namespace Recompiled
                             c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(132))))));
                             c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) + unchecked((int)unchecked((uint)(32))))));
                             ram.WriteU16(unchecked((uint)(c.S1 + unchecked((uint)(132)))), (ushort)(c.V0));
-                            c.V0 = (uint)(unchecked((uint)((uint)(c.V0)) << 16));
+                            c.V0 = (uint)(unchecked((uint)(c.V0) << 16));
                             c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) >> 16)));
                             c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) < 3072 ? 1 : 0)));
                             if (c.V0 != unchecked((uint)(0)))
@@ -683,14 +683,14 @@ namespace Recompiled
                         if (c.V1 != c.V0)
                             break;
                         c.V0 = (uint)(ram.ReadU32(unchecked((uint)(c.S1 + unchecked((uint)(100))))));
-                        c.V1 = (uint)(unchecked((uint)((uint)(c.V0)) << 1));
-                        c.V1 = (uint)(unchecked((uint)(((uint)(c.V1)) + ((uint)(c.V0)))));
-                        c.V1 = (uint)(unchecked((uint)((uint)(c.V1)) << 2));
-                        c.V1 = (uint)(unchecked((uint)(((uint)(c.V1)) + ((uint)(c.V0)))));
-                        c.V1 = (uint)(unchecked((uint)((uint)(c.V1)) << 2));
+                        c.V1 = (uint)(unchecked((uint)(c.V0) << 1));
+                        c.V1 = (uint)(unchecked((uint)((c.V1) + (c.V0))));
+                        c.V1 = (uint)(unchecked((uint)(c.V1) << 2));
+                        c.V1 = (uint)(unchecked((uint)((c.V1) + (c.V0))));
+                        c.V1 = (uint)(unchecked((uint)(c.V1) << 2));
                         c.V0 = (uint)(unchecked((uint)(2148007936)));
-                        c.V0 = (uint)(((uint)(c.V0) + unchecked((uint)(unchecked((int)unchecked((uint)(28652)))))));
-                        c.S0 = (uint)(unchecked((uint)(((uint)(c.V1)) + ((uint)(c.V0)))));
+                        c.V0 = (uint)((c.V0 + unchecked((uint)(unchecked((int)unchecked((uint)(28652)))))));
+                        c.S0 = (uint)(unchecked((uint)((c.V1) + (c.V0))));
                         // Once the angle is back at 3072, every record in the chain gets bit 8, so
                         // the shared update leaves all of them untouched. Unlike the walk in
                         // setup, this one has no count limit.
@@ -700,15 +700,15 @@ namespace Recompiled
                             {
                                 ZalriVel.Runtime.Interrupts.Poll(c, m);
                                 c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(50))))));
-                                c.V0 = (uint)(((uint)(c.V0)) | unchecked((uint)(unchecked((int)unchecked((uint)(8))))));
+                                c.V0 = (uint)((c.V0) | unchecked((uint)(unchecked((int)unchecked((uint)(8))))));
                                 ram.WriteU16(unchecked((uint)(c.S0 + unchecked((uint)(50)))), (ushort)(c.V0));
-                                c.S0 = (uint)(ram.ReadU32(unchecked((uint)(c.S0))));
+                                c.S0 = (uint)(ram.ReadU32(unchecked(c.S0)));
                             } while (c.S0 != unchecked((uint)(0)));
                         }
                         // Same call pattern as the opening call, but with 1615: a third argument
                         // of -6 when bit 256 is clear, 6 when set.
                         c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
-                        c.V0 = (uint)(((uint)(c.V0)) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
+                        c.V0 = (uint)((c.V0) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
                         if (c.V0 == unchecked((uint)(0)))
                         {
                             c.A0 = (uint)(unchecked((uint)(1615)));
@@ -717,9 +717,9 @@ namespace Recompiled
                             c.V0 = (uint)(ram.ReadU32(unchecked((uint)(c.V0 + unchecked((uint)(-14248))))));
                             c.A2 = (uint)(unchecked((uint)(4294967290)));
                             c.RA = (uint)(unchecked((uint)(2149191124)));
-                            ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)c.V0);
+                            ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                             c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
-                            c.V0 = (uint)(((uint)(c.V0)) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
+                            c.V0 = (uint)((c.V0) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
                             c.A0 = (uint)(unchecked((uint)(1615)));
                         }
                         if (c.V0 != unchecked((uint)(0)))
@@ -730,7 +730,7 @@ namespace Recompiled
                             c.V0 = (uint)(ram.ReadU32(unchecked((uint)(c.V0 + unchecked((uint)(-14248))))));
                             c.A2 = (uint)(unchecked((uint)(6)));
                             c.RA = (uint)(unchecked((uint)(2149191168)));
-                            ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)c.V0);
+                            ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                         }
                         // V0 = 1 is both the value stored at +86 and, through advance, the new
                         // step. The cycle therefore restarts at step 1 rather than at step + 1.
@@ -742,7 +742,7 @@ namespace Recompiled
                         // A table word other than the six above is called through the dispatcher,
                         // and the method returns at once. On this path neither the shared part nor
                         // the register restore at the end runs.
-                        ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)c.V0);
+                        ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                         return;
                 }
                 // Two paths set finished: the one that destroyed the entity, and the one that saw
@@ -776,13 +776,13 @@ namespace Recompiled
                     c.V0 = (uint)(ram.ReadU32(unchecked((uint)(c.V0 + unchecked((uint)(-14304))))));
                     c.A1 = (uint)(unchecked((uint)(32)));
                     c.RA = (uint)(unchecked((uint)(2149191216)));
-                    ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)c.V0);
+                    ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                     c.A0 = (uint)(unchecked((uint)(1)));
                     c.V0 = (uint)(unchecked((uint)(2147745792)));
                     c.V0 = (uint)(ram.ReadU32(unchecked((uint)(c.V0 + unchecked((uint)(-14300))))));
                     c.A1 = (uint)(unchecked((uint)(1)));
                     c.RA = (uint)(unchecked((uint)(2149191240)));
-                    ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)c.V0);
+                    ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                 }
 
                 // S4 is +2 with the +134 offset removed, nudged by one: +1 when bit 256 is clear,
@@ -791,7 +791,7 @@ namespace Recompiled
                 c.A0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(2))))));
                 c.V1 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(134))))));
                 c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
-                c.V0 = (uint)(((uint)(c.V0)) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
+                c.V0 = (uint)((c.V0) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
                 if (c.V0 == unchecked((uint)(0)))
                 {
                     c.A0 = (uint)(unchecked((int)(c.A0)) - unchecked((int)(c.V1)));
@@ -803,14 +803,14 @@ namespace Recompiled
                     c.S4 = (uint)(unchecked((uint)(unchecked((int)(c.A0)) - unchecked((int)unchecked((uint)(1))))));
                 }
                 c.V0 = (uint)(ram.ReadU32(unchecked((uint)(c.S1 + unchecked((uint)(100))))));
-                c.V1 = (uint)(unchecked((uint)((uint)(c.V0)) << 1));
-                c.V1 = (uint)(unchecked((uint)(((uint)(c.V1)) + ((uint)(c.V0)))));
-                c.V1 = (uint)(unchecked((uint)((uint)(c.V1)) << 2));
-                c.V1 = (uint)(unchecked((uint)(((uint)(c.V1)) + ((uint)(c.V0)))));
-                c.V1 = (uint)(unchecked((uint)((uint)(c.V1)) << 2));
+                c.V1 = (uint)(unchecked((uint)(c.V0) << 1));
+                c.V1 = (uint)(unchecked((uint)((c.V1) + (c.V0))));
+                c.V1 = (uint)(unchecked((uint)(c.V1) << 2));
+                c.V1 = (uint)(unchecked((uint)((c.V1) + (c.V0))));
+                c.V1 = (uint)(unchecked((uint)(c.V1) << 2));
                 c.V0 = (uint)(unchecked((uint)(2148007936)));
-                c.V0 = (uint)(((uint)(c.V0) + unchecked((uint)(unchecked((int)unchecked((uint)(28652)))))));
-                c.S0 = (uint)(unchecked((uint)(((uint)(c.V1)) + ((uint)(c.V0)))));
+                c.V0 = (uint)((c.V0 + unchecked((uint)(unchecked((int)unchecked((uint)(28652)))))));
+                c.S0 = (uint)(unchecked((uint)((c.V1) + (c.V0))));
                 c.V1 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(132))))));
                 if (c.S0 == unchecked((uint)(0)))
                 {
@@ -822,15 +822,15 @@ namespace Recompiled
                     // S3 is the angle, sign-extended. FP is (angle & 1023) >> 4, in the range
                     // 0..63, and grows through each quarter turn. Angle 3584 gives 32, while 2048,
                     // 3072 and 4096 all give 0. S6 copies FP and S5 is FP + 63.
-                    c.V0 = (uint)(unchecked((uint)((uint)(c.V1)) << 16));
+                    c.V0 = (uint)(unchecked((uint)(c.V1) << 16));
                     c.S3 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) >> 16)));
                     c.T1 = (uint)(unchecked((uint)(unchecked((int)(c.S3)) < unchecked((int)unchecked((uint)(3585))) ? 1 : 0)));
                     // The angle < 3585 result is kept at SP+16 because T1 is a temporary that the
                     // rcos and rsin calls below may overwrite.
-                    ram.WriteU32(unchecked((uint)(c.SP + unchecked((uint)(16)))), (uint)(c.T1));
-                    c.V0 = (uint)(unchecked((uint)(((uint)(c.V1)) & unchecked((uint)(1023)))));
-                    c.FP = (uint)(unchecked((uint)(((uint)(c.V0)) >> 4)));
-                    c.S6 = (uint)(c.FP);
+                    ram.WriteU32(unchecked((uint)(c.SP + unchecked((uint)(16)))), c.T1);
+                    c.V0 = (uint)(unchecked((uint)((c.V1) & unchecked((uint)(1023)))));
+                    c.FP = (uint)(unchecked((uint)((c.V0) >> 4)));
+                    c.S6 = c.FP;
                     c.S5 = (uint)(unchecked((uint)(unchecked((int)(c.FP)) + unchecked((int)unchecked((uint)(63))))));
                     // S2 is the record's position in the chain. It is counted up for every record,
                     // skipped ones included, so position 0 is always the head record.
@@ -838,13 +838,13 @@ namespace Recompiled
                     {
                         ZalriVel.Runtime.Interrupts.Poll(c, m);
                         c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(50))))));
-                        c.V0 = (uint)(((uint)(c.V0)) & unchecked((uint)(unchecked((int)unchecked((uint)(8))))));
+                        c.V0 = (uint)((c.V0) & unchecked((uint)(unchecked((int)unchecked((uint)(8))))));
                         // A record with bit 8 set in +50 is left exactly as it was; bit 8 is only
                         // set and cleared by the step handlers above.
                         if (c.V0 == unchecked((uint)(0)))
                         {
                             c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
-                            c.V0 = (uint)(((uint)(c.V0)) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
+                            c.V0 = (uint)((c.V0) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
                             if (c.V0 == unchecked((uint)(0)))
                             {
                                 // Positions after the head reuse S7, which is computed only while
@@ -888,14 +888,14 @@ namespace Recompiled
                                     // into a step of -32..32. At 4096 the head's far edge S7 is S4
                                     // + 32; at 3072 it is S4.
                                     c.V0 = (uint)(unchecked((uint)(4096)));
-                                    c.A0 = (uint)(c.S3);
+                                    c.A0 = c.S3;
                                     c.RA = (uint)(unchecked((uint)(2149191420)));
                                     SoTN_main.rcos(c, m);
                                     c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) >> 8)));
-                                    c.V0 = (uint)(unchecked((uint)((uint)(c.V0)) << 1));
+                                    c.V0 = (uint)(unchecked((uint)(c.V0) << 1));
                                     c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.S4)) + unchecked((int)(c.V0)))));
-                                    c.S7 = (uint)(c.V0);
-                                    c.A0 = (uint)(c.S3);
+                                    c.S7 = c.V0;
+                                    c.A0 = c.S3;
                                     ram.WriteU16(unchecked((uint)(c.S0 + unchecked((uint)(32)))), (ushort)(c.S7));
                                     ram.WriteU16(unchecked((uint)(c.S0 + unchecked((uint)(8)))), (ushort)(c.S7));
                                     c.RA = (uint)(unchecked((uint)(2149191452)));
@@ -904,8 +904,8 @@ namespace Recompiled
                                     // at most 6 in size. At 3072 rsin is -4096, so this gives -6
                                     // and offsets 20 and 44 become S7 + 6. At 4096 they equal S7.
                                     c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) >> 4)));
-                                    c.V1 = (uint)(unchecked((uint)((uint)(c.V0)) << 1));
-                                    c.V1 = (uint)(unchecked((uint)(((uint)(c.V1)) + ((uint)(c.V0)))));
+                                    c.V1 = (uint)(unchecked((uint)(c.V0) << 1));
+                                    c.V1 = (uint)(unchecked((uint)((c.V1) + (c.V0))));
                                     c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(8))))));
                                     c.V1 = (uint)(unchecked((uint)(unchecked((int)(c.V1)) >> 7)));
                                     c.V0 = (uint)(unchecked((int)(c.V0)) - unchecked((int)(c.V1)));
@@ -997,21 +997,21 @@ namespace Recompiled
                                 // S7 goes to offsets 20 and 44, and the sine term is added to
                                 // reach offsets 8 and 32. At 2048 rcos is -4096, so S7 is S4 - 32.
                                 c.V0 = (uint)(unchecked((int)(c.S7)) - unchecked((int)unchecked((uint)(1))));
-                                c.A0 = (uint)(c.S3);
+                                c.A0 = c.S3;
                                 c.RA = (uint)(unchecked((uint)(2149191664)));
                                 SoTN_main.rcos(c, m);
                                 c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) >> 8)));
-                                c.V0 = (uint)(unchecked((uint)((uint)(c.V0)) << 1));
+                                c.V0 = (uint)(unchecked((uint)(c.V0) << 1));
                                 c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.S4)) + unchecked((int)(c.V0)))));
-                                c.S7 = (uint)(c.V0);
-                                c.A0 = (uint)(c.S3);
+                                c.S7 = c.V0;
+                                c.A0 = c.S3;
                                 ram.WriteU16(unchecked((uint)(c.S0 + unchecked((uint)(44)))), (ushort)(c.S7));
                                 ram.WriteU16(unchecked((uint)(c.S0 + unchecked((uint)(20)))), (ushort)(c.S7));
                                 c.RA = (uint)(unchecked((uint)(2149191696)));
                                 SoTN_main.rsin(c, m);
                                 c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) >> 4)));
-                                c.V1 = (uint)(unchecked((uint)((uint)(c.V0)) << 1));
-                                c.V1 = (uint)(unchecked((uint)(((uint)(c.V1)) + ((uint)(c.V0)))));
+                                c.V1 = (uint)(unchecked((uint)(c.V0) << 1));
+                                c.V1 = (uint)(unchecked((uint)((c.V1) + (c.V0))));
                                 c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(20))))));
                                 c.V1 = (uint)(unchecked((uint)(unchecked((int)(c.V1)) >> 7)));
                                 c.V0 = (uint)(unchecked((int)(c.V0)) + unchecked((int)(c.V1)));
@@ -1092,7 +1092,7 @@ namespace Recompiled
                             }
                         }
 
-                        c.S0 = (uint)(ram.ReadU32(unchecked((uint)(c.S0))));
+                        c.S0 = (uint)(ram.ReadU32(unchecked(c.S0)));
                         if (c.S0 == unchecked((uint)(0)))
                             break;
                         c.S2 = (uint)(unchecked((uint)(unchecked((int)(c.S2)) + unchecked((int)unchecked((uint)(1))))));
@@ -1110,10 +1110,10 @@ namespace Recompiled
                 {
                     c.S2 = (uint)(unchecked((uint)(0)));
                     c.A3 = (uint)(unchecked((uint)(2147942400)));
-                    c.A3 = (uint)(((uint)(c.A3) + unchecked((uint)(unchecked((int)unchecked((uint)(12430)))))));
+                    c.A3 = (uint)((c.A3 + unchecked((uint)(unchecked((int)unchecked((uint)(12430)))))));
                     c.V1 = (uint)(unchecked((uint)(2149056512)));
-                    c.V1 = (uint)(((uint)(c.V1) + unchecked((uint)(unchecked((int)unchecked((uint)(1896)))))));
-                    c.V0 = (uint)(unchecked((uint)((uint)(c.A0)) << 4));
+                    c.V1 = (uint)((c.V1 + unchecked((uint)(unchecked((int)unchecked((uint)(1896)))))));
+                    c.V0 = (uint)(unchecked((uint)(c.A0) << 4));
                     c.A2 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) + unchecked((int)(c.V1)))));
                     // A1 starts at -24 and rises by 16 each pass. That gives four sample points at
                     // +6 - 24, - 8, + 8 and + 24, one value per point, all in the same column.
@@ -1128,7 +1128,7 @@ namespace Recompiled
                         // rounding down, so a sum of 76 gives 4 and a sum of 0xFFF0 gives -1.
                         c.V0 = (uint)(unchecked((int)(c.V0)) + unchecked((int)(c.A1)));
                         c.V0 = (uint)(unchecked((int)(c.V0)) + unchecked((int)(c.V1)));
-                        c.V0 = (uint)(unchecked((uint)((uint)(c.V0)) << 16));
+                        c.V0 = (uint)(unchecked((uint)(c.V0) << 16));
                         c.V1 = (uint)(ram.ReadU32(unchecked((uint)(c.A3 + unchecked((uint)(22))))));
                         c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) >> 20)));
                         // The cell index is x + (y · width) · 16, where width is the word at
@@ -1138,22 +1138,22 @@ namespace Recompiled
                         long product = (long)unchecked((int)(c.V0)) * (long)unchecked((int)(c.V1));
                         c.LO = (uint)(unchecked((uint)(product)));
                         c.HI = (uint)(unchecked((uint)(product >> 32)));
-                        c.A0 = (uint)(ram.ReadU16(unchecked((uint)(unchecked((uint)(c.A2)) + unchecked((uint)(unchecked((int)unchecked((uint)(8)))))))));
-                        c.A2 = (uint)(((uint)(c.A2) + unchecked((uint)(unchecked((int)unchecked((uint)(2)))))));
+                        c.A0 = (uint)(ram.ReadU16(unchecked((uint)(unchecked(c.A2) + unchecked((uint)(unchecked((int)unchecked((uint)(8)))))))));
+                        c.A2 = (uint)((c.A2 + unchecked((uint)(unchecked((int)unchecked((uint)(2)))))));
                         c.S2 = (uint)(unchecked((uint)(unchecked((int)(c.S2)) + unchecked((int)unchecked((uint)(1))))));
                         c.S4 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(2))))));
-                        c.V1 = (uint)(ram.ReadU16(unchecked((uint)(c.A3))));
-                        c.V1 = (uint)(((uint)(c.S4)) + ((uint)(c.V1)));
-                        c.V1 = (uint)(unchecked((uint)((uint)(c.V1)) << 16));
+                        c.V1 = (uint)(ram.ReadU16(unchecked(c.A3)));
+                        c.V1 = (uint)((c.S4) + (c.V1));
+                        c.V1 = (uint)(unchecked((uint)(c.V1) << 16));
                         c.V1 = (uint)(unchecked((uint)(unchecked((int)(c.V1)) >> 20)));
-                        c.V0 = (uint)(c.LO);
-                        c.V0 = (uint)(unchecked((uint)((uint)(c.V0)) << 4));
-                        c.V0 = (uint)(unchecked((uint)(((uint)(c.V1)) + ((uint)(c.V0)))));
+                        c.V0 = c.LO;
+                        c.V0 = (uint)(unchecked((uint)(c.V0) << 4));
+                        c.V0 = (uint)(unchecked((uint)((c.V1) + (c.V0))));
                         c.V1 = (uint)(unchecked((uint)(2147942400)));
                         c.V1 = (uint)(ram.ReadU32(unchecked((uint)(c.V1 + unchecked((uint)(12420))))));
-                        c.V0 = (uint)(unchecked((uint)((uint)(c.V0)) << 1));
-                        c.V0 = (uint)(unchecked((uint)(((uint)(c.V0)) + ((uint)(c.V1)))));
-                        ram.WriteU16(unchecked((uint)(c.V0)), (ushort)(c.A0));
+                        c.V0 = (uint)(unchecked((uint)(c.V0) << 1));
+                        c.V0 = (uint)(unchecked((uint)((c.V0) + (c.V1))));
+                        ram.WriteU16(unchecked(c.V0), (ushort)(c.A0));
                         c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.S2)) < 4 ? 1 : 0)));
                         // Exactly four writes per frame; S2 counts them and A1 tracks the row
                         // offset.
@@ -1167,10 +1167,10 @@ namespace Recompiled
                 {
                     c.S2 = (uint)(unchecked((uint)(0)));
                     c.A3 = (uint)(unchecked((uint)(2147942400)));
-                    c.A3 = (uint)(((uint)(c.A3) + unchecked((uint)(unchecked((int)unchecked((uint)(12430)))))));
+                    c.A3 = (uint)((c.A3 + unchecked((uint)(unchecked((int)unchecked((uint)(12430)))))));
                     c.V1 = (uint)(unchecked((uint)(2149056512)));
-                    c.V1 = (uint)(((uint)(c.V1) + unchecked((uint)(unchecked((int)unchecked((uint)(1896)))))));
-                    c.V0 = (uint)(unchecked((uint)((uint)(c.A0)) << 4));
+                    c.V1 = (uint)((c.V1 + unchecked((uint)(unchecked((int)unchecked((uint)(1896)))))));
+                    c.V0 = (uint)(unchecked((uint)(c.A0) << 4));
                     c.A2 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) + unchecked((int)(c.V1)))));
                     c.A1 = (uint)(unchecked((uint)(4294967272)));
                     while (true)
@@ -1180,28 +1180,28 @@ namespace Recompiled
                         c.V1 = (uint)(ram.ReadU16(unchecked((uint)(c.A3 + unchecked((uint)(4))))));
                         c.V0 = (uint)(unchecked((int)(c.V0)) + unchecked((int)(c.A1)));
                         c.V0 = (uint)(unchecked((int)(c.V0)) + unchecked((int)(c.V1)));
-                        c.V0 = (uint)(unchecked((uint)((uint)(c.V0)) << 16));
+                        c.V0 = (uint)(unchecked((uint)(c.V0) << 16));
                         c.V1 = (uint)(ram.ReadU32(unchecked((uint)(c.A3 + unchecked((uint)(22))))));
                         c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) >> 20)));
                         long product = (long)unchecked((int)(c.V0)) * (long)unchecked((int)(c.V1));
                         c.LO = (uint)(unchecked((uint)(product)));
                         c.HI = (uint)(unchecked((uint)(product >> 32)));
-                        c.A0 = (uint)(ram.ReadU16(unchecked((uint)(c.A2))));
-                        c.A2 = (uint)(((uint)(c.A2) + unchecked((uint)(unchecked((int)unchecked((uint)(2)))))));
+                        c.A0 = (uint)(ram.ReadU16(unchecked(c.A2)));
+                        c.A2 = (uint)((c.A2 + unchecked((uint)(unchecked((int)unchecked((uint)(2)))))));
                         c.S2 = (uint)(unchecked((uint)(unchecked((int)(c.S2)) + unchecked((int)unchecked((uint)(1))))));
                         c.S4 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(2))))));
-                        c.V1 = (uint)(ram.ReadU16(unchecked((uint)(c.A3))));
-                        c.V1 = (uint)(((uint)(c.S4)) + ((uint)(c.V1)));
-                        c.V1 = (uint)(unchecked((uint)((uint)(c.V1)) << 16));
+                        c.V1 = (uint)(ram.ReadU16(unchecked(c.A3)));
+                        c.V1 = (uint)((c.S4) + (c.V1));
+                        c.V1 = (uint)(unchecked((uint)(c.V1) << 16));
                         c.V1 = (uint)(unchecked((uint)(unchecked((int)(c.V1)) >> 20)));
-                        c.V0 = (uint)(c.LO);
-                        c.V0 = (uint)(unchecked((uint)((uint)(c.V0)) << 4));
-                        c.V0 = (uint)(unchecked((uint)(((uint)(c.V1)) + ((uint)(c.V0)))));
+                        c.V0 = c.LO;
+                        c.V0 = (uint)(unchecked((uint)(c.V0) << 4));
+                        c.V0 = (uint)(unchecked((uint)((c.V1) + (c.V0))));
                         c.V1 = (uint)(unchecked((uint)(2147942400)));
                         c.V1 = (uint)(ram.ReadU32(unchecked((uint)(c.V1 + unchecked((uint)(12420))))));
-                        c.V0 = (uint)(unchecked((uint)((uint)(c.V0)) << 1));
-                        c.V0 = (uint)(unchecked((uint)(((uint)(c.V0)) + ((uint)(c.V1)))));
-                        ram.WriteU16(unchecked((uint)(c.V0)), (ushort)(c.A0));
+                        c.V0 = (uint)(unchecked((uint)(c.V0) << 1));
+                        c.V0 = (uint)(unchecked((uint)((c.V0) + (c.V1))));
+                        ram.WriteU16(unchecked(c.V0), (ushort)(c.A0));
                         c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.S2)) < 4 ? 1 : 0)));
                         if (c.V0 == unchecked((uint)(0)))
                             break;

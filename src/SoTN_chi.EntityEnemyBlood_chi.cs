@@ -279,7 +279,7 @@ public static partial class SoTN_chi
                 c.V0 = (ushort)mem.ReadU16((c.S1 + 124u));
                 // While the timer is 17 or more, the moved distance accumulates in +126. +70 gets
                 // sum/2 and +71 gets sum/4+8; for example, 20 gives 10 and 13.
-                c.V0 = (uint)(((uint)c.V0 < (uint)17u) ? 1 : 0);
+                c.V0 = (uint)((c.V0 < (uint)17u) ? 1 : 0);
                 if (c.V0 == 0u)
                 {
                     c.V0 = (ushort)mem.ReadU16((c.S1 + 126u));
@@ -498,7 +498,7 @@ public static partial class SoTN_chi
             // Params 5 and above also get 2048 at +30 and bit 4 in +25. The OR follows the copy of
             // row +8 into +25, so the bit survives.
             c.V0 = (ushort)mem.ReadU16((c.S0 + 48u));
-            c.V0 = (uint)(((uint)c.V0 < (uint)5u) ? 1 : 0);
+            c.V0 = (uint)((c.V0 < (uint)5u) ? 1 : 0);
             if (c.V0 != 0u)
             {
                 c.V1 = 2048u;

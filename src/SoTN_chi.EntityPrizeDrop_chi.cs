@@ -16,11 +16,11 @@ public static void EntityPrizeDrop_chi(CpuContext c, IMemory m) {
 	// The 88-byte frame saves S0, S1 and RA at 72/76/80, and every path through the step switch
 	// reaches the restore at 646.
 	c.SP = c.SP - 88;
-	heap.WriteU32(c.SP + 72, (uint)(c.S0));
+	heap.WriteU32(c.SP + 72, c.S0);
 	// S0 holds the entity for the whole function, and all field offsets are relative to it.
 	c.S0 = c.A0;
-	heap.WriteU32(c.SP + 80, (uint)(c.RA));
-	heap.WriteU32(c.SP + 76, (uint)(c.S1));
+	heap.WriteU32(c.SP + 80, c.RA);
+	heap.WriteU32(c.SP + 76, c.S1);
 	c.V0 = heap.ReadU16(c.S0 + 48);
 	c.V1 = heap.ReadU16(c.S0 + 44);
 	if (c.V1 == 0) {
@@ -207,7 +207,7 @@ public static void EntityPrizeDrop_chi(CpuContext c, IMemory m) {
 		} else {
 			c.V0 = (uint)(4294901760);
 			// Only id 0 gets +132 = −65536 (signed) and +136 = 2048.
-			heap.WriteU32(c.S0 + 132, (uint)(c.V0));
+			heap.WriteU32(c.S0 + 132, c.V0);
 			c.V0 = (uint)(2048);
 			heap.WriteU16(c.S0 + 136, (ushort)(c.V0));
 			goto L_17762;
@@ -473,9 +473,9 @@ public static void EntityPrizeDrop_chi(CpuContext c, IMemory m) {
 					c.V1 = 8388608;
 					// The record index is kept at +100, and bit 23 of +52 is set while the record
 					// is held. It is cleared again at 643.
-					heap.WriteU32(c.S0 + 100, (uint)(c.A0));
+					heap.WriteU32(c.S0 + 100, c.A0);
 					c.V0 = c.V0 | c.V1;
-					heap.WriteU32(c.S0 + 52, (uint)(c.V0));
+					heap.WriteU32(c.S0 + 52, c.V0);
 					c.V0 = 26;
 					heap.WriteU16(c.A1 + 26, (ushort)(c.V0));
 					c.V0 = 368;
@@ -685,7 +685,7 @@ public static void EntityPrizeDrop_chi(CpuContext c, IMemory m) {
 			heap.WriteU16(c.S0 + 44, (ushort)(c.V0));
 			heap.WriteU16(c.S0 + 46, (ushort)(0));
 			c.V1 = c.V1 & c.A0;
-			heap.WriteU32(c.S0 + 52, (uint)(c.V1));
+			heap.WriteU32(c.S0 + 52, c.V1);
 		}
 	}
 	L_17762:
@@ -705,7 +705,7 @@ public static void EntityPrizeDrop_chi(CpuContext c, IMemory m) {
 		// once in the same frame, skipping the blink update.
 		c.V0 = 2149187584;
 		c.V0 = c.V0 + 11436;
-		heap.WriteU32(c.S0 + 40, (uint)(c.V0));
+		heap.WriteU32(c.S0 + 40, c.V0);
 		c.V0 = 3;
 		heap.WriteU16(c.S0 + 48, (ushort)(0));
 		heap.WriteU16(c.S0 + 38, (ushort)(c.V0));
@@ -810,9 +810,9 @@ public static void EntityPrizeDrop_chi(CpuContext c, IMemory m) {
 	goto L_18375;
 	L_18830:
 	c.V0 = heap.ReadU32(c.S0 + 52);
-	heap.WriteU32(c.S0 + 100, (uint)(c.S3));
+	heap.WriteU32(c.S0 + 100, c.S3);
 	c.V0 = c.V0 | c.V1;
-	heap.WriteU32(c.S0 + 52, (uint)(c.V0));
+	heap.WriteU32(c.S0 + 52, c.V0);
 	c.V0 = c.S4 << 1;
 	c.V0 = c.V0 + c.S5;
 	c.V1 = 480;

@@ -72,37 +72,37 @@ public static partial class SoTN_chi
             // OR S2, S7, ZERO
             c.S2 = (uint)(c.S7 | (uint)0);
             // LWL V0, 0x7(S5)
-            c.V0 = (uint)mem.ReadWordLeft((uint)c.V0, c.S5 + (uint)(short)7);
+            c.V0 = (uint)mem.ReadWordLeft(c.V0, c.S5 + (uint)(short)7);
             // LWR V0, 0x4(S5)
-            c.V0 = (uint)mem.ReadWordRight((uint)c.V0, c.S5 + (uint)(short)4);
+            c.V0 = (uint)mem.ReadWordRight(c.V0, c.S5 + (uint)(short)4);
             // SWL V0, 0x3(S2)
-            mem.WriteWordLeft(c.S2 + 3u, (uint)c.V0);
+            mem.WriteWordLeft(c.S2 + 3u, c.V0);
             // SWR V0, 0x0(S2)
-            mem.WriteWordRight(c.S2 + 0u, (uint)c.V0);
+            mem.WriteWordRight(c.S2 + 0u, c.V0);
             // LWL V0, 0x13(S5)
-            c.V0 = (uint)mem.ReadWordLeft((uint)c.V0, c.S5 + (uint)(short)19);
+            c.V0 = (uint)mem.ReadWordLeft(c.V0, c.S5 + (uint)(short)19);
             // LWR V0, 0x10(S5)
-            c.V0 = (uint)mem.ReadWordRight((uint)c.V0, c.S5 + (uint)(short)16);
+            c.V0 = (uint)mem.ReadWordRight(c.V0, c.S5 + (uint)(short)16);
             // SWL V0, 0xB(S2)
-            mem.WriteWordLeft(c.S2 + 11u, (uint)c.V0);
+            mem.WriteWordLeft(c.S2 + 11u, c.V0);
             // SWR V0, 0x8(S2)
-            mem.WriteWordRight(c.S2 + 8u, (uint)c.V0);
+            mem.WriteWordRight(c.S2 + 8u, c.V0);
             // LWL V0, 0x1F(S5)
-            c.V0 = (uint)mem.ReadWordLeft((uint)c.V0, c.S5 + (uint)(short)31);
+            c.V0 = (uint)mem.ReadWordLeft(c.V0, c.S5 + (uint)(short)31);
             // LWR V0, 0x1C(S5)
-            c.V0 = (uint)mem.ReadWordRight((uint)c.V0, c.S5 + (uint)(short)28);
+            c.V0 = (uint)mem.ReadWordRight(c.V0, c.S5 + (uint)(short)28);
             // SWL V0, 0x1B(S2)
-            mem.WriteWordLeft(c.S2 + 27u, (uint)c.V0);
+            mem.WriteWordLeft(c.S2 + 27u, c.V0);
             // SWR V0, 0x18(S2)
-            mem.WriteWordRight(c.S2 + 24u, (uint)c.V0);
+            mem.WriteWordRight(c.S2 + 24u, c.V0);
             // LWL V0, 0x2B(S5)
-            c.V0 = (uint)mem.ReadWordLeft((uint)c.V0, c.S5 + (uint)(short)43);
+            c.V0 = (uint)mem.ReadWordLeft(c.V0, c.S5 + (uint)(short)43);
             // LWR V0, 0x28(S5)
-            c.V0 = (uint)mem.ReadWordRight((uint)c.V0, c.S5 + (uint)(short)40);
+            c.V0 = (uint)mem.ReadWordRight(c.V0, c.S5 + (uint)(short)40);
             // SWL V0, 0x23(S2)
-            mem.WriteWordLeft(c.S2 + 35u, (uint)c.V0);
+            mem.WriteWordLeft(c.S2 + 35u, c.V0);
             // SWR V0, 0x20(S2)
-            mem.WriteWordRight(c.S2 + 32u, (uint)c.V0);
+            mem.WriteWordRight(c.S2 + 32u, c.V0);
             // ADDIU S7, S7, 0x24
             c.S7 = (uint)(c.S7 + (int)(short)0x0024);
             // OR S3, S7, ZERO
@@ -452,37 +452,37 @@ public static partial class SoTN_chi
             // SB V0, 0x9(S1)
             mem.WriteU8(c.S1 + (uint)(short)9, (byte)c.V0);
             // LWL V0, 0xB(S5)
-            c.V0 = (uint)mem.ReadWordLeft((uint)c.V0, c.S5 + (uint)(short)11);
+            c.V0 = (uint)mem.ReadWordLeft(c.V0, c.S5 + (uint)(short)11);
             // LWR V0, 0x8(S5)
-            c.V0 = (uint)mem.ReadWordRight((uint)c.V0, c.S5 + (uint)(short)8);
+            c.V0 = (uint)mem.ReadWordRight(c.V0, c.S5 + (uint)(short)8);
             // SWL V0, 0x3(S3)
-            mem.WriteWordLeft(c.S3 + 3u, (uint)c.V0);
+            mem.WriteWordLeft(c.S3 + 3u, c.V0);
             // SWR V0, 0x0(S3)
-            mem.WriteWordRight(c.S3 + 0u, (uint)c.V0);
+            mem.WriteWordRight(c.S3 + 0u, c.V0);
             // LWL V0, 0x17(S5)
-            c.V0 = (uint)mem.ReadWordLeft((uint)c.V0, c.S5 + (uint)(short)23);
+            c.V0 = (uint)mem.ReadWordLeft(c.V0, c.S5 + (uint)(short)23);
             // LWR V0, 0x14(S5)
-            c.V0 = (uint)mem.ReadWordRight((uint)c.V0, c.S5 + (uint)(short)20);
+            c.V0 = (uint)mem.ReadWordRight(c.V0, c.S5 + (uint)(short)20);
             // SWL V0, 0xB(S3)
-            mem.WriteWordLeft(c.S3 + 11u, (uint)c.V0);
+            mem.WriteWordLeft(c.S3 + 11u, c.V0);
             // SWR V0, 0x8(S3)
-            mem.WriteWordRight(c.S3 + 8u, (uint)c.V0);
+            mem.WriteWordRight(c.S3 + 8u, c.V0);
             // LWL V0, 0x23(S5)
-            c.V0 = (uint)mem.ReadWordLeft((uint)c.V0, c.S5 + (uint)(short)35);
+            c.V0 = (uint)mem.ReadWordLeft(c.V0, c.S5 + (uint)(short)35);
             // LWR V0, 0x20(S5)
-            c.V0 = (uint)mem.ReadWordRight((uint)c.V0, c.S5 + (uint)(short)32);
+            c.V0 = (uint)mem.ReadWordRight(c.V0, c.S5 + (uint)(short)32);
             // SWL V0, 0x1B(S3)
-            mem.WriteWordLeft(c.S3 + 27u, (uint)c.V0);
+            mem.WriteWordLeft(c.S3 + 27u, c.V0);
             // SWR V0, 0x18(S3)
-            mem.WriteWordRight(c.S3 + 24u, (uint)c.V0);
+            mem.WriteWordRight(c.S3 + 24u, c.V0);
             // LWL V0, 0x2F(S5)
-            c.V0 = (uint)mem.ReadWordLeft((uint)c.V0, c.S5 + (uint)(short)47);
+            c.V0 = (uint)mem.ReadWordLeft(c.V0, c.S5 + (uint)(short)47);
             // LWR V0, 0x2C(S5)
-            c.V0 = (uint)mem.ReadWordRight((uint)c.V0, c.S5 + (uint)(short)44);
+            c.V0 = (uint)mem.ReadWordRight(c.V0, c.S5 + (uint)(short)44);
             // SWL V0, 0x23(S3)
-            mem.WriteWordLeft(c.S3 + 35u, (uint)c.V0);
+            mem.WriteWordLeft(c.S3 + 35u, c.V0);
             // SWR V0, 0x20(S3)
-            mem.WriteWordRight(c.S3 + 32u, (uint)c.V0);
+            mem.WriteWordRight(c.S3 + 32u, c.V0);
             // LH V1, 0x0(S3)
             c.V1 = (uint)((int)(short)mem.ReadU16(c.S3 + 0));
             // LH V0, 0x8(S3)
@@ -734,89 +734,89 @@ public static partial class SoTN_chi
                 // ADDU V0, A0, S3
                 c.V0 = (uint)((uint)(c.A0 + c.S3));
                 // LWL A3, 0x3(V0)
-                c.A3 = (uint)mem.ReadWordLeft((uint)c.A3, c.V0 + (uint)(short)3);
+                c.A3 = (uint)mem.ReadWordLeft(c.A3, c.V0 + (uint)(short)3);
                 // LWR A3, 0x0(V0)
-                c.A3 = (uint)mem.ReadWordRight((uint)c.A3, c.V0 + (uint)(short)0);
+                c.A3 = (uint)mem.ReadWordRight(c.A3, c.V0 + (uint)(short)0);
                 // SWL A3, 0xB(S4)
-                mem.WriteWordLeft(c.S4 + 11u, (uint)c.A3);
+                mem.WriteWordLeft(c.S4 + 11u, c.A3);
                 // SWR A3, 0x8(S4)
-                mem.WriteWordRight(c.S4 + 8u, (uint)c.A3);
+                mem.WriteWordRight(c.S4 + 8u, c.A3);
                 // SLL A1, A1, 2
                 c.A1 = (uint)(c.A1 << 2);
                 // ADDU V0, A1, S3
                 c.V0 = (uint)((uint)(c.A1 + c.S3));
                 // LWL A3, 0x3(V0)
-                c.A3 = (uint)mem.ReadWordLeft((uint)c.A3, c.V0 + (uint)(short)3);
+                c.A3 = (uint)mem.ReadWordLeft(c.A3, c.V0 + (uint)(short)3);
                 // LWR A3, 0x0(V0)
-                c.A3 = (uint)mem.ReadWordRight((uint)c.A3, c.V0 + (uint)(short)0);
+                c.A3 = (uint)mem.ReadWordRight(c.A3, c.V0 + (uint)(short)0);
                 // SWL A3, 0x17(S4)
-                mem.WriteWordLeft(c.S4 + 23u, (uint)c.A3);
+                mem.WriteWordLeft(c.S4 + 23u, c.A3);
                 // SWR A3, 0x14(S4)
-                mem.WriteWordRight(c.S4 + 20u, (uint)c.A3);
+                mem.WriteWordRight(c.S4 + 20u, c.A3);
                 // SLL A2, A2, 2
                 c.A2 = (uint)(c.A2 << 2);
                 // ADDU V0, A2, S3
                 c.V0 = (uint)((uint)(c.A2 + c.S3));
                 // LWL A3, 0x3(V0)
-                c.A3 = (uint)mem.ReadWordLeft((uint)c.A3, c.V0 + (uint)(short)3);
+                c.A3 = (uint)mem.ReadWordLeft(c.A3, c.V0 + (uint)(short)3);
                 // LWR A3, 0x0(V0)
-                c.A3 = (uint)mem.ReadWordRight((uint)c.A3, c.V0 + (uint)(short)0);
+                c.A3 = (uint)mem.ReadWordRight(c.A3, c.V0 + (uint)(short)0);
                 // SWL A3, 0x23(S4)
-                mem.WriteWordLeft(c.S4 + 35u, (uint)c.A3);
+                mem.WriteWordLeft(c.S4 + 35u, c.A3);
                 // SWR A3, 0x20(S4)
-                mem.WriteWordRight(c.S4 + 32u, (uint)c.A3);
+                mem.WriteWordRight(c.S4 + 32u, c.A3);
                 // SLL V1, V1, 2
                 c.V1 = (uint)(c.V1 << 2);
                 // ADDU V0, V1, S3
                 c.V0 = (uint)((uint)(c.V1 + c.S3));
                 // LWL A3, 0x3(V0)
-                c.A3 = (uint)mem.ReadWordLeft((uint)c.A3, c.V0 + (uint)(short)3);
+                c.A3 = (uint)mem.ReadWordLeft(c.A3, c.V0 + (uint)(short)3);
                 // LWR A3, 0x0(V0)
-                c.A3 = (uint)mem.ReadWordRight((uint)c.A3, c.V0 + (uint)(short)0);
+                c.A3 = (uint)mem.ReadWordRight(c.A3, c.V0 + (uint)(short)0);
                 // SWL A3, 0x2F(S4)
-                mem.WriteWordLeft(c.S4 + 47u, (uint)c.A3);
+                mem.WriteWordLeft(c.S4 + 47u, c.A3);
                 // SWR A3, 0x2C(S4)
-                mem.WriteWordRight(c.S4 + 44u, (uint)c.A3);
+                mem.WriteWordRight(c.S4 + 44u, c.A3);
                 // ADDU A0, A0, S2
                 c.A0 = (uint)((uint)(c.A0 + c.S2));
                 // LWL V0, 0x3(A0)
-                c.V0 = (uint)mem.ReadWordLeft((uint)c.V0, c.A0 + (uint)(short)3);
+                c.V0 = (uint)mem.ReadWordLeft(c.V0, c.A0 + (uint)(short)3);
                 // LWR V0, 0x0(A0)
-                c.V0 = (uint)mem.ReadWordRight((uint)c.V0, c.A0 + (uint)(short)0);
+                c.V0 = (uint)mem.ReadWordRight(c.V0, c.A0 + (uint)(short)0);
                 // SWL V0, 0x7(S4)
-                mem.WriteWordLeft(c.S4 + 7u, (uint)c.V0);
+                mem.WriteWordLeft(c.S4 + 7u, c.V0);
                 // SWR V0, 0x4(S4)
-                mem.WriteWordRight(c.S4 + 4u, (uint)c.V0);
+                mem.WriteWordRight(c.S4 + 4u, c.V0);
                 // ADDU A1, A1, S2
                 c.A1 = (uint)((uint)(c.A1 + c.S2));
                 // LWL V0, 0x3(A1)
-                c.V0 = (uint)mem.ReadWordLeft((uint)c.V0, c.A1 + (uint)(short)3);
+                c.V0 = (uint)mem.ReadWordLeft(c.V0, c.A1 + (uint)(short)3);
                 // LWR V0, 0x0(A1)
-                c.V0 = (uint)mem.ReadWordRight((uint)c.V0, c.A1 + (uint)(short)0);
+                c.V0 = (uint)mem.ReadWordRight(c.V0, c.A1 + (uint)(short)0);
                 // SWL V0, 0x13(S4)
-                mem.WriteWordLeft(c.S4 + 19u, (uint)c.V0);
+                mem.WriteWordLeft(c.S4 + 19u, c.V0);
                 // SWR V0, 0x10(S4)
-                mem.WriteWordRight(c.S4 + 16u, (uint)c.V0);
+                mem.WriteWordRight(c.S4 + 16u, c.V0);
                 // ADDU A2, A2, S2
                 c.A2 = (uint)((uint)(c.A2 + c.S2));
                 // LWL V0, 0x3(A2)
-                c.V0 = (uint)mem.ReadWordLeft((uint)c.V0, c.A2 + (uint)(short)3);
+                c.V0 = (uint)mem.ReadWordLeft(c.V0, c.A2 + (uint)(short)3);
                 // LWR V0, 0x0(A2)
-                c.V0 = (uint)mem.ReadWordRight((uint)c.V0, c.A2 + (uint)(short)0);
+                c.V0 = (uint)mem.ReadWordRight(c.V0, c.A2 + (uint)(short)0);
                 // SWL V0, 0x1F(S4)
-                mem.WriteWordLeft(c.S4 + 31u, (uint)c.V0);
+                mem.WriteWordLeft(c.S4 + 31u, c.V0);
                 // SWR V0, 0x1C(S4)
-                mem.WriteWordRight(c.S4 + 28u, (uint)c.V0);
+                mem.WriteWordRight(c.S4 + 28u, c.V0);
                 // ADDU V1, V1, S2
                 c.V1 = (uint)((uint)(c.V1 + c.S2));
                 // LWL V0, 0x3(V1)
-                c.V0 = (uint)mem.ReadWordLeft((uint)c.V0, c.V1 + (uint)(short)3);
+                c.V0 = (uint)mem.ReadWordLeft(c.V0, c.V1 + (uint)(short)3);
                 // LWR V0, 0x0(V1)
-                c.V0 = (uint)mem.ReadWordRight((uint)c.V0, c.V1 + (uint)(short)0);
+                c.V0 = (uint)mem.ReadWordRight(c.V0, c.V1 + (uint)(short)0);
                 // SWL V0, 0x2B(S4)
-                mem.WriteWordLeft(c.S4 + 43u, (uint)c.V0);
+                mem.WriteWordLeft(c.S4 + 43u, c.V0);
                 // SWR V0, 0x28(S4)
-                mem.WriteWordRight(c.S4 + 40u, (uint)c.V0);
+                mem.WriteWordRight(c.S4 + 40u, c.V0);
                 // LBU V0, 0x7(S5)
                 c.V0 = (uint)mem.ReadU8(c.S5 + (uint)(short)7);
                 // SB V0, 0x7(S4)
@@ -947,7 +947,7 @@ public static partial class SoTN_chi
                 {
                     // V0 is rewritten before it is read on the next pass. Setting it here keeps V0
                     // equal to the chain head on both paths out of the test.
-                    c.V0 = (uint)(c.T3);
+                    c.V0 = c.T3;
                     continue;
                 }
                 // OR V0, T3, ZERO

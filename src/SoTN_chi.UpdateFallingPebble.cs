@@ -20,10 +20,10 @@ namespace Recompiled
             c.V0 = 1;
             // Byte 43 is 1 for setup or 2 for running. Any other value returns without touching
             // the entity.
-            if (c.V1 != (uint)c.V0)
+            if (c.V1 != c.V0)
             {
                 c.V0 = 2;
-                if (c.V1 != (uint)c.V0) goto L0;
+                if (c.V1 != c.V0) goto L0;
             }
             else
             {
@@ -104,7 +104,7 @@ namespace Recompiled
             else
             {
                 c.V0 = 1;
-                if (c.V1 != (uint)c.V0) goto L1;
+                if (c.V1 != c.V0) goto L1;
                 goto L0;
             }
             c.A0 = 0x80180000;
@@ -134,7 +134,7 @@ namespace Recompiled
             L0:
             c.V1 = (uint)(ushort)memory.ReadU16(c.S0 + 68);
             c.V0 = 7;
-            if (c.V1 == (uint)c.V0) {
+            if (c.V1 == c.V0) {
                 c.V0 = 0x80040000;
                 c.V0 = memory.ReadU32(c.V0 - 14372);
                 c.A0 = 1600;

@@ -404,7 +404,7 @@ L:
                     // MinValue / -1 trap below can be reached.
                     if (c.FP != 0u)
                     {
-                        if (((uint)(c.V0)) == 0x80000000u && ((uint)(c.FP)) == 0xffffffffu)
+                        if ((c.V0) == 0x80000000u && (c.FP) == 0xffffffffu)
                         {
                             c.LO = 0x80000000u;
                             c.HI = 0u;

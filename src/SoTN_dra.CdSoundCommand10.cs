@@ -271,7 +271,7 @@ public static partial class SoTN_dra
         c.V0 = 14u;
         // Only the field selected by mask 16384 is applied. Voice bits go at +0, the mask at +4,
         // and the release rate of 14 at +54.
-        mem.WriteU32(c.A0 + 0u, (uint)c.S0);
+        mem.WriteU32(c.A0 + 0u, c.S0);
         mem.WriteU16(c.A0 + 54u, (ushort)c.V0);
         c.RA = 2148746552u;
         SoTN_main.SpuSetVoiceAttr(c, m);
@@ -299,7 +299,7 @@ public static partial class SoTN_dra
         mem.WriteU32(c.SP + 20u, c.RA);
         mem.WriteU32(c.A0 + 4u, c.V0);
         c.V0 = 14u;
-        mem.WriteU32(c.A0 + 0u, (uint)c.S0);
+        mem.WriteU32(c.A0 + 0u, c.S0);
         mem.WriteU16(c.A0 + 54u, (ushort)c.V0);
         c.RA = 2148746644u;
         SoTN_main.SpuSetVoiceAttr(c, m);
@@ -327,7 +327,7 @@ public static partial class SoTN_dra
         mem.WriteU32(c.A0 + 4u, c.V0);
         // Same as the high variant but with release rate 8.
         c.V0 = 8u;
-        mem.WriteU32(c.A0 + 0u, (uint)c.S0);
+        mem.WriteU32(c.A0 + 0u, c.S0);
         mem.WriteU16(c.A0 + 54u, (ushort)c.V0);
         c.RA = 2148746736u;
         SoTN_main.SpuSetVoiceAttr(c, m);
@@ -354,7 +354,7 @@ public static partial class SoTN_dra
         mem.WriteU32(c.SP + 20u, c.RA);
         mem.WriteU32(c.A0 + 4u, c.V0);
         c.V0 = 8u;
-        mem.WriteU32(c.A0 + 0u, (uint)c.S0);
+        mem.WriteU32(c.A0 + 0u, c.S0);
         mem.WriteU16(c.A0 + 54u, (ushort)c.V0);
         c.RA = 2148746828u;
         SoTN_main.SpuSetVoiceAttr(c, m);

@@ -193,7 +193,7 @@ L_0x801330BC:
                     c.V0 = mem.ReadU32(c.At + 0xFFFFD228);        // V0 = *(0x800BD228 + A0)
                 }
                 c.At = 0x80140000;                                // 
-                mem.WriteU32(c.At + 0xFFFFAE90, (uint)(c.V0));    // *(0x8013AE90) = V0
+                mem.WriteU32(c.At + 0xFFFFAE90, c.V0);    // *(0x8013AE90) = V0
                 c.A0 = 0x80140000;                                // A0 = 2148794368
                 c.A0 = mem.ReadU32(c.A0 + 0xFFFF8F20);            // A0 = *(0x80138F20)
                 c.A1 = 0x80140000;                                // A1 = 2148794368
@@ -281,7 +281,7 @@ L_0x8013320C:
                 c.At = 0x80140000;                                // 
                 // V0 still holds the value VSync(-1) returned, because the loads in between use
                 // only V1 and A0. Any new use of V0 has to come after this store.
-                mem.WriteU32(c.At + 0xFFFFAEF4, (uint)(c.V0));    // *(0x8013AEF4) = V0
+                mem.WriteU32(c.At + 0xFFFFAEF4, c.V0);    // *(0x8013AEF4) = V0
                 c.At = 0x80140000;                                // 
                 // The index just played is published at 0x8013901C. CdFadeOut1 and CdFadeOut2 fade
                 // only while this value is nonzero.
@@ -451,9 +451,9 @@ L_0x801333E0:
                 c.At = 0x80140000;                                // 
                 // V0 is still VSync's return value here, because only V1 and A0 are loaded in
                 // between.
-                mem.WriteU32(c.At + 0xFFFFAEF4, (uint)(c.V0));    // *(0x8013AEF4) = V0
+                mem.WriteU32(c.At + 0xFFFFAEF4, c.V0);    // *(0x8013AEF4) = V0
                 c.At = 0x80140000;                                // 
-                mem.WriteU32(c.At + 0xFFFFAE90, (uint)(c.V1));    // *(0x8013AE90) = V1
+                mem.WriteU32(c.At + 0xFFFFAE90, c.V1);    // *(0x8013AE90) = V1
                 c.RA = 0x80133424;                                // RA = 0x80133424
                 // The reverb depth at 0x8013AE98 is the one PlaySeq last stored. Here it is
                 // applied again.

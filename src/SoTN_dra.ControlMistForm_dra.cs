@@ -208,11 +208,11 @@ namespace Recompiled
                 L_8003404C:
                 if (c.V1 == c.V0)
                 {
-                    c.V0 = ((uint)c.V1 < (uint)0x00004001) ? 1u : 0u;
+                    c.V0 = (c.V1 < (uint)0x00004001) ? 1u : 0u;
                 }
                 else
                 {
-                    c.V0 = ((uint)c.V1 < (uint)0x00004001) ? 1u : 0u;
+                    c.V0 = (c.V1 < (uint)0x00004001) ? 1u : 0u;
                     if (c.V0 == 0)
                     {
                         c.V0 = 0x1000;
@@ -222,11 +222,11 @@ namespace Recompiled
                         c.V0 = 0x1000;
                         if (c.V1 == c.V0)
                         {
-                            c.V0 = ((uint)c.V1 < (uint)0x00001001) ? 1u : 0u;
+                            c.V0 = (c.V1 < (uint)0x00001001) ? 1u : 0u;
                             goto L_800340F8;
                         }
 
-                        c.V0 = ((uint)c.V1 < (uint)0x00001001) ? 1u : 0u;
+                        c.V0 = (c.V1 < (uint)0x00001001) ? 1u : 0u;
                         if (c.V0 != 0)
                         {
                             c.V0 = 0x2000;
@@ -252,11 +252,11 @@ namespace Recompiled
                     c.V0 = 0x00008000;
                     if (c.V1 == c.V0)
                     {
-                        c.V0 = ((uint)c.V0 < (uint)c.V1) ? 1u : 0u;
+                        c.V0 = (c.V0 < c.V1) ? 1u : 0u;
                         goto L_800342A4;
                     }
 
-                    c.V0 = ((uint)c.V0 < (uint)c.V1) ? 1u : 0u;
+                    c.V0 = (c.V0 < c.V1) ? 1u : 0u;
                     if (c.V0 != 0)
                     {
                         c.V0 = 0x9000;
@@ -558,7 +558,7 @@ namespace Recompiled
             // Bit 0 of 0x80072F20 cancels positive Y velocity and bit 1 cancels negative Y
             // velocity. With both bits set, the code after the loop also clears both velocities
             // and sets the step to 1.
-            c.V0 = (uint)c.V0 & (uint)0x1;
+            c.V0 = c.V0 & (uint)0x1;
             if (c.V0 == 0)
             {
                 bus.WriteU32(c.SP + 72, c.S0);
@@ -577,7 +577,7 @@ namespace Recompiled
 
             c.V0 = 0x80070000;
             c.V0 = bus.ReadU32(c.V0 + 0x2F20);
-            c.V0 = (uint)c.V0 & (uint)0x2;
+            c.V0 = c.V0 & (uint)0x2;
             if (c.V0 != 0)
             {
                 c.V1 = 0x80070000;
@@ -620,11 +620,11 @@ namespace Recompiled
                 // its target counts as arrived and is never pulled back.
                 if (c.V0 == 0)
                 {
-                    c.V0 = (uint)c.A0 + (uint)0x1;
+                    c.V0 = c.A0 + (uint)0x1;
                 }
                 else
                 {
-                    c.V0 = (uint)c.A0 + (uint)0x1;
+                    c.V0 = c.A0 + (uint)0x1;
                     c.At = 0x800B0000;
                     c.At = c.At + c.A1;
                     bus.WriteU16(c.At - 0x312E, (ushort)c.V0);
@@ -645,7 +645,7 @@ namespace Recompiled
                 else
                 {
                     c.A0 = c.V1;
-                    c.V0 = (uint)c.A0 - (uint)0x1;
+                    c.V0 = c.A0 - (uint)0x1;
                     c.At = 0x800B0000;
                     c.At = c.At + c.A1;
                     bus.WriteU16(c.At - 0x313E, (ushort)c.V0);
@@ -664,49 +664,49 @@ namespace Recompiled
                         c.V0 = ((int)c.V1 < 12) ? 1u : 0u;
                         if (c.V0 == 0)
                         {
-                            c.V0 = (uint)c.V1 + (uint)0x1;
+                            c.V0 = c.V1 + (uint)0x1;
                             goto L_80034808;
                         }
 
-                        c.V0 = (uint)c.V1 + (uint)0x1;
+                        c.V0 = c.V1 + (uint)0x1;
                         c.At = 0x80140000;
                         bus.WriteU32(c.At - 0x5134, c.V0);
                         // Both paths add 2 to T0 once per pass; this one jumps past the shared
                         // increment at L_80034808.
-                        c.T0 = (uint)c.T0 + (uint)0x2;
+                        c.T0 = c.T0 + (uint)0x2;
                         goto L_8003463C;
                     }
 
                     c.V0 = 0x80070000;
                     c.V0 = bus.ReadU32(c.V0 + 0x2F20);
-                    c.V0 = (uint)c.V0 & (uint)0x8000;
+                    c.V0 = c.V0 & (uint)0x8000;
                     if (c.V0 != 0)
                     {
                         c.V0 = (uint)bus.ReadU16(c.T1 - 0x28);
-                        c.V0 = (uint)c.V0 - (uint)0x1;
+                        c.V0 = c.V0 - (uint)0x1;
                         bus.WriteU16(c.T1 - 0x28, (ushort)c.V0);
                     }
                 }
 
                 L_80034808:
-                c.T0 = (uint)c.T0 + (uint)0x2;
+                c.T0 = c.T0 + (uint)0x2;
                 L_8003463C:
-                c.A1 = (uint)c.A1 + (uint)0x4;
+                c.A1 = c.A1 + (uint)0x4;
                 c.V0 = ((int)c.A1 < (int)0x00000010) ? 1u : 0u;
                 if (c.V0 == 0)
                 {
                     break;
                 }
 
-                c.A3 = (uint)c.A3 + (uint)0x2;
+                c.A3 = c.A3 + (uint)0x2;
             }
 
-            c.A3 = (uint)c.A3 + (uint)0x2;
+            c.A3 = c.A3 + (uint)0x2;
             c.S0 = 0x80070000;
             c.S0 = c.S0 + 0x2F20;
             c.V0 = bus.ReadU32(c.S0);
             c.V1 = 0x3;
-            c.V0 = (uint)c.V0 & (uint)0x3;
+            c.V0 = c.V0 & (uint)0x3;
             if (c.V0 != c.V1)
             {
                 c.V0 = 0x8;
@@ -726,7 +726,7 @@ namespace Recompiled
 
             // The switch-over needs all eight values at target. Otherwise only the func_80111DE8
             // check below runs this frame.
-            if (c.A2 == (uint)c.V0)
+            if (c.A2 == c.V0)
             {
                 c.RA = 0x801184D0;
                 func_80111D24(c, m);
@@ -759,7 +759,7 @@ namespace Recompiled
                 // to func_80111DE8.
                 c.V1 = 0x80070000;
                 c.V1 = (uint)bus.ReadU16(c.V1 + 0x3FC4);
-                c.V0 = ((uint)c.V1 < (uint)0x00000003) ? 1u : 0u;
+                c.V0 = (c.V1 < (uint)0x00000003) ? 1u : 0u;
                 if (c.V0 == 0)
                 {
                     c.V0 = 0x3;
@@ -808,8 +808,8 @@ namespace Recompiled
                     c.V0 = 0x80070000;
                     c.V0 = (uint)bus.ReadU16(c.V0 + 0x33DE);
                     c.V1 = bus.ReadU32(c.S0);
-                    c.V0 = (uint)c.V0 - (uint)0x3;
-                    c.V1 = (uint)c.V1 & (uint)0x8000;
+                    c.V0 = c.V0 - (uint)0x3;
+                    c.V1 = c.V1 & (uint)0x8000;
                     c.At = 0x80070000;
                     bus.WriteU16(c.At + 0x33DE, (ushort)c.V0);
                     // Y velocity is set to -0x10000 only when bit 15 of 0x80072F20 is clear.
@@ -829,7 +829,7 @@ namespace Recompiled
                     c.V1 = 0x18;
                     c.At = 0x80070000;
                     bus.WriteU32(c.At + 0x2F40, c.V1);
-                    c.V0 = (uint)c.V0 | (uint)0x100;
+                    c.V0 = c.V0 | (uint)0x100;
                     c.At = 0x80070000;
                     bus.WriteU16(c.At + 0x2F64, (ushort)c.V0);
                     c.RA = 0x801185E8;
@@ -1003,7 +1003,7 @@ namespace Recompiled
                     c.RA = 0x80118744;
                     CreateEntFactoryFromEntity_dra(c, m);
                     c.V0 = (uint)bus.ReadU16(c.S0);
-                    c.V0 = (uint)c.V0 + (uint)0x1;
+                    c.V0 = c.V0 + (uint)0x1;
                     bus.WriteU16(c.S0, (ushort)c.V0);
                 }
             }
@@ -1011,7 +1011,7 @@ namespace Recompiled
             {
                 c.V0 = 0x80140000;
                 c.V0 = bus.ReadU32(c.V0 - 0x7FF8);
-                c.V0 = (uint)c.V0 - (uint)0x1;
+                c.V0 = c.V0 - (uint)0x1;
                 c.At = 0x80140000;
                 bus.WriteU32(c.At - 0x7FF8, c.V0);
                 if (c.V0 != 0)
@@ -1046,16 +1046,16 @@ namespace Recompiled
             PSMemory bus = (PSMemory)m;
             // The shifts compute index*188 (0xBC, the entry size) as ((i*3)*16 - i)*4. For
             // example, index 3 gives 564 = 0x234, so the entry is at 0x8007360C.
-            c.V1 = ((uint)c.A0 << 16);
+            c.V1 = (c.A0 << 16);
             c.V1 = (uint)((int)c.V1 >> 16);
-            c.V0 = (uint)((uint)c.V1 << 1);
-            c.V0 = ((uint)c.V0 + (uint)c.V1);
-            c.V0 = (uint)((uint)c.V0 << 4);
-            c.V0 = ((uint)c.V0 - (uint)c.V1);
-            c.V0 = (uint)((uint)c.V0 << 2);
+            c.V0 = (uint)(c.V1 << 1);
+            c.V0 = (c.V0 + c.V1);
+            c.V0 = (uint)(c.V0 << 4);
+            c.V0 = (c.V0 - c.V1);
+            c.V0 = (uint)(c.V0 << 2);
             c.A2 = 0x80070000;
             c.A2 = c.A2 + 0x33D8;
-            c.A1 = ((uint)c.A1 << 16);
+            c.A1 = (c.A1 << 16);
             c.A1 = (uint)((int)c.A1 >> 16);
             c.V1 = (uint)(((int)c.V1 < (int)c.A1) ? 1U : 0U);
             if (c.V1 == 0)
@@ -1071,11 +1071,11 @@ namespace Recompiled
                     c.V0 = (uint)bus.ReadU16(c.A2 + 0x26);
                     if (c.V0 != 0)
                     {
-                        c.V0 = (uint)c.A0 + (uint)0x1;
+                        c.V0 = c.A0 + (uint)0x1;
                     }
                     else
                     {
-                        c.V0 = (uint)c.A0 + (uint)0x1;
+                        c.V0 = c.A0 + (uint)0x1;
                         c.V0 = c.A2;
                         return;
                     }
@@ -1083,7 +1083,7 @@ namespace Recompiled
                     c.A0 = c.V0;
                     // The incremented index is truncated back to signed 16 bits before the bound
                     // check, the same way A0 and A1 were read.
-                    c.V0 = ((uint)c.V0 << 16);
+                    c.V0 = (c.V0 << 16);
                     c.V0 = (uint)((int)c.V0 >> 16);
                     c.V0 = (uint)(((int)c.V0 < (int)c.A1) ? 1U : 0U);
                     if (c.V0 == 0)

@@ -76,7 +76,7 @@ namespace Recompiled
             c.V0 = memory.ReadU32(c.V0 + 31896);
             c.V0 = c.V0 & 31;
             c.At = 2148728832;
-            memory.WriteU32(c.At + 30100, (uint)c.V0);
+            memory.WriteU32(c.At + 30100, c.V0);
             c.At = 2148139008;
             c.At = (uint)(c.At + c.V0);
             c.V0 = memory.ReadU8(c.At + 9276);
@@ -176,11 +176,11 @@ label1:
                 c.At = 2148073472;
                 memory.WriteU32(c.At + 31740, 0);
                 c.At = 2148073472;
-                memory.WriteU32(c.At + 31656, (uint)c.T2);
+                memory.WriteU32(c.At + 31656, c.T2);
                 c.At = 2148073472;
-                memory.WriteU32(c.At + 31668, (uint)c.T0);
+                memory.WriteU32(c.At + 31668, c.T0);
                 c.At = 2148073472;
-                memory.WriteU32(c.At + 31664, (uint)c.T0);
+                memory.WriteU32(c.At + 31664, c.T0);
                 c.At = 2148073472;
                 memory.WriteU32(c.At + 31672, c.A2);
                 c.At = 2148073472;
@@ -331,7 +331,7 @@ label1:
                     c.At = 2148073472;
                     memory.WriteU32(c.At + 31740, c.V0);
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31656, (uint)c.A1);
+                    memory.WriteU32(c.At + 31656, c.A1);
                 }
                 c.V1 = 2148073472;
                 c.V1 = memory.ReadU32(c.V1 + 29856);
@@ -399,7 +399,7 @@ label1:
                     memory.WriteU32(c.At + 31680, c.V0);
                     c.V0 = 70;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31656, (uint)c.V0);
+                    memory.WriteU32(c.At + 31656, c.V0);
                 }
                 c.V1 = 2148073472;
                 c.V1 = memory.ReadU32(c.V1 + 29856);
@@ -410,21 +410,21 @@ label1:
                     c.V0 = 53;
                     c.V0 = 4;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31744, (uint)c.V0);
+                    memory.WriteU32(c.At + 31744, c.V0);
                     c.V0 = 14;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31748, (uint)c.V0);
+                    memory.WriteU32(c.At + 31748, c.V0);
                     c.V0 = 42;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31752, (uint)c.V0);
+                    memory.WriteU32(c.At + 31752, c.V0);
                     c.V0 = 60;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31672, (uint)c.V0);
+                    memory.WriteU32(c.At + 31672, c.V0);
                     c.V0 = 200;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31668, (uint)c.V0);
+                    memory.WriteU32(c.At + 31668, c.V0);
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31664, (uint)c.V0);
+                    memory.WriteU32(c.At + 31664, c.V0);
                     c.V1 = 2148073472;
                     c.V1 = memory.ReadU32(c.V1 + 29856);
                     c.V0 = 53;
@@ -434,16 +434,16 @@ label1:
                 } else {
                     c.V0 = 2;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31740, (uint)c.V0);
+                    memory.WriteU32(c.At + 31740, c.V0);
                     c.V0 = 25;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31672, (uint)c.V0);
+                    memory.WriteU32(c.At + 31672, c.V0);
                     c.V0 = 35;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31680, (uint)c.V0);
+                    memory.WriteU32(c.At + 31680, c.V0);
                     c.V0 = 70;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31656, (uint)c.V0);
+                    memory.WriteU32(c.At + 31656, c.V0);
                 }
                 c.V1 = 2148073472;
                 c.V1 = memory.ReadU32(c.V1 + 29856);
@@ -454,10 +454,10 @@ label1:
                     c.V0 = 60;
                     c.V0 = 98;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31744, (uint)c.V0);
+                    memory.WriteU32(c.At + 31744, c.V0);
                     c.V0 = 25;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31672, (uint)c.V0);
+                    memory.WriteU32(c.At + 31672, c.V0);
                     c.V1 = 2148073472;
                     c.V1 = memory.ReadU32(c.V1 + 29856);
                     c.V0 = 60;
@@ -470,22 +470,22 @@ label1:
                     c.A0 = 40;
                     c.V0 = 98;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31744, (uint)c.V0);
+                    memory.WriteU32(c.At + 31744, c.V0);
                     c.V0 = 25;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31672, (uint)c.V0);
+                    memory.WriteU32(c.At + 31672, c.V0);
                     c.V0 = 40;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31680, (uint)c.V0);
+                    memory.WriteU32(c.At + 31680, c.V0);
                     c.V0 = 15;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31756, (uint)c.V0);
+                    memory.WriteU32(c.At + 31756, c.V0);
                     c.V0 = 9;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31740, (uint)c.V0);
+                    memory.WriteU32(c.At + 31740, c.V0);
                     c.V0 = 80;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31656, (uint)c.V0);
+                    memory.WriteU32(c.At + 31656, c.V0);
                 }
                 c.V0 = 2148073472;
                 c.V0 = memory.ReadU32(c.V0 + 29856);
@@ -495,27 +495,27 @@ label1:
                 } else {
                     c.V0 = 2;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31740, (uint)c.V0);
+                    memory.WriteU32(c.At + 31740, c.V0);
                     c.V0 = 123;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31744, (uint)c.V0);
+                    memory.WriteU32(c.At + 31744, c.V0);
                     c.V0 = 16;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31748, (uint)c.V0);
+                    memory.WriteU32(c.At + 31748, c.V0);
                     c.V0 = 25;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31672, (uint)c.V0);
+                    memory.WriteU32(c.At + 31672, c.V0);
                     c.V0 = 35;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31680, (uint)c.V0);
+                    memory.WriteU32(c.At + 31680, c.V0);
                     c.V0 = 70;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31656, (uint)c.V0);
+                    memory.WriteU32(c.At + 31656, c.V0);
                     c.V0 = 80;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31668, (uint)c.V0);
+                    memory.WriteU32(c.At + 31668, c.V0);
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31664, (uint)c.V0);
+                    memory.WriteU32(c.At + 31664, c.V0);
                 }
                 c.V1 = 2148073472;
                 c.V1 = memory.ReadU32(c.V1 + 29856);
@@ -526,22 +526,22 @@ label1:
                     c.V0 = 59;
                     c.V0 = 104;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31744, (uint)c.V0);
+                    memory.WriteU32(c.At + 31744, c.V0);
                     c.V0 = 7;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31748, (uint)c.V0);
+                    memory.WriteU32(c.At + 31748, c.V0);
                     c.V0 = 8;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31740, (uint)c.V0);
+                    memory.WriteU32(c.At + 31740, c.V0);
                     c.V0 = 30;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31672, (uint)c.V0);
+                    memory.WriteU32(c.At + 31672, c.V0);
                     c.V0 = 35;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31680, (uint)c.V0);
+                    memory.WriteU32(c.At + 31680, c.V0);
                     c.V0 = 99;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31660, (uint)c.V0);
+                    memory.WriteU32(c.At + 31660, c.V0);
                     c.V1 = 2148073472;
                     c.V1 = memory.ReadU32(c.V1 + 29856);
                     c.V0 = 59;
@@ -551,21 +551,21 @@ label1:
                 } else {
                     c.V0 = 90;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31744, (uint)c.V0);
+                    memory.WriteU32(c.At + 31744, c.V0);
                     c.V0 = 7;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31748, (uint)c.V0);
+                    memory.WriteU32(c.At + 31748, c.V0);
                     c.V0 = 3;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31740, (uint)c.V0);
+                    memory.WriteU32(c.At + 31740, c.V0);
                     c.V0 = 30;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31672, (uint)c.V0);
+                    memory.WriteU32(c.At + 31672, c.V0);
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31680, (uint)c.V0);
+                    memory.WriteU32(c.At + 31680, c.V0);
                     c.V0 = 99;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31660, (uint)c.V0);
+                    memory.WriteU32(c.At + 31660, c.V0);
                 }
                 c.V1 = 2148073472;
                 c.V1 = memory.ReadU32(c.V1 + 29856);
@@ -575,25 +575,25 @@ label1:
                 } else {
                     c.V0 = 96;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31744, (uint)c.V0);
+                    memory.WriteU32(c.At + 31744, c.V0);
                     c.V0 = 7;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31748, (uint)c.V0);
+                    memory.WriteU32(c.At + 31748, c.V0);
                     c.V0 = 15;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31756, (uint)c.V0);
+                    memory.WriteU32(c.At + 31756, c.V0);
                     c.V0 = 2;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31740, (uint)c.V0);
+                    memory.WriteU32(c.At + 31740, c.V0);
                     c.V0 = 30;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31672, (uint)c.V0);
+                    memory.WriteU32(c.At + 31672, c.V0);
                     c.V0 = 35;
                     c.At = 2148073472;
-                    memory.WriteU32(c.At + 31680, (uint)c.V0);
+                    memory.WriteU32(c.At + 31680, c.V0);
                     c.At = 2148073472;
                     // A0 still holds 40, so selector 62 writes 40 to base+31660.
-                    memory.WriteU32(c.At + 31660, (uint)c.A0);
+                    memory.WriteU32(c.At + 31660, c.A0);
                 }
                 // These four words are zeroed for every selector except 31, just before
                 // func_800F53A4 runs.
@@ -672,14 +672,14 @@ label1:
             c.V1 = 2148728832;
             c.V1 = memory.ReadU32(c.V1 + 30100);
             c.A1 = (uint)(c.A1 | 26215);
-            long __mulResult10 = (long)(int)c.V1 * (long)(int)(uint)c.A1;
+            long __mulResult10 = (long)(int)c.V1 * (long)(int)c.A1;
             c.LO = (uint)__mulResult10;
             c.HI = (uint)(__mulResult10 >> 32);
             c.V0 = (uint)((int)c.V1 >> 31);
             c.A0 = c.HI;
             c.A0 = (uint)((int)c.A0 >> 2);
             c.A0 = (uint)(c.A0 - c.V0);
-            long __mulResult11 = (long)(int)c.A0 * (long)(int)(uint)c.A1;
+            long __mulResult11 = (long)(int)c.A0 * (long)(int)c.A1;
             c.LO = (uint)__mulResult11;
             c.HI = (uint)(__mulResult11 >> 32);
             // Copies the 22-byte template (five words and a halfword). Its bytes at offsets 15 and

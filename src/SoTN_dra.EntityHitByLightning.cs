@@ -163,7 +163,7 @@ namespace Recompiled
                         c.V0 = (uint)(c.V0 + c.S1);
                         // Each node takes one of two halfwords from the table at S1, chosen by the
                         // low random bit.
-                        c.V0 = ps.ReadU16((uint)(c.V0));
+                        c.V0 = ps.ReadU16(c.V0);
                         ps.WriteU16((uint)(c.S2 + 14), (ushort)(c.V0));
                         c.V1 = 2147942400;
                         c.V1 = ps.ReadU16((uint)(c.V1 + 13308));

@@ -9,15 +9,15 @@ public static partial class SoTN_dra {
 public static void EntitySubwpnThrownVibhuti(CpuContext c, IMemory m) {
 PSMemory p = (PSMemory) m; 
 c.SP = c.SP - 88;
-p.WriteU32((ulong)(c.SP + 68), (uint)(c.S3));
+p.WriteU32((ulong)(c.SP + 68), c.S3);
 c.S3 = c.A0;
-p.WriteU32((ulong)(c.SP + 84), (uint)(c.RA));
-p.WriteU32((ulong)(c.SP + 80), (uint)(c.S6));
-p.WriteU32((ulong)(c.SP + 76), (uint)(c.S5));
-p.WriteU32((ulong)(c.SP + 72), (uint)(c.S4));
-p.WriteU32((ulong)(c.SP + 64), (uint)(c.S2));
-p.WriteU32((ulong)(c.SP + 60), (uint)(c.S1));
-p.WriteU32((ulong)(c.SP + 56), (uint)(c.S0));
+p.WriteU32((ulong)(c.SP + 84), c.RA);
+p.WriteU32((ulong)(c.SP + 80), c.S6);
+p.WriteU32((ulong)(c.SP + 76), c.S5);
+p.WriteU32((ulong)(c.SP + 72), c.S4);
+p.WriteU32((ulong)(c.SP + 64), c.S2);
+p.WriteU32((ulong)(c.SP + 60), c.S1);
+p.WriteU32((ulong)(c.SP + 56), c.S0);
 c.V1 = p.ReadU16((ulong)(c.S3 + 44));
 if (c.V1 == 0u) {
 c.V0 = 1;
@@ -33,10 +33,10 @@ func_800EDB58(c, m);
 // A result of -1 means no primitives were handed out, and the entity is destroyed at once.
 c.V1 = 4294967295;
 if (c.V0 != c.V1) {
-p.WriteU32((ulong)(c.S3 + 100), (uint)(c.V0));
+p.WriteU32((ulong)(c.S3 + 100), c.V0);
 goto L_800EA670;
 }
-p.WriteU32((ulong)(c.S3 + 100), (uint)(c.V0));
+p.WriteU32((ulong)(c.S3 + 100), c.V0);
 goto L_800EAB6C;
 L_800EA618:
 ZalriVel.Runtime.Interrupts.Poll(c, m);
@@ -50,7 +50,7 @@ goto L_800EA9EC;
 L_800EA670:
 c.A0 = c.S3;
 c.V0 = 142606336;
-p.WriteU32((ulong)(c.S3 + 52), (uint)(c.V0));
+p.WriteU32((ulong)(c.S3 + 52), c.V0);
 c.RA = 2148698024u /* 801287A8 */;
 func_8011A290(c, m);
 c.S4 = 2;
@@ -115,7 +115,7 @@ c.V1 = 32768;
 c.V0 = c.LO;
 c.V0 = (uint)((int)c.V0 >> 9);
 c.V0 = c.V0 + c.V1;
-p.WriteU32((ulong)(c.S2 + 24), (uint)(c.V0));
+p.WriteU32((ulong)(c.S2 + 24), c.V0);
 c.RA = 2148698208u /* 80128860 */;
 SoTN_main.rsin(c, m);
 c.V0 = (uint)((int)c.V0 << 4);
@@ -130,17 +130,17 @@ c.V1 = p.ReadU32((ulong)(c.S2 + 24));
 c.V0 = (uint)((int)c.V1 << 1);
 c.V0 = c.V0 + c.V1;
 c.V1 = (uint)((int)c.V0 >> 1);
-p.WriteU32((ulong)(c.S2 + 24), (uint)(c.V1));
+p.WriteU32((ulong)(c.S2 + 24), c.V1);
 c.V0 = c.LO;
 c.V0 = (uint)((int)c.V0 >> 9);
 c.V0 = 0 - c.V0;
-p.WriteU32((ulong)(c.S2 + 28), (uint)(c.V0));
+p.WriteU32((ulong)(c.S2 + 28), c.V0);
 c.V0 = p.ReadU16((ulong)(c.S3 + 20));
 if (c.V0 == 0u) {
 c.V0 = 0 - c.V1;
 } else {
 c.V0 = 0 - c.V1;
-p.WriteU32((ulong)(c.S2 + 24), (uint)(c.V0));
+p.WriteU32((ulong)(c.S2 + 24), c.V0);
 }
 c.V1 = p.ReadU16((ulong)(c.S2 + 22));
 c.V0 = 1;
@@ -242,7 +242,7 @@ c.A0 = (uint)((int)c.S1 << 16);
 c.V0 = p.ReadU32((ulong)(c.S2 + 16));
 c.A0 = (uint)((int)c.A0 >> 16);
 c.V0 = c.V0 + c.V1;
-p.WriteU32((ulong)(c.S2 + 16), (uint)(c.V0));
+p.WriteU32((ulong)(c.S2 + 16), c.V0);
 c.V0 = (uint)(short)p.ReadU16((ulong)(c.S2 + 18));
 c.A1 = (uint)(short)p.ReadU16((ulong)(c.S2 + 22));
 c.A0 = c.V0 + c.A0;
@@ -261,12 +261,12 @@ c.V1 = p.ReadU32((ulong)(c.S2 + 28));
 c.V0 = c.V0 + c.A0;
 // Gravity adds 0x1800 per update, and fall speed is capped at 0x40000.
 c.V1 = c.V1 + 6144;
-p.WriteU32((ulong)(c.S2 + 20), (uint)(c.V0));
+p.WriteU32((ulong)(c.S2 + 20), c.V0);
 c.V0 = 262144u /* 40000 */;
-p.WriteU32((ulong)(c.S2 + 28), (uint)(c.V1));
+p.WriteU32((ulong)(c.S2 + 28), c.V1);
 c.V1 = (uint)((int)c.V0 < (int)c.V1 ? 1 : 0);
 if (c.V1 != 0u) {
-p.WriteU32((ulong)(c.S2 + 28), (uint)(c.V0));
+p.WriteU32((ulong)(c.S2 + 28), c.V0);
 }
 c.V0 = p.ReadU32((ulong)(c.S2 + 28));
 // Ground is probed only while moving down.

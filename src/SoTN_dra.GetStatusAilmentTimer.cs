@@ -26,7 +26,7 @@ public static partial class SoTN_dra
         mem.WriteU32(c.SP + 16u, c.S0);
         c.V0 = (uint)(c.A0 << 2);
         c.At = 2148401152u;
-        c.At = (uint)((uint)(c.At) + (uint)((uint)(c.V0)));
+        c.At = (uint)(c.At + (uint)(c.V0));
         c.V0 = mem.ReadU32((c.At - 13348u));
         // The table entry selects one of five adjustments; any other entry is called through the
         // dispatcher.
@@ -97,12 +97,12 @@ public static partial class SoTN_dra
         c.A0 = (uint)((int)c.A0 >> 1);
         c.A0 = (uint)((int)c.A0 - (int)c.V1);
         c.V1 = (uint)(c.A0 << 1);
-        c.V1 = (uint)((uint)(c.V1) + (uint)((uint)(c.A0)));
+        c.V1 = (uint)(c.V1 + (uint)(c.A0));
         c.V1 = (uint)(c.V1 << 2);
         c.A0 = 2148073472u;
         c.A0 = mem.ReadU32((c.A0 + 31708u));
         c.V0 = (uint)((int)c.V0 - (int)c.V1);
-        c.V0 = (uint)((uint)(c.V0) + (uint)((uint)(c.A0)));
+        c.V0 = (uint)(c.V0 + (uint)(c.A0));
         c.V0 = (uint)((int)c.V0 - 9);
         // 0x66666667 with HI >> 2 divides by 10, rounding toward zero.
         long temp_53140 = (long)(int)(c.V0) * (long)(int)(c.A1);
@@ -130,7 +130,7 @@ public static partial class SoTN_dra
         c.V0 = 2148073472u;
         c.V0 = mem.ReadU32((c.V0 + 31712u));
         c.V0 = (uint)(c.V0 << 2);
-        c.S0 = (uint)((uint)(c.A1) + (uint)((uint)(c.V0)));
+        c.S0 = (uint)(c.A1 + (uint)(c.V0));
         goto glabel800fed98;
         // When CheckEquipmentItemCount(80, 4) is nonzero, the timer grows by half its signed
         // 16-bit value, rounded toward zero: 101 becomes 151 and -3 becomes -4.
@@ -146,10 +146,10 @@ public static partial class SoTN_dra
         }
         c.V0 = c.S0 << 16;
         c.V1 = (uint)((int)c.V0 >> 16);
-        c.V0 = (uint)c.V0 >> 31;
-        c.V1 = (uint)((uint)(c.V1) + (uint)((uint)(c.V0)));
+        c.V0 = c.V0 >> 31;
+        c.V1 = (uint)(c.V1 + (uint)(c.V0));
         c.V1 = (uint)((int)c.V1 >> 1);
-        c.S0 = (uint)((uint)(c.S0) + (uint)((uint)(c.V1)));
+        c.S0 = (uint)(c.S0 + (uint)(c.V1));
         // Only the low 16 bits are kept; the result is a sign-extended halfword.
         glabel800fed98:
         c.V0 = c.S0 << 16;
@@ -174,9 +174,9 @@ public static partial class SoTN_dra
         c.V0 = (uint)((int)c.V0 - (int)c.A0);
         c.V0 = (uint)(c.V0 << 2);
         c.A1 = 2148073472u;
-        c.A1 = (uint)((uint)(c.A1) + (uint)(31664u));
+        c.A1 = (uint)(c.A1 + (uint)(31664u));
         c.At = 2148204544u;
-        c.At = (uint)((uint)(c.At) + (uint)((uint)(c.V0)));
+        c.At = (uint)(c.At + (uint)(c.V0));
         c.A0 = (uint)(mem.ReadU8((c.At - 31716u)));
         c.V1 = mem.ReadU32(c.A1);
         // Signed compare, so a negative balance never pays.
@@ -202,30 +202,30 @@ public static partial class SoTN_dra
     {
         PSMemory mem = (PSMemory)m;
         c.A2 = 2148073472u;
-        c.A2 = (uint)((uint)(c.A2) + (uint)(31644u));
+        c.A2 = (uint)(c.A2 + (uint)(31644u));
         c.V0 = 1u;
         c.A1 = mem.ReadU32(c.A2);
         // The shift count is masked to 0..31, so an A0 of 32 would alias bit 0.
         c.V1 = (uint)(c.V0 << ((int)c.A0 & 0x1F));
-        c.V0 = (uint)((uint)(c.V1) & (uint)((uint)(c.A1)));
+        c.V0 = (uint)(c.V1 & (uint)(c.A1));
         if (c.V0 != 0u) {
-            c.V0 = (uint)((uint)(c.V1) | (uint)((uint)(c.A1)));
+            c.V0 = (uint)(c.V1 | (uint)(c.A1));
             return;
         }
-        c.V0 = (uint)((uint)(c.V1) | (uint)((uint)(c.A1)));
+        c.V0 = (uint)(c.V1 | (uint)(c.A1));
         mem.WriteU32(c.A2, c.V0);
         // Only the low byte is stored, so this amounts to A0 | 0x80: spell 3 is stored as 0x83.
         c.V0 = 4294967168u;
-        c.A0 = (uint)((uint)(c.A0) | (uint)((uint)(c.V0)));
+        c.A0 = (uint)(c.A0 | (uint)(c.V0));
         // Scans the eight bytes from 538 to 531 below the mask for the first zero byte and fills
         // it. When all eight are taken, only the mask changes.
-        c.V1 = (uint)((uint)(c.A2) - (uint)(538u));
-        c.A1 = (uint)((uint)(c.A2) - (uint)(530u));
+        c.V1 = (uint)(c.A2 - (uint)(538u));
+        c.A1 = (uint)(c.A2 - (uint)(530u));
         do {
             Interrupts.Poll(c, m);
             c.V0 = (uint)(mem.ReadU8((c.V1)));
             if (c.V0 == 0u) goto glabel800feac0;
-            c.V1 = (uint)((uint)(c.V1) + (uint)(1u));
+            c.V1 = (uint)(c.V1 + (uint)(1u));
             c.V0 = (uint)((int)c.V1 < (int)c.A1 ? 1 : 0);
         } while (c.V0 != 0u);
         goto glabel800feaec;
@@ -247,10 +247,10 @@ public static partial class SoTN_dra
         PSMemory mem = (PSMemory)m;
         c.SP = c.SP - 32u;
         c.V0 = 2148073472u;
-        c.V0 = (uint)((uint)(c.V0) + (uint)(31744u));
+        c.V0 = (uint)(c.V0 + (uint)(31744u));
         c.A0 = (uint)(c.A0 << 2);
         mem.WriteU32(c.SP + 24u, c.S2);
-        c.S2 = (uint)((uint)(c.A0) + (uint)((uint)(c.V0)));
+        c.S2 = (uint)(c.A0 + (uint)(c.V0));
         c.A0 = 84u;
         mem.WriteU32(c.SP + 28u, c.RA);
         mem.WriteU32(c.SP + 20u, c.S1);
@@ -259,12 +259,12 @@ public static partial class SoTN_dra
         // S0 * 52 (((S0 * 3) * 4 + S0) * 4) selects a 52-byte record; its byte at 19229 gates the
         // countdown.
         c.V0 = (uint)(c.S0 << 1);
-        c.V0 = (uint)((uint)(c.V0) + (uint)((uint)(c.S0)));
+        c.V0 = (uint)(c.V0 + (uint)(c.S0));
         c.V0 = (uint)(c.V0 << 2);
-        c.V0 = (uint)((uint)(c.V0) + (uint)((uint)(c.S0)));
+        c.V0 = (uint)(c.V0 + (uint)(c.S0));
         c.V0 = (uint)(c.V0 << 2);
         c.At = 2148139008u;
-        c.At = (uint)((uint)(c.At) + (uint)((uint)(c.V0)));
+        c.At = (uint)(c.At + (uint)(c.V0));
         // lbu $s1, 19229($at)
         c.S1 = (uint)(mem.ReadU8((c.At + 19229u)));
         c.A1 = 4u;
@@ -282,7 +282,7 @@ public static partial class SoTN_dra
         glabel800fdea8:
         c.V0 = 0u;
         c.At = 2148073472u;
-        c.At = (uint)((uint)(c.At) + (uint)((uint)(c.S0)));
+        c.At = (uint)(c.At + (uint)(c.S0));
         // The counter byte at 31114 + S0 drops by one per call; the call that finds it already at
         // 0 fires.
         c.V0 = (uint)(mem.ReadU8((c.At + 31114u)));
@@ -297,7 +297,7 @@ public static partial class SoTN_dra
             goto glabel800fdf44;
         }
         c.At = 2148073472u;
-        c.At = (uint)((uint)(c.At) + (uint)((uint)(c.S0)));
+        c.At = (uint)(c.At + (uint)(c.S0));
         mem.WriteU8((c.At + 31114u), (byte)(c.V0));
         glabel800fdf18:
         c.V0 = 0u;
@@ -378,7 +378,7 @@ public static partial class SoTN_dra
             goto glabel800fe14c;
         }
         c.S0 = 2148073472u;
-        c.S0 = (uint)((uint)(c.S0) + (uint)(31720u));
+        c.S0 = (uint)(c.S0 + (uint)(31720u));
         c.A0 = mem.ReadU32(c.S0);
         c.V0 = 99u;
         // Level 99 is the ceiling.
@@ -391,19 +391,19 @@ public static partial class SoTN_dra
         c.V0 = mem.ReadU32((c.V0 + 31720u));
         c.V0 = (uint)(c.V0 << 2);
         c.At = 2148204544u;
-        c.At = (uint)((uint)(c.At) + (uint)((uint)(c.V0)));
+        c.At = (uint)(c.At + (uint)(c.V0));
         // lw $v1, -14460($at)
         c.V1 = mem.ReadU32((c.At - 14460u));
         c.V0 = 2148073472u;
         c.V0 = mem.ReadU32((c.V0 + 31724u));
         // Unsigned compare: the word at 31724 must reach the table entry for the current level.
-        c.V0 = (uint)((uint)(c.V0) < c.V1 ? 1 : 0);
+        c.V0 = (uint)(c.V0 < c.V1 ? 1 : 0);
         if (c.V0 != 0u) {
             c.V0 = 0u;
             goto glabel800fe14c;
         }
         c.V0 = 0u;
-        c.V0 = (uint)((uint)(c.A0) + (uint)((uint)(1u)));
+        c.V0 = (uint)(c.A0 + (uint)((uint)(1u)));
         mem.WriteU32(c.S0, c.V0);
         c.RA = 2148523768u;
         SoTN_main.rand(c, m);
@@ -418,26 +418,26 @@ public static partial class SoTN_dra
         c.S2 = 0u;
         c.S1 = 0u;
         // The word at 31668 gains 4 or 5, and the word at 31660 gains 2.
-        c.V0 = (uint)((uint)(c.V0) & (uint)((uint)(1u)));
+        c.V0 = (uint)(c.V0 & (uint)((uint)(1u)));
         c.V1 = 2148073472u;
         c.V1 = mem.ReadU32((c.V1 + 31668u));
         c.A0 = (uint)((int)c.A0 >> 31);
-        c.V1 = (uint)((uint)(c.V1) + (uint)(4u));
-        c.V1 = (uint)((uint)(c.V1) + (uint)((uint)(c.V0)));
+        c.V1 = (uint)(c.V1 + (uint)(4u));
+        c.V1 = (uint)(c.V1 + (uint)(c.V0));
         c.V0 = 2148139008u;
-        c.V0 = (uint)((uint)(c.V0) + (uint)(11968u));
+        c.V0 = (uint)(c.V0 + (uint)(11968u));
         c.At = 2148073472u;
         mem.WriteU32((c.At + 31668u), c.V1);
         c.V1 = c.HI;
         c.V1 = (uint)((int)c.V1 >> 2);
         c.V1 = (uint)((int)c.V1 - (int)c.A0);
         c.V1 = (uint)(c.V1 << 2);
-        c.V1 = (uint)((uint)(c.V1) + (uint)((uint)(c.V0)));
+        c.V1 = (uint)(c.V1 + (uint)(c.V0));
         c.V0 = 2148073472u;
         c.V0 = mem.ReadU32((c.V0 + 31648u));
         c.A0 = mem.ReadU32(c.V1);
         c.S3 = 99u;
-        c.V0 = (uint)((uint)(c.V0) + (uint)((uint)(c.A0)));
+        c.V0 = (uint)(c.V0 + (uint)(c.A0));
         c.A0 = 2148073472u;
         c.A0 = mem.ReadU32((c.A0 + 31652u));
         c.At = 2148073472u;
@@ -445,14 +445,14 @@ public static partial class SoTN_dra
         c.V0 = 2148073472u;
         c.V0 = mem.ReadU32((c.V0 + 31660u));
         c.V1 = mem.ReadU32(c.V1);
-        c.V0 = (uint)((uint)(c.V0) + (uint)(2u));
-        c.A0 = (uint)((uint)(c.A0) + (uint)((uint)(c.V1)));
+        c.V0 = (uint)(c.V0 + (uint)(2u));
+        c.A0 = (uint)(c.A0 + (uint)(c.V1));
         c.At = 2148073472u;
         mem.WriteU32((c.At + 31660u), c.V0);
         c.At = 2148073472u;
         mem.WriteU32((c.At + 31652u), c.A0);
         // Moves S0 back 48 bytes to 31672, the first of the four words that gain 0 or 1 below.
-        c.S0 = (uint)((uint)(c.S0) - (uint)(48u));
+        c.S0 = (uint)(c.S0 - (uint)(48u));
         c.RA = 2148523932u;
         CheckAndDoLevelUp(c, m);
         glabel800fdd74:
@@ -460,27 +460,27 @@ public static partial class SoTN_dra
         c.RA = 2148523940u;
         SoTN_main.rand(c, m);
         c.V1 = mem.ReadU32(c.S0);
-        c.V0 = (uint)((uint)(c.V0) & (uint)((uint)(1u)));
-        c.V1 = (uint)((uint)(c.V0) + (uint)((uint)(c.V1)));
+        c.V0 = (uint)(c.V0 & (uint)((uint)(1u)));
+        c.V1 = (uint)(c.V0 + (uint)(c.V1));
         mem.WriteU32(c.S0, c.V1);
         // Each word is capped at 99; a gain lost to the cap is not counted in S2.
         c.V1 = (uint)((int)c.V1 < (int)100u ? 1 : 0);
         if (c.V1 != 0u) {
-            c.S1 = (uint)((uint)(c.S1) + (uint)((uint)(1u)));
+            c.S1 = (uint)(c.S1 + (uint)((uint)(1u)));
         } else {
-            c.S1 = (uint)((uint)(c.S1) + (uint)((uint)(1u)));
+            c.S1 = (uint)(c.S1 + (uint)((uint)(1u)));
             mem.WriteU32(c.S0, c.S3);
             c.V0 = 0u;
         }
-        c.S2 = (uint)((uint)(c.S2) + (uint)((uint)(c.V0)));
+        c.S2 = (uint)(c.S2 + (uint)(c.V0));
         c.V0 = (uint)((int)c.S1 < (int)4u ? 1 : 0);
         if (c.V0 == 0u) {
             goto glabel800fde0c;
         }
-        c.S0 = (uint)((uint)(c.S0) + (uint)(4u));
+        c.S0 = (uint)(c.S0 + (uint)(4u));
         goto glabel800fdd74;
         glabel800fde0c:
-        c.S0 = (uint)((uint)(c.S0) + (uint)(4u));
+        c.S0 = (uint)(c.S0 + (uint)(4u));
         // Fewer than two counted gains adds 1 to one random word of the four, also capped at 99.
         c.V0 = (uint)((int)c.S2 < (int)2u ? 1 : 0);
         if (c.V0 == 0u) {
@@ -490,13 +490,13 @@ public static partial class SoTN_dra
         c.V0 = 1u;
         c.RA = 2148524012u;
         SoTN_main.rand(c, m);
-        c.S1 = (uint)((uint)(c.V0) & (uint)((uint)(3u)));
+        c.S1 = (uint)(c.V0 & (uint)((uint)(3u)));
         c.V1 = 2148073472u;
-        c.V1 = (uint)((uint)(c.V1) + (uint)(31672u));
+        c.V1 = (uint)(c.V1 + (uint)(31672u));
         c.V0 = (uint)(c.S1 << 2);
-        c.V1 = (uint)((uint)(c.V0) + (uint)((uint)(c.V1)));
+        c.V1 = (uint)(c.V0 + (uint)(c.V1));
         c.V0 = mem.ReadU32(c.V1);
-        c.V0 = (uint)((uint)(c.V0) + (uint)((uint)(1u)));
+        c.V0 = (uint)(c.V0 + (uint)((uint)(1u)));
         mem.WriteU32(c.V1, c.V0);
         c.V0 = (uint)((int)c.V0 < (int)100u ? 1 : 0);
         if (c.V0 != 0u) {
@@ -539,20 +539,20 @@ public static partial class SoTN_dra
         // time. The word at 31648 is then set equal to the new total.
         c.V0 = 32768u;
         if (c.A1 != c.V0) {
-            c.SP = (uint)((uint)(c.SP) - (uint)(16u));
+            c.SP = (uint)(c.SP - (uint)(16u));
             goto glabel800fdfe4;
         }
-        c.SP = (uint)((uint)(c.SP) - (uint)(16u));
+        c.SP = (uint)(c.SP - (uint)(16u));
         c.V1 = 2148073472u;
-        c.V1 = (uint)((uint)(c.V1) + (uint)(31652u));
+        c.V1 = (uint)(c.V1 + (uint)(31652u));
         c.V0 = mem.ReadU32(c.V1);
         c.A1 = 9999u;
         // A total already at 9999 returns 1 with nothing changed.
         if (c.V0 == c.A1) {
-            c.V0 = (uint)((uint)(c.A0) + (uint)((uint)(c.V0)));
+            c.V0 = (uint)(c.A0 + (uint)(c.V0));
             goto glabel800fe0b8;
         }
-        c.V0 = (uint)((uint)(c.A0) + (uint)((uint)(c.V0)));
+        c.V0 = (uint)(c.A0 + (uint)(c.V0));
         mem.WriteU32(c.V1, c.V0);
         c.V0 = (uint)((int)c.V0 < (int)10000 ? 1 : 0);
         if (c.V0 == 0u) {
@@ -562,7 +562,7 @@ public static partial class SoTN_dra
         c.V0 = mem.ReadU32((c.V0 - 13920u));
         if (c.V0 != 0u) {
             c.V0 = mem.ReadU32(c.V1);
-            c.V0 = (uint)((uint)(c.A0) + (uint)((uint)(c.V0)));
+            c.V0 = (uint)(c.A0 + (uint)(c.V0));
             mem.WriteU32(c.V1, c.V0);
             c.V0 = (uint)((int)c.V0 < (int)10000 ? 1 : 0);
             if (c.V0 == 0u) {
@@ -574,7 +574,7 @@ public static partial class SoTN_dra
         c.V1 = mem.ReadU32((c.V1 + 31072u));
         c.A0 = 2148073472u;
         c.A0 = mem.ReadU32((c.A0 + 31652u));
-        c.V1 = (uint)((uint)(c.V1) + (uint)(1u));
+        c.V1 = (uint)(c.V1 + (uint)(1u));
         c.At = 2148073472u;
         mem.WriteU32((c.At + 31648u), c.A0);
         c.At = 2148728832u;
@@ -597,13 +597,13 @@ public static partial class SoTN_dra
         }
         c.A2 = 9999u;
         c.V1 = 2148073472u;
-        c.V1 = (uint)((uint)(c.V1) + (uint)(31660u));
+        c.V1 = (uint)(c.V1 + (uint)(31660u));
         c.A1 = mem.ReadU32(c.V1);
         if (c.A1 != c.A2) {
-            c.V0 = (uint)((uint)(c.A0) + (uint)((uint)(c.A1)));
+            c.V0 = (uint)(c.A0 + (uint)(c.A1));
             goto glabel800fe100;
         }
-        c.V0 = (uint)((uint)(c.A0) + (uint)((uint)(c.A1)));
+        c.V0 = (uint)(c.A0 + (uint)(c.A1));
         glabel800fe0b8:
         c.V0 = 1u;
         goto glabel800fe0c0;
@@ -618,14 +618,14 @@ public static partial class SoTN_dra
         c.A0 = mem.ReadU32((c.A0 + 31076u));
         // The word at 31656 rises by the actual increase after capping: 9990 plus 20 caps at 9999,
         // so it gains 9.
-        c.V1 = (uint)((uint)(c.V1) - (uint)((uint)(c.A1)));
+        c.V1 = (uint)(c.V1 - (uint)(c.A1));
         c.A1 = 2148073472u;
         c.A1 = mem.ReadU32((c.A1 + 31656u));
         // Bumps the counter that CheckAndDoLevelUp reports as 2.
-        c.A0 = (uint)((uint)(c.A0) + (uint)(1u));
+        c.A0 = (uint)(c.A0 + (uint)(1u));
         c.At = 2148728832u;
         mem.WriteU32((c.At + 31076u), c.A0);
-        c.V1 = (uint)((uint)(c.V1) + (uint)((uint)(c.A1)));
+        c.V1 = (uint)(c.V1 + (uint)(c.A1));
         c.At = 2148073472u;
         mem.WriteU32((c.At + 31656u), c.V1);
         c.V0 = 0u;
@@ -639,24 +639,24 @@ public static partial class SoTN_dra
         // IsRelicActive_Impl tests bit value 2, so only a stored 3 reads as active.
         c.V0 = 3u;
         c.At = 2148073472u;
-        c.At = (uint)((uint)(c.At) + (uint)((uint)(c.A0)));
+        c.At = (uint)(c.At + (uint)(c.A0));
         mem.WriteU8((c.At + 31076u), (byte)(c.V0));
         c.V0 = (uint)(c.A0 << 4);
         c.At = 2148204544u;
-        c.At = (uint)((uint)(c.At) + (uint)((uint)(c.V0)));
+        c.At = (uint)(c.At + (uint)(c.V0));
         c.V0 = mem.ReadU32((c.At - 30932u));
         if (c.V0 == 0u) {
             c.V0 = 1u;
         } else {
             c.V0 = 1u;
             c.At = 2148073472u;
-            c.At = (uint)((uint)(c.At) + (uint)((uint)(c.A0)));
+            c.At = (uint)(c.At + (uint)(c.A0));
             mem.WriteU8((c.At + 31076u), (byte)(c.V0));
         }
         c.V1 = 2148728832u;
         c.V1 = mem.ReadU32((c.V1 + 31080u));
         // Bumps the counter that CheckAndDoLevelUp reports as 4.
-        c.V1 = (uint)((uint)(c.V1) + (uint)(1u));
+        c.V1 = (uint)(c.V1 + (uint)(1u));
         c.At = 2148728832u;
         mem.WriteU32((c.At + 31080u), c.V1);
         c.V0 = 0u;
@@ -677,7 +677,7 @@ public static partial class SoTN_dra
             goto glabel800fe174;
         }
         c.A2 = c.A0;
-        c.A3 = (uint)((uint)(c.V1) - (uint)((uint)(c.A1)));
+        c.A3 = (uint)(c.V1 - (uint)(c.A1));
         // When the level is above A1, the amount shrinks by two thirds once per level of
         // difference.
         if ((int)c.A3 <= 0) {
@@ -687,7 +687,7 @@ public static partial class SoTN_dra
         c.V1 = 0u;
         c.T0 = 2863267840u;
         c.T0 |= 43691u;
-        c.V0 = (uint)((uint)(c.A2) + (uint)((uint)(c.A2)));
+        c.V0 = (uint)(c.A2 + (uint)(c.A2));
         glabel800fe148:
         Interrupts.Poll(c, m);
         // Multiplying by 0xAAAAAAAB and keeping HI >> 1 divides by 3 unsigned, so each pass sets
@@ -695,17 +695,17 @@ public static partial class SoTN_dra
         ulong temp_56494 = (ulong)(c.V0) * (ulong)(c.T0);
         c.LO = (uint)temp_56494;
         c.HI = (uint)(temp_56494 >> 32);
-        c.V1 = (uint)((uint)(c.V1) + (uint)((uint)(1u)));
+        c.V1 = (uint)(c.V1 + (uint)((uint)(1u)));
         c.V0 = c.HI;
-        c.A2 = (uint)c.V0 >> 1;
+        c.A2 = c.V0 >> 1;
         c.V0 = (uint)((int)c.V1 < (int)c.A3 ? 1 : 0);
         if (c.V0 == 0u) {
             goto glabel800fe168;
         }
-        c.V0 = (uint)((uint)(c.A2) + (uint)((uint)(c.A2)));
+        c.V0 = (uint)(c.A2 + (uint)(c.A2));
         goto glabel800fe148;
         glabel800fe168:
-        c.V0 = (uint)((uint)(c.A2) + (uint)((uint)(c.A2)));
+        c.V0 = (uint)(c.A2 + (uint)(c.A2));
         glabel800fe16c:
         if (c.A2 == 0u) {
             c.A2 = 1u;
@@ -717,7 +717,7 @@ public static partial class SoTN_dra
         if (c.V0 == 0u) {
             goto glabel800fe1e8;
         }
-        c.A3 = (uint)((uint)(c.A1) - (uint)((uint)(c.V1)));
+        c.A3 = (uint)(c.A1 - (uint)(c.V1));
         // When A1 is above the level, the amount grows by a quarter per level, at most five times:
         // 100 becomes 125, then 156.
         c.V0 = (uint)((int)c.A3 < (int)6u ? 1 : 0);
@@ -734,8 +734,8 @@ public static partial class SoTN_dra
         c.V0 = c.A2 >> 2;
         glabel800fe1d4:
         Interrupts.Poll(c, m);
-        c.A2 = (uint)((uint)(c.A2) + (uint)((uint)(c.V0)));
-        c.V1 = (uint)((uint)(c.V1) + (uint)((uint)(1u)));
+        c.A2 = (uint)(c.A2 + (uint)(c.V0));
+        c.V1 = (uint)(c.V1 + (uint)((uint)(1u)));
         c.V0 = (uint)((int)c.V1 < (int)c.A3 ? 1 : 0);
         if (c.V0 == 0u) {
             goto glabel800fe1e4;
@@ -746,14 +746,14 @@ public static partial class SoTN_dra
         c.V0 = c.A2 >> 2;
         glabel800fe1e8:
         c.V1 = 2148073472u;
-        c.V1 = (uint)((uint)(c.V1) + (uint)(31724u));
+        c.V1 = (uint)(c.V1 + (uint)(31724u));
         c.V0 = mem.ReadU32(c.V1);
         c.A1 = 2148204544u;
         c.A1 = mem.ReadU32((c.A1 - 14068u));
-        c.V0 = (uint)((uint)(c.A2) + (uint)((uint)(c.V0)));
+        c.V0 = (uint)(c.A2 + (uint)(c.V0));
         mem.WriteU32(c.V1, c.V0);
         // Unsigned compare against the cap word; a total at or over the cap is set to the cap.
-        c.V0 = (uint)((uint)(c.V0) < c.A1 ? 1 : 0);
+        c.V0 = (uint)(c.V0 < c.A1 ? 1 : 0);
         if (c.V0 == 0u) {
             mem.WriteU32(c.V1, c.A1);
         }
@@ -767,10 +767,10 @@ public static partial class SoTN_dra
         // Records are 12 bytes apart (i * 3 * 4). The index is the word at -13372 minus one, and a
         // zero word means no record is touched.
         c.V0 = (uint)(c.A1 << 1);
-        c.V0 = (uint)((uint)(c.V0) + (uint)((uint)(c.A1)));
+        c.V0 = (uint)(c.V0 + (uint)(c.A1));
         c.V0 = (uint)(c.V0 << 2);
         c.At = 2148073472u;
-        c.At = (uint)((uint)(c.At) + (uint)((uint)(c.V0)));
+        c.At = (uint)(c.At + (uint)(c.V0));
         c.V0 = mem.ReadU32((c.At + 31812u));
         if (c.V0 != 0u) {
             if (c.A0 == 2147483648u && c.V0 == uint.MaxValue) {
@@ -803,14 +803,14 @@ public static partial class SoTN_dra
         // Counts the bits of the quotient, with a minimum of 1: 33 gives 6, and 0 gives 1.
         glabel800fe2e4:
         Interrupts.Poll(c, m);
-        c.A2 = (uint)c.A2 >> 1;
+        c.A2 = c.A2 >> 1;
         if (c.A2 == 0u) {
             goto glabel800fe2f0;
         }
-        c.V1 = (uint)((uint)(c.V1) + (uint)((uint)(1u)));
+        c.V1 = (uint)(c.V1 + (uint)((uint)(1u)));
         goto glabel800fe2e4;
         glabel800fe2f0:
-        c.V1 = (uint)((uint)(c.V1) + (uint)(1u));
+        c.V1 = (uint)(c.V1 + (uint)(1u));
         glabel800fe2f4:
         if ((int)c.V1 > 0) {
             c.V0 = (uint)(c.A1 << 1);
@@ -819,14 +819,14 @@ public static partial class SoTN_dra
         c.V0 = (uint)(c.A1 << 1);
         c.V1 = 1u;
         glabel800fe30c:
-        c.V0 = (uint)((uint)(c.V0) + (uint)((uint)(c.A1)));
+        c.V0 = (uint)(c.V0 + (uint)(c.A1));
         c.A0 = (uint)(c.V0 << 2);
         c.At = 2148073472u;
-        c.At = (uint)((uint)(c.At) + (uint)((uint)(c.A0)));
+        c.At = (uint)(c.At + (uint)(c.A0));
         c.V0 = mem.ReadU32((c.At + 31816u));
-        c.V0 = (uint)((uint)(c.V1) + (uint)((uint)(c.V0)));
+        c.V0 = (uint)(c.V1 + (uint)(c.V0));
         c.At = 2148073472u;
-        c.At = (uint)((uint)(c.At) + (uint)((uint)(c.A0)));
+        c.At = (uint)(c.At + (uint)(c.A0));
         mem.WriteU32((c.At + 31816u), c.V0);
         // The record's second word is capped at 9899.
         c.V0 = (uint)((int)c.V0 < (int)9900 ? 1 : 0);
@@ -837,14 +837,14 @@ public static partial class SoTN_dra
         c.V0 = 1374355456u;
         c.V0 = 9899u;
         c.At = 2148073472u;
-        c.At = (uint)((uint)(c.At) + (uint)((uint)(c.A0)));
+        c.At = (uint)(c.At + (uint)(c.A0));
         mem.WriteU32((c.At + 31816u), c.V0);
         c.V0 = 1374355456u;
         glabel800fe3cc:
         c.At = 2148073472u;
-        c.At = (uint)((uint)(c.At) + (uint)((uint)(c.A0)));
+        c.At = (uint)(c.At + (uint)(c.A0));
         c.V1 = mem.ReadU32((c.At + 31816u));
-        c.V0 = (uint)((uint)(c.V0) | (uint)(34079u));
+        c.V0 = (uint)(c.V0 | (uint)(34079u));
         // 0x51EB851F with HI >> 5 divides by 100, so the first word becomes total / 100 + 1 (256
         // gives 3). Because of the + 1, this divisor is at least 1 after any update.
         long temp_52403 = (long)(int)(c.V1) * (long)(int)(c.V0);
@@ -854,12 +854,12 @@ public static partial class SoTN_dra
         c.V0 = c.HI;
         c.V0 = (uint)((int)c.V0 >> 5);
         c.V0 = (uint)((int)c.V0 - (int)c.V1);
-        c.V0 = (uint)((uint)(c.V0) + (uint)(1u));
+        c.V0 = (uint)(c.V0 + (uint)(1u));
         c.At = 2148073472u;
-        c.At = (uint)((uint)(c.At) + (uint)((uint)(c.A0)));
+        c.At = (uint)(c.At + (uint)(c.A0));
         mem.WriteU32((c.At + 31812u), c.V0);
         glabel800fe0c0:
-        c.SP = (uint)((uint)(c.SP) + (uint)(16u));
+        c.SP = (uint)(c.SP + (uint)(16u));
         return;
     }
 
@@ -878,11 +878,11 @@ public static partial class SoTN_dra
     {
         PSMemory mem = (PSMemory)m;
         c.At = 2148073472u;
-        c.At = (uint)((uint)(c.At) + (uint)((uint)(c.A0)));
+        c.At = (uint)(c.At + (uint)(c.A0));
         // lbu $v0, 31076($at)
         c.V0 = (uint)(mem.ReadU8((c.At + 31076u)));
         // Bit value 2 of the byte decides: a stored 3 gives 1, and a stored 1 gives 0.
-        c.V0 = (uint)((uint)(c.V0) & (uint)((uint)(2u)));
+        c.V0 = (uint)(c.V0 & (uint)((uint)(2u)));
         c.V0 = (uint)((0u < c.V0) ? 1 : 0);
         return;
     }

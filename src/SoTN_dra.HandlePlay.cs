@@ -202,7 +202,7 @@ namespace Recompiled {
                     // Writes 10 down to 0 into the 11 words from 0x8003CAF4 down to 0x8003CACC.
                     do {
                         Interrupts.Poll(c, m);
-                        ps.WriteU32(c.S0, (uint)(c.S4));
+                        ps.WriteU32(c.S0, c.S4);
                         c.S4 = c.S4 - 1;
                         if ((int)(c.S4) < 0) {
                             break;

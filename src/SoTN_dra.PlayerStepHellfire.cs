@@ -57,7 +57,7 @@ public static unsafe partial class SoTN_dra {
             default:
                 // An address outside the five known targets is run through the dispatcher, and
                 // this method returns right after.
-                Dispatcher.Call(c, m, (uint)c.V0);
+                Dispatcher.Call(c, m, c.V0);
                 return;
             }
         HellfireC1_UnkSnakeStand:

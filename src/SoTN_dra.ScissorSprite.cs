@@ -20,7 +20,7 @@ public static partial class SoTN_dra
         c.S0 = c.A0;
         mem.WriteU32(c.SP + 60u, c.S1); /*SW S1, 60(SP)*/
         c.S1 = c.A1;
-        mem.WriteU32(c.SP + 64u, (uint)c.RA); /*SW RA, 64(SP)*/
+        mem.WriteU32(c.SP + 64u, c.RA); /*SW RA, 64(SP)*/
         c.A0 = (uint)(short)mem.ReadU16(c.S0 + 8u); /*LH A0, 8(S0)*/
         c.A1 = (uint)(short)mem.ReadU16(c.S0 + 16u); /*LH A1, 16(S0)*/
         c.A2 = (uint)(short)mem.ReadU16(c.S0 + 10u); /*LH A2, 10(S0)*/
@@ -145,7 +145,7 @@ public static partial class SoTN_dra
         mem.WriteU32(c.SP + 32u, c.S4); /*SW S4, 32(SP)*/
         c.S4 = mem.ReadU32(c.SP + 96u); /*LW S4, 96(SP)*/
         c.A1 = c.A1 | (uint)(ushort)20468/*0x4ff4*/; /*ORI A1, A1, 20468*/
-        mem.WriteU32(c.SP + 52u, (uint)c.RA); /*SW RA, 52(SP)*/
+        mem.WriteU32(c.SP + 52u, c.RA); /*SW RA, 52(SP)*/
         mem.WriteU32(c.SP + 48u, c.FP); /*SW FP, 48(SP)*/
         mem.WriteU32(c.SP + 20u, c.S1); /*SW S1, 20(SP)*/
         mem.WriteU32(c.SP + 16u, c.S0); /*SW S0, 16(SP)*/
@@ -271,7 +271,7 @@ public static partial class SoTN_dra
         c.A1 = 96u; /*ADDIU A1, R0, 96*/
         c.A2 = 96u; /*ADDIU A2, R0, 96*/
         c.A3 = 64u; /*ADDIU A3, R0, 64*/
-        mem.WriteU32(c.SP + 48u, (uint)c.RA); /*SW RA, 48(SP)*/
+        mem.WriteU32(c.SP + 48u, c.RA); /*SW RA, 48(SP)*/
         mem.WriteU32(c.SP + 20u, 0u); /*SW R0, 20(SP)*/
         mem.WriteU32(c.SP + 24u, 0u); /*SW R0, 24(SP)*/
         mem.WriteU32(c.SP + 28u, 0u); /*SW R0, 28(SP)*/
@@ -300,7 +300,7 @@ public static partial class SoTN_dra
         c.S0 = 0u; /*ADD S0, R0, R0*/
         mem.WriteU32(c.SP + 52u, c.S1); /*SW S1, 52(SP)*/
         c.S1 = 72u; /*ADDIU S1, R0, 72*/
-        mem.WriteU32(c.SP + 60u, (uint)c.RA); /*SW RA, 60(SP)*/
+        mem.WriteU32(c.SP + 60u, c.RA); /*SW RA, 60(SP)*/
         while (true)
         {
             ZalriVel.Runtime.Interrupts.Poll(c, m);
@@ -360,7 +360,7 @@ public static partial class SoTN_dra
         c.SP -= 64u;
         mem.WriteU32(c.SP + 32u, c.S0); /*SW S0, 32(SP)*/
         c.S0 = c.A0;
-        mem.WriteU32(c.SP + 60u, (uint)c.RA); /*SW RA, 60(SP)*/
+        mem.WriteU32(c.SP + 60u, c.RA); /*SW RA, 60(SP)*/
         mem.WriteU32(c.SP + 56u, c.S6); /*SW S6, 56(SP)*/
         mem.WriteU32(c.SP + 52u, c.S5); /*SW S5, 52(SP)*/
         mem.WriteU32(c.SP + 48u, c.S4); /*SW S4, 48(SP)*/
@@ -518,7 +518,7 @@ public static partial class SoTN_dra
         c.S3 = c.S3 + 31028u;
         c.A1 = c.A0;
         c.A3 = c.T0 + c.A3;
-        mem.WriteU32(c.SP + 32u, (uint)c.RA); /*SW RA, 32(SP)*/
+        mem.WriteU32(c.SP + 32u, c.RA); /*SW RA, 32(SP)*/
         mem.WriteU32(c.SP + 24u, c.S2); /*SW S2, 24(SP)*/
         mem.WriteU32(c.SP + 20u, c.S1); /*SW S1, 20(SP)*/
         mem.WriteU32(c.SP + 16u, c.S0); /*SW S0, 16(SP)*/
@@ -606,7 +606,7 @@ public static partial class SoTN_dra
         c.T0 = mem.ReadU32(c.SP + 60u); /*LW T0, 60(SP)*/
         c.V0 = mem.ReadU32(c.SP + 68u); /*LW V0, 68(SP)*/
         c.T1 = mem.ReadU32(c.SP + 64u); /*LW T1, 64(SP)*/
-        mem.WriteU32(c.SP + 32u, (uint)c.RA); /*SW RA, 32(SP)*/
+        mem.WriteU32(c.SP + 32u, c.RA); /*SW RA, 32(SP)*/
         // A zero flag gives a fixed level of 128.
         if (c.V0 == 0)
         {
@@ -689,7 +689,7 @@ public static partial class SoTN_dra
         c.S0 = 156u; /*ADDIU S0, R0, 156*/
         mem.WriteU32(c.SP + 56u, c.S2); /*SW S2, 56(SP)*/
         c.S2 = 1u; /*ADDIU S2, R0, 1*/
-        mem.WriteU32(c.SP + 64u, (uint)c.RA); /*SW RA, 64(SP)*/
+        mem.WriteU32(c.SP + 64u, c.RA); /*SW RA, 64(SP)*/
         mem.WriteU32(c.SP + 20u, 0u); /*SW R0, 20(SP)*/
         mem.WriteU32(c.SP + 24u, c.V0); /*SW V0, 24(SP)*/
         mem.WriteU32(c.SP + 28u, c.S1); /*SW S1, 28(SP)*/

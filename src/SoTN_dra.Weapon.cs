@@ -301,14 +301,14 @@ public static partial class SoTN_dra {
             c.V0 = c.V1 & 1;
             c.A0 = 0x8004_0000U;
             c.A0 = c.A0 - 0x3650;
-            c.V0 = mem.ReadU32((uint)(c.A0));
+            c.V0 = mem.ReadU32(c.A0);
             c.V1 = 7;
             c.V0 = c.V0 + 1;
             if (c.V0 != c.V1) {
-                mem.WriteU32((uint)(c.A0), c.V0);
+                mem.WriteU32(c.A0, c.V0);
             } else {
-                mem.WriteU32((uint)(c.A0), c.V0);
-                mem.WriteU32((uint)(c.A0), 0);
+                mem.WriteU32(c.A0, c.V0);
+                mem.WriteU32(c.A0, 0);
             }
             c.V0 = 1;
             return;
@@ -321,14 +321,14 @@ public static partial class SoTN_dra {
         }
         c.A0 = 0x8004_0000U;
         c.A0 = c.A0 - 0x3650;
-        c.V0 = mem.ReadU32((uint)(c.A0));
+        c.V0 = mem.ReadU32(c.A0);
         c.V0 = c.V0 - 1;
         if (c.V0 != c.V1) {
-            mem.WriteU32((uint)(c.A0), c.V0);
+            mem.WriteU32(c.A0, c.V0);
         } else {
-            mem.WriteU32((uint)(c.A0), c.V0);
+            mem.WriteU32(c.A0, c.V0);
             c.V0 = 6;
-            mem.WriteU32((uint)(c.A0), c.V0);
+            mem.WriteU32(c.A0, c.V0);
         }
         c.V0 = 1;
     }
@@ -523,7 +523,7 @@ public static partial class SoTN_dra {
             c.A0 = 0;
             while (true) {
                 Interrupts.Poll(c, m);
-                mem.WriteU32((uint)(c.A1), c.A0);
+                mem.WriteU32(c.A1, c.A0);
                 c.A0 += 1;
                 c.V0 = (uint)((int)c.A0 < 0xA9 ? 1 : 0);
                 if (c.V0 == 0) {
@@ -563,7 +563,7 @@ public static partial class SoTN_dra {
             c.V0 = mem.ReadU32((uint)((ulong)c.V0) + 0x75D4);
             c.A2 += 0x20;
             if (c.V1 == c.V0) {
-                mem.WriteU32((uint)(c.A1), c.A0);
+                mem.WriteU32(c.A1, c.A0);
                 c.A1 += 4;
             }
             c.A0 += 1;
@@ -676,7 +676,7 @@ public static partial class SoTN_dra {
         c.V1 = 0x800A_0000U;
         c.V1 = c.V1 + 0x2D98;
         c.V0 = c.V0 + c.V1;
-        c.V1 = mem.ReadU32((uint)(c.V0));
+        c.V1 = mem.ReadU32(c.V0);
         c.A1 = mem.ReadU32((uint)((ulong)c.V0) + 4);
         c.A0 = mem.ReadU32((uint)((ulong)c.V0) + 8);
         c.At = 0x8013_0000U;
@@ -714,19 +714,19 @@ public static partial class SoTN_dra {
         c.S1 = c.S1 << 2;
         c.S0 = c.S0 + c.V1;
         c.V1 = c.S1 + c.V1;
-        c.A0 = mem.ReadU32((uint)(c.S0));
-        c.V1 = mem.ReadU32((uint)(c.V1));
+        c.A0 = mem.ReadU32(c.S0);
+        c.V1 = mem.ReadU32(c.V1);
         c.A0 = c.V0 + c.A0;
         c.V1 = c.V0 + c.V1;
-        c.V1 = mem.ReadU8((uint)(c.V1));
-        c.A1 = mem.ReadU8((uint)(c.A0));
-        mem.WriteU8((uint)(c.A0), (byte)c.V1);
+        c.V1 = mem.ReadU8(c.V1);
+        c.A1 = mem.ReadU8(c.A0);
+        mem.WriteU8(c.A0, (byte)c.V1);
         c.V1 = 0x8013_0000U;
         c.V1 = mem.ReadU32((uint)((ulong)c.V1) + 0x75D8);
         c.S1 = c.S1 + c.V1;
-        c.V1 = mem.ReadU32((uint)(c.S1));
+        c.V1 = mem.ReadU32(c.S1);
         c.V0 = c.V0 + c.V1;
-        mem.WriteU8((uint)(c.V0), (byte)c.A1);
+        mem.WriteU8(c.V0, (byte)c.A1);
         c.RA = mem.ReadU32((uint)(c.SP + 0x18));
         c.S1 = mem.ReadU32((uint)(c.SP + 0x14));
         c.S0 = mem.ReadU32((uint)(c.SP + 0x10));

@@ -21,10 +21,10 @@ public static partial class SoTN_dra
         // environments below come from the new buffer: draw at +4, display at +0x60.
         c.V0 = mem.ReadU32((uint)(c.V0 + -0x3c84u));
         c.SP = (uint)(c.SP + -0x18u);
-        mem.WriteU32(c.SP + 0x10, (uint)c.RA);
+        mem.WriteU32(c.SP + 0x10, c.RA);
         c.V0 = mem.ReadU32(c.V0);
         c.At = 0x80070000;
-        mem.WriteU32((uint)(c.At + -0x3c84u), (uint)c.V0);
+        mem.WriteU32((uint)(c.At + -0x3c84u), c.V0);
         c.RA = 0x800e23bcu;
         SoTN_main.FntPrint(c, m);
         c.V0 = 0x80130000;
@@ -35,7 +35,7 @@ public static partial class SoTN_dra
         c.V1 = (uint)(c.V0 + 1u);
         c.V0 = c.V0 & 4u;
         c.At = 0x80130000;
-        mem.WriteU32(c.At + 0x6300, (uint)c.V1);
+        mem.WriteU32(c.At + 0x6300, c.V1);
         if (c.V0 != 0)
         {
             c.A0 = 0x800e0000;
@@ -77,9 +77,9 @@ public static partial class SoTN_dra
     {
         PSMemory mem = (PSMemory)m;
         c.SP = (uint)(c.SP + -0x18u);
-        mem.WriteU32(c.SP + 0x10, (uint)c.S0);
+        mem.WriteU32(c.SP + 0x10, c.S0);
         c.S0 = c.A0;
-        mem.WriteU32(c.SP + 0x14, (uint)c.RA);
+        mem.WriteU32(c.SP + 0x14, c.RA);
         while (true)
         {
             // Interrupts.Poll runs on every pass. These loops end only when PadRead's result
@@ -122,21 +122,21 @@ public static partial class SoTN_dra
         // The 0x268-byte frame holds the name at +0x10, the BMP header at +0x110, the 48-byte
         // pixel batch at +0x210, and saved registers from +0x248.
         c.SP = (uint)(c.SP + -0x268u);
-        mem.WriteU32(c.SP + 0x264, (uint)c.RA);
-        mem.WriteU32(c.SP + 0x260, (uint)c.S6);
-        mem.WriteU32(c.SP + 0x25c, (uint)c.S5);
-        mem.WriteU32(c.SP + 0x258, (uint)c.S4);
-        mem.WriteU32(c.SP + 0x254, (uint)c.S3);
-        mem.WriteU32(c.SP + 0x250, (uint)c.S2);
-        mem.WriteU32(c.SP + 0x24c, (uint)c.S1);
+        mem.WriteU32(c.SP + 0x264, c.RA);
+        mem.WriteU32(c.SP + 0x260, c.S6);
+        mem.WriteU32(c.SP + 0x25c, c.S5);
+        mem.WriteU32(c.SP + 0x258, c.S4);
+        mem.WriteU32(c.SP + 0x254, c.S3);
+        mem.WriteU32(c.SP + 0x250, c.S2);
+        mem.WriteU32(c.SP + 0x24c, c.S1);
         c.V0 = c.V0 & 256u;
         if (c.V0 == 0)
         {
-            mem.WriteU32(c.SP + 0x248, (uint)c.S0);
+            mem.WriteU32(c.SP + 0x248, c.S0);
         }
         else
         {
-            mem.WriteU32(c.SP + 0x248, (uint)c.S0);
+            mem.WriteU32(c.SP + 0x248, c.S0);
             c.V0 = 0x80090000;
             c.V0 = mem.ReadU16((uint)(c.V0 + 0x7498));
             c.V0 = c.V0 & 4096u;
@@ -186,14 +186,14 @@ public static partial class SoTN_dra
                     c.V0 = mem.ReadU32(c.A2);
                     c.A0 = mem.ReadU32((uint)(c.A2 + 0x4));
                     c.A1 = mem.ReadU32((uint)(c.A2 + 0x8));
-                    mem.WriteU32(c.SP + 0x10, (uint)c.V0);
-                    mem.WriteU32(c.SP + 0x14, (uint)c.A0);
-                    mem.WriteU32(c.SP + 0x18, (uint)c.A1);
+                    mem.WriteU32(c.SP + 0x10, c.V0);
+                    mem.WriteU32(c.SP + 0x14, c.A0);
+                    mem.WriteU32(c.SP + 0x18, c.A1);
                     c.V0 = mem.ReadU32((uint)(c.A2 + 0xc));
                     c.A0 = mem.ReadU32((uint)(c.A2 + 0x10));
                     c.A1 = (uint)(short)mem.ReadU16((uint)(c.A2 + 0x14));
-                    mem.WriteU32(c.SP + 0x1c, (uint)c.V0);
-                    mem.WriteU32(c.SP + 0x20, (uint)c.A0);
+                    mem.WriteU32(c.SP + 0x1c, c.V0);
+                    mem.WriteU32(c.SP + 0x20, c.A0);
                     mem.WriteU16((uint)(c.SP + 0x24), (ushort)c.A1);
                     c.A0 = c.S0;
                     c.A1 = 0x1u;
@@ -523,16 +523,16 @@ public static partial class SoTN_dra
         // Frame layout: name at +0x10, a 32-byte pixel batch at +0x210 that ends exactly at the
         // saved registers from +0x230.
         c.SP = (uint)(c.SP + -0x248u);
-        mem.WriteU32(c.SP + 0x234, (uint)c.S1);
+        mem.WriteU32(c.SP + 0x234, c.S1);
         c.S1 = 0x0u;
         c.A1 = 0x3u;
         c.A0 = 0x80040000;
         c.A0 = (uint)(c.A0 + -0x3608u);
-        mem.WriteU32(c.SP + 0x244, (uint)c.RA);
-        mem.WriteU32(c.SP + 0x240, (uint)c.S4);
-        mem.WriteU32(c.SP + 0x23c, (uint)c.S3);
-        mem.WriteU32(c.SP + 0x238, (uint)c.S2);
-        mem.WriteU32(c.SP + 0x230, (uint)c.S0);
+        mem.WriteU32(c.SP + 0x244, c.RA);
+        mem.WriteU32(c.SP + 0x240, c.S4);
+        mem.WriteU32(c.SP + 0x23c, c.S3);
+        mem.WriteU32(c.SP + 0x238, c.S2);
+        mem.WriteU32(c.SP + 0x230, c.S0);
         bool sequenceEntered = true;
         while (true)
         {
@@ -595,14 +595,14 @@ public static partial class SoTN_dra
                         c.V0 = mem.ReadU32(c.A2);
                         c.A0 = mem.ReadU32((uint)(c.A2 + 0x4));
                         c.A1 = mem.ReadU32((uint)(c.A2 + 0x8));
-                        mem.WriteU32(c.SP + 0x10, (uint)c.V0);
-                        mem.WriteU32(c.SP + 0x14, (uint)c.A0);
-                        mem.WriteU32(c.SP + 0x18, (uint)c.A1);
+                        mem.WriteU32(c.SP + 0x10, c.V0);
+                        mem.WriteU32(c.SP + 0x14, c.A0);
+                        mem.WriteU32(c.SP + 0x18, c.A1);
                         c.V0 = mem.ReadU32((uint)(c.A2 + 0xc));
                         c.A0 = mem.ReadU32((uint)(c.A2 + 0x10));
                         c.A1 = (uint)(short)mem.ReadU16((uint)(c.A2 + 0x14));
-                        mem.WriteU32(c.SP + 0x1c, (uint)c.V0);
-                        mem.WriteU32(c.SP + 0x20, (uint)c.A0);
+                        mem.WriteU32(c.SP + 0x1c, c.V0);
+                        mem.WriteU32(c.SP + 0x20, c.A0);
                         mem.WriteU16((uint)(c.SP + 0x24), (ushort)c.A1);
                         c.A0 = c.S0;
                         c.A1 = 0x1u;
@@ -634,7 +634,7 @@ public static partial class SoTN_dra
                         // The handle is stored on every probe. After the search, 0x80136304 holds
                         // a negative probe result or a closed handle until the write-mode open
                         // replaces it.
-                        mem.WriteU32((uint)(c.At + 0x6304u), (uint)c.V0);
+                        mem.WriteU32((uint)(c.At + 0x6304u), c.V0);
                         if ((int)c.V0 < 0)
                         {
                             c.A0 = c.S0;
@@ -658,14 +658,14 @@ public static partial class SoTN_dra
                     c.RA = 0x800e298cu;
                     SoTN_main.open(c, m);
                     c.At = 0x80130000;
-                    mem.WriteU32((uint)(c.At + 0x6304u), (uint)c.V0);
+                    mem.WriteU32((uint)(c.At + 0x6304u), c.V0);
                     if ((int)c.V0 >= 0)
                     {
                         c.V0 = 0x1u;
                         c.At = 0x80130000;
                         // Only a successful open sets the state to 1, and the first frame is
                         // captured on this same call.
-                        mem.WriteU32((uint)(c.At + 0x62d8u), (uint)c.V0);
+                        mem.WriteU32((uint)(c.At + 0x62d8u), c.V0);
                         c.A1 = 0x80200000;
                         capture = true;
                     }

@@ -647,7 +647,7 @@ public static unsafe partial class SoTN_dra {
         var product = (long)(int)c.A1 * (long)(int)c.A1;
         c.LO = (uint)product;
         c.HI = (uint)(product >> 32);
-        c.V0 = (uint)(c.LO);
+        c.V0 = c.LO;
         c.A1 = (uint)((int)c.V0 >> 8);
         c.V0 = 15u;
         c.A1 = c.V0 - c.A1;

@@ -562,7 +562,7 @@ namespace Recompiled
 		mem.WriteU16((uint)(c.A1 + 50), (ushort)0);
 		// The loop counts to four instead of testing the link at offset 0, so the allocated set
 		// must have at least four entries.
-		c.A1 = mem.ReadU32((uint)c.A1);
+		c.A1 = mem.ReadU32(c.A1);
 		if (c.V0 != 0u) {
 			goto __x_L49;
 		}
@@ -603,29 +603,29 @@ namespace Recompiled
 		mem.WriteU32((uint)(c.At + 0x7B20u), 0u);
 		c.S3 = (uint)(c.S3 + 16);
 		c.S0 = (uint)(c.S0 + 1);
-		c.V0 = mem.ReadU32((uint)c.S1);
-		c.V1 = mem.ReadU32((uint)c.A3);
-		c.A2 = mem.ReadU32((uint)c.S2);
-		c.V0 = (uint)(short)mem.ReadU16((uint)c.V0);
-		c.V1 = (uint)(short)mem.ReadU16((uint)c.V1);
-		c.A2 = (uint)(short)mem.ReadU16((uint)c.A2);
+		c.V0 = mem.ReadU32(c.S1);
+		c.V1 = mem.ReadU32(c.A3);
+		c.A2 = mem.ReadU32(c.S2);
+		c.V0 = (uint)(short)mem.ReadU16(c.V0);
+		c.V1 = (uint)(short)mem.ReadU16(c.V1);
+		c.A2 = (uint)(short)mem.ReadU16(c.A2);
 		c.V0 = (uint)(c.V0 + c.V1);
 		c.V0 = (uint)(c.V0 + c.A2);
 		mem.WriteU32((uint)(c.SP + 16), c.V0);
-		c.V0 = mem.ReadU32((uint)c.S1);
-		c.V1 = mem.ReadU32((uint)c.A3);
-		c.A2 = mem.ReadU32((uint)c.S2);
+		c.V0 = mem.ReadU32(c.S1);
+		c.V1 = mem.ReadU32(c.A3);
+		c.A2 = mem.ReadU32(c.S2);
 		c.V0 = (uint)(short)mem.ReadU16((uint)(c.V0+2));
 		c.V1 = (uint)(short)mem.ReadU16((uint)(c.V1+2));
 		c.A2 = (uint)(short)mem.ReadU16((uint)(c.A2+2));
 		c.V0 = (uint)(c.V0 + c.V1);
 		c.V0 = (uint)(c.V0 + c.A2);
 		mem.WriteU32((uint)(c.SP + 20), c.V0);
-		c.A2 = mem.ReadU32((uint)c.S2);
+		c.A2 = mem.ReadU32(c.S2);
 		c.S2 = (uint)(c.S2 + 12);
-		c.V0 = mem.ReadU32((uint)c.S1);
+		c.V0 = mem.ReadU32(c.S1);
 		c.S1 = (uint)(c.S1 + 12);
-		c.V1 = mem.ReadU32((uint)c.A3);
+		c.V1 = mem.ReadU32(c.A3);
 		c.V0 = (uint)(short)mem.ReadU16((uint)(c.V0+4));
 		c.V1 = (uint)(short)mem.ReadU16((uint)(c.V1+4));
 		c.A2 = (uint)(short)mem.ReadU16((uint)(c.A2+4));
@@ -668,29 +668,29 @@ namespace Recompiled
 		mem.WriteU32((uint)(c.At + 0x79E0u), 0u);
 		c.S3 = (uint)(c.S3 + 16);
 		c.S0 = (uint)(c.S0 + 1);
-		c.V0 = mem.ReadU32((uint)c.S1);
-		c.V1 = mem.ReadU32((uint)c.A3);
-		c.A2 = mem.ReadU32((uint)c.S2);
-		c.V0 = (uint)(short)mem.ReadU16((uint)c.V0);
-		c.V1 = (uint)(short)mem.ReadU16((uint)c.V1);
-		c.A2 = (uint)(short)mem.ReadU16((uint)c.A2);
+		c.V0 = mem.ReadU32(c.S1);
+		c.V1 = mem.ReadU32(c.A3);
+		c.A2 = mem.ReadU32(c.S2);
+		c.V0 = (uint)(short)mem.ReadU16(c.V0);
+		c.V1 = (uint)(short)mem.ReadU16(c.V1);
+		c.A2 = (uint)(short)mem.ReadU16(c.A2);
 		c.V0 = (uint)(c.V0 + c.V1);
 		c.V0 = (uint)(c.V0 + c.A2);
 		mem.WriteU32((uint)(c.SP + 16), c.V0);
-		c.V0 = mem.ReadU32((uint)c.S1);
-		c.V1 = mem.ReadU32((uint)c.A3);
-		c.A2 = mem.ReadU32((uint)c.S2);
+		c.V0 = mem.ReadU32(c.S1);
+		c.V1 = mem.ReadU32(c.A3);
+		c.A2 = mem.ReadU32(c.S2);
 		c.V0 = (uint)(short)mem.ReadU16((uint)(c.V0+2));
 		c.V1 = (uint)(short)mem.ReadU16((uint)(c.V1+2));
 		c.A2 = (uint)(short)mem.ReadU16((uint)(c.A2+2));
 		c.V0 = (uint)(c.V0 + c.V1);
 		c.V0 = (uint)(c.V0 + c.A2);
 		mem.WriteU32((uint)(c.SP + 20), c.V0);
-		c.A2 = mem.ReadU32((uint)c.S2);
+		c.A2 = mem.ReadU32(c.S2);
 		c.S2 = (uint)(c.S2 + 12);
-		c.V0 = mem.ReadU32((uint)c.S1);
+		c.V0 = mem.ReadU32(c.S1);
 		c.S1 = (uint)(c.S1 + 12);
-		c.V1 = mem.ReadU32((uint)c.A3);
+		c.V1 = mem.ReadU32(c.A3);
 		c.V0 = (uint)(short)mem.ReadU16((uint)(c.V0+4));
 		c.V1 = (uint)(short)mem.ReadU16((uint)(c.V1+4));
 		c.A2 = (uint)(short)mem.ReadU16((uint)(c.A2+4));
@@ -748,7 +748,7 @@ namespace Recompiled
 		mem.WriteU16((uint)(c.A1 + 26), (ushort)c.A2);
 		mem.WriteU16((uint)(c.A1 + 14), (ushort)c.A0);
 		mem.WriteU16((uint)(c.A1 + 50), (ushort)c.V1);
-		c.A1 = mem.ReadU32((uint)c.A1);
+		c.A1 = mem.ReadU32(c.A1);
 		if (c.A1 != 0u) {
 			goto __x_L58;
 		}
@@ -782,7 +782,7 @@ namespace Recompiled
 		mem.WriteU8((uint)(c.A1 + 17), (byte)c.V0);
 		mem.WriteU8((uint)(c.A1 + 18), (byte)c.V0);
 		mem.WriteU16((uint)(c.A1 + 50), (ushort)c.V1);
-		c.A1 = mem.ReadU32((uint)c.A1);
+		c.A1 = mem.ReadU32(c.A1);
 		if (c.A1 != 0u) {
 			goto __x_L60;
 		}

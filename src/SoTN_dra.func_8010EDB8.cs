@@ -25,16 +25,16 @@ namespace Recompiled {
             // SP+0x10 is the output buffer handed to GetEquipProperties, so that buffer must end
             // below 0x50.
             c.SP = c.SP - 0x78;
-            mt.WriteU32(c.SP + 0x006C, (uint)c.S7);
+            mt.WriteU32(c.SP + 0x006C, c.S7);
             c.S7 = 0;
-            mt.WriteU32(c.SP + 0x0070, (uint)c.RA);
-            mt.WriteU32(c.SP + 0x0068, (uint)c.S6);
-            mt.WriteU32(c.SP + 0x0064, (uint)c.S5);
-            mt.WriteU32(c.SP + 0x0060, (uint)c.S4);
-            mt.WriteU32(c.SP + 0x005C, (uint)c.S3);
-            mt.WriteU32(c.SP + 0x0058, (uint)c.S2);
-            mt.WriteU32(c.SP + 0x0054, (uint)c.S1);
-            mt.WriteU32(c.SP + 0x0050, (uint)c.S0);
+            mt.WriteU32(c.SP + 0x0070, c.RA);
+            mt.WriteU32(c.SP + 0x0068, c.S6);
+            mt.WriteU32(c.SP + 0x0064, c.S5);
+            mt.WriteU32(c.SP + 0x0060, c.S4);
+            mt.WriteU32(c.SP + 0x005C, c.S3);
+            mt.WriteU32(c.SP + 0x0058, c.S2);
+            mt.WriteU32(c.SP + 0x0054, c.S1);
+            mt.WriteU32(c.SP + 0x0050, c.S0);
             // Only the two attack bits count. 0x80 selects hand 0 and 0x20 selects hand 1, as the
             // writes to 0x80072EF8 below show, and 0xA0 means both.
             c.S0 = c.V1 & 0xA0;

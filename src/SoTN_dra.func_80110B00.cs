@@ -69,7 +69,7 @@ public static void CheckSummonSpiritInput(ZalriVel.Runtime.Context.CpuContext c,
     // The frame is 24 bytes with the return address at SP+16. Every exit goes through L_Return,
     // which undoes both.
     c.SP = c.SP - 24;
-    ___m.WriteU32(c.SP + 16, (uint)(c.RA));
+    ___m.WriteU32(c.SP + 16, c.RA);
     // The flag at 0x80137FCC picks the bit that step 1 must match: 0x8000 when it is set, 0x2000
     // when it is clear. A0 always keeps the 0xF000 bits of the word at 12008.
     if (c.V0 == 0u) {
@@ -148,7 +148,7 @@ L_80110C24:
     c.V0 = ___m.ReadU16(c.V0 - 28680);
     c.V1 = 0x00000001u;
     c.At = 0x80130000u;
-    ___m.WriteU32(c.At + 32716, (uint)(c.V1));
+    ___m.WriteU32(c.At + 32716, c.V1);
     c.V0 = c.V0 + 1;
     goto L_StoreStep;
 L_80110CB8:
@@ -271,7 +271,7 @@ public static void CheckHellfireInput(ZalriVel.Runtime.Context.CpuContext c, Zal
     // 0x6000.
     c.V1 = (uint)(int)(short)___m.ReadU16(c.V1 + 32720);
     c.A2 = 0x00008000u;
-    ___m.WriteU32(c.SP + 24, (uint)(c.RA));
+    ___m.WriteU32(c.SP + 24, c.RA);
     if (c.V1 != 0u) {
     c.A1 = c.V0 & 0xF000u;
     } else {
@@ -465,7 +465,7 @@ public static void CheckTetraSpiritInput(ZalriVel.Runtime.Context.CpuContext c, 
     c.V1 = 0x80130000u;
     c.V1 = ___m.ReadU32(c.V1 + 32724);
     c.A3 = 0x00008000u;
-    ___m.WriteU32(c.SP + 16, (uint)(c.RA));
+    ___m.WriteU32(c.SP + 16, c.RA);
     // The flag at 0x80137FD4 picks three targets at once. A3 is the final press, 0x8000 or 0x2000.
     // A0 must be held in full, 0xC000 or 0x6000. A2 must be held in full, 0x9000 or 0x3000.
     if (c.V1 != 0u) {
@@ -554,7 +554,7 @@ L_801110AC:
     c.At = 0x80140000u;
     ___m.WriteU16(((0x80140000u) - 28720), (ushort)(c.V0));
     c.At = 0x80130000u;
-    ___m.WriteU32(c.At + 32724, (uint)(c.V1));
+    ___m.WriteU32(c.At + 32724, c.V1);
     c.V0 = 0x00000000u;
     goto L_Return;
 L_80111108:
@@ -739,7 +739,7 @@ L_80111324:
     c.V0 = ___m.ReadU16(c.V0 - 28712);
     c.V1 = 0x00000001u;
     c.At = 0x80130000u;
-    ___m.WriteU32(c.At + 32728, (uint)(c.V1));
+    ___m.WriteU32(c.At + 32728, c.V1);
     c.V0 = c.V0 + 1;
     goto L_SoulStoreStep;
 L_801113B8:

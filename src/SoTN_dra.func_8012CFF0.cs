@@ -218,7 +218,7 @@ namespace Recompiled
                     // unsigned quotient by 6. For example, 13 gives 2 and 2*6 is 12, so nothing
                     // spawns, while 12 matches. An effect spawns only when the counter at
                     // 0x8003C8C4 is a multiple of 6, including 0.
-                    UInt64 aMultU_c_s = (UInt64)(uint)c.A0 * (UInt64)(uint)c.V0;
+                    UInt64 aMultU_c_s = (UInt64)c.A0 * (UInt64)c.V0;
                     c.LO = (uint)aMultU_c_s;
                     c.HI = (uint)(aMultU_c_s >> 32);
                     c.V1 = c.HI;

@@ -933,12 +933,12 @@ public static partial class SoTN_dre {
         // bne          $v0, $v1, L_80048488
         if (c.V0 != c.V1) {
             // sw           $v0, 0($s0)
-            mem.WriteU32((uint)(c.S0), c.V0);
+            mem.WriteU32(c.S0, c.V0);
         } else {
             // sw           $v0, 0($s0)
-            mem.WriteU32((uint)(c.S0), c.V0);
+            mem.WriteU32(c.S0, c.V0);
             // sw           $zero, 0($s0)
-            mem.WriteU32((uint)(c.S0), 0);
+            mem.WriteU32(c.S0, 0);
             // or           $v0, $zero, $zero
             c.V0 = 0u;
             // On -1, the word at 2149187584 + 16144 is written with -1 and then 0, so it ends as
@@ -969,7 +969,7 @@ public static partial class SoTN_dre {
         // 2 adds 104 to 2148007936 + 28652.
         CutsceneUnk1_dre(c, m);
         // lw           $v1, 0($s0)
-        c.V1 = mem.ReadU32((uint)(c.S0));
+        c.V1 = mem.ReadU32(c.S0);
         // sll          $v0, $v1, 1
         c.V0 = c.V1 << 1;
         // addu         $v0, $v0, $v1
@@ -991,7 +991,7 @@ public static partial class SoTN_dre {
         // sw           $v0, 0x3ef0($at)
         mem.WriteU32((uint)((int)c.At + 16112), c.V0);
         // lw           $v1, 0($v0)
-        c.V1 = mem.ReadU32((uint)(c.V0));
+        c.V1 = mem.ReadU32(c.V0);
         // addiu        $a2, $zero, 8
         c.A2 = 8u;
         // sh           $a2, 0x32($v0)
@@ -1001,7 +1001,7 @@ public static partial class SoTN_dre {
         // sw           $v1, 0x3ef4($at)
         mem.WriteU32((uint)((int)c.At + 16116), c.V1);
         // lw           $v0, 0($v1)
-        c.V0 = mem.ReadU32((uint)(c.V1));
+        c.V0 = mem.ReadU32(c.V1);
         // sh           $a2, 0x32($v1)
         mem.WriteU16((uint)(c.V1 + 50), (ushort)(c.A2));
         // lui          $at, 0x801a
@@ -1009,7 +1009,7 @@ public static partial class SoTN_dre {
         // sw           $v0, 0x3ef8($at)
         mem.WriteU32((uint)((int)c.At + 16120), c.V0);
         // lw           $v1, 0($v0)
-        c.V1 = mem.ReadU32((uint)(c.V0));
+        c.V1 = mem.ReadU32(c.V0);
         // sh           $a2, 0x32($v0)
         mem.WriteU16((uint)(c.V0 + 50), (ushort)(c.A2));
         // lui          $at, 0x801a
@@ -1017,7 +1017,7 @@ public static partial class SoTN_dre {
         // sw           $v1, 0x3efc($at)
         mem.WriteU32((uint)((int)c.At + 16124), c.V1);
         // lw           $a0, 0($v1)
-        c.A0 = mem.ReadU32((uint)(c.V1));
+        c.A0 = mem.ReadU32(c.V1);
         // sh           $a2, 0x32($v1)
         mem.WriteU16((uint)(c.V1 + 50), (ushort)(c.A2));
         // lui          $at, 0x801a
@@ -1025,7 +1025,7 @@ public static partial class SoTN_dre {
         // sw           $a0, 0x3f00($at)
         mem.WriteU32((uint)((int)c.At + 16128), c.A0);
         // lw           $a1, 0($a0)
-        c.A1 = mem.ReadU32((uint)(c.A0));
+        c.A1 = mem.ReadU32(c.A0);
         // addiu        $v0, $zero, 1
         c.V0 = 1u;
         // sh           $a2, 0x32($a0)
@@ -1035,7 +1035,7 @@ public static partial class SoTN_dre {
         // sw           $a1, 0x3f04($at)
         mem.WriteU32((uint)((int)c.At + 16132), c.A1);
         // lw           $v1, 0($a1)
-        c.V1 = mem.ReadU32((uint)(c.A1));
+        c.V1 = mem.ReadU32(c.A1);
         // addiu        $a0, $zero, 4
         c.A0 = 4u;
         // sb           $a0, 7($a1)
@@ -1091,7 +1091,7 @@ public static partial class SoTN_dre {
         // sh           $a2, 0x32($v1)
         mem.WriteU16((uint)(c.V1 + 50), (ushort)(c.A2));
         // lw           $v1, 0($v1)
-        c.V1 = mem.ReadU32((uint)(c.V1));
+        c.V1 = mem.ReadU32(c.V1);
         // addiu        $a0, $zero, 1
         c.A0 = 1u;
         // sb           $a0, 7($v1)

@@ -44,10 +44,10 @@ namespace Recompiled
                 // Bits 8..15, when nonzero, go to +36. Zero leaves +36 untouched.
                 c.V0 = (uint)(c.V0 & 0xFF00);
                 if (c.V0 == 0) {
-                    c.V0 = (uint)c.V0 >> 8;
+                    c.V0 = c.V0 >> 8;
                 }
                 else {
-                    c.V0 = (uint)c.V0 >> 8;
+                    c.V0 = c.V0 >> 8;
                     p.WriteU16(c.S0 + 36, (ushort)(c.V0));
                 }
                 c.V0 = (uint)(p.ReadU16(c.S0 + 48));
@@ -62,7 +62,7 @@ namespace Recompiled
                 c.At = ((uint)(0x8018) << 16);
                 c.At = c.At + c.V0;
                 c.V0 = (uint)(p.ReadU32(c.At + 9712));
-                p.WriteU32(c.S0 + 12, (uint)(c.V0));
+                p.WriteU32(c.S0 + 12, c.V0);
             }
             else {
                 c.V0 = (uint)(p.ReadU32(c.S0 + 4));
@@ -71,7 +71,7 @@ namespace Recompiled
                 // Each frame adds +12 to the word at +4 before animating.
                 c.V0 = c.V0 + c.A0;
                 c.V1 = c.V1 << 2;
-                p.WriteU32(c.S0 + 4, (uint)(c.V0));
+                p.WriteU32(c.S0 + 4, c.V0);
                 c.At = ((uint)(0x8018) << 16);
                 c.At = c.At + c.V1;
                 c.A0 = (uint)(p.ReadU32(c.At + 9884));
@@ -209,7 +209,7 @@ namespace Recompiled
                         c.A0 = 0;
                         c.V0 = ((uint)(0x801C) << 16);
                         c.V0 = c.V0 + 0x63F0;
-                        p.WriteU32(c.S0 + 40, (uint)(c.V0));
+                        p.WriteU32(c.S0 + 40, c.V0);
                         c.V0 = 3;
                         p.WriteU16(c.S0 + 48, (ushort)(0));
                         p.WriteU16(c.S0 + 38, (ushort)(c.V0));
@@ -326,7 +326,7 @@ namespace Recompiled
                     c.V0 = p.ReadU32(c.S0 + 52);
                     p.WriteU32(c.S0 + 100, c.S3);
                     c.V0 = (uint)(c.V0 | c.V1);
-                    p.WriteU32(c.S0 + 52, (uint)(c.V0));
+                    p.WriteU32(c.S0 + 52, c.V0);
                     // Writing 0x1E0 makes the slot nonzero, so later searches pass over it.
                     c.V0 = c.S4 << 1;
                     c.V0 = c.V0 + c.S5;
@@ -466,7 +466,7 @@ namespace Recompiled
                             p.WriteU8(c.S0 + 128, (byte)(c.V0));
                             c.V0 = (uint)(p.ReadU16(c.S0 + 6));
                             c.V1 = c.V1 + 1;
-                            c.V0 = (uint)c.V0 + (uint)c.A0;
+                            c.V0 = c.V0 + c.A0;
                             p.WriteU16(c.S0 + 6, (ushort)(c.V0));
                             p.WriteU16(c.S0 + 44, (ushort)(c.V1));
                             landed = true;

@@ -26,7 +26,7 @@ using PSMemory = ZalriVel.Runtime.Memory.PSMemory;
             // becomes -1, so nothing is written and V0 equals the incoming A0.
             c.A2 = (uint)(ushort)c.A2;
             c.A2 -= 1;
-            if ((int)(uint)c.A2 < 0)
+            if ((int)c.A2 < 0)
             {
                 c.T0 = 0;
             }
@@ -43,7 +43,7 @@ using PSMemory = ZalriVel.Runtime.Memory.PSMemory;
                 while (true)
                 {
                     Interrupts.Poll(c, m);
-                    if ((int)(uint)c.A2 <= 0)
+                    if ((int)c.A2 <= 0)
                     {
                         c.V1 = 0;
                     }
@@ -52,25 +52,25 @@ using PSMemory = ZalriVel.Runtime.Memory.PSMemory;
                         c.V1 = 0;
                         // Divides by ten A2 times. Floors compose, so 305 with A2=2 gives 30 and
                         // then 3. With A2 at 0, A3 keeps the whole remainder.
-                        ulong product = (ulong)(uint)c.A3 * (uint)c.T1;
+                        ulong product = (ulong)c.A3 * c.T1;
                         c.LO = (uint)product;
                         c.HI = (uint)(product >> 32);
                         while (true)
                         {
                             Interrupts.Poll(c, m);
                             c.V1 = c.V1 + 1;
-                            c.V0 = (uint)c.HI;
+                            c.V0 = c.HI;
                             c.A3 = c.V0 >> 3;
-                            c.V0 = (uint)((int)(uint)c.V1 < (int)(uint)c.A2 ? 1 : 0);
+                            c.V0 = (uint)((int)c.V1 < (int)c.A2 ? 1 : 0);
                             if (c.V0 == 0)
                             {
                                 break;
                             }
-                            product = (ulong)(uint)c.A3 * (uint)c.T1;
+                            product = (ulong)c.A3 * c.T1;
                             c.LO = (uint)product;
                             c.HI = (uint)(product >> 32);
                         }
-                        product = (ulong)(uint)c.A3 * (uint)c.T1;
+                        product = (ulong)c.A3 * c.T1;
                         c.LO = (uint)product;
                         c.HI = (uint)(product >> 32);
                     }
@@ -78,10 +78,10 @@ using PSMemory = ZalriVel.Runtime.Memory.PSMemory;
                     {
                         // A quotient above 9 means the value has more digits than there are
                         // records. That record gets the fixed bytes 40/16 instead of a digit.
-                        c.V0 = (uint)((uint)c.A3 < 10 ? 1 : 0);
+                        c.V0 = (uint)(c.A3 < 10 ? 1 : 0);
                         if (c.V0 != 0)
                         {
-                            c.V0 = (uint)c.A3 << 3;
+                            c.V0 = c.A3 << 3;
                             mem.WriteU8(c.A0 + 12, (byte)c.V0);
                             mem.WriteU8(c.A0 + 13, (byte)c.T2);
                         }
@@ -92,7 +92,7 @@ using PSMemory = ZalriVel.Runtime.Memory.PSMemory;
                             c.V0 = 16;
                             mem.WriteU8(c.A0 + 13, (byte)c.V0);
                         }
-                        if ((int)(uint)c.A2 <= 0)
+                        if ((int)c.A2 <= 0)
                         {
                             c.V1 = 0;
                         }
@@ -101,22 +101,22 @@ using PSMemory = ZalriVel.Runtime.Memory.PSMemory;
                             c.V1 = 0;
                             // Rebuilds quotient*10^A2 as (4q+q)*2 per step. Subtracting it strips
                             // the leading digits: 305-300 leaves 5.
-                            c.V0 = (uint)c.A3 << 2;
+                            c.V0 = c.A3 << 2;
                             while (true)
                             {
                                 Interrupts.Poll(c, m);
                                 c.V0 = c.V0 + c.A3;
-                                c.A3 = (uint)c.V0 << 1;
+                                c.A3 = c.V0 << 1;
                                 c.V1 = c.V1 + 1;
-                                c.V0 = (uint)c.V1;
-                                c.V0 = (uint)((int)c.V0 < (int)(uint)c.A2 ? 1 : 0);
+                                c.V0 = c.V1;
+                                c.V0 = (uint)((int)c.V0 < (int)c.A2 ? 1 : 0);
                                 if (c.V0 == 0)
                                 {
                                     break;
                                 }
-                                c.V0 = (uint)c.A3 << 2;
+                                c.V0 = c.A3 << 2;
                             }
-                            c.V0 = (uint)c.A3 << 2;
+                            c.V0 = c.A3 << 2;
                         }
                         c.A1 = c.A1 - c.A3;
                         // T0 records that a nonzero digit has been written, so zeros after it are
@@ -149,7 +149,7 @@ using PSMemory = ZalriVel.Runtime.Memory.PSMemory;
                 L2:
                     c.A0 = mem.ReadU32(c.A0);
                     c.A2 = c.A2 - 1;
-                    if ((int)(uint)c.A2 < 0)
+                    if ((int)c.A2 < 0)
                     {
                         break;
                     }
@@ -174,7 +174,7 @@ using PSMemory = ZalriVel.Runtime.Memory.PSMemory;
 
             c.SP -= 8;
             c.A2 = (uint)(ushort)c.A2;
-            if ((int)(uint)c.A2 <= 0)
+            if ((int)c.A2 <= 0)
             {
                 c.T0 = 0;
             }
@@ -187,9 +187,9 @@ using PSMemory = ZalriVel.Runtime.Memory.PSMemory;
                     c.V1 = mem.ReadU8(c.A1);
                     c.A1 = c.A1 + 1;
                     c.V0 = c.V1 & 15;
-                    c.V0 = (uint)c.V0 << 3;
+                    c.V0 = c.V0 << 3;
                     c.V1 = c.V1 & 240;
-                    c.V1 = (uint)c.V1 >> 1;
+                    c.V1 = c.V1 >> 1;
                     mem.WriteU8(c.A0 + 12, (byte)c.V0);
                     if (c.A3 != 0)
                     {
@@ -204,8 +204,8 @@ using PSMemory = ZalriVel.Runtime.Memory.PSMemory;
                         c.A0 = mem.ReadU32(c.A0);
                     }
                     c.T0 = c.T0 + 1;
-                    c.V0 = (uint)c.T0;
-                    c.V0 = (uint)((int)c.V0 < (int)(uint)c.A2 ? 1 : 0);
+                    c.V0 = c.T0;
+                    c.V0 = (uint)((int)c.V0 < (int)c.A2 ? 1 : 0);
                 } while (c.V0 != 0);
             }
             c.V0 = c.A0;
@@ -378,7 +378,7 @@ using PSMemory = ZalriVel.Runtime.Memory.PSMemory;
                 mem.WriteU16(c.A0 + 8, (ushort)c.V0);
                 c.V0 = mem.ReadU16(c.V1);
                 mem.WriteU16(c.A0 + 10, (ushort)c.V0);
-                c.V0 = (uint)((int)(uint)c.A1 < 2 ? 1 : 0);
+                c.V0 = (uint)((int)c.A1 < 2 ? 1 : 0);
                 {
                     c.A0 = mem.ReadU32(c.A0);
                 }

@@ -81,7 +81,7 @@ namespace Recompiled
 					// lw $v0,-0x88($s2)
 					c.V0 = a.ReadU32((uint)(c.S2 - 136)); // lw $v0, -0x88($s2)
 					// andi $v0,$v0,0x100
-					c.V0 = ((uint)(c.V0) & 256u); // andi $v0, $v0, 0x100
+					c.V0 = (c.V0 & 256u); // andi $v0, $v0, 0x100
 					// The flag word 0x88 bytes back is tested only when that halfword is nonzero;
 					// bit 0x100 set also removes the object.
 					destroy = c.V0 != 0u;
@@ -230,7 +230,7 @@ namespace Recompiled
 								// addiu $v0,$v0,-0x4
 								c.V0 = unchecked(c.V0 - 4); // addiu $v0, $v0, -4
 								// andi $v1,$v1,0x100
-								c.V1 = ((uint)(c.V1) & 256u); // andi $v1, $v1, 0x100
+								c.V1 = (c.V1 & 256u); // andi $v1, $v1, 0x100
 								// sh $v0,0x1c($s2)
 								a.WriteU16((uint)(c.S2 + 28), (ushort)(c.V0)); // sh $v0, 0x1c($s2)
 								// beqz $v1
@@ -385,7 +385,7 @@ namespace Recompiled
 							// lw $v0,-0x88($s2)
 							c.V0 = a.ReadU32((uint)(c.S2 - 136)); // lw $v0, -0x88($s2)
 							// andi $v0,$v0,0x100
-							c.V0 = ((uint)(c.V0) & 256u); // andi $v0, $v0, 0x100
+							c.V0 = (c.V0 & 256u); // andi $v0, $v0, 0x100
 							// beqz $v0
 							if (c.V0 == 0) {
 								// li $v0,0x2

@@ -24,24 +24,24 @@ public static partial class SoTN_main
         c.V0 = mm.ReadU32(seg2 + 0x30A4);
         // Callee-saved S0-S3 and RA are kept in a 0x28-byte frame and restored before returning.
         c.SP = c.SP - 0x28;
-        mm.WriteU32((uint)c.SP + 0x14, c.S1);
+        mm.WriteU32(c.SP + 0x14, c.S1);
         c.S1 = c.A0;
-        mm.WriteU32((uint)c.SP + 0x10, c.S0);
+        mm.WriteU32(c.SP + 0x10, c.S0);
         c.S0 = 0;
-        mm.WriteU32((uint)c.SP + 0x18, c.S2);
+        mm.WriteU32(c.SP + 0x18, c.S2);
         c.S2 = 0xFFFFFFFF;
-        mm.WriteU32((uint)c.SP + 0x20, c.RA);
+        mm.WriteU32(c.SP + 0x20, c.RA);
         // When the word at seg2+0x30A4 is non-zero, S3 is space held back from the tail: (0x10000
         // - word at seg2+0x30A8) shifted left by the unit shift. Only tail allocations subtract
         // it.
         if (c.V0 == 0)
         {
-            mm.WriteU32((uint)c.SP + 0x1C, c.S3);
+            mm.WriteU32(c.SP + 0x1C, c.S3);
             c.S3 = 0;
         }
         else
         {
-            mm.WriteU32((uint)c.SP + 0x1C, c.S3);
+            mm.WriteU32(c.SP + 0x1C, c.S3);
             c.V0 = 0x10000;
             c.V1 = mm.ReadU32(seg2 + 0x30A8);
             c.A0 = mm.ReadU32(seg2 + 0x3528);
@@ -116,7 +116,7 @@ public static partial class SoTN_main
                         {
                             goto loc_80024A30;
                         }
-                        c.V0 = mm.ReadU32((uint)c.A0 + 0x4);
+                        c.V0 = mm.ReadU32(c.A0 + 0x4);
                         c.V0 = (uint)(c.V0 < c.S1 ? 1 : 0);
                         if (c.V0 != 0)
                         {
@@ -148,7 +148,7 @@ public static partial class SoTN_main
             c.S0 = c.S2 << 3;
             c.A3 = mm.ReadU32(seg2 + 0x3564);
             c.A2 = c.S0 + c.A3;
-            c.V1 = mm.ReadU32((uint)c.A2);
+            c.V1 = mm.ReadU32(c.A2);
             c.T0 = 0x40000000;
             c.V0 = c.V1 & c.T0;
             if (c.V0 != 0)
@@ -164,7 +164,7 @@ public static partial class SoTN_main
                 else
                 {
                     c.V0 = 0xFFFFFFFF;
-                    c.V0 = mm.ReadU32((uint)c.A2 + 0x4);
+                    c.V0 = mm.ReadU32(c.A2 + 0x4);
                     // Held-back space is not offered. For example, tail size 0x8000 with S3 0x1000
                     // fits a request of 0x7000 exactly.
                     c.V0 = c.V0 - c.S3;
@@ -190,13 +190,13 @@ public static partial class SoTN_main
                         c.V0 = c.V0 + c.S1;
                         c.V0 = c.V0 | c.T0;
                         mm.WriteU32(c.V1, c.V0);
-                        c.V0 = mm.ReadU32((uint)c.A2 + 0x4);
+                        c.V0 = mm.ReadU32(c.A2 + 0x4);
                         c.V0 = c.V0 - c.S1;
-                        mm.WriteU32((uint)c.V1 + 0x4, c.V0);
+                        mm.WriteU32(c.V1 + 0x4, c.V0);
                         c.V0 = mm.ReadU32(c.A2);
                         c.At = 0x80030000;
-                        mm.WriteU32((uint)c.At + 0x3560, c.A0);
-                        mm.WriteU32((uint)c.A2 + 0x4, c.S1);
+                        mm.WriteU32(c.At + 0x3560, c.A0);
+                        mm.WriteU32(c.A2 + 0x4, c.S1);
                         c.V0 = c.V0 & c.A1;
                         mm.WriteU32(c.A2, c.V0);
                         c.RA = 0x800285F8;
@@ -209,7 +209,7 @@ public static partial class SoTN_main
             }
             else
             {
-                c.T0 = mm.ReadU32((uint)c.A2 + 0x4);
+                c.T0 = mm.ReadU32(c.A2 + 0x4);
                 c.V0 = (uint)(c.S1 < c.T0 ? 1 : 0);
                 if (c.V0 == 0)
                 {
@@ -237,15 +237,15 @@ public static partial class SoTN_main
                         // The remainder keeps bit 31: address + S1, size T0 - S1.
                         c.V1 = c.V1 | c.A0;
                         c.A1 = mm.ReadU32(c.V0);
-                        c.A0 = mm.ReadU32((uint)c.V0 + 0x4);
+                        c.A0 = mm.ReadU32(c.V0 + 0x4);
                         mm.WriteU32(c.V0, c.V1);
                         c.V1 = c.T0 - c.S1;
-                        mm.WriteU32((uint)c.V0 + 0x4, c.V1);
+                        mm.WriteU32(c.V0 + 0x4, c.V1);
                         c.V1 = c.A2 + 1;
                         c.At = 0x80030000;
-                        mm.WriteU32((uint)c.At + 0x3560, c.V1);
-                        mm.WriteU32((uint)c.V0 + 0x8, c.A1);
-                        mm.WriteU32((uint)c.V0 + 0xC, c.A0);
+                        mm.WriteU32(c.At + 0x3560, c.V1);
+                        mm.WriteU32(c.V0 + 0x8, c.A1);
+                        mm.WriteU32(c.V0 + 0xC, c.A0);
                     }
                 }
                 // Exact fits and split blocks both end here. Clearing the flag bits is what marks
@@ -255,22 +255,22 @@ public static partial class SoTN_main
                 c.V1 = c.S0 + c.V1;
                 c.V0 = mm.ReadU32(c.V1);
                 c.A0 = c.A0 | 0xFFFF;
-                mm.WriteU32((uint)c.V1 + 0x4, c.S1);
+                mm.WriteU32(c.V1 + 0x4, c.S1);
                 c.V0 = c.V0 & c.A0;
                 mm.WriteU32(c.V1, c.V0);
                 c.RA = 0x800286AC;
                 _spu_gcSPU(c, m);
                 c.V0 = mm.ReadU32(seg2 + 0x3564);
                 c.S0 = c.S0 + c.V0;
-                c.V0 = mm.ReadU32((uint)c.S0);
+                c.V0 = mm.ReadU32(c.S0);
             }
         }
 
-        c.RA = mm.ReadU32((uint)c.SP + 0x20);
-        c.S3 = mm.ReadU32((uint)c.SP + 0x1C);
-        c.S2 = mm.ReadU32((uint)c.SP + 0x18);
-        c.S1 = mm.ReadU32((uint)c.SP + 0x14);
-        c.S0 = mm.ReadU32((uint)c.SP + 0x10);
+        c.RA = mm.ReadU32(c.SP + 0x20);
+        c.S3 = mm.ReadU32(c.SP + 0x1C);
+        c.S2 = mm.ReadU32(c.SP + 0x18);
+        c.S1 = mm.ReadU32(c.SP + 0x14);
+        c.S0 = mm.ReadU32(c.SP + 0x10);
         c.SP = c.SP + 0x28;
     }
 
@@ -338,16 +338,16 @@ public static partial class SoTN_main
                     {
                         c.V0 = c.V1 & c.T3;
                         c.V1 = mm.ReadU32(c.A3);
-                        c.A0 = mm.ReadU32((uint)c.A3 + 0x4);
+                        c.A0 = mm.ReadU32(c.A3 + 0x4);
                         c.V1 = c.V1 & c.T3;
                         c.V1 = c.V1 + c.A0;
                         if (c.V0 == c.V1)
                         {
                             mm.WriteU32(c.A1, c.T2);
-                            c.V0 = mm.ReadU32((uint)c.A3 + 0x4);
-                            c.V1 = mm.ReadU32((uint)c.A1 + 0x4);
+                            c.V0 = mm.ReadU32(c.A3 + 0x4);
+                            c.V1 = mm.ReadU32(c.A1 + 0x4);
                             c.V0 = c.V0 + c.V1;
-                            mm.WriteU32((uint)c.A3 + 0x4, c.V0);
+                            mm.WriteU32(c.A3 + 0x4, c.V0);
                             goto loc_80016C70;
                         }
                     }
@@ -376,7 +376,7 @@ public static partial class SoTN_main
             while (true)
             {
                 ZalriVel.Runtime.Interrupts.Poll(c, m);
-                c.V0 = mm.ReadU32((uint)c.V1 + 0x4);
+                c.V0 = mm.ReadU32(c.V1 + 0x4);
                 if (c.V0 != 0)
                 {
                     c.T1 = c.T1 + 1;
@@ -444,7 +444,7 @@ public static partial class SoTN_main
                             goto loc_80017014;
                         }
                         c.V0 = c.A1 & c.T4;
-                        c.A3 = mm.ReadU32((uint)c.T0);
+                        c.A3 = mm.ReadU32(c.T0);
                         c.V1 = c.A3 & c.T4;
                         c.V0 = (uint)(c.V0 < c.V1 ? 1 : 0);
                         if (c.V0 == 0)
@@ -455,11 +455,11 @@ public static partial class SoTN_main
                         {
                             c.A2 = c.A2 + 1;
                             mm.WriteU32(c.T0, c.A1);
-                            c.V0 = mm.ReadU32((uint)c.A0 + 0x4);
-                            c.V1 = mm.ReadU32((uint)c.T0 + 0x4);
-                            mm.WriteU32((uint)c.T0 + 0x4, c.V0);
+                            c.V0 = mm.ReadU32(c.A0 + 0x4);
+                            c.V1 = mm.ReadU32(c.T0 + 0x4);
+                            mm.WriteU32(c.T0 + 0x4, c.V0);
                             mm.WriteU32(c.A0, c.A3);
-                            mm.WriteU32((uint)c.A0 + 0x4, c.V1);
+                            mm.WriteU32(c.A0 + 0x4, c.V1);
                         }
                         c.V0 = (uint)((int)(c.T3) < (int)(c.A2) ? 1 : 0);
                         if (c.V0 != 0)
@@ -518,10 +518,10 @@ public static partial class SoTN_main
                     c.V0 = c.V0 + c.A2;
                     c.V1 = mm.ReadU32(c.V0);
                     mm.WriteU32(c.A0, c.V1);
-                    c.V0 = mm.ReadU32((uint)c.V0 + 0x4);
+                    c.V0 = mm.ReadU32(c.V0 + 0x4);
                     c.At = 0x80030000;
-                    mm.WriteU32((uint)c.At + 0x3560, c.T1);
-                    mm.WriteU32((uint)c.A0 + 0x4, c.V0);
+                    mm.WriteU32(c.At + 0x3560, c.T1);
+                    mm.WriteU32(c.A0 + 0x4, c.V0);
                     goto loc_80017108;
                 }
                 c.A1 = mm.ReadU32(seg2 + 0x3560);
@@ -569,15 +569,15 @@ public static partial class SoTN_main
             c.V1 = mm.ReadU32(seg2 + 0x3560);
             c.V0 = c.V0 | c.A3;
             mm.WriteU32(c.A0, c.V0);
-            c.V0 = mm.ReadU32((uint)c.A0 + 0x4);
+            c.V0 = mm.ReadU32(c.A0 + 0x4);
             c.At = 0x80030000;
-            mm.WriteU32((uint)c.At + 0x3560, c.T1);
+            mm.WriteU32(c.At + 0x3560, c.T1);
             c.V1 = c.V1 << 3;
             c.V1 = c.V1 + c.A1;
-            c.V1 = mm.ReadU32((uint)c.V1 + 0x4);
+            c.V1 = mm.ReadU32(c.V1 + 0x4);
             c.T1 = c.T1 - 1;
             c.V0 = c.V0 + c.V1;
-            mm.WriteU32((uint)c.A0 + 0x4, c.V0);
+            mm.WriteU32(c.A0 + 0x4, c.V0);
             if ((((int)(c.T1)) < 0))
             {
                 break;
@@ -605,13 +605,13 @@ public static partial class SoTN_main
         c.T0 = c.A2;
         c.V1 = mm.ReadU32(seg2 + 0x3564);
         c.V0 = c.T2 << 3;
-        mm.WriteU32((uint)c.SP + 0x10, c.S0);
+        mm.WriteU32(c.SP + 0x10, c.S0);
         c.S0 = c.A1;
-        mm.WriteU32((uint)c.SP + 0x14, c.RA);
+        mm.WriteU32(c.SP + 0x14, c.RA);
         c.V0 = c.V0 + c.V1;
         c.T3 = mm.ReadU32(c.V0);
         c.V1 = mm.ReadU32(seg2 + 0x30A4);
-        c.T4 = mm.ReadU32((uint)c.V0 + 0x4);
+        c.T4 = mm.ReadU32(c.V0 + 0x4);
         // T1 is the offset of the range inside the block. A3 is then the space from the range
         // start to the block end.
         c.A0 = c.T3 & c.A0;
@@ -678,18 +678,18 @@ public static partial class SoTN_main
                     c.A2 = mm.ReadU32(seg2 + 0x3564);
                     c.V0 = c.A3 + 1;
                     c.At = 0x80030000;
-                    mm.WriteU32((uint)c.At + 0x3560, c.V0);
+                    mm.WriteU32(c.At + 0x3560, c.V0);
                     c.V0 = c.V0 << 3;
                     c.A1 = c.A1 + c.A2;
                     c.A0 = mm.ReadU32(c.A1);
                     c.V0 = c.V0 + c.A2;
-                    mm.WriteU32((uint)c.A1 + 0x4, c.T1);
+                    mm.WriteU32(c.A1 + 0x4, c.T1);
                     c.A0 = c.A0 & c.V1;
                     c.V1 = 0x80000000;
                     c.A0 = c.A0 | c.V1;
                     mm.WriteU32(c.A1, c.A0);
                     mm.WriteU32(c.V0, c.S0);
-                    mm.WriteU32((uint)c.V0 + 0x4, c.T0);
+                    mm.WriteU32(c.V0 + 0x4, c.T0);
                 }
                 else
                 {
@@ -711,7 +711,7 @@ public static partial class SoTN_main
                     c.V0 = c.V0 + c.V1;
                     c.V1 = mm.ReadU32(c.V0);
                     c.A0 = c.A0 | 0xFFFF;
-                    mm.WriteU32((uint)c.V0 + 0x4, c.T0);
+                    mm.WriteU32(c.V0 + 0x4, c.T0);
                     c.V1 = c.V1 & c.A0;
                     mm.WriteU32(c.V0, c.V1);
                 }
@@ -726,7 +726,7 @@ public static partial class SoTN_main
                 c.A0 = mm.ReadU32(seg2 + 0x3564);
                 c.V1 = c.V1 + 1;
                 c.At = 0x80030000;
-                mm.WriteU32((uint)c.At + 0x3560, c.V1);
+                mm.WriteU32(c.At + 0x3560, c.V1);
                 c.V1 = c.V1 << 3;
                 c.V1 = c.V1 + c.A0;
                 c.A0 = 0x40000000;
@@ -734,7 +734,7 @@ public static partial class SoTN_main
                 mm.WriteU32(c.V1, c.V0);
                 c.V0 = c.T4 - c.T1;
                 c.V0 = c.V0 - c.T0;
-                mm.WriteU32((uint)c.V1 + 0x4, c.V0);
+                mm.WriteU32(c.V1 + 0x4, c.V0);
             }
             else
             {
@@ -770,18 +770,18 @@ public static partial class SoTN_main
                     c.A1 = mm.ReadU32(seg2 + 0x3564);
                     c.T2 = mm.ReadU32(seg2 + 0x3560);
                     c.V0 = c.V0 + c.A1;
-                    mm.WriteU32((uint)c.V0 + 0x4, c.T1);
+                    mm.WriteU32(c.V0 + 0x4, c.T1);
                     c.V0 = c.T2 << 3;
                     c.V0 = c.V0 + c.A1;
                     c.V1 = mm.ReadU32(c.V0);
-                    c.A0 = mm.ReadU32((uint)c.V0 + 0x4);
+                    c.A0 = mm.ReadU32(c.V0 + 0x4);
                     c.A2 = c.T2 + 1;
                     mm.WriteU32(c.V0, c.S0);
-                    mm.WriteU32((uint)c.V0 + 0x4, c.T0);
+                    mm.WriteU32(c.V0 + 0x4, c.T0);
                     c.At = 0x80030000;
-                    mm.WriteU32((uint)c.At + 0x3560, c.A2);
-                    mm.WriteU32((uint)c.V0 + 0x8, c.V1);
-                    mm.WriteU32((uint)c.V0 + 0xC, c.A0);
+                    mm.WriteU32(c.At + 0x3560, c.A2);
+                    mm.WriteU32(c.V0 + 0x8, c.V1);
+                    mm.WriteU32(c.V0 + 0xC, c.A0);
                     // When A3 equals T0, the trailing free piece is still inserted with size 0,
                     // and pass 2 of compaction then marks it dead.
                     c.V0 = (uint)((int)(c.A3) < (int)(c.T0) ? 1 : 0);
@@ -800,14 +800,14 @@ public static partial class SoTN_main
                     c.A0 = 0x80000000;
                     c.V0 = c.V0 | c.A0;
                     c.A1 = mm.ReadU32(c.V1);
-                    c.A0 = mm.ReadU32((uint)c.V1 + 0x4);
+                    c.A0 = mm.ReadU32(c.V1 + 0x4);
                     mm.WriteU32(c.V1, c.V0);
                     c.V0 = c.A3 - c.T0;
-                    mm.WriteU32((uint)c.V1 + 0x4, c.V0);
+                    mm.WriteU32(c.V1 + 0x4, c.V0);
                     c.V0 = c.T2 + 2;
                     c.At = 0x80030000;
-                    mm.WriteU32((uint)c.At + 0x3560, c.V0);
-                    mm.WriteU32((uint)c.V1 + 0x8, c.A1);
+                    mm.WriteU32(c.At + 0x3560, c.V0);
+                    mm.WriteU32(c.V1 + 0x8, c.A1);
                     goto loc_8002B234;
                 }
                 // When the range starts at the block, the entry is allocated in place with size
@@ -835,7 +835,7 @@ public static partial class SoTN_main
                 c.V0 = c.V0 + c.A0;
                 c.V1 = mm.ReadU32(c.V0);
                 c.A2 = c.A2 | 0xFFFF;
-                mm.WriteU32((uint)c.V0 + 0x4, c.T0);
+                mm.WriteU32(c.V0 + 0x4, c.T0);
                 c.V1 = c.V1 & c.A2;
                 mm.WriteU32(c.V0, c.V1);
                 c.V0 = (uint)((int)(c.T0) < (int)(c.A3) ? 1 : 0);
@@ -854,15 +854,15 @@ public static partial class SoTN_main
                 c.V0 = c.V0 | c.A0;
                 mm.WriteU32(c.V1, c.V0);
                 c.V0 = c.A3 - c.T0;
-                c.A0 = mm.ReadU32((uint)c.V1 + 0x4);
+                c.A0 = mm.ReadU32(c.V1 + 0x4);
                 c.A1 = c.A1 + 1;
-                mm.WriteU32((uint)c.V1 + 0x4, c.V0);
+                mm.WriteU32(c.V1 + 0x4, c.V0);
                 c.At = 0x80030000;
-                mm.WriteU32((uint)c.At + 0x3560, c.A1);
-                mm.WriteU32((uint)c.V1 + 0x8, c.A2);
+                mm.WriteU32(c.At + 0x3560, c.A1);
+                mm.WriteU32(c.V1 + 0x8, c.A2);
             // Shared by both free-block paths; it finishes moving the tail up by writing its size.
             loc_8002B234:
-                mm.WriteU32((uint)c.V1 + 0xC, c.A0);
+                mm.WriteU32(c.V1 + 0xC, c.A0);
             }
         loc_8002B240:
             c.RA = 0x80028D24;
@@ -871,8 +871,8 @@ public static partial class SoTN_main
             c.V0 = c.S0;
         }
     loc_8002B25C:
-        c.RA = mm.ReadU32((uint)c.SP + 0x14);
-        c.S0 = mm.ReadU32((uint)c.SP + 0x10);
+        c.RA = mm.ReadU32(c.SP + 0x14);
+        c.S0 = mm.ReadU32(c.SP + 0x10);
         c.SP = c.SP + 0x18;
     }
 }

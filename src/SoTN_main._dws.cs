@@ -18,14 +18,14 @@ public static partial class SoTN_main {
 public static void _dws(CpuContext c, IMemory m) {
 	var mem = (PSMemory)m;
 	c.SP = (uint)(c.SP - 48);
-	mem.WriteU32(c.SP + 0x18U, (uint)(c.S0));
-	c.S0 = (uint)(c.A0);
-	mem.WriteU32(c.SP + 0x1cU, (uint)(c.S1));
-	c.S1 = (uint)(c.A1);
-	mem.WriteU32(c.SP + 0x2cU, (uint)(c.RA));
-	mem.WriteU32(c.SP + 0x28U, (uint)(c.S4));
-	mem.WriteU32(c.SP + 0x24U, (uint)(c.S3));
-	mem.WriteU32(c.SP + 0x20U, (uint)(c.S2));
+	mem.WriteU32(c.SP + 0x18U, c.S0);
+	c.S0 = c.A0;
+	mem.WriteU32(c.SP + 0x1cU, c.S1);
+	c.S1 = c.A1;
+	mem.WriteU32(c.SP + 0x2cU, c.RA);
+	mem.WriteU32(c.SP + 0x28U, c.S4);
+	mem.WriteU32(c.SP + 0x24U, c.S3);
+	mem.WriteU32(c.SP + 0x20U, c.S2);
 	c.RA = (uint)0x80013ff4;
 	// Arms the alarm before any wait so that get_alarm can end the ready loop.
 	set_alarm(c, m);
@@ -49,14 +49,14 @@ public static void _dws(CpuContext c, IMemory m) {
 		c.V0 = (uint)(0);
 	}
 	else {
-		c.V1 = (uint)(c.V0);
+		c.V1 = c.V0;
 		c.V0 = (uint)((int)c.V1 < 1024 ? 1 : 0);
 		if (c.V0 != 0u) {
-			c.V0 = (uint)(c.V1);
+			c.V0 = c.V1;
 		}
 		else {
 			c.V1 = (uint)(1023);
-			c.V0 = (uint)(c.V1);
+			c.V0 = c.V1;
 		}
 	}
 	c.A0 = (uint)((short)mem.ReadU16(c.SP + 22));
@@ -98,7 +98,7 @@ public static void _dws(CpuContext c, IMemory m) {
 	c.LO = (uint)(mult0 >> 0);
 	c.HI = (uint)(mult0 >> 32);
 	mem.WriteU16(c.SP + (uint)22, (ushort)(c.A0));
-	c.V0 = (uint)(c.LO);
+	c.V0 = c.LO;
 	c.V0 = (uint)(c.V0 + 1);
 	c.V1 = (uint)(c.V0 >> 31);
 	c.V0 = (uint)(c.V0 + c.V1);
@@ -111,12 +111,12 @@ public static void _dws(CpuContext c, IMemory m) {
 		c.V0 = (uint)(0xffffffff);
 	}
 	else {
-		c.V1 = (uint)(c.S0);
+		c.V1 = c.S0;
 		c.V0 = (uint)(c.V1 << 4);
 		c.S0 = (uint)(c.A0 - c.V0);
 		c.V0 = (uint)(2147680256);
 		c.V0 = (uint)(mem.ReadU32(c.V0 - 15744U));
-		c.S3 = (uint)(c.V1);
+		c.S3 = c.V1;
 		c.V0 = (uint)(mem.ReadU32(c.V0 + 0U));
 		c.V1 = (uint)(0x4000000);
 		c.V0 = (uint)(c.V0 & c.V1);
@@ -148,32 +148,32 @@ public static void _dws(CpuContext c, IMemory m) {
 			c.V1 = (uint)(2147680256);
 			c.V1 = (uint)(mem.ReadU32(c.V1 - 15744U));
 			c.V0 = (uint)(0x4000000);
-			mem.WriteU32(c.V1 + (uint)0, (uint)(c.V0));
+			mem.WriteU32(c.V1 + (uint)0, c.V0);
 			c.V1 = (uint)(2147680256);
 			c.V1 = (uint)(mem.ReadU32(c.V1 - 15748U));
 			c.V0 = (uint)(0x1000000);
 			// The data port then receives 0x1000000, the command, the packed x/y word and the
 			// packed clamped width/height word, in that order.
-			mem.WriteU32(c.V1 + (uint)0, (uint)(c.V0));
+			mem.WriteU32(c.V1 + (uint)0, c.V0);
 			c.V0 = (uint)(2147680256);
 			c.V0 = (uint)(mem.ReadU32(c.V0 - 15748U));
 			if (c.S4 != 0u) {
 				c.A0 = (uint)(0xb0000000);
 			}
-			mem.WriteU32(c.V0 + (uint)0, (uint)(c.A0));
+			mem.WriteU32(c.V0 + (uint)0, c.A0);
 			c.V1 = (uint)(2147680256);
 			c.V1 = (uint)(mem.ReadU32(c.V1 - 15748U));
 			// Reading 32 bits at SP+16 puts x in the low half and y in the high half. For example,
 			// x=64, y=32 gives 0x00200040.
 			c.V0 = (uint)(mem.ReadU32(c.SP + 16));
-			mem.WriteU32(c.V1 + (uint)0, (uint)(c.V0));
+			mem.WriteU32(c.V1 + (uint)0, c.V0);
 			c.V1 = (uint)(2147680256);
 			c.V1 = (uint)(mem.ReadU32(c.V1 - 15748U));
 			c.V0 = (uint)(mem.ReadU32(c.SP + 20));
 			// Decrementing before the test makes a leftover count of 0 skip the loop, because 0-1
 			// = 0xffffffff.
 			c.S0 = (uint)(c.S0 - 1);
-			mem.WriteU32(c.V1 + (uint)0, (uint)(c.V0));
+			mem.WriteU32(c.V1 + (uint)0, c.V0);
 			c.V0 = (uint)(0xffffffff);
 			if (c.S0 != c.V0) {
 				c.A0 = (uint)(0xffffffff);
@@ -186,7 +186,7 @@ public static void _dws(CpuContext c, IMemory m) {
 					c.V0 = (uint)(2147680256);
 					c.V0 = (uint)(mem.ReadU32(c.V0 - 15748U));
 					c.S0 = (uint)(c.S0 - 1);
-					mem.WriteU32(c.V0 + (uint)0, (uint)(c.V1));
+					mem.WriteU32(c.V0 + (uint)0, c.V1);
 				} while (c.S0 != c.A0);
 			}
 			c.V1 = (uint)(0x4000000);
@@ -197,20 +197,20 @@ public static void _dws(CpuContext c, IMemory m) {
 				c.V0 = (uint)(2147680256);
 				c.V0 = (uint)(mem.ReadU32(c.V0 - 15744U));
 				c.V1 = (uint)(c.V1 | 0x2);
-				mem.WriteU32(c.V0 + (uint)0, (uint)(c.V1));
+				mem.WriteU32(c.V0 + (uint)0, c.V1);
 				c.V0 = (uint)(2147680256);
 				c.V0 = (uint)(mem.ReadU32(c.V0 - 15740U));
 				c.A0 = (uint)(0x1000000);
-				mem.WriteU32(c.V0 + (uint)0, (uint)(c.S1));
+				mem.WriteU32(c.V0 + (uint)0, c.S1);
 				c.V0 = (uint)(c.S3 << 16);
 				c.V1 = (uint)(2147680256);
 				c.V1 = (uint)(mem.ReadU32(c.V1 - 15736U));
 				c.V0 = (uint)(c.V0 | 0x10);
-				mem.WriteU32(c.V1 + (uint)0, (uint)(c.V0));
+				mem.WriteU32(c.V1 + (uint)0, c.V0);
 				c.V0 = (uint)(2147680256);
 				c.V0 = (uint)(mem.ReadU32(c.V0 - 15732U));
 				c.A0 = (uint)(c.A0 | 0x201);
-				mem.WriteU32(c.V0 + (uint)0, (uint)(c.A0));
+				mem.WriteU32(c.V0 + (uint)0, c.A0);
 			}
 			c.V0 = (uint)(0);
 		}
@@ -260,26 +260,26 @@ public static void func_80014110(CpuContext c, IMemory m) {
 		c.V1 = (uint)(2147680256);
 		c.V1 = (uint)(mem.ReadU32(c.V1 - 15744U));
 		c.V0 = (uint)(0x4000000);
-		mem.WriteU32(c.V1 + (uint)0, (uint)(c.V0));
+		mem.WriteU32(c.V1 + (uint)0, c.V0);
 		c.V1 = (uint)(2147680256);
 		c.V1 = (uint)(mem.ReadU32(c.V1 - 15748U));
 		c.V0 = (uint)(0x1000000);
-		mem.WriteU32(c.V1 + (uint)0, (uint)(c.V0));
+		mem.WriteU32(c.V1 + (uint)0, c.V0);
 		c.V0 = (uint)(2147680256);
 		c.V0 = (uint)(mem.ReadU32(c.V0 - 15748U));
 		if (c.S4 != 0u) {
 			c.A0 = (uint)(0xb0000000);
 		}
-		mem.WriteU32(c.V0 + (uint)0, (uint)(c.A0));
+		mem.WriteU32(c.V0 + (uint)0, c.A0);
 		c.V1 = (uint)(2147680256);
 		c.V1 = (uint)(mem.ReadU32(c.V1 - 15748U));
 		c.V0 = (uint)(mem.ReadU32(c.SP + 16));
-		mem.WriteU32(c.V1 + (uint)0, (uint)(c.V0));
+		mem.WriteU32(c.V1 + (uint)0, c.V0);
 		c.V1 = (uint)(2147680256);
 		c.V1 = (uint)(mem.ReadU32(c.V1 - 15748U));
 		c.V0 = (uint)(mem.ReadU32(c.SP + 20));
 		c.S0 = (uint)(c.S0 - 1);
-		mem.WriteU32(c.V1 + (uint)0, (uint)(c.V0));
+		mem.WriteU32(c.V1 + (uint)0, c.V0);
 		c.V0 = (uint)(0xffffffff);
 		if (c.S0 != c.V0) {
 			c.A0 = (uint)(0xffffffff);
@@ -290,7 +290,7 @@ public static void func_80014110(CpuContext c, IMemory m) {
 				c.V0 = (uint)(2147680256);
 				c.V0 = (uint)(mem.ReadU32(c.V0 - 15748U));
 				c.S0 = (uint)(c.S0 - 1);
-				mem.WriteU32(c.V0 + (uint)0, (uint)(c.V1));
+				mem.WriteU32(c.V0 + (uint)0, c.V1);
 			} while (c.S0 != c.A0);
 		}
 		c.V1 = (uint)(0x4000000);
@@ -298,20 +298,20 @@ public static void func_80014110(CpuContext c, IMemory m) {
 			c.V0 = (uint)(2147680256);
 			c.V0 = (uint)(mem.ReadU32(c.V0 - 15744U));
 			c.V1 = (uint)(c.V1 | 0x2);
-			mem.WriteU32(c.V0 + (uint)0, (uint)(c.V1));
+			mem.WriteU32(c.V0 + (uint)0, c.V1);
 			c.V0 = (uint)(2147680256);
 			c.V0 = (uint)(mem.ReadU32(c.V0 - 15740U));
 			c.A0 = (uint)(0x1000000);
-			mem.WriteU32(c.V0 + (uint)0, (uint)(c.S1));
+			mem.WriteU32(c.V0 + (uint)0, c.S1);
 			c.V0 = (uint)(c.S3 << 16);
 			c.V1 = (uint)(2147680256);
 			c.V1 = (uint)(mem.ReadU32(c.V1 - 15736U));
 			c.V0 = (uint)(c.V0 | 0x10);
-			mem.WriteU32(c.V1 + (uint)0, (uint)(c.V0));
+			mem.WriteU32(c.V1 + (uint)0, c.V0);
 			c.V0 = (uint)(2147680256);
 			c.V0 = (uint)(mem.ReadU32(c.V0 - 15732U));
 			c.A0 = (uint)(c.A0 | 0x201);
-			mem.WriteU32(c.V0 + (uint)0, (uint)(c.A0));
+			mem.WriteU32(c.V0 + (uint)0, c.A0);
 		}
 		c.V0 = (uint)(0);
 	}
@@ -332,13 +332,13 @@ public static void func_80014110(CpuContext c, IMemory m) {
 public static void _drs(CpuContext c, IMemory m) {
 	var mem = (PSMemory)m;
 	c.SP = (uint)(c.SP - 48);
-	mem.WriteU32(c.SP + 0x18U, (uint)(c.S0));
-	c.S0 = (uint)(c.A0);
-	mem.WriteU32(c.SP + 0x1cU, (uint)(c.S1));
-	c.S1 = (uint)(c.A1);
-	mem.WriteU32(c.SP + 0x28U, (uint)(c.RA));
-	mem.WriteU32(c.SP + 0x24U, (uint)(c.S3));
-	mem.WriteU32(c.SP + 0x20U, (uint)(c.S2));
+	mem.WriteU32(c.SP + 0x18U, c.S0);
+	c.S0 = c.A0;
+	mem.WriteU32(c.SP + 0x1cU, c.S1);
+	c.S1 = c.A1;
+	mem.WriteU32(c.SP + 0x28U, c.RA);
+	mem.WriteU32(c.SP + 0x24U, c.S3);
+	mem.WriteU32(c.SP + 0x20U, c.S2);
 	c.RA = (uint)0x8001427c;
 	set_alarm(c, m);
 	c.V0 = (uint)((ushort)mem.ReadU16(c.S0 + (uint)0));
@@ -355,14 +355,14 @@ public static void _drs(CpuContext c, IMemory m) {
 		c.V0 = (uint)(0);
 	}
 	else {
-		c.V1 = (uint)(c.V0);
+		c.V1 = c.V0;
 		c.V0 = (uint)((int)c.V1 < 1024 ? 1 : 0);
 		if (c.V0 != 0u) {
-			c.V0 = (uint)(c.V1);
+			c.V0 = c.V1;
 		}
 		else {
 			c.V1 = (uint)(1023);
-			c.V0 = (uint)(c.V1);
+			c.V0 = c.V1;
 		}
 	}
 	c.V1 = (uint)((short)mem.ReadU16(c.SP + 22));
@@ -400,7 +400,7 @@ public static void _drs(CpuContext c, IMemory m) {
 	c.LO = (uint)(mult0 >> 0);
 	c.HI = (uint)(mult0 >> 32);
 	mem.WriteU16(c.SP + (uint)22, (ushort)(c.A0));
-	c.V0 = (uint)(c.LO);
+	c.V0 = c.LO;
 	c.V0 = (uint)(c.V0 + 1);
 	c.V1 = (uint)(c.V0 >> 31);
 	c.V0 = (uint)(c.V0 + c.V1);
@@ -410,12 +410,12 @@ public static void _drs(CpuContext c, IMemory m) {
 		c.V0 = (uint)(0xffffffff);
 	}
 	else {
-		c.V1 = (uint)(c.S0);
+		c.V1 = c.S0;
 		c.V0 = (uint)(c.V1 << 4);
 		c.S0 = (uint)(c.A0 - c.V0);
 		c.V0 = (uint)(2147680256);
 		c.V0 = (uint)(mem.ReadU32(c.V0 - 15744U));
-		c.S3 = (uint)(c.V1);
+		c.S3 = c.V1;
 		c.V0 = (uint)(mem.ReadU32(c.V0 + 0U));
 		c.V1 = (uint)(0x4000000);
 		c.V0 = (uint)(c.V0 & c.V1);
@@ -441,25 +441,25 @@ public static void _drs(CpuContext c, IMemory m) {
 			c.V1 = (uint)(2147680256);
 			c.V1 = (uint)(mem.ReadU32(c.V1 - 15744U));
 			c.V0 = (uint)(0x4000000);
-			mem.WriteU32(c.V1 + (uint)0, (uint)(c.V0));
+			mem.WriteU32(c.V1 + (uint)0, c.V0);
 			c.V1 = (uint)(2147680256);
 			c.V1 = (uint)(mem.ReadU32(c.V1 - 15748U));
 			c.V0 = (uint)(0x1000000);
-			mem.WriteU32(c.V1 + (uint)0, (uint)(c.V0));
+			mem.WriteU32(c.V1 + (uint)0, c.V0);
 			c.V1 = (uint)(2147680256);
 			c.V1 = (uint)(mem.ReadU32(c.V1 - 15748U));
 			// Uses command 0xc0000000. After this comes a second bounded wait, for status bit
 			// 0x8000000, before any word is read.
 			c.V0 = (uint)(0xc0000000);
-			mem.WriteU32(c.V1 + (uint)0, (uint)(c.V0));
+			mem.WriteU32(c.V1 + (uint)0, c.V0);
 			c.V1 = (uint)(2147680256);
 			c.V1 = (uint)(mem.ReadU32(c.V1 - 15748U));
 			c.V0 = (uint)(mem.ReadU32(c.SP + 16));
-			mem.WriteU32(c.V1 + (uint)0, (uint)(c.V0));
+			mem.WriteU32(c.V1 + (uint)0, c.V0);
 			c.V1 = (uint)(2147680256);
 			c.V1 = (uint)(mem.ReadU32(c.V1 - 15748U));
 			c.V0 = (uint)(mem.ReadU32(c.SP + 20));
-			mem.WriteU32(c.V1 + (uint)0, (uint)(c.V0));
+			mem.WriteU32(c.V1 + (uint)0, c.V0);
 			c.V0 = (uint)(2147680256);
 			c.V0 = (uint)(mem.ReadU32(c.V0 - 15744U));
 			c.V0 = (uint)(mem.ReadU32(c.V0 + 0U));
@@ -496,7 +496,7 @@ public static void _drs(CpuContext c, IMemory m) {
 					c.V0 = (uint)(mem.ReadU32(c.V0 - 15748U));
 					c.V0 = (uint)(mem.ReadU32(c.V0 + 0U));
 					c.S0 = (uint)(c.S0 - 1);
-					mem.WriteU32(c.S1 + (uint)0, (uint)(c.V0));
+					mem.WriteU32(c.S1 + (uint)0, c.V0);
 					if (c.S0 == c.V1) {
 						break;
 					}
@@ -511,20 +511,20 @@ public static void _drs(CpuContext c, IMemory m) {
 				c.V0 = (uint)(2147680256);
 				c.V0 = (uint)(mem.ReadU32(c.V0 - 15744U));
 				c.V1 = (uint)(c.V1 | 0x3);
-				mem.WriteU32(c.V0 + (uint)0, (uint)(c.V1));
+				mem.WriteU32(c.V0 + (uint)0, c.V1);
 				c.V0 = (uint)(2147680256);
 				c.V0 = (uint)(mem.ReadU32(c.V0 - 15740U));
 				c.A0 = (uint)(0x1000000);
-				mem.WriteU32(c.V0 + (uint)0, (uint)(c.S1));
+				mem.WriteU32(c.V0 + (uint)0, c.S1);
 				c.V0 = (uint)(c.S3 << 16);
 				c.V1 = (uint)(2147680256);
 				c.V1 = (uint)(mem.ReadU32(c.V1 - 15736U));
 				c.V0 = (uint)(c.V0 | 0x10);
-				mem.WriteU32(c.V1 + (uint)0, (uint)(c.V0));
+				mem.WriteU32(c.V1 + (uint)0, c.V0);
 				c.V0 = (uint)(2147680256);
 				c.V0 = (uint)(mem.ReadU32(c.V0 - 15732U));
 				c.A0 = (uint)(c.A0 | 0x200);
-				mem.WriteU32(c.V0 + (uint)0, (uint)(c.A0));
+				mem.WriteU32(c.V0 + (uint)0, c.A0);
 			}
 			c.V0 = (uint)(0);
 		}
@@ -579,7 +579,7 @@ public static void func_80014460(CpuContext c, IMemory m) {
 			c.V0 = (uint)(mem.ReadU32(c.V0 - 15748U));
 			c.V0 = (uint)(mem.ReadU32(c.V0 + 0U));
 			c.S0 = (uint)(c.S0 - 1);
-			mem.WriteU32(c.S1 + (uint)0, (uint)(c.V0));
+			mem.WriteU32(c.S1 + (uint)0, c.V0);
 			if (c.S0 == c.V1) {
 				break;
 			}
@@ -592,20 +592,20 @@ public static void func_80014460(CpuContext c, IMemory m) {
 		c.V0 = (uint)(2147680256);
 		c.V0 = (uint)(mem.ReadU32(c.V0 - 15744U));
 		c.V1 = (uint)(c.V1 | 0x3);
-		mem.WriteU32(c.V0 + (uint)0, (uint)(c.V1));
+		mem.WriteU32(c.V0 + (uint)0, c.V1);
 		c.V0 = (uint)(2147680256);
 		c.V0 = (uint)(mem.ReadU32(c.V0 - 15740U));
 		c.A0 = (uint)(0x1000000);
-		mem.WriteU32(c.V0 + (uint)0, (uint)(c.S1));
+		mem.WriteU32(c.V0 + (uint)0, c.S1);
 		c.V0 = (uint)(c.S3 << 16);
 		c.V1 = (uint)(2147680256);
 		c.V1 = (uint)(mem.ReadU32(c.V1 - 15736U));
 		c.V0 = (uint)(c.V0 | 0x10);
-		mem.WriteU32(c.V1 + (uint)0, (uint)(c.V0));
+		mem.WriteU32(c.V1 + (uint)0, c.V0);
 		c.V0 = (uint)(2147680256);
 		c.V0 = (uint)(mem.ReadU32(c.V0 - 15732U));
 		c.A0 = (uint)(c.A0 | 0x200);
-		mem.WriteU32(c.V0 + (uint)0, (uint)(c.A0));
+		mem.WriteU32(c.V0 + (uint)0, c.A0);
 	}
 	c.V0 = (uint)(0);
 	c.RA = (uint)(mem.ReadU32(c.SP + 40));
@@ -640,7 +640,7 @@ public static void func_80014464(CpuContext c, IMemory m) {
 			c.V0 = (uint)(mem.ReadU32(c.V0 - 15748U));
 			c.V0 = (uint)(mem.ReadU32(c.V0 + 0U));
 			c.S0 = (uint)(c.S0 - 1);
-			mem.WriteU32(c.S1 + (uint)0, (uint)(c.V0));
+			mem.WriteU32(c.S1 + (uint)0, c.V0);
 			if (c.S0 == c.V1) {
 				break;
 			}
@@ -653,20 +653,20 @@ public static void func_80014464(CpuContext c, IMemory m) {
 		c.V0 = (uint)(2147680256);
 		c.V0 = (uint)(mem.ReadU32(c.V0 - 15744U));
 		c.V1 = (uint)(c.V1 | 0x3);
-		mem.WriteU32(c.V0 + (uint)0, (uint)(c.V1));
+		mem.WriteU32(c.V0 + (uint)0, c.V1);
 		c.V0 = (uint)(2147680256);
 		c.V0 = (uint)(mem.ReadU32(c.V0 - 15740U));
 		c.A0 = (uint)(0x1000000);
-		mem.WriteU32(c.V0 + (uint)0, (uint)(c.S1));
+		mem.WriteU32(c.V0 + (uint)0, c.S1);
 		c.V0 = (uint)(c.S3 << 16);
 		c.V1 = (uint)(2147680256);
 		c.V1 = (uint)(mem.ReadU32(c.V1 - 15736U));
 		c.V0 = (uint)(c.V0 | 0x10);
-		mem.WriteU32(c.V1 + (uint)0, (uint)(c.V0));
+		mem.WriteU32(c.V1 + (uint)0, c.V0);
 		c.V0 = (uint)(2147680256);
 		c.V0 = (uint)(mem.ReadU32(c.V0 - 15732U));
 		c.A0 = (uint)(c.A0 | 0x200);
-		mem.WriteU32(c.V0 + (uint)0, (uint)(c.A0));
+		mem.WriteU32(c.V0 + (uint)0, c.A0);
 	}
 	c.V0 = (uint)(0);
 	c.RA = (uint)(mem.ReadU32(c.SP + 40));
@@ -694,7 +694,7 @@ public static void func_80014484(CpuContext c, IMemory m) {
 			c.V0 = (uint)(mem.ReadU32(c.V0 - 15748U));
 			c.V0 = (uint)(mem.ReadU32(c.V0 + 0U));
 			c.S0 = (uint)(c.S0 - 1);
-			mem.WriteU32(c.S1 + (uint)0, (uint)(c.V0));
+			mem.WriteU32(c.S1 + (uint)0, c.V0);
 			if (c.S0 == c.V1) {
 				break;
 			}
@@ -707,20 +707,20 @@ public static void func_80014484(CpuContext c, IMemory m) {
 		c.V0 = (uint)(2147680256);
 		c.V0 = (uint)(mem.ReadU32(c.V0 - 15744U));
 		c.V1 = (uint)(c.V1 | 0x3);
-		mem.WriteU32(c.V0 + (uint)0, (uint)(c.V1));
+		mem.WriteU32(c.V0 + (uint)0, c.V1);
 		c.V0 = (uint)(2147680256);
 		c.V0 = (uint)(mem.ReadU32(c.V0 - 15740U));
 		c.A0 = (uint)(0x1000000);
-		mem.WriteU32(c.V0 + (uint)0, (uint)(c.S1));
+		mem.WriteU32(c.V0 + (uint)0, c.S1);
 		c.V0 = (uint)(c.S3 << 16);
 		c.V1 = (uint)(2147680256);
 		c.V1 = (uint)(mem.ReadU32(c.V1 - 15736U));
 		c.V0 = (uint)(c.V0 | 0x10);
-		mem.WriteU32(c.V1 + (uint)0, (uint)(c.V0));
+		mem.WriteU32(c.V1 + (uint)0, c.V0);
 		c.V0 = (uint)(2147680256);
 		c.V0 = (uint)(mem.ReadU32(c.V0 - 15732U));
 		c.A0 = (uint)(c.A0 | 0x200);
-		mem.WriteU32(c.V0 + (uint)0, (uint)(c.A0));
+		mem.WriteU32(c.V0 + (uint)0, c.A0);
 	}
 	c.V0 = (uint)(0);
 	c.RA = (uint)(mem.ReadU32(c.SP + 40));
@@ -758,14 +758,14 @@ public static void _ctl(CpuContext c, IMemory m) {
 	c.V0 = (uint)(2147680256u);
 	c.V0 = (uint)(mem.ReadU32(c.V0 - 15744U));
 	c.V1 = (uint)(c.V1 | 0xffff);
-	mem.WriteU32(c.V0 + (uint)0, (uint)(c.A0));
+	mem.WriteU32(c.V0 + (uint)0, c.A0);
 	c.V0 = (uint)(c.A0 >> 24);
 	c.V0 = (uint)(c.V0 << 2);
 	c.A0 = (uint)(c.A0 & c.V1);
 	c.At = (uint)(2147680256u);
 	c.At = (uint)(c.At + 32464u);
 	c.At = (uint)(c.At + c.V0);
-	mem.WriteU32(c.At + (uint)0, (uint)(c.A0));
+	mem.WriteU32(c.At + (uint)0, c.A0);
 }
 
 /// <summary>

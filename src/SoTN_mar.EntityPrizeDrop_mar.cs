@@ -649,9 +649,9 @@ public static partial class SoTN_mar
                                 // at 52 stays set while the record is held.
                                 c.V0 = mem.ReadU32(c.S0 + 52);
                                 c.V1 = 8388608;
-                                mem.WriteU32(c.S0 + 100, (uint)c.A0);
+                                mem.WriteU32(c.S0 + 100, c.A0);
                                 c.V0 = c.V0 | c.V1;
-                                mem.WriteU32(c.S0 + 52, (uint)c.V0);
+                                mem.WriteU32(c.S0 + 52, c.V0);
                                 c.V0 = 26;
                                 mem.WriteU16(c.A1 + 26, (ushort)(c.V0 & 0xFFFF));
                                 c.V0 = 368;
@@ -789,7 +789,7 @@ public static partial class SoTN_mar
                                 mem.WriteU16(c.S0 + 44, (ushort)(c.V0 & 0xFFFF));
                                 mem.WriteU16(c.S0 + 46, (ushort)(0 & 0xFFFF));
                                 c.V1 = c.V1 & c.A0;
-                                mem.WriteU32(c.S0 + 52, (uint)c.V1);
+                                mem.WriteU32(c.S0 + 52, c.V1);
                             }
                         }
                     }
@@ -818,7 +818,7 @@ public static partial class SoTN_mar
                     c.A0 = 0;
                     c.V0 = 2149122048;
                     c.V0 = c.V0 + 7592;
-                    mem.WriteU32(c.S0 + 40, (uint)c.V0);
+                    mem.WriteU32(c.S0 + 40, c.V0);
                     c.V0 = 3;
                     mem.WriteU16(c.S0 + 48, (ushort)(0 & 0xFFFF));
                     mem.WriteU16(c.S0 + 38, (ushort)(c.V0 & 0xFFFF));
@@ -933,9 +933,9 @@ public static partial class SoTN_mar
                     else
                     {
                         c.V0 = mem.ReadU32(c.S0 + 52);
-                        mem.WriteU32(c.S0 + 100, (uint)c.S3);
+                        mem.WriteU32(c.S0 + 100, c.S3);
                         c.V0 = c.V0 | c.V1;
-                        mem.WriteU32(c.S0 + 52, (uint)c.V0);
+                        mem.WriteU32(c.S0 + 52, c.V0);
                         // The chosen table entry is marked with 480 while in use, and offset 140
                         // keeps its index so the entry can be rewritten later.
                         c.V0 = c.S4 << 1;

@@ -290,13 +290,13 @@ public static partial class SoTN_no0
                 // (96, 52) then (92, 54).
                 if ((int)c.S4 < 0)
                 {
-                    c.V0 = rdram.ReadU16((uint)(c.S0));
+                    c.V0 = rdram.ReadU16(c.S0);
                     c.S0 = c.S0 + 2;
                     c.V0 = c.S1 + c.V0;
                 }
                 else
                 {
-                    c.V0 = rdram.ReadU16((uint)(c.S0));
+                    c.V0 = rdram.ReadU16(c.S0);
                     c.S0 = c.S0 + 2;
                     c.V0 = c.S1 - c.V0;
                 }
@@ -307,7 +307,7 @@ public static partial class SoTN_no0
                 c.A3 = 0;
                 // dy is read without advancing S0. S0 steps past it after the call, so each pair
                 // takes 4 bytes.
-                c.A1 = rdram.ReadU16((uint)(c.S0));
+                c.A1 = rdram.ReadU16(c.S0);
                 c.V0 = 2147745792;
                 c.V0 = rdram.ReadU32((uint)(c.V0 - 14404));
                 c.A1 = c.S3 + c.A1;
@@ -417,13 +417,13 @@ public static partial class SoTN_no0
                 ZalriVel.Runtime.Interrupts.Poll(c, m);
                 if ((int)c.S3 < 0)
                 {
-                    c.V0 = rdram.ReadU16((uint)(c.S0));
+                    c.V0 = rdram.ReadU16(c.S0);
                     c.S0 = c.S0 + 2;
                     c.V0 = c.S1 + c.V0;
                 }
                 else
                 {
-                    c.V0 = rdram.ReadU16((uint)(c.S0));
+                    c.V0 = rdram.ReadU16(c.S0);
                     c.S0 = c.S0 + 2;
                     c.V0 = c.S1 - c.V0;
                 }
@@ -432,7 +432,7 @@ public static partial class SoTN_no0
                 c.A0 = (uint)((int)c.A0 >> 16);
                 c.A2 = c.SP + 16;
                 c.A3 = 0;
-                c.A1 = rdram.ReadU16((uint)(c.S0));
+                c.A1 = rdram.ReadU16(c.S0);
                 c.V0 = 2147745792;
                 c.V0 = rdram.ReadU32((uint)(c.V0 - 14404));
                 c.A1 = c.S4 + c.A1;
@@ -696,8 +696,8 @@ public static partial class SoTN_no0
                                     // 120 to 115. The bottom and side pushes follow the same rule.
                                     c.V1 = c.V1 - c.A3;
                                     rdram.WriteU16((uint)(c.S4 + 6), (ushort)c.V1);
-                                    c.V1 = rdram.ReadU16((uint)(c.A1));
-                                    c.A0 = rdram.ReadU32((uint)(c.A2));
+                                    c.V1 = rdram.ReadU16(c.A1);
+                                    c.A0 = rdram.ReadU32(c.A2);
                                     c.V1 = c.V1 - c.A3;
                                     // 65 is ORed into the word at A2 for a top push. The bottom,
                                     // left and right pushes use 66, 68 and 72, so bit 64 is set by
@@ -763,8 +763,8 @@ public static partial class SoTN_no0
                                 c.A2 = c.A2 + 12064;
                                 c.V1 = c.A3 + c.V1;
                                 rdram.WriteU16((uint)(c.S4 + 6), (ushort)c.V1);
-                                c.V1 = rdram.ReadU16((uint)(c.A1));
-                                c.A0 = rdram.ReadU32((uint)(c.A2));
+                                c.V1 = rdram.ReadU16(c.A1);
+                                c.A0 = rdram.ReadU32(c.A2);
                                 c.V1 = c.A3 + c.V1;
                                 c.A0 = c.A0 | 66;
                                 goto L_00005178;
@@ -833,8 +833,8 @@ public static partial class SoTN_no0
                     c.A2 = c.A2 + 12064;
                     c.V1 = c.S0 + c.V1;
                     rdram.WriteU16((uint)(c.S4 + 2), (ushort)c.V1);
-                    c.V1 = rdram.ReadU16((uint)(c.A1));
-                    c.A0 = rdram.ReadU32((uint)(c.A2));
+                    c.V1 = rdram.ReadU16(c.A1);
+                    c.A0 = rdram.ReadU32(c.A2);
                     c.V1 = c.S0 + c.V1;
                     c.A0 = c.A0 | 72;
                     goto L_00005178;
@@ -867,15 +867,15 @@ public static partial class SoTN_no0
                 c.A2 = c.A2 + 12064;
                 c.V1 = c.V1 - c.S0;
                 rdram.WriteU16((uint)(c.S4 + 2), (ushort)c.V1);
-                c.V1 = rdram.ReadU16((uint)(c.A1));
-                c.A0 = rdram.ReadU32((uint)(c.A2));
+                c.V1 = rdram.ReadU16(c.A1);
+                c.A0 = rdram.ReadU32(c.A2);
                 c.V1 = c.V1 - c.S0;
                 c.A0 = c.A0 | 68;
             // This shared tail stores the adjusted halfword and the flag word, then returns with
             // V0 as already set.
             L_00005178:
-                rdram.WriteU16((uint)(c.A1), (ushort)c.V1);
-                rdram.WriteU32((uint)(c.A2), c.A0);
+                rdram.WriteU16(c.A1, (ushort)c.V1);
+                rdram.WriteU32(c.A2, c.A0);
                 goto L_0000519C;
             }
         }

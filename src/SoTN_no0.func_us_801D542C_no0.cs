@@ -420,7 +420,7 @@ public static partial class SoTN_no0
         ps.WriteU8(c.S1 + 156, (byte)c.V0);
         c.RA = 2149406880; // 0x801D58A0
         AllocEntity_no0(c, m);
-        c.S0 = (uint)c.V0;
+        c.S0 = c.V0;
         if (c.S0 == 0)
         {
             c.A0 = 6;

@@ -87,7 +87,7 @@ namespace Recompiled
             }
             c.V0 = c.V1 << 2;
             c.At = 2149253120u;
-            c.At = (uint)c.At + (uint)c.V0;
+            c.At = c.At + c.V0;
             c.V0 = mem.ReadU32(c.At + 19548U);
             // Each table word is a code address. Known addresses map to labels here, and any other
             // address is run through Dispatcher.Call.
@@ -286,7 +286,7 @@ namespace Recompiled
                 c.V0 = c.V0 & 7u;
                 c.V0 = c.V0 << 1;
                 c.At = 2149056512u;
-                c.At = (uint)c.At + (uint)c.V0;
+                c.At = c.At + c.V0;
                 c.V0 = mem.ReadU16(c.At + 12804U);
                 mem.WriteU16(c.S0 + 132U, (ushort)c.V0);
                 c.RA = 2149402480u;
@@ -294,7 +294,7 @@ namespace Recompiled
                 c.V0 = c.V0 & 7u;
                 c.V0 = c.V0 << 1;
                 c.At = 2149056512u;
-                c.At = (uint)c.At + (uint)c.V0;
+                c.At = c.At + c.V0;
                 c.V0 = mem.ReadU16(c.At + 12804U);
                 mem.WriteU16(c.S0 + 134U, (ushort)c.V0);
                 c.RA = 2149402508u;
@@ -432,7 +432,7 @@ namespace Recompiled
             c.V0 = c.V0 - 2u;
             c.A0 = mem.ReadU16(c.S1 + 2U);
             c.At = 2149056512u;
-            c.At = (uint)c.At + (uint)c.V1;
+            c.At = c.At + c.V1;
             c.V1 = mem.ReadU16(c.At + 12788U);
             c.V0 = c.V0 & 7u;
             c.A0 = c.A0 + c.V1;
@@ -440,7 +440,7 @@ namespace Recompiled
             c.V0 = c.V0 << 1;
             mem.WriteU16(c.S1 + 2U, (ushort)c.A0);
             c.At = 2149056512u;
-            c.At = (uint)c.At + (uint)c.V0;
+            c.At = c.At + c.V0;
             c.V0 = mem.ReadU16(c.At + 12788U);
             c.V1 = c.V1 + c.V0;
             mem.WriteU16(c.S1 + 6U, (ushort)c.V1);
@@ -471,7 +471,7 @@ namespace Recompiled
             Dispatcher.Call(c, m, 2149336264u);
             c.A0 = 84u;
             // The second argument is an address inside this entity, at S1+188.
-            c.A1 = (uint)c.S1 + 188u;
+            c.A1 = c.S1 + 188u;
             c.V0 = c.V0 ^ 1u;
             c.V0 = c.V0 & 1u;
             mem.WriteU16(c.S1 + 20U, (ushort)c.V0);
@@ -856,7 +856,7 @@ namespace Recompiled
             c.V1 = mem.ReadU16(c.S0 + 6U);
             c.V0 = c.V0 << 1;
             c.At = 2149056512u;
-            c.At = (uint)c.At + (uint)c.V0;
+            c.At = c.At + c.V0;
             c.V0 = mem.ReadU16(c.At + 12888U);
             c.V1 = c.V1 + c.V0;
             mem.WriteU16(c.S0 + 6U, (ushort)c.V1);
@@ -867,7 +867,7 @@ namespace Recompiled
                 c.V1 = mem.ReadU16(c.S0 + 2U);
                 c.V0 = c.V0 << 1;
                 c.At = 2149056512u;
-                c.At = (uint)c.At + (uint)c.V0;
+                c.At = c.At + c.V0;
                 c.V0 = mem.ReadU16(c.At + 12872U);
                 c.V1 = c.V1 - c.V0;
                 goto L_801D4EC4;
@@ -876,7 +876,7 @@ namespace Recompiled
             c.V1 = mem.ReadU16(c.S0 + 2U);
             c.V0 = c.V0 << 1;
             c.At = 2149056512u;
-            c.At = (uint)c.At + (uint)c.V0;
+            c.At = c.At + c.V0;
             c.V0 = mem.ReadU16(c.At + 12872U);
             c.V1 = c.V1 + c.V0;
         L_801D4EC4:

@@ -28,7 +28,7 @@ public static partial class SoTN_no2 {
         if ((int) c.V0 < 0) {
             c.A0 = 0u;
         }
-        c.V1 = (uint) ((short) mem.ReadU16(((uint) c.A1)));
+        c.V1 = (uint) ((short) mem.ReadU16((c.A1)));
         c.V0 = c.A0 << (int) 16;
         c.V0 = ((uint) ((int) (c.V0) >> 16));
         c.V0 = (uint) ((int) (c.V1) < (int) (c.V0) ? 1 : 0);

@@ -32,17 +32,17 @@ public static partial class SoTN_no2
             c.RA = 0x801b3518;
             InitializeEntity_no2(c, m);
             c.V0 = ps.ReadU16(c.S0);
-            ps.WriteU16(c.S1 + 84, (ushort)((uint)c.V0 & 0xFFFF));
+            ps.WriteU16(c.S1 + 84, (ushort)(c.V0 & 0xFFFF));
             c.V0 = ps.ReadU16(c.S0 + 2);
-            ps.WriteU16(c.S1 + 36, (ushort)((uint)c.V0 & 0xFFFF));
+            ps.WriteU16(c.S1 + 36, (ushort)(c.V0 & 0xFFFF));
             c.V0 = ps.ReadU16(c.S0 + 4);
-            ps.WriteU16(c.S1 + 90, (ushort)((uint)c.V0 & 0xFFFF));
+            ps.WriteU16(c.S1 + 90, (ushort)(c.V0 & 0xFFFF));
             c.V0 = ps.ReadU16(c.S0 + 6);
-            ps.WriteU16(c.S1 + 22, (ushort)((uint)c.V0 & 0xFFFF));
+            ps.WriteU16(c.S1 + 22, (ushort)(c.V0 & 0xFFFF));
             c.V0 = ps.ReadU8(c.S0 + 8);
-            ps.WriteU8(c.S1 + 25, (byte)((uint)c.V0 & 0xFF));
+            ps.WriteU8(c.S1 + 25, (byte)(c.V0 & 0xFF));
             c.V0 = ps.ReadU8(c.S0 + 10);
-            ps.WriteU8(c.S1 + 24, (byte)((uint)c.V0 & 0xFF));
+            ps.WriteU8(c.S1 + 24, (byte)(c.V0 & 0xFF));
             c.V0 = ps.ReadU32(c.S0 + 12);
             // A zero word leaves +52 as InitializeEntity_no2 set it, and only a nonzero word
             // replaces it.
@@ -86,21 +86,21 @@ public static partial class SoTN_no2
             // of +70 and +71 gets the fixed 16 and which gets the byte from 0x801809ec +
             // parameter.
             c.V0 = ps.ReadU8(c.At + 0x9f4);
-            ps.WriteU16(c.S0 + 124, (ushort)((uint)c.V0 & 0xFFFF));
+            ps.WriteU16(c.S0 + 124, (ushort)(c.V0 & 0xFFFF));
             if (c.V0 == 0) {
                 c.V0 = 16;
-                ps.WriteU8(c.S0 + 70, (byte)((uint)c.V0 & 0xFF));
+                ps.WriteU8(c.S0 + 70, (byte)(c.V0 & 0xFF));
                 c.At = 0x80180000;
                 c.At += c.V1;
                 c.V0 = ps.ReadU8(c.At + 0x9ec);
-                ps.WriteU8(c.S0 + 71, (byte)((uint)c.V0 & 0xFF));
+                ps.WriteU8(c.S0 + 71, (byte)(c.V0 & 0xFF));
             } else {
                 c.At = 0x80180000;
                 c.At += c.V1;
                 c.V1 = ps.ReadU8(c.At + 0x9ec);
                 c.V0 = 16;
-                ps.WriteU8(c.S0 + 71, (byte)((uint)c.V0 & 0xFF));
-                ps.WriteU8(c.S0 + 70, (byte)((uint)c.V1 & 0xFF));
+                ps.WriteU8(c.S0 + 71, (byte)(c.V0 & 0xFF));
+                ps.WriteU8(c.S0 + 70, (byte)(c.V1 & 0xFF));
             }
         } else {
             c.V1 = c.S1 & 0xFFFF;
@@ -136,7 +136,7 @@ public static partial class SoTN_no2
                             ps.WriteU32(c.At + 0x30c8, c.V0);
                             c.V0 = ps.ReadU16(c.S0 + 44);
                             c.V0 = c.V0 + 1;
-                            ps.WriteU16(c.S0 + 44, (ushort)((uint)c.V0 & 0xFFFF));
+                            ps.WriteU16(c.S0 + 44, (ushort)(c.V0 & 0xFFFF));
                             follow = false;
                         }
                     }
@@ -152,10 +152,10 @@ public static partial class SoTN_no2
                     // bit 0 otherwise. Either way the half-index ends up as 0 or 4.
                     if (c.V1 != 0) {
                         c.V0 = c.V0 & 2;
-                        c.V1 = (uint)c.V0 << 1;
+                        c.V1 = c.V0 << 1;
                     } else {
                         c.V0 = c.V0 & 1;
-                        c.V1 = (uint)c.V0 << 2;
+                        c.V1 = c.V0 << 2;
                     }
                     // Each parameter owns two entries of four halfwords. Index = parameter*8 + 0
                     // or 4, then doubled to bytes. For example, parameter 1 with the bit set gives
@@ -172,17 +172,17 @@ public static partial class SoTN_no2
                     c.At = 0x80070000;
                     // The four halfwords are zero-extended into consecutive words from 0x800730c0
                     // to 0x800730cc.
-                    ps.WriteU32(c.At + 0x30c0, (uint)c.V1);
+                    ps.WriteU32(c.At + 0x30c0, c.V1);
                     c.V1 = ps.ReadU16(c.V0);
                     c.V0 = c.V0 + 2;
                     c.At = 0x80070000;
-                    ps.WriteU32(c.At + 0x30c4, (uint)c.V1);
+                    ps.WriteU32(c.At + 0x30c4, c.V1);
                     c.V1 = ps.ReadU16(c.V0);
                     c.At = 0x80070000;
-                    ps.WriteU32(c.At + 0x30c8, (uint)c.V1);
+                    ps.WriteU32(c.At + 0x30c8, c.V1);
                     c.V0 = ps.ReadU16(c.V0 + 2);
                     c.At = 0x80070000;
-                    ps.WriteU32(c.At + 0x30cc, (uint)c.V0);
+                    ps.WriteU32(c.At + 0x30cc, c.V0);
                 }
             }
         }
@@ -225,33 +225,33 @@ public static partial class SoTN_no2
             // area gets the same relative value for it.
             c.V0 = ps.ReadU16(c.V0 + 0x7408);
             c.V0 -= 20;
-            ps.WriteU16(c.S1 + 36, (ushort)((uint)c.V0 & 0xFFFF));
+            ps.WriteU16(c.S1 + 36, (ushort)(c.V0 & 0xFFFF));
             c.V0 = c.S4 & 0xFFFF;
             c.At = 0x80180000;
             c.At += c.V0;
             c.V1 = ps.ReadU8(c.At + 0xb44);
-            ps.WriteU8(c.S1 + 24, (byte)((uint)c.V1 & 0xFF));
+            ps.WriteU8(c.S1 + 24, (byte)(c.V1 & 0xFF));
             c.At = 0x80180000;
             c.At += c.V0;
             c.V1 = ps.ReadU8(c.At + 0xaf0);
             c.V0 = c.V0 << 1;
-            ps.WriteU8(c.S1 + 71, (byte)((uint)c.V1 & 0xFF));
+            ps.WriteU8(c.S1 + 71, (byte)(c.V1 & 0xFF));
             c.At = 0x80180000;
             c.At += c.V0;
             c.V1 = ps.ReadU16(c.At + 0xb1c);
-            ps.WriteU16(c.S1 + 84, (ushort)((uint)c.V1 & 0xFFFF));
+            ps.WriteU16(c.S1 + 84, (ushort)(c.V1 & 0xFFFF));
             c.At = 0x80180000;
             c.At += c.V0;
             c.V1 = ps.ReadU16(c.At + 0xb30);
-            ps.WriteU16(c.S1 + 90, (ushort)((uint)c.V1 & 0xFFFF));
+            ps.WriteU16(c.S1 + 90, (ushort)(c.V1 & 0xFFFF));
             c.At = 0x80180000;
             c.At += c.V0;
             c.V1 = ps.ReadU16(c.At + 0xb08);
-            ps.WriteU16(c.S1 + 22, (ushort)((uint)c.V1 & 0xFFFF));
+            ps.WriteU16(c.S1 + 22, (ushort)(c.V1 & 0xFFFF));
             c.At = 0x80180000;
             c.At += c.V0;
             c.V0 = ps.ReadU16(c.At + 0xb50);
-            ps.WriteU16(c.S1 + 18, (ushort)((uint)c.V0 & 0xFFFF));
+            ps.WriteU16(c.S1 + 18, (ushort)(c.V0 & 0xFFFF));
         }
         c.S2 = c.S4 & 0xFFFF;
         c.V0 = c.S2 << 2;
@@ -283,7 +283,7 @@ public static partial class SoTN_no2
                 c.At = 0x80180000;
                 c.At += c.S2;
                 c.V0 = ps.ReadU8(c.At + 0xafc);
-                ps.WriteU16(c.S0 + 48, (ushort)((uint)c.V0 & 0xFFFF));
+                ps.WriteU16(c.S0 + 48, (ushort)(c.V0 & 0xFFFF));
             }
             // The comparison is unsigned, so types 0 and 1 wrap to large values and, like types
             // 10..15, take the 0x801b3a48 branch. Only types 2..9 read their target from the word
@@ -311,7 +311,7 @@ public static partial class SoTN_no2
                     c.V0 = c.V0 & 1;
                     c.V1 = ps.ReadU16(c.S1 + 6);
                     c.A0 = c.S4 & 0xFFFF;
-                    ps.WriteU16(c.S1 + 20, (ushort)((uint)c.V0 & 0xFFFF));
+                    ps.WriteU16(c.S1 + 20, (ushort)(c.V0 & 0xFFFF));
                     c.V0 = 2;
                     // The first pair is placed 40 units above the parent's field at +6. Each later
                     // pair sits 16 units further along.
@@ -346,13 +346,13 @@ public static partial class SoTN_no2
                                 c.A2 = c.S0;
                                 c.RA = 0x801b3938;
                                 CreateEntityFromEntity_no2(c, m);
-                                ps.WriteU16(c.S0 + 6, (ushort)((uint)c.S3 & 0xFFFF));
+                                ps.WriteU16(c.S0 + 6, (ushort)(c.S3 & 0xFFFF));
                                 // Each iteration uses the next halfword of that table, so the
                                 // table needs at least as many entries as there are pairs.
                                 c.V0 = ps.ReadU16(c.S4);
-                                ps.WriteU16(c.S0 + 48, (ushort)((uint)c.V0 & 0xFFFF));
+                                ps.WriteU16(c.S0 + 48, (ushort)(c.V0 & 0xFFFF));
                                 c.V0 = ps.ReadU16(c.S1 + 20);
-                                ps.WriteU16(c.S0 + 20, (ushort)((uint)c.V0 & 0xFFFF));
+                                ps.WriteU16(c.S0 + 20, (ushort)(c.V0 & 0xFFFF));
                             }
                             c.A0 = c.S6;
                             c.A1 = c.S7;
@@ -366,7 +366,7 @@ public static partial class SoTN_no2
                                 c.A2 = c.S0;
                                 c.RA = 0x801b397c;
                                 CreateEntityFromEntity_no2(c, m);
-                                ps.WriteU16(c.S0 + 6, (ushort)((uint)c.S3 & 0xFFFF));
+                                ps.WriteU16(c.S0 + 6, (ushort)(c.S3 & 0xFFFF));
                                 ps.WriteU16(c.S0 + 48, (ushort)0);
                             }
                             c.S2 += 1;
@@ -397,7 +397,7 @@ public static partial class SoTN_no2
                         c.RA = 0x801b39cc;
                         CreateEntityFromCurrentEntity_no2(c, m);
                         c.V0 = 0x100;
-                        ps.WriteU16(c.S0 + 48, (ushort)((uint)c.V0 & 0xFFFF));
+                        ps.WriteU16(c.S0 + 48, (ushort)(c.V0 & 0xFFFF));
                     }
                     c.V0 = 0x80040000;
                     c.V0 = ps.ReadU32(c.V0 - 0x3824);
@@ -426,7 +426,7 @@ public static partial class SoTN_no2
                         CreateEntityFromEntity_no2(c, m);
                         c.V0 = ps.ReadU16(c.S1 + 48);
                         c.V0 = c.V0 & 0x1ff;
-                        ps.WriteU16(c.S0 + 48, (ushort)((uint)c.V0 & 0xFFFF));
+                        ps.WriteU16(c.S0 + 48, (ushort)(c.V0 & 0xFFFF));
                     }
                     c.A0 = c.S1;
                     c.RA = 0x801b3a38;
@@ -492,17 +492,17 @@ public static partial class SoTN_no2
                 c.RA = 0x801b3aec;
                 InitializeEntity_no2(c, m);
                 c.V0 = 0xffff8007;
-                ps.WriteU16(c.S1 + 84, (ushort)((uint)c.V0 & 0xFFFF));
+                ps.WriteU16(c.S1 + 84, (ushort)(c.V0 & 0xFFFF));
                 c.V0 = 0x5b;
-                ps.WriteU16(c.S1 + 90, (ushort)((uint)c.V0 & 0xFFFF));
+                ps.WriteU16(c.S1 + 90, (ushort)(c.V0 & 0xFFFF));
                 c.V0 = 0x251;
-                ps.WriteU16(c.S1 + 22, (ushort)((uint)c.V0 & 0xFFFF));
+                ps.WriteU16(c.S1 + 22, (ushort)(c.V0 & 0xFFFF));
                 c.V0 = 0x15;
-                ps.WriteU16(c.S1 + 86, (ushort)((uint)c.V0 & 0xFFFF));
+                ps.WriteU16(c.S1 + 86, (ushort)(c.V0 & 0xFFFF));
                 c.V0 = 0x6a;
-                ps.WriteU16(c.S1 + 36, (ushort)((uint)c.V0 & 0xFFFF));
+                ps.WriteU16(c.S1 + 36, (ushort)(c.V0 & 0xFFFF));
                 c.V0 = 0x100;
-                ps.WriteU16(c.S1 + 44, (ushort)((uint)c.V0 & 0xFFFF));
+                ps.WriteU16(c.S1 + 44, (ushort)(c.V0 & 0xFFFF));
             } else {
                 c.A0 = 0x80180000;
                 c.A0 += 0x838;
@@ -536,7 +536,7 @@ public static partial class SoTN_no2
                     c.A0 = c.S0;
                     c.V0 = ps.ReadU32(c.S1 + 52);
                     c.V1 = 0x800000;
-                    ps.WriteU32(c.S1 + 100, (uint)c.A1);
+                    ps.WriteU32(c.S1 + 100, c.A1);
                     ps.WriteU32(c.S1 + 124, c.S0);
                     // Bit 0x800000 is ORed in, so the other flags at +52 are kept.
                     c.V0 = c.V0 | c.V1;
@@ -544,43 +544,43 @@ public static partial class SoTN_no2
                     c.RA = 0x801b3b98;
                     UnkPolyFunc2_no2(c, m);
                     c.V0 = 0x16;
-                    ps.WriteU16(c.S0 + 26, (ushort)((uint)c.V0 & 0xFFFF));
+                    ps.WriteU16(c.S0 + 26, (ushort)(c.V0 & 0xFFFF));
                     c.V0 = 0x255;
-                    ps.WriteU16(c.S0 + 14, (ushort)((uint)c.V0 & 0xFFFF));
+                    ps.WriteU16(c.S0 + 14, (ushort)(c.V0 & 0xFFFF));
                     c.V0 = 0x98;
-                    ps.WriteU8(c.S0 + 36, (byte)((uint)c.V0 & 0xFF));
-                    ps.WriteU8(c.S0 + 12, (byte)((uint)c.V0 & 0xFF));
+                    ps.WriteU8(c.S0 + 36, (byte)(c.V0 & 0xFF));
+                    ps.WriteU8(c.S0 + 12, (byte)(c.V0 & 0xFF));
                     c.V0 = 0xa7;
-                    ps.WriteU8(c.S0 + 48, (byte)((uint)c.V0 & 0xFF));
-                    ps.WriteU8(c.S0 + 24, (byte)((uint)c.V0 & 0xFF));
+                    ps.WriteU8(c.S0 + 48, (byte)(c.V0 & 0xFF));
+                    ps.WriteU8(c.S0 + 24, (byte)(c.V0 & 0xFF));
                     c.V0 = ps.ReadU16(c.S1 + 48);
                     c.V0 <<= 4;
                     // The low byte is parameter*16 - 124, and the second value is that plus 15.
                     // For example, parameter 9 gives 20 and 35.
                     c.V0 -= 124;
                     c.V1 = c.V0 + 0xf;
-                    ps.WriteU8(c.S0 + 49, (byte)((uint)c.V1 & 0xFF));
-                    ps.WriteU8(c.S0 + 37, (byte)((uint)c.V1 & 0xFF));
+                    ps.WriteU8(c.S0 + 49, (byte)(c.V1 & 0xFF));
+                    ps.WriteU8(c.S0 + 37, (byte)(c.V1 & 0xFF));
                     c.V1 = ps.ReadU32(c.S0);
-                    ps.WriteU8(c.S0 + 25, (byte)((uint)c.V0 & 0xFF));
-                    ps.WriteU8(c.S0 + 13, (byte)((uint)c.V0 & 0xFF));
+                    ps.WriteU8(c.S0 + 25, (byte)(c.V0 & 0xFF));
+                    ps.WriteU8(c.S0 + 13, (byte)(c.V0 & 0xFF));
                     c.V0 = ps.ReadU16(c.S1 + 2);
-                    ps.WriteU16(c.V1 + 20, (ushort)((uint)c.V0 & 0xFFFF));
+                    ps.WriteU16(c.V1 + 20, (ushort)(c.V0 & 0xFFFF));
                     c.V1 = ps.ReadU32(c.S0);
                     c.V0 = ps.ReadU16(c.S1 + 6);
-                    ps.WriteU16(c.V1 + 10, (ushort)((uint)c.V0 & 0xFFFF));
+                    ps.WriteU16(c.V1 + 10, (ushort)(c.V0 & 0xFFFF));
                     c.V0 = ps.ReadU32(c.S0);
                     c.V1 = 0x10;
-                    ps.WriteU16(c.V0 + 28, (ushort)((uint)c.V1 & 0xFFFF));
+                    ps.WriteU16(c.V0 + 28, (ushort)(c.V1 & 0xFFFF));
                     c.V0 = ps.ReadU32(c.S0);
-                    ps.WriteU16(c.V0 + 30, (ushort)((uint)c.V1 & 0xFFFF));
+                    ps.WriteU16(c.V0 + 30, (ushort)(c.V1 & 0xFFFF));
                     c.V1 = ps.ReadU32(c.S0);
                     c.V0 = 128;
-                    ps.WriteU8(c.V1 + 42, (byte)((uint)c.V0 & 0xFF));
+                    ps.WriteU8(c.V1 + 42, (byte)(c.V0 & 0xFF));
                     c.V1 = ps.ReadU16(c.S1 + 36);
                     c.V0 = 2;
-                    ps.WriteU16(c.S0 + 50, (ushort)((uint)c.V0 & 0xFFFF));
-                    ps.WriteU16(c.S0 + 38, (ushort)((uint)c.V1 & 0xFFFF));
+                    ps.WriteU16(c.S0 + 50, (ushort)(c.V0 & 0xFFFF));
+                    ps.WriteU16(c.S0 + 38, (ushort)(c.V1 & 0xFFFF));
                     c.RA = 0x801b3c3c;
                     Dispatcher.Call(c, m, 0x801b8714);
                     c.V0 = c.V0 & 7;
@@ -623,10 +623,10 @@ public static partial class SoTN_no2
             ps.WriteU32(c.S1 + 12, c.V0);
             c.V1 = ps.ReadU32(c.S0);
             c.V0 = ps.ReadU16(c.S1 + 2);
-            ps.WriteU16(c.V1 + 20, (ushort)((uint)c.V0 & 0xFFFF));
+            ps.WriteU16(c.V1 + 20, (ushort)(c.V0 & 0xFFFF));
             c.V1 = ps.ReadU32(c.S0);
             c.V0 = ps.ReadU16(c.S1 + 6);
-            ps.WriteU16(c.V1 + 10, (ushort)((uint)c.V0 & 0xFFFF));
+            ps.WriteU16(c.V1 + 10, (ushort)(c.V0 & 0xFFFF));
             c.V0 = ps.ReadU16(c.S1 + 20);
             // The halfword at +26 of the linked record turns by 16 per frame, in a direction
             // chosen by the field at +20.
@@ -639,7 +639,7 @@ public static partial class SoTN_no2
                 c.V0 = ps.ReadU16(c.V1 + 26);
                 c.V0 = c.V0 - 16;
             }
-            ps.WriteU16(c.V1 + 26, (ushort)((uint)c.V0 & 0xFFFF));
+            ps.WriteU16(c.V1 + 26, (ushort)(c.V0 & 0xFFFF));
             c.A0 = c.S0;
             c.RA = 0x801b3cf4;
             UnkPrimHelper_no2(c, m);

@@ -249,7 +249,7 @@ AnimateEntity_no4(c, m);
             c.S1 = memory.ReadU32((c.S0 + 8u));
             // Below the threshold, the table step is added when byte 136 is 0 and subtracted
             // otherwise. At or above it the signs swap, and a zero word at 8 is left unchanged.
-            c.V1 = (((uint)c.V1 < (uint)c.V0) ? 1u : 0u);
+            c.V1 = ((c.V1 < c.V0) ? 1u : 0u);
             if (c.V1 == 0u) {
                 if (c.S1 == 0u) {
                     goto L1;

@@ -537,7 +537,7 @@ namespace Recompiled
                 c.V0 = p.ReadU32(c.V0 - 14408u);
                 c.A1 = 16u;
                 c.RA = 2149323532u;
-                Dispatcher.Call(c, m, (uint)c.V0);
+                Dispatcher.Call(c, m, c.V0);
                 // The result is sign-extended from 16 bits. A result of -1 destroys the entity,
                 // skipping the animation and node updates.
                 c.V0 = c.V0 << 16;

@@ -94,7 +94,7 @@ SoTN_np3
         c.V1 = (uint)((int)c.V0 >> 16);
         c.V0 = uint.MaxValue;
         c.At = 2148073472;
-        mem.WriteU32(c.At + 29716, (uint)c.V1);
+        mem.WriteU32(c.At + 29716, c.V1);
         // A result of -1 means nothing was allocated, so all drawing is skipped even though the -1
         // was already stored above.
         if (c.V1 == c.V0)
@@ -288,7 +288,7 @@ SoTN_np3
             }
             c.V0 = 304;
             c.At = 2148073472;
-            mem.WriteU32(c.At + 29712, (uint)c.V0);
+            mem.WriteU32(c.At + 29712, c.V0);
         }
         c.RA = mem.ReadU32(c.SP + 88);
         c.S1 = mem.ReadU32(c.SP + 84);

@@ -16,13 +16,13 @@ public static partial class SoTN_np3 {
         // RA and S0–S5 go into this 0x58-byte frame, and the restore at the end must use the same
         // offsets.
         c.SP -= 0x58;
-        mem.WriteU32(c.SP + 0x50, (uint)(c.RA));
-        mem.WriteU32(c.SP + 0x4C, (uint)(c.S5));
-        mem.WriteU32(c.SP + 0x48, (uint)(c.S4));
-        mem.WriteU32(c.SP + 0x44, (uint)(c.S3));
-        mem.WriteU32(c.SP + 0x40, (uint)(c.S2));
-        mem.WriteU32(c.SP + 0x3C, (uint)(c.S1));
-        mem.WriteU32(c.SP + 0x38, (uint)(c.S0));
+        mem.WriteU32(c.SP + 0x50, c.RA);
+        mem.WriteU32(c.SP + 0x4C, c.S5);
+        mem.WriteU32(c.SP + 0x48, c.S4);
+        mem.WriteU32(c.SP + 0x44, c.S3);
+        mem.WriteU32(c.SP + 0x40, c.S2);
+        mem.WriteU32(c.SP + 0x3C, c.S1);
+        mem.WriteU32(c.SP + 0x38, c.S0);
         c.S3 = mem.ReadU32(c.A1 + 8);
         c.S0 = c.A0;
         // Nothing is probed when the word at +8 is zero or when the 16-bit count in A1 is zero or
@@ -62,7 +62,7 @@ public static partial class SoTN_np3 {
                     c.A1 = c.A1 << 16;
                     c.A1 = (uint)((int)c.A1 >> 16);
                     c.RA = 0x801BD4E0;
-                    Dispatcher.Call(c, m, (uint)c.V0);
+                    Dispatcher.Call(c, m, c.V0);
                     c.V1 = mem.ReadU32(c.SP + 0x10);
                     c.V0 = c.V1 & 0x2;
                     c.S0 = c.S0 + 2;
@@ -82,7 +82,7 @@ public static partial class SoTN_np3 {
                             c.V1 = c.V1 + c.A0;
                             // Only the half at +2 is corrected, by the value the probe wrote at
                             // frame +0x2C (negative side) or +0x24.
-                            mem.WriteU16(c.V0 + 2, (ushort)((uint)(c.V1)));
+                            mem.WriteU16(c.V0 + 2, (ushort)(c.V1));
                             break;
                         }
                     }
@@ -109,18 +109,18 @@ public static partial class SoTN_np3 {
     public static void GetPlayerCollisionWith_np3(CpuContext c, IMemory m) {
         PSMemory mem = (PSMemory)(m);
         c.SP -= 0x58;
-        mem.WriteU32(c.SP + 0x4C, (uint)(c.S5));
+        mem.WriteU32(c.SP + 0x4C, c.S5);
         c.S5 = c.A1;
-        mem.WriteU32(c.SP + 0x44, (uint)(c.S3));
+        mem.WriteU32(c.SP + 0x44, c.S3);
         c.S3 = c.A2;
-        mem.WriteU32(c.SP + 0x40, (uint)(c.S2));
-        mem.WriteU32(c.SP + 0x48, (uint)(c.S4));
+        mem.WriteU32(c.SP + 0x40, c.S2);
+        mem.WriteU32(c.SP + 0x48, c.S4);
         c.S4 = 0x8007_0000;
         c.S4 = c.S4 + 0x33D8;
-        mem.WriteU32(c.SP + 0x54, (uint)(c.RA));
-        mem.WriteU32(c.SP + 0x50, (uint)(c.S6));
-        mem.WriteU32(c.SP + 0x3C, (uint)(c.S1));
-        mem.WriteU32(c.SP + 0x38, (uint)(c.S0));
+        mem.WriteU32(c.SP + 0x54, c.RA);
+        mem.WriteU32(c.SP + 0x50, c.S6);
+        mem.WriteU32(c.SP + 0x3C, c.S1);
+        mem.WriteU32(c.SP + 0x38, c.S0);
         c.S0 = mem.ReadU16(c.A0 + 2);
         c.T0 = mem.ReadU16(c.A0 + 6);
         c.S6 = 0x8007_0000;
@@ -188,7 +188,7 @@ public static partial class SoTN_np3 {
         c.V0 = mem.ReadU32(c.V0 - 0x3798);
         c.A0 = c.SP + 0x10;
         c.RA = 0x801BD658;
-        Dispatcher.Call(c, m, (uint)c.V0);
+        Dispatcher.Call(c, m, c.V0);
         c.V0 = c.S0 << 16;
         // T2 value 1 records dx > 0 and value 2 records dy > 0. Both are taken before the extents
         // are added, and they choose the push side.
@@ -257,13 +257,13 @@ public static partial class SoTN_np3 {
                             // 0x800733D8 and to the matching half at 0x8009748A or 0x8009748E, so
                             // the two copies move by the same delta. The word at 0x80072F20 gains
                             // one side flag plus 0x40.
-                            mem.WriteU16(c.S4 + 6, (ushort)((uint)(c.V1)));
+                            mem.WriteU16(c.S4 + 6, (ushort)(c.V1));
                             c.V1 = mem.ReadU16(c.A1);
                             c.A0 = mem.ReadU32(c.A2);
                             c.V1 = c.V1 - c.A3;
                             c.A0 = c.A0 | 0x41;
-                            mem.WriteU16(c.A1, (ushort)((uint)(c.V1)));
-                            mem.WriteU32(c.A2, (uint)((uint)(c.A0)));
+                            mem.WriteU16(c.A1, (ushort)(c.V1));
+                            mem.WriteU32(c.A2, (uint)(c.A0));
                             return;
                         }
                     }
@@ -290,13 +290,13 @@ public static partial class SoTN_np3 {
                             c.A2 = 0x8007_0000;
                             c.A2 = c.A2 + 0x2F20;
                             c.V1 = c.A3 + c.V1;
-                            mem.WriteU16(c.S4 + 6, (ushort)((uint)(c.V1)));
+                            mem.WriteU16(c.S4 + 6, (ushort)(c.V1));
                             c.V1 = mem.ReadU16(c.A1);
                             c.A0 = mem.ReadU32(c.A2);
                             c.V1 = c.A3 + c.V1;
                             c.A0 = c.A0 | 0x42;
-                            mem.WriteU16(c.A1, (ushort)((uint)(c.V1)));
-                            mem.WriteU32(c.A2, (uint)((uint)(c.A0)));
+                            mem.WriteU16(c.A1, (ushort)(c.V1));
+                            mem.WriteU32(c.A2, (uint)(c.A0));
                             return;
                         }
                     }
@@ -339,13 +339,13 @@ public static partial class SoTN_np3 {
             c.A2 = 0x8007_0000;
             c.A2 = c.A2 + 0x2F20;
             c.V1 = c.S0 + c.V1;
-            mem.WriteU16(c.S4 + 2, (ushort)((uint)(c.V1)));
+            mem.WriteU16(c.S4 + 2, (ushort)(c.V1));
             c.V1 = mem.ReadU16(c.A1);
             c.A0 = mem.ReadU32(c.A2);
             c.V1 = c.S0 + c.V1;
             c.A0 = c.A0 | 0x48;
-            mem.WriteU16(c.A1, (ushort)((uint)(c.V1)));
-            mem.WriteU32(c.A2, (uint)((uint)(c.A0)));
+            mem.WriteU16(c.A1, (ushort)(c.V1));
+            mem.WriteU32(c.A2, (uint)(c.A0));
             return;
         }
         // On this side the push is the overlap dx+extent itself, with the same cap of 2 under flag
@@ -367,21 +367,21 @@ public static partial class SoTN_np3 {
         c.A2 = 0x8007_0000;
         c.A2 = c.A2 + 0x2F20;
         c.V1 = c.V1 - c.S0;
-        mem.WriteU16(c.S4 + 2, (ushort)((uint)(c.V1)));
+        mem.WriteU16(c.S4 + 2, (ushort)(c.V1));
         c.V1 = mem.ReadU16(c.A1);
         c.A0 = mem.ReadU32(c.A2);
         c.V1 = c.V1 - c.S0;
         c.A0 = c.A0 | 0x44;
-        mem.WriteU16(c.A1, (ushort)((uint)(c.V1)));
-        mem.WriteU32(c.A2, (uint)((uint)(c.A0)));
+        mem.WriteU16(c.A1, (ushort)(c.V1));
+        mem.WriteU32(c.A2, (uint)(c.A0));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void ReplaceBreakableWithItemDrop_np3(CpuContext c, IMemory m) {
         PSMemory mem = (PSMemory)(m);
         c.SP -= 0x18;
-        mem.WriteU32(c.SP + 0x10, (uint)(c.S0));
-        mem.WriteU32(c.SP + 0x14, (uint)(c.RA));
+        mem.WriteU32(c.SP + 0x10, c.S0);
+        mem.WriteU32(c.SP + 0x14, c.RA);
         c.S0 = c.A0;
         c.RA = 0x801BD8E0;
         // Respawn is blocked before the flag test, so the destroyed case also stays gone.
@@ -402,26 +402,26 @@ public static partial class SoTN_np3 {
             c.V0 = c.A0;
             c.V1 = c.V0;
             c.V0 = (uint)(c.V1 < 0x80 ? 1 : 0);
-            mem.WriteU16(c.S0 + 0x30, (ushort)((uint)(c.V1)));
+            mem.WriteU16(c.S0 + 0x30, (ushort)(c.V1));
             if (c.V0 != 0) {
                 c.V0 = 3;
-                mem.WriteU16(c.S0 + 0x26, (ushort)((uint)(c.V0)));
+                mem.WriteU16(c.S0 + 0x26, (ushort)(c.V0));
                 c.V0 = 0x801C_0000;
                 c.V0 = c.V0 - 0x210C;
-                mem.WriteU32(c.S0 + 0x28, (uint)((uint)(c.V0)));
+                mem.WriteU32(c.S0 + 0x28, (uint)(c.V0));
                 mem.WriteU16(c.S0 + 0x52, (ushort)((uint)(0)));
                 mem.WriteU16(c.S0 + 0x50, (ushort)((uint)(0)));
             } else {
                 c.V1 = c.A0 - 0x80;
                 c.V0 = 10;
-                mem.WriteU16(c.S0 + 0x26, (ushort)((uint)(c.V0)));
+                mem.WriteU16(c.S0 + 0x26, (ushort)(c.V0));
                 c.V0 = 0x801C_0000;
                 c.V0 = c.V0 - 0x16F8;
-                mem.WriteU32(c.S0 + 0x28, (uint)((uint)(c.V0)));
+                mem.WriteU32(c.S0 + 0x28, (uint)(c.V0));
             }
             c.V0 = 0x10;
-            mem.WriteU16(c.S0 + 0x30, (ushort)((uint)(c.V1)));
-            mem.WriteU8(c.S0 + 0x6D, (byte)((uint)(c.V0)));
+            mem.WriteU16(c.S0 + 0x30, (ushort)(c.V1));
+            mem.WriteU8(c.S0 + 0x6D, (byte)(c.V0));
             mem.WriteU16(c.S0 + 0x2C, (ushort)((uint)(0)));
         }
 
@@ -443,15 +443,15 @@ public static partial class SoTN_np3 {
             c.V1 = mem.ReadU32(c.A0 + 0x84);
             c.V1 = c.V0 + c.V1;
             c.V0 = 0x1_0000;
-            mem.WriteU32(c.A0 + 0x84, (uint)((uint)(c.V1)));
-            mem.WriteU32(c.A0 + 0x8, (uint)((uint)(c.V1)));
+            mem.WriteU32(c.A0 + 0x84, (uint)(c.V1));
+            mem.WriteU32(c.A0 + 0x8, (uint)(c.V1));
             if (c.V1 != c.V0) {
                 c.V0 = 0xFFFF_0000;
             }
             if (c.V1 == c.V0) {
                 c.V0 = mem.ReadU16(c.A0 + 0x88);
                 c.V0 = 0 - c.V0;
-                mem.WriteU16(c.A0 + 0x88, (ushort)((uint)(c.V0)));
+                mem.WriteU16(c.A0 + 0x88, (ushort)(c.V0));
             }
             c.A0 = 0x8007_0000;
             c.A0 = mem.ReadU32(c.A0 - 0x3C48);
@@ -462,7 +462,7 @@ public static partial class SoTN_np3 {
         c.V0 = (uint)((int)c.V1 < 0x4000 ? 1 : 0);
         if (c.V0 != 0) {
             c.V0 = c.V1 + 0x2000;
-            mem.WriteU32(c.A0 + 0xC, (uint)((uint)(c.V0)));
+            mem.WriteU32(c.A0 + 0xC, (uint)(c.V0));
         } else {
             c.V0 = c.V1 + 0x2000;
         }
@@ -474,8 +474,8 @@ public static partial class SoTN_np3 {
         c.V1 = 0x8007_0000;
         c.V1 = mem.ReadU32(c.V1 - 0x3C48);
         c.SP -= 0x40;
-        mem.WriteU32(c.SP + 0x3C, (uint)(c.RA));
-        mem.WriteU32(c.SP + 0x38, (uint)(c.S0));
+        mem.WriteU32(c.SP + 0x3C, c.RA);
+        mem.WriteU32(c.SP + 0x38, c.S0);
         c.V0 = mem.ReadU32(c.V1 + 8);
         c.S0 = c.A0;
         // With +8 negative, a probe 7 below the half at +6 that hits flag 1 or 4 zeroes +0xC.
@@ -488,7 +488,7 @@ public static partial class SoTN_np3 {
             c.V0 = mem.ReadU32(c.V0 - 0x3844);
             c.A1 = c.A1 - 7;
             c.RA = 0x801BDA50;
-            Dispatcher.Call(c, m, (uint)c.V0);
+            Dispatcher.Call(c, m, c.V0);
             c.V0 = mem.ReadU32(c.SP + 0x10);
             c.V0 = c.V0 & 0x5;
             if (c.V0 != 0) {
@@ -511,7 +511,7 @@ public static partial class SoTN_np3 {
         // Second probe at +6 plus 7. With a nonzero low half of A0, a miss moves and falls. A hit
         // zeroes +8 and +0xC, then adds 0x2000 to the word at +4 on flag 4, or otherwise adds the
         // half the probe wrote at +0x28 to +6.
-        Dispatcher.Call(c, m, (uint)c.V0);
+        Dispatcher.Call(c, m, c.V0);
         c.V0 = c.S0 & 0xFFFF;
         if (c.V0 != 0) {
             c.V0 = mem.ReadU32(c.SP + 0x10);
@@ -531,12 +531,12 @@ public static partial class SoTN_np3 {
                 if (c.V0 != 0) {
                     c.V0 = mem.ReadU32(c.A0 + 4);
                     c.V0 = c.V0 + 0x2000;
-                    mem.WriteU32(c.A0 + 4, (uint)((uint)(c.V0)));
+                    mem.WriteU32(c.A0 + 4, (uint)(c.V0));
                 } else {
                     c.V0 = mem.ReadU16(c.A0 + 6);
                     c.V1 = mem.ReadU16(c.SP + 0x28);
                     c.V0 = c.V0 + c.V1;
-                    mem.WriteU16(c.A0 + 6, (ushort)((uint)(c.V0)));
+                    mem.WriteU16(c.A0 + 6, (ushort)(c.V0));
                 }
             }
         } else {
@@ -560,14 +560,14 @@ public static partial class SoTN_np3 {
     public static void CollectHeart_np3(CpuContext c, IMemory m) {
         PSMemory mem = (PSMemory)(m);
         c.SP -= 0x18;
-        mem.WriteU32(c.SP + 0x10, (uint)(c.S0));
+        mem.WriteU32(c.SP + 0x10, c.S0);
         c.S0 = c.A0;
         c.V0 = 0x8004_0000;
         c.V0 = mem.ReadU32(c.V0 - 0x3824);
-        mem.WriteU32(c.SP + 0x14, (uint)(c.RA));
+        mem.WriteU32(c.SP + 0x14, c.RA);
         c.A0 = 0x67A;
         c.RA = 0x801BDB84;
-        Dispatcher.Call(c, m, (uint)c.V0);
+        Dispatcher.Call(c, m, c.V0);
         c.A1 = 0x8009_0000;
         c.A1 = c.A1 + 0x7BA8;
         // The signed byte gain is indexed by A0's low 16 bits, and the total is clamped by a
@@ -581,10 +581,10 @@ public static partial class SoTN_np3 {
         c.A0 = 0x8009_0000;
         c.A0 = mem.ReadU32(c.A0 + 0x7BAC);
         c.V0 = c.V0 + c.V1;
-        mem.WriteU32(c.A1, (uint)((uint)(c.V0)));
+        mem.WriteU32(c.A1, (uint)(c.V0));
         c.V0 = (uint)((int)c.A0 < (int)c.V0 ? 1 : 0);
         if (c.V0 != 0) {
-            mem.WriteU32(c.A1, (uint)((uint)(c.A0)));
+            mem.WriteU32(c.A1, (uint)(c.A0));
         }
 
         c.A0 = 0x8007_0000;
@@ -601,15 +601,15 @@ public static partial class SoTN_np3 {
     public static void CollectGold_np3(CpuContext c, IMemory m) {
         PSMemory mem = (PSMemory)(m);
         c.SP -= 0x20;
-        mem.WriteU32(c.SP + 0x10, (uint)(c.S0));
+        mem.WriteU32(c.SP + 0x10, c.S0);
         c.S0 = c.A0;
         c.V0 = 0x8004_0000;
         c.V0 = mem.ReadU32(c.V0 - 0x3824);
         c.A0 = 0x6A9;
-        mem.WriteU32(c.SP + 0x18, (uint)(c.RA));
-        mem.WriteU32(c.SP + 0x14, (uint)(c.S1));
+        mem.WriteU32(c.SP + 0x18, c.RA);
+        mem.WriteU32(c.SP + 0x14, c.S1);
         c.RA = 0x801BDC08;
-        Dispatcher.Call(c, m, (uint)c.V0);
+        Dispatcher.Call(c, m, c.V0);
         // The code is biased by 2, so 2 reads the first table word. The scaled index stays in S1
         // so that it survives the calls below.
         c.S0 = c.S0 - 0x2;
@@ -625,10 +625,10 @@ public static partial class SoTN_np3 {
         // The limit is 999999 and is applied after the add. Example: 999990 plus 25 stores 999999.
         c.A1 = c.A1 | 0x423F;
         c.V0 = c.V0 + c.V1;
-        mem.WriteU32(c.A0, (uint)((uint)(c.V0)));
+        mem.WriteU32(c.A0, (uint)(c.V0));
         c.V0 = (uint)((int)c.A1 < (int)c.V0 ? 1 : 0);
         if (c.V0 != 0) {
-            mem.WriteU32(c.A0, (uint)((uint)(c.A1)));
+            mem.WriteU32(c.A0, (uint)(c.A1));
         }
 
         c.S0 = 0x8009_0000;
@@ -640,7 +640,7 @@ public static partial class SoTN_np3 {
             c.V0 = 0x8004_0000;
             c.V0 = mem.ReadU32(c.V0 - 0x384C);
             c.RA = 0x801BDC80;
-            Dispatcher.Call(c, m, (uint)c.V0);
+            Dispatcher.Call(c, m, c.V0);
             // Cleared after the call, so the call runs once per setting and is skipped while the
             // word is zero.
             mem.WriteU32(c.S0, 0);

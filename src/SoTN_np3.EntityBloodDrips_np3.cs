@@ -13,10 +13,10 @@ public static partial class SoTN_np3 {
         // Frame of 40 bytes holding S0, S1 and RA; every path ends at L_80114284, which restores
         // them.
         c.SP = (c.SP - 40);
-        ram.WriteU32(c.SP + 28, (uint)c.S1);
+        ram.WriteU32(c.SP + 28, c.S1);
         c.S1 = c.A0;
-        ram.WriteU32(c.SP + 32, (uint)c.RA);
-        ram.WriteU32(c.SP + 24, (uint)c.S0);
+        ram.WriteU32(c.SP + 32, c.RA);
+        ram.WriteU32(c.SP + 24, c.S0);
         c.V1 = ram.ReadU16(c.S1 + 44);
         // Step at +44: 0 sets up the sprites, 1 updates them, any other value just returns.
         if (c.V1 == 0) {
@@ -35,7 +35,7 @@ public static partial class SoTN_np3 {
         c.V0 = ram.ReadU32(c.V0 - 14408);
         c.A1 = 1;
         c.RA = 2149363304;
-        Dispatcher.Call(c, m, (ulong)(uint)c.V0); // jalr
+        Dispatcher.Call(c, m, (ulong)c.V0); // jalr
         // Sign-extends the 16-bit result, so 0xFFFF becomes -1, which skips sprite setup and
         // destroys the entity.
         c.V0 = c.V0 << 16;
@@ -57,15 +57,15 @@ public static partial class SoTN_np3 {
         c.V0 = ram.ReadU32(c.S1 + 52);
         c.V1 = 8388608;
         // The index is kept at +100 so the release call can pass it back later.
-        ram.WriteU32(c.S1 + 100, (uint)c.A0);
+        ram.WriteU32(c.S1 + 100, c.A0);
         ram.WriteU16(c.S1 + 60, (ushort)0);
-        ram.WriteU32(c.S1 + 124, (uint)c.S0);
+        ram.WriteU32(c.S1 + 124, c.S0);
         c.V0 = c.V0 | c.V1;
         if (c.S0 == 0) {
-            ram.WriteU32(c.S1 + 52, (uint)c.V0);
+            ram.WriteU32(c.S1 + 52, c.V0);
             goto L_80114284;
         }
-        ram.WriteU32(c.S1 + 52, (uint)c.V0);
+        ram.WriteU32(c.S1 + 52, c.V0);
         c.A3 = 255;
         c.A2 = 32;
         c.A1 = 48;
@@ -119,8 +119,8 @@ public static partial class SoTN_np3 {
             // Velocity at +12 grows by 6144 each frame before moving the position at +4.
             c.V0 = c.V0 + 6144;
             c.V1 = c.V1 + c.V0;
-            ram.WriteU32(c.S1 + 12, (uint)c.V0);
-            ram.WriteU32(c.S1 + 4, (uint)c.V1);
+            ram.WriteU32(c.S1 + 12, c.V0);
+            ram.WriteU32(c.S1 + 4, c.V1);
             c.V0 = (uint)(short)ram.ReadU16(c.S0 + 10);
             c.V1 = (uint)(short)ram.ReadU16(c.S0 + 22);
             c.A0 = c.V0;
@@ -150,7 +150,7 @@ public static partial class SoTN_np3 {
         c.V0 = 2147745792;
         c.V0 = ram.ReadU32(c.V0 - 14412);
         c.RA = 2149363704;
-        Dispatcher.Call(c, m, (ulong)(uint)c.V0); // jalr
+        Dispatcher.Call(c, m, (ulong)c.V0); // jalr
     L_8011415C:
         c.A0 = c.S1;
         c.RA = 2149363712;

@@ -79,7 +79,7 @@ else
         c.V1 = memory.ReadU32((uint)(c.S0 + 12));
         // This is a signed test against 0x40000, and only a speed strictly greater breaks the
         // rock. A rock landing at exactly 0x40000 or slower bounces instead.
-        c.V0 = (uint)((int)(uint)(c.V0) < (int)(uint)(c.V1) ? 1 : 0);
+        c.V0 = (uint)((int)c.V0 < (int)c.V1 ? 1 : 0);
         if (c.V0 != 0)
         {
         c.A0 = 2148007936;
@@ -128,7 +128,7 @@ else
         c.A1 = c.A0;
         memory.WriteU32((uint)(c.S0 + 12), c.A0);
         c.V0 = c.V0 + c.V1;
-        if ((int)(uint)(c.A0) >= 0)
+        if ((int)c.A0 >= 0)
         {
             memory.WriteU16((uint)(c.S0 + 6), (ushort)c.V0);
         }
@@ -140,7 +140,7 @@ else
         // Keeps 7/8 of the rebound speed. The +7 makes the shift round toward zero for negative
         // values. Example: a landing speed of 0x30000 becomes -0x30000, and -0x30000 - (-0x6000) =
         // -0x2A000.
-        c.V0 = (uint)((int)(uint)(c.A1) >> 3);
+        c.V0 = (uint)((int)c.A1 >> 3);
         c.V0 = c.A0 - c.V0;
         memory.WriteU32((uint)(c.S0 + 12), c.V0);
         }
@@ -492,7 +492,7 @@ else
         c.V0 = c.V0 + c.V1;
         // This is a signed test of camera Y plus own Y. Once the sum reaches 194, Y is pinned so
         // the sum is 193, and the switch stops sinking.
-        c.V0 = (uint)((int)(uint)(c.V0) < 194 ? 1 : 0);
+        c.V0 = (uint)((int)c.V0 < 194 ? 1 : 0);
         if (c.V0 != 0)
         {
         c.V0 = 193;

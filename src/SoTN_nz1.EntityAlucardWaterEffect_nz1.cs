@@ -505,7 +505,7 @@ namespace Recompiled
                             c.A2 = c.S0;
                             c.RA = unchecked((uint)(unchecked((int)0x801B7DF8)));
                             CreateEntityFromEntity_nz1(c, m);
-                            c.V0 = memory.ReadU16((uint)(c.S6));
+                            c.V0 = memory.ReadU16(c.S6);
                             c.V1 = c.S1 << 4;
                             c.V0 = unchecked((uint)(c.V0 + c.V1));
                             c.V0 = unchecked((uint)(c.S2 + c.V0));
@@ -819,13 +819,13 @@ namespace Recompiled
                                 }
                                 c.V0 = c.S1 << 16;
                                 L14:
-                                c.V1 = memory.ReadU32((uint)(c.FP));
+                                c.V1 = memory.ReadU32(c.FP);
                                 // (strength << 16) >> 12 is the strength times 16, sign-extended,
                                 // added to the 32-bit word at FP. Example: 0x1000 adds 0x10000,
                                 // -0x600 adds -0x6000.
                                 c.V0 = (uint)((int)c.V0 >> 12);
                                 c.V0 = unchecked((uint)(c.V0 + c.V1));
-                                memory.WriteU32((uint)(c.FP), c.V0);
+                                memory.WriteU32(c.FP, c.V0);
                             }
                         }
                     }

@@ -45,10 +45,10 @@ public static partial class SoTN_nz1
 			c.A1 = c.SP + 0x78; //addiu	$a1, $sp, 0x78
 			c.V0 = psm.ReadU32(c.S0); //lw	$v0, ($s0)
 			c.V0 = psm.ReadU16(c.V0 + 0x14); //lhu	$v0, 0x14($v0)
-			psm.WriteU16((uint)c.SP + 0x12, (ushort)c.V0); //sh	$v0, 18($sp)
+			psm.WriteU16(c.SP + 0x12, (ushort)c.V0); //sh	$v0, 18($sp)
 			c.V0 = psm.ReadU32(c.S0); //lw	$v0, ($s0)
 			c.V0 = psm.ReadU16(c.V0 + 0x16); //lhu	$v0, 0x16($v0)
-			psm.WriteU16((uint)c.SP + 0x10, (ushort)c.V0); //sh	$v0, 16($sp)
+			psm.WriteU16(c.SP + 0x10, (ushort)c.V0); //sh	$v0, 16($sp)
 			c.V1 = psm.ReadU32(c.S0); //lw	$v1, ($s0)
 			// The halves saved at 0x12 and 0x10 are read back as one little-endian word, so this
 			// is a 32-bit add where a carry out of offset 0x16 goes into 0x14. With 0x16 = 0xFFFF,
@@ -62,14 +62,14 @@ public static partial class SoTN_nz1
 			psm.WriteU16((uint)(c.V1 + 0x14), (ushort)c.V0); //sh	$v0, 0x14($v1)
 			c.V1 = psm.ReadU32(c.S0); //lw	$v1, ($s0)
 			c.V0 = psm.ReadU16(c.SP + 0x10); //lhu	$v0, 0x10($sp)
-			psm.WriteU16((uint)c.V1 + 0x16, (ushort)c.V0); //sh	$v0, 0x16($v1)
+			psm.WriteU16(c.V1 + 0x16, (ushort)c.V0); //sh	$v0, 0x16($v1)
 			c.V1 = psm.ReadU32(c.S0); //lw	$v1, ($s0)
 			// Offset 8 advances by the word at 0x10 on each call. PrimResetNext_nz1 zeroes 0xC to
 			// 0x12, so after a reset both adds change nothing.
 			c.V0 = psm.ReadU32(c.V1 + 0x8); //lw	$v0, 8($v1)
 			c.A0 = psm.ReadU32(c.V1 + 0x10); //lw	$a0, 0x10($v1)
 			c.V0 = c.V0 + c.A0; //addu	$v0, $v0, $a0
-			psm.WriteU32((uint)c.V1 + 0x8, c.V0); //sw	$v0, 8($v1)
+			psm.WriteU32(c.V1 + 0x8, c.V0); //sw	$v0, 8($v1)
         } // loc_80072360
 		c.V0 = psm.ReadU32(c.S0); //lw	$v0, ($s0)
 		c.A0 = c.A1;
@@ -80,10 +80,10 @@ public static partial class SoTN_nz1
 		// 0x80.
 		c.V0 = c.V1 << 8;
 		c.V0 = c.V1 | c.V0;
-		psm.WriteU16((uint)c.S0 + 0x28, (ushort)c.V0); //sh	$v0, 0x28($s0)
-		psm.WriteU16((uint)c.S0 + 0x1C, (ushort)c.V0); //sh	$v0, 0x1C($s0)
-		psm.WriteU16((uint)c.S0 + 0x10, (ushort)c.V0); //sh	$v0, 0x10($s0)
-		psm.WriteU16((uint)c.S0 + 0x4, (ushort)c.V0); //sh	$v0, 4($s0)
+		psm.WriteU16(c.S0 + 0x28, (ushort)c.V0); //sh	$v0, 0x28($s0)
+		psm.WriteU16(c.S0 + 0x1C, (ushort)c.V0); //sh	$v0, 0x1C($s0)
+		psm.WriteU16(c.S0 + 0x10, (ushort)c.V0); //sh	$v0, 0x10($s0)
+		psm.WriteU16(c.S0 + 0x4, (ushort)c.V0); //sh	$v0, 4($s0)
 		psm.WriteU8(c.S0 + 0x2A, (byte)c.V1); //sb	$v1, 0x2A($s0)
 		psm.WriteU8(c.S0 + 0x1E, (byte)c.V1); //sb	$v1, 0x1E($s0)
 		psm.WriteU8(c.S0 + 0x12, (byte)c.V1); //sb	$v1, 0x12($s0)
@@ -114,12 +114,12 @@ public static partial class SoTN_nz1
 			c.V0 = psm.ReadU32(c.S0); //lw	$v0, ($s0)
 			c.A0 = psm.ReadU16(c.V0 + 0x2C); //lhu	$a0, 0x2C($v0)
 			c.A1 = c.S1;
-			psm.WriteU16((uint)c.SP + 0x20, (ushort)c.A0); //sh	$a0, 0x20($sp)
+			psm.WriteU16(c.SP + 0x20, (ushort)c.A0); //sh	$a0, 0x20($sp)
 			c.V0 = psm.ReadU32(c.S0); //lw	$v0, ($s0)
 			c.A0 = c.A0 << 16;
 			c.V0 = psm.ReadU16(c.V0 + 0x2E); //lhu	$v0, 0x2E($v0)
 			c.A0 = (uint)((int)c.A0 >> 16);
-			psm.WriteU16((uint)c.SP + 0x22, (ushort)c.V0); //sh	$v0, 0x22($sp)
+			psm.WriteU16(c.SP + 0x22, (ushort)c.V0); //sh	$v0, 0x22($sp)
 			c.RA = 0x801C0708;
 			SoTN_main.RotMatrixX(c, m);
 			c.A0 = (uint)(short)psm.ReadU16(c.SP + 0x22); //lh	$a0, 0x22($sp)
@@ -132,7 +132,7 @@ public static partial class SoTN_nz1
 		c.A1 = c.S1;
 		c.A0 = c.V0 << 16;
 		c.A0 = (uint)((int)c.A0 >> 16);
-		psm.WriteU16((uint)c.SP + 0x24, (ushort)c.V0); //sh	$v0, 0x24($sp)
+		psm.WriteU16(c.SP + 0x24, (ushort)c.V0); //sh	$v0, 0x24($sp)
 		c.RA = 0x801C0734;
 		SoTN_main.RotMatrixZ(c, m);
 		c.A0 = c.S1;
@@ -186,15 +186,15 @@ public static partial class SoTN_nz1
 		c.V1 = c.V0 >> 31;
 		c.V0 = c.V0 + c.V1;
 		c.V0 = (uint)((int)c.V0 >> 1);
-		psm.WriteU16((uint)c.SP + 0x38, (ushort)c.V0); //sh	$v0, 0x38($sp)
+		psm.WriteU16(c.SP + 0x38, (ushort)c.V0); //sh	$v0, 0x38($sp)
 		c.V0 = psm.ReadU32(c.S0); //lw	$v0, ($s0)
 		c.V0 = (uint)(short)psm.ReadU16(c.V0 + 0x1E); //lh	$v0, 0x1E($v0)
-		psm.WriteU16((uint)c.SP + 0x3C, (ushort)0); //sh	$zero, 0x3C($sp)
+		psm.WriteU16(c.SP + 0x3C, (ushort)0); //sh	$zero, 0x3C($sp)
 		c.V0 = 0 - c.V0; //subu	$v0, $zero, $v0
 		c.V1 = c.V0 >> 31;
 		c.V0 = c.V0 + c.V1;
 		c.V0 = (uint)((int)c.V0 >> 1);
-		psm.WriteU16((uint)c.SP + 0x3A, (ushort)c.V0); //sh	$v0, 0x3A($sp)
+		psm.WriteU16(c.SP + 0x3A, (ushort)c.V0); //sh	$v0, 0x3A($sp)
 		c.V0 = psm.ReadU32(c.S0); //lw	$v0, ($s0)
 		c.V0 = psm.ReadU16(c.V0 + 0x1C); //lhu	$v0, 0x1C($v0)
 		c.V0 = c.V0 << 16;
@@ -202,31 +202,31 @@ public static partial class SoTN_nz1
 		c.V0 = c.V0 >> 31;
 		c.V1 = c.V1 + c.V0;
 		c.V1 = (uint)((int)c.V1 >> 1);
-		psm.WriteU16((uint)c.SP + 0x40, (ushort)c.V1); //sh	$v1, 0x40($sp)
+		psm.WriteU16(c.SP + 0x40, (ushort)c.V1); //sh	$v1, 0x40($sp)
 		c.V0 = psm.ReadU32(c.S0); //lw	$v0, ($s0)
 		c.V0 = (uint)(short)psm.ReadU16(c.V0 + 0x1E); //lh	$v0, 0x1E($v0)
-		psm.WriteU16((uint)c.SP + 0x44, (ushort)0); //sh	$zero, 0x44($sp)
+		psm.WriteU16(c.SP + 0x44, (ushort)0); //sh	$zero, 0x44($sp)
 		c.V0 = 0 - c.V0; //subu	$v0, $zero, $v0
 		c.V1 = c.V0 >> 31;
 		c.V0 = c.V0 + c.V1;
 		c.V0 = (uint)((int)c.V0 >> 1);
-		psm.WriteU16((uint)c.SP + 0x42, (ushort)c.V0); //sh	$v0, 0x42($sp)
+		psm.WriteU16(c.SP + 0x42, (ushort)c.V0); //sh	$v0, 0x42($sp)
 		c.V0 = psm.ReadU32(c.S0); //lw	$v0, ($s0)
 		c.V0 = (uint)(short)psm.ReadU16(c.V0 + 0x1C); //lh	$v0, 0x1C($v0)
 		c.V0 = 0 - c.V0; //subu	$v0, $zero, $v0
 		c.V1 = c.V0 >> 31;
 		c.V0 = c.V0 + c.V1;
 		c.V0 = (uint)((int)c.V0 >> 1);
-		psm.WriteU16((uint)c.SP + 0x48, (ushort)c.V0); //sh	$v0, 0x48($sp)
+		psm.WriteU16(c.SP + 0x48, (ushort)c.V0); //sh	$v0, 0x48($sp)
 		c.V0 = psm.ReadU32(c.S0); //lw	$v0, ($s0)
 		c.V1 = psm.ReadU16(c.V0 + 0x1E); //lhu	$v1, 0x1E($v0)
-		psm.WriteU16((uint)c.SP + 0x4C, (ushort)0); //sh	$zero, 0x4C($sp)
+		psm.WriteU16(c.SP + 0x4C, (ushort)0); //sh	$zero, 0x4C($sp)
 		c.V1 = c.V1 << 16;
 		c.V0 = (uint)((int)c.V1 >> 16);
 		c.V1 = c.V1 >> 31;
 		c.V0 = c.V0 + c.V1;
 		c.V0 = (uint)((int)c.V0 >> 1);
-		psm.WriteU16((uint)c.SP + 0x4A, (ushort)c.V0); //sh	$v0, 0x4A($sp)
+		psm.WriteU16(c.SP + 0x4A, (ushort)c.V0); //sh	$v0, 0x4A($sp)
 		c.V0 = psm.ReadU32(c.S0); //lw	$v0, ($s0)
 		c.V0 = psm.ReadU16(c.V0 + 0x1C); //lhu	$v0, 0x1C($v0)
 		c.V0 = c.V0 << 16;
@@ -234,16 +234,16 @@ public static partial class SoTN_nz1
 		c.V0 = c.V0 >> 31;
 		c.V1 = c.V1 + c.V0;
 		c.V1 = (uint)((int)c.V1 >> 1);
-		psm.WriteU16((uint)c.SP + 0x50, (ushort)c.V1); //sh	$v1, 0x50($sp)
+		psm.WriteU16(c.SP + 0x50, (ushort)c.V1); //sh	$v1, 0x50($sp)
 		c.V0 = psm.ReadU32(c.S0); //lw	$v0, ($s0)
 		c.V1 = psm.ReadU16(c.V0 + 0x1E); //lhu	$v1, 0x1E($v0)
-		psm.WriteU16((uint)c.SP + 0x54, (ushort)0); //sh	$zero, 0x54($sp)
+		psm.WriteU16(c.SP + 0x54, (ushort)0); //sh	$zero, 0x54($sp)
 		c.V1 = c.V1 << 16;
 		c.V0 = (uint)((int)c.V1 >> 16);
 		c.V1 = c.V1 >> 31;
 		c.V0 = c.V0 + c.V1;
 		c.V0 = (uint)((int)c.V0 >> 1);
-		psm.WriteU16((uint)c.SP + 0x52, (ushort)c.V0); //sh	$v0, 0x52($sp)
+		psm.WriteU16(c.SP + 0x52, (ushort)c.V0); //sh	$v0, 0x52($sp)
 		// w and h are the signed halfwords at 0x1C and 0x1E of the linked entry. Corners go in the
 		// order (-w/2,-h/2), (w/2,-h/2), (-w/2,h/2), (w/2,h/2) with z 0, and their screen XY is
 		// stored at 8, 0x14, 0x20 and 0x2C.
@@ -255,7 +255,7 @@ public static partial class SoTN_nz1
 		ZalriVel.Runtime.Gte.Rtps(0xC, false);
 		c.V0 = c.S0 + 8; //addiu	$v0, $s0, 8
 		uint sxy0 = ZalriVel.Runtime.Gte.Read(0xE);
-		psm.WriteU32((uint)c.V0 + 0x0, sxy0);
+		psm.WriteU32(c.V0 + 0x0, sxy0);
 		c.V0 = c.SP + 0x40; //addiu	$v0, $sp, 0x40
 		uint vxy1 = psm.ReadU32(c.V0);
 		ZalriVel.Runtime.Gte.Write(0, vxy1);
@@ -264,7 +264,7 @@ public static partial class SoTN_nz1
 		ZalriVel.Runtime.Gte.Rtps(0xC, false);
 		c.V0 = c.S0 + 0x14; //addiu	$v0, $s0, 0x14
 		uint sxy1 = ZalriVel.Runtime.Gte.Read(0xE);
-		psm.WriteU32((uint)c.V0 + 0x0, sxy1);
+		psm.WriteU32(c.V0 + 0x0, sxy1);
 		c.V0 = c.SP + 0x48; //addiu	$v0, $sp, 0x48
 		uint vxy2 = psm.ReadU32(c.V0);
 		ZalriVel.Runtime.Gte.Write(0, vxy2);
@@ -273,7 +273,7 @@ public static partial class SoTN_nz1
 		ZalriVel.Runtime.Gte.Rtps(0xC, false);
 		c.V0 = c.S0 + 0x20; //addiu	$v0, $s0, 0x20
 		uint sxy2 = ZalriVel.Runtime.Gte.Read(0xE);
-		psm.WriteU32((uint)c.V0 + 0x0, sxy2);
+		psm.WriteU32(c.V0 + 0x0, sxy2);
 		c.V0 = c.SP + 0x50; //addiu	$v0, $sp, 0x50
 		uint vxy3 = psm.ReadU32(c.V0);
 		ZalriVel.Runtime.Gte.Write(0, vxy3);
@@ -282,7 +282,7 @@ public static partial class SoTN_nz1
 		ZalriVel.Runtime.Gte.Rtps(0xC, false);
 		c.V0 = c.S0 + 0x2C; //addiu	$v0, $s0, 0x2C
 		uint sxy3 = ZalriVel.Runtime.Gte.Read(0xE);
-		psm.WriteU32((uint)c.V0 + 0x0, sxy3);
+		psm.WriteU32(c.V0 + 0x0, sxy3);
 		c.RA = psm.ReadU32(c.SP + 0x8C); //lw	$ra, 0x8C($sp)
 		c.S2 = psm.ReadU32(c.SP + 0x88); //lw	$s2, 0x88($sp)
 		c.S1 = psm.ReadU32(c.SP + 0x84); //lw	$s1, 0x84($sp)
@@ -354,20 +354,20 @@ public static partial class SoTN_nz1
 				c.A0 = c.A0 << 8;
 				c.V1 = c.V1 + c.A0;
 				// The size is put on the stack so its low and high bytes can be read apart.
-				psm.WriteU16((uint)(c.SP), (ushort)c.A1); //sh	$a1, ($sp)
+				psm.WriteU16(c.SP, (ushort)c.A1); //sh	$a1, ($sp)
 				c.A1 = c.V1 + c.A1;
-				psm.WriteU16((uint)c.A3 + 0xC, (ushort)c.V1); //sh	$v1, 0xC($a3)
+				psm.WriteU16(c.A3 + 0xC, (ushort)c.V1); //sh	$v1, 0xC($a3)
 				c.V0 = psm.ReadU8(c.SP + 0x0); //lbu	$v0, ($sp)
 				c.A0 = psm.ReadU8(c.A3 + 0x13); //lbu	$a0, 0x13($a3)
 				c.V0 = c.V1 + c.V0;
-				psm.WriteU16((uint)c.A3 + 0x18, (ushort)c.V0); //sh	$v0, 0x18($a3)
+				psm.WriteU16(c.A3 + 0x18, (ushort)c.V0); //sh	$v0, 0x18($a3)
 				c.V0 = psm.ReadU8(c.SP + 0x1); //lbu	$v0, 1($sp)
 				c.A0 = c.A0 + 1;
-				psm.WriteU16((uint)c.A3 + 0x30, (ushort)c.A1); //sh	$a1, 0x30($a3)
+				psm.WriteU16(c.A3 + 0x30, (ushort)c.A1); //sh	$a1, 0x30($a3)
 				psm.WriteU8(c.A3 + 0x13, (byte)c.A0); //sb	$a0, 0x13($a3)
 				c.V0 = c.V0 << 8;
 				c.V1 = c.V1 + c.V0;
-				psm.WriteU16((uint)c.A3 + 0x24, (ushort)c.V1); //sh	$v1, 0x24($a3)
+				psm.WriteU16(c.A3 + 0x24, (ushort)c.V1); //sh	$v1, 0x24($a3)
                 // The new countdown is decremented at once, so a duration of 3 leaves 2 after this
                 // call.
                 goto L0; // loc_80071B98
@@ -385,20 +385,20 @@ public static partial class SoTN_nz1
 			c.A2 = c.A2 + c.A1;
 			c.V1 = c.V1 << 8;
 			c.A0 = c.A0 + c.V1;
-			psm.WriteU16((uint)(c.SP), (ushort)c.A2); //sh	$a2, ($sp)
+			psm.WriteU16(c.SP, (ushort)c.A2); //sh	$a2, ($sp)
 			c.A2 = c.A0 + c.A2;
-			psm.WriteU16((uint)c.A3 + 0xC, (ushort)c.A0); //sh	$a0, 0xC($a3)
+			psm.WriteU16(c.A3 + 0xC, (ushort)c.A0); //sh	$a0, 0xC($a3)
 			c.V1 = psm.ReadU8(c.SP + 0x0); //lbu	$v1, ($sp)
 			c.A1 = psm.ReadU8(c.A3 + 0x13); //lbu	$a1, 0x13($a3)
 			c.V1 = c.A0 + c.V1;
-			psm.WriteU16((uint)c.A3 + 0x18, (ushort)c.V1); //sh	$v1, 0x18($a3)
+			psm.WriteU16(c.A3 + 0x18, (ushort)c.V1); //sh	$v1, 0x18($a3)
 			c.V1 = psm.ReadU8(c.SP + 0x1); //lbu	$v1, 1($sp)
 			c.A1 = c.A1 + 1;
-			psm.WriteU16((uint)c.A3 + 0x30, (ushort)c.A2); //sh	$a2, 0x30($a3)
+			psm.WriteU16(c.A3 + 0x30, (ushort)c.A2); //sh	$a2, 0x30($a3)
 			psm.WriteU8(c.A3 + 0x13, (byte)c.A1); //sb	$a1, 0x13($a3)
 			c.V1 = c.V1 << 8;
 			c.A0 = c.A0 + c.V1;
-			psm.WriteU16((uint)c.A3 + 0x24, (ushort)c.A0); //sh	$a0, 0x24($a3)
+			psm.WriteU16(c.A3 + 0x24, (ushort)c.A0); //sh	$a0, 0x24($a3)
 			goto L1;
         } // loc_80071B9C
         L0:
@@ -572,7 +572,7 @@ public static partial class SoTN_nz1
 					c.A2 = 0x1;
 					c.V0 = c.V0 | 0x8;
 					L3:
-					psm.WriteU16((uint)c.A0 + 0x32, (ushort)c.V0); //sh	$v0, 0x32($a0)
+					psm.WriteU16(c.A0 + 0x32, (ushort)c.V0); //sh	$v0, 0x32($a0)
 					c.A0 = psm.ReadU32(c.A0); //lw	$a0, ($a0)
 					if (c.A0 == 0)
 					{
@@ -611,41 +611,41 @@ public static partial class SoTN_nz1
 		psm.WriteU8(c.A0 + 0x13, (byte)0); //sb	$zero, 0x13($a0)
 		psm.WriteU8(c.A0 + 0x1F, (byte)0); //sb	$zero, 0x1F($a0)
 		psm.WriteU8(c.A0 + 0x2B, (byte)0); //sb	$zero, 0x2B($a0)
-		psm.WriteU16((uint)c.V0 + 0x14, (ushort)0); //sh	$zero, 0x14($v0)
+		psm.WriteU16(c.V0 + 0x14, (ushort)0); //sh	$zero, 0x14($v0)
 		c.V0 = psm.ReadU32(c.A0); //lw	$v0, ($a0)
-		psm.WriteU16((uint)c.V0 + 0x16, (ushort)0); //sh	$zero, 0x16($v0)
+		psm.WriteU16(c.V0 + 0x16, (ushort)0); //sh	$zero, 0x16($v0)
 		c.V0 = psm.ReadU32(c.A0); //lw	$v0, ($a0)
-		psm.WriteU16((uint)c.V0 + 0xa, (ushort)0); //sh	$zero, 0xa($v0)
+		psm.WriteU16(c.V0 + 0xa, (ushort)0); //sh	$zero, 0xa($v0)
 		c.V0 = psm.ReadU32(c.A0); //lw	$v0, ($a0)
-		psm.WriteU16((uint)c.V0 + 0x8, (ushort)0); //sh	$zero, 0x8($v0)
+		psm.WriteU16(c.V0 + 0x8, (ushort)0); //sh	$zero, 0x8($v0)
 		c.V0 = psm.ReadU32(c.A0); //lw	$v0, ($a0)
-		psm.WriteU16((uint)c.V0 + 0xE, (ushort)0); //sh	$zero, 0xE($v0)
+		psm.WriteU16(c.V0 + 0xE, (ushort)0); //sh	$zero, 0xE($v0)
 		c.V0 = psm.ReadU32(c.A0); //lw	$v0, ($a0)
-		psm.WriteU16((uint)c.V0 + 0xC, (ushort)0); //sh	$zero, 0xC($v0)
+		psm.WriteU16(c.V0 + 0xC, (ushort)0); //sh	$zero, 0xC($v0)
 		c.V0 = psm.ReadU32(c.A0); //lw	$v0, ($a0)
-		psm.WriteU16((uint)c.V0 + 0x12, (ushort)0); //sh	$zero, 0x12($v0)
+		psm.WriteU16(c.V0 + 0x12, (ushort)0); //sh	$zero, 0x12($v0)
 		c.V0 = psm.ReadU32(c.A0); //lw	$v0, ($a0)
-		psm.WriteU16((uint)c.V0 + 0x10, (ushort)0); //sh	$zero, 0x10($v0)
+		psm.WriteU16(c.V0 + 0x10, (ushort)0); //sh	$zero, 0x10($v0)
 		c.V0 = psm.ReadU32(c.A0); //lw	$v0, ($a0)
-		psm.WriteU16((uint)c.V0 + 0x18, (ushort)0); //sh	$zero, 0x18($v0)
+		psm.WriteU16(c.V0 + 0x18, (ushort)0); //sh	$zero, 0x18($v0)
 		c.V0 = psm.ReadU32(c.A0); //lw	$v0, ($a0)
-		psm.WriteU16((uint)c.V0 + 0x1a, (ushort)0); //sh	$zero, 0x1A($v0)
+		psm.WriteU16(c.V0 + 0x1a, (ushort)0); //sh	$zero, 0x1A($v0)
 		c.V0 = psm.ReadU32(c.A0); //lw	$v0, ($a0)
-		psm.WriteU16((uint)c.V0 + 0x1C, (ushort)0); //sh	$zero, 0x1C($v0)
+		psm.WriteU16(c.V0 + 0x1C, (ushort)0); //sh	$zero, 0x1C($v0)
 		c.V0 = psm.ReadU32(c.A0); //lw	$v0, ($a0)
-		psm.WriteU16((uint)c.V0 + 0x1E, (ushort)0); //sh	$zero, 0x1E($v0)
+		psm.WriteU16(c.V0 + 0x1E, (ushort)0); //sh	$zero, 0x1E($v0)
 		c.V0 = psm.ReadU32(c.A0); //lw	$v0, ($a0)
 		psm.WriteU8(c.V0 + 0x24, (byte)0); //sb	$zero, 0x24($v0)
 		c.V0 = psm.ReadU32(c.A0); //lw	$v0, ($a0)
-		psm.WriteU8((uint)c.V0 + 0x25, (byte)0); //sb	$zero, 0x25($v0)
+		psm.WriteU8(c.V0 + 0x25, (byte)0); //sb	$zero, 0x25($v0)
 		c.V0 = psm.ReadU32(c.A0); //lw	$v0, ($a0)
-		psm.WriteU8((uint)c.V0 + 0x28, (byte)0); //sb	$zero, 0x28($v0)
+		psm.WriteU8(c.V0 + 0x28, (byte)0); //sb	$zero, 0x28($v0)
 		c.V0 = psm.ReadU32(c.A0); //lw	$v0, ($a0)
-		psm.WriteU8((uint)c.V0 + 0x2A, (byte)0); //sb	$zero, 0x2A($v0)
+		psm.WriteU8(c.V0 + 0x2A, (byte)0); //sb	$zero, 0x2A($v0)
 		c.V0 = psm.ReadU32(c.A0); //lw	$v0, ($a0)
-		psm.WriteU16((uint)c.V0 + 0x20, (ushort)0); //sh	$zero, 0x20($v0)
+		psm.WriteU16(c.V0 + 0x20, (ushort)0); //sh	$zero, 0x20($v0)
 		c.V0 = psm.ReadU32(c.A0); //lw	$v0, ($a0)
-		psm.WriteU16((uint)c.V0 + 0x22, (ushort)0); //sh	$zero, 0x22($v0)
+		psm.WriteU16(c.V0 + 0x22, (ushort)0); //sh	$zero, 0x22($v0)
         // End of function PrimResetNext
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -668,10 +668,10 @@ public static partial class SoTN_nz1
 		psm.WriteU8(c.V1 + 0x2B, (byte)c.V0); //sb	$v0, 0x2B($v1)
 		c.V1 = psm.ReadU32(c.S0); //lw	$v1, ($s0)
 		c.V0 = 0x2; // 2
-		psm.WriteU8((uint)c.V1 + 0x7, (byte)c.V0); //sb	$v0, 7($v1)
+		psm.WriteU8(c.V1 + 0x7, (byte)c.V0); //sb	$v0, 7($v1)
 		c.V1 = psm.ReadU32(c.S0); //lw	$v1, ($s0)
 		c.V0 = 0xA; // 10
-		psm.WriteU16((uint)c.V1 + 0x32, (ushort)c.V0); //sh	$v0, 0x32($v1)
+		psm.WriteU16(c.V1 + 0x32, (ushort)c.V0); //sh	$v0, 0x32($v1)
 		c.RA = psm.ReadU32(c.SP + 0x14); //lw	$ra, 0x14($sp)
 		c.S0 = psm.ReadU32(c.SP + 0x10); //lw	$s0, 0x10($sp)
 		c.SP = c.SP + 0x18;
@@ -687,13 +687,13 @@ public static partial class SoTN_nz1
 		c.V0 = psm.ReadU32(c.A0); //lw	$v0, ($a0)
 		c.A1 = 0x8; // 8
 		psm.WriteU8(c.A0 + 0x2B, (byte)0); //sb	$zero, 0x2B($a0)
-		psm.WriteU16((uint)c.A0 + 0x32, (ushort)c.A1); //sh	$a1, 0x32($a0)
-		psm.WriteU8((uint)c.V0 + 0x2B, (byte)0); //sb	$zero, 0x2B($v0)
+		psm.WriteU16(c.A0 + 0x32, (ushort)c.A1); //sh	$a1, 0x32($a0)
+		psm.WriteU8(c.V0 + 0x2B, (byte)0); //sb	$zero, 0x2B($v0)
 		c.V1 = psm.ReadU32(c.A0); //lw	$v1, ($a0)
 		c.V0 = 0x4; // 4
-		psm.WriteU8((uint)c.V1 + 0x7, (byte)c.V0); //sb	$v0, 7($v1)
+		psm.WriteU8(c.V1 + 0x7, (byte)c.V0); //sb	$v0, 7($v1)
 		c.V0 = psm.ReadU32(c.A0); //lw	$v0, ($a0)
-		psm.WriteU16((uint)c.V0 + 0x32, (ushort)c.A1); //sh	$a1, 0x32($v0)
+		psm.WriteU16(c.V0 + 0x32, (ushort)c.A1); //sh	$a1, 0x32($v0)
         // End of function UnkPolyFunc0
     }
     /// <summary>

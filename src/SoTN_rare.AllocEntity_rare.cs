@@ -19,7 +19,7 @@ public static partial class SoTN_rare {
         c.SP = (uint)(c.SP - 24ul);
         memory.WriteU32((uint)(c.SP + 16), c.S0);
         c.S0 = c.A0;
-        c.V0 = (uint)((uint)c.S0 < (uint)c.A1 ? 1 : 0);
+        c.V0 = (uint)(c.S0 < c.A1 ? 1 : 0);
 
         if (c.V0 == 0) {
             memory.WriteU32((uint)(c.SP + 20), c.RA);
@@ -43,7 +43,7 @@ public static partial class SoTN_rare {
             }
 
             c.S0 = (uint)(c.S0 + 188ul);
-            c.V0 = (uint)((uint)c.S0 < (uint)c.A1 ? 1 : 0);
+            c.V0 = (uint)(c.S0 < c.A1 ? 1 : 0);
         } while (c.V0 != 0);
 
         c.V0 = 0u;
@@ -226,7 +226,7 @@ public static partial class SoTN_rare {
         L0:
         c.V1 = (uint)(c.V0 & 255ul);
         c.V0 = (uint)(c.A0 & 255ul);
-        c.V0 = (uint)((uint)c.V0 < (uint)c.V1 ? 1 : 0);
+        c.V0 = (uint)(c.V0 < c.V1 ? 1 : 0);
 
         if (c.V0 == 0) {
             c.V0 = (uint)(c.A1 << 24);
@@ -415,7 +415,7 @@ public static partial class SoTN_rare {
         L0:
         c.V1 = (uint)(c.V0 & 65535ul);
         c.V0 = (uint)(c.A0 & 65535ul);
-        c.V0 = (uint)((uint)c.V0 < (uint)c.V1 ? 1 : 0);
+        c.V0 = (uint)(c.V0 < c.V1 ? 1 : 0);
 
         if (c.V0 == 0) {
             c.V0 = (uint)(c.A1 & 2048ul);
@@ -540,16 +540,16 @@ public static partial class SoTN_rare {
         var memory = (PSMemory)m;
         c.A1 = 2147942400u;
         c.A1 = memory.ReadU32((uint)(c.A1 - 15432ul));
-        c.V0 = memory.ReadU16((uint)c.A0);
+        c.V0 = memory.ReadU16(c.A0);
         c.A0 = (uint)(c.A0 + 2ul);
         memory.WriteU16((uint)(c.A1 + 84ul), (ushort)c.V0);
-        c.V0 = memory.ReadU16((uint)c.A0);
+        c.V0 = memory.ReadU16(c.A0);
         c.A0 = (uint)(c.A0 + 2ul);
         memory.WriteU16((uint)(c.A1 + 86ul), (ushort)c.V0);
-        c.V0 = memory.ReadU16((uint)c.A0);
+        c.V0 = memory.ReadU16(c.A0);
         c.A0 = (uint)(c.A0 + 2ul);
         memory.WriteU16((uint)(c.A1 + 90ul), (ushort)c.V0);
-        c.V0 = memory.ReadU16((uint)c.A0);
+        c.V0 = memory.ReadU16(c.A0);
         // The fourth and fifth halfwords are read at A0 and A0 + 2 without advancing A0 any
         // further.
         memory.WriteU16((uint)(c.A1 + 22ul), (ushort)c.V0);
@@ -667,13 +667,13 @@ public static partial class SoTN_rare {
           // 100, y 50, pairs (8,0),(8,4) and positive velocity, the points tested are (92,50) and
           // then (84,54).
           if ((int)c.S4 < 0) {
-            c.V0 = memory.ReadU16((uint)c.S0);
+            c.V0 = memory.ReadU16(c.S0);
             c.S0 = (uint)(c.S0 + 2ul);
             c.V0 = (uint)(c.S1 + c.V0);
             goto L2;
         }
 
-        c.V0 = memory.ReadU16((uint)c.S0);
+        c.V0 = memory.ReadU16(c.S0);
         c.S0 = (uint)(c.S0 + 2ul);
         c.V0 = (uint)(c.S1 - c.V0);
         L2:
@@ -684,7 +684,7 @@ public static partial class SoTN_rare {
         // 0.
         c.A2 = (uint)(c.SP + 16ul);
         c.A3 = 0u;
-        c.A1 = memory.ReadU16((uint)c.S0);
+        c.A1 = memory.ReadU16(c.S0);
         c.V0 = 2147745792u;
         c.V0 = memory.ReadU32((uint)(c.V0 - 14404ul));
         c.A1 = (uint)(c.S3 + c.A1);

@@ -77,7 +77,7 @@ namespace Recompiled
                     // nop // branch delay slot (executed first)
 
                     // L0000A4F0:
-                    mem.WriteU32((uint)(c.S1 + 52u), (uint)(c.V0)); // sw $v0, 0x34($s1)
+                    mem.WriteU32((uint)(c.S1 + 52u), c.V0); // sw $v0, 0x34($s1)
                 }
             }
 
@@ -190,7 +190,7 @@ namespace Recompiled
                         c.At = 2147942400u; // lui $at, 0x800A
                         mem.WriteU32((uint)(c.At + 12480u), 0u); // sw $zero, 0x30c0($at)
                         c.At = 2147942400u; // lui $at, 0x800A
-                        mem.WriteU32((uint)(c.At + 12488u), (uint)(c.V0)); // sw $v0, 0x30c8($at)
+                        mem.WriteU32((uint)(c.At + 12488u), c.V0); // sw $v0, 0x30c8($at)
                         c.V0 = mem.ReadU16((uint)(c.S0 + 44u)); // lhu $v0, 0x2c($s0)
                         c.V0 = c.V0 + 1u; // addiu $v0, $v0, 1
                         mem.WriteU16((uint)(c.S0 + 44u), (ushort)(c.V0)); // sh $v0, 0x2c($s0)
@@ -249,17 +249,17 @@ namespace Recompiled
                 c.V1 = mem.ReadU16((uint)(c.V0 + 0u)); // lhu $v1, 0x0($v0)
                 c.V0 = c.V0 + 2u; // addiu $v0, $v0, 2
                 c.At = 2147942400u; // lui $at, 0x800A
-                mem.WriteU32((uint)(c.At + 12480u), (uint)(c.V1)); // sw $v1, 0x30c0($at)
+                mem.WriteU32((uint)(c.At + 12480u), c.V1); // sw $v1, 0x30c0($at)
                 c.V1 = mem.ReadU16((uint)(c.V0 + 0u)); // lhu $v1, 0x0($v0)
                 c.V0 = c.V0 + 2u; // addiu $v0, $v0, 2
                 c.At = 2147942400u; // lui $at, 0x800A
-                mem.WriteU32((uint)(c.At + 12484u), (uint)(c.V1)); // sw $v1, 0x30c4($at)
+                mem.WriteU32((uint)(c.At + 12484u), c.V1); // sw $v1, 0x30c4($at)
                 c.V1 = mem.ReadU16((uint)(c.V0 + 0u)); // lhu $v1, 0x0($v0)
                 c.At = 2147942400u; // lui $at, 0x800A
-                mem.WriteU32((uint)(c.At + 12488u), (uint)(c.V1)); // sw $v1, 0x30c8($at)
+                mem.WriteU32((uint)(c.At + 12488u), c.V1); // sw $v1, 0x30c8($at)
                 c.V0 = mem.ReadU16((uint)(c.V0 + 2u)); // lhu $v0, 0x2($v0)
                 c.At = 2147942400u; // lui $at, 0x800A
-                mem.WriteU32((uint)(c.At + 12492u), (uint)(c.V0)); // sw $v0, 0x30cc($at)
+                mem.WriteU32((uint)(c.At + 12492u), c.V0); // sw $v0, 0x30cc($at)
                 goto L0000B99C;
             }
 
@@ -945,11 +945,11 @@ namespace Recompiled
             c.V1 = 8388608u; // lui $v1, 0x80
             // The primitive index is kept at +100 and its address at +124. Step 1 reads the
             // primitive back from +124.
-            mem.WriteU32((uint)(c.S1 + 100u), (uint)(c.A1)); // sw $a1, 0x64($s1)
-            mem.WriteU32((uint)(c.S1 + 124u), (uint)(c.S0)); // sw $s0, 0x7c($s1)
+            mem.WriteU32((uint)(c.S1 + 100u), c.A1); // sw $a1, 0x64($s1)
+            mem.WriteU32((uint)(c.S1 + 124u), c.S0); // sw $s0, 0x7c($s1)
             // This ORs bit 0x00800000 into the flags at +52. The other bits are kept.
             c.V0 = c.V0 | c.V1; // or $v0, $v0, $v1
-            mem.WriteU32((uint)(c.S1 + 52u), (uint)(c.V0)); // sw $v0, 0x34($s1)
+            mem.WriteU32((uint)(c.S1 + 52u), c.V0); // sw $v0, 0x34($s1)
             c.RA = 2149211288u; // jal UnkPolyFunc2
             UnkPolyFunc2_rare(c, m);
             c.V0 = 22u; // li $v0, 22
@@ -1008,16 +1008,16 @@ namespace Recompiled
                 // nop // branch delay slot (executed first)
 
                 // L0000DC08:
-                mem.WriteU32((uint)(c.S1 + 8u), (uint)(c.V0)); // sw $v0, 0x8($s1)
+                mem.WriteU32((uint)(c.S1 + 8u), c.V0); // sw $v0, 0x8($s1)
             }
             else
             {
                 // nop // branch delay slot (executed first)
 
                 // L0000DBE0:
-                mem.WriteU32((uint)(c.S1 + 8u), (uint)(c.V0)); // sw $v0, 0x8($s1)
+                mem.WriteU32((uint)(c.S1 + 8u), c.V0); // sw $v0, 0x8($s1)
                 c.V0 = 0u - c.V0; // negu $v0, $v0
-                mem.WriteU32((uint)(c.S1 + 8u), (uint)(c.V0)); // sw $v0, 0x8($s1)
+                mem.WriteU32((uint)(c.S1 + 8u), c.V0); // sw $v0, 0x8($s1)
             }
 
             // L0000DC28:
@@ -1028,7 +1028,7 @@ namespace Recompiled
             // Vertical speed is 0 to 7 steps of 0x1000 minus 0x8000, so the range is -0x8000 to
             // -0x1000.
             c.V0 = c.V0 - c.S0; // subu $v0, $v0, $s0
-            mem.WriteU32((uint)(c.S1 + 12u), (uint)(c.V0)); // sw $v0, 0xc($s1)
+            mem.WriteU32((uint)(c.S1 + 12u), c.V0); // sw $v0, 0xc($s1)
 
         // Step 0 falls through into this block, so the first move happens on the same call as the
         // launch.
@@ -1040,7 +1040,7 @@ namespace Recompiled
             // The speed at +12 is raised by 0x2000 after every move. A launch of -0x8000 reaches
             // zero after four calls and grows positive from then on.
             c.V0 = c.V0 + 8192u; // addiu $v0, $v0, 0x2000
-            mem.WriteU32((uint)(c.S1 + 12u), (uint)(c.V0)); // sw $v0, 0xc($s1)
+            mem.WriteU32((uint)(c.S1 + 12u), c.V0); // sw $v0, 0xc($s1)
             c.V1 = mem.ReadU32((uint)(c.S0 + 0u)); // lw $v1, 0x0($s0)
             c.V0 = mem.ReadU16((uint)(c.S1 + 2u)); // lhu $v0, 0x2($s1)
             mem.WriteU16((uint)(c.V1 + 20u), (ushort)(c.V0)); // sh $v0, 0x14($v1)

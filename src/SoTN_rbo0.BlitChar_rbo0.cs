@@ -49,13 +49,13 @@ namespace Recompiled {
             // A space becomes 33088. A two-byte 33088 read below is treated the same way, and both
             // get the extra advance of 2.
             if (c.V1 == c.V0) {
-                c.V0 = (uint)c.A0 << 8;
+                c.V0 = c.A0 << 8;
                 c.A0 = 33088;
                 goto L2;
             }
             // Any other byte starts a two-byte code, high byte first, and the second byte is
             // consumed.
-            c.V0 = (uint)c.A0 << 8;
+            c.V0 = c.A0 << 8;
             c.V1 = pmem.ReadU8(c.S1);
             c.A0 = c.V1 | c.V0;
             c.V1 = (ushort)c.A0;

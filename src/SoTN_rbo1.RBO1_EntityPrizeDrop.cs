@@ -33,7 +33,7 @@ namespace Recompiled
             c.S1 = (((uint)(c.V0 + 0)) & 0x7FFF);
         } else {
             c.S1 = (((uint)(c.V0 + 0)) & 0x7FFF);
-            c.V0 = (uint)c.S1 << 0x2;
+            c.V0 = c.S1 << 0x2;
             c.At = 0x80180000;
             c.At = c.At + c.V0;
             c.A0 = mem.ReadU32((uint)(c.At + 4536));
@@ -84,9 +84,9 @@ namespace Recompiled
         c.V1 = mem.ReadU16((uint)(c.S0 + 44));
         c.V0 = ((c.V1 < 8) ? 1u : 0u);
         if (c.V0 == 0) {
-            c.V0 = (uint)c.V1 << 0x2;
+            c.V0 = c.V1 << 0x2;
         } else {
-            c.V0 = (uint)c.V1 << 0x2;
+            c.V0 = c.V1 << 0x2;
             c.At = 0x80190000;
             c.At = c.At + c.V0;
             c.V0 = mem.ReadU32((uint)(c.At + 7932));

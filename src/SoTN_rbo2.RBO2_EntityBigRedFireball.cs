@@ -501,16 +501,16 @@ public static partial class SoTN_rbo2
         // A slot index × 8 addresses a vertex, and × 2 (below) addresses its u,v pair.
         c.V0 = (uint)(c.S0 << 3);
         c.T1 = c.S5 + c.V0;
-        c.A0 = (uint)c.T1;
+        c.A0 = c.T1;
         c.V0 = (uint)(c.S1 << 3);
         c.T0 = c.S5 + c.V0;
-        c.A1 = (uint)c.T0;
+        c.A1 = c.T0;
         c.V0 = (uint)(c.S2 << 3);
         c.FP = c.S5 + c.V0;
-        c.A2 = (uint)c.FP;
+        c.A2 = c.FP;
         c.V0 = (uint)(c.S3 << 3);
         c.S7 = c.S5 + c.V0;
-        c.A3 = (uint)c.S7;
+        c.A3 = c.S7;
         a.WriteU32(c.SP + 0x40, c.T0);
         a.WriteU32(c.SP + 0x44, c.T1);
         c.RA = 0x801AA4DC;
@@ -553,20 +553,20 @@ public static partial class SoTN_rbo2
         // template as source, and scratch past this call's 0x90 bytes.
         if (c.T6 != c.V0)
         {
-            c.A0 = (uint)c.T1;
+            c.A0 = c.T1;
             goto l_8057B024;
         }
-        c.A0 = (uint)c.T1;
+        c.A0 = c.T1;
         if ((int)c.V1 <= 0)
         {
-            c.A3 = (uint)c.T3;
+            c.A3 = c.T3;
             goto l_8057AD78;
         }
-        c.A3 = (uint)c.T3;
+        c.A3 = c.T3;
         // Chain entries link through their first word. That word is read before the template copy
         // overwrites it, written back afterwards, and then becomes the new head.
         c.T0 = a.ReadU32(c.T3);
-        c.A2 = (uint)c.T2;
+        c.A2 = c.T2;
         l_8057AD44:
         Interrupts.Poll(c, m);
         c.V0 = a.ReadU32(c.A2);
@@ -594,10 +594,10 @@ public static partial class SoTN_rbo2
         c.V0 = 0;
         goto l_8057B020;
         l_8057B024:
-        c.A1 = (uint)c.T0;
-        c.A2 = (uint)c.FP;
+        c.A1 = c.T0;
+        c.A2 = c.FP;
         c.T6 = a.ReadU32(c.SP + 0x94);
-        c.A3 = (uint)c.S7;
+        c.A3 = c.S7;
         a.WriteU32(c.SP + 0x10, c.T2);
         a.WriteU32(c.SP + 0x18, c.T3);
         a.WriteU32(c.SP + 0x1C, c.T4);
@@ -609,7 +609,7 @@ public static partial class SoTN_rbo2
         RBO2_UnkRecursivePrimFunc1(c, m);
         // The nested call's result becomes the new chain head. A 0 result makes every later nested
         // call return 0 straight away.
-        c.T3 = (uint)c.V0;
+        c.T3 = c.V0;
         c.T4 = a.ReadU32(c.SP + 0x50);
         c.T2 = a.ReadU32(c.SP + 0x48);
         l_8057AD78:

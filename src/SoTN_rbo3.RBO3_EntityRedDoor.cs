@@ -36,15 +36,15 @@ public static partial class SoTN_rbo3 {
         // lhu $v1, 0x2c($s1)
         c.V1 = mem.ReadU16(unchecked(c.S1 + (uint)(0x2C)));
         // sltiu $v0, $v1, 0x6
-        c.V0 = (uint)(((uint)(c.V1) < unchecked((uint)((int)6))) ? 1 : 0);
+        c.V0 = (uint)((c.V1 < unchecked((uint)((int)6))) ? 1 : 0);
         // Steps 0 to 5 dispatch through the table at 0x80190F3C, which has four bytes per step
         // (step 3 reads +12). Higher steps go straight to the per-frame part.
         if (c.V0 == 0) {
             // sll $v0, $v1, 2
-            c.V0 = (uint)unchecked((uint)(c.V1) << (int)(2));
+            c.V0 = (uint)unchecked(c.V1 << (int)(2));
         } else {
             // sll $v0, $v1, 2
-            c.V0 = (uint)unchecked((uint)(c.V1) << (int)(2));
+            c.V0 = (uint)unchecked(c.V1 << (int)(2));
             c.At = 0x80190000u;
             c.At = c.At + c.V0;
             c.V0 = mem.ReadU32(c.At + 0xF3Cu);

@@ -185,7 +185,7 @@ L_Edge:
     c.V1 = m.ReadU32((uint)(c.FP + 0));
     c.V0 = c.V0 + c.A1;
     c.V0 = c.V0 | c.V1;
-    m.WriteU32((uint)(c.FP + 0), (uint)(c.V0));
+    m.WriteU32((uint)(c.FP + 0), c.V0);
     c.V0 = c.S1 << 3;
     c.V0 = c.V0 + c.S1;
     c.V0 = c.V0 << 2;
@@ -212,7 +212,7 @@ L_Offset:
     c.A0 = m.ReadU32((uint)(c.FP + 0));
     c.V0 = c.V0 & 0xF001u;
     c.V0 = c.V0 | c.A0;
-    m.WriteU32((uint)(c.FP + 0), (uint)(c.V0));
+    m.WriteU32((uint)(c.FP + 0), c.V0);
     c.At = 0x801D0000u * 1;
     c.At = c.At + c.V1;
     c.V0 = m.ReadU16((uint)(c.At + (short)0x4008));
@@ -372,7 +372,7 @@ L_SensorLoop:
                     } else {
                         c.V0 = 0xFFFFFFFCu * 1;
                         c.V0 = c.V1 & c.V0;
-                        m.WriteU32((uint)(c.SP + 16), (uint)(c.V0));
+                        m.WriteU32((uint)(c.SP + 16), c.V0);
                     }
                 }
                 // With result bit 0 clear, the coordinate at 0x800762DE moves by S5 plus the
@@ -414,7 +414,7 @@ L_SensorLoop:
                     m.WriteU16((uint)(c.S6 + 0), (ushort)(c.V1));
                     c.V0 = m.ReadU32((uint)(c.FP + 0));
                     c.V0 = c.V0 | 1u;
-                    m.WriteU32((uint)(c.FP + 0), (uint)(c.V0));
+                    m.WriteU32((uint)(c.FP + 0), c.V0);
                     goto L_Exit;
                 }
                 // A hit whose result bits 0x8003 equal 0x8001 goes to L_Edge for sensors 0 and 1.
@@ -623,7 +623,7 @@ L_SideProbe:
     c.V1 = c.S7 | c.V1;
 L_Store:
     m.WriteU16((uint)(c.S6 + 0), (ushort)(c.V0));
-    m.WriteU32((uint)(c.FP + 0), (uint)(c.V1));
+    m.WriteU32((uint)(c.FP + 0), c.V1);
     goto L_Exit;
 L_SideSecond:
     if (((int)(c.V1)) <= ((int)(0))) {

@@ -64,7 +64,7 @@ public static void RBO5_EntityBackgroundBlock(CpuContext c, IMemory m)
         // A zero in the table leaves +52 as InitializeEntity_rbo5 left it.
         if (c.V0 != 0)
         {
-            mem.WriteU32(c.S1 + 52u, (uint)(c.V0));
+            mem.WriteU32(c.S1 + 52u, c.V0);
         }
     }
     c.A0 = mem.ReadU32(c.S0 + 16u);
@@ -99,7 +99,7 @@ public static void RBO5_EntityLockCamera(CpuContext c, IMemory m)
         InitializeEntity_rbo5(c, m);
         c.V1 = (uint)(c.S1 & 65535u);
         c.At = 2149056512u;
-        c.At += (uint)(c.V1);
+        c.At += c.V1;
         c.V0 = mem.ReadU8(c.At + 1240u);
         if (c.V0 == 0)
         {
@@ -110,7 +110,7 @@ public static void RBO5_EntityLockCamera(CpuContext c, IMemory m)
             c.V0 = 16u;
             mem.WriteU8(c.S0 + 70u, (byte)(c.V0));
             c.At = 2149056512u;
-            c.At += (uint)(c.V1);
+            c.At += c.V1;
             c.V0 = mem.ReadU8(c.At + 1232u);
             mem.WriteU8(c.S0 + 71u, (byte)(c.V0));
         }
@@ -118,7 +118,7 @@ public static void RBO5_EntityLockCamera(CpuContext c, IMemory m)
         {
             mem.WriteU16(c.S0 + 124u, (ushort)(c.V0));
             c.At = 2149056512u;
-            c.At += (uint)(c.V1);
+            c.At += c.V1;
             c.V1 = mem.ReadU8(c.At + 1232u);
             c.V0 = 16u;
             mem.WriteU8(c.S0 + 71u, (byte)(c.V0));
@@ -167,7 +167,7 @@ public static void RBO5_EntityLockCamera(CpuContext c, IMemory m)
                         c.At = 2147942400u;
                         mem.WriteU32(c.At + 12480u, (uint)(0));
                         c.At = 2147942400u;
-                        mem.WriteU32(c.At + 12488u, (uint)(c.V0));
+                        mem.WriteU32(c.At + 12488u, c.V0);
                         c.V0 = mem.ReadU16(c.S0 + 44u);
                         c.V0 += 1u;
                         mem.WriteU16(c.S0 + 44u, (ushort)(c.V0));
@@ -210,17 +210,17 @@ public static void RBO5_EntityLockCamera(CpuContext c, IMemory m)
                 c.V1 = mem.ReadU16(c.V0 + 0u);
                 c.V0 += 2u;
                 c.At = 2147942400u;
-                mem.WriteU32(c.At + 12480u, (uint)(c.V1));
+                mem.WriteU32(c.At + 12480u, c.V1);
                 c.V1 = mem.ReadU16(c.V0 + 0u);
                 c.V0 += 2u;
                 c.At = 2147942400u;
-                mem.WriteU32(c.At + 12484u, (uint)(c.V1));
+                mem.WriteU32(c.At + 12484u, c.V1);
                 c.V1 = mem.ReadU16(c.V0 + 0u);
                 c.At = 2147942400u;
-                mem.WriteU32(c.At + 12488u, (uint)(c.V1));
+                mem.WriteU32(c.At + 12488u, c.V1);
                 c.V0 = mem.ReadU16(c.V0 + 2u);
                 c.At = 2147942400u;
-                mem.WriteU32(c.At + 12492u, (uint)(c.V0));
+                mem.WriteU32(c.At + 12492u, c.V0);
             }
         }
     }
@@ -257,18 +257,18 @@ public static void EntityBreakable_rbo5(CpuContext c, IMemory m)
         mem.WriteU16(c.S1 + 36u, (ushort)(c.V0));
         c.V0 = (uint)(c.S0 & 65535u);
         c.At = 2149056512u;
-        c.At += (uint)(c.V0);
+        c.At += c.V0;
         c.V1 = mem.ReadU8(c.At + 1440u);
         mem.WriteU8(c.S1 + 24u, (byte)(c.V1));
         c.At = 2149056512u;
-        c.At += (uint)(c.V0);
+        c.At += c.V0;
         c.V1 = mem.ReadU8(c.At + 1408u);
         // The type is doubled for the halfword table at 1424, while the byte tables use it
         // unscaled.
         c.V0 = (uint)(c.V0 << 1);
         mem.WriteU8(c.S1 + 71u, (byte)(c.V1));
         c.At = 2149056512u;
-        c.At += (uint)(c.V0);
+        c.At += c.V0;
         c.V0 = mem.ReadU16(c.At + 1424u);
         mem.WriteU16(c.S1 + 84u, (ushort)(c.V0));
     }
@@ -279,7 +279,7 @@ public static void EntityBreakable_rbo5(CpuContext c, IMemory m)
         // The animation table holds 4-byte entries.
         c.V0 = (uint)(c.S2 << 2);
         c.At = 2149056512u;
-        c.At += (uint)(c.V0);
+        c.At += c.V0;
         c.A0 = mem.ReadU32(c.At + 1376u);
         c.A1 = c.S1;
         c.RA = 2149266852u;
@@ -297,7 +297,7 @@ public static void EntityBreakable_rbo5(CpuContext c, IMemory m)
             c.A1 = (uint)(c.A0 + 6016u);
             c.RA = 2149266904u;
             AllocEntity_rbo5(c, m);
-            c.S0 = (uint)(c.V0);
+            c.S0 = c.V0;
             // If no slot is free, the debris is skipped but the item drop still happens.
             if (c.S0 == 0)
             {
@@ -306,11 +306,11 @@ public static void EntityBreakable_rbo5(CpuContext c, IMemory m)
             else
             {
                 c.A0 = 2u;
-                c.A1 = (uint)(c.S0);
+                c.A1 = c.S0;
                 c.RA = 2149266924u;
                 CreateEntityFromCurrentEntity_rbo5(c, m);
                 c.At = 2149056512u;
-                c.At += (uint)(c.S2);
+                c.At += c.S2;
                 c.V0 = mem.ReadU8(c.At + 1416u);
                 mem.WriteU16(c.S0 + 48u, (ushort)(c.V0));
             }
@@ -362,7 +362,7 @@ public static void EntityUnkId18_rbo5(CpuContext c, IMemory m)
     {
         c.V0 = (uint)(c.V1 << 2);
         c.At = 2149253120u;
-        c.At += (uint)(c.V0);
+        c.At += c.V0;
         c.V0 = mem.ReadU32(c.At + 11176u);
         int tail = TailNone;
         switch (c.V0)
@@ -438,14 +438,14 @@ public static void EntityUnkId18_rbo5(CpuContext c, IMemory m)
                 // does 12028 get 576, 12020 get 0 and the step jump to 3.
                 if (c.V0 == 0)
                 {
-                    mem.WriteU32(c.A1 + 0u, (uint)(c.A0));
+                    mem.WriteU32(c.A1 + 0u, c.A0);
                 }
                 else
                 {
-                    mem.WriteU32(c.A1 + 0u, (uint)(c.A0));
+                    mem.WriteU32(c.A1 + 0u, c.A0);
                     c.V0 = 4u;
                     c.At = 2147942400u;
-                    mem.WriteU32(c.At + 12020u, (uint)(c.V0));
+                    mem.WriteU32(c.At + 12020u, c.V0);
                     break;
                 }
                 c.V0 = c.V1 & 4u;
@@ -457,7 +457,7 @@ public static void EntityUnkId18_rbo5(CpuContext c, IMemory m)
                 {
                     c.V0 = c.V1 & 1u;
                     c.At = 2147942400u;
-                    mem.WriteU32(c.At + 12020u, (uint)(c.A0));
+                    mem.WriteU32(c.At + 12020u, c.A0);
                     break;
                 }
                 if (c.V0 == 0)
@@ -469,10 +469,10 @@ public static void EntityUnkId18_rbo5(CpuContext c, IMemory m)
                     c.V0 = 576u;
                     c.V0 = 8u;
                     c.At = 2147942400u;
-                    mem.WriteU32(c.At + 12020u, (uint)(c.V0));
+                    mem.WriteU32(c.At + 12020u, c.V0);
                     break;
                 }
-                mem.WriteU32(c.A1 + 0u, (uint)(c.V0));
+                mem.WriteU32(c.A1 + 0u, c.V0);
                 c.At = 2147942400u;
                 mem.WriteU32(c.At + 12020u, (uint)(0u));
                 c.V0 = 3u;
@@ -554,7 +554,7 @@ public static void EntityUnkId18_rbo5(CpuContext c, IMemory m)
                     // and 25308, so the position moves at most one unit per frame on each axis.
                     c.V0 = (uint)(c.V0 << 4);
                     c.V0 += c.V1;
-                    mem.WriteU32(c.S1 + 0u, (uint)(c.V0));
+                    mem.WriteU32(c.S1 + 0u, c.V0);
                     c.RA = 2149267716u;
                     SoTN_main.rsin(c, m);
                     long mult = (long)(int)c.S5 * (long)(int)c.S5;
@@ -570,7 +570,7 @@ public static void EntityUnkId18_rbo5(CpuContext c, IMemory m)
                     // The sine term is subtracted, while the cosine term above is added.
                     c.V1 = c.V1 - c.V0;
                     c.At = 2147942400u;
-                    mem.WriteU32(c.At + 25308u, (uint)(c.V1));
+                    mem.WriteU32(c.At + 25308u, c.V1);
                     c.A0 = c.LO;
                     c.A0 = (uint)(c.A1 + c.A0);
                     c.RA = 2149267772u;
@@ -633,7 +633,7 @@ public static void EntityUnkId18_rbo5(CpuContext c, IMemory m)
                     c.A1 = (uint)(c.S6 + 6016u);
                     c.RA = 2149267928u;
                     AllocEntity_rbo5(c, m);
-                    c.S1 = (uint)(c.V0);
+                    c.S1 = c.V0;
                     if (c.S1 == 0)
                     {
                         c.A0 = 28u;
@@ -641,7 +641,7 @@ public static void EntityUnkId18_rbo5(CpuContext c, IMemory m)
                     else
                     {
                         c.A0 = 28u;
-                        c.A1 = (uint)(c.S1);
+                        c.A1 = c.S1;
                         c.RA = 2149267948u;
                         CreateEntityFromCurrentEntity_rbo5(c, m);
                         c.V0 = (uint)(c.S5 + c.S0);
@@ -681,7 +681,7 @@ public static void EntityUnkId18_rbo5(CpuContext c, IMemory m)
                 c.A1 = (uint)(c.A0 + 6016u);
                 c.RA = 2149268048u;
                 AllocEntity_rbo5(c, m);
-                c.S1 = (uint)(c.V0);
+                c.S1 = c.V0;
                 // When allocation fails, the step is left as it is and the spawn is retried on the
                 // next call. Case 7 advances even if both allocations fail.
                 if (c.S1 == 0)
@@ -691,7 +691,7 @@ public static void EntityUnkId18_rbo5(CpuContext c, IMemory m)
                 }
                 c.A0 = 29u;
                 c.A1 = c.S3;
-                c.A2 = (uint)(c.S1);
+                c.A2 = c.S1;
                 c.RA = 2149268072u;
                 CreateEntityFromEntity_rbo5(c, m);
                 c.V1 = 2147942400u;
@@ -743,9 +743,9 @@ public static void EntityUnkId18_rbo5(CpuContext c, IMemory m)
     // previous call.
     mem.WriteU32(c.At + 1468u, (uint)(0));
     c.At = 2149384192u;
-    mem.WriteU32(c.At + 17344u, (uint)(c.V0));
+    mem.WriteU32(c.At + 17344u, c.V0);
     c.At = 2149384192u;
-    mem.WriteU32(c.At + 17348u, (uint)(c.V1));
+    mem.WriteU32(c.At + 17348u, c.V1);
     c.RA = mem.ReadU32(c.SP + 44u);
     c.S6 = mem.ReadU32(c.SP + 40u);
     c.S5 = mem.ReadU32(c.SP + 36u);

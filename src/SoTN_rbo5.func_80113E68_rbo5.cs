@@ -12,7 +12,7 @@ namespace Recompiled
         {
             PSMemory p = (PSMemory)m;
             c.SP = c.SP - (uint)0x18;
-            p.WriteU32(c.SP + (uint)0x10, (uint)c.RA);
+            p.WriteU32(c.SP + (uint)0x10, c.RA);
             c.RA = (uint)0x801C6864;
             SoTN_main.rand(c, m);
             c.V1 = (uint)0x55550000;
@@ -37,7 +37,7 @@ namespace Recompiled
             c.V0 = c.A0 - c.V0;
             c.V0 = c.V0 + (uint)0x2E;
             c.At = (uint)0x80070000;
-            p.WriteU8(c.At + (uint)0x6384, (byte)(uint)c.V0);
+            p.WriteU8(c.At + (uint)0x6384, (byte)c.V0);
             // Adding 15 before the arithmetic shift makes the divide by 16 round toward zero for
             // negative values, so the result below is a C-style remainder.
             if (unchecked((int)c.A0) >= 0)
@@ -74,16 +74,16 @@ namespace Recompiled
             // signed halfword.
             c.V0 = (uint)0xFFFF8001;
             c.At = (uint)0x80070000;
-            p.WriteU16(c.At + (uint)0x632C, (ushort)(uint)c.V0);
+            p.WriteU16(c.At + (uint)0x632C, (ushort)c.V0);
             c.V1 = c.V1 & (uint)0xF3;
             c.At = (uint)0x80070000;
-            p.WriteU8(c.At + (uint)0x62F1, (byte)(uint)c.V1);
+            p.WriteU8(c.At + (uint)0x62F1, (byte)c.V1);
             c.V1 = (uint)0x80070000;
             // This read comes before the stores, but none of them touch 0x80076EBE, so the order
             // does not change the test.
             c.V1 = p.ReadU16(c.V1 + (uint)0x6EBE);
             c.V0 = (uint)0x22;
-            p.WriteU32(c.SP + (uint)0x10, (uint)c.RA);
+            p.WriteU32(c.SP + (uint)0x10, c.RA);
             c.At = (uint)0x80070000;
             p.WriteU16(c.At + (uint)0x632A, (ushort)(uint)0);
             c.At = (uint)0x80070000;
@@ -130,7 +130,7 @@ namespace Recompiled
                 return;
             }
             c.At = (uint)0x80070000;
-            p.WriteU16(c.At + (uint)0x630A, (ushort)(uint)c.V0);
+            p.WriteU16(c.At + (uint)0x630A, (ushort)c.V0);
             return;
         }
 
@@ -144,21 +144,21 @@ namespace Recompiled
             c.V1 = (uint)0x80070000;
             c.V1 = p.ReadU16(c.V1 + (uint)0x6306);
             c.SP = c.SP - (uint)0x28;
-            p.WriteU32(c.SP + (uint)0x1C, (uint)c.S3);
+            p.WriteU32(c.SP + (uint)0x1C, c.S3);
             c.S3 = c.A0;
-            p.WriteU32(c.SP + (uint)0x10, (uint)c.S0);
+            p.WriteU32(c.SP + (uint)0x10, c.S0);
             c.S0 = c.A1;
-            p.WriteU32(c.SP + (uint)0x20, (uint)c.RA);
-            p.WriteU32(c.SP + (uint)0x18, (uint)c.S2);
+            p.WriteU32(c.SP + (uint)0x20, c.RA);
+            p.WriteU32(c.SP + (uint)0x18, c.S2);
             // Steps 9 and above go straight to the epilogue. The stores of RA and S0..S3 here must
             // stay matched with the loads there.
             c.V0 = (uint)(c.V1 < (uint)0x9 ? 1 : 0);
             if (c.V0 == 0)
             {
-                p.WriteU32(c.SP + (uint)0x14, (uint)c.S1);
+                p.WriteU32(c.SP + (uint)0x14, c.S1);
                 goto L_801C6ECC;
             }
-            p.WriteU32(c.SP + (uint)0x14, (uint)c.S1);
+            p.WriteU32(c.SP + (uint)0x14, c.S1);
             // This is a jump table at 0x801B2FA0 with one word per step. A target not listed below
             // goes to the dispatcher.
             c.V0 = c.V1 << 2;
@@ -222,13 +222,13 @@ namespace Recompiled
                 c.A0 = (uint)0xFFFF0000;
                 c.V0 = (uint)0xFFFC0000;
                 c.At = (uint)0x80070000;
-                p.WriteU32(c.At + (uint)0x62E4, (uint)c.V0);
+                p.WriteU32(c.At + (uint)0x62E4, c.V0);
                 c.A0 = c.A0 | (uint)0x2AAB;
                 c.RA = (uint)0x801C6A2C;
                 Dispatcher.Call(c, m, (uint)0x801C4C20);
                 c.V0 = (uint)0x1;
                 c.At = (uint)0x80070000;
-                p.WriteU16(c.At + (uint)0x6306, (ushort)(uint)c.V0);
+                p.WriteU16(c.At + (uint)0x6306, (ushort)c.V0);
                 c.RA = (uint)0x801C6A40;
                 // Rerolls the byte at 0x80076384. When the roll modulo 16 is 0, the byte is
                 // replaced with 0x40.
@@ -240,7 +240,7 @@ namespace Recompiled
                 }
                 c.V0 = (uint)0x40;
                 c.At = (uint)0x80070000;
-                p.WriteU8(c.At + (uint)0x6384, (byte)(uint)c.V0);
+                p.WriteU8(c.At + (uint)0x6384, (byte)c.V0);
                 goto skip_4;
             }
             c.RA = (uint)0x801C6A60;
@@ -288,10 +288,10 @@ namespace Recompiled
             c.V1 = p.ReadU16(c.V1 + (uint)0x62EC);
             c.V0 = (uint)0x6;
             c.At = (uint)0x80070000;
-            p.WriteU16(c.At + (uint)0x6306, (ushort)(uint)c.V0);
+            p.WriteU16(c.At + (uint)0x6306, (ushort)c.V0);
             c.V0 = (uint)0x31;
             c.At = (uint)0x80070000;
-            p.WriteU8(c.At + (uint)0x6384, (byte)(uint)c.V0);
+            p.WriteU8(c.At + (uint)0x6384, (byte)c.V0);
             // 0x31 stays only when 0x8007630A equals 0x800762EC, otherwise 0x33 is stored.
             // 0x800762EC is flipped at L_801C6DFC, so repeated recoveries alternate which value
             // matches.
@@ -304,7 +304,7 @@ namespace Recompiled
                 c.A1 = (uint)0x60000;
                 c.V0 = (uint)0x33;
                 c.At = (uint)0x80070000;
-                p.WriteU8(c.At + (uint)0x6384, (byte)(uint)c.V0);
+                p.WriteU8(c.At + (uint)0x6384, (byte)c.V0);
             }
             c.A0 = (uint)0x80070000;
             // 0x80070000 - 0x3C48 is the word at 0x8006C3B8, passed as A0 to every factory call.
@@ -325,10 +325,10 @@ namespace Recompiled
             c.A0 = p.ReadU32(c.A0 - (uint)0x3C48);
             c.V0 = (uint)0x7;
             c.At = (uint)0x80070000;
-            p.WriteU16(c.At + (uint)0x6306, (ushort)(uint)c.V0);
+            p.WriteU16(c.At + (uint)0x6306, (ushort)c.V0);
             c.V0 = (uint)0x23;
             c.At = (uint)0x80070000;
-            p.WriteU8(c.At + (uint)0x6384, (byte)(uint)c.V0);
+            p.WriteU8(c.At + (uint)0x6384, (byte)c.V0);
             c.A2 = (uint)0x0;
             c.RA = (uint)0x801C6B48;
             CreateEntFactoryFromEntity_rbo5(c, m);
@@ -337,13 +337,13 @@ namespace Recompiled
             c.A0 = (uint)0xFFFE0000;
             c.V0 = (uint)0xFFFE0000;
             c.At = (uint)0x80070000;
-            p.WriteU32(c.At + (uint)0x62E4, (uint)c.V0);
+            p.WriteU32(c.At + (uint)0x62E4, c.V0);
             c.A0 = c.A0 | (uint)0xC000;
             c.RA = (uint)0x801C6B68;
             Dispatcher.Call(c, m, (uint)0x801C4C20);
             c.V0 = (uint)0x1;
             c.At = (uint)0x80070000;
-            p.WriteU16(c.At + (uint)0x6306, (ushort)(uint)c.V0);
+            p.WriteU16(c.At + (uint)0x6306, (ushort)c.V0);
             c.RA = (uint)0x801C6B7C;
             // Unlike the hit-word-3 path, the roll result is not tested here, so 0x40 is never
             // written on this path.
@@ -359,10 +359,10 @@ namespace Recompiled
             c.S1 = c.S1 + (uint)0x4380;
             // S1 keeps 0x801D4380 so the flag branches below can overwrite this 0x8166 default.
             c.V0 = (uint)0x8166;
-            p.WriteU16(c.S1, (ushort)(uint)c.V0);
+            p.WriteU16(c.S1, (ushort)c.V0);
             c.V0 = (uint)0x6;
             c.At = (uint)0x801D0000;
-            p.WriteU16(c.At + (uint)0x4324, (ushort)(uint)c.V0);
+            p.WriteU16(c.At + (uint)0x4324, (ushort)c.V0);
             // S2 * 2 indexes halfwords at 0x801813C8. The entry is sign-extended and passed to the
             // function pointer stored at 0x8003C7DC. Example: S2 = 5 reads 0x801813D2.
             c.V0 = c.S2 << 1;
@@ -399,7 +399,7 @@ namespace Recompiled
                 c.A0 = (uint)0x80070000;
                 c.A0 = p.ReadU32(c.A0 - (uint)0x3C48);
                 c.V0 = (uint)0x8160;
-                p.WriteU16(c.S1, (ushort)(uint)c.V0);
+                p.WriteU16(c.S1, (ushort)c.V0);
                 c.RA = (uint)0x801C6C34;
                 CreateEntFactoryFromEntity_rbo5(c, m);
                 c.A1 = (uint)0x12;
@@ -410,7 +410,7 @@ namespace Recompiled
                 CreateEntFactoryFromEntity_rbo5(c, m);
                 c.V0 = (uint)0x10;
                 c.At = (uint)0x801D0000;
-                p.WriteU16(c.At + (uint)0x4324, (ushort)(uint)c.V0);
+                p.WriteU16(c.At + (uint)0x4324, (ushort)c.V0);
                 goto L_801C6ECC;
             }
             c.V0 = c.A0 & (uint)0x100;
@@ -423,7 +423,7 @@ namespace Recompiled
                 c.A0 = p.ReadU32(c.A0 - (uint)0x3C48);
                 c.V0 = (uint)0x400;
                 c.At = (uint)0x801D0000;
-                p.WriteU16(c.At + (uint)0x4322, (ushort)(uint)c.V0);
+                p.WriteU16(c.At + (uint)0x4322, (ushort)c.V0);
                 c.V0 = (uint)0x8165;
                 // L6 shares the store to 0x801D4380 and one factory call between the 0x100 branch
                 // (A1 = 0x17002C) and the 0x80 branch (A1 = 0x16002C).
@@ -443,10 +443,10 @@ namespace Recompiled
             c.A0 = p.ReadU32(c.A0 - (uint)0x3C48);
             c.V0 = (uint)0x400;
             c.At = (uint)0x801D0000;
-            p.WriteU16(c.At + (uint)0x4320, (ushort)(uint)c.V0);
+            p.WriteU16(c.At + (uint)0x4320, (ushort)c.V0);
             c.V0 = (uint)0x8164;
             L6:
-            p.WriteU16(c.S1, (ushort)(uint)c.V0);
+            p.WriteU16(c.S1, (ushort)c.V0);
             c.RA = (uint)0x801C6CBC;
             CreateEntFactoryFromEntity_rbo5(c, m);
             goto L_801C6ECC;
@@ -469,9 +469,9 @@ namespace Recompiled
                 CreateEntFactoryFromEntity_rbo5(c, m);
                 c.V0 = (uint)0x18;
                 c.At = (uint)0x801D0000;
-                p.WriteU16(c.At + (uint)0x4324, (ushort)(uint)c.V0);
+                p.WriteU16(c.At + (uint)0x4324, (ushort)c.V0);
                 c.V0 = (uint)0x8202;
-                p.WriteU16(c.S1, (ushort)(uint)c.V0);
+                p.WriteU16(c.S1, (ushort)c.V0);
                 goto L_801C6ECC;
             }
             c.A1 = (uint)0x2D;
@@ -486,12 +486,12 @@ namespace Recompiled
                 CreateEntFactoryFromEntity_rbo5(c, m);
                 c.V0 = (uint)0xC;
                 c.At = (uint)0x801D0000;
-                p.WriteU16(c.At + (uint)0x4324, (ushort)(uint)c.V0);
+                p.WriteU16(c.At + (uint)0x4324, (ushort)c.V0);
                 c.V0 = (uint)0x8169;
-                p.WriteU16(c.S1, (ushort)(uint)c.V0);
+                p.WriteU16(c.S1, (ushort)c.V0);
                 c.V0 = (uint)0x2E;
                 c.At = (uint)0x80070000;
-                p.WriteU8(c.At + (uint)0x6384, (byte)(uint)c.V0);
+                p.WriteU8(c.At + (uint)0x6384, (byte)c.V0);
                 goto L_801C6ECC;
             }
             c.A1 = (uint)0x2E;
@@ -539,9 +539,9 @@ namespace Recompiled
             c.V0 = (uint)0x10;
             skip_30:
             c.At = (uint)0x801D0000;
-            p.WriteU16(c.At + (uint)0x4324, (ushort)(uint)c.V0);
+            p.WriteU16(c.At + (uint)0x4324, (ushort)c.V0);
             c.V0 = (uint)0x8164;
-            p.WriteU16(c.S1, (ushort)(uint)c.V0);
+            p.WriteU16(c.S1, (ushort)c.V0);
             goto L_801C6ECC;
             L11:
             c.V0 = c.A0 & (uint)0xFAC0;
@@ -586,12 +586,12 @@ namespace Recompiled
             c.V0 = c.V0 + (uint)0x1;
             c.V0 = c.V0 & (uint)0x1;
             c.At = (uint)0x80070000;
-            p.WriteU16(c.At + (uint)0x62EC, (ushort)(uint)c.V0);
+            p.WriteU16(c.At + (uint)0x62EC, (ushort)c.V0);
             goto L_801C6ECC;
             L_801C6E50:
             c.V0 = (uint)0x8200;
             c.At = (uint)0x80070000;
-            p.WriteU16(c.At + (uint)0x62EE, (ushort)(uint)c.V0);
+            p.WriteU16(c.At + (uint)0x62EE, (ushort)c.V0);
             // L_801C6E50 stores 0x8200 to 0x800762EE and falls into this block. L_801C6E5C enters
             // here without that store.
             L_801C6E5C:

@@ -41,7 +41,7 @@ namespace Recompiled
                         c.A2 = 0x0;
                         c.V0 = (uint)a.ReadU16(0x32u + c.A0);
                         c.A2 = 0x1;
-                        c.V0 = (uint)c.V0 | 0x8u;
+                        c.V0 = c.V0 | 0x8u;
                     }
                     else
                     {
@@ -196,7 +196,7 @@ namespace Recompiled
                     // becomes 8 and sets the flag, while 5 becomes 0 without it.
                     if ((int)c.V0 >= 0)
                     {
-                        c.A2 = (uint)c.A2 | 0x1u;
+                        c.A2 = c.A2 | 0x1u;
                     }
                     else
                     {

@@ -23,19 +23,19 @@ public static partial class SoTN_rbo8
         // convention.
         c.SP -= 64u;
         c.V1 = ps.ReadU32(c.SP + 80u);
-        ps.WriteU32(c.SP + 36u, (uint)c.S3);
+        ps.WriteU32(c.SP + 36u, c.S3);
         c.S3 = c.A0;
-        ps.WriteU32(c.SP + 24u, (uint)c.S0);
+        ps.WriteU32(c.SP + 24u, c.S0);
         c.S0 = 0u;
-        ps.WriteU32(c.SP + 40u, (uint)c.S4);
+        ps.WriteU32(c.SP + 40u, c.S4);
         c.S4 = c.A1;
-        ps.WriteU32(c.SP + 52u, (uint)c.S7);
-        ps.WriteU32(c.SP + 60u, (uint)c.RA);
-        ps.WriteU32(c.SP + 56u, (uint)c.FP);
-        ps.WriteU32(c.SP + 48u, (uint)c.S6);
-        ps.WriteU32(c.SP + 44u, (uint)c.S5);
-        ps.WriteU32(c.SP + 32u, (uint)c.S2);
-        ps.WriteU32(c.SP + 28u, (uint)c.S1);
+        ps.WriteU32(c.SP + 52u, c.S7);
+        ps.WriteU32(c.SP + 60u, c.RA);
+        ps.WriteU32(c.SP + 56u, c.FP);
+        ps.WriteU32(c.SP + 48u, c.S6);
+        ps.WriteU32(c.SP + 44u, c.S5);
+        ps.WriteU32(c.SP + 32u, c.S2);
+        ps.WriteU32(c.SP + 28u, c.S1);
         c.V0 = ps.ReadU16(c.S3 + 6u);
         c.S2 = ps.ReadU8(c.SP + 84u);
         c.FP = c.V0 + c.V1;
@@ -124,15 +124,15 @@ public static partial class SoTN_rbo8
         var ps = (PSMemory)m;
         c.SP -= 56u;
         c.V1 = ps.ReadU32(c.SP + 72u);
-        ps.WriteU32(c.SP + 32u, (uint)c.S2);
+        ps.WriteU32(c.SP + 32u, c.S2);
         c.S2 = c.A0;
-        ps.WriteU32(c.SP + 24u, (uint)c.S0);
-        ps.WriteU32(c.SP + 52u, (uint)c.RA);
-        ps.WriteU32(c.SP + 48u, (uint)c.S6);
-        ps.WriteU32(c.SP + 44u, (uint)c.S5);
-        ps.WriteU32(c.SP + 40u, (uint)c.S4);
-        ps.WriteU32(c.SP + 36u, (uint)c.S3);
-        ps.WriteU32(c.SP + 28u, (uint)c.S1);
+        ps.WriteU32(c.SP + 24u, c.S0);
+        ps.WriteU32(c.SP + 52u, c.RA);
+        ps.WriteU32(c.SP + 48u, c.S6);
+        ps.WriteU32(c.SP + 44u, c.S5);
+        ps.WriteU32(c.SP + 40u, c.S4);
+        ps.WriteU32(c.SP + 36u, c.S3);
+        ps.WriteU32(c.SP + 28u, c.S1);
         c.V0 = ps.ReadU16(c.S2 + 6u);
         c.S3 = c.A1;
         c.S6 = c.V0 + c.V1;
@@ -201,7 +201,7 @@ public static partial class SoTN_rbo8
         var ps = (PSMemory)m;
         c.SP -= 24u;
         c.A2 = c.A0;
-        ps.WriteU32(c.SP + 16u, (uint)c.RA);
+        ps.WriteU32(c.SP + 16u, c.RA);
         c.V0 = ps.ReadU16(c.A2 + 44u);
         c.A0 = 201326592u;
         if (c.V0 == 0u)
@@ -283,7 +283,7 @@ public static partial class SoTN_rbo8
         var ps = (PSMemory)m;
         c.SP -= 24u;
         c.A1 = c.A0;
-        ps.WriteU32(c.SP + 16u, (uint)c.RA);
+        ps.WriteU32(c.SP + 16u, c.RA);
         c.V0 = ps.ReadU16(c.A1 + 44u);
         if (c.V0 == 0u)
         {
@@ -356,10 +356,10 @@ public static partial class SoTN_rbo8
     {
         var ps = (PSMemory)m;
         c.SP -= 56u;
-        ps.WriteU32(c.SP + 44u, (uint)c.S1);
+        ps.WriteU32(c.SP + 44u, c.S1);
         c.S1 = c.A0;
-        ps.WriteU32(c.SP + 48u, (uint)c.RA);
-        ps.WriteU32(c.SP + 40u, (uint)c.S0);
+        ps.WriteU32(c.SP + 48u, c.RA);
+        ps.WriteU32(c.SP + 40u, c.S0);
         c.V1 = ps.ReadU16(c.S1 + 44u);
         c.V0 = 1u;
         if (c.V1 == 0u)
@@ -542,8 +542,8 @@ public static partial class SoTN_rbo8
     {
         var ps = (PSMemory)m;
         c.SP -= 64u;
-        ps.WriteU32(c.SP + 56u, (uint)c.S0);
-        ps.WriteU32(c.SP + 60u, (uint)c.RA);
+        ps.WriteU32(c.SP + 56u, c.S0);
+        ps.WriteU32(c.SP + 60u, c.RA);
         c.S0 = c.A0;
         c.RA = 2149193732u;
         RBO8_FallEntity(c, m);

@@ -355,10 +355,10 @@ public static partial class SoTN_rbo8
                 c.A0 = c.A0 + c.V1;
                 // The second halfword goes through the stack so its low and high bytes can be read
                 // back separately.
-                mem.WriteU16((uint)c.SP, (ushort)c.A2);
+                mem.WriteU16(c.SP, (ushort)c.A2);
                 c.A2 = c.A0 + c.A2;
                 mem.WriteU16((uint)((int)c.A3 + 12), (ushort)c.A0);
-                c.V1 = mem.ReadU8((uint)c.SP);
+                c.V1 = mem.ReadU8(c.SP);
                 c.A1 = mem.ReadU8((uint)((int)c.A3 + 19));
                 c.V1 = c.A0 + c.V1;
                 mem.WriteU16((uint)((int)c.A3 + 24), (ushort)c.V1);
@@ -392,10 +392,10 @@ public static partial class SoTN_rbo8
                 c.A1 = c.A1 + c.V0;
                 c.A0 = c.A0 << 8;
                 c.V1 = c.V1 + c.A0;
-                mem.WriteU16((uint)c.SP, (ushort)c.A1);
+                mem.WriteU16(c.SP, (ushort)c.A1);
                 c.A1 = c.V1 + c.A1;
                 mem.WriteU16((uint)((int)c.A3 + 12), (ushort)c.V1);
-                c.V0 = mem.ReadU8((uint)c.SP);
+                c.V0 = mem.ReadU8(c.SP);
                 c.A0 = mem.ReadU8((uint)((int)c.A3 + 19));
                 c.V0 = c.V1 + c.V0;
                 mem.WriteU16((uint)((int)c.A3 + 24), (ushort)c.V0);

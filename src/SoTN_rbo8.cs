@@ -66,15 +66,15 @@ public static partial class SoTN_rbo8 {
     [MethodImpl(MethodImplOptions.NoInlining)]public static void func_801951E8(CpuContext c, IMemory m) {
         PSMemory ram = (PSMemory)m;
         c.SP = (uint)((int)(c.SP - 0x20u));
-        ram.WriteU32((uint)((int)(c.SP+0x14u)), (uint)c.S1);
+        ram.WriteU32((uint)((int)(c.SP+0x14u)), c.S1);
         c.S1 = c.A0;
-        ram.WriteU32((uint)((int)(c.SP+0x18u)), (uint)c.RA);
-        ram.WriteU32((uint)((int)(c.SP+0x10u)), (uint)c.S0);
+        ram.WriteU32((uint)((int)(c.SP+0x18u)), c.RA);
+        ram.WriteU32((uint)((int)(c.SP+0x10u)), c.S0);
         c.V1 = ram.ReadU16((uint)(c.S1 + 0x30u));
         c.A0 = ram.ReadU16((uint)(c.S1 + 0x2Cu));
         // Records are 20 bytes, computed as (value * 5) * 4. For example, value 3 gives offset 60,
         // so the record starts at 0x80180AFC.
-        c.V0 = (uint)c.V1 << 2;
+        c.V0 = c.V1 << 2;
         c.V0 = c.V0 + c.V1;
         c.V0 = c.V0 << 2;
         c.V1 = 0x80180000u;
@@ -103,7 +103,7 @@ public static partial class SoTN_rbo8 {
             // A zero word leaves the existing +0x34 unchanged.
             c.V0 = ram.ReadU32((uint)(c.S0 + 0xCu));
             if (c.V0 != 0) {
-                ram.WriteU32((uint)(c.S1 + 0x34u), (uint)c.V0);
+                ram.WriteU32((uint)(c.S1 + 0x34u), c.V0);
             }
         }
         // The record word at +0x10 and the entity go to 0x8019D2E0 on every call, including the
@@ -124,10 +124,10 @@ public static partial class SoTN_rbo8 {
     [MethodImpl(MethodImplOptions.NoInlining)]public static void RBO8_EntityLockCamera(CpuContext c, IMemory m) {
         PSMemory ram = (PSMemory)m;
         c.SP = (uint)((int)(c.SP - 0x20u));
-        ram.WriteU32((uint)((int)(c.SP+0x10u)), (uint)c.S0);
+        ram.WriteU32((uint)((int)(c.SP+0x10u)), c.S0);
         c.S0 = c.A0;
-        ram.WriteU32((uint)((int)(c.SP+0x18u)), (uint)c.RA);
-        ram.WriteU32((uint)((int)(c.SP+0x14u)), (uint)c.S1);
+        ram.WriteU32((uint)((int)(c.SP+0x18u)), c.RA);
+        ram.WriteU32((uint)((int)(c.SP+0x14u)), c.S1);
         // Every table in this routine is indexed by the full 16-bit +0x30 value, so that value
         // must stay within each table's length.
         c.S1 = (uint)(ram.ReadU16((uint)(c.S0 + 0x30u)) & 0xFFFFu);
@@ -138,7 +138,7 @@ public static partial class SoTN_rbo8 {
             c.A0 = (uint)(c.A0 + 0xA44u);
             c.RA = 0x80195400u;
             RBO8_InitializeEntity(c, m);
-            c.V1 = (uint)c.S1 & 0xFFFFu;
+            c.V1 = c.S1 & 0xFFFFu;
             c.At = 0x80180000u;
             c.At = c.At + c.V1;
             c.V0 = ram.ReadU8((uint)(c.At + 0xAFCu));
@@ -164,7 +164,7 @@ public static partial class SoTN_rbo8 {
             }
         } else {
             ram.WriteU8((uint)(c.S0 + 0x6Du), (byte)0);
-            c.V1 = (uint)c.S1 & 0xFFFFu;
+            c.V1 = c.S1 & 0xFFFFu;
             c.V0 = (uint)(((int)c.V1 < (int)4u) ? 1 : 0);
             bool done = false;
             // Values below 4 and above 6 always reach the table update below. Values 4 and 5 skip
@@ -194,7 +194,7 @@ public static partial class SoTN_rbo8 {
                             c.At = 0x80070000u;
                             ram.WriteU32((uint)(c.At + 0x30C0u), 0u);
                             c.At = 0x80070000u;
-                            ram.WriteU32((uint)(c.At + 0x30C8u), (uint)c.V0);
+                            ram.WriteU32((uint)(c.At + 0x30C8u), c.V0);
                             c.V0 = ram.ReadU16((uint)(c.S0 + 0x2Cu));
                             c.V0 = c.V0 + 0x1u;
                             ram.WriteU16((uint)(c.S0 + 0x2Cu), (ushort)(c.V0 & 0xFFFF));
@@ -215,11 +215,11 @@ public static partial class SoTN_rbo8 {
                     // bit 0 shifted left twice. The +0x7C flag therefore decides which bit of the
                     // side result selects the set.
                     if (c.V1 != 0) {
-                        c.V0 = (uint)c.V0 & 0x2u;
-                        c.V1 = (uint)c.V0 << 1;
+                        c.V0 = c.V0 & 0x2u;
+                        c.V1 = c.V0 << 1;
                     } else {
-                        c.V0 = (uint)c.V0 & 0x1u;
-                        c.V1 = (uint)c.V0 << 2;
+                        c.V0 = c.V0 & 0x1u;
+                        c.V1 = c.V0 << 2;
                     }
                     c.V0 = c.S1 << 3;
                     c.S1 = c.V1 + c.V0;
@@ -227,7 +227,7 @@ public static partial class SoTN_rbo8 {
                     // value, 16 bytes per value, and the side selector picks set 0 or set 4. For
                     // example, value 2 with selector 4 gives halfword index 20, byte offset 40,
                     // address 0x80180B2C.
-                    c.V0 = (uint)c.S1 & 0xFFFFu;
+                    c.V0 = c.S1 & 0xFFFFu;
                     c.V0 = c.V0 << 1;
                     c.V1 = 0x80180000u;
                     c.V1 = (uint)(c.V1 + 0xB04u);
@@ -237,17 +237,17 @@ public static partial class SoTN_rbo8 {
                     c.At = 0x80070000u;
                     // The four halfwords are zero-extended into the consecutive words at
                     // 0x800730C0, 0x800730C4, 0x800730C8 and 0x800730CC.
-                    ram.WriteU32((uint)(c.At + 0x30C0u), (uint)c.V1);
+                    ram.WriteU32((uint)(c.At + 0x30C0u), c.V1);
                     c.V1 = ram.ReadU16((uint)(c.V0 + 0x0u));
                     c.V0 = c.V0 + 0x2u;
                     c.At = 0x80070000u;
-                    ram.WriteU32((uint)(c.At + 0x30C4u), (uint)c.V1);
+                    ram.WriteU32((uint)(c.At + 0x30C4u), c.V1);
                     c.V1 = ram.ReadU16((uint)(c.V0 + 0x0u));
                     c.At = 0x80070000u;
-                    ram.WriteU32((uint)(c.At + 0x30C8u), (uint)c.V1);
+                    ram.WriteU32((uint)(c.At + 0x30C8u), c.V1);
                     c.V0 = ram.ReadU16((uint)(c.V0 + 0x2u));
                     c.At = 0x80070000u;
-                    ram.WriteU32((uint)(c.At + 0x30CCu), (uint)c.V0);
+                    ram.WriteU32((uint)(c.At + 0x30CCu), c.V0);
                 }
             }
         }
@@ -259,18 +259,18 @@ public static partial class SoTN_rbo8 {
     [MethodImpl(MethodImplOptions.NoInlining)]public static void RBO8_EntityBreakable(CpuContext c, IMemory m) {
         PSMemory ram = (PSMemory)m;
         c.SP = (uint)((int)(c.SP - 0x20u));
-        ram.WriteU32((uint)((int)(c.SP+0x14u)), (uint)c.S1);
+        ram.WriteU32((uint)((int)(c.SP+0x14u)), c.S1);
         c.S1 = c.A0;
-        ram.WriteU32((uint)((int)(c.SP+0x1Cu)), (uint)c.RA);
-        ram.WriteU32((uint)((int)(c.SP+0x18u)), (uint)c.S2);
-        ram.WriteU32((uint)((int)(c.SP+0x10u)), (uint)c.S0);
+        ram.WriteU32((uint)((int)(c.SP+0x1Cu)), c.RA);
+        ram.WriteU32((uint)((int)(c.SP+0x18u)), c.S2);
+        ram.WriteU32((uint)((int)(c.SP+0x10u)), c.S0);
         c.V0 = ram.ReadU16((uint)(c.S1 + 0x30u));
         c.V1 = ram.ReadU16((uint)(c.S1 + 0x2Cu));
         if (c.V1 == 0) {
             // The top four bits of +0x30 pick a variant from 0 to 15; 0x3005 gives 3. Byte tables
             // are indexed by the variant, the halfword table by the variant times 2, and the word
             // table by the variant times 4.
-            c.S0 = (uint)c.V0 >> 12;
+            c.S0 = c.V0 >> 12;
             c.A0 = 0x80180000u;
             c.A0 = (uint)(c.A0 + 0x9FCu);
             c.RA = 0x80195530u;
@@ -295,7 +295,7 @@ public static partial class SoTN_rbo8 {
             c.V0 = ram.ReadU16((uint)(c.At + 0xBECu));
             ram.WriteU16((uint)(c.S1 + 0x54u), (ushort)(c.V0 & 0xFFFF));
         } else {
-            c.S0 = (uint)c.V0 >> 12;
+            c.S0 = c.V0 >> 12;
             c.S2 = (uint)(c.S0 & 0xFFFFu);
             c.V0 = c.S2 << 2;
             c.At = 0x80180000u;
@@ -375,7 +375,7 @@ public static partial class SoTN_rbo8 {
         c.V0 = c.V0 << 16;
         c.V0 = (uint)((int)c.V0 >> 16);
         // This writes a full word, covering the halfword read at A1+0x18 and the one after it.
-        ram.WriteU32((uint)(c.A1 + 0x18u), (uint)c.V0);
+        ram.WriteU32((uint)(c.A1 + 0x18u), c.V0);
         ram.WriteU16((uint)(c.A3 + 0x86u), (ushort)(c.A2 & 0xFFFF));
     }
     [MethodImpl(MethodImplOptions.NoInlining)]public static void func_801955F8(CpuContext c, IMemory m) {
@@ -460,9 +460,9 @@ public static partial class SoTN_rbo8 {
     [MethodImpl(MethodImplOptions.NoInlining)]public static void RBO8_polarPlacePartsList(CpuContext c, IMemory m) {
         PSMemory ram = (PSMemory)m;
         c.SP = (uint)((int)(c.SP - 0x28u));
-        ram.WriteU32((uint)((int)(c.SP+0x20u)), (uint)c.S0);
+        ram.WriteU32((uint)((int)(c.SP+0x20u)), c.S0);
         c.S0 = c.A0;
-        ram.WriteU32((uint)((int)(c.SP+0x24u)), (uint)c.RA);
+        ram.WriteU32((uint)((int)(c.SP+0x24u)), c.RA);
         while (true) {
             c.V0 = (uint)(short)ram.ReadU16((uint)(c.S0 + 0x0u));
             c.V1 = ram.ReadU16((uint)(c.S0 + 0x0u));
@@ -507,10 +507,10 @@ public static partial class SoTN_rbo8 {
     [MethodImpl(MethodImplOptions.NoInlining)]public static void func_80195728(CpuContext c, IMemory m) {
         PSMemory ram = (PSMemory)m;
         c.SP = (uint)((int)(c.SP - 0x30u));
-        ram.WriteU32((uint)((int)(c.SP+0x20u)), (uint)c.S0);
+        ram.WriteU32((uint)((int)(c.SP+0x20u)), c.S0);
         c.S0 = c.A0;
-        ram.WriteU32((uint)((int)(c.SP+0x28u)), (uint)c.RA);
-        ram.WriteU32((uint)((int)(c.SP+0x24u)), (uint)c.S1);
+        ram.WriteU32((uint)((int)(c.SP+0x28u)), c.RA);
+        ram.WriteU32((uint)((int)(c.SP+0x24u)), c.S1);
         c.V0 = (uint)(short)ram.ReadU16((uint)(c.S0 + 0x2u));
         c.A0 = c.V0 << 1;
         c.A0 = (uint)(c.A0 + c.V0);

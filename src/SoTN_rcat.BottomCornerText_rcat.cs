@@ -15,7 +15,7 @@ public static partial class SoTN_rcat {
     // 96-byte frame: a 64-byte text buffer at SP+16, with the saved registers at 80, 84 and 88.
     c.SP = c.SP - 96u;
     mem.WriteU32(c.SP + 84u, c.S1);
-    c.S1 = (uint)(c.A1);
+    c.S1 = c.A1;
     c.A1 = c.SP + 16u;
     mem.WriteU32(c.SP + 80u, c.S0);
     c.S0 = (uint)(0u);

@@ -21,29 +21,29 @@ namespace Recompiled
             // The frame is 64 bytes. SP+16 keeps the depth across the nested call, and SP+24..60
             // keep the saved registers restored below.
             c.SP = (uint)(c.SP - 64);
-            ram.WriteU32((uint)(c.SP + 44), (uint)c.S5);
+            ram.WriteU32((uint)(c.SP + 44), c.S5);
             c.S5 = c.A0;
             c.T4 = c.A1;
             c.T3 = c.A2;
-            ram.WriteU32((uint)(c.SP + 52), (uint)c.S7);
+            ram.WriteU32((uint)(c.SP + 52), c.S7);
             c.S7 = c.A3;
-            ram.WriteU32((uint)(c.SP + 60), (uint)c.RA);
-            ram.WriteU32((uint)(c.SP + 56), (uint)c.FP);
-            ram.WriteU32((uint)(c.SP + 48), (uint)c.S6);
-            ram.WriteU32((uint)(c.SP + 40), (uint)c.S4);
-            ram.WriteU32((uint)(c.SP + 36), (uint)c.S3);
-            ram.WriteU32((uint)(c.SP + 32), (uint)c.S2);
-            ram.WriteU32((uint)(c.SP + 28), (uint)c.S1);
+            ram.WriteU32((uint)(c.SP + 60), c.RA);
+            ram.WriteU32((uint)(c.SP + 56), c.FP);
+            ram.WriteU32((uint)(c.SP + 48), c.S6);
+            ram.WriteU32((uint)(c.SP + 40), c.S4);
+            ram.WriteU32((uint)(c.SP + 36), c.S3);
+            ram.WriteU32((uint)(c.SP + 32), c.S2);
+            ram.WriteU32((uint)(c.SP + 28), c.S1);
             // A zero slot means no room is left, so the routine returns 0 without reading the
             // source.
             if (c.T3 == 0)
             {
-                ram.WriteU32((uint)(c.SP + 24), (uint)c.S0);
+                ram.WriteU32((uint)(c.SP + 24), c.S0);
                 c.V0 = 0;
             }
             else
             {
-                ram.WriteU32((uint)(c.SP + 24), (uint)c.S0);
+                ram.WriteU32((uint)(c.SP + 24), c.S0);
                 // The working copy of one piece sits at scratch+0 (52 bytes). The colour grid
                 // starts at scratch+52.
                 c.S4 = c.S7;
@@ -82,7 +82,7 @@ namespace Recompiled
                 c.T0 = (uint)(c.S5 + 48);
                 // Midpoints round half up as (a+b+1)>>1, so 10 and 13 give 12. Only bytes 0..2 of
                 // each cell are averaged, and byte 3 of the midpoint cells is left as found.
-                c.V0 = ram.ReadU8((uint)c.S2);
+                c.V0 = ram.ReadU8(c.S2);
                 c.V1 = ram.ReadU8((uint)(c.S2 + 8));
                 c.A0 = ram.ReadU8((uint)(c.S2 + 9));
                 c.V0 = c.V0 + c.V1;
@@ -114,7 +114,7 @@ namespace Recompiled
                 c.A0 = ram.ReadU8((uint)(c.S2 + 34));
                 c.V0 = (uint)((int)c.V0 >> 1);
                 ram.WriteU8((uint)(c.S2 + 29), (byte)c.V0);
-                c.V0 = ram.ReadU8((uint)c.S2);
+                c.V0 = ram.ReadU8(c.S2);
                 c.V1 = c.V1 + c.A0;
                 c.V1 = (uint)(c.V1 + 1);
                 c.A0 = ram.ReadU8((uint)(c.S2 + 24));
@@ -179,7 +179,7 @@ namespace Recompiled
                 // 26-27 of each piece keep the source values.
                 c.V0 = (uint)(sbyte)ram.ReadU8((uint)(c.S5 + 12));
                 c.V1 = (uint)(sbyte)ram.ReadU8((uint)(c.S5 + 13));
-                ram.WriteU8((uint)c.S1, (byte)c.V0);
+                ram.WriteU8(c.S1, (byte)c.V0);
                 ram.WriteU8((uint)(c.S1 + 1), (byte)c.V1);
                 c.V0 = (uint)(sbyte)ram.ReadU8((uint)(c.S5 + 24));
                 c.V1 = (uint)(sbyte)ram.ReadU8((uint)(c.S5 + 25));
@@ -194,7 +194,7 @@ namespace Recompiled
                 ram.WriteU8((uint)(c.S1 + 16), (byte)c.V0);
                 ram.WriteU8((uint)(c.S1 + 17), (byte)c.V1);
                 // These are averaged as unsigned bytes, so 250 and 10 give 130.
-                c.V0 = ram.ReadU8((uint)c.S1);
+                c.V0 = ram.ReadU8(c.S1);
                 c.V1 = ram.ReadU8((uint)(c.S1 + 4));
                 c.A0 = ram.ReadU8((uint)(c.S1 + 5));
                 c.V0 = c.V0 + c.V1;
@@ -217,7 +217,7 @@ namespace Recompiled
                 c.A0 = ram.ReadU8((uint)(c.S1 + 12));
                 c.V0 = c.V0 + c.V1;
                 c.V0 = (uint)(c.V0 + 1);
-                c.V1 = ram.ReadU8((uint)c.S1);
+                c.V1 = ram.ReadU8(c.S1);
                 c.V0 = (uint)((int)c.V0 >> 1);
                 ram.WriteU8((uint)(c.S1 + 15), (byte)c.V0);
                 c.V0 = ram.ReadU8((uint)(c.S1 + 1));
@@ -276,7 +276,7 @@ namespace Recompiled
                 ram.WriteWordRight((uint)(c.S3 + 32), c.V0);
                 // Sums are taken in 32 bits with an arithmetic shift, so two 16-bit values cannot
                 // overflow. For example, -3 and 4 give 1, and -5 and -2 give -3.
-                c.V1 = (uint)(short)ram.ReadU16((uint)c.S3);
+                c.V1 = (uint)(short)ram.ReadU16(c.S3);
                 c.V0 = (uint)(short)ram.ReadU16((uint)(c.S3 + 8));
                 c.A0 = (uint)(short)ram.ReadU16((uint)(c.S3 + 10));
                 c.V1 = c.V1 + c.V0;
@@ -296,7 +296,7 @@ namespace Recompiled
                 c.V1 = (uint)(short)ram.ReadU16((uint)(c.S3 + 26));
                 c.V0 = (uint)((int)c.V0 >> 1);
                 ram.WriteU16((uint)(c.S3 + 28), (ushort)c.V0);
-                c.V0 = (uint)(short)ram.ReadU16((uint)c.S3);
+                c.V0 = (uint)(short)ram.ReadU16(c.S3);
                 c.V1 = c.V1 + c.A0;
                 c.V1 = (uint)(c.V1 + 1);
                 c.A0 = (uint)(short)ram.ReadU16((uint)(c.S3 + 24));
@@ -343,11 +343,11 @@ namespace Recompiled
                 while (true)
                 {
                     Interrupts.Poll(c, m);
-                    c.V0 = ram.ReadU32((uint)c.A2);
+                    c.V0 = ram.ReadU32(c.A2);
                     c.V1 = ram.ReadU32((uint)(c.A2 + 4));
                     c.A0 = ram.ReadU32((uint)(c.A2 + 8));
                     c.A1 = ram.ReadU32((uint)(c.A2 + 12));
-                    ram.WriteU32((uint)c.A3, c.V0);
+                    ram.WriteU32(c.A3, c.V0);
                     ram.WriteU32((uint)(c.A3 + 4), c.V1);
                     ram.WriteU32((uint)(c.A3 + 8), c.A0);
                     ram.WriteU32((uint)(c.A3 + 12), c.A1);
@@ -356,8 +356,8 @@ namespace Recompiled
                     c.A3 = (uint)(c.A3 + 16);
                 }
                 c.A3 = (uint)(c.A3 + 16);
-                c.V0 = ram.ReadU32((uint)c.A2);
-                ram.WriteU32((uint)c.A3, c.V0);
+                c.V0 = ram.ReadU32(c.A2);
+                ram.WriteU32(c.A3, c.V0);
                 // Table of four entries, each four grid cell indices plus one skipped halfword (8
                 // bytes). Cell k lives at texture S1+2k, position S3+4k and colour S2+4k. For
                 // example, index 4 is the centre at S1+8, S3+16 and S2+16.
@@ -368,36 +368,36 @@ namespace Recompiled
                 while (true)
                 {
                     Interrupts.Poll(c, m);
-                    c.A0 = (uint)(short)ram.ReadU16((uint)c.S0);
+                    c.A0 = (uint)(short)ram.ReadU16(c.S0);
                     c.S0 = (uint)(c.S0 + 2);
-                    c.A1 = (uint)(short)ram.ReadU16((uint)c.S0);
+                    c.A1 = (uint)(short)ram.ReadU16(c.S0);
                     c.S0 = (uint)(c.S0 + 2);
-                    c.A2 = (uint)(short)ram.ReadU16((uint)c.S0);
+                    c.A2 = (uint)(short)ram.ReadU16(c.S0);
                     c.S0 = (uint)(c.S0 + 2);
-                    c.V1 = (uint)(short)ram.ReadU16((uint)c.S0);
+                    c.V1 = (uint)(short)ram.ReadU16(c.S0);
                     // Table order sets corner order: the entry's first to fourth index fill the
                     // piece's texture bytes at 12, 24, 36 and 48.
                     c.V0 = (uint)(c.A0 << 1);
                     c.V0 = (uint)(c.V0 + c.S1);
-                    c.A3 = (uint)(sbyte)ram.ReadU8((uint)c.V0);
+                    c.A3 = (uint)(sbyte)ram.ReadU8(c.V0);
                     c.T0 = (uint)(sbyte)ram.ReadU8((uint)(c.V0 + 1));
                     ram.WriteU8((uint)(c.S4 + 12), (byte)c.A3);
                     ram.WriteU8((uint)(c.S4 + 13), (byte)c.T0);
                     c.V0 = (uint)(c.A1 << 1);
                     c.V0 = (uint)(c.V0 + c.S1);
-                    c.A3 = (uint)(sbyte)ram.ReadU8((uint)c.V0);
+                    c.A3 = (uint)(sbyte)ram.ReadU8(c.V0);
                     c.T0 = (uint)(sbyte)ram.ReadU8((uint)(c.V0 + 1));
                     ram.WriteU8((uint)(c.S4 + 24), (byte)c.A3);
                     ram.WriteU8((uint)(c.S4 + 25), (byte)c.T0);
                     c.V0 = (uint)(c.A2 << 1);
                     c.V0 = (uint)(c.V0 + c.S1);
-                    c.A3 = (uint)(sbyte)ram.ReadU8((uint)c.V0);
+                    c.A3 = (uint)(sbyte)ram.ReadU8(c.V0);
                     c.T0 = (uint)(sbyte)ram.ReadU8((uint)(c.V0 + 1));
                     ram.WriteU8((uint)(c.S4 + 36), (byte)c.A3);
                     ram.WriteU8((uint)(c.S4 + 37), (byte)c.T0);
                     c.V0 = (uint)(c.V1 << 1);
                     c.V0 = (uint)(c.V0 + c.S1);
-                    c.A3 = (uint)(sbyte)ram.ReadU8((uint)c.V0);
+                    c.A3 = (uint)(sbyte)ram.ReadU8(c.V0);
                     c.T0 = (uint)(sbyte)ram.ReadU8((uint)(c.V0 + 1));
                     ram.WriteU8((uint)(c.S4 + 48), (byte)c.A3);
                     ram.WriteU8((uint)(c.S4 + 49), (byte)c.T0);
@@ -406,45 +406,45 @@ namespace Recompiled
                     c.A0 = (uint)(c.A0 << 2);
                     c.V0 = (uint)(c.A0 + c.S3);
                     c.A3 = ram.ReadWordLeft(c.A3, (uint)(c.V0 + 3));
-                    c.A3 = ram.ReadWordRight(c.A3, (uint)c.V0);
+                    c.A3 = ram.ReadWordRight(c.A3, c.V0);
                     ram.WriteWordLeft((uint)(c.S4 + 11), c.A3);
                     ram.WriteWordRight((uint)(c.S4 + 8), c.A3);
                     c.A1 = (uint)(c.A1 << 2);
                     c.V0 = (uint)(c.A1 + c.S3);
                     c.A3 = ram.ReadWordLeft(c.A3, (uint)(c.V0 + 3));
-                    c.A3 = ram.ReadWordRight(c.A3, (uint)c.V0);
+                    c.A3 = ram.ReadWordRight(c.A3, c.V0);
                     ram.WriteWordLeft((uint)(c.S4 + 23), c.A3);
                     ram.WriteWordRight((uint)(c.S4 + 20), c.A3);
                     c.A2 = (uint)(c.A2 << 2);
                     c.V0 = (uint)(c.A2 + c.S3);
                     c.A3 = ram.ReadWordLeft(c.A3, (uint)(c.V0 + 3));
-                    c.A3 = ram.ReadWordRight(c.A3, (uint)c.V0);
+                    c.A3 = ram.ReadWordRight(c.A3, c.V0);
                     ram.WriteWordLeft((uint)(c.S4 + 35), c.A3);
                     ram.WriteWordRight((uint)(c.S4 + 32), c.A3);
                     c.V1 = (uint)(c.V1 << 2);
                     c.V0 = (uint)(c.V1 + c.S3);
                     c.A3 = ram.ReadWordLeft(c.A3, (uint)(c.V0 + 3));
-                    c.A3 = ram.ReadWordRight(c.A3, (uint)c.V0);
+                    c.A3 = ram.ReadWordRight(c.A3, c.V0);
                     ram.WriteWordLeft((uint)(c.S4 + 47), c.A3);
                     ram.WriteWordRight((uint)(c.S4 + 44), c.A3);
                     c.A0 = (uint)(c.A0 + c.S2);
                     c.V0 = ram.ReadWordLeft(c.V0, (uint)(c.A0 + 3));
-                    c.V0 = ram.ReadWordRight(c.V0, (uint)c.A0);
+                    c.V0 = ram.ReadWordRight(c.V0, c.A0);
                     ram.WriteWordLeft((uint)(c.S4 + 7), c.V0);
                     ram.WriteWordRight((uint)(c.S4 + 4), c.V0);
                     c.A1 = (uint)(c.A1 + c.S2);
                     c.V0 = ram.ReadWordLeft(c.V0, (uint)(c.A1 + 3));
-                    c.V0 = ram.ReadWordRight(c.V0, (uint)c.A1);
+                    c.V0 = ram.ReadWordRight(c.V0, c.A1);
                     ram.WriteWordLeft((uint)(c.S4 + 19), c.V0);
                     ram.WriteWordRight((uint)(c.S4 + 16), c.V0);
                     c.A2 = (uint)(c.A2 + c.S2);
                     c.V0 = ram.ReadWordLeft(c.V0, (uint)(c.A2 + 3));
-                    c.V0 = ram.ReadWordRight(c.V0, (uint)c.A2);
+                    c.V0 = ram.ReadWordRight(c.V0, c.A2);
                     ram.WriteWordLeft((uint)(c.S4 + 31), c.V0);
                     ram.WriteWordRight((uint)(c.S4 + 28), c.V0);
                     c.V1 = (uint)(c.V1 + c.S2);
                     c.V0 = ram.ReadWordLeft(c.V0, (uint)(c.V1 + 3));
-                    c.V0 = ram.ReadWordRight(c.V0, (uint)c.V1);
+                    c.V0 = ram.ReadWordRight(c.V0, c.V1);
                     ram.WriteWordLeft((uint)(c.S4 + 43), c.V0);
                     ram.WriteWordRight((uint)(c.S4 + 40), c.V0);
                     // The colour copy overwrote byte 7 with a grid byte, so it is taken back from
@@ -480,17 +480,17 @@ namespace Recompiled
                         c.S0 = (uint)(c.S0 + 2);
                         // Word 0 of the free slot links to the next free slot, so it is saved
                         // before the copy overwrites it.
-                        c.T0 = ram.ReadU32((uint)c.T3);
+                        c.T0 = ram.ReadU32(c.T3);
                         c.A3 = c.T3;
                         c.A2 = c.S4;
                         while (true)
                         {
                             Interrupts.Poll(c, m);
-                            c.V0 = ram.ReadU32((uint)c.A2);
+                            c.V0 = ram.ReadU32(c.A2);
                             c.V1 = ram.ReadU32((uint)(c.A2 + 4));
                             c.A0 = ram.ReadU32((uint)(c.A2 + 8));
                             c.A1 = ram.ReadU32((uint)(c.A2 + 12));
-                            ram.WriteU32((uint)c.A3, c.V0);
+                            ram.WriteU32(c.A3, c.V0);
                             ram.WriteU32((uint)(c.A3 + 4), c.V1);
                             ram.WriteU32((uint)(c.A3 + 8), c.A0);
                             ram.WriteU32((uint)(c.A3 + 12), c.A1);
@@ -499,11 +499,11 @@ namespace Recompiled
                             c.A3 = (uint)(c.A3 + 16);
                         }
                         c.A3 = (uint)(c.A3 + 16);
-                        c.V0 = ram.ReadU32((uint)c.A2);
-                        ram.WriteU32((uint)c.A3, c.V0);
+                        c.V0 = ram.ReadU32(c.A2);
+                        ram.WriteU32(c.A3, c.V0);
                         // This puts the saved link back into the filled slot and moves on to the
                         // slot it names.
-                        ram.WriteU32((uint)c.T3, c.T0);
+                        ram.WriteU32(c.T3, c.T0);
                         c.T3 = c.T0;
                         // A zero link means the list is used up. The routine stops at once and
                         // returns 0, even though this piece was written.

@@ -134,7 +134,7 @@ public static partial class SoTN_rcat
                     c.At = 2147942400u;
                     memory.WriteU32(c.At + 12480u, (uint)(0u));
                     c.At = 2147942400u;
-                    memory.WriteU32(c.At + 12488u, (uint)(c.V0));
+                    memory.WriteU32(c.At + 12488u, c.V0);
                     // Only the zero test reads the step, so later calls stay on this path.
                     c.V0 = memory.ReadU16(c.S0 + 44u);
                     c.V0 =  c.V0 + 1u;
@@ -178,17 +178,17 @@ public static partial class SoTN_rcat
             c.V1 = memory.ReadU16(c.V0);
             c.V0 =  c.V0 + 2u;
             c.At = 2147942400u;
-            memory.WriteU32(c.At + 12480u, (uint)(c.V1));
+            memory.WriteU32(c.At + 12480u, c.V1);
             c.V1 = memory.ReadU16(c.V0);
             c.V0 =  c.V0 + 2u;
             c.At = 2147942400u;
-            memory.WriteU32(c.At + 12484u, (uint)(c.V1));
+            memory.WriteU32(c.At + 12484u, c.V1);
             c.V1 = memory.ReadU16(c.V0);
             c.At = 2147942400u;
-            memory.WriteU32(c.At + 12488u, (uint)(c.V1));
+            memory.WriteU32(c.At + 12488u, c.V1);
             c.V0 = memory.ReadU16(c.V0 + 2u);
             c.At = 2147942400u;
-            memory.WriteU32(c.At + 12492u, (uint)(c.V0));
+            memory.WriteU32(c.At + 12492u, c.V0);
             goto L_Exit;
         }
         

@@ -12,10 +12,10 @@ namespace Recompiled
         {
             var mem = (PSMemory)m;
             c.SP = c.SP - 32;
-            mem.WriteU32(c.SP + 20, (uint)(c.S1));
-            c.S1 = (uint)(c.A0);
-            mem.WriteU32(c.SP + 24, (uint)(c.RA));
-            mem.WriteU32(c.SP + 16, (uint)(c.S0));
+            mem.WriteU32(c.SP + 20, c.S1);
+            c.S1 = c.A0;
+            mem.WriteU32(c.SP + 24, c.RA);
+            mem.WriteU32(c.SP + 16, c.S0);
             (c.A1) = mem.ReadU16(c.S1 + 44);
             // The step halfword at entity offset 44 is passed in A1 and printed before it is
             // dispatched on.
@@ -46,7 +46,7 @@ namespace Recompiled
                     case 2149261372u: goto L_801B2104;
                     case 2149261420u: goto L_801B213C;
                     case 2149261544u: goto L_801B21A8;
-                    default: ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0)); return;
+                    default: ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0); return;
                 }
                 L_801B1FB0:
                 c.A0 = 2149056512u;
@@ -67,7 +67,7 @@ namespace Recompiled
                     c.V1 = (uint)(c.V1 + 12448);
                     (c.V0) = mem.ReadU32(c.V1);
                     c.V0 = (uint)(c.V0 & 65407);
-                    mem.WriteU32(c.V1, (uint)(c.V0));
+                    mem.WriteU32(c.V1, c.V0);
                     c.RA = 2149261228u;
                     DestroyEntity_rcat(c, m);
                     goto L_801B21BC;
@@ -82,23 +82,23 @@ namespace Recompiled
                 (c.V0) = mem.ReadU32(c.A1);
                 (c.V1) = mem.ReadU32(c.S0);
                 c.V0 = (uint)(c.V0 | 128);
-                mem.WriteU32(c.A1, (uint)(c.V0));
+                mem.WriteU32(c.A1, c.V0);
                 c.RA = 2149261276u;
-                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V1));
+                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V1);
                 (c.V0) = mem.ReadU32(c.S0);
                 // The pointer is reloaded before each call because the callee may overwrite V0 and
                 // V1.
                 c.A0 = 32774u;
                 c.RA = 2149261292u;
-                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0));
+                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                 (c.V0) = mem.ReadU32(c.S0);
                 c.A0 = 32775u;
                 c.RA = 2149261308u;
-                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0));
+                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                 (c.V0) = mem.ReadU32(c.S0);
                 c.A0 = 32776u;
                 c.RA = 2149261324u;
-                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0));
+                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                 // Setup moves the step straight to 4 instead of advancing it by one.
                 c.V0 = 4u;
                 mem.WriteU16(c.S1 + 44, (ushort)(c.V0));
@@ -109,7 +109,7 @@ namespace Recompiled
                 (c.V0) = mem.ReadU32(c.S0);
                 c.A0 = 40963u;
                 c.RA = 2149261360u;
-                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0));
+                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                 (c.V0) = mem.ReadU32(c.S0);
                 c.A0 = 40965u;
                 // The second call goes through the shared call at L_801B2130, which then advances
@@ -125,7 +125,7 @@ namespace Recompiled
                 (c.V0) = mem.ReadU32(c.V0 - 14364);
                 c.A0 = 3u;
                 c.RA = 2149261412u;
-                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0));
+                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                 goto L_801B21B0;
                 L_801B213C:
                 c.A0 = 32772u;
@@ -136,28 +136,28 @@ namespace Recompiled
                 (c.V0) = mem.ReadU32(c.A1);
                 (c.V1) = mem.ReadU32(c.S0);
                 c.V0 = (uint)(c.V0 | 128);
-                mem.WriteU32(c.A1, (uint)(c.V0));
+                mem.WriteU32(c.A1, c.V0);
                 c.RA = 2149261460u;
-                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V1));
+                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V1);
                 (c.V0) = mem.ReadU32(c.S0);
                 c.A0 = 32774u;
                 c.RA = 2149261476u;
-                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0));
+                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                 (c.V0) = mem.ReadU32(c.S0);
                 c.A0 = 32775u;
                 c.RA = 2149261492u;
-                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0));
+                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                 (c.V0) = mem.ReadU32(c.S0);
                 c.A0 = 32776u;
                 c.RA = 2149261508u;
-                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0));
+                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                 (c.V0) = mem.ReadU32(c.S0);
                 // These are the same four calls as in setup, plus a fifth with 32779 that uses the
                 // shared tail call and step increment.
                 c.A0 = 32779u;
                 L_801B2130:
                 c.RA = 2149261524u;
-                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0));
+                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                 L_801B21B0:
                 (c.V0) = mem.ReadU16(c.S1 + 44);
                 c.V0 = (uint)(c.V0 + 1);
@@ -169,7 +169,7 @@ namespace Recompiled
                 c.V1 = (uint)(c.V1 + 12448);
                 (c.V0) = mem.ReadU32(c.V1);
                 c.V0 = (uint)(c.V0 | 128);
-                mem.WriteU32(c.V1, (uint)(c.V0));
+                mem.WriteU32(c.V1, c.V0);
             }
             // The saved registers and frame are restored here, and the destroy path also ends
             // here.
@@ -186,10 +186,10 @@ namespace Recompiled
             var mem = (PSMemory)m;
             (c.V0) = mem.ReadU16(2147942400u + 12430);
             c.SP = c.SP - 32;
-            mem.WriteU32(c.SP + 16, (uint)(c.S0));
-            c.S0 = (uint)(c.A0);
-            mem.WriteU32(c.SP + 24, (uint)(c.RA));
-            mem.WriteU32(c.SP + 20, (uint)(c.S1));
+            mem.WriteU32(c.SP + 16, c.S0);
+            c.S0 = c.A0;
+            mem.WriteU32(c.SP + 24, c.RA);
+            mem.WriteU32(c.SP + 20, c.S1);
             // The 16-bit value read above is negated, then the loop adds 62 until the
             // sign-extended result is no longer below -62, and S1 keeps that result. A read of 200
             // goes -200, -138, -76, -14, so S1 ends at -14. A read of 0 leaves S1 at 0.
@@ -197,7 +197,7 @@ namespace Recompiled
             while (true)
             {
                 Interrupts.Poll(c, m);
-                c.S1 = (uint)(c.V0);
+                c.S1 = c.V0;
                 c.V0 = (uint)(c.V0 << 16);
                 c.V0 = (uint)((int)c.V0 >> 16);
                 c.V0 = (int)c.V0 < -62 ? 1u : 0u;
@@ -227,7 +227,7 @@ namespace Recompiled
                 (c.V0) = mem.ReadU32(c.V0 - 14408);
                 c.A1 = 16u;
                 c.RA = 2149261712u;
-                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0));
+                ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                 // The returned index is sign-extended. A result of -1 is still stored at offset
                 // 100, then the entity is destroyed and the debug print is skipped.
                 c.V0 = (uint)(c.V0 << 16);
@@ -235,19 +235,19 @@ namespace Recompiled
                 c.V1 = 4294967295u;
                 if (c.V0 != c.V1)
                 {
-                    mem.WriteU32(c.S0 + 100, (uint)(c.V0));
+                    mem.WriteU32(c.S0 + 100, c.V0);
                 }
                 else
                 {
-                    mem.WriteU32(c.S0 + 100, (uint)(c.V0));
-                    c.A0 = (uint)(c.S0);
+                    mem.WriteU32(c.S0 + 100, c.V0);
+                    c.A0 = c.S0;
                     c.RA = 2149261740u;
                     DestroyEntity_rcat(c, m);
                     goto L_801B8FEC;
                 }
                 (c.V1) = mem.ReadU32(c.S0 + 100);
                 c.V0 = 75497472u;
-                mem.WriteU32(c.S0 + 52, (uint)(c.V0));
+                mem.WriteU32(c.S0 + 52, c.V0);
                 // This multiplies the index by 52 using shifts: (2v+v)*4+v is 13v, and times 4
                 // gives 52v. Index 3 lands 156 bytes past the base.
                 c.V0 = (uint)(c.V1 << 1);
@@ -397,9 +397,9 @@ namespace Recompiled
                             (c.V0) = mem.ReadU32(c.A2 + 4);
                             (c.V1) = mem.ReadU32(c.A2 + 4);
                             (c.A0) = mem.ReadU32(c.A2 + 4);
-                            mem.WriteU32(c.A2 + 16, (uint)(c.V0));
-                            mem.WriteU32(c.A2 + 28, (uint)(c.V1));
-                            mem.WriteU32(c.A2 + 40, (uint)(c.A0));
+                            mem.WriteU32(c.A2 + 16, c.V0);
+                            mem.WriteU32(c.A2 + 28, c.V1);
+                            mem.WriteU32(c.A2 + 40, c.A0);
                         }
                         c.V0 = (uint)(c.A3 & 7);
                     }

@@ -24,9 +24,9 @@ namespace Recompiled
             Memory.PSMemory mem = (Memory.PSMemory)m;
 rcen_801a2074:
             c.SP = c.SP - 24;
-            mem.WriteU32((uint)(c.SP + 16), (uint)(c.S0));
+            mem.WriteU32((uint)(c.SP + 16), c.S0);
             c.S0 = c.A0;
-            mem.WriteU32((uint)(c.SP + 20), (uint)(c.RA));
+            mem.WriteU32((uint)(c.SP + 20), c.RA);
             c.V0 = mem.ReadU32((uint)(c.S0 + 52));
             c.V1 = 8388608;
             c.V0 = (uint)(c.V0 & c.V1);
@@ -38,7 +38,7 @@ rcen_801a2074:
                 c.V0 = mem.ReadU32((uint)(c.V0 - 14412));
                 c.A0 = mem.ReadU32((uint)(c.S0 + 100));
                 c.RA = 2149202108;
-                Dispatch.Dispatcher.Call(c, m, (uint)(c.V0));
+                Dispatch.Dispatcher.Call(c, m, c.V0);
             }
             c.A0 = c.S0;
             c.A1 = 47;
@@ -47,7 +47,7 @@ rcen_801a2074:
             c.V1 = 0;
 rcen_801a20a0:
             Interrupts.Poll(c, m);
-            mem.WriteU32((uint)(c.A0), (uint)(0));
+            mem.WriteU32(c.A0, (uint)(0));
             c.V1 = c.V1 + 1;
             c.V0 = (uint)((int)c.V1 < (int)c.A1 ? 1 : 0);
             if (c.V0 != 0)
@@ -78,24 +78,24 @@ rcen_801a16b8:
             c.V0 = (uint)(c.V0 << 2);
             c.V1 = 2147942400;
             c.V1 = (uint)(c.V1 + 13272);
-            mem.WriteU32((uint)(c.SP + 16), (uint)(c.S0));
+            mem.WriteU32((uint)(c.SP + 16), c.S0);
             c.S0 = (uint)(c.V0 + c.V1);
             c.V1 = 2148007936;
             c.V1 = (uint)(c.V1 - 4324);
             // Clears objects from the index up to the fixed end address. An index at or past the
             // end clears nothing.
             c.V0 = (uint)(c.S0 < c.V1 ? 1 : 0);
-            mem.WriteU32((uint)(c.SP + 24), (uint)(c.RA));
+            mem.WriteU32((uint)(c.SP + 24), c.RA);
             if (c.V0 == 0)
             {
-                mem.WriteU32((uint)(c.SP + 20), (uint)(c.S1));
+                mem.WriteU32((uint)(c.SP + 20), c.S1);
                 goto rcen_801a172c;
             }
-            mem.WriteU32((uint)(c.SP + 20), (uint)(c.S1));
-            c.S1 = (uint)(c.V1);
+            mem.WriteU32((uint)(c.SP + 20), c.S1);
+            c.S1 = c.V1;
 rcen_801a1708:
             Interrupts.Poll(c, m);
-            c.A0 = (uint)(c.S0);
+            c.A0 = c.S0;
             c.RA = 2149202244;
             DestroyEntity_rcen(c, m);
             c.S0 = c.S0 + 188;
@@ -137,7 +137,7 @@ rcen_801a172c:
             c.A1 = mem.ReadU32((uint)(c.V1 + 0));
             c.V0 = (uint)(c.V0 << ((int)c.A0 & 31));
             c.V0 = (uint)(c.V0 | c.A1);
-            mem.WriteU32((uint)(c.V1 + 0), (uint)(c.V0));
+            mem.WriteU32((uint)(c.V1 + 0), c.V0);
             return;
         }
         /// <summary>
@@ -231,11 +231,11 @@ rcen_801a3aa0:
             Memory.PSMemory mem = (Memory.PSMemory)m;
 rcen_801a3a6c:
             c.SP = c.SP - 32;
-            mem.WriteU32((uint)(c.SP + 16), (uint)(c.S0));
+            mem.WriteU32((uint)(c.SP + 16), c.S0);
             c.S0 = c.A1;
-            mem.WriteU32((uint)(c.SP + 28), (uint)(c.RA));
-            mem.WriteU32((uint)(c.SP + 24), (uint)(c.S2));
-            mem.WriteU32((uint)(c.SP + 20), (uint)(c.S1));
+            mem.WriteU32((uint)(c.SP + 28), c.RA);
+            mem.WriteU32((uint)(c.SP + 24), c.S2);
+            mem.WriteU32((uint)(c.SP + 20), c.S1);
             c.V0 = mem.ReadU16((uint)(c.S0 + 80));
             c.A1 = 0;
             c.V0 = (uint)(c.V0 << 1);
@@ -399,7 +399,7 @@ rcen_801a3bf0:
             c.A0 = c.A1;
             c.A0 = c.A1 | 2;
 rcen_801a3c38:
-            c.V0 = (uint)(c.A0);
+            c.V0 = c.A0;
             return;
         }
         /// <summary>
@@ -418,8 +418,8 @@ rcen_801a3c38:
             c.A2 = mem.ReadU32((uint)(c.V0 + 12));
             c.V1 = (uint)(c.V1 + c.A1);
             c.A0 = (uint)(c.A0 + c.A2);
-            mem.WriteU32((uint)(c.V0 + 0), (uint)(c.V1));
-            mem.WriteU32((uint)(c.V0 + 4), (uint)(c.A0));
+            mem.WriteU32((uint)(c.V0 + 0), c.V1);
+            mem.WriteU32((uint)(c.V0 + 4), c.A0);
             return;
         }
         /// <summary>
@@ -444,7 +444,7 @@ rcen_801a3c38:
                 goto rcen_801a3cf0;
             }
             c.V0 = (uint)(c.V1 + 16384);
-            mem.WriteU32((uint)(c.A0 + 12), (uint)(c.V0));
+            mem.WriteU32((uint)(c.A0 + 12), c.V0);
 rcen_801a3cf0:
             return;
         }
@@ -460,16 +460,16 @@ rcen_801a3cf0:
             Memory.PSMemory mem = (Memory.PSMemory)m;
 rcen_801a3cf4:
             c.SP = c.SP - 136;
-            mem.WriteU32((uint)(c.SP + 104), (uint)(c.S2));
+            mem.WriteU32((uint)(c.SP + 104), c.S2);
             c.S2 = c.A0;
-            mem.WriteU32((uint)(c.SP + 128), (uint)(c.RA));
-            mem.WriteU32((uint)(c.SP + 124), (uint)(c.S7));
-            mem.WriteU32((uint)(c.SP + 120), (uint)(c.S6));
-            mem.WriteU32((uint)(c.SP + 116), (uint)(c.S5));
-            mem.WriteU32((uint)(c.SP + 112), (uint)(c.S4));
-            mem.WriteU32((uint)(c.SP + 108), (uint)(c.S3));
-            mem.WriteU32((uint)(c.SP + 100), (uint)(c.S1));
-            mem.WriteU32((uint)(c.SP + 96), (uint)(c.S0));
+            mem.WriteU32((uint)(c.SP + 128), c.RA);
+            mem.WriteU32((uint)(c.SP + 124), c.S7);
+            mem.WriteU32((uint)(c.SP + 120), c.S6);
+            mem.WriteU32((uint)(c.SP + 116), c.S5);
+            mem.WriteU32((uint)(c.SP + 112), c.S4);
+            mem.WriteU32((uint)(c.SP + 108), c.S3);
+            mem.WriteU32((uint)(c.SP + 100), c.S1);
+            mem.WriteU32((uint)(c.SP + 96), c.S0);
             // Position and gravity are applied before probing, so the probes use the new X/Y and
             // gravity still acts on a frame where the object is rising.
             c.RA = 2149203140;
@@ -498,24 +498,24 @@ rcen_801a3d58:
             Interrupts.Poll(c, m);
             // Offsets accumulate: each pair is added to the point the previous pair produced. Four
             // pairs (16 bytes) are read in all.
-            c.V1 = mem.ReadU16((uint)(c.S2));
+            c.V1 = mem.ReadU16(c.S2);
             c.S2 = c.S2 + 2;
             c.A2 = c.SP + 16;
             c.A3 = 0;
             c.V0 = mem.ReadU16((uint)(c.S2 + 0));
             c.V1 = (uint)(c.S4 + c.V1);
-            c.S4 = (uint)(c.V1);
+            c.S4 = c.V1;
             c.V0 = (uint)(c.S5 + c.V0);
-            c.S5 = (uint)(c.V0);
+            c.S5 = c.V0;
             c.V1 = (uint)(c.V1 << 16);
             c.S1 = (uint)unchecked((int)c.V1 >> 16);
-            c.A0 = (uint)(c.S1);
+            c.A0 = c.S1;
             c.V0 = (uint)(c.V0 << 16);
             c.S0 = (uint)unchecked((int)c.V0 >> 16);
             c.V0 = mem.ReadU32((uint)(c.S7 + 0));
-            c.A1 = (uint)(c.S0);
+            c.A1 = c.S0;
             c.RA = 2149203276;
-            Dispatch.Dispatcher.Call(c, m, (uint)(c.V0));
+            Dispatch.Dispatcher.Call(c, m, c.V0);
             // The query fills the buffer at SP+16. Bit 0 marks a solid hit, and the halfword at
             // SP+40 (offset 24 in the buffer) is the Y correction applied on landing.
             c.A0 = mem.ReadU32((uint)(c.SP + 16));
@@ -544,13 +544,13 @@ rcen_801a3d58:
                 goto rcen_801a4004;
             }
             c.V0 = (uint)(c.S3 + 1);
-            c.A0 = (uint)(c.S1);
+            c.A0 = c.S1;
             c.A1 = (uint)(c.S0 - 8);
             c.A2 = c.SP + 56;
             c.V0 = mem.ReadU32((uint)(c.S7 + 0));
             c.A3 = 0;
             c.RA = 2149203356;
-            Dispatch.Dispatcher.Call(c, m, (uint)(c.V0));
+            Dispatch.Dispatcher.Call(c, m, c.V0);
             c.V0 = mem.ReadU32((uint)(c.SP + 56));
             c.V0 = (uint)(c.V0 & 1);
             if (c.V0 != 0)
@@ -573,7 +573,7 @@ rcen_801a3d58:
             c.A0 = (uint)(c.A0 + c.A2);
             c.V1 = (uint)(c.V1 & c.S6);
             mem.WriteU16((uint)(c.A1 + 6), (ushort)(c.A0));
-            mem.WriteU32((uint)(c.A1 + 52), (uint)(c.V1));
+            mem.WriteU32((uint)(c.A1 + 52), c.V1);
             goto rcen_801a4010;
 rcen_801a3dc0:
             c.V0 = (uint)(c.A0 & 5);
@@ -604,7 +604,7 @@ rcen_801a3d98:
                 c.A0 = mem.ReadU32((uint)(c.A0 - 15432));
                 c.V1 = mem.ReadU32((uint)(c.A0 + 52));
                 c.V1 = (uint)(c.V1 & c.S6);
-                mem.WriteU32((uint)(c.A0 + 52), (uint)(c.V1));
+                mem.WriteU32((uint)(c.A0 + 52), c.V1);
                 goto rcen_801a4010;
             }
             c.V0 = 4;
@@ -620,7 +620,7 @@ rcen_801a3d98:
             c.V0 = mem.ReadU32((uint)(c.V0 - 14404));
             c.A3 = 0;
             c.RA = 2149203552;
-            Dispatch.Dispatcher.Call(c, m, (uint)(c.V0));
+            Dispatch.Dispatcher.Call(c, m, c.V0);
             c.V0 = mem.ReadU32((uint)(c.SP + 56));
             c.V0 = (uint)(c.V0 & 1);
             if (c.V0 != 0)
@@ -640,10 +640,10 @@ rcen_801a3d98:
             c.V1 = (uint)(c.V1 + c.A2);
             c.A0 = (uint)(c.A0 & c.S6);
             mem.WriteU16((uint)(c.A1 + 6), (ushort)(c.V1));
-            mem.WriteU32((uint)(c.A1 + 52), (uint)(c.A0));
+            mem.WriteU32((uint)(c.A1 + 52), c.A0);
             goto rcen_801a4010;
 rcen_801a4004:
-            c.S3 = (uint)(c.V0);
+            c.S3 = c.V0;
             c.V0 = (uint)(c.V0 << 16);
             c.V0 = (uint)unchecked((int)c.V0 >> 16);
             // S3 counts probes 0 to 3. After the fourth, control falls into the unsupported path
@@ -660,7 +660,7 @@ rcen_801a4014:
             c.A0 = mem.ReadU32((uint)(c.V1 + 52));
             c.A1 = 268435456;
             c.A0 = (uint)(c.A0 | c.A1);
-            mem.WriteU32((uint)(c.V1 + 52), (uint)(c.A0));
+            mem.WriteU32((uint)(c.V1 + 52), c.A0);
 rcen_801a4010:
             c.RA = mem.ReadU32((uint)(c.SP + 128));
             c.S7 = mem.ReadU32((uint)(c.SP + 124));
@@ -687,15 +687,15 @@ rcen_801a4010:
             Memory.PSMemory mem = (Memory.PSMemory)m;
 rcen_801a3e40:
             c.SP = c.SP - 72;
-            mem.WriteU32((uint)(c.SP + 56), (uint)(c.S0));
+            mem.WriteU32((uint)(c.SP + 56), c.S0);
             c.S0 = c.A0;
             c.A2 = c.SP + 16;
             c.V1 = 2147942400;
             c.V1 = mem.ReadU32((uint)(c.V1 - 15432));
             c.A3 = 0;
-            mem.WriteU32((uint)(c.SP + 68), (uint)(c.RA));
-            mem.WriteU32((uint)(c.SP + 64), (uint)(c.S2));
-            mem.WriteU32((uint)(c.SP + 60), (uint)(c.S1));
+            mem.WriteU32((uint)(c.SP + 68), c.RA);
+            mem.WriteU32((uint)(c.SP + 64), c.S2);
+            mem.WriteU32((uint)(c.SP + 60), c.S1);
             c.V0 = mem.ReadU32((uint)(c.V1 + 0));
             c.A0 = mem.ReadU32((uint)(c.V1 + 8));
             // X advances by its velocity and Y moves down 3 before probing. Both writes stay even
@@ -703,7 +703,7 @@ rcen_801a3e40:
             c.T0 = mem.ReadU16((uint)(c.V1 + 6));
             c.V0 = (uint)(c.V0 + c.A0);
             c.T0 = (uint)(c.T0 + 3);
-            mem.WriteU32((uint)(c.V1 + 0), (uint)(c.V0));
+            mem.WriteU32((uint)(c.V1 + 0), c.V0);
             mem.WriteU16((uint)(c.V1 + 6), (ushort)(c.T0));
             c.V1 = mem.ReadU16((uint)(c.V1 + 2));
             c.V0 = mem.ReadU16((uint)(c.S0 + 0));
@@ -717,9 +717,9 @@ rcen_801a3e40:
             c.A1 = (uint)unchecked((int)c.A1 >> 16);
             c.V0 = 2147745792;
             c.V0 = mem.ReadU32((uint)(c.V0 - 14404));
-            c.S2 = (uint)(c.T0);
+            c.S2 = c.T0;
             c.RA = 2149203852;
-            Dispatch.Dispatcher.Call(c, m, (uint)(c.V0));
+            Dispatch.Dispatcher.Call(c, m, c.V0);
             c.V0 = mem.ReadU32((uint)(c.SP + 16));
             c.V0 = (uint)(c.V0 & 1);
             if (c.V0 != 0)
@@ -760,7 +760,7 @@ rcen_801a3fdc:
 rcen_801a40b0:
             c.V0 = (uint)(c.V0 << 16);
             c.S1 = (uint)unchecked((int)c.V0 >> 16);
-            c.A0 = (uint)(c.S1);
+            c.A0 = c.S1;
             c.A2 = c.SP + 16;
             c.V0 = mem.ReadU16((uint)(c.S0 + 0));
             c.A3 = 0;
@@ -774,7 +774,7 @@ rcen_801a40b0:
             c.V0 = mem.ReadU32((uint)(c.S2 + 0));
             c.A1 = (uint)unchecked((int)c.A1 >> 16);
             c.RA = 2149204008;
-            Dispatch.Dispatcher.Call(c, m, (uint)(c.V0));
+            Dispatch.Dispatcher.Call(c, m, c.V0);
             c.V1 = mem.ReadU32((uint)(c.SP + 16));
             c.V0 = (uint)(c.V1 & 1);
             if (c.V0 == 0)
@@ -799,7 +799,7 @@ rcen_801a40b0:
             c.V0 = 255;
             goto rcen_801a4128;
 rcen_801a4110:
-            c.A0 = (uint)(c.S1);
+            c.A0 = c.S1;
             // No side hit, so probe at S0 + 8, which is 15 below the side probe. A solid result
             // returns 1, or 97 if it carries bit 0x8000. An empty one returns 128 after undoing
             // the X step.
@@ -810,7 +810,7 @@ rcen_801a4110:
             c.V0 = mem.ReadU32((uint)(c.S2 + 0));
             c.A3 = 0;
             c.RA = 2149204104;
-            Dispatch.Dispatcher.Call(c, m, (uint)(c.V0));
+            Dispatch.Dispatcher.Call(c, m, c.V0);
             c.V1 = mem.ReadU32((uint)(c.SP + 16));
             c.V0 = (uint)(c.V1 & 1);
             if (c.V0 == 0)
@@ -836,7 +836,7 @@ rcen_801a4178:
 rcen_801a4128:
             mem.WriteU32((uint)(c.V1 + 8), (uint)(0));
             c.A0 = (uint)(c.A0 - c.A1);
-            mem.WriteU32((uint)(c.V1 + 0), (uint)(c.A0));
+            mem.WriteU32((uint)(c.V1 + 0), c.A0);
             goto rcen_801a4138;
 rcen_801a4114:
             c.V0 = 1;

@@ -43,7 +43,7 @@ namespace Recompiled
                 c.A0 = c.A0 + 0x054c;
                 c.RA = 0x8019a2f4;
                 Dispatch.Dispatcher.Call(c, m, 0x801a4594);
-                c.V0 = ram.ReadU16((uint)(c.S1));
+                c.V0 = ram.ReadU16(c.S1);
                 ram.WriteU16((uint)(c.S0 + 84), unchecked((ushort)c.V0));
                 c.V0 = ram.ReadU16((uint)(c.S1 + 2));
                 ram.WriteU16((uint)(c.S0 + 36), unchecked((ushort)c.V0));
@@ -254,7 +254,7 @@ namespace Recompiled
                     // S1 is the current u16 at S2+10, the base for the first and third bounds. A0
                     // below is S2+14 minus 4, the base for the second and fourth.
                     c.S1 = ram.ReadU16((uint)(c.S2 + 10));
-                    c.V0 = ram.ReadU16((uint)(c.V1));
+                    c.V0 = ram.ReadU16(c.V1);
                     c.A0 = (uint)(c.S1 & 65535);
                     // For a bound that differs from its target, the axis flag decides its fate.
                     // The eased pair starts at the current position (plus 256 for the far edge)
@@ -267,7 +267,7 @@ namespace Recompiled
                         if (c.V0 == 0)
                         {
                             c.V0 = 1;
-                            c.V0 = ram.ReadU16((uint)(c.V1));
+                            c.V0 = ram.ReadU16(c.V1);
                             ram.WriteU32((uint)(c.S2 + 60), c.V0);
                         }
                         else
@@ -281,13 +281,13 @@ namespace Recompiled
                     {
                         ram.WriteU32((uint)(c.S2 + 60), c.V0);
                     }
-                    c.V0 = ram.ReadU16((uint)(c.V1));
+                    c.V0 = ram.ReadU16(c.V1);
                     // Targets are kept in +128..+134 so later frames can ease toward them.
                     ram.WriteU16((uint)(c.S0 + 128), unchecked((ushort)c.V0));
                     c.V0 = ram.ReadU16((uint)(c.S2 + 14));
                     c.V1 = (uint)(c.V1 + 2);
                     c.A0 = unchecked(c.V0 - 4);
-                    c.V0 = ram.ReadU16((uint)(c.V1));
+                    c.V0 = ram.ReadU16(c.V1);
                     c.A1 = (uint)(c.A0 & 65535);
                     if (c.A1 != c.V0)
                     {
@@ -301,7 +301,7 @@ namespace Recompiled
                         }
                         else
                         {
-                            c.V0 = ram.ReadU16((uint)(c.V1));
+                            c.V0 = ram.ReadU16(c.V1);
                             ram.WriteU32((uint)(c.S2 + 64), c.V0);
                         }
                     }
@@ -309,11 +309,11 @@ namespace Recompiled
                     {
                         ram.WriteU32((uint)(c.S2 + 64), c.V0);
                     }
-                    c.V0 = ram.ReadU16((uint)(c.V1));
+                    c.V0 = ram.ReadU16(c.V1);
                     c.V1 = (uint)(c.V1 + 2);
                     c.S1 = unchecked(c.S1 + 256);
                     ram.WriteU16((uint)(c.S0 + 130), unchecked((ushort)c.V0));
-                    c.V0 = ram.ReadU16((uint)(c.V1));
+                    c.V0 = ram.ReadU16(c.V1);
                     c.A1 = (uint)(c.S1 & 65535);
                     if (c.A1 != c.V0)
                     {
@@ -327,7 +327,7 @@ namespace Recompiled
                         }
                         else
                         {
-                            c.V0 = ram.ReadU16((uint)(c.V1));
+                            c.V0 = ram.ReadU16(c.V1);
                             ram.WriteU32((uint)(c.S2 + 68), c.V0);
                         }
                     }
@@ -335,11 +335,11 @@ namespace Recompiled
                     {
                         ram.WriteU32((uint)(c.S2 + 68), c.V0);
                     }
-                    c.V0 = ram.ReadU16((uint)(c.V1));
+                    c.V0 = ram.ReadU16(c.V1);
                     c.V1 = (uint)(c.V1 + 2);
                     c.A0 = unchecked(c.A0 + 256);
                     ram.WriteU16((uint)(c.S0 + 132), unchecked((ushort)c.V0));
-                    c.V0 = ram.ReadU16((uint)(c.V1));
+                    c.V0 = ram.ReadU16(c.V1);
                     c.A0 = (uint)(c.A0 & 65535);
                     if (c.A0 != c.V0)
                     {
@@ -353,7 +353,7 @@ namespace Recompiled
                         }
                         else
                         {
-                            c.V0 = ram.ReadU16((uint)(c.V1));
+                            c.V0 = ram.ReadU16(c.V1);
                             ram.WriteU32((uint)(c.S2 + 72), c.V0);
                         }
                     }
@@ -361,7 +361,7 @@ namespace Recompiled
                     {
                         ram.WriteU32((uint)(c.S2 + 72), c.V0);
                     }
-                    c.V0 = ram.ReadU16((uint)(c.V1));
+                    c.V0 = ram.ReadU16(c.V1);
                     ram.WriteU16((uint)(c.S0 + 134), unchecked((ushort)c.V0));
                 }
             }

@@ -188,17 +188,17 @@ public static partial class SoTN_rdai
             c.At = 0x80070000u;
             // The four halfwords of the chosen row are widened into the consecutive words
             // 0x800730C0 to 0x800730CC.
-            mem.WriteU32((uint)(int)(c.At + 0x30C0u), (uint)c.V1);
+            mem.WriteU32((uint)(int)(c.At + 0x30C0u), c.V1);
             c.V1 = mem.ReadU16((uint)(int)(c.V0));
             c.V0 = c.V0 + 2u;
             c.At = 0x80070000u;
-            mem.WriteU32((uint)(int)(c.At + 0x30C4u), (uint)c.V1);
+            mem.WriteU32((uint)(int)(c.At + 0x30C4u), c.V1);
             c.V1 = mem.ReadU16((uint)(int)(c.V0));
             c.At = 0x80070000u;
-            mem.WriteU32((uint)(int)(c.At + 0x30C8u), (uint)c.V1);
+            mem.WriteU32((uint)(int)(c.At + 0x30C8u), c.V1);
             c.V0 = mem.ReadU16((uint)(int)(c.V0 + 2u));
             c.At = 0x80070000u;
-            mem.WriteU32((uint)(int)(c.At + 0x30CCu), (uint)c.V0);
+            mem.WriteU32((uint)(int)(c.At + 0x30CCu), c.V0);
             goto L__80180744;
         }
         c.A0 = 0x80180000u;

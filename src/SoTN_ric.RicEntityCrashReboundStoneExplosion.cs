@@ -19,13 +19,13 @@ public static partial class SoTN_ric {
 	// S0 to S4 and RA are saved in this frame because S1 to S4 carry state across the calls below.
 	// They are restored at L_exit.
 	c.SP -= 0x28;
-	memory.WriteU32((uint)(c.SP + 0x18), (uint)(c.S2));
+	memory.WriteU32((uint)(c.SP + 0x18), c.S2);
 	c.S2 = c.A0;
-	memory.WriteU32((uint)(c.SP + 0x24), (uint)(c.RA));
-	memory.WriteU32((uint)(c.SP + 0x20), (uint)(c.S4));
-	memory.WriteU32((uint)(c.SP + 0x1C), (uint)(c.S3));
-	memory.WriteU32((uint)(c.SP + 0x14), (uint)(c.S1));
-	memory.WriteU32((uint)(c.SP + 0x10), (uint)(c.S0));
+	memory.WriteU32((uint)(c.SP + 0x24), c.RA);
+	memory.WriteU32((uint)(c.SP + 0x20), c.S4);
+	memory.WriteU32((uint)(c.SP + 0x1C), c.S3);
+	memory.WriteU32((uint)(c.SP + 0x14), c.S1);
+	memory.WriteU32((uint)(c.SP + 0x10), c.S0);
 	// Steps 0 to 4 are chosen through the table at 0x80156B50. Any larger step runs only the
 	// colour and shape update.
 	c.V1 = (uint)(memory.ReadU16((uint)(c.S2 + 0x2C)));
@@ -60,17 +60,17 @@ L_8016DFC0:
 	c.V0 = (uint)((int)c.V0 >> 16);
 	c.V1 = 0xFFFFFFFF;
 	if (c.V0 == c.V1) {
-		memory.WriteU32((uint)(c.S2 + 0x64), (uint)(c.V0));
+		memory.WriteU32((uint)(c.S2 + 0x64), c.V0);
 		goto L_8016E130;
 	}
-	memory.WriteU32((uint)(c.S2 + 0x64), (uint)(c.V0));
+	memory.WriteU32((uint)(c.S2 + 0x64), c.V0);
 	c.S3 = 0;
 	c.A2 = 0xC2;
 	c.A1 = 0x435;
 	c.A0 = 0x80;
 	c.V1 = (uint)(memory.ReadU32((uint)(c.S2 + 0x64)));
 	c.V0 = 0x4800000;
-	memory.WriteU32((uint)(c.S2 + 0x34), (uint)(c.V0));
+	memory.WriteU32((uint)(c.S2 + 0x34), c.V0);
 	c.V0 = (uint)((int)c.V1 << 1);
 	c.V0 = (uint)(c.V0 + c.V1);
 	c.V0 = (uint)((int)c.V0 << 2);
@@ -96,7 +96,7 @@ L_initSegments:
 	memory.WriteU16((uint)(c.S1 + 0x8), (ushort)(c.A0));
 	memory.WriteU16((uint)(c.S1 + 0x16), (ushort)0);
 	memory.WriteU16((uint)(c.S1 + 0xA), (ushort)0);
-	c.S1 = (uint)(memory.ReadU32((uint)c.S1));
+	c.S1 = (uint)(memory.ReadU32(c.S1));
 	if (c.V0 != 0) {
 		c.S3 += 1;
 		goto L_initSegments;
@@ -137,8 +137,8 @@ L_8016E094:
 	c.RA = (uint)(0x8016E0C4);
 	RicSetSubweaponParams(c, m);
 	c.V0 = (uint)(0x800000);
-	memory.WriteU32((uint)(c.S2 + 0x0), (uint)(c.V0));
-	memory.WriteU32((uint)(c.S2 + 0x4), (uint)(c.V0));
+	memory.WriteU32((uint)(c.S2 + 0x0), c.V0);
+	memory.WriteU32((uint)(c.S2 + 0x4), c.V0);
 	c.V0 = (uint)(memory.ReadU16((uint)(c.S2 + 0x2C)));
 	c.V1 = 0x80;
 	memory.WriteU8((uint)(c.S2 + 0x46), (byte)(c.V1));
@@ -266,15 +266,15 @@ L_segmentLoop:
 		goto L_nextSegment;
 	}
 	c.S0 = (uint)((int)c.S3 << 7);
-	c.A0 = (uint)(c.S0);
+	c.A0 = c.S0;
 	c.RA = (uint)(0x8016E26C);
 	SoTN_main.rcos(c, m);
 	c.V1 = (uint)(memory.ReadU16((uint)(c.S2 + 0x84)));
 	c.V1 = (uint)((int)(short)c.V1);
 	c.LO = (uint)((long)(int)c.V0 * (int)c.V1);
 	c.HI = (uint)(((long)(int)c.V0 * (int)c.V1) >> 32);
-	c.A0 = (uint)(c.S4);
-	c.V0 = (uint)(c.LO);
+	c.A0 = c.S4;
+	c.V0 = c.LO;
 	// The shift by 12 undoes the fixed-point scale of the rcos result. For example, radius 0x120
 	// times 2048 gives 0x90, and adding the centre x of 0x80 gives 0xF0.
 	c.V0 = (uint)((int)c.V0 >> 12);
@@ -286,8 +286,8 @@ L_segmentLoop:
 	c.V1 = (uint)((int)(short)c.V1);
 	c.LO = (uint)((long)(int)c.V0 * (int)c.V1);
 	c.HI = (uint)(((long)(int)c.V0 * (int)c.V1) >> 32);
-	c.A0 = (uint)(c.S0);
-	c.V0 = (uint)(c.LO);
+	c.A0 = c.S0;
+	c.V0 = c.LO;
 	c.V0 = (uint)((int)c.V0 >> 12);
 	c.V0 = (uint)(c.V0 + 0x80);
 	memory.WriteU16((uint)(c.S1 + 0x2C), (ushort)(c.V0));
@@ -297,8 +297,8 @@ L_segmentLoop:
 	c.V1 = (uint)((int)(short)c.V1);
 	c.LO = (uint)((long)(int)c.V0 * (int)c.V1);
 	c.HI = (uint)(((long)(int)c.V0 * (int)c.V1) >> 32);
-	c.A0 = (uint)(c.S4);
-	c.V0 = (uint)(c.LO);
+	c.A0 = c.S4;
+	c.V0 = c.LO;
 	c.V0 = (uint)((int)c.V0 >> 12);
 	memory.WriteU16((uint)(c.S1 + 0x22), (ushort)(c.V0));
 	c.RA = (uint)(0x8016E2D4);
@@ -307,11 +307,11 @@ L_segmentLoop:
 	c.V1 = (uint)((int)(short)c.V1);
 	c.LO = (uint)((long)(int)c.V0 * (int)c.V1);
 	c.HI = (uint)(((long)(int)c.V0 * (int)c.V1) >> 32);
-	c.V0 = (uint)(c.LO);
+	c.V0 = c.LO;
 	c.V0 = (uint)((int)c.V0 >> 12);
 	memory.WriteU16((uint)(c.S1 + 0x2E), (ushort)(c.V0));
 L_nextSegment:
-	c.S1 = (uint)(memory.ReadU32((uint)c.S1));
+	c.S1 = (uint)(memory.ReadU32(c.S1));
 	c.S3 += 1;
 	c.V0 = (uint) (((int)c.S3 < 0x10) ? 1 : 0);
 	if (c.V0 != 0) {

@@ -58,7 +58,7 @@ l_801c2910:
     c.V0 = ps.ReadU32(c.V0 - 14408u);
     c.A1 = 1u;
     c.RA = 0x80172B48;
-    ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0));
+    ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
     c.V0 = c.V0 << 16;
     c.V0 = (uint)((int)c.V0 >> 16);
     c.V1 = 4294967295u;
@@ -193,7 +193,7 @@ l_801c2f6c:
     c.V0 = ps.ReadU32(c.V0 - 14408u);
     c.A1 = 1u;
     c.RA = 0x80172D7C;
-    ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0));
+    ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
     c.V0 = c.V0 << 16;
     c.V0 = (uint)((int)c.V0 >> 16);
     c.V1 = 4294967295u;
@@ -332,7 +332,7 @@ l_801c3ce8:
     c.V0 = ps.ReadU32(c.V0 - 14372u);
     c.A0 = 1714u;
     c.RA = 0x80172F50;
-    ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0));
+    ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
     c.V0 = ps.ReadU16(c.S0 + 134u);
     c.V1 = ps.ReadU16(c.S0 + 44u);
     c.V0 = c.V0 + 1u;
@@ -554,7 +554,7 @@ l_801c3884:
     c.V0 = ps.ReadU32(c.V0 - 14372u);
     c.A0 = 2243u;
     c.RA = 0x80173268;
-    ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, (uint)(c.V0));
+    ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
 l_801c3a60:
     c.RA = ps.ReadU32(c.SP + 36u);
     c.S4 = ps.ReadU32(c.SP + 32u);

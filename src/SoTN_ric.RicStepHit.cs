@@ -23,25 +23,25 @@ namespace Recompiled
             // whose address is passed in A0 to the call at L15.
             c.SP -= 56;
             // Store callee-saved registers
-            _p.WriteU32((uint)(c.SP + 36), unchecked((uint)c.S1));
+            _p.WriteU32((uint)(c.SP + 36), unchecked(c.S1));
             // S1 holds the flag bits, S0 the value compared with 16, and S2 the value whose low
             // half picks a table entry. All three survive the calls below because they are saved
             // and restored here.
             c.S1 = c.A0;
-            _p.WriteU32((uint)(c.SP + 32), unchecked((uint)c.S0));
+            _p.WriteU32((uint)(c.SP + 32), unchecked(c.S0));
             c.S0 = c.A1;
-            _p.WriteU32((uint)(c.SP + 44), unchecked((uint)c.S3));
+            _p.WriteU32((uint)(c.SP + 44), unchecked(c.S3));
             // S3 is set to 1 only on the L0 path. L26 reads it, so the extra clear of the word at
             // +13284 happens only on calls that started at L0.
             c.S3 = 0;
-            _p.WriteU32((uint)(c.SP + 40), unchecked((uint)c.S2));
+            _p.WriteU32((uint)(c.SP + 40), unchecked(c.S2));
             c.S2 = c.A2;
-            _p.WriteU32((uint)(c.SP + 48), unchecked((uint)c.RA));
+            _p.WriteU32((uint)(c.SP + 48), unchecked(c.RA));
             if (c.V0 != 0)
             {
                 c.V0 = unchecked(c.V0 - 1);
                 c.At = 0x80170000u;
-                _p.WriteU32((uint)(c.At + 15204), unchecked((uint)c.V0));
+                _p.WriteU32((uint)(c.At + 15204), unchecked(c.V0));
             }
             // The halfword at +13318 indexes the jump table read below. The writes to it further
             // down choose the entry taken on a later call.
@@ -114,7 +114,7 @@ namespace Recompiled
                 c.A0 = 0xFFFE0000u;
                 c.V0 = 0xFFFC0000u;
                 c.At = 0x80070000u;
-                _p.WriteU32((uint)(c.At + 13284), unchecked((uint)c.V0));
+                _p.WriteU32((uint)(c.At + 13284), unchecked(c.V0));
                 c.A0 = c.A0 | 0xC000;
                 c.RA = 0x80159DBCu;
                 func_8015CAAC(c, m);
@@ -127,7 +127,7 @@ namespace Recompiled
                 c.V0 = 0x80150000u;
                 c.V0 = c.V0 + 22212;
                 c.At = 0x80070000u;
-                _p.WriteU32((uint)(c.At + 13348), unchecked((uint)c.V0));
+                _p.WriteU32((uint)(c.At + 13348), unchecked(c.V0));
                 c.V0 = 33056;
                 c.At = 0x80070000u;
                 _p.WriteU16((uint)(c.At + 12128), (ushort)(c.V0));
@@ -216,7 +216,7 @@ namespace Recompiled
             c.V0 = 0x80150000u;
             c.V0 = c.V0 + 22172;
             c.At = 0x80070000u;
-            _p.WriteU32((uint)(c.At + 13348), unchecked((uint)c.V0));
+            _p.WriteU32((uint)(c.At + 13348), unchecked(c.V0));
             c.A0 = 1794;
             c.RA = 0x80159ED8u;
             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V1);
@@ -236,13 +236,13 @@ namespace Recompiled
             // -524288.
             c.V0 = 0xFFFF8000u;
             c.At = 0x80070000u;
-            _p.WriteU32((uint)(c.At + 13284), unchecked((uint)c.V0));
+            _p.WriteU32((uint)(c.At + 13284), unchecked(c.V0));
             // The word at +13276 is decremented by one with no lower bound.
             c.V1 = c.V1 - 1;
             c.At = 0x80070000u;
             _p.WriteU16((uint)(c.At + 12154), (ushort)(c.A1));
             c.At = 0x80070000u;
-            _p.WriteU32((uint)(c.At + 13276), unchecked((uint)c.V1));
+            _p.WriteU32((uint)(c.At + 13276), unchecked(c.V1));
             c.A0 = 0xFFF80000u;
             c.RA = 0x80159F2Cu;
             func_8015CAAC(c, m);
@@ -256,7 +256,7 @@ namespace Recompiled
             c.V0 = 0x80150000u;
             c.V0 = c.V0 + 22164;
             c.At = 0x80070000u;
-            _p.WriteU32((uint)(c.At + 13348), unchecked((uint)c.V0));
+            _p.WriteU32((uint)(c.At + 13348), unchecked(c.V0));
             c.V0 = 0x200;
             c.At = 0x80070000u;
             _p.WriteU16((uint)(c.At + 12036), (ushort)(c.V0));
@@ -304,7 +304,7 @@ namespace Recompiled
             c.V0 = 0x80150000u;
             c.V0 = c.V0 + 22276;
             c.At = 0x80070000u;
-            _p.WriteU32((uint)(c.At + 13348), unchecked((uint)c.V0));
+            _p.WriteU32((uint)(c.At + 13348), unchecked(c.V0));
             c.A2 = 0;
             c.RA = 0x80159FECu;
             RicCreateEntFactoryFromEntity(c, m);
@@ -320,7 +320,7 @@ namespace Recompiled
             c.V0 = 0xFFFD0000u;
             L6:
             c.At = 0x80070000u;
-            _p.WriteU32((uint)(c.At + 13284), unchecked((uint)c.V0));
+            _p.WriteU32((uint)(c.At + 13284), unchecked(c.V0));
             c.RA = 0x8015A024u;
             func_8015CAAC(c, m);
             c.V1 = 0x80040000u;
@@ -331,7 +331,7 @@ namespace Recompiled
             c.V0 = 0x80150000u;
             c.V0 = c.V0 + 22164;
             c.At = 0x80070000u;
-            _p.WriteU32((uint)(c.At + 13348), unchecked((uint)c.V0));
+            _p.WriteU32((uint)(c.At + 13348), unchecked(c.V0));
             c.A0 = 1794;
             c.RA = 0x8015A050u;
             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V1);
@@ -478,7 +478,7 @@ namespace Recompiled
             // or above that are left unchanged.
             c.V0 = (uint)((int)c.V0 < (int)c.V1 ? 1 : 0);
             if (c.V0 == 0) { goto L17; }
-            _p.WriteU32((uint)(c.A0 + 0), unchecked((uint)c.V1));
+            _p.WriteU32((uint)(c.A0 + 0), unchecked(c.V1));
             goto L17;
             // Each of the three ways out of the first flag test reaches the same point. The spawn
             // 0xA004A needs bit 0x8000 of +12064 set and bit 0 of the word at 0x80040000-14140
@@ -534,7 +534,7 @@ namespace Recompiled
                 c.A0 = c.SP + 16;
                 c.V0 = 24;
                 c.At = 0x80170000u;
-                _p.WriteU32((uint)(c.At + 15204), unchecked((uint)c.V0));
+                _p.WriteU32((uint)(c.At + 15204), unchecked(c.V0));
                 c.V0 = 5;
                 c.A2 = 0x80070000u;
                 c.A2 = c.A2 + 13280;
@@ -547,7 +547,7 @@ namespace Recompiled
                 c.A1 = 0x80040000u;
                 c.A1 = _p.ReadU32((uint)(c.A1 - 14188));
                 c.V0 = 1;
-                _p.WriteU32((uint)(c.SP + 20), unchecked((uint)c.V0));
+                _p.WriteU32((uint)(c.SP + 20), unchecked(c.V0));
                 // Signed halving that rounds toward zero. For -5: -5 + 1 = -4, and -4 >> 1 = -2. A
                 // plain arithmetic shift would give -3.
                 c.V0 = c.V1 >> 31;
@@ -555,8 +555,8 @@ namespace Recompiled
                 c.V0 = 0x80070000u;
                 c.V0 = _p.ReadU16((uint)(c.V0 + 12154));
                 c.V1 = (uint)((int)c.V1 >> 1);
-                _p.WriteU32((uint)(c.A2 + 0), unchecked((uint)c.V1));
-                _p.WriteU32((uint)(c.SP + 24), unchecked((uint)c.V0));
+                _p.WriteU32((uint)(c.A2 + 0), unchecked(c.V1));
+                _p.WriteU32((uint)(c.SP + 24), unchecked(c.V0));
                 goto L15;
             }
             // If the word at 0x80090000+29856 equals 24, 56 or 18, the entry scans are skipped and
@@ -647,7 +647,7 @@ namespace Recompiled
             L12:
             c.V0 = 0xFFFC0000u;
             c.At = 0x80070000u;
-            _p.WriteU32((uint)(c.At + 13284), unchecked((uint)c.V0));
+            _p.WriteU32((uint)(c.At + 13284), unchecked(c.V0));
             c.A0 = c.A0 | 0xC000;
             c.RA = 0x8015A3D4u;
             func_8015CAAC(c, m);
@@ -713,7 +713,7 @@ namespace Recompiled
             c.V1 = _p.ReadU32((uint)(c.V1 - 14372));
             c.V0 = 8;
             c.At = 0x80170000u;
-            _p.WriteU32((uint)(c.At + 15204), unchecked((uint)c.V0));
+            _p.WriteU32((uint)(c.At + 15204), unchecked(c.V0));
             c.A0 = 1604;
             c.RA = 0x8015A4BCu;
             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V1);
@@ -723,7 +723,7 @@ namespace Recompiled
             c.V0 = 0x80040000u;
             c.V0 = _p.ReadU32((uint)(c.V0 - 14400));
             c.At = 0x80070000u;
-            _p.WriteU32((uint)(c.At + 13284), unchecked((uint)c.V1));
+            _p.WriteU32((uint)(c.At + 13284), unchecked(c.V1));
             c.A0 = 2;
             c.RA = 0x8015A4DCu;
             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
@@ -747,8 +747,8 @@ namespace Recompiled
             L14:
             c.V0 = 1;
             _p.WriteU32((uint)(c.SP + 16), 0u);
-            _p.WriteU32((uint)(c.SP + 20), unchecked((uint)c.V0));
-            _p.WriteU32((uint)(c.SP + 24), unchecked((uint)c.V1));
+            _p.WriteU32((uint)(c.SP + 20), unchecked(c.V0));
+            _p.WriteU32((uint)(c.SP + 24), unchecked(c.V1));
             L15:
             c.RA = 0x8015A52Cu;
             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.A1);
@@ -828,11 +828,11 @@ namespace Recompiled
             // The word at +13284 grows by 6144 per call and is capped at 458752 (0x70000) with a
             // signed compare. For example, 456704 becomes 458752.
             c.V0 = c.V0 + 6144;
-            _p.WriteU32((uint)(c.V1 + 0), unchecked((uint)c.V0));
+            _p.WriteU32((uint)(c.V1 + 0), unchecked(c.V0));
             c.V0 = (uint)((int)c.A0 < (int)c.V0 ? 1 : 0);
             if (c.V0 != 0)
             {
-                _p.WriteU32((uint)(c.V1 + 0), unchecked((uint)c.A0));
+                _p.WriteU32((uint)(c.V1 + 0), unchecked(c.A0));
             }
             c.V0 = 0x80040000u;
             c.V0 = _p.ReadU32((uint)(c.V0 - 14140));

@@ -29,10 +29,10 @@ namespace Recompiled
             // 32-byte frame. S0, S1 and RA are stored at SP+16, +20 and +24 and reloaded from the
             // same slots before return.
             c.SP = (uint)(c.SP - 32);
-            a.WriteU32(c.SP + 16, (uint)c.S0);
-            c.S0 = (uint)c.A0;
-            a.WriteU32(c.SP + 24, (uint)c.RA);
-            a.WriteU32(c.SP + 20, (uint)c.S1);
+            a.WriteU32(c.SP + 16, c.S0);
+            c.S0 = c.A0;
+            a.WriteU32(c.SP + 24, c.RA);
+            a.WriteU32(c.SP + 20, c.S1);
             c.V1 = a.ReadU16(c.S0 + 48);
             c.A0 = a.ReadU16(c.S0 + 44);
             // The record offset is params*20, computed as (p<<2)+p and then <<2. For params 3 the
@@ -79,7 +79,7 @@ namespace Recompiled
             c.V0 = a.ReadU32(c.S1 + 12);
             if (c.V0 != 0)
             {
-                a.WriteU32(c.S0 + 52, (uint)c.V0);
+                a.WriteU32(c.S0 + 52, c.V0);
             }
         L_519C:
             c.A0 = a.ReadU32(c.S1 + 16);
@@ -104,10 +104,10 @@ namespace Recompiled
         {
             PSMemory a = Unsafe.As<PSMemory>(m);
             c.SP = (uint)(c.SP - 32);
-            a.WriteU32(c.SP + 16, (uint)c.S0);
-            c.S0 = (uint)c.A0;
-            a.WriteU32(c.SP + 24, (uint)c.RA);
-            a.WriteU32(c.SP + 20, (uint)c.S1);
+            a.WriteU32(c.SP + 16, c.S0);
+            c.S0 = c.A0;
+            a.WriteU32(c.SP + 24, c.RA);
+            a.WriteU32(c.SP + 20, c.S1);
             c.S1 = a.ReadU16(c.S0 + 48);
             c.V0 = a.ReadU16(c.S0 + 44);
             // +109 is cleared on both paths, before the step matters.
@@ -169,7 +169,7 @@ namespace Recompiled
                     }
                     {
                         c.At = 2147942400u;
-                        a.WriteU32(c.At + 12488, (uint)c.V0);
+                        a.WriteU32(c.At + 12488, c.V0);
                     }
                     c.V0 = a.ReadU16(c.S0 + 44);
                     c.V0 = (uint)(c.V0 + 1);
@@ -215,23 +215,23 @@ namespace Recompiled
                 {
                     // Each halfword is zero-extended into a full 32-bit word.
                     c.At = 2147942400u;
-                    a.WriteU32(c.At + 12480, (uint)c.V1);
+                    a.WriteU32(c.At + 12480, c.V1);
                 }
                 c.V1 = a.ReadU16(c.V0);
                 c.V0 = (uint)(c.V0 + 2);
                 {
                     c.At = 2147942400u;
-                    a.WriteU32(c.At + 12484, (uint)c.V1);
+                    a.WriteU32(c.At + 12484, c.V1);
                 }
                 c.V1 = a.ReadU16(c.V0);
                 {
                     c.At = 2147942400u;
-                    a.WriteU32(c.At + 12488, (uint)c.V1);
+                    a.WriteU32(c.At + 12488, c.V1);
                 }
                 c.V0 = a.ReadU16(c.V0 + 2);
                 {
                     c.At = 2147942400u;
-                    a.WriteU32(c.At + 12492, (uint)c.V0);
+                    a.WriteU32(c.At + 12492, c.V0);
                 }
                 goto L_reg_collection_end;
             }
@@ -296,12 +296,12 @@ namespace Recompiled
             // 40-byte frame saving S0 to S3 and RA. S2 carries the type across calls until the
             // L_1C8F4 path reuses it.
             c.SP = (uint)(c.SP - 40);
-            a.WriteU32(c.SP + 20, (uint)c.S1);
-            c.S1 = (uint)c.A0;
-            a.WriteU32(c.SP + 32, (uint)c.RA);
-            a.WriteU32(c.SP + 28, (uint)c.S3);
-            a.WriteU32(c.SP + 24, (uint)c.S2);
-            a.WriteU32(c.SP + 16, (uint)c.S0);
+            a.WriteU32(c.SP + 20, c.S1);
+            c.S1 = c.A0;
+            a.WriteU32(c.SP + 32, c.RA);
+            a.WriteU32(c.SP + 28, c.S3);
+            a.WriteU32(c.SP + 24, c.S2);
+            a.WriteU32(c.SP + 16, c.S0);
             c.V0 = a.ReadU16(c.S1 + 48);
             c.V1 = a.ReadU16(c.S1 + 44);
             if (c.V1 != 0)
@@ -409,7 +409,7 @@ namespace Recompiled
                 c.RA = 2149190676;
                 RLIB_AllocEntity(c, m); goto after_7;
             after_7:;
-                c.S0 = (uint)c.V0;
+                c.S0 = c.V0;
                 if (c.S0 == 0)
                 {
                     c.A0 = 2u;
@@ -448,7 +448,7 @@ namespace Recompiled
                         c.V0 = a.ReadU32(c.At + 1748);
                     }
                     {
-                        var switchValue = (uint)c.V0;
+                        var switchValue = c.V0;
                         if (switchValue <= 2149190772)
                         {
                             if (switchValue == 2149190756)
@@ -494,7 +494,7 @@ namespace Recompiled
                     c.RA = 2149190796;
                     RLIB_AllocEntity(c, m); goto after_12;
                 after_12:;
-                    c.S0 = (uint)c.V0;
+                    c.S0 = c.V0;
                     if (c.S0 == 0)
                     {
                         c.A0 = 40u;
@@ -525,7 +525,7 @@ namespace Recompiled
                     c.RA = 2149190856;
                     RLIB_AllocEntity(c, m); goto after_15;
                 after_15:;
-                    c.S0 = (uint)c.V0;
+                    c.S0 = c.V0;
                     // If this allocation fails, setting child params is skipped, but respawn
                     // prevention and destroy still run.
                     if (c.S0 == 0)
@@ -559,7 +559,7 @@ namespace Recompiled
                     c.RA = 2149190928;
                     RLIB_AllocEntity(c, m); goto after_18;
                 after_18:;
-                    c.S0 = (uint)c.V0;
+                    c.S0 = c.V0;
                     if (c.S0 == 0)
                     {
                         c.A0 = 12u;
@@ -589,7 +589,7 @@ namespace Recompiled
                     c.RA = 2149191000;
                     RLIB_AllocEntity(c, m); goto after_21;
                 after_21:;
-                    c.S0 = (uint)c.V0;
+                    c.S0 = c.V0;
                     if (c.S0 == 0)
                     {
                         c.A0 = 12u;
@@ -652,9 +652,9 @@ namespace Recompiled
         {
             PSMemory a = Unsafe.As<PSMemory>(m);
             c.SP = (uint)(c.SP - 24);
-            a.WriteU32(c.SP + 16, (uint)c.S0);
-            c.S0 = (uint)c.A0;
-            a.WriteU32(c.SP + 20, (uint)c.RA);
+            a.WriteU32(c.SP + 16, c.S0);
+            c.S0 = c.A0;
+            a.WriteU32(c.SP + 20, c.RA);
             // Step 0: initialize, set +24 to 48 and +84 to 32770, the constant truncated to 16
             // bits. The step is not advanced here.
             c.V0 = a.ReadU16(c.S0 + 44);
@@ -718,9 +718,9 @@ namespace Recompiled
         {
             PSMemory a = Unsafe.As<PSMemory>(m);
             c.SP = (uint)(c.SP - 64);
-            a.WriteU32(c.SP + 56, (uint)c.S0);
-            c.S0 = (uint)c.A0;
-            a.WriteU32(c.SP + 60, (uint)c.RA);
+            a.WriteU32(c.SP + 56, c.S0);
+            c.S0 = c.A0;
+            a.WriteU32(c.SP + 60, c.RA);
             c.V0 = a.ReadU16(c.S0 + 44);
             if (c.V0 == 0)
             {

@@ -24,10 +24,10 @@ namespace Recompiled
         {
             PSMemory ps = (PSMemory)m;
             c.SP = c.SP - 24u;
-            ps.WriteU32((c.SP + 16u), (uint)c.S0);
+            ps.WriteU32((c.SP + 16u), c.S0);
             c.S0 = c.A0;
             c.V0 = (c.S0 < c.A1 ? 1u : 0u);
-            ps.WriteU32((c.SP + 20u), (uint)c.RA);
+            ps.WriteU32((c.SP + 20u), c.RA);
             if (c.V0 != 0u)
             {
                 do
@@ -99,13 +99,13 @@ namespace Recompiled
         {
             PSMemory ps = (PSMemory)m;
             c.SP = c.SP - 32u;
-            ps.WriteU32((c.SP + 16u), (uint)c.S0);
+            ps.WriteU32((c.SP + 16u), c.S0);
             c.S0 = c.A0;
             c.A0 = c.S0 & 255u;
-            ps.WriteU32((c.SP + 20u), (uint)c.S1);
+            ps.WriteU32((c.SP + 20u), c.S1);
             c.S1 = (uint)((ulong)c.A1 << 16);
             c.S1 = (uint)((int)c.S1 >> 16);
-            ps.WriteU32((c.SP + 24u), (uint)c.RA);
+            ps.WriteU32((c.SP + 24u), c.RA);
             c.A1 = c.S1;
             c.RA = 2149298300u;
             func_801BB00C(c, m);
@@ -115,12 +115,12 @@ namespace Recompiled
             c.V1 = ps.ReadU32((c.V1 - 15432u));
             c.A1 = c.S1;
             // V0 from the first lookup has to be stored before the second call overwrites it.
-            ps.WriteU32((c.V1 + 8u), (uint)c.V0);
+            ps.WriteU32((c.V1 + 8u), c.V0);
             c.RA = 2149298328u;
             func_801BB00C(c, m);
             c.V1 = 2147942400u;
             c.V1 = ps.ReadU32((c.V1 - 15432u));
-            ps.WriteU32((c.V1 + 12u), (uint)c.V0);
+            ps.WriteU32((c.V1 + 12u), c.V0);
             c.RA = ps.ReadU32((c.SP + 24u));
             c.S1 = ps.ReadU32((c.SP + 20u));
             c.S0 = ps.ReadU32((c.SP + 16u));
@@ -132,7 +132,7 @@ namespace Recompiled
         {
             PSMemory ps = (PSMemory)m;
             c.SP = c.SP - 24u;
-            ps.WriteU32((c.SP + 16u), (uint)c.RA);
+            ps.WriteU32((c.SP + 16u), c.RA);
             // The arguments are swapped here, so ratan2 receives the sign-extended A1 first and A0
             // second.
             c.A1 = (uint)((ulong)c.A1 << 16);
@@ -159,7 +159,7 @@ namespace Recompiled
         {
             PSMemory ps = (PSMemory)m;
             c.SP = c.SP - 24u;
-            ps.WriteU32((c.SP + 16u), (uint)c.RA);
+            ps.WriteU32((c.SP + 16u), c.RA);
             c.V0 = ps.ReadU16((c.A1 + 2u));
             c.A2 = ps.ReadU16((c.A0 + 2u));
             c.A1 = ps.ReadU16((c.A1 + 6u));
@@ -187,7 +187,7 @@ namespace Recompiled
             c.V0 = 2147942400u;
             c.V0 = ps.ReadU32((c.V0 - 15432u));
             c.SP = c.SP - 24u;
-            ps.WriteU32((c.SP + 16u), (uint)c.RA);
+            ps.WriteU32((c.SP + 16u), c.RA);
             c.V1 = ps.ReadU16((c.V0 + 2u));
             c.V0 = ps.ReadU16((c.V0 + 6u));
             c.A0 = c.A0 - c.V1;
@@ -254,11 +254,11 @@ namespace Recompiled
         {
             PSMemory ps = (PSMemory)m;
             c.SP = c.SP - 32u;
-            ps.WriteU32((c.SP + 16u), (uint)c.S0);
+            ps.WriteU32((c.SP + 16u), c.S0);
             c.S0 = c.A1;
-            ps.WriteU32((c.SP + 20u), (uint)c.S1);
+            ps.WriteU32((c.SP + 20u), c.S1);
             c.S1 = c.A0 & 65535u;
-            ps.WriteU32((c.SP + 24u), (uint)c.RA);
+            ps.WriteU32((c.SP + 24u), c.RA);
             c.A0 = c.S1;
             c.RA = 2149298688u;
             SoTN_main.rcos(c, m);
@@ -278,7 +278,7 @@ namespace Recompiled
                 c.V0 = c.V0 + 15u;
             }
             c.V0 = (uint)((int)c.V0 >> 4);
-            ps.WriteU32((c.V1 + 8u), (uint)c.V0);
+            ps.WriteU32((c.V1 + 8u), c.V0);
             c.RA = 2149298736u;
             SoTN_main.rsin(c, m);
             long r1 = (long)(int)c.V0 * (int)c.S0;
@@ -292,7 +292,7 @@ namespace Recompiled
                 c.V0 = c.V0 + 15u;
             }
             c.V0 = (uint)((int)c.V0 >> 4);
-            ps.WriteU32((c.V1 + 12u), (uint)c.V0);
+            ps.WriteU32((c.V1 + 12u), c.V0);
             c.RA = ps.ReadU32((c.SP + 24u));
             c.S1 = ps.ReadU32((c.SP + 20u));
             c.S0 = ps.ReadU32((c.SP + 16u));
@@ -304,7 +304,7 @@ namespace Recompiled
         {
             PSMemory ps = (PSMemory)m;
             c.SP = c.SP - 24u;
-            ps.WriteU32((c.SP + 16u), (uint)c.RA);
+            ps.WriteU32((c.SP + 16u), c.RA);
             c.A1 = (uint)((ulong)c.A1 << 16);
             c.V0 = (uint)((ulong)c.A0 << 16);
             c.A0 = (uint)((int)c.A1 >> 16);
@@ -321,7 +321,7 @@ namespace Recompiled
         {
             PSMemory ps = (PSMemory)m;
             c.SP = c.SP - 24u;
-            ps.WriteU32((c.SP + 16u), (uint)c.RA);
+            ps.WriteU32((c.SP + 16u), c.RA);
             // Positions are sign-extended first and subtracted in 32 bits. Unlike the Shifted
             // variant, the difference is not wrapped to 16 bits.
             c.A2 = (uint)((int)((((int)ps.ReadU16((c.A1 + 2u))) << 16) >> 16));
@@ -347,7 +347,7 @@ namespace Recompiled
             c.V0 = 2147942400u;
             c.V0 = ps.ReadU32((c.V0 - 15432u));
             c.SP = c.SP - 24u;
-            ps.WriteU32((c.SP + 16u), (uint)c.RA);
+            ps.WriteU32((c.SP + 16u), c.RA);
             c.V1 = ps.ReadU16((c.V0 + 2u));
             c.A2 = ps.ReadU16((c.V0 + 6u));
             c.V0 = c.A0 - c.V1;
@@ -447,10 +447,10 @@ namespace Recompiled
         {
             PSMemory ps = (PSMemory)m;
             c.SP = c.SP - 24u;
-            ps.WriteU32((c.SP + 16u), (uint)c.S0);
+            ps.WriteU32((c.SP + 16u), c.S0);
             c.S0 = c.A0;
             c.A0 = c.A1 & 65535u;
-            ps.WriteU32((c.SP + 20u), (uint)c.RA);
+            ps.WriteU32((c.SP + 20u), c.RA);
             if (c.A0 != 0u)
             {
                 c.RA = 2149299160u;
@@ -477,7 +477,7 @@ namespace Recompiled
                 ps.WriteU16((c.V1 + 38u), (ushort)c.V0);
                 c.V0 = 2149318656u;
                 c.V0 = c.V0 - 13872u;
-                ps.WriteU32((c.V1 + 40u), (uint)c.V0);
+                ps.WriteU32((c.V1 + 40u), c.V0);
                 ps.WriteU16((c.V1 + 48u), (ushort)c.S0);
                 ps.WriteU16((c.V1 + 86u), (ushort)0u);
                 ps.WriteU16((c.A0 + 44u), (ushort)0u);
@@ -588,13 +588,13 @@ namespace Recompiled
             c.A1 = 2147942400u;
             c.A1 = ps.ReadU32((c.A1 - 15432u));
             c.SP = c.SP - 88u;
-            ps.WriteU32((c.SP + 80u), (uint)c.RA);
-            ps.WriteU32((c.SP + 76u), (uint)c.S5);
-            ps.WriteU32((c.SP + 72u), (uint)c.S4);
-            ps.WriteU32((c.SP + 68u), (uint)c.S3);
-            ps.WriteU32((c.SP + 64u), (uint)c.S2);
-            ps.WriteU32((c.SP + 60u), (uint)c.S1);
-            ps.WriteU32((c.SP + 56u), (uint)c.S0);
+            ps.WriteU32((c.SP + 80u), c.RA);
+            ps.WriteU32((c.SP + 76u), c.S5);
+            ps.WriteU32((c.SP + 72u), c.S4);
+            ps.WriteU32((c.SP + 68u), c.S3);
+            ps.WriteU32((c.SP + 64u), c.S2);
+            ps.WriteU32((c.SP + 60u), c.S1);
+            ps.WriteU32((c.SP + 56u), c.S0);
             c.S4 = ps.ReadU32((c.A1 + 8u));
             c.S0 = c.A0;
             if (c.S4 != 0u)

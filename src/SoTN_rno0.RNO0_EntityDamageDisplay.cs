@@ -100,7 +100,7 @@ namespace Recompiled
                 c.LO = (uint)product;
                 c.HI = (uint)(product >> 32);
             }
-            c.V0 = (uint)c.HI;
+            c.V0 = c.HI;
             c.A0 = (uint)(c.V0 >> 6);
             c.A1 = (uint)(c.A0 & 65535u);
             // 0x7E counts shown digits and 0x7C counts records. A zero digit adds to them only
@@ -135,7 +135,7 @@ namespace Recompiled
                 c.HI = (uint)(product >> 32);
             }
             m.WriteU8(c.S0 + 0x80u, (byte)c.A0);
-            c.V0 = (uint)c.HI;
+            c.V0 = c.HI;
             c.A0 = (uint)(c.V0 >> 5);
             c.V0 = (uint)(c.A0 & 65535u);
             if (c.V0 == 0u)
@@ -173,7 +173,7 @@ namespace Recompiled
                 c.HI = (uint)(product >> 32);
             }
             m.WriteU8(c.S0 + 0x81u, (byte)c.A0);
-            c.V0 = (uint)c.HI;
+            c.V0 = c.HI;
             c.A0 = (uint)(c.V0 >> 3);
             c.V0 = (uint)(c.A0 & 65535u);
             if (c.V0 == 0u)
@@ -410,7 +410,7 @@ namespace Recompiled
         L_800933F0:
             c.V1 = (uint)m.ReadU16(c.S0 + 0x84u);
             c.A0 = (uint)(c.V1 + c.V0);
-            c.V0 = (uint)c.A0;
+            c.V0 = c.A0;
             m.WriteU16(c.S0 + 0x84u, (ushort)c.V0);
             c.V0 = (uint)(c.V0 & 65535u);
             if (c.V0 != 0u)
@@ -418,7 +418,7 @@ namespace Recompiled
                 goto L_80093440;
             }
         L_800933F8:
-            c.A0 = (uint)c.S0;
+            c.A0 = c.S0;
             c.RA = 2149289132u;
             DestroyEntity_rno0(c, m);
             goto L_80093DD8;
@@ -690,12 +690,12 @@ namespace Recompiled
             c.SP = (uint)(c.SP - 24u);
             c.V1 = 2147942400u;
             c.V1 = (uint)m.ReadU16(c.V1 + 12434u);
-            c.A1 = (uint)c.A0;
+            c.A1 = c.A0;
             m.WriteU32(c.SP + 16u, c.RA);
             // The top edge is 64 above, clamped to 0 when it goes negative as a signed 16-bit
             // value. A position of 40 gives the window 0..328.
             c.V0 = (uint)(c.V1 - 64u);
-            c.A0 = (uint)c.V0;
+            c.A0 = c.V0;
             c.V0 = (uint)(c.V0 << 16);
             if ((int)c.V0 >= 0)
             {

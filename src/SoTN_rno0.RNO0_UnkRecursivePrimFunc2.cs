@@ -25,62 +25,62 @@ public static partial class SoTN_rno0
         // The 0x40-byte frame saves S0-S7, FP and RA. SP+0x10 holds the depth while the inner call
         // runs.
         c.SP = c.SP - 0x40;
-        mem.WriteU32(c.SP + 0x2c, (uint)(c.S5));
-        c.S5 = ((uint)c.A0);
-        c.T4 = ((uint)c.A1);
-        c.T3 = ((uint)c.A2);
-        mem.WriteU32(c.SP + 0x34, (uint)(c.S7));
-        c.S7 = ((uint)c.A3);
-        mem.WriteU32(c.SP + 0x3c, (uint)(c.RA));
-        mem.WriteU32(c.SP + 0x38, (uint)(c.FP));
-        mem.WriteU32(c.SP + 0x30, (uint)(c.S6));
-        mem.WriteU32(c.SP + 0x28, (uint)(c.S4));
-        mem.WriteU32(c.SP + 0x24, (uint)(c.S3));
-        mem.WriteU32(c.SP + 0x20, (uint)(c.S2));
-        mem.WriteU32(c.SP + 0x1c, (uint)(c.S1));
+        mem.WriteU32(c.SP + 0x2c, c.S5);
+        c.S5 = (c.A0);
+        c.T4 = (c.A1);
+        c.T3 = (c.A2);
+        mem.WriteU32(c.SP + 0x34, c.S7);
+        c.S7 = (c.A3);
+        mem.WriteU32(c.SP + 0x3c, c.RA);
+        mem.WriteU32(c.SP + 0x38, c.FP);
+        mem.WriteU32(c.SP + 0x30, c.S6);
+        mem.WriteU32(c.SP + 0x28, c.S4);
+        mem.WriteU32(c.SP + 0x24, c.S3);
+        mem.WriteU32(c.SP + 0x20, c.S2);
+        mem.WriteU32(c.SP + 0x1c, c.S1);
         // With no free output shape, nothing is read or written and V0 is 0. S0 is saved on both
         // paths because the shared exit restores it.
         if (c.T3 != 0)
         {
             goto L10;
         }
-        mem.WriteU32(c.SP + 0x18, (uint)(c.S0));
+        mem.WriteU32(c.SP + 0x18, c.S0);
         goto L1;
 L10:
-        mem.WriteU32(c.SP + 0x18, (uint)(c.S0));
+        mem.WriteU32(c.SP + 0x18, c.S0);
         // Scratch layout from A3: S4 holds the 0x34-byte working shape, S2 the colour grid (9 x 4
         // bytes), S3 the position grid (9 x 4 bytes) and S1 the texture grid (9 x 2 bytes, padded
         // to 0x14). S7 ends 0xa8 past the start and is the scratch handed one level down, so a
         // depth of 2 uses 0x150 bytes.
-        c.S4 = ((uint)c.S7);
+        c.S4 = (c.S7);
         c.S7 = ((uint)(c.S7 + 0x34));
-        c.S2 = ((uint)c.S7);
+        c.S2 = (c.S7);
         // All three grids are 3x3 and row-major. Source vertices 0, 1, 2 and 3 fill cells 0, 2, 6
         // and 8, that is the four corners. Each left/right pair moves one 32-bit word that need
         // not be 4-byte aligned.
-        c.V0 = mem.ReadWordLeft(((uint)(c.V0)), c.S5 + 0x7);
-        c.V0 = mem.ReadWordRight(((uint)(c.V0)), c.S5 + 0x4);
-        mem.WriteWordLeft(((uint)(c.S2 + 0x3)), ((uint)(c.V0)));
-        mem.WriteWordRight(((uint)(c.S2 + 0x0)), ((uint)(c.V0)));
-        c.V0 = mem.ReadWordLeft(((uint)(c.V0)), c.S5 + 0x13);
-        c.V0 = mem.ReadWordRight(((uint)(c.V0)), c.S5 + 0x10);
-        mem.WriteWordLeft(((uint)(c.S2 + 0xb)), ((uint)(c.V0)));
-        mem.WriteWordRight(((uint)(c.S2 + 0x8)), ((uint)(c.V0)));
-        c.V0 = mem.ReadWordLeft(((uint)(c.V0)), c.S5 + 0x1f);
-        c.V0 = mem.ReadWordRight(((uint)(c.V0)), c.S5 + 0x1c);
-        mem.WriteWordLeft(((uint)(c.S2 + 0x1b)), ((uint)(c.V0)));
-        mem.WriteWordRight(((uint)(c.S2 + 0x18)), ((uint)(c.V0)));
-        c.V0 = mem.ReadWordLeft(((uint)(c.V0)), c.S5 + 0x2b);
-        c.V0 = mem.ReadWordRight(((uint)(c.V0)), c.S5 + 0x28);
-        mem.WriteWordLeft(((uint)(c.S2 + 0x23)), ((uint)(c.V0)));
-        mem.WriteWordRight(((uint)(c.S2 + 0x20)), ((uint)(c.V0)));
+        c.V0 = mem.ReadWordLeft((c.V0), c.S5 + 0x7);
+        c.V0 = mem.ReadWordRight((c.V0), c.S5 + 0x4);
+        mem.WriteWordLeft(((uint)(c.S2 + 0x3)), (c.V0));
+        mem.WriteWordRight(((uint)(c.S2 + 0x0)), (c.V0));
+        c.V0 = mem.ReadWordLeft((c.V0), c.S5 + 0x13);
+        c.V0 = mem.ReadWordRight((c.V0), c.S5 + 0x10);
+        mem.WriteWordLeft(((uint)(c.S2 + 0xb)), (c.V0));
+        mem.WriteWordRight(((uint)(c.S2 + 0x8)), (c.V0));
+        c.V0 = mem.ReadWordLeft((c.V0), c.S5 + 0x1f);
+        c.V0 = mem.ReadWordRight((c.V0), c.S5 + 0x1c);
+        mem.WriteWordLeft(((uint)(c.S2 + 0x1b)), (c.V0));
+        mem.WriteWordRight(((uint)(c.S2 + 0x18)), (c.V0));
+        c.V0 = mem.ReadWordLeft((c.V0), c.S5 + 0x2b);
+        c.V0 = mem.ReadWordRight((c.V0), c.S5 + 0x28);
+        mem.WriteWordLeft(((uint)(c.S2 + 0x23)), (c.V0));
+        mem.WriteWordRight(((uint)(c.S2 + 0x20)), (c.V0));
         c.S7 = ((uint)(c.S7 + 0x24));
-        c.S3 = ((uint)c.S7);
+        c.S3 = (c.S7);
         c.S7 = ((uint)(c.S7 + 0x24));
-        c.S1 = ((uint)c.S7);
+        c.S1 = (c.S7);
         c.S7 = ((uint)(c.S7 + 0x14));
-        c.A3 = ((uint)c.S4);
-        c.A2 = ((uint)c.S5);
+        c.A3 = (c.S4);
+        c.A2 = (c.S5);
         c.T0 = ((uint)(c.S5 + 0x30));
         // Each colour channel becomes (a + b + 1) >> 1, rounding halves up: 10 and 13 give 12. The
         // largest sum is 511, so the result always fits a byte. Only bytes 0-2 of a cell are
@@ -257,22 +257,22 @@ L10:
         c.V0 = ((uint)(c.V0 + 0x1));
         c.V0 = ((uint)(((int)c.V0) >> 1));
         mem.WriteU8(((uint)(c.S1 + 0x9)), ((byte)(c.V0)));
-        c.V0 = mem.ReadWordLeft(((uint)(c.V0)), c.S5 + 0xb);
-        c.V0 = mem.ReadWordRight(((uint)(c.V0)), c.S5 + 0x8);
-        mem.WriteWordLeft(((uint)(c.S3 + 0x3)), ((uint)(c.V0)));
-        mem.WriteWordRight(((uint)(c.S3 + 0x0)), ((uint)(c.V0)));
-        c.V0 = mem.ReadWordLeft(((uint)(c.V0)), c.S5 + 0x17);
-        c.V0 = mem.ReadWordRight(((uint)(c.V0)), c.S5 + 0x14);
-        mem.WriteWordLeft(((uint)(c.S3 + 0xb)), ((uint)(c.V0)));
-        mem.WriteWordRight(((uint)(c.S3 + 0x8)), ((uint)(c.V0)));
-        c.V0 = mem.ReadWordLeft(((uint)(c.V0)), c.S5 + 0x23);
-        c.V0 = mem.ReadWordRight(((uint)(c.V0)), c.S5 + 0x20);
-        mem.WriteWordLeft(((uint)(c.S3 + 0x1b)), ((uint)(c.V0)));
-        mem.WriteWordRight(((uint)(c.S3 + 0x18)), ((uint)(c.V0)));
-        c.V0 = mem.ReadWordLeft(((uint)(c.V0)), c.S5 + 0x2f);
-        c.V0 = mem.ReadWordRight(((uint)(c.V0)), c.S5 + 0x2c);
-        mem.WriteWordLeft(((uint)(c.S3 + 0x23)), ((uint)(c.V0)));
-        mem.WriteWordRight(((uint)(c.S3 + 0x20)), ((uint)(c.V0)));
+        c.V0 = mem.ReadWordLeft((c.V0), c.S5 + 0xb);
+        c.V0 = mem.ReadWordRight((c.V0), c.S5 + 0x8);
+        mem.WriteWordLeft(((uint)(c.S3 + 0x3)), (c.V0));
+        mem.WriteWordRight(((uint)(c.S3 + 0x0)), (c.V0));
+        c.V0 = mem.ReadWordLeft((c.V0), c.S5 + 0x17);
+        c.V0 = mem.ReadWordRight((c.V0), c.S5 + 0x14);
+        mem.WriteWordLeft(((uint)(c.S3 + 0xb)), (c.V0));
+        mem.WriteWordRight(((uint)(c.S3 + 0x8)), (c.V0));
+        c.V0 = mem.ReadWordLeft((c.V0), c.S5 + 0x23);
+        c.V0 = mem.ReadWordRight((c.V0), c.S5 + 0x20);
+        mem.WriteWordLeft(((uint)(c.S3 + 0x1b)), (c.V0));
+        mem.WriteWordRight(((uint)(c.S3 + 0x18)), (c.V0));
+        c.V0 = mem.ReadWordLeft((c.V0), c.S5 + 0x2f);
+        c.V0 = mem.ReadWordRight((c.V0), c.S5 + 0x2c);
+        mem.WriteWordLeft(((uint)(c.S3 + 0x23)), (c.V0));
+        mem.WriteWordRight(((uint)(c.S3 + 0x20)), (c.V0));
         // Positions are signed 16-bit and the shift is arithmetic, so averaging -3 and -4 gives
         // (-7 + 1) >> 1 = -3.
         c.V1 = ((uint)((short)mem.ReadU16(((uint)(c.S3 + 0x0)))));
@@ -346,10 +346,10 @@ L17:
         c.V1 = ((uint)mem.ReadU32(((uint)(c.A2 + 0x4))));
         c.A0 = ((uint)mem.ReadU32(((uint)(c.A2 + 0x8))));
         c.A1 = ((uint)mem.ReadU32(((uint)(c.A2 + 0xc))));
-        mem.WriteU32(((uint)(c.A3 + 0x0)), ((uint)(c.V0)));
-        mem.WriteU32(((uint)(c.A3 + 0x4)), ((uint)(c.V1)));
-        mem.WriteU32(((uint)(c.A3 + 0x8)), ((uint)(c.A0)));
-        mem.WriteU32(((uint)(c.A3 + 0xc)), ((uint)(c.A1)));
+        mem.WriteU32(((uint)(c.A3 + 0x0)), (c.V0));
+        mem.WriteU32(((uint)(c.A3 + 0x4)), (c.V1));
+        mem.WriteU32(((uint)(c.A3 + 0x8)), (c.A0));
+        mem.WriteU32(((uint)(c.A3 + 0xc)), (c.A1));
         c.A2 = ((uint)(c.A2 + 0x10));
         if (c.A2 == c.T0)
         {
@@ -360,7 +360,7 @@ L17:
 afterLoop:
         c.A3 = ((uint)(c.A3 + 0x10));
         c.V0 = ((uint)mem.ReadU32(((uint)(c.A2 + 0x0))));
-        mem.WriteU32(((uint)(c.A3 + 0x0)), ((uint)(c.V0)));
+        mem.WriteU32(((uint)(c.A3 + 0x0)), (c.V0));
         // Table of 16 halfword cell indices, four per quad in vertex order. Every index must be
         // 0-8 or the lookups below read past the grids.
         c.S0 = ((uint)(0x80180000u));
@@ -405,49 +405,49 @@ L8:
         mem.WriteU8(((uint)(c.S4 + 0x31)), ((byte)(c.T0)));
         c.A0 = ((uint)(c.A0 << 2));
         c.V0 = ((uint)(c.A0 + c.S3));
-        c.A3 = mem.ReadWordLeft(((uint)(c.A3)), c.V0 + 0x3);
-        c.A3 = mem.ReadWordRight(((uint)(c.A3)), c.V0 + 0x0);
-        mem.WriteWordLeft(((uint)(c.S4 + 0xb)), ((uint)(c.A3)));
-        mem.WriteWordRight(((uint)(c.S4 + 0x8)), ((uint)(c.A3)));
+        c.A3 = mem.ReadWordLeft((c.A3), c.V0 + 0x3);
+        c.A3 = mem.ReadWordRight((c.A3), c.V0 + 0x0);
+        mem.WriteWordLeft(((uint)(c.S4 + 0xb)), (c.A3));
+        mem.WriteWordRight(((uint)(c.S4 + 0x8)), (c.A3));
         c.A1 = ((uint)(c.A1 << 2));
         c.V0 = ((uint)(c.A1 + c.S3));
-        c.A3 = mem.ReadWordLeft(((uint)(c.A3)), c.V0 + 0x3);
-        c.A3 = mem.ReadWordRight(((uint)(c.A3)), c.V0 + 0x0);
-        mem.WriteWordLeft(((uint)(c.S4 + 0x17)), ((uint)(c.A3)));
-        mem.WriteWordRight(((uint)(c.S4 + 0x14)), ((uint)(c.A3)));
+        c.A3 = mem.ReadWordLeft((c.A3), c.V0 + 0x3);
+        c.A3 = mem.ReadWordRight((c.A3), c.V0 + 0x0);
+        mem.WriteWordLeft(((uint)(c.S4 + 0x17)), (c.A3));
+        mem.WriteWordRight(((uint)(c.S4 + 0x14)), (c.A3));
         c.A2 = ((uint)(c.A2 << 2));
         c.V0 = ((uint)(c.A2 + c.S3));
-        c.A3 = mem.ReadWordLeft(((uint)(c.A3)), c.V0 + 0x3);
-        c.A3 = mem.ReadWordRight(((uint)(c.A3)), c.V0 + 0x0);
-        mem.WriteWordLeft(((uint)(c.S4 + 0x23)), ((uint)(c.A3)));
-        mem.WriteWordRight(((uint)(c.S4 + 0x20)), ((uint)(c.A3)));
+        c.A3 = mem.ReadWordLeft((c.A3), c.V0 + 0x3);
+        c.A3 = mem.ReadWordRight((c.A3), c.V0 + 0x0);
+        mem.WriteWordLeft(((uint)(c.S4 + 0x23)), (c.A3));
+        mem.WriteWordRight(((uint)(c.S4 + 0x20)), (c.A3));
         c.V1 = ((uint)(c.V1 << 2));
         c.V0 = ((uint)(c.V1 + c.S3));
-        c.A3 = mem.ReadWordLeft(((uint)(c.A3)), c.V0 + 0x3);
-        c.A3 = mem.ReadWordRight(((uint)(c.A3)), c.V0 + 0x0);
-        mem.WriteWordLeft(((uint)(c.S4 + 0x2f)), ((uint)(c.A3)));
-        mem.WriteWordRight(((uint)(c.S4 + 0x2c)), ((uint)(c.A3)));
+        c.A3 = mem.ReadWordLeft((c.A3), c.V0 + 0x3);
+        c.A3 = mem.ReadWordRight((c.A3), c.V0 + 0x0);
+        mem.WriteWordLeft(((uint)(c.S4 + 0x2f)), (c.A3));
+        mem.WriteWordRight(((uint)(c.S4 + 0x2c)), (c.A3));
         // Colour lookups reuse the 4-byte scaled indices, now offset from the colour grid.
         c.A0 = ((uint)(c.A0 + c.S2));
-        c.V0 = mem.ReadWordLeft(((uint)(c.V0)), c.A0 + 0x3);
-        c.V0 = mem.ReadWordRight(((uint)(c.V0)), c.A0 + 0x0);
-        mem.WriteWordLeft(((uint)(c.S4 + 0x7)), ((uint)(c.V0)));
-        mem.WriteWordRight(((uint)(c.S4 + 0x4)), ((uint)(c.V0)));
+        c.V0 = mem.ReadWordLeft((c.V0), c.A0 + 0x3);
+        c.V0 = mem.ReadWordRight((c.V0), c.A0 + 0x0);
+        mem.WriteWordLeft(((uint)(c.S4 + 0x7)), (c.V0));
+        mem.WriteWordRight(((uint)(c.S4 + 0x4)), (c.V0));
         c.A1 = ((uint)(c.A1 + c.S2));
-        c.V0 = mem.ReadWordLeft(((uint)(c.V0)), c.A1 + 0x3);
-        c.V0 = mem.ReadWordRight(((uint)(c.V0)), c.A1 + 0x0);
-        mem.WriteWordLeft(((uint)(c.S4 + 0x13)), ((uint)(c.V0)));
-        mem.WriteWordRight(((uint)(c.S4 + 0x10)), ((uint)(c.V0)));
+        c.V0 = mem.ReadWordLeft((c.V0), c.A1 + 0x3);
+        c.V0 = mem.ReadWordRight((c.V0), c.A1 + 0x0);
+        mem.WriteWordLeft(((uint)(c.S4 + 0x13)), (c.V0));
+        mem.WriteWordRight(((uint)(c.S4 + 0x10)), (c.V0));
         c.A2 = ((uint)(c.A2 + c.S2));
-        c.V0 = mem.ReadWordLeft(((uint)(c.V0)), c.A2 + 0x3);
-        c.V0 = mem.ReadWordRight(((uint)(c.V0)), c.A2 + 0x0);
-        mem.WriteWordLeft(((uint)(c.S4 + 0x1f)), ((uint)(c.V0)));
-        mem.WriteWordRight(((uint)(c.S4 + 0x1c)), ((uint)(c.V0)));
+        c.V0 = mem.ReadWordLeft((c.V0), c.A2 + 0x3);
+        c.V0 = mem.ReadWordRight((c.V0), c.A2 + 0x0);
+        mem.WriteWordLeft(((uint)(c.S4 + 0x1f)), (c.V0));
+        mem.WriteWordRight(((uint)(c.S4 + 0x1c)), (c.V0));
         c.V1 = ((uint)(c.V1 + c.S2));
-        c.V0 = mem.ReadWordLeft(((uint)(c.V0)), c.V1 + 0x3);
-        c.V0 = mem.ReadWordRight(((uint)(c.V0)), c.V1 + 0x0);
-        mem.WriteWordLeft(((uint)(c.S4 + 0x2b)), ((uint)(c.V0)));
-        mem.WriteWordRight(((uint)(c.S4 + 0x28)), ((uint)(c.V0)));
+        c.V0 = mem.ReadWordLeft((c.V0), c.V1 + 0x3);
+        c.V0 = mem.ReadWordRight((c.V0), c.V1 + 0x0);
+        mem.WriteWordLeft(((uint)(c.S4 + 0x2b)), (c.V0));
+        mem.WriteWordRight(((uint)(c.S4 + 0x28)), (c.V0));
         // Byte 7 is put back from the source after the colour words overwrite it. Midpoint cells
         // leave byte 3 unset, and corner cells carry only the byte of their own vertex.
         c.V0 = ((uint)mem.ReadU8(((uint)(c.S5 + 0x7))));
@@ -466,18 +466,18 @@ L8:
         // The link word is read before the copy because the copy overwrites offset 0 with the
         // working shape's first word.
         c.T0 = ((uint)mem.ReadU32(((uint)(c.T3 + 0x0))));
-        c.A3 = ((uint)(c.T3));
-        c.A2 = ((uint)(c.S4));
+        c.A3 = (c.T3);
+        c.A2 = (c.S4);
 L12:
         ZalriVel.Runtime.Interrupts.Poll(c, mem);
         c.V0 = ((uint)mem.ReadU32(((uint)(c.A2 + 0x0))));
         c.V1 = ((uint)mem.ReadU32(((uint)(c.A2 + 0x4))));
         c.A0 = ((uint)mem.ReadU32(((uint)(c.A2 + 0x8))));
         c.A1 = ((uint)mem.ReadU32(((uint)(c.A2 + 0xc))));
-        mem.WriteU32(((uint)(c.A3 + 0x0)), ((uint)(c.V0)));
-        mem.WriteU32(((uint)(c.A3 + 0x4)), ((uint)(c.V1)));
-        mem.WriteU32(((uint)(c.A3 + 0x8)), ((uint)(c.A0)));
-        mem.WriteU32(((uint)(c.A3 + 0xc)), ((uint)(c.A1)));
+        mem.WriteU32(((uint)(c.A3 + 0x0)), (c.V0));
+        mem.WriteU32(((uint)(c.A3 + 0x4)), (c.V1));
+        mem.WriteU32(((uint)(c.A3 + 0x8)), (c.A0));
+        mem.WriteU32(((uint)(c.A3 + 0xc)), (c.A1));
         c.A2 = ((uint)(c.A2 + 0x10));
         if (c.A2 == c.FP)
         {
@@ -488,10 +488,10 @@ L12:
 afterLoop2:
         c.A3 = ((uint)(c.A3 + 0x10));
         c.V0 = ((uint)mem.ReadU32(((uint)(c.A2 + 0x0))));
-        mem.WriteU32(((uint)(c.A3 + 0x0)), ((uint)(c.V0)));
+        mem.WriteU32(((uint)(c.A3 + 0x0)), (c.V0));
         // Puts the chain link back into the filled shape, then moves to the shape it points to.
-        mem.WriteU32(((uint)(c.T3 + 0x0)), ((uint)(c.T0)));
-        c.T3 = ((uint)(c.T0));
+        mem.WriteU32(((uint)(c.T3 + 0x0)), (c.T0));
+        c.T3 = (c.T0);
         // When the filled shape was the last in the chain, the remaining quads are skipped and 0
         // is returned.
         if (c.T3 != 0)
@@ -503,18 +503,18 @@ L1:
         c.V0 = ((uint)(0x0));
         goto L4;
 L9:
-        c.A0 = ((uint)(c.S4));
+        c.A0 = (c.S4);
         c.A1 = ((uint)(c.T4 - 0x1));
-        c.A2 = ((uint)(c.T3));
-        c.A3 = ((uint)(c.S7));
+        c.A2 = (c.T3);
+        c.A3 = (c.S7);
         // T4 is not kept across the call, so the depth is parked in the frame and reloaded
         // afterwards.
-        mem.WriteU32(((uint)(c.SP + 0x10)), ((uint)(c.T4)));
+        mem.WriteU32(((uint)(c.SP + 0x10)), (c.T4));
         c.RA = ((uint)(0x801c05bcu));
         ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, mem, 0x801bff08);
         // The returned value is the next free shape. Once it is 0, every later inner call returns
         // 0 at once, so this call also ends with 0.
-        c.T3 = ((uint)(c.V0));
+        c.T3 = (c.V0);
         c.T4 = ((uint)mem.ReadU32(((uint)(c.SP + 0x10))));
 L2:
         c.S6 = ((uint)(c.S6 + 0x1));
@@ -525,7 +525,7 @@ L2:
             goto L8;
         }
         // All four quads are done; returns the next unused shape in the chain.
-        c.V0 = ((uint)(c.T3));
+        c.V0 = (c.T3);
 L4:
         c.RA = ((uint)mem.ReadU32(((uint)(c.SP + 0x3c))));
         c.FP = ((uint)mem.ReadU32(((uint)(c.SP + 0x38))));

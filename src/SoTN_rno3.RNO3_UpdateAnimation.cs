@@ -79,14 +79,14 @@ namespace Recompiled
                         c.V1 = c.V1 + c.A0;
                         // W2 is parked in the scratch slot so its two bytes can be read back
                         // separately: SP gives the low byte, SP+1 the high byte.
-                        mem.WriteU16((uint)c.SP, (ushort)c.A1);
+                        mem.WriteU16(c.SP, (ushort)c.A1);
                         // Field 48 is W1+W2. Field 24 adds only W2's low byte, and field 36 adds
                         // only its high byte shifted by 8. With W1 = 0x2010 and W2 = 0x0818 these
                         // give 0x2828, 0x2028 and 0x2810. A low-byte sum above 255 carries into
                         // the high byte.
                         c.A1 = c.V1 + c.A1;
                         mem.WriteU16((uint)(c.A3 + 12), (ushort)c.V1);
-                        c.V0 = mem.ReadU8((uint)c.SP);
+                        c.V0 = mem.ReadU8(c.SP);
                         c.A0 = mem.ReadU8((uint)(c.A3 + 19));
                         c.V0 = c.V1 + c.V0;
                         mem.WriteU16((uint)(c.A3 + 24), (ushort)c.V0);
@@ -115,10 +115,10 @@ namespace Recompiled
                     c.A2 = c.A2 + c.A1;
                     c.V1 = c.V1 << 8;
                     c.A0 = c.A0 + c.V1;
-                    mem.WriteU16((uint)(c.SP), (ushort)c.A2);
+                    mem.WriteU16(c.SP, (ushort)c.A2);
                     c.A2 = c.A0 + c.A2;
                     mem.WriteU16((uint)(c.A3 + 12), (ushort)c.A0);
-                    c.V1 = mem.ReadU8((uint)(c.SP));
+                    c.V1 = mem.ReadU8(c.SP);
                     c.A1 = mem.ReadU8((uint)(c.A3 + 19));
                     c.V1 = c.A0 + c.V1;
                     mem.WriteU16((uint)(c.A3 + 24), (ushort)c.V1);

@@ -57,18 +57,18 @@ namespace Recompiled {
             // Records are 20 bytes apart (params*5*4), so params 3 selects the record at
             // 0x80180A94 + 60 = 0x80180AD0.
             c.V0 = c.V1 << 2;
-            c.V0 = (uint)c.V0 + (uint)c.V1;
+            c.V0 = c.V0 + c.V1;
             c.V0 = c.V0 << 2;
             c.V1 = 0x80180000;
-            c.V1 = (uint)c.V1 + 0xA94;
+            c.V1 = c.V1 + 0xA94;
             if (c.A0 != 0) {
                 // S0 is set on both paths because the animation pointer at record offset 0x10 is
                 // read after the branch on every frame.
-                c.S0 = (uint)c.V0 + (uint)c.V1;
+                c.S0 = c.V0 + c.V1;
             } else {
-                c.S0 = (uint)c.V0 + (uint)c.V1;
+                c.S0 = c.V0 + c.V1;
                 c.A0 = 0x80180000;
-                c.A0 = (uint)c.A0 + 0x920;
+                c.A0 = c.A0 + 0x920;
                 c.RA = 0x801B0338;
                 SoTN_rno3.RNO3_InitializeEntity(c, m);
                 c.V0 = _m.ReadU16(c.S0 + 0x00);
@@ -116,12 +116,12 @@ namespace Recompiled {
             if (c.V0 == 0) {
                 _m.WriteU8(c.S0 + 0x6D, (byte)0);
                 c.A0 = 0x80180000;
-                c.A0 = (uint)c.A0 + 0x914;
+                c.A0 = c.A0 + 0x914;
                 c.RA = 0x801B0514;
                 SoTN_rno3.RNO3_InitializeEntity(c, m);
                 c.V1 = c.S1 & 0xFFFF;
                 c.At = 0x80180000;
-                c.At = (uint)c.At + c.V1;
+                c.At = c.At + c.V1;
                 c.V0 = _m.ReadU8(c.At + 0xC24);
                 // The table byte chosen by params decides which of +0x46 and +0x47 gets the fixed
                 // 0x10 and which gets the byte from 0x80180C1C. The same byte is kept at +0x7C for
@@ -131,13 +131,13 @@ namespace Recompiled {
                     c.V0 = 0x10;
                     _m.WriteU8(c.S0 + 0x46, (byte)c.V0);
                     c.At = 0x80180000;
-                    c.At = (uint)c.At + c.V1;
+                    c.At = c.At + c.V1;
                     c.V0 = _m.ReadU8(c.At + 0xC1C);
                     _m.WriteU8(c.S0 + 0x47, (byte)c.V0);
                 } else {
                     _m.WriteU16(c.S0 + 0x7C, (ushort)c.V0);
                     c.At = 0x80180000;
-                    c.At = (uint)c.At + c.V1;
+                    c.At = c.At + c.V1;
                     c.V1 = _m.ReadU8(c.At + 0xC1C);
                     c.V0 = 0x10;
                     _m.WriteU8(c.S0 + 0x47, (byte)c.V0);
@@ -179,7 +179,7 @@ namespace Recompiled {
                                 c.At = 0x80070000;
                                 _m.WriteU32(c.At + 0x30C8, c.V0);
                                 c.V0 = _m.ReadU16(c.S0 + 0x2C);
-                                c.V0 = (uint)c.V0 + 1;
+                                c.V0 = c.V0 + 1;
                                 _m.WriteU16(c.S0 + 0x2C, (ushort)c.V0);
                                 lockCamera = false;
                             }
@@ -205,20 +205,20 @@ namespace Recompiled {
                         // halfwords. With params 2 and a side that yields 4, the index is 20, so
                         // the four values are read from 0x80180C2C + 40 = 0x80180C54.
                         c.V0 = c.S1 << 3;
-                        c.S1 = (uint)c.V1 + (uint)c.V0;
+                        c.S1 = c.V1 + c.V0;
                         c.V0 = c.S1 & 0xFFFF;
                         c.V0 = c.V0 << 1;
                         c.V1 = 0x80180000;
-                        c.V1 = (uint)c.V1 + 0xC2C;
-                        c.V0 = (uint)c.V0 + (uint)c.V1;
+                        c.V1 = c.V1 + 0xC2C;
+                        c.V0 = c.V0 + c.V1;
                         c.V1 = _m.ReadU16(c.V0 + 0x00);
-                        c.V0 = (uint)c.V0 + 2;
+                        c.V0 = c.V0 + 2;
                         c.At = 0x80070000;
                         // Each halfword is zero-extended to a full word, so consecutive table
                         // entries fill the words from 0x800730C0 to 0x800730CC in order.
                         _m.WriteU32(c.At + 0x30C0, c.V1);
                         c.V1 = _m.ReadU16(c.V0 + 0x00);
-                        c.V0 = (uint)c.V0 + 2;
+                        c.V0 = c.V0 + 2;
                         c.At = 0x80070000;
                         _m.WriteU32(c.At + 0x30C4, c.V1);
                         c.V1 = _m.ReadU16(c.V0 + 0x00);
@@ -253,27 +253,27 @@ namespace Recompiled {
                 // index 3.
                 c.S0 = c.V0 >> 12;
                 c.A0 = 0x80180000;
-                c.A0 = (uint)c.A0 + 0x8CC;
+                c.A0 = c.A0 + 0x8CC;
                 c.RA = 0x801B064C;
                 SoTN_rno3.RNO3_InitializeEntity(c, m);
                 c.V0 = 0x80090000;
                 c.V0 = _m.ReadU16(c.V0 + 0x7408);
                 // The subtraction is unsigned, so a halfword below 0x14 wraps once it is truncated
                 // to 16 bits.
-                c.V0 = (uint)c.V0 - 0x14;
+                c.V0 = c.V0 - 0x14;
                 _m.WriteU16(c.S1 + 0x24, (ushort)c.V0);
                 c.V0 = c.S0 & 0xFFFF;
                 c.At = 0x80180000;
-                c.At = (uint)c.At + c.V0;
+                c.At = c.At + c.V0;
                 c.V1 = _m.ReadU8(c.At + 0xCEC);
                 _m.WriteU8(c.S1 + 0x18, (byte)c.V1);
                 c.At = 0x80180000;
-                c.At = (uint)c.At + c.V0;
+                c.At = c.At + c.V0;
                 c.V1 = _m.ReadU8(c.At + 0xCCC);
                 c.V0 = c.V0 << 1;
                 _m.WriteU8(c.S1 + 0x47, (byte)c.V1);
                 c.At = 0x80180000;
-                c.At = (uint)c.At + c.V0;
+                c.At = c.At + c.V0;
                 c.V1 = _m.ReadU16(c.At + 0xCDC);
                 c.V0 = 4;
                 _m.WriteU8(c.S1 + 0x19, (byte)c.V0);
@@ -287,7 +287,7 @@ namespace Recompiled {
                 c.S2 = c.S0 & 0xFFFF;
                 c.V0 = c.S2 << 2;
                 c.At = 0x80180000;
-                c.At = (uint)c.At + c.V0;
+                c.At = c.At + c.V0;
                 c.A0 = _m.ReadU32(c.At + 0xCAC);
                 c.A1 = c.S1;
                 c.RA = 0x801B05C8;
@@ -303,7 +303,7 @@ namespace Recompiled {
                     c.RA = 0x801B05F4;
                     Dispatcher.Call(c, m, c.V0);
                     c.A0 = 0x80080000;
-                    c.A0 = (uint)c.A0 - 0x27A8;
+                    c.A0 = c.A0 - 0x27A8;
                     // RNO3_AllocEntity is given the range 0x8007D858 to 0x8007EFD8.
                     c.A1 = c.A0 + 0x1780;
                     c.RA = 0x801B0604;
@@ -319,7 +319,7 @@ namespace Recompiled {
                         c.RA = 0x801B0618;
                         SoTN_rno3.RNO3_CreateEntityFromCurrentEntity(c, m);
                         c.At = 0x80180000;
-                        c.At = (uint)c.At + c.S2;
+                        c.At = c.At + c.S2;
                         c.V0 = _m.ReadU8(c.At + 0xCD4);
                         _m.WriteU16(c.S0 + 0x30, (ushort)c.V0);
                     }

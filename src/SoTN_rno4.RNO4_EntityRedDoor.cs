@@ -115,13 +115,13 @@ public static partial class SoTN_rno4
         c.V0 = (uint)((int)c.V0 >> 16);
         c.V1 = 0xFFFFFFFF;
         if (c.V0 != c.V1) goto L_801CCAC8;
-        memory.WriteU32(c.S1 + 0x64, (uint)(c.V0));
+        memory.WriteU32(c.S1 + 0x64, c.V0);
         c.A0 = c.S1;
         c.RA = 0x801CCAC0;
         DestroyEntity_rno4(c, m);
         goto L_801CD634;
     L_801CCAC8:
-        memory.WriteU32(c.S1 + 0x64, (uint)(c.V0));
+        memory.WriteU32(c.S1 + 0x64, c.V0);
         c.T0 = 0x80180000;
         c.T0 = c.T0 + 0x1B94;
         c.S2 = 0;
@@ -143,10 +143,10 @@ public static partial class SoTN_rno4
         c.V1 = 0x800000;
         c.V0 = c.V0 | c.V1;
         if (c.S0 != 0) goto L_801CCB10;
-        memory.WriteU32(c.S1 + 0x34, (uint)(c.V0));
+        memory.WriteU32(c.S1 + 0x34, c.V0);
         goto L_801CCC64;
     L_801CCB10:
-        memory.WriteU32(c.S1 + 0x34, (uint)(c.V0));
+        memory.WriteU32(c.S1 + 0x34, c.V0);
         c.A2 = c.A0 + 0x1F;
         c.A1 = 0x7F;
         // Each record takes an 8-byte entry from the table at 0x80181B94. T0 points at the entry's
@@ -302,7 +302,7 @@ public static partial class SoTN_rno4
         c.At = 0x80070000;
         memory.WriteU32(c.At + 0x2EF4, (uint)0);
         c.At = 0x80070000;
-        memory.WriteU32(c.At + 0x2EFC, (uint)(c.V0));
+        memory.WriteU32(c.At + 0x2EFC, c.V0);
         goto L_801CD17C;
     L_801CCD10:
         c.V1 = memory.ReadU32(c.S1 + 0x64);
@@ -446,7 +446,7 @@ public static partial class SoTN_rno4
         c.At = 0x80070000;
         memory.WriteU32(c.At + 0x2EF4, (uint)0);
         c.At = 0x80070000;
-        memory.WriteU32(c.At + 0x2EFC, (uint)(c.V0));
+        memory.WriteU32(c.At + 0x2EFC, c.V0);
         c.V0 = memory.ReadU16(c.S1 + 0x2C);
         c.V0 = c.V0 + 0x1;
         goto L_801CD178;
@@ -455,7 +455,7 @@ public static partial class SoTN_rno4
         c.At = 0x80070000;
         memory.WriteU32(c.At + 0x2EF4, (uint)0);
         c.At = 0x80070000;
-        memory.WriteU32(c.At + 0x2EFC, (uint)(c.V0));
+        memory.WriteU32(c.At + 0x2EFC, c.V0);
         c.V0 = memory.ReadU16(c.S1 + 0x30);
         c.V0 = c.V0 & 0x100;
         if (c.V0 != 0) goto L_801CCF54;
@@ -514,10 +514,10 @@ public static partial class SoTN_rno4
         c.V0 = 0x8000;
     L_801CCFD8:
         c.At = 0x80070000;
-        memory.WriteU32(c.At + 0x2EF4, (uint)(c.V0));
+        memory.WriteU32(c.At + 0x2EF4, c.V0);
         c.V0 = 0x3;
         c.At = 0x80070000;
-        memory.WriteU32(c.At + 0x2EFC, (uint)(c.V0));
+        memory.WriteU32(c.At + 0x2EFC, c.V0);
         goto L_801CD17C;
     L_801CCFF4:
         c.V0 = memory.ReadU16(c.S1 + 0x30);
@@ -530,10 +530,10 @@ public static partial class SoTN_rno4
         c.V0 = 0x2000;
     L_801CD010:
         c.At = 0x80070000;
-        memory.WriteU32(c.At + 0x2EF4, (uint)(c.V0));
+        memory.WriteU32(c.At + 0x2EF4, c.V0);
         c.V0 = 0x4;
         c.At = 0x80070000;
-        memory.WriteU32(c.At + 0x2EFC, (uint)(c.V0));
+        memory.WriteU32(c.At + 0x2EFC, c.V0);
         c.A0 = c.S1;
         c.RA = 0x801CD028;
         func_801CC94C(c, m);
@@ -546,7 +546,7 @@ public static partial class SoTN_rno4
         c.At = 0x80070000;
         memory.WriteU32(c.At + 0x2EF4, (uint)0);
         c.At = 0x80070000;
-        memory.WriteU32(c.At + 0x2EFC, (uint)(c.V0));
+        memory.WriteU32(c.At + 0x2EFC, c.V0);
         c.V0 = memory.ReadU16(c.S1 + 0x30);
         c.V0 = c.V0 & 0x100;
         if (c.V0 != 0) goto L_801CD088;
@@ -685,7 +685,7 @@ public static partial class SoTN_rno4
         c.V0 = c.V1 << 16;
         c.S3 = (uint)((int)c.V0 >> 16);
         c.T1 = (uint)((int)c.S3 < 0xE01?1:0);
-        memory.WriteU32(c.SP + 0x10, (uint)(c.T1));
+        memory.WriteU32(c.SP + 0x10, c.T1);
         c.V0 = c.V1 & 0x3FF;
         c.FP = c.V0 >> 4;
         c.S6 = c.FP;

@@ -177,7 +177,7 @@ L_801C4B00_06:
                     c.At = 0x80070000; // LUI AT, 0x8007
                     pm.WriteU32(c.At + 0x30C0, 0);
                     c.At = 0x80070000; // LUI AT, 0x8007
-                    pm.WriteU32(c.At + 0x30C8, (uint)c.V0);
+                    pm.WriteU32(c.At + 0x30C8, c.V0);
                     c.V0 = pm.ReadU16(c.S0 + 44); // LHU V0, 0x2C(S0) [load delay]
                     c.V0 = c.V0 + 1; // ADDIU V0, V0, 0x1
                     pm.WriteU16(c.S0 + 44, (ushort)c.V0);
@@ -220,17 +220,17 @@ L_801C4B00:
             c.V1 = pm.ReadU16(c.V0);
             c.V0 = c.V0 + 2;
             c.At = 0x80070000; // LUI AT, 0x8007
-            pm.WriteU32(c.At + 0x30C0, (uint)c.V1);
+            pm.WriteU32(c.At + 0x30C0, c.V1);
             c.V1 = pm.ReadU16(c.V0); // LHU V1, 0x0(V0)
             c.V0 = c.V0 + 2;
             c.At = 0x80070000; // LUI AT, 0x8007
-            pm.WriteU32(c.At + 0x30C4, (uint)c.V1);
+            pm.WriteU32(c.At + 0x30C4, c.V1);
             c.V1 = pm.ReadU16(c.V0);
             c.At = 0x80070000; // LUI AT, 0x8007
-            pm.WriteU32(c.At + 0x30C8, (uint)c.V1);
+            pm.WriteU32(c.At + 0x30C8, c.V1);
             c.V0 = pm.ReadU16(c.V0 + 2);
             c.At = 0x80070000; // LUI AT, 0x8007
-            pm.WriteU32(c.At + 0x30CC, (uint)c.V0);
+            pm.WriteU32(c.At + 0x30CC, c.V0);
             goto L_801C4B08_05;
         }
         // Step 0 only sets up the entity; the side check and table copy start on a later call.
@@ -594,17 +594,17 @@ L_801C4D3C:
             c.V1 = 0x800000; // LUI V1, 0x80
             // The index is kept at 0x64 and the chain head at 0x7C. The phase at 0x82 starts at 0,
             // and bit 0x800000 is set in the word at 0x34.
-            pm.WriteU32(c.S1 + 100, (uint)c.A0); // SW A0, 0x64(S1)
-            pm.WriteU32(c.S1 + 124, (uint)c.S0); // SW S0, 0x7C(S1)
+            pm.WriteU32(c.S1 + 100, c.A0); // SW A0, 0x64(S1)
+            pm.WriteU32(c.S1 + 124, c.S0); // SW S0, 0x7C(S1)
             pm.WriteU16(c.S1 + 130, (ushort)0); // SH ZERO, 0x82(S1)
             c.V0 = c.V0 | c.V1;
             if (c.S0 == 0)
             {
-                pm.WriteU32(c.S1 + 52, (uint)c.V0); // SW V0, 0x34(S1)
+                pm.WriteU32(c.S1 + 52, c.V0); // SW V0, 0x34(S1)
             }
             else
             {
-                pm.WriteU32(c.S1 + 52, (uint)c.V0); // SW V0, 0x34(S1)
+                pm.WriteU32(c.S1 + 52, c.V0); // SW V0, 0x34(S1)
                 c.A1 = 0xF; // ADDIU A1, ZERO, 0xF
                 c.A0 = 0x5E; // ADDIU A0, ZERO, 0x5E
                 c.V1 = 0x9E; // ADDIU V1, ZERO, 0x9E [load delay]

@@ -308,7 +308,7 @@ public static partial class SoTN_rnz0
                 goto L_Return;
             }
             c.V0 = 4294901760u;
-            ram.WriteU32(c.S0 + 132u, (uint)(c.V0));
+            ram.WriteU32(c.S0 + 132u, c.V0);
             c.V0 = 2048;
             ram.WriteU16(c.S0 + 136u, (ushort)(c.V0));
             goto L_Return;
@@ -624,9 +624,9 @@ public static partial class SoTN_rnz0
                 c.V1 = 8388608u;
                 // The record index is kept at +100 and bit 23 is set in the flags at +52. The
                 // expand sub-step clears that bit again when it releases the record.
-                ram.WriteU32(c.S0 + 100u, (uint)(c.A0));
+                ram.WriteU32(c.S0 + 100u, c.A0);
                 c.V0 = c.V0 | c.V1;
-                ram.WriteU32(c.S0 + 52u, (uint)(c.V0));
+                ram.WriteU32(c.S0 + 52u, c.V0);
                 c.V0 = 26;
                 ram.WriteU16(c.A1 + 26u, (ushort)(c.V0));
                 c.V0 = 368;
@@ -837,7 +837,7 @@ public static partial class SoTN_rnz0
                 ram.WriteU16(c.S0 + 44u, (ushort)(c.V0));
                 ram.WriteU16(c.S0 + 46u, (ushort)(0));
                 c.V1 = c.V1 & c.A0;
-                ram.WriteU32(c.S0 + 52u, (uint)(c.V1));
+                ram.WriteU32(c.S0 + 52u, c.V1);
             }
         }
     L_Return:
@@ -860,7 +860,7 @@ public static partial class SoTN_rnz0
             c.A0 = 0;
             c.V0 = 2149253120u;
             c.V0 = c.V0 + 6716u;
-            ram.WriteU32(c.S0 + 40u, (uint)(c.V0));
+            ram.WriteU32(c.S0 + 40u, c.V0);
             c.V0 = 3;
             ram.WriteU16(c.S0 + 48u, (ushort)(0));
             ram.WriteU16(c.S0 + 38u, (ushort)(c.V0));
@@ -975,9 +975,9 @@ public static partial class SoTN_rnz0
         goto L_ReturnWide;
     L_SetupPrim:
         c.V0 = ram.ReadU32(c.S0 + 52u);
-        ram.WriteU32(c.S0 + 100u, (uint)(c.S3));
+        ram.WriteU32(c.S0 + 100u, c.S3);
         c.V0 = c.V0 | c.V1;
-        ram.WriteU32(c.S0 + 52u, (uint)(c.V0));
+        ram.WriteU32(c.S0 + 52u, c.V0);
         c.V0 = c.S4 << 1;
         c.V0 = c.V0 + c.S5;
         c.V1 = 480;

@@ -55,7 +55,7 @@ namespace Recompiled {
                 GetAngleBetweenEntities_rnz0(c, m);
                 // Initial heading is the aim at the player, plus 0x200 per S0, plus 0x400, in rcos
                 // units of 0x1000 per turn. Example: +0x30 = 2 stores aim + 0x600.
-                c.V1 = (uint)(c.S0) << 9;
+                c.V1 = c.S0 << 9;
                 c.V0 = c.V0 + c.V1;
                 c.V0 = c.V0 + 0x400;
                 mem.WriteU16(c.S1 + 0x001E, (ushort)c.V0);
@@ -86,7 +86,7 @@ namespace Recompiled {
                 c.V0 = c.V0 - 1;
                 mem.WriteU16(c.S1 + 0x0080, (ushort)c.V0);
                 c.V0 = mem.ReadU16(c.S1 + 0x001E);
-                c.V1 = (uint)(c.S0) << 4;
+                c.V1 = c.S0 << 4;
                 c.V0 = c.V0 - c.V1;
                 c.S0 = c.V0 - 0x400;
                 mem.WriteU16(c.S1 + 0x001E, (ushort)c.V0);
@@ -96,13 +96,13 @@ namespace Recompiled {
             // 0x200 per S0 − 0x400. S0 = 1 gives aim + 0x200 + 0x200 − 0x400 = aim. S0 = 0 and S0
             // = 2 also end on aim.
             c.V0 = mem.ReadU16(c.S1 + 0x001E);
-            c.V1 = (uint)(c.S0) << 9;
+            c.V1 = c.S0 << 9;
             c.V0 = c.V0 + c.V1;
             c.S0 = c.V0 - 0x400;
             L0: ;
             // The angle is cut to a signed 16-bit value before the trig calls, so sums past 0xFFFF
             // wrap.
-            c.S0 = (uint)c.S0 << 16;
+            c.S0 = c.S0 << 16;
             c.S0 = (uint)((int)c.S0 >> 16);
             c.A0 = c.S0;
             c.RA = 0x801C3598;
@@ -110,15 +110,15 @@ namespace Recompiled {
             c.A0 = c.S0;
             // Velocity is 48 times the 4.12 cosine or sine, so a full-scale 0x1000 gives 0x30000.
             // X goes to +0x08 and Y to +0x0C.
-            c.V1 = (uint)c.V0 << 1;
+            c.V1 = c.V0 << 1;
             c.V1 = c.V1 + c.V0;
-            c.V1 = (uint)c.V1 << 4;
+            c.V1 = c.V1 << 4;
             mem.WriteU32(c.S1 + 0x0008, c.V1);
             c.RA = 0x801C35B0;
             SoTN_main.rsin(c, m);
-            c.V1 = (uint)c.V0 << 1;
+            c.V1 = c.V0 << 1;
             c.V1 = c.V1 + c.V0;
-            c.V1 = (uint)c.V1 << 4;
+            c.V1 = c.V1 << 4;
             mem.WriteU32(c.S1 + 0x000C, c.V1);
             c.RA = 0x801C35C4;
             // A trail piece is only tried on calls where the random value is odd.
@@ -264,7 +264,7 @@ namespace Recompiled {
             c.S1 = c.SP + 0x0058;
             // One byte from +0x2A fills all three colour bytes of every vertex. The halfword
             // stores cover two bytes and the byte stores the third.
-            c.V0 = (uint)c.V1 << 8;
+            c.V0 = c.V1 << 8;
             c.V0 = c.V1 | c.V0;
             mem.WriteU16(c.S0 + 0x0028, (ushort)c.V0);
             mem.WriteU16(c.S0 + 0x001C, (ushort)c.V0);
@@ -295,7 +295,7 @@ namespace Recompiled {
                 c.A1 = c.S1;
                 mem.WriteU16(c.SP + 0x0020, (ushort)c.A0);
                 c.V0 = mem.ReadU32(c.S0 + 0x0000);
-                c.A0 = (uint)c.A0 << 16;
+                c.A0 = c.A0 << 16;
                 c.V0 = mem.ReadU16(c.V0 + 0x002E);
                 c.A0 = (uint)((int)c.A0 >> 16);
                 mem.WriteU16(c.SP + 0x0022, (ushort)c.V0);
@@ -309,7 +309,7 @@ namespace Recompiled {
             c.V0 = mem.ReadU32(c.S0 + 0x0000);
             c.V0 = mem.ReadU16(c.V0 + 0x001A);
             c.A1 = c.S1;
-            c.A0 = (uint)c.V0 << 16;
+            c.A0 = c.V0 << 16;
             c.A0 = (uint)((int)c.A0 >> 16);
             mem.WriteU16(c.SP + 0x0024, (ushort)c.V0);
             c.RA = 0x801C3858;
@@ -377,7 +377,7 @@ namespace Recompiled {
             mem.WriteU16(c.SP + 0x003A, (ushort)c.V0);
             c.V0 = mem.ReadU32(c.S0 + 0x0000);
             c.V0 = mem.ReadU16(c.V0 + 0x001C);
-            c.V0 = (uint)c.V0 << 16;
+            c.V0 = c.V0 << 16;
             c.V1 = (uint)((int)c.V0 >> 16);
             c.V0 = c.V0 >> 31;
             c.V1 = c.V1 + c.V0;
@@ -401,7 +401,7 @@ namespace Recompiled {
             c.V0 = mem.ReadU32(c.S0 + 0x0000);
             c.V1 = mem.ReadU16(c.V0 + 0x001E);
             mem.WriteU16(c.SP + 0x004C, (ushort)0);
-            c.V1 = (uint)c.V1 << 16;
+            c.V1 = c.V1 << 16;
             c.V0 = (uint)((int)c.V1 >> 16);
             c.V1 = c.V1 >> 31;
             c.V0 = c.V0 + c.V1;
@@ -409,7 +409,7 @@ namespace Recompiled {
             mem.WriteU16(c.SP + 0x004A, (ushort)c.V0);
             c.V0 = mem.ReadU32(c.S0 + 0x0000);
             c.V0 = mem.ReadU16(c.V0 + 0x001C);
-            c.V0 = (uint)c.V0 << 16;
+            c.V0 = c.V0 << 16;
             c.V1 = (uint)((int)c.V0 >> 16);
             c.V0 = c.V0 >> 31;
             c.V1 = c.V1 + c.V0;
@@ -418,7 +418,7 @@ namespace Recompiled {
             c.V0 = mem.ReadU32(c.S0 + 0x0000);
             c.V1 = mem.ReadU16(c.V0 + 0x001E);
             mem.WriteU16(c.SP + 0x0054, (ushort)0);
-            c.V1 = (uint)c.V1 << 16;
+            c.V1 = c.V1 << 16;
             c.V0 = (uint)((int)c.V1 >> 16);
             c.V1 = c.V1 >> 31;
             c.V0 = c.V0 + c.V1;
@@ -484,9 +484,9 @@ namespace Recompiled {
             c.A2 = 0x0000;
             // Entries are 5 bytes: a duration, a 16-bit base, then two offset bytes. Index × 5 is
             // cut to a byte, so only indexes up to 51 reach distinct entries.
-            c.V1 = (uint)c.V0 << 2;
+            c.V1 = c.V0 << 2;
             c.V1 = c.V1 + c.V0;
-            c.V1 = (uint)c.V1 & 0xFF;
+            c.V1 = c.V1 & 0xFF;
             c.V0 = mem.ReadU8(c.A3 + 0x001F);
             if (c.V0 != 0x0000) {
                 c.A1 = c.T0 + c.V1;
@@ -517,9 +517,9 @@ namespace Recompiled {
                     c.A1 = c.A1 + 2;
                     c.V0 = mem.ReadU8(c.A1 + 0x0001);
                     c.A1 = mem.ReadU8(c.A1 + 0x0000);
-                    c.V0 = (uint)c.V0 << 8;
+                    c.V0 = c.V0 << 8;
                     c.A1 = c.A1 + c.V0;
-                    c.A0 = (uint)c.A0 << 8;
+                    c.A0 = c.A0 << 8;
                     c.V1 = c.V1 + c.A0;
                     mem.WriteU16(c.SP + 0x0000, (ushort)c.A1);
                     c.A1 = c.V1 + c.A1;
@@ -532,7 +532,7 @@ namespace Recompiled {
                     c.A0 = c.A0 + 0x1;
                     mem.WriteU16(c.A3 + 0x0030, (ushort)c.A1);
                     mem.WriteU8(c.A3 + 0x0013, (byte)c.A0);
-                    c.V0 = (uint)c.V0 << 8;
+                    c.V0 = c.V0 << 8;
                     c.V1 = c.V1 + c.V0;
                     mem.WriteU16(c.A3 + 0x0024, (ushort)c.V1);
                     goto L0;
@@ -548,9 +548,9 @@ namespace Recompiled {
                 c.A0 = mem.ReadU8(c.T0 + 0x0001);
                 c.A2 = mem.ReadU8(c.T0 + 0x0003);
                 c.V1 = mem.ReadU8(c.T0 + 0x0002);
-                c.A1 = (uint)c.A1 << 8;
+                c.A1 = c.A1 << 8;
                 c.A2 = c.A2 + c.A1;
-                c.V1 = (uint)c.V1 << 8;
+                c.V1 = c.V1 << 8;
                 c.A0 = c.A0 + c.V1;
                 mem.WriteU16(c.SP + 0x0000, (ushort)c.A2);
                 c.A2 = c.A0 + c.A2;
@@ -563,7 +563,7 @@ namespace Recompiled {
                 c.A1 = c.A1 + 0x1;
                 mem.WriteU16(c.A3 + 0x0030, (ushort)c.A2);
                 mem.WriteU8(c.A3 + 0x0013, (byte)c.A1);
-                c.V1 = (uint)c.V1 << 8;
+                c.V1 = c.V1 << 8;
                 c.A0 = c.A0 + c.V1;
                 mem.WriteU16(c.A3 + 0x0024, (ushort)c.A0);
                 goto L1;

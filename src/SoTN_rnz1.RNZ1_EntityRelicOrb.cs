@@ -16,7 +16,7 @@ public static partial class SoTN_rnz1
         var pm = (PSMemory)m;
         c.SP = (uint)(c.SP - 0x50);
         pm.WriteU32((uint)(c.SP + 0x34), c.S1);
-        c.S1 = (uint)c.A0;
+        c.S1 = c.A0;
         pm.WriteU32((uint)(c.SP + 0x48), c.RA);
         pm.WriteU32((uint)(c.SP + 0x44), c.S5);
         pm.WriteU32((uint)(c.SP + 0x40), c.S4);
@@ -112,7 +112,7 @@ public static partial class SoTN_rnz1
         }
         // A table entry that matches none of the targets above is called through the dispatcher
         // instead.
-        Dispatcher.Call(c, m, (uint)(c.V0));
+        Dispatcher.Call(c, m, c.V0);
         return;
         L002c0:
         c.V0 = c.S4 & 0xffffU;
@@ -139,13 +139,13 @@ public static partial class SoTN_rnz1
             // table.
             c.V0 = (uint)((int)(c.V0) >> 0xf);
             c.V0 = (uint)(c.V0 + c.S5);
-            c.V0 = pm.ReadU16((uint)(c.V0));
+            c.V0 = pm.ReadU16(c.V0);
             if (c.V0 == 0x0U) {
                 c.V0 = (uint)(c.S0 + 0x1);
                 goto L002d8;
             }
             c.V0 = (uint)(c.S0 + 0x1);
-            c.S0 = (uint)(c.V0);
+            c.S0 = c.V0;
             c.V0 = (uint)(c.V0 << 0x10);
             c.V0 = (uint)((int)(c.V0) >> 0x10);
             c.V0 = (((int)c.V0 < 0x1f) ? 1U : 0U);
@@ -171,7 +171,7 @@ public static partial class SoTN_rnz1
             c.RA = 0x801b309cU;
             // The call with 4 and 7 returns a 16-bit index, sign-extended here. -1 means no block
             // was available.
-            Dispatcher.Call(c, m, (uint)(c.V0));
+            Dispatcher.Call(c, m, c.V0);
             c.V0 = (uint)(c.V0 << 0x10);
             c.S2 = (uint)((int)(c.V0) >> 0x10);
             c.V0 = 0xffffffffU;
@@ -195,7 +195,7 @@ public static partial class SoTN_rnz1
         c.V0 = (uint)(c.S3 << 0x1);
         c.V0 = (uint)(c.V0 + c.S5);
         c.V1 = 0x10U;
-        pm.WriteU16((uint)(c.V0), (ushort)c.V1);
+        pm.WriteU16(c.V0, (ushort)c.V1);
         c.V1 = 0x80040000U;
         // Relic table entries are 16 bytes wide, hence relicId << 4. The halfwords at +8 and +0xa
         // go to the call together with the slot. The word at +0 is read again later as the name
@@ -207,9 +207,9 @@ public static partial class SoTN_rnz1
         c.A1 = pm.ReadU16((uint)(c.V0 + 0xa));
         c.V0 = 0x80040000U;
         c.V0 = pm.ReadU32((uint)(c.V0 - 0x37d4));
-        c.A2 = (uint)(c.S3);
+        c.A2 = c.S3;
         c.RA = 0x801b3108U;
-        Dispatcher.Call(c, m, (uint)(c.V0));
+        Dispatcher.Call(c, m, c.V0);
         // ((i*3)*4 + i)*4 = 52*i, so each primitive is 0x34 bytes from 0x80086fec. For example,
         // index 2 is at 0x80087054.
         c.V0 = (uint)(c.S2 << 0x1);
@@ -230,7 +230,7 @@ public static partial class SoTN_rnz1
             // slot 9 the u range is 0x11-0x1f and the v range is 0x91-0x9f. The 1-to-15 inset
             // stays inside the cell.
             c.T1 = (uint)(c.S0 + 0x1d0);
-            c.V1 = (uint)(c.S0);
+            c.V1 = c.S0;
             c.V0 = (uint)(c.V1 & 0x7U);
             c.V0 = (uint)(c.V0 << 0x4);
             c.T0 = (uint)(c.V0 | 0x1U);
@@ -265,7 +265,7 @@ public static partial class SoTN_rnz1
                 // Every node in the chain gets priority 0x7e, whatever its mode.
                 c.V0 = 0x7eU;
                 pm.WriteU16((uint)(c.A2 + 0x26), (ushort)c.V0);
-                c.A2 = pm.ReadU32((uint)(c.A2));
+                c.A2 = pm.ReadU32(c.A2);
                 if (c.A2 == 0x0U) {
                     break;
                 }
@@ -319,12 +319,12 @@ public static partial class SoTN_rnz1
         L00790: ;
         // The call with the relic id and 0x2000 comes first, before the banner is built.
         c.S0 = c.S4 & 0xffffU;
-        c.A0 = (uint)(c.S0);
+        c.A0 = c.S0;
         c.V0 = 0x80040000U;
         c.V0 = pm.ReadU32((uint)(c.V0 - 0x37b8));
         c.A1 = 0x2000U;
         c.RA = 0x801b3254U;
-        Dispatcher.Call(c, m, (uint)(c.V0));
+        Dispatcher.Call(c, m, c.V0);
         c.V0 = ((c.S0 < 0x16U) ? 1U : 0U);
         if (c.V0 != 0x0U) {
             c.A0 = (uint)(c.SP + 0x20);
@@ -450,7 +450,7 @@ public static partial class SoTN_rnz1
             c.V0 = 0x11U;
             L008b0: ;
             pm.WriteU16((uint)(c.A2 + 0x32), (ushort)c.V0);
-            c.A2 = pm.ReadU32((uint)(c.A2));
+            c.A2 = pm.ReadU32(c.A2);
             c.A3 = (uint)(c.A3 + 0x1);
             c.V0 = (((int)c.A3 < 0x3) ? 1U : 0U);
         } while (c.V0 != 0x0U);
@@ -464,7 +464,7 @@ public static partial class SoTN_rnz1
         c.S0 = 0x0U;
         c.S3 = 0x80080000U;
         c.S3 = (uint)(c.S3 - 0x101cU);
-        c.V0 = (uint)(c.S3);
+        c.V0 = c.S3;
         c.A0 = 0x80180000U;
         c.A0 = pm.ReadU32((uint)(c.A0 + 0x1c40));
         c.A3 = 0xbffU;
@@ -473,7 +473,7 @@ public static partial class SoTN_rnz1
         pm.WriteU16((uint)(c.SP + 0x28), (ushort)0x0);
         while (true) {
             Interrupts.Poll(c, m);
-            pm.WriteU8((uint)(c.V0), (byte)0x0);
+            pm.WriteU8(c.V0, (byte)0x0);
             c.A3 = (uint)(c.A3 - 0x1);
             if ((int)c.A3 < 0x0) {
                 break;
@@ -487,7 +487,7 @@ public static partial class SoTN_rnz1
         // name from its table entry. The second terminator ends the loop.
         while (true) {
             Interrupts.Poll(c, m);
-            c.V0 = pm.ReadU8((uint)(c.A0));
+            c.V0 = pm.ReadU8(c.A0);
             if (c.V0 != 0x0U) {
                 c.A1 = (uint)(c.SP + 0x28);
             } else {
@@ -500,20 +500,20 @@ public static partial class SoTN_rnz1
                 c.V0 = 0x80040000U;
                 c.V0 = pm.ReadU32((uint)(c.V0 - 0x37b0));
                 c.V0 = (uint)(c.S2 + c.V0);
-                c.A0 = pm.ReadU32((uint)(c.V0));
+                c.A0 = pm.ReadU32(c.V0);
                 continue;
             }
-            c.A2 = (uint)(c.S3);
+            c.A2 = c.S3;
             c.A3 = 0xc0U;
             c.RA = 0x801b3470U;
             // The return value becomes the next character pointer. 0xc0 is the buffer's row length
             // in bytes.
             RNZ1_BlitChar(c, m);
-            c.A0 = (uint)(c.V0);
+            c.A0 = c.V0;
         }
         // The upload is 0x180 pixels wide and 0x10 rows high at (0,0x100) in 4-bit mode. That is
         // 0xc0 bytes per row and 0xc00 bytes in all, exactly the buffer cleared above.
-        c.A0 = (uint)(c.S3);
+        c.A0 = c.S3;
         c.A1 = 0x0U;
         c.A2 = 0x0U;
         c.A3 = 0x0U;
@@ -578,7 +578,7 @@ public static partial class SoTN_rnz1
             pm.WriteU16((uint)(c.A2 + 0xa), (ushort)c.A0);
             pm.WriteU16((uint)(c.A2 + 0x2e), (ushort)c.A1);
             pm.WriteU16((uint)(c.A2 + 0x22), (ushort)c.A1);
-            c.A2 = pm.ReadU32((uint)(c.A2));
+            c.A2 = pm.ReadU32(c.A2);
             c.A3 = (uint)(c.A3 + 0x1);
             c.V0 = (((int)c.A3 < 0x2) ? 1U : 0U);
         } while (c.V0 != 0x0U);
@@ -618,7 +618,7 @@ public static partial class SoTN_rnz1
         // This starts at node 1 and runs over three nodes. The first takes one layout and the next
         // two the mirrored one.
         c.A2 = pm.ReadU32((uint)(c.At + 0x6fec));
-        c.V0 = (uint)(c.HI);
+        c.V0 = c.HI;
         c.V0 = (uint)(c.V0 + c.A0);
         // At t=0 the inner pair is 0x68/0x98. At t=7 both pairs reach 0x20/0xe0, so the edges meet
         // on the last frame.
@@ -680,7 +680,7 @@ public static partial class SoTN_rnz1
             L00890: ;
             pm.WriteU16((uint)(c.A2 + 0x2e), (ushort)c.V1);
             pm.WriteU16((uint)(c.A2 + 0x22), (ushort)c.V1);
-            c.A2 = pm.ReadU32((uint)(c.A2));
+            c.A2 = pm.ReadU32(c.A2);
             c.A3 = (uint)(c.A3 + 0x1);
             c.V0 = (((int)c.A3 < 0x3) ? 1U : 0U);
         } while (c.V0 != 0x0U);
@@ -729,7 +729,7 @@ public static partial class SoTN_rnz1
             goto L00618;
         }
         L003f8: ;
-        c.A0 = (uint)(c.S1);
+        c.A0 = c.S1;
         c.RA = 0x801b3750U;
         DestroyEntity_rnz1(c, m);
         goto L002028;
@@ -811,7 +811,7 @@ public static partial class SoTN_rnz1
         c.A1 = 0x80040000U;
         // The halfword at 0x8003c998 goes to the blink routine along with the entity.
         c.A1 = pm.ReadU16((uint)(c.A1 - 0x3668));
-        c.A0 = (uint)(c.S1);
+        c.A0 = c.S1;
         c.RA = 0x801b386cU;
         RNZ1_BlinkItem(c, m);
         c.V0 = pm.ReadU32((uint)(c.S1 + 0x64));
@@ -828,7 +828,7 @@ public static partial class SoTN_rnz1
         // banner. Sparkles use only the nodes after them.
         do {
             Interrupts.Poll(c, m);
-            c.A2 = pm.ReadU32((uint)(c.A2));
+            c.A2 = pm.ReadU32(c.A2);
             c.A3 = (uint)(c.A3 - 0x1);
         } while ((int)c.A3 >= 0x0U);
         // +0x80 is a cooldown. While nonzero it is only decremented, so a new sparkle can appear
@@ -850,7 +850,7 @@ public static partial class SoTN_rnz1
                 goto L00408;
             }
             c.A3 = (uint)(c.A3 + 0x1);
-            c.A2 = pm.ReadU32((uint)(c.A2));
+            c.A2 = pm.ReadU32(c.A2);
             c.V0 = (((int)c.A3 < 0x4) ? 1U : 0U);
         } while (c.V0 != 0x0U);
         L00418: ;
@@ -881,7 +881,7 @@ public static partial class SoTN_rnz1
         // not parked.
         do {
             Interrupts.Poll(c, m);
-            c.A2 = pm.ReadU32((uint)(c.A2));
+            c.A2 = pm.ReadU32(c.A2);
             c.A3 = (uint)(c.A3 - 0x1);
         } while ((int)c.A3 >= 0x0U);
         if (c.A2 == 0x0U) {
@@ -953,7 +953,7 @@ public static partial class SoTN_rnz1
                         pm.WriteU16((uint)(c.A2 + 0x32), (ushort)c.A3);
                     }
                 }
-                c.A2 = pm.ReadU32((uint)(c.A2));
+                c.A2 = pm.ReadU32(c.A2);
             } while (c.A2 != 0x0U);
         }
         L002028: ;
@@ -989,7 +989,7 @@ public static partial class SoTN_rnz1
         c.V0 = pm.ReadU32((uint)(c.V0 - 0x3848));
         c.A1 = 0x3U;
         c.RA = 0x801b3c14U;
-        Dispatcher.Call(c, m, (uint)(c.V0));
+        Dispatcher.Call(c, m, c.V0);
         c.V0 = (uint)(c.V0 << 0x10);
         c.A0 = (uint)((int)(c.V0) >> 0x10);
         c.V0 = 0xffffffffU;
@@ -1019,11 +1019,11 @@ public static partial class SoTN_rnz1
             do {
                 Interrupts.Poll(c, m);
                 pm.WriteU16((uint)(c.A1 + 0x32), (ushort)c.V0);
-                c.A1 = pm.ReadU32((uint)(c.A1));
+                c.A1 = pm.ReadU32(c.A1);
             } while (c.A1 != 0x0U);
         }
         c.A0 = pm.ReadU32((uint)(c.S0 + 0x7c));
-        c.V0 = pm.ReadU8((uint)(c.A0));
+        c.V0 = pm.ReadU8(c.A0);
         pm.WriteU16((uint)(c.S0 + 0x80), (ushort)c.V0);
         c.V0 = pm.ReadU32((uint)(c.S0 + 0x7c));
         c.V1 = pm.ReadU8((uint)(c.A0 + 0x1));
@@ -1151,7 +1151,7 @@ public static partial class SoTN_rnz1
                 c.V0 = 0x11U;
                 pm.WriteU16((uint)(c.A1 + 0x32), (ushort)c.V0);
                 L00b58: ;
-                c.A1 = pm.ReadU32((uint)(c.A1));
+                c.A1 = pm.ReadU32(c.A1);
                 if (c.A1 == 0x0U) {
                     break;
                 }
@@ -1171,7 +1171,7 @@ public static partial class SoTN_rnz1
         c.HI = (uint)((ulong)t8 >> 32);
         c.S2 = 0x80080000U;
         c.S2 = (uint)(c.S2 - 0x101cU);
-        c.S1 = (uint)(c.S2);
+        c.S1 = c.S2;
         c.A0 = pm.ReadU32((uint)(c.S0 + 0x7c));
         c.A2 = 0x0U;
         c.V0 = c.LO;
@@ -1181,7 +1181,7 @@ public static partial class SoTN_rnz1
             pm.WriteU16((uint)(c.SP + 0x28), (ushort)0x0);
             while (true) {
                 Interrupts.Poll(c, m);
-                pm.WriteU8((uint)(c.S1), (byte)0x0);
+                pm.WriteU8(c.S1, (byte)0x0);
                 c.V0 = pm.ReadU16((uint)(c.S0 + 0x80));
                 c.V1 = pm.ReadU16((uint)(c.S0 + 0x82));
                 c.V0 = (uint)(c.V0 >> 0x1);
@@ -1197,12 +1197,12 @@ public static partial class SoTN_rnz1
                 c.S1 = (uint)(c.S1 + 0x1);
             }
             c.S1 = (uint)(c.S1 + 0x1);
-            c.S1 = (uint)(c.S2);
+            c.S1 = c.S2;
         }
         c.S3 = 0x1U;
         while (true) {
             Interrupts.Poll(c, m);
-            c.V0 = pm.ReadU8((uint)(c.A0));
+            c.V0 = pm.ReadU8(c.A0);
             if (c.V0 == 0x0U) {
                 c.A1 = 0x0U;
                 break;
@@ -1220,13 +1220,13 @@ public static partial class SoTN_rnz1
                 continue;
             }
             c.A3 = pm.ReadU16((uint)(c.S0 + 0x80));
-            c.A2 = (uint)(c.S1);
+            c.A2 = c.S1;
             c.A3 = (uint)(c.A3 >> 0x1);
             c.RA = 0x801b3f24U;
             RNZ1_BlitChar(c, m);
-            c.A0 = (uint)(c.V0);
+            c.A0 = c.V0;
         }
-        c.A0 = (uint)(c.S2);
+        c.A0 = c.S2;
         c.V0 = 0x180U;
         pm.WriteU32((uint)(c.SP + 0x10), c.V0);
         c.V0 = pm.ReadU16((uint)(c.S0 + 0x80));
@@ -1298,7 +1298,7 @@ public static partial class SoTN_rnz1
                     pm.WriteU8((uint)(c.A1 + 0x29), (byte)c.A0);
                     pm.WriteU8((uint)(c.A1 + 0x1d), (byte)c.A0);
                 }
-                c.A1 = pm.ReadU32((uint)(c.A1));
+                c.A1 = pm.ReadU32(c.A1);
                 if (c.A1 == 0x0U) {
                     break;
                 }
@@ -1335,7 +1335,7 @@ public static partial class SoTN_rnz1
         c.V0 = pm.ReadU16((uint)(c.S0 + 0x30));
         c.V0 = ((c.V0 < c.V1) ? 1U : 0U);
         if (c.V0 != 0x0U) {
-            c.A0 = (uint)(c.S0);
+            c.A0 = c.S0;
             c.RA = 0x801b40b8U;
             DestroyEntity_rnz1(c, m);
         }

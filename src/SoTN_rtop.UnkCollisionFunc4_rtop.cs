@@ -502,7 +502,7 @@ public static partial class SoTN_rtop {
             // addiu     $v0, $v0, -0x4000
             c.V1 = c.V1 & 0x1;
             // andi      $v1, $v1, 0x1
-            mem.WriteU32(c.S0 + 0x4, (uint)(c.V0)); // sw        $v0, 0x4($s0)
+            mem.WriteU32(c.S0 + 0x4, c.V0); // sw        $v0, 0x4($s0)
             // +0x56 advances only when the counter is even, so at half the update rate.
             if (c.V1 == CpuContext.R0) {
                 c.V0 = mem.ReadU16(c.S0 + 0x56);
@@ -661,7 +661,7 @@ public static partial class SoTN_rtop {
         // lhu       $v0, 0x54($s2)
         c.V1 = c.V1 | 0x2000;
         // ori       $v1, $v1, 0x2000
-        mem.WriteU32(c.S1 + 0x34, (uint)(c.V1));
+        mem.WriteU32(c.S1 + 0x34, c.V1);
         mem.WriteU16(c.S1 + 0x54, (ushort)(c.V0)); // sh        $v0, 0x54($s1)
         c.V1 = mem.ReadU16(c.S2 + 0x16);
         // lhu       $v1, 0x16($s2)

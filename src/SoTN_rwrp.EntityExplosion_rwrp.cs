@@ -41,9 +41,9 @@ namespace Recompiled {
                 // high byte leaves +36 untouched.
                 c.V0 = c.V0 & 65280;
                 if (c.V0 == 0) {
-                    c.V0 = (uint)c.V0 >> (int)(byte)(8 & 31);
+                    c.V0 = c.V0 >> (int)(byte)(8 & 31);
                 } else {
-                    c.V0 = (uint)c.V0 >> (int)(byte)(8 & 31);
+                    c.V0 = c.V0 >> (int)(byte)(8 & 31);
                     ps.WriteU16(c.S0 + 36, (ushort)c.V0);
                 }
                 // +48 is cut to its low nibble, so every later use indexes 0-15. The table at
@@ -153,7 +153,7 @@ namespace Recompiled {
             c.V0 = (uint)((int)c.V0 - 2);
             // Subtracting 2 and comparing unsigned below 3 accepts steps 2, 3 and 4 in one test.
             // Steps 0 and 1 wrap to large values and fail it.
-            c.V0 = (uint)((uint)c.V0 < 3 ? 1 : 0);
+            c.V0 = (uint)(c.V0 < 3 ? 1 : 0);
             if (c.V0 == 0) {
                 c.S2 = c.V1 & 32767;
             } else {
@@ -170,7 +170,7 @@ namespace Recompiled {
             c.V1 = ps.ReadU16(c.S0 + 44);
             // Steps 0 to 5 index a table of six code addresses at 0x80190000-29360. A step of 6 or
             // more skips the switch and reaches the tail at L14 directly.
-            c.V0 = (uint)((uint)c.V1 < 6 ? 1 : 0);
+            c.V0 = (uint)(c.V1 < 6 ? 1 : 0);
             if (c.V0 == 0) {
                 c.V0 = c.V1 << (int)(byte)(2 & 31);
             } else {
@@ -325,7 +325,7 @@ namespace Recompiled {
                 // Ids below 169 index 52-byte records through the pointer at 0x80040000-14288.
                 // Higher ids subtract 169 and index 32-byte records through the pointer at -14284,
                 // so id 170 gives offset 32.
-                c.V0 = (uint)((uint)c.V1 < 169 ? 1 : 0);
+                c.V0 = (uint)(c.V1 < 169 ? 1 : 0);
                 if (c.V0 == 0) {
                     ps.WriteU16(c.S0 + 140, (ushort)c.S1);
                 } else {
@@ -560,7 +560,7 @@ namespace Recompiled {
                 // Same id split as in step 1. A1 becomes 0 below 169 and 2 above, and is passed
                 // with the table index to the call through 0x80040000-14260.
                 c.A0 = c.S2 & 65535;
-                c.V0 = (uint)((uint)c.A0 < 169 ? 1 : 0);
+                c.V0 = (uint)(c.A0 < 169 ? 1 : 0);
                 if (c.V0 == 0) {
                     c.V0 = c.A0 << (int)(byte)(1 & 31);
                 } else {
@@ -603,7 +603,7 @@ namespace Recompiled {
             // new value is the blink flag, so a count of 128 alternates for 128 calls and then
             // settles at 128.
             c.V0 = ps.ReadU16(c.S0 + 44);
-            c.V0 = (uint)((uint)c.V0 < 2 ? 1 : 0);
+            c.V0 = (uint)(c.V0 < 2 ? 1 : 0);
             if (c.V0 == 0) {
                 c.V0 = ps.ReadU16(c.S0 + 124);
                 if (c.V0 != 0) {

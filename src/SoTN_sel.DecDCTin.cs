@@ -18,7 +18,7 @@ public static partial class SoTN_sel
         // RA is saved on the emulated stack because the call below overwrites c.RA. It is restored
         // from there before returning.
         c.SP = c.SP - 24;
-        mem.WriteU32((c.SP + (ulong)(0x10u)), (uint)c.RA);
+        mem.WriteU32((c.SP + (ulong)(0x10u)), c.RA);
         c.V0 = c.A1 & 1;
         // If bit 0 of A1 is clear, 0x08000000 is set in the header word; if it is set, that bit is
         // cleared. Bit 1 works the other way round: set sets 0x02000000, clear clears it.
@@ -68,7 +68,7 @@ public static partial class SoTN_sel
     {
         PSMemory mem = (PSMemory)m;
         c.SP = c.SP - 24;
-        mem.WriteU32((c.SP + (ulong)(0x10u)), (uint)c.RA);
+        mem.WriteU32((c.SP + (ulong)(0x10u)), c.RA);
         // The arguments in A0 and A1 pass through unchanged to the dispatched routine.
         c.RA = 0x801BA658;//Par for Call
         Dispatcher.Call(c, m, 0x801BA880);
@@ -82,7 +82,7 @@ public static partial class SoTN_sel
     {
         PSMemory mem = (PSMemory)m;
         c.SP = c.SP - 24;
-        mem.WriteU32((c.SP + (ulong)(0x10u)), (uint)c.RA);
+        mem.WriteU32((c.SP + (ulong)(0x10u)), c.RA);
         c.RA = 0x801BA678u;//Par for Call
         Dispatcher.Call(c, m, 0x801BA910);
         c.RA = mem.ReadU32((c.SP + (ulong)(0x10u)));
@@ -95,7 +95,7 @@ public static partial class SoTN_sel
     {
         PSMemory mem = (PSMemory)m;
         c.SP = c.SP - 24;
-        mem.WriteU32((c.SP + (ulong)(0x10u)), (uint)c.RA);
+        mem.WriteU32((c.SP + (ulong)(0x10u)), c.RA);
         c.RA = 0x801BA698u;//Par for Call
         MDEC_out_sync(c, m);
         c.RA = mem.ReadU32((c.SP + (ulong)(0x10u)));
@@ -108,7 +108,7 @@ public static partial class SoTN_sel
     {
         PSMemory mem = (PSMemory)m;
         c.SP = c.SP - 24;
-        mem.WriteU32((c.SP + (ulong)(0x10u)), (uint)c.RA);
+        mem.WriteU32((c.SP + (ulong)(0x10u)), c.RA);
         // The callback pointer passed in A0 becomes the second argument, and A0 now selects the
         // direction.
         c.A1 = c.A0;
@@ -125,7 +125,7 @@ public static partial class SoTN_sel
     {
         PSMemory mem = (PSMemory)m;
         c.SP = c.SP - 24;
-        mem.WriteU32((c.SP + (ulong)(0x10u)), (uint)c.RA);
+        mem.WriteU32((c.SP + (ulong)(0x10u)), c.RA);
         c.A1 = c.A0;
         c.A0 = 0x00000001; //Note 1 here is for out
         c.RA = 0x801BA6E0; //Par for Call   
@@ -141,7 +141,7 @@ public static partial class SoTN_sel
         PSMemory mem = (PSMemory)m;
         c.SP = c.SP - 24;
         c.A1 = c.A0;
-        mem.WriteU32((c.SP + (ulong)(0x10u)), (uint)c.RA);
+        mem.WriteU32((c.SP + (ulong)(0x10u)), c.RA);
         // Mode 0 resets and then uploads the two 32-byte blocks at 0x801962F4 and 0x80196378. Mode
         // 1 only resets. Any other mode prints the message at 0x801ABF9C and leaves the registers
         // untouched.
@@ -221,10 +221,10 @@ public static partial class SoTN_sel
         c.SP = c.SP - 32;
         // S0 and S1 carry the arguments across the wait call, so the caller's values are saved
         // first and restored at the end.
-        mem.WriteU32((c.SP + (ulong)(0x14u)), (uint)c.S1);
+        mem.WriteU32((c.SP + (ulong)(0x14u)), c.S1);
         c.S1 = c.A0;
-        mem.WriteU32((c.SP + (ulong)(0x10u)), (uint)c.S0);
-        mem.WriteU32((c.SP + (ulong)(0x18u)), (uint)c.RA);
+        mem.WriteU32((c.SP + (ulong)(0x10u)), c.S0);
+        mem.WriteU32((c.SP + (ulong)(0x18u)), c.RA);
         c.S0 = c.A1;
         c.RA = 0x801BA808;
         // This waits on the same target that DecDCTinSync calls, before any register is rewritten.
@@ -270,10 +270,10 @@ public static partial class SoTN_sel
     {
         PSMemory mem = (PSMemory)m;
         c.SP = c.SP - 32;
-        mem.WriteU32((c.SP + (ulong)(0x14u)), (uint)c.S1);
+        mem.WriteU32((c.SP + (ulong)(0x14u)), c.S1);
         c.S1 = c.A0;
-        mem.WriteU32((c.SP + (ulong)(0x10u)), (uint)c.S0);
-        mem.WriteU32((c.SP + (ulong)(0x18u)), (uint)c.RA);
+        mem.WriteU32((c.SP + (ulong)(0x10u)), c.S0);
+        mem.WriteU32((c.SP + (ulong)(0x18u)), c.RA);
         c.S0 = c.A1;
         c.RA = 0x801BA89C;
         // The previous output transfer is waited on before the output registers are rewritten.
@@ -318,8 +318,8 @@ public static partial class SoTN_sel
         c.V1 = 0x80190000;
         c.V1 = mem.ReadU32((c.V1 + (ulong)(0x6430u)));
         c.V0 = 0x00100000;
-        mem.WriteU32((c.SP + (ulong)(0x18u)), (uint)c.RA);
-        mem.WriteU32((c.SP + (ulong)(0x10u)), (uint)c.V0);
+        mem.WriteU32((c.SP + (ulong)(0x18u)), c.RA);
+        mem.WriteU32((c.SP + (ulong)(0x10u)), c.V0);
         c.V0 = mem.ReadU32(c.V1);
         c.V1 = 0x20000000;
         c.V0 = c.V0 & c.V1;
@@ -335,7 +335,7 @@ public static partial class SoTN_sel
                 Interrupts.Poll(c, m);
                 c.V0 = mem.ReadU32((c.SP + (ulong)(0x10u)));
                 c.V0 = c.V0 - 1;
-                mem.WriteU32((c.SP + (ulong)(0x10u)), (uint)c.V0);
+                mem.WriteU32((c.SP + (ulong)(0x10u)), c.V0);
                 c.V0 = mem.ReadU32((c.SP + (ulong)(0x10u)));
                 // The counter is kept in the stack slot and read back as 32 bits, so it equals
                 // uint.MaxValue only after wrapping below zero. Starting at 0x00100000, that
@@ -373,8 +373,8 @@ public static partial class SoTN_sel
         c.V1 = 0x80190000;
         c.V1 = mem.ReadU32((c.V1 + (ulong)(0x6410u)));
         c.V0 = 0x00100000;
-        mem.WriteU32((c.SP + (ulong)(0x18u)), (uint)c.RA);
-        mem.WriteU32((c.SP + (ulong)(0x10u)), (uint)c.V0);
+        mem.WriteU32((c.SP + (ulong)(0x18u)), c.RA);
+        mem.WriteU32((c.SP + (ulong)(0x10u)), c.V0);
         c.V0 = mem.ReadU32(c.V1);
         c.V1 = 0x01000000;
         c.V0 = c.V0 & c.V1;
@@ -387,7 +387,7 @@ public static partial class SoTN_sel
                 Interrupts.Poll(c, m);
                 c.V0 = mem.ReadU32((c.SP + (ulong)(0x10u)));
                 c.V0 = c.V0 - 1;
-                mem.WriteU32((c.SP + (ulong)(0x10u)), (uint)c.V0);
+                mem.WriteU32((c.SP + (ulong)(0x10u)), c.V0);
                 c.V0 = mem.ReadU32((c.SP + (ulong)(0x10u)));
                 if (c.V0 == c.A0)
                 {
@@ -422,8 +422,8 @@ public static partial class SoTN_sel
         c.A1 = c.A0;
         c.A0 = 0x801B0000;
         c.A0 = c.A0 - 0x3FC8;
-        mem.WriteU32((c.SP + (ulong)(0x24u)), (uint)c.RA);
-        mem.WriteU32((c.SP + (ulong)(0x20u)), (uint)c.S0);
+        mem.WriteU32((c.SP + (ulong)(0x24u)), c.RA);
+        mem.WriteU32((c.SP + (ulong)(0x20u)), c.S0);
         c.RA = 0x801BAA5C;
         SoTN_main.printf(c, m);
         c.A0 = 0x801B0000;
@@ -449,7 +449,7 @@ public static partial class SoTN_sel
         c.A1 = c.A1 & 1;
         c.V0 = mem.ReadU32(c.V0);
         c.A2 = c.A2 >> 24;
-        mem.WriteU32((c.SP + (ulong)(0x10u)), (uint)c.V0);
+        mem.WriteU32((c.SP + (ulong)(0x10u)), c.V0);
         c.A3 = mem.ReadU32(c.V1);
         c.A2 = c.A2 & 1;
         c.RA = 0x801BAAB8;
@@ -468,16 +468,16 @@ public static partial class SoTN_sel
         c.V0 = c.V0 & 1;
         // Arguments past the fourth go in stack slots starting at SP+0x10, where the callee reads
         // them.
-        mem.WriteU32((c.SP + (ulong)(0x10u)), (uint)c.V0);
+        mem.WriteU32((c.SP + (ulong)(0x10u)), c.V0);
         c.V0 = c.S0 >> 27;
         c.V0 = c.V0 & 1;
-        mem.WriteU32((c.SP + (ulong)(0x14u)), (uint)c.V0);
+        mem.WriteU32((c.SP + (ulong)(0x14u)), c.V0);
         c.V0 = c.S0 >> 25;
         c.V0 = c.V0 & 1;
         c.S0 = c.S0 >> 23;
         c.S0 = c.S0 & 1;
-        mem.WriteU32((c.SP + (ulong)(0x18u)), (uint)c.V0);
-        mem.WriteU32((c.SP + (ulong)(0x1Cu)), (uint)c.S0);
+        mem.WriteU32((c.SP + (ulong)(0x18u)), c.V0);
+        mem.WriteU32((c.SP + (ulong)(0x1Cu)), c.S0);
         c.RA = 0x801BAB0C;
         SoTN_main.printf(c, m);
         c.V1 = 0x80190000;

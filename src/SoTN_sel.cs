@@ -16,17 +16,17 @@ namespace Recompiled
             PSMemory mem = (PSMemory)m;
             c.V0 = (uint)1;
             c.At = (uint)2149384192;
-            mem.WriteU32((uint)c.At + 27404, c.V0);
+            mem.WriteU32(c.At + 27404, c.V0);
             c.At = (uint)2149384192;
-            mem.WriteU32((uint)c.At + 27400, (uint)0);
+            mem.WriteU32(c.At + 27400, (uint)0);
             c.At = (uint)2149318656;
-            mem.WriteU32((uint)c.At - 15392, (uint)0);
+            mem.WriteU32(c.At - 15392, (uint)0);
             c.At = (uint)2149384192;
-            mem.WriteU32((uint)c.At + 27396, (uint)0);
+            mem.WriteU32(c.At + 27396, (uint)0);
             c.At = (uint)2149318656;
-            mem.WriteU32((uint)c.At - 15400, (uint)0);
+            mem.WriteU32(c.At - 15400, (uint)0);
             c.At = (uint)2149318656;
-            mem.WriteU32((uint)c.At - 15396, (uint)0);
+            mem.WriteU32(c.At - 15396, (uint)0);
         }
 
         /// <summary>
@@ -39,73 +39,73 @@ namespace Recompiled
             PSMemory mem = (PSMemory)m;
             c.A2 = (uint)0;
             // The 88 added here goes into every record's halfword at offset 10.
-            c.A1 = (uint)c.A1 + 88;
+            c.A1 = c.A1 + 88;
             c.T2 = (uint)2149056512;
-            c.T2 = (uint)c.T2 + 200;
+            c.T2 = c.T2 + 200;
             c.T1 = (uint)2149056512;
-            c.T1 = (uint)c.T1 + 168;
+            c.T1 = c.T1 + 168;
             c.T0 = (uint)2149056512;
-            c.T0 = (uint)c.T0 + 136;
+            c.T0 = c.T0 + 136;
             // Slots in the table at 0x801C0000 - 20712 are 8 bytes apart, and only the first word
             // of a slot is read.
-            c.A0 = (uint)c.A0 << 3;
+            c.A0 = c.A0 << 3;
             c.At = (uint)2149318656;
-            c.At = (uint)c.At + (uint)c.A0;
-            c.V1 = mem.ReadU32((uint)c.At - 20712);
+            c.At = c.At + c.A0;
+            c.V1 = mem.ReadU32(c.At - 20712);
             c.A3 = (uint)2149056512;
-            c.A3 = (uint)c.A3 + 104;
+            c.A3 = c.A3 + 104;
             // These steps multiply by 52: 3x, 12x, 13x, 52x. Index 3 gives an offset of 156.
-            c.V0 = (uint)c.V1 << 1;
-            c.V0 = (uint)c.V0 + (uint)c.V1;
-            c.V0 = (uint)c.V0 << 2;
-            c.V0 = (uint)c.V0 + (uint)c.V1;
-            c.V0 = (uint)c.V0 << 2;
+            c.V0 = c.V1 << 1;
+            c.V0 = c.V0 + c.V1;
+            c.V0 = c.V0 << 2;
+            c.V0 = c.V0 + c.V1;
+            c.V0 = c.V0 << 2;
             c.V1 = (uint)2148007936;
-            c.V1 = (uint)c.V1 + 28652;
-            c.A0 = (uint)c.V0 + (uint)c.V1;
+            c.V1 = c.V1 + 28652;
+            c.A0 = c.V0 + c.V1;
 
             // Runs exactly eight times. Every source table advances 4 bytes per pass, while the
             // destination follows the link word at offset 0 of each record.
             do {
                 Interrupts.Poll(c, m);
-                c.V0 = mem.ReadU16((uint)c.A3);
-                c.A3 = (uint)c.A3 + 4;
-                c.V1 = (uint)c.A2 << 2;
-                c.V0 = (uint)c.V0 + 104;
-                mem.WriteU16((uint)c.A0 + 8, (ushort)c.V0);
-                c.V0 = mem.ReadU16((uint)c.T0);
-                c.A2 = (uint)c.A2 + 1;
-                c.V0 = (uint)c.V0 + (uint)c.A1;
-                mem.WriteU16((uint)c.A0 + 10, (ushort)c.V0);
-                c.V0 = mem.ReadU8((uint)c.T1);
-                c.T0 = (uint)c.T0 + 4;
-                mem.WriteU8((uint)c.A0 + 12, (byte)c.V0);
-                c.V0 = mem.ReadU8((uint)c.T2);
-                c.T1 = (uint)c.T1 + 4;
-                mem.WriteU8((uint)c.A0 + 13, (byte)c.V0);
+                c.V0 = mem.ReadU16(c.A3);
+                c.A3 = c.A3 + 4;
+                c.V1 = c.A2 << 2;
+                c.V0 = c.V0 + 104;
+                mem.WriteU16(c.A0 + 8, (ushort)c.V0);
+                c.V0 = mem.ReadU16(c.T0);
+                c.A2 = c.A2 + 1;
+                c.V0 = c.V0 + c.A1;
+                mem.WriteU16(c.A0 + 10, (ushort)c.V0);
+                c.V0 = mem.ReadU8(c.T1);
+                c.T0 = c.T0 + 4;
+                mem.WriteU8(c.A0 + 12, (byte)c.V0);
+                c.V0 = mem.ReadU8(c.T2);
+                c.T1 = c.T1 + 4;
+                mem.WriteU8(c.A0 + 13, (byte)c.V0);
                 c.At = (uint)2149056512;
                 // V1 was taken from A2 before the increment, so this uses the old index times 4.
-                c.At = (uint)c.At + (uint)c.V1;
-                c.V0 = mem.ReadU8((uint)c.At + 232);
-                mem.WriteU8((uint)c.A0 + 24, (byte)c.V0);
+                c.At = c.At + c.V1;
+                c.V0 = mem.ReadU8(c.At + 232);
+                mem.WriteU8(c.A0 + 24, (byte)c.V0);
                 c.At = (uint)2149056512;
-                c.At = (uint)c.At + (uint)c.V1;
-                c.V1 = mem.ReadU8((uint)c.At + 264);
+                c.At = c.At + c.V1;
+                c.V1 = mem.ReadU8(c.At + 264);
                 c.V0 = (uint)12;
-                mem.WriteU16((uint)c.A0 + 26, (ushort)c.V0);
+                mem.WriteU16(c.A0 + 26, (ushort)c.V0);
                 c.V0 = (uint)512;
-                mem.WriteU16((uint)c.A0 + 14, (ushort)c.V0);
+                mem.WriteU16(c.A0 + 14, (ushort)c.V0);
                 c.V0 = (uint)17;
-                mem.WriteU16((uint)c.A0 + 38, (ushort)c.V0);
+                mem.WriteU16(c.A0 + 38, (ushort)c.V0);
                 c.V0 = (uint)8;
-                mem.WriteU16((uint)c.A0 + 50, (ushort)c.V0);
+                mem.WriteU16(c.A0 + 50, (ushort)c.V0);
                 c.V0 = (uint)((int)c.A2 < 8 ? 1 : 0);
-                mem.WriteU8((uint)c.A0 + 25, (byte)c.V1);
-                c.A0 = (uint)mem.ReadU32((uint)c.A0);
+                mem.WriteU8(c.A0 + 25, (byte)c.V1);
+                c.A0 = (uint)mem.ReadU32(c.A0);
                 if (c.V0 == 0) break;
-                c.T2 = (uint)c.T2 + 4;
+                c.T2 = c.T2 + 4;
             } while (true);
-            c.T2 = (uint)c.T2 + 4;
+            c.T2 = c.T2 + 4;
         }
     }
 }

@@ -609,7 +609,7 @@ namespace Recompiled
             c.A0 = 0x68B;
             c.RA = 0x801AD9FCu;
             // Calls the routine whose address is stored at 0x8003C7DC, with A0 = 0x68B.
-            Dispatcher.Call(c, m, (uint)c.V0);
+            Dispatcher.Call(c, m, c.V0);
             c.A0 = 2;
             c.V0 = 0xCC;
             // Position is pinned at 0xCC (204), one below the limit.
@@ -793,7 +793,7 @@ namespace Recompiled
                         // Weight T4 = step * 4096 / count and T5 = 4096 - T4. With a count of 4
                         // the weights are 0, 1024, 2048 and 3072. The first step is a plain copy
                         // of the source, and the target weight never reaches 4096.
-                        if ((uint)(c.V0) == 0x80000000u && (uint)(c.S4) == 0xFFFFFFFFu) { c.LO = 0x80000000u; c.HI = 0; } else { c.LO = (uint)((int)c.V0 / (int)c.S4); c.HI = (uint)((int)c.V0 % (int)c.S4); }
+                        if (c.V0 == 0x80000000u && c.S4 == 0xFFFFFFFFu) { c.LO = 0x80000000u; c.HI = 0; } else { c.LO = (uint)((int)c.V0 / (int)c.S4); c.HI = (uint)((int)c.V0 % (int)c.S4); }
                     }
                     if (c.S4 == 0) { Bios.Break(c, m); }
                     c.At = 0xFFFFFFFFu;

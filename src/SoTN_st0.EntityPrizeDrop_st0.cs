@@ -86,7 +86,7 @@ public static partial class SoTN_st0
         {
             mem.WriteU16((uint)(c.S0 + 22), (ushort)(c.V1));
             c.V0 = (uint)(2147745792 - 14140);
-            c.V0 = mem.ReadU32((uint)(c.V0));
+            c.V0 = mem.ReadU32(c.V0);
             c.V0 = (uint)(c.V0 & 2);
             if (c.V0 != 0)
             {
@@ -272,7 +272,7 @@ public static partial class SoTN_st0
             c.A0 = (uint)(short)mem.ReadU16((uint)(c.S0 + 2));
             c.A1 = (uint)(short)mem.ReadU16((uint)(c.S0 + 6));
             c.V0 = (uint)(2147745792 - 14404);
-            c.V0 = mem.ReadU32((uint)(c.V0));
+            c.V0 = mem.ReadU32(c.V0);
             c.A3 = 0U;
             c.RA = 2149278948U;
             Dispatcher.Call(c, m, c.V0);
@@ -280,7 +280,7 @@ public static partial class SoTN_st0
             c.V0 = (uint)(c.V0 & 7);
             if (c.V0 != 0)
             {
-                c.A0 = (uint)(c.S0);
+                c.A0 = c.S0;
                 c.RA = 2149278976U;
                 DestroyEntity_st0(c, m);
             }
@@ -298,7 +298,7 @@ public static partial class SoTN_st0
                 goto L_801B6B48;
             }
             c.V0 = 4294901760U;
-            mem.WriteU32((uint)(c.S0 + 132), (uint)(c.V0));
+            mem.WriteU32((uint)(c.S0 + 132), c.V0);
             c.V0 = 2048U;
             mem.WriteU16((uint)(c.S0 + 136), (ushort)(c.V0));
             goto L_801B6B48;
@@ -315,7 +315,7 @@ public static partial class SoTN_st0
                 c.A0 = (uint)(short)mem.ReadU16((uint)(c.S0 + 2));
                 c.A1 = (uint)(short)mem.ReadU16((uint)(c.S0 + 6));
                 c.V0 = (uint)(2147745792 - 14404);
-                c.V0 = mem.ReadU32((uint)(c.V0));
+                c.V0 = mem.ReadU32(c.V0);
                 c.A1 = (uint)(c.A1 - 7);
                 c.RA = 2149279072U;
                 Dispatcher.Call(c, m, c.V0);
@@ -334,7 +334,7 @@ public static partial class SoTN_st0
             c.A0 = (uint)(short)mem.ReadU16((uint)(c.S0 + 2));
             c.A1 = (uint)(short)mem.ReadU16((uint)(c.S0 + 6));
             c.V0 = (uint)(2147745792 - 14404);
-            c.V0 = mem.ReadU32((uint)(c.V0));
+            c.V0 = mem.ReadU32(c.V0);
             c.A1 = (uint)(c.A1 + 7);
             c.RA = 2149279140U;
             Dispatcher.Call(c, m, c.V0);
@@ -436,12 +436,12 @@ public static partial class SoTN_st0
             mem.WriteU16((uint)(c.S0 + 44), (ushort)(c.V0));
             goto L_801B6B48;
         L_801B66C4:
-            c.A0 = (uint)(c.S1);
+            c.A0 = c.S1;
             c.RA = 2149279436U;
             PrizeDropFall2_st0(c, m);
             c.V0 = mem.ReadU8((uint)(c.S0 + 128));
             c.V1 = (uint)(c.V0 + 255);
-            c.V0 = (uint)(c.V1);
+            c.V0 = c.V1;
             mem.WriteU8((uint)(c.S0 + 128), (byte)(c.V0));
             c.V0 = (uint)(c.V0 & 255);
             if (c.V0 == 0)
@@ -499,7 +499,7 @@ public static partial class SoTN_st0
                 goto L_801B6B48;
             }
         L_DestroyPrize:
-            c.A0 = (uint)(c.S0);
+            c.A0 = c.S0;
             c.RA = 2149279596U;
             DestroyEntity_st0(c, m);
             goto L_801B6B48;
@@ -555,7 +555,7 @@ public static partial class SoTN_st0
                 c.A0 = 4U;
             L_SparkleAllocPrim:
                 c.V0 = (uint)(2147745792 - 14408);
-                c.V0 = mem.ReadU32((uint)(c.V0));
+                c.V0 = mem.ReadU32(c.V0);
                 c.A1 = 1U;
                 c.RA = 2149279748U;
                 Dispatcher.Call(c, m, c.V0);
@@ -583,9 +583,9 @@ public static partial class SoTN_st0
                 // back.
                 c.V0 = mem.ReadU32((uint)(c.S0 + 52));
                 c.V1 = 8388608U;
-                mem.WriteU32((uint)(c.S0 + 100), (uint)(c.A0));
+                mem.WriteU32((uint)(c.S0 + 100), c.A0);
                 c.V0 = (uint)(c.V0 | c.V1);
-                mem.WriteU32((uint)(c.S0 + 52), (uint)(c.V0));
+                mem.WriteU32((uint)(c.S0 + 52), c.V0);
                 c.V0 = 26U;
                 mem.WriteU16((uint)(c.A1 + 26), (ushort)(c.V0));
                 c.V0 = 368U;
@@ -634,7 +634,7 @@ public static partial class SoTN_st0
             c.A0 = (uint)(short)mem.ReadU16((uint)(c.S0 + 2));
             c.A1 = (uint)(short)mem.ReadU16((uint)(c.S0 + 6));
             c.V0 = (uint)(2147745792 - 14404);
-            c.V0 = mem.ReadU32((uint)(c.V0));
+            c.V0 = mem.ReadU32(c.V0);
             c.A1 = (uint)(c.A1 + 7);
             c.RA = 2149280008U;
             Dispatcher.Call(c, m, c.V0);
@@ -713,7 +713,7 @@ public static partial class SoTN_st0
         // it is 32 minus the count, and the vertex bytes drop by 8. Sixteen drops from 128 bring
         // the bytes to 0 at count 32, the same call on which the half-size reaches 0.
         L_SparkleGrow:
-            c.A0 = (uint)(c.S1);
+            c.A0 = c.S1;
             c.RA = 2149280264U;
             PrizeDropFall2_st0(c, m);
             c.V1 = mem.ReadU32((uint)(c.S0 + 100));
@@ -727,7 +727,7 @@ public static partial class SoTN_st0
             c.V1 = (uint)(c.V1 + 28652);
             c.A1 = (uint)(c.V0 + c.V1);
             c.A0 = (uint)(c.A0 + 1);
-            c.V1 = (uint)(c.A0);
+            c.V1 = c.A0;
             c.V0 = (uint)(c.A0 << 16);
             c.V0 = (uint)((int)c.V0 >> 16);
             c.V0 = (uint)(((int)c.V0 < 17) ? 1 : 0);
@@ -738,7 +738,7 @@ public static partial class SoTN_st0
             else
             {
                 mem.WriteU16((uint)(c.S0 + 138), (ushort)(c.V1));
-                c.A2 = (uint)(c.V1);
+                c.A2 = c.V1;
                 mem.WriteU16((uint)(c.S0 + 86), (ushort)(0));
                 goto L_SparkleUpdateQuad;
             }
@@ -788,7 +788,7 @@ public static partial class SoTN_st0
             {
                 c.A0 = mem.ReadU32((uint)(c.S0 + 100));
                 c.V0 = (uint)(2147745792 - 14412);
-                c.V0 = mem.ReadU32((uint)(c.V0));
+                c.V0 = mem.ReadU32(c.V0);
                 c.RA = 2149280544U;
                 Dispatcher.Call(c, m, c.V0);
                 c.A0 = 4286513152U;
@@ -800,7 +800,7 @@ public static partial class SoTN_st0
                 mem.WriteU16((uint)(c.S0 + 44), (ushort)(c.V0));
                 mem.WriteU16((uint)(c.S0 + 46), (ushort)(0));
                 c.V1 = (uint)(c.V1 & c.A0);
-                mem.WriteU32((uint)(c.S0 + 52), (uint)(c.V1));
+                mem.WriteU32((uint)(c.S0 + 52), c.V1);
             }
         }
     // Shared exit for the handlers above; restores what the prologue saved.
@@ -823,7 +823,7 @@ public static partial class SoTN_st0
         c.A0 = (uint)(short)mem.ReadU16((uint)(c.S0 + 2));
         c.A1 = (uint)(short)mem.ReadU16((uint)(c.S0 + 6));
         c.V0 = (uint)(2147745792 - 14404);
-        c.V0 = mem.ReadU32((uint)(c.V0));
+        c.V0 = mem.ReadU32(c.V0);
         c.A3 = 0U;
         c.RA = 2149281264U;
         Dispatcher.Call(c, m, c.V0);
@@ -843,7 +843,7 @@ public static partial class SoTN_st0
             Interrupts.Poll(c, m);
             c.V0 = (uint)((int)c.V0 >> 15);
             c.V0 = (uint)(c.V0 + c.S5);
-            c.V0 = mem.ReadU16((uint)(c.V0));
+            c.V0 = mem.ReadU16(c.V0);
             if (c.V0 == 0)
             {
                 c.V0 = (uint)(c.S1 + 1);
@@ -874,7 +874,7 @@ public static partial class SoTN_st0
         {
             c.A0 = 4U;
             c.V0 = (uint)(2147745792 - 14408);
-            c.V0 = mem.ReadU32((uint)(c.V0));
+            c.V0 = mem.ReadU32(c.V0);
             c.A1 = 1U;
             c.RA = 2149281384U;
             Dispatcher.Call(c, m, c.V0);
@@ -895,13 +895,13 @@ public static partial class SoTN_st0
     L_ItemSetupPrim:
         c.V0 = mem.ReadU32((uint)(c.S0 + 52));
         // Writing 480 marks the slot as taken. The same slot index later picks the icon area.
-        mem.WriteU32((uint)(c.S0 + 100), (uint)(c.S3));
+        mem.WriteU32((uint)(c.S0 + 100), c.S3);
         c.V0 = (uint)(c.V0 | c.V1);
-        mem.WriteU32((uint)(c.S0 + 52), (uint)(c.V0));
+        mem.WriteU32((uint)(c.S0 + 52), c.V0);
         c.V0 = (uint)(c.S4 << 1);
         c.V0 = (uint)(c.V0 + c.S5);
         c.V1 = 480U;
-        mem.WriteU16((uint)(c.V0), (ushort)(c.V1));
+        mem.WriteU16(c.V0, (ushort)(c.V1));
         // Ids below 169 read the icon pair from +44/+46 of a 52-byte entry. Ids from 169 on read
         // +24/+26 of a 32-byte entry in a second table at id - 169, so id 170 reads entry 1, 32
         // bytes in.
@@ -918,7 +918,7 @@ public static partial class SoTN_st0
             c.V0 = (uint)(c.V0 << 2);
             c.V0 = (uint)(c.V0 + c.V1);
             c.V1 = (uint)(2147745792 - 14288);
-            c.V1 = mem.ReadU32((uint)(c.V1));
+            c.V1 = mem.ReadU32(c.V1);
             c.V0 = (uint)(c.V0 << 2);
             c.V0 = (uint)(c.V0 + c.V1);
             c.A0 = mem.ReadU16((uint)(c.V0 + 44));
@@ -928,14 +928,14 @@ public static partial class SoTN_st0
         c.S2 = (uint)(c.S2 - 169);
         c.V0 = (uint)(c.S2 & 65535);
         c.V1 = (uint)(2147745792 - 14284);
-        c.V1 = mem.ReadU32((uint)(c.V1));
+        c.V1 = mem.ReadU32(c.V1);
         c.V0 = (uint)(c.V0 << 5);
         c.V0 = (uint)(c.V0 + c.V1);
         c.A0 = mem.ReadU16((uint)(c.V0 + 24));
         c.A1 = mem.ReadU16((uint)(c.V0 + 26));
     L_ItemLoadIcon:
         c.V0 = (uint)(2147745792 - 14292);
-        c.V0 = mem.ReadU32((uint)(c.V0));
+        c.V0 = mem.ReadU32(c.V0);
         c.A2 = c.S4;
         c.RA = 2149281564U;
         Dispatcher.Call(c, m, c.V0);
@@ -993,7 +993,7 @@ public static partial class SoTN_st0
             c.A0 = (uint)(short)mem.ReadU16((uint)(c.S0 + 2));
             c.A1 = (uint)(short)mem.ReadU16((uint)(c.S0 + 6));
             c.V0 = (uint)(2147745792 - 14404);
-            c.V0 = mem.ReadU32((uint)(c.V0));
+            c.V0 = mem.ReadU32(c.V0);
             c.A1 = (uint)(c.A1 - 7);
             c.RA = 2149281756U;
             Dispatcher.Call(c, m, c.V0);
@@ -1011,7 +1011,7 @@ public static partial class SoTN_st0
         c.A0 = (uint)(short)mem.ReadU16((uint)(c.S0 + 2));
         c.A1 = (uint)(short)mem.ReadU16((uint)(c.S0 + 6));
         c.V0 = (uint)(2147745792 - 14404);
-        c.V0 = mem.ReadU32((uint)(c.V0));
+        c.V0 = mem.ReadU32(c.V0);
         c.A1 = (uint)(c.A1 + 7);
         c.RA = 2149281824U;
         Dispatcher.Call(c, m, c.V0);
@@ -1082,7 +1082,7 @@ public static partial class SoTN_st0
         PrizeDropFall2_st0(c, m);
         c.V0 = mem.ReadU8((uint)(c.S0 + 128));
         c.A0 = (uint)(c.V0 + 255);
-        c.V0 = (uint)(c.A0);
+        c.V0 = c.A0;
         mem.WriteU8((uint)(c.S0 + 128), (byte)(c.V0));
         c.V0 = (uint)(c.V0 & 255);
         if (c.V0 == 0)
@@ -1115,18 +1115,18 @@ public static partial class SoTN_st0
 
     L_801B714C:
         c.S1 = (uint)(2148073472 + 29712);
-        c.V0 = mem.ReadU32((uint)(c.S1));
+        c.V0 = mem.ReadU32(c.S1);
         if (c.V0 != 0)
         {
             c.A0 = mem.ReadU32((uint)(2148073472 + 29716));
             c.V0 = (uint)(2147745792 - 14412);
-            c.V0 = mem.ReadU32((uint)(c.V0));
+            c.V0 = mem.ReadU32(c.V0);
             c.RA = 2149282176U;
             Dispatcher.Call(c, m, c.V0);
-            mem.WriteU32((uint)(c.S1), (uint)(0));
+            mem.WriteU32(c.S1, (uint)(0));
         }
         c.V0 = (uint)(2147745792 - 14372);
-        c.V0 = mem.ReadU32((uint)(c.V0));
+        c.V0 = mem.ReadU32(c.V0);
         c.A0 = 1660U;
         c.RA = 2149282200U;
         Dispatcher.Call(c, m, c.V0);
@@ -1147,7 +1147,7 @@ public static partial class SoTN_st0
             c.V0 = (uint)(c.V0 << 2);
             c.V0 = (uint)(c.V0 + c.A0);
             c.V1 = (uint)(2147745792 - 14288);
-            c.V1 = mem.ReadU32((uint)(c.V1));
+            c.V1 = mem.ReadU32(c.V1);
             c.V0 = (uint)(c.V0 << 2);
             goto L_ItemCollect;
         }
@@ -1155,13 +1155,13 @@ public static partial class SoTN_st0
         c.A0 = (uint)(c.S2 & 65535);
         c.A1 = 2U;
         c.V1 = (uint)(2147745792 - 14284);
-        c.V1 = mem.ReadU32((uint)(c.V1));
+        c.V1 = mem.ReadU32(c.V1);
         c.V0 = (uint)(c.A0 << 5);
     L_ItemCollect:
         c.V0 = (uint)(c.V0 + c.V1);
         c.V1 = (uint)(2147745792 - 14260);
-        c.V1 = mem.ReadU32((uint)(c.V1));
-        c.S1 = mem.ReadU32((uint)(c.V0));
+        c.V1 = mem.ReadU32(c.V1);
+        c.S1 = mem.ReadU32(c.V0);
         c.RA = 2149282296U;
         Dispatcher.Call(c, m, c.V1);
         c.A0 = c.S1;

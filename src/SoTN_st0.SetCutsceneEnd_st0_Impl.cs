@@ -18,15 +18,15 @@ public static void SetCutsceneEnd_st0_Impl(CpuContext c, IMemory m)
     PSMemory mem = (PSMemory)m;
 
     c.V0 = 0x100000;
-    c.A0 = (uint)(c.A0) + c.V0;
+    c.A0 = c.A0 + c.V0;
     c.V0 = 1;
     c.At = 0x801C0000;
-    mem.WriteU32((uint)(c.At) + 0x250C, c.A0);
+    mem.WriteU32(c.At + 0x250C, c.A0);
     c.At = 0x801C0000;
     // The counter must start at zero because script entry times are compared against it.
-    mem.WriteU16((uint)(c.At) + 0x250A, 0);
+    mem.WriteU16(c.At + 0x250A, 0);
     c.At = 0x801C0000;
-    mem.WriteU16((uint)(c.At) + 0x2508, (ushort)(c.V0));
+    mem.WriteU16(c.At + 0x2508, (ushort)(c.V0));
 }
 
 [MethodImpl(MethodImplOptions.NoInlining)]
@@ -54,57 +54,57 @@ public static void CutsceneRun_st0_Impl(CpuContext c, IMemory m)
     // So all four are saved in the 32-byte frame and restored from the same slots on exit.
     c.SP = (uint)(c.SP - 32);
     c.A0 = 0x801C0000;
-    c.A0 = (uint)(c.A0) + 0x250A;
-    mem.WriteU32((uint)(c.SP) + 28, c.RA);
-    mem.WriteU32((uint)(c.SP) + 24, c.S2);
-    mem.WriteU32((uint)(c.SP) + 20, c.S1);
-    mem.WriteU32((uint)(c.SP) + 16, c.S0);
-    c.V0 = mem.ReadU16((uint)(c.A0));
-    c.V0 = (uint)(c.V0) + 1;
-    mem.WriteU16((uint)(c.A0), (ushort)(c.V0));
+    c.A0 = c.A0 + 0x250A;
+    mem.WriteU32(c.SP + 28, c.RA);
+    mem.WriteU32(c.SP + 24, c.S2);
+    mem.WriteU32(c.SP + 20, c.S1);
+    mem.WriteU32(c.SP + 16, c.S0);
+    c.V0 = mem.ReadU16(c.A0);
+    c.V0 = c.V0 + 1;
+    mem.WriteU16(c.A0, (ushort)(c.V0));
     // Only 0xFFFF is above 0xFFFE. That value clears 0x801C2508 and runs no entries, and the next
     // call wraps the counter to 0.
-    c.V1 = mem.ReadU16((uint)(c.A0));
+    c.V1 = mem.ReadU16(c.A0);
     c.V0 = 0xFFFE;
     c.V0 = (uint)(c.V0 < c.V1 ? 1 : 0);
     if (c.V0 != 0)
     {
-        c.S1 = (uint)(c.A0) + 2;
+        c.S1 = c.A0 + 2;
         c.At = 0x801C0000;
-        mem.WriteU16((uint)(c.At) + 0x2508, 0);
+        mem.WriteU16(c.At + 0x2508, 0);
     }
     else
     {
-        c.S1 = (uint)(c.A0) + 2;
+        c.S1 = c.A0 + 2;
         c.S2 = 1;
         while (true)
         {
             Interrupts.Poll(c, m); // Interrupt Poll
             // Each entry starts with a big-endian 16-bit time, then an opcode byte, then operands.
             // S1 holds the address of the script pointer.
-            c.A1 = mem.ReadU32((uint)(c.S1));
-            c.V1 = mem.ReadU16((uint)(c.S1) - 2);
-            c.V0 = (uint)(c.A1) + 1;
-            mem.WriteU32((uint)(c.S1), c.V0);
-            c.A0 = mem.ReadU8((uint)(c.A1));
-            c.A2 = (uint)(c.A1) + 2;
-            mem.WriteU32((uint)(c.S1), c.A2);
-            c.V0 = mem.ReadU8((uint)(c.A1) + 0x1);
-            c.A0 = (uint)(c.A0) << 8;
-            c.V0 = (uint)(c.V0) | (uint)(c.A0);
+            c.A1 = mem.ReadU32(c.S1);
+            c.V1 = mem.ReadU16(c.S1 - 2);
+            c.V0 = c.A1 + 1;
+            mem.WriteU32(c.S1, c.V0);
+            c.A0 = mem.ReadU8(c.A1);
+            c.A2 = c.A1 + 2;
+            mem.WriteU32(c.S1, c.A2);
+            c.V0 = mem.ReadU8(c.A1 + 0x1);
+            c.A0 = c.A0 << 8;
+            c.V0 = c.V0 | c.A0;
             // The entry is not due yet, so the pointer goes back to its start and the same entry
             // is tested on the next call.
             c.V1 = (uint)(c.V1 < c.V0 ? 1 : 0);
             if (c.V1 != 0)
             {
-                c.V0 = (uint)(c.A1) + 3;
+                c.V0 = c.A1 + 3;
                 Interrupts.Poll(c, m); // Interrupt Poll
-                mem.WriteU32((uint)(c.S1), c.A1);
+                mem.WriteU32(c.S1, c.A1);
                 break;
             }
-            c.V0 = (uint)(c.A1) + 3;
-            mem.WriteU32((uint)(c.S1), c.V0);
-            c.V1 = mem.ReadU8((uint)(c.A1) + 2);
+            c.V0 = c.A1 + 3;
+            mem.WriteU32(c.S1, c.V0);
+            c.V1 = mem.ReadU8(c.A1 + 2);
             // Opcode 1 (S2) falls through to the DestroyEntity_st0 call at the loop end and takes
             // 4 bytes.
             if (c.V1 == c.S2)
@@ -122,62 +122,62 @@ public static void CutsceneRun_st0_Impl(CpuContext c, IMemory m)
                     // gives 0x125.
                     if (c.V1 == 0)
                     {
-                        c.V0 = (uint)(c.A1) + 4;
-                        mem.WriteU32((uint)(c.S1), c.V0);
-                        c.V1 = mem.ReadU8((uint)(c.A1) + 0x3);
+                        c.V0 = c.A1 + 4;
+                        mem.WriteU32(c.S1, c.V0);
+                        c.V1 = mem.ReadU8(c.A1 + 0x3);
                         // Multiplies the slot by the 188-byte entity stride as ((3v << 4) - v) <<
                         // 2. Example: slot 2 gives 0x800762D8 + 376 = 0x80076450.
-                        c.V0 = (uint)(c.V1) << 1;
-                        c.V0 = (uint)(c.V0) + (uint)(c.V1);
-                        c.V0 = (uint)(c.V0) << 4;
-                        c.V0 = (uint)(c.V0) - (uint)(c.V1);
-                        c.V0 = (uint)(c.V0) << 2;
+                        c.V0 = c.V1 << 1;
+                        c.V0 = c.V0 + c.V1;
+                        c.V0 = c.V0 << 4;
+                        c.V0 = c.V0 - c.V1;
+                        c.V0 = c.V0 << 2;
                         c.V1 = 0x80070000;
-                        c.V1 = (uint)(c.V1) + 0x62D8;
-                        c.S0 = (uint)(c.V0) + (uint)(c.V1);
+                        c.V1 = c.V1 + 0x62D8;
+                        c.S0 = c.V0 + c.V1;
                         c.A0 = c.S0;
                         c.RA = 0x801A8F74;
                         DestroyEntity_st0(c, m);
-                        c.V1 = mem.ReadU32((uint)(c.S1));
-                        c.V0 = (uint)(c.V1) + 1;
-                        mem.WriteU32((uint)(c.S1), c.V0);
-                        c.V0 = mem.ReadU8((uint)(c.V1));
-                        mem.WriteU16((uint)(c.S0) + 38, (ushort)(c.V0));
-                        c.V0 = mem.ReadU16((uint)(c.S0) + 38);
-                        c.V0 = (uint)(c.V0) << 2;
+                        c.V1 = mem.ReadU32(c.S1);
+                        c.V0 = c.V1 + 1;
+                        mem.WriteU32(c.S1, c.V0);
+                        c.V0 = mem.ReadU8(c.V1);
+                        mem.WriteU16(c.S0 + 38, (ushort)(c.V0));
+                        c.V0 = mem.ReadU16(c.S0 + 38);
+                        c.V0 = c.V0 << 2;
                         c.At = 0x80180000;
-                        c.At = (uint)(c.At) + (uint)(c.V0);
-                        c.V0 = mem.ReadU32((uint)(c.At) + 0x4B8);
-                        mem.WriteU32((uint)(c.S0) + 40, c.V0);
-                        c.V1 = mem.ReadU32((uint)(c.S1));
-                        c.V0 = (uint)(c.V1) + 1;
-                        mem.WriteU32((uint)(c.S1), c.V0);
-                        c.V0 = mem.ReadU8((uint)(c.V1));
-                        c.V0 = (uint)(c.V0) << 4;
-                        mem.WriteU16((uint)(c.S0) + 2, (ushort)(c.V0));
-                        c.V1 = mem.ReadU32((uint)(c.S1));
-                        c.V0 = (uint)(c.V1) + 1;
-                        mem.WriteU32((uint)(c.S1), c.V0);
-                        c.V0 = mem.ReadU8((uint)(c.V1));
-                        c.V1 = mem.ReadU16((uint)(c.S0) + 2);
-                        c.V0 = (uint)(c.V0) | (uint)(c.V1);
-                        mem.WriteU16((uint)(c.S0) + 2, (ushort)(c.V0));
-                        c.V1 = mem.ReadU32((uint)(c.S1));
-                        c.V0 = (uint)(c.V1) + 1;
-                        mem.WriteU32((uint)(c.S1), c.V0);
-                        c.V0 = mem.ReadU8((uint)(c.V1));
-                        c.V0 = (uint)(c.V0) << 4;
-                        mem.WriteU16((uint)(c.S0) + 6, (ushort)(c.V0));
-                        c.V1 = mem.ReadU32((uint)(c.S1));
-                        c.V0 = (uint)(c.V1) + 1;
-                        mem.WriteU32((uint)(c.S1), c.V0);
-                        c.V0 = mem.ReadU8((uint)(c.V1));
-                        c.V1 = mem.ReadU16((uint)(c.S0) + 6);
-                        c.V0 = (uint)(c.V0) | (uint)(c.V1);
-                        mem.WriteU16((uint)(c.S0) + 6, (ushort)(c.V0));
+                        c.At = c.At + c.V0;
+                        c.V0 = mem.ReadU32(c.At + 0x4B8);
+                        mem.WriteU32(c.S0 + 40, c.V0);
+                        c.V1 = mem.ReadU32(c.S1);
+                        c.V0 = c.V1 + 1;
+                        mem.WriteU32(c.S1, c.V0);
+                        c.V0 = mem.ReadU8(c.V1);
+                        c.V0 = c.V0 << 4;
+                        mem.WriteU16(c.S0 + 2, (ushort)(c.V0));
+                        c.V1 = mem.ReadU32(c.S1);
+                        c.V0 = c.V1 + 1;
+                        mem.WriteU32(c.S1, c.V0);
+                        c.V0 = mem.ReadU8(c.V1);
+                        c.V1 = mem.ReadU16(c.S0 + 2);
+                        c.V0 = c.V0 | c.V1;
+                        mem.WriteU16(c.S0 + 2, (ushort)(c.V0));
+                        c.V1 = mem.ReadU32(c.S1);
+                        c.V0 = c.V1 + 1;
+                        mem.WriteU32(c.S1, c.V0);
+                        c.V0 = mem.ReadU8(c.V1);
+                        c.V0 = c.V0 << 4;
+                        mem.WriteU16(c.S0 + 6, (ushort)(c.V0));
+                        c.V1 = mem.ReadU32(c.S1);
+                        c.V0 = c.V1 + 1;
+                        mem.WriteU32(c.S1, c.V0);
+                        c.V0 = mem.ReadU8(c.V1);
+                        c.V1 = mem.ReadU16(c.S0 + 6);
+                        c.V0 = c.V0 | c.V1;
+                        mem.WriteU16(c.S0 + 6, (ushort)(c.V0));
                         continue;
                     }
-                    c.V0 = (uint)(c.A1) + 4;
+                    c.V0 = c.A1 + 4;
                     continue;
                 }
                 c.V0 = 2;
@@ -188,69 +188,69 @@ public static void CutsceneRun_st0_Impl(CpuContext c, IMemory m)
                 {
                     c.V0 = 3;
                     c.V0 = 0x801C0000;
-                    c.V0 = mem.ReadU32((uint)(c.V0) + 0x250C);
+                    c.V0 = mem.ReadU32(c.V0 + 0x250C);
                     c.V1 = 0x801C0000;
-                    c.V1 = mem.ReadU32((uint)(c.V1) + 0x257C);
-                    c.V0 = mem.ReadU8((uint)(c.V0));
+                    c.V1 = mem.ReadU32(c.V1 + 0x257C);
+                    c.V0 = mem.ReadU8(c.V0);
                     // The shift count is masked to 0–31, so n = 37 tests bit 5.
-                    c.V0 = (uint)(c.V1) >> (int)(c.V0 & 31);
-                    c.V0 = (uint)(c.V0) & 0x1;
+                    c.V0 = c.V1 >> (int)(c.V0 & 31);
+                    c.V0 = c.V0 & 0x1;
                     if (c.V0 == 0)
                     {
-                        c.V0 = (uint)(c.A1) + 4;
+                        c.V0 = c.A1 + 4;
                         Interrupts.Poll(c, m); // Interrupt Poll
-                        mem.WriteU32((uint)(c.S1), c.A2);
+                        mem.WriteU32(c.S1, c.A2);
                         break;
                     }
-                    c.V0 = (uint)(c.A1) + 4;
-                    mem.WriteU32((uint)(c.S1), c.V0);
-                    c.V0 = mem.ReadU8((uint)(c.A1) + 0x3);
-                    c.V0 = (uint)(c.S2) << (int)(c.V0 & 31);
-                    c.V0 = ~((uint)(0) | (uint)(c.V0));
-                    c.V0 = (uint)(c.V0) & (uint)(c.V1);
+                    c.V0 = c.A1 + 4;
+                    mem.WriteU32(c.S1, c.V0);
+                    c.V0 = mem.ReadU8(c.A1 + 0x3);
+                    c.V0 = c.S2 << (int)(c.V0 & 31);
+                    c.V0 = ~((uint)(0) | c.V0);
+                    c.V0 = c.V0 & c.V1;
                     c.At = 0x801C0000;
-                    mem.WriteU32((uint)(c.At) + 0x257C, c.V0);
+                    mem.WriteU32(c.At + 0x257C, c.V0);
                     continue;
                 }
                 c.V0 = 3;
                 // Opcode 3 sets bit n of the same flag word. Example: n = 5 ORs in 0x20.
                 if (c.V1 == c.V0)
                 {
-                    c.V0 = (uint)(c.A1) + 4;
-                    mem.WriteU32((uint)(c.S1), c.V0);
-                    c.V0 = mem.ReadU8((uint)(c.A1) + 0x3);
+                    c.V0 = c.A1 + 4;
+                    mem.WriteU32(c.S1, c.V0);
+                    c.V0 = mem.ReadU8(c.A1 + 0x3);
                     c.V1 = 0x801C0000;
-                    c.V1 = mem.ReadU32((uint)(c.V1) + 0x257C);
-                    c.V0 = (uint)(c.S2) << (int)(c.V0 & 31);
-                    c.V0 = (uint)(c.V0) | (uint)(c.V1);
+                    c.V1 = mem.ReadU32(c.V1 + 0x257C);
+                    c.V0 = c.S2 << (int)(c.V0 & 31);
+                    c.V0 = c.V0 | c.V1;
                     c.At = 0x801C0000;
-                    mem.WriteU32((uint)(c.At) + 0x257C, c.V0);
+                    mem.WriteU32(c.At + 0x257C, c.V0);
                     continue;
                 }
                 // Any other opcode leaves the pointer at A1+3.
-                c.V0 = (uint)(c.A1) + 4;
+                c.V0 = c.A1 + 4;
                 continue;
             }
-            c.V0 = (uint)(c.A1) + 4;
-            mem.WriteU32((uint)(c.S1), c.V0);
-            c.V0 = mem.ReadU8((uint)(c.A1) + 0x3);
-            c.A0 = (uint)(c.V0) << 1;
-            c.A0 = (uint)(c.A0) + (uint)(c.V0);
-            c.A0 = (uint)(c.A0) << 4;
-            c.A0 = (uint)(c.A0) - (uint)(c.V0);
-            c.A0 = (uint)(c.A0) << 2;
+            c.V0 = c.A1 + 4;
+            mem.WriteU32(c.S1, c.V0);
+            c.V0 = mem.ReadU8(c.A1 + 0x3);
+            c.A0 = c.V0 << 1;
+            c.A0 = c.A0 + c.V0;
+            c.A0 = c.A0 << 4;
+            c.A0 = c.A0 - c.V0;
+            c.A0 = c.A0 << 2;
             c.V0 = 0x80070000;
-            c.V0 = (uint)(c.V0) + 0x62D8;
-            c.A0 = (uint)(c.A0) + (uint)(c.V0);
+            c.V0 = c.V0 + 0x62D8;
+            c.A0 = c.A0 + c.V0;
             c.RA = 0x801A9070;
             DestroyEntity_st0(c, m);
         }
     }
-    c.RA = mem.ReadU32((uint)(c.SP) + 28);
-    c.S2 = mem.ReadU32((uint)(c.SP) + 24);
-    c.S1 = mem.ReadU32((uint)(c.SP) + 20);
-    c.S0 = mem.ReadU32((uint)(c.SP) + 16);
-    c.SP = (uint)(c.SP) + 32;
+    c.RA = mem.ReadU32(c.SP + 28);
+    c.S2 = mem.ReadU32(c.SP + 24);
+    c.S1 = mem.ReadU32(c.SP + 20);
+    c.S0 = mem.ReadU32(c.SP + 16);
+    c.SP = c.SP + 32;
 }
 
 [MethodImpl(MethodImplOptions.NoInlining)]
@@ -273,12 +273,12 @@ public static void ScaleCutsceneAvatar_st0_Impl(CpuContext c, IMemory m)
     PSMemory mem = (PSMemory)m;
 
     c.V0 = 0x801C0000;
-    c.V0 = (uint)(short)mem.ReadU16((uint)(c.V0) + 0x24DA);
-    c.A3 = (uint)(c.V0) + 1;
+    c.V0 = (uint)(short)mem.ReadU16(c.V0 + 0x24DA);
+    c.A3 = c.V0 + 1;
     c.V0 = (uint)((int)c.A3 < 0x5 ? 1 : 0);
     if (c.V0 == 0)
     {
-        c.A3 = (uint)(c.A3) - 5;
+        c.A3 = c.A3 - 5;
         while (true)
         {
             Interrupts.Poll(c, m); // Interrupt Poll
@@ -287,17 +287,17 @@ public static void ScaleCutsceneAvatar_st0_Impl(CpuContext c, IMemory m)
             {
                 break;
             }
-            c.A3 = (uint)(c.A3) - 5;
+            c.A3 = c.A3 - 5;
         }
         // These two steps cancel, so A3 keeps the value the loop left.
-        c.A3 = (uint)(c.A3) - 5;
-        c.A3 = (uint)(c.A3) + 5;
+        c.A3 = c.A3 - 5;
+        c.A3 = c.A3 + 5;
     }
     c.V0 = 0x80070000;
     // While the halfword at +0x2E of the struct pointed to from 0x8006C3B8 is nonzero, the
     // selected box is left alone.
-    c.V0 = mem.ReadU32((uint)(c.V0) - 0x3C48);
-    c.V0 = mem.ReadU16((uint)(c.V0) + 0x2E);
+    c.V0 = mem.ReadU32(c.V0 - 0x3C48);
+    c.V0 = mem.ReadU16(c.V0 + 0x2E);
     if (c.V0 != 0)
     {
         c.V1 = 0;
@@ -308,37 +308,37 @@ public static void ScaleCutsceneAvatar_st0_Impl(CpuContext c, IMemory m)
         // both wrapping at 8 bits. When +0x19 is exactly 0, +0x2E goes from 0 to 1 so later calls
         // skip this step, and +0x32 of the box is set to 8.
         c.V1 = 0;
-        c.V0 = (uint)(c.A3) << 2;
+        c.V0 = c.A3 << 2;
         c.At = 0x801C0000;
-        c.At = (uint)(c.At) + (uint)(c.V0);
-        c.A1 = mem.ReadU32((uint)(c.At) + 0x24E4);
-        c.V0 = mem.ReadU8((uint)(c.A1) + 0x19);
-        c.V0 = (uint)(c.V0) - (uint)(c.A0);
-        mem.WriteU8((uint)(c.A1) + 0x19, (byte)(c.V0));
-        c.V0 = mem.ReadU8((uint)(c.A1) + 0xD);
-        c.V1 = mem.ReadU8((uint)(c.A1) + 0x19);
-        c.V0 = (uint)(c.A0) + (uint)(c.V0);
+        c.At = c.At + c.V0;
+        c.A1 = mem.ReadU32(c.At + 0x24E4);
+        c.V0 = mem.ReadU8(c.A1 + 0x19);
+        c.V0 = c.V0 - c.A0;
+        mem.WriteU8(c.A1 + 0x19, (byte)(c.V0));
+        c.V0 = mem.ReadU8(c.A1 + 0xD);
+        c.V1 = mem.ReadU8(c.A1 + 0x19);
+        c.V0 = c.A0 + c.V0;
         if (c.V1 != 0)
         {
-            mem.WriteU8((uint)(c.A1) + 0xD, (byte)(c.V0));
+            mem.WriteU8(c.A1 + 0xD, (byte)(c.V0));
         }
         else
         {
-            mem.WriteU8((uint)(c.A1) + 0xD, (byte)(c.V0));
+            mem.WriteU8(c.A1 + 0xD, (byte)(c.V0));
             c.V0 = 0x80070000;
-            c.V0 = mem.ReadU32((uint)(c.V0) - 0x3C48);
-            c.V1 = mem.ReadU16((uint)(c.V0) + 0x2E);
-            c.V1 = (uint)(c.V1) + 1;
-            mem.WriteU16((uint)(c.V0) + 0x2E, (ushort)(c.V1));
+            c.V0 = mem.ReadU32(c.V0 - 0x3C48);
+            c.V1 = mem.ReadU16(c.V0 + 0x2E);
+            c.V1 = c.V1 + 1;
+            mem.WriteU16(c.V0 + 0x2E, (ushort)(c.V1));
             c.V0 = 8;
-            mem.WriteU16((uint)(c.A1) + 0x32, (ushort)(c.V0));
+            mem.WriteU16(c.A1 + 0x32, (ushort)(c.V0));
         }
         c.V1 = 0;
     }
     // Only the low byte of A0 is subtracted from the other boxes.
-    c.A0 = (uint)(c.A0) & 0xFF;
+    c.A0 = c.A0 & 0xFF;
     c.A2 = 0x801C0000;
-    c.A2 = (uint)(c.A2) + 0x24E4;
+    c.A2 = c.A2 + 0x24E4;
     // Walks all five box pointers from 0x801C24E4 and lowers halfword +0xA of every box except the
     // selected one. Example: with box 2 selected, boxes 0, 1, 3 and 4 change.
     while (true)
@@ -346,26 +346,26 @@ public static void ScaleCutsceneAvatar_st0_Impl(CpuContext c, IMemory m)
         Interrupts.Poll(c, m); // Interrupt Poll
         if (c.V1 != c.A3)
         {
-            c.A1 = mem.ReadU32((uint)(c.A2));
-            c.V0 = mem.ReadU16((uint)(c.A1) + 0xA);
-            c.V0 = (uint)(c.V0) - (uint)(c.A0);
-            mem.WriteU16((uint)(c.A1) + 0xA, (ushort)(c.V0));
+            c.A1 = mem.ReadU32(c.A2);
+            c.V0 = mem.ReadU16(c.A1 + 0xA);
+            c.V0 = c.V0 - c.A0;
+            mem.WriteU16(c.A1 + 0xA, (ushort)(c.V0));
         }
-        c.V1 = (uint)(c.V1) + 1;
+        c.V1 = c.V1 + 1;
         c.V0 = (uint)((int)c.V1 < 0x5 ? 1 : 0);
         if (c.V0 == 0)
         {
             break;
         }
-        c.A2 = (uint)(c.A2) + 4;
+        c.A2 = c.A2 + 4;
     }
-    c.A2 = (uint)(c.A2) + 4;
+    c.A2 = c.A2 + 4;
     c.V1 = 0x801C0000;
-    c.V1 = (uint)(c.V1) + 0x24DC;
+    c.V1 = c.V1 + 0x24DC;
     // Counts calls in the halfword at 0x801C24DC, which wraps at 16 bits.
-    c.V0 = mem.ReadU16((uint)(c.V1));
-    c.V0 = (uint)(c.V0) + 1;
-    mem.WriteU16((uint)(c.V1), (ushort)(c.V0));
+    c.V0 = mem.ReadU16(c.V1);
+    c.V0 = c.V0 + 1;
+    mem.WriteU16(c.V1, (ushort)(c.V0));
 }
 
 [MethodImpl(MethodImplOptions.NoInlining)]

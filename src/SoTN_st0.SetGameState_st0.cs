@@ -16,13 +16,13 @@ public static partial class SoTN_st0
         ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)m;
         // Stores A0 as a word at 0x80040000 - 14540 = 0x8003C734, then clears three more words.
         c.At = 2147745792u;
-        mem.WriteU32(c.At - 14540u, (uint)c.A0);
+        mem.WriteU32(c.At - 14540u, c.A0);
         c.At = 2147942400u;
-        mem.WriteU32(c.At + 12384u, (uint)c.Zero);
+        mem.WriteU32(c.At + 12384u, c.Zero);
         c.At = 2147942400u;
-        mem.WriteU32(c.At - 15460u, (uint)c.Zero);
+        mem.WriteU32(c.At - 15460u, c.Zero);
         c.At = 2147942400u;
-        mem.WriteU32(c.At - 15456u, (uint)c.Zero);
+        mem.WriteU32(c.At - 15456u, c.Zero);
         return;
     }
 
@@ -31,19 +31,19 @@ public static partial class SoTN_st0
         ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)m;
         // Reserves a 40-byte frame. S0..S4 and RA are restored from it at the end.
         c.SP = c.SP + 0xFFFFFFD8u;
-        mem.WriteU32(0x1Cu + c.SP, (uint)c.S3);
+        mem.WriteU32(0x1Cu + c.SP, c.S3);
         // S3 is a running entry index and is never reset between the three passes. Pass 1 fills
         // entries 0..255, pass 2 fills 256..511 and pass 3 fills 512..767, for 1536 bytes in all.
         c.S3 = (uint)((int)(0u | c.Zero));
-        mem.WriteU32(0x18u + c.SP, (uint)c.S2);
+        mem.WriteU32(0x18u + c.SP, c.S2);
         c.S2 = 0u + 0xF0u;
-        mem.WriteU32(0x20u + c.SP, (uint)c.S4);
+        mem.WriteU32(0x20u + c.SP, c.S4);
         c.S4 = 2147745792u;
         // 0x80040000 + 0xFFFFC104 wraps to the table base 0x8003C104.
         c.S4 = c.S4 + 0xFFFFC104u;
-        mem.WriteU32(0x24u + c.SP, (uint)c.RA);
-        mem.WriteU32(0x14u + c.SP, (uint)c.S1);
-        mem.WriteU32(0x10u + c.SP, (uint)c.S0);
+        mem.WriteU32(0x24u + c.SP, c.RA);
+        mem.WriteU32(0x14u + c.SP, c.S1);
+        mem.WriteU32(0x10u + c.SP, c.S0);
         c.S0 = 0u + 0x200u;
         // Pass 1 covers rows 0xF0..0xFF. Each row has columns 0x200..0x2F0 in steps of 16, so 16
         // rows × 16 columns = 256 entries.
@@ -179,7 +179,7 @@ public static partial class SoTN_st0
         c.A1 = (uint)((int)(0u | c.Zero));
         c.A2 = (uint)((int)(0u | c.Zero));
         c.A3 = (uint)((int)(0u | c.Zero));
-        mem.WriteU32(0x18u + c.SP, (uint)c.RA);
+        mem.WriteU32(0x18u + c.SP, c.RA);
         // Builds the area {x 0, y 0, w 0x200, h 0x200} at SP+16. A0 points to it, so it must be
         // written before the call.
         mem.WriteU16(0x10u + c.SP, (ushort)((int)(0u | c.Zero)));
@@ -218,7 +218,7 @@ public static partial class SoTN_st0
         // Halfwords at offsets 2 and 6 of the first draw environment get 0x14 (20) and 0xCF (207).
         c.V1 = 0u + 0x14u;
         c.V0 = 0u + 0xCFu;
-        mem.WriteU32(0x10u + c.SP, (uint)c.RA);
+        mem.WriteU32(0x10u + c.SP, c.RA);
         c.At = 2147745792u;
         mem.WriteU16(c.At - 13554u, (ushort)c.V1);
         c.At = 2147745792u;
@@ -264,7 +264,7 @@ public static partial class SoTN_st0
     public static void SetStageDisplayBuffer_st0(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
         ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)m;
         c.SP = c.SP + 0xFFFFFFD8u;
-        mem.WriteU32(0x1Cu + c.SP, (uint)c.S1);
+        mem.WriteU32(0x1Cu + c.SP, c.S1);
         c.S1 = 2147745792u;
         // Each buffer is a draw environment followed by a display environment 92 bytes later. The
         // first is at 0x8003CB0C and the second at 0x80050000 + 17152, with its display part at
@@ -274,12 +274,12 @@ public static partial class SoTN_st0
         c.A1 = (uint)((int)(0u | c.Zero));
         c.A2 = (uint)((int)(0u | c.Zero));
         c.A3 = 0u + 0x100u;
-        mem.WriteU32(0x18u + c.SP, (uint)c.S0);
+        mem.WriteU32(0x18u + c.SP, c.S0);
         c.S0 = 0u + 0xF0u;
-        mem.WriteU32(0x20u + c.SP, (uint)c.RA);
+        mem.WriteU32(0x20u + c.SP, c.RA);
         // The height 0xF0 is the fifth argument, passed on the stack at SP+16. It is stored again
         // before every call.
-        mem.WriteU32(0x10u + c.SP, (uint)c.S0);
+        mem.WriteU32(0x10u + c.SP, c.S0);
         c.RA = 0x801B02B4;
         // Draw buffers sit at (0,0) and (256,0), each 256×240. The display of each buffer points
         // at the other's area, so drawing and showing alternate.
@@ -289,14 +289,14 @@ public static partial class SoTN_st0
         c.A1 = 0u + 0x100u;
         c.A2 = (uint)((int)(0u | c.Zero));
         c.A3 = 0u + 0x100u;
-        mem.WriteU32(0x10u + c.SP, (uint)c.S0);
+        mem.WriteU32(0x10u + c.SP, c.S0);
         c.RA = 0x801B02D0;
         SoTN_main.SetDefDrawEnv(c, m);
         c.A0 = (uint)((int)(c.S1 + 92u));
         c.A1 = 0u + 0x100u;
         c.A2 = (uint)((int)(0u | c.Zero));
         c.A3 = 0u + 0x100u;
-        mem.WriteU32(0x10u + c.SP, (uint)c.S0);
+        mem.WriteU32(0x10u + c.SP, c.S0);
         c.RA = 0x801B02E8;
         SoTN_main.SetDefDispEnv(c, m);
         c.A0 = 2147811328u;
@@ -304,7 +304,7 @@ public static partial class SoTN_st0
         c.A1 = (uint)((int)(0u | c.Zero));
         c.A2 = (uint)((int)(0u | c.Zero));
         c.A3 = 0u + 0x100u;
-        mem.WriteU32(0x10u + c.SP, (uint)c.S0);
+        mem.WriteU32(0x10u + c.SP, c.S0);
         c.RA = 0x801B0304;
         SoTN_main.SetDefDispEnv(c, m);
         c.A0 = (uint)((int)(0u | c.Zero));
@@ -323,17 +323,17 @@ public static partial class SoTN_st0
     public static void SetTitleDisplayBuffer_st0(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
         ZalriVel.Runtime.Memory.PSMemory mem = (ZalriVel.Runtime.Memory.PSMemory)m;
         c.SP = c.SP + 0xFFFFFFD8u;
-        mem.WriteU32(0x1Cu + c.SP, (uint)c.S1);
+        mem.WriteU32(0x1Cu + c.SP, c.S1);
         c.S1 = 2147745792u;
         c.S1 = c.S1 + 0xFFFFCB0Cu;
         c.A0 = (uint)((int)(0u | c.S1));
         c.A1 = (uint)((int)(0u | c.Zero));
         c.A2 = (uint)((int)(0u | c.Zero));
         c.A3 = 0u + 0x200u;
-        mem.WriteU32(0x18u + c.SP, (uint)c.S0);
+        mem.WriteU32(0x18u + c.SP, c.S0);
         c.S0 = 0u + 0xF0u;
-        mem.WriteU32(0x20u + c.SP, (uint)c.RA);
-        mem.WriteU32(0x10u + c.SP, (uint)c.S0);
+        mem.WriteU32(0x20u + c.SP, c.RA);
+        mem.WriteU32(0x10u + c.SP, c.S0);
         c.RA = 0x801B0358;
         // Title buffers are 512 wide and stacked, at (0,0) and (0,256). As in the stage layout,
         // each display environment points at the other buffer's area.
@@ -343,14 +343,14 @@ public static partial class SoTN_st0
         c.A1 = (uint)((int)(0u | c.Zero));
         c.A2 = 0u + 0x100u;
         c.A3 = 0u + 0x200u;
-        mem.WriteU32(0x10u + c.SP, (uint)c.S0);
+        mem.WriteU32(0x10u + c.SP, c.S0);
         c.RA = 0x801B0374;
         SoTN_main.SetDefDrawEnv(c, m);
         c.A0 = (uint)((int)(c.S1 + 92u));
         c.A1 = (uint)((int)(0u | c.Zero));
         c.A2 = 0u + 0x100u;
         c.A3 = 0u + 0x200u;
-        mem.WriteU32(0x10u + c.SP, (uint)c.S0);
+        mem.WriteU32(0x10u + c.SP, c.S0);
         c.RA = 0x801B038C;
         SoTN_main.SetDefDispEnv(c, m);
         c.A0 = 2147811328u;
@@ -358,7 +358,7 @@ public static partial class SoTN_st0
         c.A1 = (uint)((int)(0u | c.Zero));
         c.A2 = (uint)((int)(0u | c.Zero));
         c.A3 = 0u + 0x200u;
-        mem.WriteU32(0x10u + c.SP, (uint)c.S0);
+        mem.WriteU32(0x10u + c.SP, c.S0);
         c.RA = 0x801B03A8;
         SoTN_main.SetDefDispEnv(c, m);
         // Title clip rows start at 0 in the first buffer and 256 in the second, each 240 high,

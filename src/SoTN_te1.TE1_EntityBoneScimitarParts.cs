@@ -11,9 +11,9 @@ namespace Recompiled {
             PSMemory memory = (PSMemory)m;
             // S0 and RA are saved here because the calls below overwrite them.
             c.SP = c.SP - 24;
-            memory.WriteU32(c.SP + 16, (uint)c.S0);
+            memory.WriteU32(c.SP + 16, c.S0);
             c.S0 = c.A0;
-            memory.WriteU32(c.SP + 20, (uint)c.RA);
+            memory.WriteU32(c.SP + 20, c.RA);
             c.V0 = memory.ReadU16(c.S0 + 44);
             // A zero halfword at +44 means first run, so the piece is set up instead of moved. The
             // expiry branch clears it again.
@@ -29,7 +29,7 @@ namespace Recompiled {
                     memory.WriteU16(c.S0 + 38, (ushort)c.V0);
                     c.V0 = unchecked(0x801c0000u);
                     c.V0 = c.V0 + 23488u;
-                    memory.WriteU32(c.S0 + 40, (uint)c.V0);
+                    memory.WriteU32(c.S0 + 40, c.V0);
                     memory.WriteU16(c.S0 + 48, (ushort)(int)0);
                     memory.WriteU16(c.S0 + 44, (ushort)(int)0);
                 } else {
@@ -66,7 +66,7 @@ namespace Recompiled {
                     memory.WriteU16(c.S0 + 86, (ushort)c.V0);
                     c.V0 = memory.ReadU32(c.S0 + 8);
                     c.V0 = 0 - c.V0;
-                    memory.WriteU32(c.S0 + 8, (uint)c.V0);
+                    memory.WriteU32(c.S0 + 8, c.V0);
                 }
                 c.V0 = memory.ReadU16(c.S0 + 48);
                 // Bits 8 and up of +48 offset +22. For example, 0x0305 adds 3 to +22 and stores

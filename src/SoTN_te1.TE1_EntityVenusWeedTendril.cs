@@ -569,7 +569,7 @@ namespace Recompiled
 			else
 			{
 				c.A2 = c.SP + 16;
-				mem.WriteU32(c.S2 + 0x98, (uint)(c.V1));
+				mem.WriteU32(c.S2 + 0x98, c.V1);
 			}
 
 			c.A3 = 0;
@@ -681,7 +681,7 @@ namespace Recompiled
 			{
 				c.V0 = mem.ReadU32(c.S2 + 0x34);
 				c.V0 = c.V0 | 0x100;
-				mem.WriteU32(c.S2 + 0x34, (uint)(c.V0));
+				mem.WriteU32(c.S2 + 0x34, c.V0);
 			}
 
 			c.V0 = 0x80070000;
@@ -704,7 +704,7 @@ namespace Recompiled
 			{
 				c.V0 = mem.ReadU32(c.S2 + 0x34);
 				c.V0 = c.V0 | 0x100;
-				mem.WriteU32(c.S2 + 0x34, (uint)(c.V0));
+				mem.WriteU32(c.S2 + 0x34, c.V0);
 			}
 			// Whenever flag 0x100 is set, this spawns a record with +0x30 = 0 if one can be
 			// allocated, then removes this one either way.
@@ -781,7 +781,7 @@ namespace Recompiled
 			mem.WriteU16(c.S0 + 0x3C, (ushort)(0));
 			mem.WriteU16(c.S0 + 0x16, (ushort)(c.V1));
 			c.V0 = c.V0 | c.A1;
-			mem.WriteU32(c.S0 + 0x34, (uint)(c.V0));
+			mem.WriteU32(c.S0 + 0x34, c.V0);
 			c.V0 = 0x80040000;
 			c.V0 = mem.ReadU32(c.V0 - 0x394C);
 			c.A1 = 0x5;
@@ -809,14 +809,14 @@ namespace Recompiled
 			c.S1 = mem.ReadU32(c.S0 + 0xA4);
 			c.V0 = mem.ReadU32(c.S0 + 0x34);
 			c.V1 = 0x800000;
-			mem.WriteU32(c.S0 + 0x64, (uint)c.A0);
-			mem.WriteU32(c.S0 + 0x7C, (uint)c.A1);
+			mem.WriteU32(c.S0 + 0x64, c.A0);
+			mem.WriteU32(c.S0 + 0x7C, c.A1);
 			// Prims are set up for the record 0xBC bytes before the parent held in +0xA4. S1 is
 			// moved back to the parent below.
 			c.S1 = c.S1 - 0xBC;
 			c.A0 = c.S1;
 			c.V0 = c.V0 | c.V1;
-			mem.WriteU32(c.S0 + 0x34, (uint)(c.V0));
+			mem.WriteU32(c.S0 + 0x34, c.V0);
 			c.RA = 0x801D8A2C;
 			TE1_SetupPrimsForEntitySpriteParts(c, m);
 			c.T1 = mem.ReadU32(c.S1 + 0x7C);

@@ -477,7 +477,7 @@ namespace Recompiled {
 			c.T4 = psm.ReadU32(c.SP + 16);
 			c.S6 = c.S6 + 1;
 		L_80157458:
-			c.V0 = (uint)((int)(uint)c.S6 < (int)4 ? 1 : 0);
+			c.V0 = (uint)((int)c.S6 < (int)4 ? 1 : 0);
 			if (c.V0 != 0) {
 				c.V0 = c.T3;
 				goto L_80157210;

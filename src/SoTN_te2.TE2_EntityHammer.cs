@@ -16,9 +16,9 @@ namespace Recompiled
             // The stack frame is 0x80 bytes. S0–S4 and RA are saved at 0x68..0x7C and restored at
             // L_epilogue, because they hold locals across the calls.
             c.SP = (c.SP - 0x80);
-            Rdram.WriteU32((c.SP + 0x70), (uint)c.S2);
+            Rdram.WriteU32((c.SP + 0x70), c.S2);
             c.S2 = c.A0;
-            Rdram.WriteU32((c.SP + 0x7C), (uint)c.RA);
+            Rdram.WriteU32((c.SP + 0x7C), c.RA);
             Rdram.WriteU32((c.SP + 0x78), c.S4);
             Rdram.WriteU32((c.SP + 0x74), c.S3);
             Rdram.WriteU32((c.SP + 0x6C), c.S1);
@@ -180,7 +180,7 @@ namespace Recompiled
                     c.V0 = (c.V0 - c.V1);
                     c.V0 = (c.V0 << 2);
                     c.V0 = (c.S2 + c.V0);
-                    Rdram.WriteU32((uint)(c.S0 + 0xA0), (uint)(c.V0));
+                    Rdram.WriteU32((uint)(c.S0 + 0xA0), c.V0);
                     c.V0 = (uint)(Rdram.ReadU16((uint)(c.S1 + 0xFFFFFFFE)));
                     Rdram.WriteU16((uint)(c.S0 + 0x30), (UInt16)(c.V0));
                     c.V0 = (uint)(Rdram.ReadU16((uint)(c.S2 + 0x24)));
@@ -188,9 +188,9 @@ namespace Recompiled
                     c.S4 = (c.S4 + 0xA);
                     // Each new part's +0x60 points to the part created before it, or to the parent
                     // for the first one. Its +0x5C points to the parent.
-                    Rdram.WriteU32((uint)(c.S0 + 0x60), (uint)(c.S3));
-                    c.S3 = (uint)c.S0;
-                    Rdram.WriteU32((uint)(c.S3 + 0x5C), (uint)(c.S2));
+                    Rdram.WriteU32((uint)(c.S0 + 0x60), c.S3);
+                    c.S3 = c.S0;
+                    Rdram.WriteU32((uint)(c.S3 + 0x5C), c.S2);
                     c.V0 = (c.V0 + c.V1);
                     Rdram.WriteU16((uint)(c.S3 + 0x24), (UInt16)(c.V0));
                     c.V0 = (uint)((int)(short)Rdram.ReadU16((uint)(c.S4 + 0x0)));
@@ -210,7 +210,7 @@ namespace Recompiled
             c.A1 = (c.S2 + 0xB04);
             // The parent's +0x60 gets the last part, which closes the +0x60 chain into a ring.
             // With an empty table it points at the parent itself. The parent's +0x5C is cleared.
-            Rdram.WriteU32((uint)(c.S2 + 0x60), (uint)(c.S3));
+            Rdram.WriteU32((uint)(c.S2 + 0x60), c.S3);
             Rdram.WriteU32((uint)(c.S2 + 0x5C), 0u);
             c.RA = 0x801D6778;
             TE2_CreateEntityFromCurrentEntity(c, m);
@@ -218,7 +218,7 @@ namespace Recompiled
             c.V0 = 12;
             Rdram.WriteU16((uint)(c.S2 + 0xBA2), (UInt16)(c.V0));
             c.V0 = (c.S2 + 0x3AC);
-            Rdram.WriteU32((uint)(c.S2 + 0xBA4), (uint)(c.V0));
+            Rdram.WriteU32((uint)(c.S2 + 0xBA4), c.V0);
             c.V0 = 18;
             Rdram.WriteU16((uint)(c.S2 + 0xB34), (UInt16)(c.V0));
             c.V0 = (uint)(Rdram.ReadU16((uint)(c.S2 + 0x24)));
@@ -259,16 +259,16 @@ namespace Recompiled
             // Every state uses the same order: 0x801D5E18 with the list, an animation data address
             // and 0; then func_801D5D0C and func_801D61C8 on the list; then polarPlacePartsList on
             // the full list at 0x801820F8.
-            c.A0 = (uint)c.S1;
+            c.A0 = c.S1;
             c.A1 = 0x80180000;
             c.A1 = (c.A1 + 0x228C);
             c.A2 = 0;
             c.RA = 0x801D6804;
             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, 0x801D5E18);
-            c.A0 = (uint)c.S1;
+            c.A0 = c.S1;
             c.RA = 0x801D680C;
             func_801D5D0C(c, m);
-            c.A0 = (uint)c.S1;
+            c.A0 = c.S1;
             c.RA = 0x801D6814;
             func_801D61C8(c, m);
             c.A0 = 0x80180000;
@@ -287,17 +287,17 @@ namespace Recompiled
             // The 9 is stored on the stack and read back after func_801D5F48, which is passed
             // SP+0x10. So the amount added to the part's +0x6 is whatever sits at SP+0x28 after
             // that call.
-            Rdram.WriteU32((uint)(c.SP + 0x28), (uint)(c.V0));
+            Rdram.WriteU32((uint)(c.SP + 0x28), c.V0);
             // The list's halfword at +6 names the part to test, found at S2 + index*188.
             c.V1 = (uint)((int)(short)Rdram.ReadU16((uint)(c.S1 + 0x6)));
-            c.A1 = (uint)c.SP + 0x10;
+            c.A1 = c.SP + 0x10;
             c.V0 = (c.V1 << 1);
             c.V0 = (c.V0 + c.V1);
             c.V0 = (c.V0 << 4);
             c.V0 = (c.V0 - c.V1);
             c.V0 = (c.V0 << 2);
             c.S0 = (c.S2 + c.V0);
-            c.A0 = (uint)c.S0;
+            c.A0 = c.S0;
             c.RA = 0x801D6864;
             func_801D5F48(c, m);
             // A non-zero +0x88 on that part ends this stride. The part's +0x6 is raised, +0x84
@@ -353,16 +353,16 @@ namespace Recompiled
                     c.S1 = (c.S1 + 0x2190);
                 }
             }
-            c.A0 = (uint)c.S1;
+            c.A0 = c.S1;
             c.A1 = 0x80180000;
             c.A1 = (c.A1 + 0x22C4);
             c.A2 = 0;
             c.RA = 0x801D6910;
             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, 0x801D5E18);
-            c.A0 = (uint)c.S1;
+            c.A0 = c.S1;
             c.RA = 0x801D6918;
             func_801D5D0C(c, m);
-            c.A0 = (uint)c.S1;
+            c.A0 = c.S1;
             c.RA = 0x801D6920;
             func_801D61C8(c, m);
             c.A0 = 0x80180000;
@@ -377,16 +377,16 @@ namespace Recompiled
                 goto L_801D70C4;
             }
             c.V0 = 9;
-            Rdram.WriteU32((uint)(c.SP + 0x28), (uint)(c.V0));
+            Rdram.WriteU32((uint)(c.SP + 0x28), c.V0);
             c.V1 = (uint)((int)(short)Rdram.ReadU16((uint)(c.S1 + 0x6)));
-            c.A1 = (uint)c.SP + 0x10;
+            c.A1 = c.SP + 0x10;
             c.V0 = (c.V1 << 1);
             c.V0 = (c.V0 + c.V1);
             c.V0 = (c.V0 << 4);
             c.V0 = (c.V0 - c.V1);
             c.V0 = (c.V0 << 2);
             c.S0 = (c.S2 + c.V0);
-            c.A0 = (uint)c.S0;
+            c.A0 = c.S0;
             c.RA = 0x801D6970;
             func_801D5F48(c, m);
             c.V0 = (uint)(Rdram.ReadU16((uint)(c.S0 + 0x88)));
@@ -474,16 +474,16 @@ namespace Recompiled
                     c.S1 = 0x80180000;
                     c.S1 = (c.S1 + 0x2118);
                 }
-                c.A0 = (uint)c.S1;
+                c.A0 = c.S1;
                 c.A1 = 0x80180000;
                 c.A1 = (c.A1 + 0x222C);
                 c.A2 = 0;
                 c.RA = 0x801D6A60;
                 ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, 0x801D5E18);
-                c.A0 = (uint)c.S1;
+                c.A0 = c.S1;
                 c.RA = 0x801D6A68;
                 func_801D5D0C(c, m);
-                c.A0 = (uint)c.S1;
+                c.A0 = c.S1;
                 c.RA = 0x801D6A70;
                 func_801D61C8(c, m);
                 c.V0 = (uint)(Rdram.ReadU16((uint)(c.S2 + 0xB0)));
@@ -494,16 +494,16 @@ namespace Recompiled
                 c.V0 = (uint)(Rdram.ReadU16((uint)(c.S2 + 0xB4)));
                 goto L_check_anim_done;
             }
-            c.A0 = (uint)c.S1;
+            c.A0 = c.S1;
             c.A1 = 0x80180000;
             c.A1 = (c.A1 + 0x2374);
             c.A2 = 0;
             c.RA = 0x801D6AA0;
             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, 0x801D5E18);
-            c.A0 = (uint)c.S1;
+            c.A0 = c.S1;
             c.RA = 0x801D6AA8;
             func_801D5D0C(c, m);
-            c.A0 = (uint)c.S1;
+            c.A0 = c.S1;
             c.RA = 0x801D6AB0;
             func_801D61C8(c, m);
             c.V0 = (uint)(Rdram.ReadU16((uint)(c.S2 + 0xB4)));
@@ -532,10 +532,10 @@ namespace Recompiled
                 c.V0 = 0x20000;
                 c.V0 = 0xFFFE0000;
             }
-            Rdram.WriteU32((uint)(c.S2 + 0x8), (uint)(c.V0));
+            Rdram.WriteU32((uint)(c.S2 + 0x8), c.V0);
             c.V0 = 0xFFFF0000;
             c.V0 = (c.V0 | 0x4000);
-            Rdram.WriteU32((uint)(c.S2 + 0xC), (uint)(c.V0));
+            Rdram.WriteU32((uint)(c.S2 + 0xC), c.V0);
             c.RA = 0x801D6B0C;
             func_801D6124(c, m);
             c.V0 = (uint)(Rdram.ReadU16((uint)(c.S2 + 0x2E)));
@@ -544,34 +544,34 @@ namespace Recompiled
         L_swing:
             c.RA = 0x801D6B24;
             func_801C610C(c, m);
-            c.A0 = (uint)c.S1;
+            c.A0 = c.S1;
             c.A1 = 0x80180000;
             c.A1 = (c.A1 + 0x239C);
             c.V0 = (uint)(Rdram.ReadU32((uint)(c.S2 + 0xC)));
             c.A2 = 0;
             c.V0 = c.V0 + 0x6000;
-            Rdram.WriteU32((uint)(c.S2 + 0xC), (uint)(c.V0));
+            Rdram.WriteU32((uint)(c.S2 + 0xC), c.V0);
             c.RA = 0x801D6B44;
             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, 0x801D5E18);
-            c.A0 = (uint)c.S1;
+            c.A0 = c.S1;
             c.RA = 0x801D6B4C;
             func_801D5D0C(c, m);
-            c.A0 = (uint)c.S1;
+            c.A0 = c.S1;
             c.RA = 0x801D6B54;
             func_801D62F8(c, m);
             // The contact test here stores 10 and raises the part's +0x6 by that value plus 1, so
             // by 11 if the stored 10 is unchanged.
-            c.A1 = (uint)c.SP + 0x10;
+            c.A1 = c.SP + 0x10;
             c.V1 = (uint)((int)(short)Rdram.ReadU16((uint)(c.S1 + 0x6)));
             c.V0 = 10;
-            Rdram.WriteU32((uint)(c.SP + 0x28), (uint)(c.V0));
+            Rdram.WriteU32((uint)(c.SP + 0x28), c.V0);
             c.V0 = (c.V1 << 1);
             c.V0 = (c.V0 + c.V1);
             c.V0 = (c.V0 << 4);
             c.V0 = (c.V0 - c.V1);
             c.V0 = (c.V0 << 2);
             c.S0 = (c.S2 + c.V0);
-            c.A0 = (uint)c.S0;
+            c.A0 = c.S0;
             c.RA = 0x801D6B84;
             func_801D5F48(c, m);
             c.V0 = (uint)(Rdram.ReadU16((uint)(c.S0 + 0x88)));
@@ -655,35 +655,35 @@ namespace Recompiled
                 c.S1 = 0x80180000;
                 c.S1 = (c.S1 + 0x21C0);
             }
-            c.A0 = (uint)c.S1;
+            c.A0 = c.S1;
             c.A1 = 0x80180000;
             c.A1 = (c.A1 + 0x2510);
             c.A2 = 0;
             c.RA = 0x801D6C5C;
             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, 0x801D5E18);
-            c.A0 = (uint)c.S1;
+            c.A0 = c.S1;
             c.RA = 0x801D6C64;
             func_801D5D0C(c, m);
-            c.A0 = (uint)c.S1;
+            c.A0 = c.S1;
             c.RA = 0x801D6C6C;
             func_801D61C8(c, m);
             // Part 7 is at S2+0x524 (7*188). Part 15's first two words are copied into part 8
             // before func_801D59C4 runs with parts 7 and 8. Both parts are then passed to
             // func_801D5ED4 with 16; the next state passes 2.
             c.S0 = (c.S2 + 0x524);
-            c.A0 = (uint)c.S0;
+            c.A0 = c.S0;
             c.V0 = (uint)(Rdram.ReadU32((uint)(c.S2 + 0xB04)));
             c.V1 = (uint)(Rdram.ReadU32((uint)(c.S2 + 0xB08)));
-            c.A1 = (uint)(uint)c.S3;
-            Rdram.WriteU32((uint)(c.S2 + 0x5E0), (uint)(c.V0));
-            Rdram.WriteU32((uint)(c.S2 + 0x5E4), (uint)(c.V1));
+            c.A1 = (uint)c.S3;
+            Rdram.WriteU32((uint)(c.S2 + 0x5E0), c.V0);
+            Rdram.WriteU32((uint)(c.S2 + 0x5E4), c.V1);
             c.RA = 0x801D6C8C;
             func_801D59C4(c, m);
-            c.A0 = (uint)c.S0;
+            c.A0 = c.S0;
             c.A1 = 16;
             c.RA = 0x801D6C98;
             func_801D5ED4(c, m);
-            c.A0 = (uint)c.S3;
+            c.A0 = c.S3;
             c.A1 = 16;
             c.RA = 0x801D6CA4;
             func_801D5ED4(c, m);
@@ -724,32 +724,32 @@ namespace Recompiled
                 c.S1 = 0x80180000;
                 c.S1 = (c.S1 + 0x21C0);
             }
-            c.A0 = (uint)c.S1;
+            c.A0 = c.S1;
             c.A1 = 0x80180000;
             c.A1 = (c.A1 + 0x2520);
             c.A2 = 0;
             c.RA = 0x801D6D18;
             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, 0x801D5E18);
-            c.A0 = (uint)c.S1;
+            c.A0 = c.S1;
             c.RA = 0x801D6D20;
             func_801D5D0C(c, m);
-            c.A0 = (uint)c.S1;
+            c.A0 = c.S1;
             c.RA = 0x801D6D28;
             func_801D61C8(c, m);
             c.S0 = (c.S2 + 0x524);
-            c.A0 = (uint)c.S0;
+            c.A0 = c.S0;
             c.V0 = (uint)(Rdram.ReadU32((uint)(c.S2 + 0xB04)));
             c.V1 = (uint)(Rdram.ReadU32((uint)(c.S2 + 0xB08)));
-            c.A1 = (uint)(uint)c.S3;
-            Rdram.WriteU32((uint)(c.S2 + 0x5E0), (uint)(c.V0));
-            Rdram.WriteU32((uint)(c.S2 + 0x5E4), (uint)(c.V1));
+            c.A1 = (uint)c.S3;
+            Rdram.WriteU32((uint)(c.S2 + 0x5E0), c.V0);
+            Rdram.WriteU32((uint)(c.S2 + 0x5E4), c.V1);
             c.RA = 0x801D6D48;
             func_801D59C4(c, m);
-            c.A0 = (uint)c.S0;
+            c.A0 = c.S0;
             c.A1 = 2;
             c.RA = 0x801D6D54;
             func_801D5ED4(c, m);
-            c.A0 = (uint)c.S3;
+            c.A0 = c.S3;
             c.A1 = 2;
             c.RA = 0x801D6D60;
             func_801D5ED4(c, m);
@@ -832,16 +832,16 @@ namespace Recompiled
                     c.S1 = (c.S1 + 0x21C0);
                 }
             }
-            c.A0 = (uint)c.S1;
+            c.A0 = c.S1;
             c.A1 = 0x80180000;
             c.A1 = (c.A1 + 0x2510);
             c.A2 = 0;
             c.RA = 0x801D6E4C;
             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, 0x801D5E18);
-            c.A0 = (uint)c.S1;
+            c.A0 = c.S1;
             c.RA = 0x801D6E54;
             func_801D5D0C(c, m);
-            c.A0 = (uint)c.S1;
+            c.A0 = c.S1;
             c.RA = 0x801D6E5C;
             func_801D61C8(c, m);
             c.A0 = 0x80180000;
@@ -877,16 +877,16 @@ namespace Recompiled
                     c.S1 = (c.S1 + 0x2190);
                 }
             }
-            c.A0 = (uint)c.S1;
+            c.A0 = c.S1;
             c.A1 = 0x80180000;
             c.A1 = (c.A1 + 0x23D4);
             c.A2 = 0;
             c.RA = 0x801D6ED4;
             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, 0x801D5E18);
-            c.A0 = (uint)c.S1;
+            c.A0 = c.S1;
             c.RA = 0x801D6EDC;
             func_801D5D0C(c, m);
-            c.A0 = (uint)c.S1;
+            c.A0 = c.S1;
             c.RA = 0x801D6EE4;
             func_801D61C8(c, m);
             c.A0 = 0x80180000;
@@ -898,10 +898,10 @@ namespace Recompiled
             c.V0 = (uint)(Rdram.ReadU16((uint)(c.S2 + 0xB4)));
             if (c.V0 != 0)
             {
-                c.A0 = (uint)c.S2;
+                c.A0 = c.S2;
                 goto L_801D70C4;
             }
-            c.A0 = (uint)c.S2;
+            c.A0 = c.S2;
             c.V0 = (uint)(Rdram.ReadU16((uint)(c.S2 + 0x14)));
             c.V0 = c.V0 ^ 1;
             Rdram.WriteU16((uint)(c.S2 + 0x14), (UInt16)(c.V0));
@@ -930,16 +930,16 @@ namespace Recompiled
                 c.S1 = 0x80180000;
                 c.S1 = (c.S1 + 0x2118);
             }
-            c.A0 = (uint)c.S1;
+            c.A0 = c.S1;
             c.A1 = 0x80180000;
             c.A1 = (c.A1 + 0x25B4);
             c.A2 = 0;
             c.RA = 0x801D6F7C;
             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, 0x801D5E18);
-            c.A0 = (uint)c.S1;
+            c.A0 = c.S1;
             c.RA = 0x801D6F84;
             func_801D5D0C(c, m);
-            c.A0 = (uint)c.S1;
+            c.A0 = c.S1;
             c.RA = 0x801D6F8C;
             func_801D61C8(c, m);
             c.A0 = 0x80180000;
@@ -959,7 +959,7 @@ namespace Recompiled
         // This is the shared exit for states whose animation has finished: func_801D63C8 runs on
         // the parent.
         L_finish_state:
-            c.A0 = (uint)c.S2;
+            c.A0 = c.S2;
             c.RA = 0x801D6FC4;
             func_801D63C8(c, m);
             goto L_801D70C4;
@@ -1020,13 +1020,13 @@ namespace Recompiled
             // Vertical speed starts at -0x20000, +0x3C is cleared, and bit 31 of the flags at
             // +0x34 is set.
             c.V0 = 0xFFFE0000;
-            Rdram.WriteU32((uint)(c.S2 + 0xC), (uint)(c.V0));
+            Rdram.WriteU32((uint)(c.S2 + 0xC), c.V0);
             c.V0 = (uint)(Rdram.ReadU32((uint)(c.S2 + 0x34)));
             c.V1 = 0x80000000;
             Rdram.WriteU16((uint)(c.S2 + 0x3C), (UInt16)0);
             c.A0 = (c.A0 + 1);
             c.V0 = (c.V0 | c.V1);
-            Rdram.WriteU32((uint)(c.S2 + 0x34), (uint)(c.V0));
+            Rdram.WriteU32((uint)(c.S2 + 0x34), c.V0);
             Rdram.WriteU16((uint)(c.S2 + 0x2E), (UInt16)(c.A0));
         L_fall_update:
             c.RA = 0x801D7074;
@@ -1043,12 +1043,12 @@ namespace Recompiled
             c.V1 = (c.V1 & 7);
             if (c.V1 != 0)
             {
-                Rdram.WriteU32((uint)(c.S2 + 0xC), (uint)(c.V0));
+                Rdram.WriteU32((uint)(c.S2 + 0xC), c.V0);
                 // This state returns straight to the epilogue. It skips the shared part update and
                 // the copies of +0xB0 and +0xB4.
                 goto L_epilogue;
             }
-            Rdram.WriteU32((uint)(c.S2 + 0xC), (uint)(c.V0));
+            Rdram.WriteU32((uint)(c.S2 + 0xC), c.V0);
             c.RA = 0x801D7098;
             Random_te2(c, m);
             c.V0 = (c.V0 & 1);
@@ -1091,10 +1091,10 @@ namespace Recompiled
             // +0xB0 and +0xB4 are copied out as 32-bit words to 0x8006C240 and 0x8006C248.
             c.V0 = (uint)(Rdram.ReadU16((uint)(c.S2 + 0xB0)));
             c.At = 0x80070000;
-            Rdram.WriteU32((uint)(c.At - 0x3DC0), (uint)(c.V0));
+            Rdram.WriteU32((uint)(c.At - 0x3DC0), c.V0);
             c.V0 = (uint)(Rdram.ReadU16((uint)(c.S2 + 0xB4)));
             c.At = 0x80070000;
-            Rdram.WriteU32((uint)(c.At - 0x3DB8), (uint)(c.V0));
+            Rdram.WriteU32((uint)(c.At - 0x3DB8), c.V0);
         L_epilogue:
             c.RA = Rdram.ReadU32((uint)(c.SP + 0x7C));
             c.S4 = Rdram.ReadU32((uint)(c.SP + 0x78));

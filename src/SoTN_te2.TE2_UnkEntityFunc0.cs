@@ -19,7 +19,7 @@ namespace Recompiled
             //addiu             $sp, $sp, -0x20
             c.SP = (uint)(int)(c.SP - 0x20u);
             //sw                $s0, 0x10($sp)
-            a.WriteU32((uint)(uint)(c.SP + 16u), (uint)c.S0);
+            a.WriteU32((uint)(uint)(c.SP + 16u), c.S0);
             //or                $s0, $a1, $zero
             c.S0 = c.A1;
             //sw                $s1, 0x14($sp)
@@ -27,7 +27,7 @@ namespace Recompiled
             //andi              $s1, $a0, 0xffff
             c.S1 = c.A0 & 65535u;
             //sw                $ra, 0x18($sp)
-            a.WriteU32((uint)(uint)(c.SP + 24u), (uint)c.RA);
+            a.WriteU32((uint)(uint)(c.SP + 24u), c.RA);
             //andi              $a0, $s1, 0xffff
             c.A0 = c.S1 & 65535u;
             //jal               rcos
@@ -74,7 +74,7 @@ namespace Recompiled
             //sra               $v0, $v0, 4
             c.V0 = (uint)(int)((int)c.V0 >> 4);
             //sw                $v0, 0x8($v1)
-            a.WriteU32((uint)(uint)(c.V1 + 8u), (uint)c.V0);
+            a.WriteU32((uint)(uint)(c.V1 + 8u), c.V0);
             //jal               rsin
             //nop
 
@@ -106,7 +106,7 @@ namespace Recompiled
             //sra               $v0, $v0, 4
             c.V0 = (uint)(int)((int)c.V0 >> 4);
             //sw                $v0, 0xC($v1)
-            a.WriteU32((uint)(uint)(c.V1 + 12u), (uint)c.V0);
+            a.WriteU32((uint)(uint)(c.V1 + 12u), c.V0);
             //lw                $s1, 0x14($sp)
             //lw                $ra, 0x18($sp)
             c.RA = a.ReadU32((uint)(uint)(c.SP + 24u));

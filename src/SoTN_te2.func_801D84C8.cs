@@ -56,14 +56,14 @@ namespace Recompiled {
             }
             c.A0 = a.ReadU16(c.S1 + 46);
             c.V0 = (uint)(0xFFFE0000);
-            a.WriteU32(c.S1 + 12, (uint)(c.V0));
+            a.WriteU32(c.S1 + 12, c.V0);
             c.V0 = a.ReadU32(c.S1 + 52);
             c.V1 = (uint)(0x80000000);
             a.WriteU16(c.S1 + 60, (ushort)(0));
             c.A0 = (uint)(c.A0 + 1);
             // Sets bit 31 of +52 and keeps all the other bits.
             c.V0 = (uint)(c.V0 | c.V1);
-            a.WriteU32(c.S1 + 52, (uint)(c.V0));
+            a.WriteU32(c.S1 + 52, c.V0);
             a.WriteU16(c.S1 + 46, (ushort)(c.A0));
             c.RA = (uint)(0x801D8550);
             func_801C610C(c, m);
@@ -77,9 +77,9 @@ namespace Recompiled {
             // in eight triggers it.
             c.V1 = (uint)(c.V1 & 0x00000007);
             if (c.V1 != 0) {
-                a.WriteU32(c.S1 + 12, (uint)(c.V0));
+                a.WriteU32(c.S1 + 12, c.V0);
             } else {
-                a.WriteU32(c.S1 + 12, (uint)(c.V0));
+                a.WriteU32(c.S1 + 12, c.V0);
                 c.RA = (uint)(0x801D8574);
                 SoTN_te2.Random_te2(c, m);
                 // Bit 0 of the Random_te2 result chooses between sound 1623 and sound 1619.
@@ -135,10 +135,10 @@ namespace Recompiled {
             c.At = (uint)(0x80070000);
             // +176 and +180 are read zero-extended into 32-bit globals, so a negative halfword is
             // stored as a positive word, for example 0xFFFF becomes 65535.
-            a.WriteU32(c.At - 15808, (uint)(c.V0));
+            a.WriteU32(c.At - 15808, c.V0);
             c.V0 = a.ReadU16(c.S1 + 180);
             c.At = (uint)(0x80070000);
-            a.WriteU32(c.At - 15800, (uint)(c.V0));
+            a.WriteU32(c.At - 15800, c.V0);
             // Restores from a 136-byte frame that this method does not allocate.
             c.RA = a.ReadU32(c.SP + 132);
             c.S4 = a.ReadU32(c.SP + 128);
@@ -159,11 +159,11 @@ namespace Recompiled {
         public static void TE2_EntityGurkhaWeapon(CpuContext c, IMemory m) {
             PSMemory a = (PSMemory)m;
             c.SP = (uint)(c.SP - 32);
-            a.WriteU32(c.SP + 24, (uint)(c.S2));
+            a.WriteU32(c.SP + 24, c.S2);
             c.S2 = c.A0;
-            a.WriteU32(c.SP + 28, (uint)(c.RA));
-            a.WriteU32(c.SP + 20, (uint)(c.S1));
-            a.WriteU32(c.SP + 16, (uint)(c.S0));
+            a.WriteU32(c.SP + 28, c.RA);
+            a.WriteU32(c.SP + 20, c.S1);
+            a.WriteU32(c.SP + 16, c.S0);
             c.V1 = a.ReadU16(c.S2 + 44);
             c.V0 = (uint)(c.V1 < 25 ? 1 : 0);
             if (c.V0 == 0) {
@@ -235,7 +235,7 @@ namespace Recompiled {
                                 c.V0 = (uint)(0x00080000);
                                 c.V0 = (uint)(0xFFF80000);
                             }
-                            a.WriteU32(c.S2 + 8, (uint)(c.V0));
+                            a.WriteU32(c.S2 + 8, c.V0);
                             c.V0 = a.ReadU16(c.S2 + 44);
                             c.V0 = (uint)(c.V0 + 1);
                             a.WriteU16(c.S2 + 44, (ushort)(c.V0));
@@ -275,7 +275,7 @@ namespace Recompiled {
                             c.V0 = a.ReadU32(c.S2 + 8);
                             c.V0 = (uint)(c.V0 - 16384);
                         }
-                        a.WriteU32(c.S2 + 8, (uint)(c.V0));
+                        a.WriteU32(c.S2 + 8, c.V0);
                         c.V0 = (uint)(0x80040000);
                         c.V0 = a.ReadU32(c.V0 + -14252);
                         c.V0 = (uint)(c.V0 & 0x0000000F);
@@ -342,7 +342,7 @@ namespace Recompiled {
                             c.V1 = (uint)(c.V0 >> 31);
                             c.V0 = (uint)(c.V0 + c.V1);
                             c.V0 = (uint)((int)c.V0 >> 1);
-                            a.WriteU32(c.S2 + 8, (uint)(c.V0));
+                            a.WriteU32(c.S2 + 8, c.V0);
                             c.RA = (uint)(0x801D884C);
                             SoTN_main.rsin(c, m);
                             // +12 takes the full product while +8 was halved, so the vertical
@@ -351,7 +351,7 @@ namespace Recompiled {
                             c.LO = (uint)sinProduct;
                             c.HI = (uint)(sinProduct >> 32);
                             c.V0 = c.LO;
-                            a.WriteU32(c.S2 + 12, (uint)(c.V0));
+                            a.WriteU32(c.S2 + 12, c.V0);
                             c.RA = (uint)(0x801D885C);
                             SoTN_te2.Random_te2(c, m);
                             c.V0 = (uint)(c.V0 & 0x0000001F);
@@ -364,7 +364,7 @@ namespace Recompiled {
                             a.WriteU16(c.S2 + 60, (ushort)(0));
                             c.A0 = (uint)(c.A0 + 1);
                             c.V0 = (uint)(c.V0 | c.V1);
-                            a.WriteU32(c.S2 + 52, (uint)(c.V0));
+                            a.WriteU32(c.S2 + 52, c.V0);
                             a.WriteU16(c.S2 + 46, (ushort)(c.A0));
                         } else {
                             c.V0 = (uint)(1);
@@ -376,7 +376,7 @@ namespace Recompiled {
                                 c.A0 = a.ReadU16(c.S2 + 166);
                                 // +12 grows by 8192 on every flying frame.
                                 c.V0 = (uint)(c.V0 + 8192);
-                                a.WriteU32(c.S2 + 12, (uint)(c.V0));
+                                a.WriteU32(c.S2 + 12, c.V0);
                                 c.V0 = a.ReadU16(c.S2 + 128);
                                 // Spins by +166 each frame, which is -192 when set by the swing
                                 // step.
@@ -393,7 +393,7 @@ namespace Recompiled {
                                     c.V0 = (uint)(0x801D0000);
                                     c.V0 = (uint)(c.V0 - 32204);
                                     a.WriteU16(c.S2 + 44, (ushort)(0));
-                                    a.WriteU32(c.S2 + 40, (uint)(c.V0));
+                                    a.WriteU32(c.S2 + 40, c.V0);
                                     a.WriteU16(c.S2 + 48, (ushort)(0));
                                     a.WriteU8(c.S2 + 25, (byte)(0));
                                 }
@@ -454,9 +454,9 @@ namespace Recompiled {
                             c.V0 = (uint)(short)a.ReadU16(c.S4 + 0);
                             c.V1 = a.ReadU16(c.S4 + 0);
                             if (c.V0 == 0) {
-                                c.S3 = (uint)(c.S2);
+                                c.S3 = c.S2;
                             } else {
-                                c.S3 = (uint)(c.S2);
+                                c.S3 = c.S2;
                                 c.S1 = (uint)(c.S4 + 8);
                                 do {
                                     Interrupts.Poll(c, m);
@@ -481,7 +481,7 @@ namespace Recompiled {
                                     c.V0 = (uint)(c.V0 - c.V1);
                                     c.V0 = (uint)(c.V0 << 2);
                                     c.V0 = (uint)(c.S2 + c.V0);
-                                    a.WriteU32(c.S0 + 160, (uint)(c.V0));
+                                    a.WriteU32(c.S0 + 160, c.V0);
                                     c.V0 = a.ReadU16(c.S1 + -2);
                                     c.V0 = (uint)(c.V0 + 512);
                                     a.WriteU16(c.S0 + 48, (ushort)(c.V0));
@@ -491,9 +491,9 @@ namespace Recompiled {
                                     // Each part's +96 points to the part created before it, or to
                                     // the owner for the first. +92 points to the owner. S3 carries
                                     // the chain forward.
-                                    a.WriteU32(c.S0 + 96, (uint)(c.S3));
-                                    c.S3 = (uint)(c.S0);
-                                    a.WriteU32(c.S3 + 92, (uint)(c.S2));
+                                    a.WriteU32(c.S0 + 96, c.S3);
+                                    c.S3 = c.S0;
+                                    a.WriteU32(c.S3 + 92, c.S2);
                                     c.V0 = (uint)(c.V0 + c.V1);
                                     a.WriteU16(c.S3 + 36, (ushort)(c.V0));
                                     c.V0 = (uint)(short)a.ReadU16(c.S4 + 0);
@@ -513,7 +513,7 @@ namespace Recompiled {
                             c.A1 = (uint)(c.S2 + 2820);
                             // The owner's +96 gets the last part created, or the owner itself when
                             // the list is empty. Its +92 is cleared.
-                            a.WriteU32(c.S2 + 96, (uint)(c.S3));
+                            a.WriteU32(c.S2 + 96, c.S3);
                             a.WriteU32(c.S2 + 92, (uint)(0));
                             c.RA = (uint)(0x801D8E44);
                             SoTN_te2.TE2_CreateEntityFromCurrentEntity(c, m);
@@ -523,7 +523,7 @@ namespace Recompiled {
                             c.A1 = (uint)(c.S2 + 3008);
                             c.S1 = (uint)(12);
                             c.V0 = (uint)(c.S2 + 940);
-                            a.WriteU32(c.S2 + 2980, (uint)(c.V0));
+                            a.WriteU32(c.S2 + 2980, c.V0);
                             c.V0 = a.ReadU16(c.S2 + 36);
                             c.S0 = (uint)(19);
                             a.WriteU16(c.S2 + 2978, (ushort)(c.S1));
@@ -534,7 +534,7 @@ namespace Recompiled {
                             SoTN_te2.TE2_CreateEntityFromCurrentEntity(c, m);
                             c.V1 = a.ReadU16(c.S2 + 44);
                             c.V0 = (uint)(c.S2 + 1504);
-                            a.WriteU32(c.S2 + 3168, (uint)(c.V0));
+                            a.WriteU32(c.S2 + 3168, c.V0);
                             c.V0 = a.ReadU16(c.S2 + 36);
                             a.WriteU16(c.S2 + 3166, (ushort)(c.S1));
                             a.WriteU16(c.S2 + 3056, (ushort)(c.S0));
@@ -587,7 +587,7 @@ namespace Recompiled {
                         c.V0 = (uint)(9);
                         // The 9 is kept in a stack slot across func_801D5F48 and read back to add
                         // to the entity's +6.
-                        a.WriteU32(c.SP + 40, (uint)(c.V0));
+                        a.WriteU32(c.SP + 40, c.V0);
                         // Entry 3 of the selected list names the entity that the next calls work
                         // on.
                         c.V1 = (uint)(short)a.ReadU16(c.S1 + 6);
@@ -657,10 +657,10 @@ namespace Recompiled {
         public static void func_801D88FC(CpuContext c, IMemory m) {
             PSMemory a = (PSMemory)m;
             c.SP = (uint)(c.SP - 48);
-            a.WriteU32(c.SP + 32, (uint)(c.S0));
+            a.WriteU32(c.SP + 32, c.S0);
             c.S0 = c.A0;
-            a.WriteU32(c.SP + 40, (uint)(c.RA));
-            a.WriteU32(c.SP + 36, (uint)(c.S1));
+            a.WriteU32(c.SP + 40, c.RA);
+            a.WriteU32(c.SP + 36, c.S1);
             // Entry 1 is handled before entry 0, then fixed slot 18 (3384 = 18*188), all through
             // func_801D5818. Entries 2 and 3 go through TE2_polarPlacePart.
             c.V0 = (uint)(short)a.ReadU16(c.S0 + 2);

@@ -12,12 +12,12 @@ namespace Recompiled {
             // in a 48-byte frame and restored at L33.
             var a = (PSMemory)(object)m;
             c.SP = c.SP - 48u;
-            a.WriteU32(c.SP + 28u, (uint)(c.S1));
+            a.WriteU32(c.SP + 28u, c.S1);
             c.S1 = c.A0;
-            a.WriteU32(c.SP + 40u, (uint)(c.RA));
-            a.WriteU32(c.SP + 36u, (uint)(c.S3));
-            a.WriteU32(c.SP + 32u, (uint)(c.S2));
-            a.WriteU32(c.SP + 24u, (uint)(c.S0));
+            a.WriteU32(c.SP + 40u, c.RA);
+            a.WriteU32(c.SP + 36u, c.S3);
+            a.WriteU32(c.SP + 32u, c.S2);
+            a.WriteU32(c.SP + 24u, c.S0);
             c.V0 = (uint)a.ReadU16(c.S1 + 44u);
             c.V0 &= 1u;
             // For odd states only, 24 (the state handled at L18) is passed when either low bit of
@@ -282,7 +282,7 @@ namespace Recompiled {
                 }
                 c.A0 = 0x80180000u;
                 c.A0 += 12964u;
-                a.WriteU32(c.S1 + 8u, (uint)c.V0);
+                a.WriteU32(c.S1 + 8u, c.V0);
                 c.RA = 0x801DC0D4u;
                 TE2_UnkCollisionFunc2(c, m);
                 c.RA = 0x801DC0DCu;
@@ -562,7 +562,7 @@ namespace Recompiled {
             c.V0 = (uint)((int)c.V0 >> 4);
             c.V0 = c.V1 - c.V0;
             c.V1 = a.ReadU32(c.S1 + 80u);
-            a.WriteU32(c.S1 + 8u, (uint)c.V0);
+            a.WriteU32(c.S1 + 8u, c.V0);
             c.V0 = 7u;
             if (c.V1 != c.V0) goto L32;
             c.V0 = (uint)a.ReadU16(c.S1 + 20u);
@@ -570,11 +570,11 @@ namespace Recompiled {
                 c.V0 = 262144u;
             } else {
                 c.V0 = 262144u;
-                a.WriteU32(c.S1 + 8u, (uint)c.V0);
+                a.WriteU32(c.S1 + 8u, c.V0);
                 goto L32;
             }
             c.V0 = 4294705152u;
-            a.WriteU32(c.S1 + 8u, (uint)c.V0);
+            a.WriteU32(c.S1 + 8u, c.V0);
             goto L32;
             // V0 is 1 on entry, so the first test matches sub-step 1, which skips the launch and
             // only continues the animation.
@@ -601,7 +601,7 @@ namespace Recompiled {
                 // The sub-step advances and the same frame continues into the animation below.
                 L15:
                 c.V1 = (uint)a.ReadU16(c.S1 + 20u);
-                a.WriteU32(c.S1 + 12u, (uint)c.V0);
+                a.WriteU32(c.S1 + 12u, c.V0);
                 if (c.V1 == 0u) {
                     c.V0 = 4294770688u;
                 } else {
@@ -609,7 +609,7 @@ namespace Recompiled {
                     c.V0 = 131072u;
                 }
                 c.V0 |= 32768u;
-                a.WriteU32(c.S1 + 8u, (uint)c.V0);
+                a.WriteU32(c.S1 + 8u, c.V0);
                 c.V0 = (uint)a.ReadU16(c.S1 + 46u);
                 c.V0 += 1u;
                 a.WriteU16(c.S1 + 46u, (ushort)c.V0);
@@ -739,7 +739,7 @@ namespace Recompiled {
             if (c.V0 == 0u) { c.V0 = 4294967280u; goto L32; }
             c.V0 = 4294967280u;
             c.V1 = (uint)a.ReadU16(c.S1 + 46u);
-            a.WriteU32(c.S1 + 132u, (uint)c.V0);
+            a.WriteU32(c.S1 + 132u, c.V0);
             a.WriteU16(c.S1 + 128u, (ushort)0u);
             c.V1 += 1u;
             a.WriteU16(c.S1 + 46u, (ushort)c.V1);
@@ -805,13 +805,13 @@ namespace Recompiled {
                 // wraps to -16 once above 16: -16, -8, 0, 8, 16, -16.
                 c.V0 = a.ReadU32(c.S1 + 132u);
                 c.V0 += 8u;
-                a.WriteU32(c.S1 + 132u, (uint)c.V0);
+                a.WriteU32(c.S1 + 132u, c.V0);
                 c.V0 = ((int)c.V0 < 17) ? 1u : 0u;
                 if (c.V0 != 0u) {
                     c.V0 = 4294967280u;
                 } else {
                     c.V0 = 4294967280u;
-                    a.WriteU32(c.S1 + 132u, (uint)c.V0);
+                    a.WriteU32(c.S1 + 132u, c.V0);
                 }
             }
             // +128 goes up by one every frame. The sub-step advances on a frame where the value

@@ -279,7 +279,7 @@ public static partial class SoTN_te3 {
         // BLEZ
         // Branch
         if((int)(c.V0) <= ((int)0)) {
-            c.V1 = (uint)(c.A1);
+            c.V1 = c.A1;
         }
         else {
             c.V1 = c.A1;

@@ -30,7 +30,7 @@ namespace Recompiled
             c.V1 = 112u;
             a.WriteU16((c.S0+60u), (ushort)0);
             a.WriteU8((c.S0+24u), (byte)c.V1);
-            c.V0 = unchecked((uint)((uint)c.V0 | (uint)8192u));
+            c.V0 = unchecked((uint)(c.V0 | (uint)8192u));
             a.WriteU32((c.S0+52u), c.V0);
             L:;
             c.A0 = 2149056512u;
@@ -56,11 +56,11 @@ namespace Recompiled
             a.WriteU32((c.S0+0u), c.V1);
             c.V0 = 4294574080u;
             L_0:;
-            c.V0 = unchecked((uint)((uint)c.V1 + (uint)c.V0));
+            c.V0 = unchecked((uint)(c.V1 + c.V0));
             a.WriteU32((c.S0+0u), c.V0);
             c.V0 = a.ReadU32((c.A0+4u));
             c.V1 = 131072u;
-            c.V0 = unchecked((uint)((uint)c.V0 + (uint)c.V1));
+            c.V0 = unchecked((uint)(c.V0 + c.V1));
             a.WriteU32((c.S0+4u), c.V0);
             c.V1 = a.ReadU16((c.A0+38u));
             c.V0 = 28u;
@@ -97,7 +97,7 @@ namespace Recompiled
             c.V0 = 2147483648u;
             c.V1 = a.ReadU32((c.S0+52u));
             c.A0 = a.ReadU16((c.S0+20u));
-            c.V1 = unchecked((uint)((uint)c.V1 | (uint)c.V0));
+            c.V1 = unchecked((uint)(c.V1 | c.V0));
             a.WriteU32((c.S0+52u), c.V1);
             c.V0 = 196608u;
             if (c.A0 == 0u) { goto L_1;}
@@ -105,7 +105,7 @@ namespace Recompiled
             L_1:;
             // +8 becomes 0x00038000 (229376) when +20 is zero, and 0xFFFC8000 (-229376) otherwise.
             // OR-ing in 0x8000 gives the same magnitude in both directions.
-            c.V0 = unchecked((uint)((uint)c.V0 | (uint)32768u));
+            c.V0 = unchecked((uint)(c.V0 | (uint)32768u));
             a.WriteU32((c.S0+8u), c.V0);
             c.A0 = 4u;
             c.V0 = 2147745792u;
@@ -130,19 +130,19 @@ namespace Recompiled
             L_3:;
             // The shifts and adds build index * 52: 3i, then 12i, then 13i, then 52i. Example:
             // index 3 puts the list head 156 bytes past the table base.
-            c.V0 = unchecked((uint)((uint)c.V0 + (uint)c.A0));
+            c.V0 = unchecked((uint)(c.V0 + c.A0));
             c.V0 = c.V0 << 2;
-            c.V0 = unchecked((uint)((uint)c.V0 + (uint)c.A0));
+            c.V0 = unchecked((uint)(c.V0 + c.A0));
             c.V0 = c.V0 << 2;
             c.V1 = 2148007936u;
             c.V1 = c.V1+27292u;
-            c.A2 = unchecked((uint)((uint)c.V0 + (uint)c.V1));
+            c.A2 = unchecked((uint)(c.V0 + c.V1));
             c.V0 = a.ReadU32((c.S0+52u));
             c.V1 = 8388608u;
             // Every later call reads the head at +124 without checking it again.
             a.WriteU32((c.S0+100u), c.A0);
             a.WriteU32((c.S0+124u), c.A2);
-            c.V0 = unchecked((uint)((uint)c.V0 | (uint)c.V1));
+            c.V0 = unchecked((uint)(c.V0 | c.V1));
             a.WriteU32((c.S0+52u), c.V0);
             if (c.A2 == 0u) { goto L_7;}
             c.A1 = 18u;
@@ -158,7 +158,7 @@ namespace Recompiled
             a.WriteU8((c.A2+43u), (byte)0);
             c.V0 = a.ReadU16((c.S0+36u));
             a.WriteU16((c.A2+50u), (ushort)c.V1);
-            c.V0 = unchecked((uint)((uint)c.V0 + (uint)1u));
+            c.V0 = unchecked((uint)(c.V0 + (uint)1u));
             a.WriteU16((c.A2+38u), (ushort)c.V0);
             c.A2 = a.ReadU32((c.A2+0u));
             if (c.A2 != 0u) { goto L_6;}
@@ -174,20 +174,20 @@ namespace Recompiled
             // values at +2 and +6. Example: +2 = 100 gives left 92 and right 108.
             c.V0 = a.ReadU16((c.S0+2u));
             c.A2 = a.ReadU32((c.S0+124u));
-            c.V0 = unchecked((uint)((uint)c.V0 - (uint)8u));
+            c.V0 = unchecked((uint)(c.V0 - (uint)8u));
             a.WriteU16((c.A2+32u), (ushort)c.V0);
             a.WriteU16((c.A2+8u), (ushort)c.V0);
             c.V0 = a.ReadU16((c.S0+2u));
-            c.V0 = unchecked((uint)((uint)c.V0 + (uint)8u));
+            c.V0 = unchecked((uint)(c.V0 + (uint)8u));
             a.WriteU16((c.A2+44u), (ushort)c.V0);
             a.WriteU16((c.A2+20u), (ushort)c.V0);
             c.V0 = a.ReadU16((c.S0+6u));
-            c.V0 = unchecked((uint)((uint)c.V0 - (uint)8u));
+            c.V0 = unchecked((uint)(c.V0 - (uint)8u));
             a.WriteU16((c.A2+22u), (ushort)c.V0);
             a.WriteU16((c.A2+10u), (ushort)c.V0);
             c.V0 = a.ReadU16((c.S0+6u));
             c.V1 = a.ReadU8((c.A2+31u));
-            c.V0 = unchecked((uint)((uint)c.V0 + (uint)8u));
+            c.V0 = unchecked((uint)(c.V0 + (uint)8u));
             a.WriteU16((c.A2+46u), (ushort)c.V0);
             a.WriteU16((c.A2+34u), (ushort)c.V0);
             // +31 is a hold counter. While it is nonzero it counts down, since adding 255 to a
@@ -195,7 +195,7 @@ namespace Recompiled
             // the frame changes every second call.
             if (c.V1 != 0) { goto L_12;}
             c.V0 = a.ReadU8((c.A2+19u));
-            c.V0 = unchecked((uint)((uint)c.V0 + (uint)1u));
+            c.V0 = unchecked((uint)(c.V0 + (uint)1u));
             a.WriteU8((c.A2+19u), (byte)c.V0);
             c.V0 = a.ReadU8((c.A2+19u));
             // Reaching 8 resets the frame to 1, so the head cycles through frames 1 to 7.
@@ -218,39 +218,39 @@ namespace Recompiled
             // +20 decides whether record byte 18 goes to +37/+13 or to +49/+25, with byte 22 going
             // to the other pair. This mirrors the piece.
             if (c.V0 == 0u) { goto L_10;}
-            c.V1 = unchecked((uint)((uint)c.V1 + (uint)16u));
+            c.V1 = unchecked((uint)(c.V1 + (uint)16u));
             c.V0 = a.ReadU8((c.V1+0u));
-            c.V1 = unchecked((uint)((uint)c.V1 + (uint)2u));
+            c.V1 = unchecked((uint)(c.V1 + (uint)2u));
             a.WriteU8((c.A2+48u), (byte)c.V0);
             a.WriteU8((c.A2+36u), (byte)c.V0);
             c.V0 = a.ReadU8((c.V1+0u));
-            c.V1 = unchecked((uint)((uint)c.V1 + (uint)2u));
-            c.V0 = unchecked((uint)((uint)c.V0 + (uint)127u));
+            c.V1 = unchecked((uint)(c.V1 + (uint)2u));
+            c.V0 = unchecked((uint)(c.V0 + (uint)127u));
             a.WriteU8((c.A2+37u), (byte)c.V0);
             a.WriteU8((c.A2+13u), (byte)c.V0);
             c.V0 = a.ReadU8((c.V1+0u));
             a.WriteU8((c.A2+24u), (byte)c.V0);
             a.WriteU8((c.A2+12u), (byte)c.V0);
             c.V0 = a.ReadU8((c.V1+2u));
-            c.V0 = unchecked((uint)((uint)c.V0 + (uint)127u));
+            c.V0 = unchecked((uint)(c.V0 + (uint)127u));
             a.WriteU8((c.A2+49u), (byte)c.V0);
             a.WriteU8((c.A2+25u), (byte)c.V0);
             goto L_11;
             L_10:;
             c.V0 = a.ReadU8((c.V1+16u));
-            c.V1 = unchecked((uint)((uint)c.V1 + (uint)18u));
+            c.V1 = unchecked((uint)(c.V1 + (uint)18u));
             a.WriteU8((c.A2+48u), (byte)c.V0);
             a.WriteU8((c.A2+36u), (byte)c.V0);
             c.V0 = a.ReadU8((c.V1+0u));
-            c.V1 = unchecked((uint)((uint)c.V1 + (uint)2u));
-            c.V0 = unchecked((uint)((uint)c.V0 + (uint)127u));
+            c.V1 = unchecked((uint)(c.V1 + (uint)2u));
+            c.V0 = unchecked((uint)(c.V0 + (uint)127u));
             a.WriteU8((c.A2+49u), (byte)c.V0);
             a.WriteU8((c.A2+25u), (byte)c.V0);
             c.V0 = a.ReadU8((c.V1+0u));
             a.WriteU8((c.A2+24u), (byte)c.V0);
             a.WriteU8((c.A2+12u), (byte)c.V0);
             c.V0 = a.ReadU8((c.V1+2u));
-            c.V0 = unchecked((uint)((uint)c.V0 + (uint)127u));
+            c.V0 = unchecked((uint)(c.V0 + (uint)127u));
             a.WriteU8((c.A2+37u), (byte)c.V0);
             a.WriteU8((c.A2+13u), (byte)c.V0);
             L_11:;
@@ -258,7 +258,7 @@ namespace Recompiled
             goto L_13;
             L_12:;
             c.V0 = a.ReadU8((c.A2+31u));
-            c.V0 = unchecked((uint)((uint)c.V0 + (uint)255u));
+            c.V0 = unchecked((uint)(c.V0 + (uint)255u));
             L_13:;
             a.WriteU8((c.A2+31u), (byte)c.V0);
             c.V0 = 51u;
@@ -266,7 +266,7 @@ namespace Recompiled
             c.RA = 2149346228u;
             // Only an odd random result starts a new piece after the head.
             Random_te3(c, m);
-            c.V0 = unchecked((uint)((uint)c.V0 & (uint)1u));
+            c.V0 = unchecked((uint)(c.V0 & (uint)1u));
             if (c.V0 == 0u) { goto L_19;}
             c.A2 = a.ReadU32((c.S0+124u));
             c.A0 = a.ReadU32((c.A2+0u));
@@ -295,19 +295,19 @@ namespace Recompiled
             a.WriteU8((c.A2+5u), (byte)c.V0);
             a.WriteU8((c.A2+4u), (byte)c.V0);
             c.V0 = a.ReadU16((c.S0+2u));
-            c.V0 = unchecked((uint)((uint)c.V0 - (uint)8u));
+            c.V0 = unchecked((uint)(c.V0 - (uint)8u));
             a.WriteU16((c.A2+32u), (ushort)c.V0);
             a.WriteU16((c.A2+8u), (ushort)c.V0);
             c.V0 = a.ReadU16((c.S0+2u));
-            c.V0 = unchecked((uint)((uint)c.V0 + (uint)8u));
+            c.V0 = unchecked((uint)(c.V0 + (uint)8u));
             a.WriteU16((c.A2+44u), (ushort)c.V0);
             a.WriteU16((c.A2+20u), (ushort)c.V0);
             c.V0 = a.ReadU16((c.S0+6u));
-            c.V0 = unchecked((uint)((uint)c.V0 - (uint)8u));
+            c.V0 = unchecked((uint)(c.V0 - (uint)8u));
             a.WriteU16((c.A2+22u), (ushort)c.V0);
             a.WriteU16((c.A2+10u), (ushort)c.V0);
             c.V0 = a.ReadU16((c.S0+6u));
-            c.V0 = unchecked((uint)((uint)c.V0 + (uint)8u));
+            c.V0 = unchecked((uint)(c.V0 + (uint)8u));
             a.WriteU16((c.A2+46u), (ushort)c.V0);
             a.WriteU16((c.A2+34u), (ushort)c.V0);
             L_19:;
@@ -325,7 +325,7 @@ namespace Recompiled
             // the value lands exactly on 0 after 24 calls. A start value not divisible by 4 would
             // wrap past 0 and never meet this check.
             c.V0 = a.ReadU8((c.A2+4u));
-            c.V0 = unchecked((uint)((uint)c.V0 + (uint)252u));
+            c.V0 = unchecked((uint)(c.V0 + (uint)252u));
             a.WriteU8((c.A2+4u), (byte)c.V0);
             c.V1 = a.ReadU8((c.A2+4u));
             if (c.V1 == 0) { goto L_20;}
@@ -351,23 +351,23 @@ namespace Recompiled
             c.A1 = a.ReadU16((c.A2+44u));
             c.A0 = a.ReadU16((c.A2+22u));
             c.V0 = a.ReadU8((c.A2+19u));
-            c.V1 = unchecked((uint)((uint)c.V1 - (uint)1u));
-            c.A1 = unchecked((uint)((uint)c.A1 + (uint)1u));
-            c.V0 = unchecked((uint)((uint)c.V0 + (uint)1u));
+            c.V1 = unchecked((uint)(c.V1 - (uint)1u));
+            c.A1 = unchecked((uint)(c.A1 + (uint)1u));
+            c.V0 = unchecked((uint)(c.V0 + (uint)1u));
             a.WriteU8((c.A2+19u), (byte)c.V0);
             c.V0 = a.ReadU16((c.A2+46u));
             c.A3 = a.ReadU8((c.A2+19u));
-            c.A0 = unchecked((uint)((uint)c.A0 - (uint)1u));
+            c.A0 = unchecked((uint)(c.A0 - (uint)1u));
             a.WriteU16((c.A2+32u), (ushort)c.V1);
             a.WriteU16((c.A2+8u), (ushort)c.V1);
             a.WriteU16((c.A2+44u), (ushort)c.A1);
             a.WriteU16((c.A2+20u), (ushort)c.A1);
             a.WriteU16((c.A2+22u), (ushort)c.A0);
             a.WriteU16((c.A2+10u), (ushort)c.A0);
-            c.V0 = unchecked((uint)((uint)c.V0 + (uint)1u));
+            c.V0 = unchecked((uint)(c.V0 + (uint)1u));
             a.WriteU16((c.A2+46u), (ushort)c.V0);
             a.WriteU16((c.A2+34u), (ushort)c.V0);
-            c.V0 = unchecked((uint)((uint)c.A3 < (uint)15u ? 1 : 0));
+            c.V0 = unchecked((uint)(c.A3 < (uint)15u ? 1 : 0));
             if (c.V0 != 0) { goto L_22;}
             c.V0 = c.A3 << 2;
             goto L_20;
@@ -378,39 +378,39 @@ namespace Recompiled
             c.V1 = a.ReadU32((c.At+5576u));
             c.V0 = a.ReadU16((c.S0+20u));
             if (c.V0 == 0u) { goto L_24;}
-            c.V1 = unchecked((uint)((uint)c.V1 + (uint)16u));
+            c.V1 = unchecked((uint)(c.V1 + (uint)16u));
             c.V0 = a.ReadU8((c.V1+0u));
-            c.V1 = unchecked((uint)((uint)c.V1 + (uint)2u));
+            c.V1 = unchecked((uint)(c.V1 + (uint)2u));
             a.WriteU8((c.A2+48u), (byte)c.V0);
             a.WriteU8((c.A2+36u), (byte)c.V0);
             c.V0 = a.ReadU8((c.V1+0u));
-            c.V1 = unchecked((uint)((uint)c.V1 + (uint)2u));
-            c.V0 = unchecked((uint)((uint)c.V0 + (uint)127u));
+            c.V1 = unchecked((uint)(c.V1 + (uint)2u));
+            c.V0 = unchecked((uint)(c.V0 + (uint)127u));
             a.WriteU8((c.A2+37u), (byte)c.V0);
             a.WriteU8((c.A2+13u), (byte)c.V0);
             c.V0 = a.ReadU8((c.V1+0u));
             a.WriteU8((c.A2+24u), (byte)c.V0);
             a.WriteU8((c.A2+12u), (byte)c.V0);
             c.V0 = a.ReadU8((c.V1+2u));
-            c.V0 = unchecked((uint)((uint)c.V0 + (uint)127u));
+            c.V0 = unchecked((uint)(c.V0 + (uint)127u));
             a.WriteU8((c.A2+49u), (byte)c.V0);
             a.WriteU8((c.A2+25u), (byte)c.V0);
             goto L_25;
             L_24:;
             c.V0 = a.ReadU8((c.V1+16u));
-            c.V1 = unchecked((uint)((uint)c.V1 + (uint)18u));
+            c.V1 = unchecked((uint)(c.V1 + (uint)18u));
             a.WriteU8((c.A2+48u), (byte)c.V0);
             a.WriteU8((c.A2+36u), (byte)c.V0);
             c.V0 = a.ReadU8((c.V1+0u));
-            c.V1 = unchecked((uint)((uint)c.V1 + (uint)2u));
-            c.V0 = unchecked((uint)((uint)c.V0 + (uint)127u));
+            c.V1 = unchecked((uint)(c.V1 + (uint)2u));
+            c.V0 = unchecked((uint)(c.V0 + (uint)127u));
             a.WriteU8((c.A2+49u), (byte)c.V0);
             a.WriteU8((c.A2+25u), (byte)c.V0);
             c.V0 = a.ReadU8((c.V1+0u));
             a.WriteU8((c.A2+24u), (byte)c.V0);
             a.WriteU8((c.A2+12u), (byte)c.V0);
             c.V0 = a.ReadU8((c.V1+2u));
-            c.V0 = unchecked((uint)((uint)c.V0 + (uint)127u));
+            c.V0 = unchecked((uint)(c.V0 + (uint)127u));
             a.WriteU8((c.A2+37u), (byte)c.V0);
             a.WriteU8((c.A2+13u), (byte)c.V0);
             L_25:;
@@ -418,7 +418,7 @@ namespace Recompiled
             goto L_27;
             L_21:;
             c.V0 = a.ReadU8((c.A2+31u));
-            c.V0 = unchecked((uint)((uint)c.V0 + (uint)255u));
+            c.V0 = unchecked((uint)(c.V0 + (uint)255u));
             L_27:;
             a.WriteU8((c.A2+31u), (byte)c.V0);
             c.V0 = 55u;
@@ -454,7 +454,7 @@ namespace Recompiled
             // Steps 5 and above do nothing. Lower steps index a table of code addresses, which the
             // switch maps to cases. Any address without a case goes through Dispatcher.Call, and
             // the method then returns at once.
-            c.V0 = unchecked((uint)((uint)c.V1 < (uint)5u ? 1 : 0));
+            c.V0 = unchecked((uint)(c.V1 < (uint)5u ? 1 : 0));
             if (c.V0 == 0u) { c.V0 = c.V1 << 2; goto L_6;}
             c.V0 = c.V1 << 2;
             c.At = 2149318656u;
@@ -477,7 +477,7 @@ namespace Recompiled
                     c.V0 = a.ReadU8((c.S1+25u));
                     c.V1 = 96u;
                     a.WriteU8((c.S1+108u), (byte)c.V1);
-                    c.V0 = unchecked((uint)((uint)c.V0 | (uint)8u));
+                    c.V0 = unchecked((uint)(c.V0 | (uint)8u));
                     a.WriteU8((c.S1+25u), (byte)c.V0);
                     c.RA = 2149347036u;
                     Dispatcher.Call(c, m, 2149333508u);
@@ -513,12 +513,12 @@ namespace Recompiled
                     c.V0 = a.ReadU8((c.S1+25u));
                     c.V1 = 128u;
                     a.WriteU8((c.S1+108u), (byte)c.V1);
-                    c.V0 = unchecked((uint)((uint)c.V0 | (uint)3u));
+                    c.V0 = unchecked((uint)(c.V0 | (uint)3u));
                     a.WriteU8((c.S1+25u), (byte)c.V0);
                     c.V0 = a.ReadU16((c.S1+44u));
                     c.V1 = a.ReadU8((c.S1+25u));
-                    c.V0 = unchecked((uint)((uint)c.V0 + (uint)1u));
-                    c.V1 = unchecked((uint)((uint)c.V1 | (uint)8u));
+                    c.V0 = unchecked((uint)(c.V0 + (uint)1u));
+                    c.V1 = unchecked((uint)(c.V1 | (uint)8u));
                     // The step at +44 is incremented here, while this call falls through into the
                     // next case.
                     a.WriteU16((c.S1+44u), (ushort)c.V0);
@@ -545,7 +545,7 @@ namespace Recompiled
                     // The counter advances even when the allocation call returns 0, so exactly
                     // three attempts run. Each created bolt gets its attempt number 0, 1 or 2 at
                     // +48, and a failed attempt leaves a gap rather than renumbering the rest.
-                    c.S2 = unchecked((uint)((uint)c.S2 + (uint)1u));
+                    c.S2 = unchecked((uint)(c.S2 + (uint)1u));
                     c.V0 = unchecked((uint)((int)c.S2 < (int)3 ? 1 : 0));
                     if (c.V0 == 0) { goto L_4;}
                     c.A0 = c.S3;
@@ -562,8 +562,8 @@ namespace Recompiled
                     // call wraps it to 252.
                     c.V0 = a.ReadU16((c.A1+28u));
                     c.V1 = a.ReadU8((c.A1+108u));
-                    c.V0 = unchecked((uint)((uint)c.V0 + (uint)64u));
-                    c.V1 = unchecked((uint)((uint)c.V1 + (uint)252u));
+                    c.V0 = unchecked((uint)(c.V0 + (uint)64u));
+                    c.V1 = unchecked((uint)(c.V1 + (uint)252u));
                     a.WriteU16((c.A1+28u), (ushort)c.V0);
                     a.WriteU16((c.A1+26u), (ushort)c.V0);
                     a.WriteU8((c.A1+108u), (byte)c.V1);

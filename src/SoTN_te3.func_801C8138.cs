@@ -312,7 +312,7 @@ namespace Recompiled
                         c.V0 = pm.ReadU16((uint)(c.S1 + 36u));
                         pm.WriteU16((uint)(c.S0 + 50u), (ushort)c.V1);
                         pm.WriteU16((uint)(c.S0 + 38u), (ushort)c.V0);
-                        c.S0 = pm.ReadU32((uint)c.S0);
+                        c.S0 = pm.ReadU32(c.S0);
                     } while (c.S0 != 0u);
                 }
                 else
@@ -334,7 +334,7 @@ namespace Recompiled
                 pm.WriteU8((uint)(c.S0 + 13u), (byte)c.A0);
                 pm.WriteU8((uint)(c.S0 + 49u), (byte)c.V1);
                 pm.WriteU8((uint)(c.S0 + 37u), (byte)c.V1);
-                c.S0 = pm.ReadU32((uint)c.S0);
+                c.S0 = pm.ReadU32(c.S0);
                 pm.WriteU8((uint)(c.S0 + 36u), (byte)c.V0);
                 pm.WriteU8((uint)(c.S0 + 12u), (byte)c.V0);
                 c.V0 = 55u;
@@ -344,7 +344,7 @@ namespace Recompiled
                 pm.WriteU8((uint)(c.S0 + 13u), (byte)c.A0);
                 pm.WriteU8((uint)(c.S0 + 49u), (byte)c.V1);
                 pm.WriteU8((uint)(c.S0 + 37u), (byte)c.V1);
-                c.S0 = pm.ReadU32((uint)c.S0);
+                c.S0 = pm.ReadU32(c.S0);
                 c.V0 = 128u;
                 pm.WriteU32((uint)(c.S1 + 144u), c.S0);
                 pm.WriteU8((uint)(c.S0 + 6u), (byte)c.V0);
@@ -358,9 +358,9 @@ namespace Recompiled
                 pm.WriteU32((uint)(c.S0 + 16u), c.V0);
                 pm.WriteU32((uint)(c.S0 + 28u), c.V1);
                 pm.WriteU32((uint)(c.S0 + 40u), c.A0);
-                c.S0 = pm.ReadU32((uint)c.S0);
-                c.S0 = pm.ReadU32((uint)c.S0);
-                c.S0 = pm.ReadU32((uint)c.S0);
+                c.S0 = pm.ReadU32(c.S0);
+                c.S0 = pm.ReadU32(c.S0);
+                c.S0 = pm.ReadU32(c.S0);
                 pm.WriteU32((uint)(c.S1 + 148u), c.S0);
                 // Initialization continues straight into the ground check in the same frame.
                 return WaitForGround();
@@ -549,7 +549,7 @@ namespace Recompiled
                 pm.WriteU8((uint)(c.S0 + 13u), (byte)c.A0);
                 pm.WriteU8((uint)(c.S0 + 49u), (byte)c.V1);
                 pm.WriteU8((uint)(c.S0 + 37u), (byte)c.V1);
-                c.S0 = pm.ReadU32((uint)c.S0);
+                c.S0 = pm.ReadU32(c.S0);
                 c.V0 = 40u;
                 pm.WriteU8((uint)(c.S0 + 36u), (byte)c.V0);
                 pm.WriteU8((uint)(c.S0 + 12u), (byte)c.V0);
@@ -572,8 +572,8 @@ namespace Recompiled
                 // and that word is copied to +20, +32 and +44, so all four points meet at the
                 // entity's position.
                 c.S0 = pm.ReadU32((uint)(c.S1 + 124u));
-                c.S0 = pm.ReadU32((uint)c.S0);
-                c.S0 = pm.ReadU32((uint)c.S0);
+                c.S0 = pm.ReadU32(c.S0);
+                c.S0 = pm.ReadU32(c.S0);
                 if (c.S0 != 0u)
                 {
                     c.V0 = 2u;
@@ -590,7 +590,7 @@ namespace Recompiled
                         pm.WriteU32((uint)(c.S0 + 20u), c.V0);
                         pm.WriteU32((uint)(c.S0 + 32u), c.V1);
                         pm.WriteU32((uint)(c.S0 + 44u), c.A0);
-                        c.S0 = pm.ReadU32((uint)c.S0);
+                        c.S0 = pm.ReadU32(c.S0);
                     } while (c.S0 != 0u);
                     c.V0 = 2u;
                 }
@@ -1188,26 +1188,26 @@ namespace Recompiled
                 c.T0 = c.S0;
                 // The source is the node at +144, and the first copy goes into the node it links
                 // to. Each copy is 52 bytes: three 16-byte blocks, then one more word.
-                c.A2 = pm.ReadU32((uint)c.S0);
+                c.A2 = pm.ReadU32(c.S0);
                 c.T2 = (uint)(c.S0 + 48u);
                 c.A3 = c.A2;
-                c.T1 = pm.ReadU32((uint)c.A2);
+                c.T1 = pm.ReadU32(c.A2);
                 do
                 {
                     Interrupts.Poll(c, m);
-                    c.V0 = pm.ReadU32((uint)c.T0);
+                    c.V0 = pm.ReadU32(c.T0);
                     c.V1 = pm.ReadU32((uint)(c.T0 + 4u));
                     c.A0 = pm.ReadU32((uint)(c.T0 + 8u));
                     c.A1 = pm.ReadU32((uint)(c.T0 + 12u));
-                    pm.WriteU32((uint)c.A3, c.V0);
+                    pm.WriteU32(c.A3, c.V0);
                     pm.WriteU32((uint)(c.A3 + 4u), c.V1);
                     pm.WriteU32((uint)(c.A3 + 8u), c.A0);
                     pm.WriteU32((uint)(c.A3 + 12u), c.A1);
                     c.T0 = (uint)(c.T0 + 16u);
                     c.A3 = (uint)(c.A3 + 16u);
                 } while (c.T0 != c.T2);
-                c.V0 = pm.ReadU32((uint)c.T0);
-                pm.WriteU32((uint)c.A3, c.V0);
+                c.V0 = pm.ReadU32(c.T0);
+                pm.WriteU32(c.A3, c.V0);
                 c.T0 = c.S0;
                 c.V0 = 128u;
                 pm.WriteU8((uint)(c.A2 + 6u), (byte)c.V0);
@@ -1221,33 +1221,33 @@ namespace Recompiled
                 // the source node's link into this node, and the source links to this very node,
                 // so without this write the node would point to itself and the list walks below
                 // would never end.
-                pm.WriteU32((uint)c.A2, c.T1);
+                pm.WriteU32(c.A2, c.T1);
                 pm.WriteU16((uint)(c.A2 + 50u), (ushort)c.V0);
                 pm.WriteU32((uint)(c.A2 + 16u), c.V1);
                 pm.WriteU32((uint)(c.A2 + 28u), c.A0);
                 pm.WriteU32((uint)(c.A2 + 40u), c.A1);
                 // The second copy goes into the node after the first copy target. That node's link
                 // is again saved in T1 first and written back after the copy.
-                c.A2 = pm.ReadU32((uint)c.A2);
+                c.A2 = pm.ReadU32(c.A2);
                 c.T2 = (uint)(c.T0 + 48u);
                 c.A3 = c.A2;
-                c.T1 = pm.ReadU32((uint)c.A2);
+                c.T1 = pm.ReadU32(c.A2);
                 do
                 {
                     Interrupts.Poll(c, m);
-                    c.V0 = pm.ReadU32((uint)c.T0);
+                    c.V0 = pm.ReadU32(c.T0);
                     c.V1 = pm.ReadU32((uint)(c.T0 + 4u));
                     c.A0 = pm.ReadU32((uint)(c.T0 + 8u));
                     c.A1 = pm.ReadU32((uint)(c.T0 + 12u));
-                    pm.WriteU32((uint)c.A3, c.V0);
+                    pm.WriteU32(c.A3, c.V0);
                     pm.WriteU32((uint)(c.A3 + 4u), c.V1);
                     pm.WriteU32((uint)(c.A3 + 8u), c.A0);
                     pm.WriteU32((uint)(c.A3 + 12u), c.A1);
                     c.T0 = (uint)(c.T0 + 16u);
                     c.A3 = (uint)(c.A3 + 16u);
                 } while (c.T0 != c.T2);
-                c.V0 = pm.ReadU32((uint)c.T0);
-                pm.WriteU32((uint)c.A3, c.V0);
+                c.V0 = pm.ReadU32(c.T0);
+                pm.WriteU32(c.A3, c.V0);
                 c.V0 = 128u;
                 pm.WriteU8((uint)(c.A2 + 6u), (byte)c.V0);
                 pm.WriteU8((uint)(c.A2 + 5u), (byte)c.V0);
@@ -1257,7 +1257,7 @@ namespace Recompiled
                 c.A1 = pm.ReadU32((uint)(c.A2 + 4u));
                 c.V0 = 55u;
                 pm.WriteU16((uint)(c.A2 + 50u), (ushort)c.V0);
-                pm.WriteU32((uint)c.A2, c.T1);
+                pm.WriteU32(c.A2, c.T1);
                 pm.WriteU32((uint)(c.A2 + 16u), c.V1);
                 pm.WriteU32((uint)(c.A2 + 28u), c.A0);
                 pm.WriteU32((uint)(c.A2 + 40u), c.A1);
@@ -1271,7 +1271,7 @@ namespace Recompiled
             {
                 c.S0 = pm.ReadU32((uint)(c.S1 + 144u));
                 c.V0 = pm.ReadU16((uint)(c.S1 + 20u));
-                c.S0 = pm.ReadU32((uint)c.S0);
+                c.S0 = pm.ReadU32(c.S0);
                 // S2 counts how many of the two nodes finished fading in this frame only. It is
                 // reset every frame, so the substep advances only when both calls return zero in
                 // the same frame. S2 is one of the registers the prologue saves.
@@ -1325,7 +1325,7 @@ namespace Recompiled
                     c.S2 = (uint)(c.S2 + 1u);
                 }
                 c.V0 = pm.ReadU16((uint)(c.S1 + 20u));
-                c.S0 = pm.ReadU32((uint)c.S0);
+                c.S0 = pm.ReadU32(c.S0);
                 if (c.V0 != 0u)
                 {
                     c.V0 = pm.ReadU16((uint)(c.S0 + 32u));
@@ -1529,10 +1529,10 @@ namespace Recompiled
                     c.S0 = pm.ReadU32((uint)(c.S1 + 144u));
                     c.V0 = 4294705152u;
                     pm.WriteU32((uint)(c.S1 + 12u), c.V0);
-                    c.S0 = pm.ReadU32((uint)c.S0);
+                    c.S0 = pm.ReadU32(c.S0);
                     c.V0 = 8u;
                     pm.WriteU16((uint)(c.S0 + 50u), (ushort)c.V0);
-                    c.S0 = pm.ReadU32((uint)c.S0);
+                    c.S0 = pm.ReadU32(c.S0);
                     c.A1 = 0u;
                     pm.WriteU16((uint)(c.S0 + 50u), (ushort)c.V0);
                     c.RA = 2149355540u;
@@ -1623,10 +1623,10 @@ namespace Recompiled
                     c.S0 = pm.ReadU32((uint)(c.S1 + 144u));
                     c.V0 = 4294705152u;
                     pm.WriteU32((uint)(c.S1 + 12u), c.V0);
-                    c.S0 = pm.ReadU32((uint)c.S0);
+                    c.S0 = pm.ReadU32(c.S0);
                     c.V0 = 8u;
                     pm.WriteU16((uint)(c.S0 + 50u), (ushort)c.V0);
-                    c.S0 = pm.ReadU32((uint)c.S0);
+                    c.S0 = pm.ReadU32(c.S0);
                     c.A1 = 0u;
                     pm.WriteU16((uint)(c.S0 + 50u), (ushort)c.V0);
                     c.RA = 2149355856u;
@@ -1707,7 +1707,7 @@ namespace Recompiled
                     do
                     {
                         Interrupts.Poll(c, m);
-                        c.S0 = pm.ReadU32((uint)c.S0);
+                        c.S0 = pm.ReadU32(c.S0);
                         c.V1 = (uint)(c.V1 + 1u);
                         c.V0 = (int)c.V1 < (int)c.A0 ? 1u : 0u;
                     } while (c.V0 != 0u);
@@ -1779,7 +1779,7 @@ namespace Recompiled
                 // The 16-bit input word is read again for every bit. Holding both bits of a pair
                 // leaves that offset unchanged, and bit 256 zeroes all three after the other
                 // adjustments.
-                c.V0 = pm.ReadU16((uint)c.V1);
+                c.V0 = pm.ReadU16(c.V1);
                 c.V0 &= 16u;
                 if (c.V0 != 0u)
                 {
@@ -1787,7 +1787,7 @@ namespace Recompiled
                     c.V0 = (uint)(c.V0 + 16u);
                     pm.WriteU16((uint)(c.S1 + 156u), (ushort)c.V0);
                 }
-                c.V0 = pm.ReadU16((uint)c.V1);
+                c.V0 = pm.ReadU16(c.V1);
                 c.V0 &= 64u;
                 if (c.V0 != 0u)
                 {
@@ -1795,7 +1795,7 @@ namespace Recompiled
                     c.V0 = (uint)(c.V0 - 16u);
                     pm.WriteU16((uint)(c.S1 + 156u), (ushort)c.V0);
                 }
-                c.V0 = pm.ReadU16((uint)c.V1);
+                c.V0 = pm.ReadU16(c.V1);
                 c.V0 &= 32u;
                 if (c.V0 != 0u)
                 {
@@ -1803,7 +1803,7 @@ namespace Recompiled
                     c.V0 = (uint)(c.V0 + 16u);
                     pm.WriteU16((uint)(c.S1 + 158u), (ushort)c.V0);
                 }
-                c.V0 = pm.ReadU16((uint)c.V1);
+                c.V0 = pm.ReadU16(c.V1);
                 c.V0 &= 128u;
                 if (c.V0 != 0u)
                 {
@@ -1811,7 +1811,7 @@ namespace Recompiled
                     c.V0 = (uint)(c.V0 - 16u);
                     pm.WriteU16((uint)(c.S1 + 158u), (ushort)c.V0);
                 }
-                c.V0 = pm.ReadU16((uint)c.V1);
+                c.V0 = pm.ReadU16(c.V1);
                 c.V0 &= 8192u;
                 if (c.V0 != 0u)
                 {
@@ -1819,7 +1819,7 @@ namespace Recompiled
                     c.V0 = (uint)(c.V0 + 16u);
                     pm.WriteU16((uint)(c.S1 + 160u), (ushort)c.V0);
                 }
-                c.V0 = pm.ReadU16((uint)c.V1);
+                c.V0 = pm.ReadU16(c.V1);
                 c.V0 &= 32768u;
                 if (c.V0 != 0u)
                 {
@@ -1827,7 +1827,7 @@ namespace Recompiled
                     c.V0 = (uint)(c.V0 - 16u);
                     pm.WriteU16((uint)(c.S1 + 160u), (ushort)c.V0);
                 }
-                c.V0 = pm.ReadU16((uint)c.V1);
+                c.V0 = pm.ReadU16(c.V1);
                 c.V0 &= 256u;
                 if (c.V0 != 0u)
                 {

@@ -365,7 +365,7 @@ public static partial class SoTN_te3 {
             c.V1 = mem.ReadU16(c.S3 + 46U);
             // Substates 6 and up do nothing here. Substates 0-5 are looked up in the 6-entry table
             // at 0x801B944C.
-            c.V0 = (uint)c.V1 < 6U ? 1U : 0U;
+            c.V0 = c.V1 < 6U ? 1U : 0U;
             if (c.V0 == 0U) {
                 c.V0 = c.V1 << 2;
                 goto L_801D4174;
@@ -1163,7 +1163,7 @@ public static partial class SoTN_te3 {
         goto L_801D4A2C;
         L_801D4648:
         c.V1 = mem.ReadU16(c.S1 + 46U);
-        c.V0 = (uint)c.V1 < 6U ? 1U : 0U;
+        c.V0 = c.V1 < 6U ? 1U : 0U;
         if (c.V0 == 0U) {
             c.V0 = c.V1 << 2;
             goto L_801D4A2C;

@@ -24,7 +24,7 @@ namespace Recompiled{
             c.V0 = c.V0 & 0x3;
             if (c.V0 != 0) {
                 c.V0 = cpu.ReadU16(c.S2 + 44);
-                c.V0 = ((uint)c.V0 < 0xA) ? 1 : 0;
+                c.V0 = (c.V0 < 0xA) ? 1 : 0;
                 if (c.V0 != 0) {
                     c.A0 = 0xA;
                     c.RA = 0x801D7478;
@@ -43,11 +43,11 @@ namespace Recompiled{
                 if (c.V1 == c.V0) {
                     // No call was made on this path, so the bound test uses the value already read
                     // and skips the reread below.
-                    c.V0 = ((uint)c.V1 < 0xC) ? 1 : 0;
+                    c.V0 = (c.V1 < 0xC) ? 1 : 0;
                     goto L0;
                 }
                 
-                c.V0 = ((uint)c.V1 < 0xC) ? 1 : 0;
+                c.V0 = (c.V1 < 0xC) ? 1 : 0;
                 c.A0 = 0xB;
                 c.RA = 0x801D74A4;
                 func_801C3650(c, m);
@@ -55,7 +55,7 @@ namespace Recompiled{
             // Read again after any call above, so the handler picked reflects memory as it is at
             // this point.
             c.V1 = cpu.ReadU16(c.S2 + 44);
-            c.V0 = ((uint)c.V1 < 0xC) ? 1 : 0;
+            c.V0 = (c.V1 < 0xC) ? 1 : 0;
             L0:
             if (c.V0 == 0) {
                 c.V0 = c.V1 << 2;
@@ -140,7 +140,7 @@ namespace Recompiled{
                 // frame below, so one full circle takes 512 frames.
                 c.S0 = (uint)(short)cpu.ReadU16(c.S2 + 138);
                 c.S3 = c.V0 & 0x1;
-                cpu.WriteU16(c.S2 + 20, (ushort)(uint)c.S3);
+                cpu.WriteU16(c.S2 + 20, (ushort)c.S3);
                 c.A0 = c.S0;
                 c.RA = 0x801D7570;
                 SoTN_main.rcos(c, m);
@@ -260,7 +260,7 @@ namespace Recompiled{
                         c.S0 = c.S0 + 0xC;
                     } else {
                         c.S0 = c.S0 + 0xC;
-                        c.V0 = ((uint)c.S0 < 0x50) ? 1 : 0;
+                        c.V0 = (c.S0 < 0x50) ? 1 : 0;
                         if (c.V0 != 0) {
                             c.A0 = 0x9;
                             c.RA = 0x801D76B0;
@@ -352,9 +352,9 @@ namespace Recompiled{
                 c.V1 = cpu.ReadU16(c.S2 + 46);
                 c.V0 = 0x1;
                 if (c.V1 == c.V0) {
-                    c.V0 = (((uint)c.V1 < 0x2) ? 1 : 0);
+                    c.V0 = ((c.V1 < 0x2) ? 1 : 0);
                 } else {
-                    c.V0 = (((uint)c.V1 < 0x2) ? 1 : 0);
+                    c.V0 = ((c.V1 < 0x2) ? 1 : 0);
                     if (c.V0 != 0) {
                         if (c.V1 != 0) {
                             goto L27;
@@ -535,9 +535,9 @@ namespace Recompiled{
                 c.V1 = cpu.ReadU16(c.S2 + 46);
                 c.V0 = 0x1;
                 if (c.V1 == c.V0) {
-                    c.V0 = (((uint)c.V1 < 0x2) ? 1 : 0);
+                    c.V0 = ((c.V1 < 0x2) ? 1 : 0);
                 } else {
-                    c.V0 = (((uint)c.V1 < 0x2) ? 1 : 0);
+                    c.V0 = ((c.V1 < 0x2) ? 1 : 0);
                     if (c.V0 != 0) {
                         if (c.V1 != 0) {
                             goto L27;
@@ -898,9 +898,9 @@ namespace Recompiled{
                 c.V1 = cpu.ReadU16(c.S2 + 46);
                 c.V0 = 0x1;
                 if (c.V1 == c.V0) {
-                    c.V0 = (((uint)c.V1 < 0x2) ? 1 : 0);
+                    c.V0 = ((c.V1 < 0x2) ? 1 : 0);
                 } else {
-                    c.V0 = (((uint)c.V1 < 0x2) ? 1 : 0);
+                    c.V0 = ((c.V1 < 0x2) ? 1 : 0);
                     if (c.V0 != 0) {
                         if (c.V1 != 0) {
                             goto L27;

@@ -49,13 +49,13 @@ public static partial class SoTN_te5
         c.A0 = 0x80090000u;
         c.A0 = ps.ReadU32((c.A0 + 0x7658u));
         c.V0 += c.V1;
-        ps.WriteU32(c.A1, (uint)(c.V0));
+        ps.WriteU32(c.A1, c.V0);
         // This is a signed compare, so only the upper limit from 0x80097658 is enforced. For
         // example, a count of 95 plus 10 with a cap of 99 gives 105, which is stored as 99.
         c.V0 = unchecked((uint)(((int)(c.A0) < (int)(c.V0)) ? 1 : 0));
         if (c.V0 != 0)
         {
-            ps.WriteU32(c.A1, (uint)(c.A0));
+            ps.WriteU32(c.A1, c.A0);
         }
         c.A0 = 0x80070000u;
         c.A0 = ps.ReadU32((c.A0 - 0x3D94u));
@@ -100,12 +100,12 @@ public static partial class SoTN_te5
         c.V1 = ps.ReadU32(c.At + 0x1300u);
         c.A1 |= 0x423Fu;
         c.V0 += c.V1;
-        ps.WriteU32(c.A0, (uint)(c.V0));
+        ps.WriteU32(c.A0, c.V0);
         // The limit is 0xF423F, which is 999999. For example, 999990 plus 50 is clamped to 999999.
         c.V0 = unchecked((uint)(((int)(c.A1) < (int)(c.V0)) ? 1 : 0));
         if (c.V0 != 0)
         {
-            ps.WriteU32(c.A0, (uint)(c.A1));
+            ps.WriteU32(c.A0, c.A1);
         }
         c.S0 = 0x80090000u;
         c.S0 += 0x6EC0u;
@@ -187,7 +187,7 @@ public static partial class SoTN_te5
         c.S0 = 0x80070000u;
         c.S0 += 0x2E88u;
         // This is a 32-bit store of a 16-bit value, so the upper half at 0x800976AA becomes zero.
-        ps.WriteU32(c.V1, (uint)(c.V0));
+        ps.WriteU32(c.V1, c.V0);
         c.V1 = (c.A2 & 0xFFFF);
         // Picking up the held subweapon forces A2 to 1, so this case always takes the
         // field-setting branch below.
@@ -232,7 +232,7 @@ public static partial class SoTN_te5
             ps.WriteU16(c.A1 + 0x2Cu, (ushort)(c.V0 & 0xFFFFu));
             c.V0 = 0x5u;
             ps.WriteU16(c.A1 + 0x2Eu, (ushort)(0));
-            ps.WriteU32(c.A1 + 0xCu, (uint)(c.A0));
+            ps.WriteU32(c.A1 + 0xCu, c.A0);
             ps.WriteU16(c.A1 + 0x56u, (ushort)(0));
             ps.WriteU16(c.A1 + 0x8Au, (ushort)(c.V0 & 0xFFFFu));
             c.V1 += 12u;
@@ -245,12 +245,12 @@ public static partial class SoTN_te5
             {
                 c.V0 = 0xFFFE0000u;
                 c.V0 = 0x00020000u;
-                ps.WriteU32(c.A1 + 0x8u, (uint)(c.V0));
+                ps.WriteU32(c.A1 + 0x8u, c.V0);
             }
             else
             {
                 c.V0 = 0xFFFE0000u;
-                ps.WriteU32(c.A1 + 0x8u, (uint)(c.V0));
+                ps.WriteU32(c.A1 + 0x8u, c.V0);
             }
         }
         c.RA = ps.ReadU32((c.SP + 20u));

@@ -421,7 +421,7 @@ namespace Recompiled
                 c.A0 = a.ReadU16(c.S1 + 134);
                 c.V0 = (uint)(short)a.ReadU16(c.V1);
                 c.A0 = c.A0 + c.V0;
-                c.A1 = (uint)c.LO;
+                c.A1 = c.LO;
                 c.A0 = c.A0 & 4095;
                 c.RA = 0x801D9BF0;
                 TE5_UnkEntityFunc0(c, m);

@@ -45,7 +45,7 @@ public static partial class SoTN_tt_002
         // low signed halfword.
         c.V0 = (uint)(c.V0 + c.V1);
         c.At = 2149056512U;
-        mem.WriteU32((uint)(c.At - 27868U), (uint)(c.V0));
+        mem.WriteU32((uint)(c.At - 27868U), c.V0);
         c.V0 = 2147942400U;
         c.V0 = (uint)(c.V0 + 13278U);
         c.V0 = (uint)(short)mem.ReadU16(c.V0);
@@ -53,7 +53,7 @@ public static partial class SoTN_tt_002
         // Target Y is always the player Y minus 24.
         c.V0 = (uint)(c.V0 + 4294967272U);
         c.At = 2149056512U;
-        mem.WriteU32((uint)(c.At - 27864U), (uint)(c.V0));
+        mem.WriteU32((uint)(c.At - 27864U), c.V0);
         // Only steps 0 to 6 index the table of 4-byte entries. A step of 7 or more skips straight
         // to the shared tail at L10.
         c.V0 = c.V1 < 7U ? 1U : 0U;
@@ -104,7 +104,7 @@ public static partial class SoTN_tt_002
             c.V0 = c.V0 << 16;
             c.V0 = (uint)(((int)(c.V0)) >> 16);
             c.At = 2149056512U;
-            mem.WriteU32((uint)(c.At - 27852U), (uint)(c.V0));
+            mem.WriteU32((uint)(c.At - 27852U), c.V0);
             c.A0 = 2149056512U;
             c.A0 = (uint)(c.A0 - 27852U);
             c.A0 = (uint)(short)mem.ReadU16(c.A0);
@@ -117,7 +117,7 @@ public static partial class SoTN_tt_002
             c.A0 = c.V0 << 16;
             c.A0 = (uint)(((int)(c.A0)) >> 16);
             c.At = 2149056512U;
-            mem.WriteU32((uint)(c.At - 27848U), (uint)(c.A0));
+            mem.WriteU32((uint)(c.At - 27848U), c.A0);
             c.V0 = 2149056512U;
             c.V0 = (uint)(c.V0 - 27848U);
             c.V0 = mem.ReadU16(c.V0);
@@ -131,12 +131,12 @@ public static partial class SoTN_tt_002
             // The sine is shifted left by 5 and negated for Y velocity. A sine of 4096 gives
             // 131072, stored as -131072.
             c.V0 = 0U - c.V0;
-            mem.WriteU32((uint)(c.S0 + 12U), (uint)(c.V0));
+            mem.WriteU32((uint)(c.S0 + 12U), c.V0);
             c.RA = 2149016216U;
             SoTN_main.rcos(c, m);
             c.A0 = c.S0;
             c.V0 = c.V0 << 5;
-            mem.WriteU32((uint)(c.S0 + 8U), (uint)(c.V0));
+            mem.WriteU32((uint)(c.S0 + 8U), c.V0);
             c.RA = 2149016232U;
             SelectAnimationFrame(c, m);
             c.A0 = c.S0;
@@ -152,12 +152,12 @@ public static partial class SoTN_tt_002
             // the distance check.
             c.V0 = (uint)(c.V0 + c.A3);
             c.V1 = (uint)(c.V1 + c.T0);
-            mem.WriteU32(c.S0, (uint)(c.V0));
-            mem.WriteU32((uint)(c.S0 + 4U), (uint)(c.V1));
+            mem.WriteU32(c.S0, c.V0);
+            mem.WriteU32((uint)(c.S0 + 4U), c.V1);
             c.RA = 2149016288U;
             CalculateDistance_tt_002(c, m);
             c.At = 2149056512U;
-            mem.WriteU32((uint)(c.At - 27844U), (uint)(c.V0));
+            mem.WriteU32((uint)(c.At - 27844U), c.V0);
             // Reaching a signed distance below 2 advances the step. Otherwise the step repeats
             // next call.
             c.V0 = ((int)(c.V0)) < 2 ? 1U : 0U;

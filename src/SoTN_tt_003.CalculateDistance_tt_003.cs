@@ -77,7 +77,7 @@ public static partial class SoTN_tt_003
 
             // jump table
             c.At = 2148990976u;
-            c.At = c.At + unchecked((uint)(c.V0));
+            c.At = c.At + unchecked(c.V0);
             c.V0 = unchecked(ps.ReadU32(c.At + 10820u));
             uint jt = c.V0;
             if (jt <= 2149022680u)

@@ -50,14 +50,14 @@ public static partial class SoTN_tt_004 {
                 c.V0 = psMem.ReadU32((c.V0 + 12464u));
                 c.A0 = psMem.ReadU16((c.S0 + 44u));
                 c.V0 <<= 8;
-                c.V0 += (uint)(c.V1);
+                c.V0 += c.V1;
                 psMem.WriteU32((c.S0 + 144u), c.V0);
                 c.V0 = 2147942400u;
                 c.V0 = psMem.ReadU32((c.V0 + 12468u));
                 c.V1 = 2147942400u;
                 c.V1 = (uint)(short)psMem.ReadU16((c.V1 + 12434u));
                 c.V0 <<= 8;
-                c.V0 += (uint)(c.V1);
+                c.V0 += c.V1;
                 psMem.WriteU32((c.S0 + 148u), c.V0);
                 // Steps 9 and above skip the step table and run only the shared tail below.
                 c.V0 = (uint)((c.A0 < 9u) ? 1 : 0);
@@ -101,7 +101,7 @@ public static partial class SoTN_tt_004 {
                             c.V1 += (uint)(64u);
                             // The target is base + 64 + (rand % 128). With base 1000 and rand 300,
                             // that gives 1000 + 64 + 44 = 1108.
-                            c.V0 += (uint)(c.V1);
+                            c.V0 += c.V1;
                             c.At = 2149056512u;
                             psMem.WriteU32((c.At - 31368u), c.V0);
                             c.RA = 2149009360u;
@@ -119,7 +119,7 @@ public static partial class SoTN_tt_004 {
                             c.V0 = psMem.ReadU16((c.S0 + 44u));
                             c.A0 = psMem.ReadU32((c.S0 + 148u));
                             c.A0 += (uint)(64u);
-                            c.V1 += (uint)(c.A0);
+                            c.V1 += c.A0;
                             c.At = 2149056512u;
                             psMem.WriteU32((c.At - 31364u), c.V1);
                             c.V0 += (uint)(1u);
@@ -132,16 +132,16 @@ public static partial class SoTN_tt_004 {
                             c.V1 = (uint)(short)psMem.ReadU16((c.S0 + 6u));
                             c.A1 = 2149056512u;
                             c.A1 = psMem.ReadU32((c.A1 - 31368u));
-                            c.A0 -= (uint)(c.V0);
-                            c.A0 -= (uint)(c.V1);
+                            c.A0 -= c.V0;
+                            c.A0 -= c.V1;
                             c.V0 = psMem.ReadU32((c.S0 + 144u));
                             c.V1 = (uint)(short)psMem.ReadU16((c.S0 + 2u));
                             c.At = 2149056512u;
                             // The offsets to the target are taken relative to base plus the
                             // current position, and are kept for ratan2 (A0 = dy, A1 = dx).
                             psMem.WriteU32((c.At - 31372u), c.A0);
-                            c.A1 -= (uint)(c.V0);
-                            c.A1 -= (uint)(c.V1);
+                            c.A1 -= c.V0;
+                            c.A1 -= c.V1;
                             c.At = 2149056512u;
                             psMem.WriteU32((c.At - 31376u), c.A1);
                             c.RA = 2149009496u;
@@ -182,30 +182,30 @@ public static partial class SoTN_tt_004 {
                             c.V1 = psMem.ReadU32((c.V1 - 31364u));
                             c.A2 = psMem.ReadU32((c.S0 + 148u));
                             c.A3 = psMem.ReadU32((c.S0 + 144u));
-                            c.A1 = c.V0 - (uint)(c.A1);
-                            c.A2 = c.V1 - (uint)(c.A2);
-                            c.V0 -= (uint)(c.A3);
+                            c.A1 = c.V0 - c.A1;
+                            c.A2 = c.V1 - c.A2;
+                            c.V0 -= c.A3;
                             c.A3 = psMem.ReadU32((c.S0 + 0u));
                             // Velocity is 1/16 of the remaining distance in 16.16. With a gap of
                             // 100, (100 << 16) >> 4 = 409600, which is 6.25 per frame, so the move
                             // slows as it nears the spot.
                             c.V0 <<= 16;
-                            c.V0 -= (uint)(c.A3);
+                            c.V0 -= c.A3;
                             c.A3 = psMem.ReadU32((c.S0 + 148u));
                             c.V0 = (uint)((int)c.V0 >> 4);
                             psMem.WriteU32((c.S0 + 8u), c.V0);
                             c.V0 = psMem.ReadU32((c.S0 + 4u));
-                            c.V1 -= (uint)(c.A3);
+                            c.V1 -= c.A3;
                             c.V1 <<= 16;
-                            c.V1 -= (uint)(c.V0);
+                            c.V1 -= c.V0;
                             c.V0 = psMem.ReadU32((c.S0 + 0u));
                             c.A3 = psMem.ReadU32((c.S0 + 8u));
                             c.V1 = (uint)((int)c.V1 >> 4);
                             psMem.WriteU32((c.S0 + 12u), c.V1);
                             c.V1 = psMem.ReadU32((c.S0 + 4u));
                             c.T0 = psMem.ReadU32((c.S0 + 12u));
-                            c.V0 += (uint)(c.A3);
-                            c.V1 += (uint)(c.T0);
+                            c.V0 += c.A3;
+                            c.V1 += c.T0;
                             psMem.WriteU32((c.S0 + 0u), c.V0);
                             psMem.WriteU32((c.S0 + 4u), c.V1);
                             c.RA = 2149009712u;

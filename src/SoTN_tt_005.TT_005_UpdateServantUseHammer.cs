@@ -44,7 +44,7 @@ public static partial class SoTN_tt_005 {
         // 0x80179330. For example, 100 gives 76 with the flag set and 124 with it clear.
         c.V0 = (uint)((int)c.V0 + (int)c.V1);
         c.At = 0x8018_0000u; /* lui $at, 0x8018 */
-        mem.WriteU32(c.At - 0x6cd0, (uint)(c.V0)); /* sw $v0, -0x6cd0($at) */
+        mem.WriteU32(c.At - 0x6cd0, c.V0); /* sw $v0, -0x6cd0($at) */
         c.V0 = 0x8007_0000u; /* lui $v0, 0x8007 */
         c.V0 = (uint)(short)mem.ReadU16(c.V0 + 0x33de); /* lh $v0, 0x33de($v0) */
         c.V1 = mem.ReadU16(c.S0 + 0x2c); /* lhu $v1, 0x2c($s0) */
@@ -52,10 +52,10 @@ public static partial class SoTN_tt_005 {
         // example, 80 gives 56.
         c.V0 = (uint)((int)c.V0 - 0x18);
         c.At = 0x8018_0000u; /* lui $at, 0x8018 */
-        mem.WriteU32(c.At - 0x6ccc, (uint)(c.V0)); /* sw $v0, -0x6ccc($at) */
+        mem.WriteU32(c.At - 0x6ccc, c.V0); /* sw $v0, -0x6ccc($at) */
         // The compare is unsigned, so any step of 5 or more skips the table and runs only the
         // common tail.
-        c.V0 = ((uint)c.V1 < (uint)0x5) ? 1u : 0; /* sltiu $v0, $v1, 0x5 */
+        c.V0 = (c.V1 < (uint)0x5) ? 1u : 0; /* sltiu $v0, $v1, 0x5 */
         if (c.V0 == 0x0u)
         {
             c.V0 = c.V1 << 2; /* sll $v0, $v1, 2 */
@@ -64,7 +64,7 @@ public static partial class SoTN_tt_005 {
             c.V0 = c.V1 << 2; /* sll $v0, $v1, 2 */
             c.At = 0x8017_0000u; /* lui $at, 0x8017 */
             // Table entries are 4 bytes wide from 0x80173824, so step 3 reads 0x80173830.
-            c.At = c.At + (uint)c.V0;
+            c.At = c.At + c.V0;
             c.V0 = mem.ReadU32(c.At + 0x3824); /* lw $v0, 0x3824($at) */
             uint _switch_jmp = c.V0;
             if (_switch_jmp == 0x8017_5480u) {goto L_80175480;}
@@ -100,7 +100,7 @@ public static partial class SoTN_tt_005 {
             c.V0 = c.V0 << 16;
             c.V0 = (uint)(((int)c.V0) >> 16);
             c.At = 0x8018_0000u; /* lui $at, 0x8018 */
-            mem.WriteU32(c.At - 0x6cc0, (uint)(c.V0)); /* sw $v0, -0x6cc0($at) */
+            mem.WriteU32(c.At - 0x6cc0, c.V0); /* sw $v0, -0x6cc0($at) */
             c.A0 = 0x8018_0000u; /* lui $a0, 0x8018 */
             c.A0 = (uint)(short)mem.ReadU16(c.A0 - 0x6cc0); /* lh $a0, -0x6cc0($a0) */
             c.A1 = (uint)(short)mem.ReadU16(c.S0 + 0x86); /* lh $a1, 0x86($s0) */
@@ -110,7 +110,7 @@ public static partial class SoTN_tt_005 {
             c.A0 = c.V0 << 16;
             c.A0 = (uint)(((int)c.A0) >> 16);
             c.At = 0x8018_0000u; /* lui $at, 0x8018 */
-            mem.WriteU32(c.At - 0x6cbc, (uint)(c.A0)); /* sw $a0, -0x6cbc($at) */
+            mem.WriteU32(c.At - 0x6cbc, c.A0); /* sw $a0, -0x6cbc($at) */
             c.V0 = 0x8018_0000u; /* lui $v0, 0x8018 */
             c.V0 = mem.ReadU16(c.V0 - 0x6cbc); /* lhu $v0, -0x6cbc($v0) */
             // The func_80178978 result replaces +0x86, so the next frame's call starts from it.
@@ -123,13 +123,13 @@ public static partial class SoTN_tt_005 {
             c.V0 = c.V0 << 5;
             c.A0 = 0x8018_0000u; /* lui $a0, 0x8018 */
             c.A0 = mem.ReadU32(c.A0 - 0x6cbc); /* lw $a0, -0x6cbc($a0) */
-            c.V0 = (uint)(0u - (uint)c.V0);
-            mem.WriteU32(c.S0 + 0xc, (uint)(c.V0)); /* sw $v0, 0xc($s0) */
+            c.V0 = (uint)(0u - c.V0);
+            mem.WriteU32(c.S0 + 0xc, c.V0); /* sw $v0, 0xc($s0) */
             c.RA = 0x80175510u;
             SoTN_main.rcos(c, m);
             c.A0 = c.S0; /* addu $a0, $s0, $zero */
             c.V0 = c.V0 << 5;
-            mem.WriteU32(c.S0 + 0x8, (uint)(c.V0)); /* sw $v0, 0x8($s0) */
+            mem.WriteU32(c.S0 + 0x8, c.V0); /* sw $v0, 0x8($s0) */
             c.RA = 0x80175520u;
             TT_005_SelectAnimationFrame(c, m);
             // A0 is set again because the call above may change it.
@@ -146,12 +146,12 @@ public static partial class SoTN_tt_005 {
             // the new heading.
             c.V0 = (uint)((int)c.V0 + (int)c.A3);
             c.V1 = (uint)((int)c.V1 + (int)c.T0);
-            mem.WriteU32(c.S0 + 0x0, (uint)(c.V0)); /* sw $v0, 0x0($s0) */
-            mem.WriteU32(c.S0 + 0x4, (uint)(c.V1)); /* sw $v1, 0x4($s0) */
+            mem.WriteU32(c.S0 + 0x0, c.V0); /* sw $v0, 0x0($s0) */
+            mem.WriteU32(c.S0 + 0x4, c.V1); /* sw $v1, 0x4($s0) */
             c.RA = 0x80175558u;
             func_801789EC(c, m);
             c.At = 0x8018_0000u; /* lui $at, 0x8018 */
-            mem.WriteU32(c.At - 0x6cb8, (uint)(c.V0)); /* sw $v0, -0x6cb8($at) */
+            mem.WriteU32(c.At - 0x6cb8, c.V0); /* sw $v0, -0x6cb8($at) */
             // This is a signed compare, so the step advances for any result below 2, negatives
             // included.
             c.V0 = unchecked((int)c.V0 < 0x2) ? 1u : 0; /* slti $v0, $v0, 0x2 */
@@ -219,7 +219,7 @@ public static partial class SoTN_tt_005 {
                     }
                 }
                 c.At = 0x8017_0000u; /* lui $at, 0x8017 */
-                c.At = c.At + (uint)c.A2;
+                c.At = c.At + c.A2;
                 // Loads the second word of the chosen record as the argument to the pointer at
                 // 0x8003C7DC.
                 c.A0 = mem.ReadU32(c.At + 0x2c04); /* lw $a0, 0x2c04($at) */

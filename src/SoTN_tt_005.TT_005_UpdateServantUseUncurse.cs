@@ -41,7 +41,7 @@ public static partial class SoTN_tt_005 {
         c.V1 = (uint)(short)mem.ReadU16(c.V1 - 0x6cb4); /* lh $v1, -0x6cb4($v1) */
         c.V0 = (uint)((int)c.V0 + (int)c.V1);
         c.At = 0x8018_0000u; /* lui $at, 0x8018 */
-        mem.WriteU32(c.At - 0x6cd0, (uint)(c.V0)); /* sw $v0, -0x6cd0($at) */
+        mem.WriteU32(c.At - 0x6cd0, c.V0); /* sw $v0, -0x6cd0($at) */
         c.V0 = 0x8007_0000u; /* lui $v0, 0x8007 */
         c.V0 = (uint)(short)mem.ReadU16(c.V0 + 0x33de); /* lh $v0, 0x33de($v0) */
         c.V1 = mem.ReadU16(c.S0 + 0x2c); /* lhu $v1, 0x2c($s0) */
@@ -49,8 +49,8 @@ public static partial class SoTN_tt_005 {
         // are words at 0x80179330 and 0x80179334.
         c.V0 = (uint)((int)c.V0 - 0x18);
         c.At = 0x8018_0000u; /* lui $at, 0x8018 */
-        mem.WriteU32(c.At - 0x6ccc, (uint)(c.V0)); /* sw $v0, -0x6ccc($at) */
-        c.V0 = ((uint)c.V1 < (uint)0x7) ? 1u : 0; /* sltiu $v0, $v1, 0x7 */
+        mem.WriteU32(c.At - 0x6ccc, c.V0); /* sw $v0, -0x6ccc($at) */
+        c.V0 = (c.V1 < (uint)0x7) ? 1u : 0; /* sltiu $v0, $v1, 0x7 */
         if (c.V0 == 0x0u)
         {
             c.V0 = c.V1 << 2; /* sll $v0, $v1, 2 */
@@ -59,7 +59,7 @@ public static partial class SoTN_tt_005 {
             c.V0 = c.V1 << 2; /* sll $v0, $v1, 2 */
             c.At = 0x8017_0000u; /* lui $at, 0x8017 */
             // Entries are 4 bytes wide, so step 6 reads 0x80173854.
-            c.At = c.At + (uint)c.V0;
+            c.At = c.At + c.V0;
             c.V0 = mem.ReadU32(c.At + 0x383c); /* lw $v0, 0x383c($at) */
             uint _switch_jmp = c.V0;
             if (_switch_jmp == 0x801757ccu) {goto L_801757CC;}
@@ -96,7 +96,7 @@ public static partial class SoTN_tt_005 {
             c.V0 = c.V0 << 16;
             c.V0 = (uint)(((int)c.V0) >> 16);
             c.At = 0x8018_0000u; /* lui $at, 0x8018 */
-            mem.WriteU32(c.At - 0x6cc0, (uint)(c.V0)); /* sw $v0, -0x6cc0($at) */
+            mem.WriteU32(c.At - 0x6cc0, c.V0); /* sw $v0, -0x6cc0($at) */
             c.A0 = 0x8018_0000u; /* lui $a0, 0x8018 */
             c.A0 = (uint)(short)mem.ReadU16(c.A0 - 0x6cc0); /* lh $a0, -0x6cc0($a0) */
             c.A1 = (uint)(short)mem.ReadU16(c.S0 + 0x86); /* lh $a1, 0x86($s0) */
@@ -106,7 +106,7 @@ public static partial class SoTN_tt_005 {
             c.A0 = c.V0 << 16;
             c.A0 = (uint)(((int)c.A0) >> 16);
             c.At = 0x8018_0000u; /* lui $at, 0x8018 */
-            mem.WriteU32(c.At - 0x6cbc, (uint)(c.A0)); /* sw $a0, -0x6cbc($at) */
+            mem.WriteU32(c.At - 0x6cbc, c.A0); /* sw $a0, -0x6cbc($at) */
             c.V0 = 0x8018_0000u; /* lui $v0, 0x8018 */
             c.V0 = mem.ReadU16(c.V0 - 0x6cbc); /* lhu $v0, -0x6cbc($v0) */
             // The func_80178978 result replaces +0x86, so the next frame starts from it.
@@ -119,13 +119,13 @@ public static partial class SoTN_tt_005 {
             c.V0 = c.V0 << 5;
             c.A0 = 0x8018_0000u; /* lui $a0, 0x8018 */
             c.A0 = mem.ReadU32(c.A0 - 0x6cbc); /* lw $a0, -0x6cbc($a0) */
-            c.V0 = (uint)(0u - (uint)c.V0);
-            mem.WriteU32(c.S0 + 0xc, (uint)(c.V0)); /* sw $v0, 0xc($s0) */
+            c.V0 = (uint)(0u - c.V0);
+            mem.WriteU32(c.S0 + 0xc, c.V0); /* sw $v0, 0xc($s0) */
             c.RA = 0x8017585cu;
             SoTN_main.rcos(c, m);
             c.A0 = c.S0; /* addu $a0, $s0, $zero */
             c.V0 = c.V0 << 5;
-            mem.WriteU32(c.S0 + 0x8, (uint)(c.V0)); /* sw $v0, 0x8($s0) */
+            mem.WriteU32(c.S0 + 0x8, c.V0); /* sw $v0, 0x8($s0) */
             c.RA = 0x8017586cu;
             TT_005_SelectAnimationFrame(c, m);
             c.A0 = c.S0; /* addu $a0, $s0, $zero */
@@ -140,12 +140,12 @@ public static partial class SoTN_tt_005 {
             // The position advances by the velocity just set.
             c.V0 = (uint)((int)c.V0 + (int)c.A3);
             c.V1 = (uint)((int)c.V1 + (int)c.T0);
-            mem.WriteU32(c.S0 + 0x0, (uint)(c.V0)); /* sw $v0, 0x0($s0) */
-            mem.WriteU32(c.S0 + 0x4, (uint)(c.V1)); /* sw $v1, 0x4($s0) */
+            mem.WriteU32(c.S0 + 0x0, c.V0); /* sw $v0, 0x0($s0) */
+            mem.WriteU32(c.S0 + 0x4, c.V1); /* sw $v1, 0x4($s0) */
             c.RA = 0x801758a4u;
             func_801789EC(c, m);
             c.At = 0x8018_0000u; /* lui $at, 0x8018 */
-            mem.WriteU32(c.At - 0x6cb8, (uint)(c.V0)); /* sw $v0, -0x6cb8($at) */
+            mem.WriteU32(c.At - 0x6cb8, c.V0); /* sw $v0, -0x6cb8($at) */
             // This is a signed compare; the step advances only when the result is below 2.
             c.V0 = unchecked((int)c.V0 < 0x2) ? 1u : 0; /* slti $v0, $v0, 0x2 */
             if (c.V0 == 0x0u)
@@ -214,7 +214,7 @@ public static partial class SoTN_tt_005 {
             c.V1 = mem.ReadU16(c.S0 + 0x50); /* lhu $v1, 0x50($s0) */
             // +0x14 gets 1 when the halfword at 0x800733EC is zero and 0 otherwise, the reverse of
             // the direct copy at L_80175A0C.
-            c.V0 = ((uint)c.V0 < (uint)0x1) ? 1u : 0; /* sltiu $v0, $v0, 0x1 */
+            c.V0 = (c.V0 < (uint)0x1) ? 1u : 0; /* sltiu $v0, $v0, 0x1 */
             mem.WriteU16(c.S0 + 0x14, (ushort)c.V0); /* sh $v0, 0x14($s0) */
             c.V0 = 0xb; /* addiu $v0, $zero, 0xb */
             // Waits each frame for +0x50 to equal 0xb; until then only the common tail runs.

@@ -101,7 +101,7 @@ namespace Recompiled
                 while (true)
                 {
                     Interrupts.Poll(c, m);
-                    c.V0 = mem.ReadU16((uint)c.A1);
+                    c.V0 = mem.ReadU16(c.A1);
                     c.A1 = c.A1 + 2u;
                     c.A0 = c.A0 + 1u;
                     mem.WriteU16(c.V1, (ushort)c.V0);
@@ -331,7 +331,7 @@ namespace Recompiled
             {
                 c.S0 = 0x80070000u;
                 c.S0 = c.S0 + 12136;
-                c.V0 = mem.ReadU16((uint)c.S0);
+                c.V0 = mem.ReadU16(c.S0);
                 if (c.V0 != 0u)
                 {
                     c.A0 = 0x80070000u;
@@ -583,7 +583,7 @@ namespace Recompiled
                         // The routine pointed to from 0x80040000 - 14316 decides survival. It gets
                         // row+4 in A0 and row+0 in A1, and a negative V0 destroys the entity.
                         c.A0 = mem.ReadU32((uint)(c.S1 + 4));
-                        c.A1 = mem.ReadU32((uint)c.S1);
+                        c.A1 = mem.ReadU32(c.S1);
                         c.V0 = 0x80040000u;
                         c.V0 = mem.ReadU32((uint)(c.V0 - 14316));
                         c.RA = 0x8017b130u;

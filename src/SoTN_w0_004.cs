@@ -18,9 +18,9 @@ namespace Recompiled
 			// The 24-byte frame holds S0 at SP+16 and RA at SP+20. Both are restored before
 			// return, so the caller's values survive.
 			c.SP = (uint)(c.SP-(uint)24u);
-			((PSMemory)m).WriteU32((uint)(c.SP+(uint)16u),(uint)c.S0);
+			((PSMemory)m).WriteU32((uint)(c.SP+(uint)16u),c.S0);
 			c.S0 = c.A0;
-			((PSMemory)m).WriteU32((uint)(c.SP+(uint)20u),(uint)c.RA);
+			((PSMemory)m).WriteU32((uint)(c.SP+(uint)20u),c.RA);
 			// The routine pointer at 0x8003C7B4 is called, with the word at entity+100, only when
 			// bit 0x800000 of the word at entity+52 is set. This happens before the entity is
 			// cleared.
@@ -46,7 +46,7 @@ namespace Recompiled
 			do
 			{
 				Interrupts.Poll(c,m);
-				((PSMemory)m).WriteU32((uint)(c.A0),(uint)0u);
+				((PSMemory)m).WriteU32(c.A0,(uint)0u);
 				/* v1 += 1; */
 				c.V1 = (uint)(c.V1+(uint)1u);
 				c.V0 = (uint)((int)c.V1 < (int)c.A1 ? 1 : 0);
@@ -69,7 +69,7 @@ namespace Recompiled
 			// index * 4 is the source. A zero entry skips both the copy and the upload.
 			c.V1 = (uint)((PSMemory)m).ReadU32((uint)(c.V1-(uint)19688u));
 			c.A0 = (uint)(c.A0<<2);
-			((PSMemory)m).WriteU32((uint)(c.SP+(uint)24u),(uint)c.RA);
+			((PSMemory)m).WriteU32((uint)(c.SP+(uint)24u),c.RA);
 			c.At = (uint)2149056512u;
 			c.At = (uint)(c.At+c.A0);
 			c.A1 = (uint)((PSMemory)m).ReadU32((uint)(c.At-(uint)19692u));
@@ -93,10 +93,10 @@ namespace Recompiled
 				for(;;)
 				{
 					Interrupts.Poll(c,m);
-					c.V0 = (uint)((PSMemory)m).ReadU16((uint)(c.A1));
+					c.V0 = (uint)((PSMemory)m).ReadU16(c.A1);
 					c.A1 = (uint)(c.A1+(uint)2u);
 					c.A0 = (uint)(c.A0+(uint)1u);
-					((PSMemory)m).WriteU16((uint)(c.V1),(ushort)c.V0);
+					((PSMemory)m).WriteU16(c.V1,(ushort)c.V0);
 					c.V0 = (uint)((int)c.A0 < (int)384 ? 1 : 0);
 					if (c.V0 == 0) break;
 					/* v1 += 2; */
@@ -143,7 +143,7 @@ namespace Recompiled
 				c.V1 = (uint)(c.V1+(uint)64u);
 				c.V1 = (uint)(c.V1+(uint)8u);
 			}
-			((PSMemory)m).WriteU32((uint)(c.V1),(uint)c.A0);
+			((PSMemory)m).WriteU32(c.V1,c.A0);
 		}
         // function prototype: void SetSpriteBank2(SpriteBank* spriteBank)
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -163,7 +163,7 @@ namespace Recompiled
 				c.V1 = (uint)(c.V1+(uint)68u);
 				c.V1 = (uint)(c.V1+(uint)8u);
 			}
-			((PSMemory)m).WriteU32((uint)(c.V1),(uint)c.A0);
+			((PSMemory)m).WriteU32(c.V1,c.A0);
 		}
         // function prototype: void SetWeaponAnimation(m16 animationSet)
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -196,20 +196,20 @@ namespace Recompiled
 				c.V0 = (uint)(c.A0+c.V0);
 				if ((int)c.V0 <= 0)
 				{
-					((PSMemory)m).WriteU32((uint)(c.V1+(uint)8u),(uint)c.V0);
+					((PSMemory)m).WriteU32((uint)(c.V1+(uint)8u),c.V0);
 					return;
 				}
-				((PSMemory)m).WriteU32((uint)(c.V1+(uint)8u),(uint)c.V0);
+				((PSMemory)m).WriteU32((uint)(c.V1+(uint)8u),c.V0);
 				((PSMemory)m).WriteU32((uint)(c.V1+(uint)8u),(uint)0u);
 				return;
 			}
 			c.V0 = (uint)(c.V0-c.A0);
 			if ((int)c.V0 >= 0)
 			{
-				((PSMemory)m).WriteU32((uint)(c.V1+(uint)8u),(uint)c.V0);
+				((PSMemory)m).WriteU32((uint)(c.V1+(uint)8u),c.V0);
 				return;
 			}
-			((PSMemory)m).WriteU32((uint)(c.V1+(uint)8u),(uint)c.V0);
+			((PSMemory)m).WriteU32((uint)(c.V1+(uint)8u),c.V0);
 			((PSMemory)m).WriteU32((uint)(c.V1+(uint)8u),(uint)0u);
 		}
         // function prototype: void DecelerateY(short deceleration)
@@ -225,20 +225,20 @@ namespace Recompiled
 				c.V0 = (uint)(c.A0+c.V0);
 				if ((int)c.V0 <= 0)
 				{
-					((PSMemory)m).WriteU32((uint)(c.V1+(uint)12u),(uint)c.V0);
+					((PSMemory)m).WriteU32((uint)(c.V1+(uint)12u),c.V0);
 					return;
 				}
-				((PSMemory)m).WriteU32((uint)(c.V1+(uint)12u),(uint)c.V0);
+				((PSMemory)m).WriteU32((uint)(c.V1+(uint)12u),c.V0);
 				((PSMemory)m).WriteU32((uint)(c.V1+(uint)12u),(uint)0u);
 				return;
 			}
 			c.V0 = (uint)(c.V0-c.A0);
 			if ((int)c.V0 >= 0)
 			{
-				((PSMemory)m).WriteU32((uint)(c.V1+(uint)12u),(uint)c.V0);
+				((PSMemory)m).WriteU32((uint)(c.V1+(uint)12u),c.V0);
 				return;
 			}
-			((PSMemory)m).WriteU32((uint)(c.V1+(uint)12u),(uint)c.V0);
+			((PSMemory)m).WriteU32((uint)(c.V1+(uint)12u),c.V0);
 			((PSMemory)m).WriteU32((uint)(c.V1+(uint)12u),(uint)0u);
 		}
         // function prototype: void SetSpeedX(short speedX)
@@ -255,24 +255,24 @@ namespace Recompiled
 			{
 				c.A0 = (uint)(0u-c.A0);
 			}
-			((PSMemory)m).WriteU32((uint)(c.A1+(uint)8u),(uint)c.A0);
+			((PSMemory)m).WriteU32((uint)(c.A1+(uint)8u),c.A0);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void DestroyEntityWeapon_w0_004(CpuContext c, IMemory m)
 		{
 			c.SP = (uint)(c.SP-(uint)24u);
-			((PSMemory)m).WriteU32((uint)(c.SP+(uint)16u),(uint)c.S0);
-			c.S0 = (uint)c.A0;
+			((PSMemory)m).WriteU32((uint)(c.SP+(uint)16u),c.S0);
+			c.S0 = c.A0;
 			// An A0 of 0 always calls 0x8017B31C with 0x80073F98. A value of 1 does so only while
 			// the halfword at 0x80072F68 is nonzero and then zeroes it, so a repeated call acts
 			// only once. Other values do nothing.
 			if (c.S0 != 0)
 			{
-				((PSMemory)m).WriteU32((uint)(c.SP+(uint)20u),(uint)c.RA);
+				((PSMemory)m).WriteU32((uint)(c.SP+(uint)20u),c.RA);
 			}
 			else
 			{
-				((PSMemory)m).WriteU32((uint)(c.SP+(uint)20u),(uint)c.RA);
+				((PSMemory)m).WriteU32((uint)(c.SP+(uint)20u),c.RA);
 				c.A0 = (uint)2147942400u;
 				c.A0 = (uint)(c.A0+(uint)16280u);
 				c.RA = (uint)2149037428u;
@@ -283,14 +283,14 @@ namespace Recompiled
 			{
 				c.S0 = (uint)2147942400u;
 				c.S0 = (uint)(c.S0+(uint)12136u);
-				c.V0 = (uint)((PSMemory)m).ReadU16((uint)(c.S0));
+				c.V0 = (uint)((PSMemory)m).ReadU16(c.S0);
 				if (c.V0 != 0)
 				{
 					c.A0 = (uint)2147942400u;
 					c.A0 = (uint)(c.A0+(uint)16280u);
 					c.RA = (uint)2149037480u;
 					Dispatcher.Call(c, m, 2149036828u);
-					((PSMemory)m).WriteU16((uint)(c.S0),(ushort)0u);
+					((PSMemory)m).WriteU16(c.S0,(ushort)0u);
 				}
 			}
 			c.RA = (uint)((PSMemory)m).ReadU32((uint)(c.SP+(uint)20u));
@@ -302,15 +302,15 @@ namespace Recompiled
 		public static void SetWeaponProperties_w0_004(CpuContext c, IMemory m)
 		{
 			c.SP = (uint)(c.SP-(uint)88u);
-			((PSMemory)m).WriteU32((uint)(c.SP+(uint)72u),(uint)c.S0);
-			c.S0 = (uint)c.A0;
+			((PSMemory)m).WriteU32((uint)(c.SP+(uint)72u),c.S0);
+			c.S0 = c.A0;
 			c.A0 = (uint)2149056512u;
 			c.A0 = (uint)((PSMemory)m).ReadU32((uint)(c.A0-(uint)19688u));
 			c.V0 = (uint)2147745792u;
 			c.V0 = (uint)((PSMemory)m).ReadU32((uint)(c.V0-(uint)14384u));
-			((PSMemory)m).WriteU32((uint)(c.SP+(uint)76u),(uint)c.S1);
-			c.S1 = (uint)c.A1;
-			((PSMemory)m).WriteU32((uint)(c.SP+(uint)80u),(uint)c.RA);
+			((PSMemory)m).WriteU32((uint)(c.SP+(uint)76u),c.S1);
+			c.S1 = c.A1;
+			((PSMemory)m).WriteU32((uint)(c.SP+(uint)80u),c.RA);
 			// The routine at 0x8003C7D0 fills the buffer at SP+16 from the word at 0x8017B318 and
 			// the signed halfword at weapon+174. Buffer fields at offsets 8 to 48 are read below.
 			c.A2 = (uint)((int)(short)((PSMemory)m).ReadU16((uint)(c.S0+(uint)174u)));
@@ -346,7 +346,7 @@ namespace Recompiled
 					((PSMemory)m).WriteU16((uint)(c.S0+(uint)50u),(ushort)c.V0);
 					c.V0 = (uint)2147745792u;
 					c.V0 = (uint)((PSMemory)m).ReadU32((uint)(c.V0-(uint)14332u));
-					c.A0 = (uint)(c.S0);
+					c.A0 = c.S0;
 					c.RA = (uint)2149037692u;
 					Dispatcher.Call(c, m, c.V0);
 				}
@@ -388,15 +388,15 @@ namespace Recompiled
 			c.V0 = (uint)2147942400u;
 			c.V0 = (uint)((PSMemory)m).ReadU32((uint)(c.V0+(uint)13272u));
 			c.SP = (uint)(c.SP-(uint)32u);
-			((PSMemory)m).WriteU32((uint)(c.SP+(uint)20u),(uint)c.S1);
-			c.S1 = (uint)c.A0;
-			((PSMemory)m).WriteU32((uint)(c.SP+(uint)28u),(uint)c.RA);
-			((PSMemory)m).WriteU32((uint)(c.SP+(uint)24u),(uint)c.S2);
-			((PSMemory)m).WriteU32((uint)(c.SP+(uint)16u),(uint)c.S0);
-			((PSMemory)m).WriteU32((uint)(c.S1),(uint)c.V0);
+			((PSMemory)m).WriteU32((uint)(c.SP+(uint)20u),c.S1);
+			c.S1 = c.A0;
+			((PSMemory)m).WriteU32((uint)(c.SP+(uint)28u),c.RA);
+			((PSMemory)m).WriteU32((uint)(c.SP+(uint)24u),c.S2);
+			((PSMemory)m).WriteU32((uint)(c.SP+(uint)16u),c.S0);
+			((PSMemory)m).WriteU32(c.S1,c.V0);
 			c.V0 = (uint)2147942400u;
 			c.V0 = (uint)((PSMemory)m).ReadU32((uint)(c.V0+(uint)13276u));
-			((PSMemory)m).WriteU32((uint)(c.S1+(uint)4u),(uint)c.V0);
+			((PSMemory)m).WriteU32((uint)(c.S1+(uint)4u),c.V0);
 			// The row offset is ((halfword at entity+48) >> 4) & 0x7F0. That is a multiple of 16
 			// into the table at 0x8017B2F4, so bits 8 to 14 pick one of 128 rows. For example,
 			// 0x0120 gives offset 16, which is row 1.
@@ -434,7 +434,7 @@ namespace Recompiled
 			}
 			if (!attackActive)
 			{
-				c.A0 = (uint)(c.S1);
+				c.A0 = c.S1;
 				c.RA = (uint)2149037912u;
 				Dispatcher.Call(c, m, 2149036828u);
 			}
@@ -477,14 +477,14 @@ namespace Recompiled
 						c.V0 = (uint)(c.V0+24u);
 						((PSMemory)m).WriteU16((uint)(c.S1+(uint)22u),(ushort)c.V0);
 					}
-					c.A0 = (uint)(c.S1);
+					c.A0 = c.S1;
 					c.A1 = (uint)0u;
 					c.V1 = (uint)((PSMemory)m).ReadU16((uint)(c.S1+(uint)22u));
 					c.A2 = (uint)((PSMemory)m).ReadU16((uint)(c.S2+(uint)8u));
 					// The value 0x60000 leaves bit 0x800000 clear, which is the bit DestroyEntity
 					// tests at entity+52.
 					c.V0 = (uint)393216u;
-					((PSMemory)m).WriteU32((uint)(c.S1+(uint)52u),(uint)c.V0);
+					((PSMemory)m).WriteU32((uint)(c.S1+(uint)52u),c.V0);
 					c.V1 = (uint)(c.V1+c.A2);
 					((PSMemory)m).WriteU16((uint)(c.S1+(uint)22u),(ushort)c.V1);
 					c.V0 = (uint)2147942400u;
@@ -522,17 +522,17 @@ namespace Recompiled
 						c.S0 = (uint)2147745792u;
 						c.S0 = (uint)(c.S0-(uint)14372u);
 						c.A0 = (uint)((PSMemory)m).ReadU16((uint)(c.S2+(uint)10u));
-						c.V0 = (uint)((PSMemory)m).ReadU32((uint)(c.S0));
+						c.V0 = (uint)((PSMemory)m).ReadU32(c.S0);
 						c.RA = (uint)2149038196u;
 						Dispatcher.Call(c, m, c.V0);
-						c.V0 = (uint)((PSMemory)m).ReadU32((uint)(c.S0));
+						c.V0 = (uint)((PSMemory)m).ReadU32(c.S0);
 						c.A0 = (uint)1600u;
 						c.RA = (uint)2149038212u;
 						Dispatcher.Call(c, m, c.V0);
 					}
 				}
 				c.A0 = (uint)((PSMemory)m).ReadU32((uint)(c.S2+(uint)4u));
-				c.A1 = (uint)((PSMemory)m).ReadU32((uint)(c.S2));
+				c.A1 = (uint)((PSMemory)m).ReadU32(c.S2);
 				c.V0 = (uint)2147745792u;
 				c.V0 = (uint)((PSMemory)m).ReadU32((uint)(c.V0-(uint)14316u));
 				c.RA = (uint)2149038240u;
@@ -541,7 +541,7 @@ namespace Recompiled
 				// 0x8017B31C, but the three copies below still run afterwards.
 				if ((int)c.V0 < 0)
 				{
-					c.A0 = (uint)(c.S1);
+					c.A0 = c.S1;
 					c.RA = (uint)2149038256u;
 					Dispatcher.Call(c, m, 2149036828u);
 				}

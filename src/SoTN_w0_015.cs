@@ -18,9 +18,9 @@ namespace Recompiled
         {
             PSMemory ps = (PSMemory)m;
             c.SP = (uint)(c.SP - 24);
-            ps.WriteU32(c.SP + 16u, (uint)c.S0);
-            c.S0 = (uint)c.A0;
-            ps.WriteU32(c.SP + 20u, (uint)c.RA);
+            ps.WriteU32(c.SP + 16u, c.S0);
+            c.S0 = c.A0;
+            ps.WriteU32(c.SP + 20u, c.RA);
             // Bit 0x800000 of +52 marks that +100 holds an index to hand back through the pointer
             // at -14412. The hand-back must come before the clear below, which wipes both the bit
             // and the index.
@@ -37,7 +37,7 @@ namespace Recompiled
 
             // Zeroes 47 words from the entity start, +0 through +187 (47*4 = 188 bytes). The count
             // is tested after each store.
-            c.A0 = (uint)c.S0;
+            c.A0 = c.S0;
             c.A1 = (uint)(47L);
             c.V1 = 0u;
             while (true){
@@ -68,7 +68,7 @@ namespace Recompiled
             // A0*4 gives the source.
             c.V1 = ps.ReadU32(c.V1 - 22560u);
             c.A0 <<= 2;
-            ps.WriteU32(c.SP + 24u, (uint)c.RA);
+            ps.WriteU32(c.SP + 24u, c.RA);
             c.At = (uint)(2149056512L);
             c.At = (uint)(c.At + c.A0);
             c.A1 = ps.ReadU32(c.At - 22564u);
@@ -138,7 +138,7 @@ namespace Recompiled
                 c.V1 = (uint)(c.V1 + 8u);
             }
 
-            ps.WriteU32(c.V1, (uint)c.A0);
+            ps.WriteU32(c.V1, c.A0);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -157,7 +157,7 @@ namespace Recompiled
                 c.V1 = (uint)(c.V1 + 8u);
             }
 
-            ps.WriteU32(c.V1, (uint)c.A0);
+            ps.WriteU32(c.V1, c.A0);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -187,22 +187,22 @@ namespace Recompiled
             if ((int)c.V0 < 0) {
                 c.V0 = (uint)(c.A0 + c.V0);
                 if ((int)c.V0 <= 0) {
-                    ps.WriteU32(c.V1 + 8u, (uint)c.V0);
+                    ps.WriteU32(c.V1 + 8u, c.V0);
                     return;
                 }
 
-                ps.WriteU32(c.V1 + 8u, (uint)c.V0);
+                ps.WriteU32(c.V1 + 8u, c.V0);
                 ps.WriteU32(c.V1 + 8u, 0u);
                 return;
             }
 
             c.V0 = (uint)(c.V0 - c.A0);
             if ((int)c.V0 >= 0) {
-                ps.WriteU32(c.V1 + 8u, (uint)c.V0);
+                ps.WriteU32(c.V1 + 8u, c.V0);
                 return;
             }
 
-            ps.WriteU32(c.V1 + 8u, (uint)c.V0);
+            ps.WriteU32(c.V1 + 8u, c.V0);
             ps.WriteU32(c.V1 + 8u, 0u);
         }
 
@@ -217,22 +217,22 @@ namespace Recompiled
             if ((int)c.V0 < 0) {
                 c.V0 = (uint)(c.A0 + c.V0);
                 if ((int)c.V0 <= 0) {
-                    ps.WriteU32(c.V1 + 12u, (uint)c.V0);
+                    ps.WriteU32(c.V1 + 12u, c.V0);
                     return;
                 }
 
-                ps.WriteU32(c.V1 + 12u, (uint)c.V0);
+                ps.WriteU32(c.V1 + 12u, c.V0);
                 ps.WriteU32(c.V1 + 12u, 0u);
                 return;
             }
 
             c.V0 = (uint)(c.V0 - c.A0);
             if ((int)c.V0 >= 0) {
-                ps.WriteU32(c.V1 + 12u, (uint)c.V0);
+                ps.WriteU32(c.V1 + 12u, c.V0);
                 return;
             }
 
-            ps.WriteU32(c.V1 + 12u, (uint)c.V0);
+            ps.WriteU32(c.V1 + 12u, c.V0);
             ps.WriteU32(c.V1 + 12u, 0u);
         }
 
@@ -249,7 +249,7 @@ namespace Recompiled
                 c.A0 = (uint)(0u - c.A0);
             }
 
-            ps.WriteU32(c.A1 + 8u, (uint)c.A0);
+            ps.WriteU32(c.A1 + 8u, c.A0);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -257,15 +257,15 @@ namespace Recompiled
         {
             PSMemory ps = (PSMemory)m;
             c.SP = (uint)(c.SP - 24u);
-            ps.WriteU32(c.SP + 16u, (uint)c.S0);
-            c.S0 = (uint)c.A0;
+            ps.WriteU32(c.SP + 16u, c.S0);
+            c.S0 = c.A0;
             // A0 = 0 clears the entity at +16280 unconditionally. A0 = 1 clears it only when the
             // halfword at +12136 is set, and then zeroes that halfword. Any other value does
             // nothing.
             if (c.S0 != 0u) {
-                ps.WriteU32(c.SP + 20u, (uint)c.RA);
+                ps.WriteU32(c.SP + 20u, c.RA);
             } else {
-                ps.WriteU32(c.SP + 20u, (uint)c.RA);
+                ps.WriteU32(c.SP + 20u, c.RA);
                 c.A0 = (uint)(2147942400L);
                 c.A0 = (uint)(c.A0 + 16280u);
                 c.RA = 2149034556u;
@@ -298,17 +298,17 @@ namespace Recompiled
             // 88-byte frame. The lookup buffer runs from SP+16 to SP+71, and the saved registers
             // sit above it.
             c.SP = (uint)(c.SP - 88u);
-            ps.WriteU32(c.SP + 72u, (uint)c.S0);
-            c.S0 = (uint)c.A0;
+            ps.WriteU32(c.SP + 72u, c.S0);
+            c.S0 = c.A0;
             c.A0 = (uint)(2149056512L);
             c.A0 = ps.ReadU32(c.A0 - 22560u);
             c.V0 = (uint)(2147745792L);
             // Fills the buffer at SP+16 from the -22560 word and the signed halfword at +174
             // through the pointer at -14384.
             c.V0 = ps.ReadU32(c.V0 - 14384u);
-            ps.WriteU32(c.SP + 76u, (uint)c.S1);
-            c.S1 = (uint)c.A1;
-            ps.WriteU32(c.SP + 80u, (uint)c.RA);
+            ps.WriteU32(c.SP + 76u, c.S1);
+            c.S1 = c.A1;
+            ps.WriteU32(c.SP + 80u, c.RA);
             c.A2 = (uint)(short)ps.ReadU16(c.S0 + 174u);
             c.A1 = (uint)(c.SP + 16u);
             c.RA = 2149034684u;
@@ -350,7 +350,7 @@ namespace Recompiled
             ps.WriteU16(c.S0 + 50u, (ushort)c.V0);
             c.V0 = (uint)(2147745792L);
             c.V0 = ps.ReadU32(c.V0 - 14332u);
-            c.A0 = (uint)c.S0;
+            c.A0 = c.S0;
             c.RA = 2149034820u;
             Dispatcher.Call(c, m, c.V0);
             goto L_80171048;
@@ -378,11 +378,11 @@ L_80171048:
         {
             PSMemory ps = (PSMemory)m;
             c.SP = (uint)(c.SP - 32u);
-            ps.WriteU32(c.SP + 16u, (uint)c.S0);
-            c.S0 = (uint)c.A0;
-            ps.WriteU32(c.SP + 28u, (uint)c.RA);
-            ps.WriteU32(c.SP + 24u, (uint)c.S2);
-            ps.WriteU32(c.SP + 20u, (uint)c.S1);
+            ps.WriteU32(c.SP + 16u, c.S0);
+            c.S0 = c.A0;
+            ps.WriteU32(c.SP + 28u, c.RA);
+            ps.WriteU32(c.SP + 24u, c.S2);
+            ps.WriteU32(c.SP + 20u, c.S1);
             // Step at +44: 0 sets up, 1 moves each frame, 2 counts down to removal, and any other
             // value does nothing.
             c.V1 = ps.ReadU16(c.S0 + 44u);
@@ -451,7 +451,7 @@ L_80171048:
             c.V1 = (uint)(134217728L);
             // 0x08000000 lacks bit 0x800000, so DestroyEntity makes no release call for this
             // object.
-            ps.WriteU32(c.S0 + 52u, (uint)c.V1);
+            ps.WriteU32(c.S0 + 52u, c.V1);
             c.V0 = (uint)(c.V0 - 2);
             ps.WriteU16(c.S0 + 36u, (ushort)c.V0);
             c.RA = 2149035128u;
@@ -506,7 +506,7 @@ L_80171048:
             }
 
             ps.WriteU16(c.S0 + 2u, (ushort)c.V0);
-            c.A0 = (uint)c.S0;
+            c.A0 = c.S0;
             c.A1 = 0u;
             c.RA = 2149035292u;
             SetWeaponProperties_w0_015(c, m);
@@ -591,7 +591,7 @@ L_80171510:
             c.V0 = ps.ReadU32(c.S0);
             c.V1 = (uint)(c.V1 & 127u);
             c.V0 = (uint)(c.V0 + c.A0);
-            ps.WriteU32(c.S0, (uint)c.V0);
+            ps.WriteU32(c.S0, c.V0);
             c.V0 = 2u;
             if (c.V1 == c.V0) {
                 // Low bits 2 spawn on even +124 values with low bits 58; low bits 3 spawn every
@@ -600,9 +600,9 @@ L_80171510:
                 c.V0 = ps.ReadU16(c.S0 + 124u);
                 c.V0 = (uint)(c.V0 & 1u);
                 if (c.V0 != 0u) {
-                    c.A0 = (uint)c.S0;
+                    c.A0 = c.S0;
                 } else {
-                    c.A0 = (uint)c.S0;
+                    c.A0 = c.S0;
                     c.A2 = 0u;
                     c.A1 = (uint)(2149056512L);
                     c.A1 = ps.ReadU32(c.A1 - 22560u);
@@ -620,9 +620,9 @@ L_80171510:
             c.V1 = 3u;
             c.V0 = (uint)(c.V0 & 127u);
             if (c.V0 != c.V1) {
-                c.A0 = (uint)c.S0;
+                c.A0 = c.S0;
             } else {
-                c.A0 = (uint)c.S0;
+                c.A0 = c.S0;
                 c.A2 = 0u;
                 c.A1 = (uint)(2149056512L);
                 c.A1 = ps.ReadU32(c.A1 - 22560u);
@@ -664,7 +664,7 @@ L_80171110:
             ps.WriteU16(c.S0 + 124u, (ushort)c.V0);
             c.V0 <<= 16;
             if (c.V0 == 0u) {
-                c.A0 = (uint)c.S0;
+                c.A0 = c.S0;
                 c.RA = 2149035768u;
                 DestroyEntity_w0_015(c, m);
             }
@@ -682,8 +682,8 @@ L_8017152C:
         {
             PSMemory ps = (PSMemory)m;
             c.SP = (uint)(c.SP - 24u);
-            c.A1 = (uint)c.A0;
-            ps.WriteU32(c.SP + 16u, (uint)c.RA);
+            c.A1 = c.A0;
+            ps.WriteU32(c.SP + 16u, c.RA);
             // Step 0 copies +84, +86, +20, +22 and +90 from the entity at +140 and sets +36 to its
             // +36 minus 2. It also sets a 10-frame timer and +108 = 128.
             c.V0 = ps.ReadU16(c.A1 + 44u);
@@ -700,7 +700,7 @@ L_8017152C:
                 ps.WriteU16(c.A1 + 20u, (ushort)c.V0);
                 c.V1 = ps.ReadU16(c.V1 + 36u);
                 c.V0 = (uint)(134217728L);
-                ps.WriteU32(c.A1 + 52u, (uint)c.V0);
+                ps.WriteU32(c.A1 + 52u, c.V0);
                 c.V0 = ps.ReadU32(c.A1 + 140u);
                 c.V1 = (uint)(c.V1 - 2);
                 ps.WriteU16(c.A1 + 36u, (ushort)c.V1);
@@ -739,7 +739,7 @@ L_8017152C:
             ps.WriteU16(c.A1 + 124u, (ushort)c.V0);
             c.V0 <<= 16;
             if (c.V0 == 0u) {
-                c.A0 = (uint)c.A1;
+                c.A0 = c.A1;
                 c.RA = 2149036028u;
                 DestroyEntity_w0_015(c, m);
             }
@@ -753,9 +753,9 @@ L_8017152C:
         {
             PSMemory ps = (PSMemory)m;
             c.SP = (uint)(c.SP - 24u);
-            ps.WriteU32(c.SP + 16u, (uint)c.S0);
-            c.S0 = (uint)c.A0;
-            ps.WriteU32(c.SP + 20u, (uint)c.RA);
+            ps.WriteU32(c.SP + 16u, c.S0);
+            c.S0 = c.A0;
+            ps.WriteU32(c.SP + 20u, c.RA);
             c.V0 = ps.ReadU16(c.S0 + 44u);
             if (c.V0 != 0u) {
                 c.V0 = 2u;
@@ -764,15 +764,15 @@ L_8017152C:
                 ps.WriteU16(c.S0 + 84u, (ushort)c.V0);
                 c.V0 = (uint)(2149056512L);
                 c.V0 -= 22848;
-                ps.WriteU32(c.S0 + 76u, (uint)c.V0);
+                ps.WriteU32(c.S0 + 76u, c.V0);
                 c.V1 = (uint)(2147942400L);
                 c.V1 = ps.ReadU16(c.V1 + 13308u);
                 c.V0 = (uint)(135266304L);
-                ps.WriteU32(c.S0 + 52u, (uint)c.V0);
+                ps.WriteU32(c.S0 + 52u, c.V0);
                 c.V0 = (uint)(4294901760L);
                 // vy = 0xFFFF0000, -1.0 in 16.16. Nothing below changes +8 or +12, so each frame
                 // only Y moves.
-                ps.WriteU32(c.S0 + 12u, (uint)c.V0);
+                ps.WriteU32(c.S0 + 12u, c.V0);
                 c.V0 = (uint)(2149056512L);
                 // Spawns only when the word at -16440 is even. Every setup increments it below, so
                 // every other object spawns.
@@ -790,7 +790,7 @@ L_8017152C:
                     c.A2 = 0u;
                     c.RA = 2149036168u;
                     Dispatcher.Call(c, m, c.V0);
-                    c.V1 = (uint)c.V0;
+                    c.V1 = c.V0;
                     // A nonzero result gets 255 at its +38 when the -22560 word is set, and 239
                     // otherwise.
                     if (c.V1 != 0u) {
@@ -817,7 +817,7 @@ L_8017152C:
                 c.A1 = ps.ReadU16(c.S0 + 6u);
                 c.V1 = (uint)((int)c.V0 >> 31);
                 c.A1 = (uint)(c.A1 - 6);
-                c.A0 = (uint)c.HI;
+                c.A0 = c.HI;
                 c.A0 = (uint)((int)c.A0 >> 1);
                 c.A0 = (uint)(c.A0 - c.V1);
                 c.V1 = (uint)(c.A0 << 1);
@@ -838,7 +838,7 @@ L_8017152C:
                 c.A0 = (uint)(c.A0 + 1u);
                 ps.WriteU16(c.S0 + 2u, (ushort)c.V1);
                 c.At = (uint)(2149056512L);
-                ps.WriteU32(c.At - 16440u, (uint)c.A0);
+                ps.WriteU32(c.At - 16440u, c.A0);
                 c.RA = 2149036328u;
                 // Half of the time +24 becomes 112.
                 Recompiled.SoTN_main.rand(c, m);
@@ -862,10 +862,10 @@ L_8017152C:
             c.A0 = (uint)(short)ps.ReadU16(c.S0 + 82u);
             c.V0 = (uint)(c.V0 + c.V1);
             if ((int)c.A0 >= 0) {
-                ps.WriteU32(c.S0 + 4u, (uint)c.V0);
+                ps.WriteU32(c.S0 + 4u, c.V0);
             } else {
-                ps.WriteU32(c.S0 + 4u, (uint)c.V0);
-                c.A0 = (uint)c.S0;
+                ps.WriteU32(c.S0 + 4u, c.V0);
+                c.A0 = c.S0;
                 c.RA = 2149036392u;
                 DestroyEntity_w0_015(c, m);
             }
@@ -880,14 +880,14 @@ L_8017152C:
         {
             PSMemory ps = (PSMemory)m;
             c.SP = (uint)(c.SP - 96u);
-            ps.WriteU32(c.SP + 68u, (uint)c.S1);
-            c.S1 = (uint)c.A0;
-            ps.WriteU32(c.SP + 88u, (uint)c.RA);
-            ps.WriteU32(c.SP + 84u, (uint)c.S5);
-            ps.WriteU32(c.SP + 80u, (uint)c.S4);
-            ps.WriteU32(c.SP + 76u, (uint)c.S3);
-            ps.WriteU32(c.SP + 72u, (uint)c.S2);
-            ps.WriteU32(c.SP + 64u, (uint)c.S0);
+            ps.WriteU32(c.SP + 68u, c.S1);
+            c.S1 = c.A0;
+            ps.WriteU32(c.SP + 88u, c.RA);
+            ps.WriteU32(c.SP + 84u, c.S5);
+            ps.WriteU32(c.SP + 80u, c.S4);
+            ps.WriteU32(c.SP + 76u, c.S3);
+            ps.WriteU32(c.SP + 72u, c.S2);
+            ps.WriteU32(c.SP + 64u, c.S0);
             // Step at +44: 0 sets up, 1 falls and probes, 2 and 3 count down to removal, and any
             // other value does nothing.
             c.V1 = ps.ReadU16(c.S1 + 44u);
@@ -948,7 +948,7 @@ L_8017152C:
             c.V0 = (uint)(2147942400L);
             c.V0 = ps.ReadU16(c.V0 + 13308u);
             c.V1 = (uint)(142606336L);
-            ps.WriteU32(c.S1 + 52u, (uint)c.V1);
+            ps.WriteU32(c.S1 + 52u, c.V1);
             c.V0 = (uint)(c.V0 - 2);
             ps.WriteU16(c.S1 + 36u, (ushort)c.V0);
             c.V0 = (uint)(2147745792L);
@@ -963,14 +963,14 @@ L_8017152C:
             // mask 0xFF7FFFFF clears bit 0x800000 of +52, so neither the record walks here nor the
             // release call in DestroyEntity run for this object.
             if (c.V0 != c.V1) {
-                ps.WriteU32(c.S1 + 100u, (uint)c.V0);
+                ps.WriteU32(c.S1 + 100u, c.V0);
             } else {
-                ps.WriteU32(c.S1 + 100u, (uint)c.V0);
+                ps.WriteU32(c.S1 + 100u, c.V0);
                 c.V1 = (uint)(4286513152L);
                 c.V0 = ps.ReadU32(c.S1 + 52u);
                 c.V1 = (uint)(c.V1 | 65535u);
                 c.V0 = (uint)(c.V0 & c.V1);
-                ps.WriteU32(c.S1 + 52u, (uint)c.V0);
+                ps.WriteU32(c.S1 + 52u, c.V0);
             }
 
             c.V0 = ps.ReadU32(c.S1 + 52u);
@@ -1043,7 +1043,7 @@ L_8017152C:
             c.A0 = (uint)(c.A0 | 32768u);
             c.V0 = 10u;
             ps.WriteU16(c.S1 + 124u, (ushort)c.V0);
-            ps.WriteU32(c.S1 + 12u, (uint)c.V1);
+            ps.WriteU32(c.S1 + 12u, c.V1);
             c.RA = 2149036892u;
             Dispatcher.Call(c, m, 2149034480u);
             c.V1 = (uint)(2147942400L);
@@ -1081,7 +1081,7 @@ L_8017152C:
             ps.WriteU16(c.S1 + 50u, (ushort)0u);
             c.V0 = (uint)(2147745792L);
             c.V0 = ps.ReadU32(c.V0 - 14332u);
-            c.A0 = (uint)c.S1;
+            c.A0 = c.S1;
             c.RA = 2149037016u;
             Dispatcher.Call(c, m, c.V0);
             c.A0 = 1u;
@@ -1127,17 +1127,17 @@ L_801719E8:
             ps.WriteU16(c.S1 + 86u, (ushort)c.V0);
             c.V0 = ps.ReadU32(c.S1 + 4u);
             c.V1 = (uint)(c.V1 + c.A0);
-            ps.WriteU32(c.S1, (uint)c.V1);
+            ps.WriteU32(c.S1, c.V1);
             c.V1 = ps.ReadU32(c.S1 + 12u);
             c.A0 = ps.ReadU32(c.S1 + 12u);
             c.V0 = (uint)(c.V0 + c.V1);
             c.A1 = (uint)((int)c.A1 < (int)c.A0 ? 1 : 0);
             if (c.A1 != 0u) {
-                ps.WriteU32(c.S1 + 4u, (uint)c.V0);
+                ps.WriteU32(c.S1 + 4u, c.V0);
             } else {
-                ps.WriteU32(c.S1 + 4u, (uint)c.V0);
+                ps.WriteU32(c.S1 + 4u, c.V0);
                 c.V0 = (uint)(c.A0 + 8192u);
-                ps.WriteU32(c.S1 + 12u, (uint)c.V0);
+                ps.WriteU32(c.S1 + 12u, c.V0);
             }
 
             // With +72 nonzero, vx is cut to two thirds, +72 is cleared, and the probes and record
@@ -1157,9 +1157,9 @@ L_801719E8:
                 c.HI = (uint)(res_2 >> 32);
                 ps.WriteU8(c.S1 + 72u, (byte)0u);
                 c.V1 = (uint)((int)c.V1 >> 31);
-                c.V0 = (uint)c.HI;
+                c.V0 = c.HI;
                 c.V0 = (uint)(c.V0 - c.V1);
-                ps.WriteU32(c.S1 + 8u, (uint)c.V0);
+                ps.WriteU32(c.S1 + 8u, c.V0);
                 goto L_80172434;
             }
 
@@ -1209,7 +1209,7 @@ L_801719E8:
                 c.V0 = (uint)(c.V0 + c.V1);
                 c.V0 = (uint)((int)c.V0 >> 1);
                 c.V0 = (uint)(0u - c.V0);
-                ps.WriteU32(c.S1 + 8u, (uint)c.V0);
+                ps.WriteU32(c.S1 + 8u, c.V0);
             }
 
             c.A2 = (uint)(c.SP + 16u);
@@ -1237,7 +1237,7 @@ L_801719E8:
                 c.V1 = ps.ReadU16(c.S1 + 6u);
                 c.A0 = ps.ReadU16(c.SP + 48u);
                 c.V0 = (uint)(65536L);
-                ps.WriteU32(c.S1 + 12u, (uint)c.V0);
+                ps.WriteU32(c.S1 + 12u, c.V0);
                 c.V0 = ps.ReadU32(c.S1 + 8u);
                 c.V1 = (uint)(c.V1 + 1u);
                 c.V1 = (uint)(c.V1 + c.A0);
@@ -1245,7 +1245,7 @@ L_801719E8:
                 c.V1 = (uint)(c.V0 >> 31);
                 c.V0 = (uint)(c.V0 + c.V1);
                 c.V0 = (uint)((int)c.V0 >> 1);
-                ps.WriteU32(c.S1 + 8u, (uint)c.V0);
+                ps.WriteU32(c.S1 + 8u, c.V0);
             }
 
             c.A3 = 0u;
@@ -1265,7 +1265,7 @@ L_801719E8:
                 c.A2 = 0u;
             } else {
                 c.A2 = 0u;
-                c.A0 = (uint)c.S1;
+                c.A0 = c.S1;
                 c.A1 = (uint)(2149056512L);
                 c.A1 = ps.ReadU32(c.A1 - 22560u);
                 c.V0 = (uint)(2147745792L);
@@ -1279,7 +1279,7 @@ L_801719E8:
                 Dispatcher.Call(c, m, c.V0);
                 c.V1 = (uint)(1048576L);
                 c.V1 = (uint)(c.V1 | 78u);
-                c.A0 = (uint)c.S1;
+                c.A0 = c.S1;
                 c.A2 = 0u;
                 c.A1 = (uint)(2149056512L);
                 c.A1 = ps.ReadU32(c.A1 - 22560u);
@@ -1296,7 +1296,7 @@ L_801719E8:
                 c.RA = 2149037672u;
                 Dispatcher.Call(c, m, c.V0);
                 c.V0 = (uint)(4294574080L);
-                ps.WriteU32(c.S1 + 12u, (uint)c.V0);
+                ps.WriteU32(c.S1 + 12u, c.V0);
                 c.V0 = ps.ReadU16(c.S1 + 44u);
                 c.V1 = 16u;
                 ps.WriteU16(c.S1 + 124u, (ushort)c.V1);
@@ -1376,11 +1376,11 @@ L_80172410:
                 // down, and bit 8 of +50 is left as it is.
                 c.V0 = (uint)(short)ps.ReadU16(c.S0 + 44u);
                 if (c.V0 != 0u) {
-                    c.V1 = (uint)c.V0;
+                    c.V1 = c.V0;
                     goto L_80172614;
                 }
 
-                c.V1 = (uint)c.V0;
+                c.V1 = c.V0;
                 // Each record follows a pair of 16-entry halfword tables, the second 32 bytes
                 // after the first. Row i is the record's +20 (0..15) and step t is its +32
                 // (0..15). X = entity X ∓ (tableX[i]*t/15 + 8), with the sign mirrored by the
@@ -1395,14 +1395,14 @@ L_80172410:
                     long res_3 = (long)(int)c.V1 * (long)(int)c.V0;
                     c.LO = (uint)res_3;
                     c.HI = (uint)(res_3 >> 32);
-                    c.V1 = (uint)c.LO;
+                    c.V1 = c.LO;
                     // 0x88888889 with the high word plus the value, shifted right by 3 and
                     // sign-corrected, divides by 15. Example: tableX 30 at t 5 gives 10, so X =
                     // entity X - 18 when +20 is set.
                     long res_4 = (long)(int)c.V1 * (long)(int)c.S3;
                     c.LO = (uint)res_4;
                     c.HI = (uint)(res_4 >> 32);
-                    c.V0 = (uint)c.HI;
+                    c.V0 = c.HI;
                     c.V0 = (uint)(c.V0 + c.V1);
                     c.V0 = (uint)((int)c.V0 >> 3);
                     c.V1 = (uint)((int)c.V1 >> 31);
@@ -1418,11 +1418,11 @@ L_80172410:
                     long res_5 = (long)(int)c.V1 * (long)(int)c.V0;
                     c.LO = (uint)res_5;
                     c.HI = (uint)(res_5 >> 32);
-                    c.V1 = (uint)c.LO;
+                    c.V1 = c.LO;
                     long res_6 = (long)(int)c.V1 * (long)(int)c.S3;
                     c.LO = (uint)res_6;
                     c.HI = (uint)(res_6 >> 32);
-                    c.V0 = (uint)c.HI;
+                    c.V0 = c.HI;
                     c.V0 = (uint)(c.V0 + c.V1);
                     c.V0 = (uint)((int)c.V0 >> 3);
                     c.V1 = (uint)((int)c.V1 >> 31);
@@ -1441,7 +1441,7 @@ L_80172410:
                 long res_7 = (long)(int)c.V1 * (long)(int)c.V0;
                 c.LO = (uint)res_7;
                 c.HI = (uint)(res_7 >> 32);
-                c.A0 = (uint)c.LO;
+                c.A0 = c.LO;
                 long res_8 = (long)(int)c.A0 * (long)(int)c.S3;
                 c.LO = (uint)res_8;
                 c.HI = (uint)(res_8 >> 32);
@@ -1453,7 +1453,7 @@ L_80172410:
                 c.V1 <<= 16;
                 c.V1 = (uint)((int)c.V1 >> 16);
                 c.V1 = (uint)((int)c.V1 < 16 ? 1 : 0);
-                c.V0 = (uint)c.HI;
+                c.V0 = c.HI;
                 c.V0 = (uint)(c.V0 + c.A0);
                 c.V0 = (uint)((int)c.V0 >> 3);
                 c.A0 = (uint)((int)c.A0 >> 31);
@@ -1509,7 +1509,7 @@ L_80171A1C:
             ps.WriteU16(c.S1 + 86u, (ushort)0u);
             c.V0 = (uint)(c.V0 + c.V1);
             c.A0 = (uint)(c.A0 - 1u);
-            ps.WriteU32(c.S1 + 4u, (uint)c.V0);
+            ps.WriteU32(c.S1 + 4u, c.V0);
             // The timer drops by one each frame and the entity is destroyed when its low 16 bits
             // hit zero. From the 16 set at the bounce, the odd values 15..1 give 8 spawns before
             // removal.
@@ -1522,11 +1522,11 @@ L_80171A1C:
             ps.WriteU16(c.S1 + 124u, (ushort)c.A0);
             c.V0 = (uint)(c.A0 & 1u);
             if (c.V0 == 0u) {
-                c.A0 = (uint)c.S1;
+                c.A0 = c.S1;
                 goto L_80172434;
             }
 
-            c.A0 = (uint)c.S1;
+            c.A0 = c.S1;
             c.A2 = 0u;
             c.V0 = (uint)(2149056512L);
             c.V0 = ps.ReadU32(c.V0 - 22560u);
@@ -1563,9 +1563,9 @@ L_80172370:
                 c.V0 = ps.ReadU16(c.S1 + 124u);
                 c.V0 = (uint)(c.V0 & 7u);
                 if (c.V0 != 0u) {
-                    c.A0 = (uint)c.S1;
+                    c.A0 = c.S1;
                 } else {
-                    c.A0 = (uint)c.S1;
+                    c.A0 = c.S1;
                     c.A2 = 0u;
                     c.A1 = (uint)(2149056512L);
                     c.A1 = ps.ReadU32(c.A1 - 22560u);
@@ -1589,7 +1589,7 @@ L_80172370:
             }
 
 L_80172404:
-            c.A0 = (uint)c.S1;
+            c.A0 = c.S1;
             c.RA = 2149038556u;
             DestroyEntity_w0_015(c, m);
 L_80172434:
@@ -1608,10 +1608,10 @@ L_80172434:
         {
             PSMemory ps = (PSMemory)m;
             c.SP = (uint)(c.SP - 32u);
-            ps.WriteU32(c.SP + 20u, (uint)c.S1);
-            c.S1 = (uint)c.A0;
-            ps.WriteU32(c.SP + 24u, (uint)c.RA);
-            ps.WriteU32(c.SP + 16u, (uint)c.S0);
+            ps.WriteU32(c.SP + 20u, c.S1);
+            c.S1 = c.A0;
+            ps.WriteU32(c.SP + 24u, c.RA);
+            ps.WriteU32(c.SP + 16u, c.S0);
             c.V0 = ps.ReadU16(c.S1 + 48u);
             c.V1 = ps.ReadU16(c.S1 + 44u);
             if (c.V1 != 0u) {
@@ -1661,15 +1661,15 @@ L_80172434:
 
             c.V0 = (uint)(2149056512L);
             c.V0 -= 22672;
-            ps.WriteU32(c.S1 + 76u, (uint)c.V0);
+            ps.WriteU32(c.S1 + 76u, c.V0);
             c.V0 = (uint)(135266304L);
             c.A0 = (uint)(2147942400L);
             c.A0 = (uint)(c.A0 + 13308u);
-            ps.WriteU32(c.S1 + 52u, (uint)c.V0);
+            ps.WriteU32(c.S1 + 52u, c.V0);
             c.V0 = ps.ReadU16(c.A0);
             c.V1 = 48u;
             ps.WriteU8(c.S1 + 24u, (byte)c.V1);
-            c.V1 = (uint)c.S0;
+            c.V1 = c.S0;
             c.V0 = (uint)(c.V0 - 2);
             ps.WriteU16(c.S1 + 36u, (ushort)c.V0);
             c.V0 = (uint)((int)c.V1 < 16 ? 1 : 0);
@@ -1703,7 +1703,7 @@ L_80172300:
                 Recompiled.SoTN_main.rand(c, m);
                 c.V1 = (uint)(2865168384L);
                 c.V1 = (uint)(c.V1 | 8497u);
-                c.S0 = (uint)c.V0;
+                c.S0 = c.V0;
                 // Signed multiply by 0xAAC72131, then adding the value back and shifting the high
                 // word right by 10, divides by 1535. Building 1535 times the quotient as ((q*3) <<
                 // 9) - q and subtracting it leaves rand % 1535. Adding 256 gives an angle of
@@ -1712,7 +1712,7 @@ L_80172300:
                 c.LO = (uint)res_1;
                 c.HI = (uint)(res_1 >> 32);
                 c.V0 = (uint)((int)c.S0 >> 31);
-                c.V1 = (uint)c.HI;
+                c.V1 = c.HI;
                 c.V1 = (uint)(c.V1 + c.S0);
                 c.V1 = (uint)((int)c.V1 >> 10);
                 c.V1 = (uint)(c.V1 - c.V0);
@@ -1724,19 +1724,19 @@ L_80172300:
                 c.S0 = (uint)(c.S0 + 256u);
                 c.S0 <<= 16;
                 c.S0 = (uint)((int)c.S0 >> 16);
-                c.A0 = (uint)c.S0;
+                c.A0 = c.S0;
                 c.RA = 2149038976u;
                 Recompiled.SoTN_main.rcos(c, m);
-                c.A0 = (uint)c.S0;
+                c.A0 = c.S0;
                 c.V0 <<= 6;
-                ps.WriteU32(c.S1 + 8u, (uint)c.V0);
+                ps.WriteU32(c.S1 + 8u, c.V0);
                 c.RA = 2149038992u;
                 Recompiled.SoTN_main.rsin(c, m);
                 c.V0 <<= 6;
                 // The first move by the new velocity is applied during setup.
                 c.V1 = ps.ReadU32(c.S1 + 8u);
                 c.V0 = (uint)(0u - c.V0);
-                ps.WriteU32(c.S1 + 12u, (uint)c.V0);
+                ps.WriteU32(c.S1 + 12u, c.V0);
                 c.V0 = ps.ReadU32(c.S1);
                 c.A0 = ps.ReadU32(c.S1 + 8u);
                 c.A1 = ps.ReadU32(c.S1 + 12u);
@@ -1746,29 +1746,29 @@ L_80172300:
                 c.A2 = (uint)(0u - c.V1);
                 c.V1 = ps.ReadU32(c.S1 + 4u);
                 c.V0 = (uint)(c.V0 + c.A0);
-                ps.WriteU32(c.S1, (uint)c.V0);
+                ps.WriteU32(c.S1, c.V0);
                 c.V1 = (uint)(c.V1 + c.A1);
                 if ((int)c.A2 >= 0) {
-                    ps.WriteU32(c.S1 + 4u, (uint)c.V1);
+                    ps.WriteU32(c.S1 + 4u, c.V1);
                 } else {
-                    ps.WriteU32(c.S1 + 4u, (uint)c.V1);
+                    ps.WriteU32(c.S1 + 4u, c.V1);
                     c.A2 = (uint)(c.A2 + 15u);
                 }
 
                 c.V1 = ps.ReadU32(c.S1 + 12u);
                 c.V0 = (uint)((int)c.A2 >> 4);
-                ps.WriteU32(c.S1 + 156u, (uint)c.V0);
+                ps.WriteU32(c.S1 + 156u, c.V0);
                 c.V0 = (uint)(0u - c.V1);
                 if ((int)c.V0 < 0) {
                     c.V0 = (uint)(c.V0 + 15u);
                 }
 
                 c.V0 = (uint)((int)c.V0 >> 4);
-                ps.WriteU32(c.S1 + 160u, (uint)c.V0);
+                ps.WriteU32(c.S1 + 160u, c.V0);
                 goto L_80172350;
             }
 
-            ps.WriteU32(c.S1 + 12u, (uint)c.V0);
+            ps.WriteU32(c.S1 + 12u, c.V0);
             c.RA = 2149039100u;
             Recompiled.SoTN_main.rand(c, m);
             c.V1 = (uint)(715784192L);
@@ -1781,7 +1781,7 @@ L_80172300:
             c.A1 = ps.ReadU16(c.S1 + 6u);
             c.V1 = (uint)((int)c.V0 >> 31);
             c.A1 = (uint)(c.A1 - 12);
-            c.A0 = (uint)c.HI;
+            c.A0 = c.HI;
             c.A0 = (uint)((int)c.A0 >> 2);
             c.A0 = (uint)(c.A0 - c.V1);
             c.V1 = (uint)(c.A0 << 1);
@@ -1803,7 +1803,7 @@ L_80172300:
             c.A1 = ps.ReadU16(c.S1 + 2u);
             c.V1 = (uint)((int)c.V0 >> 31);
             c.A1 = (uint)(c.A1 - 20);
-            c.A0 = (uint)c.HI;
+            c.A0 = c.HI;
             c.A0 = (uint)((int)c.A0 >> 4);
             c.A0 = (uint)(c.A0 - c.V1);
             c.V1 = (uint)(c.A0 << 2);
@@ -1816,7 +1816,7 @@ L_80172300:
 // lookup.
 L_80172350:
             c.V0 = ps.ReadU32(c.S1 + 140u);
-            c.A0 = (uint)c.S1;
+            c.A0 = c.S1;
             c.V0 = ps.ReadU16(c.V0 + 174u);
             c.A1 = 0u;
             ps.WriteU16(c.S1 + 174u, (ushort)c.V0);
@@ -1835,7 +1835,7 @@ L_80172350:
 L_8017256C:
             c.V0 = (uint)(short)ps.ReadU16(c.S1 + 82u);
             if ((int)c.V0 < 0) {
-                c.A0 = (uint)c.S1;
+                c.A0 = c.S1;
                 c.RA = 2149039312u;
                 DestroyEntity_w0_015(c, m);
                 goto exit;
@@ -1847,21 +1847,21 @@ L_8017256C:
             c.A1 = ps.ReadU32(c.S1 + 8u);
             c.V0 = (uint)(c.V0 + c.A0);
             c.V1 = (uint)(c.V1 + c.A1);
-            ps.WriteU32(c.S1 + 4u, (uint)c.V0);
+            ps.WriteU32(c.S1 + 4u, c.V0);
             if (c.S0 != 0u) {
-                ps.WriteU32(c.S1 + 0u, (uint)c.V1);
+                ps.WriteU32(c.S1 + 0u, c.V1);
                 goto exit;
             }
 
-            ps.WriteU32(c.S1 + 0u, (uint)c.V1);
+            ps.WriteU32(c.S1 + 0u, c.V1);
             c.V0 = ps.ReadU32(c.S1 + 8u);
             c.A0 = ps.ReadU32(c.S1 + 156u);
             c.V1 = ps.ReadU32(c.S1 + 12u);
             c.A1 = ps.ReadU32(c.S1 + 160u);
             c.V0 = (uint)(c.V0 + c.A0);
             c.V1 = (uint)(c.V1 + c.A1);
-            ps.WriteU32(c.S1 + 8u, (uint)c.V0);
-            ps.WriteU32(c.S1 + 12u, (uint)c.V1);
+            ps.WriteU32(c.S1 + 8u, c.V0);
+            ps.WriteU32(c.S1 + 12u, c.V1);
 exit:
             c.RA = ps.ReadU32(c.SP + 24u);
             c.S1 = ps.ReadU32(c.SP + 20u);
@@ -1874,10 +1874,10 @@ exit:
         {
             PSMemory ps = (PSMemory)m;
             c.SP = (uint)(c.SP - 32u);
-            ps.WriteU32(c.SP + 20u, (uint)c.S1);
-            c.S1 = (uint)c.A0;
-            ps.WriteU32(c.SP + 24u, (uint)c.RA);
-            ps.WriteU32(c.SP + 16u, (uint)c.S0);
+            ps.WriteU32(c.SP + 20u, c.S1);
+            c.S1 = c.A0;
+            ps.WriteU32(c.SP + 24u, c.RA);
+            ps.WriteU32(c.SP + 16u, c.S0);
             c.V0 = ps.ReadU16(c.S1 + 44u);
             // Setup mirrors func_ptr_80170010, including the early destroy when the source's +38
             // is 0.
@@ -1917,9 +1917,9 @@ exit:
 
                 c.V0 = (uint)(2149056512L);
                 c.V0 -= 22672;
-                ps.WriteU32(c.S1 + 76u, (uint)c.V0);
+                ps.WriteU32(c.S1 + 76u, c.V0);
                 c.V0 = (uint)(135266304L);
-                ps.WriteU32(c.S1 + 52u, (uint)c.V0);
+                ps.WriteU32(c.S1 + 52u, c.V0);
                 c.V1 = (uint)(2147942400L);
                 c.V1 = ps.ReadU16(c.V1 + 13308u);
                 c.V0 = 48u;
@@ -1935,7 +1935,7 @@ exit:
                 c.A0 = (uint)(0u - c.A0);
                 c.RA = 2149039636u;
                 Recompiled.SoTN_main.ratan2(c, m);
-                c.S0 = (uint)c.V0;
+                c.S0 = c.V0;
                 c.RA = 2149039644u;
                 Recompiled.SoTN_main.rand(c, m);
                 c.V1 = (uint)(715784192L);
@@ -1948,7 +1948,7 @@ exit:
                 // sign-extended to 16 bits before rcos and rsin.
                 c.S0 = (uint)(c.S0 + 1280);
                 c.V1 = (uint)((int)c.V0 >> 31);
-                c.A0 = (uint)c.HI;
+                c.A0 = c.HI;
                 c.A0 = (uint)((int)c.A0 >> 8);
                 c.A0 = (uint)(c.A0 - c.V1);
                 c.V1 = (uint)(c.A0 << 1);
@@ -1958,12 +1958,12 @@ exit:
                 c.S0 = (uint)(c.S0 + c.V0);
                 c.S0 <<= 16;
                 c.S0 = (uint)((int)c.S0 >> 16);
-                c.A0 = (uint)c.S0;
+                c.A0 = c.S0;
                 c.RA = 2149039712u;
                 Recompiled.SoTN_main.rcos(c, m);
-                c.A0 = (uint)c.S0;
+                c.A0 = c.S0;
                 c.V0 <<= 6;
-                ps.WriteU32(c.S1 + 8u, (uint)c.V0);
+                ps.WriteU32(c.S1 + 8u, c.V0);
                 c.RA = 2149039728u;
                 Recompiled.SoTN_main.rsin(c, m);
                 c.A0 = (uint)(1321467904L);
@@ -1979,24 +1979,24 @@ exit:
                 c.HI = (uint)(res_2 >> 32);
                 c.V0 <<= 6;
                 c.V0 = (uint)(0u - c.V0);
-                ps.WriteU32(c.S1 + 12u, (uint)c.V0);
+                ps.WriteU32(c.S1 + 12u, c.V0);
                 c.V1 = ps.ReadU32(c.S1 + 12u);
-                c.V0 = (uint)c.HI;
+                c.V0 = c.HI;
                 c.V1 = (uint)(0u - c.V1);
                 long res_3 = (long)(int)c.V1 * (long)(int)c.A0;
                 c.LO = (uint)res_3;
                 c.HI = (uint)(res_3 >> 32);
                 c.A1 = (uint)((int)c.A1 >> 31);
-                c.A0 = (uint)c.S1;
+                c.A0 = c.S1;
                 c.V0 = (uint)((int)c.V0 >> 2);
                 c.V0 = (uint)(c.V0 - c.A1);
                 c.A1 = ps.ReadU32(c.S1 + 140u);
                 c.V1 = (uint)((int)c.V1 >> 31);
-                ps.WriteU32(c.S1 + 156u, (uint)c.V0);
-                c.V0 = (uint)c.HI;
+                ps.WriteU32(c.S1 + 156u, c.V0);
+                c.V0 = c.HI;
                 c.V0 = (uint)((int)c.V0 >> 2);
                 c.V0 = (uint)(c.V0 - c.V1);
-                ps.WriteU32(c.S1 + 160u, (uint)c.V0);
+                ps.WriteU32(c.S1 + 160u, c.V0);
                 c.V0 = ps.ReadU16(c.A1 + 174u);
                 c.A1 = 0u;
                 ps.WriteU16(c.S1 + 174u, (ushort)c.V0);
@@ -2014,7 +2014,7 @@ exit:
             } else {
                 c.V0 = (uint)(short)ps.ReadU16(c.S1 + 82u);
                 if ((int)c.V0 < 0) {
-                    c.A0 = (uint)c.S1;
+                    c.A0 = c.S1;
                     c.RA = 2149039904u;
                     DestroyEntity_w0_015(c, m);
                     goto L_8017283C;
@@ -2026,17 +2026,17 @@ exit:
                 c.V1 = ps.ReadU32(c.S1);
                 c.A1 = ps.ReadU32(c.S1 + 8u);
                 c.V0 = (uint)(c.V0 + c.A0);
-                ps.WriteU32(c.S1 + 4u, (uint)c.V0);
+                ps.WriteU32(c.S1 + 4u, c.V0);
                 c.V0 = ps.ReadU32(c.S1 + 8u);
                 c.A0 = ps.ReadU32(c.S1 + 156u);
                 c.V1 = (uint)(c.V1 + c.A1);
-                ps.WriteU32(c.S1 + 0u, (uint)c.V1);
+                ps.WriteU32(c.S1 + 0u, c.V1);
                 c.V1 = ps.ReadU32(c.S1 + 12u);
                 c.A1 = ps.ReadU32(c.S1 + 160u);
                 c.V0 = (uint)(c.V0 + c.A0);
                 c.V1 = (uint)(c.V1 + c.A1);
-                ps.WriteU32(c.S1 + 8u, (uint)c.V0);
-                ps.WriteU32(c.S1 + 12u, (uint)c.V1);
+                ps.WriteU32(c.S1 + 8u, c.V0);
+                ps.WriteU32(c.S1 + 12u, c.V1);
             }
 
 L_8017283C:

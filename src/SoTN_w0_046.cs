@@ -282,13 +282,13 @@ public static class SoTN_w0_046
         if (c.S0 == c.V0) {
             c.S0 = unchecked((uint)-2147024896);
             c.S0 = (uint)(c.S0 + 12136);
-            c.V0 = mem.ReadU16((uint)(c.S0));
+            c.V0 = mem.ReadU16(c.S0);
             if (c.V0 != 0) {
                 c.A0 = unchecked((uint)-2147024896);
                 c.A0 = (uint)(c.A0 + 16280);
                 c.RA = 2149035760;
                 DestroyEntity_w0_046(c, m);
-                mem.WriteU16((uint)(c.S0), (ushort)0);
+                mem.WriteU16(c.S0, (ushort)0);
             }
         }
         c.RA = mem.ReadU32((uint)(c.SP + 20));
@@ -421,7 +421,7 @@ public static class SoTN_w0_046
             c.S3 = (uint)(c.V0 + c.V1);
             c.V0 = unchecked((uint)-2147024896);
             c.V0 = mem.ReadU32((uint)(c.V0 + 13272));
-            mem.WriteU32((uint)(c.S1), c.V0);
+            mem.WriteU32(c.S1, c.V0);
             c.V0 = unchecked((uint)-2147024896);
             c.V0 = mem.ReadU32((uint)(c.V0 + 13276));
             mem.WriteU32((uint)(c.S1 + 4), c.V0);
@@ -454,7 +454,7 @@ public static class SoTN_w0_046
                 // A nonzero record +0 swaps which byte pair receives 64: +12/+36 or +24/+48.
                 // Record +2 does the same for +13/+37 against +25/+49, combined with the bank
                 // value in S2.
-                c.A0 = (uint)(short)mem.ReadU16((uint)(c.S3));
+                c.A0 = (uint)(short)mem.ReadU16(c.S3);
                 if (c.A0 == 0) {
                     c.S0 = (uint)(c.V0 + c.V1);
                 } else {
@@ -916,7 +916,7 @@ public static class SoTN_w0_046
         mem.WriteU32((uint)(c.SP + 84), c.S3);
         mem.WriteU32((uint)(c.SP + 80), c.S2);
         mem.WriteU32((uint)(c.SP + 76), c.S1);
-        c.V0 = mem.ReadU16((uint)(c.S0));
+        c.V0 = mem.ReadU16(c.S0);
         c.S3 = c.A0;
         mem.WriteU16((uint)(c.S3 + 2), (ushort)(c.V0));
         c.V0 = mem.ReadU16((uint)(c.S3 + 48));
@@ -981,14 +981,14 @@ public static class SoTN_w0_046
             do {
                 Interrupts.Poll(c, m);
                 mem.WriteU16((uint)(c.S1 + 50), (ushort)(c.A1));
-                c.V0 = mem.ReadU16((uint)(c.A0));
+                c.V0 = mem.ReadU16(c.A0);
                 c.S5 = (uint)(c.S5 + 1);
                 c.V0 = (uint)(c.V0 + 4);
                 // +38 gets the halfword at 13308 plus 4. EntityWeaponAttack_w0_046 writes the same
                 // halfword plus 2.
                 mem.WriteU16((uint)(c.S1 + 38), (ushort)(c.V0));
                 c.V0 = (uint)(((int)c.S5 < 32) ? 1 : 0);
-                c.S1 = mem.ReadU32((uint)(c.S1));
+                c.S1 = mem.ReadU32(c.S1);
             } while (c.V0 != 0);
             c.A0 = c.S3;
             c.A1 = 0;
@@ -1187,7 +1187,7 @@ public static class SoTN_w0_046
             c.A3 = unchecked((uint)-2145910784);
             c.A3 = (uint)(c.A3 - 21488);
             c.V0 = (uint)(c.V0 + c.A3);
-            c.V0 = mem.ReadU32((uint)(c.V0));
+            c.V0 = mem.ReadU32(c.V0);
             c.A3 = mem.ReadU32((uint)(c.SP + 48));
             { var __p = (long)(int)c.A3 * (long)(int)c.V0; c.LO = (uint)__p; c.HI = (uint)(__p >> 32); }
             c.V1 = c.LO;
@@ -1200,7 +1200,7 @@ public static class SoTN_w0_046
             c.A3 = unchecked((uint)-2145910784);
             c.A3 = (uint)(c.A3 - 21488);
             c.V0 = (uint)(c.V0 + c.A3);
-            c.V0 = mem.ReadU32((uint)(c.V0));
+            c.V0 = mem.ReadU32(c.V0);
             c.A3 = mem.ReadU32((uint)(c.SP + 48));
             { var __p = (long)(int)c.A3 * (long)(int)c.V0; c.LO = (uint)__p; c.HI = (uint)(__p >> 32); }
             c.V0 = c.LO;
@@ -1455,7 +1455,7 @@ public static class SoTN_w0_046
             c.V0 = (uint)(c.FP - c.V0);
             mem.WriteU16((uint)(c.S1 + 46), (ushort)(c.V0));
             c.V0 = (uint)(((int)c.S5 < 32) ? 1 : 0);
-            c.S1 = mem.ReadU32((uint)(c.S1));
+            c.S1 = mem.ReadU32(c.S1);
             if (c.V0 == 0) break;
             c.A0 = (uint)((int)c.S5 >> 1);
         } while (true);
@@ -1495,7 +1495,7 @@ public static class SoTN_w0_046
                 mem.WriteU16((uint)(c.S1 + 32), (ushort)(c.V0));
                 c.V0 = (uint)(((int)c.S5 < 32) ? 1 : 0);
                 mem.WriteU16((uint)(c.S1 + 44), (ushort)(c.V1));
-                c.S1 = mem.ReadU32((uint)(c.S1));
+                c.S1 = mem.ReadU32(c.S1);
                 if (c.V0 == 0) break;
                 c.S5 = (uint)(c.S5 + 1);
             } while (true);

@@ -19,9 +19,9 @@ namespace Recompiled
         {
             var a = (ZalriVel.Runtime.Memory.PSMemory)m;
             c.SP -= 24;
-            a.WriteU32(c.SP + 16, (uint)c.S0);
+            a.WriteU32(c.SP + 16, c.S0);
             c.S0 = c.A0;
-            a.WriteU32(c.SP + 20, (uint)c.RA);
+            a.WriteU32(c.SP + 20, c.RA);
             // When bit 23 (0x800000) of the word at +52 is set, the word at +100 is passed to the
             // routine at 0x80040000-14412. This call must stay before the wipe below, because the
             // wipe zeroes +100.
@@ -70,7 +70,7 @@ namespace Recompiled
             // A0 indexes a table of word pointers at 0x80180000-20156. Example: A0 = 2 reads the
             // word at offset 8.
             c.A0 <<= 2;
-            a.WriteU32(c.SP + 24, (uint)c.RA);
+            a.WriteU32(c.SP + 24, c.RA);
             c.At = 2149056512;
             c.At += c.A0;
             c.A1 = a.ReadU32(c.At - 20156);
@@ -138,7 +138,7 @@ namespace Recompiled
                 c.V1 += 64;
                 c.V1 += 8;
             }
-            a.WriteU32(c.V1, (uint)c.A0);
+            a.WriteU32(c.V1, c.A0);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -156,7 +156,7 @@ namespace Recompiled
                 c.V1 += 68;
                 c.V1 += 8;
             }
-            a.WriteU32(c.V1, (uint)c.A0);
+            a.WriteU32(c.V1, c.A0);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -189,21 +189,21 @@ namespace Recompiled
             if ((int)c.V0 < 0) {
                 c.V0 = c.A0 + c.V0;
                 if ((int)c.V0 <= 0) {
-                    a.WriteU32(c.V1 + 8, (uint)c.V0);
+                    a.WriteU32(c.V1 + 8, c.V0);
                     return;
                 }
                 // The overshooting sum is written and then immediately overwritten with 0, so only
                 // the clamped value remains.
-                a.WriteU32(c.V1 + 8, (uint)c.V0);
+                a.WriteU32(c.V1 + 8, c.V0);
                 a.WriteU32(c.V1 + 8, 0);
                 return;
             }
             c.V0 -= c.A0;
             if ((int)c.V0 >= 0) {
-                a.WriteU32(c.V1 + 8, (uint)c.V0);
+                a.WriteU32(c.V1 + 8, c.V0);
                 return;
             }
-            a.WriteU32(c.V1 + 8, (uint)c.V0);
+            a.WriteU32(c.V1 + 8, c.V0);
             a.WriteU32(c.V1 + 8, 0);
         }
 
@@ -218,19 +218,19 @@ namespace Recompiled
             if ((int)c.V0 < 0) {
                 c.V0 = c.A0 + c.V0;
                 if ((int)c.V0 <= 0) {
-                    a.WriteU32(c.V1 + 12, (uint)c.V0);
+                    a.WriteU32(c.V1 + 12, c.V0);
                     return;
                 }
-                a.WriteU32(c.V1 + 12, (uint)c.V0);
+                a.WriteU32(c.V1 + 12, c.V0);
                 a.WriteU32(c.V1 + 12, 0);
                 return;
             }
             c.V0 -= c.A0;
             if ((int)c.V0 >= 0) {
-                a.WriteU32(c.V1 + 12, (uint)c.V0);
+                a.WriteU32(c.V1 + 12, c.V0);
                 return;
             }
-            a.WriteU32(c.V1 + 12, (uint)c.V0);
+            a.WriteU32(c.V1 + 12, c.V0);
             a.WriteU32(c.V1 + 12, 0);
         }
 
@@ -248,7 +248,7 @@ namespace Recompiled
             if (c.V1 == c.V0) {
                 c.A0 = 0 - c.A0;
             }
-            a.WriteU32(c.A1 + 8, (uint)c.A0);
+            a.WriteU32(c.A1 + 8, c.A0);
         }
 
         /// <summary>
@@ -261,13 +261,13 @@ namespace Recompiled
         {
             var a = (ZalriVel.Runtime.Memory.PSMemory)m;
             c.SP -= 24;
-            a.WriteU32(c.SP + 16, (uint)c.S0);
+            a.WriteU32(c.SP + 16, c.S0);
             c.S0 = c.A0;
             if (c.S0 != 0) {
-                a.WriteU32(c.SP + 20, (uint)c.RA);
+                a.WriteU32(c.SP + 20, c.RA);
             }
             else {
-                a.WriteU32(c.SP + 20, (uint)c.RA);
+                a.WriteU32(c.SP + 20, c.RA);
                 c.A0 = 2147942400;
                 c.A0 += 16280;
                 c.RA = 2149036964;
@@ -305,15 +305,15 @@ namespace Recompiled
             // The record spans SP+16..SP+71, and S0, S1 and RA are saved from SP+72 up. A callee
             // that wrote more than 56 bytes would overwrite them.
             c.SP -= 88;
-            a.WriteU32(c.SP + 72, (uint)c.S0);
+            a.WriteU32(c.SP + 72, c.S0);
             c.S0 = c.A0;
             c.A0 = 2149056512;
             c.A0 = a.ReadU32(c.A0 - 20152);
             c.V0 = 2147745792;
             c.V0 = a.ReadU32(c.V0 - 14384);
-            a.WriteU32(c.SP + 76, (uint)c.S1);
+            a.WriteU32(c.SP + 76, c.S1);
             c.S1 = c.A1;
-            a.WriteU32(c.SP + 80, (uint)c.RA);
+            a.WriteU32(c.SP + 80, c.RA);
             c.A2 = (uint)(short)a.ReadU16(c.S0 + 174);
             c.A1 = c.SP + 16;
             c.RA = 2149037092;
@@ -383,16 +383,16 @@ namespace Recompiled
             c.V0 = 2147942400;
             c.V0 = a.ReadU32(c.V0 + 13272);
             c.SP -= 40;
-            a.WriteU32(c.SP + 20, (uint)c.S1);
+            a.WriteU32(c.SP + 20, c.S1);
             c.S1 = c.A0;
-            a.WriteU32(c.SP + 32, (uint)c.RA);
-            a.WriteU32(c.SP + 28, (uint)c.S3);
-            a.WriteU32(c.SP + 24, (uint)c.S2);
-            a.WriteU32(c.SP + 16, (uint)c.S0);
-            a.WriteU32(c.S1, (uint)c.V0);
+            a.WriteU32(c.SP + 32, c.RA);
+            a.WriteU32(c.SP + 28, c.S3);
+            a.WriteU32(c.SP + 24, c.S2);
+            a.WriteU32(c.SP + 16, c.S0);
+            a.WriteU32(c.S1, c.V0);
             c.V0 = 2147942400;
             c.V0 = a.ReadU32(c.V0 + 13276);
-            a.WriteU32(c.S1 + 4, (uint)c.V0);
+            a.WriteU32(c.S1 + 4, c.V0);
             c.V0 = a.ReadU16(c.S1 + 48);
             c.V1 = 2147942400;
             c.V1 = a.ReadU16(c.V1 + 13292);
@@ -460,7 +460,7 @@ namespace Recompiled
                             c.V1 = a.ReadU16(c.S1 + 22);
                             c.A0 = a.ReadU16(c.S2 + 8);
                             c.V0 = 393216;
-                            a.WriteU32(c.S1 + 52, (uint)c.V0);
+                            a.WriteU32(c.S1 + 52, c.V0);
                             c.V1 += c.A0;
                             a.WriteU16(c.S1 + 22, (ushort)c.V1);
                             c.V0 = 2147942400;
@@ -656,7 +656,7 @@ namespace Recompiled
             // Halfword 13352 is latched into the word at 0x80180000-14132 on every frame. The
             // block above therefore runs only when that halfword is 1 and the latch held 0 from
             // the previous frame, which is once per change to 1.
-            a.WriteU32(c.At - 14132, (uint)c.V0);
+            a.WriteU32(c.At - 14132, c.V0);
             // These copies run on every surviving frame after the edge test, so +25, +28 and +34
             // follow 13297, 13300 and 13306 whether or not a call fired.
             a.WriteU8(c.S1 + 25, (byte)c.V1);
@@ -830,24 +830,24 @@ namespace Recompiled
             c.V0 = 2147942400;
             c.V0 = a.ReadU8(c.V0 + 13444);
             c.SP -= 64;
-            a.WriteU32(c.SP + 32, (uint)c.S2);
+            a.WriteU32(c.SP + 32, c.S2);
             c.S2 = c.A0;
-            a.WriteU32(c.SP + 56, (uint)c.RA);
-            a.WriteU32(c.SP + 52, (uint)c.S7);
-            a.WriteU32(c.SP + 48, (uint)c.S6);
-            a.WriteU32(c.SP + 44, (uint)c.S5);
-            a.WriteU32(c.SP + 40, (uint)c.S4);
-            a.WriteU32(c.SP + 36, (uint)c.S3);
-            a.WriteU32(c.SP + 28, (uint)c.S1);
+            a.WriteU32(c.SP + 56, c.RA);
+            a.WriteU32(c.SP + 52, c.S7);
+            a.WriteU32(c.SP + 48, c.S6);
+            a.WriteU32(c.SP + 44, c.S5);
+            a.WriteU32(c.SP + 40, c.S4);
+            a.WriteU32(c.SP + 36, c.S3);
+            a.WriteU32(c.SP + 28, c.S1);
             // Subtracting 65 and comparing unsigned makes one range test. 64 wraps to 0xFFFFFFFF
             // and fails, 71 gives 6 and passes, and 72 gives 7 and fails.
             c.V0 -= 65;
             c.V0 = (uint)((c.V0 < 7) ? 1 : 0);
             if (c.V0 == 0) {
-                a.WriteU32(c.SP + 24, (uint)c.S0);
+                a.WriteU32(c.SP + 24, c.S0);
             }
             else {
-                a.WriteU32(c.SP + 24, (uint)c.S0);
+                a.WriteU32(c.SP + 24, c.S0);
                 c.V0 = 2147942400;
                 c.V0 = a.ReadU16(c.V0 + 12134);
                 if (c.V0 != 0) {
@@ -895,13 +895,13 @@ namespace Recompiled
                     a.WriteU16(c.S2 + 84, (ushort)c.V0);
                     c.V0 = 2149056512;
                     c.V0 -= 20364;
-                    a.WriteU32(c.S2 + 76, (uint)c.V0);
+                    a.WriteU32(c.S2 + 76, c.V0);
                     c.V1 = 2147942400;
                     c.V1 = a.ReadU16(c.V1 + 13308);
                     c.V0 = 1;
                     a.WriteU16(c.S2 + 20, (ushort)c.V0);
                     c.V0 = 1441792;
-                    a.WriteU32(c.S2 + 52, (uint)c.V0);
+                    a.WriteU32(c.S2 + 52, c.V0);
                     c.V0 = 4;
                     a.WriteU8(c.S2 + 25, (byte)c.V0);
                     // The angle +128 is A2 << 9, where A2 is byte +48, and +30 starts 1024 below
@@ -1048,12 +1048,12 @@ namespace Recompiled
             else {
                 a.WriteU16(c.S2 + 6, (ushort)c.A0);
                 c.A0 -= c.S4;
-                c.A0 = (uint)c.A0 << 16;
+                c.A0 = c.A0 << 16;
                 c.A0 = (uint)((int)c.A0 >> 16);
                 c.A1 = a.ReadU16(c.S2 + 2);
                 c.A0 = 0 - c.A0;
                 c.A1 -= c.S3;
-                c.A1 = (uint)c.A1 << 16;
+                c.A1 = c.A1 << 16;
                 c.A1 = (uint)((int)c.A1 >> 16);
                 c.RA = 2149039352;
                 Recompiled.SoTN_main.ratan2(c, m);
@@ -1084,22 +1084,22 @@ namespace Recompiled
             c.V0 = 2147942400;
             c.V0 = a.ReadU8(c.V0 + 13444);
             c.SP -= 64;
-            a.WriteU32(c.SP + 36, (uint)c.S3);
+            a.WriteU32(c.SP + 36, c.S3);
             c.S3 = c.A0;
-            a.WriteU32(c.SP + 56, (uint)c.RA);
-            a.WriteU32(c.SP + 52, (uint)c.S7);
-            a.WriteU32(c.SP + 48, (uint)c.S6);
-            a.WriteU32(c.SP + 44, (uint)c.S5);
-            a.WriteU32(c.SP + 40, (uint)c.S4);
-            a.WriteU32(c.SP + 32, (uint)c.S2);
-            a.WriteU32(c.SP + 28, (uint)c.S1);
+            a.WriteU32(c.SP + 56, c.RA);
+            a.WriteU32(c.SP + 52, c.S7);
+            a.WriteU32(c.SP + 48, c.S6);
+            a.WriteU32(c.SP + 44, c.S5);
+            a.WriteU32(c.SP + 40, c.S4);
+            a.WriteU32(c.SP + 32, c.S2);
+            a.WriteU32(c.SP + 28, c.S1);
             c.V0 -= 65;
             c.V0 = (uint)((c.V0 < 7) ? 1 : 0);
             if (c.V0 == 0) {
-                a.WriteU32(c.SP + 24, (uint)c.S0);
+                a.WriteU32(c.SP + 24, c.S0);
             }
             else {
-                a.WriteU32(c.SP + 24, (uint)c.S0);
+                a.WriteU32(c.SP + 24, c.S0);
                 c.V0 = 2147942400;
                 c.V0 = a.ReadU16(c.V0 + 12134);
                 if (c.V0 != 0) {
@@ -1153,16 +1153,16 @@ namespace Recompiled
                     c.V0 = (uint)((int)c.V0 >> 16);
                     c.V1 = 4294967295;
                     if (c.V0 == c.V1) {
-                        a.WriteU32(c.S3 + 100, (uint)c.V0);
+                        a.WriteU32(c.S3 + 100, c.V0);
                         goto lbl_L1;
                     }
-                    a.WriteU32(c.S3 + 100, (uint)c.V0);
+                    a.WriteU32(c.S3 + 100, c.V0);
                     c.S1 = 0;
                     c.S5 = 4294967264;
                     c.S4 = 255;
                     c.V1 = a.ReadU32(c.S3 + 100);
                     c.V0 = 8781824;
-                    a.WriteU32(c.S3 + 52, (uint)c.V0);
+                    a.WriteU32(c.S3 + 52, c.V0);
                     // Records are 52 bytes each, starting at 0x80080000+28652. The offset index *
                     // 52 is built as ((i*3)*4 + i)*4; for example, index 2 gives 104.
                     c.V0 = c.V1 << 1;
@@ -1217,7 +1217,7 @@ namespace Recompiled
                         c.V0 = (uint)((int)c.V0 >> 8);
                         c.V1 = a.ReadU8(c.S2 + 13);
                         c.V0 = c.S5 - c.V0;
-                        c.V1 = (uint)(((uint)c.V1 < 4) ? 1 : 0);
+                        c.V1 = (uint)((c.V1 < 4) ? 1 : 0);
                         if (c.V1 == 0) {
                             a.WriteU8(c.S2 + 25, (byte)c.V0);
                         }
@@ -1226,7 +1226,7 @@ namespace Recompiled
                             a.WriteU8(c.S2 + 13, (byte)c.S4);
                         }
                         c.V0 = a.ReadU8(c.S2 + 25);
-                        c.V0 = (uint)(((uint)c.V0 < 4) ? 1 : 0);
+                        c.V0 = (uint)((c.V0 < 4) ? 1 : 0);
                         if (c.V0 == 0) {
                             c.V0 = 32;
                         }
@@ -1437,16 +1437,16 @@ namespace Recompiled
             c.V0 = 2147942400;
             c.V0 = a.ReadU8(c.V0 + 13444);
             c.SP -= 40;
-            a.WriteU32(c.SP + 24, (uint)c.S0);
+            a.WriteU32(c.SP + 24, c.S0);
             c.S0 = c.A0;
-            a.WriteU32(c.SP + 32, (uint)c.RA);
+            a.WriteU32(c.SP + 32, c.RA);
             c.V0 -= 65;
             c.V0 = (uint)((c.V0 < 7) ? 1 : 0);
             if (c.V0 == 0) {
-                a.WriteU32(c.SP + 28, (uint)c.S1);
+                a.WriteU32(c.SP + 28, c.S1);
             }
             else {
-                a.WriteU32(c.SP + 28, (uint)c.S1);
+                a.WriteU32(c.SP + 28, c.S1);
                 c.V0 = 2147942400;
                 c.V0 = a.ReadU16(c.V0 + 12134);
                 if (c.V0 != 0) {
@@ -1580,7 +1580,7 @@ namespace Recompiled
                 }
                 c.V0 = 2149056512;
                 c.V0 -= 20268;
-                a.WriteU32(c.S0 + 76, (uint)c.V0);
+                a.WriteU32(c.S0 + 76, c.V0);
                 c.V0 = 3;
                 a.WriteU8(c.S0 + 25, (byte)c.V0);
                 c.V0 = 128;
@@ -1598,7 +1598,7 @@ namespace Recompiled
                 c.A0 = 2147942400;
                 c.A0 = a.ReadU16(c.A0 + 13308);
                 c.V1 = 135266304;
-                a.WriteU32(c.S0 + 52, (uint)c.V1);
+                a.WriteU32(c.S0 + 52, c.V1);
                 c.V1 = 48;
                 // +36 = halfword 13308 plus 0 or 4, taken from bit 0 of rand.
                 c.V0 = c.V0 & 1;
@@ -1631,7 +1631,7 @@ namespace Recompiled
                 // +4 every frame. In the little-endian layout, the halfword at +6 is that word's
                 // upper half, so +6 drops by half a unit per frame.
                 c.V0 = 4294934528;
-                a.WriteU32(c.S0 + 12, (uint)c.V0);
+                a.WriteU32(c.S0 + 12, c.V0);
                 c.V0 = 2147942400;
                 // When the 2 bit of byte 13297 is set, Y is reduced by 1 if byte 13444 is 67 or
                 // 68, and by 3 otherwise.
@@ -1641,7 +1641,7 @@ namespace Recompiled
                     c.V0 = 2147942400;
                     c.V0 = a.ReadU8(c.V0 + 13444);
                     c.V0 -= 67;
-                    c.V0 = (uint)(((uint)c.V0 < 2) ? 1 : 0);
+                    c.V0 = (uint)((c.V0 < 2) ? 1 : 0);
                     if (c.V0 != 0) {
                         c.V0 = a.ReadU16(c.S0 + 6);
                         c.V0 -= 1;
@@ -1679,10 +1679,10 @@ namespace Recompiled
             c.A0 = (uint)(short)a.ReadU16(c.S0 + 82);
             c.V0 += c.V1;
             if ((int)c.A0 >= 0) {
-                a.WriteU32(c.S0 + 4, (uint)c.V0);
+                a.WriteU32(c.S0 + 4, c.V0);
                 goto lbl_L3;
             }
-            a.WriteU32(c.S0 + 4, (uint)c.V0);
+            a.WriteU32(c.S0 + 4, c.V0);
             lbl_L2:
             c.A0 = c.S0;
             c.RA = 2149041216;
@@ -1706,19 +1706,19 @@ namespace Recompiled
             c.V0 = 2147942400;
             c.V0 = a.ReadU8(c.V0 + 13444);
             c.SP -= 40;
-            a.WriteU32(c.SP + 24, (uint)c.S2);
+            a.WriteU32(c.SP + 24, c.S2);
             c.S2 = c.A0;
-            a.WriteU32(c.SP + 36, (uint)c.RA);
-            a.WriteU32(c.SP + 32, (uint)c.S4);
-            a.WriteU32(c.SP + 28, (uint)c.S3);
-            a.WriteU32(c.SP + 20, (uint)c.S1);
+            a.WriteU32(c.SP + 36, c.RA);
+            a.WriteU32(c.SP + 32, c.S4);
+            a.WriteU32(c.SP + 28, c.S3);
+            a.WriteU32(c.SP + 20, c.S1);
             c.V0 -= 65;
             c.V0 = (uint)((c.V0 < 7) ? 1 : 0);
             if (c.V0 == 0) {
-                a.WriteU32(c.SP + 16, (uint)c.S0);
+                a.WriteU32(c.SP + 16, c.S0);
             }
             else {
-                a.WriteU32(c.SP + 16, (uint)c.S0);
+                a.WriteU32(c.SP + 16, c.S0);
                 c.V0 = 2147942400;
                 c.V0 = a.ReadU16(c.V0 + 12134);
                 if (c.V0 != 0) {
@@ -1727,7 +1727,7 @@ namespace Recompiled
             }
             // The unsigned comparison with 2 matches states 0 and 1 only.
             c.V0 = a.ReadU16(c.S2 + 44);
-            c.V0 = (uint)(((uint)c.V0 < 2) ? 1 : 0);
+            c.V0 = (uint)((c.V0 < 2) ? 1 : 0);
             if (c.V0 != 0) {
                 goto lbl_L3;
             }
@@ -1786,7 +1786,7 @@ namespace Recompiled
                 c.V0 = 1;
                 a.WriteU16(c.S2 + 20, (ushort)c.V0);
                 c.V0 = 393216;
-                a.WriteU32(c.S2 + 52, (uint)c.V0);
+                a.WriteU32(c.S2 + 52, c.V0);
                 c.V0 = c.A2 << 9;
                 a.WriteU16(c.S2 + 128, (ushort)c.V0);
                 c.V0 = a.ReadU16(c.V1 + 174);
@@ -1850,10 +1850,10 @@ namespace Recompiled
             c.V0 = (uint)(short)a.ReadU16(c.S2 + 126);
             c.V0 = (uint)(((int)c.V0 < 112) ? 1 : 0);
             if (c.V0 != 0) {
-                a.WriteU32(c.S2 + 52, (uint)c.V1);
+                a.WriteU32(c.S2 + 52, c.V1);
                 goto lbl_L4;
             }
-            a.WriteU32(c.S2 + 52, (uint)c.V1);
+            a.WriteU32(c.S2 + 52, c.V1);
             lbl_L3:
             c.A0 = c.S2;
             c.RA = 2149041712;
@@ -1909,7 +1909,7 @@ namespace Recompiled
             c.V1 = c.V0 << 3;
             c.V1 -= c.V0;
             c.A0 -= c.V1;
-            c.A0 = (uint)c.A0 << 16;
+            c.A0 = c.A0 << 16;
             if (c.A0 != 0) {
                 c.A0 = c.S2;
             }
@@ -2006,7 +2006,7 @@ namespace Recompiled
             c.V1 = c.V0 << 3;
             c.V1 -= c.V0;
             c.A0 -= c.V1;
-            c.A0 = (uint)c.A0 << 16;
+            c.A0 = c.A0 << 16;
             if (c.A0 != 0) {
                 c.A0 = c.S2;
             }
@@ -2041,9 +2041,9 @@ namespace Recompiled
         {
             var a = (ZalriVel.Runtime.Memory.PSMemory)m;
             c.SP -= 24;
-            a.WriteU32(c.SP + 16, (uint)c.S0);
+            a.WriteU32(c.SP + 16, c.S0);
             c.S0 = c.A0;
-            a.WriteU32(c.SP + 20, (uint)c.RA);
+            a.WriteU32(c.SP + 20, c.RA);
             c.V1 = a.ReadU16(c.S0 + 44);
             if (c.V1 == 0) {
                 c.V0 = 1;
@@ -2084,11 +2084,11 @@ namespace Recompiled
             }
             c.V0 = 2149056512;
             c.V0 -= 20212;
-            a.WriteU32(c.S0 + 76, (uint)c.V0);
+            a.WriteU32(c.S0 + 76, c.V0);
             c.V1 = 2147942400;
             c.V1 = a.ReadU16(c.V1 + 13308);
             c.V0 = 135266304;
-            a.WriteU32(c.S0 + 52, (uint)c.V0);
+            a.WriteU32(c.S0 + 52, c.V0);
             c.V0 = 3;
             a.WriteU8(c.S0 + 25, (byte)c.V0);
             c.V0 = 256;
@@ -2115,7 +2115,7 @@ namespace Recompiled
             c.V0 = 4294942720;
             a.WriteU16(c.S0 + 16, 0);
             a.WriteU16(c.S0 + 18, 0);
-            a.WriteU32(c.S0 + 12, (uint)c.V0);
+            a.WriteU32(c.S0 + 12, c.V0);
             a.WriteU16(c.S0 + 58, (ushort)c.V1);
             c.V0 = 2147745792;
             c.V0 = a.ReadU32(c.V0 - 14372);
@@ -2132,10 +2132,10 @@ namespace Recompiled
             c.A0 = (uint)(short)a.ReadU16(c.S0 + 82);
             c.V0 += c.V1;
             if ((int)c.A0 >= 0) {
-                a.WriteU32(c.S0 + 4, (uint)c.V0);
+                a.WriteU32(c.S0 + 4, c.V0);
             }
             else {
-                a.WriteU32(c.S0 + 4, (uint)c.V0);
+                a.WriteU32(c.S0 + 4, c.V0);
                 c.A0 = c.S0;
                 c.RA = 2149042288;
                 ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, 2149036364);

@@ -1715,7 +1715,7 @@ namespace Recompiled
             c.V0 = ps.ReadU16(c.V0 + 13278);
             c.V0 = c.V0 - c.S7;
             c.S4 = c.V0;
-            c.V0 = (uint)c.LO;
+            c.V0 = c.LO;
             if ((int)c.V0 >= 0)
             {
                 c.S6 = c.A0;
@@ -1775,7 +1775,7 @@ namespace Recompiled
             c.LO = (uint)gotoDispatch_2B5;
             c.HI = (uint)(gotoDispatch_2B5 >> 32);
             c.A0 = c.S0;
-            c.V0 = (uint)c.LO;
+            c.V0 = c.LO;
             c.V0 = (uint)((int)c.V0 >> 8);
             c.S0 = c.S5 + c.V0;
             c.RA = 0x8017C09Cu;
@@ -1786,7 +1786,7 @@ namespace Recompiled
             long gotoDispatch_2B6 = (long)(int)c.V0 * (long)(int)c.V1;
             c.LO = (uint)gotoDispatch_2B6;
             c.HI = (uint)(gotoDispatch_2B6 >> 32);
-            c.V0 = (uint)c.LO;
+            c.V0 = c.LO;
             c.V0 = (uint)((int)c.V0 >> 8);
             c.A1 = c.S4 - c.V0;
             c.V0 = 6;
@@ -2998,7 +2998,7 @@ namespace Recompiled
             c.V0 = ps.ReadU16(c.V0 + 13278);
             c.V0 = c.V0 - c.S7;
             c.S4 = c.V0;
-            c.V0 = (uint)c.LO;
+            c.V0 = c.LO;
             if ((int)c.V0 >= 0)
             {
                 c.S6 = c.A0;
@@ -3065,7 +3065,7 @@ namespace Recompiled
             c.LO = (uint)gotoDispatch_2B17;
             c.HI = (uint)(gotoDispatch_2B17 >> 32);
             c.A0 = c.S0;
-            c.V0 = (uint)c.LO;
+            c.V0 = c.LO;
             c.V0 = (uint)((int)c.V0 >> 8);
             c.S0 = c.S5 + c.V0;
             c.RA = 0x8017C09Cu;
@@ -3076,7 +3076,7 @@ namespace Recompiled
             long gotoDispatch_2B18 = (long)(int)c.V0 * (long)(int)c.V1;
             c.LO = (uint)gotoDispatch_2B18;
             c.HI = (uint)(gotoDispatch_2B18 >> 32);
-            c.V0 = (uint)c.LO;
+            c.V0 = c.LO;
             c.V0 = (uint)((int)c.V0 >> 8);
             c.A1 = c.S4 - c.V0;
             // Half-width is +148 * 12 / 256 for every quad. Half-height is the same for quad 6 and

@@ -9,9 +9,9 @@ namespace Recompiled {
         [MethodImpl(MethodImplOptions.NoInlining)] public static void DestroyEntity_w0_053(CpuContext c, IMemory m) {
             PSMemory mem = (PSMemory)m;
         c.SP = c.SP - 24;
-        mem.WriteU32(c.SP + 16, (uint)(c.S0));
+        mem.WriteU32(c.SP + 16, c.S0);
         c.S0 = c.A0;
-        mem.WriteU32(c.SP + 20, (uint)(c.RA));
+        mem.WriteU32(c.SP + 20, c.RA);
         c.V0 = mem.ReadU32(c.S0 + 52);
         c.V1 = 0x800000;
         c.V0 = c.V0 & c.V1;
@@ -45,9 +45,9 @@ namespace Recompiled {
         c.V1 = 0x80180000;
         c.V1 = mem.ReadU32(c.V1 - 19864);
         c.A0 = c.A0 << 2;
-        mem.WriteU32(c.SP + 24, (uint)(c.RA));
+        mem.WriteU32(c.SP + 24, c.RA);
         c.At = 0x80180000;
-        c.At = c.At + (uint)(c.A0);
+        c.At = c.At + c.A0;
         c.A1 = mem.ReadU32(c.At - 19868);
         c.V0 = c.V1 << 1;
         c.V0 = c.V0 + c.V1;
@@ -97,7 +97,7 @@ namespace Recompiled {
             c.V1 = (uint)(c.V1 + 64);
             c.V1 = (uint)(c.V1 + 8);
         }
-        mem.WriteU32(c.V1, (uint)(c.A0));
+        mem.WriteU32(c.V1, c.A0);
     }
 
         [MethodImpl(MethodImplOptions.NoInlining)] public static void SetSpriteBank2_w0_053(CpuContext c, IMemory m) {
@@ -112,7 +112,7 @@ namespace Recompiled {
             c.V1 = (uint)(c.V1 + 68);
             c.V1 = (uint)(c.V1 + 8);
         }
-        mem.WriteU32(c.V1, (uint)(c.A0));
+        mem.WriteU32(c.V1, c.A0);
     }
 
         [MethodImpl(MethodImplOptions.NoInlining)] public static void SetWeaponAnimation_w0_053(CpuContext c, IMemory m) {
@@ -134,19 +134,19 @@ namespace Recompiled {
         if ((int)c.V0 < 0) {
             c.V0 = (uint)(c.A0 + c.V0);
             if ((int)c.V0 <= 0) {
-                mem.WriteU32(c.V1 + 8, (uint)(c.V0));
+                mem.WriteU32(c.V1 + 8, c.V0);
                 return;
             }
-            mem.WriteU32(c.V1 + 8, (uint)(c.V0));
+            mem.WriteU32(c.V1 + 8, c.V0);
             mem.WriteU32(c.V1 + 8, (uint)(0));
             return;
         }
         c.V0 = (uint)(c.V0 - c.A0);
         if ((int)c.V0 >= 0) {
-            mem.WriteU32(c.V1 + 8, (uint)(c.V0));
+            mem.WriteU32(c.V1 + 8, c.V0);
             return;
         }
-        mem.WriteU32(c.V1 + 8, (uint)(c.V0));
+        mem.WriteU32(c.V1 + 8, c.V0);
         mem.WriteU32(c.V1 + 8, (uint)(0));
     }
 
@@ -158,19 +158,19 @@ namespace Recompiled {
         if ((int)c.V0 < 0) {
             c.V0 = (uint)(c.A0 + c.V0);
             if ((int)c.V0 <= 0) {
-                mem.WriteU32(c.V1 + 12, (uint)(c.V0));
+                mem.WriteU32(c.V1 + 12, c.V0);
                 return;
             }
-            mem.WriteU32(c.V1 + 12, (uint)(c.V0));
+            mem.WriteU32(c.V1 + 12, c.V0);
             mem.WriteU32(c.V1 + 12, (uint)(0));
             return;
         }
         c.V0 = (uint)(c.V0 - c.A0);
         if ((int)c.V0 >= 0) {
-            mem.WriteU32(c.V1 + 12, (uint)(c.V0));
+            mem.WriteU32(c.V1 + 12, c.V0);
             return;
         }
-        mem.WriteU32(c.V1 + 12, (uint)(c.V0));
+        mem.WriteU32(c.V1 + 12, c.V0);
         mem.WriteU32(c.V1 + 12, (uint)(0));
     }
 
@@ -183,18 +183,18 @@ namespace Recompiled {
         if (c.V1 == c.V0) {
             c.A0 = 0 - c.A0;
         }
-        mem.WriteU32(c.A1 + 8, (uint)(c.A0));
+        mem.WriteU32(c.A1 + 8, c.A0);
     }
 
         [MethodImpl(MethodImplOptions.NoInlining)] public static void DestroyEntityWeapon_w0_053(CpuContext c, IMemory m) {
             PSMemory mem = (PSMemory)m;
         c.SP = c.SP - 24;
-        mem.WriteU32(c.SP + 16, (uint)(c.S0));
+        mem.WriteU32(c.SP + 16, c.S0);
         c.S0 = c.A0;
         if (c.S0 != (uint)(0)) {
-            mem.WriteU32(c.SP + 20, (uint)(c.RA));
+            mem.WriteU32(c.SP + 20, c.RA);
         } else {
-            mem.WriteU32(c.SP + 20, (uint)(c.RA));
+            mem.WriteU32(c.SP + 20, c.RA);
             c.A0 = 0x80070000;
             c.A0 = c.A0 + 16280;
             c.RA = 0x8017B4D8;
@@ -221,15 +221,15 @@ namespace Recompiled {
         [MethodImpl(MethodImplOptions.NoInlining)] public static void SetWeaponProperties_w0_053(CpuContext c, IMemory m) {
             PSMemory mem = (PSMemory)m;
         c.SP = c.SP - 88;
-        mem.WriteU32(c.SP + 72, (uint)(c.S0));
+        mem.WriteU32(c.SP + 72, c.S0);
         c.S0 = c.A0;
         c.A0 = 0x80180000;
         c.A0 = mem.ReadU32(c.A0 - 19864);
         c.V0 = 0x80040000;
         c.V0 = mem.ReadU32(c.V0 - 14384);
-        mem.WriteU32(c.SP + 76, (uint)(c.S1));
+        mem.WriteU32(c.SP + 76, c.S1);
         c.S1 = c.A1;
-        mem.WriteU32(c.SP + 80, (uint)(c.RA));
+        mem.WriteU32(c.SP + 80, c.RA);
         c.A2 = (uint)(short)(mem.ReadU16(c.S0 + 174));
         c.A1 = c.SP + 16;
         c.RA = 0x8017B558;
@@ -286,15 +286,15 @@ namespace Recompiled {
         c.V0 = 0x80070000;
         c.V0 = mem.ReadU32(c.V0 + 13272);
         c.SP = c.SP - 32;
-        mem.WriteU32(c.SP + 16, (uint)(c.S0));
+        mem.WriteU32(c.SP + 16, c.S0);
         c.S0 = c.A0;
-        mem.WriteU32(c.SP + 28, (uint)(c.RA));
-        mem.WriteU32(c.SP + 24, (uint)(c.S2));
-        mem.WriteU32(c.SP + 20, (uint)(c.S1));
-        mem.WriteU32(c.S0, (uint)(c.V0));
+        mem.WriteU32(c.SP + 28, c.RA);
+        mem.WriteU32(c.SP + 24, c.S2);
+        mem.WriteU32(c.SP + 20, c.S1);
+        mem.WriteU32(c.S0, c.V0);
         c.V0 = 0x80070000;
         c.V0 = mem.ReadU32(c.V0 + 13276);
-        mem.WriteU32(c.S0 + 4, (uint)(c.V0));
+        mem.WriteU32(c.S0 + 4, c.V0);
         c.V0 = mem.ReadU16(c.S0 + 48);
         c.V1 = 0x80070000;
         c.V1 = mem.ReadU16(c.V1 + 13292);
@@ -347,7 +347,7 @@ namespace Recompiled {
                         c.V1 = mem.ReadU16(c.S0 + 22);
                         c.A0 = mem.ReadU16(c.S1 + 8);
                         c.V0 = 0x60000;
-                        mem.WriteU32(c.S0 + 52, (uint)(c.V0));
+                        mem.WriteU32(c.S0 + 52, c.V0);
                         c.V1 = (uint)(c.V1 + c.A0);
                         mem.WriteU16(c.S0 + 22, (ushort)(c.V1));
                         c.V0 = 0x80070000;
@@ -362,7 +362,7 @@ namespace Recompiled {
                         } else {
                             c.V0 = c.S2 << 2;
                             c.At = 0x80180000;
-                            c.At = c.At + (uint)(c.V0);
+                            c.At = c.At + c.V0;
                             c.V0 = mem.ReadU32(c.At - 19860);
                             switch (c.V0) {
                                 case 0x8017B774: goto l4;
@@ -485,16 +485,16 @@ namespace Recompiled {
         [MethodImpl(MethodImplOptions.NoInlining)] public static void func_ptr_80170004_w0_053(CpuContext c, IMemory m) {
             PSMemory mem = (PSMemory)m;
         c.SP = c.SP - 56;
-        mem.WriteU32(c.SP + 20, (uint)(c.S1));
+        mem.WriteU32(c.SP + 20, c.S1);
         c.S1 = c.A0;
-        mem.WriteU32(c.SP + 48, (uint)(c.RA));
-        mem.WriteU32(c.SP + 44, (uint)(c.S7));
-        mem.WriteU32(c.SP + 40, (uint)(c.S6));
-        mem.WriteU32(c.SP + 36, (uint)(c.S5));
-        mem.WriteU32(c.SP + 32, (uint)(c.S4));
-        mem.WriteU32(c.SP + 28, (uint)(c.S3));
-        mem.WriteU32(c.SP + 24, (uint)(c.S2));
-        mem.WriteU32(c.SP + 16, (uint)(c.S0));
+        mem.WriteU32(c.SP + 48, c.RA);
+        mem.WriteU32(c.SP + 44, c.S7);
+        mem.WriteU32(c.SP + 40, c.S6);
+        mem.WriteU32(c.SP + 36, c.S5);
+        mem.WriteU32(c.SP + 32, c.S4);
+        mem.WriteU32(c.SP + 28, c.S3);
+        mem.WriteU32(c.SP + 24, c.S2);
+        mem.WriteU32(c.SP + 16, c.S0);
         c.V0 = mem.ReadU8(c.S1 + 49);
         c.V1 = 0x80180000;
         c.V1 = mem.ReadU32(c.V1 - 19864);
@@ -557,10 +557,10 @@ namespace Recompiled {
             c.V1 = (uint)((int)c.V0 >> 16);
             c.V0 = 0xFFFFFFFF;
             if (c.V1 == c.V0) {
-                mem.WriteU32(c.S1 + 100, (uint)(c.V1));
+                mem.WriteU32(c.S1 + 100, c.V1);
                 goto l6;
             }
-            mem.WriteU32(c.S1 + 100, (uint)(c.V1));
+            mem.WriteU32(c.S1 + 100, c.V1);
             c.V0 = c.V1 << 1;
             c.V0 = c.V0 + c.V1;
             c.V0 = c.V0 << 2;
@@ -623,9 +623,9 @@ namespace Recompiled {
             mem.WriteU16(c.S0 + 38, (ushort)(c.V0));
             c.V0 = 0x08820000;
             if (c.V1 == (uint)(0)) {
-                mem.WriteU32(c.S1 + 52, (uint)(c.V0));
+                mem.WriteU32(c.S1 + 52, c.V0);
             } else {
-                mem.WriteU32(c.S1 + 52, (uint)(c.V0));
+                mem.WriteU32(c.S1 + 52, c.V0);
                 c.V0 = 0xA;
                 if (c.V1 == c.V0) {
                     c.V0 = 0x14;
@@ -733,7 +733,7 @@ namespace Recompiled {
             c.V0 = (uint)(short)(mem.ReadU16(c.S1 + 126));
             c.V0 = c.V0 << 1;
             c.At = 0x80180000;
-            c.At = c.At + (uint)(c.V0);
+            c.At = c.At + c.V0;
             c.V0 = mem.ReadU16(c.At - 20580);
             c.V0 = c.S5 + c.V0;
         } else {
@@ -741,7 +741,7 @@ namespace Recompiled {
             c.V0 = (uint)(short)(mem.ReadU16(c.S1 + 126));
             c.V0 = c.V0 << 1;
             c.At = 0x80180000;
-            c.At = c.At + (uint)(c.V0);
+            c.At = c.At + c.V0;
             c.V0 = mem.ReadU16(c.At - 20560);
             c.V0 = c.S5 + c.V0;
         }
@@ -1002,10 +1002,10 @@ namespace Recompiled {
         [MethodImpl(MethodImplOptions.NoInlining)] public static void func_ptr_80170008_w0_053(CpuContext c, IMemory m) {
             PSMemory mem = (PSMemory)m;
         c.SP = c.SP - 32;
-        mem.WriteU32(c.SP + 20, (uint)(c.S1));
+        mem.WriteU32(c.SP + 20, c.S1);
         c.S1 = c.A0;
-        mem.WriteU32(c.SP + 24, (uint)(c.RA));
-        mem.WriteU32(c.SP + 16, (uint)(c.S0));
+        mem.WriteU32(c.SP + 24, c.RA);
+        mem.WriteU32(c.SP + 16, c.S0);
         c.V1 = mem.ReadU16(c.S1 + 44);
         c.V0 = 0x1;
         if (c.V1 == c.V0) {
@@ -1050,7 +1050,7 @@ namespace Recompiled {
             mem.WriteU8(c.S1 + 24, (byte)(c.V0));
             c.V0 = 0x04020000;
             mem.WriteU16(c.S1 + 90, (ushort)(0));
-            mem.WriteU32(c.S1 + 52, (uint)(c.V0));
+            mem.WriteU32(c.S1 + 52, c.V0);
             c.V1 = c.V1 + c.S0;
             mem.WriteU16(c.S1 + 86, (ushort)(c.V1));
             c.RA = 0x8017C078;
@@ -1058,9 +1058,9 @@ namespace Recompiled {
             c.V0 = mem.ReadU16(c.S1 + 48);
             c.V0 = c.V0 & 0x7F00;
             if (c.V0 == (uint)(0)) {
-                mem.WriteU32(c.S1 + 12, (uint)(c.S0));
+                mem.WriteU32(c.S1 + 12, c.S0);
             } else {
-                mem.WriteU32(c.S1 + 12, (uint)(c.S0));
+                mem.WriteU32(c.S1 + 12, c.S0);
                 c.V0 = 0x280000;
                 c.V0 = c.V0 | 0x38;
                 c.A0 = c.S1;
@@ -1091,8 +1091,8 @@ namespace Recompiled {
         c.V1 = mem.ReadU32(c.S1 + 4);
         c.V0 = c.V0 + c.A1;
         c.V1 = c.V1 + c.A2;
-        mem.WriteU32(c.S1, (uint)(c.V0));
-        mem.WriteU32(c.S1 + 4, (uint)(c.V1));
+        mem.WriteU32(c.S1, c.V0);
+        mem.WriteU32(c.S1 + 4, c.V1);
         c.RA = 0x8017C104;
         Dispatcher.Call(c, m, 0x8017B3FC);
         c.V1 = 0x80070000;
@@ -1155,7 +1155,7 @@ namespace Recompiled {
         Dispatcher.Call(c, m, 0x8017B48C);
         c.V0 = mem.ReadU16(c.S1 + 44);
         c.V1 = 0x8000;
-        mem.WriteU32(c.S1 + 12, (uint)(c.V1));
+        mem.WriteU32(c.S1 + 12, c.V1);
         c.V0 = (uint)(c.V0 + 1);
     l2:
         mem.WriteU16(c.S1 + 44, (ushort)(c.V0));
@@ -1174,8 +1174,8 @@ namespace Recompiled {
         c.V1 = mem.ReadU32(c.S1 + 4);
         c.V0 = c.V0 + c.A1;
         c.V1 = c.V1 + c.A2;
-        mem.WriteU32(c.S1, (uint)(c.V0));
-        mem.WriteU32(c.S1 + 4, (uint)(c.V1));
+        mem.WriteU32(c.S1, c.V0);
+        mem.WriteU32(c.S1 + 4, c.V1);
         c.RA = 0x8017C220;
         Dispatcher.Call(c, m, 0x8017B3FC);
         c.V1 = 0x80070000;
@@ -1207,16 +1207,16 @@ namespace Recompiled {
         [MethodImpl(MethodImplOptions.NoInlining)] public static void func_ptr_8017000C_w0_053(CpuContext c, IMemory m) {
             PSMemory mem = (PSMemory)m;
         c.SP = c.SP - 56;
-        mem.WriteU32(c.SP + 20, (uint)(c.S1));
+        mem.WriteU32(c.SP + 20, c.S1);
         c.S1 = c.A0;
-        mem.WriteU32(c.SP + 48, (uint)(c.RA));
-        mem.WriteU32(c.SP + 44, (uint)(c.S7));
-        mem.WriteU32(c.SP + 40, (uint)(c.S6));
-        mem.WriteU32(c.SP + 36, (uint)(c.S5));
-        mem.WriteU32(c.SP + 32, (uint)(c.S4));
-        mem.WriteU32(c.SP + 28, (uint)(c.S3));
-        mem.WriteU32(c.SP + 24, (uint)(c.S2));
-        mem.WriteU32(c.SP + 16, (uint)(c.S0));
+        mem.WriteU32(c.SP + 48, c.RA);
+        mem.WriteU32(c.SP + 44, c.S7);
+        mem.WriteU32(c.SP + 40, c.S6);
+        mem.WriteU32(c.SP + 36, c.S5);
+        mem.WriteU32(c.SP + 32, c.S4);
+        mem.WriteU32(c.SP + 28, c.S3);
+        mem.WriteU32(c.SP + 24, c.S2);
+        mem.WriteU32(c.SP + 16, c.S0);
         c.V0 = mem.ReadU8(c.S1 + 49);
         c.V1 = 0x80180000;
         c.V1 = mem.ReadU32(c.V1 - 19864);
@@ -1266,10 +1266,10 @@ namespace Recompiled {
             c.V1 = (uint)((int)c.V0 >> 16);
             c.V0 = 0xFFFFFFFF;
             if (c.V1 == c.V0) {
-                mem.WriteU32(c.S1 + 100, (uint)(c.V1));
+                mem.WriteU32(c.S1 + 100, c.V1);
                 goto l4;
             }
-            mem.WriteU32(c.S1 + 100, (uint)(c.V1));
+            mem.WriteU32(c.S1 + 100, c.V1);
             c.V0 = c.V1 << 1;
             c.V0 = c.V0 + c.V1;
             c.V0 = c.V0 << 2;
@@ -1331,9 +1331,9 @@ namespace Recompiled {
             mem.WriteU16(c.S0 + 38, (ushort)(c.V0));
             c.V0 = 0x08820000;
             if (c.S4 != (uint)(0)) {
-                mem.WriteU32(c.S1 + 52, (uint)(c.V0));
+                mem.WriteU32(c.S1 + 52, c.V0);
             } else {
-                mem.WriteU32(c.S1 + 52, (uint)(c.V0));
+                mem.WriteU32(c.S1 + 52, c.V0);
                 c.A0 = c.S1;
                 c.A1 = 0x00000000;
                 c.RA = 0x8017C480;
@@ -1395,7 +1395,7 @@ namespace Recompiled {
             c.V0 = (uint)(short)(mem.ReadU16(c.S1 + 126));
             c.V0 = c.V0 << 1;
             c.At = 0x80180000;
-            c.At = c.At + (uint)(c.V0);
+            c.At = c.At + c.V0;
             c.V0 = mem.ReadU16(c.At - 20580);
             c.V0 = c.S5 + c.V0;
         } else {
@@ -1403,7 +1403,7 @@ namespace Recompiled {
             c.V0 = (uint)(short)(mem.ReadU16(c.S1 + 126));
             c.V0 = c.V0 << 1;
             c.At = 0x80180000;
-            c.At = c.At + (uint)(c.V0);
+            c.At = c.At + c.V0;
             c.V0 = mem.ReadU16(c.At - 20560);
             c.V0 = c.S5 + c.V0;
         }

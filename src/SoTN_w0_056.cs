@@ -16,9 +16,9 @@ public static class SoTN_w0_056 {
     public static void DestroyEntity_w0_056(CpuContext c, IMemory m) {
         var memory = (PSMemory)m;
         c.SP = c.SP - 24;
-        memory.WriteU32((uint)(c.SP + 16), (uint)(c.S0));
+        memory.WriteU32((uint)(c.SP + 16), c.S0);
         c.S0 = c.A0;
-        memory.WriteU32((uint)(c.SP + 20), (uint)(c.RA));
+        memory.WriteU32((uint)(c.SP + 20), c.RA);
         c.V0 = memory.ReadU32((uint)(c.S0 + 52));
         c.V1 = (uint)(8388608);
         c.V0 = (uint)(c.V0 & c.V1);
@@ -32,14 +32,14 @@ public static class SoTN_w0_056 {
             c.RA = (uint)(2149036184);
             Dispatcher.Call(c, m, c.V0);
         }
-        c.A0 = (uint)(c.S0);
+        c.A0 = c.S0;
         c.A1 = (uint)(47);
         c.V1 = (uint)(0);
     L_80168C68:
         Interrupts.Poll(c, m);
         // Zeroes 47 words, bytes 0–187 of the entity. Interrupts.Poll runs once per iteration, as
         // in every loop here.
-        memory.WriteU32((uint)(c.A0), (uint)(0));
+        memory.WriteU32(c.A0, (uint)(0));
         c.V1 = (uint)(c.V1 + 1);
         c.V0 = (uint)(((int)c.V1 < 47) ? 1 : 0);
         if (c.V0 != 0) {
@@ -60,7 +60,7 @@ public static class SoTN_w0_056 {
         c.V1 = memory.ReadU32((uint)(c.V1 - 20388));
         // A0 is a word index into the source-pointer table at 2149056512 - 20392.
         c.A0 = (uint)(c.A0 << 2);
-        memory.WriteU32((uint)(c.SP + 24), (uint)(c.RA));
+        memory.WriteU32((uint)(c.SP + 24), c.RA);
         c.At = (uint)(2149056512);
         c.At = (uint)(c.At + c.A0);
         c.A1 = memory.ReadU32((uint)(c.At - 20392));
@@ -82,10 +82,10 @@ public static class SoTN_w0_056 {
         c.A0 = (uint)(0);
     L_80168400:
         Interrupts.Poll(c, m);
-        c.V0 = memory.ReadU16((uint)(c.A1));
+        c.V0 = memory.ReadU16(c.A1);
         c.A1 = (uint)(c.A1 + 2);
         c.A0 = (uint)(c.A0 + 1);
-        memory.WriteU16((uint)(c.V1), (ushort)(c.V0));
+        memory.WriteU16(c.V1, (ushort)(c.V0));
         c.V0 = (uint)(((int)c.A0 < 384) ? 1 : 0);
         if (c.V0 != 0) {
             c.V1 = (uint)(c.V1 + 2);
@@ -131,7 +131,7 @@ public static class SoTN_w0_056 {
         c.V1 = (uint)(c.V1 + 64);
         c.V1 = (uint)(c.V1 + 8);
     L_8016B864:
-        memory.WriteU32((uint)(c.V1), (uint)(c.A0));
+        memory.WriteU32(c.V1, c.A0);
     }
 
     /// <summary>
@@ -151,7 +151,7 @@ public static class SoTN_w0_056 {
         c.V1 = (uint)(c.V1 + 68);
         c.V1 = (uint)(c.V1 + 8);
     L_8016B880:
-        memory.WriteU32((uint)(c.V1), (uint)(c.A0));
+        memory.WriteU32(c.V1, c.A0);
     }
 
     /// <summary>
@@ -185,10 +185,10 @@ public static class SoTN_w0_056 {
             // A result of zero or below is kept. A positive result is stored and then overwritten
             // with 0.
             if ((int)c.V0 <= 0) {
-                memory.WriteU32((uint)(c.V1 + 8), (uint)(c.V0));
+                memory.WriteU32((uint)(c.V1 + 8), c.V0);
                 return;
             }
-            memory.WriteU32((uint)(c.V1 + 8), (uint)(c.V0));
+            memory.WriteU32((uint)(c.V1 + 8), c.V0);
             memory.WriteU32((uint)(c.V1 + 8), (uint)(0));
             return;
         }
@@ -196,10 +196,10 @@ public static class SoTN_w0_056 {
         // A negative A0 moves the speed away from zero instead.
         c.V0 = (uint)(c.V0 - c.A0);
         if ((int)c.V0 >= 0) {
-            memory.WriteU32((uint)(c.V1 + 8), (uint)(c.V0));
+            memory.WriteU32((uint)(c.V1 + 8), c.V0);
             return;
         }
-        memory.WriteU32((uint)(c.V1 + 8), (uint)(c.V0));
+        memory.WriteU32((uint)(c.V1 + 8), c.V0);
         memory.WriteU32((uint)(c.V1 + 8), (uint)(0));
     }
 
@@ -215,19 +215,19 @@ public static class SoTN_w0_056 {
         if ((int)c.V0 < 0) {
             c.V0 = (uint)(c.A0 + c.V0);
             if ((int)c.V0 <= 0) {
-                memory.WriteU32((uint)(c.V1 + 12), (uint)(c.V0));
+                memory.WriteU32((uint)(c.V1 + 12), c.V0);
                 return;
             }
-            memory.WriteU32((uint)(c.V1 + 12), (uint)(c.V0));
+            memory.WriteU32((uint)(c.V1 + 12), c.V0);
             memory.WriteU32((uint)(c.V1 + 12), (uint)(0));
             return;
         }
         c.V0 = (uint)(c.V0 - c.A0);
         if ((int)c.V0 >= 0) {
-            memory.WriteU32((uint)(c.V1 + 12), (uint)(c.V0));
+            memory.WriteU32((uint)(c.V1 + 12), c.V0);
             return;
         }
-        memory.WriteU32((uint)(c.V1 + 12), (uint)(c.V0));
+        memory.WriteU32((uint)(c.V1 + 12), c.V0);
         memory.WriteU32((uint)(c.V1 + 12), (uint)(0));
     }
 
@@ -245,7 +245,7 @@ public static class SoTN_w0_056 {
         if (c.V1 == c.V0) {
             c.A0 = (uint)(0 - c.A0);
         }
-        memory.WriteU32((uint)(c.A1 + 8), (uint)(c.A0));
+        memory.WriteU32((uint)(c.A1 + 8), c.A0);
     }
 
     /// <summary>
@@ -256,13 +256,13 @@ public static class SoTN_w0_056 {
     public static void DestroyEntityWeapon_w0_056(CpuContext c, IMemory m) {
         var memory = (PSMemory)m;
         c.SP = c.SP - 24;
-        memory.WriteU32((uint)(c.SP + 16), (uint)(c.S0));
+        memory.WriteU32((uint)(c.SP + 16), c.S0);
         c.S0 = c.A0;
         if (c.S0 != 0) {
-            memory.WriteU32((uint)(c.SP + 20), (uint)(c.RA));
+            memory.WriteU32((uint)(c.SP + 20), c.RA);
             goto L_8016D6D4;
         }
-        memory.WriteU32((uint)(c.SP + 20), (uint)(c.RA));
+        memory.WriteU32((uint)(c.SP + 20), c.RA);
         c.A0 = (uint)(2147942400);
         c.A0 = (uint)(c.A0 + 16280);
         c.RA = (uint)(2149036728);
@@ -274,7 +274,7 @@ public static class SoTN_w0_056 {
         }
         c.S0 = (uint)(2147942400);
         c.S0 = (uint)(c.S0 + 12136);
-        c.V0 = memory.ReadU16((uint)(c.S0));
+        c.V0 = memory.ReadU16(c.S0);
         if (c.V0 == 0) {
             goto L_8016D708;
         }
@@ -284,7 +284,7 @@ public static class SoTN_w0_056 {
         Dispatcher.Call(c, m, 2149036128);
         // Cleared after the call, so repeated calls with 1 reach the routine once until the
         // halfword is set again.
-        memory.WriteU16((uint)(c.S0), (ushort)(0));
+        memory.WriteU16(c.S0, (ushort)(0));
     L_8016D708:
         c.RA = memory.ReadU32((uint)(c.SP + 20));
         c.S0 = memory.ReadU32((uint)(c.SP + 16));
@@ -300,15 +300,15 @@ public static class SoTN_w0_056 {
     public static void SetWeaponProperties_w0_056(CpuContext c, IMemory m) {
         var memory = (PSMemory)m;
         c.SP = c.SP - 88;
-        memory.WriteU32((uint)(c.SP + 72), (uint)(c.S0));
+        memory.WriteU32((uint)(c.SP + 72), c.S0);
         c.S0 = c.A0;
         c.A0 = (uint)(2149056512);
         c.A0 = memory.ReadU32((uint)(c.A0 - 20388));
         c.V0 = (uint)(2147745792);
         c.V0 = memory.ReadU32((uint)(c.V0 - 14384));
-        memory.WriteU32((uint)(c.SP + 76), (uint)(c.S1));
+        memory.WriteU32((uint)(c.SP + 76), c.S1);
         c.S1 = c.A1;
-        memory.WriteU32((uint)(c.SP + 80), (uint)(c.RA));
+        memory.WriteU32((uint)(c.SP + 80), c.RA);
         c.A2 = (uint)(short)memory.ReadU16((uint)(c.S0 + 174));
         c.A1 = (uint)(c.SP + 16);
         c.RA = (uint)(2149036856);
@@ -348,7 +348,7 @@ public static class SoTN_w0_056 {
         memory.WriteU16((uint)(c.S0 + 50), (ushort)(c.V0));
         c.V0 = (uint)(2147745792);
         c.V0 = memory.ReadU32((uint)(c.V0 - 14332));
-        c.A0 = (uint)(c.S0);
+        c.A0 = c.S0;
         c.RA = (uint)(2149036992);
         Dispatcher.Call(c, m, c.V0);
         goto L_8016DAA0;
@@ -383,19 +383,19 @@ public static class SoTN_w0_056 {
         c.V0 = (uint)(2147942400);
         c.V0 = memory.ReadU32((uint)(c.V0 + 13272));
         c.SP = c.SP - 48;
-        memory.WriteU32((uint)(c.SP + 24), (uint)(c.S2));
+        memory.WriteU32((uint)(c.SP + 24), c.S2);
         c.S2 = c.A0;
-        memory.WriteU32((uint)(c.SP + 44), (uint)(c.RA));
-        memory.WriteU32((uint)(c.SP + 40), (uint)(c.S6));
-        memory.WriteU32((uint)(c.SP + 36), (uint)(c.S5));
-        memory.WriteU32((uint)(c.SP + 32), (uint)(c.S4));
-        memory.WriteU32((uint)(c.SP + 28), (uint)(c.S3));
-        memory.WriteU32((uint)(c.SP + 20), (uint)(c.S1));
-        memory.WriteU32((uint)(c.SP + 16), (uint)(c.S0));
-        memory.WriteU32((uint)(c.S2), (uint)(c.V0));
+        memory.WriteU32((uint)(c.SP + 44), c.RA);
+        memory.WriteU32((uint)(c.SP + 40), c.S6);
+        memory.WriteU32((uint)(c.SP + 36), c.S5);
+        memory.WriteU32((uint)(c.SP + 32), c.S4);
+        memory.WriteU32((uint)(c.SP + 28), c.S3);
+        memory.WriteU32((uint)(c.SP + 20), c.S1);
+        memory.WriteU32((uint)(c.SP + 16), c.S0);
+        memory.WriteU32(c.S2, c.V0);
         c.V0 = (uint)(2147942400);
         c.V0 = memory.ReadU32((uint)(c.V0 + 13276));
-        memory.WriteU32((uint)(c.S2 + 4), (uint)(c.V0));
+        memory.WriteU32((uint)(c.S2 + 4), c.V0);
         c.V0 = (uint)(2147942400);
         c.V0 = memory.ReadU16((uint)(c.V0 + 13292));
         memory.WriteU16((uint)(c.S2 + 20), (ushort)(c.V0));
@@ -477,7 +477,7 @@ public static class SoTN_w0_056 {
         c.V0 = (uint)(393216);
         // +52 is replaced as a whole word. Bit 0x800000 is added below only if allocation
         // succeeds.
-        memory.WriteU32((uint)(c.S2 + 52), (uint)(c.V0));
+        memory.WriteU32((uint)(c.S2 + 52), c.V0);
         c.V1 = (uint)(c.V1 + c.A1);
         memory.WriteU16((uint)(c.S2 + 22), (ushort)(c.V1));
         c.V0 = (uint)(2147745792);
@@ -492,10 +492,10 @@ public static class SoTN_w0_056 {
         c.V0 = (uint)((int)c.V0 >> 16);
         c.V1 = (uint)(0xFFFFFFFF);
         if (c.V0 == c.V1) {
-            memory.WriteU32((uint)(c.S2 + 100), (uint)(c.V0));
+            memory.WriteU32((uint)(c.S2 + 100), c.V0);
             goto L_8016E4EC;
         }
-        memory.WriteU32((uint)(c.S2 + 100), (uint)(c.V0));
+        memory.WriteU32((uint)(c.S2 + 100), c.V0);
         c.S1 = (uint)(0);
         c.S5 = (uint)(1);
         c.V1 = memory.ReadU32((uint)(c.S2 + 100));
@@ -514,7 +514,7 @@ public static class SoTN_w0_056 {
         c.V0 = memory.ReadU32((uint)(c.S2 + 52));
         c.V1 = (uint)(8388608);
         c.V0 = (uint)(c.V0 | c.V1);
-        memory.WriteU32((uint)(c.S2 + 52), (uint)(c.V0));
+        memory.WriteU32((uint)(c.S2 + 52), c.V0);
         c.V0 = (uint)(((int)c.S1 < 4) ? 1 : 0);
     L_8016E468:
         Interrupts.Poll(c, m);
@@ -562,7 +562,7 @@ public static class SoTN_w0_056 {
         c.LO = (uint)vres0;
         c.HI = (uint)(vres0 >> 32);
         c.V1 = (uint)((int)c.S1 >> 31);
-        c.V0 = (uint)(c.HI);
+        c.V0 = c.HI;
         c.V0 = (uint)(c.V0 - c.V1);
         memory.WriteU8((uint)(c.S0 + 40), (byte)(c.V0));
         c.V0 = (uint)(11);
@@ -598,7 +598,7 @@ public static class SoTN_w0_056 {
         memory.WriteU16((uint)(c.S0 + 38), (ushort)(c.V1));
         // Each element's first word links to the next one. The loop follows that link rather than
         // stepping 52 bytes, and always walks 12 elements.
-        c.S0 = memory.ReadU32((uint)(c.S0));
+        c.S0 = memory.ReadU32(c.S0);
         if (c.V0 != 0) {
             c.V0 = (uint)(((int)c.S1 < 4) ? 1 : 0);
             goto L_8016E468;
@@ -607,7 +607,7 @@ public static class SoTN_w0_056 {
     // Reached from setup whether or not allocation worked. The entity's +36 is the halfword at
     // +13308 minus 2, while each element got +13308 itself.
     L_8016E4EC:
-        c.A0 = (uint)(c.S2);
+        c.A0 = c.S2;
         c.A1 = (uint)(0);
         c.V0 = (uint)(2147942400);
         c.V0 = memory.ReadU16((uint)(c.V0 + 13308));
@@ -622,10 +622,10 @@ public static class SoTN_w0_056 {
         c.V0 = (uint)(short)memory.ReadU16((uint)(c.S2 + 64));
         c.V0 = (uint)(((int)c.V0 < 30) ? 1 : 0);
         if (c.V0 != 0) {
-            c.A0 = (uint)(c.S2);
+            c.A0 = c.S2;
             goto L_8016E5B0;
         }
-        c.A0 = (uint)(c.S2);
+        c.A0 = c.S2;
         c.A2 = (uint)(0);
         c.A1 = (uint)(2149056512);
         c.A1 = memory.ReadU32((uint)(c.A1 - 20388));
@@ -671,7 +671,7 @@ public static class SoTN_w0_056 {
         Dispatcher.Call(c, m, c.V0);
     L_8016E6B4:
         c.A0 = memory.ReadU32((uint)(c.S3 + 4));
-        c.A1 = memory.ReadU32((uint)(c.S3));
+        c.A1 = memory.ReadU32(c.S3);
         c.V0 = (uint)(2147745792);
         c.V0 = memory.ReadU32((uint)(c.V0 - 14316));
         c.RA = (uint)(2149037940);
@@ -683,7 +683,7 @@ public static class SoTN_w0_056 {
         }
     // Single exit for every early stop: the entity is passed to the routine at 2149036128.
     L_8016E6FC:
-        c.A0 = (uint)(c.S2);
+        c.A0 = c.S2;
         c.RA = (uint)(2149037956);
         Dispatcher.Call(c, m, 2149036128);
         goto L_8016EBDC;
@@ -741,7 +741,7 @@ public static class SoTN_w0_056 {
         c.V0 = memory.ReadU32((uint)(c.S2 + 52));
         c.V1 = (uint)(8388608);
         c.V0 = (uint)(c.V0 | c.V1);
-        memory.WriteU32((uint)(c.S2 + 52), (uint)(c.V0));
+        memory.WriteU32((uint)(c.S2 + 52), c.V0);
     L_8016E7F4:
         Interrupts.Poll(c, m);
         // +86 is re-read for each element. S4 takes the column: 13→0, 34→1, 44→2, 62→3.
@@ -791,7 +791,7 @@ public static class SoTN_w0_056 {
         c.A2 = (uint)(c.S4 << 1);
     L_8016E82C:
         c.V0 = (uint)(c.A2 + c.A3);
-        c.V0 = memory.ReadU16((uint)(c.V0));
+        c.V0 = memory.ReadU16(c.V0);
         c.A0 = (uint)(0xFFFFFFFF);
         // Two halfword tables sit 8 bytes apart, at 2149056512 - 20588 (feeding +8) and - 20580
         // (feeding +10). Each has four entries indexed by S4. The first offset is its entry minus
@@ -799,10 +799,10 @@ public static class SoTN_w0_056 {
         c.V1 = (uint)(c.V0 - c.S1);
         c.V0 = memory.ReadU16((uint)(c.S2 + 20));
         if (c.V0 == 0) {
-            c.A1 = (uint)(c.V1);
+            c.A1 = c.V1;
             goto L_8016E85C;
         }
-        c.A1 = (uint)(c.V1);
+        c.A1 = c.V1;
         c.A1 = (uint)(0 - c.V1);
         c.A0 = (uint)(1);
     L_8016E85C:
@@ -827,7 +827,7 @@ public static class SoTN_w0_056 {
         c.A1 = memory.ReadU8((uint)(c.S0 + 28));
         c.V1 = (uint)((int)c.S1 >> 31);
         memory.WriteU16((uint)(c.S0 + 20), (ushort)(c.V0));
-        c.V0 = (uint)(c.HI);
+        c.V0 = c.HI;
         c.V0 = (uint)(c.V0 - c.V1);
         c.V1 = memory.ReadU16((uint)(c.S2 + 6));
         // The second offset is its table entry plus element index / 3; HI still holds the product
@@ -859,7 +859,7 @@ public static class SoTN_w0_056 {
         c.V0 = (uint)(c.V0 & 65527);
         memory.WriteU16((uint)(c.S0 + 50), (ushort)(c.V0));
         c.V0 = (uint)(((int)c.S1 < 12) ? 1 : 0);
-        c.S0 = memory.ReadU32((uint)(c.S0));
+        c.S0 = memory.ReadU32(c.S0);
         if (c.V0 != 0) {
             goto L_8016E7F4;
         }
@@ -884,16 +884,16 @@ public static class SoTN_w0_056 {
     public static void func_ptr_80170004_w0_056(CpuContext c, IMemory m) {
         var memory = (PSMemory)m;
         c.SP = c.SP - 56;
-        memory.WriteU32((uint)(c.SP + 20), (uint)(c.S1));
+        memory.WriteU32((uint)(c.SP + 20), c.S1);
         c.S1 = c.A0;
-        memory.WriteU32((uint)(c.SP + 48), (uint)(c.RA));
-        memory.WriteU32((uint)(c.SP + 44), (uint)(c.S7));
-        memory.WriteU32((uint)(c.SP + 40), (uint)(c.S6));
-        memory.WriteU32((uint)(c.SP + 36), (uint)(c.S5));
-        memory.WriteU32((uint)(c.SP + 32), (uint)(c.S4));
-        memory.WriteU32((uint)(c.SP + 28), (uint)(c.S3));
-        memory.WriteU32((uint)(c.SP + 24), (uint)(c.S2));
-        memory.WriteU32((uint)(c.SP + 16), (uint)(c.S0));
+        memory.WriteU32((uint)(c.SP + 48), c.RA);
+        memory.WriteU32((uint)(c.SP + 44), c.S7);
+        memory.WriteU32((uint)(c.SP + 40), c.S6);
+        memory.WriteU32((uint)(c.SP + 36), c.S5);
+        memory.WriteU32((uint)(c.SP + 32), c.S4);
+        memory.WriteU32((uint)(c.SP + 28), c.S3);
+        memory.WriteU32((uint)(c.SP + 24), c.S2);
+        memory.WriteU32((uint)(c.SP + 16), c.S0);
         c.V0 = memory.ReadU8((uint)(c.S1 + 49));
         c.V1 = (uint)(2149056512);
         c.V1 = memory.ReadU32((uint)(c.V1 - 20388));
@@ -970,10 +970,10 @@ public static class SoTN_w0_056 {
         c.V1 = (uint)((int)c.V0 >> 16);
         c.V0 = (uint)(0xFFFFFFFF);
         if (c.V1 == c.V0) {
-            memory.WriteU32((uint)(c.S1 + 100), (uint)(c.V1));
+            memory.WriteU32((uint)(c.S1 + 100), c.V1);
             goto L_80171100;
         }
-        memory.WriteU32((uint)(c.S1 + 100), (uint)(c.V1));
+        memory.WriteU32((uint)(c.S1 + 100), c.V1);
         c.V0 = (uint)(c.V1 << 1);
         c.V0 = (uint)(c.V0 + c.V1);
         c.V0 = (uint)(c.V0 << 2);
@@ -981,7 +981,7 @@ public static class SoTN_w0_056 {
         c.V0 = (uint)(c.V0 << 2);
         c.V1 = (uint)(2148007936);
         c.V1 = (uint)(c.V1 + 28652);
-        c.A0 = (uint)(short)memory.ReadU16((uint)(c.S3));
+        c.A0 = (uint)(short)memory.ReadU16(c.S3);
         // Record halfwords 0 and 2 choose which of the byte pairs 12/13, 24/25, 36/37 and 48/49
         // get the low values (128, S2) and which get the high values (192, S2|64). Swapping them
         // flips the mapping on that axis.
@@ -1051,10 +1051,10 @@ public static class SoTN_w0_056 {
         // For S4 of 0, 10, 20, 30 or 40–49, this copies +174 and +58 from the entity at +140, sets
         // +70/+71 to 30/32 and calls 2149036804. Other S4 values skip this block.
         if (c.V1 == 0) {
-            memory.WriteU32((uint)(c.S1 + 52), (uint)(c.V0));
+            memory.WriteU32((uint)(c.S1 + 52), c.V0);
             goto L_80170D68;
         }
-        memory.WriteU32((uint)(c.S1 + 52), (uint)(c.V0));
+        memory.WriteU32((uint)(c.S1 + 52), c.V0);
         c.V0 = (uint)(10);
         if (c.V1 == c.V0) {
             c.V0 = (uint)(20);
@@ -1079,7 +1079,7 @@ public static class SoTN_w0_056 {
         c.V0 = (uint)(c.S4 & 3);
     L_80170D68:
         c.V0 = memory.ReadU32((uint)(c.S1 + 140));
-        c.A0 = (uint)(c.S1);
+        c.A0 = c.S1;
         c.V0 = memory.ReadU16((uint)(c.V0 + 174));
         c.A1 = (uint)(0);
         memory.WriteU16((uint)(c.S1 + 174), (ushort)(c.V0));
@@ -1121,10 +1121,10 @@ public static class SoTN_w0_056 {
         // ((global word + 1) << 12) + 56. Example: S4 10, +126 0 and word 0 give 0xB0000 + 0x1038
         // = 0xB1038.
         if (c.V1 == 0) {
-            c.A0 = (uint)(c.S1);
+            c.A0 = c.S1;
             goto L_80170E4C;
         }
-        c.A0 = (uint)(c.S1);
+        c.A0 = c.S1;
         c.V0 = (uint)(10);
         if (c.V1 == c.V0) {
             c.V0 = (uint)(20);
@@ -1207,7 +1207,7 @@ public static class SoTN_w0_056 {
         }
         c.V0 = (uint)(c.S4 - 30);
     L_80171100:
-        c.A0 = (uint)(c.S1);
+        c.A0 = c.S1;
         c.RA = (uint)(2149039448);
         Dispatcher.Call(c, m, 2149036128);
         goto L_80171388;
@@ -1264,10 +1264,10 @@ public static class SoTN_w0_056 {
         // sign-extended to 16 bits before rcos or rsin.
         c.A0 = (uint)(c.S3 + 1536);
         if (c.V0 == 0) {
-            c.S3 = (uint)(c.A0);
+            c.S3 = c.A0;
             goto L_80171280;
         }
-        c.S3 = (uint)(c.A0);
+        c.S3 = c.A0;
         c.A0 = (uint)(c.A0 << 16);
         c.A0 = (uint)((int)c.A0 >> 16);
         c.RA = (uint)(2149039632);
@@ -1281,7 +1281,7 @@ public static class SoTN_w0_056 {
         long vres2 = (long)((int)c.V0) * (long)((int)c.V1);
         c.LO = (uint)vres2;
         c.HI = (uint)(vres2 >> 32);
-        c.V0 = (uint)(c.LO);
+        c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> 8);
         c.V0 = (uint)(c.S4 - c.V0);
         goto L_80171298;
@@ -1296,7 +1296,7 @@ public static class SoTN_w0_056 {
         long vres3 = (long)((int)c.V0) * (long)((int)c.V1);
         c.LO = (uint)vres3;
         c.HI = (uint)(vres3 >> 32);
-        c.V0 = (uint)(c.LO);
+        c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> 8);
         c.V0 = (uint)(c.S4 + c.V0);
     L_80171298:
@@ -1316,16 +1316,16 @@ public static class SoTN_w0_056 {
         // is nonzero, which mirrors the quad. Y offsets are always subtracted, with the shift
         // count 8 held in S7.
         c.A0 = (uint)(c.S3 - 1024);
-        c.V0 = (uint)(c.LO);
+        c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> ((int)c.S7 & 31));
         c.V0 = (uint)(c.S6 - c.V0);
         memory.WriteU16((uint)(c.S0 + 10), (ushort)(c.V0));
         c.V0 = memory.ReadU16((uint)(c.S1 + 20));
         if (c.V0 == 0) {
-            c.S3 = (uint)(c.A0);
+            c.S3 = c.A0;
             goto L_8017138C;
         }
-        c.S3 = (uint)(c.A0);
+        c.S3 = c.A0;
         c.A0 = (uint)(c.A0 << 16);
         c.A0 = (uint)((int)c.A0 >> 16);
         c.RA = (uint)(2149039784);
@@ -1334,7 +1334,7 @@ public static class SoTN_w0_056 {
         long vres5 = (long)((int)c.V0) * (long)((int)c.S2);
         c.LO = (uint)vres5;
         c.HI = (uint)(vres5 >> 32);
-        c.V0 = (uint)(c.LO);
+        c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> 8);
         c.V0 = (uint)(c.S4 - c.V0);
         goto L_80171390;
@@ -1347,7 +1347,7 @@ public static class SoTN_w0_056 {
         long vres6 = (long)((int)c.V0) * (long)((int)c.S2);
         c.LO = (uint)vres6;
         c.HI = (uint)(vres6 >> 32);
-        c.V0 = (uint)(c.LO);
+        c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> 8);
         c.V0 = (uint)(c.S4 + c.V0);
     L_80171390:
@@ -1363,16 +1363,16 @@ public static class SoTN_w0_056 {
         c.LO = (uint)vres7;
         c.HI = (uint)(vres7 >> 32);
         c.A0 = (uint)(c.S3 - 2048);
-        c.V0 = (uint)(c.LO);
+        c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> ((int)c.S7 & 31));
         c.V0 = (uint)(c.S6 - c.V0);
         memory.WriteU16((uint)(c.S0 + 22), (ushort)(c.V0));
         c.V0 = memory.ReadU16((uint)(c.S1 + 20));
         if (c.V0 == 0) {
-            c.S3 = (uint)(c.A0);
+            c.S3 = c.A0;
             goto L_8017151C;
         }
-        c.S3 = (uint)(c.A0);
+        c.S3 = c.A0;
         c.A0 = (uint)(c.A0 << 16);
         c.A0 = (uint)((int)c.A0 >> 16);
         c.RA = (uint)(2149039920);
@@ -1381,7 +1381,7 @@ public static class SoTN_w0_056 {
         long vres8 = (long)((int)c.V0) * (long)((int)c.S2);
         c.LO = (uint)vres8;
         c.HI = (uint)(vres8 >> 32);
-        c.V0 = (uint)(c.LO);
+        c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> 8);
         c.V0 = (uint)(c.S4 - c.V0);
         goto L_80171524;
@@ -1394,7 +1394,7 @@ public static class SoTN_w0_056 {
         long vres9 = (long)((int)c.V0) * (long)((int)c.S2);
         c.LO = (uint)vres9;
         c.HI = (uint)(vres9 >> 32);
-        c.V0 = (uint)(c.LO);
+        c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> 8);
         c.V0 = (uint)(c.S4 + c.V0);
     L_80171524:
@@ -1410,16 +1410,16 @@ public static class SoTN_w0_056 {
         c.LO = (uint)vres10;
         c.HI = (uint)(vres10 >> 32);
         c.A0 = (uint)(c.S3 + 1024);
-        c.V0 = (uint)(c.LO);
+        c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> ((int)c.S7 & 31));
         c.V0 = (uint)(c.S6 - c.V0);
         memory.WriteU16((uint)(c.S0 + 34), (ushort)(c.V0));
         c.V0 = memory.ReadU16((uint)(c.S1 + 20));
         if (c.V0 == 0) {
-            c.S3 = (uint)(c.A0);
+            c.S3 = c.A0;
             goto L_80171658;
         }
-        c.S3 = (uint)(c.A0);
+        c.S3 = c.A0;
         c.A0 = (uint)(c.A0 << 16);
         c.A0 = (uint)((int)c.A0 >> 16);
         c.RA = (uint)(2149040056);
@@ -1428,7 +1428,7 @@ public static class SoTN_w0_056 {
         long vres11 = (long)((int)c.V0) * (long)((int)c.S2);
         c.LO = (uint)vres11;
         c.HI = (uint)(vres11 >> 32);
-        c.V0 = (uint)(c.LO);
+        c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> 8);
         c.V0 = (uint)(c.S4 - c.V0);
         goto L_8017165C;
@@ -1441,7 +1441,7 @@ public static class SoTN_w0_056 {
         long vres12 = (long)((int)c.V0) * (long)((int)c.S2);
         c.LO = (uint)vres12;
         c.HI = (uint)(vres12 >> 32);
-        c.V0 = (uint)(c.LO);
+        c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> 8);
         c.V0 = (uint)(c.S4 + c.V0);
     L_8017165C:
@@ -1456,7 +1456,7 @@ public static class SoTN_w0_056 {
         long vres13 = (long)((int)c.V0) * (long)((int)c.V1);
         c.LO = (uint)vres13;
         c.HI = (uint)(vres13 >> 32);
-        c.V0 = (uint)(c.LO);
+        c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> ((int)c.S7 & 31));
         c.V0 = (uint)(c.S6 - c.V0);
         memory.WriteU16((uint)(c.S0 + 46), (ushort)(c.V0));

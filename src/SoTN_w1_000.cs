@@ -21,7 +21,7 @@ namespace Recompiled
             c.SP -= 0x18u;
             ram.WriteU32(c.SP + 0x10u, c.S0);
             // S0 keeps the entity pointer across the call, which may overwrite A0.
-            c.S0 = (uint)c.A0;
+            c.S0 = c.A0;
             ram.WriteU32(c.SP + 0x14u, c.RA);
             c.V0 = ram.ReadU32(c.S0 + 0x34u);
             c.V1 = 0x800000u;
@@ -35,7 +35,7 @@ namespace Recompiled
                 c.RA = 0x8017E10Cu;
                 Dispatcher.Call(c, m, c.V0);
             }
-            c.A0 = (uint)c.S0;
+            c.A0 = c.S0;
             c.A1 = 0x2Fu;
             c.V1 = 0u;
             // Zeroes 0x2F = 47 words, +0x00 through +0xB8 (188 bytes). The body runs at least
@@ -127,7 +127,7 @@ namespace Recompiled
                 c.V1 = (uint)((int)(c.V1) + (int)64);
                 c.V1 = (uint)((int)(c.V1) + (int)8);
             }
-            ram.WriteU32(c.V1 + 0x0u, (uint)c.A0);
+            ram.WriteU32(c.V1 + 0x0u, c.A0);
         }
 
         /// <summary>
@@ -145,7 +145,7 @@ namespace Recompiled
                 c.V1 = (uint)((int)(c.V1) + (int)68);
                 c.V1 = (uint)((int)(c.V1) + (int)8);
             }
-            ram.WriteU32(c.V1 + 0x0u, (uint)c.A0);
+            ram.WriteU32(c.V1 + 0x0u, c.A0);
         }
 
         /// <summary>
@@ -233,7 +233,7 @@ namespace Recompiled
             if (c.V1 == c.V0) {
                 c.A0 = (uint)(0u - c.A0);
             }
-            ram.WriteU32(c.A1 + 0x8u, (uint)c.A0);
+            ram.WriteU32(c.A1 + 0x8u, c.A0);
         }
 
         /// <summary>
@@ -245,7 +245,7 @@ namespace Recompiled
         public static void DestroyEntityWeapon_w1_000(CpuContext c, IMemory m) { var ram = (PSMemory)m;
             c.SP -= 0x18u;
             ram.WriteU32(c.SP + 0x10u, c.S0);
-            c.S0 = (uint)c.A0;
+            c.S0 = c.A0;
             if (c.S0 != 0u) {
                 ram.WriteU32(c.SP + 0x14u, c.RA);
             } else {
@@ -281,13 +281,13 @@ namespace Recompiled
         public static void SetWeaponProperties_w1_000(CpuContext c, IMemory m) { var ram = (PSMemory)m;
             c.SP -= 0x58u;
             ram.WriteU32(c.SP + 0x48u, c.S0);
-            c.S0 = (uint)c.A0;
+            c.S0 = c.A0;
             c.A0 = 0x80180000u;
             c.A0 = ram.ReadU32(c.A0 - 0x1F30u);
             c.V0 = 0x80040000u;
             c.V0 = ram.ReadU32(c.V0 - 0x3830u);
             ram.WriteU32(c.SP + 0x4Cu, c.S1);
-            c.S1 = (uint)c.A1;
+            c.S1 = c.A1;
             ram.WriteU32(c.SP + 0x50u, c.RA);
             c.A2 = (uint)((int)(short)ram.ReadU16(c.S0 + 0xAEu));
             c.A1 = (uint)((int)(c.SP) + (int)16);
@@ -320,7 +320,7 @@ namespace Recompiled
                     ram.WriteU16(c.S0 + 0x32u, (ushort)c.V0);
                     c.V0 = 0x80040000u;
                     c.V0 = ram.ReadU32(c.V0 - 0x37FCu);
-                    c.A0 = (uint)c.S0;
+                    c.A0 = c.S0;
                     c.RA = 0x8017E434u;
                     Dispatcher.Call(c, m, c.V0);
                 } else {
@@ -357,13 +357,13 @@ namespace Recompiled
             c.V0 = ram.ReadU32(c.V0 + 0x33D8u);
             c.SP -= 0x20u;
             ram.WriteU32(c.SP + 0x10u, c.S0);
-            c.S0 = (uint)c.A0;
+            c.S0 = c.A0;
             ram.WriteU32(c.SP + 0x18u, c.RA);
             ram.WriteU32(c.SP + 0x14u, c.S1);
-            ram.WriteU32(c.S0 + 0x0u, (uint)c.V0);
+            ram.WriteU32(c.S0 + 0x0u, c.V0);
             c.V0 = 0x80070000u;
             c.V0 = ram.ReadU32(c.V0 + 0x33DCu);
-            ram.WriteU32(c.S0 + 0x4u, (uint)c.V0);
+            ram.WriteU32(c.S0 + 0x4u, c.V0);
             c.V0 = ram.ReadU16(c.S0 + 0x30u);
             c.V1 = 0x80070000u;
             c.V1 = ram.ReadU16(c.V1 + 0x33ECu);
@@ -422,13 +422,13 @@ namespace Recompiled
                                 c.V0 = (uint)((int)(c.V0) + (int)24);
                                 ram.WriteU16(c.S0 + 0x16u, (ushort)c.V0);
                             }
-                            c.A0 = (uint)c.S0;
+                            c.A0 = c.S0;
                             c.A1 = 0u;
                             c.V1 = ram.ReadU16(c.S0 + 0x16u);
                             c.A2 = ram.ReadU16(c.S1 + 0x8u);
                             // 393216 = 0x60000.
                             c.V0 = 393216u;
-                            ram.WriteU32(c.S0 + 0x34u, (uint)c.V0);
+                            ram.WriteU32(c.S0 + 0x34u, c.V0);
                             c.V1 = (uint)((int)(c.V1) + (int)(c.A2));
                             ram.WriteU16(c.S0 + 0x16u, (ushort)c.V1);
                             c.V0 = 0x80070000u;
@@ -496,7 +496,7 @@ namespace Recompiled
                     }
                 }
             }
-            c.A0 = (uint)c.S0;
+            c.A0 = c.S0;
             c.RA = 0x8017E640u;
             Dispatcher.Call(c, m, 0x8017E0D4u);
             c.RA = ram.ReadU32(c.SP + 0x18u);

@@ -231,7 +231,7 @@ public static class SoTN_w1_016
         c.V1 = mem.ReadU16( c.A1 + 0x14u );
         c.V0 = 0x00000001u;
         if (c.V1 != c.V0) goto block_3;
-        c.A0 = (0u - (uint)c.A0);
+        c.A0 = (0u - c.A0);
         block_3:
         mem.WriteU32( c.A1 + 0x8u, c.A0 );
     }
@@ -462,7 +462,7 @@ public static class SoTN_w1_016
         mem.WriteU16( c.S2 + 0x80u, (ushort)((c.V0) & 0xFFFF) );
         c.V0 = mem.ReadU16( c.S2 + 0x82u );
         c.V1 = mem.ReadU16( c.S2 + 0x80u );
-        c.V0 = (0u - (uint)c.V0);
+        c.V0 = (0u - c.V0);
         c.V1 = (c.V1 + 0x00000800u);
         mem.WriteU16( c.S2 + 0x82u, (ushort)((c.V0) & 0xFFFF) );
         mem.WriteU16( c.S2 + 0x80u, (ushort)((c.V1) & 0xFFFF) );
@@ -536,7 +536,7 @@ public static class SoTN_w1_016
         c.V1 = 0x80080000u; c.V1 = c.V1 + 0x6FECu;
         c.S1 = (c.V0 + c.V1);
         if ((int)c.A0 >= 0) goto block_84;
-        c.A0 = (0u - (uint)c.A0);
+        c.A0 = (0u - c.A0);
         block_84:
         c.V0 = (uint)((ushort)mem.ReadU16( c.S2 + 0x1Eu ));
         c.V1 = (uint)((ushort)mem.ReadU16( c.S2 + 0x80u ));
@@ -581,7 +581,7 @@ public static class SoTN_w1_016
         SoTN_main.rsin(c, m);
         c.V1 = (uint)(short)mem.ReadU16( c.S2 + 0x7Eu );
         // The sine is negated so that a positive sine gives a smaller Y.
-        c.V0 = (0u - (uint)c.V0);
+        c.V0 = (0u - c.V0);
         c.LO = (uint)((int)c.V0 * (int)c.V1);
         c.HI = (uint)(((long)((int)c.V0) * (int)c.V1) >> 32);
         c.V0 = mem.ReadU32( c.S1 + 0x10u );
@@ -844,7 +844,7 @@ public static class SoTN_w1_016
         c.RA = 0x8017E0D0u;
         SoTN_main.rsin(c, m);
         c.V1 = mem.ReadU32( c.S1 + 0x80u );
-        c.V0 = (0u - (uint)c.V0);
+        c.V0 = (0u - c.V0);
         c.LO = (uint)((int)c.V0 * (int)c.V1);
         c.HI = (uint)(((long)((int)c.V0) * (int)c.V1) >> 32);
         c.V1 = mem.ReadU16( c.S1 + 0x14u );
@@ -1091,7 +1091,7 @@ public static class SoTN_w1_016
         c.A1 = mem.ReadU32( c.S0 + 0x8u );
         c.A0 = mem.ReadU32( c.S0 + 0xCu );
         if ((int)c.A1 >= 0) goto block_121;
-        c.A1 = (0u - (uint)c.A1);
+        c.A1 = (0u - c.A1);
         block_121:
         c.RA = 0x8017E430u;
         SoTN_main.ratan2(c, m);
@@ -1408,7 +1408,7 @@ public static class SoTN_w1_016
         c.V0 = (c.V0 + c.V1);
         c.V0 = (uint)((int)c.V0 >> 1);
         c.V1 = mem.ReadU16( c.S0 + 0x14u );
-        c.V0 = (0u - (uint)c.V0);
+        c.V0 = (0u - c.V0);
         mem.WriteU32( c.S0 + 0x8u, c.V0 );
         c.V1 = (c.V1 + 1u);
         c.V1 = c.V1 & 1u;
@@ -1748,7 +1748,7 @@ public static class SoTN_w1_016
         c.V1 = mem.ReadU32( c.S0 + 0x8u );
         c.V0 = (c.V0 + c.A0);
         if ((int)c.V1 >= 0) goto block_157;
-        c.V1 = (0u - (uint)c.V1);
+        c.V1 = (0u - c.V1);
         block_157:
         mem.WriteU32( c.S0 + 0x0u, c.V0 );
         // Byte +0x46 is 8 while |X velocity| is above 0x7FFF, and 0 otherwise.

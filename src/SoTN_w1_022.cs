@@ -20,7 +20,7 @@ namespace Recompiled {
                 c.SP = c.SP - 24;
                 d.WriteU32(c.SP + 16, c.S0);
                 c.S0 = c.A0;
-                d.WriteU32(c.SP + 20, (uint)c.RA);
+                d.WriteU32(c.SP + 20, c.RA);
                 c.V0 = d.ReadU32(c.S0 + 52);
                 c.V1 = 8388608;
                 c.V0 = c.V0 & c.V1;
@@ -61,7 +61,7 @@ namespace Recompiled {
                 c.V1 = 2149056512;
                 c.V1 = d.ReadU32(c.V1 - 10224);
                 c.A0 = c.A0 << 2;
-                d.WriteU32(c.SP + 24, (uint)c.RA);
+                d.WriteU32(c.SP + 24, c.RA);
                 c.At = 2149056512;
                 c.At = c.At + c.A0;
                 c.A1 = d.ReadU32(c.At - 10232);
@@ -126,7 +126,7 @@ namespace Recompiled {
                     c.V1 = c.V1 + 64;
                     c.V1 = c.V1 + 8;
                 }
-                d.WriteU32(c.V1, (uint)c.A0);
+                d.WriteU32(c.V1, c.A0);
                 return;
             }
         /// <summary>
@@ -144,7 +144,7 @@ namespace Recompiled {
                     c.V1 = c.V1 + 68;
                     c.V1 = c.V1 + 8;
                 }
-                d.WriteU32(c.V1, (uint)c.A0);
+                d.WriteU32(c.V1, c.A0);
                 return;
             }
         /// <summary>
@@ -177,10 +177,10 @@ namespace Recompiled {
                 }
                 c.V0 = c.V0 - c.A0;
                 if ((int)c.V0 >= 0) {
-                    d.WriteU32(c.V1 + 8, (uint)c.V0);
+                    d.WriteU32(c.V1 + 8, c.V0);
                     goto LFunctionEnd;
                 }
-                d.WriteU32(c.V1 + 8, (uint)c.V0);
+                d.WriteU32(c.V1 + 8, c.V0);
                 d.WriteU32(c.V1 + 8, 0);
                 goto LFunctionEnd;
             L0:
@@ -188,10 +188,10 @@ namespace Recompiled {
                 if ((int)c.V0 > 0) {
                     goto L1;
                 }
-                d.WriteU32(c.V1 + 8, (uint)c.V0);
+                d.WriteU32(c.V1 + 8, c.V0);
                 goto LFunctionEnd;
             L1:
-                d.WriteU32(c.V1 + 8, (uint)c.V0);
+                d.WriteU32(c.V1 + 8, c.V0);
                 d.WriteU32(c.V1 + 8, 0);
             LFunctionEnd:
                 return;
@@ -209,10 +209,10 @@ namespace Recompiled {
                 }
                 c.V0 = c.V0 - c.A0;
                 if ((int)c.V0 >= 0) {
-                    d.WriteU32(c.V1 + 12, (uint)c.V0);
+                    d.WriteU32(c.V1 + 12, c.V0);
                     goto LFunctionEnd;
                 }
-                d.WriteU32(c.V1 + 12, (uint)c.V0);
+                d.WriteU32(c.V1 + 12, c.V0);
                 d.WriteU32(c.V1 + 12, 0);
                 goto LFunctionEnd;
             L0:
@@ -220,10 +220,10 @@ namespace Recompiled {
                 if ((int)c.V0 > 0) {
                     goto L1;
                 }
-                d.WriteU32(c.V1 + 12, (uint)c.V0);
+                d.WriteU32(c.V1 + 12, c.V0);
                 goto LFunctionEnd;
             L1:
-                d.WriteU32(c.V1 + 12, (uint)c.V0);
+                d.WriteU32(c.V1 + 12, c.V0);
                 d.WriteU32(c.V1 + 12, 0);
             LFunctionEnd:
                 return;
@@ -243,7 +243,7 @@ namespace Recompiled {
                 }
                 c.A0 = 0 - c.A0;
             L0:
-                d.WriteU32(c.A1 + 8, (uint)c.A0);
+                d.WriteU32(c.A1 + 8, c.A0);
                 return;
             }
         /// <summary>
@@ -256,7 +256,7 @@ namespace Recompiled {
                 c.SP = c.SP - 24;
                 d.WriteU32(c.SP + 16, c.S0);
                 c.S0 = c.A0;
-                d.WriteU32(c.SP + 20, (uint)c.RA);
+                d.WriteU32(c.SP + 20, c.RA);
                 if (c.S0 != 0) {
                     goto L0;
                 }
@@ -304,7 +304,7 @@ namespace Recompiled {
                 c.V0 = d.ReadU32(c.V0 - 14384);
                 d.WriteU32(c.SP + 76, c.S1);
                 c.S1 = c.A1;
-                d.WriteU32(c.SP + 80, (uint)c.RA);
+                d.WriteU32(c.SP + 80, c.RA);
                 c.A2 = c.S0 + 174;
                 c.A1 = c.SP + 16;
                 c.A2 = (uint)(short)d.ReadU16(c.A2);
@@ -371,7 +371,7 @@ namespace Recompiled {
                 c.SP = c.SP - 24;
                 d.WriteU32(c.SP + 16, c.S0);
                 c.S0 = c.A0;
-                d.WriteU32(c.SP + 20, (uint)c.RA);
+                d.WriteU32(c.SP + 20, c.RA);
                 // States in +44: 0 sets up and advances to 1, 1 waits on +82 and +80, 2 counts
                 // down and destroys. Other values return with no change.
                 c.V1 = d.ReadU16(c.S0 + 44);
@@ -430,15 +430,15 @@ namespace Recompiled {
                 c.V1 = 2147942400;
                 c.V1 = d.ReadU16(c.V1 + 13292);
                 c.V0 = 1310720;
-                d.WriteU32(c.S0 + 52, (uint)c.V0);
+                d.WriteU32(c.S0 + 52, c.V0);
                 d.WriteU16(c.S0 + 20, (ushort)c.V1);
                 c.V1 = d.ReadU16(c.S0 + 20);
                 c.V0 = 2149056512;
                 c.V0 = c.V0 - 10372;
                 if (c.V1 == 0) {
-                    d.WriteU32(c.S0 + 76, (uint)c.V0);
+                    d.WriteU32(c.S0 + 76, c.V0);
                 } else {
-                    d.WriteU32(c.S0 + 76, (uint)c.V0);
+                    d.WriteU32(c.S0 + 76, c.V0);
                     c.A0 = 32;
                 }
                 c.V0 = d.ReadU16(c.S0 + 6);
@@ -532,7 +532,7 @@ namespace Recompiled {
                 c.SP = c.SP - 24;
                 d.WriteU32(c.SP + 16, c.S0);
                 c.S0 = c.A0;
-                d.WriteU32(c.SP + 20, (uint)c.RA);
+                d.WriteU32(c.SP + 20, c.RA);
                 // States in +44: 0 copies from the parent at +140 and advances, 1 steps +0 by +8
                 // until byte +72 is 1, 2 waits for a negative +82 and then destroys. Other values
                 // return with no change.
@@ -571,7 +571,7 @@ namespace Recompiled {
                 c.V1 = d.ReadU16(c.V1 + 84);
                 c.V0 = 2149056512;
                 c.V0 = c.V0 - 10240;
-                d.WriteU32(c.S0 + 76, (uint)c.V0);
+                d.WriteU32(c.S0 + 76, c.V0);
                 d.WriteU16(c.S0 + 84, (ushort)c.V1);
                 c.V0 = 2147942400;
                 c.V0 = d.ReadU16(c.V0 + 13308);
@@ -583,7 +583,7 @@ namespace Recompiled {
                 d.WriteU16(c.S0 + 90, (ushort)c.V0);
                 c.V1 = d.ReadU16(c.V1 + 22);
                 c.V0 = 135266304;
-                d.WriteU32(c.S0 + 52, (uint)c.V0);
+                d.WriteU32(c.S0 + 52, c.V0);
                 d.WriteU16(c.S0 + 22, (ushort)c.V1);
                 c.RA = 2149047912;
                 // SetSpeedX writes through the global entity pointer at 2147942400 - 15432, not
@@ -626,13 +626,13 @@ namespace Recompiled {
                 c.V1 = c.V1 - 10400;
                 d.WriteU16(c.S0 + 82, 0);
                 d.WriteU16(c.S0 + 80, 0);
-                d.WriteU32(c.S0 + 76, (uint)c.V1);
+                d.WriteU32(c.S0 + 76, c.V1);
                 goto L1;
             L8:
                 c.V0 = d.ReadU32(c.S0);
                 c.V1 = d.ReadU32(c.S0 + 8);
                 c.V0 = c.V0 + c.V1;
-                d.WriteU32(c.S0, (uint)c.V0);
+                d.WriteU32(c.S0, c.V0);
                 goto L7;
             // State 2 destroys the entity once signed +82 is negative.
             L4:

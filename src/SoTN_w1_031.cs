@@ -35,7 +35,7 @@ public static class SoTN_w1_031 {
         // The loop body runs before the test, so V1 goes 0 to 46: 47 words, 47 * 4 = 188 bytes.
         while (true) {
             Interrupts.Poll(c, m);
-            mem.WriteU32((uint)(c.A0), 0);
+            mem.WriteU32(c.A0, 0);
             c.V1 = c.V1 + 1;
             c.V0 = (uint)(((int)c.V1 < (int)c.A1) ? 1 : 0);
             if ((c.V0 == 0)) {
@@ -75,10 +75,10 @@ public static class SoTN_w1_031 {
             // Copies 384 halfwords (768 bytes), exactly one slot, so the two slots never overlap.
             while (true) {
                 Interrupts.Poll(c, m);
-                c.V0 = mem.ReadU16((uint)(c.A1));
+                c.V0 = mem.ReadU16(c.A1);
                 c.A1 = c.A1 + 2;
                 c.A0 = c.A0 + 1;
-                mem.WriteU16((uint)(c.V1), (ushort)(c.V0));
+                mem.WriteU16(c.V1, (ushort)(c.V0));
                 c.V0 = (uint)(((int)c.A0 < 384) ? 1 : 0);
                 if ((c.V0 == 0)) {
                     break;
@@ -119,7 +119,7 @@ public static class SoTN_w1_031 {
             c.V1 = c.V1 + 64;
             c.V1 = c.V1 + 8;
         }
-        mem.WriteU32((uint)(c.V1), c.A0);
+        mem.WriteU32(c.V1, c.A0);
     }
     
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -135,7 +135,7 @@ public static class SoTN_w1_031 {
             c.V1 = c.V1 + 68;
             c.V1 = c.V1 + 8;
         }
-        mem.WriteU32((uint)(c.V1), c.A0);
+        mem.WriteU32(c.V1, c.A0);
     }
     
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -241,13 +241,13 @@ public static class SoTN_w1_031 {
         if ((c.S0 == c.V0)) {
             c.S0 = unchecked((uint)(2147942400));
             c.S0 = c.S0 + unchecked((uint)(0x2F68));
-            c.V0 = mem.ReadU16((uint)(c.S0));
+            c.V0 = mem.ReadU16(c.S0);
             if ((c.V0 != 0)) {
                 c.A0 = unchecked((uint)(2147942400));
                 c.A0 = c.A0 + unchecked((uint)(0x3F98));
                 c.RA = unchecked((uint)(2149047204));
                 Dispatcher.Call(c, m, unchecked((uint)(2149046552)));
-                mem.WriteU16((uint)(c.S0), (ushort)(0));
+                mem.WriteU16(c.S0, (ushort)(0));
             }
         }
         c.RA = mem.ReadU32((uint)(c.SP + 20));
@@ -337,7 +337,7 @@ public static class SoTN_w1_031 {
         mem.WriteU32((uint)(c.SP + 20), c.S1);
         // These copies happen before any check, so an object that is passed on still receives
         // them.
-        mem.WriteU32((uint)(c.S0), c.V0);
+        mem.WriteU32(c.S0, c.V0);
         c.V0 = unchecked((uint)(2147942400));
         c.V0 = mem.ReadU32((uint)(c.V0 + unchecked((uint)(0x33DC))));
         mem.WriteU32((uint)(c.S0 + 4), c.V0);
@@ -452,7 +452,7 @@ public static class SoTN_w1_031 {
                         }
                     }
                     c.A0 = mem.ReadU32((uint)(c.S1 + 4));
-                    c.A1 = mem.ReadU32((uint)(c.S1));
+                    c.A1 = mem.ReadU32(c.S1);
                     c.V0 = unchecked((uint)(2147745792));
                     c.V0 = mem.ReadU32((uint)(c.V0 + unchecked((uint)(-14316))));
                     c.RA = unchecked((uint)(2149047948));

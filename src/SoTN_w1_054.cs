@@ -39,7 +39,7 @@ namespace Recompiled
                             {
                                 c.A0 = mem.ReadU32(c.S0 + 100u);
                                 c.RA = (uint)(2149048132u);
-                                Dispatcher.Call(c, m, (uint)c.V0);
+                                Dispatcher.Call(c, m, c.V0);
                             }
                         }
                     }
@@ -412,7 +412,7 @@ namespace Recompiled
                                     c.A2 = (uint)(short)mem.ReadU16(c.S0 + 174u);
                                     c.A1 = (uint)(c.SP + 16u);
                                     c.RA = (uint)(2149048804u);
-                                    Dispatcher.Call(c, m, (uint)c.V0);
+                                    Dispatcher.Call(c, m, c.V0);
                                     // Modes: a negative value or one above 2 copies nothing. Modes
                                     // 0 and 1 copy seven fields and then call a second dispatched
                                     // routine on the entity. Mode 2 copies only +64.
@@ -478,7 +478,7 @@ namespace Recompiled
                                                                                                             {
                                                                                                                 c.A0 = c.S0;
                                                                                                                 c.RA = (uint)(2149048940u);
-                                                                                                                Dispatcher.Call(c, m, (uint)c.V0);
+                                                                                                                Dispatcher.Call(c, m, c.V0);
                                                                                                             }
                                                                                                         }
                                                                                                     }
@@ -683,7 +683,7 @@ namespace Recompiled
                                                                 // stored at +100.
                                                                 c.A1 = 12u;
                                                                 c.RA = (uint)(2149049348u);
-                                                                Dispatcher.Call(c, m, (uint)c.V0);
+                                                                Dispatcher.Call(c, m, c.V0);
                                                                 // Sign-extends the low 16 bits of the result, so a
                                                                 // returned 0xFFFF compares equal to -1.
                                                                 c.V0 = (uint)(c.V0 << 16);
@@ -839,7 +839,7 @@ namespace Recompiled
                                                                                 }
                                                                                 c.V0 = ((int)c.S1 < (int)4) ? 1u : 0u;
                                                                             }
-                                                                            c.A0 = (uint)c.S2;
+                                                                            c.A0 = c.S2;
                                                                             c.A1 = 0u;
                                                                             c.V0 = 2147942400u;
                                                                             c.V0 = mem.ReadU16(c.V0 + 13308u);
@@ -849,7 +849,7 @@ namespace Recompiled
                                                                             mem.WriteU16(c.S2 + 36u, (ushort)(ushort)c.V0);
                                                                             c.RA = (uint)(2149049700u);
                                                                             Dispatcher.Call(c, m, (uint)2149048752u);
-                                                                            c.A0 = (uint)c.S7;
+                                                                            c.A0 = c.S7;
                                                                             if (c.A0 != 0u)
                                                                             {
                                                                                 c.V1 = 2147942400u;
@@ -888,11 +888,11 @@ namespace Recompiled
                                                                                     c.V0 = 1u;
                                                                                     if (c.A0 != c.V0)
                                                                                     {
-                                                                                        c.A0 = (uint)c.S2;
+                                                                                        c.A0 = c.S2;
                                                                                     }
                                                                                     else
                                                                                     {
-                                                                                        c.A0 = (uint)c.S2;
+                                                                                        c.A0 = c.S2;
                                                                                         c.A1 = 1114112u;
                                                                                         c.A1 = (uint)(c.A1 | 61u);
                                                                                         c.V0 = 2147745792u;
@@ -901,7 +901,7 @@ namespace Recompiled
                                                                                             {
                                                                                                 c.A2 = 0u;
                                                                                                 c.RA = (uint)(2149049816u);
-                                                                                                Dispatcher.Call(c, m, (uint)c.V0);
+                                                                                                Dispatcher.Call(c, m, c.V0);
                                                                                             }
                                                                                         }
                                                                                     }
@@ -949,7 +949,7 @@ namespace Recompiled
                                                             c.V0 = mem.ReadU32(c.V0 - 14372u);
                                                             {
                                                                 c.RA = (uint)(2149049924u);
-                                                                Dispatcher.Call(c, m, (uint)c.V0);
+                                                                Dispatcher.Call(c, m, c.V0);
                                                             }
                                                         }
                                                     }
@@ -964,7 +964,7 @@ namespace Recompiled
                                         c.V0 = mem.ReadU32(c.V0 - 14316u);
                                         {
                                             c.RA = (uint)(2149049952u);
-                                            Dispatcher.Call(c, m, (uint)c.V0);
+                                            Dispatcher.Call(c, m, c.V0);
                                             // A negative result drops the entity, while zero or
                                             // more continues to the per-frame update.
                                             if ((int)c.V0 >= 0)
@@ -981,7 +981,7 @@ namespace Recompiled
             }
             // Every failed check above ends here. The dispatched routine receives the entity
             // itself, and the per-frame update is skipped.
-            c.A0 = (uint)c.S2;
+            c.A0 = c.S2;
             c.RA = (uint)(2149049968u);
             Dispatcher.Call(c, m, (uint)2149048076u);
             goto _label7;
@@ -1127,11 +1127,11 @@ namespace Recompiled
                                 {
                                     if (c.V0 == 0u)
                                     {
-                                        c.A1 = (uint)c.V1;
+                                        c.A1 = c.V1;
                                     }
                                     else
                                     {
-                                        c.A1 = (uint)c.V1;
+                                        c.A1 = c.V1;
                                         c.A1 = (uint)(0u - c.V1);
                                         c.A0 = 1u;
                                     }

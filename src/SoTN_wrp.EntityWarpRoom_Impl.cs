@@ -43,11 +43,11 @@ public static partial class SoTN_wrp
         c.V0 = (uint)(c.V1 < 7 ? 1 : 0); // SLTIU V0, V1, 0x7
         if (c.V0 == 0)
         {
-            c.V0 = (uint)c.V1 << 2; // SLL V0, V1, 2
+            c.V0 = c.V1 << 2; // SLL V0, V1, 2
         }
         else // branch_likely delay slot:
         {
-            c.V0 = (uint)c.V1 << 2; // SLL V0, V1, 2
+            c.V0 = c.V1 << 2; // SLL V0, V1, 2
             c.At = 0x80180000; // LUI AT, 0x8018
             c.At = c.At + c.V0; // ADDU AT, AT, V0
             // Each table word is a handler address. The switch maps the known addresses to labels,
@@ -76,18 +76,18 @@ public static partial class SoTN_wrp
             c.A1 = 0x18; // ADDIU A1, R0, 0x18
             c.RA = 0x80187438; // JALR V0
             Dispatcher.Call(c, m, c.V0);
-            c.V0 = (uint)c.V0 << 16; // SLL V0, V0, 16
+            c.V0 = c.V0 << 16; // SLL V0, V0, 16
             c.A0 = (uint)((int)c.V0 >> 16); // SRA A0, V0, 16
             c.V0 = uint.MaxValue; // ADDIU V0, R0, -0x1
             // The result was sign-extended from 16 bits above, so a returned 0xFFFF counts as -1
             // here.
             if (c.A0 != c.V0) // BNE A0, V0
             {
-                c.V0 = (uint)c.A0 << 1; // SLL V0, A0, 1
+                c.V0 = c.A0 << 1; // SLL V0, A0, 1
             }
             else // branch_likely delay slot:
             {
-                c.V0 = (uint)c.A0 << 1; // SLL V0, A0, 1
+                c.V0 = c.A0 << 1; // SLL V0, A0, 1
                 // On -1 the step is written back to 0 and control jumps straight to the register
                 // restore, skipping the pulse. The next call enters the jump table at step 0
                 // again.
@@ -129,14 +129,14 @@ public static partial class SoTN_wrp
                 c.A0 = c.S1; // OR A0, S1, R0
                 // cos*4>>8 is cos/64 rounded down, so a cosine of 4096 puts this point 64 units
                 // from the halfword at +2. The sine term is subtracted from +6 in the same way.
-                c.V0 = (uint)c.V0 << 2; // SLL V0, V0, 2
+                c.V0 = c.V0 << 2; // SLL V0, V0, 2
                 c.V0 = (uint)((int)c.V0 >> 8); // SRA V0, V0, 8
                 c.V0 = c.S4 + c.V0; // ADDU V0, S4, V0
                 mem.WriteU16(c.S2 + 8, (ushort)c.V0); // SH V0, 0x8(S2)
                 c.RA = 0x801874C4; // JAL rsin
                 SoTN_main.rsin(c, m);
                 c.A0 = c.S1; // OR A0, S1, R0
-                c.V0 = (uint)c.V0 << 2; // SLL V0, V0, 2
+                c.V0 = c.V0 << 2; // SLL V0, V0, 2
                 c.V0 = (uint)((int)c.V0 >> 8); // SRA V0, V0, 8
                 c.V0 = c.S5 - c.V0; // SUBU V0, S5, V0
                 mem.WriteU16(c.S2 + 10, (ushort)c.V0); // SH V0, 0xA(S2)

@@ -31,7 +31,7 @@ namespace Recompiled
             if (c.V0 == 0u)
             {
                 c.V0 = 1u;
-                mem.WriteU8(c.A0 + 43u, (byte)(uint)(c.V0));
+                mem.WriteU8(c.A0 + 43u, (byte)c.V0);
             }
             else
             {
@@ -60,7 +60,7 @@ namespace Recompiled
                         // the same single bit.
                         c.V0 &= 65527u;
                     }
-                    mem.WriteU16(c.A0 + 50u, (ushort)(uint)(c.V0));
+                    mem.WriteU16(c.A0 + 50u, (ushort)c.V0);
                     c.A0 = mem.ReadU32(c.A0);
                     c.V1++;
                     // A zero link ends the walk early and returns 0 in V0, skipping the trailing
@@ -76,11 +76,11 @@ namespace Recompiled
                     if (c.V0 == 0u) break;
                     // This flag is written before the next node is processed, so that node's
                     // branch is decided by the inverse of the previous node's flag.
-                    mem.WriteU8(c.A0 + 43u, (byte)(uint)(c.A2));
+                    mem.WriteU8(c.A0 + 43u, (byte)c.A2);
                 }
                 // The node one past the count also gets its +43 flag, but its +50 halfword is left
                 // alone.
-                mem.WriteU8(c.A0 + 43u, (byte)(uint)(c.A2));
+                mem.WriteU8(c.A0 + 43u, (byte)c.A2);
             }
             // V0 returns the first node not processed.
             c.V0 = c.A0;
@@ -164,15 +164,15 @@ namespace Recompiled
             // The link is read after the reset call, which never writes offset 0 of this node.
             c.V1 = mem.ReadU32(c.S0);
             c.V0 = 8u;
-            mem.WriteU8(c.S0 + 43u, (byte)(uint)(c.V0));
+            mem.WriteU8(c.S0 + 43u, (byte)c.V0);
             c.V0 = 1u;
-            mem.WriteU8(c.V1 + 43u, (byte)(uint)(c.V0));
+            mem.WriteU8(c.V1 + 43u, (byte)c.V0);
             c.V1 = mem.ReadU32(c.S0);
             c.V0 = 2u;
-            mem.WriteU8(c.V1 + 7u, (byte)(uint)(c.V0));
+            mem.WriteU8(c.V1 + 7u, (byte)c.V0);
             c.V1 = mem.ReadU32(c.S0);
             c.V0 = 10u;
-            mem.WriteU16(c.V1 + 50u, (ushort)(uint)(c.V0));
+            mem.WriteU16(c.V1 + 50u, (ushort)c.V0);
             c.RA = mem.ReadU32(c.SP + 20u);
             c.S0 = mem.ReadU32(c.SP + 16u);
             c.SP += 24u;
@@ -193,13 +193,13 @@ namespace Recompiled
             c.V0 = mem.ReadU32(c.A0);
             c.A1 = 8u;
             mem.WriteU8(c.A0 + 43u, (byte)(uint)(0u));
-            mem.WriteU16(c.A0 + 50u, (ushort)(uint)(c.A1));
+            mem.WriteU16(c.A0 + 50u, (ushort)c.A1);
             mem.WriteU8(c.V0 + 43u, (byte)(uint)(0u));
             c.V1 = mem.ReadU32(c.A0);
             c.V0 = 4u;
-            mem.WriteU8(c.V1 + 7u, (byte)(uint)(c.V0));
+            mem.WriteU8(c.V1 + 7u, (byte)c.V0);
             c.V0 = mem.ReadU32(c.A0);
-            mem.WriteU16(c.V0 + 50u, (ushort)(uint)(c.A1));
+            mem.WriteU16(c.V0 + 50u, (ushort)c.A1);
             return;
         }
 
@@ -239,7 +239,7 @@ namespace Recompiled
                     {
                         c.A2 |= 1u;
                     }
-                    mem.WriteU8(c.V1, (byte)(uint)(c.V0));
+                    mem.WriteU8(c.V1, (byte)c.V0);
                     c.V1++;
                     c.V0 = ((int)(c.V1) < (int)(c.A3) ? 1u : 0u);
                 } while (c.V0 != 0u);

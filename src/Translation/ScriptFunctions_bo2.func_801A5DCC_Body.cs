@@ -15,7 +15,7 @@ namespace Recompiled.Translation
             // 32 to + 38 the four-halfword rect for MoveImage, and SP + 48 to + 68 the saved S0 to
             // S4 and RA that L51 restores.
             c.SP = c.SP - 72U;
-            scriptMemory.WriteU32((nuint)(c.SP + 56U), (uint)c.S2);
+            scriptMemory.WriteU32((nuint)(c.SP + 56U), c.S2);
             c.S2 = c.A0;
             // Offsets written as +N in these comments are from 2149253120. The word at +26688 is
             // the script read pointer, and every operand read advances it.
@@ -23,11 +23,11 @@ namespace Recompiled.Translation
             c.A1 = scriptMemory.ReadU32((nuint)(c.A1 + 26688U));
             c.A0 = 2149187584U;
             c.A0 = c.A0 + 8068U;
-            scriptMemory.WriteU32((nuint)(c.SP + 68U), (uint)c.RA);
-            scriptMemory.WriteU32((nuint)(c.SP + 64U), (uint)c.S4);
-            scriptMemory.WriteU32((nuint)(c.SP + 60U), (uint)c.S3);
-            scriptMemory.WriteU32((nuint)(c.SP + 52U), (uint)c.S1);
-            scriptMemory.WriteU32((nuint)(c.SP + 48U), (uint)c.S0);
+            scriptMemory.WriteU32((nuint)(c.SP + 68U), c.RA);
+            scriptMemory.WriteU32((nuint)(c.SP + 64U), c.S4);
+            scriptMemory.WriteU32((nuint)(c.SP + 60U), c.S3);
+            scriptMemory.WriteU32((nuint)(c.SP + 52U), c.S1);
+            scriptMemory.WriteU32((nuint)(c.SP + 48U), c.S0);
             c.RA = 2149211648U;
             // The format string is at 2149187584 + 8068, and its argument is the current script
             // read pointer, the word at +26688.
@@ -533,13 +533,13 @@ namespace Recompiled.Translation
                 uint flagsValue = c.V0;
                 uint flagsMask = c.A0;
                 c.V0 = (uint)(flagsValue | flagsMask);
-                scriptMemory.WriteU32((nuint)(c.S2 + 52U), (uint)c.V0);
+                scriptMemory.WriteU32((nuint)(c.S2 + 52U), c.V0);
                 c.V0 = scriptMemory.ReadU16((nuint)(c.S2 + 44U));
                 c.V1 = 2149253120U;
                 c.V1 = scriptMemory.ReadU32((nuint)(c.V1 + 26744U));
                 c.V0 = (uint)(c.V0 + 1U);
-                scriptMemory.WriteU16((nuint)(c.S2 + 44U), (ushort)(uint)c.V0);
-                scriptMemory.WriteU32((nuint)(c.S2 + 100U), (uint)c.V1);
+                scriptMemory.WriteU16((nuint)(c.S2 + 44U), (ushort)c.V0);
+                scriptMemory.WriteU32((nuint)(c.S2 + 100U), c.V1);
                 goto L51;
                 L2:
                 c.S4 = 2149253120U;
@@ -571,7 +571,7 @@ namespace Recompiled.Translation
                 // which makes it run again on the next call.
                 c.V0 = scriptMemory.ReadU32((nuint)c.S1);
                 c.V1 = c.V0 + 1U;
-                scriptMemory.WriteU32((nuint)c.S1, (uint)c.V1);
+                scriptMemory.WriteU32((nuint)c.S1, c.V1);
                 c.A2 = scriptMemory.ReadU8((nuint)c.V0);
                 c.V1 = c.A2 & 65535U;
                 // Bytes 0 to 24 are opcodes, looked up at 2149187584 + 8116 + code × 4. Bytes 25
@@ -873,7 +873,7 @@ namespace Recompiled.Translation
                 // of the step table.
                 L4:
                 c.V0 = 7U;
-                scriptMemory.WriteU16((nuint)(c.S2 + 44U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S2 + 44U), (ushort)c.V0);
                 goto L51;
                 // Newline. The column at +26698 returns to the line start at +26700. Until bit 0
                 // of +26706 is set, +26694 also moves down 12, the same 12 per row that L31 uses
@@ -899,12 +899,12 @@ namespace Recompiled.Translation
                     scriptMemory.WriteU16((nuint)c.S0, (ushort)c.V1);
                     c.V0 = scriptMemory.ReadU16((nuint)(c.S0 - 4U));
                     c.V0 = (uint)(c.V0 + 12U);
-                    scriptMemory.WriteU16((nuint)(c.S0 - 4U), (ushort)(uint)c.V0);
+                    scriptMemory.WriteU16((nuint)(c.S0 - 4U), (ushort)c.V0);
                 }
 
                 c.V0 = scriptMemory.ReadU16((nuint)(c.S0 + 4U));
                 c.V0 = (uint)(c.V0 + 1U);
-                scriptMemory.WriteU16((nuint)(c.S0 + 4U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S0 + 4U), (ushort)c.V0);
                 // Sign extension makes the row compare signed. The row counts 0, 1, 2, 3, 4 and
                 // then wraps to 0.
                 c.V0 = c.V0 << 16;
@@ -933,14 +933,14 @@ namespace Recompiled.Translation
                     }
 
                     c.V0 = c.V1 | 1U;
-                    scriptMemory.WriteU16((nuint)(c.S0 + 8U), (ushort)(uint)c.V0);
+                    scriptMemory.WriteU16((nuint)(c.S0 + 8U), (ushort)c.V0);
                 }
 
                 scriptMemory.WriteU16((nuint)(c.S0 + 6U), 0);
                 c.V0 = scriptMemory.ReadU16((nuint)(c.S2 + 44U));
                 scriptMemory.WriteU16((nuint)(c.S2 + 46U), 0);
                 c.V0 = (uint)(c.V0 + 1U);
-                scriptMemory.WriteU16((nuint)(c.S2 + 44U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S2 + 44U), (ushort)c.V0);
                 goto L51;
                 // This reads one operand into +26711, the per-character delay. L31 copies it into
                 // the wait byte before each glyph, so a delay of 2 leaves two idle calls between
@@ -950,10 +950,10 @@ namespace Recompiled.Translation
                 c.V0 = scriptMemory.ReadU32((nuint)(c.V0 + 26688U));
                 c.V1 = (uint)(c.V0 + 1U);
                 c.At = 2149253120U;
-                scriptMemory.WriteU32((nuint)(c.At + 26688U), (uint)c.V1);
+                scriptMemory.WriteU32((nuint)(c.At + 26688U), c.V1);
                 c.V0 = scriptMemory.ReadU8((nuint)c.V0);
                 c.At = 2149253120U;
-                scriptMemory.WriteU8((nuint)(c.At + 26711U), (byte)(uint)c.V0);
+                scriptMemory.WriteU8((nuint)(c.At + 26711U), (byte)c.V0);
                 goto L3;
                 // Wait opcode: the operand becomes the wait byte at +26710. While +26684 is
                 // nonzero the script continues at once. Otherwise the call ends, and L47 counts
@@ -961,17 +961,17 @@ namespace Recompiled.Translation
                 L7:
                 c.V1 = scriptMemory.ReadU32((nuint)(c.S4 - 22U));
                 c.V0 = (uint)(c.V1 + 1U);
-                scriptMemory.WriteU32((nuint)(c.S4 - 22U), (uint)c.V0);
+                scriptMemory.WriteU32((nuint)(c.S4 - 22U), c.V0);
                 c.V0 = scriptMemory.ReadU8((nuint)c.V1);
                 c.V1 = 2149253120U;
                 c.V1 = scriptMemory.ReadU32((nuint)(c.V1 + 26684U));
                 if (c.V1 != 0U)
                 {
-                    scriptMemory.WriteU8((nuint)c.S4, (byte)(uint)c.V0);
+                    scriptMemory.WriteU8((nuint)c.S4, (byte)c.V0);
                     goto L3;
                 }
 
-                scriptMemory.WriteU8((nuint)c.S4, (byte)(uint)c.V0);
+                scriptMemory.WriteU8((nuint)c.S4, (byte)c.V0);
                 goto L51;
                 // This writes 8 to halfword +50 of five nodes, starting at the pointer in +26712
                 // and following the link word at +0 of each node. The store comes before the test,
@@ -994,7 +994,7 @@ namespace Recompiled.Translation
                 {
                     Interrupts.Poll(c, m);
                     c.V0 = (int)c.S0 < 5 ? 1U : 0U;
-                    scriptMemory.WriteU16((nuint)(c.S1 + 50U), (ushort)(uint)c.V1);
+                    scriptMemory.WriteU16((nuint)(c.S1 + 50U), (ushort)c.V1);
                     c.S1 = scriptMemory.ReadU32((nuint)c.S1);
                     if (c.V0 == 0U)
                     {
@@ -1020,10 +1020,10 @@ namespace Recompiled.Translation
 
                 c.V1 = scriptMemory.ReadU32((nuint)c.S1);
                 c.V0 = (uint)(c.V1 + 1U);
-                scriptMemory.WriteU32((nuint)c.S1, (uint)c.V0);
+                scriptMemory.WriteU32((nuint)c.S1, c.V0);
                 c.S0 = scriptMemory.ReadU8((nuint)c.V1);
                 c.V0 = (uint)(c.V1 + 2U);
-                scriptMemory.WriteU32((nuint)c.S1, (uint)c.V0);
+                scriptMemory.WriteU32((nuint)c.S1, c.V0);
                 c.T2 = scriptMemory.ReadU8((nuint)(c.V1 + 1U));
                 // From here S1 is no longer the script pointer. +26688 + 44 = +26732, which holds
                 // the quad pointer.
@@ -1046,7 +1046,7 @@ namespace Recompiled.Translation
                 c.At = (uint)(clutTableBase + clutTableIndex);
                 c.V1 = scriptMemory.ReadU16((nuint)(c.At + 2948U));
                 c.V0 = 144U;
-                scriptMemory.WriteU16((nuint)(c.S1 + 26U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S1 + 26U), (ushort)c.V0);
                 // When bit 7 of the attribute is set, the left and right u values are swapped,
                 // which mirrors the image.
                 c.V0 = c.T2 & 128U;
@@ -1066,37 +1066,37 @@ namespace Recompiled.Translation
                 c.V0 = c.A0;
                 c.V1 = (uint)(c.V0 + 47U);
                 L10:
-                scriptMemory.WriteU8((nuint)(c.S1 + 36U), (byte)(uint)c.V0);
-                scriptMemory.WriteU8((nuint)(c.S1 + 12U), (byte)(uint)c.V0);
-                scriptMemory.WriteU8((nuint)(c.S1 + 48U), (byte)(uint)c.V1);
-                scriptMemory.WriteU8((nuint)(c.S1 + 24U), (byte)(uint)c.V1);
+                scriptMemory.WriteU8((nuint)(c.S1 + 36U), (byte)c.V0);
+                scriptMemory.WriteU8((nuint)(c.S1 + 12U), (byte)c.V0);
+                scriptMemory.WriteU8((nuint)(c.S1 + 48U), (byte)c.V1);
+                scriptMemory.WriteU8((nuint)(c.S1 + 24U), (byte)c.V1);
                 c.V0 = c.A1;
                 c.V1 = (uint)(c.V0 + 72U);
-                scriptMemory.WriteU8((nuint)(c.S1 + 25U), (byte)(uint)c.V0);
-                scriptMemory.WriteU8((nuint)(c.S1 + 13U), (byte)(uint)c.V0);
-                scriptMemory.WriteU8((nuint)(c.S1 + 49U), (byte)(uint)c.V1);
-                scriptMemory.WriteU8((nuint)(c.S1 + 37U), (byte)(uint)c.V1);
+                scriptMemory.WriteU8((nuint)(c.S1 + 25U), (byte)c.V0);
+                scriptMemory.WriteU8((nuint)(c.S1 + 13U), (byte)c.V0);
+                scriptMemory.WriteU8((nuint)(c.S1 + 49U), (byte)c.V1);
+                scriptMemory.WriteU8((nuint)(c.S1 + 37U), (byte)c.V1);
                 // All four vertices start at one point, (+26692 − 30, +26696 + 36). L33 opens the
                 // quad out from there.
                 c.V0 = scriptMemory.ReadU16((nuint)c.S3);
                 c.V0 = (uint)(c.V0 - 30U);
-                scriptMemory.WriteU16((nuint)(c.S1 + 44U), (ushort)(uint)c.V0);
-                scriptMemory.WriteU16((nuint)(c.S1 + 32U), (ushort)(uint)c.V0);
-                scriptMemory.WriteU16((nuint)(c.S1 + 20U), (ushort)(uint)c.V0);
-                scriptMemory.WriteU16((nuint)(c.S1 + 8U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S1 + 44U), (ushort)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S1 + 32U), (ushort)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S1 + 20U), (ushort)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S1 + 8U), (ushort)c.V0);
                 c.V0 = scriptMemory.ReadU16((nuint)(c.S3 + 4U));
                 c.V0 = (uint)(c.V0 + 36U);
-                scriptMemory.WriteU16((nuint)(c.S1 + 46U), (ushort)(uint)c.V0);
-                scriptMemory.WriteU16((nuint)(c.S1 + 34U), (ushort)(uint)c.V0);
-                scriptMemory.WriteU16((nuint)(c.S1 + 22U), (ushort)(uint)c.V0);
-                scriptMemory.WriteU16((nuint)(c.S1 + 10U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S1 + 46U), (ushort)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S1 + 34U), (ushort)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S1 + 22U), (ushort)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S1 + 10U), (ushort)c.V0);
                 c.V0 = (uint)(c.S0 << 1);
                 c.At = 2149056512U;
                 uint nameTableBase = c.At;
                 uint nameTableIndex = c.V0;
                 c.At = (uint)(nameTableBase + nameTableIndex);
                 c.V0 = scriptMemory.ReadU16((nuint)(c.At + 2956U));
-                scriptMemory.WriteU16((nuint)(c.S3 + 16U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S3 + 16U), (ushort)c.V0);
                 c.RA = 2149212876U;
                 SoTN_bo2.BO2_CutsceneUnk1(c, m);
                 c.RA = 2149212884U;
@@ -1106,7 +1106,7 @@ namespace Recompiled.Translation
                 // entity in A1.
                 c.A1 = c.S2;
                 c.V0 = 510U;
-                scriptMemory.WriteU16((nuint)(c.S1 + 38U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S1 + 38U), (ushort)c.V0);
                 scriptMemory.WriteU16((nuint)(c.S1 + 50U), 0);
                 c.RA = 2149212908U;
                 BO2_DrawCutsceneActorName(c, m);
@@ -1114,9 +1114,9 @@ namespace Recompiled.Translation
                 // +26704 (S3 + 12) counts calls for L33. Each call widens the quad by 8 and
                 // heightens it by 12, so a start of 6 ends at 48 × 72. That matches the texture
                 // span of u to u + 47 and v to v + 72 set above.
-                scriptMemory.WriteU16((nuint)(c.S3 + 12U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S3 + 12U), (ushort)c.V0);
                 c.V0 = 3U;
-                scriptMemory.WriteU16((nuint)(c.S2 + 44U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S2 + 44U), (ushort)c.V0);
                 goto L51;
                 L11:
                 c.V0 = 2149253120U;
@@ -1136,7 +1136,7 @@ namespace Recompiled.Translation
                 {
                     Interrupts.Poll(c, m);
                     c.V0 = (int)c.S0 < 5 ? 1U : 0U;
-                    scriptMemory.WriteU16((nuint)(c.S1 + 50U), (ushort)(uint)c.V1);
+                    scriptMemory.WriteU16((nuint)(c.S1 + 50U), (ushort)c.V1);
                     c.S1 = scriptMemory.ReadU32((nuint)c.S1);
                     if (c.V0 == 0U)
                     {
@@ -1158,9 +1158,9 @@ namespace Recompiled.Translation
                 scriptMemory.WriteU32((nuint)c.S0, (uint)4294967295U);
                 c.V0 = 6U;
                 c.At = 2149253120U;
-                scriptMemory.WriteU16((nuint)(c.At + 26704U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.At + 26704U), (ushort)c.V0);
                 c.V0 = 4U;
-                scriptMemory.WriteU16((nuint)(c.S2 + 44U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S2 + 44U), (ushort)c.V0);
                 goto L51;
                 // Position opcode with two operands: x goes to +26692 and y to +26696. Only y is
                 // applied here. The first linked node gets y on its top edge and y + 72 on its
@@ -1177,34 +1177,34 @@ namespace Recompiled.Translation
                 c.V1 = scriptMemory.ReadU32((nuint)(c.S3 - 4U));
                 c.S1 = scriptMemory.ReadU32((nuint)(c.S3 + 40U));
                 c.V0 = (uint)(c.V1 + 1U);
-                scriptMemory.WriteU32((nuint)(c.S3 - 4U), (uint)c.V0);
+                scriptMemory.WriteU32((nuint)(c.S3 - 4U), c.V0);
                 c.A0 = scriptMemory.ReadU8((nuint)c.V1);
                 c.V0 = (uint)(c.V1 + 2U);
-                scriptMemory.WriteU32((nuint)(c.S3 - 4U), (uint)c.V0);
+                scriptMemory.WriteU32((nuint)(c.S3 - 4U), c.V0);
                 scriptMemory.WriteU16((nuint)c.S3, (ushort)c.A0);
                 c.V0 = scriptMemory.ReadU8((nuint)(c.V1 + 1U));
-                scriptMemory.WriteU16((nuint)(c.S3 + 4U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S3 + 4U), (ushort)c.V0);
                 c.S1 = scriptMemory.ReadU32((nuint)c.S1);
-                scriptMemory.WriteU16((nuint)(c.S1 + 22U), (ushort)(uint)c.V0);
-                scriptMemory.WriteU16((nuint)(c.S1 + 10U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S1 + 22U), (ushort)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S1 + 10U), (ushort)c.V0);
                 c.V0 = scriptMemory.ReadU16((nuint)(c.S3 + 4U));
                 c.V0 = (uint)(c.V0 + 72U);
-                scriptMemory.WriteU16((nuint)(c.S1 + 46U), (ushort)(uint)c.V0);
-                scriptMemory.WriteU16((nuint)(c.S1 + 34U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S1 + 46U), (ushort)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S1 + 34U), (ushort)c.V0);
                 c.V0 = scriptMemory.ReadU16((nuint)(c.S3 + 4U));
                 c.S1 = scriptMemory.ReadU32((nuint)c.S1);
                 c.V0 = (uint)(c.V0 - 1U);
-                scriptMemory.WriteU16((nuint)(c.S1 + 10U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S1 + 10U), (ushort)c.V0);
                 c.V0 = 246U;
                 // Byte +12 of the second linked node starts at 246. L44 then lowers it once per
                 // call while the counter at +26704 runs from 23 down to 12. It takes 21 on odd
                 // counts and 20 on even ones, six of each, which is 126 + 120 = 246, so the byte
                 // lands exactly on 0.
-                scriptMemory.WriteU8((nuint)(c.S1 + 12U), (byte)(uint)c.V0);
+                scriptMemory.WriteU8((nuint)(c.S1 + 12U), (byte)c.V0);
                 c.V0 = 24U;
-                scriptMemory.WriteU16((nuint)(c.S3 + 12U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S3 + 12U), (ushort)c.V0);
                 c.V0 = 5U;
-                scriptMemory.WriteU16((nuint)(c.S2 + 44U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S2 + 44U), (ushort)c.V0);
                 scriptMemory.WriteU16((nuint)(c.S2 + 46U), 0);
                 goto L51;
                 L13:
@@ -1218,9 +1218,9 @@ namespace Recompiled.Translation
 
                 c.V0 = 24U;
                 c.At = 2149253120U;
-                scriptMemory.WriteU16((nuint)(c.At + 26704U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.At + 26704U), (ushort)c.V0);
                 c.V0 = 6U;
-                scriptMemory.WriteU16((nuint)(c.S2 + 44U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S2 + 44U), (ushort)c.V0);
                 goto L51;
                 // This takes the same two operands as L27. It runs L27 when +26684 is zero and
                 // only steps over the operands when it is nonzero.
@@ -1236,7 +1236,7 @@ namespace Recompiled.Translation
                 L15:
                 c.V0 = scriptMemory.ReadU32((nuint)c.S1);
                 c.V0 = (uint)(c.V0 + 2U);
-                scriptMemory.WriteU32((nuint)c.S1, (uint)c.V0);
+                scriptMemory.WriteU32((nuint)c.S1, c.V0);
                 goto L3;
                 // Polls the function at 2147745792 − 14344. A zero result rewinds to this opcode
                 // and ends the call, so the poll repeats every call until the result is nonzero.
@@ -1283,7 +1283,7 @@ namespace Recompiled.Translation
                 L18:
                 c.V0 = scriptMemory.ReadU32((nuint)c.S1);
                 c.V0 = (uint)(c.V0 - 1U);
-                scriptMemory.WriteU32((nuint)c.S1, (uint)c.V0);
+                scriptMemory.WriteU32((nuint)c.S1, c.V0);
                 goto L51;
                 // Four operand bytes are packed as 4-bit digits, highest first: 1, 2, 3, 4 give
                 // 0x1234 = 4660 in A0. The bytes are ORed unmasked, so each must be below 16 for
@@ -1291,16 +1291,16 @@ namespace Recompiled.Translation
                 L19:
                 c.V1 = scriptMemory.ReadU32((nuint)c.S1);
                 c.V0 = (uint)(c.V1 + 1U);
-                scriptMemory.WriteU32((nuint)c.S1, (uint)c.V0);
+                scriptMemory.WriteU32((nuint)c.S1, c.V0);
                 c.T1 = scriptMemory.ReadU8((nuint)c.V1);
                 c.V0 = (uint)(c.V1 + 2U);
-                scriptMemory.WriteU32((nuint)c.S1, (uint)c.V0);
+                scriptMemory.WriteU32((nuint)c.S1, c.V0);
                 c.A1 = scriptMemory.ReadU8((nuint)(c.V1 + 1U));
                 c.V0 = (uint)(c.V1 + 3U);
-                scriptMemory.WriteU32((nuint)c.S1, (uint)c.V0);
+                scriptMemory.WriteU32((nuint)c.S1, c.V0);
                 c.A0 = scriptMemory.ReadU8((nuint)(c.V1 + 2U));
                 c.V0 = (uint)(c.V1 + 4U);
-                scriptMemory.WriteU32((nuint)c.S1, (uint)c.V0);
+                scriptMemory.WriteU32((nuint)c.S1, c.V0);
                 c.T1 = (uint)(c.T1 << 4);
                 uint callHigh1 = c.T1;
                 uint callNibble1 = c.A1;
@@ -1324,16 +1324,16 @@ namespace Recompiled.Translation
                 L20:
                 c.V1 = scriptMemory.ReadU32((nuint)c.S1);
                 c.V0 = (uint)(c.V1 + 1U);
-                scriptMemory.WriteU32((nuint)c.S1, (uint)c.V0);
+                scriptMemory.WriteU32((nuint)c.S1, c.V0);
                 c.T1 = scriptMemory.ReadU8((nuint)c.V1);
                 c.V0 = (uint)(c.V1 + 2U);
-                scriptMemory.WriteU32((nuint)c.S1, (uint)c.V0);
+                scriptMemory.WriteU32((nuint)c.S1, c.V0);
                 c.A0 = scriptMemory.ReadU8((nuint)(c.V1 + 1U));
                 c.V0 = (uint)(c.V1 + 3U);
-                scriptMemory.WriteU32((nuint)c.S1, (uint)c.V0);
+                scriptMemory.WriteU32((nuint)c.S1, c.V0);
                 c.V0 = scriptMemory.ReadU8((nuint)(c.V1 + 2U));
                 c.A1 = (uint)(c.V1 + 4U);
-                scriptMemory.WriteU32((nuint)c.S1, (uint)c.A1);
+                scriptMemory.WriteU32((nuint)c.S1, c.A1);
                 c.T1 = (uint)(c.T1 << 4);
                 uint jumpHigh1 = c.T1;
                 uint jumpNibble1 = c.A0;
@@ -1356,13 +1356,13 @@ namespace Recompiled.Translation
                 c.V1 = scriptMemory.ReadU32((nuint)c.S1);
                 L22:
                 c.V0 = (uint)(c.V1 + 1U);
-                scriptMemory.WriteU32((nuint)c.S1, (uint)c.V0);
+                scriptMemory.WriteU32((nuint)c.S1, c.V0);
                 c.T1 = scriptMemory.ReadU8((nuint)c.V1);
                 c.V0 = (uint)(c.V1 + 2U);
-                scriptMemory.WriteU32((nuint)c.S1, (uint)c.V0);
+                scriptMemory.WriteU32((nuint)c.S1, c.V0);
                 c.A0 = scriptMemory.ReadU8((nuint)(c.V1 + 1U));
                 c.V0 = (uint)(c.V1 + 3U);
-                scriptMemory.WriteU32((nuint)c.S1, (uint)c.V0);
+                scriptMemory.WriteU32((nuint)c.S1, c.V0);
                 c.V0 = scriptMemory.ReadU8((nuint)(c.V1 + 2U));
                 c.V1 = 2149253120U;
                 c.V1 = scriptMemory.ReadU32((nuint)(c.V1 + 26688U));
@@ -1387,7 +1387,7 @@ namespace Recompiled.Translation
                 uint pointerValue = c.T1;
                 uint pointerBase = c.V0;
                 c.V0 = (uint)(pointerValue + pointerBase);
-                scriptMemory.WriteU32((nuint)c.S1, (uint)c.V0);
+                scriptMemory.WriteU32((nuint)c.S1, c.V0);
                 goto L3;
                 // Waits for a flag in +26860 and then clears it. The operand is read without
                 // advancing. If its bit is clear, L48 backs up to the opcode and the call ends. If
@@ -1421,9 +1421,9 @@ namespace Recompiled.Translation
                 uint clearFlags = c.A0;
                 c.V0 = (uint)(clearInverted & clearFlags);
                 c.At = 2149253120U;
-                scriptMemory.WriteU32((nuint)(c.At + 26860U), (uint)c.V0);
+                scriptMemory.WriteU32((nuint)(c.At + 26860U), c.V0);
                 c.V1 = (uint)(c.V1 + 1U);
-                scriptMemory.WriteU32((nuint)c.S1, (uint)c.V1);
+                scriptMemory.WriteU32((nuint)c.S1, c.V1);
                 goto L3;
                 // Sets bit (operand & 31) of +26860. Operand 7 gives 128, the bit tested by L55
                 // and L67.
@@ -1432,7 +1432,7 @@ namespace Recompiled.Translation
                 c.A0 = 2149253120U;
                 c.A0 = scriptMemory.ReadU32((nuint)(c.A0 + 26860U));
                 c.V0 = (uint)(c.V1 + 1U);
-                scriptMemory.WriteU32((nuint)c.S1, (uint)c.V0);
+                scriptMemory.WriteU32((nuint)c.S1, c.V0);
                 c.V1 = scriptMemory.ReadU8((nuint)(c.V1 + 0U));
                 c.V0 = 1U;
                 uint setShift = c.V1;
@@ -1442,7 +1442,7 @@ namespace Recompiled.Translation
                 uint setFlags = c.A0;
                 c.V0 = (uint)(setMask | setFlags);
                 c.At = 2149253120U;
-                scriptMemory.WriteU32((nuint)(c.At + 26860U), (uint)c.V0);
+                scriptMemory.WriteU32((nuint)(c.At + 26860U), c.V0);
                 goto L3;
                 // Clearing +26748 stops the per-call dispatch near the top.
                 L25:
@@ -1465,26 +1465,26 @@ namespace Recompiled.Translation
                     c.A1 = 1U;
                     c.V0 = scriptMemory.ReadU32((nuint)c.S1);
                     c.V0 = (uint)(c.V0 + 5U);
-                    scriptMemory.WriteU32((nuint)c.S1, (uint)c.V0);
+                    scriptMemory.WriteU32((nuint)c.S1, c.V0);
                     goto L3;
                 }
 
                 c.V1 = scriptMemory.ReadU32((nuint)c.S1);
                 c.A2 = 0U;
                 c.V0 = (uint)(c.V1 + 1U);
-                scriptMemory.WriteU32((nuint)c.S1, (uint)c.V0);
+                scriptMemory.WriteU32((nuint)c.S1, c.V0);
                 c.T1 = scriptMemory.ReadU8((nuint)(c.V1 + 0U));
                 c.V0 = (uint)(c.V1 + 2U);
-                scriptMemory.WriteU32((nuint)c.S1, (uint)c.V0);
+                scriptMemory.WriteU32((nuint)c.S1, c.V0);
                 c.T0 = scriptMemory.ReadU8((nuint)(c.V1 + 1U));
                 c.V0 = (uint)(c.V1 + 3U);
-                scriptMemory.WriteU32((nuint)c.S1, (uint)c.V0);
+                scriptMemory.WriteU32((nuint)c.S1, c.V0);
                 c.A3 = scriptMemory.ReadU8((nuint)(c.V1 + 2U));
                 c.V0 = (uint)(c.V1 + 4U);
-                scriptMemory.WriteU32((nuint)c.S1, (uint)c.V0);
+                scriptMemory.WriteU32((nuint)c.S1, c.V0);
                 c.A0 = scriptMemory.ReadU8((nuint)(c.V1 + 3U));
                 c.V0 = (uint)(c.V1 + 5U);
-                scriptMemory.WriteU32((nuint)c.S1, (uint)c.V0);
+                scriptMemory.WriteU32((nuint)c.S1, c.V0);
                 c.T2 = scriptMemory.ReadU8((nuint)(c.V1 + 4U));
                 c.T1 = (uint)(c.T1 << 4);
                 uint imageHigh1 = c.T1;
@@ -1511,11 +1511,11 @@ namespace Recompiled.Translation
                 // Arguments past A0 to A3 go on the stack at SP + 16, + 20 and + 24: 256, 48 and
                 // 72. A size of 48 × 72 is the size the quad reaches in L33.
                 c.V0 = 256U;
-                scriptMemory.WriteU32((nuint)(c.SP + 16U), (uint)c.V0);
+                scriptMemory.WriteU32((nuint)(c.SP + 16U), c.V0);
                 c.V0 = 48U;
-                scriptMemory.WriteU32((nuint)(c.SP + 20U), (uint)c.V0);
+                scriptMemory.WriteU32((nuint)(c.SP + 20U), c.V0);
                 c.V0 = 72U;
-                scriptMemory.WriteU32((nuint)(c.SP + 24U), (uint)c.V0);
+                scriptMemory.WriteU32((nuint)(c.SP + 24U), c.V0);
                 c.RA = 2149214020U;
                 SoTN_main.LoadTPage(c, m);
                 goto L3;
@@ -1524,10 +1524,10 @@ namespace Recompiled.Translation
                 L27:
                 c.V1 = scriptMemory.ReadU32((nuint)c.S1);
                 c.V0 = (uint)(c.V1 + 1U);
-                scriptMemory.WriteU32((nuint)c.S1, (uint)c.V0);
+                scriptMemory.WriteU32((nuint)c.S1, c.V0);
                 c.A2 = scriptMemory.ReadU8((nuint)(c.V1 + 0U));
                 c.V0 = (uint)(c.V1 + 2U);
-                scriptMemory.WriteU32((nuint)c.S1, (uint)c.V0);
+                scriptMemory.WriteU32((nuint)c.S1, c.V0);
                 c.A0 = scriptMemory.ReadU8((nuint)(c.V1 + 1U));
                 c.V0 = 2147745792U;
                 c.V0 = scriptMemory.ReadU32((nuint)(c.V0 - 14372U));
@@ -1552,7 +1552,7 @@ namespace Recompiled.Translation
                 L29:
                 c.V1 = scriptMemory.ReadU32((nuint)c.S1);
                 c.V0 = (uint)(c.V1 + 1U);
-                scriptMemory.WriteU32((nuint)c.S1, (uint)c.V0);
+                scriptMemory.WriteU32((nuint)c.S1, c.V0);
                 c.V1 = scriptMemory.ReadU8((nuint)(c.V1 + 0U));
                 c.V0 = 1U;
                 uint resetShift = c.V1;
@@ -1567,7 +1567,7 @@ namespace Recompiled.Translation
                 uint resetFlags = c.V1;
                 c.V0 = (uint)(resetInverted & resetFlags);
                 c.At = 2149253120U;
-                scriptMemory.WriteU32((nuint)(c.At + 26860U), (uint)c.V0);
+                scriptMemory.WriteU32((nuint)(c.At + 26860U), c.V0);
                 goto L3;
                 // Waits like L23 but leaves the bit set.
                 L30:
@@ -1587,7 +1587,7 @@ namespace Recompiled.Translation
 
                 c.V0 = scriptMemory.ReadU32((nuint)c.S1);
                 c.V0 = (uint)(c.V0 + 1U);
-                scriptMemory.WriteU32((nuint)c.S1, (uint)c.V0);
+                scriptMemory.WriteU32((nuint)c.S1, c.V0);
                 goto L3;
                 L31:
                 c.V0 = 2149253120U;
@@ -1600,7 +1600,7 @@ namespace Recompiled.Translation
                 // The delay at +26711 is copied into the wait byte at +26710 before every glyph,
                 // including spaces.
                 c.V0 = scriptMemory.ReadU8((nuint)(c.S1 + 23U));
-                scriptMemory.WriteU8((nuint)(c.S1 + 22U), (byte)(uint)c.V0);
+                scriptMemory.WriteU8((nuint)(c.S1 + 22U), (byte)c.V0);
                 c.V0 = 32U;
                 // A space (code 32) only moves the column on by 2 and ends the call without
                 // drawing.
@@ -1616,7 +1616,7 @@ namespace Recompiled.Translation
                     c.V1 = (uint)(c.V1 + 26698U);
                     c.V0 = scriptMemory.ReadU16((nuint)(c.V1 + 0U));
                     c.V0 = (uint)(c.V0 + 2U);
-                    scriptMemory.WriteU16((nuint)c.V1, (ushort)(uint)c.V0);
+                    scriptMemory.WriteU16((nuint)c.V1, (ushort)c.V0);
                     goto L51;
                 }
 
@@ -1625,7 +1625,7 @@ namespace Recompiled.Translation
                 c.V0 = c.A2 & 15U;
                 c.V0 = c.V0 << 1;
                 c.V0 = (uint)(c.V0 + 896U);
-                scriptMemory.WriteU16((nuint)(c.SP + 32U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.SP + 32U), (ushort)c.V0);
                 c.V0 = c.A2 & 240U;
                 c.V0 = c.V0 >> 1;
                 c.A1 = 2149253120U;
@@ -1633,11 +1633,11 @@ namespace Recompiled.Translation
                 c.V1 = 2149253120U;
                 c.V1 = (uint)(short)scriptMemory.ReadU16((nuint)(c.V1 + 26702U));
                 c.V0 = (uint)(c.V0 + 240U);
-                scriptMemory.WriteU16((nuint)(c.SP + 34U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.SP + 34U), (ushort)c.V0);
                 c.V0 = 2U;
-                scriptMemory.WriteU16((nuint)(c.SP + 36U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.SP + 36U), (ushort)c.V0);
                 c.V0 = 8U;
-                scriptMemory.WriteU16((nuint)(c.SP + 38U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.SP + 38U), (ushort)c.V0);
                 // Destination y = row × 12 + 384, sign-extended to 16 bits; row 4 gives 432. The x
                 // is the column at +26698.
                 c.A2 = (uint)(c.V1 << 1);
@@ -1660,7 +1660,7 @@ namespace Recompiled.Translation
                 c.V0 = scriptMemory.ReadU16((nuint)(c.V0 + 26698U));
                 c.V0 = (uint)(c.V0 + 2U);
                 c.At = 2149253120U;
-                scriptMemory.WriteU16((nuint)(c.At + 26698U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.At + 26698U), (ushort)c.V0);
                 goto L51;
                 // BO2_ScaleCutsceneAvatar gets 2. While +26704 is 6 or more, the step is lowered
                 // by one on every call.
@@ -1678,7 +1678,7 @@ namespace Recompiled.Translation
 
                 c.V0 = scriptMemory.ReadU16((nuint)(c.S2 + 44U));
                 c.V0 = (uint)(c.V0 - 1U);
-                scriptMemory.WriteU16((nuint)(c.S2 + 44U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S2 + 44U), (ushort)c.V0);
                 goto L51;
                 // Grows the quad at +26732. Vertices at +8 and +32 move left by 4, +20 and +44
                 // right by 4, +10 and +22 up by 6, and +34 and +46 down by 6.
@@ -1693,19 +1693,19 @@ namespace Recompiled.Translation
                 c.A0 = (uint)(c.A0 + 4U);
                 c.V1 = (uint)(c.V1 - 6U);
                 c.A1 = (uint)(c.A1 + 6U);
-                scriptMemory.WriteU16((nuint)(c.S1 + 32U), (ushort)(uint)c.V0);
-                scriptMemory.WriteU16((nuint)(c.S1 + 8U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S1 + 32U), (ushort)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S1 + 8U), (ushort)c.V0);
                 scriptMemory.WriteU16((nuint)(c.S1 + 44U), (ushort)c.A0);
                 scriptMemory.WriteU16((nuint)(c.S1 + 20U), (ushort)c.A0);
-                scriptMemory.WriteU16((nuint)(c.S1 + 22U), (ushort)(uint)c.V1);
-                scriptMemory.WriteU16((nuint)(c.S1 + 10U), (ushort)(uint)c.V1);
-                scriptMemory.WriteU16((nuint)(c.S1 + 46U), (ushort)(uint)c.A1);
-                scriptMemory.WriteU16((nuint)(c.S1 + 34U), (ushort)(uint)c.A1);
+                scriptMemory.WriteU16((nuint)(c.S1 + 22U), (ushort)c.V1);
+                scriptMemory.WriteU16((nuint)(c.S1 + 10U), (ushort)c.V1);
+                scriptMemory.WriteU16((nuint)(c.S1 + 46U), (ushort)c.A1);
+                scriptMemory.WriteU16((nuint)(c.S1 + 34U), (ushort)c.A1);
                 c.V0 = 2149253120U;
                 c.V0 = scriptMemory.ReadU16((nuint)(c.V0 + 26704U));
                 c.V0 = (uint)(c.V0 - 1U);
                 c.At = 2149253120U;
-                scriptMemory.WriteU16((nuint)(c.At + 26704U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.At + 26704U), (ushort)c.V0);
                 // Only the low 16 bits of the counter are tested. At zero the step becomes 1, and
                 // halfword +50 is zeroed on every node of the list in slot +26740.
                 c.V0 = c.V0 << 16;
@@ -1716,7 +1716,7 @@ namespace Recompiled.Translation
                 }
 
                 c.V0 = 1U;
-                scriptMemory.WriteU16((nuint)(c.S2 + 44U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S2 + 44U), (ushort)c.V0);
                 c.V1 = 2149253120U;
                 c.V1 = scriptMemory.ReadU32((nuint)(c.V1 + 26740U));
                 // Slot address = 2148007936 + 28652 + slot × 52, computed as ((s × 3) × 4 + s) ×
@@ -1765,14 +1765,14 @@ namespace Recompiled.Translation
                 c.A0 = (uint)(c.A0 - 4U);
                 c.V1 = (uint)(c.V1 + 6U);
                 c.A1 = (uint)(c.A1 - 6U);
-                scriptMemory.WriteU16((nuint)(c.S1 + 32U), (ushort)(uint)c.V0);
-                scriptMemory.WriteU16((nuint)(c.S1 + 8U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S1 + 32U), (ushort)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S1 + 8U), (ushort)c.V0);
                 scriptMemory.WriteU16((nuint)(c.S1 + 44U), (ushort)c.A0);
                 scriptMemory.WriteU16((nuint)(c.S1 + 20U), (ushort)c.A0);
-                scriptMemory.WriteU16((nuint)(c.S1 + 22U), (ushort)(uint)c.V1);
-                scriptMemory.WriteU16((nuint)(c.S1 + 10U), (ushort)(uint)c.V1);
-                scriptMemory.WriteU16((nuint)(c.S1 + 46U), (ushort)(uint)c.A1);
-                scriptMemory.WriteU16((nuint)(c.S1 + 34U), (ushort)(uint)c.A1);
+                scriptMemory.WriteU16((nuint)(c.S1 + 22U), (ushort)c.V1);
+                scriptMemory.WriteU16((nuint)(c.S1 + 10U), (ushort)c.V1);
+                scriptMemory.WriteU16((nuint)(c.S1 + 46U), (ushort)c.A1);
+                scriptMemory.WriteU16((nuint)(c.S1 + 34U), (ushort)c.A1);
                 c.V1 = 2149253120U;
                 c.V1 = (uint)(short)scriptMemory.ReadU16((nuint)(c.V1 + 26692U));
                 c.V0 = (uint)(short)scriptMemory.ReadU16((nuint)(c.S1 + 20U));
@@ -1786,15 +1786,15 @@ namespace Recompiled.Translation
                 if (c.V0 == 0U)
                 {
                     c.V0 = c.A0 - 3U;
-                    scriptMemory.WriteU16((nuint)(c.S1 + 44U), (ushort)(uint)c.V0);
-                    scriptMemory.WriteU16((nuint)(c.S1 + 20U), (ushort)(uint)c.V0);
+                    scriptMemory.WriteU16((nuint)(c.S1 + 44U), (ushort)c.V0);
+                    scriptMemory.WriteU16((nuint)(c.S1 + 20U), (ushort)c.V0);
                 }
 
                 c.V0 = 2149253120U;
                 c.V0 = scriptMemory.ReadU16((nuint)(c.V0 + 26704U));
                 c.V0 = (uint)(c.V0 - 1U);
                 c.At = 2149253120U;
-                scriptMemory.WriteU16((nuint)(c.At + 26704U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.At + 26704U), (ushort)c.V0);
                 c.V0 = c.V0 << 16;
                 goto L43;
                 // Sub-step +46 of the entity selects the work: 0 requests a slot and places lines
@@ -1835,7 +1835,7 @@ namespace Recompiled.Translation
                 c.At = 2149253120U;
                 // A2 still holds 1 from L35, so this sets +26864 to 1 and turns on the skip check
                 // at the top.
-                scriptMemory.WriteU32((nuint)(c.At + 26864U), (uint)c.A2);
+                scriptMemory.WriteU32((nuint)(c.At + 26864U), c.A2);
                 c.A1 = 72U;
                 c.RA = 2149214924U;
                 Dispatcher.Call(c, m, c.V0);
@@ -1860,7 +1860,7 @@ namespace Recompiled.Translation
                 c.A2 = 2149253120U;
                 c.A2 = (uint)(c.A2 + 26736U);
                 // The slot is kept at +26736 for L39. T1 = +26736 − 40 = +26696, the y set by L12.
-                scriptMemory.WriteU32((nuint)c.A2, (uint)c.V1);
+                scriptMemory.WriteU32((nuint)c.A2, c.V1);
                 uint actorDouble = c.V0;
                 uint actorIndex = c.V1;
                 c.V0 = (uint)(actorDouble + actorIndex);
@@ -1899,18 +1899,18 @@ namespace Recompiled.Translation
                     scriptMemory.WriteU8((nuint)(c.S1 + 5U), 0);
                     scriptMemory.WriteU8((nuint)(c.S1 + 18U), 0);
                     scriptMemory.WriteU8((nuint)(c.S1 + 6U), 0);
-                    scriptMemory.WriteU16((nuint)(c.S1 + 20U), (ushort)(uint)c.V1);
-                    scriptMemory.WriteU16((nuint)(c.S1 + 8U), (ushort)(uint)c.V1);
+                    scriptMemory.WriteU16((nuint)(c.S1 + 20U), (ushort)c.V1);
+                    scriptMemory.WriteU16((nuint)(c.S1 + 8U), (ushort)c.V1);
                     c.V0 = scriptMemory.ReadU16((nuint)(c.T1 + 0U));
-                    scriptMemory.WriteU16((nuint)(c.S1 + 38U), (ushort)(uint)c.T0);
+                    scriptMemory.WriteU16((nuint)(c.S1 + 38U), (ushort)c.T0);
                     scriptMemory.WriteU16((nuint)(c.S1 + 50U), (ushort)(uint)0U);
                     uint lineIndex = c.A0;
                     uint lineTop = c.V0;
                     // Node n sits on row y + n. Its starting speed is halfword n of the table at
                     // 2149056512 + 2960, using the signed offset n × 2.
                     c.V0 = (uint)(lineIndex + lineTop);
-                    scriptMemory.WriteU16((nuint)(c.S1 + 22U), (ushort)(uint)c.V0);
-                    scriptMemory.WriteU16((nuint)(c.S1 + 10U), (ushort)(uint)c.V0);
+                    scriptMemory.WriteU16((nuint)(c.S1 + 22U), (ushort)c.V0);
+                    scriptMemory.WriteU16((nuint)(c.S1 + 10U), (ushort)c.V0);
                     c.V0 = c.A0 << 16;
                     c.V0 = (uint)((int)c.V0 >> 15);
                     uint offsetIndex = c.V0;
@@ -1918,7 +1918,7 @@ namespace Recompiled.Translation
                     c.V0 = (uint)(offsetIndex + offsetTable);
                     c.V0 = scriptMemory.ReadU16((nuint)(c.V0 + 0U));
                     scriptMemory.WriteU16((nuint)(c.S1 + 44U), (ushort)c.A2);
-                    scriptMemory.WriteU16((nuint)(c.S1 + 32U), (ushort)(uint)c.V0);
+                    scriptMemory.WriteU16((nuint)(c.S1 + 32U), (ushort)c.V0);
                     c.S1 = scriptMemory.ReadU32((nuint)c.S1);
                     if (c.S1 == 0U)
                     {
@@ -1966,25 +1966,25 @@ namespace Recompiled.Translation
                         uint fadeWidth = c.V0;
                         uint fadeStep = c.V1;
                         c.V0 = (uint)(fadeWidth - fadeStep);
-                        scriptMemory.WriteU16((nuint)(c.S1 + 44U), (ushort)(uint)c.V0);
+                        scriptMemory.WriteU16((nuint)(c.S1 + 44U), (ushort)c.V0);
                         c.V0 = scriptMemory.ReadU16((nuint)(c.S1 + 32U));
                         c.V1 = (uint)(short)scriptMemory.ReadU16((nuint)(c.S1 + 44U));
                         c.V0 = (uint)(c.V0 + 2U);
                         if ((int)c.V1 >= 0)
                         {
-                            scriptMemory.WriteU16((nuint)(c.S1 + 32U), (ushort)(uint)c.V0);
+                            scriptMemory.WriteU16((nuint)(c.S1 + 32U), (ushort)c.V0);
                         }
 
                         else
                         {
-                            scriptMemory.WriteU16((nuint)(c.S1 + 32U), (ushort)(uint)c.V0);
+                            scriptMemory.WriteU16((nuint)(c.S1 + 32U), (ushort)c.V0);
                             c.V1 = c.V1 + 15U;
                         }
 
                         // This is a signed divide by 16 rounded toward zero. Adding 15 before the
                         // shift for negative values turns −17 into −1 rather than −2.
                         c.V0 = (uint)((int)c.V1 >> 4);
-                        scriptMemory.WriteU16((nuint)(c.S1 + 8U), (ushort)(uint)c.V0);
+                        scriptMemory.WriteU16((nuint)(c.S1 + 8U), (ushort)c.V0);
                         // A line whose x drops below 5 is pinned at 4. Any line still at 5 or more
                         // sets A0, which keeps sub-step 1 running on the next call.
                         c.V0 = (int)c.V0 < 5 ? 1U : 0U;
@@ -2026,14 +2026,14 @@ namespace Recompiled.Translation
                 scriptMemory.WriteU32((nuint)c.S0, (uint)4294967295U);
                 c.S1 = scriptMemory.ReadU32((nuint)c.S1);
                 c.V0 = 17U;
-                scriptMemory.WriteU16((nuint)(c.S1 + 50U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S1 + 50U), (ushort)c.V0);
                 c.S1 = scriptMemory.ReadU32((nuint)c.S1);
                 c.V0 = 81U;
-                scriptMemory.WriteU16((nuint)(c.S1 + 50U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S1 + 50U), (ushort)c.V0);
                 L40:
                 c.V0 = scriptMemory.ReadU16((nuint)(c.S2 + 46U));
                 c.V0 = (uint)(c.V0 + 1U);
-                scriptMemory.WriteU16((nuint)(c.S2 + 46U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S2 + 46U), (ushort)c.V0);
                 goto L51;
                 // Fades the first linked node. Bytes +4, +16, +28 and +40 drop by 16 until +4 is
                 // below 16, then are set to 0. Bytes +6 and +18 rise by 8 until +6 reaches 127,
@@ -2116,7 +2116,7 @@ namespace Recompiled.Translation
                 }
 
                 c.V0 = 1U;
-                scriptMemory.WriteU16((nuint)(c.S2 + 44U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S2 + 44U), (ushort)c.V0);
                 goto L51;
                 L44:
                 c.S1 = 2149253120U;
@@ -2126,7 +2126,7 @@ namespace Recompiled.Translation
                 c.S1 = scriptMemory.ReadU32((nuint)c.S1);
                 c.V0 = (uint)(c.V0 - 1U);
                 c.At = 2149253120U;
-                scriptMemory.WriteU16((nuint)(c.At + 26704U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.At + 26704U), (ushort)c.V0);
                 c.V0 = c.V0 << 16;
                 c.V1 = (uint)((int)c.V0 >> 16);
                 c.V0 = (uint)((int)c.V1 < 12 ? 1U : 0U);
@@ -2138,7 +2138,7 @@ namespace Recompiled.Translation
                     c.S1 = scriptMemory.ReadU32((nuint)c.S1);
                     c.V1 = scriptMemory.ReadU8((nuint)(c.S1 + 12U));
                     c.V0 = (uint)(c.V1 + 236U);
-                    scriptMemory.WriteU8((nuint)(c.S1 + 12U), (byte)(uint)c.V0);
+                    scriptMemory.WriteU8((nuint)(c.S1 + 12U), (byte)c.V0);
                     c.V0 = 2149253120U;
                     c.V0 = scriptMemory.ReadU16((nuint)(c.V0 + 26704U));
                     c.V0 = c.V0 & 1U;
@@ -2149,7 +2149,7 @@ namespace Recompiled.Translation
                     }
 
                     c.V0 = (uint)(c.V1 - 21U);
-                    scriptMemory.WriteU8((nuint)(c.S1 + 12U), (byte)(uint)c.V0);
+                    scriptMemory.WriteU8((nuint)(c.S1 + 12U), (byte)c.V0);
                     goto L51;
                 }
 
@@ -2161,20 +2161,20 @@ namespace Recompiled.Translation
                 else
                 {
                     c.V0 = 1U;
-                    scriptMemory.WriteU16((nuint)(c.S2 + 44U), (ushort)(uint)c.V0);
+                    scriptMemory.WriteU16((nuint)(c.S2 + 44U), (ushort)c.V0);
                     c.V0 = 8U;
-                    scriptMemory.WriteU16((nuint)(c.S1 + 50U), (ushort)(uint)c.V0);
+                    scriptMemory.WriteU16((nuint)(c.S1 + 50U), (ushort)c.V0);
                     goto L45;
                 }
 
                 c.V0 = scriptMemory.ReadU16((nuint)(c.S1 + 46U));
                 c.V0 = (uint)(c.V0 - 6U);
-                scriptMemory.WriteU16((nuint)(c.S1 + 46U), (ushort)(uint)c.V0);
-                scriptMemory.WriteU16((nuint)(c.S1 + 34U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S1 + 46U), (ushort)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S1 + 34U), (ushort)c.V0);
                 L45:
                 c.S1 = scriptMemory.ReadU32((nuint)c.S1);
                 c.V0 = 8U;
-                scriptMemory.WriteU16((nuint)(c.S1 + 50U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S1 + 50U), (ushort)c.V0);
                 goto L51;
                 // Ending used when +48 is nonzero. The byte at 2147745792 − 16736 is one the start
                 // block tests, so a later start goes to L37. The three word stores leave the old
@@ -2199,23 +2199,23 @@ namespace Recompiled.Translation
                 scriptMemory.WriteU8((nuint)(c.At - 16818U), (byte)c.V0);
                 // Bit 16384 is the same bit the skip check reads when +48 is nonzero.
                 c.V0 = c.V1 | 16384U;
-                scriptMemory.WriteU32((nuint)(c.A0 + 0U), (uint)c.V0);
+                scriptMemory.WriteU32((nuint)(c.A0 + 0U), c.V0);
                 c.V0 = c.V1 | 16640U;
                 c.V1 = c.V1 | 17152U;
-                scriptMemory.WriteU32((nuint)(c.A0 + 0U), (uint)c.V0);
-                scriptMemory.WriteU32((nuint)(c.A0 + 0U), (uint)c.V1);
+                scriptMemory.WriteU32((nuint)(c.A0 + 0U), c.V0);
+                scriptMemory.WriteU32((nuint)(c.A0 + 0U), c.V1);
                 goto L50;
                 L47:
                 c.V0 = scriptMemory.ReadU8((nuint)c.S4);
                 c.V0 = (uint)(c.V0 - 1U);
-                scriptMemory.WriteU8((nuint)c.S4, (byte)(uint)c.V0);
+                scriptMemory.WriteU8((nuint)c.S4, (byte)c.V0);
                 goto L51;
                 L48:
                 c.V1 = 2149253120U;
                 c.V1 = (uint)(c.V1 + 26688U);
                 c.V0 = scriptMemory.ReadU32((nuint)(c.V1 + 0U));
                 c.V0 = (uint)(c.V0 - 1U);
-                scriptMemory.WriteU32((nuint)c.V1, (uint)c.V0);
+                scriptMemory.WriteU32((nuint)c.V1, c.V0);
                 goto L51;
                 // Ending used when +48 is zero. It stores 1 at 2149056512 + 2936, which the start
                 // block tests, and sets 2148073472 + 31016 to 0 and + 30992 to 797.
@@ -2224,7 +2224,7 @@ namespace Recompiled.Translation
                 c.A0 = 2147745792U;
                 c.A0 = (uint)(c.A0 - 13564U);
                 c.At = 2149056512U;
-                scriptMemory.WriteU32((nuint)(c.At + 2936U), (uint)c.V0);
+                scriptMemory.WriteU32((nuint)(c.At + 2936U), c.V0);
                 c.V0 = scriptMemory.ReadU32((nuint)(c.A0 + 0U));
                 c.V1 = 797U;
                 c.At = 2148073472U;
@@ -2233,7 +2233,7 @@ namespace Recompiled.Translation
                 scriptMemory.WriteU32((nuint)(c.At + 30992U), c.V1);
                 // Bit 16 is the bit the skip check reads when +48 is zero.
                 c.V0 = c.V0 | 16U;
-                scriptMemory.WriteU32((nuint)(c.A0 + 0U), (uint)c.V0);
+                scriptMemory.WriteU32((nuint)(c.A0 + 0U), c.V0);
                 L50:
                 c.A0 = c.S2;
                 c.RA = 2149215948U;
@@ -2288,9 +2288,9 @@ namespace Recompiled.Translation
                 // object in S1.
                 c.V0 = 1U;
                 c.At = 2149056512U;
-                scriptMemory.WriteU32((nuint)(c.At + 2932U), (uint)c.V0);
+                scriptMemory.WriteU32((nuint)(c.At + 2932U), c.V0);
                 c.V0 = 96U;
-                scriptMemory.WriteU16((nuint)(c.S1 + 2U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S1 + 2U), (ushort)c.V0);
             }
 
             // Exactly one value goes into 2147942400 + 12020, chosen by the first set bit of the
@@ -2304,7 +2304,7 @@ namespace Recompiled.Translation
             // to 1 and 0.
             scriptMemory.WriteU32((nuint)(c.At - 14152U), (uint)0U);
             c.At = 2148073472U;
-            scriptMemory.WriteU32((nuint)(c.At + 29696U), (uint)c.V0);
+            scriptMemory.WriteU32((nuint)(c.At + 29696U), c.V0);
             c.V0 = c.V1 & 1U;
             if (c.V0 == 0U)
             {
@@ -2315,7 +2315,7 @@ namespace Recompiled.Translation
             {
                 c.V0 = 8U;
                 c.At = 2147942400U;
-                scriptMemory.WriteU32((nuint)(c.At + 12020U), (uint)c.V0);
+                scriptMemory.WriteU32((nuint)(c.At + 12020U), c.V0);
                 c.V0 = 1U;
                 goto L54;
             }
@@ -2330,7 +2330,7 @@ namespace Recompiled.Translation
             {
                 c.V0 = 4U;
                 c.At = 2147942400U;
-                scriptMemory.WriteU32((nuint)(c.At + 12020U), (uint)c.V0);
+                scriptMemory.WriteU32((nuint)(c.At + 12020U), c.V0);
                 c.V0 = 1U;
                 goto L54;
             }
@@ -2345,7 +2345,7 @@ namespace Recompiled.Translation
             {
                 c.V0 = 2U;
                 c.At = 2147942400U;
-                scriptMemory.WriteU32((nuint)(c.At + 12020U), (uint)c.V0);
+                scriptMemory.WriteU32((nuint)(c.At + 12020U), c.V0);
                 c.V0 = 1U;
                 goto L54;
             }
@@ -2355,7 +2355,7 @@ namespace Recompiled.Translation
             c.V0 = 1U;
             L54:
             c.At = 2147942400U;
-            scriptMemory.WriteU32((nuint)(c.At + 12028U), (uint)c.V0);
+            scriptMemory.WriteU32((nuint)(c.At + 12028U), c.V0);
             // With +48 nonzero the step jumps to 6. With +48 zero, bit 0 of +26860 is set and the
             // step advances by one.
             c.V0 = scriptMemory.ReadU16((nuint)(c.S0 + 48U));
@@ -2367,7 +2367,7 @@ namespace Recompiled.Translation
             else
             {
                 c.V0 = 6U;
-                scriptMemory.WriteU16((nuint)(c.S0 + 44U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S0 + 44U), (ushort)c.V0);
                 goto L65;
             }
 
@@ -2377,8 +2377,8 @@ namespace Recompiled.Translation
             c.V1 = (uint)(c.V1 + 1U);
             c.V0 = c.V0 | 1U;
             c.At = 2149253120U;
-            scriptMemory.WriteU32((nuint)(c.At + 26860U), (uint)c.V0);
-            scriptMemory.WriteU16((nuint)(c.S0 + 44U), (ushort)(uint)c.V1);
+            scriptMemory.WriteU32((nuint)(c.At + 26860U), c.V0);
+            scriptMemory.WriteU16((nuint)(c.S0 + 44U), (ushort)c.V1);
             goto L65;
             // If bit 4 of + 12076 is set, + 12020 becomes 2 when bit 0 of 2147745792 − 13928 is
             // set and 0 otherwise, and the step stays. If it is clear, + 12020 becomes 0, and flag
@@ -2407,7 +2407,7 @@ namespace Recompiled.Translation
                 }
 
                 c.V0 = 2U;
-                scriptMemory.WriteU32((nuint)(c.V1 + 0U), (uint)c.V0);
+                scriptMemory.WriteU32((nuint)(c.V1 + 0U), c.V0);
                 goto L56;
             }
 
@@ -2422,10 +2422,10 @@ namespace Recompiled.Translation
             else
             {
                 c.V0 = 8192U;
-                scriptMemory.WriteU32((nuint)(c.V1 + 0U), (uint)c.V0);
+                scriptMemory.WriteU32((nuint)(c.V1 + 0U), c.V0);
                 c.V0 = scriptMemory.ReadU16((nuint)(c.S0 + 44U));
                 c.V0 = (uint)(c.V0 + 1U);
-                scriptMemory.WriteU16((nuint)(c.S0 + 44U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S0 + 44U), (ushort)c.V0);
             }
 
             L56:
@@ -2447,7 +2447,7 @@ namespace Recompiled.Translation
             {
                 c.V0 = 8192U;
                 c.At = 2147942400U;
-                scriptMemory.WriteU32((nuint)(c.At + 12020U), (uint)c.V0);
+                scriptMemory.WriteU32((nuint)(c.At + 12020U), c.V0);
                 c.V0 = 1U;
                 goto L64;
             }
@@ -2459,7 +2459,7 @@ namespace Recompiled.Translation
             uint stopLimit = c.V0;
             uint actorY = c.V1;
             c.V0 = (uint)(stopLimit - actorY);
-            scriptMemory.WriteU16((nuint)(c.S1 + 2U), (ushort)(uint)c.V0);
+            scriptMemory.WriteU16((nuint)(c.S1 + 2U), (ushort)c.V0);
             c.V1 = 2148073472U;
             c.V1 = scriptMemory.ReadU32((nuint)(c.V1 + 31756U));
             // The call through 2149231544 and the copy of +86 from S0 to S1 are both skipped when
@@ -2473,11 +2473,11 @@ namespace Recompiled.Translation
                 c.RA = 2149216584U;
                 Dispatcher.Call(c, m, 2149231544U);
                 c.V0 = scriptMemory.ReadU16((nuint)(c.S0 + 86U));
-                scriptMemory.WriteU16((nuint)(c.S1 + 86U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S1 + 86U), (ushort)c.V0);
             }
 
             c.V0 = 4U;
-            scriptMemory.WriteU16((nuint)(c.S0 + 44U), (ushort)(uint)c.V0);
+            scriptMemory.WriteU16((nuint)(c.S0 + 44U), (ushort)c.V0);
             c.V0 = 1U;
             goto L64;
             L58:
@@ -2492,7 +2492,7 @@ namespace Recompiled.Translation
                 c.RA = 2149216648U;
                 Dispatcher.Call(c, m, 2149231544U);
                 c.V0 = scriptMemory.ReadU16((nuint)(c.S0 + 86U));
-                scriptMemory.WriteU16((nuint)(c.S1 + 86U), (ushort)(uint)c.V0);
+                scriptMemory.WriteU16((nuint)(c.S1 + 86U), (ushort)c.V0);
             }
 
             c.V0 = 2149253120U;
@@ -2501,7 +2501,7 @@ namespace Recompiled.Translation
             c.At = 2147942400U;
             scriptMemory.WriteU32((nuint)(c.At + 12020U), (uint)0U);
             c.At = 2147942400U;
-            scriptMemory.WriteU32((nuint)(c.At + 12028U), (uint)c.V1);
+            scriptMemory.WriteU32((nuint)(c.At + 12028U), c.V1);
             // Flag bit 64, set by operand 6, calls func_801AB6C8 with 5.
             c.V0 = c.V0 & 64U;
             if (c.V0 == 0U)
@@ -2531,11 +2531,11 @@ namespace Recompiled.Translation
                 c.V0 = 25U;
                 c.V0 = 1U;
                 c.At = 2147745792U;
-                scriptMemory.WriteU32((nuint)(c.At - 14152U), (uint)c.V0);
+                scriptMemory.WriteU32((nuint)(c.At - 14152U), c.V0);
                 c.At = 2148073472U;
                 scriptMemory.WriteU32((nuint)(c.At + 29696U), (uint)0U);
                 c.At = 2149056512U;
-                scriptMemory.WriteU32((nuint)(c.At + 2732U), (uint)c.V0);
+                scriptMemory.WriteU32((nuint)(c.At + 2732U), c.V0);
                 c.A0 = c.S0;
                 c.RA = 2149216776U;
                 Dispatcher.Call(c, m, 2149231240U);
@@ -2552,7 +2552,7 @@ namespace Recompiled.Translation
 
             c.V0 = 1U;
             c.V0 = scriptMemory.ReadU16((nuint)(c.S0 + 86U));
-            scriptMemory.WriteU16((nuint)(c.S1 + 86U), (ushort)(uint)c.V0);
+            scriptMemory.WriteU16((nuint)(c.S1 + 86U), (ushort)c.V0);
             goto L62;
             L60:
             c.V0 = 2147942400U;
@@ -2572,7 +2572,7 @@ namespace Recompiled.Translation
                 {
                     c.V0 = 2U;
                     c.At = 2147942400U;
-                    scriptMemory.WriteU32((nuint)(c.At + 12020U), (uint)c.V0);
+                    scriptMemory.WriteU32((nuint)(c.At + 12020U), c.V0);
                 }
             }
 
@@ -2594,8 +2594,8 @@ namespace Recompiled.Translation
             c.V1 = (uint)(c.V1 + 1U);
             c.V0 = c.V0 | 1U;
             c.At = 2149253120U;
-            scriptMemory.WriteU32((nuint)(c.At + 26860U), (uint)c.V0);
-            scriptMemory.WriteU16((nuint)(c.S0 + 44U), (ushort)(uint)c.V1);
+            scriptMemory.WriteU32((nuint)(c.At + 26860U), c.V0);
+            scriptMemory.WriteU16((nuint)(c.S0 + 44U), (ushort)c.V1);
             goto L62;
             L61:
             c.V0 = 2147942400U;
@@ -2615,7 +2615,7 @@ namespace Recompiled.Translation
                 {
                     c.V0 = 2U;
                     c.At = 2147942400U;
-                    scriptMemory.WriteU32((nuint)(c.At + 12020U), (uint)c.V0);
+                    scriptMemory.WriteU32((nuint)(c.At + 12020U), c.V0);
                 }
             }
 
@@ -2632,7 +2632,7 @@ namespace Recompiled.Translation
             {
                 c.V0 = 1U;
                 c.At = 2147745792U;
-                scriptMemory.WriteU32((nuint)(c.At - 14152U), (uint)c.V0);
+                scriptMemory.WriteU32((nuint)(c.At - 14152U), c.V0);
                 c.At = 2148073472U;
                 scriptMemory.WriteU32((nuint)(c.At + 29696U), (uint)0U);
                 c.A0 = c.S0;
@@ -2650,7 +2650,7 @@ namespace Recompiled.Translation
             scriptMemory.WriteU32((nuint)(c.At + 12020U), (uint)0U);
             L64:
             c.At = 2147942400U;
-            scriptMemory.WriteU32((nuint)(c.At + 12028U), (uint)c.V0);
+            scriptMemory.WriteU32((nuint)(c.At + 12028U), c.V0);
             L65:
             c.RA = scriptMemory.ReadU32((nuint)(c.SP + 24U));
             c.S1 = scriptMemory.ReadU32((nuint)(c.SP + 20U));
@@ -2664,15 +2664,15 @@ namespace Recompiled.Translation
             SoTN_bo2.BO2_InitializeEntity(c, m);
             // 4294934533 stored as a halfword keeps its low 16 bits, 32773.
             c.V0 = 4294934533U;
-            scriptMemory.WriteU16((nuint)(c.S0 + 84U), (ushort)(uint)c.V0);
+            scriptMemory.WriteU16((nuint)(c.S0 + 84U), (ushort)c.V0);
             c.V0 = 1U;
-            scriptMemory.WriteU16((nuint)(c.S0 + 86U), (ushort)(uint)c.V0);
+            scriptMemory.WriteU16((nuint)(c.S0 + 86U), (ushort)c.V0);
             c.V0 = 90U;
-            scriptMemory.WriteU16((nuint)(c.S0 + 90U), (ushort)(uint)c.V0);
+            scriptMemory.WriteU16((nuint)(c.S0 + 90U), (ushort)c.V0);
             c.V0 = 554U;
-            scriptMemory.WriteU16((nuint)(c.S0 + 22U), (ushort)(uint)c.V0);
+            scriptMemory.WriteU16((nuint)(c.S0 + 22U), (ushort)c.V0);
             c.V0 = 8U;
-            scriptMemory.WriteU8((nuint)(c.S0 + 25U), (byte)(uint)c.V0);
+            scriptMemory.WriteU8((nuint)(c.S0 + 25U), (byte)c.V0);
             // +108 starts at 0. L68 raises it, and L72 and L73 lower it.
             scriptMemory.WriteU8((nuint)(c.S0 + 108U), 0);
             goto L74;
@@ -2698,7 +2698,7 @@ namespace Recompiled.Translation
             {
                 c.V0 = scriptMemory.ReadU8((nuint)(c.S0 + 108U));
                 c.V0 = (uint)(c.V0 + 1U);
-                scriptMemory.WriteU8((nuint)(c.S0 + 108U), (byte)(uint)c.V0);
+                scriptMemory.WriteU8((nuint)(c.S0 + 108U), (byte)c.V0);
             }
 
             c.A0 = 2149056512U;
@@ -2717,7 +2717,7 @@ namespace Recompiled.Translation
             }
 
             c.V0 = 1U;
-            scriptMemory.WriteU16((nuint)(c.S0 + 86U), (ushort)(uint)c.V0);
+            scriptMemory.WriteU16((nuint)(c.S0 + 86U), (ushort)c.V0);
             c.A0 = 3U;
             c.RA = 2149217384U;
             SoTN_bo2.func_801AB6C8(c, m);
@@ -2772,7 +2772,7 @@ namespace Recompiled.Translation
             }
 
             c.V0 = 1U;
-            scriptMemory.WriteU16((nuint)(c.S0 + 86U), (ushort)(uint)c.V0);
+            scriptMemory.WriteU16((nuint)(c.S0 + 86U), (ushort)c.V0);
             c.A0 = 6U;
             c.RA = 2149217540U;
             SoTN_bo2.func_801AB6C8(c, m);
@@ -2797,17 +2797,17 @@ namespace Recompiled.Translation
                 c.V0 = 7U;
                 c.V0 = scriptMemory.ReadU8((nuint)(c.S0 + 108U));
                 c.V0 = (uint)(c.V0 - 1U);
-                scriptMemory.WriteU8((nuint)(c.S0 + 108U), (byte)(uint)c.V0);
+                scriptMemory.WriteU8((nuint)(c.S0 + 108U), (byte)c.V0);
                 goto L74;
             }
 
-            scriptMemory.WriteU16((nuint)(c.S0 + 44U), (ushort)(uint)c.V0);
+            scriptMemory.WriteU16((nuint)(c.S0 + 44U), (ushort)c.V0);
             c.V0 = 351U;
-            scriptMemory.WriteU16((nuint)(c.S0 + 22U), (ushort)(uint)c.V0);
+            scriptMemory.WriteU16((nuint)(c.S0 + 22U), (ushort)c.V0);
             c.V0 = 80U;
-            scriptMemory.WriteU8((nuint)(c.S0 + 24U), (byte)(uint)c.V0);
+            scriptMemory.WriteU8((nuint)(c.S0 + 24U), (byte)c.V0);
             c.V0 = 96U;
-            scriptMemory.WriteU8((nuint)(c.S0 + 108U), (byte)(uint)c.V0);
+            scriptMemory.WriteU8((nuint)(c.S0 + 108U), (byte)c.V0);
             goto L74;
             L73:
             c.A0 = 2149056512U;
@@ -2822,7 +2822,7 @@ namespace Recompiled.Translation
             {
                 c.V0 = scriptMemory.ReadU8((nuint)(c.S0 + 108U));
                 c.V0 = (uint)(c.V0 + 254U);
-                scriptMemory.WriteU8((nuint)(c.S0 + 108U), (byte)(uint)c.V0);
+                scriptMemory.WriteU8((nuint)(c.S0 + 108U), (byte)c.V0);
             }
 
             else

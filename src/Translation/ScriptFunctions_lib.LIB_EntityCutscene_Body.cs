@@ -18,7 +18,7 @@ public static partial class ScriptFunctions_lib
             // arguments at 16..27. Exits through L48 restore them all.
             c.SP = c.SP - 72u;
             pm.WriteU32(c.SP + 56u, c.S2);
-            c.S2 = unchecked((uint)c.A0);
+            c.S2 = unchecked(c.A0);
             pm.WriteU32(c.SP + 68u, c.RA);
             pm.WriteU32(c.SP + 64u, c.S4);
             pm.WriteU32(c.SP + 60u, c.S3);

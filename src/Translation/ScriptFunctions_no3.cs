@@ -57,18 +57,18 @@ namespace Recompiled.Translation {
             var sm = new ScriptMemory(m, "no3", 0x801D7D24u, true);
             c.A0 = DialogueScripts.ResolveStart("no3", c.A0, m);
             c.SP = c.SP - 32u;
-            sm.WriteU32(c.SP + 0x14u, (uint)(c.S1));
+            sm.WriteU32(c.SP + 0x14u, c.S1);
             c.S1 = c.A0;
             c.A0 = 6u;
             c.V0 = 0x80040000u;
             c.V0 = sm.ReadU32(c.V0 - 0x3848u);
             c.A1 = 7u;
-            sm.WriteU32(c.SP + 0x18u, (uint)(c.RA));
-            sm.WriteU32(c.SP + 0x10u, (uint)(c.S0));
+            sm.WriteU32(c.SP + 0x18u, c.RA);
+            sm.WriteU32(c.SP + 0x10u, c.S0);
             c.RA = 0x801BE5C0u;
             // Asks for a node chain with A0 = 6 and A1 = 7. The result is read as a signed 16-bit
             // index.
-            Dispatcher.Call(c, m, (uint)(c.V0));
+            Dispatcher.Call(c, m, c.V0);
             c.S0 = 0x801D0000u;
             c.S0 = c.S0 + 0x7D5Cu;
             // Shifting left 16 and then arithmetically right 16 sign-extends the low halfword, so
@@ -77,23 +77,23 @@ namespace Recompiled.Translation {
             c.V0 = (uint)((int)c.V0 >> 16);
             c.V1 = 0xFFFFFFFFu;
             if (c.V0 != c.V1) {
-                sm.WriteU32(c.S0, (uint)(c.V0));
+                sm.WriteU32(c.S0, c.V0);
             } else {
-                sm.WriteU32(c.S0, (uint)(c.V0));
+                sm.WriteU32(c.S0, c.V0);
                 sm.WriteU32(c.S0, 0u);
                 c.V0 = 0u;
                 goto L__0;
             }
             c.At = 0x801D0000u;
-            sm.WriteU32(c.At + 0x7D24u, (uint)(c.S1));
+            sm.WriteU32(c.At + 0x7D24u, c.S1);
             c.At = 0x801D0000u;
             sm.WriteU16(c.At + 0x7D60u, 0);
             c.At = 0x801D0000u;
             // V1 still holds -1 here. 0x801D7D58 and 0x801D7D54 use it as the "no index" mark that
             // CutsceneSkip tests.
-            sm.WriteU32(c.At + 0x7D58u, (uint)(c.V1));
+            sm.WriteU32(c.At + 0x7D58u, c.V1);
             c.At = 0x801D0000u;
-            sm.WriteU32(c.At + 0x7D54u, (uint)(c.V1));
+            sm.WriteU32(c.At + 0x7D54u, c.V1);
             c.RA = 0x801BE610u;
             SoTN_no3.CutsceneUnk1_no3(c, m);
             c.V1 = sm.ReadU32(c.S0);
@@ -108,7 +108,7 @@ namespace Recompiled.Translation {
             c.V1 = c.V1 + 0x6FECu;
             c.V0 = c.V0 + c.V1;
             c.At = 0x801D0000u;
-            sm.WriteU32(c.At + 0x7D3Cu, (uint)(c.V0));
+            sm.WriteU32(c.At + 0x7D3Cu, c.V0);
             // Each node's first word links to the next. The first six nodes go into the table at
             // 0x801D7D3C..0x801D7D50, and each gets 8 at +0x32. Links are followed without a zero
             // test, so the chain must be at least eight nodes long.
@@ -116,24 +116,24 @@ namespace Recompiled.Translation {
             c.A2 = 8u;
             sm.WriteU16(c.V0 + 0x32u, (ushort)(c.A2));
             c.At = 0x801D0000u;
-            sm.WriteU32(c.At + 0x7D40u, (uint)(c.V1));
+            sm.WriteU32(c.At + 0x7D40u, c.V1);
             c.V0 = sm.ReadU32(c.V1);
             sm.WriteU16(c.V1 + 0x32u, (ushort)(c.A2));
             c.At = 0x801D0000u;
-            sm.WriteU32(c.At + 0x7D44u, (uint)(c.V0));
+            sm.WriteU32(c.At + 0x7D44u, c.V0);
             c.V1 = sm.ReadU32(c.V0);
             sm.WriteU16(c.V0 + 0x32u, (ushort)(c.A2));
             c.At = 0x801D0000u;
-            sm.WriteU32(c.At + 0x7D48u, (uint)(c.V1));
+            sm.WriteU32(c.At + 0x7D48u, c.V1);
             c.A0 = sm.ReadU32(c.V1);
             sm.WriteU16(c.V1 + 0x32u, (ushort)(c.A2));
             c.At = 0x801D0000u;
-            sm.WriteU32(c.At + 0x7D4Cu, (uint)(c.A0));
+            sm.WriteU32(c.At + 0x7D4Cu, c.A0);
             c.A1 = sm.ReadU32(c.A0);
             c.V0 = 1u;
             sm.WriteU16(c.A0 + 0x32u, (ushort)(c.A2));
             c.At = 0x801D0000u;
-            sm.WriteU32(c.At + 0x7D50u, (uint)(c.A1));
+            sm.WriteU32(c.At + 0x7D50u, c.A1);
             c.V1 = sm.ReadU32(c.A1);
             c.A0 = 4u;
             sm.WriteU8(c.A1 + 0x7u, (byte)(c.A0));
@@ -212,7 +212,7 @@ namespace Recompiled.Translation {
             c.A1 = 0u;
             c.A2 = 0u;
             c.A3 = 0u;
-            sm.WriteU32(c.SP + 0x18u, (uint)(c.RA));
+            sm.WriteU32(c.SP + 0x18u, c.RA);
             sm.WriteU16(c.SP + 0x16u, (ushort)(c.V0));
             c.RA = 0x801BE7ACu;
             DialogueGlyphs.Clear(c, sm);
@@ -232,10 +232,10 @@ namespace Recompiled.Translation {
             var sm = new ScriptMemory(m, "no3", 0x801D7D24u, true);
             DialogueGlyphs.PrepareLine(c, sm);
             c.SP = c.SP - 24u;
-            sm.WriteU32(c.SP + 0x10u, (uint)(c.S0));
+            sm.WriteU32(c.SP + 0x10u, c.S0);
             c.S0 = 0x801D0000u;
             c.S0 = c.S0 + 0x7D32u;
-            sm.WriteU32(c.SP + 0x14u, (uint)(c.RA));
+            sm.WriteU32(c.SP + 0x14u, c.RA);
             c.A0 = (uint)(short)sm.ReadU16(c.S0);
             c.RA = 0x801BE7DCu;
             Dispatcher.Call(c, m, 0x801BE75Cu);
@@ -288,14 +288,14 @@ namespace Recompiled.Translation {
         private static void DrawCutsceneActorName_no3_Body(CpuContext c, IMemory m) {
             var sm = new ScriptMemory(m, "no3", 0x801D7D24u, true);
             c.SP = c.SP - 32u;
-            sm.WriteU32(c.SP + 0x14u, (uint)(c.S1));
+            sm.WriteU32(c.SP + 0x14u, c.S1);
             c.S1 = c.A1;
-            sm.WriteU32(c.SP + 0x10u, (uint)(c.S0));
+            sm.WriteU32(c.SP + 0x10u, c.S0);
             c.S0 = c.A0;
             c.V0 = c.S0 & 65535;
             c.V0 = c.V0 << 2;
             c.A1 = 0u;
-            sm.WriteU32(c.SP + 0x18u, (uint)(c.RA));
+            sm.WriteU32(c.SP + 0x18u, c.RA);
             // Name strings come from the pointer table at 0x80181ACC, four bytes per index.
             c.At = 0x80180000u;
             c.At = c.At + c.V0;
@@ -328,7 +328,7 @@ namespace Recompiled.Translation {
             // Only the low 16 bits of the count are passed.
             c.A1 = c.A1 & 0xFFFFu;
             c.RA = 0x801BE8ECu;
-            Dispatcher.Call(c, m, (uint)(c.V0));
+            Dispatcher.Call(c, m, c.V0);
             c.V0 = c.V0 << 16;
             c.A1 = (uint)((int)c.V0 >> 16);
             c.V0 = 0xFFFFFFFFu;
@@ -354,7 +354,7 @@ namespace Recompiled.Translation {
             c.V0 = c.S0 & 65535;
             c.V0 = c.V0 << 2;
             // The index is kept at 0x801D7D58, the slot CutsceneSkip checks against -1.
-            sm.WriteU32(c.V1, (uint)(c.A1));
+            sm.WriteU32(c.V1, c.A1);
             c.At = 0x80180000u;
             c.At = c.At + c.V0;
             c.A2 = sm.ReadU32(c.At + 0x1ACCu);
@@ -428,7 +428,7 @@ namespace Recompiled.Translation {
             c.A0 = c.A0 + c.V0;
             c.V0 = 1u;
             c.At = 0x801D0000u;
-            sm.WriteU32(c.At + 0x7D64u, (uint)(c.A0));
+            sm.WriteU32(c.At + 0x7D64u, c.A0);
             c.At = 0x801D0000u;
             sm.WriteU16(c.At + 0x7D62u, 0);
             c.At = 0x801D0000u;
@@ -449,10 +449,10 @@ namespace Recompiled.Translation {
             c.SP = c.SP - 32u;
             c.A0 = 0x801D0000u;
             c.A0 = c.A0 + 0x7D62u;
-            sm.WriteU32(c.SP + 0x1Cu, (uint)(c.RA));
-            sm.WriteU32(c.SP + 0x18u, (uint)(c.S2));
-            sm.WriteU32(c.SP + 0x14u, (uint)(c.S1));
-            sm.WriteU32(c.SP + 0x10u, (uint)(c.S0));
+            sm.WriteU32(c.SP + 0x1Cu, c.RA);
+            sm.WriteU32(c.SP + 0x18u, c.S2);
+            sm.WriteU32(c.SP + 0x14u, c.S1);
+            sm.WriteU32(c.SP + 0x10u, c.S0);
             c.V0 = sm.ReadU16(c.A0);
             c.V0 = c.V0 + 1u;
             sm.WriteU16(c.A0, (ushort)(c.V0));
@@ -473,11 +473,11 @@ namespace Recompiled.Translation {
             Interrupts.Poll(c, m);
             // Rewinds the pointer to the start of a command not yet due, so the next call reads it
             // again.
-            sm.WriteU32(c.S1, (uint)(c.A1));
+            sm.WriteU32(c.S1, c.A1);
             goto L__5;
             L__1:;
             Interrupts.Poll(c, m);
-            sm.WriteU32(c.S1, (uint)(c.A2));
+            sm.WriteU32(c.S1, c.A2);
             goto L__5;
             L__4:;
             c.S2 = 1u;
@@ -486,10 +486,10 @@ namespace Recompiled.Translation {
             c.A1 = sm.ReadU32(c.S1);
             c.V1 = sm.ReadU16(c.S1 - 2u);
             c.V0 = c.A1 + 1u;
-            sm.WriteU32(c.S1, (uint)(c.V0));
+            sm.WriteU32(c.S1, c.V0);
             c.A0 = sm.ReadU8(c.A1);
             c.A2 = c.A1 + 2u;
-            sm.WriteU32(c.S1, (uint)(c.A2));
+            sm.WriteU32(c.S1, c.A2);
             c.V0 = sm.ReadU8(c.A1 + 1u);
             c.A0 = c.A0 << 8;
             c.V0 = c.V0 | c.A0;
@@ -500,7 +500,7 @@ namespace Recompiled.Translation {
                 goto L__0;
             }
             c.V0 = c.A1 + 3u;
-            sm.WriteU32(c.S1, (uint)(c.V0));
+            sm.WriteU32(c.S1, c.V0);
             c.V1 = sm.ReadU8(c.A1 + 2u);
             // Opcode 0 rebuilds an entity, 1 destroys one, 2 waits on a flag bit and 3 sets one.
             // Any other opcode is skipped as a 4-byte command.
@@ -527,7 +527,7 @@ namespace Recompiled.Translation {
             // gets the word at 0x80180920 + byte * 4. Two byte pairs follow, each combined as
             // (first << 4) | second into +0x2 and +0x6; 0x12, 0x03 gives 0x123.
             L__8:;
-            sm.WriteU32(c.S1, (uint)(c.V0));
+            sm.WriteU32(c.S1, c.V0);
             c.V1 = sm.ReadU8(c.A1 + 3u);
             // Slot times 0xBC (built as 3, 48, 47, then 188 times) plus 0x800762D8 gives the
             // entity; slot 2 gives 0x80076450.
@@ -544,7 +544,7 @@ namespace Recompiled.Translation {
             SoTN_no3.DestroyEntity_no3(c, m);
             c.V1 = sm.ReadU32(c.S1);
             c.V0 = c.V1 + 1u;
-            sm.WriteU32(c.S1, (uint)(c.V0));
+            sm.WriteU32(c.S1, c.V0);
             c.V0 = sm.ReadU8(c.V1);
             sm.WriteU16(c.S0 + 0x26u, (ushort)(c.V0));
             c.V0 = sm.ReadU16(c.S0 + 0x26u);
@@ -552,29 +552,29 @@ namespace Recompiled.Translation {
             c.At = 0x80180000u;
             c.At = c.At + c.V0;
             c.V0 = sm.ReadU32(c.At + 0x920u);
-            sm.WriteU32(c.S0 + 0x28u, (uint)(c.V0));
+            sm.WriteU32(c.S0 + 0x28u, c.V0);
             c.V1 = sm.ReadU32(c.S1);
             c.V0 = c.V1 + 1u;
-            sm.WriteU32(c.S1, (uint)(c.V0));
+            sm.WriteU32(c.S1, c.V0);
             c.V0 = sm.ReadU8(c.V1);
             c.V0 = c.V0 << 4;
             sm.WriteU16(c.S0 + 0x2u, (ushort)(c.V0));
             c.V1 = sm.ReadU32(c.S1);
             c.V0 = c.V1 + 1u;
-            sm.WriteU32(c.S1, (uint)(c.V0));
+            sm.WriteU32(c.S1, c.V0);
             c.V0 = sm.ReadU8(c.V1);
             c.V1 = sm.ReadU16(c.S0 + 0x2u);
             c.V0 = c.V0 | c.V1;
             sm.WriteU16(c.S0 + 0x2u, (ushort)(c.V0));
             c.V1 = sm.ReadU32(c.S1);
             c.V0 = c.V1 + 1u;
-            sm.WriteU32(c.S1, (uint)(c.V0));
+            sm.WriteU32(c.S1, c.V0);
             c.V0 = sm.ReadU8(c.V1);
             c.V0 = c.V0 << 4;
             sm.WriteU16(c.S0 + 0x6u, (ushort)(c.V0));
             c.V1 = sm.ReadU32(c.S1);
             c.V0 = c.V1 + 1u;
-            sm.WriteU32(c.S1, (uint)(c.V0));
+            sm.WriteU32(c.S1, c.V0);
             c.V0 = sm.ReadU8(c.V1);
             c.V1 = sm.ReadU16(c.S0 + 0x6u);
             c.V0 = c.V0 | c.V1;
@@ -582,7 +582,7 @@ namespace Recompiled.Translation {
             goto L__6;
             L__7:;
             c.V0 = c.A1 + 4u;
-            sm.WriteU32(c.S1, (uint)(c.V0));
+            sm.WriteU32(c.S1, c.V0);
             c.V0 = sm.ReadU8(c.A1 + 3u);
             c.A0 = c.V0 << 1;
             c.A0 = c.A0 + c.V0;
@@ -611,7 +611,7 @@ namespace Recompiled.Translation {
                 goto L__1;
             }
             c.V0 = c.A1 + 4u;
-            sm.WriteU32(c.S1, (uint)(c.V0));
+            sm.WriteU32(c.S1, c.V0);
             c.V0 = sm.ReadU8(c.A1 + 3u);
             // Shift counts use only the low five bits, so byte 33 acts on bit 1.
             c.V0 = c.S2 << (int)(c.V0 & 31);
@@ -619,17 +619,17 @@ namespace Recompiled.Translation {
             c.V0 = ~c.V0;
             c.V0 = c.V0 & c.V1;
             c.At = 0x801D0000u;
-            sm.WriteU32(c.At + 0x7DD0u, (uint)(c.V0));
+            sm.WriteU32(c.At + 0x7DD0u, c.V0);
             goto L__6;
             L__11:;
-            sm.WriteU32(c.S1, (uint)(c.V0));
+            sm.WriteU32(c.S1, c.V0);
             c.V0 = sm.ReadU8(c.A1 + 3u);
             c.V1 = 0x801D0000u;
             c.V1 = sm.ReadU32(c.V1 + 0x7DD0u);
             c.V0 = c.S2 << (int)(c.V0 & 31);
             c.V0 = c.V0 | c.V1;
             c.At = 0x801D0000u;
-            sm.WriteU32(c.At + 0x7DD0u, (uint)(c.V0));
+            sm.WriteU32(c.At + 0x7DD0u, c.V0);
             goto L__6;
             L__5:;
             c.RA = sm.ReadU32(c.SP + 0x1Cu);
@@ -650,17 +650,17 @@ namespace Recompiled.Translation {
         private static void CutsceneSkip_no3_Body(CpuContext c, IMemory m) {
             var sm = new ScriptMemory(m, "no3", 0x801D7D24u, true);
             c.SP = c.SP - 32u;
-            sm.WriteU32(c.SP + 0x10u, (uint)(c.S0));
+            sm.WriteU32(c.SP + 0x10u, c.S0);
             c.S0 = c.A0;
             c.V1 = 0x80090000u;
             c.V1 = sm.ReadU16(c.V1 + 0x7494u);
             c.V0 = 0x800u;
-            sm.WriteU32(c.SP + 0x1Cu, (uint)(c.RA));
-            sm.WriteU32(c.SP + 0x18u, (uint)(c.S2));
+            sm.WriteU32(c.SP + 0x1Cu, c.RA);
+            sm.WriteU32(c.SP + 0x18u, c.S2);
             if (c.V1 != c.V0) {
-                sm.WriteU32(c.SP + 0x14u, (uint)(c.S1));
+                sm.WriteU32(c.SP + 0x14u, c.S1);
             } else {
-                sm.WriteU32(c.SP + 0x14u, (uint)(c.S1));
+                sm.WriteU32(c.SP + 0x14u, c.S1);
                 c.S1 = 0x80040000u;
                 c.S1 = c.S1 - 0x384Cu;
                 c.A0 = sm.ReadU32(c.S0 + 0x64u);
@@ -669,15 +669,15 @@ namespace Recompiled.Translation {
                 c.At = 0x801D0000u;
                 // Sets 0x801D7D20 to 1, then passes the entity's word at +0x64 to the function
                 // whose pointer is stored at 0x8003C7B4.
-                sm.WriteU32(c.At + 0x7D20u, (uint)(c.V0));
+                sm.WriteU32(c.At + 0x7D20u, c.V0);
                 c.S2 = 0xFFFFFFFFu;
                 c.RA = 0x801BED18u;
-                Dispatcher.Call(c, m, (uint)(c.V1));
+                Dispatcher.Call(c, m, c.V1);
                 c.V0 = sm.ReadU32(c.S0 + 0x34u);
                 c.V1 = 0x800000u;
                 // XOR flips bit 0x800000 of +0x34, so two skips would restore it.
                 c.V0 = c.V0 ^ c.V1;
-                sm.WriteU32(c.S0 + 0x34u, (uint)(c.V0));
+                sm.WriteU32(c.S0 + 0x34u, c.V0);
                 c.A0 = 0x801D0000u;
                 // Only indices other than -1 are passed on. The function pointer is read again
                 // from 0x8003C7B4 before each call.
@@ -685,20 +685,20 @@ namespace Recompiled.Translation {
                 if (c.A0 != c.S2) {
                     c.V0 = sm.ReadU32(c.S1);
                     c.RA = 0x801BED4Cu;
-                    Dispatcher.Call(c, m, (uint)(c.V0));
+                    Dispatcher.Call(c, m, c.V0);
                 }
                 c.A0 = 0x801D0000u;
                 c.A0 = sm.ReadU32(c.A0 + 0x7D54u);
                 if (c.A0 != c.S2) {
                     c.V0 = sm.ReadU32(c.S1);
                     c.RA = 0x801BED70u;
-                    Dispatcher.Call(c, m, (uint)(c.V0));
+                    Dispatcher.Call(c, m, c.V0);
                 }
                 c.V0 = 0x80040000u;
                 c.V0 = sm.ReadU32(c.V0 - 0x3824u);
                 c.A0 = 0xAu;
                 c.RA = 0x801BED84u;
-                Dispatcher.Call(c, m, (uint)(c.V0));
+                Dispatcher.Call(c, m, c.V0);
                 c.V0 = 1u;
                 sm.WriteU16(c.S0 + 0x2Cu, (ushort)(c.V0));
                 sm.WriteU16(c.S0 + 0x2Eu, 0);

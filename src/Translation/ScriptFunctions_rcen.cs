@@ -331,7 +331,7 @@ namespace Recompiled.Translation
             c.V1 = c.V1 - 11500;
             c.V0 = c.S0 & 65535;
             c.V0 = c.V0 << 2;
-            M.WriteU32(c.V1 + 0, (uint)(c.A1));
+            M.WriteU32(c.V1 + 0, c.A1);
             c.At = 2149056512u;
             uint var_V1_3 = c.At;
             uint var_V0_2 = c.V0;
@@ -434,11 +434,11 @@ namespace Recompiled.Translation
             goto L6;
         L0:
             Interrupts.Poll(c, m);
-            M.WriteU32(c.S1 + 0, (uint)(c.A1));
+            M.WriteU32(c.S1 + 0, c.A1);
             goto L6;
         L1:
             Interrupts.Poll(c, m);
-            M.WriteU32(c.S1 + 0, (uint)(c.A2));
+            M.WriteU32(c.S1 + 0, c.A2);
             goto L6;
         L2:
             c.S2 = 1u;
@@ -448,10 +448,10 @@ namespace Recompiled.Translation
                 c.A1 = M.ReadU32(c.S1 + 0);
                 c.V1 = M.ReadU16(c.S1 - 2);
                 c.V0 = c.A1 + 1u;
-                M.WriteU32(c.S1 + 0, (uint)(c.V0));
+                M.WriteU32(c.S1 + 0, c.V0);
                 c.A0 = M.ReadU8(c.A1 + 0);
                 c.A2 = c.A1 + 2u;
-                M.WriteU32(c.S1 + 0, (uint)(c.A2));
+                M.WriteU32(c.S1 + 0, c.A2);
                 c.V0 = M.ReadU8(c.A1 + 1);
                 c.A0 = c.A0 << 8;
                 uint var_V0_2 = c.V0;
@@ -466,7 +466,7 @@ namespace Recompiled.Translation
                     goto L0;
                 }
                 c.V0 = c.A1 + 3u;
-                M.WriteU32(c.S1 + 0, (uint)(c.V0));
+                M.WriteU32(c.S1 + 0, c.V0);
                 c.V1 = M.ReadU8(c.A1 + 2);
                 if (c.V1 == c.S2)
                 {
@@ -499,7 +499,7 @@ namespace Recompiled.Translation
                     c.V0 = c.A1 + 4u;
                     continue;
                 L3:
-                    M.WriteU32(c.S1 + 0, (uint)(c.V0));
+                    M.WriteU32(c.S1 + 0, c.V0);
                     c.V1 = M.ReadU8(c.A1 + 3);
                     c.V0 = c.V1 << 1;
                     uint var_V1_3 = c.V0;
@@ -520,7 +520,7 @@ namespace Recompiled.Translation
                     /*jal RCEN.DestroyEntity_rcen*/ SoTN_rcen.DestroyEntity_rcen(c, m);
                     c.V1 = M.ReadU32(c.S1 + 0);
                     c.V0 = c.V1 + 1u;
-                    M.WriteU32(c.S1 + 0, (uint)(c.V0));
+                    M.WriteU32(c.S1 + 0, c.V0);
                     c.V0 = M.ReadU8(c.V1 + 0);
                     M.WriteU16(c.S0 + 38, (ushort)c.V0);
                     c.V0 = M.ReadU16(c.S0 + 38);
@@ -530,16 +530,16 @@ namespace Recompiled.Translation
                     uint var_V0_5 = c.V0;
                     c.At = var_V1_8 + var_V0_5;
                     c.V0 = M.ReadU32(c.At + 1108);
-                    M.WriteU32(c.S0 + 40, (uint)(c.V0));
+                    M.WriteU32(c.S0 + 40, c.V0);
                     c.V1 = M.ReadU32(c.S1 + 0);
                     c.V0 = c.V1 + 1u;
-                    M.WriteU32(c.S1 + 0, (uint)(c.V0));
+                    M.WriteU32(c.S1 + 0, c.V0);
                     c.V0 = M.ReadU8(c.V1 + 0);
                     c.V0 = c.V0 << 4;
                     M.WriteU16(c.S0 + 2, (ushort)c.V0);
                     c.V1 = M.ReadU32(c.S1 + 0);
                     c.V0 = c.V1 + 1u;
-                    M.WriteU32(c.S1 + 0, (uint)(c.V0));
+                    M.WriteU32(c.S1 + 0, c.V0);
                     c.V0 = M.ReadU8(c.V1 + 0);
                     c.V1 = M.ReadU16(c.S0 + 2);
                     uint var_V0_6 = c.V0;
@@ -548,13 +548,13 @@ namespace Recompiled.Translation
                     M.WriteU16(c.S0 + 2, (ushort)c.V0);
                     c.V1 = M.ReadU32(c.S1 + 0);
                     c.V0 = c.V1 + 1u;
-                    M.WriteU32(c.S1 + 0, (uint)(c.V0));
+                    M.WriteU32(c.S1 + 0, c.V0);
                     c.V0 = M.ReadU8(c.V1 + 0);
                     c.V0 = c.V0 << 4;
                     M.WriteU16(c.S0 + 6, (ushort)c.V0);
                     c.V1 = M.ReadU32(c.S1 + 0);
                     c.V0 = c.V1 + 1u;
-                    M.WriteU32(c.S1 + 0, (uint)(c.V0));
+                    M.WriteU32(c.S1 + 0, c.V0);
                     c.V0 = M.ReadU8(c.V1 + 0);
                     c.V1 = M.ReadU16(c.S0 + 6);
                     uint var_V0_7 = c.V0;
@@ -578,7 +578,7 @@ namespace Recompiled.Translation
                     continue;
                 }
                 c.V0 = c.A1 + 4u;
-                M.WriteU32(c.S1 + 0, (uint)(c.V0));
+                M.WriteU32(c.S1 + 0, c.V0);
                 c.V0 = M.ReadU8(c.A1 + 3);
                 c.A0 = c.V0 << 1;
                 uint var_A0_2 = c.A0;
@@ -613,7 +613,7 @@ namespace Recompiled.Translation
                     goto L1;
                 }
                 c.V0 = c.A1 + 4u;
-                M.WriteU32(c.S1 + 0, (uint)(c.V0));
+                M.WriteU32(c.S1 + 0, c.V0);
                 c.V0 = M.ReadU8(c.A1 + 3);
                 uint var_V0_13 = c.V0;
                 uint var_S2 = c.S2;
@@ -625,10 +625,10 @@ namespace Recompiled.Translation
                 uint var_V1_14 = c.V1;
                 c.V0 = var_V0_15 & var_V1_14;
                 c.At = 2149253120u;
-                M.WriteU32(c.At - 11380, (uint)(c.V0));
+                M.WriteU32(c.At - 11380, c.V0);
                 continue;
             L5:
-                M.WriteU32(c.S1 + 0, (uint)(c.V0));
+                M.WriteU32(c.S1 + 0, c.V0);
                 c.V0 = M.ReadU8(c.A1 + 3);
                 c.V1 = 2149253120u;
                 c.V1 = M.ReadU32(c.V1 - 11380);
@@ -639,7 +639,7 @@ namespace Recompiled.Translation
                 uint var_V1_15 = c.V1;
                 c.V0 = var_V0_17 | var_V1_15;
                 c.At = 2149253120u;
-                M.WriteU32(c.At - 11380, (uint)(c.V0));
+                M.WriteU32(c.At - 11380, c.V0);
             }
         L6:
             c.RA = M.ReadU32(c.SP + 28);
@@ -681,7 +681,7 @@ namespace Recompiled.Translation
             uint var_V0 = c.V0;
             uint var_V1 = c.V1;
             c.V0 = var_V0 ^ var_V1;
-            M.WriteU32(c.S0 + 52, (uint)(c.V0));
+            M.WriteU32(c.S0 + 52, c.V0);
             c.A0 = 2149253120u;
             c.A0 = M.ReadU32(c.A0 - 11500);
             if (c.A0 != c.S2)
@@ -4247,10 +4247,10 @@ namespace Recompiled.Translation
                 c.V0 = var_V0_4 ^ var_V1_2;
                 if (c.A0 != c.Zero)
                 {
-                    M.WriteU32(c.S0 + 52, (uint)(c.V0));
+                    M.WriteU32(c.S0 + 52, c.V0);
                 }
                 else {
-                    M.WriteU32(c.S0 + 52, (uint)(c.V0));
+                    M.WriteU32(c.S0 + 52, c.V0);
                     c.V0 = 96u;
                     M.WriteU16(c.S0 + 48, (ushort)c.V0);
                 }
@@ -4287,16 +4287,16 @@ namespace Recompiled.Translation
                 c.A1 = var_V0_7 + var_V1_3;
                 c.V0 = M.ReadU32(c.S0 + 52);
                 c.V1 = 8388608u;
-                M.WriteU32(c.S0 + 100, (uint)(c.A0));
+                M.WriteU32(c.S0 + 100, c.A0);
                 uint var_V0_8 = c.V0;
                 uint var_V1_4 = c.V1;
                 c.V0 = var_V0_8 | var_V1_4;
                 if (c.A1 == c.Zero)
                 {
-                    M.WriteU32(c.S0 + 52, (uint)(c.V0));
+                    M.WriteU32(c.S0 + 52, c.V0);
                 }
                 else {
-                    M.WriteU32(c.S0 + 52, (uint)(c.V0));
+                    M.WriteU32(c.S0 + 52, c.V0);
                     c.V0 = 8u;
                     do
                     {
@@ -4311,7 +4311,7 @@ namespace Recompiled.Translation
                 c.V0 = M.ReadU32(c.S0 + 124);
                 c.V1 = M.ReadU8(c.A0 + 1);
                 c.V0 = c.V0 + 2u;
-                M.WriteU32(c.S0 + 124, (uint)(c.V0));
+                M.WriteU32(c.S0 + 124, c.V0);
                 M.WriteU16(c.S0 + 130, (ushort)c.V1);
                 goto L8;
             L1:
@@ -4553,13 +4553,13 @@ namespace Recompiled.Translation
                 }
                 c.A0 = c.S2;
                 c.V0 = 384u;
-                M.WriteU32(c.SP + 16, (uint)(c.V0));
+                M.WriteU32(c.SP + 16, c.V0);
                 c.V0 = M.ReadU16(c.S0 + 128);
                 c.A2 = c.Zero;
-                M.WriteU32(c.SP + 20, (uint)(c.V0));
+                M.WriteU32(c.SP + 20, c.V0);
                 c.V0 = M.ReadU16(c.S0 + 130);
                 c.A3 = c.Zero;
-                M.WriteU32(c.SP + 24, (uint)(c.V0));
+                M.WriteU32(c.SP + 24, c.V0);
                 c.RA = 2149217568u;
                 /*jal SoTN_main.LoadTPage*/ SoTN_main.LoadTPage(c, m);
                 goto L5;
