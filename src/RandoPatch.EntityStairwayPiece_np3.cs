@@ -147,7 +147,7 @@ public static partial class RandoPatch
                     // Setting this flag makes any later step-0 run take the nonzero branch. That
                     // branch writes the same 1006 and 978 values and parks the step at 32.
                     m.WriteU8(c.At - 16860u, (byte)c.V0); // sb?
-                    c.A1 = (uint)(c.S2 + 6016u); // addiu?
+                    c.A1 = c.S2 + 6016u; // addiu?
                     c.RA = 2149275952u; // jal?
                     SoTN_np3.AllocEntity_np3(c, m); // jal?
                     c.S0 = c.V0; // move?
@@ -165,8 +165,8 @@ public static partial class RandoPatch
                         c.V0 = 0u | m.ReadU16(2149275976u); // lhu?
                         m.WriteU16(c.S0 + 48u, (ushort)c.V0); // sh?
                     }
-                    c.A0 = (uint)(c.S2 + 12032u); // addiu?
-                    c.A1 = (uint)(c.S2 + 18048u); // addiu?
+                    c.A0 = c.S2 + 12032u; // addiu?
+                    c.A1 = c.S2 + 18048u; // addiu?
                     c.RA = 2149275996u; // jal?
                     SoTN_np3.AllocEntity_np3(c, m); // jal?
                     c.S0 = c.V0; // move?
@@ -349,7 +349,7 @@ public static partial class RandoPatch
                 c.S3 = 2148007936u; // lui
                 c.S3 = c.S3 - 10152u; // addiu?
                 c.A0 = c.S3; // move?
-                c.A1 = (uint)(c.S3 + 6016u); // addiu?
+                c.A1 = c.S3 + 6016u; // addiu?
                 c.RA = 2149276576u; // jal?
                 SoTN_np3.AllocEntity_np3(c, m); // jal?
                 c.S0 = c.V0; // move?
@@ -373,7 +373,7 @@ public static partial class RandoPatch
                 c.A0 = c.S3; // move?
                 while (true)
                 {
-                    c.A1 = (uint)(c.S3 + 6016u); // addiu?
+                    c.A1 = c.S3 + 6016u; // addiu?
                     c.RA = 2149276644u; // jal?
                     SoTN_np3.AllocEntity_np3(c, m); // jal?
                     c.S0 = c.V0; // move?

@@ -25,12 +25,12 @@ public static partial class SoTN_are {
     public static void EntityGraveKeeperHitbox_are(CpuContext c, IMemory m) {
         var ps = (PSMemory)m;
         c.SP -= 0x18;
-        ps.WriteU32((uint)(c.SP + 0x10), c.S0);
+        ps.WriteU32(c.SP + 0x10, c.S0);
         c.S0 = c.A0;
-        ps.WriteU32((uint)(c.SP + 0x14), c.RA);
+        ps.WriteU32(c.SP + 0x14, c.RA);
         // A zero halfword at +0x2e means the entity has not been set up yet, so init runs before
         // the copy below.
-        c.V0 = ps.ReadU16((uint)(c.S0 + 0x2e));
+        c.V0 = ps.ReadU16(c.S0 + 0x2e);
         if (c.V0 == 0) {
             c.A0 = 0x80180000;
             c.A0 = c.A0 + 0xC78;
@@ -40,12 +40,12 @@ public static partial class SoTN_are {
         c.V1 = ps.ReadU16((uint)(c.S0 + -0xB6));
         c.V0 = ps.ReadU16((uint)(c.S0 + -0xBA));
         c.A0 = ps.ReadU16((uint)(c.S0 + -0xA8));
-        ps.WriteU16((uint)(c.S0 + 0x6), (u16)c.V1);
+        ps.WriteU16(c.S0 + 0x6, (u16)c.V1);
         // This is a signed compare. State 9 selects index 8, 5 selects 4 and 10 selects 0xC; any
         // other value, negative ones too, selects 0.
         c.V1 = (uint)((i16)ps.ReadU16((uint)(c.S0 + -0x66)));
-        ps.WriteU16((uint)(c.S0 + 0x14), (u16)c.A0);
-        ps.WriteU16((uint)(c.S0 + 0x2), (u16)c.V0);
+        ps.WriteU16(c.S0 + 0x14, (u16)c.A0);
+        ps.WriteU16(c.S0 + 0x2, (u16)c.V0);
         c.V0 = 9;
         if (c.V1 == c.V0) {
             c.A0 = c.S0 - 0xBC;
@@ -81,26 +81,26 @@ public static partial class SoTN_are {
         c.V0 = c.V0 + c.V1;
         c.V1 = ps.ReadU16(c.V0);
         c.V0 = c.V0 + 0x2;
-        ps.WriteU16((uint)(c.S0 + 0x10), (u16)c.V1);
+        ps.WriteU16(c.S0 + 0x10, (u16)c.V1);
         c.V1 = ps.ReadU16(c.V0);
         c.V0 = c.V0 + 0x2;
-        ps.WriteU16((uint)(c.S0 + 0x12), (u16)c.V1);
+        ps.WriteU16(c.S0 + 0x12, (u16)c.V1);
         // The two byte fields come from the low bytes of the entry's third and fourth halfwords,
         // at +4 and +6.
         c.V1 = ps.ReadU8(c.V0);
-        ps.WriteU8((uint)(c.S0 + 0x46), (u8)c.V1);
-        c.V0 = ps.ReadU8((uint)(c.V0 + 0x2));
-        ps.WriteU8((uint)(c.S0 + 0x47), (u8)c.V0);
+        ps.WriteU8(c.S0 + 0x46, (u8)c.V1);
+        c.V0 = ps.ReadU8(c.V0 + 0x2);
+        ps.WriteU8(c.S0 + 0x47, (u8)c.V0);
         // A0 holds S0 - 0xBC on every path that reaches here.
-        c.V1 = ps.ReadU16((uint)(c.A0 + 0x26));
+        c.V1 = ps.ReadU16(c.A0 + 0x26);
         c.V0 = 0x4B;
         if (c.V1 != c.V0) {
             c.A0 = c.S0;
             c.RA = 0x801D4B98;
             DestroyEntity_are(c, m);
         }
-        c.RA = ps.ReadU32((uint)(c.SP + 0x14));
-        c.S0 = ps.ReadU32((uint)(c.SP + 0x10));
+        c.RA = ps.ReadU32(c.SP + 0x14);
+        c.S0 = ps.ReadU32(c.SP + 0x10);
         c.SP += 0x18;
         return;
     }
@@ -112,27 +112,27 @@ public static partial class SoTN_are {
     public static void EntityMistDoor_are(CpuContext c, IMemory m) {
         var ps = (PSMemory)m;
         c.SP -= 0x20;
-        ps.WriteU32((uint)(c.SP + 0x14), c.S1);
+        ps.WriteU32(c.SP + 0x14, c.S1);
         c.S1 = c.A0;
-        ps.WriteU32((uint)(c.SP + 0x18), c.RA);
-        ps.WriteU32((uint)(c.SP + 0x10), c.S0);
-        c.V0 = ps.ReadU16((uint)(c.S1 + 0x2c));
+        ps.WriteU32(c.SP + 0x18, c.RA);
+        ps.WriteU32(c.SP + 0x10, c.S0);
+        c.V0 = ps.ReadU16(c.S1 + 0x2c);
         if (c.V0 == 0) {
             c.A0 = 0x80180000;
             c.A0 = c.A0 + 0xABC;
             c.RA = 0x801D4BE0;
             InitializeEntity_are(c, m);
             c.V0 = 1;
-            ps.WriteU16((uint)(c.S1 + 0x3c), (u16)c.V0);
+            ps.WriteU16(c.S1 + 0x3c, (u16)c.V0);
             c.V0 = 0x7FFF;
-            ps.WriteU16((uint)(c.S1 + 0x3e), (u16)c.V0);
+            ps.WriteU16(c.S1 + 0x3e, (u16)c.V0);
             c.V0 = 0xC;
-            ps.WriteU8((uint)(c.S1 + 0x46), (u8)c.V0);
+            ps.WriteU8(c.S1 + 0x46, (u8)c.V0);
             c.V0 = 0x18;
-            ps.WriteU16((uint)(c.S1 + 0x40), (u16)0);
-            ps.WriteU8((uint)(c.S1 + 0x47), (u8)c.V0);
+            ps.WriteU16(c.S1 + 0x40, (u16)0);
+            ps.WriteU8(c.S1 + 0x47, (u8)c.V0);
         }
-        c.V0 = ps.ReadU8((uint)(c.S1 + 0x48));
+        c.V0 = ps.ReadU8(c.S1 + 0x48);
         if (c.V0 != 0) {
             // The search range for a slot runs from 0x8007D858 up to 0x8007EFD8 (start + 0x1780).
             c.A0 = 0x80080000;
@@ -155,29 +155,29 @@ public static partial class SoTN_are {
                 // 0x80182E30 when it is nonzero, 0x80182E1C when it is zero.
                 c.V1 = ps.ReadU32((uint)(c.V1 + -0x3660));
                 c.V0 = 0x80;
-                ps.WriteU16((uint)(c.S0 + 0x2), (u16)c.V0);
+                ps.WriteU16(c.S0 + 0x2, (u16)c.V0);
                 c.V0 = 0xB0;
                 if (c.V1 == 0) {
-                    ps.WriteU16((uint)(c.S0 + 0x6), (u16)c.V0);
+                    ps.WriteU16(c.S0 + 0x6, (u16)c.V0);
                 } else {
-                    ps.WriteU16((uint)(c.S0 + 0x6), (u16)c.V0);
+                    ps.WriteU16(c.S0 + 0x6, (u16)c.V0);
                     c.V0 = 0x80180000;
                     c.V0 = c.V0 + 0x2E30;
-                    ps.WriteU32((uint)(c.S0 + 0x7c), c.V0);
+                    ps.WriteU32(c.S0 + 0x7c, c.V0);
                     goto skip_0;
                 }
                 c.V0 = 0x80180000;
                 c.V0 = c.V0 + 0x2E1C;
-                ps.WriteU32((uint)(c.S0 + 0x7c), c.V0);
+                ps.WriteU32(c.S0 + 0x7c, c.V0);
                 skip_0:
                 c.V0 = 0x100;
-                ps.WriteU16((uint)(c.S0 + 0x30), (u16)c.V0);
-                ps.WriteU16((uint)(c.S1 + 0x3c), (u16)0);
+                ps.WriteU16(c.S0 + 0x30, (u16)c.V0);
+                ps.WriteU16(c.S1 + 0x3c, (u16)0);
             }
         }
-        c.RA = ps.ReadU32((uint)(c.SP + 0x18));
-        c.S1 = ps.ReadU32((uint)(c.SP + 0x14));
-        c.S0 = ps.ReadU32((uint)(c.SP + 0x10));
+        c.RA = ps.ReadU32(c.SP + 0x18);
+        c.S1 = ps.ReadU32(c.SP + 0x14);
+        c.S0 = ps.ReadU32(c.SP + 0x10);
         c.SP += 0x20;
         return;
     }
@@ -192,11 +192,11 @@ public static partial class SoTN_are {
         // Frame layout: a scratch word at +0x10, angles at +0x20, a vector at +0x28, four corner
         // vectors at +0x38..+0x57, the matrix at +0x58..+0x77, and an 8-byte vector at +0x78.
         c.SP -= 0x90;
-        ps.WriteU32((uint)(c.SP + 0x80), c.S0);
+        ps.WriteU32(c.SP + 0x80, c.S0);
         c.S0 = c.A0;
-        ps.WriteU32((uint)(c.SP + 0x8c), c.RA);
-        ps.WriteU32((uint)(c.SP + 0x88), c.S2);
-        ps.WriteU32((uint)(c.SP + 0x84), c.S1);
+        ps.WriteU32(c.SP + 0x8c, c.RA);
+        ps.WriteU32(c.SP + 0x88, c.S2);
+        ps.WriteU32(c.SP + 0x84, c.S1);
         c.A1 = 0x801B0000;
         c.A1 = c.A1 + 0x5908;
         // The left/right pairs copy 8 bytes from 0x801B5908 whatever its alignment. This copy is
@@ -205,13 +205,13 @@ public static partial class SoTN_are {
         c.V0 = ps.ReadWordRight(c.V0, c.A1 + 0u);
         c.V1 = ps.ReadWordLeft(c.V1, c.A1 + 7u);
         c.V1 = ps.ReadWordRight(c.V1, c.A1 + 4u);
-        ps.WriteWordLeft((uint)(c.SP + 0x7b), c.V0);
-        ps.WriteWordRight((uint)(c.SP + 0x78), c.V0);
-        ps.WriteWordLeft((uint)(c.SP + 0x7f), c.V1);
-        ps.WriteWordRight((uint)(c.SP + 0x7c), c.V1);
+        ps.WriteWordLeft(c.SP + 0x7b, c.V0);
+        ps.WriteWordRight(c.SP + 0x78, c.V0);
+        ps.WriteWordLeft(c.SP + 0x7f, c.V1);
+        ps.WriteWordRight(c.SP + 0x7c, c.V1);
         // Flag bit 0x8 steps the record before projecting, so this call's SetGeomOffset already
         // uses the stepped +0x14.
-        c.V0 = ps.ReadU8((uint)(c.S0 + 0x2b));
+        c.V0 = ps.ReadU8(c.S0 + 0x2b);
         c.V0 = c.V0 & 0x8;
         if (c.V0 == 0) {
             c.A1 = c.SP + 0x78;
@@ -222,29 +222,29 @@ public static partial class SoTN_are {
         // word on the stack before the 32-bit value at +0xC is added. The carry then reaches
         // +0x14: for example, 1:0xFFFF plus 1 gives 2:0.
         c.V0 = ps.ReadU32(c.S0);
-        c.V0 = ps.ReadU16((uint)(c.V0 + 0x14));
-        ps.WriteU16((uint)(c.SP + 0x12), (u16)c.V0);
+        c.V0 = ps.ReadU16(c.V0 + 0x14);
+        ps.WriteU16(c.SP + 0x12, (u16)c.V0);
         c.V0 = ps.ReadU32(c.S0);
-        c.V0 = ps.ReadU16((uint)(c.V0 + 0x16));
-        ps.WriteU16((uint)(c.SP + 0x10), (u16)c.V0);
+        c.V0 = ps.ReadU16(c.V0 + 0x16);
+        ps.WriteU16(c.SP + 0x10, (u16)c.V0);
         c.V1 = ps.ReadU32(c.S0);
-        c.V0 = ps.ReadU32((uint)(c.SP + 0x10));
-        c.V1 = ps.ReadU32((uint)(c.V1 + 0xC));
+        c.V0 = ps.ReadU32(c.SP + 0x10);
+        c.V1 = ps.ReadU32(c.V1 + 0xC);
         c.V0 = c.V0 + c.V1;
-        ps.WriteU32((uint)(c.SP + 0x10), c.V0);
+        ps.WriteU32(c.SP + 0x10, c.V0);
         c.V1 = ps.ReadU32(c.S0);
-        c.V0 = ps.ReadU16((uint)(c.SP + 0x12));
-        ps.WriteU16((uint)(c.V1 + 0x14), (u16)c.V0);
+        c.V0 = ps.ReadU16(c.SP + 0x12);
+        ps.WriteU16(c.V1 + 0x14, (u16)c.V0);
         c.V1 = ps.ReadU32(c.S0);
-        c.V0 = ps.ReadU16((uint)(c.SP + 0x10));
-        ps.WriteU16((uint)(c.V1 + 0x16), (u16)c.V0);
+        c.V0 = ps.ReadU16(c.SP + 0x10);
+        ps.WriteU16(c.V1 + 0x16, (u16)c.V0);
         c.V1 = ps.ReadU32(c.S0);
         // The word at +0x8 is already in native order, with +0xA as the high half, so a plain add
         // of +0x10 steps it. For example, 0x00058000 + 0x8000 = 0x00060000 moves +0xA from 5 to 6.
-        c.V0 = ps.ReadU32((uint)(c.V1 + 0x8));
-        c.A0 = ps.ReadU32((uint)(c.V1 + 0x10));
+        c.V0 = ps.ReadU32(c.V1 + 0x8);
+        c.A0 = ps.ReadU32(c.V1 + 0x10);
         c.V0 = c.V0 + c.A0;
-        ps.WriteU32((uint)(c.V1 + 0x8), c.V0);
+        ps.WriteU32(c.V1 + 0x8, c.V0);
         skip_0:
         c.V0 = ps.ReadU32(c.S0);
         c.A0 = c.A1;
@@ -252,57 +252,57 @@ public static partial class SoTN_are {
         // 0x40 gives halfword 0x4040 plus byte 0x40. Byte and halfword stores leave each group's
         // fourth byte alone, and +0x13, +0x1f and +0x2b are the frame index, timer and flag read
         // by the other methods here.
-        c.V1 = ps.ReadU8((uint)(c.V0 + 0x2a));
+        c.V1 = ps.ReadU8(c.V0 + 0x2a);
         c.S1 = c.SP + 0x58;
         c.V0 = c.V1 << 8;
         c.V0 = c.V1 | c.V0;
-        ps.WriteU16((uint)(c.S0 + 0x28), (u16)c.V0);
-        ps.WriteU16((uint)(c.S0 + 0x1c), (u16)c.V0);
-        ps.WriteU16((uint)(c.S0 + 0x10), (u16)c.V0);
-        ps.WriteU16((uint)(c.S0 + 0x04), (u16)c.V0);
-        ps.WriteU8((uint)(c.S0 + 0x2a), (u8)c.V1);
-        ps.WriteU8((uint)(c.S0 + 0x1e), (u8)c.V1);
-        ps.WriteU8((uint)(c.S0 + 0x12), (u8)c.V1);
-        ps.WriteU8((uint)(c.S0 + 0x06), (u8)c.V1);
+        ps.WriteU16(c.S0 + 0x28, (u16)c.V0);
+        ps.WriteU16(c.S0 + 0x1c, (u16)c.V0);
+        ps.WriteU16(c.S0 + 0x10, (u16)c.V0);
+        ps.WriteU16(c.S0 + 0x04, (u16)c.V0);
+        ps.WriteU8(c.S0 + 0x2a, (u8)c.V1);
+        ps.WriteU8(c.S0 + 0x1e, (u8)c.V1);
+        ps.WriteU8(c.S0 + 0x12, (u8)c.V1);
+        ps.WriteU8(c.S0 + 0x06, (u8)c.V1);
         // The translation is (0, 0, 0x400 - halfword +0x18). For example, +0x18 = 0x100 puts z at
         // 0x300.
-        ps.WriteU32((uint)(c.SP + 0x28), 0);
-        ps.WriteU32((uint)(c.SP + 0x2c), 0);
+        ps.WriteU32(c.SP + 0x28, 0);
+        ps.WriteU32(c.SP + 0x2c, 0);
         c.V0 = ps.ReadU32(c.S0);
         c.A1 = c.S1;
-        c.V1 = (uint)((i16)ps.ReadU16((uint)(c.V0 + 0x18)));
+        c.V1 = (uint)((i16)ps.ReadU16(c.V0 + 0x18));
         c.V0 = 0x400;
         c.V0 = c.V0 - c.V1;
-        ps.WriteU32((uint)(c.SP + 0x30), c.V0);
+        ps.WriteU32(c.SP + 0x30, c.V0);
         c.RA = 0x801D4DC0;
         SoTN_main.RotMatrix(c, m);
-        c.V0 = ps.ReadU8((uint)(c.S0 + 0x2b));
+        c.V0 = ps.ReadU8(c.S0 + 0x2b);
         c.V0 = c.V0 & 0x20;
         // Flag bit 0x20 applies the X rotation from +0x2c, then the Y rotation from +0x2e.
         // Swapping the two calls gives a different matrix.
         if (c.V0 != 0) {
             c.V0 = ps.ReadU32(c.S0);
-            c.A0 = ps.ReadU16((uint)(c.V0 + 0x2c));
+            c.A0 = ps.ReadU16(c.V0 + 0x2c);
             c.A1 = c.S1;
-            ps.WriteU16((uint)(c.SP + 0x20), (u16)c.A0);
+            ps.WriteU16(c.SP + 0x20, (u16)c.A0);
             c.V0 = ps.ReadU32(c.S0);
             c.A0 = c.A0 << 16;
-            c.V0 = ps.ReadU16((uint)(c.V0 + 0x2e));
+            c.V0 = ps.ReadU16(c.V0 + 0x2e);
             c.A0 = (uint)((i32)c.A0 >> 16);
-            ps.WriteU16((uint)(c.SP + 0x22), (u16)c.V0);
+            ps.WriteU16(c.SP + 0x22, (u16)c.V0);
             c.RA = 0x801D4E00;
             SoTN_main.RotMatrixX(c, m);
-            c.A0 = (uint)((i16)ps.ReadU16((uint)(c.SP + 0x22)));
+            c.A0 = (uint)((i16)ps.ReadU16(c.SP + 0x22));
             c.A1 = c.S1;
             c.RA = 0x801D4E0C;
             SoTN_main.RotMatrixY(c, m);
         }
         c.V0 = ps.ReadU32(c.S0);
-        c.V0 = ps.ReadU16((uint)(c.V0 + 0x1a));
+        c.V0 = ps.ReadU16(c.V0 + 0x1a);
         c.A1 = c.S1;
         c.A0 = c.V0 << 16;
         c.A0 = (uint)((i32)c.A0 >> 16);
-        ps.WriteU16((uint)(c.SP + 0x24), (u16)c.V0);
+        ps.WriteU16(c.SP + 0x24, (u16)c.V0);
         c.RA = 0x801D4E2C;
         SoTN_main.RotMatrixZ(c, m);
         c.A0 = c.S1;
@@ -310,7 +310,7 @@ public static partial class SoTN_are {
         c.A1 = c.S2;
         c.RA = 0x801D4E3C;
         SoTN_main.TransMatrix(c, m);
-        c.V0 = ps.ReadU8((uint)(c.S0 + 0x2b));
+        c.V0 = ps.ReadU8(c.S0 + 0x2b);
         c.V0 = c.V0 & 0x10;
         if (c.V0 == 0) {
             c.A0 = c.S1;
@@ -321,14 +321,14 @@ public static partial class SoTN_are {
         // it must stay after that call.
         c.A0 = c.S1;
         c.V0 = ps.ReadU32(c.S0);
-        c.V0 = (uint)((i16)ps.ReadU16((uint)(c.V0 + 0x20)));
-        ps.WriteU32((uint)(c.SP + 0x28), c.V0);
+        c.V0 = (uint)((i16)ps.ReadU16(c.V0 + 0x20));
+        ps.WriteU32(c.SP + 0x28, c.V0);
         c.V0 = ps.ReadU32(c.S0);
         c.A1 = c.S2;
-        c.V1 = (uint)((i16)ps.ReadU16((uint)(c.V0 + 0x22)));
+        c.V1 = (uint)((i16)ps.ReadU16(c.V0 + 0x22));
         c.V0 = 0x1000;
-        ps.WriteU32((uint)(c.SP + 0x30), c.V0);
-        ps.WriteU32((uint)(c.SP + 0x2c), c.V1);
+        ps.WriteU32(c.SP + 0x30, c.V0);
+        ps.WriteU32(c.SP + 0x2c, c.V1);
         c.RA = 0x801D4E80;
         SoTN_main.ScaleMatrix(c, m);
         skip_1:
@@ -343,111 +343,111 @@ public static partial class SoTN_are {
         c.RA = 0x801D4E98;
         SoTN_main.SetGeomScreen(c, m);
         c.V0 = ps.ReadU32(c.S0);
-        c.A0 = (uint)((i16)ps.ReadU16((uint)(c.V0 + 0x14)));
-        c.A1 = (uint)((i16)ps.ReadU16((uint)(c.V0 + 0xA)));
+        c.A0 = (uint)((i16)ps.ReadU16(c.V0 + 0x14));
+        c.A1 = (uint)((i16)ps.ReadU16(c.V0 + 0xA));
         c.RA = 0x801D4EB0;
         SoTN_main.SetGeomOffset(c, m);
         c.V0 = ps.ReadU32(c.S0);
         // Each corner is half of +0x1c along x and half of +0x1e along y. Adding the sign bit
         // before the shift rounds toward zero, so 33 gives -16 and 16. The order (-,-), (+,-),
         // (-,+), (+,+) must match the four output positions.
-        c.V0 = (uint)((i16)ps.ReadU16((uint)(c.V0 + 0x1c)));
+        c.V0 = (uint)((i16)ps.ReadU16(c.V0 + 0x1c));
         c.V0 = 0 - c.V0;
         c.V1 = c.V0 >> 31;
         c.V0 = c.V0 + c.V1;
         c.V0 = (uint)((i32)c.V0 >> 1);
-        ps.WriteU16((uint)(c.SP + 0x38), (u16)c.V0);
+        ps.WriteU16(c.SP + 0x38, (u16)c.V0);
         c.V0 = ps.ReadU32(c.S0);
-        c.V0 = (uint)((i16)ps.ReadU16((uint)(c.V0 + 0x1e)));
-        ps.WriteU16((uint)(c.SP + 0x3c), (u16)0);
+        c.V0 = (uint)((i16)ps.ReadU16(c.V0 + 0x1e));
+        ps.WriteU16(c.SP + 0x3c, (u16)0);
         c.V0 = 0 - c.V0;
         c.V1 = c.V0 >> 31;
         c.V0 = c.V0 + c.V1;
         c.V0 = (uint)((i32)c.V0 >> 1);
-        ps.WriteU16((uint)(c.SP + 0x3a), (u16)c.V0);
+        ps.WriteU16(c.SP + 0x3a, (u16)c.V0);
         c.V0 = ps.ReadU32(c.S0);
-        c.V0 = ps.ReadU16((uint)(c.V0 + 0x1c));
+        c.V0 = ps.ReadU16(c.V0 + 0x1c);
         c.V0 = c.V0 << 16;
         c.V1 = (uint)((i32)c.V0 >> 16);
         c.V0 = c.V0 >> 31;
         c.V1 = c.V1 + c.V0;
         c.V1 = (uint)((i32)c.V1 >> 1);
-        ps.WriteU16((uint)(c.SP + 0x40), (u16)c.V1);
+        ps.WriteU16(c.SP + 0x40, (u16)c.V1);
         c.V0 = ps.ReadU32(c.S0);
-        c.V0 = (uint)((i16)ps.ReadU16((uint)(c.V0 + 0x1e)));
-        ps.WriteU16((uint)(c.SP + 0x44), (u16)0);
+        c.V0 = (uint)((i16)ps.ReadU16(c.V0 + 0x1e));
+        ps.WriteU16(c.SP + 0x44, (u16)0);
         c.V0 = 0 - c.V0;
         c.V1 = c.V0 >> 31;
         c.V0 = c.V0 + c.V1;
         c.V0 = (uint)((i32)c.V0 >> 1);
-        ps.WriteU16((uint)(c.SP + 0x42), (u16)c.V0);
+        ps.WriteU16(c.SP + 0x42, (u16)c.V0);
         c.V0 = ps.ReadU32(c.S0);
-        c.V0 = (uint)((i16)ps.ReadU16((uint)(c.V0 + 0x1c)));
+        c.V0 = (uint)((i16)ps.ReadU16(c.V0 + 0x1c));
         c.V0 = 0 - c.V0;
         c.V1 = c.V0 >> 31;
         c.V0 = c.V0 + c.V1;
         c.V0 = (uint)((i32)c.V0 >> 1);
-        ps.WriteU16((uint)(c.SP + 0x48), (u16)c.V0);
+        ps.WriteU16(c.SP + 0x48, (u16)c.V0);
         c.V0 = ps.ReadU32(c.S0);
-        c.V1 = ps.ReadU16((uint)(c.V0 + 0x1e));
-        ps.WriteU16((uint)(c.SP + 0x4c), (u16)0);
+        c.V1 = ps.ReadU16(c.V0 + 0x1e);
+        ps.WriteU16(c.SP + 0x4c, (u16)0);
         c.V1 = c.V1 << 16;
         c.V0 = (uint)((i32)c.V1 >> 16);
         c.V1 = c.V1 >> 31;
         c.V0 = c.V0 + c.V1;
         c.V0 = (uint)((i32)c.V0 >> 1);
-        ps.WriteU16((uint)(c.SP + 0x4a), (u16)c.V0);
+        ps.WriteU16(c.SP + 0x4a, (u16)c.V0);
         c.V0 = ps.ReadU32(c.S0);
-        c.V0 = ps.ReadU16((uint)(c.V0 + 0x1c));
+        c.V0 = ps.ReadU16(c.V0 + 0x1c);
         c.V0 = c.V0 << 16;
         c.V1 = (uint)((i32)c.V0 >> 16);
         c.V0 = c.V0 >> 31;
         c.V1 = c.V1 + c.V0;
         c.V1 = (uint)((i32)c.V1 >> 1);
-        ps.WriteU16((uint)(c.SP + 0x50), (u16)c.V1);
+        ps.WriteU16(c.SP + 0x50, (u16)c.V1);
         c.V0 = ps.ReadU32(c.S0);
-        c.V1 = ps.ReadU16((uint)(c.V0 + 0x1e));
-        ps.WriteU16((uint)(c.SP + 0x54), (u16)0);
+        c.V1 = ps.ReadU16(c.V0 + 0x1e);
+        ps.WriteU16(c.SP + 0x54, (u16)0);
         c.V1 = c.V1 << 16;
         c.V0 = (uint)((i32)c.V1 >> 16);
         c.V1 = c.V1 >> 31;
         c.V0 = c.V0 + c.V1;
         c.V0 = (uint)((i32)c.V0 >> 1);
-        ps.WriteU16((uint)(c.SP + 0x52), (u16)c.V0);
+        ps.WriteU16(c.SP + 0x52, (u16)c.V0);
         // Each RTPS (shift 12, for the 4.12 matrix) stores its screen XY from register 14 at a
         // 12-byte step, +0x8 to +0x2c, in the same corner order.
         c.V0 = c.SP + 0x38;
         u32 t17 = ps.ReadU32(c.V0);
         Gte.Write(0, t17);
-        Gte.Write(1, ps.ReadU32((uint)(c.V0 + 0x4u)));
+        Gte.Write(1, ps.ReadU32(c.V0 + 0x4u));
         Gte.Rtps(12, false);
         c.V0 = c.S0 + 0x8;
         ps.WriteU32(c.V0, Gte.Read(14));
         c.V0 = c.SP + 0x40;
         u32 t18 = ps.ReadU32(c.V0);
         Gte.Write(0, t18);
-        Gte.Write(1, ps.ReadU32((uint)(c.V0 + 0x4u)));
+        Gte.Write(1, ps.ReadU32(c.V0 + 0x4u));
         Gte.Rtps(12, false);
         c.V0 = c.S0 + 0x14;
         ps.WriteU32(c.V0, Gte.Read(14));
         c.V0 = c.SP + 0x48;
         u32 t19 = ps.ReadU32(c.V0);
         Gte.Write(0, t19);
-        Gte.Write(1, ps.ReadU32((uint)(c.V0 + 0x4u)));
+        Gte.Write(1, ps.ReadU32(c.V0 + 0x4u));
         Gte.Rtps(12, false);
         c.V0 = c.S0 + 0x20;
         ps.WriteU32(c.V0, Gte.Read(14));
         c.V0 = c.SP + 0x50;
         u32 t20 = ps.ReadU32(c.V0);
         Gte.Write(0, t20);
-        Gte.Write(1, ps.ReadU32((uint)(c.V0 + 0x4u)));
+        Gte.Write(1, ps.ReadU32(c.V0 + 0x4u));
         Gte.Rtps(12, false);
         c.V0 = c.S0 + 0x2C;
         ps.WriteU32(c.V0, Gte.Read(14));
-        c.RA = ps.ReadU32((uint)(c.SP + 0x8C));
-        c.S2 = ps.ReadU32((uint)(c.SP + 0x88));
-        c.S1 = ps.ReadU32((uint)(c.SP + 0x84));
-        c.S0 = ps.ReadU32((uint)(c.SP + 0x80));
+        c.RA = ps.ReadU32(c.SP + 0x8C);
+        c.S2 = ps.ReadU32(c.SP + 0x88);
+        c.S1 = ps.ReadU32(c.SP + 0x84);
+        c.S0 = ps.ReadU32(c.SP + 0x80);
         c.SP += 0x90;
         return;
     }
@@ -462,14 +462,14 @@ public static partial class SoTN_are {
         c.SP -= 0x8;
         c.T0 = c.A0;
         c.A3 = c.A1;
-        c.V0 = ps.ReadU8((uint)(c.A3 + 0x13));
+        c.V0 = ps.ReadU8(c.A3 + 0x13);
         c.A2 = 0;
         // The entry offset is index * 5 kept to a byte, so indices past 51 wrap: 52 * 5 = 260
         // reads at offset 4.
         c.V1 = c.V0 << 2;
         c.V1 = c.V1 + c.V0;
         c.V1 = c.V1 & 0xFF;
-        c.V0 = ps.ReadU8((uint)(c.A3 + 0x1f));
+        c.V0 = ps.ReadU8(c.A3 + 0x1f);
         // A nonzero timer at +0x1f only counts down.
         if (c.V0 != 0) {
             c.A1 = c.T0 + c.V1;
@@ -491,11 +491,11 @@ public static partial class SoTN_are {
                 }
                 c.V0 = ps.ReadU8(c.A1);
                 c.A1 = c.A1 + 0x1;
-                ps.WriteU8((uint)(c.A3 + 0x1f), (u8)c.V0);
+                ps.WriteU8(c.A3 + 0x1f, (u8)c.V0);
                 c.V1 = ps.ReadU8(c.A1);
-                c.A0 = ps.ReadU8((uint)(c.A1 + 0x1));
+                c.A0 = ps.ReadU8(c.A1 + 0x1);
                 c.A1 = c.A1 + 0x2;
-                c.V0 = ps.ReadU8((uint)(c.A1 + 0x1));
+                c.V0 = ps.ReadU8(c.A1 + 0x1);
                 c.A1 = ps.ReadU8(c.A1);
                 // The halfwords at +0x0C, +0x18, +0x24 and +0x30 get base, base + dx, base + (dy
                 // << 8), and base plus both, in UnkPrimHelper's corner order. For example, base
@@ -505,59 +505,59 @@ public static partial class SoTN_are {
                 c.A1 = c.A1 + c.V0;
                 c.A0 = c.A0 << 8;
                 c.V1 = c.V1 + c.A0;
-                ps.WriteU16((uint)(c.SP + 0x0), (u16)c.A1);
+                ps.WriteU16(c.SP + 0x0, (u16)c.A1);
                 c.A1 = c.V1 + c.A1;
-                ps.WriteU16((uint)(c.A3 + 0x0C), (u16)c.V1);
-                c.V0 = ps.ReadU8((uint)(c.SP + 0x0));
-                c.A0 = ps.ReadU8((uint)(c.A3 + 0x13));
+                ps.WriteU16(c.A3 + 0x0C, (u16)c.V1);
+                c.V0 = ps.ReadU8(c.SP + 0x0);
+                c.A0 = ps.ReadU8(c.A3 + 0x13);
                 c.V0 = c.V1 + c.V0;
-                ps.WriteU16((uint)(c.A3 + 0x18), (u16)c.V0);
-                c.V0 = ps.ReadU8((uint)(c.SP + 0x1));
+                ps.WriteU16(c.A3 + 0x18, (u16)c.V0);
+                c.V0 = ps.ReadU8(c.SP + 0x1);
                 c.A0 = c.A0 + 0x1;
-                ps.WriteU16((uint)(c.A3 + 0x30), (u16)c.A1);
-                ps.WriteU8((uint)(c.A3 + 0x13), (u8)c.A0);
+                ps.WriteU16(c.A3 + 0x30, (u16)c.A1);
+                ps.WriteU8(c.A3 + 0x13, (u8)c.A0);
                 c.V0 = c.V0 << 8;
                 c.V1 = c.V1 + c.V0;
-                ps.WriteU16((uint)(c.A3 + 0x24), (u16)c.V1);
+                ps.WriteU16(c.A3 + 0x24, (u16)c.V1);
                 goto after;
             }
             // The wrap path applies entry 0 and leaves the index at 1. It stores the timer without
             // the decrement below, so entry 0 lasts one call more than its duration here.
-            ps.WriteU8((uint)(c.A3 + 0x13), (u8)0);
-            ps.WriteU8((uint)(c.A3 + 0x1f), (u8)0);
+            ps.WriteU8(c.A3 + 0x13, (u8)0);
+            ps.WriteU8(c.A3 + 0x1f, (u8)0);
             c.V0 = ps.ReadU8(c.T0);
-            ps.WriteU8((uint)(c.A3 + 0x1f), (u8)c.V0);
+            ps.WriteU8(c.A3 + 0x1f, (u8)c.V0);
             c.V0 = 0;
-            c.A1 = ps.ReadU8((uint)(c.T0 + 0x4));
-            c.A0 = ps.ReadU8((uint)(c.T0 + 0x1));
-            c.A2 = ps.ReadU8((uint)(c.T0 + 0x3));
-            c.V1 = ps.ReadU8((uint)(c.T0 + 0x2));
+            c.A1 = ps.ReadU8(c.T0 + 0x4);
+            c.A0 = ps.ReadU8(c.T0 + 0x1);
+            c.A2 = ps.ReadU8(c.T0 + 0x3);
+            c.V1 = ps.ReadU8(c.T0 + 0x2);
             c.A1 = c.A1 << 8;
             c.A2 = c.A2 + c.A1;
             c.V1 = c.V1 << 8;
             c.A0 = c.A0 + c.V1;
-            ps.WriteU16((uint)(c.SP + 0x0), (u16)c.A2);
+            ps.WriteU16(c.SP + 0x0, (u16)c.A2);
             c.A2 = c.A0 + c.A2;
-            ps.WriteU16((uint)(c.A3 + 0x0C), (u16)c.A0);
-            c.V1 = ps.ReadU8((uint)(c.SP + 0x0));
-            c.A1 = ps.ReadU8((uint)(c.A3 + 0x13));
+            ps.WriteU16(c.A3 + 0x0C, (u16)c.A0);
+            c.V1 = ps.ReadU8(c.SP + 0x0);
+            c.A1 = ps.ReadU8(c.A3 + 0x13);
             c.V1 = c.A0 + c.V1;
-            ps.WriteU16((uint)(c.A3 + 0x18), (u16)c.V1);
-            c.V1 = ps.ReadU8((uint)(c.SP + 0x1));
+            ps.WriteU16(c.A3 + 0x18, (u16)c.V1);
+            c.V1 = ps.ReadU8(c.SP + 0x1);
             c.A1 = c.A1 + 0x1;
-            ps.WriteU16((uint)(c.A3 + 0x30), (u16)c.A2);
-            ps.WriteU8((uint)(c.A3 + 0x13), (u8)c.A1);
+            ps.WriteU16(c.A3 + 0x30, (u16)c.A2);
+            ps.WriteU8(c.A3 + 0x13, (u8)c.A1);
             c.V1 = c.V1 << 8;
             c.A0 = c.A0 + c.V1;
-            ps.WriteU16((uint)(c.A3 + 0x24), (u16)c.A0);
+            ps.WriteU16(c.A3 + 0x24, (u16)c.A0);
             goto l_pos_0_exit;
         }
         after:
         c.V0 = c.A2 | 0x1;
-        c.V1 = ps.ReadU8((uint)(c.A3 + 0x1f));
+        c.V1 = ps.ReadU8(c.A3 + 0x1f);
         c.V0 = c.V0 & 0xFF;
         c.V1 = c.V1 - 0x1;
-        ps.WriteU8((uint)(c.A3 + 0x1f), (u8)c.V1);
+        ps.WriteU8(c.A3 + 0x1f, (u8)c.V1);
         l_pos_0_exit:;
         c.SP += 0x8;
         return;
@@ -575,7 +575,7 @@ public static partial class SoTN_are {
         }
         c.V0 = 0;
         while(true) { Interrupts.Poll(c, m);
-            c.V0 = ps.ReadU8((uint)(c.A0 + 0x2b));
+            c.V0 = ps.ReadU8(c.A0 + 0x2b);
             if (c.V0 == 0) {
                 c.V0 = c.A0;
                 return;
@@ -606,7 +606,7 @@ public static partial class SoTN_are {
         c.V0 = 0;
         c.T0 = c.A1 & 0xFF;
         while(true) { Interrupts.Poll(c, m);
-            c.V0 = ps.ReadU8((uint)(c.A0 + 0x2b));
+            c.V0 = ps.ReadU8(c.A0 + 0x2b);
             if (c.V0 != 0) {
                 c.V1 = 1;
             } else {
@@ -626,7 +626,7 @@ public static partial class SoTN_are {
                             goto skip_0;
                         }
                         c.V0 = 0;
-                        c.V0 = ps.ReadU8((uint)(c.A0 + 0x2b));
+                        c.V0 = ps.ReadU8(c.A0 + 0x2b);
                         if (c.V0 != 0) {
                             goto break_2;
                         }
@@ -661,13 +661,13 @@ public static partial class SoTN_are {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void PrimToggleVisibility_are(CpuContext c, IMemory m) {
         var ps = (PSMemory)m;
-        c.V0 = ps.ReadU8((uint)(c.A0 + 0x2b));
+        c.V0 = ps.ReadU8(c.A0 + 0x2b);
         if (c.V0 == 0) {
             c.SP -= 0x8;
             goto skip_0;
         }
         c.SP -= 0x8;
-        ps.WriteU8((uint)(c.A0 + 0x2b), (u8)0);
+        ps.WriteU8(c.A0 + 0x2b, (u8)0);
         goto l_2;
         l_0:;
         Interrupts.Poll(c, m);
@@ -675,27 +675,27 @@ public static partial class SoTN_are {
         goto end;
         skip_0:
         c.V0 = 1;
-        ps.WriteU8((uint)(c.A0 + 0x2b), (u8)c.V0);
+        ps.WriteU8(c.A0 + 0x2b, (u8)c.V0);
         l_2:
         if ((i32)c.A1 <= 0) {
             c.V1 = 0;
         } else {
             c.V1 = 0;
             while(true) { Interrupts.Poll(c, m);
-                c.V0 = ps.ReadU8((uint)(c.A0 + 0x2b));
+                c.V0 = ps.ReadU8(c.A0 + 0x2b);
                 if (c.V0 == 0) {
                     c.A2 = 0;
                 } else {
                     c.A2 = 0;
-                    c.V0 = ps.ReadU16((uint)(c.A0 + 0x32));
+                    c.V0 = ps.ReadU16(c.A0 + 0x32);
                     c.V0 = c.V0 & 0xFFF7;
                     goto skip_2;
                 }
-                c.V0 = ps.ReadU16((uint)(c.A0 + 0x32));
+                c.V0 = ps.ReadU16(c.A0 + 0x32);
                 c.A2 = 1;
                 c.V0 = c.V0 | 0x8;
                 skip_2:
-                ps.WriteU16((uint)(c.A0 + 0x32), (u16)c.V0);
+                ps.WriteU16(c.A0 + 0x32, (u16)c.V0);
                 c.A0 = ps.ReadU32(c.A0);
                 // If the chain ends early the result is 0, but nodes already passed keep their
                 // changes.
@@ -708,9 +708,9 @@ public static partial class SoTN_are {
                 if (c.V0 == 0) {
                     break;
                 }
-                ps.WriteU8((uint)(c.A0 + 0x2b), (u8)c.A2);
+                ps.WriteU8(c.A0 + 0x2b, (u8)c.A2);
             }
-            ps.WriteU8((uint)(c.A0 + 0x2b), (u8)c.A2);
+            ps.WriteU8(c.A0 + 0x2b, (u8)c.A2);
         }
         c.V0 = c.A0;
         end:
@@ -725,46 +725,46 @@ public static partial class SoTN_are {
     public static void PrimResetNext_are(CpuContext c, IMemory m) {
         var ps = (PSMemory)m;
         c.V0 = ps.ReadU32(c.A0);
-        ps.WriteU8((uint)(c.A0 + 0x13), (u8)0);
-        ps.WriteU8((uint)(c.A0 + 0x1f), (u8)0);
-        ps.WriteU8((uint)(c.A0 + 0x2b), (u8)0);
-        ps.WriteU16((uint)(c.V0 + 0x14), (u16)0);
+        ps.WriteU8(c.A0 + 0x13, (u8)0);
+        ps.WriteU8(c.A0 + 0x1f, (u8)0);
+        ps.WriteU8(c.A0 + 0x2b, (u8)0);
+        ps.WriteU16(c.V0 + 0x14, (u16)0);
         c.V0 = ps.ReadU32(c.A0);
-        ps.WriteU16((uint)(c.V0 + 0x16), (u16)0);
+        ps.WriteU16(c.V0 + 0x16, (u16)0);
         c.V0 = ps.ReadU32(c.A0);
         // The halfword pairs clear the 32-bit values at +0x8, +0xC and +0x10 that the step in
         // UnkPrimHelper uses.
-        ps.WriteU16((uint)(c.V0 + 0xA), (u16)0);
+        ps.WriteU16(c.V0 + 0xA, (u16)0);
         c.V0 = ps.ReadU32(c.A0);
-        ps.WriteU16((uint)(c.V0 + 0x8), (u16)0);
+        ps.WriteU16(c.V0 + 0x8, (u16)0);
         c.V0 = ps.ReadU32(c.A0);
-        ps.WriteU16((uint)(c.V0 + 0xE), (u16)0);
+        ps.WriteU16(c.V0 + 0xE, (u16)0);
         c.V0 = ps.ReadU32(c.A0);
-        ps.WriteU16((uint)(c.V0 + 0xC), (u16)0);
+        ps.WriteU16(c.V0 + 0xC, (u16)0);
         c.V0 = ps.ReadU32(c.A0);
-        ps.WriteU16((uint)(c.V0 + 0x12), (u16)0);
+        ps.WriteU16(c.V0 + 0x12, (u16)0);
         c.V0 = ps.ReadU32(c.A0);
-        ps.WriteU16((uint)(c.V0 + 0x10), (u16)0);
+        ps.WriteU16(c.V0 + 0x10, (u16)0);
         c.V0 = ps.ReadU32(c.A0);
-        ps.WriteU16((uint)(c.V0 + 0x18), (u16)0);
+        ps.WriteU16(c.V0 + 0x18, (u16)0);
         c.V0 = ps.ReadU32(c.A0);
-        ps.WriteU16((uint)(c.V0 + 0x1a), (u16)0);
+        ps.WriteU16(c.V0 + 0x1a, (u16)0);
         c.V0 = ps.ReadU32(c.A0);
-        ps.WriteU16((uint)(c.V0 + 0x1c), (u16)0);
+        ps.WriteU16(c.V0 + 0x1c, (u16)0);
         c.V0 = ps.ReadU32(c.A0);
-        ps.WriteU16((uint)(c.V0 + 0x1e), (u16)0);
+        ps.WriteU16(c.V0 + 0x1e, (u16)0);
         c.V0 = ps.ReadU32(c.A0);
-        ps.WriteU8((uint)(c.V0 + 0x24), (u8)0);
+        ps.WriteU8(c.V0 + 0x24, (u8)0);
         c.V0 = ps.ReadU32(c.A0);
-        ps.WriteU8((uint)(c.V0 + 0x25), (u8)0);
+        ps.WriteU8(c.V0 + 0x25, (u8)0);
         c.V0 = ps.ReadU32(c.A0);
-        ps.WriteU8((uint)(c.V0 + 0x28), (u8)0);
+        ps.WriteU8(c.V0 + 0x28, (u8)0);
         c.V0 = ps.ReadU32(c.A0);
-        ps.WriteU8((uint)(c.V0 + 0x2a), (u8)0);
+        ps.WriteU8(c.V0 + 0x2a, (u8)0);
         c.V0 = ps.ReadU32(c.A0);
-        ps.WriteU16((uint)(c.V0 + 0x20), (u16)0);
+        ps.WriteU16(c.V0 + 0x20, (u16)0);
         c.V0 = ps.ReadU32(c.A0);
-        ps.WriteU16((uint)(c.V0 + 0x22), (u16)0);
+        ps.WriteU16(c.V0 + 0x22, (u16)0);
         return;
     }
 }

@@ -16,18 +16,18 @@ public static partial class SoTN_are
         // Opens an 80-byte frame. SP+48..SP+72 keep the callee-saved registers, and SP+16..SP+40
         // hold stack arguments, a rectangle and the text pen x for the calls below.
         c.SP -= 80;
-        GetMemory().WriteU32((uint)(c.SP + 52), c.S1);
+        GetMemory().WriteU32(c.SP + 52, c.S1);
         // S1 holds the orb entity for every orb step.
         c.S1 = c.A0;
-        GetMemory().WriteU32((uint)(c.SP + 72), c.RA);
-        GetMemory().WriteU32((uint)(c.SP + 68), c.S5);
-        GetMemory().WriteU32((uint)(c.SP + 64), c.S4);
-        GetMemory().WriteU32((uint)(c.SP + 60), c.S3);
-        GetMemory().WriteU32((uint)(c.SP + 56), c.S2);
-        GetMemory().WriteU32((uint)(c.SP + 48), c.S0);
+        GetMemory().WriteU32(c.SP + 72, c.RA);
+        GetMemory().WriteU32(c.SP + 68, c.S5);
+        GetMemory().WriteU32(c.SP + 64, c.S4);
+        GetMemory().WriteU32(c.SP + 60, c.S3);
+        GetMemory().WriteU32(c.SP + 56, c.S2);
+        GetMemory().WriteU32(c.SP + 48, c.S0);
         // Only the low 15 bits of +48 are used as the id, so 0x8005 gives 5.
-        c.V0 = GetMemory().ReadU16((uint)(c.S1 + 48));
-        c.V1 = GetMemory().ReadU16((uint)(c.S1 + 44));
+        c.V0 = GetMemory().ReadU16(c.S1 + 48);
+        c.V1 = GetMemory().ReadU16(c.S1 + 44);
         if (c.V1 == 0)
         {
             c.S4 = c.V0 & 32767;
@@ -44,7 +44,7 @@ public static partial class SoTN_are
                 goto L0;
             }
             c.V0 = c.V1 < 10u ? 1u : 0u;
-            c.V0 = GetMemory().ReadU8((uint)(c.S1 + 72));
+            c.V0 = GetMemory().ReadU8(c.S1 + 72);
             if (c.V0 == 0)
             {
                 c.V0 = 5;
@@ -52,8 +52,8 @@ public static partial class SoTN_are
             else
             {
                 c.V0 = 5;
-                GetMemory().WriteU16((uint)(c.S1 + 44), (ushort)c.V0);
-                c.V1 = GetMemory().ReadU16((uint)(c.S1 + 44));
+                GetMemory().WriteU16(c.S1 + 44, (ushort)c.V0);
+                c.V1 = GetMemory().ReadU16(c.S1 + 44);
             }
         }
         // Steps of 10 and above bypass the jump table and go straight to the particle update.
@@ -69,7 +69,7 @@ public static partial class SoTN_are
         // the word 12 bytes past the table start.
         c.At = 2149253120;
         c.At += c.V0;
-        c.V0 = GetMemory().ReadU32((uint)(c.At + 21448));
+        c.V0 = GetMemory().ReadU32(c.At + 21448);
         uint target = c.V0;
         switch (target)
         {
@@ -97,7 +97,7 @@ public static partial class SoTN_are
         c.V0 = c.S4 & 65535;
         c.At = 2148073472;
         c.At += c.V0;
-        c.V0 = GetMemory().ReadU8((uint)(c.At + 31076));
+        c.V0 = GetMemory().ReadU8(c.At + 31076);
         c.V0 = c.V0 & 1;
         if (c.V0 != 0) goto L17;
         c.A0 = 2149056512;
@@ -148,7 +148,7 @@ public static partial class SoTN_are
             // Calls the allocator through the pointer at -14408 with A0=4 and A1=7. The result is
             // sign-extended from 16 bits, so only -1 means failure.
             c.V0 = 2147745792;
-            c.V0 = GetMemory().ReadU32((uint)(c.V0 - 14408));
+            c.V0 = GetMemory().ReadU32(c.V0 - 14408);
             c.A1 = 7;
             c.RA = 2149312720;
             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
@@ -162,16 +162,16 @@ public static partial class SoTN_are
             }
             c.V1 = 8388608;
         }
-        GetMemory().WriteU16((uint)(c.S1 + 44), (ushort)0);
+        GetMemory().WriteU16(c.S1 + 44, (ushort)0);
         goto L23;
     // On success the prim index goes to +100, the slot goes to +140, and bit 23 (0x800000) is set
     // in the flags at +52.
     L3:
-        c.V0 = GetMemory().ReadU32((uint)(c.S1 + 52));
-        GetMemory().WriteU32((uint)(c.S1 + 100), c.S2);
-        GetMemory().WriteU16((uint)(c.S1 + 140), (ushort)c.S0);
+        c.V0 = GetMemory().ReadU32(c.S1 + 52);
+        GetMemory().WriteU32(c.S1 + 100, c.S2);
+        GetMemory().WriteU16(c.S1 + 140, (ushort)c.S0);
         c.V0 = c.V0 | c.V1;
-        GetMemory().WriteU32((uint)(c.S1 + 52), c.V0);
+        GetMemory().WriteU32(c.S1 + 52, c.V0);
         // Marks the slot as taken with 16. The float step rewrites this mark every frame.
         c.V0 = c.S3 << 1;
         c.V0 = c.V0 + c.S5;
@@ -180,13 +180,13 @@ public static partial class SoTN_are
         // The id's 16-byte record (id<<4) supplies the halfwords at +8 and +10. These are passed
         // with the slot to the function whose pointer is at -14292.
         c.V1 = 2147745792;
-        c.V1 = GetMemory().ReadU32((uint)(c.V1 - 14256));
+        c.V1 = GetMemory().ReadU32(c.V1 - 14256);
         c.V0 = c.S4 << 4;
         c.V0 = c.V0 + c.V1;
-        c.A0 = GetMemory().ReadU16((uint)(c.V0 + 8));
-        c.A1 = GetMemory().ReadU16((uint)(c.V0 + 10));
+        c.A0 = GetMemory().ReadU16(c.V0 + 8);
+        c.A1 = GetMemory().ReadU16(c.V0 + 10);
         c.V0 = 2147745792;
-        c.V0 = GetMemory().ReadU32((uint)(c.V0 - 14292));
+        c.V0 = GetMemory().ReadU32(c.V0 - 14292);
         c.A2 = c.S3;
         c.RA = 2149312828;
         ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
@@ -234,23 +234,23 @@ public static partial class SoTN_are
                 else
                 {
                     c.V0 = 6;
-                    GetMemory().WriteU16((uint)(c.A2 + 50), (ushort)c.T3);
+                    GetMemory().WriteU16(c.A2 + 50, (ushort)c.T3);
                     goto L4;
                 }
-                GetMemory().WriteU16((uint)(c.A2 + 26), (ushort)c.T2);
-                GetMemory().WriteU16((uint)(c.A2 + 14), (ushort)c.T1);
-                GetMemory().WriteU8((uint)(c.A2 + 36), (byte)c.T0);
-                GetMemory().WriteU8((uint)(c.A2 + 12), (byte)c.T0);
-                GetMemory().WriteU8((uint)(c.A2 + 48), (byte)c.A1);
-                GetMemory().WriteU8((uint)(c.A2 + 24), (byte)c.A1);
-                GetMemory().WriteU8((uint)(c.A2 + 25), (byte)c.A0);
-                GetMemory().WriteU8((uint)(c.A2 + 13), (byte)c.A0);
-                GetMemory().WriteU8((uint)(c.A2 + 49), (byte)c.V1);
-                GetMemory().WriteU8((uint)(c.A2 + 37), (byte)c.V1);
-                GetMemory().WriteU16((uint)(c.A2 + 50), (ushort)c.V0);
+                GetMemory().WriteU16(c.A2 + 26, (ushort)c.T2);
+                GetMemory().WriteU16(c.A2 + 14, (ushort)c.T1);
+                GetMemory().WriteU8(c.A2 + 36, (byte)c.T0);
+                GetMemory().WriteU8(c.A2 + 12, (byte)c.T0);
+                GetMemory().WriteU8(c.A2 + 48, (byte)c.A1);
+                GetMemory().WriteU8(c.A2 + 24, (byte)c.A1);
+                GetMemory().WriteU8(c.A2 + 25, (byte)c.A0);
+                GetMemory().WriteU8(c.A2 + 13, (byte)c.A0);
+                GetMemory().WriteU8(c.A2 + 49, (byte)c.V1);
+                GetMemory().WriteU8(c.A2 + 37, (byte)c.V1);
+                GetMemory().WriteU16(c.A2 + 50, (ushort)c.V0);
             L4:
                 c.V0 = 126;
-                GetMemory().WriteU16((uint)(c.A2 + 38), (ushort)c.V0);
+                GetMemory().WriteU16(c.A2 + 38, (ushort)c.V0);
                 c.A2 = GetMemory().ReadU32(c.A2);
                 if (c.A2 == 0) break;
                 c.A3 += 1;
@@ -260,53 +260,53 @@ public static partial class SoTN_are
         // Float start values: the halfword at +4 is 0x8000 (the 32-bit constant truncates), +12
         // starts at 16384, +144 is a 64-frame countdown, and +148 is the per-frame step of -512.
         c.V0 = 4294934528;
-        GetMemory().WriteU16((uint)(c.S1 + 4), (ushort)c.V0);
+        GetMemory().WriteU16(c.S1 + 4, (ushort)c.V0);
         c.V0 = 16384;
-        GetMemory().WriteU32((uint)(c.S1 + 12), c.V0);
+        GetMemory().WriteU32(c.S1 + 12, c.V0);
         c.V0 = 64;
-        GetMemory().WriteU16((uint)(c.S1 + 144), (ushort)c.V0);
+        GetMemory().WriteU16(c.S1 + 144, (ushort)c.V0);
         c.V0 = 4294966784;
-        GetMemory().WriteU32((uint)(c.S1 + 148), c.V0);
+        GetMemory().WriteU32(c.S1 + 148, c.V0);
         goto L19;
     // Float: +12 moves by +148 each frame. When the countdown reaches zero it reloads to 64 and
     // +148 is negated. With -512 the value swings by 64*512 = 32768 and back.
     L5:
-        c.V0 = GetMemory().ReadU32((uint)(c.S1 + 12));
-        c.V1 = GetMemory().ReadU16((uint)(c.S1 + 144));
-        c.A0 = GetMemory().ReadU32((uint)(c.S1 + 148));
+        c.V0 = GetMemory().ReadU32(c.S1 + 12);
+        c.V1 = GetMemory().ReadU16(c.S1 + 144);
+        c.A0 = GetMemory().ReadU32(c.S1 + 148);
         c.V1 = c.V1 - 1;
         c.V0 = c.V0 + c.A0;
-        GetMemory().WriteU16((uint)(c.S1 + 144), (ushort)c.V1);
+        GetMemory().WriteU16(c.S1 + 144, (ushort)c.V1);
         c.V1 = c.V1 & 65535;
         if (c.V1 != 0)
         {
-            GetMemory().WriteU32((uint)(c.S1 + 12), c.V0);
+            GetMemory().WriteU32(c.S1 + 12, c.V0);
         }
         else
         {
-            GetMemory().WriteU32((uint)(c.S1 + 12), c.V0);
-            c.V0 = GetMemory().ReadU32((uint)(c.S1 + 148));
+            GetMemory().WriteU32(c.S1 + 12, c.V0);
+            c.V0 = GetMemory().ReadU32(c.S1 + 148);
             c.V1 = 64;
-            GetMemory().WriteU16((uint)(c.S1 + 144), (ushort)c.V1);
+            GetMemory().WriteU16(c.S1 + 144, (ushort)c.V1);
             c.V0 = 0u - c.V0;
-            GetMemory().WriteU32((uint)(c.S1 + 148), c.V0);
+            GetMemory().WriteU32(c.S1 + 148, c.V0);
         }
         c.RA = 2149313100;
         MoveEntity_are(c, m);
         // The slot index at +140 is sign-extended, and the slot is marked 16 again every frame so
         // it stays reserved while the orb floats.
-        c.V0 = (uint)(short)GetMemory().ReadU16((uint)(c.S1 + 140));
+        c.V0 = (uint)(short)GetMemory().ReadU16(c.S1 + 140);
         c.V1 = 16;
         c.V0 = c.V0 << 1;
         c.At = 2149384192;
         c.At += c.V0;
-        GetMemory().WriteU16((uint)(c.At + 24892), (ushort)c.V1);
+        GetMemory().WriteU16(c.At + 24892, (ushort)c.V1);
         goto L19;
     L6:
         c.S0 = c.S4 & 65535;
         c.A0 = c.S0;
         c.V0 = 2147745792;
-        c.V0 = GetMemory().ReadU32((uint)(c.V0 - 14264));
+        c.V0 = GetMemory().ReadU32(c.V0 - 14264);
         c.A1 = 8192;
         c.RA = 2149313160;
         ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
@@ -327,11 +327,11 @@ public static partial class SoTN_are
             c.A1 = 0;
             c.At = 2148073472;
             c.At += c.S0;
-            c.V0 = GetMemory().ReadU8((uint)(c.At + 31076));
+            c.V0 = GetMemory().ReadU8(c.At + 31076);
             c.V0 = c.V0 ^ 2;
             c.At = 2148073472;
             c.At += c.S0;
-            GetMemory().WriteU8((uint)(c.At + 31076), (byte)c.V0);
+            GetMemory().WriteU8(c.At + 31076, (byte)c.V0);
         }
         c.A1 = 0;
     // Sets bit 16 (0x10000) in the flags, then clears the rectangle x=0, y=256, w=64, h=16 (built
@@ -339,17 +339,17 @@ public static partial class SoTN_are
     L7:
         c.A2 = 0;
         c.A3 = 0;
-        c.V0 = GetMemory().ReadU32((uint)(c.S1 + 52));
+        c.V0 = GetMemory().ReadU32(c.S1 + 52);
         c.V1 = 65536;
         c.V0 = c.V0 | c.V1;
-        GetMemory().WriteU32((uint)(c.S1 + 52), c.V0);
+        GetMemory().WriteU32(c.S1 + 52, c.V0);
         c.V0 = 256;
-        GetMemory().WriteU16((uint)(c.SP + 34), (ushort)c.V0);
+        GetMemory().WriteU16(c.SP + 34, (ushort)c.V0);
         c.V0 = 64;
-        GetMemory().WriteU16((uint)(c.SP + 36), (ushort)c.V0);
+        GetMemory().WriteU16(c.SP + 36, (ushort)c.V0);
         c.V0 = 16;
-        GetMemory().WriteU16((uint)(c.SP + 32), (ushort)0);
-        GetMemory().WriteU16((uint)(c.SP + 38), (ushort)c.V0);
+        GetMemory().WriteU16(c.SP + 32, (ushort)0);
+        GetMemory().WriteU16(c.SP + 38, (ushort)c.V0);
         c.RA = 2149313276;
         SoTN_main.ClearImage(c, m);
         // Three prims are visited. The first is parked with 8 at +50. The other two become
@@ -359,7 +359,7 @@ public static partial class SoTN_are
         c.A3 = 0;
         c.T0 = 16;
         c.A0 = 128;
-        c.V1 = GetMemory().ReadU32((uint)(c.S1 + 100));
+        c.V1 = GetMemory().ReadU32(c.S1 + 100);
         c.A1 = 167;
         c.V0 = c.V1 << 1;
         c.V0 = c.V0 + c.V1;
@@ -380,73 +380,73 @@ public static partial class SoTN_are
             {
                 c.V0 = 3;
                 c.V0 = 6;
-                GetMemory().WriteU8((uint)(c.A2 + 7), (byte)c.V0);
+                GetMemory().WriteU8(c.A2 + 7, (byte)c.V0);
                 c.V0 = 160;
-                GetMemory().WriteU16((uint)(c.A2 + 10), (ushort)c.V0);
+                GetMemory().WriteU16(c.A2 + 10, (ushort)c.V0);
                 c.V0 = 240;
-                GetMemory().WriteU8((uint)(c.A2 + 24), (byte)c.V0);
+                GetMemory().WriteU8(c.A2 + 24, (byte)c.V0);
                 c.V0 = 417;
-                GetMemory().WriteU16((uint)(c.A2 + 14), (ushort)c.V0);
+                GetMemory().WriteU16(c.A2 + 14, (ushort)c.V0);
                 c.V0 = 510;
-                GetMemory().WriteU16((uint)(c.A2 + 38), (ushort)c.V0);
+                GetMemory().WriteU16(c.A2 + 38, (ushort)c.V0);
                 c.V0 = 8;
-                GetMemory().WriteU16((uint)(c.A2 + 26), (ushort)c.T0);
-                GetMemory().WriteU16((uint)(c.A2 + 8), (ushort)c.T0);
-                GetMemory().WriteU8((uint)(c.A2 + 12), (byte)0);
-                GetMemory().WriteU8((uint)(c.A2 + 13), (byte)0);
-                GetMemory().WriteU8((uint)(c.A2 + 25), (byte)c.T0);
+                GetMemory().WriteU16(c.A2 + 26, (ushort)c.T0);
+                GetMemory().WriteU16(c.A2 + 8, (ushort)c.T0);
+                GetMemory().WriteU8(c.A2 + 12, (byte)0);
+                GetMemory().WriteU8(c.A2 + 13, (byte)0);
+                GetMemory().WriteU8(c.A2 + 25, (byte)c.T0);
                 goto L9;
             }
-            GetMemory().WriteU8((uint)(c.A2 + 7), (byte)c.V0);
+            GetMemory().WriteU8(c.A2 + 7, (byte)c.V0);
             c.V0 = 1;
-            GetMemory().WriteU16((uint)(c.A2 + 44), (ushort)c.A0);
-            GetMemory().WriteU16((uint)(c.A2 + 32), (ushort)c.A0);
-            GetMemory().WriteU16((uint)(c.A2 + 20), (ushort)c.A0);
-            GetMemory().WriteU16((uint)(c.A2 + 8), (ushort)c.A0);
-            GetMemory().WriteU16((uint)(c.A2 + 46), (ushort)c.A1);
-            GetMemory().WriteU16((uint)(c.A2 + 34), (ushort)c.A1);
-            GetMemory().WriteU16((uint)(c.A2 + 22), (ushort)c.A1);
-            GetMemory().WriteU16((uint)(c.A2 + 10), (ushort)c.A1);
-            GetMemory().WriteU8((uint)(c.A2 + 40), (byte)0);
-            GetMemory().WriteU8((uint)(c.A2 + 28), (byte)0);
-            GetMemory().WriteU8((uint)(c.A2 + 16), (byte)0);
-            GetMemory().WriteU8((uint)(c.A2 + 4), (byte)0);
-            GetMemory().WriteU8((uint)(c.A2 + 41), (byte)0);
-            GetMemory().WriteU8((uint)(c.A2 + 29), (byte)0);
-            GetMemory().WriteU8((uint)(c.A2 + 17), (byte)0);
-            GetMemory().WriteU8((uint)(c.A2 + 5), (byte)0);
-            GetMemory().WriteU8((uint)(c.A2 + 42), (byte)0);
-            GetMemory().WriteU8((uint)(c.A2 + 30), (byte)0);
-            GetMemory().WriteU8((uint)(c.A2 + 18), (byte)0);
+            GetMemory().WriteU16(c.A2 + 44, (ushort)c.A0);
+            GetMemory().WriteU16(c.A2 + 32, (ushort)c.A0);
+            GetMemory().WriteU16(c.A2 + 20, (ushort)c.A0);
+            GetMemory().WriteU16(c.A2 + 8, (ushort)c.A0);
+            GetMemory().WriteU16(c.A2 + 46, (ushort)c.A1);
+            GetMemory().WriteU16(c.A2 + 34, (ushort)c.A1);
+            GetMemory().WriteU16(c.A2 + 22, (ushort)c.A1);
+            GetMemory().WriteU16(c.A2 + 10, (ushort)c.A1);
+            GetMemory().WriteU8(c.A2 + 40, (byte)0);
+            GetMemory().WriteU8(c.A2 + 28, (byte)0);
+            GetMemory().WriteU8(c.A2 + 16, (byte)0);
+            GetMemory().WriteU8(c.A2 + 4, (byte)0);
+            GetMemory().WriteU8(c.A2 + 41, (byte)0);
+            GetMemory().WriteU8(c.A2 + 29, (byte)0);
+            GetMemory().WriteU8(c.A2 + 17, (byte)0);
+            GetMemory().WriteU8(c.A2 + 5, (byte)0);
+            GetMemory().WriteU8(c.A2 + 42, (byte)0);
+            GetMemory().WriteU8(c.A2 + 30, (byte)0);
+            GetMemory().WriteU8(c.A2 + 18, (byte)0);
             if (c.A3 != c.V0)
             {
-                GetMemory().WriteU8((uint)(c.A2 + 6), (byte)0);
+                GetMemory().WriteU8(c.A2 + 6, (byte)0);
             }
             else
             {
-                GetMemory().WriteU8((uint)(c.A2 + 6), (byte)0);
-                GetMemory().WriteU8((uint)(c.A2 + 42), (byte)c.A0);
-                GetMemory().WriteU8((uint)(c.A2 + 30), (byte)c.A0);
-                GetMemory().WriteU8((uint)(c.A2 + 18), (byte)c.A0);
-                GetMemory().WriteU8((uint)(c.A2 + 6), (byte)c.A0);
+                GetMemory().WriteU8(c.A2 + 6, (byte)0);
+                GetMemory().WriteU8(c.A2 + 42, (byte)c.A0);
+                GetMemory().WriteU8(c.A2 + 30, (byte)c.A0);
+                GetMemory().WriteU8(c.A2 + 18, (byte)c.A0);
+                GetMemory().WriteU8(c.A2 + 6, (byte)c.A0);
                 goto L8;
             }
-            GetMemory().WriteU8((uint)(c.A2 + 41), (byte)c.A0);
-            GetMemory().WriteU8((uint)(c.A2 + 29), (byte)c.A0);
-            GetMemory().WriteU8((uint)(c.A2 + 17), (byte)c.A0);
-            GetMemory().WriteU8((uint)(c.A2 + 5), (byte)c.A0);
+            GetMemory().WriteU8(c.A2 + 41, (byte)c.A0);
+            GetMemory().WriteU8(c.A2 + 29, (byte)c.A0);
+            GetMemory().WriteU8(c.A2 + 17, (byte)c.A0);
+            GetMemory().WriteU8(c.A2 + 5, (byte)c.A0);
         L8:
             c.V0 = 509;
-            GetMemory().WriteU16((uint)(c.A2 + 38), (ushort)c.V0);
+            GetMemory().WriteU16(c.A2 + 38, (ushort)c.V0);
             c.V0 = 17;
         L9:
-            GetMemory().WriteU16((uint)(c.A2 + 50), (ushort)c.V0);
+            GetMemory().WriteU16(c.A2 + 50, (ushort)c.V0);
             c.A2 = GetMemory().ReadU32(c.A2);
             c.A3 += 1;
             c.V0 = (int)c.A3 < 3 ? 1u : 0u;
         } while (c.V0 != 0);
         // Advances the step by one.
-        c.V0 = GetMemory().ReadU16((uint)(c.S1 + 44));
+        c.V0 = GetMemory().ReadU16(c.S1 + 44);
         c.V0 = c.V0 + 1;
         goto L15;
     // Renders the banner text into a buffer that is zeroed first. SP+40 is the pen x that
@@ -457,9 +457,9 @@ public static partial class SoTN_are
         c.S3 = c.S3 - 4124;
         c.V0 = c.S3;
         c.A0 = 2149056512;
-        c.A0 = GetMemory().ReadU32((uint)(c.A0 + 6412));
+        c.A0 = GetMemory().ReadU32(c.A0 + 6412);
         c.A3 = 3071;
-        GetMemory().WriteU16((uint)(c.SP + 40), (ushort)0);
+        GetMemory().WriteU16(c.SP + 40, (ushort)0);
         // A3 counts from 3071 down past 0, so exactly 3072 bytes are cleared.
         while (true)
         {
@@ -470,7 +470,7 @@ public static partial class SoTN_are
             c.V0 = c.V0 + 1;
         }
         c.V0 = c.V0 + 1;
-        GetMemory().WriteU16((uint)(c.SP + 40), (ushort)0);
+        GetMemory().WriteU16(c.SP + 40, (ushort)0);
         c.S2 = c.S4 << 4;
         // Draws the zero-terminated string at the pointer from +6412. On its terminator it
         // switches to the name pointer in the id's 16-byte record, and the second terminator ends
@@ -494,7 +494,7 @@ public static partial class SoTN_are
                 }
                 c.S0 = 1;
                 c.V0 = 2147745792;
-                c.V0 = GetMemory().ReadU32((uint)(c.V0 - 14256));
+                c.V0 = GetMemory().ReadU32(c.V0 - 14256);
                 c.V0 = c.S2 + c.V0;
                 c.A0 = GetMemory().ReadU32(c.V0);
                 continue;
@@ -512,27 +512,27 @@ public static partial class SoTN_are
         c.A2 = 0;
         c.A3 = 0;
         c.V0 = 256;
-        GetMemory().WriteU32((uint)(c.SP + 16), c.V0);
+        GetMemory().WriteU32(c.SP + 16, c.V0);
         c.V0 = 384;
-        GetMemory().WriteU32((uint)(c.SP + 20), c.V0);
+        GetMemory().WriteU32(c.SP + 20, c.V0);
         c.V0 = 16;
-        GetMemory().WriteU32((uint)(c.SP + 24), c.V0);
+        GetMemory().WriteU32(c.SP + 24, c.V0);
         c.RA = 2149313752;
         SoTN_main.LoadTPage(c, m);
         // +124 becomes the frame counter for the next steps. +126 keeps the final pen x, which is
         // the text width.
-        c.V0 = GetMemory().ReadU16((uint)(c.S1 + 44));
-        GetMemory().WriteU16((uint)(c.S1 + 124), (ushort)0);
-        c.V1 = GetMemory().ReadU16((uint)(c.SP + 40));
+        c.V0 = GetMemory().ReadU16(c.S1 + 44);
+        GetMemory().WriteU16(c.S1 + 124, (ushort)0);
+        c.V1 = GetMemory().ReadU16(c.SP + 40);
         c.V0 = c.V0 + 1;
-        GetMemory().WriteU16((uint)(c.S1 + 126), (ushort)c.V1);
-        GetMemory().WriteU16((uint)(c.S1 + 44), (ushort)c.V0);
+        GetMemory().WriteU16(c.S1 + 126, (ushort)c.V1);
+        GetMemory().WriteU16(c.S1 + 44, (ushort)c.V0);
         goto L19;
     // Opens the banner over 8 frames. The first prim's top edge moves up 4 and its bottom down 2
     // per frame; the second's top moves up 2 and its bottom down 4; both widen by 3 per side.
     // After 8 frames the first prim spans x 104..152 and y 135..183.
     L11:
-        c.V1 = GetMemory().ReadU32((uint)(c.S1 + 100));
+        c.V1 = GetMemory().ReadU32(c.S1 + 100);
         c.A3 = 0;
         c.V0 = c.V1 << 1;
         c.V0 = c.V0 + c.V1;
@@ -541,40 +541,40 @@ public static partial class SoTN_are
         c.V0 = c.V0 << 2;
         c.At = 2148007936;
         c.At += c.V0;
-        c.A2 = GetMemory().ReadU32((uint)(c.At + 28652));
+        c.A2 = GetMemory().ReadU32(c.At + 28652);
         do
         {
             ZalriVel.Runtime.Interrupts.Poll(c, m);
             if (c.A3 == 0)
             {
-                c.A0 = GetMemory().ReadU16((uint)(c.A2 + 22));
-                c.A1 = GetMemory().ReadU16((uint)(c.A2 + 46));
-                c.V0 = GetMemory().ReadU16((uint)(c.A2 + 32));
-                c.V1 = GetMemory().ReadU16((uint)(c.A2 + 44));
+                c.A0 = GetMemory().ReadU16(c.A2 + 22);
+                c.A1 = GetMemory().ReadU16(c.A2 + 46);
+                c.V0 = GetMemory().ReadU16(c.A2 + 32);
+                c.V1 = GetMemory().ReadU16(c.A2 + 44);
                 c.A0 = c.A0 - 4;
                 c.A1 = c.A1 + 2;
                 c.V0 = c.V0 - 3;
                 c.V1 = c.V1 + 3;
-                GetMemory().WriteU16((uint)(c.A2 + 32), (ushort)c.V0);
-                GetMemory().WriteU16((uint)(c.A2 + 44), (ushort)c.V1);
+                GetMemory().WriteU16(c.A2 + 32, (ushort)c.V0);
+                GetMemory().WriteU16(c.A2 + 44, (ushort)c.V1);
             }
             else
             {
-                c.A0 = GetMemory().ReadU16((uint)(c.A2 + 22));
-                c.A1 = GetMemory().ReadU16((uint)(c.A2 + 46));
-                c.V0 = GetMemory().ReadU16((uint)(c.A2 + 8));
-                c.V1 = GetMemory().ReadU16((uint)(c.A2 + 20));
+                c.A0 = GetMemory().ReadU16(c.A2 + 22);
+                c.A1 = GetMemory().ReadU16(c.A2 + 46);
+                c.V0 = GetMemory().ReadU16(c.A2 + 8);
+                c.V1 = GetMemory().ReadU16(c.A2 + 20);
                 c.A0 = c.A0 - 2;
                 c.A1 = c.A1 + 4;
                 c.V0 = c.V0 - 3;
                 c.V1 = c.V1 + 3;
-                GetMemory().WriteU16((uint)(c.A2 + 8), (ushort)c.V0);
-                GetMemory().WriteU16((uint)(c.A2 + 20), (ushort)c.V1);
+                GetMemory().WriteU16(c.A2 + 8, (ushort)c.V0);
+                GetMemory().WriteU16(c.A2 + 20, (ushort)c.V1);
             }
-            GetMemory().WriteU16((uint)(c.A2 + 22), (ushort)c.A0);
-            GetMemory().WriteU16((uint)(c.A2 + 10), (ushort)c.A0);
-            GetMemory().WriteU16((uint)(c.A2 + 46), (ushort)c.A1);
-            GetMemory().WriteU16((uint)(c.A2 + 34), (ushort)c.A1);
+            GetMemory().WriteU16(c.A2 + 22, (ushort)c.A0);
+            GetMemory().WriteU16(c.A2 + 10, (ushort)c.A0);
+            GetMemory().WriteU16(c.A2 + 46, (ushort)c.A1);
+            GetMemory().WriteU16(c.A2 + 34, (ushort)c.A1);
             c.A2 = GetMemory().ReadU32(c.A2);
             c.A3 += 1;
             c.V0 = (int)c.A3 < 2 ? 1u : 0u;
@@ -585,7 +585,7 @@ public static partial class SoTN_are
     L12:
         c.A3 = 0;
         c.A2 = 2454257664;
-        c.A1 = GetMemory().ReadU16((uint)(c.S1 + 124));
+        c.A1 = GetMemory().ReadU16(c.S1 + 124);
         c.A2 = c.A2 | 9363;
         c.V0 = c.A1 + 1;
         c.V1 = c.V0 << 1;
@@ -602,7 +602,7 @@ public static partial class SoTN_are
         // and 224.
         c.T1 = c.V0 - c.V1;
         c.T0 = c.V1 + 128;
-        c.V1 = GetMemory().ReadU32((uint)(c.S1 + 100));
+        c.V1 = GetMemory().ReadU32(c.S1 + 100);
         c.A1 = c.A1 << 1;
         c.V0 = c.V1 << 1;
         c.V0 = c.V0 + c.V1;
@@ -611,7 +611,7 @@ public static partial class SoTN_are
         c.V0 = c.V0 << 2;
         c.At = 2148007936;
         c.At += c.V0;
-        c.A2 = GetMemory().ReadU32((uint)(c.At + 28652));
+        c.A2 = GetMemory().ReadU32(c.At + 28652);
         c.V0 = c.HI;
         c.V0 = c.V0 + c.A0;
         // Subtracting the sign bit of the dividend adds 1 for negative values, so the quotient
@@ -633,73 +633,73 @@ public static partial class SoTN_are
             else
             {
                 c.V0 = c.A0 + 104;
-                GetMemory().WriteU16((uint)(c.A2 + 32), (ushort)c.V0);
+                GetMemory().WriteU16(c.A2 + 32, (ushort)c.V0);
                 c.V0 = 152;
                 c.V0 = c.V0 - c.A0;
-                GetMemory().WriteU16((uint)(c.A2 + 20), (ushort)c.T1);
-                GetMemory().WriteU16((uint)(c.A2 + 8), (ushort)c.T0);
-                GetMemory().WriteU16((uint)(c.A2 + 44), (ushort)c.V0);
+                GetMemory().WriteU16(c.A2 + 20, (ushort)c.T1);
+                GetMemory().WriteU16(c.A2 + 8, (ushort)c.T0);
+                GetMemory().WriteU16(c.A2 + 44, (ushort)c.V0);
                 c.At = 2149056512;
                 c.At += c.A1;
-                c.V0 = GetMemory().ReadU16((uint)(c.At + 6432));
+                c.V0 = GetMemory().ReadU16(c.At + 6432);
                 c.V0 = c.V0 + 167;
-                GetMemory().WriteU16((uint)(c.A2 + 22), (ushort)c.V0);
-                GetMemory().WriteU16((uint)(c.A2 + 10), (ushort)c.V0);
-                c.V0 = GetMemory().ReadU8((uint)(c.A2 + 42));
+                GetMemory().WriteU16(c.A2 + 22, (ushort)c.V0);
+                GetMemory().WriteU16(c.A2 + 10, (ushort)c.V0);
+                c.V0 = GetMemory().ReadU8(c.A2 + 42);
                 c.At = 2149056512;
                 c.At += c.A1;
-                c.V1 = GetMemory().ReadU16((uint)(c.At + 6416));
+                c.V1 = GetMemory().ReadU16(c.At + 6416);
                 c.V0 = c.V0 - 16;
                 c.V1 = c.V1 + 167;
-                GetMemory().WriteU8((uint)(c.A2 + 42), (byte)c.V0);
-                GetMemory().WriteU8((uint)(c.A2 + 30), (byte)c.V0);
+                GetMemory().WriteU8(c.A2 + 42, (byte)c.V0);
+                GetMemory().WriteU8(c.A2 + 30, (byte)c.V0);
                 goto L13;
             }
-            GetMemory().WriteU16((uint)(c.A2 + 8), (ushort)c.V0);
+            GetMemory().WriteU16(c.A2 + 8, (ushort)c.V0);
             c.V0 = 152;
             c.V0 = c.V0 - c.A0;
-            GetMemory().WriteU16((uint)(c.A2 + 20), (ushort)c.V0);
-            GetMemory().WriteU16((uint)(c.A2 + 44), (ushort)c.T1);
-            GetMemory().WriteU16((uint)(c.A2 + 32), (ushort)c.T0);
+            GetMemory().WriteU16(c.A2 + 20, (ushort)c.V0);
+            GetMemory().WriteU16(c.A2 + 44, (ushort)c.T1);
+            GetMemory().WriteU16(c.A2 + 32, (ushort)c.T0);
             c.At = 2149056512;
             c.At += c.A1;
-            c.V0 = GetMemory().ReadU16((uint)(c.At + 6448));
+            c.V0 = GetMemory().ReadU16(c.At + 6448);
             c.V0 = c.V0 + 167;
-            GetMemory().WriteU16((uint)(c.A2 + 22), (ushort)c.V0);
-            GetMemory().WriteU16((uint)(c.A2 + 10), (ushort)c.V0);
-            c.V0 = GetMemory().ReadU8((uint)(c.A2 + 17));
+            GetMemory().WriteU16(c.A2 + 22, (ushort)c.V0);
+            GetMemory().WriteU16(c.A2 + 10, (ushort)c.V0);
+            c.V0 = GetMemory().ReadU8(c.A2 + 17);
             c.At = 2149056512;
             c.At += c.A1;
-            c.V1 = GetMemory().ReadU16((uint)(c.At + 6464));
+            c.V1 = GetMemory().ReadU16(c.At + 6464);
             c.V0 = c.V0 - 16;
             c.V1 = c.V1 + 167;
-            GetMemory().WriteU8((uint)(c.A2 + 17), (byte)c.V0);
-            GetMemory().WriteU8((uint)(c.A2 + 5), (byte)c.V0);
+            GetMemory().WriteU8(c.A2 + 17, (byte)c.V0);
+            GetMemory().WriteU8(c.A2 + 5, (byte)c.V0);
         L13:
-            GetMemory().WriteU16((uint)(c.A2 + 46), (ushort)c.V1);
-            GetMemory().WriteU16((uint)(c.A2 + 34), (ushort)c.V1);
+            GetMemory().WriteU16(c.A2 + 46, (ushort)c.V1);
+            GetMemory().WriteU16(c.A2 + 34, (ushort)c.V1);
             c.A2 = GetMemory().ReadU32(c.A2);
             c.A3 += 1;
             c.V0 = (int)c.A3 < 3 ? 1u : 0u;
         } while (c.V0 != 0);
     // Once the counter reaches 8 it is cleared and the step advances; until then the step stays.
     L14:
-        c.V0 = GetMemory().ReadU16((uint)(c.S1 + 124));
+        c.V0 = GetMemory().ReadU16(c.S1 + 124);
         c.V1 = 8;
         c.V0 = c.V0 + 1;
-        GetMemory().WriteU16((uint)(c.S1 + 124), (ushort)c.V0);
+        GetMemory().WriteU16(c.S1 + 124, (ushort)c.V0);
         c.V0 = c.V0 & 65535;
         if (c.V0 != c.V1) goto L19;
-        c.V0 = GetMemory().ReadU16((uint)(c.S1 + 44));
-        GetMemory().WriteU16((uint)(c.S1 + 124), (ushort)0);
+        c.V0 = GetMemory().ReadU16(c.S1 + 44);
+        GetMemory().WriteU16(c.S1 + 124, (ushort)0);
         c.V0 = c.V0 + 1;
     L15:
-        GetMemory().WriteU16((uint)(c.S1 + 44), (ushort)c.V0);
+        GetMemory().WriteU16(c.S1 + 44, (ushort)c.V0);
         goto L19;
     // Hold: the first prim gets 0 at +50 and its x0 set to 128 minus the text width. +124 keeps
     // counting, and when it reaches 97 the orb is destroyed.
     L16:
-        c.V1 = GetMemory().ReadU32((uint)(c.S1 + 100));
+        c.V1 = GetMemory().ReadU32(c.S1 + 100);
         c.V0 = c.V1 << 1;
         c.V0 = c.V0 + c.V1;
         c.V0 = c.V0 << 2;
@@ -708,15 +708,15 @@ public static partial class SoTN_are
         c.V1 = 2148007936;
         c.V1 = c.V1 + 28652;
         c.A2 = c.V0 + c.V1;
-        c.V1 = GetMemory().ReadU16((uint)(c.S1 + 126));
+        c.V1 = GetMemory().ReadU16(c.S1 + 126);
         c.V0 = 128;
-        GetMemory().WriteU16((uint)(c.A2 + 50), (ushort)0);
+        GetMemory().WriteU16(c.A2 + 50, (ushort)0);
         c.V0 = c.V0 - c.V1;
-        GetMemory().WriteU16((uint)(c.A2 + 8), (ushort)c.V0);
-        c.V0 = GetMemory().ReadU16((uint)(c.S1 + 124));
+        GetMemory().WriteU16(c.A2 + 8, (ushort)c.V0);
+        c.V0 = GetMemory().ReadU16(c.S1 + 124);
         c.V0 = c.V0 + 1;
-        GetMemory().WriteU16((uint)(c.S1 + 124), (ushort)c.V0);
-        c.V0 = GetMemory().ReadU16((uint)(c.S1 + 124));
+        GetMemory().WriteU16(c.S1 + 124, (ushort)c.V0);
+        c.V0 = GetMemory().ReadU16(c.S1 + 124);
         c.V0 = c.V0 < 97u ? 1u : 0u;
         if (c.V0 != 0) goto L19;
     // Destruction returns at once, without the particle update.
@@ -731,76 +731,76 @@ public static partial class SoTN_are
     L18:
         ZalriVel.Runtime.Interrupts.Poll(c, m);
         c.V0 = 26;
-        GetMemory().WriteU16((uint)(c.A2 + 26), (ushort)c.V0);
+        GetMemory().WriteU16(c.A2 + 26, (ushort)c.V0);
         c.V0 = 433;
-        GetMemory().WriteU16((uint)(c.A2 + 14), (ushort)c.V0);
+        GetMemory().WriteU16(c.A2 + 14, (ushort)c.V0);
         c.V0 = 16;
-        GetMemory().WriteU8((uint)(c.A2 + 48), (byte)c.V0);
-        GetMemory().WriteU8((uint)(c.A2 + 24), (byte)c.V0);
+        GetMemory().WriteU8(c.A2 + 48, (byte)c.V0);
+        GetMemory().WriteU8(c.A2 + 24, (byte)c.V0);
         c.V0 = 80;
-        GetMemory().WriteU8((uint)(c.A2 + 25), (byte)c.V0);
-        GetMemory().WriteU8((uint)(c.A2 + 13), (byte)c.V0);
+        GetMemory().WriteU8(c.A2 + 25, (byte)c.V0);
+        GetMemory().WriteU8(c.A2 + 13, (byte)c.V0);
         c.V0 = 96;
-        GetMemory().WriteU8((uint)(c.A2 + 36), (byte)0);
-        GetMemory().WriteU8((uint)(c.A2 + 12), (byte)0);
-        GetMemory().WriteU8((uint)(c.A2 + 49), (byte)c.V0);
-        GetMemory().WriteU8((uint)(c.A2 + 37), (byte)c.V0);
-        c.V1 = GetMemory().ReadU16((uint)(c.S1 + 130));
-        c.S0 = GetMemory().ReadU16((uint)(c.S1 + 2));
+        GetMemory().WriteU8(c.A2 + 36, (byte)0);
+        GetMemory().WriteU8(c.A2 + 12, (byte)0);
+        GetMemory().WriteU8(c.A2 + 49, (byte)c.V0);
+        GetMemory().WriteU8(c.A2 + 37, (byte)c.V0);
+        c.V1 = GetMemory().ReadU16(c.S1 + 130);
+        c.S0 = GetMemory().ReadU16(c.S1 + 2);
         c.V1 = c.V1 & 7;
         c.V1 = c.V1 << 1;
         c.At = 2149056512;
         c.At += c.V1;
-        c.V0 = GetMemory().ReadU16((uint)(c.At + 6480));
+        c.V0 = GetMemory().ReadU16(c.At + 6480);
         c.V0 = c.S0 + c.V0;
         c.A0 = c.V0 - 6;
         c.V0 = c.V0 + 6;
-        GetMemory().WriteU16((uint)(c.A2 + 32), (ushort)c.A0);
-        GetMemory().WriteU16((uint)(c.A2 + 8), (ushort)c.A0);
-        GetMemory().WriteU16((uint)(c.A2 + 44), (ushort)c.V0);
-        GetMemory().WriteU16((uint)(c.A2 + 20), (ushort)c.V0);
-        c.S0 = GetMemory().ReadU16((uint)(c.S1 + 6));
+        GetMemory().WriteU16(c.A2 + 32, (ushort)c.A0);
+        GetMemory().WriteU16(c.A2 + 8, (ushort)c.A0);
+        GetMemory().WriteU16(c.A2 + 44, (ushort)c.V0);
+        GetMemory().WriteU16(c.A2 + 20, (ushort)c.V0);
+        c.S0 = GetMemory().ReadU16(c.S1 + 6);
         c.At = 2149056512;
         c.At += c.V1;
-        c.V1 = GetMemory().ReadU16((uint)(c.At + 6496));
+        c.V1 = GetMemory().ReadU16(c.At + 6496);
         c.V0 = 128;
-        GetMemory().WriteU8((uint)(c.A2 + 40), (byte)c.V0);
-        GetMemory().WriteU8((uint)(c.A2 + 28), (byte)c.V0);
-        GetMemory().WriteU8((uint)(c.A2 + 16), (byte)c.V0);
-        GetMemory().WriteU8((uint)(c.A2 + 4), (byte)c.V0);
-        GetMemory().WriteU8((uint)(c.A2 + 41), (byte)c.V0);
-        GetMemory().WriteU8((uint)(c.A2 + 29), (byte)c.V0);
-        GetMemory().WriteU8((uint)(c.A2 + 17), (byte)c.V0);
-        GetMemory().WriteU8((uint)(c.A2 + 5), (byte)c.V0);
-        GetMemory().WriteU8((uint)(c.A2 + 42), (byte)c.V0);
-        GetMemory().WriteU8((uint)(c.A2 + 30), (byte)c.V0);
+        GetMemory().WriteU8(c.A2 + 40, (byte)c.V0);
+        GetMemory().WriteU8(c.A2 + 28, (byte)c.V0);
+        GetMemory().WriteU8(c.A2 + 16, (byte)c.V0);
+        GetMemory().WriteU8(c.A2 + 4, (byte)c.V0);
+        GetMemory().WriteU8(c.A2 + 41, (byte)c.V0);
+        GetMemory().WriteU8(c.A2 + 29, (byte)c.V0);
+        GetMemory().WriteU8(c.A2 + 17, (byte)c.V0);
+        GetMemory().WriteU8(c.A2 + 5, (byte)c.V0);
+        GetMemory().WriteU8(c.A2 + 42, (byte)c.V0);
+        GetMemory().WriteU8(c.A2 + 30, (byte)c.V0);
         c.V1 = c.S0 + c.V1;
         c.A0 = c.V1 - 6;
         c.V1 = c.V1 + 6;
-        GetMemory().WriteU16((uint)(c.A2 + 22), (ushort)c.A0);
-        GetMemory().WriteU16((uint)(c.A2 + 10), (ushort)c.A0);
-        GetMemory().WriteU16((uint)(c.A2 + 46), (ushort)c.V1);
-        GetMemory().WriteU16((uint)(c.A2 + 34), (ushort)c.V1);
-        GetMemory().WriteU8((uint)(c.A2 + 18), (byte)c.V0);
-        GetMemory().WriteU8((uint)(c.A2 + 6), (byte)c.V0);
+        GetMemory().WriteU16(c.A2 + 22, (ushort)c.A0);
+        GetMemory().WriteU16(c.A2 + 10, (ushort)c.A0);
+        GetMemory().WriteU16(c.A2 + 46, (ushort)c.V1);
+        GetMemory().WriteU16(c.A2 + 34, (ushort)c.V1);
+        GetMemory().WriteU8(c.A2 + 18, (byte)c.V0);
+        GetMemory().WriteU8(c.A2 + 6, (byte)c.V0);
         c.V0 = 127;
-        GetMemory().WriteU16((uint)(c.A2 + 38), (ushort)c.V0);
+        GetMemory().WriteU16(c.A2 + 38, (ushort)c.V0);
         c.V0 = 55;
-        GetMemory().WriteU8((uint)(c.A2 + 19), (byte)0);
-        GetMemory().WriteU16((uint)(c.A2 + 50), (ushort)c.V0);
+        GetMemory().WriteU8(c.A2 + 19, (byte)0);
+        GetMemory().WriteU16(c.A2 + 50, (ushort)c.V0);
         goto L20;
     // Shared tail. During steps 0 and 1 the routine at the fixed address is called with the entity
     // in A0 and the halfword from -13928 in A1.
     L19:
-        c.V0 = GetMemory().ReadU16((uint)(c.S1 + 44));
+        c.V0 = GetMemory().ReadU16(c.S1 + 44);
         c.V0 = c.V0 < 2u ? 1u : 0u;
         if (c.V0 == 0) goto L22;
         c.A1 = 2147745792;
-        c.A1 = GetMemory().ReadU16((uint)(c.A1 - 13928));
+        c.A1 = GetMemory().ReadU16(c.A1 - 13928);
         c.A0 = c.S1;
         c.RA = 2149314720;
         ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, 2149310076u);
-        c.V0 = GetMemory().ReadU32((uint)(c.S1 + 100));
+        c.V0 = GetMemory().ReadU32(c.S1 + 100);
         c.A3 = 2;
         c.V1 = c.V0 << 1;
         c.V1 = c.V1 + c.V0;
@@ -820,7 +820,7 @@ public static partial class SoTN_are
         // +128 is a spawn delay. It is reset to 4 after every attempt and counted down once per
         // frame, so a spawn is tried every 5th frame. +130 counts attempts and selects the offset
         // entry.
-        c.V0 = GetMemory().ReadU16((uint)(c.S1 + 128));
+        c.V0 = GetMemory().ReadU16(c.S1 + 128);
         if (c.V0 != 0)
         {
             c.A3 = 0;
@@ -833,7 +833,7 @@ public static partial class SoTN_are
         do
         {
             ZalriVel.Runtime.Interrupts.Poll(c, m);
-            c.V0 = GetMemory().ReadU16((uint)(c.A2 + 50));
+            c.V0 = GetMemory().ReadU16(c.A2 + 50);
             if (c.V0 == c.V1)
             {
                 c.A3 += 1;
@@ -844,22 +844,22 @@ public static partial class SoTN_are
             c.V0 = (int)c.A3 < 4 ? 1u : 0u;
         } while (c.V0 != 0);
     L20:
-        c.V0 = GetMemory().ReadU16((uint)(c.S1 + 130));
+        c.V0 = GetMemory().ReadU16(c.S1 + 130);
         c.V1 = 4;
-        GetMemory().WriteU16((uint)(c.S1 + 128), (ushort)c.V1);
+        GetMemory().WriteU16(c.S1 + 128, (ushort)c.V1);
         c.V0 = c.V0 + 1;
-        GetMemory().WriteU16((uint)(c.S1 + 130), (ushort)c.V0);
+        GetMemory().WriteU16(c.S1 + 130, (ushort)c.V0);
         goto L22;
     L21:
-        c.V0 = GetMemory().ReadU16((uint)(c.S1 + 128));
+        c.V0 = GetMemory().ReadU16(c.S1 + 128);
         c.V0 = c.V0 - 1;
-        GetMemory().WriteU16((uint)(c.S1 + 128), (ushort)c.V0);
+        GetMemory().WriteU16(c.S1 + 128, (ushort)c.V0);
     // Ages every active particle from the fourth prim to the end of the chain. When age&3 is
     // nonzero the quad's corners shift by 1, each partner corner taking the old value; otherwise a
     // different set of corners moves. Colour bytes drop by 6 per frame. When the age reaches 17
     // the prim is marked 8 again, by which time colour 128 has fallen to 128-6*17 = 26.
     L22:
-        c.V0 = GetMemory().ReadU32((uint)(c.S1 + 100));
+        c.V0 = GetMemory().ReadU32(c.S1 + 100);
         c.A3 = 2;
         c.V1 = c.V0 << 1;
         c.V1 = c.V1 + c.V0;
@@ -885,68 +885,68 @@ public static partial class SoTN_are
             do
             {
                 ZalriVel.Runtime.Interrupts.Poll(c, m);
-                c.V0 = GetMemory().ReadU16((uint)(c.A2 + 50));
+                c.V0 = GetMemory().ReadU16(c.A2 + 50);
                 // Idle prims (8 at +50) are left untouched.
                 if (c.V0 != c.A3)
                 {
-                    c.V0 = GetMemory().ReadU8((uint)(c.A2 + 19));
+                    c.V0 = GetMemory().ReadU8(c.A2 + 19);
                     c.V0 = c.V0 & 3;
                     if (c.V0 != 0)
                     {
-                        c.V1 = GetMemory().ReadU16((uint)(c.A2 + 22));
-                        c.A0 = GetMemory().ReadU16((uint)(c.A2 + 46));
+                        c.V1 = GetMemory().ReadU16(c.A2 + 22);
+                        c.A0 = GetMemory().ReadU16(c.A2 + 46);
                         c.V0 = c.V1 - 1;
-                        GetMemory().WriteU16((uint)(c.A2 + 22), (ushort)c.V0);
+                        GetMemory().WriteU16(c.A2 + 22, (ushort)c.V0);
                         c.V0 = c.A0 - 1;
-                        GetMemory().WriteU16((uint)(c.A2 + 10), (ushort)c.V1);
-                        GetMemory().WriteU16((uint)(c.A2 + 46), (ushort)c.V0);
-                        GetMemory().WriteU16((uint)(c.A2 + 34), (ushort)c.A0);
+                        GetMemory().WriteU16(c.A2 + 10, (ushort)c.V1);
+                        GetMemory().WriteU16(c.A2 + 46, (ushort)c.V0);
+                        GetMemory().WriteU16(c.A2 + 34, (ushort)c.A0);
                     }
                     else
                     {
-                        c.V0 = GetMemory().ReadU16((uint)(c.A2 + 46));
-                        c.V1 = GetMemory().ReadU16((uint)(c.A2 + 32));
-                        c.A0 = GetMemory().ReadU16((uint)(c.A2 + 44));
+                        c.V0 = GetMemory().ReadU16(c.A2 + 46);
+                        c.V1 = GetMemory().ReadU16(c.A2 + 32);
+                        c.A0 = GetMemory().ReadU16(c.A2 + 44);
                         c.V0 = c.V0 - 2;
-                        GetMemory().WriteU16((uint)(c.A2 + 46), (ushort)c.V0);
-                        GetMemory().WriteU16((uint)(c.A2 + 34), (ushort)c.V0);
+                        GetMemory().WriteU16(c.A2 + 46, (ushort)c.V0);
+                        GetMemory().WriteU16(c.A2 + 34, (ushort)c.V0);
                         c.V0 = c.V1 + 1;
-                        GetMemory().WriteU16((uint)(c.A2 + 32), (ushort)c.V0);
+                        GetMemory().WriteU16(c.A2 + 32, (ushort)c.V0);
                         c.V0 = c.A0 - 1;
-                        GetMemory().WriteU16((uint)(c.A2 + 8), (ushort)c.V1);
-                        GetMemory().WriteU16((uint)(c.A2 + 44), (ushort)c.V0);
-                        GetMemory().WriteU16((uint)(c.A2 + 20), (ushort)c.A0);
+                        GetMemory().WriteU16(c.A2 + 8, (ushort)c.V1);
+                        GetMemory().WriteU16(c.A2 + 44, (ushort)c.V0);
+                        GetMemory().WriteU16(c.A2 + 20, (ushort)c.A0);
                     }
-                    c.V1 = GetMemory().ReadU8((uint)(c.A2 + 40));
-                    c.A0 = GetMemory().ReadU8((uint)(c.A2 + 41));
-                    c.V0 = GetMemory().ReadU8((uint)(c.A2 + 19));
+                    c.V1 = GetMemory().ReadU8(c.A2 + 40);
+                    c.A0 = GetMemory().ReadU8(c.A2 + 41);
+                    c.V0 = GetMemory().ReadU8(c.A2 + 19);
                     c.V1 = c.V1 - 6;
                     c.V0 = c.V0 + 1;
-                    GetMemory().WriteU8((uint)(c.A2 + 19), (byte)c.V0);
-                    c.V0 = GetMemory().ReadU8((uint)(c.A2 + 42));
-                    c.A1 = GetMemory().ReadU8((uint)(c.A2 + 19));
+                    GetMemory().WriteU8(c.A2 + 19, (byte)c.V0);
+                    c.V0 = GetMemory().ReadU8(c.A2 + 42);
+                    c.A1 = GetMemory().ReadU8(c.A2 + 19);
                     c.A0 = c.A0 - 6;
-                    GetMemory().WriteU8((uint)(c.A2 + 40), (byte)c.V1);
-                    GetMemory().WriteU8((uint)(c.A2 + 28), (byte)c.V1);
-                    GetMemory().WriteU8((uint)(c.A2 + 16), (byte)c.V1);
-                    GetMemory().WriteU8((uint)(c.A2 + 4), (byte)c.V1);
-                    GetMemory().WriteU8((uint)(c.A2 + 41), (byte)c.A0);
-                    GetMemory().WriteU8((uint)(c.A2 + 29), (byte)c.A0);
-                    GetMemory().WriteU8((uint)(c.A2 + 17), (byte)c.A0);
-                    GetMemory().WriteU8((uint)(c.A2 + 5), (byte)c.A0);
+                    GetMemory().WriteU8(c.A2 + 40, (byte)c.V1);
+                    GetMemory().WriteU8(c.A2 + 28, (byte)c.V1);
+                    GetMemory().WriteU8(c.A2 + 16, (byte)c.V1);
+                    GetMemory().WriteU8(c.A2 + 4, (byte)c.V1);
+                    GetMemory().WriteU8(c.A2 + 41, (byte)c.A0);
+                    GetMemory().WriteU8(c.A2 + 29, (byte)c.A0);
+                    GetMemory().WriteU8(c.A2 + 17, (byte)c.A0);
+                    GetMemory().WriteU8(c.A2 + 5, (byte)c.A0);
                     c.V0 = c.V0 - 6;
                     c.A1 = c.A1 < 17u ? 1u : 0u;
-                    GetMemory().WriteU8((uint)(c.A2 + 42), (byte)c.V0);
-                    GetMemory().WriteU8((uint)(c.A2 + 30), (byte)c.V0);
-                    GetMemory().WriteU8((uint)(c.A2 + 18), (byte)c.V0);
+                    GetMemory().WriteU8(c.A2 + 42, (byte)c.V0);
+                    GetMemory().WriteU8(c.A2 + 30, (byte)c.V0);
+                    GetMemory().WriteU8(c.A2 + 18, (byte)c.V0);
                     if (c.A1 != 0)
                     {
-                        GetMemory().WriteU8((uint)(c.A2 + 6), (byte)c.V0);
+                        GetMemory().WriteU8(c.A2 + 6, (byte)c.V0);
                     }
                     else
                     {
-                        GetMemory().WriteU8((uint)(c.A2 + 6), (byte)c.V0);
-                        GetMemory().WriteU16((uint)(c.A2 + 50), (ushort)c.A3);
+                        GetMemory().WriteU8(c.A2 + 6, (byte)c.V0);
+                        GetMemory().WriteU16(c.A2 + 50, (ushort)c.A3);
                     }
                 }
                 c.A2 = GetMemory().ReadU32(c.A2);
@@ -954,13 +954,13 @@ public static partial class SoTN_are
         }
     // Restores the registers saved in the prologue and pops the 80-byte frame.
     L23:
-        c.RA = GetMemory().ReadU32((uint)(c.SP + 72));
-        c.S5 = GetMemory().ReadU32((uint)(c.SP + 68));
-        c.S4 = GetMemory().ReadU32((uint)(c.SP + 64));
-        c.S3 = GetMemory().ReadU32((uint)(c.SP + 60));
-        c.S2 = GetMemory().ReadU32((uint)(c.SP + 56));
-        c.S1 = GetMemory().ReadU32((uint)(c.SP + 52));
-        c.S0 = GetMemory().ReadU32((uint)(c.SP + 48));
+        c.RA = GetMemory().ReadU32(c.SP + 72);
+        c.S5 = GetMemory().ReadU32(c.SP + 68);
+        c.S4 = GetMemory().ReadU32(c.SP + 64);
+        c.S3 = GetMemory().ReadU32(c.SP + 60);
+        c.S2 = GetMemory().ReadU32(c.SP + 56);
+        c.S1 = GetMemory().ReadU32(c.SP + 52);
+        c.S0 = GetMemory().ReadU32(c.SP + 48);
         c.SP += 80;
         return;
     // Message-box setup for the entity addressed by S0. The flags get bit 16 set and bit 27
@@ -971,26 +971,26 @@ public static partial class SoTN_are
         c.RA = 2149315592;
         InitializeEntity_are(c, m);
         c.V1 = 65536;
-        c.V0 = GetMemory().ReadU32((uint)(c.S0 + 52));
-        c.A0 = GetMemory().ReadU16((uint)(c.S0 + 48));
+        c.V0 = GetMemory().ReadU32(c.S0 + 52);
+        c.A0 = GetMemory().ReadU16(c.S0 + 48);
         c.V0 = c.V0 | c.V1;
         c.V1 = 134217728;
         c.V0 = c.V0 ^ c.V1;
         if (c.A0 != 0)
         {
-            GetMemory().WriteU32((uint)(c.S0 + 52), c.V0);
+            GetMemory().WriteU32(c.S0 + 52, c.V0);
         }
         else
         {
-            GetMemory().WriteU32((uint)(c.S0 + 52), c.V0);
+            GetMemory().WriteU32(c.S0 + 52, c.V0);
             c.V0 = 96;
-            GetMemory().WriteU16((uint)(c.S0 + 48), (ushort)c.V0);
+            GetMemory().WriteU16(c.S0 + 48, (ushort)c.V0);
         }
         // Asks for 3 prims. A result of -1 resets the step to 0 so setup is retried next frame. On
         // success every prim is parked with 8 at +50.
         c.A0 = 4;
         c.V0 = 2147745792;
-        c.V0 = GetMemory().ReadU32((uint)(c.V0 - 14408));
+        c.V0 = GetMemory().ReadU32(c.V0 - 14408);
         c.A1 = 3;
         c.RA = 2149315656;
         ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
@@ -1004,7 +1004,7 @@ public static partial class SoTN_are
         else
         {
             c.V0 = c.A0 << 1;
-            GetMemory().WriteU16((uint)(c.S0 + 44), (ushort)0);
+            GetMemory().WriteU16(c.S0 + 44, (ushort)0);
             goto L32;
         }
         c.V0 = c.V0 + c.A0;
@@ -1014,35 +1014,35 @@ public static partial class SoTN_are
         c.V1 = 2148007936;
         c.V1 = c.V1 + 28652;
         c.A1 = c.V0 + c.V1;
-        c.V0 = GetMemory().ReadU32((uint)(c.S0 + 52));
+        c.V0 = GetMemory().ReadU32(c.S0 + 52);
         c.V1 = 8388608;
-        GetMemory().WriteU32((uint)(c.S0 + 100), c.A0);
+        GetMemory().WriteU32(c.S0 + 100, c.A0);
         c.V0 = c.V0 | c.V1;
         if (c.A1 == 0)
         {
-            GetMemory().WriteU32((uint)(c.S0 + 52), c.V0);
+            GetMemory().WriteU32(c.S0 + 52, c.V0);
         }
         else
         {
-            GetMemory().WriteU32((uint)(c.S0 + 52), c.V0);
+            GetMemory().WriteU32(c.S0 + 52, c.V0);
             c.V0 = 8;
             do
             {
                 ZalriVel.Runtime.Interrupts.Poll(c, m);
-                GetMemory().WriteU16((uint)(c.A1 + 50), (ushort)c.V0);
+                GetMemory().WriteU16(c.A1 + 50, (ushort)c.V0);
                 c.A1 = GetMemory().ReadU32(c.A1);
             } while (c.A1 != 0);
         }
         // +124 points at the box data. Byte 0 is the width, stored to +128, and byte 1 is the
         // height, stored to +130. The pointer then moves 2 bytes on to the text.
-        c.A0 = GetMemory().ReadU32((uint)(c.S0 + 124));
+        c.A0 = GetMemory().ReadU32(c.S0 + 124);
         c.V0 = GetMemory().ReadU8(c.A0);
-        GetMemory().WriteU16((uint)(c.S0 + 128), (ushort)c.V0);
-        c.V0 = GetMemory().ReadU32((uint)(c.S0 + 124));
-        c.V1 = GetMemory().ReadU8((uint)(c.A0 + 1));
+        GetMemory().WriteU16(c.S0 + 128, (ushort)c.V0);
+        c.V0 = GetMemory().ReadU32(c.S0 + 124);
+        c.V1 = GetMemory().ReadU8(c.A0 + 1);
         c.V0 = c.V0 + 2;
-        GetMemory().WriteU32((uint)(c.S0 + 124), c.V0);
-        GetMemory().WriteU16((uint)(c.S0 + 130), (ushort)c.V1);
+        GetMemory().WriteU32(c.S0 + 124, c.V0);
+        GetMemory().WriteU16(c.S0 + 130, (ushort)c.V1);
         goto L32;
     // Clears the rectangle x=0, y=384, w=64, h=box height. Then it lays out the prims. The first
     // is the text quad, with its top-left at the centre minus half the width and half the height.
@@ -1054,16 +1054,16 @@ public static partial class SoTN_are
         c.A1 = 0;
         c.A2 = 0;
         c.V0 = 384;
-        GetMemory().WriteU16((uint)(c.SP + 34), (ushort)c.V0);
+        GetMemory().WriteU16(c.SP + 34, (ushort)c.V0);
         c.V0 = 64;
-        GetMemory().WriteU16((uint)(c.SP + 32), (ushort)0);
-        GetMemory().WriteU16((uint)(c.SP + 36), (ushort)c.V0);
-        c.V0 = GetMemory().ReadU16((uint)(c.S0 + 130));
+        GetMemory().WriteU16(c.SP + 32, (ushort)0);
+        GetMemory().WriteU16(c.SP + 36, (ushort)c.V0);
+        c.V0 = GetMemory().ReadU16(c.S0 + 130);
         c.A3 = 0;
-        GetMemory().WriteU16((uint)(c.SP + 38), (ushort)c.V0);
+        GetMemory().WriteU16(c.SP + 38, (ushort)c.V0);
         c.RA = 2149315852;
         SoTN_main.ClearImage(c, m);
-        c.V1 = GetMemory().ReadU32((uint)(c.S0 + 100));
+        c.V1 = GetMemory().ReadU32(c.S0 + 100);
         c.V0 = c.V1 << 1;
         c.V0 = c.V0 + c.V1;
         c.V0 = c.V0 << 2;
@@ -1091,93 +1091,93 @@ public static partial class SoTN_are
                 {
                     c.V0 = 3;
                     c.V0 = 6;
-                    GetMemory().WriteU8((uint)(c.A1 + 7), (byte)c.V0);
+                    GetMemory().WriteU8(c.A1 + 7, (byte)c.V0);
                     c.V0 = 16;
-                    GetMemory().WriteU16((uint)(c.A1 + 26), (ushort)c.V0);
-                    c.V0 = GetMemory().ReadU16((uint)(c.S0 + 128));
-                    c.V1 = GetMemory().ReadU16((uint)(c.S0 + 2));
+                    GetMemory().WriteU16(c.A1 + 26, (ushort)c.V0);
+                    c.V0 = GetMemory().ReadU16(c.S0 + 128);
+                    c.V1 = GetMemory().ReadU16(c.S0 + 2);
                     c.V0 = c.V0 >> 1;
                     c.V1 = c.V1 - c.V0;
-                    GetMemory().WriteU16((uint)(c.A1 + 8), (ushort)c.V1);
-                    c.V0 = GetMemory().ReadU16((uint)(c.S0 + 130));
-                    c.V1 = GetMemory().ReadU16((uint)(c.S0 + 6));
-                    GetMemory().WriteU8((uint)(c.A1 + 12), (byte)0);
-                    GetMemory().WriteU8((uint)(c.A1 + 13), (byte)c.A0);
+                    GetMemory().WriteU16(c.A1 + 8, (ushort)c.V1);
+                    c.V0 = GetMemory().ReadU16(c.S0 + 130);
+                    c.V1 = GetMemory().ReadU16(c.S0 + 6);
+                    GetMemory().WriteU8(c.A1 + 12, (byte)0);
+                    GetMemory().WriteU8(c.A1 + 13, (byte)c.A0);
                     c.V0 = c.V0 >> 1;
                     c.V1 = c.V1 - c.V0;
-                    GetMemory().WriteU16((uint)(c.A1 + 10), (ushort)c.V1);
-                    c.V0 = GetMemory().ReadU8((uint)(c.S0 + 128));
-                    GetMemory().WriteU8((uint)(c.A1 + 24), (byte)c.V0);
-                    c.V1 = GetMemory().ReadU8((uint)(c.S0 + 130));
+                    GetMemory().WriteU16(c.A1 + 10, (ushort)c.V1);
+                    c.V0 = GetMemory().ReadU8(c.S0 + 128);
+                    GetMemory().WriteU8(c.A1 + 24, (byte)c.V0);
+                    c.V1 = GetMemory().ReadU8(c.S0 + 130);
                     c.V0 = 417;
-                    GetMemory().WriteU16((uint)(c.A1 + 14), (ushort)c.V0);
+                    GetMemory().WriteU16(c.A1 + 14, (ushort)c.V0);
                     c.V0 = 509;
-                    GetMemory().WriteU16((uint)(c.A1 + 38), (ushort)c.V0);
+                    GetMemory().WriteU16(c.A1 + 38, (ushort)c.V0);
                     c.V0 = 8;
-                    GetMemory().WriteU16((uint)(c.A1 + 50), (ushort)c.V0);
-                    GetMemory().WriteU8((uint)(c.A1 + 25), (byte)c.V1);
+                    GetMemory().WriteU16(c.A1 + 50, (ushort)c.V0);
+                    GetMemory().WriteU8(c.A1 + 25, (byte)c.V1);
                     goto L26;
                 }
-                GetMemory().WriteU8((uint)(c.A1 + 7), (byte)c.V0);
-                c.V1 = GetMemory().ReadU16((uint)(c.S0 + 128));
-                c.V0 = GetMemory().ReadU16((uint)(c.S0 + 2));
+                GetMemory().WriteU8(c.A1 + 7, (byte)c.V0);
+                c.V1 = GetMemory().ReadU16(c.S0 + 128);
+                c.V0 = GetMemory().ReadU16(c.S0 + 2);
                 c.V1 = c.V1 >> 1;
                 c.V0 = c.V0 - c.V1;
                 c.V0 = c.V0 - 4;
-                GetMemory().WriteU16((uint)(c.A1 + 32), (ushort)c.V0);
-                GetMemory().WriteU16((uint)(c.A1 + 8), (ushort)c.V0);
-                c.V1 = GetMemory().ReadU16((uint)(c.S0 + 128));
-                c.V0 = GetMemory().ReadU16((uint)(c.S0 + 2));
-                GetMemory().WriteU8((uint)(c.A1 + 40), (byte)0);
-                GetMemory().WriteU8((uint)(c.A1 + 28), (byte)0);
-                GetMemory().WriteU8((uint)(c.A1 + 16), (byte)0);
-                GetMemory().WriteU8((uint)(c.A1 + 4), (byte)0);
-                GetMemory().WriteU8((uint)(c.A1 + 41), (byte)0);
-                GetMemory().WriteU8((uint)(c.A1 + 29), (byte)0);
-                GetMemory().WriteU8((uint)(c.A1 + 17), (byte)0);
-                GetMemory().WriteU8((uint)(c.A1 + 5), (byte)0);
-                GetMemory().WriteU8((uint)(c.A1 + 42), (byte)0);
-                GetMemory().WriteU8((uint)(c.A1 + 30), (byte)0);
-                GetMemory().WriteU8((uint)(c.A1 + 18), (byte)0);
-                GetMemory().WriteU8((uint)(c.A1 + 6), (byte)0);
+                GetMemory().WriteU16(c.A1 + 32, (ushort)c.V0);
+                GetMemory().WriteU16(c.A1 + 8, (ushort)c.V0);
+                c.V1 = GetMemory().ReadU16(c.S0 + 128);
+                c.V0 = GetMemory().ReadU16(c.S0 + 2);
+                GetMemory().WriteU8(c.A1 + 40, (byte)0);
+                GetMemory().WriteU8(c.A1 + 28, (byte)0);
+                GetMemory().WriteU8(c.A1 + 16, (byte)0);
+                GetMemory().WriteU8(c.A1 + 4, (byte)0);
+                GetMemory().WriteU8(c.A1 + 41, (byte)0);
+                GetMemory().WriteU8(c.A1 + 29, (byte)0);
+                GetMemory().WriteU8(c.A1 + 17, (byte)0);
+                GetMemory().WriteU8(c.A1 + 5, (byte)0);
+                GetMemory().WriteU8(c.A1 + 42, (byte)0);
+                GetMemory().WriteU8(c.A1 + 30, (byte)0);
+                GetMemory().WriteU8(c.A1 + 18, (byte)0);
+                GetMemory().WriteU8(c.A1 + 6, (byte)0);
                 c.V1 = c.V1 >> 1;
                 c.V0 = c.V0 + c.V1;
                 c.V0 = c.V0 + 4;
-                GetMemory().WriteU16((uint)(c.A1 + 44), (ushort)c.V0);
-                GetMemory().WriteU16((uint)(c.A1 + 20), (ushort)c.V0);
+                GetMemory().WriteU16(c.A1 + 44, (ushort)c.V0);
+                GetMemory().WriteU16(c.A1 + 20, (ushort)c.V0);
                 c.V0 = 1;
                 if (c.A2 == c.V0)
                 {
-                    c.V1 = GetMemory().ReadU16((uint)(c.S0 + 130));
-                    c.V0 = GetMemory().ReadU16((uint)(c.S0 + 6));
-                    GetMemory().WriteU8((uint)(c.A1 + 42), (byte)c.A0);
-                    GetMemory().WriteU8((uint)(c.A1 + 30), (byte)c.A0);
-                    GetMemory().WriteU8((uint)(c.A1 + 18), (byte)c.A0);
-                    GetMemory().WriteU8((uint)(c.A1 + 6), (byte)c.A0);
+                    c.V1 = GetMemory().ReadU16(c.S0 + 130);
+                    c.V0 = GetMemory().ReadU16(c.S0 + 6);
+                    GetMemory().WriteU8(c.A1 + 42, (byte)c.A0);
+                    GetMemory().WriteU8(c.A1 + 30, (byte)c.A0);
+                    GetMemory().WriteU8(c.A1 + 18, (byte)c.A0);
+                    GetMemory().WriteU8(c.A1 + 6, (byte)c.A0);
                     c.V1 = c.V1 >> 1;
                     c.V0 = c.V0 - c.V1;
                     c.V0 = c.V0 - 4;
                 }
                 else
                 {
-                    c.V1 = GetMemory().ReadU16((uint)(c.S0 + 130));
-                    c.V0 = GetMemory().ReadU16((uint)(c.S0 + 6));
-                    GetMemory().WriteU8((uint)(c.A1 + 41), (byte)c.A0);
-                    GetMemory().WriteU8((uint)(c.A1 + 29), (byte)c.A0);
-                    GetMemory().WriteU8((uint)(c.A1 + 17), (byte)c.A0);
-                    GetMemory().WriteU8((uint)(c.A1 + 5), (byte)c.A0);
+                    c.V1 = GetMemory().ReadU16(c.S0 + 130);
+                    c.V0 = GetMemory().ReadU16(c.S0 + 6);
+                    GetMemory().WriteU8(c.A1 + 41, (byte)c.A0);
+                    GetMemory().WriteU8(c.A1 + 29, (byte)c.A0);
+                    GetMemory().WriteU8(c.A1 + 17, (byte)c.A0);
+                    GetMemory().WriteU8(c.A1 + 5, (byte)c.A0);
                     c.V1 = c.V1 >> 1;
                     c.V0 = c.V0 + c.V1;
                     c.V0 = c.V0 + 4;
                 }
-                GetMemory().WriteU16((uint)(c.A1 + 46), (ushort)c.V0);
-                GetMemory().WriteU16((uint)(c.A1 + 34), (ushort)c.V0);
-                GetMemory().WriteU16((uint)(c.A1 + 22), (ushort)c.V0);
-                GetMemory().WriteU16((uint)(c.A1 + 10), (ushort)c.V0);
+                GetMemory().WriteU16(c.A1 + 46, (ushort)c.V0);
+                GetMemory().WriteU16(c.A1 + 34, (ushort)c.V0);
+                GetMemory().WriteU16(c.A1 + 22, (ushort)c.V0);
+                GetMemory().WriteU16(c.A1 + 10, (ushort)c.V0);
                 c.V0 = 508;
-                GetMemory().WriteU16((uint)(c.A1 + 38), (ushort)c.V0);
+                GetMemory().WriteU16(c.A1 + 38, (ushort)c.V0);
                 c.V0 = 17;
-                GetMemory().WriteU16((uint)(c.A1 + 50), (ushort)c.V0);
+                GetMemory().WriteU16(c.A1 + 50, (ushort)c.V0);
             L26:
                 c.A1 = GetMemory().ReadU32(c.A1);
                 if (c.A1 == 0) break;
@@ -1185,14 +1185,14 @@ public static partial class SoTN_are
             }
             c.A2 += 1;
         }
-        c.V0 = GetMemory().ReadU16((uint)(c.S0 + 44));
+        c.V0 = GetMemory().ReadU16(c.S0 + 44);
         c.V0 = c.V0 + 1;
         goto L30;
     // Clears (width/2)*height bytes; a 64x32 box gives 1024. The clear is skipped when the product
     // is not positive.
     L27:
-        c.V0 = GetMemory().ReadU16((uint)(c.S0 + 128));
-        c.V1 = GetMemory().ReadU16((uint)(c.S0 + 130));
+        c.V0 = GetMemory().ReadU16(c.S0 + 128);
+        c.V1 = GetMemory().ReadU16(c.S0 + 130);
         c.V0 = c.V0 >> 1;
         long bufferSize = (long)(int)c.V0 * (long)(int)c.V1;
         c.LO = (uint)bufferSize;
@@ -1200,22 +1200,22 @@ public static partial class SoTN_are
         c.S2 = 2148007936;
         c.S2 = c.S2 - 4124;
         c.S1 = c.S2;
-        c.A0 = GetMemory().ReadU32((uint)(c.S0 + 124));
+        c.A0 = GetMemory().ReadU32(c.S0 + 124);
         c.A2 = 0;
         c.V0 = c.LO;
         if ((int)c.V0 <= 0)
         {
-            GetMemory().WriteU16((uint)(c.SP + 40), (ushort)0);
+            GetMemory().WriteU16(c.SP + 40, (ushort)0);
         }
         else
         {
-            GetMemory().WriteU16((uint)(c.SP + 40), (ushort)0);
+            GetMemory().WriteU16(c.SP + 40, (ushort)0);
             while (true)
             {
                 ZalriVel.Runtime.Interrupts.Poll(c, m);
                 GetMemory().WriteU8(c.S1, (byte)0);
-                c.V0 = GetMemory().ReadU16((uint)(c.S0 + 128));
-                c.V1 = GetMemory().ReadU16((uint)(c.S0 + 130));
+                c.V0 = GetMemory().ReadU16(c.S0 + 128);
+                c.V1 = GetMemory().ReadU16(c.S0 + 130);
                 c.V0 = c.V0 >> 1;
                 long currentSize = (long)(int)c.V0 * (long)(int)c.V1;
                 c.LO = (uint)currentSize;
@@ -1250,14 +1250,14 @@ public static partial class SoTN_are
             else
             {
                 c.A1 = c.SP + 40;
-                c.V0 = GetMemory().ReadU16((uint)(c.S0 + 128));
+                c.V0 = GetMemory().ReadU16(c.S0 + 128);
                 c.A0 = c.A0 + 1;
-                GetMemory().WriteU16((uint)(c.SP + 40), (ushort)0);
+                GetMemory().WriteU16(c.SP + 40, (ushort)0);
                 c.V0 = c.V0 << 3;
                 c.S1 = c.S2 + c.V0;
                 continue;
             }
-            c.A3 = GetMemory().ReadU16((uint)(c.S0 + 128));
+            c.A3 = GetMemory().ReadU16(c.S0 + 128);
             c.A2 = c.S1;
             c.A3 = c.A3 >> 1;
             c.RA = 2149316440;
@@ -1268,13 +1268,13 @@ public static partial class SoTN_are
         // it resets +134 and advances the step.
         c.A0 = c.S2;
         c.V0 = 384;
-        GetMemory().WriteU32((uint)(c.SP + 16), c.V0);
-        c.V0 = GetMemory().ReadU16((uint)(c.S0 + 128));
+        GetMemory().WriteU32(c.SP + 16, c.V0);
+        c.V0 = GetMemory().ReadU16(c.S0 + 128);
         c.A2 = 0;
-        GetMemory().WriteU32((uint)(c.SP + 20), c.V0);
-        c.V0 = GetMemory().ReadU16((uint)(c.S0 + 130));
+        GetMemory().WriteU32(c.SP + 20, c.V0);
+        c.V0 = GetMemory().ReadU16(c.S0 + 130);
         c.A3 = 0;
-        GetMemory().WriteU32((uint)(c.SP + 24), c.V0);
+        GetMemory().WriteU32(c.SP + 24, c.V0);
         c.RA = 2149316488;
         SoTN_main.LoadTPage(c, m);
         goto L29;
@@ -1284,10 +1284,10 @@ public static partial class SoTN_are
     // pushes its bottom corners down from +10, and each later prim pulls its top corners up from
     // +34. One colour byte per prim drops by 16 each frame.
     L28:
-        c.V0 = GetMemory().ReadU16((uint)(c.S0 + 134));
-        c.V1 = GetMemory().ReadU32((uint)(c.S0 + 100));
+        c.V0 = GetMemory().ReadU16(c.S0 + 134);
+        c.V1 = GetMemory().ReadU32(c.S0 + 100);
         c.V0 = c.V0 + 1;
-        GetMemory().WriteU16((uint)(c.S0 + 134), (ushort)c.V0);
+        GetMemory().WriteU16(c.S0 + 134, (ushort)c.V0);
         c.V0 = c.V1 << 1;
         c.V0 = c.V0 + c.V1;
         c.V0 = c.V0 << 2;
@@ -1295,7 +1295,7 @@ public static partial class SoTN_are
         c.V0 = c.V0 << 2;
         c.At = 2148007936;
         c.At += c.V0;
-        c.A1 = GetMemory().ReadU32((uint)(c.At + 28652));
+        c.A1 = GetMemory().ReadU32(c.At + 28652);
         if (c.A1 == 0)
         {
             c.A2 = 0;
@@ -1308,8 +1308,8 @@ public static partial class SoTN_are
                 ZalriVel.Runtime.Interrupts.Poll(c, m);
                 if (c.A2 == 0)
                 {
-                    c.V0 = GetMemory().ReadU16((uint)(c.S0 + 130));
-                    c.V1 = GetMemory().ReadU16((uint)(c.S0 + 134));
+                    c.V0 = GetMemory().ReadU16(c.S0 + 130);
+                    c.V1 = GetMemory().ReadU16(c.S0 + 134);
                     c.V0 = c.V0 + 8;
                     long bottomProduct = (long)(int)c.V0 * (long)(int)c.V1;
                     c.LO = (uint)bottomProduct;
@@ -1320,19 +1320,19 @@ public static partial class SoTN_are
                         c.V0 = c.V0 + 7;
                     }
                     c.V0 = (uint)((int)c.V0 >> 3);
-                    c.V1 = GetMemory().ReadU16((uint)(c.A1 + 10));
-                    c.A0 = GetMemory().ReadU8((uint)(c.A1 + 18));
+                    c.V1 = GetMemory().ReadU16(c.A1 + 10);
+                    c.A0 = GetMemory().ReadU8(c.A1 + 18);
                     c.V1 = c.V1 + c.V0;
                     c.A0 = c.A0 - 16;
-                    GetMemory().WriteU16((uint)(c.A1 + 46), (ushort)c.V1);
-                    GetMemory().WriteU16((uint)(c.A1 + 34), (ushort)c.V1);
-                    GetMemory().WriteU8((uint)(c.A1 + 18), (byte)c.A0);
-                    GetMemory().WriteU8((uint)(c.A1 + 6), (byte)c.A0);
+                    GetMemory().WriteU16(c.A1 + 46, (ushort)c.V1);
+                    GetMemory().WriteU16(c.A1 + 34, (ushort)c.V1);
+                    GetMemory().WriteU8(c.A1 + 18, (byte)c.A0);
+                    GetMemory().WriteU8(c.A1 + 6, (byte)c.A0);
                 }
                 else
                 {
-                    c.V0 = GetMemory().ReadU16((uint)(c.S0 + 130));
-                    c.V1 = GetMemory().ReadU16((uint)(c.S0 + 134));
+                    c.V0 = GetMemory().ReadU16(c.S0 + 130);
+                    c.V1 = GetMemory().ReadU16(c.S0 + 134);
                     c.V0 = c.V0 + 8;
                     long topProduct = (long)(int)c.V0 * (long)(int)c.V1;
                     c.LO = (uint)topProduct;
@@ -1343,14 +1343,14 @@ public static partial class SoTN_are
                         c.V0 = c.V0 + 7;
                     }
                     c.V0 = (uint)((int)c.V0 >> 3);
-                    c.V1 = GetMemory().ReadU16((uint)(c.A1 + 34));
-                    c.A0 = GetMemory().ReadU8((uint)(c.A1 + 41));
+                    c.V1 = GetMemory().ReadU16(c.A1 + 34);
+                    c.A0 = GetMemory().ReadU8(c.A1 + 41);
                     c.V1 = c.V1 - c.V0;
                     c.A0 = c.A0 - 16;
-                    GetMemory().WriteU16((uint)(c.A1 + 22), (ushort)c.V1);
-                    GetMemory().WriteU16((uint)(c.A1 + 10), (ushort)c.V1);
-                    GetMemory().WriteU8((uint)(c.A1 + 41), (byte)c.A0);
-                    GetMemory().WriteU8((uint)(c.A1 + 29), (byte)c.A0);
+                    GetMemory().WriteU16(c.A1 + 22, (ushort)c.V1);
+                    GetMemory().WriteU16(c.A1 + 10, (ushort)c.V1);
+                    GetMemory().WriteU8(c.A1 + 41, (byte)c.A0);
+                    GetMemory().WriteU8(c.A1 + 29, (byte)c.A0);
                 }
                 c.A1 = GetMemory().ReadU32(c.A1);
                 if (c.A1 == 0) break;
@@ -1359,20 +1359,20 @@ public static partial class SoTN_are
             c.A2 += 1;
         }
         // At 8 frames the counter resets and the step advances.
-        c.V1 = GetMemory().ReadU16((uint)(c.S0 + 134));
+        c.V1 = GetMemory().ReadU16(c.S0 + 134);
         c.V0 = 8;
         if (c.V1 != c.V0) goto L32;
     L29:
-        c.V0 = GetMemory().ReadU16((uint)(c.S0 + 44));
-        GetMemory().WriteU16((uint)(c.S0 + 134), (ushort)0);
+        c.V0 = GetMemory().ReadU16(c.S0 + 44);
+        GetMemory().WriteU16(c.S0 + 134, (ushort)0);
         c.V0 = c.V0 + 1;
     L30:
-        GetMemory().WriteU16((uint)(c.S0 + 44), (ushort)c.V0);
+        GetMemory().WriteU16(c.S0 + 44, (ushort)c.V0);
         goto L32;
     // Hold: the head prim gets 0 at +50 (offset 28652+50). The box is destroyed once +134 exceeds
     // the duration at +48, so at count 97 with the default of 96.
     L31:
-        c.V1 = GetMemory().ReadU32((uint)(c.S0 + 100));
+        c.V1 = GetMemory().ReadU32(c.S0 + 100);
         c.V0 = c.V1 << 1;
         c.V0 = c.V0 + c.V1;
         c.V0 = c.V0 << 2;
@@ -1380,12 +1380,12 @@ public static partial class SoTN_are
         c.V0 = c.V0 << 2;
         c.At = 2148007936;
         c.At += c.V0;
-        GetMemory().WriteU16((uint)(c.At + 28702), (ushort)0);
-        c.V0 = GetMemory().ReadU16((uint)(c.S0 + 134));
+        GetMemory().WriteU16(c.At + 28702, (ushort)0);
+        c.V0 = GetMemory().ReadU16(c.S0 + 134);
         c.V0 = c.V0 + 1;
-        GetMemory().WriteU16((uint)(c.S0 + 134), (ushort)c.V0);
-        c.V1 = GetMemory().ReadU16((uint)(c.S0 + 134));
-        c.V0 = GetMemory().ReadU16((uint)(c.S0 + 48));
+        GetMemory().WriteU16(c.S0 + 134, (ushort)c.V0);
+        c.V1 = GetMemory().ReadU16(c.S0 + 134);
+        c.V0 = GetMemory().ReadU16(c.S0 + 48);
         c.V0 = c.V0 < c.V1 ? 1u : 0u;
         if (c.V0 != 0)
         {
@@ -1394,11 +1394,11 @@ public static partial class SoTN_are
             DestroyEntity_are(c, m);
         }
     L32:
-        c.RA = GetMemory().ReadU32((uint)(c.SP + 72));
-        c.S3 = GetMemory().ReadU32((uint)(c.SP + 68));
-        c.S2 = GetMemory().ReadU32((uint)(c.SP + 64));
-        c.S1 = GetMemory().ReadU32((uint)(c.SP + 60));
-        c.S0 = GetMemory().ReadU32((uint)(c.SP + 56));
+        c.RA = GetMemory().ReadU32(c.SP + 72);
+        c.S3 = GetMemory().ReadU32(c.SP + 68);
+        c.S2 = GetMemory().ReadU32(c.SP + 64);
+        c.S1 = GetMemory().ReadU32(c.SP + 60);
+        c.S0 = GetMemory().ReadU32(c.SP + 56);
         c.SP += 80;
     }
 }

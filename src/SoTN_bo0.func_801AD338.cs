@@ -26,14 +26,14 @@ namespace Recompiled
             c.V0 = mem.ReadWordLeft(c.V0, (c.A1 + 3));
             c.V0 = mem.ReadWordRight(c.V0, c.A1);
             c.V1 = mem.ReadWordLeft(c.V1, (c.A1 + 7));
-            c.V1 = mem.ReadWordRight(c.V1, (uint)(c.A1 + 4));
+            c.V1 = mem.ReadWordRight(c.V1, c.A1 + 4);
             mem.WriteWordLeft((c.SP + 115), c.V0);
-            mem.WriteWordRight((uint)(c.SP + 112), c.V0);
+            mem.WriteWordRight(c.SP + 112, c.V0);
             mem.WriteWordLeft((c.SP + 119), c.V1);
-            mem.WriteWordRight((uint)(c.SP + 116), c.V1);
+            mem.WriteWordRight(c.SP + 116, c.V1);
             c.A0 = 1;
             c.V0 = 2147745792;
-            c.V0 = mem.ReadU32((uint)(c.V0 - 14300));
+            c.V0 = mem.ReadU32(c.V0 - 14300);
             c.A1 = 2;
             c.RA = 2149241756;
             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
@@ -68,7 +68,7 @@ namespace Recompiled
                 // Compute jump target for 'jr' based on register '$v0'
                 c.At = 2149253120;
                 c.At = c.At + c.V0;
-                c.V0 = mem.ReadU32((uint)(c.At - 27812));
+                c.V0 = mem.ReadU32(c.At - 27812);
                 switch (c.V0)
                 {
                     case 2149241852: goto L_80186E7C;
@@ -118,12 +118,12 @@ namespace Recompiled
                 {
                     c.V0 = 1;
                     c.V1 = 2147942400;
-                    c.V1 = mem.ReadU32((uint)(c.V1 + 12064));
+                    c.V1 = mem.ReadU32(c.V1 + 12064);
                     if (c.V1 == c.V0)
                     {
                         c.A0 = 1;
                         c.V0 = 2147745792;
-                        c.V0 = mem.ReadU32((uint)(c.V0 - 14272));
+                        c.V0 = mem.ReadU32(c.V0 - 14272);
                         c.A1 = 2;
                         c.RA = 2149241948;
                         ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
@@ -146,17 +146,17 @@ namespace Recompiled
                 }
                 c.V0 = 820;
                 c.V1 = 2147745792;
-                c.V1 = mem.ReadU32((uint)(c.V1 - 14372));
+                c.V1 = mem.ReadU32(c.V1 - 14372);
                 c.At = 2148073472;
-                mem.WriteU32((uint)(c.At + 31016), 0);
+                mem.WriteU32(c.At + 31016, 0);
                 c.At = 2148073472;
-                mem.WriteU32((uint)(c.At + 30992), c.V0);
+                mem.WriteU32(c.At + 30992, c.V0);
                 c.A0 = 820;
                 c.RA = 2149242016;
                 ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V1);
                 c.A0 = 1;
                 c.V0 = 2147745792;
-                c.V0 = mem.ReadU32((uint)(c.V0 - 14272));
+                c.V0 = mem.ReadU32(c.V0 - 14272);
                 c.A1 = 2;
                 c.RA = 2149242040;
                 ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
@@ -176,11 +176,11 @@ namespace Recompiled
                 {
                     c.V1 = 820;
                     c.V0 = 2147745792;
-                    c.V0 = mem.ReadU32((uint)(c.V0 - 14372));
+                    c.V0 = mem.ReadU32(c.V0 - 14372);
                     c.At = 2148073472;
-                    mem.WriteU32((uint)(c.At + 31016), 0);
+                    mem.WriteU32(c.At + 31016, 0);
                     c.At = 2148073472;
-                    mem.WriteU32((uint)(c.At + 30992), c.V1);
+                    mem.WriteU32(c.At + 30992, c.V1);
                     c.A0 = 820;
                     c.RA = 2149242108;
                     ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
@@ -233,12 +233,12 @@ namespace Recompiled
                 }
                 c.A0 = 1;
                 c.V0 = 2147745792;
-                c.V0 = mem.ReadU32((uint)(c.V0 - 14372));
+                c.V0 = mem.ReadU32(c.V0 - 14372);
                 c.V1 = 820;
                 c.At = 2148073472;
-                mem.WriteU32((uint)(c.At + 31016), 0);
+                mem.WriteU32(c.At + 31016, 0);
                 c.At = 2148073472;
-                mem.WriteU32((uint)(c.At + 30992), c.V1);
+                mem.WriteU32(c.At + 30992, c.V1);
                 c.A0 = 820;
                 c.RA = 2149242248;
                 ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
@@ -252,9 +252,9 @@ namespace Recompiled
             L_8018703C:
                 c.V0 = mem.ReadU16((c.S3 + 2));
                 c.V1 = 2147942400;
-                c.V1 = mem.ReadU16((uint)(c.V1 + 12430));
+                c.V1 = mem.ReadU16(c.V1 + 12430);
                 c.A0 = 2147942400;
-                c.A0 = mem.ReadU16((uint)(c.A0 + 13274));
+                c.A0 = mem.ReadU16(c.A0 + 13274);
                 c.V1 = c.V0 + c.V1;
                 c.A1 = c.V1;
                 c.V1 = c.V1 << 16;
@@ -419,11 +419,11 @@ namespace Recompiled
                 c.V0 = c.V0 & 1;
                 mem.WriteU16((c.S3 + 20), (ushort)c.V0);
                 c.V0 = 2147745792;
-                c.V0 = mem.ReadU32((uint)(c.V0 - 14328));
+                c.V0 = mem.ReadU32(c.V0 - 14328);
                 // V0 = 3 × V1. Adding 3 before the shift makes the divide by 4 round toward zero
                 // for negatives. For example, V1 = -5 gives -15 + 3 = -12, and -12 >> 2 = -3; V1 =
                 // 200 gives 150.
-                c.V1 = (uint)(short)mem.ReadU16((uint)(c.V0 + 2004));
+                c.V1 = (uint)(short)mem.ReadU16(c.V0 + 2004);
                 c.V0 = (uint)((int)c.V1 << 1);
                 c.V0 = c.V0 + c.V1;
                 c.V1 = (uint)(short)mem.ReadU16((c.S3 + 62));
@@ -447,7 +447,7 @@ namespace Recompiled
                 c.V0 = mem.ReadU8((c.S3 + 136));
                 c.At = 2149056512;
                 c.At = c.At + c.V0;
-                c.A0 = mem.ReadU8((uint)(c.At + 2988));
+                c.A0 = mem.ReadU8(c.At + 2988);
                 c.RA = 2149242756;
                 func_801C0134(c, m);
                 c.V0 = mem.ReadU8((c.S3 + 136));
@@ -542,7 +542,7 @@ namespace Recompiled
             L_801872D4:
                 c.V0 = mem.ReadU16((c.S3 + 2));
                 c.V1 = 2147942400;
-                c.V1 = mem.ReadU16((uint)(c.V1 + 12430));
+                c.V1 = mem.ReadU16(c.V1 + 12430);
                 c.V0 = c.V0 + c.V1;
                 c.V0 = c.V0 << 16;
                 c.V0 = (uint)((int)c.V0 >> 16);
@@ -555,7 +555,7 @@ namespace Recompiled
                     Random_bo0(c, m);
                     c.V0 = c.V0 & 63;
                     c.V1 = 2147942400;
-                    c.V1 = mem.ReadU16((uint)(c.V1 + 13274));
+                    c.V1 = mem.ReadU16(c.V1 + 13274);
                     c.V0 = c.V0 + 32;
                     c.V1 = c.V1 + c.V0;
                 }
@@ -565,14 +565,14 @@ namespace Recompiled
                     Random_bo0(c, m);
                     c.V0 = c.V0 & 63;
                     c.V1 = 2147942400;
-                    c.V1 = mem.ReadU16((uint)(c.V1 + 13274));
+                    c.V1 = mem.ReadU16(c.V1 + 13274);
                     c.V0 = c.V0 + 32;
                     c.V1 = c.V1 - c.V0;
                 }
                 mem.WriteU16((c.S3 + 2), (ushort)c.V1);
                 c.V0 = mem.ReadU16((c.S3 + 2));
                 c.V1 = 2147942400;
-                c.V1 = mem.ReadU16((uint)(c.V1 + 12430));
+                c.V1 = mem.ReadU16(c.V1 + 12430);
                 c.V0 = c.V0 + c.V1;
                 c.V0 = c.V0 << 16;
                 c.V1 = (uint)((int)c.V0 >> 16);
@@ -685,7 +685,7 @@ namespace Recompiled
                 // V1 is the halfword at 12430 plus 32, sign-extended. Below 80 the first +2 is 80,
                 // otherwise 32. At 273 or more it becomes 272 minus the halfword itself; for
                 // example, 300 gives V1 = 332 and S5 = -28.
-                c.A0 = mem.ReadU16((uint)(c.A0 + 12430));
+                c.A0 = mem.ReadU16(c.A0 + 12430);
                 c.V0 = c.A0 + 32;
                 c.V0 = c.V0 << 16;
                 c.V1 = (uint)((int)c.V0 >> 16);
@@ -726,7 +726,7 @@ namespace Recompiled
                 c.V1 = c.S4 & 255;
                 c.V0 = c.S4 + 1;
                 c.S4 = c.V0 & 3;
-                mem.WriteU16((uint)(c.S1 - 46), (ushort)c.S5);
+                mem.WriteU16(c.S1 - 46, (ushort)c.S5);
                 c.S5 = c.S5 + 80;
                 c.S0 = c.S0 + 1;
                 c.V0 = mem.ReadU16((c.S3 + 6));
@@ -734,7 +734,7 @@ namespace Recompiled
                 mem.WriteU32((c.S1 + 116), c.S3);
                 mem.WriteU16((c.S1), (ushort)c.V1);
                 c.V0 = c.V0 + 30;
-                mem.WriteU16((uint)(c.S1 - 42), (ushort)c.V0);
+                mem.WriteU16(c.S1 - 42, (ushort)c.V0);
                 c.V0 = (int)c.S0 < 3 ? 1U : 0;
                 if (c.V0 == 0)
                 {
@@ -749,7 +749,7 @@ namespace Recompiled
                 c.V0 = c.V0 + 1;
                 mem.WriteU16((c.S3 + 46), (ushort)c.V0);
                 c.V0 = 2147745792;
-                c.V0 = mem.ReadU32((uint)(c.V0 - 14372));
+                c.V0 = mem.ReadU32(c.V0 - 14372);
                 c.A0 = 1668;
                 c.RA = 2149243532;
                 ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
@@ -964,7 +964,7 @@ namespace Recompiled
                 // Compute jump target for 'jr' based on register '$v0'
                 c.At = 2149253120;
                 c.At = c.At + c.V0;
-                c.V0 = mem.ReadU32((uint)(c.At - 27676));
+                c.V0 = mem.ReadU32(c.At - 27676);
                 switch (c.V0)
                 {
                     case 2149244076: goto L_80187644;
@@ -990,7 +990,7 @@ namespace Recompiled
                 c.S1 = c.S3 + 236;
             L_801876A8:
                 ZalriVel.Runtime.Interrupts.Poll(c, m);
-                c.V0 = mem.ReadU16((uint)(c.S1 - 10));
+                c.V0 = mem.ReadU16(c.S1 - 10);
                 if (c.V0 != 0)
                 {
                     c.A0 = 45;
@@ -1005,13 +1005,13 @@ namespace Recompiled
                 // it does not skip its own entry.
                 c.V0 = mem.ReadU16((c.S4));
                 c.S4 = c.S4 + 2;
-                mem.WriteU16((uint)(c.S1 - 46), (ushort)c.V0);
+                mem.WriteU16(c.S1 - 46, (ushort)c.V0);
                 c.V0 = mem.ReadU16((c.S4));
                 c.S4 = c.S4 + 2;
                 mem.WriteU32((c.S1 + 116), c.S3);
                 // Each filled slot gets its index 0..8 at +48 and this object's address at +164.
                 mem.WriteU16((c.S1), (ushort)c.S0);
-                mem.WriteU16((uint)(c.S1 - 42), (ushort)c.V0);
+                mem.WriteU16(c.S1 - 42, (ushort)c.V0);
             L_801876FC:
                 c.S0 = c.S0 + 1;
                 c.S1 = c.S1 + 188;
@@ -1037,7 +1037,7 @@ namespace Recompiled
                 c.V1 = c.S3 + 248;
             L_801ADD38:
                 ZalriVel.Runtime.Interrupts.Poll(c, m);
-                c.V0 = mem.ReadU16((uint)(c.V1 - 22));
+                c.V0 = mem.ReadU16(c.V1 - 22);
                 if (c.V0 == 0)
                 {
                     c.S0 = c.S0 + 1;
@@ -1329,7 +1329,7 @@ namespace Recompiled
                 // Compute jump target for 'jr' based on register '$v0'
                 c.At = 2149253120;
                 c.At = c.At + c.V0;
-                c.V0 = mem.ReadU32((uint)(c.At - 27652));
+                c.V0 = mem.ReadU32(c.At - 27652);
                 switch (c.V0)
                 {
                     case 2149244928: goto L_801AE000;
@@ -1350,7 +1350,7 @@ namespace Recompiled
                 return;
             L_801AE000:
                 c.V0 = 2147942400;
-                c.V0 = mem.ReadU16((uint)(c.V0 + 12430));
+                c.V0 = mem.ReadU16(c.V0 + 12430);
                 c.V1 = mem.ReadU16((c.S3 + 2));
                 c.V0 = c.V0 + c.V1;
                 c.A1 = c.V0;
@@ -1403,7 +1403,7 @@ namespace Recompiled
                 mem.WriteU32((c.S3 + 8), 0);
                 mem.WriteU16((c.S3 + 86), (ushort)c.V0);
                 c.V0 = 2147942400;
-                c.V0 = (uint)(short)mem.ReadU16((uint)(c.V0 + 13274));
+                c.V0 = (uint)(short)mem.ReadU16(c.V0 + 13274);
                 c.V0 = (int)c.V0 < (int)c.V1 ? 1U : 0;
                 if (c.V0 == 0)
                 {
@@ -1551,7 +1551,7 @@ namespace Recompiled
                 }
                 mem.WriteU16((c.S3 + 86), (ushort)c.V0);
                 c.V0 = 2147942400;
-                c.V0 = mem.ReadU16((uint)(c.V0 + 12430));
+                c.V0 = mem.ReadU16(c.V0 + 12430);
                 c.V1 = mem.ReadU16((c.S3 + 2));
                 c.V0 = c.V0 + c.V1;
                 c.A1 = c.V0;
@@ -1848,7 +1848,7 @@ namespace Recompiled
                 // Compute jump target for 'jr' based on register '$v0'
                 c.At = 2149253120;
                 c.At = c.At + c.V0;
-                c.V0 = mem.ReadU32((uint)(c.At - 27628));
+                c.V0 = mem.ReadU32(c.At - 27628);
                 switch (c.V0)
                 {
                     case 2149246220: goto L_80187B13;
@@ -1900,7 +1900,7 @@ namespace Recompiled
                 c.RA = 2149246300;
                 ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, 2149318996);
                 c.V0 = 2147942400;
-                c.V0 = mem.ReadU16((uint)(c.V0 + 12430));
+                c.V0 = mem.ReadU16(c.V0 + 12430);
                 c.V1 = mem.ReadU16((c.S3 + 2));
                 c.V0 = c.V0 + c.V1;
                 c.V0 = c.V0 - 96;
@@ -1952,7 +1952,7 @@ namespace Recompiled
                 mem.WriteU8((c.S3 + 25), 0);
                 mem.WriteU16((c.S3 + 86), 0);
                 c.V0 = 2147942400;
-                c.V0 = mem.ReadU16((uint)(c.V0 + 12430));
+                c.V0 = mem.ReadU16(c.V0 + 12430);
                 c.V0 = c.V1 + c.V0;
                 c.V0 = c.V0 << 16;
                 c.V0 = (uint)((int)c.V0 >> 16);
@@ -1994,12 +1994,12 @@ namespace Recompiled
                 c.A0 = 2149056512;
                 c.A0 = c.A0 + 3372;
                 c.V0 = 2149056512;
-                c.V0 = mem.ReadU32((uint)(c.V0 + 2984));
+                c.V0 = mem.ReadU32(c.V0 + 2984);
                 // Bit 0 of the shared word at 2149056512+2984 is set on every frame of this step,
                 // before the animation result is known.
                 c.V0 = c.V0 | 1;
                 c.At = 2149056512;
-                mem.WriteU32((uint)(c.At + 2984), c.V0);
+                mem.WriteU32(c.At + 2984, c.V0);
                 c.A1 = c.S3;
                 c.RA = 2149246580;
                 BO0_AnimateEntity(c, m);
@@ -2026,7 +2026,7 @@ namespace Recompiled
                 c.RA = 2149246636;
                 ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, 2149312456);
                 c.A1 = 2147942400;
-                c.A1 = mem.ReadU16((uint)(c.A1 + 12434));
+                c.A1 = mem.ReadU16(c.A1 + 12434);
                 c.V0 = 3;
                 mem.WriteU16((c.S3 + 128), (ushort)c.V0);
                 c.V0 = 160;
@@ -2067,7 +2067,7 @@ namespace Recompiled
                 // The format at 2149253120-27828 is printed with +86 read as signed.
                 SoTN_main.FntPrint(c, m);
                 c.V0 = 2148073472;
-                c.V0 = mem.ReadU16((uint)(c.V0 + 29848));
+                c.V0 = mem.ReadU16(c.V0 + 29848);
                 // +48 latches bit 128 of the global halfword at 29848. +86 rises once per set
                 // period and the latch clears when the bit drops, so a held bit counts once.
                 c.V0 = c.V0 & 128;
@@ -2092,7 +2092,7 @@ namespace Recompiled
                     mem.WriteU16((c.S3 + 48), 0);
                 }
                 c.V0 = 2148073472;
-                c.V0 = mem.ReadU16((uint)(c.V0 + 29848));
+                c.V0 = mem.ReadU16(c.V0 + 29848);
                 // Same latch for bit 32, using +46, and it decrements +86. Clearing at 1991 rearms
                 // it.
                 c.V0 = c.V0 & 32;

@@ -137,7 +137,7 @@ namespace Recompiled
 
             // S1 points 48 bytes into the current slot, so S1+0 is that slot's +48 and S1-12 is
             // its +36.
-            c.S1 = (uint)(c.S3 + 0x788);
+            c.S1 = c.S3 + 0x788;
             c.V0 = 64;
             m.WriteU16(c.S3 + 36, (ushort)(c.V0));
             c.V0 = 1;
@@ -189,7 +189,7 @@ namespace Recompiled
 
             // S1 again points at +48 of each slot. S1+108 is the slot's +156, which receives the
             // boss pointer.
-            c.S1 = (uint)(c.S3 + 0xEC);
+            c.S1 = c.S3 + 0xEC;
         L_801A1A4C:
             Interrupts.Poll(c, m0);
             c.A0 = 28;

@@ -18,7 +18,7 @@ namespace Recompiled
             var p = (PSMemory)m;
             c.V0 = p.ReadU8(c.A0 + 0x2Bu);
             // This 8-byte frame is never used, but every exit releases it.
-            c.SP = (uint)(c.SP - 0x8u);
+            c.SP = c.SP - 0x8u;
             if (c.V0 == 0u)
             {
                 c.V0 = 1u;
@@ -51,13 +51,13 @@ namespace Recompiled
                     c.A0 = p.ReadU32(c.A0);
                     if (c.A0 == 0u)
                     {
-                        c.V1 = (uint)(c.V1 + 1u);
+                        c.V1 = c.V1 + 1u;
                         Interrupts.Poll(c, m);
                         c.V0 = 0u;
-                        c.SP = (uint)(c.SP + 0x8u);
+                        c.SP = c.SP + 0x8u;
                         return;
                     }
-                    c.V1 = (uint)(c.V1 + 1u);
+                    c.V1 = c.V1 + 1u;
                     // A2 is the inverse of the flag just handled and becomes the next prim's flag,
                     // so flags alternate down the chain. With A1 = 3 and a first flag of 0, the
                     // flags become 1, 0, 1, and the fourth prim also gets 0.
@@ -68,7 +68,7 @@ namespace Recompiled
                 p.WriteU8(c.A0 + 0x2Bu, (byte)c.A2);
             }
             c.V0 = c.A0;
-            c.SP = (uint)(c.SP + 0x8u);
+            c.SP = c.SP + 0x8u;
         }
         /// <summary>
         /// Clears three bytes of the prim at A0 and a fixed set of fields in the prim linked from
@@ -128,7 +128,7 @@ namespace Recompiled
         {
             var p = (PSMemory)m;
             // S0 and RA are saved here and restored on exit, so the caller sees them unchanged.
-            c.SP = (uint)(c.SP - 0x18u); p.WriteU32((uint)(c.SP + 0x10u), c.S0); p.WriteU32((uint)(c.SP + 0x14u), c.RA);
+            c.SP = c.SP - 0x18u; p.WriteU32(c.SP + 0x10u, c.S0); p.WriteU32(c.SP + 0x14u, c.RA);
             c.S0 = c.A0;
             c.RA = 0x801B1EECu;
             BO3_PrimResetNext(c, m);
@@ -143,9 +143,9 @@ namespace Recompiled
             c.V1 = p.ReadU32(c.S0);
             c.V0 = 0xAu;
             p.WriteU16(c.V1 + 0x32u, (ushort)0xAu);
-            c.RA = p.ReadU32((uint)(c.SP + 0x14u));
-            c.S0 = p.ReadU32((uint)(c.SP + 0x10u));
-            c.SP = (uint)(c.SP + 0x18u);
+            c.RA = p.ReadU32(c.SP + 0x14u);
+            c.S0 = p.ReadU32(c.SP + 0x10u);
+            c.SP = c.SP + 0x18u;
         }
         /// <summary>
         /// Sets the +0x2B flag of both prims to 0 and their +0x32 to exactly 0x8, and sets the
@@ -175,14 +175,14 @@ namespace Recompiled
         {
             var p = (PSMemory)m;
             c.A2 = 0u;
-            c.A0 = (uint)(c.A0 + 0x4u);
+            c.A0 = c.A0 + 0x4u;
             c.T0 = 0u;
             c.A1 = (uint)(c.A1 & 0xFFu);
             while (true)
             {
                 Interrupts.Poll(c, m);
                 c.V1 = c.A0;
-                c.A3 = (uint)(c.A0 + 0x3u);
+                c.A3 = c.A0 + 0x3u;
                 do
                 {
                     Interrupts.Poll(c, m);
@@ -199,15 +199,15 @@ namespace Recompiled
                         c.A2 = (uint)(c.A2 | 0x1u);
                     }
                     p.WriteU8(c.V1, (byte)c.V0);
-                    c.V1 = (uint)(c.V1 + 1u);
+                    c.V1 = c.V1 + 1u;
                     c.V0 = (int)(c.V1) < (int)(c.A3) ? 1u : 0u;
                 } while (c.V0 != 0u);
-                c.T0 = (uint)(c.T0 + 1u);
+                c.T0 = c.T0 + 1u;
                 c.V0 = (int)(c.T0) < 4 ? 1u : 0u;
                 if (c.V0 == 0u) break;
-                c.A0 = (uint)(c.A0 + 0xCu);
+                c.A0 = c.A0 + 0xCu;
             }
-            c.A0 = (uint)(c.A0 + 0xCu);
+            c.A0 = c.A0 + 0xCu;
             c.V0 = c.A2;
         }
     }

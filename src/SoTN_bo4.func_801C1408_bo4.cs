@@ -58,7 +58,7 @@ namespace Recompiled
                     c.V0 = 1;
                     memory.WriteU16(((uint)(int)c.V1 + (uint)(int)0), (ushort)c.V0);
                     c.V1 = 0x80040000;
-                    c.V1 = (uint)memory.ReadU32(((uint)(int)c.V1 - (uint)(int)0x379C));
+                    c.V1 = memory.ReadU32(((uint)(int)c.V1 - (uint)(int)0x379C));
                     c.V0 = 8;
                     c.At = 0x80070000;
                     memory.WriteU16(((uint)(int)c.At + (uint)(int)0x2F78), (ushort)c.V0);
@@ -80,13 +80,13 @@ namespace Recompiled
                 // whether or not the call ran.
                 c.V1 = 0x80070000;
                 c.V1 = (uint)((int)c.V1 + (int)0x2F30);
-                c.V0 = (uint)memory.ReadU32(((uint)(int)c.V1 + (uint)(int)0));
+                c.V0 = memory.ReadU32(((uint)(int)c.V1 + (uint)(int)0));
                 c.V0 = (uint)((int)c.V0 + (int)1);
                 memory.WriteU32(((uint)(int)c.V1 + (uint)(int)0), c.V0);
                 memory.WriteU16(((uint)(int)c.S1 + (uint)(int)60), (ushort)0);
             }
             c.A0 = (uint)(0x80080000 + 0x700C);
-            c.V1 = (uint)memory.ReadU32(((uint)(int)c.S1 + (uint)(int)100));
+            c.V1 = memory.ReadU32(((uint)(int)c.S1 + (uint)(int)100));
             // Twelve records, 0x34 bytes apart, are updated in turn, starting from the one picked
             // by the word at S1+100.
             c.S2 = 0xC;
@@ -102,8 +102,8 @@ namespace Recompiled
                 ZalriVel.Runtime.Interrupts.Poll(c, m);
                 c.V0 = (uint)memory.ReadU16(((uint)(int)c.A2 - (uint)(int)0x18));
                 c.V1 = (uint)memory.ReadU16(((uint)(int)c.A2 - (uint)(int)0x16));
-                c.A0 = (uint)memory.ReadU32(((uint)(int)c.A2 + (uint)(int)8));
-                c.A1 = (uint)memory.ReadU32(((uint)(int)c.A2 + (uint)(int)12));
+                c.A0 = memory.ReadU32(((uint)(int)c.A2 + (uint)(int)8));
+                c.A1 = memory.ReadU32(((uint)(int)c.A2 + (uint)(int)12));
                 // Before the adds, the halfwords at -0x18 and -0x16 are written into the upper
                 // halves of the words at -0x10 and -0xC. The integer part of each position
                 // therefore always comes from those halfwords, and only the low 16-bit fraction
@@ -111,20 +111,20 @@ namespace Recompiled
                 // = 0x8000, speed 0x18000 gives 0x00648000 + 0x18000 = 0x00660000, and 0x66 = 102
                 // is copied back.
                 memory.WriteU16(((uint)(int)c.A2 - (uint)(int)0xE), (ushort)c.V0);
-                c.V0 = (uint)memory.ReadU32(((uint)(int)c.A2 - (uint)(int)0x8));
+                c.V0 = memory.ReadU32(((uint)(int)c.A2 - (uint)(int)0x8));
                 memory.WriteU16(((uint)(int)c.A2 - (uint)(int)0xA), (ushort)c.V1);
-                c.V1 = (uint)memory.ReadU32(((uint)(int)c.A2 - (uint)(int)0x4));
+                c.V1 = memory.ReadU32(((uint)(int)c.A2 - (uint)(int)0x4));
                 c.V0 = (uint)((int)c.V0 + (int)c.A0);
                 memory.WriteU32(((uint)(int)c.A2 - (uint)(int)0x8), c.V0);
                 // The speed at -0x8 takes the value at +8 before the position at -0x10 adds the
                 // speed, so a change at +8 reaches the position in the same frame. The same order
                 // holds for +12, -0x4 and -0xC.
-                c.V0 = (uint)memory.ReadU32(((uint)(int)c.A2 - (uint)(int)0x10));
-                c.A0 = (uint)memory.ReadU32(((uint)(int)c.A2 - (uint)(int)0x8));
+                c.V0 = memory.ReadU32(((uint)(int)c.A2 - (uint)(int)0x10));
+                c.A0 = memory.ReadU32(((uint)(int)c.A2 - (uint)(int)0x8));
                 c.V1 = (uint)((int)c.V1 + (int)c.A1);
                 memory.WriteU32(((uint)(int)c.A2 - (uint)(int)0x4), c.V1);
-                c.V1 = (uint)memory.ReadU32(((uint)(int)c.A2 - (uint)(int)0xC));
-                c.A1 = (uint)memory.ReadU32(((uint)(int)c.A2 - (uint)(int)0x4));
+                c.V1 = memory.ReadU32(((uint)(int)c.A2 - (uint)(int)0xC));
+                c.A1 = memory.ReadU32(((uint)(int)c.A2 - (uint)(int)0x4));
                 c.V0 = (uint)((int)c.V0 + (int)c.A0);
                 memory.WriteU32(((uint)(int)c.A2 - (uint)(int)0x10), c.V0);
                 c.A0 = (uint)memory.ReadU16(((uint)(int)c.A2 - (uint)(int)0xE));
@@ -180,12 +180,12 @@ namespace Recompiled
                 c.A2 = (uint)((int)c.A2 + (int)0x34);
             } while (true);
             c.A2 = (uint)((int)c.A2 + (int)0x34);
-            c.RA = (uint)memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x24));
-            c.S4 = (uint)memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x20));
-            c.S3 = (uint)memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x1C));
-            c.S2 = (uint)memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x18));
-            c.S1 = (uint)memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x14));
-            c.S0 = (uint)memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x10));
+            c.RA = memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x24));
+            c.S4 = memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x20));
+            c.S3 = memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x1C));
+            c.S2 = memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x18));
+            c.S1 = memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x14));
+            c.S0 = memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x10));
             c.SP = (uint)((int)c.SP + (int)0x28);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -230,7 +230,7 @@ namespace Recompiled
                 c.V0 = (uint)memory.ReadU8(((uint)(int)c.S1 + (uint)(int)0xA));
                 memory.WriteU8(((uint)(int)c.S0 + (uint)(int)0x18), (byte)c.V0);
                 // A zero word at entry +0xC keeps whatever InitializeEntity_bo4 left at +0x34.
-                c.V0 = (uint)memory.ReadU32(((uint)(int)c.S1 + (uint)(int)0xC));
+                c.V0 = memory.ReadU32(((uint)(int)c.S1 + (uint)(int)0xC));
                 if (c.V0 != 0) {
                     memory.WriteU32(((uint)(int)c.S0 + (uint)(int)0x34), c.V0);
                 }
@@ -250,13 +250,13 @@ namespace Recompiled
             }
             // Animation runs on every call, with the word at entry +0x10 in A0 and the entity in
             // A1.
-            c.A0 = (uint)memory.ReadU32(((uint)(int)c.S1 + (uint)(int)0x10));
+            c.A0 = memory.ReadU32(((uint)(int)c.S1 + (uint)(int)0x10));
             c.A1 = c.S0;
             c.RA = 0x801C16F0;
             AnimateEntity_bo4(c, m);
-            c.RA = (uint)memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x18));
-            c.S1 = (uint)memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x14));
-            c.S0 = (uint)memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x10));
+            c.RA = memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x18));
+            c.S1 = memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x14));
+            c.S0 = memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x10));
             c.SP = (uint)((int)c.SP + (int)0x20);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -319,7 +319,7 @@ namespace Recompiled
             c.A1 = (uint)((int)c.T5 & (int)0xFFFF);
             c.A0 = 6;
             c.V0 = 0x80040000;
-            c.V0 = (uint)memory.ReadU32(((uint)(int)c.V0 - (uint)(int)0x3848));
+            c.V0 = memory.ReadU32(((uint)(int)c.V0 - (uint)(int)0x3848));
             c.A1 = (uint)((int)c.A1 + (int)4);
             c.RA = 0x801C17A0;
             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
@@ -409,7 +409,7 @@ namespace Recompiled
                 memory.WriteU16(((uint)(int)c.T4 + (uint)(int)0x8), (ushort)c.T5);
                 // Glyphs start 16 past the box's left x.
                 c.T5 = (uint)((int)c.T5 + (int)0x10);
-                c.T4 = (uint)memory.ReadU32(((uint)(int)c.T4 + (uint)(int)0x0));
+                c.T4 = memory.ReadU32(((uint)(int)c.T4 + (uint)(int)0x0));
                 c.V1 = (uint)((int)c.V1 + (int)0x16);
                 memory.WriteU16(((uint)(int)c.T4 + (uint)(int)0x8), (ushort)c.V0);
                 c.V0 = 0x80;
@@ -422,7 +422,7 @@ namespace Recompiled
                 memory.WriteU8(((uint)(int)c.T4 + (uint)(int)0x19), (byte)c.A2);
                 memory.WriteU16(((uint)(int)c.T4 + (uint)(int)0x26), (ushort)c.A3);
                 memory.WriteU16(((uint)(int)c.T4 + (uint)(int)0x32), (ushort)0);
-                c.T4 = (uint)memory.ReadU32(((uint)(int)c.T4 + (uint)(int)0x0));
+                c.T4 = memory.ReadU32(((uint)(int)c.T4 + (uint)(int)0x0));
                 c.V0 = 0xA8;
                 memory.WriteU16(((uint)(int)c.T4 + (uint)(int)0x1A), (ushort)c.A1);
                 memory.WriteU16(((uint)(int)c.T4 + (uint)(int)0xE), (ushort)c.A0);
@@ -434,7 +434,7 @@ namespace Recompiled
                 memory.WriteU8(((uint)(int)c.T4 + (uint)(int)0x19), (byte)c.A2);
                 memory.WriteU16(((uint)(int)c.T4 + (uint)(int)0x26), (ushort)c.A3);
                 memory.WriteU16(((uint)(int)c.T4 + (uint)(int)0x32), (ushort)0);
-                c.T4 = (uint)memory.ReadU32(((uint)(int)c.T4 + (uint)(int)0x0));
+                c.T4 = memory.ReadU32(((uint)(int)c.T4 + (uint)(int)0x0));
                 c.V0 = 0x4;
                 memory.WriteU8(((uint)(int)c.T4 + (uint)(int)0x7), (byte)c.V0);
                 c.V0 = 0xCD;
@@ -463,7 +463,7 @@ namespace Recompiled
                 memory.WriteU8(((uint)(int)c.T4 + (uint)(int)0x25), (byte)c.V0);
                 memory.WriteU16(((uint)(int)c.T4 + (uint)(int)0x26), (ushort)c.A3);
                 memory.WriteU16(((uint)(int)c.T4 + (uint)(int)0x32), (ushort)0);
-                c.T4 = (uint)memory.ReadU32(((uint)(int)c.T4 + (uint)(int)0x0));
+                c.T4 = memory.ReadU32(((uint)(int)c.T4 + (uint)(int)0x0));
                 // If the fourth record links to nothing, no glyph is drawn.
                 if (c.T4 == 0) {
                     c.A1 = (uint)((int)c.SP + (int)0x10);
@@ -499,7 +499,7 @@ namespace Recompiled
                             memory.WriteU16(((uint)(int)c.T4 + (uint)(int)0x26), (ushort)c.A3);
                             memory.WriteU16(((uint)(int)c.T4 + (uint)(int)0x32), (ushort)0);
                             memory.WriteU16(((uint)(int)c.T4 + (uint)(int)0xA), (ushort)c.A2);
-                            c.T4 = (uint)memory.ReadU32(((uint)(int)c.T4 + (uint)(int)0x0));
+                            c.T4 = memory.ReadU32(((uint)(int)c.T4 + (uint)(int)0x0));
                             c.T5 = (uint)((int)c.T5 + (int)0x8);
                             continue;
                         }
@@ -510,9 +510,9 @@ namespace Recompiled
                 c.At = 0x80090000;
                 memory.WriteU32(((uint)(int)c.At + (uint)(int)0x7410), c.V0);
             }
-            c.RA = (uint)memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x58));
-            c.S1 = (uint)memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x54));
-            c.S0 = (uint)memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x50));
+            c.RA = memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x58));
+            c.S1 = memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x54));
+            c.S0 = memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x50));
             c.SP = (uint)((int)c.SP + (int)0x60);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -629,7 +629,7 @@ namespace Recompiled
             // This is the same pointer at 0x8003C7B8 as in BottomCornerText_bo4, here called with
             // A0 = 1 and A1 = 6.
             c.V0 = 0x80040000;
-            c.V0 = (uint)memory.ReadU32(((uint)(int)c.V0 - (uint)(int)0x3848));
+            c.V0 = memory.ReadU32(((uint)(int)c.V0 - (uint)(int)0x3848));
             c.A1 = 6;
             c.RA = 0x801C1BA4;
             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
@@ -649,7 +649,7 @@ namespace Recompiled
             // 0x08800000.
             memory.WriteU32(((uint)(int)c.At + (uint)(int)0x63F8), c.V0);
             c.V0 = 0x80070000;
-            c.V0 = (uint)memory.ReadU32(((uint)(int)c.V0 + (uint)(int)0x63C8));
+            c.V0 = memory.ReadU32(((uint)(int)c.V0 + (uint)(int)0x63C8));
             c.V1 = 0x800000;
             c.V0 = (uint)((int)c.V0 | (int)c.V1);
             c.At = 0x80070000;
@@ -663,7 +663,7 @@ namespace Recompiled
                 do {
                     ZalriVel.Runtime.Interrupts.Poll(c, m);
                     memory.WriteU16(((uint)(int)c.A0 + (uint)(int)0x32), (ushort)c.V0);
-                    c.A0 = (uint)memory.ReadU32(((uint)(int)c.A0 + (uint)(int)0x0));
+                    c.A0 = memory.ReadU32(((uint)(int)c.A0 + (uint)(int)0x0));
                 } while (c.A0 != 0);
             }
             c.S2 = 0;
@@ -719,13 +719,13 @@ namespace Recompiled
                 c.S3 = (uint)((int)c.S3 + (int)0x4);
             } while (true);
             c.S3 = (uint)((int)c.S3 + (int)0x4);
-            c.RA = (uint)memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x28));
-            c.S5 = (uint)memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x24));
-            c.S4 = (uint)memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x20));
-            c.S3 = (uint)memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x1C));
-            c.S2 = (uint)memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x18));
-            c.S1 = (uint)memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x14));
-            c.S0 = (uint)memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x10));
+            c.RA = memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x28));
+            c.S5 = memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x24));
+            c.S4 = memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x20));
+            c.S3 = memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x1C));
+            c.S2 = memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x18));
+            c.S1 = memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x14));
+            c.S0 = memory.ReadU32(((uint)(int)c.SP + (uint)(int)0x10));
             c.SP = (uint)((int)c.SP + (int)0x30);
         }
     }

@@ -14,11 +14,11 @@ namespace Recompiled {
       c.V0 = memory.ReadU8(c.A0 + 0x2B);
       if (c.V0 == 0) {
         // SP drops by 8 with nothing stored, and every return path must add the 8 back.
-        c.SP = (uint)(c.SP - 8);
+        c.SP = c.SP - 8;
         c.V0 = 1;
         memory.WriteU8(c.A0 + 0x2B, (byte)c.V0);
       } else {
-        c.SP = (uint)(c.SP - 8);
+        c.SP = c.SP - 8;
         memory.WriteU8(c.A0 + 0x2B, (byte)0);
       }
       if ((int)c.A1 <= 0) {
@@ -47,13 +47,13 @@ namespace Recompiled {
           // A null next pointer ends the walk early and returns 0, after restoring SP like the
           // normal exit.
           if (c.A0 == 0) {
-            c.V1 = (uint)(c.V1 + 1);
+            c.V1 = c.V1 + 1;
             Interrupts.Poll(c, m);
             c.V0 = 0;
-            c.SP = (uint)(c.SP + 8);
+            c.SP = c.SP + 8;
             return;
           }
-          c.V1 = (uint)(c.V1 + 1);
+          c.V1 = c.V1 + 1;
           c.V0 = ((int)c.V1 < (int)c.A1) ? 1u : 0u;
           if (c.V0 == 0) break;
           memory.WriteU8(c.A0 + 0x002B, (byte)c.A2);
@@ -63,7 +63,7 @@ namespace Recompiled {
       // Returns the first primitive not processed. With A1 = 2 that is the third one, whose flag
       // was already overwritten.
       c.V0 = c.A0;
-      c.SP = (uint)(c.SP + 8);
+      c.SP = c.SP + 8;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -115,7 +115,7 @@ namespace Recompiled {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void BO5_UnkPolyFunc2(CpuContext c, IMemory m) {
       PSMemory memory = (PSMemory)m;
-      c.SP = (uint)(c.SP - 24);
+      c.SP = c.SP - 24;
       // S0 and RA are saved because the call below overwrites them.
       memory.WriteU32(c.SP + 16, c.S0);
       memory.WriteU32(c.SP + 20, c.RA);
@@ -135,7 +135,7 @@ namespace Recompiled {
       memory.WriteU16(c.V1 + 0x0032, (ushort)c.V0);
       c.RA = memory.ReadU32(c.SP + 20);
       c.S0 = memory.ReadU32(c.SP + 16);
-      c.SP = (uint)(c.SP + 24);
+      c.SP = c.SP + 24;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -158,13 +158,13 @@ namespace Recompiled {
       PSMemory memory = (PSMemory)m;
       // Each of the four colour triples starts 12 bytes after the previous one, beginning at +4.
       c.A2 = 0;
-      c.A0 = (uint)(c.A0 + 4);
+      c.A0 = c.A0 + 4;
       c.T0 = 0;
       c.A1 = c.A1 & 0xFF;
       while (true) {
         Interrupts.Poll(c, m);
         c.V1 = c.A0;
-        c.A3 = (uint)(c.A0 + 3);
+        c.A3 = c.A0 + 3;
         do {
           Interrupts.Poll(c, m);
           c.V0 = memory.ReadU8(c.V1 + 0);
@@ -177,15 +177,15 @@ namespace Recompiled {
             c.A2 = c.A2 | 1;
           }
           memory.WriteU8(c.V1 + 0, (byte)c.V0);
-          c.V1 = (uint)(c.V1 + 1);
+          c.V1 = c.V1 + 1;
           c.V0 = ((int)c.V1 < (int)c.A3) ? 1u : 0u;
         } while (c.V0 != 0);
-        c.T0 = (uint)(c.T0 + 1);
+        c.T0 = c.T0 + 1;
         c.V0 = ((int)c.T0 < 4) ? 1u : 0u;
         if (c.V0 == 0) break;
-        c.A0 = (uint)(c.A0 + 12);
+        c.A0 = c.A0 + 12;
       }
-      c.A0 = (uint)(c.A0 + 12);
+      c.A0 = c.A0 + 12;
       // Returns 1 if any channel was at least the step. 0 means every channel hit the clamp, for
       // example 0x10 with a step of 0x20.
       c.V0 = c.A2;

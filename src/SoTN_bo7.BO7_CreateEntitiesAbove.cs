@@ -47,7 +47,7 @@ public static partial class SoTN_bo7
         ZalriVel.Runtime.Interrupts.Poll(c, m);
         c.A1 = 2149187584u;
         c.A1 = memory.ReadU32(c.A1 + 10156u);
-        c.V1 = memory.ReadU16((uint)(c.A1 + 2u));
+        c.V1 = memory.ReadU16(c.A1 + 2u);
         c.V0 = 65535u;
         // The scan stops at the 0xFFFF end marker or the first entry whose y is past the edge.
         if (c.V1 == c.V0)
@@ -60,7 +60,7 @@ public static partial class SoTN_bo7
         {
             goto L8;
         }
-        c.V0 = memory.ReadU16((uint)(c.A1 + 6u));
+        c.V0 = memory.ReadU16(c.A1 + 6u);
         c.V0 = c.V0 >> 8;
         // Byte +7 of 0 wraps to 255 and always passes. Otherwise bit (id-1) in the array at 29736
         // is tested; for example, id 37 tests word 1, bit 4, and a set bit skips the entry.
@@ -79,7 +79,7 @@ public static partial class SoTN_bo7
         c.V1 = c.V1 + c.S1;
         c.A0 = c.A0 & 31u;
         c.V0 = 1u;
-        c.V1 = memory.ReadU32((uint)(c.V1 + 0u));
+        c.V1 = memory.ReadU32(c.V1 + 0u);
         c.V0 = c.V0 << ((int)c.A0 & 31);
         c.V0 = c.V0 & c.V1;
         if (c.V0 != 0u)

@@ -56,7 +56,7 @@ public static partial class SoTN_bo7
         ZalriVel.Runtime.Interrupts.Poll(c, m);
         c.A1 = 2149187584u;
         c.A1 = memory.ReadU32(c.A1 + 10152u);
-        c.V1 = memory.ReadU16((uint)(c.A1 + 0u));
+        c.V1 = memory.ReadU16(c.A1 + 0u);
         c.V0 = 65534u;
         // The scan stops at the 0xFFFE start marker or at the first entry left of the edge.
         if (c.V1 == c.V0)
@@ -69,7 +69,7 @@ public static partial class SoTN_bo7
         {
             goto L11;
         }
-        c.V0 = memory.ReadU16((uint)(c.A1 + 6u));
+        c.V0 = memory.ReadU16(c.A1 + 6u);
         c.V0 = c.V0 >> 8;
         // The same id check applies: byte +7 of 0 always passes, and otherwise a set bit (id-1) in
         // the array at 29736 skips the entry.
@@ -88,7 +88,7 @@ public static partial class SoTN_bo7
         c.V1 = c.V1 + c.S1;
         c.A0 = c.A0 & 31u;
         c.V0 = 1u;
-        c.V1 = memory.ReadU32((uint)(c.V1 + 0u));
+        c.V1 = memory.ReadU32(c.V1 + 0u);
         c.V0 = c.V0 << ((int)c.A0 & 31);
         c.V0 = c.V0 & c.V1;
         if (c.V0 != 0u)

@@ -47,7 +47,7 @@ public static partial class SoTN_bo7
         ZalriVel.Runtime.Interrupts.Poll(c, m);
         c.A1 = 2149187584u;
         c.A1 = memory.ReadU32(c.A1 + 10152u);
-        c.V1 = memory.ReadU16((uint)(c.A1 + 0u));
+        c.V1 = memory.ReadU16(c.A1 + 0u);
         c.V0 = 65535u;
         // The scan stops at the 0xFFFF end marker or the first entry past the edge, leaving the
         // cursor there for the next frame.
@@ -61,7 +61,7 @@ public static partial class SoTN_bo7
         {
             goto L8;
         }
-        c.V0 = memory.ReadU16((uint)(c.A1 + 6u));
+        c.V0 = memory.ReadU16(c.A1 + 6u);
         c.V0 = c.V0 >> 8;
         // Byte +7 minus 1 wraps to 255 when the byte is 0, which skips the bitmask test. Otherwise
         // bit (id-1) of the word array at 29736 is tested, and a set bit skips the entry. For
@@ -81,7 +81,7 @@ public static partial class SoTN_bo7
         c.V1 = c.V1 + c.S1;
         c.A0 = c.A0 & 31u;
         c.V0 = 1u;
-        c.V1 = memory.ReadU32((uint)(c.V1 + 0u));
+        c.V1 = memory.ReadU32(c.V1 + 0u);
         c.V0 = c.V0 << ((int)c.A0 & 31);
         c.V0 = c.V0 & c.V1;
         if (c.V0 != 0u)

@@ -33,7 +33,7 @@ public static partial class SoTN_bo7
         L2:
         c.A2 = c.V1 + 320u;
         L3:
-        c.V1 = unchecked((uint)(short)memory.ReadU16((uint)(c.A1 + 0u)));
+        c.V1 = unchecked((uint)(short)memory.ReadU16(c.A1 + 0u));
         c.V0 = c.A0 << 16;
         c.V0 = (uint)((int)c.V0 >> 16);
         c.V0 = ((int)c.V1 < (int)c.V0) ? 1u : 0u;
@@ -48,7 +48,7 @@ public static partial class SoTN_bo7
         {
             goto L7;
         }
-        c.V0 = memory.ReadU16((uint)(c.A1 + 4u));
+        c.V0 = memory.ReadU16(c.A1 + 4u);
         // The top three bits of the halfword at +4 choose the rule. 0x0000 spawns only into a free
         // slot, 0xA000 spawns regardless, and every other value is skipped.
         c.V1 = c.V0 & 57344u;
@@ -81,7 +81,7 @@ public static partial class SoTN_bo7
         c.V1 = c.V1 + 25304u;
         c.A0 = c.V0 + c.V1;
         // A nonzero halfword at +38 marks the slot as occupied, so the entry is skipped.
-        c.V0 = memory.ReadU16((uint)(c.A0 + 38u));
+        c.V0 = memory.ReadU16(c.A0 + 38u);
         if (c.V0 != 0u)
         {
             goto L7;

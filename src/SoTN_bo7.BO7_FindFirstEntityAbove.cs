@@ -22,7 +22,7 @@ public static partial class SoTN_bo7
         ZalriVel.Runtime.Interrupts.Poll(c, m);
         c.V1 = 2149187584u;
         c.V1 = memory.ReadU32(c.V1 + 10156u);
-        c.V0 = memory.ReadU16((uint)(c.V1 + 2u));
+        c.V0 = memory.ReadU16(c.V1 + 2u);
         if (c.V0 == c.A1)
         {
             goto L2;

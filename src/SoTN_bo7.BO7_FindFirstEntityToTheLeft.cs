@@ -23,7 +23,7 @@ public static partial class SoTN_bo7
         ZalriVel.Runtime.Interrupts.Poll(c, m);
         c.A1 = 2149187584u;
         c.A1 = memory.ReadU32(c.A1 + 10152u);
-        c.V1 = memory.ReadU16((uint)(c.A1 + 0u));
+        c.V1 = memory.ReadU16(c.A1 + 0u);
         if (c.V1 == c.A3)
         {
             goto L2;

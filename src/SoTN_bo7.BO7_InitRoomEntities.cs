@@ -48,7 +48,7 @@ public static partial class SoTN_bo7
         memory.WriteU32(c.At + 10152u, c.A1);
         c.At = 2149187584u;
         memory.WriteU32(c.At + 10156u, c.V0);
-        c.V1 = memory.ReadU16((uint)(c.A1 + 0u));
+        c.V1 = memory.ReadU16(c.A1 + 0u);
         c.V0 = 65534u;
         // A first halfword of 0xFFFE means there are no layout variants, so both pointers are kept
         // as read.
@@ -73,7 +73,7 @@ public static partial class SoTN_bo7
         c.V0 = c.V1 + 2u;
         c.At = 2149187584u;
         memory.WriteU32(c.At + 10152u, c.V0);
-        c.V0 = memory.ReadU16((uint)(c.V1 + 0u));
+        c.V0 = memory.ReadU16(c.V1 + 0u);
         c.V0 = c.A0 - c.V0;
         c.A0 = c.V0;
         c.V0 = c.V0 << 16;
@@ -90,8 +90,8 @@ public static partial class SoTN_bo7
         c.V0 = c.V1 + 6u;
         // The chosen entry holds the new horizontal list pointer, with its low halfword at +2 and
         // its high halfword at +4.
-        c.V0 = memory.ReadU16((uint)(c.V1 + 4u));
-        c.V1 = memory.ReadU16((uint)(c.V1 + 2u));
+        c.V0 = memory.ReadU16(c.V1 + 4u);
+        c.V1 = memory.ReadU16(c.V1 + 2u);
         c.V0 = c.V0 << 16;
         c.V0 = c.V0 + c.V1;
         c.At = 2149187584u;
@@ -104,16 +104,16 @@ public static partial class SoTN_bo7
         c.V1 = memory.ReadU32(c.V1 + 10156u);
         c.V0 = c.V0 + 4u;
         c.V0 = c.V0 + c.V1;
-        c.V1 = memory.ReadU16((uint)(c.V0 + 2u));
+        c.V1 = memory.ReadU16(c.V0 + 2u);
         c.At = 2149187584u;
         memory.WriteU32(c.At + 10156u, c.V0);
-        c.V0 = memory.ReadU16((uint)(c.V0 + 0u));
+        c.V0 = memory.ReadU16(c.V0 + 0u);
         c.V1 = c.V1 << 16;
         c.V1 = c.V1 + c.V0;
         c.At = 2149187584u;
         memory.WriteU32(c.At + 10156u, c.V1);
         L2:
-        c.A0 = memory.ReadU16((uint)(c.S1 + 10u));
+        c.A0 = memory.ReadU16(c.S1 + 10u);
         c.V0 = c.A0 - 64u;
         c.A1 = c.V0;
         c.V0 = c.V0 << 16;
@@ -142,7 +142,7 @@ public static partial class SoTN_bo7
         c.A0 = SignExtend((ushort)(c.S0 >> 0), 16);
         c.RA = 2149157852u;
         BO7_CreateEntitiesToTheRight(c, m);
-        c.A0 = memory.ReadU16((uint)(c.S1 + 14u));
+        c.A0 = memory.ReadU16(c.S1 + 14u);
         c.A0 = c.A0 + 288u;
         c.A0 = c.A0 << 16;
         c.A0 = (uint)((int)c.A0 >> 16);

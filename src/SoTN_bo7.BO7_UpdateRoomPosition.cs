@@ -71,7 +71,7 @@ public static partial class SoTN_bo7
         }
         // The vertical delta at 30988 works the same way: positive scans with y + 288 and negative
         // with y - 64.
-        c.A0 = memory.ReadU16((uint)(c.S0 + 14u));
+        c.A0 = memory.ReadU16(c.S0 + 14u);
         if ((int)c.V0 <= 0)
         {
             goto L6;

@@ -38,16 +38,16 @@ public static void SpikesApplyDamage_cat(CpuContext c, IMemory m) {
   c.A2 = c.A2 << 4;
   c.A2 = c.A2 + 8;
   c.V0 = 0x80070000;
-  c.V0 = mem.ReadU16((uint)(c.V0 + 12430));
+  c.V0 = mem.ReadU16(c.V0 + 12430);
   c.V1 = c.V1 << 4;
   c.S2 = c.A2 - c.V0;
   c.V0 = 0x80070000;
-  c.V0 = mem.ReadU16((uint)(c.V0 + 12434));
+  c.V0 = mem.ReadU16(c.V0 + 12434);
   c.V1 = c.V1 + 8;
   // These two halfwords are written even when no entity can be allocated below.
-  mem.WriteU16((uint)(c.A3 + 190), (ushort)(c.S2));
+  mem.WriteU16(c.A3 + 190, (ushort)(c.S2));
   c.S1 = c.V1 - c.V0;
-  mem.WriteU16((uint)(c.A3 + 194), (ushort)(c.S1));
+  mem.WriteU16(c.A3 + 194, (ushort)(c.S1));
   c.RA = 0x801B84F4;
   AllocEntity_cat(c, m);
   c.S0 = c.V0;
@@ -60,13 +60,13 @@ public static void SpikesApplyDamage_cat(CpuContext c, IMemory m) {
     c.RA = 0x801B8508;
     CreateEntityFromCurrentEntity_cat(c, m);
     // Written after the create call so these values are the ones that remain.
-    mem.WriteU16((uint)(c.S0 + 2), (ushort)(c.S2));
-    mem.WriteU16((uint)(c.S0 + 6), (ushort)(c.S1));
+    mem.WriteU16(c.S0 + 2, (ushort)(c.S2));
+    mem.WriteU16(c.S0 + 6, (ushort)(c.S1));
   }
-  c.RA = mem.ReadU32((uint)(c.SP + 28));
-  c.S2 = mem.ReadU32((uint)(c.SP + 24));
-  c.S1 = mem.ReadU32((uint)(c.SP + 20));
-  c.S0 = mem.ReadU32((uint)(c.SP + 16));
+  c.RA = mem.ReadU32(c.SP + 28);
+  c.S2 = mem.ReadU32(c.SP + 24);
+  c.S1 = mem.ReadU32(c.SP + 20);
+  c.S0 = mem.ReadU32(c.SP + 16);
   c.SP = c.SP + 32;
 }
 /// <summary>
@@ -83,7 +83,7 @@ public static void EntitySpikes_cat(CpuContext c, IMemory m) {
   mem.WriteU32(c.SP + 24, c.S2);
   mem.WriteU32(c.SP + 20, c.S1);
   mem.WriteU32(c.SP + 16, c.S0);
-  c.V1 = mem.ReadU16((uint)(c.A0 + 44));
+  c.V1 = mem.ReadU16(c.A0 + 44);
   if (c.V1 == 0) {
     c.V0 = 1;
   } else {
@@ -101,27 +101,27 @@ public static void EntitySpikes_cat(CpuContext c, IMemory m) {
   InitializeEntity_cat(c, m);
   goto L2;
 L:
-  mem.WriteU16((uint)(c.A0 + 190), (ushort)(c.V0));
-  mem.WriteU16((uint)(c.A0 + 194), (ushort)(c.V0));
+  mem.WriteU16(c.A0 + 190, (ushort)(c.V0));
+  mem.WriteU16(c.A0 + 194, (ushort)(c.V0));
   // Row is (halfword at 13278 + camera y) as a signed 16-bit value divided by 16. The column is
   // found the same way from 13274 and camera x.
   c.V0 = 0x80070000;
-  c.V0 = mem.ReadU16((uint)(c.V0 + 13278));
+  c.V0 = mem.ReadU16(c.V0 + 13278);
   c.V1 = 0x80070000;
-  c.V1 = mem.ReadU16((uint)(c.V1 + 12434));
+  c.V1 = mem.ReadU16(c.V1 + 12434);
   c.V0 = c.V0 + c.V1;
   c.V0 = c.V0 << 16;
   c.V1 = 0x80070000;
-  c.V1 = mem.ReadU32((uint)(c.V1 + 12452));
+  c.V1 = mem.ReadU32(c.V1 + 12452);
   c.V0 = (uint)((int)c.V0 >> 20);
   tmp = (ulong)(((long)(int)c.V0) * ((long)(int)c.V1));
   c.LO = (uint)tmp;
   c.HI = (uint)(tmp >> 32);
   c.S2 = 0;
   c.V1 = 0x80070000;
-  c.V1 = mem.ReadU16((uint)(c.V1 + 13274));
+  c.V1 = mem.ReadU16(c.V1 + 13274);
   c.V0 = 0x80070000;
-  c.V0 = mem.ReadU16((uint)(c.V0 + 12430));
+  c.V0 = mem.ReadU16(c.V0 + 12430);
   c.S3 = 0x80040000;
   c.S3 = c.S3 - 14236;
   c.V1 = c.V1 + c.V0;
@@ -138,12 +138,12 @@ lB:
   ZalriVel.Runtime.Interrupts.Poll(c, m);
   c.S1 = c.S0 << 1;
   c.V0 = 0x80070000;
-  c.V0 = mem.ReadU32((uint)(c.V0 + 12420));
+  c.V0 = mem.ReadU32(c.V0 + 12420);
   c.V1 = 0x80070000;
-  c.V1 = mem.ReadU32((uint)(c.V1 + 12424));
+  c.V1 = mem.ReadU32(c.V1 + 12424);
   c.V0 = c.S1 + c.V0;
   c.A0 = mem.ReadU16(c.V0);
-  c.V0 = mem.ReadU32((uint)(c.V1 + 12));
+  c.V0 = mem.ReadU32(c.V1 + 12);
   c.V0 = c.V0 + c.A0;
   c.V0 = mem.ReadU8(c.V0);
   // Only collision bytes 0xF4..0xF7 pass, because adding 12 wraps them to 0..3.
@@ -163,13 +163,13 @@ lB:
     } else {
       c.A0 = c.S0;
       c.V0 = 0x80070000;
-      c.V0 = mem.ReadU32((uint)(c.V0 + 12420));
+      c.V0 = mem.ReadU32(c.V0 + 12420);
       c.V0 = c.S1 + c.V0;
       // The layout entry is cleared before SpikesBreak_cat and the 1618 call run.
       mem.WriteU16(c.V0, (ushort)(0));
       c.RA = 0x801B8660;
       SpikesBreak_cat(c, m);
-      c.V0 = mem.ReadU32((uint)(c.S3 - 136));
+      c.V0 = mem.ReadU32(c.S3 - 136);
       c.A0 = 1618;
       c.RA = 0x801B8670;
       Dispatcher.Call(c, m, c.V0);
@@ -193,11 +193,11 @@ next:
   goto lB;
 exit:
 L2:
-  c.RA = mem.ReadU32((uint)(c.SP + 32));
-  c.S3 = mem.ReadU32((uint)(c.SP + 28));
-  c.S2 = mem.ReadU32((uint)(c.SP + 24));
-  c.S1 = mem.ReadU32((uint)(c.SP + 20));
-  c.S0 = mem.ReadU32((uint)(c.SP + 16));
+  c.RA = mem.ReadU32(c.SP + 32);
+  c.S3 = mem.ReadU32(c.SP + 28);
+  c.S2 = mem.ReadU32(c.SP + 24);
+  c.S1 = mem.ReadU32(c.SP + 20);
+  c.S0 = mem.ReadU32(c.SP + 16);
   c.SP = c.SP + 40;
 }
 /// <summary>
@@ -211,30 +211,30 @@ public static void EntitySpikesDamage_cat(CpuContext c, IMemory m) {
   mem.WriteU32(c.SP + 16, c.S0);
   c.S0 = c.A0;
   mem.WriteU32(c.SP + 20, c.RA);
-  c.V0 = mem.ReadU16((uint)(c.S0 + 44));
+  c.V0 = mem.ReadU16(c.S0 + 44);
   if (c.V0 == 0) {
     c.A0 = 0x80180000;
     c.A0 = c.A0 + 4428;
     c.RA = 0x801B86E0;
     InitializeEntity_cat(c, m);
     c.V0 = 82;
-    mem.WriteU16((uint)(c.S0 + 66), (ushort)(c.V0));
+    mem.WriteU16(c.S0 + 66, (ushort)(c.V0));
     c.V0 = 15;
-    mem.WriteU16((uint)(c.S0 + 64), (ushort)(c.V0));
+    mem.WriteU16(c.S0 + 64, (ushort)(c.V0));
     c.V0 = 1;
-    mem.WriteU16((uint)(c.S0 + 60), (ushort)(c.V0));
+    mem.WriteU16(c.S0 + 60, (ushort)(c.V0));
     c.V0 = 4;
-    mem.WriteU8((uint)(c.S0 + 70), (byte)(c.V0));
-    mem.WriteU8((uint)(c.S0 + 71), (byte)(c.V0));
+    mem.WriteU8(c.S0 + 70, (byte)(c.V0));
+    mem.WriteU8(c.S0 + 71, (byte)(c.V0));
     c.V0 = 4;
-    mem.WriteU16((uint)(c.S0 + 82), (ushort)(c.V0));
+    mem.WriteU16(c.S0 + 82, (ushort)(c.V0));
   } else {
     c.A0 = c.S0;
     c.RA = 0x801B8718;
     DestroyEntity_cat(c, m);
   }
-  c.RA = mem.ReadU32((uint)(c.SP + 20));
-  c.S0 = mem.ReadU32((uint)(c.SP + 16));
+  c.RA = mem.ReadU32(c.SP + 20);
+  c.S0 = mem.ReadU32(c.SP + 16);
   c.SP = c.SP + 24;
 }
 /// <summary>
@@ -249,7 +249,7 @@ public static void func_us_801B872C(CpuContext c, IMemory m) {
   c.S1 = c.A0;
   mem.WriteU32(c.SP + 24, c.RA);
   mem.WriteU32(c.SP + 16, c.S0);
-  c.V1 = mem.ReadU16((uint)(c.S1 + 44));
+  c.V1 = mem.ReadU16(c.S1 + 44);
   if (c.V1 == 0) {
     c.V0 = 1;
   } else {
@@ -290,20 +290,20 @@ L2:
       c.V0 = c.V0 & 3;
       // Halfword +48 becomes 0xC000 + (Random & 3). For example, 2 gives -16382, stored as 0xC002.
       c.V0 = c.V0 - 16384;
-      mem.WriteU16((uint)(c.S0 + 48), (ushort)(c.V0));
+      mem.WriteU16(c.S0 + 48, (ushort)(c.V0));
     }
   }
 L:
-  c.RA = mem.ReadU32((uint)(c.SP + 24));
-  c.S1 = mem.ReadU32((uint)(c.SP + 20));
-  c.S0 = mem.ReadU32((uint)(c.SP + 16));
+  c.RA = mem.ReadU32(c.SP + 24);
+  c.S1 = mem.ReadU32(c.SP + 20);
+  c.S0 = mem.ReadU32(c.SP + 16);
   c.SP = c.SP + 32;
 }
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void func_us_801B87E8(CpuContext c, IMemory m) {
   var mem = (PSMemory)m;
   c.V0 = 0x80070000;
-  c.V0 = mem.ReadU16((uint)(c.V0 + 12430));
+  c.V0 = mem.ReadU16(c.V0 + 12430);
   c.SP = c.SP - 32;
   mem.WriteU32(c.SP + 16, c.S0);
   c.S0 = c.A0;
@@ -326,16 +326,16 @@ lB:
   c.V0 = c.S1 + 62;
   goto lB;
 exit:
-  c.V0 = mem.ReadU16((uint)(c.S0 + 44));
+  c.V0 = mem.ReadU16(c.S0 + 44);
   if (c.V0 != 0) {
     c.A0 = 4;
   } else {
     c.A0 = 4;
-    c.V0 = mem.ReadU16((uint)(c.S0 + 44));
+    c.V0 = mem.ReadU16(c.S0 + 44);
     c.V0 = c.V0 + 1;
-    mem.WriteU16((uint)(c.S0 + 44), (ushort)(c.V0));
+    mem.WriteU16(c.S0 + 44, (ushort)(c.V0));
     c.V0 = 0x80040000;
-    c.V0 = mem.ReadU32((uint)(c.V0 - 14408));
+    c.V0 = mem.ReadU32(c.V0 - 14408);
     c.A1 = 16;
     c.RA = 0x801B8854;
     // Called with 4 and 16 after the step has already been advanced. The sign-extended result at
@@ -345,17 +345,17 @@ exit:
     c.V0 = (uint)((int)c.V0 >> 16);
     c.V1 = 0xFFFFFFFF;
     if (c.V0 != c.V1) {
-      mem.WriteU32((uint)(c.S0 + 100), c.V0);
+      mem.WriteU32(c.S0 + 100, c.V0);
     } else {
-      mem.WriteU32((uint)(c.S0 + 100), c.V0);
+      mem.WriteU32(c.S0 + 100, c.V0);
       c.A0 = c.S0;
       c.RA = 0x801B8870;
       DestroyEntity_cat(c, m);
       goto L;
     }
-    c.V1 = mem.ReadU32((uint)(c.S0 + 100));
+    c.V1 = mem.ReadU32(c.S0 + 100);
     c.V0 = 0x04800000;
-    mem.WriteU32((uint)(c.S0 + 52), c.V0);
+    mem.WriteU32(c.S0 + 52, c.V0);
     // Primitive address = index * 52 + 0x80086FEC, so index 3 gives 0x80087088.
     c.V0 = c.V1 << 1;
     c.V0 = c.V0 + c.V1;
@@ -391,43 +391,43 @@ lB2:
     c.V0 = c.V0 << 5;
     c.V0 = c.V0 - c.A0;
     c.V0 = c.V0 + 28;
-    mem.WriteU16((uint)(c.A2 + 32), (ushort)(c.V1));
-    mem.WriteU16((uint)(c.A2 + 8), (ushort)(c.V1));
-    mem.WriteU16((uint)(c.A2 + 10), (ushort)(c.V0));
+    mem.WriteU16(c.A2 + 32, (ushort)(c.V1));
+    mem.WriteU16(c.A2 + 8, (ushort)(c.V1));
+    mem.WriteU16(c.A2 + 10, (ushort)(c.V0));
     // Reads back the top y just written, so the bottom edges get top + 95.
-    c.V1 = mem.ReadU16((uint)(c.A2 + 10));
-    mem.WriteU16((uint)(c.A2 + 22), (ushort)(c.V0));
+    c.V1 = mem.ReadU16(c.A2 + 10);
+    mem.WriteU16(c.A2 + 22, (ushort)(c.V0));
     c.V0 = 15;
-    mem.WriteU16((uint)(c.A2 + 26), (ushort)(c.V0));
+    mem.WriteU16(c.A2 + 26, (ushort)(c.V0));
     c.V0 = 143;
-    mem.WriteU16((uint)(c.A2 + 14), (ushort)(c.V0));
+    mem.WriteU16(c.A2 + 14, (ushort)(c.V0));
     c.V0 = 32;
-    mem.WriteU16((uint)(c.A2 + 38), (ushort)(c.V0));
+    mem.WriteU16(c.A2 + 38, (ushort)(c.V0));
     c.V0 = 2;
-    mem.WriteU16((uint)(c.A2 + 44), (ushort)(c.A1));
-    mem.WriteU16((uint)(c.A2 + 20), (ushort)(c.A1));
+    mem.WriteU16(c.A2 + 44, (ushort)(c.A1));
+    mem.WriteU16(c.A2 + 20, (ushort)(c.A1));
     // Corner byte pairs span 1..63 and 129..222.
-    mem.WriteU8((uint)(c.A2 + 12), (byte)(c.T3));
-    mem.WriteU8((uint)(c.A2 + 13), (byte)(c.T2));
-    mem.WriteU8((uint)(c.A2 + 24), (byte)(c.T1));
-    mem.WriteU8((uint)(c.A2 + 25), (byte)(c.T2));
-    mem.WriteU8((uint)(c.A2 + 36), (byte)(c.T3));
-    mem.WriteU8((uint)(c.A2 + 37), (byte)(c.T0));
-    mem.WriteU8((uint)(c.A2 + 48), (byte)(c.T1));
-    mem.WriteU8((uint)(c.A2 + 49), (byte)(c.T0));
-    mem.WriteU16((uint)(c.A2 + 50), (ushort)(c.V0));
+    mem.WriteU8(c.A2 + 12, (byte)(c.T3));
+    mem.WriteU8(c.A2 + 13, (byte)(c.T2));
+    mem.WriteU8(c.A2 + 24, (byte)(c.T1));
+    mem.WriteU8(c.A2 + 25, (byte)(c.T2));
+    mem.WriteU8(c.A2 + 36, (byte)(c.T3));
+    mem.WriteU8(c.A2 + 37, (byte)(c.T0));
+    mem.WriteU8(c.A2 + 48, (byte)(c.T1));
+    mem.WriteU8(c.A2 + 49, (byte)(c.T0));
+    mem.WriteU16(c.A2 + 50, (ushort)(c.V0));
     c.V1 = c.V1 + 95;
-    mem.WriteU16((uint)(c.A2 + 34), (ushort)(c.V1));
-    mem.WriteU16((uint)(c.A2 + 46), (ushort)(c.V1));
+    mem.WriteU16(c.A2 + 34, (ushort)(c.V1));
+    mem.WriteU16(c.A2 + 46, (ushort)(c.V1));
     c.V0 = 0x80040000;
-    c.V0 = mem.ReadU8((uint)(c.V0 - 16850));
+    c.V0 = mem.ReadU8(c.V0 - 16850);
     // +50 stays 2 while the byte at 0x8003BE2E is nonzero and becomes 14 otherwise.
     if (c.V0 != 0) {
       c.A3 = c.A3 + 1;
     } else {
       c.A3 = c.A3 + 1;
       c.V0 = 14;
-      mem.WriteU16((uint)(c.A2 + 50), (ushort)(c.V0));
+      mem.WriteU16(c.A2 + 50, (ushort)(c.V0));
     }
     // The first word of each primitive links to the next one, and zero ends the walk.
     c.A2 = mem.ReadU32(c.A2);
@@ -444,16 +444,16 @@ exit_2:
   c.A0 = c.A0 - 16850;
   // +128 holds the previous frame's value of the byte, and a change sets +129 to start the
   // brightening below.
-  c.V1 = mem.ReadU8((uint)(c.S0 + 128));
+  c.V1 = mem.ReadU8(c.S0 + 128);
   c.V0 = mem.ReadU8(c.A0);
   if (c.V1 == c.V0) {
     c.A3 = 0;
   } else {
     c.A3 = 0;
     c.V0 = 1;
-    mem.WriteU8((uint)(c.S0 + 129), (byte)(c.V0));
+    mem.WriteU8(c.S0 + 129, (byte)(c.V0));
   }
-  c.V0 = mem.ReadU32((uint)(c.S0 + 100));
+  c.V0 = mem.ReadU32(c.S0 + 100);
   c.V1 = c.V0 << 1;
   c.V1 = c.V1 + c.V0;
   c.V1 = c.V1 << 2;
@@ -469,33 +469,33 @@ lB3:
     c.V0 = mem.ReadU8(c.A1);
     // While that byte is set, bit 3 of +50 is cleared on every primitive.
     if (c.V0 != 0) {
-      c.V0 = mem.ReadU16((uint)(c.A2 + 50));
+      c.V0 = mem.ReadU16(c.A2 + 50);
       c.V0 = c.V0 & 65527;
-      mem.WriteU16((uint)(c.A2 + 50), (ushort)(c.V0));
+      mem.WriteU16(c.A2 + 50, (ushort)(c.V0));
     }
-    c.V0 = mem.ReadU8((uint)(c.S0 + 129));
+    c.V0 = mem.ReadU8(c.S0 + 129);
     if (c.V0 == 0) {
       c.V0 = c.A3 & 7;
     } else {
       c.V0 = c.A3 & 7;
-      c.V0 = mem.ReadU8((uint)(c.A2 + 4));
+      c.V0 = mem.ReadU8(c.A2 + 4);
       // Byte +4 rises by 2 per frame and is copied to +5, +6 and the other corners' words. Once it
       // reaches 128 or more, +129 is cleared, which takes 64 increments from 0.
       c.V0 = (uint)(c.V0 < 128 ? 1 : 0);
       if (c.V0 == 0) {
-        mem.WriteU8((uint)(c.S0 + 129), (byte)(0));
+        mem.WriteU8(c.S0 + 129, (byte)(0));
       } else {
-        c.V0 = mem.ReadU8((uint)(c.A2 + 4));
+        c.V0 = mem.ReadU8(c.A2 + 4);
         c.V0 = c.V0 + 2;
-        mem.WriteU8((uint)(c.A2 + 4), (byte)(c.V0));
-        mem.WriteU8((uint)(c.A2 + 6), (byte)(c.V0));
-        mem.WriteU8((uint)(c.A2 + 5), (byte)(c.V0));
-        c.V0 = mem.ReadU32((uint)(c.A2 + 4));
-        c.V1 = mem.ReadU32((uint)(c.A2 + 4));
-        c.A0 = mem.ReadU32((uint)(c.A2 + 4));
-        mem.WriteU32((uint)(c.A2 + 16), c.V0);
-        mem.WriteU32((uint)(c.A2 + 28), c.V1);
-        mem.WriteU32((uint)(c.A2 + 40), c.A0);
+        mem.WriteU8(c.A2 + 4, (byte)(c.V0));
+        mem.WriteU8(c.A2 + 6, (byte)(c.V0));
+        mem.WriteU8(c.A2 + 5, (byte)(c.V0));
+        c.V0 = mem.ReadU32(c.A2 + 4);
+        c.V1 = mem.ReadU32(c.A2 + 4);
+        c.A0 = mem.ReadU32(c.A2 + 4);
+        mem.WriteU32(c.A2 + 16, c.V0);
+        mem.WriteU32(c.A2 + 28, c.V1);
+        mem.WriteU32(c.A2 + 40, c.A0);
       }
       c.V0 = c.A3 & 7;
     }
@@ -505,10 +505,10 @@ lB3:
     c.V1 = c.V1 << 1;
     c.V1 = c.S1 + c.V1;
     c.V0 = c.V1 + 62;
-    mem.WriteU16((uint)(c.A2 + 32), (ushort)(c.V1));
-    mem.WriteU16((uint)(c.A2 + 8), (ushort)(c.V1));
-    mem.WriteU16((uint)(c.A2 + 44), (ushort)(c.V0));
-    mem.WriteU16((uint)(c.A2 + 20), (ushort)(c.V0));
+    mem.WriteU16(c.A2 + 32, (ushort)(c.V1));
+    mem.WriteU16(c.A2 + 8, (ushort)(c.V1));
+    mem.WriteU16(c.A2 + 44, (ushort)(c.V0));
+    mem.WriteU16(c.A2 + 20, (ushort)(c.V0));
     c.A2 = mem.ReadU32(c.A2);
     if (c.A2 == 0) {
       goto exit_3;
@@ -520,10 +520,10 @@ exit_3:
   }
 finish:
   c.V0 = 0x80040000;
-  c.V0 = mem.ReadU8((uint)(c.V0 - 16850));
+  c.V0 = mem.ReadU8(c.V0 - 16850);
   // Records this frame's byte for the next change check. Both step paths reach here unless the
   // entity was destroyed.
-  mem.WriteU8((uint)(c.S0 + 128), (byte)(c.V0));
+  mem.WriteU8(c.S0 + 128, (byte)(c.V0));
   c.A0 = 0x801B0000;
   c.A0 = c.A0 + 26376;
   c.A1 = c.S1 << 16;
@@ -531,9 +531,9 @@ finish:
   c.RA = 0x801B8AB8;
   SoTN_main.FntPrint(c, m);
 L:
-  c.RA = mem.ReadU32((uint)(c.SP + 24));
-  c.S1 = mem.ReadU32((uint)(c.SP + 20));
-  c.S0 = mem.ReadU32((uint)(c.SP + 16));
+  c.RA = mem.ReadU32(c.SP + 24);
+  c.S1 = mem.ReadU32(c.SP + 20);
+  c.S0 = mem.ReadU32(c.SP + 16);
   c.SP = c.SP + 32;
 }
 /// <summary>
@@ -549,12 +549,12 @@ public static void func_us_801B8AD0(CpuContext c, IMemory m) {
   c.S1 = c.A0;
   mem.WriteU32(c.SP + 24, c.RA);
   mem.WriteU32(c.SP + 16, c.S0);
-  c.A1 = mem.ReadU16((uint)(c.S1 + 44));
+  c.A1 = mem.ReadU16(c.S1 + 44);
   c.A0 = 0x801B0000;
   c.A0 = c.A0 + 26392;
   c.RA = 0x801B8AF8;
   SoTN_main.FntPrint(c, m);
-  c.V1 = mem.ReadU16((uint)(c.S1 + 44));
+  c.V1 = mem.ReadU16(c.S1 + 44);
   c.V0 = (uint)(c.V1 < 5 ? 1 : 0);
   if (c.V0 == 0) {
     c.V0 = c.V1 << 2;
@@ -563,7 +563,7 @@ public static void func_us_801B8AD0(CpuContext c, IMemory m) {
   c.V0 = c.V1 << 2;
   c.At = 0x801B0000;
   c.At = c.At + c.V0;
-  c.V0 = mem.ReadU32((uint)(c.At + 26408));
+  c.V0 = mem.ReadU32(c.At + 26408);
   target = c.V0;
   if (target <= 0x801B8C2C) {
     if (target == 0x801B8B24) goto caseInit;
@@ -582,10 +582,10 @@ caseInit:
   InitializeEntity_cat(c, m);
   // A nonzero +48 ends the entity: one call with 32779, bit 7 of the word at 0x800730A0 cleared,
   // then destroy.
-  c.V0 = mem.ReadU16((uint)(c.S1 + 48));
+  c.V0 = mem.ReadU16(c.S1 + 48);
   if (c.V0 != 0) {
     c.V0 = 0x80040000;
-    c.V0 = mem.ReadU32((uint)(c.V0 - 14380));
+    c.V0 = mem.ReadU32(c.V0 - 14380);
     c.A0 = 32779;
     c.RA = 0x801B8B58;
     Dispatcher.Call(c, m, c.V0);
@@ -600,7 +600,7 @@ caseInit:
     goto L;
   }
   c.V0 = 0x80040000;
-  c.V0 = mem.ReadU8((uint)(c.V0 - 16850));
+  c.V0 = mem.ReadU8(c.V0 - 16850);
   if (c.V0 == 0) {
     c.A0 = 32772;
   } else {
@@ -634,7 +634,7 @@ caseInit:
     Dispatcher.Call(c, m, c.V0);
     // Jumps straight to step 4.
     c.V0 = 4;
-    mem.WriteU16((uint)(c.S1 + 44), (ushort)(c.V0));
+    mem.WriteU16(c.S1 + 44, (ushort)(c.V0));
     goto L;
   }
   // When the byte is zero, this clears bit 7, sends 32778 and leaves the step unchanged.
@@ -643,7 +643,7 @@ caseInit:
   c.V0 = c.V0 + 12448;
   c.V1 = mem.ReadU32(c.V0);
   c.A1 = 0x80040000;
-  c.A1 = mem.ReadU32((uint)(c.A1 - 14380));
+  c.A1 = mem.ReadU32(c.A1 - 14380);
   c.V1 = c.V1 & 65407;
   mem.WriteU32(c.V0, c.V1);
   c.RA = 0x801B8C24;
@@ -663,12 +663,12 @@ caseSounds:
 // 0x8003C7E4 with 3.
 caseWaitFlag:
   c.V0 = 0x80040000;
-  c.V0 = mem.ReadU8((uint)(c.V0 - 16850));
+  c.V0 = mem.ReadU8(c.V0 - 16850);
   if (c.V0 == 0) {
     goto L;
   }
   c.V0 = 0x80040000;
-  c.V0 = mem.ReadU32((uint)(c.V0 - 14364));
+  c.V0 = mem.ReadU32(c.V0 - 14364);
   c.A0 = 3;
   c.RA = 0x801B8C78;
   Dispatcher.Call(c, m, c.V0);
@@ -705,9 +705,9 @@ callAndAdvance:
   c.RA = 0x801B8CE8;
   Dispatcher.Call(c, m, c.V0);
 advance:
-  c.V0 = mem.ReadU16((uint)(c.S1 + 44));
+  c.V0 = mem.ReadU16(c.S1 + 44);
   c.V0 = c.V0 + 1;
-  mem.WriteU16((uint)(c.S1 + 44), (ushort)(c.V0));
+  mem.WriteU16(c.S1 + 44, (ushort)(c.V0));
   goto L;
 // Sets bit 7 every frame and never advances.
 caseSetFlag:
@@ -717,9 +717,9 @@ caseSetFlag:
   c.V0 = c.V0 | 128;
   mem.WriteU32(c.V1, c.V0);
 L:
-  c.RA = mem.ReadU32((uint)(c.SP + 24));
-  c.S1 = mem.ReadU32((uint)(c.SP + 20));
-  c.S0 = mem.ReadU32((uint)(c.SP + 16));
+  c.RA = mem.ReadU32(c.SP + 24);
+  c.S1 = mem.ReadU32(c.SP + 20);
+  c.S0 = mem.ReadU32(c.SP + 16);
   c.SP = c.SP + 32;
 }
 } }

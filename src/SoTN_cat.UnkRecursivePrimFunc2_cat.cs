@@ -27,7 +27,7 @@ namespace Recompiled
 
 // Each recursion level gets its own 0x40-byte guest frame. It holds the callee-saved registers
 // and, at sp+0x10, the depth across the recursive call.
-c.SP = (uint)(c.SP - 0x40); // addiu sp, sp, -0x40
+c.SP = c.SP - 0x40; // addiu sp, sp, -0x40
             mm.WriteU32(c.SP + 0x002C, c.S5); // sw s5, 0x002C(sp)
 c.S5 = c.A0; // addu s5, a0, zero
 c.T4 = c.A1; // addu t4, a1, zero
@@ -527,7 +527,7 @@ c.S3 = mm.ReadU32(c.SP + 0x0024); // lw s3, 0x0024(sp)
 c.S2 = mm.ReadU32(c.SP + 0x0020); // lw s2, 0x0020(sp)
 c.S1 = mm.ReadU32(c.SP + 0x001C); // lw s1, 0x001C(sp)
 c.S0 = mm.ReadU32(c.SP + 0x0018); // lw s0, 0x0018(sp)
-c.SP = (uint)(c.SP + 0x40); // addiu sp, sp, 0x0040
+c.SP = c.SP + 0x40; // addiu sp, sp, 0x0040
 return;
     }
     }

@@ -24,33 +24,33 @@ public static partial class SoTN_cat
         // 0x801CDDD8: lui         $v0, 0x8007
         c.V0 = unchecked((uint)((int)0x8007 << 16));
         // 0x801CDDDC: lw          $v0, -0x3c48($v0)
-        c.V0 = mem.ReadU32((uint)(c.V0 - 15432));
+        c.V0 = mem.ReadU32(c.V0 - 15432);
         // 0x801CDDE0: sb          $zero, 0x7c($v0)
-        mem.WriteU8((uint)(c.V0 + 124), (byte)((byte)((c.Zero) & 0xFF)));
+        mem.WriteU8(c.V0 + 124, (byte)((byte)((c.Zero) & 0xFF)));
         // 0x801CDDE4: lui         $v1, 0x8007
         c.V1 = unchecked((uint)((int)0x8007 << 16));
         // 0x801CDDE8: lw          $v1, -0x3c48($v1)
-        c.V1 = mem.ReadU32((uint)(c.V1 - 15432));
+        c.V1 = mem.ReadU32(c.V1 - 15432);
         // 0x801CDDEC: sh          $zero, 0x50($v0)
-        mem.WriteU16((uint)(c.V0 + 80), (ushort)((ushort)((c.Zero) & 0xFFFF)));
+        mem.WriteU16(c.V0 + 80, (ushort)((ushort)((c.Zero) & 0xFFFF)));
         // 0x801CDDF0: sh          $zero, 0x52($v0)
-        mem.WriteU16((uint)(c.V0 + 82), (ushort)((ushort)((c.Zero) & 0xFFFF)));
+        mem.WriteU16(c.V0 + 82, (ushort)((ushort)((c.Zero) & 0xFFFF)));
         // 0x801CDDF4: sb          $zero, 0x7d($v1)
-        mem.WriteU8((uint)(c.V1 + 125), (byte)((byte)((c.Zero) & 0xFF)));
+        mem.WriteU8(c.V1 + 125, (byte)((byte)((c.Zero) & 0xFF)));
         // 0x801CDDF8: lui         $v0, 0x8007
         c.V0 = unchecked((uint)((int)0x8007 << 16));
         // 0x801CDDFC: lw          $v0, -0x3c48($v0)
-        c.V0 = mem.ReadU32((uint)(c.V0 - 15432));
+        c.V0 = mem.ReadU32(c.V0 - 15432);
         // 0x801CDE00: sb          $zero, 0x7e($v0)
-        mem.WriteU8((uint)(c.V0 + 126), (byte)((byte)((c.Zero) & 0xFF)));
+        mem.WriteU8(c.V0 + 126, (byte)((byte)((c.Zero) & 0xFF)));
         // 0x801CDE04: lui         $v0, 0x8007
         c.V0 = unchecked((uint)((int)0x8007 << 16));
         // 0x801CDE08: lw          $v0, -0x3c48($v0)
-        c.V0 = mem.ReadU32((uint)(c.V0 - 15432));
+        c.V0 = mem.ReadU32(c.V0 - 15432);
         // 0x801CDE0C: andi        $a0, $a0, 0xff
         c.A0 = c.A0 & 255u;
         // 0x801CDE10: sh          $a0, 0x2c($v0)
-        mem.WriteU16((uint)(c.V0 + 44), (ushort)((ushort)((c.A0) & 0xFFFF)));
+        mem.WriteU16(c.V0 + 44, (ushort)((ushort)((c.A0) & 0xFFFF)));
         // 0x801CDE14: jr          $ra
         // 0x801CDE18: nop
         return;

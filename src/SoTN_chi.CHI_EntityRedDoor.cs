@@ -47,7 +47,7 @@ namespace Recompiled
                 c.V0 = (uint)(unchecked((uint)(c.V1) << 2));
                 c.At = (uint)(unchecked((uint)(2149187584)));
                 c.At = (uint)((c.At + c.V0));
-                c.V0 = (uint)(ram.ReadU32(unchecked((uint)(c.At + unchecked((uint)(-20076))))));
+                c.V0 = ram.ReadU32(unchecked((uint)(c.At + unchecked((uint)(-20076)))));
                 // The word read here is a code address, not a small number. It sits at 2149187584
                 // + step·4 - 20076, so step 3 reads 12 bytes past step 0. Each case label is one
                 // of the six addresses handled inline.
@@ -101,7 +101,7 @@ namespace Recompiled
                         c.V0 = (uint)(unchecked((int)(c.V0)) + unchecked((int)(c.V1)));
                         ram.WriteU16(unchecked((uint)(c.S1 + unchecked((uint)(2)))), (ushort)(c.V0));
                         c.V0 = (uint)(unchecked((uint)(2147745792)));
-                        c.V0 = (uint)(ram.ReadU32(unchecked((uint)(c.V0 + unchecked((uint)(-14408))))));
+                        c.V0 = ram.ReadU32(unchecked((uint)(c.V0 + unchecked((uint)(-14408)))));
                         c.A1 = (uint)(unchecked((uint)(3)));
                         c.RA = (uint)(unchecked((uint)(2149189428)));
                         // Called with A0 = 4 and A1 = 3. Only the low 16 bits of the result are
@@ -129,7 +129,7 @@ namespace Recompiled
                         c.T0 = (uint)(unchecked((uint)(2149056512)));
                         c.T0 = (uint)((c.T0 + unchecked((uint)(3596))));
                         c.S2 = (uint)(unchecked((uint)(0)));
-                        c.V1 = (uint)(ram.ReadU32(unchecked((uint)(c.S1 + unchecked((uint)(100))))));
+                        c.V1 = ram.ReadU32(unchecked((uint)(c.S1 + unchecked((uint)(100)))));
                         c.A0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(6))))));
                         // Index times 52, done with shifts and adds: (i·2 + i)·4 + i, then ·4. For
                         // i = 3 that gives 9, 36, 39, then 156 = 3·52. So records are 52 bytes
@@ -144,7 +144,7 @@ namespace Recompiled
                         c.V1 = (uint)((c.V1 + unchecked((uint)(unchecked((int)unchecked((uint)(28652)))))));
                         c.S0 = (uint)(unchecked((uint)((c.V0) + (c.V1))));
                         c.A3 = (uint)(unchecked((uint)(c.A0 - unchecked((uint)(31)))));
-                        c.V0 = (uint)(ram.ReadU32(unchecked((uint)(c.S1 + unchecked((uint)(52))))));
+                        c.V0 = ram.ReadU32(unchecked((uint)(c.S1 + unchecked((uint)(52)))));
                         c.V1 = (uint)(unchecked((uint)(8388608)));
                         // Bit 23 (8388608) of +52 is set before the walk, whether or not any
                         // record follows.
@@ -269,7 +269,7 @@ namespace Recompiled
                                 c.S2 = (uint)(unchecked((uint)(c.S2 + unchecked((uint)(1)))));
                                 // Move to the next record through the link word at offset 0; a
                                 // link of 0 ends the walk.
-                                c.S0 = (uint)(ram.ReadU32(unchecked(c.S0)));
+                                c.S0 = ram.ReadU32(unchecked(c.S0));
                                 if (c.S0 == unchecked((uint)(0)))
                                     break;
                                 c.T0 = (uint)(unchecked((uint)(c.T0 + unchecked((uint)(8)))));
@@ -286,7 +286,7 @@ namespace Recompiled
                         if (c.V0 == unchecked((uint)(0)))
                         {
                             c.V0 = (uint)(unchecked((uint)(3072)));
-                            c.V1 = (uint)(ram.ReadU32(unchecked((uint)(c.S1 + unchecked((uint)(100))))));
+                            c.V1 = ram.ReadU32(unchecked((uint)(c.S1 + unchecked((uint)(100)))));
                             ram.WriteU16(unchecked((uint)(c.S1 + unchecked((uint)(132)))), (ushort)(c.V0));
                             c.V0 = (uint)(unchecked((uint)(c.V1) << 1));
                             c.V0 = (uint)(unchecked((uint)((c.V0) + (c.V1))));
@@ -319,7 +319,7 @@ namespace Recompiled
                                         break;
                                     }
                                     ram.WriteU16(unchecked((uint)(c.S0 + unchecked((uint)(50)))), (ushort)(c.V0));
-                                    c.S0 = (uint)(ram.ReadU32(unchecked(c.S0)));
+                                    c.S0 = ram.ReadU32(unchecked(c.S0));
                                 } while (c.S0 != unchecked((uint)(0)));
                             }
                             break;
@@ -336,7 +336,7 @@ namespace Recompiled
                             c.A0 = (uint)(unchecked((uint)(1602)));
                             c.A1 = (uint)(unchecked((uint)(96)));
                             c.V0 = (uint)(unchecked((uint)(2147745792)));
-                            c.V0 = (uint)(ram.ReadU32(unchecked((uint)(c.V0 + unchecked((uint)(-14248))))));
+                            c.V0 = ram.ReadU32(unchecked((uint)(c.V0 + unchecked((uint)(-14248)))));
                             c.A2 = (uint)(unchecked((uint)(4294967290)));
                             c.RA = (uint)(unchecked((uint)(2149189940)));
                             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
@@ -350,7 +350,7 @@ namespace Recompiled
                             c.A0 = (uint)(unchecked((uint)(1602)));
                             c.A1 = (uint)(unchecked((uint)(96)));
                             c.V0 = (uint)(unchecked((uint)(2147745792)));
-                            c.V0 = (uint)(ram.ReadU32(unchecked((uint)(c.V0 + unchecked((uint)(-14248))))));
+                            c.V0 = ram.ReadU32(unchecked((uint)(c.V0 + unchecked((uint)(-14248)))));
                             c.A2 = (uint)(unchecked((uint)(6)));
                             c.RA = (uint)(unchecked((uint)(2149189988)));
                             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
@@ -397,7 +397,7 @@ namespace Recompiled
                         {
                             c.V0 = (uint)(unchecked((uint)(1)));
                             c.V0 = (uint)(unchecked((uint)(2147745792)));
-                            c.V0 = (uint)(ram.ReadU32(unchecked((uint)(c.V0 + unchecked((uint)(-13920))))));
+                            c.V0 = ram.ReadU32(unchecked((uint)(c.V0 + unchecked((uint)(-13920)))));
                             flagSet = c.V0 != unchecked((uint)(0));
                             c.V0 = (uint)(unchecked((uint)(1)));
                         }
@@ -417,7 +417,7 @@ namespace Recompiled
                             c.A0 = (uint)(unchecked((uint)(1602)));
                             c.A1 = (uint)(unchecked((uint)(96)));
                             c.V0 = (uint)(unchecked((uint)(2147745792)));
-                            c.V0 = (uint)(ram.ReadU32(unchecked((uint)(c.V0 + unchecked((uint)(-14248))))));
+                            c.V0 = ram.ReadU32(unchecked((uint)(c.V0 + unchecked((uint)(-14248)))));
                             c.A2 = (uint)(unchecked((uint)(4294967290)));
                             c.RA = (uint)(unchecked((uint)(2149190272)));
                             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
@@ -430,7 +430,7 @@ namespace Recompiled
                             c.A0 = (uint)(unchecked((uint)(1602)));
                             c.A1 = (uint)(unchecked((uint)(96)));
                             c.V0 = (uint)(unchecked((uint)(2147745792)));
-                            c.V0 = (uint)(ram.ReadU32(unchecked((uint)(c.V0 + unchecked((uint)(-14248))))));
+                            c.V0 = ram.ReadU32(unchecked((uint)(c.V0 + unchecked((uint)(-14248)))));
                             c.A2 = (uint)(unchecked((uint)(6)));
                             c.RA = (uint)(unchecked((uint)(2149190316)));
                             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
@@ -438,7 +438,7 @@ namespace Recompiled
                         // Clears bit 8 by chain position. Position 0 is always cleared, position 1
                         // only when bit 256 is clear, position 2 only when it is set. Positions
                         // after 2 are walked but left alone; 65527 is every bit except 8.
-                        c.V0 = (uint)(ram.ReadU32(unchecked((uint)(c.S1 + unchecked((uint)(100))))));
+                        c.V0 = ram.ReadU32(unchecked((uint)(c.S1 + unchecked((uint)(100)))));
                         c.V1 = (uint)(unchecked((uint)(c.V0) << 1));
                         c.V1 = (uint)(unchecked((uint)((c.V1) + (c.V0))));
                         c.V1 = (uint)(unchecked((uint)(c.V1) << 2));
@@ -490,7 +490,7 @@ namespace Recompiled
                                     ram.WriteU16(unchecked((uint)(c.S0 + unchecked((uint)(50)))), (ushort)(c.V0));
                                 }
 
-                                c.S0 = (uint)(ram.ReadU32(unchecked(c.S0)));
+                                c.S0 = ram.ReadU32(unchecked(c.S0));
                                 if (c.S0 == unchecked((uint)(0)))
                                     break;
                                 c.S2 = (uint)(unchecked((uint)(unchecked((int)(c.S2)) + unchecked((int)unchecked((uint)(1))))));
@@ -577,7 +577,7 @@ namespace Recompiled
                     // clear, and 12028 gets 3. This handler never changes the step.
                     case 2149190712u:
                         c.V0 = (uint)(unchecked((uint)(2147942400)));
-                        c.V0 = (uint)(ram.ReadU32(unchecked((uint)(c.V0 + unchecked((uint)(12028))))));
+                        c.V0 = ram.ReadU32(unchecked((uint)(c.V0 + unchecked((uint)(12028)))));
                         c.V0 = (uint)(unchecked((uint)((unchecked((int)(c.V0)) < unchecked((int)unchecked((uint)(4)))) ? 1 : 0)));
                         if (c.V0 == unchecked((uint)(0)))
                         {
@@ -682,7 +682,7 @@ namespace Recompiled
                         // Nothing else happens in this handler until the angle equals 3072.
                         if (c.V1 != c.V0)
                             break;
-                        c.V0 = (uint)(ram.ReadU32(unchecked((uint)(c.S1 + unchecked((uint)(100))))));
+                        c.V0 = ram.ReadU32(unchecked((uint)(c.S1 + unchecked((uint)(100)))));
                         c.V1 = (uint)(unchecked((uint)(c.V0) << 1));
                         c.V1 = (uint)(unchecked((uint)((c.V1) + (c.V0))));
                         c.V1 = (uint)(unchecked((uint)(c.V1) << 2));
@@ -702,7 +702,7 @@ namespace Recompiled
                                 c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(50))))));
                                 c.V0 = (uint)((c.V0) | unchecked((uint)(unchecked((int)unchecked((uint)(8))))));
                                 ram.WriteU16(unchecked((uint)(c.S0 + unchecked((uint)(50)))), (ushort)(c.V0));
-                                c.S0 = (uint)(ram.ReadU32(unchecked(c.S0)));
+                                c.S0 = ram.ReadU32(unchecked(c.S0));
                             } while (c.S0 != unchecked((uint)(0)));
                         }
                         // Same call pattern as the opening call, but with 1615: a third argument
@@ -714,7 +714,7 @@ namespace Recompiled
                             c.A0 = (uint)(unchecked((uint)(1615)));
                             c.A1 = (uint)(unchecked((uint)(96)));
                             c.V0 = (uint)(unchecked((uint)(2147745792)));
-                            c.V0 = (uint)(ram.ReadU32(unchecked((uint)(c.V0 + unchecked((uint)(-14248))))));
+                            c.V0 = ram.ReadU32(unchecked((uint)(c.V0 + unchecked((uint)(-14248)))));
                             c.A2 = (uint)(unchecked((uint)(4294967290)));
                             c.RA = (uint)(unchecked((uint)(2149191124)));
                             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
@@ -727,7 +727,7 @@ namespace Recompiled
                             c.A0 = (uint)(unchecked((uint)(1615)));
                             c.A1 = (uint)(unchecked((uint)(96)));
                             c.V0 = (uint)(unchecked((uint)(2147745792)));
-                            c.V0 = (uint)(ram.ReadU32(unchecked((uint)(c.V0 + unchecked((uint)(-14248))))));
+                            c.V0 = ram.ReadU32(unchecked((uint)(c.V0 + unchecked((uint)(-14248)))));
                             c.A2 = (uint)(unchecked((uint)(6)));
                             c.RA = (uint)(unchecked((uint)(2149191168)));
                             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
@@ -773,13 +773,13 @@ namespace Recompiled
                 {
                     c.A0 = (uint)(unchecked((uint)(1)));
                     c.V0 = (uint)(unchecked((uint)(2147745792)));
-                    c.V0 = (uint)(ram.ReadU32(unchecked((uint)(c.V0 + unchecked((uint)(-14304))))));
+                    c.V0 = ram.ReadU32(unchecked((uint)(c.V0 + unchecked((uint)(-14304)))));
                     c.A1 = (uint)(unchecked((uint)(32)));
                     c.RA = (uint)(unchecked((uint)(2149191216)));
                     ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                     c.A0 = (uint)(unchecked((uint)(1)));
                     c.V0 = (uint)(unchecked((uint)(2147745792)));
-                    c.V0 = (uint)(ram.ReadU32(unchecked((uint)(c.V0 + unchecked((uint)(-14300))))));
+                    c.V0 = ram.ReadU32(unchecked((uint)(c.V0 + unchecked((uint)(-14300)))));
                     c.A1 = (uint)(unchecked((uint)(1)));
                     c.RA = (uint)(unchecked((uint)(2149191240)));
                     ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
@@ -802,7 +802,7 @@ namespace Recompiled
                     c.A0 = (uint)(unchecked((int)(c.A0)) - unchecked((int)(c.V1)));
                     c.S4 = (uint)(unchecked((uint)(unchecked((int)(c.A0)) - unchecked((int)unchecked((uint)(1))))));
                 }
-                c.V0 = (uint)(ram.ReadU32(unchecked((uint)(c.S1 + unchecked((uint)(100))))));
+                c.V0 = ram.ReadU32(unchecked((uint)(c.S1 + unchecked((uint)(100)))));
                 c.V1 = (uint)(unchecked((uint)(c.V0) << 1));
                 c.V1 = (uint)(unchecked((uint)((c.V1) + (c.V0))));
                 c.V1 = (uint)(unchecked((uint)(c.V1) << 2));
@@ -922,7 +922,7 @@ namespace Recompiled
                                         ram.WriteU16(unchecked((uint)(c.S0 + unchecked((uint)(20)))), (ushort)(c.V0));
                                     }
 
-                                    c.T1 = (uint)(ram.ReadU32(unchecked((uint)(c.SP + unchecked((uint)(16))))));
+                                    c.T1 = ram.ReadU32(unchecked((uint)(c.SP + unchecked((uint)(16)))));
                                     // Bytes 12 and 36 take 177 and bytes 24 and 48 take 183 while
                                     // the angle is 3584 or less. Above 3584 they take 178 and 182.
                                     if (c.T1 != unchecked((uint)(0)))
@@ -1092,7 +1092,7 @@ namespace Recompiled
                             }
                         }
 
-                        c.S0 = (uint)(ram.ReadU32(unchecked(c.S0)));
+                        c.S0 = ram.ReadU32(unchecked(c.S0));
                         if (c.S0 == unchecked((uint)(0)))
                             break;
                         c.S2 = (uint)(unchecked((uint)(unchecked((int)(c.S2)) + unchecked((int)unchecked((uint)(1))))));
@@ -1129,7 +1129,7 @@ namespace Recompiled
                         c.V0 = (uint)(unchecked((int)(c.V0)) + unchecked((int)(c.A1)));
                         c.V0 = (uint)(unchecked((int)(c.V0)) + unchecked((int)(c.V1)));
                         c.V0 = (uint)(unchecked((uint)(c.V0) << 16));
-                        c.V1 = (uint)(ram.ReadU32(unchecked((uint)(c.A3 + unchecked((uint)(22))))));
+                        c.V1 = ram.ReadU32(unchecked((uint)(c.A3 + unchecked((uint)(22)))));
                         c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) >> 20)));
                         // The cell index is x + (y · width) · 16, where width is the word at
                         // 12430+22. Each cell is 2 bytes from the map base held at 12420. For +2 =
@@ -1150,7 +1150,7 @@ namespace Recompiled
                         c.V0 = (uint)(unchecked((uint)(c.V0) << 4));
                         c.V0 = (uint)(unchecked((uint)((c.V1) + (c.V0))));
                         c.V1 = (uint)(unchecked((uint)(2147942400)));
-                        c.V1 = (uint)(ram.ReadU32(unchecked((uint)(c.V1 + unchecked((uint)(12420))))));
+                        c.V1 = ram.ReadU32(unchecked((uint)(c.V1 + unchecked((uint)(12420)))));
                         c.V0 = (uint)(unchecked((uint)(c.V0) << 1));
                         c.V0 = (uint)(unchecked((uint)((c.V0) + (c.V1))));
                         ram.WriteU16(unchecked(c.V0), (ushort)(c.A0));
@@ -1181,7 +1181,7 @@ namespace Recompiled
                         c.V0 = (uint)(unchecked((int)(c.V0)) + unchecked((int)(c.A1)));
                         c.V0 = (uint)(unchecked((int)(c.V0)) + unchecked((int)(c.V1)));
                         c.V0 = (uint)(unchecked((uint)(c.V0) << 16));
-                        c.V1 = (uint)(ram.ReadU32(unchecked((uint)(c.A3 + unchecked((uint)(22))))));
+                        c.V1 = ram.ReadU32(unchecked((uint)(c.A3 + unchecked((uint)(22)))));
                         c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) >> 20)));
                         long product = (long)unchecked((int)(c.V0)) * (long)unchecked((int)(c.V1));
                         c.LO = (uint)(unchecked((uint)(product)));
@@ -1198,7 +1198,7 @@ namespace Recompiled
                         c.V0 = (uint)(unchecked((uint)(c.V0) << 4));
                         c.V0 = (uint)(unchecked((uint)((c.V1) + (c.V0))));
                         c.V1 = (uint)(unchecked((uint)(2147942400)));
-                        c.V1 = (uint)(ram.ReadU32(unchecked((uint)(c.V1 + unchecked((uint)(12420))))));
+                        c.V1 = ram.ReadU32(unchecked((uint)(c.V1 + unchecked((uint)(12420)))));
                         c.V0 = (uint)(unchecked((uint)(c.V0) << 1));
                         c.V0 = (uint)(unchecked((uint)((c.V0) + (c.V1))));
                         ram.WriteU16(unchecked(c.V0), (ushort)(c.A0));
@@ -1213,16 +1213,16 @@ namespace Recompiled
 
             // Restores every saved register and releases the 64-byte frame; every path reaches
             // this except the dispatched default.
-            c.RA = (uint)(ram.ReadU32(unchecked((uint)(c.SP + unchecked((uint)(60))))));
-            c.FP = (uint)(ram.ReadU32(unchecked((uint)(c.SP + unchecked((uint)(56))))));
-            c.S7 = (uint)(ram.ReadU32(unchecked((uint)(c.SP + unchecked((uint)(52))))));
-            c.S6 = (uint)(ram.ReadU32(unchecked((uint)(c.SP + unchecked((uint)(48))))));
-            c.S5 = (uint)(ram.ReadU32(unchecked((uint)(c.SP + unchecked((uint)(44))))));
-            c.S4 = (uint)(ram.ReadU32(unchecked((uint)(c.SP + unchecked((uint)(40))))));
-            c.S3 = (uint)(ram.ReadU32(unchecked((uint)(c.SP + unchecked((uint)(36))))));
-            c.S2 = (uint)(ram.ReadU32(unchecked((uint)(c.SP + unchecked((uint)(32))))));
-            c.S1 = (uint)(ram.ReadU32(unchecked((uint)(c.SP + unchecked((uint)(28))))));
-            c.S0 = (uint)(ram.ReadU32(unchecked((uint)(c.SP + unchecked((uint)(24))))));
+            c.RA = ram.ReadU32(unchecked((uint)(c.SP + unchecked((uint)(60)))));
+            c.FP = ram.ReadU32(unchecked((uint)(c.SP + unchecked((uint)(56)))));
+            c.S7 = ram.ReadU32(unchecked((uint)(c.SP + unchecked((uint)(52)))));
+            c.S6 = ram.ReadU32(unchecked((uint)(c.SP + unchecked((uint)(48)))));
+            c.S5 = ram.ReadU32(unchecked((uint)(c.SP + unchecked((uint)(44)))));
+            c.S4 = ram.ReadU32(unchecked((uint)(c.SP + unchecked((uint)(40)))));
+            c.S3 = ram.ReadU32(unchecked((uint)(c.SP + unchecked((uint)(36)))));
+            c.S2 = ram.ReadU32(unchecked((uint)(c.SP + unchecked((uint)(32)))));
+            c.S1 = ram.ReadU32(unchecked((uint)(c.SP + unchecked((uint)(28)))));
+            c.S0 = ram.ReadU32(unchecked((uint)(c.SP + unchecked((uint)(24)))));
             c.SP = (uint)(unchecked((uint)(unchecked((int)(c.SP)) + unchecked((int)unchecked((uint)(64))))));
         }
     }

@@ -84,7 +84,7 @@ public static partial class SoTN_chi
         mem.WriteU8((c.S1 + 71u), (byte)c.V0);
         c.V0 = 192u;
         mem.WriteU16((c.S1 + 36u), (ushort)c.V0);
-        c.V0 = (uint)mem.ReadU32((c.S1 + 52u));
+        c.V0 = mem.ReadU32((c.S1 + 52u));
         c.V1 = 8388608u;
         mem.WriteU16((c.S1 + 84u), (ushort)0x0000);
         mem.WriteU8((c.S1 + 70u), (byte)0x00);
@@ -139,10 +139,10 @@ public static partial class SoTN_chi
         Dispatcher.Call(c, m, 2149195056u);
         // Entity words +8 and +12, read back after the call, become this particle's starting
         // velocity.
-        c.V0 = (uint)mem.ReadU32((c.S1 + 8u));
+        c.V0 = mem.ReadU32((c.S1 + 8u));
         mem.WriteU32((c.S0 - 26u), c.V0);
-        c.V0 = (uint)mem.ReadU32((c.S1 + 12u));
-        c.A0 = (uint)mem.ReadU32((c.S0 - 26u));
+        c.V0 = mem.ReadU32((c.S1 + 12u));
+        c.A0 = mem.ReadU32((c.S0 - 26u));
         // The +63 bias makes the >>6 truncate toward zero: -100 gives -1, not -2. The negated
         // result is stored as the X acceleration.
         if ((int)c.A0 >= 0)
@@ -158,7 +158,7 @@ public static partial class SoTN_chi
         // subtracting the sign bit is a signed divide by 48. For example, 96000 becomes 2000, and
         // 3072-2000=1072 is stored.
         c.V0 = (uint)715784192u;
-        c.V1 = (uint)mem.ReadU32((c.S0 - 22u));
+        c.V1 = mem.ReadU32((c.S0 - 22u));
         c.V0 = c.V0 | 43691u;
         long t = (long)((int)c.V1) * (long)((int)c.V0);
         c.LO = (uint)t;
@@ -255,8 +255,8 @@ public static partial class SoTN_chi
             else
             {
                 c.A0 = c.S1;
-                c.V0 = (uint)mem.ReadU32((c.S1 + 8u));
-                c.V1 = (uint)mem.ReadU32((c.S1 + 128u));
+                c.V0 = mem.ReadU32((c.S1 + 8u));
+                c.V1 = mem.ReadU32((c.S1 + 128u));
                 // X is saved before MoveEntity. The difference is tested as a 16-bit value, so a
                 // wrapped position still gives the short distance.
                 c.S0 = (ushort)mem.ReadU16((c.S1 + 2u));
@@ -338,7 +338,7 @@ public static partial class SoTN_chi
                 // made.
                 c.V1 = (uint)2147942400u;
                 c.V1 = c.V1 + 12080u;
-                c.V0 = (uint)mem.ReadU32(c.V1);
+                c.V0 = mem.ReadU32(c.V1);
                 c.V0 = c.V0 + 1u;
                 mem.WriteU32(c.V1, c.V0);
             }
@@ -347,7 +347,7 @@ public static partial class SoTN_chi
     L5:
         c.A0 = (uint)2148007936u;
         c.A0 = c.A0 + 28684u;
-        c.V1 = (uint)mem.ReadU32((c.S1 + 100u));
+        c.V1 = mem.ReadU32((c.S1 + 100u));
         c.S2 = 12u;
         c.V0 = c.V1 << 1;
         c.V0 = c.V0 + c.V1;
@@ -359,24 +359,24 @@ public static partial class SoTN_chi
         Interrupts.Poll(c, m);
         c.V0 = (ushort)mem.ReadU16((c.A2 - 24u));
         c.V1 = (ushort)mem.ReadU16((c.A2 - 22u));
-        c.A0 = (uint)mem.ReadU32((c.A2 + 8u));
-        c.A1 = (uint)mem.ReadU32((c.A2 + 12u));
+        c.A0 = mem.ReadU32((c.A2 + 8u));
+        c.A1 = mem.ReadU32((c.A2 + 12u));
         // Writing X into the high half of the word at A2-16 before that word is read resets its
         // integer part and keeps the fraction. Velocity then gains acceleration, the word gains
         // velocity, and the new integer half is copied back to A2-24. Y uses A2-12 and A2-10 the
         // same way. Reordering these steps loses the carry.
         mem.WriteU16((c.A2 - 14u), (ushort)c.V0);
-        c.V0 = (uint)mem.ReadU32((c.A2 - 8u));
+        c.V0 = mem.ReadU32((c.A2 - 8u));
         mem.WriteU16((c.A2 - 10u), (ushort)c.V1);
-        c.V1 = (uint)mem.ReadU32((c.A2 - 4u));
+        c.V1 = mem.ReadU32((c.A2 - 4u));
         c.V0 = c.V0 + c.A0;
         mem.WriteU32((c.A2 - 8u), c.V0);
-        c.V0 = (uint)mem.ReadU32((c.A2 - 16u));
-        c.A0 = (uint)mem.ReadU32((c.A2 - 8u));
+        c.V0 = mem.ReadU32((c.A2 - 16u));
+        c.A0 = mem.ReadU32((c.A2 - 8u));
         c.V1 = c.V1 + c.A1;
         mem.WriteU32((c.A2 - 4u), c.V1);
-        c.V1 = (uint)mem.ReadU32((c.A2 - 12u));
-        c.A1 = (uint)mem.ReadU32((c.A2 - 4u));
+        c.V1 = mem.ReadU32((c.A2 - 12u));
+        c.A1 = mem.ReadU32((c.A2 - 4u));
         c.V0 = c.V0 + c.A0;
         mem.WriteU32((c.A2 - 16u), c.V0);
         c.A0 = (ushort)mem.ReadU16((c.A2 - 14u));
@@ -434,12 +434,12 @@ public static partial class SoTN_chi
         c.A2 = c.A2 + 52u;
         goto L8;
     L6:
-        c.RA = (uint)mem.ReadU32((c.SP + 36u));
-        c.S4 = (uint)mem.ReadU32((c.SP + 32u));
-        c.S3 = (uint)mem.ReadU32((c.SP + 28u));
-        c.S2 = (uint)mem.ReadU32((c.SP + 24u));
-        c.S1 = (uint)mem.ReadU32((c.SP + 20u));
-        c.S0 = (uint)mem.ReadU32((c.SP + 16u));
+        c.RA = mem.ReadU32((c.SP + 36u));
+        c.S4 = mem.ReadU32((c.SP + 32u));
+        c.S3 = mem.ReadU32((c.SP + 28u));
+        c.S2 = mem.ReadU32((c.SP + 24u));
+        c.S1 = mem.ReadU32((c.SP + 20u));
+        c.S0 = mem.ReadU32((c.SP + 16u));
         c.SP = c.SP + 40u;
     }
     /// <summary>
@@ -490,7 +490,7 @@ public static partial class SoTN_chi
             mem.WriteU8((c.S0 + 25u), (byte)c.V0);
             c.V0 = mem.ReadU8((c.S1 + 10u));
             mem.WriteU8((c.S0 + 24u), (byte)c.V0);
-            c.V0 = (uint)mem.ReadU32((c.S1 + 12u));
+            c.V0 = mem.ReadU32((c.S1 + 12u));
             if (c.V0 != 0u)
             {
                 mem.WriteU32((c.S0 + 52u), c.V0);
@@ -512,13 +512,13 @@ public static partial class SoTN_chi
                 mem.WriteU8((c.S0 + 25u), (byte)c.V0);
             }
         }
-        c.A0 = (uint)mem.ReadU32((c.S1 + 16u));
+        c.A0 = mem.ReadU32((c.S1 + 16u));
         c.A1 = c.S0;
         c.RA = 2149219680u;
         AnimateEntity_chi(c, m);
-        c.RA = (uint)mem.ReadU32((c.SP + 24u));
-        c.S1 = (uint)mem.ReadU32((c.SP + 20u));
-        c.S0 = (uint)mem.ReadU32((c.SP + 16u));
+        c.RA = mem.ReadU32((c.SP + 24u));
+        c.S1 = mem.ReadU32((c.SP + 20u));
+        c.S0 = mem.ReadU32((c.SP + 16u));
         c.SP = c.SP + 32u;
     }
     /// <summary>
@@ -695,7 +695,7 @@ public static partial class SoTN_chi
             c.T5 = c.T5 + 16u;
             // After the first record, pieces are reached through the link at +0, not by the
             // 52-byte stride.
-            c.T4 = (uint)mem.ReadU32((c.T4 + 0u));
+            c.T4 = mem.ReadU32((c.T4 + 0u));
             c.V1 = c.V1 + 22u;
             mem.WriteU16((c.T4 + 8u), (ushort)c.V0);
             c.V0 = 128u;
@@ -708,7 +708,7 @@ public static partial class SoTN_chi
             mem.WriteU8((c.T4 + 25u), (byte)c.A2);
             mem.WriteU16((c.T4 + 38u), (ushort)c.A3);
             mem.WriteU16((c.T4 + 50u), (ushort)0x0000);
-            c.T4 = (uint)mem.ReadU32((c.T4 + 0u));
+            c.T4 = mem.ReadU32((c.T4 + 0u));
             c.V0 = 168u;
             mem.WriteU16((c.T4 + 26u), (ushort)c.A1);
             mem.WriteU16((c.T4 + 14u), (ushort)c.A0);
@@ -720,7 +720,7 @@ public static partial class SoTN_chi
             mem.WriteU8((c.T4 + 25u), (byte)c.A2);
             mem.WriteU16((c.T4 + 38u), (ushort)c.A3);
             mem.WriteU16((c.T4 + 50u), (ushort)0x0000);
-            c.T4 = (uint)mem.ReadU32((c.T4 + 0u));
+            c.T4 = mem.ReadU32((c.T4 + 0u));
             c.V0 = 4u;
             mem.WriteU8((c.T4 + 7u), (byte)c.V0);
             c.V0 = 205u;
@@ -749,7 +749,7 @@ public static partial class SoTN_chi
             mem.WriteU8((c.T4 + 37u), (byte)c.V0);
             mem.WriteU16((c.T4 + 38u), (ushort)c.A3);
             mem.WriteU16((c.T4 + 50u), (ushort)0x0000);
-            c.T4 = (uint)mem.ReadU32((c.T4 + 0u));
+            c.T4 = mem.ReadU32((c.T4 + 0u));
             if (c.T4 == 0u)
             {
                 c.A1 = c.SP + 16u;
@@ -791,7 +791,7 @@ public static partial class SoTN_chi
                     mem.WriteU16((c.T4 + 38u), (ushort)c.A3);
                     mem.WriteU16((c.T4 + 50u), (ushort)0x0000);
                     mem.WriteU16((c.T4 + 10u), (ushort)c.A2);
-                    c.T4 = (uint)mem.ReadU32((c.T4 + 0u));
+                    c.T4 = mem.ReadU32((c.T4 + 0u));
                     c.T5 = c.T5 + 8u;
                     goto L7;
                 }
@@ -806,9 +806,9 @@ public static partial class SoTN_chi
             c.At = (uint)2148073472u;
             mem.WriteU32((c.At + 29712u), c.V0);
         }
-        c.RA = (uint)mem.ReadU32((c.SP + 88u));
-        c.S1 = (uint)mem.ReadU32((c.SP + 84u));
-        c.S0 = (uint)mem.ReadU32((c.SP + 80u));
+        c.RA = mem.ReadU32((c.SP + 88u));
+        c.S1 = mem.ReadU32((c.SP + 84u));
+        c.S0 = mem.ReadU32((c.SP + 80u));
         c.SP = c.SP + 96u;
     }
 }

@@ -27,7 +27,7 @@ public static partial class SoTN_chi
         var mem = (PSMemory)m;
 
         // ADDIU SP, SP, -0x40
-        c.SP = (uint)(c.SP - 0x40);
+        c.SP = c.SP - 0x40;
         // SW S5, 0x2C(SP)
         mem.WriteU32(c.SP + 0x2C, c.S5);
         // OR S5, A0, ZERO
@@ -611,13 +611,13 @@ public static partial class SoTN_chi
                 // Interruption point
                 ZalriVel.Runtime.Interrupts.Poll(c, m);
                 // LW V0, 0x0(A2)
-                c.V0 = (uint)mem.ReadU32(c.A2 + 0);
+                c.V0 = mem.ReadU32(c.A2 + 0);
                 // LW V1, 0x4(A2)
-                c.V1 = (uint)mem.ReadU32(c.A2 + (uint)(short)4);
+                c.V1 = mem.ReadU32(c.A2 + (uint)(short)4);
                 // LW A0, 0x8(A2)
-                c.A0 = (uint)mem.ReadU32(c.A2 + (uint)(short)8);
+                c.A0 = mem.ReadU32(c.A2 + (uint)(short)8);
                 // LW A1, 0xC(A2)
-                c.A1 = (uint)mem.ReadU32(c.A2 + (uint)(short)12);
+                c.A1 = mem.ReadU32(c.A2 + (uint)(short)12);
                 // SW V0, 0x0(A3)
                 mem.WriteU32(c.A3 + 0, c.V0);
                 // SW V1, 0x4(A3)
@@ -643,7 +643,7 @@ public static partial class SoTN_chi
             // ADDIU A3, A3, 0x10
             c.A3 = (uint)(c.A3 + (int)(short)0x0010);
             // LW V0, 0x0(A2)
-            c.V0 = (uint)mem.ReadU32(c.A2 + 0);
+            c.V0 = mem.ReadU32(c.A2 + 0);
             // SW V0, 0x0(A3)
             mem.WriteU32(c.A3 + 0, c.V0);
             // LUI S0, 0x8018
@@ -835,7 +835,7 @@ public static partial class SoTN_chi
                     // OR A0, S4, ZERO
                     c.A0 = (uint)(c.S4 | (uint)0);
                     // ADDIU A1, T4, -0x1
-                    c.A1 = (uint)(c.T4 - 1);
+                    c.A1 = c.T4 - 1;
                     // OR A2, T3, ZERO
                     c.A2 = (uint)(c.T3 | (uint)0);
                     // OR A3, S7, ZERO
@@ -855,7 +855,7 @@ public static partial class SoTN_chi
                     // OR T3, V0, ZERO
                     c.T3 = (uint)(c.V0 | (uint)0);
                     // LW T4, 0x10(SP)
-                    c.T4 = (uint)mem.ReadU32(c.SP + 0x10);
+                    c.T4 = mem.ReadU32(c.SP + 0x10);
                     // ADDIU S6, S6, 0x1
                     c.S6 = (uint)(c.S6 + (int)(short)0x0001);
                 }
@@ -864,7 +864,7 @@ public static partial class SoTN_chi
                     // ADDIU S0, S0, 0x2
                     c.S0 = (uint)(c.S0 + (int)(short)0x0002);
                     // LW T0, 0x0(T3)
-                    c.T0 = (uint)mem.ReadU32(c.T3 + (uint)(short)0);
+                    c.T0 = mem.ReadU32(c.T3 + (uint)(short)0);
                     // OR A3, T3, ZERO
                     c.A3 = (uint)(c.T3 | (uint)0);
                     // OR A2, S4, ZERO
@@ -879,13 +879,13 @@ public static partial class SoTN_chi
                         // Interruption point
                         ZalriVel.Runtime.Interrupts.Poll(c, m);
                         // LW V0, 0x0(A2)
-                        c.V0 = (uint)mem.ReadU32(c.A2 + 0);
+                        c.V0 = mem.ReadU32(c.A2 + 0);
                         // LW V1, 0x4(A2)
-                        c.V1 = (uint)mem.ReadU32(c.A2 + (uint)(short)4);
+                        c.V1 = mem.ReadU32(c.A2 + (uint)(short)4);
                         // LW A0, 0x8(A2)
-                        c.A0 = (uint)mem.ReadU32(c.A2 + (uint)(short)8);
+                        c.A0 = mem.ReadU32(c.A2 + (uint)(short)8);
                         // LW A1, 0xC(A2)
-                        c.A1 = (uint)mem.ReadU32(c.A2 + (uint)(short)12);
+                        c.A1 = mem.ReadU32(c.A2 + (uint)(short)12);
                         // SW V0, 0x0(A3)
                         mem.WriteU32(c.A3 + 0, c.V0);
                         // SW V1, 0x4(A3)
@@ -911,7 +911,7 @@ public static partial class SoTN_chi
                     // ADDIU A3, A3, 0x10
                     c.A3 = (uint)(c.A3 + (int)(short)0x0010);
                     // LW V0, 0x0(A2)
-                    c.V0 = (uint)mem.ReadU32(c.A2 + 0);
+                    c.V0 = mem.ReadU32(c.A2 + 0);
                     // SW V0, 0x0(A3)
                     mem.WriteU32(c.A3 + 0, c.V0);
                     // SW T0, 0x0(T3)
@@ -958,25 +958,25 @@ public static partial class SoTN_chi
             }
         }
         // LW RA, 0x3C(SP)
-        c.RA = (uint)mem.ReadU32(c.SP + 0x3C);
+        c.RA = mem.ReadU32(c.SP + 0x3C);
         // LW FP, 0x38(SP)
-        c.FP = (uint)mem.ReadU32(c.SP + 0x38);
+        c.FP = mem.ReadU32(c.SP + 0x38);
         // LW S7, 0x34(SP)
-        c.S7 = (uint)mem.ReadU32(c.SP + 0x34);
+        c.S7 = mem.ReadU32(c.SP + 0x34);
         // LW S6, 0x30(SP)
-        c.S6 = (uint)mem.ReadU32(c.SP + 0x30);
+        c.S6 = mem.ReadU32(c.SP + 0x30);
         // LW S5, 0x2C(SP)
-        c.S5 = (uint)mem.ReadU32(c.SP + 0x2C);
+        c.S5 = mem.ReadU32(c.SP + 0x2C);
         // LW S4, 0x28(SP)
-        c.S4 = (uint)mem.ReadU32(c.SP + 0x28);
+        c.S4 = mem.ReadU32(c.SP + 0x28);
         // LW S3, 0x24(SP)
-        c.S3 = (uint)mem.ReadU32(c.SP + 0x24);
+        c.S3 = mem.ReadU32(c.SP + 0x24);
         // LW S2, 0x20(SP)
-        c.S2 = (uint)mem.ReadU32(c.SP + 0x20);
+        c.S2 = mem.ReadU32(c.SP + 0x20);
         // LW S1, 0x1C(SP)
-        c.S1 = (uint)mem.ReadU32(c.SP + 0x1C);
+        c.S1 = mem.ReadU32(c.SP + 0x1C);
         // LW S0, 0x18(SP)
-        c.S0 = (uint)mem.ReadU32(c.SP + 0x18);
+        c.S0 = mem.ReadU32(c.SP + 0x18);
         // ADDIU SP, SP, 0x40
         c.SP = (uint)(c.SP + (int)(short)0x0040);
     }

@@ -42,14 +42,14 @@ public static partial class SoTN_dra
         mem.WriteU8(c.At - 28512u, (byte)c.V1);
         c.At = 2148794368u;
         mem.WriteU16(c.At - 25992u, 0);
-        c.V0 = (uint)(c.V0 + 1u);
+        c.V0 = c.V0 + 1u;
         goto label3;
     label0:
         c.V0 = 2148794368u;
         c.V0 = (uint)(mem.ReadU16(c.V0 - 25992u));
         c.V1 = 2148794368u;
         c.V1 = (uint)(short)(mem.ReadU16(c.V1 - 20852u));
-        c.A1 = (uint)(c.V0 + 1u);
+        c.A1 = c.V0 + 1u;
         c.At = 2148794368u;
         mem.WriteU16(c.At - 25992u, (ushort)c.A1);
         if ((int)c.V1 <= 0) goto label6;
@@ -71,7 +71,7 @@ public static partial class SoTN_dra
         // makes the shift match division by 512 truncated toward zero. For example, -513 becomes
         // -1, not -2.
         if ((int)c.V0 >= 0) goto label7;
-        c.V0 = (uint)(c.V0 + 511u);
+        c.V0 = c.V0 + 511u;
     label7:
         c.V0 = (uint)((int)c.V0 >> 9);
         c.V0 = (uint)(c.A0 - c.V0);
@@ -95,7 +95,7 @@ public static partial class SoTN_dra
         if (c.V0 != 0u) goto label8;
         c.V0 = 2148794368u;
         c.V0 = mem.ReadU8(c.V0 - 20864u);
-        c.V0 = (uint)(c.V0 + 1u);
+        c.V0 = c.V0 + 1u;
         goto label3;
     label4:
         c.V0 = 3u;
@@ -114,7 +114,7 @@ public static partial class SoTN_dra
         // The wait counter starts at 3. State 3 decrements it per call, so SetReleaseRate2 runs on
         // the third call, when it reaches 0.
         mem.WriteU32(c.At - 11836u, c.V1);
-        c.V0 = (uint)(c.V0 + 1u);
+        c.V0 = c.V0 + 1u;
     label3:
         c.At = 2148794368u;
         mem.WriteU8(c.At - 20864u, (byte)c.V0);
@@ -124,7 +124,7 @@ public static partial class SoTN_dra
     label5:
         c.V0 = 2148270080u;
         c.V0 = mem.ReadU32(c.V0 - 11836u);
-        c.V0 = (uint)(c.V0 - 1u);
+        c.V0 = c.V0 - 1u;
         c.At = 2148270080u;
         mem.WriteU32(c.At - 11836u, c.V0);
         if (c.V0 != 0u) goto label8;
@@ -179,14 +179,14 @@ public static partial class SoTN_dra
         mem.WriteU8(c.At - 28512u, (byte)c.V1);
         c.At = 2148794368u;
         mem.WriteU16(c.At - 25992u, 0);
-        c.V0 = (uint)(c.V0 + 1u);
+        c.V0 = c.V0 + 1u;
         goto label3;
     label0:
         c.V0 = 2148794368u;
         c.V0 = (uint)(mem.ReadU16(c.V0 - 25992u));
         c.V1 = 2148794368u;
         c.V1 = (uint)(short)(mem.ReadU16(c.V1 - 18840u));
-        c.A1 = (uint)(c.V0 + 1u);
+        c.A1 = c.V0 + 1u;
         c.At = 2148794368u;
         mem.WriteU16(c.At - 25992u, (ushort)c.A1);
         if ((int)c.V1 <= 0) goto label5;
@@ -201,7 +201,7 @@ public static partial class SoTN_dra
         { var r = (long)(int)c.V1 * (long)(int)c.V0; c.LO = (uint)r; c.HI = (uint)(r >> 32); }
         c.V0 = c.LO;
         if ((int)c.V0 >= 0) goto label6;
-        c.V0 = (uint)(c.V0 + 511u);
+        c.V0 = c.V0 + 511u;
     label6:
         c.V0 = (uint)((int)c.V0 >> 9);
         c.V0 = (uint)(c.A0 - c.V0);
@@ -224,7 +224,7 @@ public static partial class SoTN_dra
         if (c.V0 != 0u) goto label8;
         c.V0 = 2148794368u;
         c.V0 = mem.ReadU8(c.V0 - 20864u);
-        c.V0 = (uint)(c.V0 + 1u);
+        c.V0 = c.V0 + 1u;
     label3:
         c.At = 2148794368u;
         mem.WriteU8(c.At - 20864u, (byte)c.V0);
@@ -382,7 +382,7 @@ public static partial class SoTN_dra
         c.A2 = 4294967294u;
         // A zero flag at -26620 returns -2 and queues nothing.
         if (c.V0 == 0u) goto label0;
-        c.V0 = (uint)(c.A1 + 8u);
+        c.V0 = c.A1 + 8u;
         c.V0 = c.V0 & 65535u;
         // Adding 8 and comparing unsigned against 17 accepts only -8..8. Out of range, the value
         // is stored as 0 and the call returns -1, but it is still queued.
@@ -400,7 +400,7 @@ public static partial class SoTN_dra
         c.At = 2148794368u;
         mem.WriteU16(c.At - 20768u, (ushort)c.A0);
         c.A0 = c.V0 << 1;
-        c.V0 = (uint)(c.V0 + 1u);
+        c.V0 = c.V0 + 1u;
         c.At = 2148794368u;
         mem.WriteU16(c.At - 26000u, (ushort)c.V0);
         c.V0 = c.V0 << 16;
@@ -443,10 +443,10 @@ public static partial class SoTN_dra
         c.T1 = c.A2;
         // Unsigned compare after subtracting 1537 accepts only ids 1537..2272. Anything else
         // returns -3.
-        c.V0 = (uint)(c.T0 - 1537u);
+        c.V0 = c.T0 - 1537u;
         c.V0 = c.V0 & 65535u;
         c.V0 = (uint)(c.V0 < 736u ? 1 : 0);
-        c.V1 = (uint)(c.A2 + 8u);
+        c.V1 = c.A2 + 8u;
         if (c.V0 == 0u) goto label2;
         c.V1 = c.V1 & 65535u;
         c.A0 = 2148794368u;
@@ -456,7 +456,7 @@ public static partial class SoTN_dra
         c.V0 = c.A0 << 1;
         c.V0 = (uint)(c.V0 + c.A0);
         c.A0 = c.V0 << 1;
-        c.V0 = (uint)(c.T0 - 1536u);
+        c.V0 = c.T0 - 1536u;
         c.At = 2148794368u;
         c.At = (uint)(c.At + c.A0);
         mem.WriteU16(c.At - 28452u, (ushort)c.V0);
@@ -480,7 +480,7 @@ public static partial class SoTN_dra
         c.V0 = 2148794368u;
         c.V0 = (uint)(mem.ReadU16(c.V0 - 28672u));
         c.V1 = 256u;
-        c.V0 = (uint)(c.V0 + 1u);
+        c.V0 = c.V0 + 1u;
         c.At = 2148794368u;
         mem.WriteU16(c.At - 28672u, (ushort)c.V0);
         c.V0 = c.V0 << 16;
@@ -513,14 +513,14 @@ public static partial class SoTN_dra
         c.A1 = c.A0;
         // When the byte at -20756 is zero, nothing is queued.
         if (c.V0 == 0u) goto label1;
-        c.V0 = (uint)(c.A0 - 1537u);
+        c.V0 = c.A0 - 1537u;
         c.V0 = c.V0 & 65535u;
         c.V0 = (uint)(c.V0 < 736u ? 1 : 0);
         if (c.V0 == 0u) goto label2;
         c.V0 = c.A0 << 16;
         c.V1 = 2148794368u;
         c.V1 = (uint)(short)(mem.ReadU16(c.V1 - 28672u));
-        c.A0 = (uint)(c.A0 - 1536u);
+        c.A0 = c.A0 - 1536u;
         c.V0 = c.V1 << 1;
         c.V0 = (uint)(c.V0 + c.V1);
         c.V0 = c.V0 << 1;
@@ -528,7 +528,7 @@ public static partial class SoTN_dra
         c.At = (uint)(c.At + c.V0);
         mem.WriteU16(c.At - 28452u, (ushort)c.A0);
         c.A0 = 65535u;
-        c.V1 = (uint)(c.V1 + 1u);
+        c.V1 = c.V1 + 1u;
         c.At = 2148794368u;
         mem.WriteU16(c.At - 28672u, (ushort)c.V1);
         c.V1 = c.V1 << 16;
@@ -576,7 +576,7 @@ public static partial class SoTN_dra
         c.V0 = 2148794368u;
         c.V0 = (uint)(short)(mem.ReadU16(c.V0 - 26000u));
         c.V1 = c.V0 << 1;
-        c.V0 = (uint)(c.V0 + 1u);
+        c.V0 = c.V0 + 1u;
         c.At = 2148794368u;
         mem.WriteU16(c.At - 26000u, (ushort)c.V0);
         c.V0 = c.V0 << 16;

@@ -27,7 +27,7 @@ namespace Recompiled
             while (true)
             {
                 ZalriVel.Runtime.Interrupts.Poll(c, m);
-                c.V0 = accM.ReadU16((uint)(c.V1 - 138));
+                c.V0 = accM.ReadU16(c.V1 - 138);
                 if (c.V0 == 0)
                 {
                     c.T0 = c.T0 + 1;

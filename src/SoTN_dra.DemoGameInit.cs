@@ -16,7 +16,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void DemoGameInit(CpuContext c, IMemory m) {
             PSMemory memory = (PSMemory)m;
-            c.SP = (uint)(c.SP - 24);
+            c.SP = c.SP - 24;
             c.A1 = 2;
             if (c.A0 == c.A1) {
                 memory.WriteU32(c.SP + 16, c.RA);
@@ -97,24 +97,24 @@ label1:
             } else {
                 c.V0 = 99;
                 c.V1 = 2148073472;
-                c.V1 = (uint)(c.V1 + 31720);
+                c.V1 = c.V1 + 31720;
                 memory.WriteU32(c.V1, c.V0);
                 // V1 starts at base+31093 (31720 - 627). A0 counts down from 17 and the loop stops
                 // once it reaches -1. That gives 18 writes of 3, covering bytes base+31093 down to
                 // base+31076.
                 c.V0 = 3;
                 c.A0 = 17;
-                c.V1 = (uint)(c.V1 - 627);
+                c.V1 = c.V1 - 627;
                 while (true) {
                     Interrupts.Poll(c, m);
                     memory.WriteU8(c.V1, (byte)c.V0);
-                    c.A0 = (uint)(c.A0 - 1);
+                    c.A0 = c.A0 - 1;
                     if ((int)c.A0 < 0) {
                         break;
                     }
-                    c.V1 = (uint)(c.V1 - 1);
+                    c.V1 = c.V1 - 1;
                 }
-                c.V1 = (uint)(c.V1 - 1);
+                c.V1 = c.V1 - 1;
                 // Sets bytes base+31094 through base+31105 to 1. These are offsets 18 to 29 from
                 // base+31076, directly after the run of 3s.
                 c.A0 = 18;
@@ -124,7 +124,7 @@ label1:
                     c.At = 2148073472;
                     c.At = (uint)(c.At + c.A0);
                     memory.WriteU8(c.At + 31076, (byte)c.V1);
-                    c.A0 = (uint)(c.A0 + 1);
+                    c.A0 = c.A0 + 1;
                     c.V0 = (int)c.A0 < 30 ? 1u : 0u;
                     if (c.V0 == 0) {
                         break;
@@ -138,7 +138,7 @@ label1:
                 // base+31656, A0+579/583/587/595 are base+31664/31668/31672/31680, A0+671 is
                 // base+31756 and A0+5 is base+31090.
                 c.A0 = 2148073472;
-                c.A0 = (uint)(c.A0 + 31085);
+                c.A0 = c.A0 + 31085;
                 // Defaults for every selector that no block below overrides. T0 = 20, A2 = 10, A1
                 // = 26, A3 = 2 and T2 = 30 serve both as stored values and, further down, as
                 // compare values.
@@ -609,7 +609,7 @@ label1:
                 func_800F53A4(c, m);
             }
             c.RA = memory.ReadU32(c.SP + 16);
-            c.SP = (uint)(c.SP + 24);
+            c.SP = c.SP + 24;
         }
 #endif
         /// <summary>
@@ -624,7 +624,7 @@ label1:
             PSMemory memory = (PSMemory)m;
             c.V0 = 2148073472;
             c.V0 = memory.ReadU32(c.V0 + 30892);
-            c.SP = (uint)(c.SP - 280);
+            c.SP = c.SP - 280;
             memory.WriteU32(c.SP + 276, c.RA);
             if (c.V0 == 0) {
                 memory.WriteU32(c.SP + 272, c.S0);
@@ -662,7 +662,7 @@ label1:
                 memory.WriteU32(c.SP + 28, c.V0);
                 memory.WriteU32(c.SP + 32, c.V1);
                 memory.WriteU32(c.SP + 36, c.A0);
-                c.A0 = (uint)(c.SP + 16);
+                c.A0 = c.SP + 16;
                 goto label0;
             }
             // Two-digit conversion. 0x66666667 (1717960704 | 26215) times n, keeping the high
@@ -702,7 +702,7 @@ label1:
             c.V0 = (uint)(c.V0 + c.A0);
             c.V0 = c.V0 << 1;
             c.V1 = (uint)(c.V1 - c.V0);
-            c.V1 = (uint)(c.V1 + 48);
+            c.V1 = c.V1 + 48;
             c.V0 = (uint)((int)c.A0 >> 31);
             memory.WriteU8(c.SP + 32, (byte)c.V1);
             c.V1 = c.HI;
@@ -712,9 +712,9 @@ label1:
             c.V0 = (uint)(c.V0 + c.V1);
             c.V0 = c.V0 << 1;
             c.A0 = (uint)(c.A0 - c.V0);
-            c.A0 = (uint)(c.A0 + 48);
+            c.A0 = c.A0 + 48;
             memory.WriteU8(c.SP + 31, (byte)c.A0);
-            c.A0 = (uint)(c.SP + 16);
+            c.A0 = c.SP + 16;
 label0:
             c.A1 = 1;
             c.RA = 0x800F046C;
@@ -738,12 +738,12 @@ label0:
 label1:
             c.RA = memory.ReadU32(c.SP + 276);
             c.S0 = memory.ReadU32(c.SP + 272);
-            c.SP = (uint)(c.SP + 280);
+            c.SP = c.SP + 280;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void DemoSaveFile(CpuContext c, IMemory m) {
             PSMemory memory = (PSMemory)m;
-            c.SP = (uint)(c.SP - 288);
+            c.SP = c.SP - 288;
             memory.WriteU32(c.SP + 280, c.RA);
             memory.WriteU32(c.SP + 276, c.S1);
             memory.WriteU32(c.SP + 272, c.S0);
@@ -761,7 +761,7 @@ label1:
             memory.WriteU32(c.SP + 28, c.V0);
             memory.WriteU32(c.SP + 32, c.V1);
             memory.WriteU32(c.SP + 36, c.A0);
-            c.S1 = (uint)(c.SP + 16);
+            c.S1 = c.SP + 16;
             c.A0 = c.S1;
             c.A1 = 512;
             c.RA = 0x800F04FC;
@@ -802,13 +802,13 @@ label1:
             c.RA = memory.ReadU32(c.SP + 280);
             c.S1 = memory.ReadU32(c.SP + 276);
             c.S0 = memory.ReadU32(c.SP + 272);
-            c.SP = (uint)(c.SP + 288);
+            c.SP = c.SP + 288;
         }
 #if false // Left out of the build (see README): needs DemoGameInit, itself left out
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void DemoInit(CpuContext c, IMemory m) {
             PSMemory memory = (PSMemory)m;
-            c.SP = (uint)(c.SP - 24);
+            c.SP = c.SP - 24;
             memory.WriteU32(c.SP + 16, c.S0);
             c.S0 = c.A0;
             c.V0 = 2149449728;
@@ -850,7 +850,7 @@ label0:
 label1:
             c.RA = memory.ReadU32(c.SP + 20);
             c.S0 = memory.ReadU32(c.SP + 16);
-            c.SP = (uint)(c.SP + 24);
+            c.SP = c.SP + 24;
         }
 #endif
     }

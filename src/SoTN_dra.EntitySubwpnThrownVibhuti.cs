@@ -376,14 +376,14 @@ goto L_800EAACC;
 L_800EACB0:
 p.WriteU8((ulong)(c.S3 + 72), (byte)(0));
 L_800EA9F4:
-c.RA = (uint)p.ReadU32((ulong)(c.SP + 84));
-c.S6 = (uint)p.ReadU32((ulong)(c.SP + 80));
-c.S5 = (uint)p.ReadU32((ulong)(c.SP + 76));
-c.S4 = (uint)p.ReadU32((ulong)(c.SP + 72));
-c.S3 = (uint)p.ReadU32((ulong)(c.SP + 68));
-c.S2 = (uint)p.ReadU32((ulong)(c.SP + 64));
-c.S1 = (uint)p.ReadU32((ulong)(c.SP + 60));
-c.S0 = (uint)p.ReadU32((ulong)(c.SP + 56));
+c.RA = p.ReadU32((ulong)(c.SP + 84));
+c.S6 = p.ReadU32((ulong)(c.SP + 80));
+c.S5 = p.ReadU32((ulong)(c.SP + 76));
+c.S4 = p.ReadU32((ulong)(c.SP + 72));
+c.S3 = p.ReadU32((ulong)(c.SP + 68));
+c.S2 = p.ReadU32((ulong)(c.SP + 64));
+c.S1 = p.ReadU32((ulong)(c.SP + 60));
+c.S0 = p.ReadU32((ulong)(c.SP + 56));
 c.SP = c.SP + 88;
 }
 }

@@ -10,7 +10,7 @@ namespace Recompiled {
 		public static void GetTeleportToOtherCastle_dra(ZalriVel.Runtime.Context.CpuContext c, ZalriVel.Runtime.Memory.IMemory m) {
 			var pm = (ZalriVel.Runtime.Memory.PSMemory)m;
 			c.V1 = 0x80050000;
-			c.V1 = pm.ReadU32((uint)(c.V1 + 13316));
+			c.V1 = pm.ReadU32(c.V1 + 13316);
 			c.V0 = 0x10000;
 			if (c.V1 != c.V0) {
 				c.V0 = 0;
@@ -18,13 +18,13 @@ namespace Recompiled {
 				}
 			c.V0 = 0;
 			c.V1 = 0x80070000;
-			c.V1 = pm.ReadU32((uint)(c.V1 + 29856));
+			c.V1 = pm.ReadU32(c.V1 + 29856);
 			c.V0 = 0xB;
 			if (c.V1 == c.V0) {
 				c.V0 = 0x80050000;
-				c.V0 = pm.ReadU32((uint)(c.V0 + 12464));
+				c.V0 = pm.ReadU32(c.V0 + 12464);
 				c.V1 = 0x80070000;
-				c.V1 = pm.ReadU32((uint)(c.V1 + 29680));
+				c.V1 = pm.ReadU32(c.V1 + 29680);
 				// Coordinate is the high word times 256 plus the low word; 31 and 64 give 8000.
 				c.V0 = c.V0 << 8;
 				c.V0 = c.V0 + c.V1;
@@ -36,9 +36,9 @@ namespace Recompiled {
 				c.V0 = ((int)c.V0 < 4 ? 1u : 0u);
 				if (c.V0 != 0) {
 					c.V0 = 0x80050000;
-					c.V0 = pm.ReadU32((uint)(c.V0 + 12468));
+					c.V0 = pm.ReadU32(c.V0 + 12468);
 					c.V1 = 0x80070000;
-					c.V1 = pm.ReadU32((uint)(c.V1 + 29684));
+					c.V1 = pm.ReadU32(c.V1 + 29684);
 					c.V0 = c.V0 << 8;
 					c.V0 = c.V0 + c.V1;
 					c.V0 = c.V0 - 2127;
@@ -53,7 +53,7 @@ namespace Recompiled {
 					}
 				}
 			c.A0 = 0x80070000;
-			c.A0 = pm.ReadU32((uint)(c.A0 + 29856));
+			c.A0 = pm.ReadU32(c.A0 + 29856);
 			c.V1 = 0x2B;
 			if (c.A0 != c.V1) {
 				c.V0 = 0;
@@ -61,9 +61,9 @@ namespace Recompiled {
 				}
 			c.V0 = 0;
 			c.V1 = 0x80050000;
-			c.V1 = pm.ReadU32((uint)(c.V1 + 12464));
+			c.V1 = pm.ReadU32(c.V1 + 12464);
 			c.A0 = 0x80070000;
-			c.A0 = pm.ReadU32((uint)(c.A0 + 29680));
+			c.A0 = pm.ReadU32(c.A0 + 29680);
 			c.V1 = c.V1 << 8;
 			c.V1 = c.V1 + c.A0;
 			c.V1 = c.V1 - 8384;
@@ -73,9 +73,9 @@ namespace Recompiled {
 			c.V1 = ((int)c.V1 < 4 ? 1u : 0u);
 			if (c.V1 != 0) {
 				c.V0 = 0x80050000;
-				c.V0 = pm.ReadU32((uint)(c.V0 + 12468));
+				c.V0 = pm.ReadU32(c.V0 + 12468);
 				c.V1 = 0x80070000;
-				c.V1 = pm.ReadU32((uint)(c.V1 + 29684));
+				c.V1 = pm.ReadU32(c.V1 + 29684);
 				c.V0 = c.V0 << 8;
 				c.V0 = c.V0 + c.V1;
 				c.V0 = c.V0 - 14407;

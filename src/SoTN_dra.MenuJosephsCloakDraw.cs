@@ -693,14 +693,14 @@ public static partial class SoTN_dra {
 		c.T0 = 0x80130000;
 		// The four sums land right after the three words copied below (+31020 to +31028), giving
 		// seven consecutive words.
-		c.T0 = (uint)(c.T0 + 31032);
+		c.T0 = c.T0 + 31032;
 		
 		c.V0 = 0x80090000;
-		c.V0 = (uint)(c.V0 + 31772);
+		c.V0 = c.V0 + 31772;
 		
 		
 		// A2 and A3 walk two 4-word arrays, and A2's block ends where A3's begins.
-		c.A3 = (uint)(c.V0 - 84);
+		c.A3 = c.V0 - 84;
 		c.V1 = mem.ReadU32(c.V0);
 		
 		
@@ -710,7 +710,7 @@ public static partial class SoTN_dra {
 		c.A1 = 0x80090000;
 		c.A1 = mem.ReadU32(c.A1 + 31780);
 		
-		c.A2 = (uint)(c.V0 - 100);
+		c.A2 = c.V0 - 100;
 		
 		c.At = 0x80130000;
 		mem.WriteU32(c.At + 31020, c.V1);

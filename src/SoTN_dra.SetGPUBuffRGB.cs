@@ -175,7 +175,7 @@ namespace Recompiled
       // addiu $s1, $s1, -0x34f4
       c.S1 = (uint)(c.S1 + (-0x34f4));
       // addiu $a0, $s1, 0
-      c.A0 = (uint)(c.S1 + 0);
+      c.A0 = c.S1 + 0;
       // addiu $a1, $zero, 0
       c.A1 = (uint)(0 + 0);
       // addiu $a2, $zero, 0
@@ -198,7 +198,7 @@ namespace Recompiled
       // lui $a0, 0x8005
       c.A0 = 2147811328;
       // addiu $a0, $a0, 0x4300
-      c.A0 = (uint)(c.A0 + 17152);
+      c.A0 = c.A0 + 17152;
       // addiu $a1, $zero, 0x100
       c.A1 = (uint)((0 + 0x100));
       // addiu $a2, $zero, 0
@@ -211,7 +211,7 @@ namespace Recompiled
       c.RA = 2148414916;
       SoTN_main.SetDefDrawEnv(c, m);
       // addiu $a0, $s1, 0x5c
-      c.A0 = (uint)(c.S1 + 92);
+      c.A0 = c.S1 + 92;
       // addiu $a1, $zero, 0x100
       c.A1 = (uint)((0 + 0x100));
       // addiu $a2, $zero, 0
@@ -226,7 +226,7 @@ namespace Recompiled
       // lui $a0, 0x8005
       c.A0 = 2147811328;
       // addiu $a0, $a0, 0x435c
-      c.A0 = (uint)(c.A0 + 17244);
+      c.A0 = c.A0 + 17244;
       // addiu $a1, $zero, 0
       c.A1 = (uint)(0 + 0);
       // addiu $a2, $zero, 0
@@ -276,7 +276,7 @@ namespace Recompiled
       // sw $s0, 0x18($sp)
       psMem.WriteU32(c.SP + 24, c.S0);
       // addu $s0, $a0, $zero
-      c.S0 = (uint)(c.A0 + 0);
+      c.S0 = c.A0 + 0;
       // sw $s2, 0x20($sp)
       psMem.WriteU32(c.SP + 32, c.S2);
       // lui $s2, 0x8004
@@ -284,13 +284,13 @@ namespace Recompiled
       // addiu $s2, $s2, -0x34f4
       c.S2 = (uint)(c.S2 + (-0x34f4));
       // addiu $a0, $s2, 0
-      c.A0 = (uint)(c.S2 + 0);
+      c.A0 = c.S2 + 0;
       // addiu $a1, $zero, 0
       c.A1 = (uint)(0 + 0);
       // addiu $a2, $zero, 0
       c.A2 = (uint)(0 + 0);
       // addiu $a3, $s0, 0
-      c.A3 = (uint)(c.S0 + 0);
+      c.A3 = c.S0 + 0;
       // sw $s1, 0x1c($sp)
       psMem.WriteU32(c.SP + 28, c.S1);
       // addiu $s1, $zero, 0xf0
@@ -305,26 +305,26 @@ namespace Recompiled
       // lui $a0, 0x8005
       c.A0 = 2147811328;
       // addiu $a0, $a0, 0x4300
-      c.A0 = (uint)(c.A0 + 17152);
+      c.A0 = c.A0 + 17152;
       // addiu $a1, $zero, 0
       c.A1 = (uint)(0 + 0);
       // addiu $a2, $zero, 0x100
       c.A2 = (uint)((0 + 0x100));
       // addiu $a3, $s0, 0
-      c.A3 = (uint)(c.S0 + 0);
+      c.A3 = c.S0 + 0;
       // sw $s1, 0x10($sp)
       psMem.WriteU32(c.SP + 16, c.S1);
       // jal 0x800f7338
       c.RA = 2148415088;
       SoTN_main.SetDefDrawEnv(c, m);
       // addiu $a0, $s2, 0x5c
-      c.A0 = (uint)(c.S2 + 92);
+      c.A0 = c.S2 + 92;
       // addiu $a1, $zero, 0
       c.A1 = (uint)(0 + 0);
       // addiu $a2, $zero, 0x100
       c.A2 = (uint)((0 + 0x100));
       // addiu $a3, $s0, 0
-      c.A3 = (uint)(c.S0 + 0);
+      c.A3 = c.S0 + 0;
       // sw $s1, 0x10($sp)
       psMem.WriteU32(c.SP + 16, c.S1);
       // jal 0x800f742c
@@ -333,13 +333,13 @@ namespace Recompiled
       // lui $a0, 0x8005
       c.A0 = 2147811328;
       // addiu $a0, $a0, 0x435c
-      c.A0 = (uint)(c.A0 + 17244);
+      c.A0 = c.A0 + 17244;
       // addiu $a1, $zero, 0
       c.A1 = (uint)(0 + 0);
       // addiu $a2, $zero, 0
       c.A2 = (uint)(0 + 0);
       // addiu $a3, $s0, 0
-      c.A3 = (uint)(c.S0 + 0);
+      c.A3 = c.S0 + 0;
       // sw $s1, 0x10($sp)
       psMem.WriteU32(c.SP + 16, c.S1);
       // jal 0x800f742c
@@ -388,7 +388,7 @@ namespace Recompiled
       // addiu $s1, $s1, -0x34f4
       c.S1 = (uint)(c.S1 + (-0x34f4));
       // addiu $a0, $s1, 0
-      c.A0 = (uint)(c.S1 + 0);
+      c.A0 = c.S1 + 0;
       // addiu $a1, $zero, 0
       c.A1 = (uint)(0 + 0);
       // addiu $a2, $zero, 0
@@ -409,7 +409,7 @@ namespace Recompiled
       // lui $a0, 0x8005
       c.A0 = 2147811328;
       // addiu $a0, $a0, 0x4300
-      c.A0 = (uint)(c.A0 + 17152);
+      c.A0 = c.A0 + 17152;
       // addiu $a1, $zero, 0x80
       c.A1 = (uint)((0 + 0x80));
       // addiu $a2, $zero, 0x100
@@ -422,7 +422,7 @@ namespace Recompiled
       c.RA = 2148415256;
       SoTN_main.SetDefDrawEnv(c, m);
       // addiu $a0, $s1, 0x5c
-      c.A0 = (uint)(c.S1 + 92);
+      c.A0 = c.S1 + 92;
       // addiu $a1, $zero, 0x80
       c.A1 = (uint)((0 + 0x80));
       // addiu $a2, $zero, 0x100
@@ -437,7 +437,7 @@ namespace Recompiled
       // lui $a0, 0x8005
       c.A0 = 2147811328;
       // addiu $a0, $a0, 0x435c
-      c.A0 = (uint)(c.A0 + 17244);
+      c.A0 = c.A0 + 17244;
       // addiu $a1, $zero, 0
       c.A1 = (uint)(0 + 0);
       // addiu $a2, $zero, 0
@@ -490,7 +490,7 @@ namespace Recompiled
       // addiu $s1, $s1, -0x34f4
       c.S1 = (uint)(c.S1 + (-0x34f4));
       // addiu $a0, $s1, 0
-      c.A0 = (uint)(c.S1 + 0);
+      c.A0 = c.S1 + 0;
       // addiu $a1, $zero, 0
       c.A1 = (uint)(0 + 0);
       // addiu $a2, $zero, 0
@@ -511,7 +511,7 @@ namespace Recompiled
       // lui $a0, 0x8005
       c.A0 = 2147811328;
       // addiu $a0, $a0, 0x4300
-      c.A0 = (uint)(c.A0 + 17152);
+      c.A0 = c.A0 + 17152;
       // addiu $a1, $zero, 0
       c.A1 = (uint)(0 + 0);
       // addiu $a2, $zero, 0x100
@@ -524,7 +524,7 @@ namespace Recompiled
       c.RA = 2148415420;
       SoTN_main.SetDefDrawEnv(c, m);
       // addiu $a0, $s1, 0x5c
-      c.A0 = (uint)(c.S1 + 92);
+      c.A0 = c.S1 + 92;
       // addiu $a1, $zero, 0
       c.A1 = (uint)(0 + 0);
       // addiu $a2, $zero, 0x100
@@ -539,7 +539,7 @@ namespace Recompiled
       // lui $a0, 0x8005
       c.A0 = 2147811328;
       // addiu $a0, $a0, 0x435c
-      c.A0 = (uint)(c.A0 + 17244);
+      c.A0 = c.A0 + 17244;
       // addiu $a1, $zero, 0
       c.A1 = (uint)(0 + 0);
       // addiu $a2, $zero, 0
@@ -634,7 +634,7 @@ namespace Recompiled
       // and $v0, $a0, $a2
       c.V0 = (uint)(c.A0 & c.A2);
       // addiu $v0, $v0, 4
-      c.V0 = (uint)(c.V0 + 4);
+      c.V0 = c.V0 + 4;
       // and $v1, $v1, $a2
       c.V1 = (uint)(c.V1 & c.A2);
       // bne $v1, $v0, 0x800e38b8
@@ -643,7 +643,7 @@ namespace Recompiled
       // addiu $t0, $zero, 1
       c.T0 = (uint)((0 + 1));
       // addu $t1, $a0, $zero
-      c.T1 = (uint)(c.A0 + 0);
+      c.T1 = c.A0 + 0;
       // j 0x800e38b8
       goto L_800E38B8;
       // Inside a run, the first entry that does not point to its successor ends it. That entry is
@@ -653,7 +653,7 @@ namespace Recompiled
       // lw $v1, 0($a0)
       c.V1 = psMem.ReadU32(c.A0);
       // addiu $v0, $a1, 4
-      c.V0 = (uint)(c.A1 + 4);
+      c.V0 = c.A1 + 4;
       // and $v1, $v1, $a2
       c.V1 = (uint)(c.V1 & c.A2);
       // beq $v1, $v0, 0x800e38b8
@@ -666,11 +666,11 @@ namespace Recompiled
       // A3 counts 0..511 and the test follows the increment, so exactly 0x200 entries are visited.
       L_800E38B8:
       // addiu $a3, $a3, 1
-      c.A3 = (uint)(c.A3 + 1);
+      c.A3 = c.A3 + 1;
       // slti $v0, $a3, 0x200
       c.V0 = (uint)((int)c.A3 < (int)((uint)(int)(((ushort)0x200))) ? 1 : 0);
       // addiu $a0, $a0, 4
-      c.A0 = (uint)(c.A0 + 4);
+      c.A0 = c.A0 + 4;
       // bnez $v0, 0x800e3864
       if (c.V0 != 0)
         goto L_800E3864;
@@ -710,7 +710,7 @@ namespace Recompiled
       // lw $v0, -0x6f2c($v0)
       c.V0 = psMem.ReadU32(c.V0 - 28460);
       // addiu $a0, $v0, 0x60
-      c.A0 = (uint)(c.V0 + 96);
+      c.A0 = c.V0 + 96;
       // sh $zero, 0x68($v0)
       psMem.WriteU16(c.V0 + 104, (ushort)0);
       // jal 0x800f720c
@@ -740,7 +740,7 @@ namespace Recompiled
       // lhu $v0, 0x6308($at)
       c.V0 = (uint)(psMem.ReadU16(c.At + 25352));
       // addiu $a0, $v1, 0x60
-      c.A0 = (uint)(c.V1 + 96);
+      c.A0 = c.V1 + 96;
       // sh $v0, 0x68($v1)
       psMem.WriteU16(c.V1 + 104, (ushort)c.V0);
       // jal 0x800f720c
@@ -759,7 +759,7 @@ namespace Recompiled
       // lw $v0, 0x158($v0)
       c.V0 = psMem.ReadU32(c.V0 + 344);
       // addiu $v0, $v0, 1
-      c.V0 = (uint)(c.V0 + 1);
+      c.V0 = c.V0 + 1;
       // lui $at, 0x800a
       c.At = 2148139008;
       // sw $v0, 0x158($at)

@@ -16,17 +16,17 @@ public static partial class SoTN_dra {
     public static void InitWeapon(CpuContext c, IMemory m) {
         var mem = (PSMemory)m;
         c.SP -= 0x28;
-        mem.WriteU32((uint)(c.SP + 0x10), c.S0);
+        mem.WriteU32(c.SP + 0x10, c.S0);
         c.S0 = c.A0;
         c.A1 = c.S0 << 2;
         c.V1 = 0x8009_0000U;
         c.V1 = mem.ReadU32((uint)((ulong)c.V1) + 0x7C0C);
         c.V0 = 25;
-        mem.WriteU32((uint)(c.SP + 0x24), c.RA);
-        mem.WriteU32((uint)(c.SP + 0x20), c.S4);
-        mem.WriteU32((uint)(c.SP + 0x1c), c.S3);
-        mem.WriteU32((uint)(c.SP + 0x18), c.S2);
-        mem.WriteU32((uint)(c.SP + 0x14), c.S1);
+        mem.WriteU32(c.SP + 0x24, c.RA);
+        mem.WriteU32(c.SP + 0x20, c.S4);
+        mem.WriteU32(c.SP + 0x1c, c.S3);
+        mem.WriteU32(c.SP + 0x18, c.S2);
+        mem.WriteU32(c.SP + 0x14, c.S1);
         c.At = 0x8009_0000U;
         c.At += c.A1;
         c.A0 = mem.ReadU32((uint)((ulong)c.At) + 0x7C00);
@@ -123,12 +123,12 @@ public static partial class SoTN_dra {
             }
             c.S1 += 0xBC;
         }
-        c.S0 = mem.ReadU32((uint)(c.SP + 0x10));
-        c.RA = mem.ReadU32((uint)(c.SP + 0x24));
-        c.S4 = mem.ReadU32((uint)(c.SP + 0x20));
-        c.S3 = mem.ReadU32((uint)(c.SP + 0x1c));
-        c.S2 = mem.ReadU32((uint)(c.SP + 0x18));
-        c.S1 = mem.ReadU32((uint)(c.SP + 0x14));
+        c.S0 = mem.ReadU32(c.SP + 0x10);
+        c.RA = mem.ReadU32(c.SP + 0x24);
+        c.S4 = mem.ReadU32(c.SP + 0x20);
+        c.S3 = mem.ReadU32(c.SP + 0x1c);
+        c.S2 = mem.ReadU32(c.SP + 0x18);
+        c.S1 = mem.ReadU32(c.SP + 0x14);
         c.SP += 0x28;
     }
 
@@ -140,14 +140,14 @@ public static partial class SoTN_dra {
     public static void func_800FAB1C(CpuContext c, IMemory m) {
         var mem = (PSMemory)m;
         c.SP -= 0x20;
-        mem.WriteU32((uint)(c.SP + 0x10), c.S0);
+        mem.WriteU32(c.SP + 0x10, c.S0);
         c.S0 = 0x8007_0000U;
         c.S0 += 0x36C8;
-        mem.WriteU32((uint)(c.SP + 0x14), c.S1);
+        mem.WriteU32(c.SP + 0x14, c.S1);
         c.S1 = 4;
-        mem.WriteU32((uint)(c.SP + 0x18), c.S2);
+        mem.WriteU32(c.SP + 0x18, c.S2);
         c.S2 = 0xFF30;
-        mem.WriteU32((uint)(c.SP + 0x1c), c.RA);
+        mem.WriteU32(c.SP + 0x1c, c.RA);
         while (true) {
             Interrupts.Poll(c, m);
             c.V0 = mem.ReadU16((uint)((ulong)c.S0) + 0x26);
@@ -171,10 +171,10 @@ public static partial class SoTN_dra {
             c.S0 += 0xBC;
         }
         c.S0 += 0xBC;
-        c.RA = mem.ReadU32((uint)(c.SP + 0x1c));
-        c.S2 = mem.ReadU32((uint)(c.SP + 0x18));
-        c.S1 = mem.ReadU32((uint)(c.SP + 0x14));
-        c.S0 = mem.ReadU32((uint)(c.SP + 0x10));
+        c.RA = mem.ReadU32(c.SP + 0x1c);
+        c.S2 = mem.ReadU32(c.SP + 0x18);
+        c.S1 = mem.ReadU32(c.SP + 0x14);
+        c.S0 = mem.ReadU32(c.SP + 0x10);
         c.SP += 0x20;
     }
 
@@ -249,7 +249,7 @@ public static partial class SoTN_dra {
     public static void func_800FAC48(CpuContext c, IMemory m) {
         var mem = (PSMemory)m;
         c.SP -= 0x18;
-        mem.WriteU32((uint)(c.SP + 0x10), c.S0);
+        mem.WriteU32(c.SP + 0x10, c.S0);
         // ClearImage receives the rectangle at 0x800ACD90 and then the one 0x38 bytes later, both
         // with colour arguments 0, 0, 0.
         c.S0 = 0x800B_0000U;
@@ -257,7 +257,7 @@ public static partial class SoTN_dra {
         c.A0 = c.S0;
         c.A1 = 0;
         c.A2 = 0;
-        mem.WriteU32((uint)(c.SP + 0x14), c.RA);
+        mem.WriteU32(c.SP + 0x14, c.RA);
         c.A3 = 0;
         c.RA = 0x800F_AC70;
         SoTN_main.ClearImage(c, m);
@@ -267,8 +267,8 @@ public static partial class SoTN_dra {
         c.A3 = 0;
         c.RA = 0x800F_AC84;
         SoTN_main.ClearImage(c, m);
-        c.RA = mem.ReadU32((uint)(c.SP + 0x14));
-        c.S0 = mem.ReadU32((uint)(c.SP + 0x10));
+        c.RA = mem.ReadU32(c.SP + 0x14);
+        c.S0 = mem.ReadU32(c.SP + 0x10);
         c.SP += 0x18;
     }
 
@@ -277,11 +277,11 @@ public static partial class SoTN_dra {
     public static void func_800FAC98(CpuContext c, IMemory m) {
         var mem = (PSMemory)m;
         c.SP -= 0x18;
-        mem.WriteU32((uint)(c.SP + 0x10), c.RA);
+        mem.WriteU32(c.SP + 0x10, c.RA);
         c.A0 = 2;
         c.RA = 0x800F_ACA8;
         func_800F9808(c, m);
-        c.RA = mem.ReadU32((uint)(c.SP + 0x10));
+        c.RA = mem.ReadU32(c.SP + 0x10);
         c.SP += 0x18;
     }
 #endif
@@ -343,15 +343,15 @@ public static partial class SoTN_dra {
     public static void func_800FAD34(CpuContext c, IMemory m) {
         var mem = (PSMemory)m;
         c.SP -= 0x28;
-        mem.WriteU32((uint)(c.SP + 0x14), c.S1);
+        mem.WriteU32(c.SP + 0x14, c.S1);
         c.S1 = c.A0;
         c.A0 = 2;
-        mem.WriteU32((uint)(c.SP + 0x10), c.S0);
+        mem.WriteU32(c.SP + 0x10, c.S0);
         c.S0 = c.A1;
-        mem.WriteU32((uint)(c.SP + 0x18), c.S2);
+        mem.WriteU32(c.SP + 0x18, c.S2);
         c.S2 = c.A2;
-        mem.WriteU32((uint)(c.SP + 0x1c), c.S3);
-        mem.WriteU32((uint)(c.SP + 0x20), c.RA);
+        mem.WriteU32(c.SP + 0x1c, c.S3);
+        mem.WriteU32(c.SP + 0x20, c.RA);
         c.At = 0x8013_0000U;
         mem.WriteU32((uint)((ulong)c.At) + 0x7608, 0);
         c.S3 = c.A3;
@@ -373,11 +373,11 @@ public static partial class SoTN_dra {
             c.RA = 0x800F_ADA0;
             LoadEquipIcon(c, m);
         }
-        c.RA = mem.ReadU32((uint)(c.SP + 0x20));
-        c.S3 = mem.ReadU32((uint)(c.SP + 0x1c));
-        c.S2 = mem.ReadU32((uint)(c.SP + 0x18));
-        c.S1 = mem.ReadU32((uint)(c.SP + 0x14));
-        c.S0 = mem.ReadU32((uint)(c.SP + 0x10));
+        c.RA = mem.ReadU32(c.SP + 0x20);
+        c.S3 = mem.ReadU32(c.SP + 0x1c);
+        c.S2 = mem.ReadU32(c.SP + 0x18);
+        c.S1 = mem.ReadU32(c.SP + 0x14);
+        c.S0 = mem.ReadU32(c.SP + 0x10);
         c.SP += 0x28;
     }
 #endif
@@ -397,7 +397,7 @@ public static partial class SoTN_dra {
         c.V0 = mem.ReadU32((uint)((ulong)c.V0) - 0x3650);
         c.SP -= 0x18;
         c.V0 = (uint)((int)c.V0 < 2 ? 1 : 0);
-        mem.WriteU32((uint)(c.SP + 0x10), c.RA);
+        mem.WriteU32(c.SP + 0x10, c.RA);
         if (c.V0 != 0) {
             c.V0 = 0x8004_0000U;
             c.V0 = mem.ReadU32((uint)((ulong)c.V0) - 0x3650);
@@ -440,7 +440,7 @@ public static partial class SoTN_dra {
         c.A1 = 1;
         c.RA = 0x800F_AE88;
         func_800FAD34(c, m);
-        c.RA = mem.ReadU32((uint)(c.SP + 0x10));
+        c.RA = mem.ReadU32(c.SP + 0x10);
         c.SP += 0x18;
     }
 #endif
@@ -450,14 +450,14 @@ public static partial class SoTN_dra {
     public static void func_800FAE98(CpuContext c, IMemory m) {
         var mem = (PSMemory)m;
         c.SP -= 0x18;
-        mem.WriteU32((uint)(c.SP + 0x10), c.RA);
+        mem.WriteU32(c.SP + 0x10, c.RA);
         c.RA = 0x800F_AEA8;
         func_800FADC0(c, m);
         // func_800FAEC4 increments this same word each time it draws.
         c.V0 = 0x40;
         c.At = 0x8009_0000U;
         mem.WriteU32((uint)((ulong)c.At) + 0x78F8, c.V0);
-        c.RA = mem.ReadU32((uint)(c.SP + 0x10));
+        c.RA = mem.ReadU32(c.SP + 0x10);
         c.SP += 0x18;
     }
 #endif
@@ -467,16 +467,16 @@ public static partial class SoTN_dra {
     public static void func_800FAEC4(CpuContext c, IMemory m) {
         var mem = (PSMemory)m;
         c.SP -= 0x28;
-        mem.WriteU32((uint)(c.SP + 0x1c), c.S3);
+        mem.WriteU32(c.SP + 0x1c, c.S3);
         // The fifth argument sits at the caller's SP+0x10, which is 0x38 here after the 0x28
         // frame, and only its low 16 bits are read.
-        c.S3 = mem.ReadU16((uint)(c.SP + 0x38));
-        mem.WriteU32((uint)(c.SP + 0x18), c.S2);
+        c.S3 = mem.ReadU16(c.SP + 0x38);
+        mem.WriteU32(c.SP + 0x18, c.S2);
         c.S2 = c.A2;
-        mem.WriteU32((uint)(c.SP + 0x10), c.S0);
+        mem.WriteU32(c.SP + 0x10, c.S0);
         c.S0 = c.A1;
-        mem.WriteU32((uint)(c.SP + 0x14), c.S1);
-        mem.WriteU32((uint)(c.SP + 0x20), c.RA);
+        mem.WriteU32(c.SP + 0x14, c.S1);
+        mem.WriteU32(c.SP + 0x20, c.RA);
         c.At = 0x8013_0000U;
         mem.WriteU32((uint)((ulong)c.At) + 0x760C, 0);
         c.S1 = c.A3;
@@ -496,11 +496,11 @@ public static partial class SoTN_dra {
         c.V0 = c.V0 + 1;
         c.At = 0x8009_0000U;
         mem.WriteU32((uint)((ulong)c.At) + 0x78F8, c.V0);
-        c.RA = mem.ReadU32((uint)(c.SP + 0x20));
-        c.S3 = mem.ReadU32((uint)(c.SP + 0x1c));
-        c.S2 = mem.ReadU32((uint)(c.SP + 0x18));
-        c.S1 = mem.ReadU32((uint)(c.SP + 0x14));
-        c.S0 = mem.ReadU32((uint)(c.SP + 0x10));
+        c.RA = mem.ReadU32(c.SP + 0x20);
+        c.S3 = mem.ReadU32(c.SP + 0x1c);
+        c.S2 = mem.ReadU32(c.SP + 0x18);
+        c.S1 = mem.ReadU32(c.SP + 0x14);
+        c.S0 = mem.ReadU32(c.SP + 0x10);
         c.SP += 0x28;
     }
 #endif
@@ -585,7 +585,7 @@ public static partial class SoTN_dra {
         c.A0 = 0x8013_0000U;
         c.A0 = mem.ReadU32((uint)((ulong)c.A0) + 0x75CC);
         c.SP -= 0x18;
-        mem.WriteU32((uint)(c.SP + 0x10), c.RA);
+        mem.WriteU32(c.SP + 0x10, c.RA);
         c.RA = 0x800F_B01C;
         func_800FD6C4(c, m);
         c.A0 = 0x2AAA_0000U;
@@ -653,7 +653,7 @@ public static partial class SoTN_dra {
             c.At = 0x8013_0000U;
             mem.WriteU32((uint)((ulong)c.At) + 0x7848, 0);
         }
-        c.RA = mem.ReadU32((uint)(c.SP + 0x10));
+        c.RA = mem.ReadU32(c.SP + 0x10);
         c.SP += 0x18;
     }
 
@@ -669,7 +669,7 @@ public static partial class SoTN_dra {
         c.V1 = 0x8004_0000U;
         c.V1 = mem.ReadU32((uint)((ulong)c.V1) - 0x3650);
         c.SP -= 0x18;
-        mem.WriteU32((uint)(c.SP + 0x10), c.RA);
+        mem.WriteU32(c.SP + 0x10, c.RA);
         c.V0 = c.V1 << 1;
         c.V0 = c.V0 + c.V1;
         c.V0 = c.V0 << 2;
@@ -687,7 +687,7 @@ public static partial class SoTN_dra {
         func_800FAF44(c, m);
         c.RA = 0x800F_B150;
         func_800FB004(c, m);
-        c.RA = mem.ReadU32((uint)(c.SP + 0x10));
+        c.RA = mem.ReadU32(c.SP + 0x10);
         c.SP += 0x18;
     }
 
@@ -700,11 +700,11 @@ public static partial class SoTN_dra {
     public static void func_800FB160(CpuContext c, IMemory m) {
         var mem = (PSMemory)m;
         c.SP -= 0x20;
-        mem.WriteU32((uint)(c.SP + 0x10), c.S0);
+        mem.WriteU32(c.SP + 0x10, c.S0);
         c.S0 = c.A0;
-        mem.WriteU32((uint)(c.SP + 0x14), c.S1);
+        mem.WriteU32(c.SP + 0x14, c.S1);
         c.S1 = c.A1;
-        mem.WriteU32((uint)(c.SP + 0x18), c.RA);
+        mem.WriteU32(c.SP + 0x18, c.RA);
         c.A0 = c.A2;
         c.RA = 0x800F_B180;
         GetEquipOrder(c, m);
@@ -727,9 +727,9 @@ public static partial class SoTN_dra {
         c.V1 = mem.ReadU32(c.S1);
         c.V0 = c.V0 + c.V1;
         mem.WriteU8(c.V0, (byte)c.A1);
-        c.RA = mem.ReadU32((uint)(c.SP + 0x18));
-        c.S1 = mem.ReadU32((uint)(c.SP + 0x14));
-        c.S0 = mem.ReadU32((uint)(c.SP + 0x10));
+        c.RA = mem.ReadU32(c.SP + 0x18);
+        c.S1 = mem.ReadU32(c.SP + 0x14);
+        c.S0 = mem.ReadU32(c.SP + 0x10);
         c.SP += 0x20;
     }
 

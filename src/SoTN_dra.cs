@@ -32,7 +32,7 @@ public static partial class SoTN_dra
         // The counter is bumped on every call, but the old value is the one tested. Bit 2 is set
         // for calls 4–7, 12–15 and so on, so the second line shows for four calls and hides for
         // four.
-        c.V1 = (uint)(c.V0 + 1u);
+        c.V1 = c.V0 + 1u;
         c.V0 = c.V0 & 4u;
         c.At = 0x80130000;
         mem.WriteU32(c.At + 0x6300, c.V1);
@@ -53,19 +53,19 @@ public static partial class SoTN_dra
         SoTN_main.VSync(c, m);
         c.A0 = 0x80070000;
         c.A0 = mem.ReadU32((uint)(c.A0 + -0x3c84u));
-        c.A0 = (uint)(c.A0 + 0x4u);
+        c.A0 = c.A0 + 0x4u;
         c.RA = 0x800e2410u;
         SoTN_main.PutDrawEnv(c, m);
         c.A0 = 0x80070000;
         c.A0 = mem.ReadU32((uint)(c.A0 + -0x3c84u));
-        c.A0 = (uint)(c.A0 + 0x60u);
+        c.A0 = c.A0 + 0x60u;
         c.RA = 0x800e2420u;
         SoTN_main.PutDispEnv(c, m);
         c.A0 = 0xffffffffu;
         c.RA = 0x800e2428u;
         SoTN_main.FntFlush(c, m);
         c.RA = mem.ReadU32(c.SP + 0x10);
-        c.SP = (uint)(c.SP + 0x18u);
+        c.SP = c.SP + 0x18u;
     }
     /// <summary>
     /// Blocks until a fresh controller press: first until PadRead returns 0, then until it returns
@@ -106,7 +106,7 @@ public static partial class SoTN_dra
         }
         c.RA = mem.ReadU32(c.SP + 0x14);
         c.S0 = mem.ReadU32(c.SP + 0x10);
-        c.SP = (uint)(c.SP + 0x18u);
+        c.SP = c.SP + 0x18u;
     }
     /// <summary>
     /// Saves the display area as a 24-bit bitmap under the first free numbered name out of 1000. It
@@ -118,7 +118,7 @@ public static partial class SoTN_dra
     {
         PSMemory mem = (PSMemory)m;
         c.V0 = 0x80090000;
-        c.V0 = mem.ReadU16((uint)(c.V0 + 0x749c));
+        c.V0 = mem.ReadU16(c.V0 + 0x749c);
         // The 0x268-byte frame holds the name at +0x10, the BMP header at +0x110, the 48-byte
         // pixel batch at +0x210, and saved registers from +0x248.
         c.SP = (uint)(c.SP + -0x268u);
@@ -138,7 +138,7 @@ public static partial class SoTN_dra
         {
             mem.WriteU32(c.SP + 0x248, c.S0);
             c.V0 = 0x80090000;
-            c.V0 = mem.ReadU16((uint)(c.V0 + 0x7498));
+            c.V0 = mem.ReadU16(c.V0 + 0x7498);
             c.V0 = c.V0 & 4096u;
             if (c.V0 == 0)
             {
@@ -152,8 +152,8 @@ public static partial class SoTN_dra
                 c.S1 = 0x0u;
                 c.A0 = 0x80070000;
                 c.A0 = mem.ReadU32((uint)(c.A0 + -0x3c84u));
-                c.S0 = (uint)(c.SP + 0x10);
-                c.A0 = (uint)(c.A0 + 0x60u);
+                c.S0 = c.SP + 0x10;
+                c.A0 = c.A0 + 0x60u;
                 c.RA = 0x800e2500u;
                 SoTN_main.StoreImage(c, m);
                 c.A0 = 0x0u;
@@ -184,28 +184,28 @@ public static partial class SoTN_dra
                     // added onto its bytes 14, 15 and 16 rather than stored over them, so a stale
                     // copy would accumulate them.
                     c.V0 = mem.ReadU32(c.A2);
-                    c.A0 = mem.ReadU32((uint)(c.A2 + 0x4));
-                    c.A1 = mem.ReadU32((uint)(c.A2 + 0x8));
+                    c.A0 = mem.ReadU32(c.A2 + 0x4);
+                    c.A1 = mem.ReadU32(c.A2 + 0x8);
                     mem.WriteU32(c.SP + 0x10, c.V0);
                     mem.WriteU32(c.SP + 0x14, c.A0);
                     mem.WriteU32(c.SP + 0x18, c.A1);
-                    c.V0 = mem.ReadU32((uint)(c.A2 + 0xc));
-                    c.A0 = mem.ReadU32((uint)(c.A2 + 0x10));
-                    c.A1 = (uint)(short)mem.ReadU16((uint)(c.A2 + 0x14));
+                    c.V0 = mem.ReadU32(c.A2 + 0xc);
+                    c.A0 = mem.ReadU32(c.A2 + 0x10);
+                    c.A1 = (uint)(short)mem.ReadU16(c.A2 + 0x14);
                     mem.WriteU32(c.SP + 0x1c, c.V0);
                     mem.WriteU32(c.SP + 0x20, c.A0);
-                    mem.WriteU16((uint)(c.SP + 0x24), (ushort)c.A1);
+                    mem.WriteU16(c.SP + 0x24, (ushort)c.A1);
                     c.A0 = c.S0;
                     c.A1 = 0x1u;
                     c.V1 = (uint)((int)c.V1 >> 0x5);
-                    c.V0 = mem.ReadU8((uint)(c.SP + 0x1e));
+                    c.V0 = mem.ReadU8(c.SP + 0x1e);
                     c.V1 = (uint)(c.V1 - c.A3);
                     c.V0 = (uint)(c.V0 + c.V1);
                     mem.WriteU8(c.SP + 0x1e, (byte)c.V0);
                     c.V0 = c.V1 << 2;
                     c.V0 = (uint)(c.V0 + c.V1);
                     c.V0 = (uint)(c.V0 << 1);
-                    c.V1 = mem.ReadU8((uint)(c.SP + 0x1f));
+                    c.V1 = mem.ReadU8(c.SP + 0x1f);
                     c.A2 = c.HI;
                     c.A2 = (uint)((int)c.A2 >> 0x2);
                     c.A2 = (uint)(c.A2 - c.A3);
@@ -215,7 +215,7 @@ public static partial class SoTN_dra
                     c.V0 = (uint)(c.V0 + c.A2);
                     c.V0 = (uint)(c.V0 << 1);
                     mem.WriteU8(c.SP + 0x1f, (byte)c.V1);
-                    c.V1 = mem.ReadU8((uint)(c.SP + 0x20));
+                    c.V1 = mem.ReadU8(c.SP + 0x20);
                     c.V0 = (uint)(c.S1 - c.V0);
                     c.V1 = (uint)(c.V1 + c.V0);
                     mem.WriteU8(c.SP + 0x20, (byte)c.V1);
@@ -234,7 +234,7 @@ public static partial class SoTN_dra
                     c.A0 = c.S4;
                     c.RA = 0x800e25d8u;
                     SoTN_main.close(c, m);
-                    c.S1 = (uint)(c.S1 + 0x1u);
+                    c.S1 = c.S1 + 0x1u;
                     // At most 1000 names, 0 to 999, are tried.
                     c.V0 = (uint)((int)c.S1 < 1000 ? 1 : 0);
                     if (c.V0 == 0)
@@ -265,22 +265,22 @@ public static partial class SoTN_dra
                     c.S1 = 0x35u;
                     c.V0 = 0x80070000;
                     c.V0 = mem.ReadU32((uint)(c.V0 + -0x3c84u));
-                    c.V1 = (uint)(c.SP + 0x145);
+                    c.V1 = c.SP + 0x145;
                     // Width and height are the halfwords at +4 and +6 of the rectangle that
                     // StoreImage was given.
-                    c.S3 = (uint)(short)mem.ReadU16((uint)(c.V0 + 0x64u));
-                    c.S0 = (uint)(short)mem.ReadU16((uint)(c.V0 + 0x66u));
+                    c.S3 = (uint)(short)mem.ReadU16(c.V0 + 0x64u);
+                    c.S0 = (uint)(short)mem.ReadU16(c.V0 + 0x66u);
                     // This clears the 54-byte header at SP+0x110..0x145, walking down from the
                     // last byte. S1 counts from 0x35 to 0, one byte per step.
                     while (true)
                     {
                         Interrupts.Poll(c, m);
                         mem.WriteU8(c.V1, (byte)0x0u);
-                        c.S1 = (uint)(c.S1 - 0x1u);
+                        c.S1 = c.S1 - 0x1u;
                         if ((int)c.S1 < 0) break;
-                        c.V1 = (uint)(c.V1 - 0x1u);
+                        c.V1 = c.V1 - 0x1u;
                     }
-                    c.V1 = (uint)(c.V1 - 0x1u);
+                    c.V1 = c.V1 - 0x1u;
                     c.A0 = c.S3;
                     c.V0 = 0x42u;
                     long pixelCount = (long)(int)c.S3 * (long)(int)c.S0;
@@ -308,7 +308,7 @@ public static partial class SoTN_dra
                     // because bytes 20–21 and 24–25 stay cleared.
                     c.V0 = c.V1 << 1;
                     c.V0 = (uint)(c.V0 + c.V1);
-                    c.V0 = (uint)(c.V0 + 0x36u);
+                    c.V0 = c.V0 + 0x36u;
                     c.V1 = c.V0 >> 0x8;
                     mem.WriteU8(c.SP + 0x113, (byte)c.V1);
                     c.V1 = c.V0 >> 0x10;
@@ -325,7 +325,7 @@ public static partial class SoTN_dra
                     else
                     {
                         mem.WriteU8(c.SP + 0x115, (byte)c.V0);
-                        c.A0 = (uint)(c.S3 + 0xffu);
+                        c.A0 = c.S3 + 0xffu;
                     }
                     c.V1 = c.S0;
                     c.V0 = (uint)((int)c.A0 >> 0x8);
@@ -337,12 +337,12 @@ public static partial class SoTN_dra
                     else
                     {
                         mem.WriteU8(c.SP + 0x126, (byte)c.S0);
-                        c.V1 = (uint)(c.S0 + 0xffu);
+                        c.V1 = c.S0 + 0xffu;
                     }
                     c.V0 = (uint)((int)c.V1 >> 0x8);
                     mem.WriteU8(c.SP + 0x127, (byte)c.V0);
                     c.A0 = c.S4;
-                    c.A1 = (uint)(c.SP + 0x110);
+                    c.A1 = c.SP + 0x110;
                     c.A2 = 0x36u;
                     c.RA = 0x800e26dcu;
                     SoTN_main.write(c, m);
@@ -354,11 +354,11 @@ public static partial class SoTN_dra
                     else
                     {
                         c.A3 = 0x0u;
-                        c.A1 = (uint)(c.SP + 0x210);
+                        c.A1 = c.SP + 0x210;
                         // Rows go out bottom-up, as a BMP with positive height expects. S1 runs
                         // from height-1 down to 0, and S2 holds S1*width, the index of that row's
                         // first pixel. A height of 0 or less writes no rows.
-                        c.S1 = (uint)(c.S0 - 0x1u);
+                        c.S1 = c.S0 - 0x1u;
                         if ((int)c.S1 < 0)
                         {
                             c.S6 = 0x80200000;
@@ -394,16 +394,16 @@ public static partial class SoTN_dra
                                         // bits 0–4 lands in the red slot. Example: 0x7FFF gives F8
                                         // F8 F8, and 0x001F gives 00 00 F8.
                                         c.A0 = mem.ReadU16(c.V0);
-                                        c.A3 = (uint)(c.A3 + 0x1u);
+                                        c.A3 = c.A3 + 0x1u;
                                         c.V1 = c.A0 & 0xffffu;
                                         c.V0 = c.V1 >> 0x7;
                                         c.V0 = c.V0 & 248u;
                                         mem.WriteU8(c.A1, (byte)c.V0);
-                                        c.A1 = (uint)(c.A1 + 0x1u);
+                                        c.A1 = c.A1 + 0x1u;
                                         c.V1 = c.V1 >> 0x2;
                                         c.V1 = c.V1 & 248u;
                                         mem.WriteU8(c.A1, (byte)c.V1);
-                                        c.A1 = (uint)(c.A1 + 0x1u);
+                                        c.A1 = c.A1 + 0x1u;
                                         c.A0 = c.A0 & 31u;
                                         c.A0 = c.A0 << 3;
                                         mem.WriteU8(c.A1, (byte)c.A0);
@@ -415,11 +415,11 @@ public static partial class SoTN_dra
                                         // saved S0.
                                         if (c.A3 != c.V0)
                                         {
-                                            c.A1 = (uint)(c.A1 + 0x1u);
+                                            c.A1 = c.A1 + 0x1u;
                                         }
                                         else
                                         {
-                                            c.A1 = (uint)(c.A1 + 0x1u);
+                                            c.A1 = c.A1 + 0x1u;
                                             c.A0 = c.S4;
                                             c.A1 = c.S5;
                                             c.A2 = 0x30u;
@@ -434,7 +434,7 @@ public static partial class SoTN_dra
                                             c.A3 = 0x0u;
                                             c.A1 = c.S5;
                                         }
-                                        c.S0 = (uint)(c.S0 + 0x1u);
+                                        c.S0 = c.S0 + 0x1u;
                                         c.V0 = (uint)((int)c.S0 < (int)c.S3 ? 1 : 0);
                                         if (c.V0 == 0) break;
                                         c.V0 = (uint)(c.S0 + c.S2);
@@ -442,7 +442,7 @@ public static partial class SoTN_dra
                                     if (writeFailed) break;
                                     c.V0 = (uint)(c.S0 + c.S2);
                                 }
-                                c.S1 = (uint)(c.S1 - 0x1u);
+                                c.S1 = c.S1 - 0x1u;
                                 if ((int)c.S1 < 0) break;
                                 c.S2 = (uint)(c.S2 - c.S3);
                             }
@@ -461,7 +461,7 @@ public static partial class SoTN_dra
                             else
                             {
                                 c.A0 = c.S4;
-                                c.A1 = (uint)(c.SP + 0x210);
+                                c.A1 = c.SP + 0x210;
                                 c.A2 = c.A3 << 1;
                                 c.A2 = (uint)(c.A2 + c.A3);
                                 c.RA = 0x800e27a8u;
@@ -478,7 +478,7 @@ public static partial class SoTN_dra
                             {
                                 // A0 points at the file name, so the name is what
                                 // DebugShowWaitInfo_dra prints until the press.
-                                c.A0 = (uint)(c.SP + 0x10);
+                                c.A0 = c.SP + 0x10;
                                 c.RA = 0x800e27f8u;
                                 DebugInputWait_dra(c, m);
                             }
@@ -509,7 +509,7 @@ public static partial class SoTN_dra
         c.S2 = mem.ReadU32(c.SP + 0x250);
         c.S1 = mem.ReadU32(c.SP + 0x24c);
         c.S0 = mem.ReadU32(c.SP + 0x248);
-        c.SP = (uint)(c.SP + 0x268u);
+        c.SP = c.SP + 0x268u;
     }
     /// <summary>
     /// Toggles streaming of a 64x64 block of raw 16-bit pixels into a numbered file, appending one
@@ -542,28 +542,28 @@ public static partial class SoTN_dra
             // The first word that differs ends the check, and the rest of the function is skipped.
             if (c.V1 != c.V0)
             {
-                c.S1 = (uint)(c.S1 + 0x1u);
+                c.S1 = c.S1 + 0x1u;
                 sequenceEntered = false;
                 break;
             }
-            c.S1 = (uint)(c.S1 + 0x1u);
+            c.S1 = c.S1 + 0x1u;
             c.V0 = (uint)((int)c.S1 < 4 ? 1 : 0);
             if (c.V0 == 0) break;
-            c.A0 = (uint)(c.A0 + 0x4u);
+            c.A0 = c.A0 + 0x4u;
         }
         if (sequenceEntered)
         {
             bool capture = false;
             bool printError = false;
-            c.A0 = (uint)(c.A0 + 0x4u);
+            c.A0 = c.A0 + 0x4u;
             c.V0 = 0x80130000;
-            c.V0 = mem.ReadU32((uint)(c.V0 + 0x62d8));
+            c.V0 = mem.ReadU32(c.V0 + 0x62d8);
             // The word at 0x801362D8 is 0 while idle and 1 while a file is open. The open file's
             // handle is kept at 0x80136304.
             if (c.V0 == 0)
             {
                 c.V0 = 0x80090000;
-                c.V0 = mem.ReadU16((uint)(c.V0 + 0x7494));
+                c.V0 = mem.ReadU16(c.V0 + 0x7494);
                 // Bit 0x10 of the halfword at 0x80097494 starts a file while idle and stops it
                 // while active. An active call without the bit appends one frame.
                 c.V0 = c.V0 & 16u;
@@ -574,7 +574,7 @@ public static partial class SoTN_dra
                 else
                 {
                     c.S1 = 0x0u;
-                    c.S0 = (uint)(c.SP + 0x10);
+                    c.S0 = c.SP + 0x10;
                     c.V0 = 0x51eb0000;
                     while (true)
                     {
@@ -593,28 +593,28 @@ public static partial class SoTN_dra
                         c.A2 = 0x800e0000;
                         c.A2 = (uint)(c.A2 + -0x4c10u);
                         c.V0 = mem.ReadU32(c.A2);
-                        c.A0 = mem.ReadU32((uint)(c.A2 + 0x4));
-                        c.A1 = mem.ReadU32((uint)(c.A2 + 0x8));
+                        c.A0 = mem.ReadU32(c.A2 + 0x4);
+                        c.A1 = mem.ReadU32(c.A2 + 0x8);
                         mem.WriteU32(c.SP + 0x10, c.V0);
                         mem.WriteU32(c.SP + 0x14, c.A0);
                         mem.WriteU32(c.SP + 0x18, c.A1);
-                        c.V0 = mem.ReadU32((uint)(c.A2 + 0xc));
-                        c.A0 = mem.ReadU32((uint)(c.A2 + 0x10));
-                        c.A1 = (uint)(short)mem.ReadU16((uint)(c.A2 + 0x14));
+                        c.V0 = mem.ReadU32(c.A2 + 0xc);
+                        c.A0 = mem.ReadU32(c.A2 + 0x10);
+                        c.A1 = (uint)(short)mem.ReadU16(c.A2 + 0x14);
                         mem.WriteU32(c.SP + 0x1c, c.V0);
                         mem.WriteU32(c.SP + 0x20, c.A0);
-                        mem.WriteU16((uint)(c.SP + 0x24), (ushort)c.A1);
+                        mem.WriteU16(c.SP + 0x24, (ushort)c.A1);
                         c.A0 = c.S0;
                         c.A1 = 0x1u;
                         c.V1 = (uint)((int)c.V1 >> 0x5);
-                        c.V0 = mem.ReadU8((uint)(c.SP + 0x1e));
+                        c.V0 = mem.ReadU8(c.SP + 0x1e);
                         c.V1 = (uint)(c.V1 - c.A3);
                         c.V0 = (uint)(c.V0 + c.V1);
                         mem.WriteU8(c.SP + 0x1e, (byte)c.V0);
                         c.V0 = c.V1 << 2;
                         c.V0 = (uint)(c.V0 + c.V1);
                         c.V0 = (uint)(c.V0 << 1);
-                        c.V1 = mem.ReadU8((uint)(c.SP + 0x1f));
+                        c.V1 = mem.ReadU8(c.SP + 0x1f);
                         c.A2 = c.HI;
                         c.A2 = (uint)((int)c.A2 >> 0x2);
                         c.A2 = (uint)(c.A2 - c.A3);
@@ -624,7 +624,7 @@ public static partial class SoTN_dra
                         c.V0 = (uint)(c.V0 + c.A2);
                         c.V0 = (uint)(c.V0 << 1);
                         mem.WriteU8(c.SP + 0x1f, (byte)c.V1);
-                        c.V1 = mem.ReadU8((uint)(c.SP + 0x20));
+                        c.V1 = mem.ReadU8(c.SP + 0x20);
                         c.V0 = (uint)(c.S1 - c.V0);
                         c.V1 = (uint)(c.V1 + c.V0);
                         mem.WriteU8(c.SP + 0x20, (byte)c.V1);
@@ -634,7 +634,7 @@ public static partial class SoTN_dra
                         // The handle is stored on every probe. After the search, 0x80136304 holds
                         // a negative probe result or a closed handle until the write-mode open
                         // replaces it.
-                        mem.WriteU32((uint)(c.At + 0x6304u), c.V0);
+                        mem.WriteU32(c.At + 0x6304u, c.V0);
                         if ((int)c.V0 < 0)
                         {
                             c.A0 = c.S0;
@@ -644,7 +644,7 @@ public static partial class SoTN_dra
                         c.A0 = c.V0;
                         c.RA = 0x800e2970u;
                         SoTN_main.close(c, m);
-                        c.S1 = (uint)(c.S1 + 0x1u);
+                        c.S1 = c.S1 + 0x1u;
                         c.V0 = (uint)((int)c.S1 < 1000 ? 1 : 0);
                         if (c.V0 == 0)
                         {
@@ -658,14 +658,14 @@ public static partial class SoTN_dra
                     c.RA = 0x800e298cu;
                     SoTN_main.open(c, m);
                     c.At = 0x80130000;
-                    mem.WriteU32((uint)(c.At + 0x6304u), c.V0);
+                    mem.WriteU32(c.At + 0x6304u, c.V0);
                     if ((int)c.V0 >= 0)
                     {
                         c.V0 = 0x1u;
                         c.At = 0x80130000;
                         // Only a successful open sets the state to 1, and the first frame is
                         // captured on this same call.
-                        mem.WriteU32((uint)(c.At + 0x62d8u), c.V0);
+                        mem.WriteU32(c.At + 0x62d8u, c.V0);
                         c.A1 = 0x80200000;
                         capture = true;
                     }
@@ -683,7 +683,7 @@ public static partial class SoTN_dra
             else
             {
                 c.V0 = 0x80090000;
-                c.V0 = mem.ReadU16((uint)(c.V0 + 0x7494));
+                c.V0 = mem.ReadU16(c.V0 + 0x7494);
                 c.V0 = c.V0 & 16u;
                 if (c.V0 == 0)
                 {
@@ -694,11 +694,11 @@ public static partial class SoTN_dra
                 {
                     c.A1 = 0x80200000;
                     c.A0 = 0x80130000;
-                    c.A0 = mem.ReadU32((uint)(c.A0 + 0x6304u));
+                    c.A0 = mem.ReadU32(c.A0 + 0x6304u);
                     c.At = 0x80130000;
                     // The state is cleared before close, so recording counts as stopped even when
                     // close fails.
-                    mem.WriteU32((uint)(c.At + 0x62d8u), (uint)0x0u);
+                    mem.WriteU32(c.At + 0x62d8u, (uint)0x0u);
                     c.RA = 0x800e29f4u;
                     SoTN_main.close(c, m);
                     if ((int)c.V0 < 0)
@@ -715,14 +715,14 @@ public static partial class SoTN_dra
                 c.A0 = 0x80070000;
                 c.A0 = mem.ReadU32((uint)(c.A0 + -0x3c84u));
                 c.S1 = 0x0u;
-                c.A0 = (uint)(c.A0 + 0x60u);
+                c.A0 = c.A0 + 0x60u;
                 c.RA = 0x800e2a24u;
                 SoTN_main.StoreImage(c, m);
                 c.A0 = 0x0u;
                 c.RA = 0x800e2a2cu;
                 SoTN_main.DrawSync(c, m);
                 c.A2 = 0x0u;
-                c.V1 = (uint)(c.SP + 0x210);
+                c.V1 = c.SP + 0x210;
                 c.S2 = c.V1;
                 bool writeFailed = false;
                 do
@@ -743,20 +743,20 @@ public static partial class SoTN_dra
                         c.At = 0x10000u;
                         c.At = (uint)(c.V0 + c.At);
                         c.V0 = mem.ReadU16((uint)(c.At + -0x3f40));
-                        c.A2 = (uint)(c.A2 + 0x1u);
+                        c.A2 = c.A2 + 0x1u;
                         mem.WriteU16(c.V1, (ushort)c.V0);
                         c.V0 = 0x10u;
                         // Pixels are copied unchanged. Every 16 pixels, 32 bytes go to the open
                         // handle.
                         if (c.A2 != c.V0)
                         {
-                            c.V1 = (uint)(c.V1 + 0x2u);
+                            c.V1 = c.V1 + 0x2u;
                         }
                         else
                         {
-                            c.V1 = (uint)(c.V1 + 0x2u);
+                            c.V1 = c.V1 + 0x2u;
                             c.A0 = 0x80130000;
-                            c.A0 = mem.ReadU32((uint)(c.A0 + 0x6304u));
+                            c.A0 = mem.ReadU32(c.A0 + 0x6304u);
                             c.A1 = c.S2;
                             c.A2 = 0x20u;
                             c.RA = 0x800e2a80u;
@@ -770,14 +770,14 @@ public static partial class SoTN_dra
                             c.A2 = 0x0u;
                             c.V1 = c.S2;
                         }
-                        c.S0 = (uint)(c.S0 + 0x1u);
+                        c.S0 = c.S0 + 0x1u;
                         c.V0 = (uint)((int)c.S0 < 64 ? 1 : 0);
                         if (c.V0 == 0) break;
                         c.V0 = (uint)(c.S3 + c.S0);
                     }
                     if (writeFailed) break;
                     c.V0 = (uint)(c.S3 + c.S0);
-                    c.S1 = (uint)(c.S1 + 0x1u);
+                    c.S1 = c.S1 + 0x1u;
                     c.V0 = (uint)((int)c.S1 < 64 ? 1 : 0);
                 } while (c.V0 != 0);
                 if (!writeFailed)
@@ -786,13 +786,13 @@ public static partial class SoTN_dra
                     // here, and the tail write does not run.
                     if (c.A2 == 0)
                     {
-                        c.A1 = (uint)(c.SP + 0x210);
+                        c.A1 = c.SP + 0x210;
                     }
                     else
                     {
-                        c.A1 = (uint)(c.SP + 0x210);
+                        c.A1 = c.SP + 0x210;
                         c.A0 = 0x80130000;
-                        c.A0 = mem.ReadU32((uint)(c.A0 + 0x6304u));
+                        c.A0 = mem.ReadU32(c.A0 + 0x6304u);
                         c.A2 = c.A2 << 1;
                         c.RA = 0x800e2ac4u;
                         SoTN_main.write(c, m);
@@ -822,6 +822,6 @@ public static partial class SoTN_dra
         c.S2 = mem.ReadU32(c.SP + 0x238);
         c.S1 = mem.ReadU32(c.SP + 0x234);
         c.S0 = mem.ReadU32(c.SP + 0x230);
-        c.SP = (uint)(c.SP + 0x248u);
+        c.SP = c.SP + 0x248u;
     }
 }

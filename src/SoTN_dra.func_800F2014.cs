@@ -266,18 +266,18 @@ public static unsafe partial class SoTN_dra {
         c.S0 = mem.ReadU32(c.At + 11588u);
         while (true) {
             Interrupts.Poll(c, m);
-            c.FP = mem.ReadU8((uint)(c.S0 + 0u));
+            c.FP = mem.ReadU8(c.S0 + 0u);
             c.V0 = 255u;
             if (c.FP == c.V0) {
                 c.S0 = c.S0 + 1u;
                 break;
             }
             c.S0 = c.S0 + 1u;
-            c.V0 = mem.ReadU8((uint)(c.S0 + 0u));
+            c.V0 = mem.ReadU8(c.S0 + 0u);
             c.S0 = c.S0 + 1u;
-            c.A3 = mem.ReadU8((uint)(c.S0 + 0u));
+            c.A3 = mem.ReadU8(c.S0 + 0u);
             c.S0 = c.S0 + 1u;
-            c.S5 = mem.ReadU8((uint)(c.S0 + 0u));
+            c.S5 = mem.ReadU8(c.S0 + 0u);
             c.S0 = c.S0 + 1u;
             c.S4 = c.V0;
             // A row count of zero consumes no bitmap bytes, and parsing moves straight to the next
@@ -290,7 +290,7 @@ public static unsafe partial class SoTN_dra {
                     if (c.S3 != 0u) {
                         do {
                             Interrupts.Poll(c, m);
-                            c.S6 = mem.ReadU8((uint)(c.S0 + 0u));
+                            c.S6 = mem.ReadU8(c.S0 + 0u);
                             c.S0 = c.S0 + 1u;
                             c.S1 = 0u;
                             // Bits are taken least significant first, each one cell further right.
@@ -315,7 +315,7 @@ public static unsafe partial class SoTN_dra {
                                     }
                                     c.At = 0x80070000u;
                                     c.At = c.At + c.A0;
-                                    c.V1 = mem.ReadU8((uint)(c.At - 17548u));
+                                    c.V1 = mem.ReadU8(c.At - 17548u);
                                     c.V0 = c.V1 & 170u;
                                     c.V0 = c.V0 & c.A1;
                                     // Only the high bit of the pair is ever set here, never the
@@ -329,7 +329,7 @@ public static unsafe partial class SoTN_dra {
                                         c.V0 = c.V1 | c.V0;
                                         c.At = 0x80070000u;
                                         c.At = c.At + c.A0;
-                                        mem.WriteU8((uint)(c.At - 17548u), (byte)(c.V0 >> 0));
+                                        mem.WriteU8(c.At - 17548u, (byte)(c.V0 >> 0));
                                         c.A0 = c.S2;
                                         c.A1 = c.S4;
                                         c.A2 = 1u;
@@ -396,7 +396,7 @@ public static unsafe partial class SoTN_dra {
         }
         c.S0 = 0x80090000u;
         c.S0 = c.S0 + 29696u;
-        mem.WriteU32((uint)(c.S0 + 0u), 0u);
+        mem.WriteU32(c.S0 + 0u, 0u);
         c.V1 = 0x80090000u;
         // When A0 == 0 this word was just cleared, so FreePrimitives is not called in that case.
         c.V1 = mem.ReadU32(c.V1 + 29712u);
@@ -429,7 +429,7 @@ public static unsafe partial class SoTN_dra {
         // Clears eight words, from S0 + 68 down to S0 + 40, while A0 counts 7 to 0.
         while (true) {
             Interrupts.Poll(c, m);
-            mem.WriteU32((uint)(c.V1 + 0u), 0u);
+            mem.WriteU32(c.V1 + 0u, 0u);
             c.A0 = c.A0 - 1u;
             if ((int)c.A0 < 0) {
                 break;
@@ -618,7 +618,7 @@ public static unsafe partial class SoTN_dra {
         c.V0 = (uint)((int)c.V0 >> 8);
         c.A2 = c.V0 + c.V1;
         c.A0 = c.A2 << 2;
-        c.V1 = mem.ReadU32((uint)(c.S1 + 0u));
+        c.V1 = mem.ReadU32(c.S1 + 0u);
         c.A2 = c.A0 - 13u;
         // The slot offset is V1 * 52, built as ((V1 * 3) * 4 + V1) * 4, then 15476 is added to the
         // base.
@@ -666,44 +666,44 @@ public static unsafe partial class SoTN_dra {
         // Corners are written as (x, y) halfwords at 8/10 top-left, 20/22 top-right, 32/34
         // bottom-left and 44/46 bottom-right. The texture bytes at 12/13, 24/25, 36/37 and 48/49
         // span 0..32.
-        mem.WriteU16((uint)(c.S0 + 34u), (ushort)(c.V0 >> 0));
-        mem.WriteU16((uint)(c.S0 + 46u), (ushort)(c.V0 >> 0));
+        mem.WriteU16(c.S0 + 34u, (ushort)(c.V0 >> 0));
+        mem.WriteU16(c.S0 + 46u, (ushort)(c.V0 >> 0));
         c.V0 = 32u;
-        mem.WriteU8((uint)(c.S0 + 24u), (byte)(c.V0 >> 0));
-        mem.WriteU8((uint)(c.S0 + 37u), (byte)(c.V0 >> 0));
-        mem.WriteU8((uint)(c.S0 + 48u), (byte)(c.V0 >> 0));
-        mem.WriteU8((uint)(c.S0 + 49u), (byte)(c.V0 >> 0));
-        c.V0 = mem.ReadU8((uint)(c.S0 + 7u));
+        mem.WriteU8(c.S0 + 24u, (byte)(c.V0 >> 0));
+        mem.WriteU8(c.S0 + 37u, (byte)(c.V0 >> 0));
+        mem.WriteU8(c.S0 + 48u, (byte)(c.V0 >> 0));
+        mem.WriteU8(c.S0 + 49u, (byte)(c.V0 >> 0));
+        c.V0 = mem.ReadU8(c.S0 + 7u);
         c.A0 = c.S0;
-        mem.WriteU16((uint)(c.S0 + 20u), (ushort)(c.V1 >> 0));
-        mem.WriteU16((uint)(c.S0 + 44u), (ushort)(c.V1 >> 0));
+        mem.WriteU16(c.S0 + 20u, (ushort)(c.V1 >> 0));
+        mem.WriteU16(c.S0 + 44u, (ushort)(c.V1 >> 0));
         c.V1 = 26u;
-        mem.WriteU16((uint)(c.S0 + 8u), (ushort)(c.A3 >> 0));
-        mem.WriteU16((uint)(c.S0 + 10u), (ushort)(c.A2 >> 0));
-        mem.WriteU16((uint)(c.S0 + 22u), (ushort)(c.A2 >> 0));
-        mem.WriteU16((uint)(c.S0 + 32u), (ushort)(c.A3 >> 0));
-        mem.WriteU8((uint)(c.S0 + 12u), (byte)0);
-        mem.WriteU8((uint)(c.S0 + 13u), (byte)0);
-        mem.WriteU8((uint)(c.S0 + 25u), (byte)0);
-        mem.WriteU8((uint)(c.S0 + 36u), (byte)0);
-        mem.WriteU16((uint)(c.S0 + 26u), (ushort)(c.V1 >> 0));
+        mem.WriteU16(c.S0 + 8u, (ushort)(c.A3 >> 0));
+        mem.WriteU16(c.S0 + 10u, (ushort)(c.A2 >> 0));
+        mem.WriteU16(c.S0 + 22u, (ushort)(c.A2 >> 0));
+        mem.WriteU16(c.S0 + 32u, (ushort)(c.A3 >> 0));
+        mem.WriteU8(c.S0 + 12u, (byte)0);
+        mem.WriteU8(c.S0 + 13u, (byte)0);
+        mem.WriteU8(c.S0 + 25u, (byte)0);
+        mem.WriteU8(c.S0 + 36u, (byte)0);
+        mem.WriteU16(c.S0 + 26u, (ushort)(c.V1 >> 0));
         c.V0 = c.V0 | 2u;
         c.V0 = c.V0 & 254u;
-        mem.WriteU8((uint)(c.S0 + 7u), (byte)(c.V0 >> 0));
+        mem.WriteU8(c.S0 + 7u, (byte)(c.V0 >> 0));
         c.V0 = 0x80040000u;
         c.V0 = (uint)(mem.ReadU16(c.V0 - 15388u));
         // The grey level is inset * 16, from 16 to 240, so brightness follows size.
         c.A1 = c.A1 << 4;
-        mem.WriteU16((uint)(c.S0 + 14u), (ushort)(c.V0 >> 0));
+        mem.WriteU16(c.S0 + 14u, (ushort)(c.V0 >> 0));
         c.RA = 0x800F27BCu;
         DRA_SetPrimGrey(c, m);
         c.A0 = c.S2 + 3184u;
         c.A1 = c.S0;
         c.RA = 0x800F27C8u;
         SoTN_main.AddPrim(c, m);
-        c.V0 = mem.ReadU32((uint)(c.S1 + 0u));
+        c.V0 = mem.ReadU32(c.S1 + 0u);
         c.V0 = c.V0 + 1u;
-        mem.WriteU32((uint)(c.S1 + 0u), c.V0);
+        mem.WriteU32(c.S1 + 0u, c.V0);
         c.RA = mem.ReadU32(c.SP + 28u);
         c.S2 = mem.ReadU32(c.SP + 24u);
         c.S1 = mem.ReadU32(c.SP + 20u);

@@ -28,12 +28,12 @@ namespace Recompiled
             accM.WriteU16(c.At + 13316, (ushort)c.V0);
             c.At = 2148204544;
             c.At = c.At + c.A0;
-            c.V0 = accM.ReadU8((uint)(c.At - 12468));
+            c.V0 = accM.ReadU8(c.At - 12468);
             c.At = 2147942400;
             accM.WriteU16(c.At + 13318, (ushort)c.V0);
             c.At = 2148204544;
             c.At = c.At + c.A0;
-            c.A0 = accM.ReadU8((uint)(c.At - 12467));
+            c.A0 = accM.ReadU8(c.At - 12467);
             c.RA = 0x8010E4C0;
             SetPlayerAnim(c, m);
             c.RA = accM.ReadU32(c.SP + 24);

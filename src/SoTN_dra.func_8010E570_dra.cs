@@ -81,7 +81,7 @@ namespace Recompiled
             {
                 c.V0 = 9;
                 c.V1 = 2147942400;
-                c.V1 = accM.ReadU8((uint)(c.V1 + 13444));
+                c.V1 = accM.ReadU8(c.V1 + 13444);
                 c.A0 = 4;
                 if (c.V1 == c.V0)
                 {
@@ -89,7 +89,7 @@ namespace Recompiled
                     c.At = c.At + c.S0;
                     // Reads the same table as the lookup below, at index 2 + S0. The byte replaces
                     // +13444 and no animation is set.
-                    c.V0 = accM.ReadU8((uint)(c.At - 12458));
+                    c.V0 = accM.ReadU8(c.At - 12458);
                     c.At = 2147942400;
                     accM.WriteU8(c.At + 13444, (byte)c.V0);
                     playAnim = false;
@@ -113,7 +113,7 @@ namespace Recompiled
                 c.A0 = c.A0 + c.S0;
                 c.At = 2148204544;
                 c.At = c.At + c.A0;
-                c.A0 = accM.ReadU8((uint)(c.At - 12460));
+                c.A0 = accM.ReadU8(c.At - 12460);
                 c.RA = 0x8010E694;
                 SetPlayerAnim(c, m);
             }

@@ -37,7 +37,7 @@ namespace Recompiled
             if (c.S0 != 0)
             {
                 c.V1 = 2147942400;
-                c.V1 = accM.ReadU8((uint)(c.V1 + 13444));
+                c.V1 = accM.ReadU8(c.V1 + 13444);
                 // Skips the call when +13444 already holds 13.
                 if (c.V1 != c.V0)
                 {
@@ -72,7 +72,7 @@ namespace Recompiled
                 accM.WriteU8(c.At + 13444, (byte)c.V0);
             }
             c.V1 = 2147942400;
-            c.V1 = accM.ReadU8((uint)(c.V1 + 13444));
+            c.V1 = accM.ReadU8(c.V1 + 13444);
             c.V0 = 7;
             if (c.V1 == c.V0)
             {

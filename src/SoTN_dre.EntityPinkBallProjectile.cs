@@ -18,28 +18,28 @@ public static partial class SoTN_dre {
         // This global read comes before the stack frame is made. It touches no stack slot, so
         // placing it ahead of the register saves changes nothing.
         c.V0 = 2149056512u;
-        c.V0 = mem.ReadU32((uint)(c.V0 + 1636));
+        c.V0 = mem.ReadU32(c.V0 + 1636);
         // addiu        $sp, $sp, -0x20
         c.SP = c.SP - 32u;
         // sw           $s1, 0x14($sp)
-        mem.WriteU32((uint)(c.SP + 20), c.S1);
+        mem.WriteU32(c.SP + 20, c.S1);
         // or           $s1, $a0, $zero
         c.S1 = c.A0;
         // sw           $ra, 0x1c($sp)
-        mem.WriteU32((uint)(c.SP + 28), c.RA);
+        mem.WriteU32(c.SP + 28, c.RA);
         // sw           $s2, 0x18($sp)
-        mem.WriteU32((uint)(c.SP + 24), c.S2);
+        mem.WriteU32(c.SP + 24, c.S2);
         // andi         $v0, $v0, 2
         c.V0 = c.V0 & 2u;
         // beq          $v0, $zero, L_80047F60
         if (c.V0 == 0ul) {
             // sw           $s0, 0x10($sp)
-            mem.WriteU32((uint)(c.SP + 16), c.S0);
+            mem.WriteU32(c.SP + 16, c.S0);
             // S0 is saved on both paths so the shared epilogue can always restore it from SP+16.
             goto L_80047F60;
         }
         // sw           $s0, 0x10($sp)
-        mem.WriteU32((uint)(c.SP + 16), c.S0);
+        mem.WriteU32(c.SP + 16, c.S0);
         // jal          0x8004821C
         c.RA = 2149139012u;
         // A0 still holds the entity pointer the method was called with, so this destroys the
@@ -48,7 +48,7 @@ public static partial class SoTN_dre {
         goto L_8004807C;
         // lhu          $v1, 0x2c($s1)
         L_80047F60:
-        c.V1 = mem.ReadU16((uint)(c.S1 + 44));
+        c.V1 = mem.ReadU16(c.S1 + 44);
         // addiu        $v0, $zero, 5
         c.V0 = 5u;
         // sltu         $v0, $v1, $v0
@@ -84,7 +84,7 @@ public static partial class SoTN_dre {
         L_80047F90:
         c.A0 = 2149056512u;
         // addiu        $a0, $a0, 0x500
-        c.A0 = (uint)(c.A0 + 1280);
+        c.A0 = c.A0 + 1280;
         // jal          0x8004816C
         c.RA = 2149139080u;
         // Setup path. After InitializeEntity with the data at 2149056512 + 1280, it sets byte 24
@@ -94,20 +94,20 @@ public static partial class SoTN_dre {
         // addiu        $v0, $zero, 0x30
         c.V0 = 48u;
         // sb           $v0, 0x18($s1)
-        mem.WriteU8((uint)(c.S1 + 24), (byte)c.V0);
+        mem.WriteU8(c.S1 + 24, (byte)c.V0);
         // addiu        $v0, $zero, 3
         c.V0 = 3u;
         // sb           $v0, 0x19($s1)
-        mem.WriteU8((uint)(c.S1 + 25), (byte)c.V0);
+        mem.WriteU8(c.S1 + 25, (byte)c.V0);
         // sh           $zero, 0x1c($s1)
-        mem.WriteU16((uint)(c.S1 + 28), 0);
+        mem.WriteU16(c.S1 + 28, 0);
         // sh           $zero, 0x1a($s1)
-        mem.WriteU16((uint)(c.S1 + 26), 0);
+        mem.WriteU16(c.S1 + 26, 0);
         // lhu          $v0, 0x1c($s1)
         L_80047FE0:
-        c.V0 = mem.ReadU16((uint)(c.S1 + 28));
+        c.V0 = mem.ReadU16(c.S1 + 28);
         // addiu        $v0, $v0, 4
-        c.V0 = (uint)(c.V0 + 4);
+        c.V0 = c.V0 + 4;
         // sll          $v0, $v0, 0x10
         c.V1 = c.V0;
         // V1 keeps the unextended sum for the two stores at 28 and 26; only the limit test uses
@@ -121,21 +121,21 @@ public static partial class SoTN_dre {
         // slti         $v0, $v0, 0x101
         c.V0 = (uint)((int)c.V0 < 257 ? 1 : 0);
         // sh           $v1, 0x1c($s1)
-        mem.WriteU16((uint)(c.S1 + 28), (ushort)(c.V1));
+        mem.WriteU16(c.S1 + 28, (ushort)(c.V1));
         // bne          $v0, $zero, L_80047FFC
         if (c.V0 != 0ul) {
             // sh           $v1, 0x1a($s1)
-            mem.WriteU16((uint)(c.S1 + 26), (ushort)(c.V1));
+            mem.WriteU16(c.S1 + 26, (ushort)(c.V1));
         } else {
             // sh           $v1, 0x1a($s1)
-            mem.WriteU16((uint)(c.S1 + 26), (ushort)(c.V1));
+            mem.WriteU16(c.S1 + 26, (ushort)(c.V1));
             // sb           $zero, 0x19($s1)
-            mem.WriteU8((uint)(c.S1 + 25), 0);
+            mem.WriteU8(c.S1 + 25, 0);
         }
         // lui          $a0, 0x8018
         c.A0 = 2149056512u;
         // addiu        $a0, $a0, 0x794
-        c.A0 = (uint)(c.A0 + 1940);
+        c.A0 = c.A0 + 1940;
         // or           $a1, $s1, $zero
         c.A1 = c.S1;
         // jal          0x80048254
@@ -144,24 +144,24 @@ public static partial class SoTN_dre {
         // and final steps pass the same pair.
         AnimateEntity_dre(c, m);
         // lw           $v1, 0x9c($s1)
-        c.V1 = mem.ReadU32((uint)(c.S1 + 156));
+        c.V1 = mem.ReadU32(c.S1 + 156);
         // lbu          $v0, 0x85($v1)
-        c.V0 = mem.ReadU8((uint)(c.V1 + 133));
+        c.V0 = mem.ReadU8(c.V1 + 133);
         // V1 holds the pointer read from offset 156, and the offset-52 test below reuses it. So
         // both the byte at 133 and the 0x100 bit come from that pointed-to object, not from this
         // entity. A nonzero byte clears byte 25 and advances the step by one.
         if (c.V0 != 0ul) {
             // lhu          $v0, 0x2c($s1)
-            c.V0 = mem.ReadU16((uint)(c.S1 + 44));
+            c.V0 = mem.ReadU16(c.S1 + 44);
             // sb           $zero, 0x19($s1)
-            mem.WriteU8((uint)(c.S1 + 25), 0);
+            mem.WriteU8(c.S1 + 25, 0);
             // addiu        $v0, $v0, 1
-            c.V0 = (uint)(c.V0 + 1);
+            c.V0 = c.V0 + 1;
             // sh           $v0, 0x2c($s1)
-            mem.WriteU16((uint)(c.S1 + 44), (ushort)(c.V0));
+            mem.WriteU16(c.S1 + 44, (ushort)(c.V0));
         }
         // lw           $v0, 0x34($v1)
-        c.V0 = mem.ReadU32((uint)(c.V1 + 52));
+        c.V0 = mem.ReadU32(c.V1 + 52);
         // andi         $v0, $v0, 0x100
         c.V0 = c.V0 & 256u;
         // beq          $v0, $zero, L_8004807C
@@ -176,11 +176,11 @@ public static partial class SoTN_dre {
         goto L_8004807C;
         // lhu          $s0, 0x30($s1)
         L_80048070:
-        c.S0 = mem.ReadU16((uint)(c.S1 + 48));
+        c.S0 = mem.ReadU16(c.S1 + 48);
         // sll          $s0, $s0, 0xa
         c.S0 = (uint)(c.S0 << 10);
         // addiu        $s0, $s0, 0x200
-        c.S0 = (uint)(c.S0 + 512);
+        c.S0 = c.S0 + 512;
         // sll          $s2, $s0, 0x10
         c.S2 = c.S0;
         // Launch heading = (halfword 48 << 10) + 512, so 0 gives 512, 1 gives 1536 and 2 gives
@@ -206,7 +206,7 @@ public static partial class SoTN_dre {
         // sll          $v1, $v1, 3
         c.V1 = c.V1 << 3;
         // sw           $v1, 8($s1)
-        mem.WriteU32((uint)(c.S1 + 8), c.V1);
+        mem.WriteU32(c.S1 + 8, c.V1);
         // jal          0x80041C00; rsin
         c.RA = 2149139300u;
         // After the offset-12 store, the heading goes to offset 162 and the countdown at 128 is
@@ -218,26 +218,26 @@ public static partial class SoTN_dre {
         // subu         $v1, $v1, $v0
         c.V1 = c.V1 - c.V0;
         // lhu          $v0, 0x2c($s1)
-        c.V0 = mem.ReadU16((uint)(c.S1 + 44));
+        c.V0 = mem.ReadU16(c.S1 + 44);
         // sll          $v1, $v1, 3
         c.V1 = c.V1 << 3;
         // sw           $v1, 0xc($s1)
-        mem.WriteU32((uint)(c.S1 + 12), c.V1);
+        mem.WriteU32(c.S1 + 12, c.V1);
         // addiu        $v1, $zero, 0x80
         c.V1 = 128u;
         // sh           $s2, 0xa2($s1)
-        mem.WriteU16((uint)(c.S1 + 162), (ushort)(c.S2));
+        mem.WriteU16(c.S1 + 162, (ushort)(c.S2));
         // sh           $v1, 0x80($s1)
-        mem.WriteU16((uint)(c.S1 + 128), (ushort)(c.V1));
+        mem.WriteU16(c.S1 + 128, (ushort)(c.V1));
         // addiu        $v0, $v0, 1
-        c.V0 = (uint)(c.V0 + 1);
+        c.V0 = c.V0 + 1;
         // sh           $v0, 0x2c($s1)
-        mem.WriteU16((uint)(c.S1 + 44), (ushort)(c.V0));
+        mem.WriteU16(c.S1 + 44, (ushort)(c.V0));
         // lui          $a0, 0x8018
         L_80048038:
         c.A0 = 2149056512u;
         // addiu        $a0, $a0, 0x794
-        c.A0 = (uint)(c.A0 + 1940);
+        c.A0 = c.A0 + 1940;
         // or           $a1, $s1, $zero
         c.A1 = c.S1;
         // jal          0x80048254
@@ -249,7 +249,7 @@ public static partial class SoTN_dre {
         // lui          $a1, 0x8007
         c.A1 = 2147942400u;
         // addiu        $a1, $a1, 0x33d8
-        c.A1 = (uint)(c.A1 + 13272);
+        c.A1 = c.A1 + 13272;
         // jal          0x80047A60
         c.A0 = c.S1;
         // A0 is this entity and A1 is the fixed address 2147942400 + 13272. The returned angle is
@@ -261,7 +261,7 @@ public static partial class SoTN_dre {
         // sll          $v0, $v0, 0x10
         c.V0 = (uint)(c.V0 << 16);
         // lhu          $a1, 0xa2($s1)
-        c.A1 = (uint)(short)mem.ReadU16((uint)(c.S1 + 162));
+        c.A1 = (uint)(short)mem.ReadU16(c.S1 + 162);
         // srl          $a2, $v0, 0x10
         // flags: sext declared(t)
         c.A2 = (uint)((int)c.V0 >> 16);
@@ -295,7 +295,7 @@ public static partial class SoTN_dre {
         // sll          $v1, $v1, 3
         c.V1 = c.V1 << 3;
         // sw           $v1, 8($s1)
-        mem.WriteU32((uint)(c.S1 + 8), c.V1);
+        mem.WriteU32(c.S1 + 8, c.V1);
         // jal          0x80041C00; rsin
         c.RA = 2149139448u;
         SoTN_main.rsin(c, m);
@@ -304,32 +304,32 @@ public static partial class SoTN_dre {
         // subu         $v1, $v1, $v0
         c.V1 = c.V1 - c.V0;
         // lbu          $v0, 0x48($s1)
-        c.V0 = mem.ReadU8((uint)(c.S1 + 72));
+        c.V0 = mem.ReadU8(c.S1 + 72);
         // sll          $v1, $v1, 3
         c.V1 = c.V1 << 3;
         // sw           $v1, 0xc($s1)
-        mem.WriteU32((uint)(c.S1 + 12), c.V1);
+        mem.WriteU32(c.S1 + 12, c.V1);
         // andi         $v0, $v0, 0x80
         c.V0 = c.V0 & 128u;
         // beq          $v0, $zero, L_800480D4
         if (c.V0 == 0ul) {
             // sh           $s2, 0xa2($s1)
-            mem.WriteU16((uint)(c.S1 + 162), (ushort)(c.S2));
+            mem.WriteU16(c.S1 + 162, (ushort)(c.S2));
             goto L_800480D4;
         }
         // sh           $s2, 0xa2($s1)
-        mem.WriteU16((uint)(c.S1 + 162), (ushort)(c.S2));
+        mem.WriteU16(c.S1 + 162, (ushort)(c.S2));
         // addiu        $v0, $zero, 4
         c.V0 = 4u;
         // sh           $v0, 0x2c($s1)
-        mem.WriteU16((uint)(c.S1 + 44), (ushort)(c.V0));
+        mem.WriteU16(c.S1 + 44, (ushort)(c.V0));
         // lhu          $v0, 0x80($s1)
         L_800480D4:
-        c.V0 = mem.ReadU16((uint)(c.S1 + 128));
+        c.V0 = mem.ReadU16(c.S1 + 128);
         // addiu        $v0, $v0, -1
-        c.V0 = (uint)(c.V0 - 1);
+        c.V0 = c.V0 - 1;
         // sh           $v0, 0x80($s1)
-        mem.WriteU16((uint)(c.S1 + 128), (ushort)(c.V0));
+        mem.WriteU16(c.S1 + 128, (ushort)(c.V0));
         // sll          $v0, $v0, 0x10
         c.V0 = (uint)(c.V0 << 16);
         // bne          $v0, $zero, L_8004807C
@@ -344,23 +344,23 @@ public static partial class SoTN_dre {
         // addiu        $v0, $zero, 4
         c.V0 = 4u;
         // sh           $v0, 0x2c($s1)
-        mem.WriteU16((uint)(c.S1 + 44), (ushort)(c.V0));
+        mem.WriteU16(c.S1 + 44, (ushort)(c.V0));
         goto L_8004807C;
         // lui          $a0, 0x8018
         L_80048100:
         c.A0 = 2149056512u;
         // addiu        $a0, $a0, 0x794
-        c.A0 = (uint)(c.A0 + 1940);
+        c.A0 = c.A0 + 1940;
         // or           $a1, $s1, $zero
         c.A1 = c.S1;
         // lw           $v0, 0x34($a1)
-        c.V0 = mem.ReadU32((uint)(c.A1 + 52));
+        c.V0 = mem.ReadU32(c.A1 + 52);
         // lui          $v1, 0x8000
         c.V1 = 2147483648u;
         // or           $v0, $v0, $v1
         c.V0 = (uint)(c.V0 | c.V1);
         // sw           $v0, 0x34($a1)
-        mem.WriteU32((uint)(c.A1 + 52), c.V0);
+        mem.WriteU32(c.A1 + 52, c.V0);
         // jal          0x80048254
         c.RA = 2149139556u;
         // Final step. It sets bit 31 of the word at offset 52 every frame, then animates and
@@ -374,16 +374,16 @@ public static partial class SoTN_dre {
         // Dispatcher.Call fallback.
         L_8004807C:
         // lw           $ra, 0x1c($sp)
-        c.RA = mem.ReadU32((uint)(c.SP + 28));
+        c.RA = mem.ReadU32(c.SP + 28);
         // lw           $s2, 0x18($sp)
-        c.S2 = mem.ReadU32((uint)(c.SP + 24));
+        c.S2 = mem.ReadU32(c.SP + 24);
         // lw           $s1, 0x14($sp)
-        c.S1 = mem.ReadU32((uint)(c.SP + 20));
+        c.S1 = mem.ReadU32(c.SP + 20);
         // lw           $s0, 0x10($sp)
-        c.S0 = mem.ReadU32((uint)(c.SP + 16));
+        c.S0 = mem.ReadU32(c.SP + 16);
         // jr           $ra
         // addiu        $sp, $sp, 0x20
-        c.SP = (uint)(c.SP + 32);
+        c.SP = c.SP + 32;
         return;
     }
 
@@ -397,34 +397,34 @@ public static partial class SoTN_dre {
     public static void EntitySuccubusWingSpike(CpuContext c, IMemory m) {
         var mem = (PSMemory)m;
         c.V0 = 2149056512u;
-        c.V0 = mem.ReadU32((uint)(c.V0 + 1636));
+        c.V0 = mem.ReadU32(c.V0 + 1636);
         // addiu        $sp, $sp, -0x20
         c.SP = c.SP - 32u;
         // sw           $s1, 0x14($sp)
-        mem.WriteU32((uint)(c.SP + 20), c.S1);
+        mem.WriteU32(c.SP + 20, c.S1);
         // or           $s1, $a0, $zero
         c.S1 = c.A0;
         // sw           $ra, 0x1c($sp)
-        mem.WriteU32((uint)(c.SP + 28), c.RA);
+        mem.WriteU32(c.SP + 28, c.RA);
         // sw           $s2, 0x18($sp)
-        mem.WriteU32((uint)(c.SP + 24), c.S2);
+        mem.WriteU32(c.SP + 24, c.S2);
         // andi         $v0, $v0, 2
         c.V0 = c.V0 & 2u;
         // beq          $v0, $zero, L_800481E0
         if (c.V0 == 0ul) {
             // sw           $s0, 0x10($sp)
-            mem.WriteU32((uint)(c.SP + 16), c.S0);
+            mem.WriteU32(c.SP + 16, c.S0);
             goto L_800481E0;
         }
         // sw           $s0, 0x10($sp)
-        mem.WriteU32((uint)(c.SP + 16), c.S0);
+        mem.WriteU32(c.SP + 16, c.S0);
         // jal          0x8004821C
         c.RA = 2149139640u;
         DestroyEntity_dre(c, m);
         goto L_80048358;
         // lhu          $v1, 0x2c($s1)
         L_800481E0:
-        c.V1 = mem.ReadU16((uint)(c.S1 + 44));
+        c.V1 = mem.ReadU16(c.S1 + 44);
         // addiu        $v0, $zero, 1
         c.V0 = 1u;
         // beq          $v1, $v0, L_800482C4
@@ -465,7 +465,7 @@ public static partial class SoTN_dre {
         // lui          $a0, 0x8018
         c.A0 = 2149056512u;
         // addiu        $a0, $a0, 0x4e8
-        c.A0 = (uint)(c.A0 + 1256);
+        c.A0 = c.A0 + 1256;
         // jal          0x8004816C
         c.RA = 2149139732u;
         // Setup. Byte 25 is written as 4, then read back and ORed with 1, so it ends as 5. The
@@ -477,17 +477,17 @@ public static partial class SoTN_dre {
         // addiu        $v0, $zero, 4
         c.V0 = 4u;
         // lhu          $v1, 0x30($s1)
-        c.V1 = mem.ReadU16((uint)(c.S1 + 48));
+        c.V1 = mem.ReadU16(c.S1 + 48);
         // or           $a1, $s1, $zero
         c.A1 = c.S1;
         // sb           $v0, 0x19($s1)
-        mem.WriteU8((uint)(c.S1 + 25), (byte)(c.V0));
+        mem.WriteU8(c.S1 + 25, (byte)(c.V0));
         // lbu          $v0, 0x19($s1)
-        c.V0 = mem.ReadU8((uint)(c.S1 + 25));
+        c.V0 = mem.ReadU8(c.S1 + 25);
         // addiu        $a2, $s1, 0xbc
-        c.A2 = (uint)(c.S1 + 188);
+        c.A2 = c.S1 + 188;
         // sh           $zero, 0x56($s1)
-        mem.WriteU16((uint)(c.S1 + 86), 0);
+        mem.WriteU16(c.S1 + 86, 0);
         // sll          $v1, $v1, 1
         c.V1 = c.V1 << 1;
         // lui          $at, 0x8018
@@ -499,13 +499,13 @@ public static partial class SoTN_dre {
         // ori          $v0, $v0, 1
         c.V0 = c.V0 | 1u;
         // sb           $v0, 0x19($s1)
-        mem.WriteU8((uint)(c.S1 + 25), (byte)(c.V0));
+        mem.WriteU8(c.S1 + 25, (byte)(c.V0));
         // addiu        $v0, $zero, 0x100
         c.V0 = 256u;
         // sh           $v0, 0x1a($s1)
-        mem.WriteU16((uint)(c.S1 + 26), (ushort)(c.V0));
+        mem.WriteU16(c.S1 + 26, (ushort)(c.V0));
         // sh           $s0, 0x1e($s1)
-        mem.WriteU16((uint)(c.S1 + 30), (ushort)(c.S0));
+        mem.WriteU16(c.S1 + 30, (ushort)(c.S0));
         // jal          0x800484F4
         c.RA = 2149139804u;
         // CreateEntityFromEntity gets A0 = 31, A1 = this entity and A2 = this entity + 188. The
@@ -513,22 +513,22 @@ public static partial class SoTN_dre {
         // slot. They copy this entity's halfwords 20, 48 and 30 into it.
         CreateEntityFromEntity_dre(c, m);
         // lhu          $v0, 0x14($s1)
-        c.V0 = mem.ReadU16((uint)(c.S1 + 20));
+        c.V0 = mem.ReadU16(c.S1 + 20);
         // lhu          $v1, 0x30($s1)
-        c.V1 = mem.ReadU16((uint)(c.S1 + 48));
+        c.V1 = mem.ReadU16(c.S1 + 48);
         // lhu          $a0, 0x1e($s1)
-        c.A0 = mem.ReadU16((uint)(c.S1 + 30));
+        c.A0 = mem.ReadU16(c.S1 + 30);
         // sh           $v0, 0xd0($s1)
-        mem.WriteU16((uint)(c.S1 + 208), (ushort)(c.V0));
+        mem.WriteU16(c.S1 + 208, (ushort)(c.V0));
         // sh           $v1, 0xec($s1)
-        mem.WriteU16((uint)(c.S1 + 236), (ushort)(c.V1));
+        mem.WriteU16(c.S1 + 236, (ushort)(c.V1));
         // sh           $a0, 0xda($s1)
-        mem.WriteU16((uint)(c.S1 + 218), (ushort)(c.A0));
+        mem.WriteU16(c.S1 + 218, (ushort)(c.A0));
         // lw           $v0, 0x9c($s1)
         L_800482C4:
-        c.V0 = mem.ReadU32((uint)(c.S1 + 156));
+        c.V0 = mem.ReadU32(c.S1 + 156);
         // lbu          $v0, 0x85($v0)
-        c.V0 = mem.ReadU8((uint)(c.V0 + 133));
+        c.V0 = mem.ReadU8(c.V0 + 133);
         // bne          $v0, $zero, L_800482F0
         if (c.V0 != 0ul) {
             // A nonzero animation byte advances the step, then the entity repositions.
@@ -537,15 +537,15 @@ public static partial class SoTN_dre {
         goto L_800482FC;
         // lhu          $v0, 0x1a($s1)
         L_800482D0:
-        c.V0 = mem.ReadU16((uint)(c.S1 + 26));
+        c.V0 = mem.ReadU16(c.S1 + 26);
         // addiu        $v1, $zero, 0x55
         c.V1 = 85u;
         // sh           $v1, 0x56($s1)
-        mem.WriteU16((uint)(c.S1 + 86), (ushort)(c.V1));
+        mem.WriteU16(c.S1 + 86, (ushort)(c.V1));
         // addiu        $v0, $v0, 0x40
-        c.V0 = (uint)(c.V0 + 64);
+        c.V0 = c.V0 + 64;
         // sh           $v0, 0x1a($s1)
-        mem.WriteU16((uint)(c.S1 + 26), (ushort)(c.V0));
+        mem.WriteU16(c.S1 + 26, (ushort)(c.V0));
         // sll          $v0, $v0, 0x10
         c.V0 = (uint)(c.V0 << 16);
         // sra          $v0, $v0, 0x10
@@ -561,31 +561,31 @@ public static partial class SoTN_dre {
             // addiu        $v0, $zero, 0x600
             c.V0 = 1536u;
             // sh           $v0, 0x1a($s1)
-            mem.WriteU16((uint)(c.S1 + 26), (ushort)(c.V0));
+            mem.WriteU16(c.S1 + 26, (ushort)(c.V0));
         }
         // lw           $v0, 0x9c($s1)
-        c.V0 = mem.ReadU32((uint)(c.S1 + 156));
+        c.V0 = mem.ReadU32(c.S1 + 156);
         // lbu          $v0, 0x85($v0)
-        c.V0 = mem.ReadU8((uint)(c.V0 + 133));
+        c.V0 = mem.ReadU8(c.V0 + 133);
         // bne          $v0, $zero, L_800482FC
         if (c.V0 != 0ul) {
             goto L_800482FC;
         }
         // lhu          $v0, 0x2c($s1)
         L_800482F0:
-        c.V0 = mem.ReadU16((uint)(c.S1 + 44));
+        c.V0 = mem.ReadU16(c.S1 + 44);
         // addiu        $v0, $v0, 1
-        c.V0 = (uint)(c.V0 + 1);
+        c.V0 = c.V0 + 1;
         // sh           $v0, 0x2c($s1)
-        mem.WriteU16((uint)(c.S1 + 44), (ushort)(c.V0));
+        mem.WriteU16(c.S1 + 44, (ushort)(c.V0));
         goto L_800482FC;
         // lhu          $v0, 0x1a($s1)
         L_8004825C:
-        c.V0 = mem.ReadU16((uint)(c.S1 + 26));
+        c.V0 = mem.ReadU16(c.S1 + 26);
         // addiu        $v0, $v0, -0x40
-        c.V0 = (uint)(c.V0 - 64);
+        c.V0 = c.V0 - 64;
         // sh           $v0, 0x1a($s1)
-        mem.WriteU16((uint)(c.S1 + 26), (ushort)(c.V0));
+        mem.WriteU16(c.S1 + 26, (ushort)(c.V0));
         // sll          $v0, $v0, 0x10
         c.V0 = (uint)(c.V0 << 16);
         // sra          $v0, $v0, 0x10
@@ -612,9 +612,9 @@ public static partial class SoTN_dre {
         // written to 190 and 194, plus the rotated offset.
         L_800482FC:
         // lhu          $v1, 0x1a($s1)
-        c.V0 = (uint)(short)mem.ReadU16((uint)(c.S1 + 26));
+        c.V0 = (uint)(short)mem.ReadU16(c.S1 + 26);
         // lhu          $s0, 0x1e($s1)
-        c.S0 = mem.ReadU16((uint)(c.S1 + 30));
+        c.S0 = mem.ReadU16(c.S1 + 30);
         // sll          $v0, $v1, 1
         c.V1 = c.V0 << 1;
         // addu         $v0, $v0, $v1
@@ -624,7 +624,7 @@ public static partial class SoTN_dre {
         // subu         $v1, $v0, $v1
         c.V1 = c.V1 - c.V0;
         // lhu          $v0, 0x14($s1)
-        c.V0 = mem.ReadU16((uint)(c.S1 + 20));
+        c.V0 = mem.ReadU16(c.S1 + 20);
         // bne          $v0, $zero, L_8004834C
         if (c.V0 != 0ul) {
             // sra          $s2, $v1, 6
@@ -643,15 +643,15 @@ public static partial class SoTN_dre {
         // flags: sext declared(i, t)
         c.S0 = (uint)((int)c.S0 >> 16);
         // lhu          $v0, 2($s1)
-        c.V0 = mem.ReadU16((uint)(c.S1 + 2));
+        c.V0 = mem.ReadU16(c.S1 + 2);
         // lhu          $v1, 6($s1)
-        c.V1 = mem.ReadU16((uint)(c.S1 + 6));
+        c.V1 = mem.ReadU16(c.S1 + 6);
         // or           $a0, $s0, $zero
         c.A0 = c.S0;
         // sh           $v0, 0xbe($s1)
-        mem.WriteU16((uint)(c.S1 + 190), (ushort)(c.V0));
+        mem.WriteU16(c.S1 + 190, (ushort)(c.V0));
         // sh           $v1, 0xc2($s1)
-        mem.WriteU16((uint)(c.S1 + 194), (ushort)(c.V1));
+        mem.WriteU16(c.S1 + 194, (ushort)(c.V1));
         // jal          0x80041C44; rcos
         c.RA = 2149140080u;
         SoTN_main.rcos(c, m);
@@ -665,7 +665,7 @@ public static partial class SoTN_dre {
         // or           $a0, $s0, $zero
         c.A0 = c.S0;
         // lhu          $v1, 0xbe($s1)
-        c.V1 = mem.ReadU16((uint)(c.S1 + 190));
+        c.V1 = mem.ReadU16(c.S1 + 190);
         // mflo         $v0
         c.V0 = c.LO;
         // sra          $v0, $v0, 0xc
@@ -673,7 +673,7 @@ public static partial class SoTN_dre {
         // addu         $v1, $v1, $v0
         c.V1 = c.V1 + c.V0;
         // sh           $v1, 0xbe($s1)
-        mem.WriteU16((uint)(c.S1 + 190), (ushort)(c.V1));
+        mem.WriteU16(c.S1 + 190, (ushort)(c.V1));
         // jal          0x80041C00; rsin
         c.RA = 2149140112u;
         // A0 is reloaded from S0 because rcos may change it.
@@ -683,7 +683,7 @@ public static partial class SoTN_dre {
         c.LO = (uint)p2;
         c.HI = (uint)(p2 >> 32);
         // lhu          $v1, 0xc2($s1)
-        c.V1 = mem.ReadU16((uint)(c.S1 + 194));
+        c.V1 = mem.ReadU16(c.S1 + 194);
         // mflo         $v0
         c.V0 = c.LO;
         // sra          $v0, $v0, 0xc
@@ -691,19 +691,19 @@ public static partial class SoTN_dre {
         // subu         $v1, $v1, $v0
         c.V1 = c.V1 - c.V0;
         // sh           $v1, 0xc2($s1)
-        mem.WriteU16((uint)(c.S1 + 194), (ushort)(c.V1));
+        mem.WriteU16(c.S1 + 194, (ushort)(c.V1));
         L_80048358:
         // lw           $ra, 0x1c($sp)
-        c.RA = mem.ReadU32((uint)(c.SP + 28));
+        c.RA = mem.ReadU32(c.SP + 28);
         // lw           $s2, 0x18($sp)
-        c.S2 = mem.ReadU32((uint)(c.SP + 24));
+        c.S2 = mem.ReadU32(c.SP + 24);
         // lw           $s1, 0x14($sp)
-        c.S1 = mem.ReadU32((uint)(c.SP + 20));
+        c.S1 = mem.ReadU32(c.SP + 20);
         // lw           $s0, 0x10($sp)
-        c.S0 = mem.ReadU32((uint)(c.SP + 16));
+        c.S0 = mem.ReadU32(c.SP + 16);
         // jr           $ra
         // addiu        $sp, $sp, 0x20
-        c.SP = (uint)(c.SP + 32);
+        c.SP = c.SP + 32;
         return;
     }
 
@@ -720,13 +720,13 @@ public static partial class SoTN_dre {
         // addiu        $sp, $sp, -0x18
         c.SP = c.SP - 24u;
         // sw           $s0, 0x10($sp)
-        mem.WriteU32((uint)(c.SP + 16), c.S0);
+        mem.WriteU32(c.SP + 16, c.S0);
         // or           $s0, $a0, $zero
         c.S0 = c.A0;
         // sw           $ra, 0x14($sp)
-        mem.WriteU32((uint)(c.SP + 20), c.RA);
+        mem.WriteU32(c.SP + 20, c.RA);
         // lhu          $v1, 0x2c($s0)
-        c.V1 = mem.ReadU16((uint)(c.S0 + 44));
+        c.V1 = mem.ReadU16(c.S0 + 44);
         // beq          $v1, $zero, L_80048374
         if (c.V1 == 0ul) {
             // addiu        $v0, $zero, 1
@@ -745,7 +745,7 @@ public static partial class SoTN_dre {
         L_80048374:
         c.A0 = 2149056512u;
         // addiu        $a0, $a0, 0x50c
-        c.A0 = (uint)(c.A0 + 1292);
+        c.A0 = c.A0 + 1292;
         // jal          0x8004816C
         c.RA = 2149140228u;
         // Setup with the data at 2149056512 + 1292: halfwords 86 and 60 cleared, byte 25 set to 4.
@@ -753,14 +753,14 @@ public static partial class SoTN_dre {
         // addiu        $v0, $zero, 4
         c.V0 = 4u;
         // sh           $zero, 0x56($s0)
-        mem.WriteU16((uint)(c.S0 + 86), 0);
+        mem.WriteU16(c.S0 + 86, 0);
         // sb           $v0, 0x19($s0)
-        mem.WriteU8((uint)(c.S0 + 25), (byte)(c.V0));
+        mem.WriteU8(c.S0 + 25, (byte)(c.V0));
         // sh           $zero, 0x3c($s0)
-        mem.WriteU16((uint)(c.S0 + 60), 0);
+        mem.WriteU16(c.S0 + 60, 0);
         // lh           $v0, -0x66($s0)
         L_800483A4:
-        c.V0 = (uint)(short)mem.ReadU16((uint)(c.S0 - 102));
+        c.V0 = (uint)(short)mem.ReadU16(c.S0 - 102);
         // beq          $v0, $zero, L_800483C4
         if (c.V0 == 0ul) {
             // addiu        $v0, $zero, 1
@@ -769,15 +769,15 @@ public static partial class SoTN_dre {
             // addiu        $v0, $zero, 1
             c.V0 = 1u;
             // sh           $v0, 0x3c($s0)
-            mem.WriteU16((uint)(c.S0 + 60), (ushort)(c.V0));
+            mem.WriteU16(c.S0 + 60, (ushort)(c.V0));
             // addiu        $v0, $zero, 0x56
             c.V0 = 86u;
             // sh           $v0, 0x56($s0)
-            mem.WriteU16((uint)(c.S0 + 86), (ushort)(c.V0));
+            mem.WriteU16(c.S0 + 86, (ushort)(c.V0));
         }
         // lbu          $v0, 0x48($s0)
         L_800483C4:
-        c.V0 = mem.ReadU8((uint)(c.S0 + 72));
+        c.V0 = mem.ReadU8(c.S0 + 72);
         // beq          $v0, $zero, L_800483E0
         if (c.V0 == 0ul) {
             // addiu        $v0, $zero, 1
@@ -788,10 +788,10 @@ public static partial class SoTN_dre {
             // lui          $at, 0x8018
             c.At = 2149056512u;
             // sw           $v0, 0x668($at)
-            mem.WriteU32((uint)(c.At + 1640), c.V0);
+            mem.WriteU32(c.At + 1640, c.V0);
         }
         // lhu          $v1, -0x96($s0)
-        c.V1 = mem.ReadU16((uint)(c.S0 - 150));
+        c.V1 = mem.ReadU16(c.S0 - 150);
         // addiu        $v0, $zero, 0x1e
         c.V0 = 30u;
         // beq          $v1, $v0, L_800483F4
@@ -809,12 +809,12 @@ public static partial class SoTN_dre {
         }
         L_800483A8:
         // lw           $ra, 0x14($sp)
-        c.RA = mem.ReadU32((uint)(c.SP + 20));
+        c.RA = mem.ReadU32(c.SP + 20);
         // lw           $s0, 0x10($sp)
-        c.S0 = mem.ReadU32((uint)(c.SP + 16));
+        c.S0 = mem.ReadU32(c.SP + 16);
         // jr           $ra
         // addiu        $sp, $sp, 0x18
-        c.SP = (uint)(c.SP + 24);
+        c.SP = c.SP + 24;
         return;
     }
 
@@ -869,7 +869,7 @@ public static partial class SoTN_dre {
         // sb           $v1, 0x3eef($at)
         mem.WriteU8((uint)((int)c.At + 16111), (byte)(c.V1));
         // addiu        $v0, $v0, 0x14
-        c.V0 = (uint)(c.V0 + 20);
+        c.V0 = c.V0 + 20;
         // lui          $at, 0x801a
         c.At = 2149187584u;
         // sh           $v0, 0x3ede($at)
@@ -898,7 +898,7 @@ public static partial class SoTN_dre {
         // addiu        $sp, $sp, -0x20
         c.SP = c.SP - 32u;
         // sw           $s1, 0x14($sp)
-        mem.WriteU32((uint)(c.SP + 20), c.S1);
+        mem.WriteU32(c.SP + 20, c.S1);
         // or           $s1, $a0, $zero
         c.S1 = c.A0;
         // addiu        $a0, $zero, 6
@@ -910,9 +910,9 @@ public static partial class SoTN_dre {
         // addiu        $a1, $zero, 7
         c.A1 = 7u;
         // sw           $ra, 0x18($sp)
-        mem.WriteU32((uint)(c.SP + 24), c.RA);
+        mem.WriteU32(c.SP + 24, c.RA);
         // sw           $s0, 0x10($sp)
-        mem.WriteU32((uint)(c.SP + 16), c.S0);
+        mem.WriteU32(c.SP + 16, c.S0);
         // jalr         $v0
         c.RA = 2149140464u;
         // Calls the function whose address is stored at 2147745792 - 14408, with A0 = 6 and A1 =
@@ -922,7 +922,7 @@ public static partial class SoTN_dre {
         // lui          $s0, 0x801a
         c.S0 = 2149187584u;
         // addiu        $s0, $s0, 0x3f10
-        c.S0 = (uint)(c.S0 + 16144);
+        c.S0 = c.S0 + 16144;
         // sll          $v0, $v0, 0x10
         c.V0 = (uint)(c.V0 << 16);
         // sra          $v0, $v0, 0x10
@@ -983,7 +983,7 @@ public static partial class SoTN_dre {
         // lui          $v1, 0x8008
         c.V1 = 2148007936u;
         // addiu        $v1, $v1, 0x6fec
-        c.V1 = (uint)(c.V1 + 28652);
+        c.V1 = c.V1 + 28652;
         // addu         $v0, $v0, $v1
         c.V0 = c.V0 + c.V1;
         // lui          $at, 0x801a
@@ -995,7 +995,7 @@ public static partial class SoTN_dre {
         // addiu        $a2, $zero, 8
         c.A2 = 8u;
         // sh           $a2, 0x32($v0)
-        mem.WriteU16((uint)(c.V0 + 50), (ushort)(c.A2));
+        mem.WriteU16(c.V0 + 50, (ushort)(c.A2));
         // lui          $at, 0x801a
         c.At = 2149187584u;
         // sw           $v1, 0x3ef4($at)
@@ -1003,7 +1003,7 @@ public static partial class SoTN_dre {
         // lw           $v0, 0($v1)
         c.V0 = mem.ReadU32(c.V1);
         // sh           $a2, 0x32($v1)
-        mem.WriteU16((uint)(c.V1 + 50), (ushort)(c.A2));
+        mem.WriteU16(c.V1 + 50, (ushort)(c.A2));
         // lui          $at, 0x801a
         c.At = 2149187584u;
         // sw           $v0, 0x3ef8($at)
@@ -1011,7 +1011,7 @@ public static partial class SoTN_dre {
         // lw           $v1, 0($v0)
         c.V1 = mem.ReadU32(c.V0);
         // sh           $a2, 0x32($v0)
-        mem.WriteU16((uint)(c.V0 + 50), (ushort)(c.A2));
+        mem.WriteU16(c.V0 + 50, (ushort)(c.A2));
         // lui          $at, 0x801a
         c.At = 2149187584u;
         // sw           $v1, 0x3efc($at)
@@ -1019,7 +1019,7 @@ public static partial class SoTN_dre {
         // lw           $a0, 0($v1)
         c.A0 = mem.ReadU32(c.V1);
         // sh           $a2, 0x32($v1)
-        mem.WriteU16((uint)(c.V1 + 50), (ushort)(c.A2));
+        mem.WriteU16(c.V1 + 50, (ushort)(c.A2));
         // lui          $at, 0x801a
         c.At = 2149187584u;
         // sw           $a0, 0x3f00($at)
@@ -1029,7 +1029,7 @@ public static partial class SoTN_dre {
         // addiu        $v0, $zero, 1
         c.V0 = 1u;
         // sh           $a2, 0x32($a0)
-        mem.WriteU16((uint)(c.A0 + 50), (ushort)(c.A2));
+        mem.WriteU16(c.A0 + 50, (ushort)(c.A2));
         // lui          $at, 0x801a
         c.At = 2149187584u;
         // sw           $a1, 0x3f04($at)
@@ -1039,98 +1039,98 @@ public static partial class SoTN_dre {
         // addiu        $a0, $zero, 4
         c.A0 = 4u;
         // sb           $a0, 7($a1)
-        mem.WriteU8((uint)(c.A1 + 7), (byte)(c.A0));
+        mem.WriteU8(c.A1 + 7, (byte)(c.A0));
         // addiu        $a0, $zero, 3
         c.A0 = 3u;
         // sh           $a2, 0x32($a1)
-        mem.WriteU16((uint)(c.A1 + 50), (ushort)(c.A2));
+        mem.WriteU16(c.A1 + 50, (ushort)(c.A2));
         // addiu        $a1, $zero, 0xff
         c.A1 = 255u;
         // sb           $a0, 7($v1)
-        mem.WriteU8((uint)(c.V1 + 7), (byte)(c.A0));
+        mem.WriteU8(c.V1 + 7, (byte)(c.A0));
         // addiu        $a0, $zero, 4
         c.A0 = 4u;
         // sb           $a1, 0x28($v1)
-        mem.WriteU8((uint)(c.V1 + 40), (byte)(c.A1));
+        mem.WriteU8(c.V1 + 40, (byte)(c.A1));
         // sb           $a1, 0x1c($v1)
-        mem.WriteU8((uint)(c.V1 + 28), (byte)(c.A1));
+        mem.WriteU8(c.V1 + 28, (byte)(c.A1));
         // sb           $a1, 0x10($v1)
-        mem.WriteU8((uint)(c.V1 + 16), (byte)(c.A1));
+        mem.WriteU8(c.V1 + 16, (byte)(c.A1));
         // sb           $a1, 4($v1)
-        mem.WriteU8((uint)(c.V1 + 4), (byte)(c.A1));
+        mem.WriteU8(c.V1 + 4, (byte)(c.A1));
         // sb           $zero, 0x29($v1)
-        mem.WriteU8((uint)(c.V1 + 41), 0);
+        mem.WriteU8(c.V1 + 41, 0);
         // sb           $zero, 0x1d($v1)
-        mem.WriteU8((uint)(c.V1 + 29), 0);
+        mem.WriteU8(c.V1 + 29, 0);
         // sb           $zero, 0x11($v1)
-        mem.WriteU8((uint)(c.V1 + 17), 0);
+        mem.WriteU8(c.V1 + 17, 0);
         // sb           $zero, 5($v1)
-        mem.WriteU8((uint)(c.V1 + 5), 0);
+        mem.WriteU8(c.V1 + 5, 0);
         // sb           $zero, 0x2a($v1)
-        mem.WriteU8((uint)(c.V1 + 42), 0);
+        mem.WriteU8(c.V1 + 42, 0);
         // sb           $zero, 0x1e($v1)
-        mem.WriteU8((uint)(c.V1 + 30), 0);
+        mem.WriteU8(c.V1 + 30, 0);
         // sb           $zero, 0x12($v1)
-        mem.WriteU8((uint)(c.V1 + 18), 0);
+        mem.WriteU8(c.V1 + 18, 0);
         // sb           $zero, 6($v1)
-        mem.WriteU8((uint)(c.V1 + 6), 0);
+        mem.WriteU8(c.V1 + 6, 0);
         // sh           $a0, 0x20($v1)
-        mem.WriteU16((uint)(c.V1 + 32), (ushort)(c.A0));
+        mem.WriteU16(c.V1 + 32, (ushort)(c.A0));
         // sh           $a0, 8($v1)
-        mem.WriteU16((uint)(c.V1 + 8), (ushort)(c.A0));
+        mem.WriteU16(c.V1 + 8, (ushort)(c.A0));
         // addiu        $a0, $zero, 0xf8
         c.A0 = 248u;
         // sh           $a0, 0x2c($v1)
-        mem.WriteU16((uint)(c.V1 + 44), (ushort)(c.A0));
+        mem.WriteU16(c.V1 + 44, (ushort)(c.A0));
         // sh           $a0, 0x14($v1)
-        mem.WriteU16((uint)(c.V1 + 20), (ushort)(c.A0));
+        mem.WriteU16(c.V1 + 20, (ushort)(c.A0));
         // addiu        $a0, $zero, 0x1fd
         c.A0 = 509u;
         // sh           $a0, 0x26($v1)
-        mem.WriteU16((uint)(c.V1 + 38), (ushort)(c.A0));
+        mem.WriteU16(c.V1 + 38, (ushort)(c.A0));
         // sh           $a2, 0x32($v1)
-        mem.WriteU16((uint)(c.V1 + 50), (ushort)(c.A2));
+        mem.WriteU16(c.V1 + 50, (ushort)(c.A2));
         // lw           $v1, 0($v1)
         c.V1 = mem.ReadU32(c.V1);
         // addiu        $a0, $zero, 1
         c.A0 = 1u;
         // sb           $a0, 7($v1)
-        mem.WriteU8((uint)(c.V1 + 7), (byte)(c.A0));
+        mem.WriteU8(c.V1 + 7, (byte)(c.A0));
         // addiu        $a0, $zero, 3
         c.A0 = 3u;
         // sh           $a0, 8($v1)
-        mem.WriteU16((uint)(c.V1 + 8), (ushort)(c.A0));
+        mem.WriteU16(c.V1 + 8, (ushort)(c.A0));
         // addiu        $a0, $zero, 0x2f
         c.A0 = 47u;
         // sh           $a0, 0xa($v1)
-        mem.WriteU16((uint)(c.V1 + 10), (ushort)(c.A0));
+        mem.WriteU16(c.V1 + 10, (ushort)(c.A0));
         // addiu        $a0, $zero, 0x4a
         c.A0 = 74u;
         // sb           $a0, 0xd($v1)
-        mem.WriteU8((uint)(c.V1 + 13), (byte)(c.A0));
+        mem.WriteU8(c.V1 + 13, (byte)(c.A0));
         // addiu        $a0, $zero, 0x1fc
         c.A0 = 508u;
         // sb           $a1, 6($v1)
-        mem.WriteU8((uint)(c.V1 + 6), (byte)(c.A1));
+        mem.WriteU8(c.V1 + 6, (byte)(c.A1));
         // sb           $a1, 5($v1)
-        mem.WriteU8((uint)(c.V1 + 5), (byte)(c.A1));
+        mem.WriteU8(c.V1 + 5, (byte)(c.A1));
         // sb           $a1, 4($v1)
-        mem.WriteU8((uint)(c.V1 + 4), (byte)(c.A1));
+        mem.WriteU8(c.V1 + 4, (byte)(c.A1));
         // sh           $a0, 0x26($v1)
-        mem.WriteU16((uint)(c.V1 + 38), (ushort)(c.A0));
+        mem.WriteU16(c.V1 + 38, (ushort)(c.A0));
         // sh           $a2, 0x32($v1)
-        mem.WriteU16((uint)(c.V1 + 50), (ushort)(c.A2));
+        mem.WriteU16(c.V1 + 50, (ushort)(c.A2));
         // Both paths meet here, with V0 already set to 1 or 0.
         L_800484B0:
         // lw           $ra, 0x18($sp)
-        c.RA = mem.ReadU32((uint)(c.SP + 24));
+        c.RA = mem.ReadU32(c.SP + 24);
         // lw           $s1, 0x14($sp)
-        c.S1 = mem.ReadU32((uint)(c.SP + 20));
+        c.S1 = mem.ReadU32(c.SP + 20);
         // lw           $s0, 0x10($sp)
-        c.S0 = mem.ReadU32((uint)(c.SP + 16));
+        c.S0 = mem.ReadU32(c.SP + 16);
         // jr           $ra
         // addiu        $sp, $sp, 0x20
-        c.SP = (uint)(c.SP + 32);
+        c.SP = c.SP + 32;
         return;
     }
 
@@ -1165,17 +1165,17 @@ public static partial class SoTN_dre {
         // sll          $v0, $v0, 2
         c.V0 = c.V0 << 2;
         // addiu        $v0, $v0, 0x180
-        c.V0 = (uint)(c.V0 + 384);
+        c.V0 = c.V0 + 384;
         // sh           $v0, 0x12($sp)
-        mem.WriteU16((uint)(c.SP + 18), (ushort)(c.V0));
+        mem.WriteU16(c.SP + 18, (ushort)(c.V0));
         // addiu        $v0, $zero, 0x40
         c.V0 = 64u;
         // sh           $v0, 0x14($sp)
-        mem.WriteU16((uint)(c.SP + 20), (ushort)(c.V0));
+        mem.WriteU16(c.SP + 20, (ushort)(c.V0));
         // addiu        $v0, $zero, 0xc
         c.V0 = 12u;
         // addiu        $a0, $sp, 0x10
-        c.A0 = (uint)(c.SP + 16);
+        c.A0 = c.SP + 16;
         // addiu        $a1, $zero, 0
         c.A1 = 0u;
         // addiu        $a2, $zero, 0
@@ -1183,20 +1183,20 @@ public static partial class SoTN_dre {
         // addiu        $a3, $zero, 0
         c.A3 = 0u;
         // sw           $ra, 0x18($sp)
-        mem.WriteU32((uint)(c.SP + 24), c.RA);
+        mem.WriteU32(c.SP + 24, c.RA);
         // sh           $zero, 0x10($sp)
-        mem.WriteU16((uint)(c.SP + 16), 0);
+        mem.WriteU16(c.SP + 16, 0);
         // jal          0x800480E4; ClearImage
         // sh           $v0, 0x16($sp)
-        mem.WriteU16((uint)(c.SP + 22), (ushort)(c.V0));
+        mem.WriteU16(c.SP + 22, (ushort)(c.V0));
         // The height at SP+22 is already stored, so the RECT is complete when ClearImage reads it.
         c.RA = 2149140952u;
         SoTN_main.ClearImage(c, m);
         // lw           $ra, 0x18($sp)
-        c.RA = mem.ReadU32((uint)(c.SP + 24));
+        c.RA = mem.ReadU32(c.SP + 24);
         // jr           $ra
         // addiu        $sp, $sp, 0x20
-        c.SP = (uint)(c.SP + 32);
+        c.SP = c.SP + 32;
         return;
     }
 

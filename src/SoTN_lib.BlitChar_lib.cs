@@ -24,22 +24,22 @@ public static partial class SoTN_lib
             // registers so they survive the glyph lookup call. Each saved register is restored
             // from the same stack slot before returning.
             c.SP -= 48;
-            pm.WriteU32((uint)(c.SP + 20), c.S1);
+            pm.WriteU32(c.SP + 20, c.S1);
             c.S1 = c.A0;
-            pm.WriteU32((uint)(c.SP + 24), c.S2);
+            pm.WriteU32(c.SP + 24, c.S2);
             c.S2 = c.A1;
-            pm.WriteU32((uint)(c.SP + 32), c.S4);
+            pm.WriteU32(c.SP + 32, c.S4);
             c.S4 = c.A2;
-            pm.WriteU32((uint)(c.SP + 40), c.RA);
-            pm.WriteU32((uint)(c.SP + 36), c.S5);
-            pm.WriteU32((uint)(c.SP + 28), c.S3);
-            pm.WriteU32((uint)(c.SP + 16), c.S0);
+            pm.WriteU32(c.SP + 40, c.RA);
+            pm.WriteU32(c.SP + 36, c.S5);
+            pm.WriteU32(c.SP + 28, c.S3);
+            pm.WriteU32(c.SP + 16, c.S0);
             c.A0 = (uint)pm.ReadU8(c.S1);
             c.S1 += 1;
             c.S3 = (uint)(0);
             // For lowercase a–z, subtracting 32224 and keeping the low 16 bits gives a two-byte
             // code. For example, 'a' (97) becomes 33409.
-            c.V0 = (uint)(c.A0 - 97);
+            c.V0 = c.A0 - 97;
             c.V0 = (uint)(c.V0 < 26 ? 1 : 0);
             if (c.V0 == 0)
             {
@@ -51,7 +51,7 @@ public static partial class SoTN_lib
             label_lab_80106114:
             c.S5 = c.A3;
             // Uppercase uses 32225 instead, so 'A' (65) becomes 33376.
-            c.V0 = (uint)(c.A0 - 65);
+            c.V0 = c.A0 - 65;
             c.V0 = (uint)((ushort)(c.V0));
             c.V0 = (uint)(c.V0 < 26 ? 1 : 0);
             if (c.V0 == 0)
@@ -107,7 +107,7 @@ public static partial class SoTN_lib
             c.S1 += 2;
             label_lab_801061B0:
             c.V0 = (uint)(2147745792);
-            c.V0 = (uint)pm.ReadU32((uint)(c.V0 - 14336));
+            c.V0 = pm.ReadU32(c.V0 - 14336);
             c.A1 = (uint)(1);
             // Guest return address for the dispatched call; the caller's RA was saved in the
             // prologue.
@@ -158,7 +158,7 @@ public static partial class SoTN_lib
             c.A1 = (uint)(0);
             label_lab_8010626C:
             Interrupts.Poll(c, m);
-            c.V0 = (uint)pm.ReadU8((uint)(c.A2 + 1));
+            c.V0 = (uint)pm.ReadU8(c.A2 + 1);
             c.A1 += 1;
             pm.WriteU8(c.A2, (byte)(c.V0));
             c.V0 = (uint)((int)(c.A1) < 5 ? 1 : 0);
@@ -309,7 +309,7 @@ public static partial class SoTN_lib
             c.T1 += 1;
             pm.WriteU8(c.A2, (byte)(c.V0));
             c.V0 = (uint)pm.ReadU8(c.T1);
-            pm.WriteU8((uint)(c.A2 + 1), (byte)(c.V0));
+            pm.WriteU8(c.A2 + 1, (byte)(c.V0));
             c.V0 = (uint)((int)(c.T0) < 16 ? 1 : 0);
             if (c.V0 == 0)
             {
@@ -327,13 +327,13 @@ public static partial class SoTN_lib
             c.A0 = (uint)(c.A0 + c.S3);
             c.V1 = (uint)(c.V1 + c.A0);
             pm.WriteU16(c.S2, (ushort)(c.V1));
-            c.RA = (uint)pm.ReadU32((uint)(c.SP + 40));
-            c.S5 = (uint)pm.ReadU32((uint)(c.SP + 36));
-            c.S4 = (uint)pm.ReadU32((uint)(c.SP + 32));
-            c.S3 = (uint)pm.ReadU32((uint)(c.SP + 28));
-            c.S2 = (uint)pm.ReadU32((uint)(c.SP + 24));
-            c.S1 = (uint)pm.ReadU32((uint)(c.SP + 20));
-            c.S0 = (uint)pm.ReadU32((uint)(c.SP + 16));
+            c.RA = pm.ReadU32(c.SP + 40);
+            c.S5 = pm.ReadU32(c.SP + 36);
+            c.S4 = pm.ReadU32(c.SP + 32);
+            c.S3 = pm.ReadU32(c.SP + 28);
+            c.S2 = pm.ReadU32(c.SP + 24);
+            c.S1 = pm.ReadU32(c.SP + 20);
+            c.S0 = pm.ReadU32(c.SP + 16);
             c.SP += 48;
             return;
         }

@@ -61,12 +61,12 @@ namespace Recompiled
                 c.V0 = c.V0 << 2;
                 c.At = ((uint)(0x8018) << 16);
                 c.At = c.At + c.V0;
-                c.V0 = (uint)(p.ReadU32(c.At + 9712));
+                c.V0 = p.ReadU32(c.At + 9712);
                 p.WriteU32(c.S0 + 12, c.V0);
             }
             else {
-                c.V0 = (uint)(p.ReadU32(c.S0 + 4));
-                c.A0 = (uint)(p.ReadU32(c.S0 + 12));
+                c.V0 = p.ReadU32(c.S0 + 4);
+                c.A0 = p.ReadU32(c.S0 + 12);
                 c.V1 = (uint)(p.ReadU16(c.S0 + 48));
                 // Each frame adds +12 to the word at +4 before animating.
                 c.V0 = c.V0 + c.A0;
@@ -74,7 +74,7 @@ namespace Recompiled
                 p.WriteU32(c.S0 + 4, c.V0);
                 c.At = ((uint)(0x8018) << 16);
                 c.At = c.At + c.V1;
-                c.A0 = (uint)(p.ReadU32(c.At + 9884));
+                c.A0 = p.ReadU32(c.At + 9884);
                 c.A1 = c.S0;
                 c.RA = 0x801C6D3C;
                 AnimateEntity_lib(c, m);
@@ -85,15 +85,15 @@ namespace Recompiled
                     DestroyEntity_lib(c, m);
                 }
             }
-            c.RA = (uint)(p.ReadU32(c.SP + 20));
-            c.S0 = (uint)(p.ReadU32(c.SP + 16));
+            c.RA = p.ReadU32(c.SP + 20);
+            c.S0 = p.ReadU32(c.SP + 16);
             c.SP = (c.SP + 24);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void BlinkItem_lib(CpuContext c, IMemory m) {
             var p = (PSMemory)m;
             c.A2 = (uint)(p.ReadU16(c.A0 + 2));
-            c.V1 = (uint)(p.ReadU32(c.A0 + 100));
+            c.V1 = p.ReadU32(c.A0 + 100);
             c.A3 = c.A2 - 7;
             c.A2 = c.A2 + 7;
             // The shift-and-add chain multiplies by 52 (3x, 12x, 13x, 52x). Records are 52 bytes
@@ -188,11 +188,11 @@ namespace Recompiled
                 c.V0 = c.V1 << 2;
                 c.At = ((uint)(0x801B) << 16);
                 c.At = c.At + c.V0;
-                c.V0 = (uint)(p.ReadU32(c.At - 9652));
+                c.V0 = p.ReadU32(c.At - 9652);
                 switch (c.V0) {
                 case 0x801C6E84: {
                     c.V0 = ((uint)(0x8004) << 16);
-                    c.V0 = (uint)(p.ReadU32(c.V0 - 13920));
+                    c.V0 = p.ReadU32(c.V0 - 13920);
                     // Zero at 0x8003C9A0 runs InitializeEntity_lib and clears the blink counter.
                     // Nonzero rewrites +40, clears the params, sets +38 to 3 and calls SetStep_lib
                     // with 0. EntityPrizeDrop_lib then runs this frame and the blink tail is
@@ -229,13 +229,13 @@ namespace Recompiled
                     c.A0 = (uint)(((short)(p.ReadU16(c.S0 + 2))));
                     c.A1 = (uint)(((short)(p.ReadU16(c.S0 + 6))));
                     c.V0 = ((uint)(0x8004) << 16);
-                    c.V0 = (uint)(p.ReadU32(c.V0 - 14404));
+                    c.V0 = p.ReadU32(c.V0 - 14404);
                     c.A3 = 0;
                     c.RA = 0x801C6EFC;
                     ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                     // Any of the low three bits in the first result word destroys the item before
                     // it takes a slot or a primitive.
-                    c.V0 = (uint)(p.ReadU32(c.SP + 16));
+                    c.V0 = p.ReadU32(c.SP + 16);
                     c.V0 = (uint)(c.V0 & 0x7);
                     if (c.V0 != 0) {
                         c.S1 = 0;
@@ -301,7 +301,7 @@ namespace Recompiled
                         }
                         c.A0 = 4;
                         c.V0 = ((uint)(0x8004) << 16);
-                        c.V0 = (uint)(p.ReadU32(c.V0 - 14408));
+                        c.V0 = p.ReadU32(c.V0 - 14408);
                         c.A1 = 1;
                         c.RA = 0x801C6FBC;
                         ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
@@ -342,7 +342,7 @@ namespace Recompiled
                         c.S2 = c.S2 - 169;
                         c.V0 = c.S2 & 0xFFFF;
                         c.V1 = ((uint)(0x8004) << 16);
-                        c.V1 = (uint)(p.ReadU32(c.V1 - 14284));
+                        c.V1 = p.ReadU32(c.V1 - 14284);
                         c.V0 = c.V0 << 5;
                         c.V0 = c.V0 + c.V1;
                         c.A0 = (uint)(p.ReadU16(c.V0 + 24));
@@ -355,14 +355,14 @@ namespace Recompiled
                         c.V0 = (uint)unchecked((int)c.V0 << 2);
                         c.V0 = c.V0 + c.V1;
                         c.V1 = ((uint)(0x8004) << 16);
-                        c.V1 = (uint)(p.ReadU32(c.V1 - 14288));
+                        c.V1 = p.ReadU32(c.V1 - 14288);
                         c.V0 = (uint)unchecked((int)c.V0 << 2);
                         c.V0 = c.V0 + c.V1;
                         c.A0 = (uint)(p.ReadU16(c.V0 + 44));
                         c.A1 = (uint)(p.ReadU16(c.V0 + 46));
                     }
                     c.V0 = ((uint)(0x8004) << 16);
-                    c.V0 = (uint)(p.ReadU32(c.V0 - 14292));
+                    c.V0 = p.ReadU32(c.V0 - 14292);
                     c.A2 = c.S4;
                     c.RA = 0x801C7074;
                     ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
@@ -412,7 +412,7 @@ namespace Recompiled
                     break;
                 }
                 case 0x801C7104: {
-                    c.V0 = (uint)(p.ReadU32(c.S0 + 12));
+                    c.V0 = p.ReadU32(c.S0 + 12);
                     // While +12 is negative, a probe 7 above +6 clears +12 when bit 0 or bit 2 of
                     // the result is set.
                     if ((int)c.V0 >= 0) {
@@ -424,11 +424,11 @@ namespace Recompiled
                         c.A0 = (uint)(((short)(p.ReadU16(c.S0 + 2))));
                         c.A1 = (uint)(((short)(p.ReadU16(c.S0 + 6))));
                         c.V0 = ((uint)(0x8004) << 16);
-                        c.V0 = (uint)(p.ReadU32(c.V0 - 14404));
+                        c.V0 = p.ReadU32(c.V0 - 14404);
                         c.A1 = c.A1 - 7;
                         c.RA = 0x801C7134;
                         ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
-                        c.V0 = (uint)(p.ReadU32(c.SP + 16));
+                        c.V0 = p.ReadU32(c.SP + 16);
                         c.V0 = (uint)(c.V0 & 0x5);
                         if (c.V0 != 0) {
                             p.WriteU32(c.S0 + 12, (uint)(0));
@@ -441,11 +441,11 @@ namespace Recompiled
                     c.A0 = (uint)(((short)(p.ReadU16(c.S0 + 2))));
                     c.A1 = (uint)(((short)(p.ReadU16(c.S0 + 6))));
                     c.V0 = ((uint)(0x8004) << 16);
-                    c.V0 = (uint)(p.ReadU32(c.V0 - 14404));
+                    c.V0 = p.ReadU32(c.V0 - 14404);
                     c.A1 = c.A1 + 7;
                     c.RA = 0x801C7178;
                     ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
-                    c.V0 = (uint)(p.ReadU32(c.SP + 16));
+                    c.V0 = p.ReadU32(c.SP + 16);
                     c.V0 = (uint)(c.V0 & 0x5);
                     bool landed = false;
                     // Landing needs both a hit in the probe 7 below and a positive +12. A hit
@@ -453,7 +453,7 @@ namespace Recompiled
                     // u16 at SP+40 is added to +6 in 16 bits, so a negative value moves it up.
                     // +128 is also loaded with 240.
                     if (c.V0 != 0) {
-                        c.V0 = (uint)(p.ReadU32(c.S0 + 12));
+                        c.V0 = p.ReadU32(c.S0 + 12);
                         if ((int)c.V0 <= 0) {
                             c.V0 = 0xF0;
                         }
@@ -560,20 +560,20 @@ namespace Recompiled
                 case 0x801C72C4: {
                     c.S1 = ((uint)(0x8009) << 16);
                     c.S1 = c.S1 + 0x7410;
-                    c.V0 = (uint)(p.ReadU32(c.S1));
+                    c.V0 = p.ReadU32(c.S1);
                     // The word after 0x80097410 is passed only while that word is nonzero, and the
                     // word is cleared afterwards.
                     if (c.V0 != 0) {
                         c.A0 = ((uint)(0x8009) << 16);
-                        c.A0 = (uint)(p.ReadU32(c.A0 + 29716));
+                        c.A0 = p.ReadU32(c.A0 + 29716);
                         c.V0 = ((uint)(0x8004) << 16);
-                        c.V0 = (uint)(p.ReadU32(c.V0 - 14412));
+                        c.V0 = p.ReadU32(c.V0 - 14412);
                         c.RA = 0x801C72F8;
                         ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                         p.WriteU32(c.S1, (uint)(0));
                     }
                     c.V0 = ((uint)(0x8004) << 16);
-                    c.V0 = (uint)(p.ReadU32(c.V0 - 14372));
+                    c.V0 = p.ReadU32(c.V0 - 14372);
                     c.A0 = 0x67C;
                     c.RA = 0x801C7310;
                     ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
@@ -588,7 +588,7 @@ namespace Recompiled
                         c.A0 = c.S2 & 0xFFFF;
                         c.A1 = 0x2;
                         c.V1 = ((uint)(0x8004) << 16);
-                        c.V1 = (uint)(p.ReadU32(c.V1 - 14284));
+                        c.V1 = p.ReadU32(c.V1 - 14284);
                         c.V0 = c.A0 << 5;
                     }
                     else {
@@ -598,13 +598,13 @@ namespace Recompiled
                         c.V0 = (uint)unchecked((int)c.V0 << 2);
                         c.V0 = c.V0 + c.A0;
                         c.V1 = ((uint)(0x8004) << 16);
-                        c.V1 = (uint)(p.ReadU32(c.V1 - 14288));
+                        c.V1 = p.ReadU32(c.V1 - 14288);
                         c.V0 = (uint)unchecked((int)c.V0 << 2);
                     }
                     c.V0 = c.V0 + c.V1;
                     c.V1 = ((uint)(0x8004) << 16);
-                    c.V1 = (uint)(p.ReadU32(c.V1 - 14260));
-                    c.S1 = (uint)(p.ReadU32(c.V0));
+                    c.V1 = p.ReadU32(c.V1 - 14260);
+                    c.S1 = p.ReadU32(c.V0);
                     c.RA = 0x801C7370;
                     ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V1);
                     c.A0 = c.S1;
@@ -640,13 +640,13 @@ namespace Recompiled
                     BlinkItem_lib(c, m);
                 }
             }
-            c.RA = (uint)(p.ReadU32(c.SP + 88));
-            c.S5 = (uint)(p.ReadU32(c.SP + 84));
-            c.S4 = (uint)(p.ReadU32(c.SP + 80));
-            c.S3 = (uint)(p.ReadU32(c.SP + 76));
-            c.S2 = (uint)(p.ReadU32(c.SP + 72));
-            c.S1 = (uint)(p.ReadU32(c.SP + 68));
-            c.S0 = (uint)(p.ReadU32(c.SP + 64));
+            c.RA = p.ReadU32(c.SP + 88);
+            c.S5 = p.ReadU32(c.SP + 84);
+            c.S4 = p.ReadU32(c.SP + 80);
+            c.S3 = p.ReadU32(c.SP + 76);
+            c.S2 = p.ReadU32(c.SP + 72);
+            c.S1 = p.ReadU32(c.SP + 68);
+            c.S0 = p.ReadU32(c.SP + 64);
             c.SP = (c.SP + 96);
         }
     }

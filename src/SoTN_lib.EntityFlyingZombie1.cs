@@ -125,7 +125,7 @@ namespace Recompiled
                 mem.WriteU32(c.S1 + 52u, c.V0); // sw $v0, 0x34($s1)
                 c.V0 = 2147745792u; // lui $v0, 0x8005
                 c.V0 = mem.ReadU32(c.V0 - 14328u); // lw $v0, -0x37f8($v0)
-                c.V1 = (uint)(c.V1 + 1u); // addiu $v1, $v1, 1
+                c.V1 = c.V1 + 1u; // addiu $v1, $v1, 1
                 c.A0 = mem.ReadU16(c.V0 + 564u); // lhu $a0, 0x234($v0)
                 c.V0 = 4u; // addiu $v0, $zero, 4
                 mem.WriteU16(c.S1 - 144u, (ushort)c.V0); // sh $v0, -0x90($s1)
@@ -149,7 +149,7 @@ namespace Recompiled
                     c.V0 = mem.ReadU16(c.S1 + 46u); // lhu $v0, 0x2e($s1)
                     c.V1 = (uint)(c.V1 | 12288u); // ori $v1, $v1, 0x3000
                     mem.WriteU32(c.S1 + 12u, c.V1); // sw $v1, 0xc($s1)
-                    c.V0 = (uint)(c.V0 + 1u); // addiu $v0, $v0, 1
+                    c.V0 = c.V0 + 1u; // addiu $v0, $v0, 1
                     mem.WriteU16(c.S1 + 46u, (ushort)c.V0); // sh $v0, 0x2e($s1)
                 }
                 c.RA = 2149360100u; // jal MoveEntity
@@ -159,7 +159,7 @@ namespace Recompiled
                 c.A0 = (uint)((int)c.A0 + 10372); // addiu $a0, $a0, 0x2884
                 c.V0 = mem.ReadU32(c.S1 + 12u); // lw $v0, 0xc($s1)
                 c.A1 = c.S1; // or $a1, $s1, $zero
-                c.V0 = (uint)(c.V0 + 2048u); // addiu $v0, $v0, 0x800
+                c.V0 = c.V0 + 2048u; // addiu $v0, $v0, 0x800
                 mem.WriteU32(c.S1 + 12u, c.V0); // sw $v0, 0xc($s1)
                 c.RA = 2149360128u; // jal AnimateEntity
                 // Call function directly
@@ -265,7 +265,7 @@ namespace Recompiled
                     goto L_0x7328;
                 }
                 c.V0 = mem.ReadU16(c.S1 + 124u); // lhu $v0, 0x7c($s1)
-                c.V0 = (uint)(c.V0 - 1u); // addiu $v0, $v0, -1
+                c.V0 = c.V0 - 1u; // addiu $v0, $v0, -1
                 mem.WriteU16(c.S1 + 124u, (ushort)c.V0); // sh $v0, 0x7c($s1)
                 c.V0 = (uint)(c.V0 & 65535u); // andi $v0, $v0, 0xffff
                 if (c.V0 != 0u) // bnez $v0, L800f7328
@@ -307,7 +307,7 @@ namespace Recompiled
                 MoveEntity_lib(c, m);
                 c.V1 = mem.ReadU32(c.S1 + 12u); // lw $v1, 0xc($s1)
                 c.V0 = 32768u; // lui $v0, 0x8000
-                c.V1 = (uint)(c.V1 + 2048u); // addiu $v1, $v1, 0x800
+                c.V1 = c.V1 + 2048u; // addiu $v1, $v1, 0x800
                 // The comparison is signed, so a negative word keeps climbing. Only a sum above
                 // 0x8000 ends the state. From 0 that takes 17 calls, because 16 × 0x800 equals
                 // 0x8000 and is not yet past it.
@@ -369,9 +369,9 @@ namespace Recompiled
                         c.V0 = (uint)(c.V0 & 8u); // andi $v0, $v0, 8
                         mem.WriteU32(c.S0 + 40u, c.V1); // sw $v1, 0x28($s0)
                         c.V1 = mem.ReadU16(c.S0 + 6u); // lhu $v1, 0x6($s0)
-                        c.A0 = (uint)(c.A0 - 4u); // addiu $a0, $a0, -4
+                        c.A0 = c.A0 - 4u; // addiu $a0, $a0, -4
                         c.A0 = (uint)(c.A0 + c.V0); // addu $a0, $a0, $v0
-                        c.V1 = (uint)(c.V1 + 13u); // addiu $v1, $v1, 0xd
+                        c.V1 = c.V1 + 13u; // addiu $v1, $v1, 0xd
                         mem.WriteU16(c.S0 + 2u, (ushort)c.A0); // sh $a0, 0x2($s0)
                         mem.WriteU16(c.S0 + 6u, (ushort)c.V1); // sh $v1, 0x6($s0)
                     }
@@ -412,7 +412,7 @@ namespace Recompiled
                 c.RA = 2149360772u; // jal AnimateEntity
                 AnimateEntity_lib(c, m);
                 c.V0 = mem.ReadU16(c.S1 + 124u); // lhu $v0, 0x7c($s1)
-                c.V0 = (uint)(c.V0 - 1u); // addiu $v0, $v0, -1
+                c.V0 = c.V0 - 1u; // addiu $v0, $v0, -1
                 mem.WriteU16(c.S1 + 124u, (ushort)c.V0); // sh $v0, 0x7c($s1)
                 c.V0 = (uint)(c.V0 & 65535u); // andi $v0, $v0, 0xffff
                 if (c.V0 != 0u) // bnez $v0, L800f7328
@@ -423,7 +423,7 @@ namespace Recompiled
                 mem.WriteU16(c.S1 + 80u, (ushort)0u); // sh $zero, 0x50($s1)
                 mem.WriteU16(c.S1 + 82u, (ushort)0u); // sh $zero, 0x52($s1)
                 mem.WriteU16(c.S1 + 46u, (ushort)0u); // sh $zero, 0x2e($s1)
-                c.V0 = (uint)(c.V0 + 1u); // addiu $v0, $v0, 1
+                c.V0 = c.V0 + 1u; // addiu $v0, $v0, 1
                 goto L_0x7098;
                 L_0x71f8:
                 c.V0 = mem.ReadU16(c.S1 + 46u); // lhu $v0, 0x2e($s1)
@@ -451,7 +451,7 @@ namespace Recompiled
                 SetEntityVelocityFromAngle_lib(c, m);
                 c.V0 = mem.ReadU16(c.S1 + 46u); // lhu $v0, 0x2e($s1)
                 L_0x7090:
-                c.V0 = (uint)(c.V0 + 1u); // addiu $v0, $v0, 1
+                c.V0 = c.V0 + 1u; // addiu $v0, $v0, 1
                 mem.WriteU16(c.S1 + 46u, (ushort)c.V0); // sh $v0, 0x2e($s1)
                 goto L_0x7328;
                 L_0x7250:
@@ -498,9 +498,9 @@ namespace Recompiled
                         c.V0 = (uint)(c.V0 & 8u); // andi $v0, $v0, 8
                         mem.WriteU32(c.S0 + 40u, c.V1); // sw $v1, 0x28($s0)
                         c.V1 = mem.ReadU16(c.S0 + 6u); // lhu $v1, 0x6($s0)
-                        c.A0 = (uint)(c.A0 - 4u); // addiu $a0, $a0, -4
+                        c.A0 = c.A0 - 4u; // addiu $a0, $a0, -4
                         c.A0 = (uint)(c.A0 + c.V0); // addu $a0, $a0, $v0
-                        c.V1 = (uint)(c.V1 + 13u); // addiu $v1, $v1, 0xd
+                        c.V1 = c.V1 + 13u; // addiu $v1, $v1, 0xd
                         mem.WriteU16(c.S0 + 2u, (ushort)c.A0); // sh $a0, 0x2($s0)
                         mem.WriteU16(c.S0 + 6u, (ushort)c.V1); // sh $v1, 0x6($s0)
                     }
@@ -573,7 +573,7 @@ namespace Recompiled
                     // 72 counts.
                     c.A0 = mem.ReadU16(c.At + 10400u); // lhu $a0, 0x28a0($at)
                     c.V0 = mem.ReadU16(c.S1 + 6u); // lhu $v0, 0x6($s1)
-                    c.V1 = (uint)(c.V1 + 1u); // addiu $v1, $v1, 1
+                    c.V1 = c.V1 + 1u; // addiu $v1, $v1, 1
                     mem.WriteU16(c.S1 + 126u, (ushort)c.V1); // sh $v1, 0x7e($s1)
                     c.V1 = mem.ReadU16(c.S1 + 126u); // lhu $v1, 0x7e($s1)
                     c.V0 = (uint)(c.V0 + c.A0); // addu $v0, $v0, $a0
@@ -641,7 +641,7 @@ namespace Recompiled
                 if (c.V0 != 0u) // beqzl $v0, L801f700c
                 {
                     c.V0 = mem.ReadU8(c.A0 + 19u); // lbu $v0, 0x13($a0)
-                    c.V0 = (uint)(c.V0 - 1u); // addiu $v0, $v0, -1
+                    c.V0 = c.V0 - 1u; // addiu $v0, $v0, -1
                     mem.WriteU8(c.A0 + 19u, (byte)c.V0); // sb $v0, 0x13($a0)
                     c.V0 = (uint)(c.V0 & 255u); // andi $v0, $v0, 0xff
                     if (c.V0 != 0u) // bnez $v0, L801f7030
@@ -653,7 +653,7 @@ namespace Recompiled
                     }
                 } else {
                     c.V0 = mem.ReadU8(c.A0 + 19u); // lbu $v0, 0x13($a0)
-                    c.V0 = (uint)(c.V0 + 1u); // addiu $v0, $v0, 1
+                    c.V0 = c.V0 + 1u; // addiu $v0, $v0, 1
                     mem.WriteU8(c.A0 + 19u, (byte)c.V0); // sb $v0, 0x13($a0)
                     c.V0 = (uint)(c.V0 & 255u); // andi $v0, $v0, 0xff
                     if (c.V0 != 0u) // bnez $v0, L801f7040
@@ -693,20 +693,20 @@ namespace Recompiled
                     {
                         ZalriVel.Runtime.Interrupts.Poll(c, m);
                         mem.WriteU8(c.V0, (byte)c.A3); // sb $a3, ($v0)
-                        c.V1 = (uint)(c.V1 - 1u); // addiu $v1, $v1, -1
+                        c.V1 = c.V1 - 1u; // addiu $v1, $v1, -1
                         if ((int)c.V1 < 0) // bgez $v1, L801f7000
                         {
                             break;
                         }
-                        c.V0 = (uint)(c.V0 - 1u); // addiu $v0, $v0, -1
+                        c.V0 = c.V0 - 1u; // addiu $v0, $v0, -1
                     }
-                    c.V0 = (uint)(c.V0 - 1u); // addiu $v0, $v0, -1
-                    c.A2 = (uint)(c.A2 - 1u); // addiu $a2, $a2, -1
+                    c.V0 = c.V0 - 1u; // addiu $v0, $v0, -1
+                    c.A2 = c.A2 - 1u; // addiu $a2, $a2, -1
                     if ((int)c.A2 < 0) // bgez $a2, L801f6ffc
                     {
                         break;
                     }
-                    c.A1 = (uint)(c.A1 + 24u); // addiu $a1, $a1, 0x18
+                    c.A1 = c.A1 + 24u; // addiu $a1, $a1, 0x18
                 }
                 c.A1 = c.A1 + 24u; // addiu $a1, $a1, 0x18
                 // The 0x1f counter is cleared here so the divide-by-5 ramp in modes 1 and 2 starts
@@ -722,7 +722,7 @@ namespace Recompiled
             } else {
                 c.V1 = 3435921408u; // lui $v1, 0xccd0
                 c.V0 = mem.ReadU8(c.A0 + 31u); // lbu $v0, 0x1f($a0)
-                c.V0 = (uint)(c.V0 + 1u); // addiu $v0, $v0, 1
+                c.V0 = c.V0 + 1u; // addiu $v0, $v0, 1
                 mem.WriteU8(c.A0 + 31u, (byte)c.V0); // sb $v0, 0x1f($a0)
             }
             c.V0 = mem.ReadU8(c.A0 + 31u); // lbu $v0, 0x1f($a0)
@@ -760,7 +760,7 @@ namespace Recompiled
             } else {
                 c.V1 = 3435921408u; // lui $v1, 0xccd0
                 c.V0 = mem.ReadU8(c.A0 + 31u); // lbu $v0, 0x1f($a0)
-                c.V0 = (uint)(c.V0 + 1u); // addiu $v0, $v0, 1
+                c.V0 = c.V0 + 1u; // addiu $v0, $v0, 1
                 mem.WriteU8(c.A0 + 31u, (byte)c.V0); // sb $v0, 0x1f($a0)
             }
             c.V0 = mem.ReadU8(c.A0 + 31u); // lbu $v0, 0x1f($a0)

@@ -23,7 +23,7 @@ namespace Recompiled
 			// addiu $sp,$sp,-0x20
 			c.SP = unchecked((uint)((int)c.SP - 32)); // addiu $sp, $sp, -0x20
 			// sw $s2,0x18($sp)
-			a.WriteU32((uint)(c.SP + 24), c.S2); // sw $s2, 0x18($sp)
+			a.WriteU32(c.SP + 24, c.S2); // sw $s2, 0x18($sp)
 			// move $s2,$a0
 			c.S2 = c.A0; // move $s2, $a0
 			// lui $v1,0x801d
@@ -33,15 +33,15 @@ namespace Recompiled
 			// li $a1,0x1
 			c.A1 = 1u; // addiu $a1, $zero, 0x1
 			// sw $ra,0x1c($sp)
-			a.WriteU32((uint)(c.SP + 28), c.RA); // sw $ra, 0x1c($sp)
+			a.WriteU32(c.SP + 28, c.RA); // sw $ra, 0x1c($sp)
 			// sw $s1,0x14($sp)
-			a.WriteU32((uint)(c.SP + 20), c.S1); // sw $s1, 0x14($sp)
+			a.WriteU32(c.SP + 20, c.S1); // sw $s1, 0x14($sp)
 			// sw $s0,0x10($sp)
-			a.WriteU32((uint)(c.SP + 16), c.S0); // sw $s0, 0x10($sp)
+			a.WriteU32(c.SP + 16, c.S0); // sw $s0, 0x10($sp)
 			// lhu $v0,0x30($s2)
-			c.V0 = a.ReadU16((uint)(c.S2 + 48)); // lhu $v0, 0x30($s2)
+			c.V0 = a.ReadU16(c.S2 + 48); // lhu $v0, 0x30($s2)
 			// lhu $a0,0x2c($s2)
-			c.A0 = a.ReadU16((uint)(c.S2 + 44)); // lhu $a0, 0x2c($s2)
+			c.A0 = a.ReadU16(c.S2 + 44); // lhu $a0, 0x2c($s2)
 			// sll $v0,$v0,0x4
 			c.V0 = c.V0 << 4; // sll $v0, $v0, 4
 			// beq $a0,$a1
@@ -49,14 +49,14 @@ namespace Recompiled
 				// s1 = v0 + v1
 				c.S1 = unchecked(c.V0 + c.V1); // addu $s1, $v0, $v1
 				// lbu $v0,0x94($s2)
-				c.V0 = a.ReadU8((uint)(c.S2 + 148)); // lbu $v0, 0x94($s2)
+				c.V0 = a.ReadU8(c.S2 + 148); // lbu $v0, 0x94($s2)
 				// bnez $v0
 				if (c.V0 == 0u) {
 					// sh $zero,0x3c($s2)
-					a.WriteU16((uint)(c.S2 + 60), (ushort)(0)); // sh $zero, 0x3c($s2)
+					a.WriteU16(c.S2 + 60, (ushort)(0)); // sh $zero, 0x3c($s2)
 				} else {
 					// sh $zero,0x3c($s2)
-					a.WriteU16((uint)(c.S2 + 60), (ushort)(0)); // sh $zero, 0x3c($s2)
+					a.WriteU16(c.S2 + 60, (ushort)(0)); // sh $zero, 0x3c($s2)
 					// li $a0,0x786
 					c.A0 = 1926; // addiu $a0, $zero, 0x786
 					// jal PlaySfxPositional
@@ -72,14 +72,14 @@ namespace Recompiled
 					SetStep_lib(c, m);
 				}
 				// lh $v0,-0x96($s2)
-				c.V0 = a.ReadU16((uint)(c.S2 - 150)); // lh $v0, -0x96($s2)
+				c.V0 = a.ReadU16(c.S2 - 150); // lh $v0, -0x96($s2)
 				// Removal depends on memory before the object. It happens when the halfword 0x96
 				// bytes back is zero.
 				bool destroy = c.V0 == 0u;
 				// beqz $v0
 				if (!destroy) {
 					// lw $v0,-0x88($s2)
-					c.V0 = a.ReadU32((uint)(c.S2 - 136)); // lw $v0, -0x88($s2)
+					c.V0 = a.ReadU32(c.S2 - 136); // lw $v0, -0x88($s2)
 					// andi $v0,$v0,0x100
 					c.V0 = (c.V0 & 256u); // andi $v0, $v0, 0x100
 					// The flag word 0x88 bytes back is tested only when that halfword is nonzero;
@@ -113,11 +113,11 @@ namespace Recompiled
 						// after the call, so it must still hold the record pointer.
 						InitializeEntity_lib(c, m);
 						// lbu $v0,0xa($s1)
-						c.V0 = a.ReadU8((uint)(c.S1 + 10)); // lbu $v0, 0xa($s1)
+						c.V0 = a.ReadU8(c.S1 + 10); // lbu $v0, 0xa($s1)
 						// sb $v0,0x47($s2)
-						a.WriteU8((uint)(c.S2 + 71), (byte)(c.V0)); // sb $v0, 0x47($s2)
+						a.WriteU8(c.S2 + 71, (byte)(c.V0)); // sb $v0, 0x47($s2)
 						// sb $v0,0x46($s2)
-						a.WriteU8((uint)(c.S2 + 70), (byte)(c.V0)); // sb $v0, 0x46($s2)
+						a.WriteU8(c.S2 + 70, (byte)(c.V0)); // sb $v0, 0x46($s2)
 					}
 				} else {
 					// li $v0,0x2
@@ -125,7 +125,7 @@ namespace Recompiled
 					// beq $a0,$v0
 					if (c.A0 == c.V0) {
 						// lh $v1,0x2e($s2)
-						c.V1 = a.ReadU16((uint)(c.S2 + 46)); // lh $v1, 0x2e($s2)
+						c.V1 = a.ReadU16(c.S2 + 46); // lh $v1, 0x2e($s2)
 						// Sub-step 1 goes straight to the growth code. Sub-step 0 sets up first
 						// and then grows on the same frame.
 						bool grow = false;
@@ -142,11 +142,11 @@ namespace Recompiled
 								// bnez $v1
 								if (c.V1 == 0) {
 									// lh $v0,-0x38($s2)
-									c.V0 = a.ReadU16((uint)(c.S2 - 56)); // lh $v0, -0x38($s2)
+									c.V0 = a.ReadU16(c.S2 - 56); // lh $v0, -0x38($s2)
 									// lh $a1,-0x36($s2)
-									c.A1 = a.ReadU16((uint)(c.S2 - 54)); // lh $a1, -0x36($s2)
+									c.A1 = a.ReadU16(c.S2 - 54); // lh $a1, -0x36($s2)
 									// lh $v1,-0xba($s2)
-									c.V1 = a.ReadU16((uint)(c.S2 - 186)); // lh $v1, -0xba($s2)
+									c.V1 = a.ReadU16(c.S2 - 186); // lh $v1, -0xba($s2)
 									// sll $v0,$v0,0x10
 									c.V0 = c.V0 << 16; // sll $v0, $v0, 0x10
 									// sra $s0,$v0,0x10
@@ -170,15 +170,15 @@ namespace Recompiled
 									// sra $v0,$v0,0x1
 									c.V0 = unchecked((uint)((int)c.V0 >> 1)); // sra $v0, $v0, 1
 									// sh $v1,0x2($s2)
-									a.WriteU16((uint)(c.S2 + 2), (ushort)(c.V1)); // sh $v1, 0x2($s2)
+									a.WriteU16(c.S2 + 2, (ushort)(c.V1)); // sh $v1, 0x2($s2)
 									// lh $v1,-0xb6($s2)
-									c.V1 = a.ReadU16((uint)(c.S2 - 182)); // lh $v1, -0xb6($s2)
+									c.V1 = a.ReadU16(c.S2 - 182); // lh $v1, -0xb6($s2)
 									// move $a1,$s0
 									c.A1 = c.S0; // move $a1, $s0
 									// addu $v1,$v1,$v0
 									c.V1 = unchecked(c.V1 + c.V0); // addu $v1, $v1, $v0
 									// sh $v1,0x6($s2)
-									a.WriteU16((uint)(c.S2 + 6), (ushort)(c.V1)); // sh $v1, 0x6($s2)
+									a.WriteU16(c.S2 + 6, (ushort)(c.V1)); // sh $v1, 0x6($s2)
 									// jal ratan2
 									c.RA = 0x801D371Cu;
 									// ratan2 gets the sign-extended halfwords at -0x36 (A0) and
@@ -189,68 +189,68 @@ namespace Recompiled
 									// object's base angle.
 									SoTN_main.ratan2(c, m);
 									// lbu $v1,0xc($s1)
-									c.V1 = a.ReadU8((uint)(c.S1 + 12)); // lbu $v1, 0xc($s1)
+									c.V1 = a.ReadU8(c.S1 + 12); // lbu $v1, 0xc($s1)
 									// lh $a0,0x2e($s2)
-									c.A0 = a.ReadU16((uint)(c.S2 + 46)); // lh $a0, 0x2e($s2)
+									c.A0 = a.ReadU16(c.S2 + 46); // lh $a0, 0x2e($s2)
 									// sh $v1,0x56($s2)
-									a.WriteU16((uint)(c.S2 + 86), (ushort)(c.V1)); // sh $v1, 0x56($s2)
+									a.WriteU16(c.S2 + 86, (ushort)(c.V1)); // sh $v1, 0x56($s2)
 									// lh $a1,0x4($s1)
-									c.A1 = a.ReadU16((uint)(c.S1 + 4)); // lh $a1, 0x4($s1)
+									c.A1 = a.ReadU16(c.S1 + 4); // lh $a1, 0x4($s1)
 									// lh $v1,-0x34($s2)
-									c.V1 = a.ReadU16((uint)(c.S2 - 52)); // lh $v1, -0x34($s2)
+									c.V1 = a.ReadU16(c.S2 - 52); // lh $v1, -0x34($s2)
 									// addiu $a0,$a0,0x1
 									c.A0 = unchecked(c.A0 + 1); // addiu $a0, $a0, 0x1
 									// sh $0,0x1c($s2)
-									a.WriteU16((uint)(c.S2 + 28), (ushort)(0)); // sh $zero, 0x1c($s2)
+									a.WriteU16(c.S2 + 28, (ushort)(0)); // sh $zero, 0x1c($s2)
 									// sh $0,0x1a($s2)
-									a.WriteU16((uint)(c.S2 + 26), (ushort)(0)); // sh $zero, 0x1a($s2)
+									a.WriteU16(c.S2 + 26, (ushort)(0)); // sh $zero, 0x1a($s2)
 									// sh $a0,0x2e($s2)
-									a.WriteU16((uint)(c.S2 + 46), (ushort)(c.A0)); // sh $a0, 0x2e($s2)
+									a.WriteU16(c.S2 + 46, (ushort)(c.A0)); // sh $a0, 0x2e($s2)
 									// sh $v1,0x24($s2)
-									a.WriteU16((uint)(c.S2 + 36), (ushort)(c.V1)); // sh $v1, 0x24($s2)
+									a.WriteU16(c.S2 + 36, (ushort)(c.V1)); // sh $v1, 0x24($s2)
 									// li $v1,0x7
 									c.V1 = 7; // addiu $v1, $zero, 0x7
 									// addu $a1,$a1,$v0
 									c.A1 = unchecked(c.A1 + c.V0); // addu $a1, $a1, $v0
 									// sb $v1,0x19($s2)
-									a.WriteU8((uint)(c.S2 + 25), (byte)(c.V1)); // sb $v1, 0x19($s2)
+									a.WriteU8(c.S2 + 25, (byte)(c.V1)); // sb $v1, 0x19($s2)
 									// sh $a1,0x1e($s2)
-									a.WriteU16((uint)(c.S2 + 30), (ushort)(c.A1)); // sh $a1, 0x1e($s2)
+									a.WriteU16(c.S2 + 30, (ushort)(c.A1)); // sh $a1, 0x1e($s2)
 									// The scale fields at 0x1a and 0x1c were just zeroed, so the
 									// first growth pass leaves them at 8.
 									grow = true;
 								}
 							} else if (c.V1 == c.A0) {
 								// lh $v0,0x1c($s2)
-								c.V0 = a.ReadU16((uint)(c.S2 + 28)); // lh $v0, 0x1c($s2)
+								c.V0 = a.ReadU16(c.S2 + 28); // lh $v0, 0x1c($s2)
 								// lw $v1,-0x88($s2)
-								c.V1 = a.ReadU32((uint)(c.S2 - 136)); // lw $v1, -0x88($s2)
+								c.V1 = a.ReadU32(c.S2 - 136); // lw $v1, -0x88($s2)
 								// sh $0,0x3c($s2)
-								a.WriteU16((uint)(c.S2 + 60), (ushort)(0)); // sh $zero, 0x3c($s2)
+								a.WriteU16(c.S2 + 60, (ushort)(0)); // sh $zero, 0x3c($s2)
 								// addiu $v0,$v0,-0x4
 								c.V0 = unchecked(c.V0 - 4); // addiu $v0, $v0, -4
 								// andi $v1,$v1,0x100
 								c.V1 = (c.V1 & 256u); // andi $v1, $v1, 0x100
 								// sh $v0,0x1c($s2)
-								a.WriteU16((uint)(c.S2 + 28), (ushort)(c.V0)); // sh $v0, 0x1c($s2)
+								a.WriteU16(c.S2 + 28, (ushort)(c.V0)); // sh $v0, 0x1c($s2)
 								// beqz $v1
 								if (c.V1 == 0) {
 									// sh $v0,0x1a($s2)
-									a.WriteU16((uint)(c.S2 + 26), (ushort)(c.V0)); // sh $v0, 0x1a($s2)
+									a.WriteU16(c.S2 + 26, (ushort)(c.V0)); // sh $v0, 0x1a($s2)
 								} else {
 									// sh $v0,0x1a($s2)
-									a.WriteU16((uint)(c.S2 + 26), (ushort)(c.V0)); // sh $v0, 0x1a($s2)
+									a.WriteU16(c.S2 + 26, (ushort)(c.V0)); // sh $v0, 0x1a($s2)
 									// lh $v0,0x1c($s2)
-									c.V0 = a.ReadU16((uint)(c.S2 + 28)); // lh $v0, 0x1c($s2)
+									c.V0 = a.ReadU16(c.S2 + 28); // lh $v0, 0x1c($s2)
 									// addiu $v0,$v0,-0x10
 									c.V0 = unchecked(c.V0 - 16); // addiu $v0, $v0, -0x10
 									// sh $v0,0x1c($s2)
-									a.WriteU16((uint)(c.S2 + 28), (ushort)(c.V0)); // sh $v0, 0x1c($s2)
+									a.WriteU16(c.S2 + 28, (ushort)(c.V0)); // sh $v0, 0x1c($s2)
 									// sh $v0,0x1a($s2)
-									a.WriteU16((uint)(c.S2 + 26), (ushort)(c.V0)); // sh $v0, 0x1a($s2)
+									a.WriteU16(c.S2 + 26, (ushort)(c.V0)); // sh $v0, 0x1a($s2)
 								}
 								// lh $v0,0x1a($s2)
-								c.V0 = (uint)(short)a.ReadU16((uint)(c.S2 + 26)); // lh $v0, 0x1a($s2)
+								c.V0 = (uint)(short)a.ReadU16(c.S2 + 26); // lh $v0, 0x1a($s2)
 								// andi $v0,$v0,0xf000
 								c.V0 = (c.V0) & (61440u); // andi $v0, $v0, 0xf000
 								// beqz $v0
@@ -261,9 +261,9 @@ namespace Recompiled
 									// li $a0,0x1
 									c.A0 = 1; // addiu $a0, $zero, 0x1
 									// sh $0,0x56($s2)
-									a.WriteU16((uint)(c.S2 + 86), (ushort)(0)); // sh $zero, 0x56($s2)
+									a.WriteU16(c.S2 + 86, (ushort)(0)); // sh $zero, 0x56($s2)
 									// sb $0,0x94($s2)
-									a.WriteU8((uint)(c.S2 + 148), (byte)(0)); // sb $zero, 0x94($s2)
+									a.WriteU8(c.S2 + 148, (byte)(0)); // sb $zero, 0x94($s2)
 									// jal SetStep
 									c.RA = 0x801D388Cu;
 									// Sub-step 2 shrinks the scale by 4 each frame, or by 20 while
@@ -282,13 +282,13 @@ namespace Recompiled
 						// flag word 0x88 bytes back clears 0x3c and ends growth at once.
 						if (grow) {
 							// lh $v1,0x1c($s2)
-							c.V1 = a.ReadU16((uint)(c.S2 + 28)); // lh $v1, 0x1c($s2)
+							c.V1 = a.ReadU16(c.S2 + 28); // lh $v1, 0x1c($s2)
 							// lh $v0,-0x34($s2)
-							c.V0 = a.ReadU16((uint)(c.S2 - 52)); // lh $v0, -0x34($s2)
+							c.V0 = a.ReadU16(c.S2 - 52); // lh $v0, -0x34($s2)
 							// addiu $v1,$v1,0x8
 							c.V1 = unchecked(c.V1 + 8); // addiu $v1, $v1, 8
 							// sh $v0,0x24($s2)
-							a.WriteU16((uint)(c.S2 + 36), (ushort)(c.V0)); // sh $v0, 0x24($s2)
+							a.WriteU16(c.S2 + 36, (ushort)(c.V0)); // sh $v0, 0x24($s2)
 							// move $v0,$v1
 							c.V0 = c.V1; // move $v0, $v1
 							// sll $v1,$v1,0x10
@@ -298,21 +298,21 @@ namespace Recompiled
 							// slti $v1,$v1,0x120
 							c.V1 = ((int)c.V1 < 288)?1u:0u; // slti $v1, $v1, 0x120
 							// sh $v0,0x1c($s2)
-							a.WriteU16((uint)(c.S2 + 28), (ushort)(c.V0)); // sh $v0, 0x1c($s2)
+							a.WriteU16(c.S2 + 28, (ushort)(c.V0)); // sh $v0, 0x1c($s2)
 							// bnez $v1
 							if (c.V1 != 0) {
 								// sh $v0,0x1a($s2)
-								a.WriteU16((uint)(c.S2 + 26), (ushort)(c.V0)); // sh $v0, 0x1a($s2)
+								a.WriteU16(c.S2 + 26, (ushort)(c.V0)); // sh $v0, 0x1a($s2)
 							} else {
 								// sh $v0,0x1a($s2)
-								a.WriteU16((uint)(c.S2 + 26), (ushort)(c.V0)); // sh $v0, 0x1a($s2)
+								a.WriteU16(c.S2 + 26, (ushort)(c.V0)); // sh $v0, 0x1a($s2)
 								// li $v0,0x2
 								c.V0 = 2; // addiu $v0, $zero, 0x2
 								// sh $v0,0x2e($s2)
-								a.WriteU16((uint)(c.S2 + 46), (ushort)(c.V0)); // sh $v0, 0x2e($s2)
+								a.WriteU16(c.S2 + 46, (ushort)(c.V0)); // sh $v0, 0x2e($s2)
 							}
 							// lh $v0,0x1a($s2)
-							c.V0 = (uint)(short)a.ReadU16((uint)(c.S2 + 26)); // lh $v0, 0x1a($s2)
+							c.V0 = (uint)(short)a.ReadU16(c.S2 + 26); // lh $v0, 0x1a($s2)
 							// slti $v0,$v0,0x81
 							c.V0 = ((int)c.V0 < 129)?1u:0u; // slti $v0, $v0, 0x81
 							// bnez $v0
@@ -323,13 +323,13 @@ namespace Recompiled
 								// li $v0,0x1
 								c.V0 = 1; // addiu $v0, $zero, 0x1
 								// lh $s0,0x1e($s2)
-								c.S0 = a.ReadU16((uint)(c.S2 + 30)); // lh $s0, 0x1e($s2)
+								c.S0 = a.ReadU16(c.S2 + 30); // lh $s0, 0x1e($s2)
 								// sh $v0,0x3c($s2)
-								a.WriteU16((uint)(c.S2 + 60), (ushort)(c.V0)); // sh $v0, 0x3c($s2)
+								a.WriteU16(c.S2 + 60, (ushort)(c.V0)); // sh $v0, 0x3c($s2)
 								// lhu $v0,0x6($s1)
-								c.V0 = a.ReadU16((uint)(c.S1 + 6)); // lhu $v0, 0x6($s1)
+								c.V0 = a.ReadU16(c.S1 + 6); // lhu $v0, 0x6($s1)
 								// lh $s1,0x8($s1)
-								c.S1 = (uint)(short)a.ReadU16((uint)(c.S1 + 8)); // lh $s1, 0x8($s1)
+								c.S1 = (uint)(short)a.ReadU16(c.S1 + 8); // lh $s1, 0x8($s1)
 								// subu $s0,$s0,$v0
 								c.S0 = unchecked(c.S0 - c.V0); // subu $s0, $s0, $v0
 								// sll $s0,$s0,0x10
@@ -346,7 +346,7 @@ namespace Recompiled
 								// give 33554432 >> 20 = 32.
 								SoTN_main.rcos(c, m);
 								// lh $v1,0x1a($s2)
-								c.V1 = (uint)(short)a.ReadU16((uint)(c.S2 + 26)); // lh $v1, 0x1a($s2)
+								c.V1 = (uint)(short)a.ReadU16(c.S2 + 26); // lh $v1, 0x1a($s2)
 								// mult $s1,$v1
 								{ long a0 = (long)(int)c.S1 * (long)(int)c.V1; c.LO = (uint)a0; c.HI = (uint)(a0 >> 32); }
 								// mflo $v1
@@ -366,7 +366,7 @@ namespace Recompiled
 								// at 0x12.
 								SoTN_main.rsin(c, m);
 								// lh $v1,0x1a($s2)
-								c.V1 = (uint)(short)a.ReadU16((uint)(c.S2 + 26)); // lh $v1, 0x1a($s2)
+								c.V1 = (uint)(short)a.ReadU16(c.S2 + 26); // lh $v1, 0x1a($s2)
 								// mult $s1,$v1
 								{ long a0 = (long)(int)c.S1 * (long)(int)c.V1; c.LO = (uint)a0; c.HI = (uint)(a0 >> 32); }
 								// mflo $v1
@@ -374,16 +374,16 @@ namespace Recompiled
 								// mult $v1,$v0
 								{ long a0 = (long)(int)c.V1 * (long)(int)c.V0; c.LO = (uint)a0; c.HI = (uint)(a0 >> 32); }
 								// sh $s0,0x10($s2)
-								a.WriteU16((uint)(c.S2 + 16), (ushort)(c.S0)); // sh $s0, 0x10($s2)
+								a.WriteU16(c.S2 + 16, (ushort)(c.S0)); // sh $s0, 0x10($s2)
 								// mflo $v0
 								c.V0 = c.LO; // mflo $v0
 								// sra $a0,$v0,0x14
 								c.A0 = unchecked((uint)((int)c.V0 >> 20)); // sra $a0, $v0, 0x14
 								// sh $a0,0x12($s2)
-								a.WriteU16((uint)(c.S2 + 18), (ushort)(c.A0)); // sh $a0, 0x12($s2)
+								a.WriteU16(c.S2 + 18, (ushort)(c.A0)); // sh $a0, 0x12($s2)
 							}
 							// lw $v0,-0x88($s2)
-							c.V0 = a.ReadU32((uint)(c.S2 - 136)); // lw $v0, -0x88($s2)
+							c.V0 = a.ReadU32(c.S2 - 136); // lw $v0, -0x88($s2)
 							// andi $v0,$v0,0x100
 							c.V0 = (c.V0 & 256u); // andi $v0, $v0, 0x100
 							// beqz $v0
@@ -394,22 +394,22 @@ namespace Recompiled
 								// li $v0,0x2
 								c.V0 = 2; // addiu $v0, $zero, 0x2
 								// sh $0,0x3c($s2)
-								a.WriteU16((uint)(c.S2 + 60), (ushort)(0)); // sh $zero, 0x3c($s2)
+								a.WriteU16(c.S2 + 60, (ushort)(0)); // sh $zero, 0x3c($s2)
 								// sh $v0,0x2e($s2)
-								a.WriteU16((uint)(c.S2 + 46), (ushort)(c.V0)); // sh $v0, 0x2e($s2)
+								a.WriteU16(c.S2 + 46, (ushort)(c.V0)); // sh $v0, 0x2e($s2)
 							}
 						}
 					}
 				}
 			}
 			// lw $ra,0x1c($sp)
-			c.RA = a.ReadU32((uint)(c.SP + 28)); // lw $ra, 0x1c($sp)
+			c.RA = a.ReadU32(c.SP + 28); // lw $ra, 0x1c($sp)
 			// lw $s2,0x18($sp)
-			c.S2 = a.ReadU32((uint)(c.SP + 24)); // lw $s2, 0x18($sp)
+			c.S2 = a.ReadU32(c.SP + 24); // lw $s2, 0x18($sp)
 			// lw $s1,0x14($sp)
-			c.S1 = a.ReadU32((uint)(c.SP + 20)); // lw $s1, 0x14($sp)
+			c.S1 = a.ReadU32(c.SP + 20); // lw $s1, 0x14($sp)
 			// lw $s0,0x10($sp)
-			c.S0 = a.ReadU32((uint)(c.SP + 16)); // lw $s0, 0x10($sp)
+			c.S0 = a.ReadU32(c.SP + 16); // lw $s0, 0x10($sp)
 			// addiu $sp,$sp,0x20
 			c.SP = unchecked((uint)((int)c.SP + 32)); // addiu $sp, $sp, 0x20
 			// jr $ra

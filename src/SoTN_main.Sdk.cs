@@ -39,7 +39,7 @@ public static partial class SoTN_main
     public static void func_80014AD0(CpuContext c, IMemory m) {
         Interrupts.Poll(c, m);
         c.V0 = 0x80030000u;
-        c.V0 = m.ReadU32((uint)(c.V0 - 15752));
+        c.V0 = m.ReadU32(c.V0 - 15752);
         func_80014AD8(c, m);
     }
 
@@ -56,14 +56,14 @@ public static partial class SoTN_main
         if (c.V0 == 0) goto L_exit;
         if (c.S0 != 0) goto L_exit;
         c.V0 = 0x80030000u;
-        c.V0 = mem.ReadU32((uint)(c.V0 - 15732));
+        c.V0 = mem.ReadU32(c.V0 - 15732);
         c.V0 = mem.ReadU32(c.V0 + 0x00u);
         if ((c.V0 & 0x01000000u) != 0) goto L_exit;
         c.RA = 0x80014B24u;
         set_alarm(c, m);
         c.S1 = 0x04000000u;
         c.V0 = 0x80030000u;
-        c.V0 = mem.ReadU32((uint)(c.V0 - 15744));
+        c.V0 = mem.ReadU32(c.V0 - 15744);
         c.V0 = mem.ReadU32(c.V0 + 0x00u) & c.S1;
         while (c.V0 == 0) {
             Interrupts.Poll(c, m);
@@ -71,14 +71,14 @@ public static partial class SoTN_main
             get_alarm(c, m);
             if (c.V0 != 0) break;
             c.V0 = 0x80030000u;
-            c.V0 = mem.ReadU32((uint)(c.V0 - 15744));
+            c.V0 = mem.ReadU32(c.V0 - 15744);
             c.V0 = mem.ReadU32(c.V0 + 0x00u) & c.S1;
         }
         c.A0 = c.S2;
         c.RA = 0x80014B7Cu;
         SetIntrMask(c, m);
         c.V0 = 0x80030000u;
-        c.V0 = mem.ReadU32((uint)(c.V0 - 15752));
+        c.V0 = mem.ReadU32(c.V0 - 15752);
         c.RA = 0x80014B90u;
         ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
         c.V0 = c.S0;

@@ -17,7 +17,7 @@ public static partial class SoTN_main {
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void _dws(CpuContext c, IMemory m) {
 	var mem = (PSMemory)m;
-	c.SP = (uint)(c.SP - 48);
+	c.SP = c.SP - 48;
 	mem.WriteU32(c.SP + 0x18U, c.S0);
 	c.S0 = c.A0;
 	mem.WriteU32(c.SP + 0x1cU, c.S1);
@@ -69,7 +69,7 @@ public static void _dws(CpuContext c, IMemory m) {
 	}
 	else {
 		c.V0 = (uint)(2147680256);
-		c.V0 = (uint)(mem.ReadU32(c.V0 - 15764U));
+		c.V0 = mem.ReadU32(c.V0 - 15764U);
 		if (c.V0 == 0u) {
 			c.V0 = (uint)((int)c.A0 < 512 ? 1 : 0);
 		}
@@ -82,7 +82,7 @@ public static void _dws(CpuContext c, IMemory m) {
 		}
 		else {
 			c.V0 = (uint)(2147680256);
-			c.V0 = (uint)(mem.ReadU32(c.V0 - 15764U));
+			c.V0 = mem.ReadU32(c.V0 - 15764U);
 			c.A0 = (uint)(511);
 			if (c.V0 != 0u) {
 				c.A0 = (uint)(1023);
@@ -99,7 +99,7 @@ public static void _dws(CpuContext c, IMemory m) {
 	c.HI = (uint)(mult0 >> 32);
 	mem.WriteU16(c.SP + (uint)22, (ushort)(c.A0));
 	c.V0 = c.LO;
-	c.V0 = (uint)(c.V0 + 1);
+	c.V0 = c.V0 + 1;
 	c.V1 = (uint)(c.V0 >> 31);
 	c.V0 = (uint)(c.V0 + c.V1);
 	c.A0 = (uint)((int)c.V0 >> 1);
@@ -115,9 +115,9 @@ public static void _dws(CpuContext c, IMemory m) {
 		c.V0 = (uint)(c.V1 << 4);
 		c.S0 = (uint)(c.A0 - c.V0);
 		c.V0 = (uint)(2147680256);
-		c.V0 = (uint)(mem.ReadU32(c.V0 - 15744U));
+		c.V0 = mem.ReadU32(c.V0 - 15744U);
 		c.S3 = c.V1;
-		c.V0 = (uint)(mem.ReadU32(c.V0 + 0U));
+		c.V0 = mem.ReadU32(c.V0 + 0U);
 		c.V1 = (uint)(0x4000000);
 		c.V0 = (uint)(c.V0 & c.V1);
 		bool timedOut = false;
@@ -136,8 +136,8 @@ public static void _dws(CpuContext c, IMemory m) {
 					break;
 				}
 				c.V0 = (uint)(2147680256);
-				c.V0 = (uint)(mem.ReadU32(c.V0 - 15744U));
-				c.V0 = (uint)(mem.ReadU32(c.V0 + 0U));
+				c.V0 = mem.ReadU32(c.V0 - 15744U);
+				c.V0 = mem.ReadU32(c.V0 + 0U);
 				c.V0 = (uint)(c.V0 & c.S2);
 				if (c.V0 != 0u) {
 					break;
@@ -146,33 +146,33 @@ public static void _dws(CpuContext c, IMemory m) {
 		}
 		if (!timedOut) {
 			c.V1 = (uint)(2147680256);
-			c.V1 = (uint)(mem.ReadU32(c.V1 - 15744U));
+			c.V1 = mem.ReadU32(c.V1 - 15744U);
 			c.V0 = (uint)(0x4000000);
 			mem.WriteU32(c.V1 + (uint)0, c.V0);
 			c.V1 = (uint)(2147680256);
-			c.V1 = (uint)(mem.ReadU32(c.V1 - 15748U));
+			c.V1 = mem.ReadU32(c.V1 - 15748U);
 			c.V0 = (uint)(0x1000000);
 			// The data port then receives 0x1000000, the command, the packed x/y word and the
 			// packed clamped width/height word, in that order.
 			mem.WriteU32(c.V1 + (uint)0, c.V0);
 			c.V0 = (uint)(2147680256);
-			c.V0 = (uint)(mem.ReadU32(c.V0 - 15748U));
+			c.V0 = mem.ReadU32(c.V0 - 15748U);
 			if (c.S4 != 0u) {
 				c.A0 = (uint)(0xb0000000);
 			}
 			mem.WriteU32(c.V0 + (uint)0, c.A0);
 			c.V1 = (uint)(2147680256);
-			c.V1 = (uint)(mem.ReadU32(c.V1 - 15748U));
+			c.V1 = mem.ReadU32(c.V1 - 15748U);
 			// Reading 32 bits at SP+16 puts x in the low half and y in the high half. For example,
 			// x=64, y=32 gives 0x00200040.
-			c.V0 = (uint)(mem.ReadU32(c.SP + 16));
+			c.V0 = mem.ReadU32(c.SP + 16);
 			mem.WriteU32(c.V1 + (uint)0, c.V0);
 			c.V1 = (uint)(2147680256);
-			c.V1 = (uint)(mem.ReadU32(c.V1 - 15748U));
-			c.V0 = (uint)(mem.ReadU32(c.SP + 20));
+			c.V1 = mem.ReadU32(c.V1 - 15748U);
+			c.V0 = mem.ReadU32(c.SP + 20);
 			// Decrementing before the test makes a leftover count of 0 skip the loop, because 0-1
 			// = 0xffffffff.
-			c.S0 = (uint)(c.S0 - 1);
+			c.S0 = c.S0 - 1;
 			mem.WriteU32(c.V1 + (uint)0, c.V0);
 			c.V0 = (uint)(0xffffffff);
 			if (c.S0 != c.V0) {
@@ -181,11 +181,11 @@ public static void _dws(CpuContext c, IMemory m) {
 				// first word of the block part.
 				do {
 					ZalriVel.Runtime.Interrupts.Poll(c, m);
-					c.V1 = (uint)(mem.ReadU32(c.S1 + 0U));
-					c.S1 = (uint)(c.S1 + 4);
+					c.V1 = mem.ReadU32(c.S1 + 0U);
+					c.S1 = c.S1 + 4;
 					c.V0 = (uint)(2147680256);
-					c.V0 = (uint)(mem.ReadU32(c.V0 - 15748U));
-					c.S0 = (uint)(c.S0 - 1);
+					c.V0 = mem.ReadU32(c.V0 - 15748U);
+					c.S0 = c.S0 - 1;
 					mem.WriteU32(c.V0 + (uint)0, c.V1);
 				} while (c.S0 != c.A0);
 			}
@@ -195,33 +195,33 @@ public static void _dws(CpuContext c, IMemory m) {
 			// finish.
 			if (c.S3 != 0u) {
 				c.V0 = (uint)(2147680256);
-				c.V0 = (uint)(mem.ReadU32(c.V0 - 15744U));
+				c.V0 = mem.ReadU32(c.V0 - 15744U);
 				c.V1 = (uint)(c.V1 | 0x2);
 				mem.WriteU32(c.V0 + (uint)0, c.V1);
 				c.V0 = (uint)(2147680256);
-				c.V0 = (uint)(mem.ReadU32(c.V0 - 15740U));
+				c.V0 = mem.ReadU32(c.V0 - 15740U);
 				c.A0 = (uint)(0x1000000);
 				mem.WriteU32(c.V0 + (uint)0, c.S1);
 				c.V0 = (uint)(c.S3 << 16);
 				c.V1 = (uint)(2147680256);
-				c.V1 = (uint)(mem.ReadU32(c.V1 - 15736U));
+				c.V1 = mem.ReadU32(c.V1 - 15736U);
 				c.V0 = (uint)(c.V0 | 0x10);
 				mem.WriteU32(c.V1 + (uint)0, c.V0);
 				c.V0 = (uint)(2147680256);
-				c.V0 = (uint)(mem.ReadU32(c.V0 - 15732U));
+				c.V0 = mem.ReadU32(c.V0 - 15732U);
 				c.A0 = (uint)(c.A0 | 0x201);
 				mem.WriteU32(c.V0 + (uint)0, c.A0);
 			}
 			c.V0 = (uint)(0);
 		}
 	}
-	c.RA = (uint)(mem.ReadU32(c.SP + 44));
-	c.S4 = (uint)(mem.ReadU32(c.SP + 40));
-	c.S3 = (uint)(mem.ReadU32(c.SP + 36));
-	c.S2 = (uint)(mem.ReadU32(c.SP + 32));
-	c.S1 = (uint)(mem.ReadU32(c.SP + 28));
-	c.S0 = (uint)(mem.ReadU32(c.SP + 24));
-	c.SP = (uint)(c.SP + 48);
+	c.RA = mem.ReadU32(c.SP + 44);
+	c.S4 = mem.ReadU32(c.SP + 40);
+	c.S3 = mem.ReadU32(c.SP + 36);
+	c.S2 = mem.ReadU32(c.SP + 32);
+	c.S1 = mem.ReadU32(c.SP + 28);
+	c.S0 = mem.ReadU32(c.SP + 24);
+	c.SP = c.SP + 48;
 }
 
 /// <summary>
@@ -248,8 +248,8 @@ public static void func_80014110(CpuContext c, IMemory m) {
 				break;
 			}
 			c.V0 = (uint)(2147680256);
-			c.V0 = (uint)(mem.ReadU32(c.V0 - 15744U));
-			c.V0 = (uint)(mem.ReadU32(c.V0 + 0U));
+			c.V0 = mem.ReadU32(c.V0 - 15744U);
+			c.V0 = mem.ReadU32(c.V0 + 0U);
 			c.V0 = (uint)(c.V0 & c.S2);
 			if (c.V0 != 0u) {
 				break;
@@ -258,70 +258,70 @@ public static void func_80014110(CpuContext c, IMemory m) {
 	}
 	if (!timedOut) {
 		c.V1 = (uint)(2147680256);
-		c.V1 = (uint)(mem.ReadU32(c.V1 - 15744U));
+		c.V1 = mem.ReadU32(c.V1 - 15744U);
 		c.V0 = (uint)(0x4000000);
 		mem.WriteU32(c.V1 + (uint)0, c.V0);
 		c.V1 = (uint)(2147680256);
-		c.V1 = (uint)(mem.ReadU32(c.V1 - 15748U));
+		c.V1 = mem.ReadU32(c.V1 - 15748U);
 		c.V0 = (uint)(0x1000000);
 		mem.WriteU32(c.V1 + (uint)0, c.V0);
 		c.V0 = (uint)(2147680256);
-		c.V0 = (uint)(mem.ReadU32(c.V0 - 15748U));
+		c.V0 = mem.ReadU32(c.V0 - 15748U);
 		if (c.S4 != 0u) {
 			c.A0 = (uint)(0xb0000000);
 		}
 		mem.WriteU32(c.V0 + (uint)0, c.A0);
 		c.V1 = (uint)(2147680256);
-		c.V1 = (uint)(mem.ReadU32(c.V1 - 15748U));
-		c.V0 = (uint)(mem.ReadU32(c.SP + 16));
+		c.V1 = mem.ReadU32(c.V1 - 15748U);
+		c.V0 = mem.ReadU32(c.SP + 16);
 		mem.WriteU32(c.V1 + (uint)0, c.V0);
 		c.V1 = (uint)(2147680256);
-		c.V1 = (uint)(mem.ReadU32(c.V1 - 15748U));
-		c.V0 = (uint)(mem.ReadU32(c.SP + 20));
-		c.S0 = (uint)(c.S0 - 1);
+		c.V1 = mem.ReadU32(c.V1 - 15748U);
+		c.V0 = mem.ReadU32(c.SP + 20);
+		c.S0 = c.S0 - 1;
 		mem.WriteU32(c.V1 + (uint)0, c.V0);
 		c.V0 = (uint)(0xffffffff);
 		if (c.S0 != c.V0) {
 			c.A0 = (uint)(0xffffffff);
 			do {
 				ZalriVel.Runtime.Interrupts.Poll(c, m);
-				c.V1 = (uint)(mem.ReadU32(c.S1 + 0U));
-				c.S1 = (uint)(c.S1 + 4);
+				c.V1 = mem.ReadU32(c.S1 + 0U);
+				c.S1 = c.S1 + 4;
 				c.V0 = (uint)(2147680256);
-				c.V0 = (uint)(mem.ReadU32(c.V0 - 15748U));
-				c.S0 = (uint)(c.S0 - 1);
+				c.V0 = mem.ReadU32(c.V0 - 15748U);
+				c.S0 = c.S0 - 1;
 				mem.WriteU32(c.V0 + (uint)0, c.V1);
 			} while (c.S0 != c.A0);
 		}
 		c.V1 = (uint)(0x4000000);
 		if (c.S3 != 0u) {
 			c.V0 = (uint)(2147680256);
-			c.V0 = (uint)(mem.ReadU32(c.V0 - 15744U));
+			c.V0 = mem.ReadU32(c.V0 - 15744U);
 			c.V1 = (uint)(c.V1 | 0x2);
 			mem.WriteU32(c.V0 + (uint)0, c.V1);
 			c.V0 = (uint)(2147680256);
-			c.V0 = (uint)(mem.ReadU32(c.V0 - 15740U));
+			c.V0 = mem.ReadU32(c.V0 - 15740U);
 			c.A0 = (uint)(0x1000000);
 			mem.WriteU32(c.V0 + (uint)0, c.S1);
 			c.V0 = (uint)(c.S3 << 16);
 			c.V1 = (uint)(2147680256);
-			c.V1 = (uint)(mem.ReadU32(c.V1 - 15736U));
+			c.V1 = mem.ReadU32(c.V1 - 15736U);
 			c.V0 = (uint)(c.V0 | 0x10);
 			mem.WriteU32(c.V1 + (uint)0, c.V0);
 			c.V0 = (uint)(2147680256);
-			c.V0 = (uint)(mem.ReadU32(c.V0 - 15732U));
+			c.V0 = mem.ReadU32(c.V0 - 15732U);
 			c.A0 = (uint)(c.A0 | 0x201);
 			mem.WriteU32(c.V0 + (uint)0, c.A0);
 		}
 		c.V0 = (uint)(0);
 	}
-	c.RA = (uint)(mem.ReadU32(c.SP + 44));
-	c.S4 = (uint)(mem.ReadU32(c.SP + 40));
-	c.S3 = (uint)(mem.ReadU32(c.SP + 36));
-	c.S2 = (uint)(mem.ReadU32(c.SP + 32));
-	c.S1 = (uint)(mem.ReadU32(c.SP + 28));
-	c.S0 = (uint)(mem.ReadU32(c.SP + 24));
-	c.SP = (uint)(c.SP + 48);
+	c.RA = mem.ReadU32(c.SP + 44);
+	c.S4 = mem.ReadU32(c.SP + 40);
+	c.S3 = mem.ReadU32(c.SP + 36);
+	c.S2 = mem.ReadU32(c.SP + 32);
+	c.S1 = mem.ReadU32(c.SP + 28);
+	c.S0 = mem.ReadU32(c.SP + 24);
+	c.SP = c.SP + 48;
 }
 
 /// <summary>
@@ -331,7 +331,7 @@ public static void func_80014110(CpuContext c, IMemory m) {
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void _drs(CpuContext c, IMemory m) {
 	var mem = (PSMemory)m;
-	c.SP = (uint)(c.SP - 48);
+	c.SP = c.SP - 48;
 	mem.WriteU32(c.SP + 0x18U, c.S0);
 	c.S0 = c.A0;
 	mem.WriteU32(c.SP + 0x1cU, c.S1);
@@ -373,7 +373,7 @@ public static void _drs(CpuContext c, IMemory m) {
 	}
 	else {
 		c.V0 = (uint)(2147680256);
-		c.V0 = (uint)(mem.ReadU32(c.V0 - 15764U));
+		c.V0 = mem.ReadU32(c.V0 - 15764U);
 		if (c.V0 == 0u) {
 			c.V0 = (uint)((int)c.V1 < 512 ? 1 : 0);
 		}
@@ -386,7 +386,7 @@ public static void _drs(CpuContext c, IMemory m) {
 		}
 		else {
 			c.V0 = (uint)(2147680256);
-			c.V0 = (uint)(mem.ReadU32(c.V0 - 15764U));
+			c.V0 = mem.ReadU32(c.V0 - 15764U);
 			c.A0 = (uint)(511);
 			if (c.V0 != 0u) {
 				c.A0 = (uint)(1023);
@@ -401,7 +401,7 @@ public static void _drs(CpuContext c, IMemory m) {
 	c.HI = (uint)(mult0 >> 32);
 	mem.WriteU16(c.SP + (uint)22, (ushort)(c.A0));
 	c.V0 = c.LO;
-	c.V0 = (uint)(c.V0 + 1);
+	c.V0 = c.V0 + 1;
 	c.V1 = (uint)(c.V0 >> 31);
 	c.V0 = (uint)(c.V0 + c.V1);
 	c.A0 = (uint)((int)c.V0 >> 1);
@@ -414,9 +414,9 @@ public static void _drs(CpuContext c, IMemory m) {
 		c.V0 = (uint)(c.V1 << 4);
 		c.S0 = (uint)(c.A0 - c.V0);
 		c.V0 = (uint)(2147680256);
-		c.V0 = (uint)(mem.ReadU32(c.V0 - 15744U));
+		c.V0 = mem.ReadU32(c.V0 - 15744U);
 		c.S3 = c.V1;
-		c.V0 = (uint)(mem.ReadU32(c.V0 + 0U));
+		c.V0 = mem.ReadU32(c.V0 + 0U);
 		c.V1 = (uint)(0x4000000);
 		c.V0 = (uint)(c.V0 & c.V1);
 		bool timedOut = false;
@@ -432,37 +432,37 @@ public static void _drs(CpuContext c, IMemory m) {
 					break;
 				}
 				c.V0 = (uint)(2147680256);
-				c.V0 = (uint)(mem.ReadU32(c.V0 - 15744U));
-				c.V0 = (uint)(mem.ReadU32(c.V0 + 0U));
+				c.V0 = mem.ReadU32(c.V0 - 15744U);
+				c.V0 = mem.ReadU32(c.V0 + 0U);
 				c.V0 = (uint)(c.V0 & c.S2);
 			} while (c.V0 == 0u);
 		}
 		if (!timedOut) {
 			c.V1 = (uint)(2147680256);
-			c.V1 = (uint)(mem.ReadU32(c.V1 - 15744U));
+			c.V1 = mem.ReadU32(c.V1 - 15744U);
 			c.V0 = (uint)(0x4000000);
 			mem.WriteU32(c.V1 + (uint)0, c.V0);
 			c.V1 = (uint)(2147680256);
-			c.V1 = (uint)(mem.ReadU32(c.V1 - 15748U));
+			c.V1 = mem.ReadU32(c.V1 - 15748U);
 			c.V0 = (uint)(0x1000000);
 			mem.WriteU32(c.V1 + (uint)0, c.V0);
 			c.V1 = (uint)(2147680256);
-			c.V1 = (uint)(mem.ReadU32(c.V1 - 15748U));
+			c.V1 = mem.ReadU32(c.V1 - 15748U);
 			// Uses command 0xc0000000. After this comes a second bounded wait, for status bit
 			// 0x8000000, before any word is read.
 			c.V0 = (uint)(0xc0000000);
 			mem.WriteU32(c.V1 + (uint)0, c.V0);
 			c.V1 = (uint)(2147680256);
-			c.V1 = (uint)(mem.ReadU32(c.V1 - 15748U));
-			c.V0 = (uint)(mem.ReadU32(c.SP + 16));
+			c.V1 = mem.ReadU32(c.V1 - 15748U);
+			c.V0 = mem.ReadU32(c.SP + 16);
 			mem.WriteU32(c.V1 + (uint)0, c.V0);
 			c.V1 = (uint)(2147680256);
-			c.V1 = (uint)(mem.ReadU32(c.V1 - 15748U));
-			c.V0 = (uint)(mem.ReadU32(c.SP + 20));
+			c.V1 = mem.ReadU32(c.V1 - 15748U);
+			c.V0 = mem.ReadU32(c.SP + 20);
 			mem.WriteU32(c.V1 + (uint)0, c.V0);
 			c.V0 = (uint)(2147680256);
-			c.V0 = (uint)(mem.ReadU32(c.V0 - 15744U));
-			c.V0 = (uint)(mem.ReadU32(c.V0 + 0U));
+			c.V0 = mem.ReadU32(c.V0 - 15744U);
+			c.V0 = mem.ReadU32(c.V0 + 0U);
 			c.V1 = (uint)(0x8000000);
 			c.V0 = (uint)(c.V0 & c.V1);
 			if (c.V0 == 0u) {
@@ -477,8 +477,8 @@ public static void _drs(CpuContext c, IMemory m) {
 						break;
 					}
 					c.V0 = (uint)(2147680256);
-					c.V0 = (uint)(mem.ReadU32(c.V0 - 15744U));
-					c.V0 = (uint)(mem.ReadU32(c.V0 + 0U));
+					c.V0 = mem.ReadU32(c.V0 - 15744U);
+					c.V0 = mem.ReadU32(c.V0 + 0U);
 					c.V0 = (uint)(c.V0 & c.S2);
 				} while (c.V0 == 0u);
 			}
@@ -486,55 +486,55 @@ public static void _drs(CpuContext c, IMemory m) {
 		if (!timedOut) {
 			// S1 advances only after a store that is not the last, then once more after the loop.
 			// Either way it ends one word past the last leftover, where the DMA part starts.
-			c.S0 = (uint)(c.S0 - 1);
+			c.S0 = c.S0 - 1;
 			c.V0 = (uint)(0xffffffff);
 			if (c.S0 != c.V0) {
 				c.V1 = (uint)(0xffffffff);
 				while (true) {
 					ZalriVel.Runtime.Interrupts.Poll(c, m);
 					c.V0 = (uint)(2147680256);
-					c.V0 = (uint)(mem.ReadU32(c.V0 - 15748U));
-					c.V0 = (uint)(mem.ReadU32(c.V0 + 0U));
-					c.S0 = (uint)(c.S0 - 1);
+					c.V0 = mem.ReadU32(c.V0 - 15748U);
+					c.V0 = mem.ReadU32(c.V0 + 0U);
+					c.S0 = c.S0 - 1;
 					mem.WriteU32(c.S1 + (uint)0, c.V0);
 					if (c.S0 == c.V1) {
 						break;
 					}
-					c.S1 = (uint)(c.S1 + 4);
+					c.S1 = c.S1 + 4;
 				}
-				c.S1 = (uint)(c.S1 + 4);
+				c.S1 = c.S1 + 4;
 			}
 			c.V1 = (uint)(0x4000000);
 			// The remaining blocks come in by DMA to S1 with control 0x4000003 and channel control
 			// 0x1000200, differing from _dws only in the low bits.
 			if (c.S3 != 0u) {
 				c.V0 = (uint)(2147680256);
-				c.V0 = (uint)(mem.ReadU32(c.V0 - 15744U));
+				c.V0 = mem.ReadU32(c.V0 - 15744U);
 				c.V1 = (uint)(c.V1 | 0x3);
 				mem.WriteU32(c.V0 + (uint)0, c.V1);
 				c.V0 = (uint)(2147680256);
-				c.V0 = (uint)(mem.ReadU32(c.V0 - 15740U));
+				c.V0 = mem.ReadU32(c.V0 - 15740U);
 				c.A0 = (uint)(0x1000000);
 				mem.WriteU32(c.V0 + (uint)0, c.S1);
 				c.V0 = (uint)(c.S3 << 16);
 				c.V1 = (uint)(2147680256);
-				c.V1 = (uint)(mem.ReadU32(c.V1 - 15736U));
+				c.V1 = mem.ReadU32(c.V1 - 15736U);
 				c.V0 = (uint)(c.V0 | 0x10);
 				mem.WriteU32(c.V1 + (uint)0, c.V0);
 				c.V0 = (uint)(2147680256);
-				c.V0 = (uint)(mem.ReadU32(c.V0 - 15732U));
+				c.V0 = mem.ReadU32(c.V0 - 15732U);
 				c.A0 = (uint)(c.A0 | 0x200);
 				mem.WriteU32(c.V0 + (uint)0, c.A0);
 			}
 			c.V0 = (uint)(0);
 		}
 	}
-	c.RA = (uint)(mem.ReadU32(c.SP + 40));
-	c.S3 = (uint)(mem.ReadU32(c.SP + 36));
-	c.S2 = (uint)(mem.ReadU32(c.SP + 32));
-	c.S1 = (uint)(mem.ReadU32(c.SP + 28));
-	c.S0 = (uint)(mem.ReadU32(c.SP + 24));
-	c.SP = (uint)(c.SP + 48);
+	c.RA = mem.ReadU32(c.SP + 40);
+	c.S3 = mem.ReadU32(c.SP + 36);
+	c.S2 = mem.ReadU32(c.SP + 32);
+	c.S1 = mem.ReadU32(c.SP + 28);
+	c.S0 = mem.ReadU32(c.SP + 24);
+	c.SP = c.SP + 48;
 }
 
 /// <summary>
@@ -562,58 +562,58 @@ public static void func_80014460(CpuContext c, IMemory m) {
 	var mem = (PSMemory)m;
 	c.V0 = (uint)(0xffffffff);
 	c.V0 = (uint)(2147680256);
-	c.V0 = (uint)(mem.ReadU32(c.V0 - 15744U));
-	c.V0 = (uint)(mem.ReadU32(c.V0 + 0U));
+	c.V0 = mem.ReadU32(c.V0 - 15744U);
+	c.V0 = mem.ReadU32(c.V0 + 0U);
 	c.V0 = (uint)(c.V0 & c.S2);
 	if (c.V0 == 0u) {
 		func_80014454(c, m);
 		return;
 	}
-	c.S0 = (uint)(c.S0 - 1);
+	c.S0 = c.S0 - 1;
 	c.V0 = (uint)(0xffffffff);
 	if (c.S0 != c.V0) {
 		c.V1 = (uint)(0xffffffff);
 		while (true) {
 			ZalriVel.Runtime.Interrupts.Poll(c, m);
 			c.V0 = (uint)(2147680256);
-			c.V0 = (uint)(mem.ReadU32(c.V0 - 15748U));
-			c.V0 = (uint)(mem.ReadU32(c.V0 + 0U));
-			c.S0 = (uint)(c.S0 - 1);
+			c.V0 = mem.ReadU32(c.V0 - 15748U);
+			c.V0 = mem.ReadU32(c.V0 + 0U);
+			c.S0 = c.S0 - 1;
 			mem.WriteU32(c.S1 + (uint)0, c.V0);
 			if (c.S0 == c.V1) {
 				break;
 			}
-			c.S1 = (uint)(c.S1 + 4);
+			c.S1 = c.S1 + 4;
 		}
-		c.S1 = (uint)(c.S1 + 4);
+		c.S1 = c.S1 + 4;
 	}
 	c.V1 = (uint)(0x4000000);
 	if (c.S3 != 0u) {
 		c.V0 = (uint)(2147680256);
-		c.V0 = (uint)(mem.ReadU32(c.V0 - 15744U));
+		c.V0 = mem.ReadU32(c.V0 - 15744U);
 		c.V1 = (uint)(c.V1 | 0x3);
 		mem.WriteU32(c.V0 + (uint)0, c.V1);
 		c.V0 = (uint)(2147680256);
-		c.V0 = (uint)(mem.ReadU32(c.V0 - 15740U));
+		c.V0 = mem.ReadU32(c.V0 - 15740U);
 		c.A0 = (uint)(0x1000000);
 		mem.WriteU32(c.V0 + (uint)0, c.S1);
 		c.V0 = (uint)(c.S3 << 16);
 		c.V1 = (uint)(2147680256);
-		c.V1 = (uint)(mem.ReadU32(c.V1 - 15736U));
+		c.V1 = mem.ReadU32(c.V1 - 15736U);
 		c.V0 = (uint)(c.V0 | 0x10);
 		mem.WriteU32(c.V1 + (uint)0, c.V0);
 		c.V0 = (uint)(2147680256);
-		c.V0 = (uint)(mem.ReadU32(c.V0 - 15732U));
+		c.V0 = mem.ReadU32(c.V0 - 15732U);
 		c.A0 = (uint)(c.A0 | 0x200);
 		mem.WriteU32(c.V0 + (uint)0, c.A0);
 	}
 	c.V0 = (uint)(0);
-	c.RA = (uint)(mem.ReadU32(c.SP + 40));
-	c.S3 = (uint)(mem.ReadU32(c.SP + 36));
-	c.S2 = (uint)(mem.ReadU32(c.SP + 32));
-	c.S1 = (uint)(mem.ReadU32(c.SP + 28));
-	c.S0 = (uint)(mem.ReadU32(c.SP + 24));
-	c.SP = (uint)(c.SP + 48);
+	c.RA = mem.ReadU32(c.SP + 40);
+	c.S3 = mem.ReadU32(c.SP + 36);
+	c.S2 = mem.ReadU32(c.SP + 32);
+	c.S1 = mem.ReadU32(c.SP + 28);
+	c.S0 = mem.ReadU32(c.SP + 24);
+	c.SP = c.SP + 48;
 }
 
 /// <summary>
@@ -623,58 +623,58 @@ public static void func_80014460(CpuContext c, IMemory m) {
 public static void func_80014464(CpuContext c, IMemory m) {
 	var mem = (PSMemory)m;
 	c.V0 = (uint)(2147680256);
-	c.V0 = (uint)(mem.ReadU32(c.V0 - 15744U));
-	c.V0 = (uint)(mem.ReadU32(c.V0 + 0U));
+	c.V0 = mem.ReadU32(c.V0 - 15744U);
+	c.V0 = mem.ReadU32(c.V0 + 0U);
 	c.V0 = (uint)(c.V0 & c.S2);
 	if (c.V0 == 0u) {
 		func_80014454(c, m);
 		return;
 	}
-	c.S0 = (uint)(c.S0 - 1);
+	c.S0 = c.S0 - 1;
 	c.V0 = (uint)(0xffffffff);
 	if (c.S0 != c.V0) {
 		c.V1 = (uint)(0xffffffff);
 		while (true) {
 			ZalriVel.Runtime.Interrupts.Poll(c, m);
 			c.V0 = (uint)(2147680256);
-			c.V0 = (uint)(mem.ReadU32(c.V0 - 15748U));
-			c.V0 = (uint)(mem.ReadU32(c.V0 + 0U));
-			c.S0 = (uint)(c.S0 - 1);
+			c.V0 = mem.ReadU32(c.V0 - 15748U);
+			c.V0 = mem.ReadU32(c.V0 + 0U);
+			c.S0 = c.S0 - 1;
 			mem.WriteU32(c.S1 + (uint)0, c.V0);
 			if (c.S0 == c.V1) {
 				break;
 			}
-			c.S1 = (uint)(c.S1 + 4);
+			c.S1 = c.S1 + 4;
 		}
-		c.S1 = (uint)(c.S1 + 4);
+		c.S1 = c.S1 + 4;
 	}
 	c.V1 = (uint)(0x4000000);
 	if (c.S3 != 0u) {
 		c.V0 = (uint)(2147680256);
-		c.V0 = (uint)(mem.ReadU32(c.V0 - 15744U));
+		c.V0 = mem.ReadU32(c.V0 - 15744U);
 		c.V1 = (uint)(c.V1 | 0x3);
 		mem.WriteU32(c.V0 + (uint)0, c.V1);
 		c.V0 = (uint)(2147680256);
-		c.V0 = (uint)(mem.ReadU32(c.V0 - 15740U));
+		c.V0 = mem.ReadU32(c.V0 - 15740U);
 		c.A0 = (uint)(0x1000000);
 		mem.WriteU32(c.V0 + (uint)0, c.S1);
 		c.V0 = (uint)(c.S3 << 16);
 		c.V1 = (uint)(2147680256);
-		c.V1 = (uint)(mem.ReadU32(c.V1 - 15736U));
+		c.V1 = mem.ReadU32(c.V1 - 15736U);
 		c.V0 = (uint)(c.V0 | 0x10);
 		mem.WriteU32(c.V1 + (uint)0, c.V0);
 		c.V0 = (uint)(2147680256);
-		c.V0 = (uint)(mem.ReadU32(c.V0 - 15732U));
+		c.V0 = mem.ReadU32(c.V0 - 15732U);
 		c.A0 = (uint)(c.A0 | 0x200);
 		mem.WriteU32(c.V0 + (uint)0, c.A0);
 	}
 	c.V0 = (uint)(0);
-	c.RA = (uint)(mem.ReadU32(c.SP + 40));
-	c.S3 = (uint)(mem.ReadU32(c.SP + 36));
-	c.S2 = (uint)(mem.ReadU32(c.SP + 32));
-	c.S1 = (uint)(mem.ReadU32(c.SP + 28));
-	c.S0 = (uint)(mem.ReadU32(c.SP + 24));
-	c.SP = (uint)(c.SP + 48);
+	c.RA = mem.ReadU32(c.SP + 40);
+	c.S3 = mem.ReadU32(c.SP + 36);
+	c.S2 = mem.ReadU32(c.SP + 32);
+	c.S1 = mem.ReadU32(c.SP + 28);
+	c.S0 = mem.ReadU32(c.SP + 24);
+	c.SP = c.SP + 48;
 }
 
 /// <summary>
@@ -684,51 +684,51 @@ public static void func_80014464(CpuContext c, IMemory m) {
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void func_80014484(CpuContext c, IMemory m) {
 	var mem = (PSMemory)m;
-	c.S0 = (uint)(c.S0 - 1);
+	c.S0 = c.S0 - 1;
 	c.V0 = (uint)(0xffffffff);
 	if (c.S0 != c.V0) {
 		c.V1 = (uint)(0xffffffff);
 		while (true) {
 			ZalriVel.Runtime.Interrupts.Poll(c, m);
 			c.V0 = (uint)(2147680256);
-			c.V0 = (uint)(mem.ReadU32(c.V0 - 15748U));
-			c.V0 = (uint)(mem.ReadU32(c.V0 + 0U));
-			c.S0 = (uint)(c.S0 - 1);
+			c.V0 = mem.ReadU32(c.V0 - 15748U);
+			c.V0 = mem.ReadU32(c.V0 + 0U);
+			c.S0 = c.S0 - 1;
 			mem.WriteU32(c.S1 + (uint)0, c.V0);
 			if (c.S0 == c.V1) {
 				break;
 			}
-			c.S1 = (uint)(c.S1 + 4);
+			c.S1 = c.S1 + 4;
 		}
-		c.S1 = (uint)(c.S1 + 4);
+		c.S1 = c.S1 + 4;
 	}
 	c.V1 = (uint)(0x4000000);
 	if (c.S3 != 0u) {
 		c.V0 = (uint)(2147680256);
-		c.V0 = (uint)(mem.ReadU32(c.V0 - 15744U));
+		c.V0 = mem.ReadU32(c.V0 - 15744U);
 		c.V1 = (uint)(c.V1 | 0x3);
 		mem.WriteU32(c.V0 + (uint)0, c.V1);
 		c.V0 = (uint)(2147680256);
-		c.V0 = (uint)(mem.ReadU32(c.V0 - 15740U));
+		c.V0 = mem.ReadU32(c.V0 - 15740U);
 		c.A0 = (uint)(0x1000000);
 		mem.WriteU32(c.V0 + (uint)0, c.S1);
 		c.V0 = (uint)(c.S3 << 16);
 		c.V1 = (uint)(2147680256);
-		c.V1 = (uint)(mem.ReadU32(c.V1 - 15736U));
+		c.V1 = mem.ReadU32(c.V1 - 15736U);
 		c.V0 = (uint)(c.V0 | 0x10);
 		mem.WriteU32(c.V1 + (uint)0, c.V0);
 		c.V0 = (uint)(2147680256);
-		c.V0 = (uint)(mem.ReadU32(c.V0 - 15732U));
+		c.V0 = mem.ReadU32(c.V0 - 15732U);
 		c.A0 = (uint)(c.A0 | 0x200);
 		mem.WriteU32(c.V0 + (uint)0, c.A0);
 	}
 	c.V0 = (uint)(0);
-	c.RA = (uint)(mem.ReadU32(c.SP + 40));
-	c.S3 = (uint)(mem.ReadU32(c.SP + 36));
-	c.S2 = (uint)(mem.ReadU32(c.SP + 32));
-	c.S1 = (uint)(mem.ReadU32(c.SP + 28));
-	c.S0 = (uint)(mem.ReadU32(c.SP + 24));
-	c.SP = (uint)(c.SP + 48);
+	c.RA = mem.ReadU32(c.SP + 40);
+	c.S3 = mem.ReadU32(c.SP + 36);
+	c.S2 = mem.ReadU32(c.SP + 32);
+	c.S1 = mem.ReadU32(c.SP + 28);
+	c.S0 = mem.ReadU32(c.SP + 24);
+	c.SP = c.SP + 48;
 }
 
 /// <summary>
@@ -738,12 +738,12 @@ public static void func_80014484(CpuContext c, IMemory m) {
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void func_80014508(CpuContext c, IMemory m) {
 	var mem = (PSMemory)m;
-	c.RA = (uint)(mem.ReadU32(c.SP + 40));
-	c.S3 = (uint)(mem.ReadU32(c.SP + 36));
-	c.S2 = (uint)(mem.ReadU32(c.SP + 32));
-	c.S1 = (uint)(mem.ReadU32(c.SP + 28));
-	c.S0 = (uint)(mem.ReadU32(c.SP + 24));
-	c.SP = (uint)(c.SP + 48);
+	c.RA = mem.ReadU32(c.SP + 40);
+	c.S3 = mem.ReadU32(c.SP + 36);
+	c.S2 = mem.ReadU32(c.SP + 32);
+	c.S1 = mem.ReadU32(c.SP + 28);
+	c.S0 = mem.ReadU32(c.SP + 24);
+	c.SP = c.SP + 48;
 }
 
 /// <summary>
@@ -756,14 +756,14 @@ public static void _ctl(CpuContext c, IMemory m) {
 	var mem = (PSMemory)m;
 	c.V1 = (uint)(0xff0000);
 	c.V0 = (uint)(2147680256u);
-	c.V0 = (uint)(mem.ReadU32(c.V0 - 15744U));
+	c.V0 = mem.ReadU32(c.V0 - 15744U);
 	c.V1 = (uint)(c.V1 | 0xffff);
 	mem.WriteU32(c.V0 + (uint)0, c.A0);
 	c.V0 = (uint)(c.A0 >> 24);
 	c.V0 = (uint)(c.V0 << 2);
 	c.A0 = (uint)(c.A0 & c.V1);
 	c.At = (uint)(2147680256u);
-	c.At = (uint)(c.At + 32464u);
+	c.At = c.At + 32464u;
 	c.At = (uint)(c.At + c.V0);
 	mem.WriteU32(c.At + (uint)0, c.A0);
 }
@@ -777,9 +777,9 @@ public static void _getctl(CpuContext c, IMemory m) {
 	var mem = (PSMemory)m;
 	c.V0 = (uint)(c.A0 << 2);
 	c.At = (uint)(2147680256u);
-	c.At = (uint)(c.At + 32464u);
+	c.At = c.At + 32464u;
 	c.At = (uint)(c.At + c.V0);
-	c.V0 = (uint)(mem.ReadU32(c.At + 0U));
+	c.V0 = mem.ReadU32(c.At + 0U);
 	c.A0 = (uint)(c.A0 << 24);
 	c.V0 = (uint)(c.A0 | c.V0);
 }

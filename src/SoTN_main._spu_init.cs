@@ -62,7 +62,7 @@ namespace Recompiled {
             c.V0 = (uint)(c.V0 + c.V1);
             mem.WriteU32((uint)((c.SP + 20u)), c.V0);
             c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
-            c.V0 = (uint)(c.V0 + 1u);
+            c.V0 = c.V0 + 1u;
             mem.WriteU32((uint)((c.SP + 16u)), c.V0);
             c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
             c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
@@ -88,15 +88,15 @@ namespace Recompiled {
             ZalriVel.Runtime.Interrupts.Poll(c, m);
             c.V0 = 2147680256u;
             c.V0 = mem.ReadU32((uint)((c.V0 + 13564u)));
-            c.V0 = (uint)(c.V0 + 1u);
+            c.V0 = c.V0 + 1u;
             c.At = 2147680256u;
             mem.WriteU32((uint)((c.At + 13564u)), c.V0);
             c.V0 = (((int)c.V0 < (int)5001u) ? 1u : 0u);
             if (c.V0 == 0u) {
                 c.A0 = 2147549184u;
-                c.A0 = (uint)(c.A0 + 3308u);
+                c.A0 = c.A0 + 3308u;
                 c.A1 = 2147549184u;
-                c.A1 = (uint)(c.A1 + 3324u);
+                c.A1 = c.A1 + 3324u;
                 c.RA = 2147644300u;
                 printf(c, m);
                 break;
@@ -142,7 +142,7 @@ namespace Recompiled {
     } else {
         c.V0 = 0u;
         c.A0 = 2147680256u;
-        c.A0 = (uint)(c.A0 + 13632u);
+        c.A0 = c.A0 + 13632u;
         c.A1 = 16u;
         c.V0 = 512u;
         mem.WriteU16((uint)((c.V1 + 400u)), 0);
@@ -175,14 +175,14 @@ namespace Recompiled {
             mem.WriteU16((uint)((c.V1 + 6u)), (ushort)(c.A1 & 0xFFFF));
             mem.WriteU16((uint)((c.V1 + 8u)), 0);
             mem.WriteU16((uint)((c.V1 + 10u)), 0);
-            c.A0 = (uint)(c.A0 + 1u);
+            c.A0 = c.A0 + 1u;
             c.V0 = (((int)c.A0 < (int)24u) ? 1u : 0u);
             if (c.V0 == 0u) {
                 break;
             }
-            c.V1 = (uint)(c.V1 + 16u);
+            c.V1 = c.V1 + 16u;
         }
-        c.V1 = (uint)(c.V1 + 16u);
+        c.V1 = c.V1 + 16u;
         c.V1 = 2147680256u;
         c.V1 = mem.ReadU32((uint)((c.V1 + 13572u)));
         // Register +392 becomes 65535 whatever it held before. Register +394 keeps its upper byte
@@ -206,7 +206,7 @@ namespace Recompiled {
         c.V0 = (uint)(c.V0 + c.V1);
         mem.WriteU32((uint)((c.SP + 20u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
-        c.V0 = (uint)(c.V0 + 1u);
+        c.V0 = c.V0 + 1u;
         mem.WriteU32((uint)((c.SP + 16u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
     L1:
@@ -227,7 +227,7 @@ namespace Recompiled {
         c.V0 = (uint)(c.V0 + c.V1);
         mem.WriteU32((uint)((c.SP + 20u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
-        c.V0 = (uint)(c.V0 + 1u);
+        c.V0 = c.V0 + 1u;
         mem.WriteU32((uint)((c.SP + 16u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
     L3:
@@ -248,7 +248,7 @@ namespace Recompiled {
         c.V0 = (uint)(c.V0 + c.V1);
         mem.WriteU32((uint)((c.SP + 20u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
-        c.V0 = (uint)(c.V0 + 1u);
+        c.V0 = c.V0 + 1u;
         mem.WriteU32((uint)((c.SP + 16u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
     L5:
@@ -269,7 +269,7 @@ namespace Recompiled {
         c.V0 = (uint)(c.V0 + c.V1);
         mem.WriteU32((uint)((c.SP + 20u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
-        c.V0 = (uint)(c.V0 + 1u);
+        c.V0 = c.V0 + 1u;
         mem.WriteU32((uint)((c.SP + 16u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
     L7:
@@ -299,7 +299,7 @@ namespace Recompiled {
         c.V0 = (uint)(c.V0 + c.V1);
         mem.WriteU32((uint)((c.SP + 20u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
-        c.V0 = (uint)(c.V0 + 1u);
+        c.V0 = c.V0 + 1u;
         mem.WriteU32((uint)((c.SP + 16u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
     L9:
@@ -320,7 +320,7 @@ namespace Recompiled {
         c.V0 = (uint)(c.V0 + c.V1);
         mem.WriteU32((uint)((c.SP + 20u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
-        c.V0 = (uint)(c.V0 + 1u);
+        c.V0 = c.V0 + 1u;
         mem.WriteU32((uint)((c.SP + 16u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
     L11:
@@ -341,7 +341,7 @@ namespace Recompiled {
         c.V0 = (uint)(c.V0 + c.V1);
         mem.WriteU32((uint)((c.SP + 20u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
-        c.V0 = (uint)(c.V0 + 1u);
+        c.V0 = c.V0 + 1u;
         mem.WriteU32((uint)((c.SP + 16u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
     L13:
@@ -362,7 +362,7 @@ namespace Recompiled {
         c.V0 = (uint)(c.V0 + c.V1);
         mem.WriteU32((uint)((c.SP + 20u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
-        c.V0 = (uint)(c.V0 + 1u);
+        c.V0 = c.V0 + 1u;
         mem.WriteU32((uint)((c.SP + 16u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
     L15:
@@ -435,7 +435,7 @@ namespace Recompiled {
             c.V0 = (uint)(c.V0 + c.V1);
             mem.WriteU32((uint)((c.SP + 20u)), c.V0);
             c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
-            c.V0 = (uint)(c.V0 + 1u);
+            c.V0 = c.V0 + 1u;
             mem.WriteU32((uint)((c.SP + 16u)), c.V0);
             c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
             c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
@@ -471,8 +471,8 @@ namespace Recompiled {
                 do {
             ZalriVel.Runtime.Interrupts.Poll(c, m);
                     c.V0 = mem.ReadU16((uint)((c.S2 + 0u)));
-                    c.S2 = (uint)(c.S2 + 2u);
-                    c.V1 = (uint)(c.V1 + 2u);
+                    c.S2 = c.S2 + 2u;
+                    c.V1 = c.V1 + 2u;
                     mem.WriteU16((uint)((c.A0 + 424u)), (ushort)(c.V0 & 0xFFFF));
                     c.V0 = (((int)c.V1 < (int)c.S0) ? 1u : 0u);
                 } while (c.V0 != 0u);
@@ -495,7 +495,7 @@ namespace Recompiled {
             c.V0 = (uint)(c.V0 + c.V1);
             mem.WriteU32((uint)((c.SP + 20u)), c.V0);
             c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
-            c.V0 = (uint)(c.V0 + 1u);
+            c.V0 = c.V0 + 1u;
             mem.WriteU32((uint)((c.SP + 16u)), c.V0);
             c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
         L1:
@@ -517,15 +517,15 @@ namespace Recompiled {
             ZalriVel.Runtime.Interrupts.Poll(c, m);
                     c.V0 = 2147680256u;
                     c.V0 = mem.ReadU32((uint)((c.V0 + 13564u)));
-                    c.V0 = (uint)(c.V0 + 1u);
+                    c.V0 = c.V0 + 1u;
                     c.At = 2147680256u;
                     mem.WriteU32((uint)((c.At + 13564u)), c.V0);
                     c.V0 = (((int)c.V0 < (int)5001u) ? 1u : 0u);
                     if (c.V0 == 0u) {
                         c.A0 = 2147549184u;
-                        c.A0 = (uint)(c.A0 + 3308u);
+                        c.A0 = c.A0 + 3308u;
                         c.A1 = 2147549184u;
-                        c.A1 = (uint)(c.A1 + 3340u);
+                        c.A1 = c.A1 + 3340u;
                         c.RA = 2147645752u;
                         printf(c, m);
                         break;
@@ -549,7 +549,7 @@ namespace Recompiled {
             c.V0 = (uint)(c.V0 + c.V1);
             mem.WriteU32((uint)((c.SP + 20u)), c.V0);
             c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
-            c.V0 = (uint)(c.V0 + 1u);
+            c.V0 = c.V0 + 1u;
             mem.WriteU32((uint)((c.SP + 16u)), c.V0);
             c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
         L3:
@@ -568,7 +568,7 @@ namespace Recompiled {
             c.V0 = (uint)(c.V0 + c.V1);
             mem.WriteU32((uint)((c.SP + 20u)), c.V0);
             c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
-            c.V0 = (uint)(c.V0 + 1u);
+            c.V0 = c.V0 + 1u;
             mem.WriteU32((uint)((c.SP + 16u)), c.V0);
             c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
         L5:
@@ -604,15 +604,15 @@ namespace Recompiled {
             ZalriVel.Runtime.Interrupts.Poll(c, m);
             c.V0 = 2147680256u;
             c.V0 = mem.ReadU32((uint)((c.V0 + 13564u)));
-            c.V0 = (uint)(c.V0 + 1u);
+            c.V0 = c.V0 + 1u;
             c.At = 2147680256u;
             mem.WriteU32((uint)((c.At + 13564u)), c.V0);
             c.V0 = (((int)c.V0 < (int)5001u) ? 1u : 0u);
             if (c.V0 == 0u) {
                 c.A0 = 2147549184u;
-                c.A0 = (uint)(c.A0 + 3308u);
+                c.A0 = c.A0 + 3308u;
                 c.A1 = 2147549184u;
-                c.A1 = (uint)(c.A1 + 3360u);
+                c.A1 = c.A1 + 3360u;
                 c.RA = 2147646072u;
                 printf(c, m);
                 break;
@@ -661,7 +661,7 @@ namespace Recompiled {
         c.V0 = (uint)(c.V0 + c.V1);
         mem.WriteU32((uint)((c.SP + 20u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
-        c.V0 = (uint)(c.V0 + 1u);
+        c.V0 = c.V0 + 1u;
         mem.WriteU32((uint)((c.SP + 16u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
     L1:
@@ -682,7 +682,7 @@ namespace Recompiled {
         c.V0 = (uint)(c.V0 + c.V1);
         mem.WriteU32((uint)((c.SP + 20u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
-        c.V0 = (uint)(c.V0 + 1u);
+        c.V0 = c.V0 + 1u;
         mem.WriteU32((uint)((c.SP + 16u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
     L3:
@@ -703,7 +703,7 @@ namespace Recompiled {
         c.V0 = (uint)(c.V0 + c.V1);
         mem.WriteU32((uint)((c.SP + 20u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
-        c.V0 = (uint)(c.V0 + 1u);
+        c.V0 = c.V0 + 1u;
         mem.WriteU32((uint)((c.SP + 16u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
     L5:
@@ -727,7 +727,7 @@ namespace Recompiled {
         // V1 starts at 1 and the loop stops when it reaches 3841, so there are at most 3840 reads.
         // A timeout goes straight on to the notification and prints no message.
         c.V1 = 0u;
-        c.V1 = (uint)(c.V1 + 1u);
+        c.V1 = c.V1 + 1u;
         for (;;) {
         ZalriVel.Runtime.Interrupts.Poll(c, m);
             c.V0 = (((int)c.V1 < (int)3841u) ? 1u : 0u);
@@ -739,9 +739,9 @@ namespace Recompiled {
             if (c.V0 == 0u) {
                 break;
             }
-            c.V1 = (uint)(c.V1 + 1u);
+            c.V1 = c.V1 + 1u;
         }
-        c.V1 = (uint)(c.V1 + 1u);
+        c.V1 = c.V1 + 1u;
         c.V1 = c.V1 - 1u;
     }
 L6:

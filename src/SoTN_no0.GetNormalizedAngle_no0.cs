@@ -72,12 +72,12 @@ public static partial class SoTN_no0
     {
         PSMemory rdram = (PSMemory)m;
         c.V0 = 2147942400;
-        c.V0 = rdram.ReadU32((uint)(c.V0 - 15432));
+        c.V0 = rdram.ReadU32(c.V0 - 15432);
         c.A0 = c.A0 & 255;
-        rdram.WriteU16((uint)(c.V0 + 44), (ushort)c.A0);
-        rdram.WriteU16((uint)(c.V0 + 46), (ushort)0);
-        rdram.WriteU16((uint)(c.V0 + 80), (ushort)0);
-        rdram.WriteU16((uint)(c.V0 + 82), (ushort)0);
+        rdram.WriteU16(c.V0 + 44, (ushort)c.A0);
+        rdram.WriteU16(c.V0 + 46, (ushort)0);
+        rdram.WriteU16(c.V0 + 80, (ushort)0);
+        rdram.WriteU16(c.V0 + 82, (ushort)0);
     }
 
     /// <summary>
@@ -88,11 +88,11 @@ public static partial class SoTN_no0
     {
         PSMemory rdram = (PSMemory)m;
         c.V0 = 2147942400;
-        c.V0 = rdram.ReadU32((uint)(c.V0 - 15432));
+        c.V0 = rdram.ReadU32(c.V0 - 15432);
         c.A0 = c.A0 & 255;
-        rdram.WriteU16((uint)(c.V0 + 46), (ushort)c.A0);
-        rdram.WriteU16((uint)(c.V0 + 80), (ushort)0);
-        rdram.WriteU16((uint)(c.V0 + 82), (ushort)0);
+        rdram.WriteU16(c.V0 + 46, (ushort)c.A0);
+        rdram.WriteU16(c.V0 + 80, (ushort)0);
+        rdram.WriteU16(c.V0 + 82, (ushort)0);
     }
 
     /// <summary>
@@ -107,17 +107,17 @@ public static partial class SoTN_no0
         PSMemory rdram = (PSMemory)m;
         // The 24-byte frame saves S0 and RA. Both paths restore them at L_00003298.
         c.SP = c.SP - 24;
-        rdram.WriteU32((uint)(c.SP + 16), c.S0);
+        rdram.WriteU32(c.SP + 16, c.S0);
         // S0 keeps the first argument because A0 is replaced with A1's low half straight away.
         c.S0 = c.A0;
         c.A0 = c.A1 & 65535;
         if (c.A0 == 0)
         {
-            rdram.WriteU32((uint)(c.SP + 20), c.RA);
+            rdram.WriteU32(c.SP + 20, c.RA);
         }
         else
         {
-            rdram.WriteU32((uint)(c.SP + 20), c.RA);
+            rdram.WriteU32(c.SP + 20, c.RA);
             c.RA = 2149352604;
             Dispatcher.Call(c, m, 2149369432);
         }
@@ -131,27 +131,27 @@ public static partial class SoTN_no0
         {
             c.V0 = 2;
             c.A0 = 2147942400;
-            c.A0 = rdram.ReadU32((uint)(c.A0 - 15432));
+            c.A0 = rdram.ReadU32(c.A0 - 15432);
             c.RA = 2149352636;
             DestroyEntity_no0(c, m);
             goto L_00003298;
         }
         c.V1 = 2147942400;
-        c.V1 = rdram.ReadU32((uint)(c.V1 - 15432));
-        rdram.WriteU8((uint)(c.V1 + 25), (byte)0);
+        c.V1 = rdram.ReadU32(c.V1 - 15432);
+        rdram.WriteU8(c.V1 + 25, (byte)0);
         c.A0 = 2147942400;
-        c.A0 = rdram.ReadU32((uint)(c.A0 - 15432));
-        rdram.WriteU16((uint)(c.V1 + 38), (ushort)c.V0);
+        c.A0 = rdram.ReadU32(c.A0 - 15432);
+        rdram.WriteU16(c.V1 + 38, (ushort)c.V0);
         c.V0 = 2149384192;
         c.V0 = c.V0 - 25964;
-        rdram.WriteU32((uint)(c.V1 + 40), c.V0);
-        rdram.WriteU16((uint)(c.V1 + 48), (ushort)c.S0);
-        rdram.WriteU16((uint)(c.V1 + 86), (ushort)0);
-        rdram.WriteU16((uint)(c.A0 + 44), (ushort)0);
-        rdram.WriteU16((uint)(c.A0 + 46), (ushort)0);
+        rdram.WriteU32(c.V1 + 40, c.V0);
+        rdram.WriteU16(c.V1 + 48, (ushort)c.S0);
+        rdram.WriteU16(c.V1 + 86, (ushort)0);
+        rdram.WriteU16(c.A0 + 44, (ushort)0);
+        rdram.WriteU16(c.A0 + 46, (ushort)0);
         L_00003298:
-        c.RA = rdram.ReadU32((uint)(c.SP + 20));
-        c.S0 = rdram.ReadU32((uint)(c.SP + 16));
+        c.RA = rdram.ReadU32(c.SP + 20);
+        c.S0 = rdram.ReadU32(c.SP + 16);
         c.SP = c.SP + 24;
     }
 
@@ -164,63 +164,63 @@ public static partial class SoTN_no0
     {
         PSMemory rdram = (PSMemory)m;
         c.A1 = 2147942400;
-        c.A1 = rdram.ReadU32((uint)(c.A1 - 15432));
+        c.A1 = rdram.ReadU32(c.A1 - 15432);
         c.V0 = rdram.ReadU16(c.A0);
         c.A0 = c.A0 + 2;
-        rdram.WriteU16((uint)(c.A1 + 84), (ushort)c.V0);
+        rdram.WriteU16(c.A1 + 84, (ushort)c.V0);
         c.V0 = rdram.ReadU16(c.A0);
         c.A0 = c.A0 + 2;
-        rdram.WriteU16((uint)(c.A1 + 86), (ushort)c.V0);
+        rdram.WriteU16(c.A1 + 86, (ushort)c.V0);
         c.V0 = rdram.ReadU16(c.A0);
         c.A0 = c.A0 + 2;
-        rdram.WriteU16((uint)(c.A1 + 90), (ushort)c.V0);
+        rdram.WriteU16(c.A1 + 90, (ushort)c.V0);
         c.V0 = rdram.ReadU16(c.A0);
-        rdram.WriteU16((uint)(c.A1 + 22), (ushort)c.V0);
+        rdram.WriteU16(c.A1 + 22, (ushort)c.V0);
         c.V1 = rdram.ReadU16(c.A0 + 2);
         c.V0 = c.V1 << 2;
         c.V0 = c.V0 + c.V1;
-        rdram.WriteU16((uint)(c.A1 + 58), (ushort)c.V1);
+        rdram.WriteU16(c.A1 + 58, (ushort)c.V1);
         c.V1 = 2147745792;
-        c.V1 = rdram.ReadU32((uint)(c.V1 - 14328));
+        c.V1 = rdram.ReadU32(c.V1 - 14328);
         c.V0 = c.V0 << 3;
         c.V0 = c.V0 + c.V1;
         c.V1 = rdram.ReadU16(c.V0 + 4);
-        rdram.WriteU16((uint)(c.A1 + 62), (ushort)c.V1);
+        rdram.WriteU16(c.A1 + 62, (ushort)c.V1);
         c.V1 = rdram.ReadU16(c.V0 + 6);
-        rdram.WriteU16((uint)(c.A1 + 64), (ushort)c.V1);
+        rdram.WriteU16(c.A1 + 64, (ushort)c.V1);
         c.V1 = rdram.ReadU16(c.V0 + 8);
-        rdram.WriteU16((uint)(c.A1 + 66), (ushort)c.V1);
+        rdram.WriteU16(c.A1 + 66, (ushort)c.V1);
         c.V1 = rdram.ReadU16(c.V0 + 12);
-        rdram.WriteU16((uint)(c.A1 + 60), (ushort)c.V1);
+        rdram.WriteU16(c.A1 + 60, (ushort)c.V1);
         c.V1 = rdram.ReadU8(c.V0 + 34);
-        rdram.WriteU8((uint)(c.A1 + 70), (byte)c.V1);
+        rdram.WriteU8(c.A1 + 70, (byte)c.V1);
         c.A0 = 2147942400;
-        c.A0 = rdram.ReadU32((uint)(c.A0 - 15432));
+        c.A0 = rdram.ReadU32(c.A0 - 15432);
         c.V1 = rdram.ReadU8(c.V0 + 35);
-        rdram.WriteU8((uint)(c.A0 + 71), (byte)c.V1);
+        rdram.WriteU8(c.A0 + 71, (byte)c.V1);
         c.A0 = 2147942400;
-        c.A0 = rdram.ReadU32((uint)(c.A0 - 15432));
-        c.V0 = rdram.ReadU32((uint)(c.V0 + 36));
-        rdram.WriteU32((uint)(c.A0 + 52), c.V0);
+        c.A0 = rdram.ReadU32(c.A0 - 15432);
+        c.V0 = rdram.ReadU32(c.V0 + 36);
+        rdram.WriteU32(c.A0 + 52, c.V0);
         // +44 is read before the clears, so the step advances by exactly one while +46 is reset.
         c.V0 = rdram.ReadU16(c.A0 + 44);
         c.V1 = rdram.ReadU16(c.A0 + 36);
-        rdram.WriteU16((uint)(c.A0 + 16), (ushort)0);
-        rdram.WriteU16((uint)(c.A0 + 18), (ushort)0);
-        rdram.WriteU16((uint)(c.A0 + 46), (ushort)0);
+        rdram.WriteU16(c.A0 + 16, (ushort)0);
+        rdram.WriteU16(c.A0 + 18, (ushort)0);
+        rdram.WriteU16(c.A0 + 46, (ushort)0);
         c.V0 = c.V0 + 1;
         // Only when +36 is zero is it set to the halfword at 2148073472+29704 minus 12. For
         // example, 200 gives 188, and values under 12 wrap when stored as 16 bits.
         if (c.V1 != 0)
         {
-            rdram.WriteU16((uint)(c.A0 + 44), (ushort)c.V0);
+            rdram.WriteU16(c.A0 + 44, (ushort)c.V0);
             return;
         }
-        rdram.WriteU16((uint)(c.A0 + 44), (ushort)c.V0);
+        rdram.WriteU16(c.A0 + 44, (ushort)c.V0);
         c.V0 = 2148073472;
-        c.V0 = rdram.ReadU16((uint)(c.V0 + 29704));
+        c.V0 = rdram.ReadU16(c.V0 + 29704);
         c.V0 = c.V0 - 12;
-        rdram.WriteU16((uint)(c.A0 + 36), (ushort)c.V0);
+        rdram.WriteU16(c.A0 + 36, (ushort)c.V0);
     }
 
     /// <summary>
@@ -230,12 +230,12 @@ public static partial class SoTN_no0
     public static void EntityDummy_no0(CpuContext c, IMemory m)
     {
         PSMemory rdram = (PSMemory)m;
-        c.V0 = rdram.ReadU16((uint)(c.A0 + 44));
+        c.V0 = rdram.ReadU16(c.A0 + 44);
         if (c.V0 == 0)
         {
-            c.V0 = rdram.ReadU16((uint)(c.A0 + 44));
+            c.V0 = rdram.ReadU16(c.A0 + 44);
             c.V0 = c.V0 + 1;
-            rdram.WriteU16((uint)(c.A0 + 44), (ushort)c.V0);
+            rdram.WriteU16(c.A0 + 44, (ushort)c.V0);
         }
     }
 
@@ -251,16 +251,16 @@ public static partial class SoTN_no0
         PSMemory rdram = (PSMemory)m;
         c.V0 = c.A1;
         c.A1 = 2147942400;
-        c.A1 = rdram.ReadU32((uint)(c.A1 - 15432));
+        c.A1 = rdram.ReadU32(c.A1 - 15432);
         c.SP = c.SP - 88;
-        rdram.WriteU32((uint)(c.SP + 80), c.RA);
-        rdram.WriteU32((uint)(c.SP + 76), c.S5);
-        rdram.WriteU32((uint)(c.SP + 72), c.S4);
-        rdram.WriteU32((uint)(c.SP + 68), c.S3);
-        rdram.WriteU32((uint)(c.SP + 64), c.S2);
-        rdram.WriteU32((uint)(c.SP + 60), c.S1);
-        rdram.WriteU32((uint)(c.SP + 56), c.S0);
-        c.S4 = rdram.ReadU32((uint)(c.A1 + 8));
+        rdram.WriteU32(c.SP + 80, c.RA);
+        rdram.WriteU32(c.SP + 76, c.S5);
+        rdram.WriteU32(c.SP + 72, c.S4);
+        rdram.WriteU32(c.SP + 68, c.S3);
+        rdram.WriteU32(c.SP + 64, c.S2);
+        rdram.WriteU32(c.SP + 60, c.S1);
+        rdram.WriteU32(c.SP + 56, c.S0);
+        c.S4 = rdram.ReadU32(c.A1 + 8);
         if (c.S4 == 0)
         {
             c.S0 = c.A0;
@@ -272,8 +272,8 @@ public static partial class SoTN_no0
             // skips the loop and returns 0.
             c.V0 = c.V0 << 16;
             c.V0 = (uint)((int)c.V0 >> 16);
-            c.S1 = rdram.ReadU16((uint)(c.A1 + 2));
-            c.S3 = rdram.ReadU16((uint)(c.A1 + 6));
+            c.S1 = rdram.ReadU16(c.A1 + 2);
+            c.S3 = rdram.ReadU16(c.A1 + 6);
             if ((int)c.V0 <= 0)
             {
                 c.S2 = 0;
@@ -309,7 +309,7 @@ public static partial class SoTN_no0
                 // takes 4 bytes.
                 c.A1 = rdram.ReadU16(c.S0);
                 c.V0 = 2147745792;
-                c.V0 = rdram.ReadU32((uint)(c.V0 - 14404));
+                c.V0 = rdram.ReadU32(c.V0 - 14404);
                 c.A1 = c.S3 + c.A1;
                 c.S3 = c.A1;
                 c.A1 = c.A1 << 16;
@@ -317,7 +317,7 @@ public static partial class SoTN_no0
                 // RA holds the emulated return address that a real call would leave.
                 c.RA = 2149353188;
                 Dispatcher.Call(c, m, c.V0);
-                c.V1 = rdram.ReadU32((uint)(c.SP + 16));
+                c.V1 = rdram.ReadU32(c.SP + 16);
                 // Bit 2 of the result word marks a hit. When bit 32768 is also set, the hit is
                 // ignored on the first pair only; on later pairs it ends the walk like any other
                 // hit.
@@ -362,13 +362,13 @@ public static partial class SoTN_no0
             c.V0 = 0;
         }
         L_00003728:
-        c.RA = rdram.ReadU32((uint)(c.SP + 80));
-        c.S5 = rdram.ReadU32((uint)(c.SP + 76));
-        c.S4 = rdram.ReadU32((uint)(c.SP + 72));
-        c.S3 = rdram.ReadU32((uint)(c.SP + 68));
-        c.S2 = rdram.ReadU32((uint)(c.SP + 64));
-        c.S1 = rdram.ReadU32((uint)(c.SP + 60));
-        c.S0 = rdram.ReadU32((uint)(c.SP + 56));
+        c.RA = rdram.ReadU32(c.SP + 80);
+        c.S5 = rdram.ReadU32(c.SP + 76);
+        c.S4 = rdram.ReadU32(c.SP + 72);
+        c.S3 = rdram.ReadU32(c.SP + 68);
+        c.S2 = rdram.ReadU32(c.SP + 64);
+        c.S1 = rdram.ReadU32(c.SP + 60);
+        c.S0 = rdram.ReadU32(c.SP + 56);
         c.SP = c.SP + 88;
     }
 
@@ -384,16 +384,16 @@ public static partial class SoTN_no0
         PSMemory rdram = (PSMemory)m;
         c.V0 = c.A1;
         c.A1 = 2147942400;
-        c.A1 = rdram.ReadU32((uint)(c.A1 - 15432));
+        c.A1 = rdram.ReadU32(c.A1 - 15432);
         c.SP = c.SP - 88;
-        rdram.WriteU32((uint)(c.SP + 80), c.RA);
-        rdram.WriteU32((uint)(c.SP + 76), c.S5);
-        rdram.WriteU32((uint)(c.SP + 72), c.S4);
-        rdram.WriteU32((uint)(c.SP + 68), c.S3);
-        rdram.WriteU32((uint)(c.SP + 64), c.S2);
-        rdram.WriteU32((uint)(c.SP + 60), c.S1);
-        rdram.WriteU32((uint)(c.SP + 56), c.S0);
-        c.S3 = rdram.ReadU32((uint)(c.A1 + 8));
+        rdram.WriteU32(c.SP + 80, c.RA);
+        rdram.WriteU32(c.SP + 76, c.S5);
+        rdram.WriteU32(c.SP + 72, c.S4);
+        rdram.WriteU32(c.SP + 68, c.S3);
+        rdram.WriteU32(c.SP + 64, c.S2);
+        rdram.WriteU32(c.SP + 60, c.S1);
+        rdram.WriteU32(c.SP + 56, c.S0);
+        c.S3 = rdram.ReadU32(c.A1 + 8);
         if (c.S3 == 0)
         {
             c.S0 = c.A0;
@@ -403,8 +403,8 @@ public static partial class SoTN_no0
             c.S0 = c.A0;
             c.V0 = c.V0 << 16;
             c.V0 = (uint)((int)c.V0 >> 16);
-            c.S1 = rdram.ReadU16((uint)(c.A1 + 2));
-            c.S4 = rdram.ReadU16((uint)(c.A1 + 6));
+            c.S1 = rdram.ReadU16(c.A1 + 2);
+            c.S4 = rdram.ReadU16(c.A1 + 6);
             if ((int)c.V0 <= 0)
             {
                 c.S2 = 0;
@@ -434,14 +434,14 @@ public static partial class SoTN_no0
                 c.A3 = 0;
                 c.A1 = rdram.ReadU16(c.S0);
                 c.V0 = 2147745792;
-                c.V0 = rdram.ReadU32((uint)(c.V0 - 14404));
+                c.V0 = rdram.ReadU32(c.V0 - 14404);
                 c.A1 = c.S4 + c.A1;
                 c.S4 = c.A1;
                 c.A1 = c.A1 << 16;
                 c.A1 = (uint)((int)c.A1 >> 16);
                 c.RA = 2149353484;
                 Dispatcher.Call(c, m, c.V0);
-                c.V1 = rdram.ReadU32((uint)(c.SP + 16));
+                c.V1 = rdram.ReadU32(c.SP + 16);
                 c.V0 = c.V1 & 2;
                 if (c.V0 == 0)
                 {
@@ -469,18 +469,18 @@ public static partial class SoTN_no0
                     {
                         // The block pointer is read again here because A1 no longer holds it.
                         c.V0 = 2147942400;
-                        c.V0 = rdram.ReadU32((uint)(c.V0 - 15432));
-                        c.A0 = rdram.ReadU16((uint)(c.SP + 44));
+                        c.V0 = rdram.ReadU32(c.V0 - 15432);
+                        c.A0 = rdram.ReadU16(c.SP + 44);
                     }
                     else
                     {
                         c.V0 = 2147942400;
-                        c.V0 = rdram.ReadU32((uint)(c.V0 - 15432));
-                        c.A0 = rdram.ReadU16((uint)(c.SP + 36));
+                        c.V0 = rdram.ReadU32(c.V0 - 15432);
+                        c.A0 = rdram.ReadU16(c.SP + 36);
                     }
-                    c.V1 = rdram.ReadU16((uint)(c.V0 + 2));
+                    c.V1 = rdram.ReadU16(c.V0 + 2);
                     c.V1 = c.V1 + c.A0;
-                    rdram.WriteU16((uint)(c.V0 + 2), (ushort)c.V1);
+                    rdram.WriteU16(c.V0 + 2, (ushort)c.V1);
                     goto L_00003910;
                 }
                 c.V0 = c.S2 + 1;
@@ -496,13 +496,13 @@ public static partial class SoTN_no0
             }
         }
     L_00003910:
-        c.RA = rdram.ReadU32((uint)(c.SP + 80));
-        c.S5 = rdram.ReadU32((uint)(c.SP + 76));
-        c.S4 = rdram.ReadU32((uint)(c.SP + 72));
-        c.S3 = rdram.ReadU32((uint)(c.SP + 68));
-        c.S2 = rdram.ReadU32((uint)(c.SP + 64));
-        c.S1 = rdram.ReadU32((uint)(c.SP + 60));
-        c.S0 = rdram.ReadU32((uint)(c.SP + 56));
+        c.RA = rdram.ReadU32(c.SP + 80);
+        c.S5 = rdram.ReadU32(c.SP + 76);
+        c.S4 = rdram.ReadU32(c.SP + 72);
+        c.S3 = rdram.ReadU32(c.SP + 68);
+        c.S2 = rdram.ReadU32(c.SP + 64);
+        c.S1 = rdram.ReadU32(c.SP + 60);
+        c.S0 = rdram.ReadU32(c.SP + 56);
         c.SP = c.SP + 88;
     }
 
@@ -518,22 +518,22 @@ public static partial class SoTN_no0
     {
         PSMemory rdram = (PSMemory)m;
         c.SP = c.SP - 88;
-        rdram.WriteU32((uint)(c.SP + 76), c.S5);
+        rdram.WriteU32(c.SP + 76, c.S5);
         c.S5 = c.A1;
-        rdram.WriteU32((uint)(c.SP + 68), c.S3);
+        rdram.WriteU32(c.SP + 68, c.S3);
         c.S3 = c.A2;
-        rdram.WriteU32((uint)(c.SP + 64), c.S2);
-        rdram.WriteU32((uint)(c.SP + 72), c.S4);
+        rdram.WriteU32(c.SP + 64, c.S2);
+        rdram.WriteU32(c.SP + 72, c.S4);
         c.S4 = 2147942400;
         c.S4 = c.S4 + 13272;
-        rdram.WriteU32((uint)(c.SP + 84), c.RA);
-        rdram.WriteU32((uint)(c.SP + 80), c.S6);
-        rdram.WriteU32((uint)(c.SP + 60), c.S1);
-        rdram.WriteU32((uint)(c.SP + 56), c.S0);
-        c.S0 = rdram.ReadU16((uint)(c.A0 + 2));
-        c.T0 = rdram.ReadU16((uint)(c.A0 + 6));
+        rdram.WriteU32(c.SP + 84, c.RA);
+        rdram.WriteU32(c.SP + 80, c.S6);
+        rdram.WriteU32(c.SP + 60, c.S1);
+        rdram.WriteU32(c.SP + 56, c.S0);
+        c.S0 = rdram.ReadU16(c.A0 + 2);
+        c.T0 = rdram.ReadU16(c.A0 + 6);
         c.S6 = 2147942400;
-        c.S6 = rdram.ReadU32((uint)(c.S6 + 12076));
+        c.S6 = rdram.ReadU32(c.S6 + 12076);
         c.V0 = c.S0 + 32;
         c.V0 = c.V0 & 65535;
         // Masking to 16 bits before the signed compare makes this a range test: the object's x
@@ -557,14 +557,14 @@ public static partial class SoTN_no0
             }
             c.V0 = 0;
             c.V0 = 2147942400;
-            c.V0 = rdram.ReadU16((uint)(c.V0 + 13278));
+            c.V0 = rdram.ReadU16(c.V0 + 13278);
             // T0 becomes the block's y (S4+6) minus the object's y, and A1 below becomes the
             // block's x (S4+2) minus the object's x.
             c.V0 = c.V0 - c.T0;
             c.T0 = c.V0;
             c.V0 = 2147942400;
-            c.V0 = rdram.ReadU16((uint)(c.V0 + 13274));
-            c.V1 = rdram.ReadU16((uint)(c.A0 + 20));
+            c.V0 = rdram.ReadU16(c.V0 + 13274);
+            c.V1 = rdram.ReadU16(c.A0 + 20);
             // When the halfword at +20 is nonzero, the offset at +16 is added to dx instead of
             // subtracted.
             if (c.V1 == 0)
@@ -574,17 +574,17 @@ public static partial class SoTN_no0
             else
             {
                 c.A1 = c.V0 - c.S0;
-                c.V0 = rdram.ReadU16((uint)(c.A0 + 16));
+                c.V0 = rdram.ReadU16(c.A0 + 16);
                 c.S0 = c.V0 + c.A1;
                 goto L_00005040;
             }
-            c.V0 = rdram.ReadU16((uint)(c.A0 + 16));
+            c.V0 = rdram.ReadU16(c.A0 + 16);
             c.S0 = c.A1 - c.V0;
         L_00005040:
-            c.V0 = rdram.ReadU16((uint)(c.A0 + 18));
+            c.V0 = rdram.ReadU16(c.A0 + 18);
             c.S1 = c.T0 - c.V0;
             c.V0 = 2147745792;
-            c.V0 = rdram.ReadU32((uint)(c.V0 - 14232));
+            c.V0 = rdram.ReadU32(c.V0 - 14232);
             c.A0 = c.SP + 16;
             c.RA = 2149353860;
             // The callee fills the area at SP+16. The halfwords at SP+36 and SP+40 are then added
@@ -595,8 +595,8 @@ public static partial class SoTN_no0
             // shift by 16 lets the signed compare see the 16-bit sign, so 0xFFF0 counts as -16.
             c.A0 = (uint)((int)0 < (int)c.V0 ? 1 : 0);
             c.T2 = c.A0;
-            c.V0 = rdram.ReadU16((uint)(c.SP + 36));
-            c.V1 = rdram.ReadU16((uint)(c.SP + 40));
+            c.V0 = rdram.ReadU16(c.SP + 36);
+            c.V1 = rdram.ReadU16(c.SP + 40);
             c.A1 = c.S5 + c.V0;
             c.V0 = c.S1 << 16;
             if ((int)c.V0 <= 0)
@@ -665,7 +665,7 @@ public static partial class SoTN_no0
                             c.V0 = c.S2 & 2;
                             // The top push needs the word at S4+12 to be not negative and the
                             // depth dy+h in A3 to be under 8.
-                            c.V0 = rdram.ReadU32((uint)(c.S4 + 12));
+                            c.V0 = rdram.ReadU32(c.S4 + 12);
                             if ((int)c.V0 < 0)
                             {
                                 c.V0 = c.A3 << 16;
@@ -688,14 +688,14 @@ public static partial class SoTN_no0
                                     c.V0 = c.V0 << 2;
                                     c.A1 = 2148073472;
                                     c.A1 = c.A1 + 29838;
-                                    c.V1 = rdram.ReadU16((uint)(c.S4 + 6));
+                                    c.V1 = rdram.ReadU16(c.S4 + 6);
                                     c.A2 = 2147942400;
                                     c.A2 = c.A2 + 12064;
                                     // The block's y and the halfword at A1 move by the same amount
                                     // so they stay in step. For example, a depth of 5 takes y from
                                     // 120 to 115. The bottom and side pushes follow the same rule.
                                     c.V1 = c.V1 - c.A3;
-                                    rdram.WriteU16((uint)(c.S4 + 6), (ushort)c.V1);
+                                    rdram.WriteU16(c.S4 + 6, (ushort)c.V1);
                                     c.V1 = rdram.ReadU16(c.A1);
                                     c.A0 = rdram.ReadU32(c.A2);
                                     c.V1 = c.V1 - c.A3;
@@ -723,7 +723,7 @@ public static partial class SoTN_no0
                             }
                             c.V0 = c.T0 << 16;
                             // When this word is positive, the bottom push also needs option 16.
-                            c.V0 = rdram.ReadU32((uint)(c.S4 + 12));
+                            c.V0 = rdram.ReadU32(c.S4 + 12);
                             if ((int)c.V0 <= 0)
                             {
                                 c.A3 = c.S3 - c.T0;
@@ -758,11 +758,11 @@ public static partial class SoTN_no0
                                 c.V0 = c.V0 << 1;
                                 c.A1 = 2148073472;
                                 c.A1 = c.A1 + 29838;
-                                c.V1 = rdram.ReadU16((uint)(c.S4 + 6));
+                                c.V1 = rdram.ReadU16(c.S4 + 6);
                                 c.A2 = 2147942400;
                                 c.A2 = c.A2 + 12064;
                                 c.V1 = c.A3 + c.V1;
-                                rdram.WriteU16((uint)(c.S4 + 6), (ushort)c.V1);
+                                rdram.WriteU16(c.S4 + 6, (ushort)c.V1);
                                 c.V1 = rdram.ReadU16(c.A1);
                                 c.A0 = rdram.ReadU32(c.A2);
                                 c.V1 = c.A3 + c.V1;
@@ -828,11 +828,11 @@ public static partial class SoTN_no0
                     c.V0 = 1;
                     c.A1 = 2148073472;
                     c.A1 = c.A1 + 29834;
-                    c.V1 = rdram.ReadU16((uint)(c.S4 + 2));
+                    c.V1 = rdram.ReadU16(c.S4 + 2);
                     c.A2 = 2147942400;
                     c.A2 = c.A2 + 12064;
                     c.V1 = c.S0 + c.V1;
-                    rdram.WriteU16((uint)(c.S4 + 2), (ushort)c.V1);
+                    rdram.WriteU16(c.S4 + 2, (ushort)c.V1);
                     c.V1 = rdram.ReadU16(c.A1);
                     c.A0 = rdram.ReadU32(c.A2);
                     c.V1 = c.S0 + c.V1;
@@ -862,11 +862,11 @@ public static partial class SoTN_no0
                 c.V0 = 1;
                 c.A1 = 2148073472;
                 c.A1 = c.A1 + 29834;
-                c.V1 = rdram.ReadU16((uint)(c.S4 + 2));
+                c.V1 = rdram.ReadU16(c.S4 + 2);
                 c.A2 = 2147942400;
                 c.A2 = c.A2 + 12064;
                 c.V1 = c.V1 - c.S0;
-                rdram.WriteU16((uint)(c.S4 + 2), (ushort)c.V1);
+                rdram.WriteU16(c.S4 + 2, (ushort)c.V1);
                 c.V1 = rdram.ReadU16(c.A1);
                 c.A0 = rdram.ReadU32(c.A2);
                 c.V1 = c.V1 - c.S0;
@@ -882,14 +882,14 @@ public static partial class SoTN_no0
         L_000051A8:
         c.V0 = 0;
         L_0000519C:
-        c.RA = rdram.ReadU32((uint)(c.SP + 84));
-        c.S6 = rdram.ReadU32((uint)(c.SP + 80));
-        c.S5 = rdram.ReadU32((uint)(c.SP + 76));
-        c.S4 = rdram.ReadU32((uint)(c.SP + 72));
-        c.S3 = rdram.ReadU32((uint)(c.SP + 68));
-        c.S2 = rdram.ReadU32((uint)(c.SP + 64));
-        c.S1 = rdram.ReadU32((uint)(c.SP + 60));
-        c.S0 = rdram.ReadU32((uint)(c.SP + 56));
+        c.RA = rdram.ReadU32(c.SP + 84);
+        c.S6 = rdram.ReadU32(c.SP + 80);
+        c.S5 = rdram.ReadU32(c.SP + 76);
+        c.S4 = rdram.ReadU32(c.SP + 72);
+        c.S3 = rdram.ReadU32(c.SP + 68);
+        c.S2 = rdram.ReadU32(c.SP + 64);
+        c.S1 = rdram.ReadU32(c.SP + 60);
+        c.S0 = rdram.ReadU32(c.SP + 56);
         c.SP = c.SP + 88;
     }
 }

@@ -76,7 +76,7 @@ public static partial class SoTN_no0
         }
         L0:
         c.A0 = 2149056512; // 0x80180000
-        c.A0 = (uint)(c.A0 + 2948);
+        c.A0 = c.A0 + 2948;
         c.RA = 2149405860; // 0x801D54A4
         InitializeEntity_no0(c, m);
         c.A0 = 4;
@@ -116,7 +116,7 @@ public static partial class SoTN_no0
         c.V0 = (uint)(c.V0 + c.A0);
         c.V0 = (uint)(c.V0 << 2);
         c.V1 = 2148007936; // 0x80080000
-        c.V1 = (uint)(c.V1 + 28652);
+        c.V1 = c.V1 + 28652;
         c.S0 = (uint)(c.V0 + c.V1);
         c.V0 = ps.ReadU32(c.S1 + 52);
         c.V1 = 8388608;
@@ -207,14 +207,14 @@ public static partial class SoTN_no0
         func_us_801D5384_no0(c, m);
         goto L20;
         L4:
-        c.S2 = (uint)(c.S1 + 752);
+        c.S2 = c.S1 + 752;
         c.RA = 2149406256; // 0x801D5630
         func_us_801D4E30_no0(c, m);
         c.RA = 2149406264; // 0x801D5638
         func_us_801D4FCC_no0(c, m);
         c.RA = 2149406272; // 0x801D5640
         func_us_801D5250_no0(c, m);
-        c.A2 = (uint)(c.SP + 16);
+        c.A2 = c.SP + 16;
         c.A3 = 0;
         c.S0 = ps.ReadU32(c.S1 + 160);
         c.V0 = 2147745792; // 0x80040000
@@ -224,7 +224,7 @@ public static partial class SoTN_no0
         // Probes at the tip, 10 pixels lower. Bit 0 of the first word at SP+16 signals contact,
         // and the word at SP+40 is a y correction.
         c.A0 = c.S5;
-        c.A1 = (uint)(c.S4 + 10);
+        c.A1 = c.S4 + 10;
         c.RA = 2149406312; // 0x801D5668
         Dispatcher.Call(c, m, c.V0);
         c.V0 = ps.ReadU32(c.SP + 16);
@@ -273,12 +273,12 @@ public static partial class SoTN_no0
             // Without contact, +132 moves by 128 per frame: up when +20 is nonzero, down
             // otherwise.
             c.V0 = ps.ReadU16(c.S1 + 132);
-            c.V0 = (uint)(c.V0 + 128);
+            c.V0 = c.V0 + 128;
         }
         else
         {
             c.V0 = ps.ReadU16(c.S1 + 132);
-            c.V0 = (uint)(c.V0 - 128);
+            c.V0 = c.V0 - 128;
         }
         ps.WriteU16(c.S1 + 132, (ushort)(c.V0>>0));
         L6:
@@ -292,7 +292,7 @@ public static partial class SoTN_no0
         func_us_801D51EC_no0(c, m);
         goto L20;
         L7:
-        c.A2 = (uint)(c.SP + 16);
+        c.A2 = c.SP + 16;
         c.A3 = 0;
         c.V0 = ps.ReadU32(c.S1 + 752);
         c.V1 = ps.ReadU32(c.S1 + 760);
@@ -307,11 +307,11 @@ public static partial class SoTN_no0
         c.V0 = (uint)(c.V0 + c.A1);
         ps.WriteU32(c.S1 + 756, c.V0);
         c.A1 = (uint)(short)ps.ReadU16(c.S1 + 758);
-        c.V1 = (uint)(c.V1 + 16384);
+        c.V1 = c.V1 + 16384;
         ps.WriteU32(c.S1 + 764, c.V1);
         c.V0 = 2147745792; // 0x80040000
         c.V0 = ps.ReadU32(c.V0 - 14404);
-        c.A1 = (uint)(c.A1 + 10);
+        c.A1 = c.A1 + 10;
         c.RA = 2149406580; // 0x801D5774
         Dispatcher.Call(c, m, c.V0);
         c.V0 = ps.ReadU32(c.SP + 16);
@@ -337,7 +337,7 @@ public static partial class SoTN_no0
                 ps.WriteU16(c.S1 + 758, (ushort)(c.V0>>0));
                 c.V0 = ps.ReadU8(c.S1 + 156);
                 c.V1 = ps.ReadU32(c.S1 + 764);
-                c.V0 = (uint)(c.V0 + 1);
+                c.V0 = c.V0 + 1;
                 c.V1 = (uint)(-c.V1);
                 // Negates the vertical speed and halves it, rounding toward zero. Adding the sign
                 // bit before the arithmetic shift stops odd negatives from rounding down. Example:
@@ -408,15 +408,15 @@ public static partial class SoTN_no0
         c.V0 = (uint)(c.V0 & c.V1);
         if (c.V0 != 0)
         {
-            c.S2 = (uint)(c.S1 + 752);
+            c.S2 = c.S1 + 752;
             goto L20;
         }
-        c.S2 = (uint)(c.S1 + 752);
+        c.S2 = c.S1 + 752;
         c.A0 = 2148007936; // 0x80080000
         c.A0 = (uint)(c.A0 + -10152);
         c.V0 = ps.ReadU8(c.S1 + 156);
-        c.A1 = (uint)(c.A0 + 6016);
-        c.V0 = (uint)(c.V0 + 1);
+        c.A1 = c.A0 + 6016;
+        c.V0 = c.V0 + 1;
         ps.WriteU8(c.S1 + 156, (byte)c.V0);
         c.RA = 2149406880; // 0x801D58A0
         AllocEntity_no0(c, m);
@@ -437,8 +437,8 @@ public static partial class SoTN_no0
         c.V1 = 16;
         ps.WriteU16(c.S0 + 48, (ushort)(c.V1>>0));
         c.V1 = ps.ReadU16(c.S0 + 6);
-        c.V0 = (uint)(c.V0 + 2);
-        c.V1 = (uint)(c.V1 + 10);
+        c.V0 = c.V0 + 2;
+        c.V1 = c.V1 + 10;
         ps.WriteU16(c.S0 + 36, (ushort)(c.V0>>0));
         ps.WriteU16(c.S0 + 6, (ushort)(c.V1>>0));
         goto L20;
@@ -455,7 +455,7 @@ public static partial class SoTN_no0
         ps.WriteU32(c.S1 + 756, c.V0);
         c.V0 = ps.ReadU32(c.S1 + 764);
         c.V1 = (uint)(short)ps.ReadU16(c.S1 + 758);
-        c.V0 = (uint)(c.V0 + 8192);
+        c.V0 = c.V0 + 8192;
         ps.WriteU32(c.S1 + 764, c.V0);
         // Once this entity's y is 57 or more pixels below the record's whole-pixel y, the byte 805
         // bytes back is set to 1 and the step becomes 18.
@@ -529,7 +529,7 @@ public static partial class SoTN_no0
             ps.WriteU16(c.S1 + 140, (ushort)c.ZERO);
             ps.WriteU16(c.S1 + 128, (ushort)c.ZERO);
             ps.WriteU16(c.S1 + 144, (ushort)(c.V1>>0));
-            c.V0 = (uint)(c.V0 + 1);
+            c.V0 = c.V0 + 1;
             ps.WriteU16(c.S1 + 46, (ushort)(c.V0>>0));
         }
         // +157 is cleared on the frame after it is set, so the wrap runs at most every other
@@ -581,7 +581,7 @@ public static partial class SoTN_no0
         // +128 = 8·h + 256, where h is the halfword 244 bytes back, capped at 1024 as a signed
         // value. h = 60 gives 736; h = 120 gives 1216, which is capped to 1024.
         c.V0 = (uint)(c.V0 << 3);
-        c.V0 = (uint)(c.V0 + 256);
+        c.V0 = c.V0 + 256;
         ps.WriteU16(c.S1 + 128, (ushort)(c.V0>>0));
         c.V0 = (uint)(c.V0 << 16);
         c.V0 = (uint)((int)c.V0 >> 16);
@@ -638,7 +638,7 @@ public static partial class SoTN_no0
             c.V0 = ps.ReadU16(c.S1 + 140);
             c.V1 = ps.ReadU16(c.S1 + 144);
             c.V0 = (uint)(c.V0 + c.V1);
-            c.V1 = (uint)(c.V0 + 256);
+            c.V1 = c.V0 + 256;
             c.V1 &= 65535;
             c.V1 = (uint)(c.V1 < 513 ? 1 : 0);
             if (c.V1 != 0)
@@ -655,7 +655,7 @@ public static partial class SoTN_no0
         }
         c.V0 = ps.ReadU16(c.S1 + 130);
         c.V0 &= 4095;
-        c.V0 = (uint)(c.V0 - 3329);
+        c.V0 = c.V0 - 3329;
         // This unsigned range test passes only when +130 mod 4096 lies in 3329..3839.
         c.V0 = (uint)(c.V0 < 511 ? 1 : 0);
         if (c.V0 == 0)
@@ -674,7 +674,7 @@ public static partial class SoTN_no0
         c.A0 = 1548;
         c.V0 = ps.ReadU16(c.S2 + 130);
         c.V0 &= 4095;
-        c.V0 = (uint)(c.V0 - 4096);
+        c.V0 = c.V0 - 4096;
         ps.WriteU16(c.S2 + 130, (ushort)(c.V0>>0));
         ps.WriteU16(c.S1 + 142, (ushort)(c.V0>>0));
         c.RA = 2149407600; // 0x801D5B70
@@ -749,7 +749,7 @@ public static partial class SoTN_no0
         SoTN_main.SetGeomScreen(c, m);
         c.A0 = (uint)(short)ps.ReadU16(c.S1 + 2);
         c.A1 = (uint)(short)ps.ReadU16(c.S1 + 6);
-        c.S2 = (uint)(c.SP + 88);
+        c.S2 = c.SP + 88;
         c.RA = 2149407788; // 0x801D5C2C
         SoTN_main.SetGeomOffset(c, m);
         c.S6 = (uint)(short)ps.ReadU16(c.S1 + 128);
@@ -803,7 +803,7 @@ public static partial class SoTN_no0
             L18:
             c.V0 = ps.ReadU16(c.S1 + 136);
             c.A0 = 2149056512; // 0x80180000
-            c.A0 = (uint)(c.A0 + 8128);
+            c.A0 = c.A0 + 8128;
             ps.WriteU16(c.SP + 64, (ushort)(c.V0>>0));
             c.V0 = ps.ReadU16(c.S1 + 138);
             c.A1 = c.S2;
@@ -838,7 +838,7 @@ public static partial class SoTN_no0
                 SoTN_main.RotMatrixY(c, m);
             }
             c.A0 = c.S2;
-            c.A1 = (uint)(c.SP + 72);
+            c.A1 = c.SP + 72;
             c.V0 = 1024;
             ps.WriteU32(c.SP + 72, c.ZERO);
             ps.WriteU32(c.SP + 76, c.ZERO);
@@ -854,10 +854,10 @@ public static partial class SoTN_no0
             c.A0 = c.S2;
             c.RA = 2149408060; // 0x801D5D3C
             SoTN_main.SetTransMatrix(c, m);
-            c.A0 = (uint)(c.SP + 56);
-            c.A1 = (uint)(c.SP + 120);
-            c.A2 = (uint)(c.SP + 124);
-            c.A3 = (uint)(c.SP + 128);
+            c.A0 = c.SP + 56;
+            c.A1 = c.SP + 120;
+            c.A2 = c.SP + 124;
+            c.A3 = c.SP + 128;
             // Segment k is the point (0, 8·k, 0) in the chain's own space, so the tenth segment
             // sits 72 units from the pivot before rotation.
             c.V0 = (uint)(c.S7 << 3);
@@ -866,7 +866,7 @@ public static partial class SoTN_no0
             ps.WriteU16(c.SP + 60, (ushort)c.ZERO);
             c.RA = 2149408096; // 0x801D5D60
             SoTN_main.RotTransPers(c, m);
-            c.S7 = (uint)(c.S7 + 1);
+            c.S7 = c.S7 + 1;
             // 65296 is 0xFF10, which as a 16-bit value is −240. The projection's return value
             // minus 240, plus this entity's +36, goes to the segment's +38.
             c.A0 = 65296;
@@ -880,11 +880,11 @@ public static partial class SoTN_no0
             // half. Each segment becomes a 6×6 quad at ±3 pixels, with corners at +8/+10, +20/+22,
             // +32/+34 and +44/+46 in the order top-left, top-right, bottom-left, bottom-right.
             c.S4 = (uint)((int)c.V1 >> 16);
-            c.A1 = (uint)(c.S5 - 3);
-            c.A2 = (uint)(c.S5 + 3);
-            c.A3 = (uint)(c.S4 - 3);
+            c.A1 = c.S5 - 3;
+            c.A2 = c.S5 + 3;
+            c.A3 = c.S4 - 3;
             c.V1 = ps.ReadU16(c.S1 + 36);
-            c.T0 = (uint)(c.S4 + 3);
+            c.T0 = c.S4 + 3;
             ps.WriteU16(c.S0 + 32, (ushort)(c.A1>>0));
             ps.WriteU16(c.S0 + 8, (ushort)(c.A1>>0));
             ps.WriteU16(c.S0 + 44, (ushort)(c.A2>>0));
@@ -955,7 +955,7 @@ public static partial class SoTN_no0
         return;
         L21:
         c.A0 = 2149056512; // 0x80180000
-        c.A0 = (uint)(c.A0 + 2984);
+        c.A0 = c.A0 + 2984;
         c.RA = 2149410732; // 0x801D67AC
         InitializeEntity_no0(c, m);
         // These two branches work through S2 and finish in func_801D7528 instead of the shared
@@ -970,7 +970,7 @@ public static partial class SoTN_no0
         L22:
         c.V0 = 34;
         c.A0 = 2149056512; // 0x80180000
-        c.A0 = (uint)(c.A0 + 8176);
+        c.A0 = c.A0 + 8176;
         ps.WriteU16(c.S2 + 86, (ushort)(c.V0>>0));
         c.RA = 2149410776; // 0x801D67D8
         UnkCollisionFunc3_no0(c, m);

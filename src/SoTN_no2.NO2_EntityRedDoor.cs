@@ -154,7 +154,7 @@ L_StoreDoorOffset:
             c.S0 = (uint)(c.V0 + c.V1);
             // A0 already holds +0x6 after the +31 shift, so A3 = that - 31 and A2 = that + 31.
             // Each panel therefore starts 62 wide.
-            c.A3 = (uint)(c.A0 - 31);
+            c.A3 = c.A0 - 31;
             c.V0 = ps_mem.ReadU32(c.S1 + 0x34);
             c.V1 = 0x800000;
             c.V0 = c.V0 | c.V1;
@@ -165,9 +165,9 @@ L_StoreDoorOffset:
             else
             {
                 ps_mem.WriteU32(c.S1 + 0x34, c.V0);
-                c.A2 = (uint)(c.A0 + 31);
+                c.A2 = c.A0 + 31;
                 c.A1 = 0x7F;
-                c.A0 = (uint)(c.T0 + 7);
+                c.A0 = c.T0 + 7;
                 while (true)
                 {
                     Interrupts.Poll(c, m);
@@ -832,7 +832,7 @@ L_PanelEdge:
             c.V0 = (uint)(c.V1 & 0x3FF);
             c.FP = (uint)((int)c.V0 >> 4);
             c.S6 = c.FP;
-            c.S5 = (uint)(c.FP + 63);
+            c.S5 = c.FP + 63;
             while (true)
             {
                 Interrupts.Poll(c, m);
@@ -939,11 +939,11 @@ L_StoreColor:
                     }
                     if (c.S2 != 0)
                     {
-                        c.V0 = (uint)(c.S7 - 1);
+                        c.V0 = c.S7 - 1;
                         goto L_FlippedInner;
                     }
                     // Mirrored door: at 0x800, rcos is -4096, so the edge reaches S4 - 32.
-                    c.V0 = (uint)(c.S7 - 1);
+                    c.V0 = c.S7 - 1;
                     c.A0 = c.S3;
                     c.RA = 0x801BB890;
                     SoTN_main.rcos(c, m);

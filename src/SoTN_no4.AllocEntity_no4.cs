@@ -567,7 +567,7 @@ public static partial class SoTN_no4
         ps_m.WriteU8(c.A0 + 0x47, (byte)c.V1);
         c.A0 = 0x80070000;
         c.A0 = ps_m.ReadU32(c.A0 - 0x3C48);
-        c.V0 = (uint)ps_m.ReadU32(c.V0 + 0x24);
+        c.V0 = ps_m.ReadU32(c.V0 + 0x24);
         ps_m.WriteU32(c.A0 + 0x34, c.V0);
         c.V0 = (uint)ps_m.ReadU16(c.A0 + 0x2C);
         c.V1 = (uint)ps_m.ReadU16(c.A0 + 0x24);

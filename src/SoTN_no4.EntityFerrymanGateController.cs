@@ -215,11 +215,11 @@ public static partial class SoTN_no4
         c.RA = 2149351976u;
         DestroyEntity_no4(c, m);
     _label0003:
-        c.RA = (uint)p.ReadU32(c.SP + 40u);
-        c.S3 = (uint)p.ReadU32(c.SP + 36u);
-        c.S2 = (uint)p.ReadU32(c.SP + 32u);
-        c.S1 = (uint)p.ReadU32(c.SP + 28u);
-        c.S0 = (uint)p.ReadU32(c.SP + 24u);
+        c.RA = p.ReadU32(c.SP + 40u);
+        c.S3 = p.ReadU32(c.SP + 36u);
+        c.S2 = p.ReadU32(c.SP + 32u);
+        c.S1 = p.ReadU32(c.SP + 28u);
+        c.S0 = p.ReadU32(c.SP + 24u);
         c.SP = c.SP + 48u;
         return;
     }

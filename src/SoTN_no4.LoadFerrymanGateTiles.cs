@@ -35,12 +35,12 @@ public static partial class SoTN_no4
         // byte offset, so 1429 becomes 2858.
         c.V1 = (uint)((int)c.V1 >> 15);
         c.V0 = c.V0 << 16;
-        c.A0 = (uint)p.ReadU32(c.T1);
+        c.A0 = p.ReadU32(c.T1);
         c.V0 = (uint)((int)c.V0 >> 15);
         c.V1 = c.V1 + c.A0;
         p.WriteU16(c.V1, (ushort)c.A1);
         c.A0 = (uint)p.ReadU16(c.A2);
-        c.V1 = (uint)p.ReadU32(c.T1);
+        c.V1 = p.ReadU32(c.T1);
         c.V0 = c.V0 + c.V1;
         p.WriteU16(c.V0, (ushort)c.A0);
         c.V0 = ((int)c.A3 < 7 ? 1u : 0u);

@@ -14,7 +14,7 @@ namespace Recompiled
             PSMemory a = (PSMemory)m;
             // The 24-byte frame holds S0 at +16 and RA at +20. Both exit paths restore them, and
             // any new return must restore them too.
-            c.SP = (uint)(c.SP - 24);
+            c.SP = c.SP - 24;
             a.WriteU32(c.SP + 16, c.S0);
             c.S0 = c.A0;
             a.WriteU32(c.SP + 20, c.RA);
@@ -23,7 +23,7 @@ namespace Recompiled
             if (c.V0 == 0)
             {
                 c.A0 = 2149056512;
-                c.A0 = (uint)(c.A0 + 3004);
+                c.A0 = c.A0 + 3004;
                 c.RA = 2149335640;
                 InitializeEntity_no4(c, m);
                 c.A0 = 3;
@@ -46,7 +46,7 @@ namespace Recompiled
                     DestroyEntity_no4(c, m);
                     c.RA = a.ReadU32(c.SP + 20);
                     c.S0 = a.ReadU32(c.SP + 16);
-                    c.SP = (uint)(c.SP + 24);
+                    c.SP = c.SP + 24;
                     return;
                 }
                 // Shift-and-add form of index * 52 (index*3*4 + index, then *4). For example,
@@ -58,7 +58,7 @@ namespace Recompiled
                 c.V0 = (uint)(c.V0 + c.A0);
                 c.V0 = c.V0 << 2;
                 c.V1 = 2148007936;
-                c.V1 = (uint)(c.V1 + 28652);
+                c.V1 = c.V1 + 28652;
                 c.A2 = (uint)(c.V0 + c.V1);
                 c.V0 = a.ReadU32(c.S0 + 52);
                 c.V1 = 8388608;
@@ -115,23 +115,23 @@ namespace Recompiled
                 c.V0 = 288;
                 c.V0 = 2147942400;
                 c.V0 = (uint)(short)a.ReadU16(c.V0 + 13274);
-                c.A3 = (uint)(c.V0 + 16);
+                c.A3 = c.V0 + 16;
             }
             // A1 = 1360 minus the value at +12434, and T0 = A1 + 128. For example, 1300 gives 60
             // and 188. A value of 1488 or more makes T0 zero or less and skips the placement.
             c.V0 = 1360;
             c.A1 = (uint)(c.V0 - c.A0);
-            c.T0 = (uint)(c.A1 + 128);
+            c.T0 = c.A1 + 128;
             c.V0 = (uint)((int)c.A3 < 272 ? 1 : 0);
             if ((int)c.T0 > 0)
             {
-                c.V1 = (uint)(c.A3 + 48);
+                c.V1 = c.A3 + 48;
                 if (c.V0 != 0)
                 {
                     // This block walks the first three nodes of the chain without testing their
                     // links for zero, so the chain must hold at least three nodes whenever T0 is
                     // positive and A3 is below 272.
-                    c.A0 = (uint)(c.A3 + 1);
+                    c.A0 = c.A3 + 1;
                     c.V0 = c.A3;
                     c.T1 = c.A1;
                     // With A3 = y, the three nodes get halfwords at +8/+32 and +20/+44 of (y,
@@ -147,7 +147,7 @@ namespace Recompiled
                     a.WriteU8(c.A2 + 40, (byte)c.V0);
                     a.WriteU8(c.A2 + 16, (byte)c.V0);
                     c.V0 = 87;
-                    c.A3 = (uint)(c.A3 + 3);
+                    c.A3 = c.A3 + 3;
                     a.WriteU16(c.A2 + 44, (ushort)c.V1);
                     a.WriteU16(c.A2 + 20, (ushort)c.V1);
                     c.V1 = c.A3;
@@ -165,7 +165,7 @@ namespace Recompiled
                     a.WriteU8(c.A2 + 28, 0);
                     a.WriteU8(c.A2 + 4, 0);
                     c.A2 = a.ReadU32(c.A2);
-                    c.A3 = (uint)(c.A3 + 45);
+                    c.A3 = c.A3 + 45;
                     a.WriteU16(c.A2 + 32, (ushort)c.A0);
                     a.WriteU16(c.A2 + 8, (ushort)c.A0);
                     a.WriteU16(c.A2 + 44, (ushort)c.V1);
@@ -247,7 +247,7 @@ namespace Recompiled
             }
             c.RA = a.ReadU32(c.SP + 20);
             c.S0 = a.ReadU32(c.SP + 16);
-            c.SP = (uint)(c.SP + 24);
+            c.SP = c.SP + 24;
             return;
         }
 
@@ -255,7 +255,7 @@ namespace Recompiled
         public static void EntityWaterBox(CpuContext c, IMemory m)
         {
             PSMemory a = (PSMemory)m;
-            c.SP = (uint)(c.SP - 48);
+            c.SP = c.SP - 48;
             a.WriteU32(c.SP + 40, c.S0);
             c.S0 = c.A0;
             a.WriteU32(c.SP + 44, c.RA);
@@ -264,7 +264,7 @@ namespace Recompiled
             if (c.V0 == 0)
             {
                 c.A0 = 2149056512;
-                c.A0 = (uint)(c.A0 + 3004);
+                c.A0 = c.A0 + 3004;
                 c.RA = 2149336400;
                 InitializeEntity_no4(c, m);
                 // Only the low 16 bits, 32769, reach the halfword at +84.
@@ -340,7 +340,7 @@ namespace Recompiled
                                 c.V1 = c.V0;
                                 if (c.V0 != 0)
                                 {
-                                    c.V0 = (uint)(c.V1 - 1);
+                                    c.V0 = c.V1 - 1;
                                 }
                                 else
                                 {
@@ -353,11 +353,11 @@ namespace Recompiled
                                     c.V0 = (uint)((int)c.V0 < 1952 ? 1 : 0);
                                     if (c.V0 != 0)
                                     {
-                                        c.V0 = (uint)(c.A1 + 1);
+                                        c.V0 = c.A1 + 1;
                                         a.WriteU16(c.S0 + 2, (ushort)c.V0);
                                         c.V0 = 2147942400;
                                         c.V0 = a.ReadU16(c.V0 + 13274);
-                                        c.V0 = (uint)(c.V0 + 1);
+                                        c.V0 = c.V0 + 1;
                                         c.At = 2147942400;
                                         a.WriteU16(c.At + 13274, (ushort)c.V0);
                                     }
@@ -387,12 +387,12 @@ namespace Recompiled
                                 c.V1 = c.V0;
                                 if (c.V0 != 0)
                                 {
-                                    c.V0 = (uint)(c.V1 - 1);
+                                    c.V0 = c.V1 - 1;
                                 }
                                 else
                                 {
                                     c.V1 = 2147942400;
-                                    c.V1 = (uint)(c.V1 + 12430);
+                                    c.V1 = c.V1 + 12430;
                                     c.V0 = (uint)(short)a.ReadU16(c.V1);
                                     // A downward step needs the same sum to be at least 1825, so
                                     // this path never takes it below 1824.
@@ -400,11 +400,11 @@ namespace Recompiled
                                     c.V0 = (uint)((int)c.V0 < 1825 ? 1 : 0);
                                     if (c.V0 == 0)
                                     {
-                                        c.V0 = (uint)(c.A1 - 1);
+                                        c.V0 = c.A1 - 1;
                                         a.WriteU16(c.S0 + 2, (ushort)c.V0);
                                         c.V0 = 2147942400;
                                         c.V0 = a.ReadU16(c.V0 + 13274);
-                                        c.V0 = (uint)(c.V0 - 1);
+                                        c.V0 = c.V0 - 1;
                                         c.At = 2147942400;
                                         a.WriteU16(c.At + 13274, (ushort)c.V0);
                                         c.V0 = (uint)(short)a.ReadU16(c.S0 + 2);
@@ -433,7 +433,7 @@ namespace Recompiled
             }
             c.RA = a.ReadU32(c.SP + 44);
             c.S0 = a.ReadU32(c.SP + 40);
-            c.SP = (uint)(c.SP + 48);
+            c.SP = c.SP + 48;
             return;
         }
 
@@ -443,7 +443,7 @@ namespace Recompiled
             PSMemory a = (PSMemory)m;
             // The 32-byte frame saves S0, S1, S2 and RA. S1 holds the entity throughout, and S0 is
             // reused below for the helpers and then the flag address.
-            c.SP = (uint)(c.SP - 32);
+            c.SP = c.SP - 32;
             a.WriteU32(c.SP + 20, c.S1);
             c.S1 = c.A0;
             a.WriteU32(c.SP + 28, c.RA);
@@ -453,7 +453,7 @@ namespace Recompiled
             if (c.V0 == 0)
             {
                 c.A0 = 2149056512;
-                c.A0 = (uint)(c.A0 + 3004);
+                c.A0 = c.A0 + 3004;
                 c.RA = 2149336944;
                 InitializeEntity_no4(c, m);
                 c.V0 = 4294934529;
@@ -481,8 +481,8 @@ namespace Recompiled
                 {
                     c.V0 = 64;
                     c.A0 = 2148007936;
-                    c.A0 = (uint)(c.A0 - 10152);
-                    c.S2 = (uint)(c.A0 + 6016);
+                    c.A0 = c.A0 - 10152;
+                    c.S2 = c.A0 + 6016;
                     c.A1 = c.S2;
                     c.RA = 2149337036;
                     Dispatcher.Call(c, m, 2149376632);
@@ -519,12 +519,12 @@ namespace Recompiled
                 }
             }
             c.A0 = 2149056512;
-            c.A0 = (uint)(c.A0 + 5512);
+            c.A0 = c.A0 + 5512;
             c.A1 = c.S1;
             c.RA = 2149337132;
             AnimateEntity_no4(c, m);
             c.S0 = 2147745792;
-            c.S0 = (uint)(c.S0 - 16723);
+            c.S0 = c.S0 - 16723;
             c.V0 = a.ReadU8(c.S0);
             if (c.V0 != 0)
             {
@@ -550,7 +550,7 @@ namespace Recompiled
                             Dispatcher.Call(c, m, c.V0);
                         }
                         c.V0 = a.ReadU16(c.S1 + 124);
-                        c.V0 = (uint)(c.V0 + 1);
+                        c.V0 = c.V0 + 1;
                         a.WriteU16(c.S1 + 124, (ushort)c.V0);
                         c.V1 = a.ReadU16(c.S1 + 124);
                         c.V0 = 20;
@@ -559,7 +559,7 @@ namespace Recompiled
                         if (c.V1 == c.V0)
                         {
                             c.V0 = a.ReadU8(c.S0);
-                            c.V0 = (uint)(c.V0 + 1);
+                            c.V0 = c.V0 + 1;
                             a.WriteU8(c.S0, (byte)c.V0);
                             c.V1 = a.ReadU16(c.S1 + 124);
                         }
@@ -567,12 +567,12 @@ namespace Recompiled
                         if (c.V1 == c.V0)
                         {
                             c.V0 = a.ReadU8(c.S0);
-                            c.V0 = (uint)(c.V0 + 1);
+                            c.V0 = c.V0 + 1;
                             a.WriteU8(c.S0, (byte)c.V0);
                         }
                     }
                     c.V0 = a.ReadU16(c.S1 + 144);
-                    c.V0 = (uint)(c.V0 + 1);
+                    c.V0 = c.V0 + 1;
                     a.WriteU16(c.S1 + 144, (ushort)c.V0);
                 }
                 // The helpers are destroyed on the first call with the flag set, and their slots
@@ -619,7 +619,7 @@ namespace Recompiled
             c.S2 = a.ReadU32(c.SP + 24);
             c.S1 = a.ReadU32(c.SP + 20);
             c.S0 = a.ReadU32(c.SP + 16);
-            c.SP = (uint)(c.SP + 32);
+            c.SP = c.SP + 32;
             return;
         }
     }

@@ -12,7 +12,7 @@ public static partial class SoTN_nz1 {
             var mem = (PSMemory)m;
             // 56-byte frame holding RA and S0-S6. They are restored from the same slots at the
             // end, so a register newly used in the body needs a slot here too.
-            c.SP = (uint)(c.SP - 56);
+            c.SP = c.SP - 56;
             mem.WriteU32(c.SP + 28, c.S1);
             c.S1 = c.A0;
             mem.WriteU32(c.SP + 52, c.RA);
@@ -38,7 +38,7 @@ public static partial class SoTN_nz1 {
             goto L6;
         L0:
             c.A0 = 2149056512; // Lui
-            c.A0 = (uint)(c.A0 + 2940); // Addiu
+            c.A0 = c.A0 + 2940; // Addiu
             c.RA = 2149291524; // Jal
             InitializeEntity_nz1(c, m);
             c.A0 = 1;
@@ -61,7 +61,7 @@ public static partial class SoTN_nz1 {
             c.V0 = (uint)(c.V0 + c.A0);
             c.V0 = (uint)(c.V0 << 2);
             c.V1 = 2148007936; // Lui
-            c.V1 = (uint)(c.V1 + 28652); // Addiu
+            c.V1 = c.V1 + 28652; // Addiu
             c.S0 = (uint)(c.V0 + c.V1);
             c.S2 = mem.ReadU16(c.S1 + 2);
             c.S3 = mem.ReadU16(c.S1 + 6);
@@ -112,7 +112,7 @@ public static partial class SoTN_nz1 {
             mem.WriteU8(c.S0 + 6, (byte)c.A2);
             c.V0 = mem.ReadU16(c.S1 + 36);
             mem.WriteU16(c.S0 + 50, (ushort)c.A1);
-            c.V0 = (uint)(c.V0 + 2);
+            c.V0 = c.V0 + 2;
             mem.WriteU16(c.S0 + 38, (ushort)c.V0);
             c.S0 = mem.ReadU32(c.S0);
             if (c.S0 != 0) goto L4;
@@ -122,7 +122,7 @@ public static partial class SoTN_nz1 {
             c.At = (uint)(c.At + c.A1);
             c.V1 = mem.ReadU32(c.At + 7888);
             c.A0 = 2149056512; // Lui
-            c.A0 = (uint)(c.A0 + 7888); // Addiu
+            c.A0 = c.A0 + 7888; // Addiu
             c.V0 = (uint)(c.S6 << 16);
             c.V0 = (uint)((int)c.V0 >> 16);
             // A positive high byte negates the table's word 0, then the sign-extended high half
@@ -159,7 +159,7 @@ public static partial class SoTN_nz1 {
             c.V0 = (uint)(c.V0 + c.V1);
             c.V0 = (uint)(c.V0 << 2);
             c.V1 = 2148007936; // Lui
-            c.V1 = (uint)(c.V1 + 28652); // Addiu
+            c.V1 = c.V1 + 28652; // Addiu
             c.S0 = (uint)(c.V0 + c.V1);
             c.V0 = mem.ReadU8(c.S0 + 6);
             mem.WriteU16(c.S0 + 8, (ushort)c.S2);
@@ -170,8 +170,8 @@ public static partial class SoTN_nz1 {
             mem.WriteU16(c.S0 + 10, (ushort)c.S3);
             c.V1 = mem.ReadU8(c.S0 + 5);
             c.V0 = mem.ReadU8(c.S0 + 6);
-            c.V1 = (uint)(c.V1 - 6);
-            c.V0 = (uint)(c.V0 + 248);
+            c.V1 = c.V1 - 6;
+            c.V0 = c.V0 + 248;
             mem.WriteU8(c.S0 + 6, (byte)c.V0);
             mem.WriteU8(c.S0 + 5, (byte)c.V1);
             mem.WriteU8(c.S0 + 4, (byte)c.V1);
@@ -189,6 +189,6 @@ public static partial class SoTN_nz1 {
             c.S2 = mem.ReadU32(c.SP + 32);
             c.S1 = mem.ReadU32(c.SP + 28);
             c.S0 = mem.ReadU32(c.SP + 24);
-            c.SP = (uint)(c.SP + 56);
+            c.SP = c.SP + 56;
         }
 }

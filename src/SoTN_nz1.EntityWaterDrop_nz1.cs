@@ -10,7 +10,7 @@ public static partial class SoTN_nz1 {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void EntityWaterDrop_nz1(CpuContext c, IMemory m) {
             var mem = (PSMemory)m;
-            c.SP = (uint)(c.SP - 48);
+            c.SP = c.SP - 48;
             mem.WriteU32(c.SP + 20, c.S1);
             c.S1 = c.A0;
             mem.WriteU32(c.SP + 40, c.RA);
@@ -31,7 +31,7 @@ public static partial class SoTN_nz1 {
 
         L0:
             c.A0 = 2149056512; // Lui
-            c.A0 = (uint)(c.A0 + 2940); // Addiu
+            c.A0 = c.A0 + 2940; // Addiu
             c.RA = 2149292116; // Jal
             InitializeEntity_nz1(c, m);
             c.A0 = 17;
@@ -51,7 +51,7 @@ public static partial class SoTN_nz1 {
             c.V0 = (uint)(c.V0 + c.A0);
             c.V0 = (uint)(c.V0 << 2);
             c.V1 = 2148007936; // Lui
-            c.V1 = (uint)(c.V1 + 28652); // Addiu
+            c.V1 = c.V1 + 28652; // Addiu
             c.S0 = (uint)(c.V0 + c.V1);
             // 47 frames in the u16 at +124 before step 1 destroys the drop.
             c.S2 = 255;
@@ -71,7 +71,7 @@ public static partial class SoTN_nz1 {
             mem.WriteU16(c.S0 + 50, (ushort)c.V0);
             c.V0 = mem.ReadU16(c.S1 + 36);
             c.V1 = mem.ReadU32(c.S0);
-            c.V0 = (uint)(c.V0 + 2);
+            c.V0 = c.V0 + 2;
             if (c.V1 == 0) { mem.WriteU16(c.S0 + 38, (ushort)c.V0); goto L3; }
             mem.WriteU16(c.S0 + 38, (ushort)c.V0);
             // +16/+18 and +20/+22 are 16.16 fixed-point x and y. Zeroing them clears the
@@ -96,14 +96,14 @@ public static partial class SoTN_nz1 {
             SoTN_main.rand(c, m);
             c.V0 = (uint)(c.V0 & 31);
             c.V0 = (uint)(c.S5 + c.V0);
-            c.V0 = (uint)(c.V0 - 16);
+            c.V0 = c.V0 - 16;
             mem.WriteU16(c.S0 + 18, (ushort)c.V0);
             c.RA = 2149292320; // Jal
             SoTN_main.rand(c, m);
             c.V0 = (uint)(c.V0 & 15);
             c.V1 = mem.ReadU16(c.S0 + 18);
             c.A0 = mem.ReadU16(c.S0 + 22);
-            c.V0 = (uint)(c.V0 + 32);
+            c.V0 = c.V0 + 32;
             mem.WriteU16(c.S0 + 36, (ushort)c.V0);
             mem.WriteU8(c.S0 + 4, (byte)c.S2);
             mem.WriteU8(c.S0 + 5, (byte)c.S2);
@@ -117,7 +117,7 @@ public static partial class SoTN_nz1 {
             goto L2;
         L11:
             c.V0 = mem.ReadU16(c.S1 + 124);
-            c.V0 = (uint)(c.V0 - 1);
+            c.V0 = c.V0 - 1;
             mem.WriteU16(c.S1 + 124, (ushort)c.V0);
             c.V0 = (uint)(c.V0 << 16);
             if (c.V0 != 0) { c.A1 = 32768; goto L4; }
@@ -144,7 +144,7 @@ public static partial class SoTN_nz1 {
             c.V1 = (uint)(c.V1 + c.V0);
             c.V1 = (uint)(c.V1 << 2);
             c.V0 = 2148007936; // Lui
-            c.V0 = (uint)(c.V0 + 28652); // Addiu
+            c.V0 = c.V0 + 28652; // Addiu
             c.S0 = (uint)(c.V1 + c.V0);
         // The walk stops at the node whose next pointer is null, so that node never moves.
         L6:
@@ -155,7 +155,7 @@ public static partial class SoTN_nz1 {
             c.V1 = mem.ReadU16(c.S0 + 36);
             c.A0 = mem.ReadU16(c.S0 + 10);
             // When the lifetime reaches 0, bit 3 is set in +50.
-            c.V1 = (uint)(c.V1 - 1);
+            c.V1 = c.V1 - 1;
             mem.WriteU16(c.S0 + 36, (ushort)c.V1);
             c.V1 = (uint)(c.V1 << 16);
             // The integer parts are reloaded from +8/+10 so the 32-bit add at +20 carries into y.
@@ -179,16 +179,16 @@ public static partial class SoTN_nz1 {
             // 0x8000. From 0 this gives 0x3800, 0x7000, 0xA800. After that the speed stays fixed
             // and bytes 4-6 fall by 4 per frame.
             c.V0 = (uint)(((int)c.A1 < (int)c.A0) ? 1 : 0);
-            if (c.V0 == 0) { c.V0 = (uint)(c.A0 + 14336); goto L9; }
-            c.V0 = (uint)(c.A0 + 14336);
+            if (c.V0 == 0) { c.V0 = c.A0 + 14336; goto L9; }
+            c.V0 = c.A0 + 14336;
             c.V0 = mem.ReadU8(c.S0 + 4);
             c.V1 = mem.ReadU8(c.S0 + 6);
-            c.V0 = (uint)(c.V0 + 252);
+            c.V0 = c.V0 + 252;
             mem.WriteU8(c.S0 + 4, (byte)c.V0);
             c.V0 = mem.ReadU8(c.S0 + 5);
-            c.V1 = (uint)(c.V1 + 252);
+            c.V1 = c.V1 + 252;
             mem.WriteU8(c.S0 + 6, (byte)c.V1);
-            c.V0 = (uint)(c.V0 + 252);
+            c.V0 = c.V0 + 252;
             mem.WriteU8(c.S0 + 5, (byte)c.V0);
             goto L10;
         L9:
@@ -208,6 +208,6 @@ public static partial class SoTN_nz1 {
             c.S2 = mem.ReadU32(c.SP + 24);
             c.S1 = mem.ReadU32(c.SP + 20);
             c.S0 = mem.ReadU32(c.SP + 16);
-            c.SP = (uint)(c.SP + 48);
+            c.SP = c.SP + 48;
         }
 }

@@ -23,14 +23,14 @@ public static partial class SoTN_nz1
 		psm.WriteU32(c.SP + 0x84, c.S1); // 132
 		c.A1 = 0x801A0000; //lui	$a1, 0x801A
 		c.A1 = c.A1 + 0x5D14; //addiu	$a1, $a1, 0x5D14
-		{c.V0 = psm.ReadWordLeft(c.V0, (uint)(c.A1 + 0x3));} //lwl	$v0, 3($a1)
-		{c.V0 = psm.ReadWordRight(c.V0, (uint)(c.A1 + 0x0));} //lwr	$v0, 0($a1)
-		{c.V1 = psm.ReadWordLeft(c.V1, (uint)(c.A1 + 0x7));} //lwl	$v1, 7($a1)
-		{c.V1 = psm.ReadWordRight(c.V1, (uint)(c.A1 + 0x4));} //lwr	$v1, 4($a1)
-		{psm.WriteWordLeft((uint)(c.SP + 0x7B), c.V0);} //swl	$v0, 123($sp)
-		{psm.WriteWordRight((uint)(c.SP + 0x78), c.V0);} //swr	$v0, 120($sp)
-		{psm.WriteWordLeft((uint)(c.SP + 0x7F), c.V1);} //swl	$v1, 127($sp)
-		{psm.WriteWordRight((uint)(c.SP + 0x7C), c.V1);} //swr	$v1, 124($sp)
+		{c.V0 = psm.ReadWordLeft(c.V0, c.A1 + 0x3);} //lwl	$v0, 3($a1)
+		{c.V0 = psm.ReadWordRight(c.V0, c.A1 + 0x0);} //lwr	$v0, 0($a1)
+		{c.V1 = psm.ReadWordLeft(c.V1, c.A1 + 0x7);} //lwl	$v1, 7($a1)
+		{c.V1 = psm.ReadWordRight(c.V1, c.A1 + 0x4);} //lwr	$v1, 4($a1)
+		{psm.WriteWordLeft(c.SP + 0x7B, c.V0);} //swl	$v0, 123($sp)
+		{psm.WriteWordRight(c.SP + 0x78, c.V0);} //swr	$v0, 120($sp)
+		{psm.WriteWordLeft(c.SP + 0x7F, c.V1);} //swl	$v1, 127($sp)
+		{psm.WriteWordRight(c.SP + 0x7C, c.V1);} //swr	$v1, 124($sp)
 		c.V0 = psm.ReadU8(c.S0 + 0x2B); //lbu	$v0, 43($s0)
 		c.V0 = c.V0 & 0x8;
         // Bit 0x8 of this entry's byte 0x2B turns on the per-call adds. The entry linked at offset
@@ -59,7 +59,7 @@ public static partial class SoTN_nz1
 			psm.WriteU32(c.SP + 0x10, c.V0); //sw	$v0, 0x10($sp)
 			c.V1 = psm.ReadU32(c.S0); //lw	$v1, ($s0)
 			c.V0 = psm.ReadU16(c.SP + 0x12); //lhu	$v0, 0x12($sp)
-			psm.WriteU16((uint)(c.V1 + 0x14), (ushort)c.V0); //sh	$v0, 0x14($v1)
+			psm.WriteU16(c.V1 + 0x14, (ushort)c.V0); //sh	$v0, 0x14($v1)
 			c.V1 = psm.ReadU32(c.S0); //lw	$v1, ($s0)
 			c.V0 = psm.ReadU16(c.SP + 0x10); //lhu	$v0, 0x10($sp)
 			psm.WriteU16(c.V1 + 0x16, (ushort)c.V0); //sh	$v0, 0x16($v1)

@@ -17,22 +17,22 @@ public static partial class SoTN_rare {
     public static void AllocEntity_rare(CpuContext c, IMemory m) {
         var memory = (PSMemory)m;
         c.SP = (uint)(c.SP - 24ul);
-        memory.WriteU32((uint)(c.SP + 16), c.S0);
+        memory.WriteU32(c.SP + 16, c.S0);
         c.S0 = c.A0;
         c.V0 = (uint)(c.S0 < c.A1 ? 1 : 0);
 
         if (c.V0 == 0) {
-            memory.WriteU32((uint)(c.SP + 20), c.RA);
+            memory.WriteU32(c.SP + 20, c.RA);
             goto L0;
         }
 
-        memory.WriteU32((uint)(c.SP + 20), c.RA);
+        memory.WriteU32(c.SP + 20, c.RA);
 
         do {
           ZalriVel.Runtime.Interrupts.Poll(c, m);
             // A slot is free when its halfword at +38 is zero. The first free slot is passed to
             // 2149228376 and returned in V0.
-            c.V0 = memory.ReadU16((uint)(c.S0 + 38u));
+            c.V0 = memory.ReadU16(c.S0 + 38u);
 
             if (c.V0 == 0) {
                 c.A0 = c.S0;
@@ -48,8 +48,8 @@ public static partial class SoTN_rare {
 
         c.V0 = 0u;
         L0:
-        c.RA = memory.ReadU32((uint)(c.SP + 20));
-        c.S0 = memory.ReadU32((uint)(c.SP + 16));
+        c.RA = memory.ReadU32(c.SP + 20);
+        c.S0 = memory.ReadU32(c.SP + 16);
         c.SP = (uint)(c.SP + 24ul);
     }
 
@@ -92,13 +92,13 @@ public static partial class SoTN_rare {
     public static void SetEntityVelocityFromAngle_rare(CpuContext c, IMemory m) {
         var memory = (PSMemory)m;
         c.SP = (uint)(c.SP - 32ul);
-        memory.WriteU32((uint)(c.SP + 16), c.S0);
+        memory.WriteU32(c.SP + 16, c.S0);
         c.S0 = c.A0;
         c.A0 = (uint)(c.S0 & 255ul);
-        memory.WriteU32((uint)(c.SP + 20), c.S1);
+        memory.WriteU32(c.SP + 20, c.S1);
         c.S1 = (uint)(c.A1 << 16);
         c.S1 = (uint)((int)c.S1 >> 16);
-        memory.WriteU32((uint)(c.SP + 24), c.RA);
+        memory.WriteU32(c.SP + 24, c.RA);
         c.A1 = c.S1;
         c.RA = 2149230744u;
 
@@ -119,9 +119,9 @@ public static partial class SoTN_rare {
         c.V1 = 2147942400u;
         c.V1 = memory.ReadU32((uint)(c.V1 - 15432ul));
         memory.WriteU32((uint)(c.V1 + 12ul), c.V0);
-        c.RA = memory.ReadU32((uint)(c.SP + 24));
-        c.S1 = memory.ReadU32((uint)(c.SP + 20));
-        c.S0 = memory.ReadU32((uint)(c.SP + 16));
+        c.RA = memory.ReadU32(c.SP + 24);
+        c.S1 = memory.ReadU32(c.SP + 20);
+        c.S0 = memory.ReadU32(c.SP + 16);
         c.SP = (uint)(c.SP + 32ul);
     }
 
@@ -130,7 +130,7 @@ public static partial class SoTN_rare {
     public static void Ratan2Shifted_rare(CpuContext c, IMemory m) {
         var memory = (PSMemory)m;
         c.SP = (uint)(c.SP - 24ul);
-        memory.WriteU32((uint)(c.SP + 16), c.RA);
+        memory.WriteU32(c.SP + 16, c.RA);
         // The inputs are swapped: the low halfword of A1 becomes ratan2's first argument and that
         // of A0 its second, both sign-extended. Ratan2_rare does the same.
         c.A1 = (uint)(c.A1 << 16);
@@ -146,7 +146,7 @@ public static partial class SoTN_rare {
         c.V0 = (uint)((int)c.V0 >> 4);
         c.V0 = (uint)(c.V0 + 64ul);
         c.V0 = (uint)(c.V0 & 255ul);
-        c.RA = memory.ReadU32((uint)(c.SP + 16));
+        c.RA = memory.ReadU32(c.SP + 16);
         c.SP = (uint)(c.SP + 24ul);
     }
 
@@ -155,11 +155,11 @@ public static partial class SoTN_rare {
     public static void GetAngleBetweenEntitiesShifted_rare(CpuContext c, IMemory m) {
         var memory = (PSMemory)m;
         c.SP = (uint)(c.SP - 24ul);
-        memory.WriteU32((uint)(c.SP + 16), c.RA);
-        c.V0 = memory.ReadU16((uint)(c.A1 + 2u));
-        c.A2 = memory.ReadU16((uint)(c.A0 + 2u));
-        c.A1 = memory.ReadU16((uint)(c.A1 + 6u));
-        c.V1 = memory.ReadU16((uint)(c.A0 + 6u));
+        memory.WriteU32(c.SP + 16, c.RA);
+        c.V0 = memory.ReadU16(c.A1 + 2u);
+        c.A2 = memory.ReadU16(c.A0 + 2u);
+        c.A1 = memory.ReadU16(c.A1 + 6u);
+        c.V1 = memory.ReadU16(c.A0 + 6u);
         c.V0 = (uint)(c.V0 - c.A2);
         c.A1 = (uint)(c.A1 - c.V1);
         // Differences are cut to signed 16 bits, so positions 16 and 65520 differ by 32, not by
@@ -172,7 +172,7 @@ public static partial class SoTN_rare {
         Dispatcher.Call(c, m, 2149230812u);
 
         c.V0 = (uint)(c.V0 & 255ul);
-        c.RA = memory.ReadU32((uint)(c.SP + 16));
+        c.RA = memory.ReadU32(c.SP + 16);
         c.SP = (uint)(c.SP + 24ul);
     }
 
@@ -183,9 +183,9 @@ public static partial class SoTN_rare {
         c.V0 = 2147942400u;
         c.V0 = memory.ReadU32((uint)(c.V0 - 15432ul));
         c.SP = (uint)(c.SP - 24ul);
-        memory.WriteU32((uint)(c.SP + 16), c.RA);
-        c.V1 = memory.ReadU16((uint)(c.V0 + 2u));
-        c.V0 = memory.ReadU16((uint)(c.V0 + 6u));
+        memory.WriteU32(c.SP + 16, c.RA);
+        c.V1 = memory.ReadU16(c.V0 + 2u);
+        c.V0 = memory.ReadU16(c.V0 + 6u);
         c.A0 = (uint)(c.A0 - c.V1);
         c.A1 = (uint)(c.A1 - c.V0);
         c.A0 = (uint)(c.A0 << 16);
@@ -196,7 +196,7 @@ public static partial class SoTN_rare {
         Dispatcher.Call(c, m, 2149230812u);
 
         c.V0 = (uint)(c.V0 & 255ul);
-        c.RA = memory.ReadU32((uint)(c.SP + 16));
+        c.RA = memory.ReadU32(c.SP + 16);
         c.SP = (uint)(c.SP + 24ul);
     }
 
@@ -259,12 +259,12 @@ public static partial class SoTN_rare {
     public static void UnkEntityFunc0_rare(CpuContext c, IMemory m) {
         var memory = (PSMemory)m;
         c.SP = (uint)(c.SP - 32ul);
-        memory.WriteU32((uint)(c.SP + 16), c.S0);
+        memory.WriteU32(c.SP + 16, c.S0);
         // The speed is kept in S0 because A1 may not survive the rcos call.
         c.S0 = c.A1;
-        memory.WriteU32((uint)(c.SP + 20), c.S1);
+        memory.WriteU32(c.SP + 20, c.S1);
         c.S1 = (uint)(c.A0 & 65535ul);
-        memory.WriteU32((uint)(c.SP + 24), c.RA);
+        memory.WriteU32(c.SP + 24, c.RA);
         c.A0 = c.S1;
         c.RA = 2149231132u;
 
@@ -314,9 +314,9 @@ public static partial class SoTN_rare {
         L1:
         c.V0 = (uint)((int)c.V0 >> 4);
         memory.WriteU32((uint)(c.V1 + 12ul), c.V0);
-        c.RA = memory.ReadU32((uint)(c.SP + 24));
-        c.S1 = memory.ReadU32((uint)(c.SP + 20));
-        c.S0 = memory.ReadU32((uint)(c.SP + 16));
+        c.RA = memory.ReadU32(c.SP + 24);
+        c.S1 = memory.ReadU32(c.SP + 20);
+        c.S0 = memory.ReadU32(c.SP + 16);
         c.SP = (uint)(c.SP + 32ul);
     }
 
@@ -325,7 +325,7 @@ public static partial class SoTN_rare {
     public static void Ratan2_rare(CpuContext c, IMemory m) {
         var memory = (PSMemory)m;
         c.SP = (uint)(c.SP - 24ul);
-        memory.WriteU32((uint)(c.SP + 16), c.RA);
+        memory.WriteU32(c.SP + 16, c.RA);
         c.A1 = (uint)(c.A1 << 16);
         c.V0 = (uint)(c.A0 << 16);
         c.A0 = (uint)((int)c.A1 >> 16);
@@ -335,7 +335,7 @@ public static partial class SoTN_rare {
         Recompiled.SoTN_main.ratan2(c, m);
 
         c.V0 = (uint)(c.V0 & 65535ul);
-        c.RA = memory.ReadU32((uint)(c.SP + 16));
+        c.RA = memory.ReadU32(c.SP + 16);
         c.SP = (uint)(c.SP + 24ul);
     }
 
@@ -344,13 +344,13 @@ public static partial class SoTN_rare {
     public static void GetAngleBetweenEntities_rare(CpuContext c, IMemory m) {
         var memory = (PSMemory)m;
         c.SP = (uint)(c.SP - 24ul);
-        memory.WriteU32((uint)(c.SP + 16), c.RA);
+        memory.WriteU32(c.SP + 16, c.RA);
         // Here coordinates are sign-extended and subtracted in 32 bits with no 16-bit wrap. dy is
         // passed to ratan2 first and dx second.
-        c.A2 = (uint)(short)memory.ReadU16((uint)(c.A1 + 2u));
-        c.V1 = (uint)(short)memory.ReadU16((uint)(c.A1 + 6u));
-        c.V0 = (uint)(short)memory.ReadU16((uint)(c.A0 + 6u));
-        c.A1 = (uint)(short)memory.ReadU16((uint)(c.A0 + 2u));
+        c.A2 = (uint)(short)memory.ReadU16(c.A1 + 2u);
+        c.V1 = (uint)(short)memory.ReadU16(c.A1 + 6u);
+        c.V0 = (uint)(short)memory.ReadU16(c.A0 + 6u);
+        c.A1 = (uint)(short)memory.ReadU16(c.A0 + 2u);
         c.A0 = (uint)(c.V1 - c.V0);
         c.A1 = (uint)(c.A2 - c.A1);
         c.RA = 2149231324u;
@@ -358,7 +358,7 @@ public static partial class SoTN_rare {
         Recompiled.SoTN_main.ratan2(c, m);
 
         c.V0 = (uint)(c.V0 & 65535ul);
-        c.RA = memory.ReadU32((uint)(c.SP + 16));
+        c.RA = memory.ReadU32(c.SP + 16);
         c.SP = (uint)(c.SP + 24ul);
     }
 
@@ -369,9 +369,9 @@ public static partial class SoTN_rare {
         c.V0 = 2147942400u;
         c.V0 = memory.ReadU32((uint)(c.V0 - 15432ul));
         c.SP = (uint)(c.SP - 24ul);
-        memory.WriteU32((uint)(c.SP + 16), c.RA);
-        c.V1 = memory.ReadU16((uint)(c.V0 + 2u));
-        c.A2 = memory.ReadU16((uint)(c.V0 + 6u));
+        memory.WriteU32(c.SP + 16, c.RA);
+        c.V1 = memory.ReadU16(c.V0 + 2u);
+        c.A2 = memory.ReadU16(c.V0 + 6u);
         // The entity's position is subtracted from the point, and dy is passed first.
         c.V0 = (uint)(c.A0 - c.V1);
         c.A0 = (uint)(c.A1 - c.A2);
@@ -384,7 +384,7 @@ public static partial class SoTN_rare {
         Recompiled.SoTN_main.ratan2(c, m);
 
         c.V0 = (uint)(c.V0 & 65535ul);
-        c.RA = memory.ReadU32((uint)(c.SP + 16));
+        c.RA = memory.ReadU32(c.SP + 16);
         c.SP = (uint)(c.SP + 24ul);
     }
 
@@ -476,17 +476,17 @@ public static partial class SoTN_rare {
     public static void EntityExplosionSpawn_rare(CpuContext c, IMemory m) {
         var memory = (PSMemory)m;
         c.SP = (uint)(c.SP - 24ul);
-        memory.WriteU32((uint)(c.SP + 16), c.S0);
+        memory.WriteU32(c.SP + 16, c.S0);
         c.S0 = c.A0;
         c.A0 = (uint)(c.A1 & 65535ul);
 
         // A zero A1 halfword skips the call to 2149253148; a nonzero one is passed to it in A0.
         if (c.A0 == 0) {
-            memory.WriteU32((uint)(c.SP + 20), c.RA);
+            memory.WriteU32(c.SP + 20, c.RA);
             goto L0;
         }
 
-        memory.WriteU32((uint)(c.SP + 20), c.RA);
+        memory.WriteU32(c.SP + 20, c.RA);
         c.RA = 2149231604u;
         Dispatcher.Call(c, m, 2149253148u);
 
@@ -524,8 +524,8 @@ public static partial class SoTN_rare {
         memory.WriteU16((uint)(c.A0 + 44ul), (ushort)0);
         memory.WriteU16((uint)(c.A0 + 46ul), (ushort)0);
         L1:
-        c.RA = memory.ReadU32((uint)(c.SP + 20));
-        c.S0 = memory.ReadU32((uint)(c.SP + 16));
+        c.RA = memory.ReadU32(c.SP + 20);
+        c.S0 = memory.ReadU32(c.SP + 16);
         c.SP = (uint)(c.SP + 24ul);
     }
 
@@ -553,7 +553,7 @@ public static partial class SoTN_rare {
         // The fourth and fifth halfwords are read at A0 and A0 + 2 without advancing A0 any
         // further.
         memory.WriteU16((uint)(c.A1 + 22ul), (ushort)c.V0);
-        c.V1 = memory.ReadU16((uint)(c.A0 + 2u));
+        c.V1 = memory.ReadU16(c.A0 + 2u);
         // The index is multiplied by 40 as 5 * index, then << 3. For example, index 3 gives offset
         // 120.
         c.V0 = (uint)(c.V1 << 2);
@@ -563,23 +563,23 @@ public static partial class SoTN_rare {
         c.V1 = memory.ReadU32((uint)(c.V1 - 14328ul));
         c.V0 = (uint)(c.V0 << 3);
         c.V0 = (uint)(c.V0 + c.V1);
-        c.V1 = memory.ReadU16((uint)(c.V0 + 4u));
+        c.V1 = memory.ReadU16(c.V0 + 4u);
         memory.WriteU16((uint)(c.A1 + 62ul), (ushort)c.V1);
-        c.V1 = memory.ReadU16((uint)(c.V0 + 6u));
+        c.V1 = memory.ReadU16(c.V0 + 6u);
         memory.WriteU16((uint)(c.A1 + 64ul), (ushort)c.V1);
-        c.V1 = memory.ReadU16((uint)(c.V0 + 8u));
+        c.V1 = memory.ReadU16(c.V0 + 8u);
         memory.WriteU16((uint)(c.A1 + 66ul), (ushort)c.V1);
-        c.V1 = memory.ReadU16((uint)(c.V0 + 12u));
+        c.V1 = memory.ReadU16(c.V0 + 12u);
         memory.WriteU16((uint)(c.A1 + 60ul), (ushort)c.V1);
-        c.V1 = memory.ReadU8((uint)(c.V0 + 34u));
+        c.V1 = memory.ReadU8(c.V0 + 34u);
         memory.WriteU8((uint)(c.A1 + 70ul), (byte)c.V1);
         c.A0 = 2147942400u;
         c.A0 = memory.ReadU32((uint)(c.A0 - 15432ul));
-        c.V1 = memory.ReadU8((uint)(c.V0 + 35u));
+        c.V1 = memory.ReadU8(c.V0 + 35u);
         memory.WriteU8((uint)(c.A0 + 71ul), (byte)c.V1);
         c.A0 = 2147942400u;
         c.A0 = memory.ReadU32((uint)(c.A0 - 15432ul));
-        c.V0 = memory.ReadU32((uint)(c.V0 + 36u));
+        c.V0 = memory.ReadU32(c.V0 + 36u);
         memory.WriteU32((uint)(c.A0 + 52ul), c.V0);
         c.V0 = memory.ReadU16((uint)(c.A0 + 44ul));
         c.V1 = memory.ReadU16((uint)(c.A0 + 36ul));
@@ -649,8 +649,8 @@ public static partial class SoTN_rare {
         c.S0 = c.A0;
         c.V0 = (uint)(c.V0 << 16);
         c.V0 = (uint)((int)c.V0 >> 16);
-        c.S1 = memory.ReadU16((uint)(c.A1 + 2u));
-        c.S3 = memory.ReadU16((uint)(c.A1 + 6u));
+        c.S1 = memory.ReadU16(c.A1 + 2u);
+        c.S3 = memory.ReadU16(c.A1 + 6u);
 
         if ((int)c.V0 <= 0) {
             c.S2 = 0u;
@@ -694,7 +694,7 @@ public static partial class SoTN_rare {
         c.RA = 2149232188u;
         Dispatcher.Call(c, m, c.V0);
 
-        c.V1 = memory.ReadU32((uint)(c.SP + 16));
+        c.V1 = memory.ReadU32(c.SP + 16);
         c.V0 = (uint)(c.V1 & 2ul);
 
         // The flags word is read back from the scratch area passed in A2. Bit 1 clear means no hit
@@ -717,18 +717,18 @@ public static partial class SoTN_rare {
         // A hit that also has bit 15 set is ignored only on the first point (index 0). From the
         // second point on it returns 2 like any other hit.
         if (c.V0 == 0) {
-            c.V0 = (uint)(c.S2 + 1u);
+            c.V0 = c.S2 + 1u;
             goto L0;
         }
 
-        c.V0 = (uint)(c.S2 + 1u);
+        c.V0 = c.S2 + 1u;
 
         L3:
         c.V0 = 2u;
         goto L1;
 
         L0:
-        c.V0 = (uint)(c.S2 + 1u);
+        c.V0 = c.S2 + 1u;
         c.S2 = c.V0;
         c.V0 = (uint)(c.V0 << 16);
         c.V0 = (uint)((int)c.V0 >> 16);
@@ -738,13 +738,13 @@ public static partial class SoTN_rare {
         L5:
         c.V0 = 0u;
         L1:
-        c.RA = memory.ReadU32((uint)(c.SP + 80));
-        c.S5 = memory.ReadU32((uint)(c.SP + 76));
-        c.S4 = memory.ReadU32((uint)(c.SP + 72));
-        c.S3 = memory.ReadU32((uint)(c.SP + 68));
-        c.S2 = memory.ReadU32((uint)(c.SP + 64));
-        c.S1 = memory.ReadU32((uint)(c.SP + 60));
-        c.S0 = memory.ReadU32((uint)(c.SP + 56));
+        c.RA = memory.ReadU32(c.SP + 80);
+        c.S5 = memory.ReadU32(c.SP + 76);
+        c.S4 = memory.ReadU32(c.SP + 72);
+        c.S3 = memory.ReadU32(c.SP + 68);
+        c.S2 = memory.ReadU32(c.SP + 64);
+        c.S1 = memory.ReadU32(c.SP + 60);
+        c.S0 = memory.ReadU32(c.SP + 56);
         c.SP = (uint)(c.SP + 88ul);
     }
 }

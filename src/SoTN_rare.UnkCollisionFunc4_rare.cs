@@ -683,7 +683,7 @@ namespace Recompiled {
             } else {
                 c.A0 = 2u;
                 c.A1 = 2147942400u - 15432u;
-                c.A1 = (uint)mem.ReadU32(c.A1);
+                c.A1 = mem.ReadU32(c.A1);
                 c.A2 = c.S0;
                 c.RA = 2149248804u;
                 // This passes id 2, the current object as source and the new slot as target.

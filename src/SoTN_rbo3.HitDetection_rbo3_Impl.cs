@@ -386,7 +386,7 @@ public static partial class SoTN_rbo3 {
                                   }
                                   c.V0 = 4;
                                   c.V0 = 2147745792;
-                                  c.V0 = (uint)(ps.ReadU32(c.V0 - 14372));
+                                  c.V0 = ps.ReadU32(c.V0 - 14372);
                                   c.A0 = 1553;
                                   c.RA = 2149136776;
                                   ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
@@ -407,7 +407,7 @@ public static partial class SoTN_rbo3 {
                                   goto L_L3a1e00c;
                                 }
                                 c.V0 = 2147745792;
-                                c.V0 = (uint)(ps.ReadU32(c.V0 - 14372));
+                                c.V0 = ps.ReadU32(c.V0 - 14372);
                                 c.A0 = 1553;
                                 c.RA = 2149136840;
                                 ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
@@ -677,7 +677,7 @@ public static partial class SoTN_rbo3 {
                           c.A0 = 2148073472;
                           c.A0 = ps.ReadU32(c.A0 + 29716);
                           c.V0 = 2147745792;
-                          c.V0 = (uint)(ps.ReadU32(c.V0 - 14412));
+                          c.V0 = ps.ReadU32(c.V0 - 14412);
                           c.RA = 2149137636;
                           ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                           ps.WriteU32(c.S0, 0);
@@ -688,7 +688,7 @@ public static partial class SoTN_rbo3 {
                         c.V0 = c.V1 << 2;
                         c.V0 = c.V0 + c.V1;
                         c.V1 = 2147745792;
-                        c.V1 = (uint)(ps.ReadU32(c.V1 - 14328));
+                        c.V1 = ps.ReadU32(c.V1 - 14328);
                         c.V0 = c.V0 << 3;
                         c.V0 = c.V0 + c.V1;
                         c.A0 = ps.ReadU32(c.V0);
@@ -848,7 +848,7 @@ public static partial class SoTN_rbo3 {
                           c.S5 = 0;
                           c.A0 = ps.ReadU32(c.SP + 40);
                           c.V0 = 2147745792;
-                          c.V0 = (uint)(ps.ReadU32(c.V0 - 14296));
+                          c.V0 = ps.ReadU32(c.V0 - 14296);
                           c.A1 = c.FP;
                           c.RA = 2149138160;
                           ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
@@ -1012,7 +1012,7 @@ public static partial class SoTN_rbo3 {
                         c.V0 = c.V0 << 3;
                         ps.WriteU16(c.S3 + 62, (ushort)c.V1);
                         c.A0 = 2147745792;
-                        c.A0 = (uint)(ps.ReadU32(c.A0 - 14328));
+                        c.A0 = ps.ReadU32(c.A0 - 14328);
                         c.V1 = c.V1 << 16;
                         c.V0 = c.V0 + c.A0;
                         c.S2 = ps.ReadU16(c.V0 + 4);
@@ -1036,7 +1036,7 @@ public static partial class SoTN_rbo3 {
                         // Branch delay slot
                         c.S5 = c.S5 & 16383;
                         c.V0 = 2147745792;
-                        c.V0 = (uint)(ps.ReadU32(c.V0 - 13920));
+                        c.V0 = ps.ReadU32(c.V0 - 13920);
                         if (c.V0 == 0) {
                           // Branch delay slot
                           c.A0 = 1797;
@@ -1045,7 +1045,7 @@ public static partial class SoTN_rbo3 {
                           // Branch delay slot
                           c.A0 = 1797;
                           c.V0 = 2147745792;
-                          c.V0 = (uint)(ps.ReadU32(c.V0 - 14372));
+                          c.V0 = ps.ReadU32(c.V0 - 14372);
                           goto L_L3a1e63c;
                         }
                         c.V0 = ps.ReadU16(c.FP + 106);
@@ -1058,11 +1058,11 @@ public static partial class SoTN_rbo3 {
                           // Branch delay slot
                           c.A0 = 1582;
                           c.V0 = 2147745792;
-                          c.V0 = (uint)(ps.ReadU32(c.V0 - 14372));
+                          c.V0 = ps.ReadU32(c.V0 - 14372);
                           goto L_L3a1e63c;
                         }
                         c.V0 = 2147745792;
-                        c.V0 = (uint)(ps.ReadU32(c.V0 - 14372));
+                        c.V0 = ps.ReadU32(c.V0 - 14372);
                         c.A0 = 1656;
                         L_L3a1e63c:
                         c.RA = 2149138672;
@@ -1225,7 +1225,7 @@ public static partial class SoTN_rbo3 {
                     ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, 2149148312);
                     c.V0 = ps.ReadU16(c.S3 + 58);
                     c.A0 = 2147745792;
-                    c.A0 = (uint)(ps.ReadU32(c.A0 - 14328));
+                    c.A0 = ps.ReadU32(c.A0 - 14328);
                     c.V1 = c.V0 << 2;
                     c.V1 = c.V1 + c.V0;
                     c.V1 = c.V1 << 3;
@@ -1241,7 +1241,7 @@ public static partial class SoTN_rbo3 {
                       c.A0 = ps.ReadU16(c.S6 + 24);
                       c.A1 = ps.ReadU16(c.S6 + 22);
                       c.V0 = 2147745792;
-                      c.V0 = (uint)(ps.ReadU32(c.V0 - 14264));
+                      c.V0 = ps.ReadU32(c.V0 - 14264);
                       c.RA = 2149139168;
                       ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                       c.V0 = ps.ReadU32(c.S3 + 52);
@@ -1288,7 +1288,7 @@ public static partial class SoTN_rbo3 {
                       c.At = c.At + c.V1;
                       c.A0 = ps.ReadU8(c.At + 2716);
                       c.V1 = 2147745792;
-                      c.V1 = (uint)(ps.ReadU32(c.V1 - 14216));
+                      c.V1 = ps.ReadU32(c.V1 - 14216);
                       c.S0 = c.V0 & 255;
                       c.RA = 2149139284;
                       ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V1);
@@ -1338,7 +1338,7 @@ public static partial class SoTN_rbo3 {
                           }
                           else {
                             c.V0 = 2147745792;
-                            c.V0 = (uint)(ps.ReadU32(c.V0 - 14212));
+                            c.V0 = ps.ReadU32(c.V0 - 14212);
                             c.A0 = c.S6;
                             c.RA = 2149139408;
                             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
@@ -1360,7 +1360,7 @@ public static partial class SoTN_rbo3 {
                               c.V1 = c.S2 & 65535;
                               if (c.V1 == c.V0) {
                                 c.V0 = 2147745792;
-                                c.V0 = (uint)(ps.ReadU32(c.V0 - 16928));
+                                c.V0 = ps.ReadU32(c.V0 - 16928);
                                 if (c.V0 == 0) {
                                   // Branch delay slot
                                   c.S2 = 362;
@@ -1481,7 +1481,7 @@ public static partial class SoTN_rbo3 {
                       c.V0 = (uint)(short)ps.ReadU16(c.FP + 64);
                       if (c.V0 != 0) {
                         c.V0 = 2147745792;
-                        c.V0 = (uint)(ps.ReadU32(c.V0 - 14372));
+                        c.V0 = ps.ReadU32(c.V0 - 14372);
                         c.A0 = 1553;
                         c.RA = 2149139808;
                         ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);

@@ -34,7 +34,7 @@ public static void EntityUnkId16_rbo5(CpuContext c, IMemory memory) {
     m.WriteU16((uint)(c.At + (short)0x43AA), (ushort)(c.V0));
     // A zero halfword at offset 44 of the entity in A0 selects setup; any other value runs the
     // three update calls.
-    c.V0 = m.ReadU16((uint)(c.A0 + 44));
+    c.V0 = m.ReadU16(c.A0 + 44);
     if (c.V0 == 0u /* c.V0 == c.Zero */) {
         c.A0 = 0x80180000u * 1;
         c.A0 = c.A0 + 0x424u;
@@ -182,24 +182,24 @@ L_Edge:
     // Result bits 0x7000 and 0x8001 never overlap, so the add acts as an OR. A result of 0xA001
     // sets 0xA001 in 0x801D4340.
     c.V0 = c.A0 & 0x7000u;
-    c.V1 = m.ReadU32((uint)(c.FP + 0));
+    c.V1 = m.ReadU32(c.FP + 0);
     c.V0 = c.V0 + c.A1;
     c.V0 = c.V0 | c.V1;
-    m.WriteU32((uint)(c.FP + 0), c.V0);
+    m.WriteU32(c.FP + 0, c.V0);
     c.V0 = c.S1 << 3;
     c.V0 = c.V0 + c.S1;
     c.V0 = c.V0 << 2;
     c.At = 0x801D0000u * 1;
     c.At = c.At + c.V0;
     c.V1 = m.ReadU16((uint)(c.At + (short)0x3FF8));
-    c.V0 = m.ReadU16((uint)(c.SP + 40));
+    c.V0 = m.ReadU16(c.SP + 40);
     // S5 - 1 is +3 for sensor 0 when S5 started at 4, otherwise -1.
     c.A0 = c.S5 - 1u;
     c.V1 = c.V1 + c.V0;
-    c.V0 = m.ReadU16((uint)(c.S6 + 0));
+    c.V0 = m.ReadU16(c.S6 + 0);
     c.V1 = c.V1 + c.A0;
     c.V0 = c.V0 + c.V1;
-    m.WriteU16((uint)(c.S6 + 0), (ushort)(c.V0));
+    m.WriteU16(c.S6 + 0, (ushort)(c.V0));
     goto L_Exit;
 L_Offset:
     Interrupts.Poll(c, memory);
@@ -209,27 +209,27 @@ L_Offset:
     c.At = 0x801D0000u * 1;
     c.At = c.At + c.V1;
     c.V0 = m.ReadU32((uint)(c.At + (short)0x3FF0));
-    c.A0 = m.ReadU32((uint)(c.FP + 0));
+    c.A0 = m.ReadU32(c.FP + 0);
     c.V0 = c.V0 & 0xF001u;
     c.V0 = c.V0 | c.A0;
-    m.WriteU32((uint)(c.FP + 0), c.V0);
+    m.WriteU32(c.FP + 0, c.V0);
     c.At = 0x801D0000u * 1;
     c.At = c.At + c.V1;
     c.V0 = m.ReadU16((uint)(c.At + (short)0x4008));
-    c.V1 = m.ReadU16((uint)(c.S6 + 0));
+    c.V1 = m.ReadU16(c.S6 + 0);
     c.V0 = c.S5 + c.V0;
     c.V1 = c.V1 + c.V0;
-    m.WriteU16((uint)(c.S6 + 0), (ushort)(c.V1));
+    m.WriteU16(c.S6 + 0, (ushort)(c.V1));
     goto L_Exit;
 L_Wall:
     Interrupts.Poll(c, memory);
-    c.A0 = m.ReadU16((uint)(c.SP + 40));
+    c.A0 = m.ReadU16(c.SP + 40);
     c.At = 0x801D0000u * 1;
     c.At = c.At + c.S2;
     c.V0 = m.ReadU16((uint)(c.At + (short)0x4000));
-    c.V1 = m.ReadU32((uint)(c.FP + 0));
+    c.V1 = m.ReadU32(c.FP + 0);
     c.A0 = c.A0 + c.V0;
-    c.V0 = m.ReadU16((uint)(c.S6 + 0));
+    c.V0 = m.ReadU16(c.S6 + 0);
     c.V1 = c.S7 | c.V1;
     c.V0 = c.V0 + c.A0;
     goto L_Store;
@@ -255,7 +255,7 @@ L_SensorLoop:
         c.S3 = c.V0 * 1;
         c.S4 = c.S1 << 2;
         while (true) { Interrupts.Poll(c, memory);
-            c.V1 = m.ReadU32((uint)(c.S2 + 0));
+            c.V1 = m.ReadU32(c.S2 + 0);
             // Bit 0x80 in a record's flag word skips that sensor.
             c.V0 = c.V1 & 0x80u;
             if (c.V0 != 0u /* c.V0 != c.Zero */) {
@@ -268,7 +268,7 @@ L_SensorLoop:
                     c.V0 = 0x1u * 1;
                 } else {
                     c.V0 = 0x1u * 1;
-                    c.V0 = m.ReadU32((uint)(c.T0 + 0));
+                    c.V0 = m.ReadU32(c.T0 + 0);
                     if (((int)(c.V0)) >= ((int)(0u))) {
                         c.V0 = 0x1u * 1;
                     } else {
@@ -281,7 +281,7 @@ L_SensorLoop:
                         } else {
                             c.V0 = 0x1u * 1;
                             c.V1 = 0x10000u * 1;
-                            c.V0 = m.ReadU32((uint)(c.T0 - 0x4));
+                            c.V0 = m.ReadU32(c.T0 - 0x4);
                             c.V1 = c.V1 | 0xFFFFu;
                             if (((int)(c.V0)) < ((int)(0))) {
                                 c.V0 = 0u - c.V0;
@@ -294,7 +294,7 @@ L_SensorLoop:
                             c.V0 = 0x1u * 1;
                             // V1 was overwritten by the 0x1FFFF bound, so the flag word is
                             // reloaded before the 0x8801 mask below uses it.
-                            c.V1 = m.ReadU32((uint)(c.S2 + 0));
+                            c.V1 = m.ReadU32(c.S2 + 0);
                         }
                     }
                 }
@@ -311,7 +311,7 @@ L_SensorLoop:
                     }
                     c.V0 = 0x8001u * 1;
                 }
-                c.V0 = m.ReadU32((uint)(c.S7 + 0));
+                c.V0 = m.ReadU32(c.S7 + 0);
                 c.V0 = c.V0 & 0x3u;
                 // With bits 0-1 of 0x801D434C set, a record also needs its own bit 0 to be probed.
                 if (c.V0 == 0u /* c.V0 == c.Zero */) {
@@ -331,7 +331,7 @@ L_SensorLoop:
                 c.At = 0x80180000u * 1;
                 c.At = c.At + c.S4;
                 c.V0 = m.ReadU16((uint)(c.At + (short)0x1328));
-                c.A1 = m.ReadU16((uint)(c.S6 + 0));
+                c.A1 = m.ReadU16(c.S6 + 0);
                 c.A0 = c.A0 + c.V0;
                 // Shifting left 16 and arithmetically back keeps the low 16 bits sign-extended, so
                 // 0x8000 becomes -32768.
@@ -359,33 +359,33 @@ L_SensorLoop:
                 // first result word counts as a hit, and the halfword at SP+40 (buffer offset 24)
                 // is later added to 0x800762DE.
                 Dispatcher.Call(c, memory, c.V0);
-                c.V0 = m.ReadU32((uint)(c.S7 + 0));
+                c.V0 = m.ReadU32(c.S7 + 0);
                 c.T0 = m.ReadU32(c.SP + 72);
                 c.V0 = c.V0 & 0x2u;
                 // When bit 1 of 0x801D434C is set, a result with bit 0x10 loses its low two bits,
                 // so the bit 0 test below sees no hit.
                 if (c.V0 != 0u /* c.V0 != c.Zero */) {
-                    c.V1 = m.ReadU32((uint)(c.SP + 16));
+                    c.V1 = m.ReadU32(c.SP + 16);
                     c.V0 = c.V1 & 0x10u;
                     if (c.V0 == 0u /* c.V0 == c.Zero */) {
                         c.V0 = 0xFFFFFFFCu * 1;
                     } else {
                         c.V0 = 0xFFFFFFFCu * 1;
                         c.V0 = c.V1 & c.V0;
-                        m.WriteU32((uint)(c.SP + 16), c.V0);
+                        m.WriteU32(c.SP + 16, c.V0);
                     }
                 }
                 // With result bit 0 clear, the coordinate at 0x800762DE moves by S5 plus the
                 // record halfword at offset 8 (flag 0x800 set) or at offset 0x18, bit 0 is set in
                 // 0x801D4340, and the routine returns. The exception is a record flag word of
                 // exactly 1 while 0x800762E4 is negative.
-                c.A0 = m.ReadU32((uint)(c.SP + 16));
+                c.A0 = m.ReadU32(c.SP + 16);
                 c.V0 = c.A0 & 0x1u;
                 if (c.V0 != 0u /* c.V0 != c.Zero */) {
                     c.V0 = 0x8001u * 1;
                 } else {
                     c.V0 = 0x8001u * 1;
-                    c.V1 = m.ReadU32((uint)(c.S2 + 0));
+                    c.V1 = m.ReadU32(c.S2 + 0);
                     c.V0 = 0x1u * 1;
                     if (c.V1 != c.V0) {
                         c.V0 = c.S0 & 0x800u;
@@ -408,13 +408,13 @@ L_SensorLoop:
                         c.At = c.At + c.S3;
                         c.V0 = m.ReadU16((uint)(c.At + (short)0x4008));
                     }
-                    c.V1 = m.ReadU16((uint)(c.S6 + 0));
+                    c.V1 = m.ReadU16(c.S6 + 0);
                     c.V0 = c.S5 + c.V0;
                     c.V1 = c.V1 + c.V0;
-                    m.WriteU16((uint)(c.S6 + 0), (ushort)(c.V1));
-                    c.V0 = m.ReadU32((uint)(c.FP + 0));
+                    m.WriteU16(c.S6 + 0, (ushort)(c.V1));
+                    c.V0 = m.ReadU32(c.FP + 0);
                     c.V0 = c.V0 | 1u;
-                    m.WriteU32((uint)(c.FP + 0), c.V0);
+                    m.WriteU32(c.FP + 0, c.V0);
                     goto L_Exit;
                 }
                 // A hit whose result bits 0x8003 equal 0x8001 goes to L_Edge for sensors 0 and 1.
@@ -514,8 +514,8 @@ L_SensorLoop:
     c.A3 = 0u * 1;
     c.A0 = 0x80070000u * 1;
     c.A0 = m.ReadU16((uint)(c.A0 + (short)0x62DA));
-    c.V0 = m.ReadU16((uint)(c.S0 + 0));
-    c.A1 = m.ReadU16((uint)(c.S6 + 0));
+    c.V0 = m.ReadU16(c.S0 + 0);
+    c.A1 = m.ReadU16(c.S6 + 0);
     c.A0 = c.A0 + c.V0;
     c.A0 = c.A0 << 16;
     c.V0 = 0x80180000u * 1;
@@ -529,7 +529,7 @@ L_SensorLoop:
     c.A1 = (uint)((int)c.A1 >> 16);
     c.RA = 0x801C3304u * 1;
     Dispatcher.Call(c, memory, c.V0);
-    c.V0 = m.ReadU32((uint)(c.SP + 16));
+    c.V0 = m.ReadU32(c.SP + 16);
     c.V0 = c.V0 & 0x8001u;
     if (c.V0 != 0u /* c.V0 != c.Zero */) {
         c.S1 = 0x2u * 1;
@@ -546,10 +546,10 @@ L_SensorLoop:
 L_SideLoop:
     Interrupts.Poll(c, memory);
     // If records 2 and 3 both carry 0x8000, the side pass ends at once.
-    c.V0 = m.ReadU32((uint)(c.S5 + 0));
+    c.V0 = m.ReadU32(c.S5 + 0);
     c.V0 = c.V0 & 0x8000u;
     if (c.V0 != 0u /* c.V0 != c.Zero */) {
-        c.V0 = m.ReadU32((uint)(c.S5 - 0x24));
+        c.V0 = m.ReadU32(c.S5 - 0x24);
         c.V0 = c.V0 & 0x8000u;
         if (c.V0 != 0u /* c.V0 != c.Zero */) {
             goto L_Exit;
@@ -575,14 +575,14 @@ L_SideLoop:
     } else {
         c.A0 = 0u * 1;
         c.A0 = 0x4000u * 1;
-        c.V0 = (uint)((short)m.ReadU16((uint)(c.S5 - 0x20)));
-        c.A1 = m.ReadU16((uint)(c.S5 - 0x20));
+        c.V0 = (uint)((short)m.ReadU16(c.S5 - 0x20));
+        c.A1 = m.ReadU16(c.S5 - 0x20);
         c.V1 = c.V0 + 0x8u;
         goto L_SideProbe;
     }
     c.V0 = 0x8u * 1;
-    c.V1 = (uint)((short)m.ReadU16((uint)(c.S5 + 0xC)));
-    c.A1 = m.ReadU16((uint)(c.S5 + 0xC));
+    c.V1 = (uint)((short)m.ReadU16(c.S5 + 0xC));
+    c.A1 = m.ReadU16(c.S5 + 0xC);
     c.V1 = c.V0 - c.V1;
 L_SideProbe:
     c.V0 = c.S0 & 0x4000u;
@@ -593,13 +593,13 @@ L_SideProbe:
     c.A2 = c.SP + 16;
     c.A0 = 0x80070000u * 1;
     c.A0 = m.ReadU16((uint)(c.A0 + (short)0x62DA));
-    c.V0 = m.ReadU16((uint)(c.S3 + 0));
+    c.V0 = m.ReadU16(c.S3 + 0);
     c.A3 = 0u * 1;
     c.A0 = c.A0 + c.V0;
     c.A0 = c.A1 + c.A0;
     c.A0 = c.A0 << 16;
-    c.A1 = m.ReadU16((uint)(c.S6 + 0));
-    c.V0 = m.ReadU16((uint)(c.S4 + 0));
+    c.A1 = m.ReadU16(c.S6 + 0);
+    c.V0 = m.ReadU16(c.S4 + 0);
     c.A0 = (uint)((int)c.A0 >> 16);
     c.A1 = c.A1 + c.V0;
     c.A1 = c.A1 << 16;
@@ -608,7 +608,7 @@ L_SideProbe:
     c.A1 = (uint)((int)c.A1 >> 16);
     c.RA = 0x801C33F4u * 1;
     Dispatcher.Call(c, memory, c.V0);
-    c.V0 = m.ReadU32((uint)(c.SP + 16));
+    c.V0 = m.ReadU32(c.SP + 16);
     c.V0 = c.V0 & 0x1u;
     // Each branch advances S2 by exactly one record; jumping past L_SideNext avoids a second step.
     if (c.V0 == 0u /* c.V0 == c.Zero */) {
@@ -616,14 +616,14 @@ L_SideProbe:
         goto L_SideAdvance;
     }
     c.S2 = c.S2 + 0x24;
-    c.V0 = m.ReadU16((uint)(c.S6 + 0));
-    c.A0 = m.ReadU16((uint)(c.SP + 40));
-    c.V1 = m.ReadU32((uint)(c.FP + 0));
+    c.V0 = m.ReadU16(c.S6 + 0);
+    c.A0 = m.ReadU16(c.SP + 40);
+    c.V1 = m.ReadU32(c.FP + 0);
     c.V0 = c.V0 + c.A0;
     c.V1 = c.S7 | c.V1;
 L_Store:
-    m.WriteU16((uint)(c.S6 + 0), (ushort)(c.V0));
-    m.WriteU32((uint)(c.FP + 0), c.V1);
+    m.WriteU16(c.S6 + 0, (ushort)(c.V0));
+    m.WriteU32(c.FP + 0, c.V1);
     goto L_Exit;
 L_SideSecond:
     if (((int)(c.V1)) <= ((int)(0))) {
@@ -637,15 +637,15 @@ L_SideSecond:
             c.A3 = 0u * 1;
             c.A0 = 0x80070000u * 1;
             c.A0 = m.ReadU16((uint)(c.A0 + (short)0x62DA));
-            c.V0 = m.ReadU16((uint)(c.S3 + 0));
+            c.V0 = m.ReadU16(c.S3 + 0);
             c.At = 0x801D0000u * 1;
             c.At = c.At + c.S2;
             c.V1 = m.ReadU16((uint)(c.At + (short)0x4000));
             c.A0 = c.A0 + c.V0;
             c.A0 = c.A1 + c.A0;
             c.A0 = c.A0 << 16;
-            c.A1 = m.ReadU16((uint)(c.S6 + 0));
-            c.V0 = m.ReadU16((uint)(c.S4 + 0));
+            c.A1 = m.ReadU16(c.S6 + 0);
+            c.V0 = m.ReadU16(c.S4 + 0);
             c.A0 = (uint)((int)c.A0 >> 16);
             c.A1 = c.A1 + c.V0;
             c.A1 = c.A1 + c.V1;
@@ -655,7 +655,7 @@ L_SideSecond:
             c.A1 = (uint)((int)c.A1 >> 16);
             c.RA = 0x801C348Cu * 1;
             Dispatcher.Call(c, memory, c.V0);
-            c.V0 = m.ReadU32((uint)(c.SP + 16));
+            c.V0 = m.ReadU32(c.SP + 16);
             c.V0 = c.V0 & 0x1u;
             if (c.V0 != 0u /* c.V0 != c.Zero */) {
                 goto L_Wall;

@@ -294,7 +294,7 @@ public static void EntityBreakable_rbo5(CpuContext c, IMemory m)
             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
             c.A0 = 2148007936u;
             c.A0 -= 10152u;
-            c.A1 = (uint)(c.A0 + 6016u);
+            c.A1 = c.A0 + 6016u;
             c.RA = 2149266904u;
             AllocEntity_rbo5(c, m);
             c.S0 = c.V0;
@@ -370,7 +370,7 @@ public static void EntityUnkId18_rbo5(CpuContext c, IMemory m)
             case 2149267212u:
                 c.A0 = 2149056512u;
                 c.A0 += 1000u;
-                c.S0 = (uint)(c.S3 + 188u);
+                c.S0 = c.S3 + 188u;
                 c.RA = 2149267228u;
                 InitializeEntity_rbo5(c, m);
                 c.S2 = 1u;
@@ -387,7 +387,7 @@ public static void EntityUnkId18_rbo5(CpuContext c, IMemory m)
                     // Each pass fills two consecutive slots, with params 256+n and n for n=1..5.
                     // That makes ten helpers in slots 1–10, followed by ids 25 and 26 in slots 11
                     // and 12.
-                    c.V0 = (uint)(c.S2 + 256u);
+                    c.V0 = c.S2 + 256u;
                     mem.WriteU16(c.S0 + 48u, (ushort)(c.V0));
                     c.S0 = c.S0 + 188u;
                     c.A0 = 23u;
@@ -413,7 +413,7 @@ public static void EntityUnkId18_rbo5(CpuContext c, IMemory m)
                 CreateEntityFromEntity_rbo5(c, m);
                 c.A0 = 26u;
                 c.A1 = c.S3;
-                c.A2 = (uint)(c.S0 + 188u);
+                c.A2 = c.S0 + 188u;
                 c.RA = 2149267340u;
                 CreateEntityFromEntity_rbo5(c, m);
                 break;
@@ -630,7 +630,7 @@ public static void EntityUnkId18_rbo5(CpuContext c, IMemory m)
                 {
                     ZalriVel.Runtime.Interrupts.Poll(c, m);
                     c.A0 = c.S6;
-                    c.A1 = (uint)(c.S6 + 6016u);
+                    c.A1 = c.S6 + 6016u;
                     c.RA = 2149267928u;
                     AllocEntity_rbo5(c, m);
                     c.S1 = c.V0;
@@ -678,7 +678,7 @@ public static void EntityUnkId18_rbo5(CpuContext c, IMemory m)
                 c.A0 = 2148007936u;
                 c.A0 -= 22184u;
                 // The search range is 6016 bytes, which is 32 slots of 188 bytes.
-                c.A1 = (uint)(c.A0 + 6016u);
+                c.A1 = c.A0 + 6016u;
                 c.RA = 2149268048u;
                 AllocEntity_rbo5(c, m);
                 c.S1 = c.V0;

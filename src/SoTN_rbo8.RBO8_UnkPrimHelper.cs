@@ -22,11 +22,11 @@ public static partial class SoTN_rbo8
 
         // Saved registers.
         c.SP = c.SP - 144;
-        mem.WriteU32((uint)(c.SP + 128), c.S0);
+        mem.WriteU32(c.SP + 128, c.S0);
         c.S0 = c.A0;
-        mem.WriteU32((uint)(c.SP + 140), c.RA);
-        mem.WriteU32((uint)(c.SP + 136), c.S2);
-        mem.WriteU32((uint)(c.SP + 132), c.S1);
+        mem.WriteU32(c.SP + 140, c.RA);
+        mem.WriteU32(c.SP + 136, c.S2);
+        mem.WriteU32(c.SP + 132, c.S1);
         // The 8 bytes at this fixed address are copied to SP+120 through unaligned left/right word
         // pairs, which works whatever the source alignment. They become the first argument of
         // RotMatrix.
@@ -52,24 +52,24 @@ public static partial class SoTN_rbo8
             c.A1 = c.SP + 120;
             c.V0 = mem.ReadU32(c.S0);
             c.V0 = mem.ReadU16(c.V0 + 20);
-            mem.WriteU16((uint)(c.SP + 18), (ushort)c.V0);
+            mem.WriteU16(c.SP + 18, (ushort)c.V0);
             c.V0 = mem.ReadU32(c.S0);
             c.V0 = mem.ReadU16(c.V0 + 22);
-            mem.WriteU16((uint)(c.SP + 16), (ushort)c.V0);
+            mem.WriteU16(c.SP + 16, (ushort)c.V0);
             c.V1 = mem.ReadU32(c.S0);
             // The two halves are read back as one little-endian word, offset 22 low and offset 20
             // high, and added to the word at offset 12. So offset 22 gains offset 12, and offset
             // 20 gains offset 14 plus any carry out of the low half. Example: offset 22 = 0xFFFF
             // and offset 12 = 1 give offset 22 = 0, with offset 20 one higher.
-            c.V0 = mem.ReadU32((uint)(c.SP + 16));
+            c.V0 = mem.ReadU32(c.SP + 16);
             c.V1 = mem.ReadU32(c.V1 + 12);
             c.V0 = c.V0 + c.V1;
-            mem.WriteU32((uint)(c.SP + 16), c.V0);
+            mem.WriteU32(c.SP + 16, c.V0);
             c.V1 = mem.ReadU32(c.S0);
-            c.V0 = mem.ReadU16((uint)(c.SP + 18));
+            c.V0 = mem.ReadU16(c.SP + 18);
             mem.WriteU16((uint)((int)c.V1 + 20), (ushort)c.V0);
             c.V1 = mem.ReadU32(c.S0);
-            c.V0 = mem.ReadU16((uint)(c.SP + 16));
+            c.V0 = mem.ReadU16(c.SP + 16);
             mem.WriteU16((uint)((int)c.V1 + 22), (ushort)c.V0);
             c.V1 = mem.ReadU32(c.S0);
             // This is a full 32-bit add: word at 8 += word at 16.
@@ -97,14 +97,14 @@ public static partial class SoTN_rbo8
         mem.WriteU8((uint)((int)c.S0 + 6), (byte)c.V1);
         // The translation is (0, 0, 1024 - offset 24), with offset 24 read signed; 256 gives z =
         // 768.
-        mem.WriteU32((uint)(c.SP + 40), 0);
-        mem.WriteU32((uint)(c.SP + 44), 0);
+        mem.WriteU32(c.SP + 40, 0);
+        mem.WriteU32(c.SP + 44, 0);
         c.V0 = mem.ReadU32(c.S0);
         c.A1 = c.S1;
         c.V1 = (uint)(short)mem.ReadU16(c.V0 + 24);
         c.V0 = 1024;
         c.V0 = c.V0 - c.V1;
-        mem.WriteU32((uint)(c.SP + 48), c.V0);
+        mem.WriteU32(c.SP + 48, c.V0);
         c.RA = 2149210420u;
         SoTN_main.RotMatrix(c, m);
         // Flag 32 adds X then Y rotations by the signed angles at offsets 44 and 46. The Z
@@ -116,12 +116,12 @@ public static partial class SoTN_rbo8
             c.V0 = mem.ReadU32(c.S0);
             c.A0 = mem.ReadU16(c.V0 + 44);
             c.A1 = c.S1;
-            mem.WriteU16((uint)(c.SP + 32), (ushort)c.A0);
+            mem.WriteU16(c.SP + 32, (ushort)c.A0);
             c.V0 = mem.ReadU32(c.S0);
             c.A0 = c.A0 << 16;
             c.V0 = mem.ReadU16(c.V0 + 46);
             c.A0 = (uint)((int)c.A0 >> 16);
-            mem.WriteU16((uint)(c.SP + 34), (ushort)c.V0);
+            mem.WriteU16(c.SP + 34, (ushort)c.V0);
             c.RA = 2149210484u;
             SoTN_main.RotMatrixX(c, m);
             c.A0 = (uint)(short)mem.ReadU16(c.SP + 34);
@@ -135,7 +135,7 @@ public static partial class SoTN_rbo8
         c.A1 = c.S1;
         c.A0 = c.V0 << 16;
         c.A0 = (uint)((int)c.A0 >> 16);
-        mem.WriteU16((uint)(c.SP + 36), (ushort)c.V0);
+        mem.WriteU16(c.SP + 36, (ushort)c.V0);
         c.RA = 2149210528u;
         SoTN_main.RotMatrixZ(c, m);
         // TransMatrix must run before the scale branch, because that branch overwrites the vector
@@ -158,13 +158,13 @@ public static partial class SoTN_rbo8
             c.A0 = c.S1;
             c.V0 = mem.ReadU32(c.S0);
             c.V0 = (uint)(short)mem.ReadU16(c.V0 + 32);
-            mem.WriteU32((uint)(c.SP + 40), c.V0);
+            mem.WriteU32(c.SP + 40, c.V0);
             c.V0 = mem.ReadU32(c.S0);
             c.A1 = c.S2;
             c.V1 = (uint)(short)mem.ReadU16(c.V0 + 34);
             c.V0 = 4096u;
-            mem.WriteU32((uint)(c.SP + 48), c.V0);
-            mem.WriteU32((uint)(c.SP + 44), c.V1);
+            mem.WriteU32(c.SP + 48, c.V0);
+            mem.WriteU32(c.SP + 44, c.V1);
             c.RA = 2149210612u;
             SoTN_main.ScaleMatrix(c, m);
         }
@@ -196,15 +196,15 @@ public static partial class SoTN_rbo8
         c.V1 = c.V0 >> 31;
         c.V0 = c.V0 + c.V1;
         c.V0 = (uint)((int)c.V0 >> 1);
-        mem.WriteU16((uint)(c.SP + 56), (ushort)c.V0);
+        mem.WriteU16(c.SP + 56, (ushort)c.V0);
         c.V0 = mem.ReadU32(c.S0);
         c.V0 = (uint)(short)mem.ReadU16(c.V0 + 30);
-        mem.WriteU16((uint)(c.SP + 60), (ushort)0);
+        mem.WriteU16(c.SP + 60, (ushort)0);
         c.V0 = 0 - c.V0;
         c.V1 = c.V0 >> 31;
         c.V0 = c.V0 + c.V1;
         c.V0 = (uint)((int)c.V0 >> 1);
-        mem.WriteU16((uint)(c.SP + 58), (ushort)c.V0);
+        mem.WriteU16(c.SP + 58, (ushort)c.V0);
         c.V0 = mem.ReadU32(c.S0);
         c.V0 = mem.ReadU16(c.V0 + 28);
         c.V0 = c.V0 << 16;
@@ -212,31 +212,31 @@ public static partial class SoTN_rbo8
         c.V0 = c.V0 >> 31;
         c.V1 = c.V1 + c.V0;
         c.V1 = (uint)((int)c.V1 >> 1);
-        mem.WriteU16((uint)(c.SP + 64), (ushort)c.V1);
+        mem.WriteU16(c.SP + 64, (ushort)c.V1);
         c.V0 = mem.ReadU32(c.S0);
         c.V0 = (uint)(short)mem.ReadU16(c.V0 + 30);
-        mem.WriteU16((uint)(c.SP + 68), (ushort)0);
+        mem.WriteU16(c.SP + 68, (ushort)0);
         c.V0 = 0 - c.V0;
         c.V1 = c.V0 >> 31;
         c.V0 = c.V0 + c.V1;
         c.V0 = (uint)((int)c.V0 >> 1);
-        mem.WriteU16((uint)(c.SP + 66), (ushort)c.V0);
+        mem.WriteU16(c.SP + 66, (ushort)c.V0);
         c.V0 = mem.ReadU32(c.S0);
         c.V0 = (uint)(short)mem.ReadU16(c.V0 + 28);
         c.V0 = 0 - c.V0;
         c.V1 = c.V0 >> 31;
         c.V0 = c.V0 + c.V1;
         c.V0 = (uint)((int)c.V0 >> 1);
-        mem.WriteU16((uint)(c.SP + 72), (ushort)c.V0);
+        mem.WriteU16(c.SP + 72, (ushort)c.V0);
         c.V0 = mem.ReadU32(c.S0);
         c.V1 = mem.ReadU16(c.V0 + 30);
-        mem.WriteU16((uint)(c.SP + 76), (ushort)0);
+        mem.WriteU16(c.SP + 76, (ushort)0);
         c.V1 = c.V1 << 16;
         c.V0 = (uint)((int)c.V1 >> 16);
         c.V1 = c.V1 >> 31;
         c.V0 = c.V0 + c.V1;
         c.V0 = (uint)((int)c.V0 >> 1);
-        mem.WriteU16((uint)(c.SP + 74), (ushort)c.V0);
+        mem.WriteU16(c.SP + 74, (ushort)c.V0);
         c.V0 = mem.ReadU32(c.S0);
         c.V0 = mem.ReadU16(c.V0 + 28);
         c.V0 = c.V0 << 16;
@@ -244,10 +244,10 @@ public static partial class SoTN_rbo8
         c.V0 = c.V0 >> 31;
         c.V1 = c.V1 + c.V0;
         c.V1 = (uint)((int)c.V1 >> 1);
-        mem.WriteU16((uint)(c.SP + 80), (ushort)c.V1);
+        mem.WriteU16(c.SP + 80, (ushort)c.V1);
         c.V0 = mem.ReadU32(c.S0);
         c.V1 = mem.ReadU16(c.V0 + 30);
-        mem.WriteU16((uint)(c.SP + 84), (ushort)0);
+        mem.WriteU16(c.SP + 84, (ushort)0);
         c.V1 = c.V1 << 16;
         c.V0 = (uint)((int)c.V1 >> 16);
         c.V1 = c.V1 >> 31;
@@ -294,10 +294,10 @@ public static partial class SoTN_rbo8
         mem.WriteU32(c.V0, r);
 
         // Restore saved registers.
-        c.RA = mem.ReadU32((uint)(c.SP + 140));
-        c.S2 = mem.ReadU32((uint)(c.SP + 136));
-        c.S1 = mem.ReadU32((uint)(c.SP + 132));
-        c.S0 = mem.ReadU32((uint)(c.SP + 128));
+        c.RA = mem.ReadU32(c.SP + 140);
+        c.S2 = mem.ReadU32(c.SP + 136);
+        c.S1 = mem.ReadU32(c.SP + 132);
+        c.S0 = mem.ReadU32(c.SP + 128);
         c.SP = c.SP + 144;
     }
 
@@ -678,8 +678,8 @@ public static partial class SoTN_rbo8
     {
         var mem = (PSMemory)m;
         c.SP = c.SP - 24;
-        mem.WriteU32((uint)(c.SP + 16), c.S0);
-        mem.WriteU32((uint)(c.SP + 20), c.RA);
+        mem.WriteU32(c.SP + 16, c.S0);
+        mem.WriteU32(c.SP + 20, c.RA);
         c.S0 = c.A0;
         c.RA = 2149212008u;
         // The reset must come first, because it zeroes byte 43, which is set to 8 just after.
@@ -695,8 +695,8 @@ public static partial class SoTN_rbo8
         c.V1 = mem.ReadU32(c.S0);
         c.V0 = 10;
         mem.WriteU16((uint)((int)c.V1 + 50), (ushort)c.V0);
-        c.RA = mem.ReadU32((uint)(c.SP + 20));
-        c.S0 = mem.ReadU32((uint)(c.SP + 16));
+        c.RA = mem.ReadU32(c.SP + 20);
+        c.S0 = mem.ReadU32(c.SP + 16);
         c.SP = c.SP + 24;
         return;
     }

@@ -29,9 +29,9 @@ public static partial class SoTN_rcat {
       mem.WriteU8(c.A1, (byte)((unchecked((byte)0)) & 255u));
       c.V0 = (uint)((uint)((int)c.V0) - 1u);
       if ((int)c.V0 < 0) break;
-      c.A1 = (uint)(c.A1 + 1u);
+      c.A1 = c.A1 + 1u;
     } while (true);
-    c.A1 = (uint)(c.A1 + 1u);
+    c.A1 = c.A1 + 1u;
     c.A1 = c.SP + 16u;
     c.V0 = (uint)(255u);
     // Bytes other than 0xFF are copied as they are. 0xFF copies the byte after it, and only the
@@ -40,35 +40,35 @@ public static partial class SoTN_rcat {
       Interrupts.Poll(c, m);
       c.V1 = (uint)((uint)mem.ReadU8(c.A0));
       if (c.V1 != c.V0) {
-        c.A0 = (uint)(c.A0 + 1u);
+        c.A0 = c.A0 + 1u;
       } else {
-        c.A0 = (uint)(c.A0 + 1u);
+        c.A0 = c.A0 + 1u;
         c.V1 = (uint)((uint)mem.ReadU8(c.A0));
         if (c.V1 == 0u) {
-          c.A0 = (uint)(c.A0 + 1u);
+          c.A0 = c.A0 + 1u;
           break;
         }
-        c.A0 = (uint)(c.A0 + 1u);
+        c.A0 = c.A0 + 1u;
       }
       mem.WriteU8(c.A1, (byte)((unchecked((byte)c.V1)) & 255u));
       // A zero byte adds 4 to the width and is not counted. Any other byte adds 8 and counts as
       // one glyph. For example, 0x41, 0x00, 0x42 then the terminator gives T5 = 2 and S0 = 20.
       if (c.V1 == 0u) {
-        c.A1 = (uint)(c.A1 + 1u);
+        c.A1 = c.A1 + 1u;
       } else {
-        c.A1 = (uint)(c.A1 + 1u);
-        c.T5 = (uint)(c.T5 + 1u);
-        c.S0 = (uint)(c.S0 + 8u);
+        c.A1 = c.A1 + 1u;
+        c.T5 = c.T5 + 1u;
+        c.S0 = c.S0 + 8u;
         continue;
       }
-      c.S0 = (uint)(c.S0 + 4u);
+      c.S0 = c.S0 + 4u;
     } while (true);
     // Asks for one element per counted glyph plus four for the box.
     c.A1 = (uint)(c.T5 & 65535u);
     c.A0 = (uint)(6u);
     c.V0 = (uint)(2147745792u);
-    c.V0 = (uint)((uint)mem.ReadU32(c.V0 - 14408u));
-    c.A1 = (uint)(c.A1 + 4u);
+    c.V0 = (uint)(mem.ReadU32(c.V0 - 14408u));
+    c.A1 = c.A1 + 4u;
     c.RA = (uint)(2149313856u);
     Dispatcher.Call(c, m, c.V0);
     // Sign-extends the 16-bit result, so 0xFFFF compares equal to -1 and nothing is laid out.
@@ -87,7 +87,7 @@ public static partial class SoTN_rcat {
       c.V0 = c.V0 + c.V1;
       c.V0 = c.V0 << 2;
       c.V1 = (uint)(2148007936u);
-      c.V1 = (uint)(c.V1 + 28652u);
+      c.V1 = c.V1 + 28652u;
       // Elements are 52 bytes apart (13 * 4 * idx). For example, index 3 starts 156 bytes past the
       // table base.
       c.T4 = (uint)(c.V0 + c.V1);
@@ -126,14 +126,14 @@ public static partial class SoTN_rcat {
         c.T5 = (uint)(c.V0 - c.S0);
       } else {
         c.T5 = (uint)(7u);
-        c.S0 = (uint)(c.S0 + 4u);
+        c.S0 = c.S0 + 4u;
       }
       // V1 is the text end. The first element spans start to end+32, and the fourth spans start+10
       // to end+24.
       c.V1 = (uint)(c.T5 + c.S0);
-      c.V0 = (uint)(c.V1 + 32u);
-      c.T2 = (uint)(c.T5 + 10u);
-      c.T3 = (uint)(c.V1 + 24u);
+      c.V0 = c.V1 + 32u;
+      c.T2 = c.T5 + 10u;
+      c.T3 = c.V1 + 24u;
       mem.WriteU16(c.T4 + 44u, (ushort)((unchecked((ushort)c.V0)) & 65535u));
       mem.WriteU16(c.T4 + 20u, (ushort)((unchecked((ushort)c.V0)) & 65535u));
       c.V0 = (uint)(208u);
@@ -148,7 +148,7 @@ public static partial class SoTN_rcat {
       c.A1 = (uint)(31u);
       c.A0 = (uint)(407u);
       mem.WriteU16(c.T4 + 50u, (ushort)((unchecked((ushort)c.V0)) & 65535u));
-      c.V0 = (uint)(c.T5 - 6u);
+      c.V0 = c.T5 - 6u;
       c.T1 = (uint)(203u);
       c.T0 = (uint)(16u);
       c.A2 = (uint)(24u);
@@ -156,11 +156,11 @@ public static partial class SoTN_rcat {
       mem.WriteU16(c.T4 + 32u, (ushort)((unchecked((ushort)c.T5)) & 65535u));
       mem.WriteU16(c.T4 + 8u, (ushort)((unchecked((ushort)c.T5)) & 65535u));
       // The first glyph sits 16 past the text start.
-      c.T5 = (uint)(c.T5 + 16u);
+      c.T5 = c.T5 + 16u;
       // Offset 0 links to the next element. The list is walked in a fixed order: box, two
       // same-shaped pieces at start-6 and end+22, then the strip.
-      c.T4 = (uint)((uint)mem.ReadU32(c.T4));
-      c.V1 = (uint)(c.V1 + 22u);
+      c.T4 = (uint)(mem.ReadU32(c.T4));
+      c.V1 = c.V1 + 22u;
       mem.WriteU16(c.T4 + 8u, (ushort)((unchecked((ushort)c.V0)) & 65535u));
       c.V0 = (uint)(128u);
       mem.WriteU16(c.T4 + 26u, (ushort)((unchecked((ushort)c.A1)) & 65535u));
@@ -172,7 +172,7 @@ public static partial class SoTN_rcat {
       mem.WriteU8(c.T4 + 25u, (byte)((unchecked((byte)c.A2)) & 255u));
       mem.WriteU16(c.T4 + 38u, (ushort)((unchecked((ushort)c.A3)) & 65535u));
       mem.WriteU16(c.T4 + 50u, (ushort)((unchecked((ushort)0)) & 65535u));
-      c.T4 = (uint)((uint)mem.ReadU32(c.T4));
+      c.T4 = (uint)(mem.ReadU32(c.T4));
       c.V0 = (uint)(168u);
       mem.WriteU16(c.T4 + 26u, (ushort)((unchecked((ushort)c.A1)) & 65535u));
       mem.WriteU16(c.T4 + 14u, (ushort)((unchecked((ushort)c.A0)) & 65535u));
@@ -184,7 +184,7 @@ public static partial class SoTN_rcat {
       mem.WriteU8(c.T4 + 25u, (byte)((unchecked((byte)c.A2)) & 255u));
       mem.WriteU16(c.T4 + 38u, (ushort)((unchecked((ushort)c.A3)) & 65535u));
       mem.WriteU16(c.T4 + 50u, (ushort)((unchecked((ushort)0)) & 65535u));
-      c.T4 = (uint)((uint)mem.ReadU32(c.T4));
+      c.T4 = (uint)(mem.ReadU32(c.T4));
       c.V0 = (uint)(4u);
       mem.WriteU8(c.T4 + 7u, (byte)((unchecked((byte)c.V0)) & 255u));
       c.V0 = (uint)(205u);
@@ -213,7 +213,7 @@ public static partial class SoTN_rcat {
       mem.WriteU8(c.T4 + 37u, (byte)((unchecked((byte)c.V0)) & 255u));
       mem.WriteU16(c.T4 + 38u, (ushort)((unchecked((ushort)c.A3)) & 65535u));
       mem.WriteU16(c.T4 + 50u, (ushort)((unchecked((ushort)0)) & 65535u));
-      c.T4 = (uint)((uint)mem.ReadU32(c.T4));
+      c.T4 = (uint)(mem.ReadU32(c.T4));
       // A null link here means the string had no nonzero bytes, so there are no glyph elements.
       if (c.T4 == 0u) {
         c.A1 = c.SP + 16u;
@@ -230,11 +230,11 @@ public static partial class SoTN_rcat {
           // Zero bytes use no element and advance 4, as in the width pass. The loop stops when the
           // element list ends, not at the end of the buffer.
           if (c.V1 == 0u) {
-            c.A1 = (uint)(c.A1 + 1u);
-            c.T5 = (uint)(c.T5 + 4u);
+            c.A1 = c.A1 + 1u;
+            c.T5 = c.T5 + 4u;
             continue;
           }
-          c.A1 = (uint)(c.A1 + 1u);
+          c.A1 = c.A1 + 1u;
           mem.WriteU16(c.T4 + 8u, (ushort)((unchecked((ushort)c.T5)) & 65535u));
           // The low nibble picks the column and the high nibble the row of 8-pixel cells. For
           // example, 0x41 gives 8 and 32.
@@ -251,8 +251,8 @@ public static partial class SoTN_rcat {
           mem.WriteU16(c.T4 + 38u, (ushort)((unchecked((ushort)c.A3)) & 65535u));
           mem.WriteU16(c.T4 + 50u, (ushort)((unchecked((ushort)0)) & 65535u));
           mem.WriteU16(c.T4 + 10u, (ushort)((unchecked((ushort)c.A2)) & 65535u));
-          c.T4 = (uint)((uint)mem.ReadU32(c.T4));
-          c.T5 = (uint)(c.T5 + 8u);
+          c.T4 = (uint)(mem.ReadU32(c.T4));
+          c.T5 = c.T5 + 8u;
         } while (c.T4 != 0u);
       }
       // Written only when the elements were obtained.
@@ -260,9 +260,9 @@ public static partial class SoTN_rcat {
       c.At = (uint)(2148073472u);
       mem.WriteU32(c.At + 29712u, c.V0);
     }
-    c.RA = (uint)mem.ReadU32(c.SP + 88u);
-    c.S1 = (uint)mem.ReadU32(c.SP + 84u);
-    c.S0 = (uint)mem.ReadU32(c.SP + 80u);
+    c.RA = mem.ReadU32(c.SP + 88u);
+    c.S1 = mem.ReadU32(c.SP + 84u);
+    c.S0 = mem.ReadU32(c.SP + 80u);
     c.SP = c.SP + 96u;
   }
 }

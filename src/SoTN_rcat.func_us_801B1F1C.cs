@@ -20,7 +20,7 @@ namespace Recompiled
             // The step halfword at entity offset 44 is passed in A1 and printed before it is
             // dispatched on.
             c.A0 = 2149253120u;
-            c.A0 = (uint)(c.A0 - 2580);
+            c.A0 = c.A0 - 2580;
             c.RA = 2149261124u;
             SoTN_main.FntPrint(c, m);
             (c.V1) = mem.ReadU16(c.S1 + 44);
@@ -50,7 +50,7 @@ namespace Recompiled
                 }
                 L_801B1FB0:
                 c.A0 = 2149056512u;
-                c.A0 = (uint)(c.A0 + 4048);
+                c.A0 = c.A0 + 4048;
                 c.RA = 2149261184u;
                 InitializeEntity_rcat(c, m);
                 (c.V0) = mem.ReadU16(c.S1 + 48);
@@ -64,7 +64,7 @@ namespace Recompiled
                 {
                     c.A0 = c.S1;
                     c.V1 = 2147942400u;
-                    c.V1 = (uint)(c.V1 + 12448);
+                    c.V1 = c.V1 + 12448;
                     (c.V0) = mem.ReadU32(c.V1);
                     c.V0 = (uint)(c.V0 & 65407);
                     mem.WriteU32(c.V1, c.V0);
@@ -76,9 +76,9 @@ namespace Recompiled
                 // 32772, 32774, 32775 and 32776 in turn.
                 c.A0 = 32772u;
                 c.A1 = 2147942400u;
-                c.A1 = (uint)(c.A1 + 12448);
+                c.A1 = c.A1 + 12448;
                 c.S0 = 2147745792u;
-                c.S0 = (uint)(c.S0 - 14380);
+                c.S0 = c.S0 - 14380;
                 (c.V0) = mem.ReadU32(c.A1);
                 (c.V1) = mem.ReadU32(c.S0);
                 c.V0 = (uint)(c.V0 | 128);
@@ -105,7 +105,7 @@ namespace Recompiled
                 goto L_801B21BC;
                 L_801B20D8:
                 c.S0 = 2147745792u;
-                c.S0 = (uint)(c.S0 - 14380);
+                c.S0 = c.S0 - 14380;
                 (c.V0) = mem.ReadU32(c.S0);
                 c.A0 = 40963u;
                 c.RA = 2149261360u;
@@ -130,9 +130,9 @@ namespace Recompiled
                 L_801B213C:
                 c.A0 = 32772u;
                 c.A1 = 2147942400u;
-                c.A1 = (uint)(c.A1 + 12448);
+                c.A1 = c.A1 + 12448;
                 c.S0 = 2147745792u;
-                c.S0 = (uint)(c.S0 - 14380);
+                c.S0 = c.S0 - 14380;
                 (c.V0) = mem.ReadU32(c.A1);
                 (c.V1) = mem.ReadU32(c.S0);
                 c.V0 = (uint)(c.V0 | 128);
@@ -160,13 +160,13 @@ namespace Recompiled
                 ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                 L_801B21B0:
                 (c.V0) = mem.ReadU16(c.S1 + 44);
-                c.V0 = (uint)(c.V0 + 1);
+                c.V0 = c.V0 + 1;
                 mem.WriteU16(c.S1 + 44, (ushort)(c.V0));
                 goto L_801B21BC;
                 // Bit 7 is set again on every frame and the step never changes here.
                 L_801B21A8:
                 c.V1 = 2147942400u;
-                c.V1 = (uint)(c.V1 + 12448);
+                c.V1 = c.V1 + 12448;
                 (c.V0) = mem.ReadU32(c.V1);
                 c.V0 = (uint)(c.V0 | 128);
                 mem.WriteU32(c.V1, c.V0);
@@ -202,9 +202,9 @@ namespace Recompiled
                 c.V0 = (uint)((int)c.V0 >> 16);
                 c.V0 = (int)c.V0 < -62 ? 1u : 0u;
                 if (c.V0 == 0) break;
-                c.V0 = (uint)(c.S1 + 62);
+                c.V0 = c.S1 + 62;
             }
-            c.V0 = (uint)(c.S1 + 62);
+            c.V0 = c.S1 + 62;
             c.V0 = 1u;
             c.At = 2147745792u;
             // The branch of func_us_801B1F1C that tests this byte does nothing until it is
@@ -221,7 +221,7 @@ namespace Recompiled
                 // the index of the first record.
                 c.A0 = 4u;
                 (c.V0) = mem.ReadU16(c.S0 + 44);
-                c.V0 = (uint)(c.V0 + 1);
+                c.V0 = c.V0 + 1;
                 mem.WriteU16(c.S0 + 44, (ushort)(c.V0));
                 c.V0 = 2147745792u;
                 (c.V0) = mem.ReadU32(c.V0 - 14408);
@@ -256,7 +256,7 @@ namespace Recompiled
                 c.V0 = (uint)(c.V0 + c.V1);
                 c.V0 = (uint)(c.V0 << 2);
                 c.V1 = 2148007936u;
-                c.V1 = (uint)(c.V1 + 28652);
+                c.V1 = c.V1 + 28652;
                 c.A2 = (uint)(c.V0 + c.V1);
                 if (c.A2 == 0)
                 {
@@ -279,7 +279,7 @@ namespace Recompiled
                         c.V1 = (uint)(c.V1 - c.V0);
                         c.V1 = (uint)(c.V1 << 1);
                         c.V1 = (uint)(c.S1 + c.V1);
-                        c.A1 = (uint)(c.V1 + 62);
+                        c.A1 = c.V1 + 62;
                         // The row is A3 >> 3 and the top y is 220 - 95 * row, computed as (3r*32)
                         // - r. Record 9 is column 1, row 1, so its x runs from S1+62 to S1+124 and
                         // its y from 125 down to 30.
@@ -317,18 +317,18 @@ namespace Recompiled
                         mem.WriteU16(c.A2 + 50, (ushort)(c.V0));
                         // The bottom y is the stored top y minus 95. It is read back from offset
                         // 10 so both corners use the same truncated 16-bit value.
-                        c.V1 = (uint)(c.V1 - 95);
+                        c.V1 = c.V1 - 95;
                         mem.WriteU16(c.A2 + 34, (ushort)(c.V1));
                         mem.WriteU16(c.A2 + 46, (ushort)(c.V1));
                         c.V0 = 2147745792u;
                         (c.V0) = mem.ReadU8(c.V0 - 16842);
                         if (c.V0 != 0)
                         {
-                            c.A3 = (uint)(c.A3 + 1);
+                            c.A3 = c.A3 + 1;
                         }
                         else
                         {
-                            c.A3 = (uint)(c.A3 + 1);
+                            c.A3 = c.A3 + 1;
                             c.V0 = 14u;
                             mem.WriteU16(c.A2 + 50, (ushort)(c.V0));
                         }
@@ -350,7 +350,7 @@ namespace Recompiled
             c.V1 = (uint)(c.V1 + c.V0);
             c.V1 = (uint)(c.V1 << 2);
             c.V0 = 2148007936u;
-            c.V0 = (uint)(c.V0 + 28652);
+            c.V0 = c.V0 + 28652;
             c.A2 = (uint)(c.V1 + c.V0);
             if (c.A2 == 0)
             {
@@ -390,7 +390,7 @@ namespace Recompiled
                         else
                         {
                             (c.V0) = mem.ReadU8(c.A2 + 4);
-                            c.V0 = (uint)(c.V0 + 2);
+                            c.V0 = c.V0 + 2;
                             mem.WriteU8(c.A2 + 4, (byte)(c.V0));
                             mem.WriteU8(c.A2 + 6, (byte)(c.V0));
                             mem.WriteU8(c.A2 + 5, (byte)(c.V0));
@@ -409,16 +409,16 @@ namespace Recompiled
                     c.V1 = (uint)(c.V1 - c.V0);
                     c.V1 = (uint)(c.V1 << 1);
                     c.V1 = (uint)(c.S1 + c.V1);
-                    c.V0 = (uint)(c.V1 + 62);
+                    c.V0 = c.V1 + 62;
                     mem.WriteU16(c.A2 + 32, (ushort)(c.V1));
                     mem.WriteU16(c.A2 + 8, (ushort)(c.V1));
                     mem.WriteU16(c.A2 + 44, (ushort)(c.V0));
                     mem.WriteU16(c.A2 + 20, (ushort)(c.V0));
                     (c.A2) = mem.ReadU32(c.A2);
                     if (c.A2 == 0) break;
-                    c.A3 = (uint)(c.A3 + 1);
+                    c.A3 = c.A3 + 1;
                 }
-                c.A3 = (uint)(c.A3 + 1);
+                c.A3 = c.A3 + 1;
             }
             c.V0 = 2147745792u;
             (c.V0) = mem.ReadU8(c.V0 - 16842);
@@ -426,7 +426,7 @@ namespace Recompiled
             L_801B900C:
             mem.WriteU8(c.S0 + 128, (byte)(c.V0));
             c.A0 = 2149253120u;
-            c.A0 = (uint)(c.A0 - 2544);
+            c.A0 = c.A0 - 2544;
             // The offset is printed as a signed 16-bit number.
             c.A1 = (uint)(c.S1 << 16);
             c.A1 = (uint)((int)c.A1 >> 16);

@@ -24,10 +24,10 @@ namespace Recompiled
             Memory.PSMemory mem = (Memory.PSMemory)m;
 rcen_801a2074:
             c.SP = c.SP - 24;
-            mem.WriteU32((uint)(c.SP + 16), c.S0);
+            mem.WriteU32(c.SP + 16, c.S0);
             c.S0 = c.A0;
-            mem.WriteU32((uint)(c.SP + 20), c.RA);
-            c.V0 = mem.ReadU32((uint)(c.S0 + 52));
+            mem.WriteU32(c.SP + 20, c.RA);
+            c.V0 = mem.ReadU32(c.S0 + 52);
             c.V1 = 8388608;
             c.V0 = (uint)(c.V0 & c.V1);
             // The callback must run before the wipe because its argument is read from the object
@@ -35,8 +35,8 @@ rcen_801a2074:
             if (c.V0 != 0)
             {
                 c.V0 = 2147745792;
-                c.V0 = mem.ReadU32((uint)(c.V0 - 14412));
-                c.A0 = mem.ReadU32((uint)(c.S0 + 100));
+                c.V0 = mem.ReadU32(c.V0 - 14412);
+                c.A0 = mem.ReadU32(c.S0 + 100);
                 c.RA = 2149202108;
                 Dispatch.Dispatcher.Call(c, m, c.V0);
             }
@@ -56,8 +56,8 @@ rcen_801a20a0:
                 goto rcen_801a20a0;
             }
             c.A0 = c.A0 + 4;
-            c.RA = mem.ReadU32((uint)(c.SP + 20));
-            c.S0 = mem.ReadU32((uint)(c.SP + 16));
+            c.RA = mem.ReadU32(c.SP + 20);
+            c.S0 = mem.ReadU32(c.SP + 16);
             c.SP = c.SP + 24;
             return;
         }
@@ -77,21 +77,21 @@ rcen_801a16b8:
             c.V0 = (uint)(c.V0 - c.A0);
             c.V0 = (uint)(c.V0 << 2);
             c.V1 = 2147942400;
-            c.V1 = (uint)(c.V1 + 13272);
-            mem.WriteU32((uint)(c.SP + 16), c.S0);
+            c.V1 = c.V1 + 13272;
+            mem.WriteU32(c.SP + 16, c.S0);
             c.S0 = (uint)(c.V0 + c.V1);
             c.V1 = 2148007936;
-            c.V1 = (uint)(c.V1 - 4324);
+            c.V1 = c.V1 - 4324;
             // Clears objects from the index up to the fixed end address. An index at or past the
             // end clears nothing.
             c.V0 = (uint)(c.S0 < c.V1 ? 1 : 0);
-            mem.WriteU32((uint)(c.SP + 24), c.RA);
+            mem.WriteU32(c.SP + 24, c.RA);
             if (c.V0 == 0)
             {
-                mem.WriteU32((uint)(c.SP + 20), c.S1);
+                mem.WriteU32(c.SP + 20, c.S1);
                 goto rcen_801a172c;
             }
-            mem.WriteU32((uint)(c.SP + 20), c.S1);
+            mem.WriteU32(c.SP + 20, c.S1);
             c.S1 = c.V1;
 rcen_801a1708:
             Interrupts.Poll(c, m);
@@ -105,9 +105,9 @@ rcen_801a1708:
                 goto rcen_801a1708;
             }
 rcen_801a172c:
-            c.RA = mem.ReadU32((uint)(c.SP + 24));
-            c.S1 = mem.ReadU32((uint)(c.SP + 20));
-            c.S0 = mem.ReadU32((uint)(c.SP + 16));
+            c.RA = mem.ReadU32(c.SP + 24);
+            c.S1 = mem.ReadU32(c.SP + 20);
+            c.S0 = mem.ReadU32(c.SP + 16);
             c.SP = c.SP + 32;
             return;
         }
@@ -119,7 +119,7 @@ rcen_801a172c:
         public static void RCEN_PreventEntityFromRespawning(CpuContext c, Memory.IMemory m)
         {
             Memory.PSMemory mem = (Memory.PSMemory)m;
-            c.A0 = mem.ReadU16((uint)(c.A0 + 50));
+            c.A0 = mem.ReadU16(c.A0 + 50);
             if (c.A0 == 0)
             {
                 c.A0 = c.A0 - 1;
@@ -129,15 +129,15 @@ rcen_801a172c:
             c.V1 = (uint)(c.A0 >> 5);
             c.V1 = c.V1 & 65535;
             c.V0 = 2148073472;
-            c.V0 = (uint)(c.V0 + 29736);
+            c.V0 = c.V0 + 29736;
             c.V1 = (uint)(c.V1 << 2);
             c.V1 = (uint)(c.V1 + c.V0);
             c.A0 = c.A0 & 31;
             c.V0 = 1;
-            c.A1 = mem.ReadU32((uint)(c.V1 + 0));
+            c.A1 = mem.ReadU32(c.V1 + 0);
             c.V0 = (uint)(c.V0 << ((int)c.A0 & 31));
             c.V0 = (uint)(c.V0 | c.A1);
-            mem.WriteU32((uint)(c.V1 + 0), c.V0);
+            mem.WriteU32(c.V1 + 0, c.V0);
             return;
         }
         /// <summary>
@@ -152,8 +152,8 @@ rcen_801a172c:
             Memory.PSMemory mem = (Memory.PSMemory)m;
 rcen_801a3990:
             c.A3 = 0;
-            c.V0 = mem.ReadU16((uint)(c.A1 + 80));
-            c.V1 = (uint)(short)mem.ReadU16((uint)(c.A1 + 82));
+            c.V0 = mem.ReadU16(c.A1 + 80);
+            c.V1 = (uint)(short)mem.ReadU16(c.A1 + 82);
             // The index counts pairs, so it is doubled for the byte offset; for example, index 3
             // reads bytes 6 and 7.
             c.V0 = (uint)(c.V0 << 1);
@@ -164,7 +164,7 @@ rcen_801a3990:
                 goto rcen_801a39ec;
             }
             c.A2 = c.A0 + c.V0;
-            c.V1 = mem.ReadU8((uint)(c.A2 + 0));
+            c.V1 = mem.ReadU8(c.A2 + 0);
             // Duration 0 ends the table and wraps to the first pair. Duration 255 ends it and
             // holds: nothing is written and 0 is returned.
             if (c.V1 == 0)
@@ -184,40 +184,40 @@ rcen_801a3990:
 // The decrement below consumes the new pair's duration in the same call. A duration of 3 therefore
 // shows the frame for three calls, including this one.
 rcen_801a3a04:
-            c.V0 = mem.ReadU8((uint)(c.A2 + 0));
+            c.V0 = mem.ReadU8(c.A2 + 0);
             c.A2 = c.A2 + 1;
-            mem.WriteU16((uint)(c.A1 + 82), (ushort)(c.V0));
-            c.V1 = mem.ReadU8((uint)(c.A2 + 0));
-            c.V0 = mem.ReadU16((uint)(c.A1 + 80));
+            mem.WriteU16(c.A1 + 82, (ushort)(c.V0));
+            c.V1 = mem.ReadU8(c.A2 + 0);
+            c.V0 = mem.ReadU16(c.A1 + 80);
             c.A2 = c.A2 + 1;
             c.V0 = c.V0 + 1;
-            mem.WriteU16((uint)(c.A1 + 80), (ushort)(c.V0));
-            mem.WriteU16((uint)(c.A1 + 86), (ushort)(c.V1));
+            mem.WriteU16(c.A1 + 80, (ushort)(c.V0));
+            mem.WriteU16(c.A1 + 86, (ushort)(c.V1));
             goto rcen_801a39f8;
 rcen_801a3a34:
             c.A2 = c.A0;
-            mem.WriteU16((uint)(c.A1 + 80), (ushort)(0));
-            mem.WriteU16((uint)(c.A1 + 82), (ushort)(0));
-            c.V1 = mem.ReadU8((uint)(c.A2 + 0));
+            mem.WriteU16(c.A1 + 80, (ushort)(0));
+            mem.WriteU16(c.A1 + 82, (ushort)(0));
+            c.V1 = mem.ReadU8(c.A2 + 0);
             c.V0 = 0;
-            mem.WriteU16((uint)(c.A1 + 82), (ushort)(c.V1));
-            c.V1 = mem.ReadU16((uint)(c.A1 + 80));
-            c.A0 = mem.ReadU8((uint)(c.A2 + 1));
+            mem.WriteU16(c.A1 + 82, (ushort)(c.V1));
+            c.V1 = mem.ReadU16(c.A1 + 80);
+            c.A0 = mem.ReadU8(c.A2 + 1);
             c.V1 = c.V1 + 1;
-            mem.WriteU16((uint)(c.A1 + 80), (ushort)(c.V1));
-            mem.WriteU16((uint)(c.A1 + 86), (ushort)(c.A0));
+            mem.WriteU16(c.A1 + 80, (ushort)(c.V1));
+            mem.WriteU16(c.A1 + 86, (ushort)(c.A0));
             return;
 rcen_801a39ec:
 rcen_801a39f8:
-            c.V1 = mem.ReadU16((uint)(c.A1 + 82));
+            c.V1 = mem.ReadU16(c.A1 + 82);
             c.V0 = (uint)(c.A3 | 1);
             c.V1 = c.V1 - 1;
-            mem.WriteU16((uint)(c.A1 + 82), (ushort)(c.V1));
+            mem.WriteU16(c.A1 + 82, (ushort)(c.V1));
             // A2 already points past the current pair, so A2 - 1 is its frame byte. +86 is
             // rewritten on every call.
-            c.V1 = mem.ReadU8((uint)(c.A2 - 1));
+            c.V1 = mem.ReadU8(c.A2 - 1);
             c.V0 = (uint)(c.V0 & 255);
-            mem.WriteU16((uint)(c.A1 + 86), (ushort)(c.V1));
+            mem.WriteU16(c.A1 + 86, (ushort)(c.V1));
 rcen_801a3aa0:
             return;
         }
@@ -231,24 +231,24 @@ rcen_801a3aa0:
             Memory.PSMemory mem = (Memory.PSMemory)m;
 rcen_801a3a6c:
             c.SP = c.SP - 32;
-            mem.WriteU32((uint)(c.SP + 16), c.S0);
+            mem.WriteU32(c.SP + 16, c.S0);
             c.S0 = c.A1;
-            mem.WriteU32((uint)(c.SP + 28), c.RA);
-            mem.WriteU32((uint)(c.SP + 24), c.S2);
-            mem.WriteU32((uint)(c.SP + 20), c.S1);
-            c.V0 = mem.ReadU16((uint)(c.S0 + 80));
+            mem.WriteU32(c.SP + 28, c.RA);
+            mem.WriteU32(c.SP + 24, c.S2);
+            mem.WriteU32(c.SP + 20, c.S1);
+            c.V0 = mem.ReadU16(c.S0 + 80);
             c.A1 = 0;
             c.V0 = (uint)(c.V0 << 1);
             c.V0 = c.V0 & 65535;
             c.S1 = c.A0 + c.V0;
-            c.V0 = (uint)(short)mem.ReadU16((uint)(c.S0 + 82));
+            c.V0 = (uint)(short)mem.ReadU16(c.S0 + 82);
             if (c.V0 != 0)
             {
                 c.S2 = c.A2;
                 goto rcen_801a3aec;
             }
             c.S2 = c.A2;
-            c.V1 = mem.ReadU8((uint)(c.S1 + 0));
+            c.V1 = mem.ReadU8(c.S1 + 0);
             if (c.V1 == 0)
             {
                 c.V0 = 255;
@@ -265,8 +265,8 @@ rcen_801a3a6c:
             goto rcen_801a3bb8;
 rcen_801a3acc:
             c.S1 = c.A0;
-            mem.WriteU16((uint)(c.S0 + 80), (ushort)(0));
-            mem.WriteU16((uint)(c.S0 + 82), (ushort)(0));
+            mem.WriteU16(c.S0 + 80, (ushort)(0));
+            mem.WriteU16(c.S0 + 82, (ushort)(0));
             c.RA = 2149202700;
             Dispatch.Dispatcher.Call(c, m, 2149188716);
             // Extra delay = (A2 & 255) * returned value >> 8, stored as a byte at +187 (truncated
@@ -280,47 +280,47 @@ rcen_801a3acc:
             }
             c.V0 = c.LO;
             c.V0 = (uint)unchecked((int)c.V0 >> 8);
-            mem.WriteU8((uint)(c.S0 + 187), (byte)(c.V0));
-            c.V1 = mem.ReadU8((uint)(c.S1 + 0));
-            c.A0 = mem.ReadU8((uint)(c.S0 + 187));
+            mem.WriteU8(c.S0 + 187, (byte)(c.V0));
+            c.V1 = mem.ReadU8(c.S1 + 0);
+            c.A0 = mem.ReadU8(c.S0 + 187);
             c.V0 = 0;
             c.V1 = c.V1 + c.A0;
-            mem.WriteU16((uint)(c.S0 + 82), (ushort)(c.V1));
-            c.V1 = mem.ReadU16((uint)(c.S0 + 80));
-            c.A0 = mem.ReadU8((uint)(c.S1 + 1));
+            mem.WriteU16(c.S0 + 82, (ushort)(c.V1));
+            c.V1 = mem.ReadU16(c.S0 + 80);
+            c.A0 = mem.ReadU8(c.S1 + 1);
             c.V1 = c.V1 + 1;
-            mem.WriteU16((uint)(c.S0 + 80), (ushort)(c.V1));
-            mem.WriteU16((uint)(c.S0 + 86), (ushort)(c.A0));
+            mem.WriteU16(c.S0 + 80, (ushort)(c.V1));
+            mem.WriteU16(c.S0 + 86, (ushort)(c.A0));
             goto rcen_801a3bb8;
 rcen_801a3aec:
-            c.V1 = mem.ReadU16((uint)(c.S0 + 82));
+            c.V1 = mem.ReadU16(c.S0 + 82);
             c.V0 = (uint)(c.A1 | 1);
             c.V1 = c.V1 - 1;
-            mem.WriteU16((uint)(c.S0 + 82), (ushort)(c.V1));
-            c.V1 = mem.ReadU8((uint)(c.S1 - 1));
+            mem.WriteU16(c.S0 + 82, (ushort)(c.V1));
+            c.V1 = mem.ReadU8(c.S1 - 1);
             c.V0 = (uint)(c.V0 & 255);
-            mem.WriteU16((uint)(c.S0 + 86), (ushort)(c.V1));
+            mem.WriteU16(c.S0 + 86, (ushort)(c.V1));
             goto rcen_801a3bb8;
 rcen_801a3b2c:
-            c.V0 = mem.ReadU8((uint)(c.S1 + 0));
+            c.V0 = mem.ReadU8(c.S1 + 0);
             c.S1 = c.S1 + 1;
-            c.V1 = mem.ReadU8((uint)(c.S0 + 187));
+            c.V1 = mem.ReadU8(c.S0 + 187);
             // The duration byte is widened before the delay is added, so 250 + 20 stores 270 in
             // the halfword at +82.
             c.V0 = c.V0 + c.V1;
-            mem.WriteU16((uint)(c.S0 + 82), (ushort)(c.V0));
-            c.V1 = mem.ReadU8((uint)(c.S1 + 0));
-            c.V0 = mem.ReadU16((uint)(c.S0 + 80));
+            mem.WriteU16(c.S0 + 82, (ushort)(c.V0));
+            c.V1 = mem.ReadU8(c.S1 + 0);
+            c.V0 = mem.ReadU16(c.S0 + 80);
             c.S1 = c.S1 + 1;
             c.V0 = c.V0 + 1;
-            mem.WriteU16((uint)(c.S0 + 80), (ushort)(c.V0));
-            mem.WriteU16((uint)(c.S0 + 86), (ushort)(c.V1));
+            mem.WriteU16(c.S0 + 80, (ushort)(c.V0));
+            mem.WriteU16(c.S0 + 86, (ushort)(c.V1));
             goto rcen_801a3aec;
 rcen_801a3bb8:
-            c.RA = mem.ReadU32((uint)(c.SP + 28));
-            c.S2 = mem.ReadU32((uint)(c.SP + 24));
-            c.S1 = mem.ReadU32((uint)(c.SP + 20));
-            c.S0 = mem.ReadU32((uint)(c.SP + 16));
+            c.RA = mem.ReadU32(c.SP + 28);
+            c.S2 = mem.ReadU32(c.SP + 24);
+            c.S1 = mem.ReadU32(c.SP + 20);
+            c.S0 = mem.ReadU32(c.SP + 16);
             c.SP = c.SP + 32;
             return;
         }
@@ -334,10 +334,10 @@ rcen_801a3bb8:
         {
             Memory.PSMemory mem = (Memory.PSMemory)m;
             c.V0 = 2147942400;
-            c.V0 = mem.ReadU32((uint)(c.V0 - 15432));
-            c.V1 = mem.ReadU16((uint)(c.V0 + 2));
+            c.V0 = mem.ReadU32(c.V0 - 15432);
+            c.V1 = mem.ReadU16(c.V0 + 2);
             c.V0 = 2147942400;
-            c.V0 = mem.ReadU16((uint)(c.V0 + 13274));
+            c.V0 = mem.ReadU16(c.V0 + 13274);
             c.V1 = (uint)(c.V1 - c.V0);
             c.V0 = (uint)(c.V1 << 16);
             if ((int)c.V0 >= 0)
@@ -361,10 +361,10 @@ rcen_801a3bf0:
         {
             Memory.PSMemory mem = (Memory.PSMemory)m;
             c.V0 = 2147942400;
-            c.V0 = mem.ReadU32((uint)(c.V0 - 15432));
-            c.V1 = (uint)(short)mem.ReadU16((uint)(c.V0 + 6));
+            c.V0 = mem.ReadU32(c.V0 - 15432);
+            c.V1 = (uint)(short)mem.ReadU16(c.V0 + 6);
             c.V0 = 2147942400;
-            c.V0 = (uint)(short)mem.ReadU16((uint)(c.V0 + 13278));
+            c.V0 = (uint)(short)mem.ReadU16(c.V0 + 13278);
             c.V0 = (uint)(c.V1 - c.V0);
             if ((int)c.V0 < 0)
             {
@@ -382,14 +382,14 @@ rcen_801a3bf0:
         {
             Memory.PSMemory mem = (Memory.PSMemory)m;
             c.A0 = 2147942400;
-            c.A0 = mem.ReadU32((uint)(c.A0 - 15432));
+            c.A0 = mem.ReadU32(c.A0 - 15432);
             c.V0 = 2147942400;
-            c.V0 = (uint)(short)mem.ReadU16((uint)(c.V0 + 13274));
-            c.V1 = (uint)(short)mem.ReadU16((uint)(c.A0 + 2));
+            c.V0 = (uint)(short)mem.ReadU16(c.V0 + 13274);
+            c.V1 = (uint)(short)mem.ReadU16(c.A0 + 2);
             c.A1 = (uint)((int)c.V0 < (int)c.V1 ? 1 : 0);
-            c.V1 = (uint)(short)mem.ReadU16((uint)(c.A0 + 6));
+            c.V1 = (uint)(short)mem.ReadU16(c.A0 + 6);
             c.V0 = 2147942400;
-            c.V0 = (uint)(short)mem.ReadU16((uint)(c.V0 + 13278));
+            c.V0 = (uint)(short)mem.ReadU16(c.V0 + 13278);
             c.V0 = (uint)((int)c.V0 < (int)c.V1 ? 1 : 0);
             if (c.V0 == 0)
             {
@@ -411,15 +411,15 @@ rcen_801a3c38:
         {
             Memory.PSMemory mem = (Memory.PSMemory)m;
             c.V0 = 2147942400;
-            c.V0 = mem.ReadU32((uint)(c.V0 - 15432));
-            c.V1 = mem.ReadU32((uint)(c.V0 + 0));
-            c.A1 = mem.ReadU32((uint)(c.V0 + 8));
-            c.A0 = mem.ReadU32((uint)(c.V0 + 4));
-            c.A2 = mem.ReadU32((uint)(c.V0 + 12));
+            c.V0 = mem.ReadU32(c.V0 - 15432);
+            c.V1 = mem.ReadU32(c.V0 + 0);
+            c.A1 = mem.ReadU32(c.V0 + 8);
+            c.A0 = mem.ReadU32(c.V0 + 4);
+            c.A2 = mem.ReadU32(c.V0 + 12);
             c.V1 = (uint)(c.V1 + c.A1);
             c.A0 = (uint)(c.A0 + c.A2);
-            mem.WriteU32((uint)(c.V0 + 0), c.V1);
-            mem.WriteU32((uint)(c.V0 + 4), c.A0);
+            mem.WriteU32(c.V0 + 0, c.V1);
+            mem.WriteU32(c.V0 + 4, c.A0);
             return;
         }
         /// <summary>
@@ -432,19 +432,19 @@ rcen_801a3c38:
         {
             Memory.PSMemory mem = (Memory.PSMemory)m;
             c.A0 = 2147942400;
-            c.A0 = mem.ReadU32((uint)(c.A0 - 15432));
+            c.A0 = mem.ReadU32(c.A0 - 15432);
             c.V0 = 327680;
-            c.V1 = mem.ReadU32((uint)(c.A0 + 12));
+            c.V1 = mem.ReadU32(c.A0 + 12);
             c.V0 = (uint)(c.V0 | 65535);
             // The compare is signed, so negative velocities always receive the step.
             c.V0 = (uint)((int)c.V0 < (int)c.V1 ? 1 : 0);
             if (c.V0 != 0)
             {
-                c.V0 = (uint)(c.V1 + 16384);
+                c.V0 = c.V1 + 16384;
                 goto rcen_801a3cf0;
             }
-            c.V0 = (uint)(c.V1 + 16384);
-            mem.WriteU32((uint)(c.A0 + 12), c.V0);
+            c.V0 = c.V1 + 16384;
+            mem.WriteU32(c.A0 + 12, c.V0);
 rcen_801a3cf0:
             return;
         }
@@ -460,16 +460,16 @@ rcen_801a3cf0:
             Memory.PSMemory mem = (Memory.PSMemory)m;
 rcen_801a3cf4:
             c.SP = c.SP - 136;
-            mem.WriteU32((uint)(c.SP + 104), c.S2);
+            mem.WriteU32(c.SP + 104, c.S2);
             c.S2 = c.A0;
-            mem.WriteU32((uint)(c.SP + 128), c.RA);
-            mem.WriteU32((uint)(c.SP + 124), c.S7);
-            mem.WriteU32((uint)(c.SP + 120), c.S6);
-            mem.WriteU32((uint)(c.SP + 116), c.S5);
-            mem.WriteU32((uint)(c.SP + 112), c.S4);
-            mem.WriteU32((uint)(c.SP + 108), c.S3);
-            mem.WriteU32((uint)(c.SP + 100), c.S1);
-            mem.WriteU32((uint)(c.SP + 96), c.S0);
+            mem.WriteU32(c.SP + 128, c.RA);
+            mem.WriteU32(c.SP + 124, c.S7);
+            mem.WriteU32(c.SP + 120, c.S6);
+            mem.WriteU32(c.SP + 116, c.S5);
+            mem.WriteU32(c.SP + 112, c.S4);
+            mem.WriteU32(c.SP + 108, c.S3);
+            mem.WriteU32(c.SP + 100, c.S1);
+            mem.WriteU32(c.SP + 96, c.S0);
             // Position and gravity are applied before probing, so the probes use the new X/Y and
             // gravity still acts on a frame where the object is rising.
             c.RA = 2149203140;
@@ -477,8 +477,8 @@ rcen_801a3cf4:
             c.RA = 2149203148;
             RCEN_FallEntity(c, m);
             c.A1 = 2147942400;
-            c.A1 = mem.ReadU32((uint)(c.A1 - 15432));
-            c.V0 = mem.ReadU32((uint)(c.A1 + 12));
+            c.A1 = mem.ReadU32(c.A1 - 15432);
+            c.V0 = mem.ReadU32(c.A1 + 12);
             // A negative Y velocity means upward motion. All probes are skipped and the object
             // goes straight to the unsupported path.
             if ((int)c.V0 < 0)
@@ -492,8 +492,8 @@ rcen_801a3cf4:
             // the same bit that is set at the bottom when no probe lands or the object is rising.
             c.S6 = 4026466304;
             c.S6 = c.S6 | 65535;
-            c.S4 = mem.ReadU16((uint)(c.A1 + 2));
-            c.S5 = mem.ReadU16((uint)(c.A1 + 6));
+            c.S4 = mem.ReadU16(c.A1 + 2);
+            c.S5 = mem.ReadU16(c.A1 + 6);
 rcen_801a3d58:
             Interrupts.Poll(c, m);
             // Offsets accumulate: each pair is added to the point the previous pair produced. Four
@@ -502,7 +502,7 @@ rcen_801a3d58:
             c.S2 = c.S2 + 2;
             c.A2 = c.SP + 16;
             c.A3 = 0;
-            c.V0 = mem.ReadU16((uint)(c.S2 + 0));
+            c.V0 = mem.ReadU16(c.S2 + 0);
             c.V1 = (uint)(c.S4 + c.V1);
             c.S4 = c.V1;
             c.V0 = (uint)(c.S5 + c.V0);
@@ -512,13 +512,13 @@ rcen_801a3d58:
             c.A0 = c.S1;
             c.V0 = (uint)(c.V0 << 16);
             c.S0 = (uint)unchecked((int)c.V0 >> 16);
-            c.V0 = mem.ReadU32((uint)(c.S7 + 0));
+            c.V0 = mem.ReadU32(c.S7 + 0);
             c.A1 = c.S0;
             c.RA = 2149203276;
             Dispatch.Dispatcher.Call(c, m, c.V0);
             // The query fills the buffer at SP+16. Bit 0 marks a solid hit, and the halfword at
             // SP+40 (offset 24 in the buffer) is the Y correction applied on landing.
-            c.A0 = mem.ReadU32((uint)(c.SP + 16));
+            c.A0 = mem.ReadU32(c.SP + 16);
             c.V0 = (uint)(c.A0 & 32768);
             if (c.V0 == 0)
             {
@@ -540,60 +540,60 @@ rcen_801a3d58:
             c.V0 = (uint)(c.A0 & 1);
             if (c.V0 == 0)
             {
-                c.V0 = (uint)(c.S3 + 1);
+                c.V0 = c.S3 + 1;
                 goto rcen_801a4004;
             }
-            c.V0 = (uint)(c.S3 + 1);
+            c.V0 = c.S3 + 1;
             c.A0 = c.S1;
-            c.A1 = (uint)(c.S0 - 8);
+            c.A1 = c.S0 - 8;
             c.A2 = c.SP + 56;
-            c.V0 = mem.ReadU32((uint)(c.S7 + 0));
+            c.V0 = mem.ReadU32(c.S7 + 0);
             c.A3 = 0;
             c.RA = 2149203356;
             Dispatch.Dispatcher.Call(c, m, c.V0);
-            c.V0 = mem.ReadU32((uint)(c.SP + 56));
+            c.V0 = mem.ReadU32(c.SP + 56);
             c.V0 = (uint)(c.V0 & 1);
             if (c.V0 != 0)
             {
-                c.V0 = (uint)(c.S3 + 1);
+                c.V0 = c.S3 + 1;
                 goto rcen_801a4004;
             }
-            c.V0 = (uint)(c.S3 + 1);
+            c.V0 = c.S3 + 1;
             c.A1 = 2147942400;
-            c.A1 = mem.ReadU32((uint)(c.A1 - 15432));
-            c.A2 = mem.ReadU16((uint)(c.SP + 40));
-            c.A0 = mem.ReadU16((uint)(c.A1 + 6));
-            c.V1 = mem.ReadU32((uint)(c.A1 + 52));
+            c.A1 = mem.ReadU32(c.A1 - 15432);
+            c.A2 = mem.ReadU16(c.SP + 40);
+            c.A0 = mem.ReadU16(c.A1 + 6);
+            c.V1 = mem.ReadU32(c.A1 + 52);
             c.V0 = 1;
-            mem.WriteU32((uint)(c.A1 + 8), (uint)(0));
-            mem.WriteU32((uint)(c.A1 + 12), (uint)(0));
+            mem.WriteU32(c.A1 + 8, (uint)(0));
+            mem.WriteU32(c.A1 + 12, (uint)(0));
             // Snap: Y gains 4 plus the correction, both velocities are zeroed, and the unsupported
             // bit is cleared.
-            c.A0 = (uint)(c.A0 + 4);
+            c.A0 = c.A0 + 4;
             c.A0 = (uint)(c.A0 + c.A2);
             c.V1 = (uint)(c.V1 & c.S6);
-            mem.WriteU16((uint)(c.A1 + 6), (ushort)(c.A0));
-            mem.WriteU32((uint)(c.A1 + 52), c.V1);
+            mem.WriteU16(c.A1 + 6, (ushort)(c.A0));
+            mem.WriteU32(c.A1 + 52, c.V1);
             goto rcen_801a4010;
 rcen_801a3dc0:
             c.V0 = (uint)(c.A0 & 5);
 rcen_801a3d98:
             if (c.V0 == 0)
             {
-                c.V0 = (uint)(c.S3 + 1);
+                c.V0 = c.S3 + 1;
                 goto rcen_801a4004;
             }
-            c.V0 = (uint)(c.S3 + 1);
+            c.V0 = c.S3 + 1;
             c.V0 = (uint)(c.S3 << 16);
             c.V0 = (uint)unchecked((int)c.V0 >> 16);
             c.V1 = 1;
             // Without bit 0x8000, the second probe never lands or reports bit 4.
             if (c.V0 == c.V1)
             {
-                c.V0 = (uint)(c.S3 + 1);
+                c.V0 = c.S3 + 1;
                 goto rcen_801a4004;
             }
-            c.V0 = (uint)(c.S3 + 1);
+            c.V0 = c.S3 + 1;
             // Bit 4 returns 4 at once. It clears the unsupported bit but leaves position and
             // velocity as they were.
             c.V0 = (uint)(c.A0 & 4);
@@ -601,10 +601,10 @@ rcen_801a3d98:
             {
                 c.V0 = 4;
                 c.A0 = 2147942400;
-                c.A0 = mem.ReadU32((uint)(c.A0 - 15432));
-                c.V1 = mem.ReadU32((uint)(c.A0 + 52));
+                c.A0 = mem.ReadU32(c.A0 - 15432);
+                c.V1 = mem.ReadU32(c.A0 + 52);
                 c.V1 = (uint)(c.V1 & c.S6);
-                mem.WriteU32((uint)(c.A0 + 52), c.V1);
+                mem.WriteU32(c.A0 + 52, c.V1);
                 goto rcen_801a4010;
             }
             c.V0 = 4;
@@ -614,33 +614,33 @@ rcen_801a3d98:
             c.A0 = (uint)unchecked((int)c.A0 >> 16);
             c.A1 = (uint)(c.S5 << 16);
             c.A1 = (uint)unchecked((int)c.A1 >> 16);
-            c.A1 = (uint)(c.A1 - 8);
+            c.A1 = c.A1 - 8;
             c.A2 = c.SP + 56;
             c.V0 = 2147745792;
-            c.V0 = mem.ReadU32((uint)(c.V0 - 14404));
+            c.V0 = mem.ReadU32(c.V0 - 14404);
             c.A3 = 0;
             c.RA = 2149203552;
             Dispatch.Dispatcher.Call(c, m, c.V0);
-            c.V0 = mem.ReadU32((uint)(c.SP + 56));
+            c.V0 = mem.ReadU32(c.SP + 56);
             c.V0 = (uint)(c.V0 & 1);
             if (c.V0 != 0)
             {
-                c.V0 = (uint)(c.S3 + 1);
+                c.V0 = c.S3 + 1;
                 goto rcen_801a4004;
             }
-            c.V0 = (uint)(c.S3 + 1);
+            c.V0 = c.S3 + 1;
             c.A1 = 2147942400;
-            c.A1 = mem.ReadU32((uint)(c.A1 - 15432));
-            c.A2 = mem.ReadU16((uint)(c.SP + 40));
-            c.V1 = mem.ReadU16((uint)(c.A1 + 6));
-            c.A0 = mem.ReadU32((uint)(c.A1 + 52));
+            c.A1 = mem.ReadU32(c.A1 - 15432);
+            c.A2 = mem.ReadU16(c.SP + 40);
+            c.V1 = mem.ReadU16(c.A1 + 6);
+            c.A0 = mem.ReadU32(c.A1 + 52);
             c.V0 = 1;
-            mem.WriteU32((uint)(c.A1 + 8), (uint)(0));
-            mem.WriteU32((uint)(c.A1 + 12), (uint)(0));
+            mem.WriteU32(c.A1 + 8, (uint)(0));
+            mem.WriteU32(c.A1 + 12, (uint)(0));
             c.V1 = (uint)(c.V1 + c.A2);
             c.A0 = (uint)(c.A0 & c.S6);
-            mem.WriteU16((uint)(c.A1 + 6), (ushort)(c.V1));
-            mem.WriteU32((uint)(c.A1 + 52), c.A0);
+            mem.WriteU16(c.A1 + 6, (ushort)(c.V1));
+            mem.WriteU32(c.A1 + 52, c.A0);
             goto rcen_801a4010;
 rcen_801a4004:
             c.S3 = c.V0;
@@ -655,22 +655,22 @@ rcen_801a4004:
             }
 rcen_801a4014:
             c.V1 = 2147942400;
-            c.V1 = mem.ReadU32((uint)(c.V1 - 15432));
+            c.V1 = mem.ReadU32(c.V1 - 15432);
             c.V0 = 0;
-            c.A0 = mem.ReadU32((uint)(c.V1 + 52));
+            c.A0 = mem.ReadU32(c.V1 + 52);
             c.A1 = 268435456;
             c.A0 = (uint)(c.A0 | c.A1);
-            mem.WriteU32((uint)(c.V1 + 52), c.A0);
+            mem.WriteU32(c.V1 + 52, c.A0);
 rcen_801a4010:
-            c.RA = mem.ReadU32((uint)(c.SP + 128));
-            c.S7 = mem.ReadU32((uint)(c.SP + 124));
-            c.S6 = mem.ReadU32((uint)(c.SP + 120));
-            c.S5 = mem.ReadU32((uint)(c.SP + 116));
-            c.S4 = mem.ReadU32((uint)(c.SP + 112));
-            c.S3 = mem.ReadU32((uint)(c.SP + 108));
-            c.S2 = mem.ReadU32((uint)(c.SP + 104));
-            c.S1 = mem.ReadU32((uint)(c.SP + 100));
-            c.S0 = mem.ReadU32((uint)(c.SP + 96));
+            c.RA = mem.ReadU32(c.SP + 128);
+            c.S7 = mem.ReadU32(c.SP + 124);
+            c.S6 = mem.ReadU32(c.SP + 120);
+            c.S5 = mem.ReadU32(c.SP + 116);
+            c.S4 = mem.ReadU32(c.SP + 112);
+            c.S3 = mem.ReadU32(c.SP + 108);
+            c.S2 = mem.ReadU32(c.SP + 104);
+            c.S1 = mem.ReadU32(c.SP + 100);
+            c.S0 = mem.ReadU32(c.SP + 96);
             c.SP = c.SP + 136;
             return;
         }
@@ -687,40 +687,40 @@ rcen_801a4010:
             Memory.PSMemory mem = (Memory.PSMemory)m;
 rcen_801a3e40:
             c.SP = c.SP - 72;
-            mem.WriteU32((uint)(c.SP + 56), c.S0);
+            mem.WriteU32(c.SP + 56, c.S0);
             c.S0 = c.A0;
             c.A2 = c.SP + 16;
             c.V1 = 2147942400;
-            c.V1 = mem.ReadU32((uint)(c.V1 - 15432));
+            c.V1 = mem.ReadU32(c.V1 - 15432);
             c.A3 = 0;
-            mem.WriteU32((uint)(c.SP + 68), c.RA);
-            mem.WriteU32((uint)(c.SP + 64), c.S2);
-            mem.WriteU32((uint)(c.SP + 60), c.S1);
-            c.V0 = mem.ReadU32((uint)(c.V1 + 0));
-            c.A0 = mem.ReadU32((uint)(c.V1 + 8));
+            mem.WriteU32(c.SP + 68, c.RA);
+            mem.WriteU32(c.SP + 64, c.S2);
+            mem.WriteU32(c.SP + 60, c.S1);
+            c.V0 = mem.ReadU32(c.V1 + 0);
+            c.A0 = mem.ReadU32(c.V1 + 8);
             // X advances by its velocity and Y moves down 3 before probing. Both writes stay even
             // when no floor is found and 0 is returned.
-            c.T0 = mem.ReadU16((uint)(c.V1 + 6));
+            c.T0 = mem.ReadU16(c.V1 + 6);
             c.V0 = (uint)(c.V0 + c.A0);
-            c.T0 = (uint)(c.T0 + 3);
-            mem.WriteU32((uint)(c.V1 + 0), c.V0);
-            mem.WriteU16((uint)(c.V1 + 6), (ushort)(c.T0));
-            c.V1 = mem.ReadU16((uint)(c.V1 + 2));
-            c.V0 = mem.ReadU16((uint)(c.S0 + 0));
+            c.T0 = c.T0 + 3;
+            mem.WriteU32(c.V1 + 0, c.V0);
+            mem.WriteU16(c.V1 + 6, (ushort)(c.T0));
+            c.V1 = mem.ReadU16(c.V1 + 2);
+            c.V0 = mem.ReadU16(c.S0 + 0);
             c.S0 = c.S0 + 2;
             c.S1 = (uint)(c.V1 + c.V0);
             c.A0 = (uint)(c.S1 << 16);
-            c.V0 = mem.ReadU16((uint)(c.S0 + 0));
+            c.V0 = mem.ReadU16(c.S0 + 0);
             c.A0 = (uint)unchecked((int)c.A0 >> 16);
             c.T0 = (uint)(c.T0 + c.V0);
             c.A1 = (uint)(c.T0 << 16);
             c.A1 = (uint)unchecked((int)c.A1 >> 16);
             c.V0 = 2147745792;
-            c.V0 = mem.ReadU32((uint)(c.V0 - 14404));
+            c.V0 = mem.ReadU32(c.V0 - 14404);
             c.S2 = c.T0;
             c.RA = 2149203852;
             Dispatch.Dispatcher.Call(c, m, c.V0);
-            c.V0 = mem.ReadU32((uint)(c.SP + 16));
+            c.V0 = mem.ReadU32(c.SP + 16);
             c.V0 = (uint)(c.V0 & 1);
             if (c.V0 != 0)
             {
@@ -732,29 +732,29 @@ rcen_801a3e40:
             goto rcen_801a4138;
 rcen_801a3fdc:
             c.V0 = 2147942400;
-            c.V0 = mem.ReadU32((uint)(c.V0 - 15432));
-            c.A0 = mem.ReadU16((uint)(c.SP + 40));
-            c.V1 = mem.ReadU16((uint)(c.V0 + 6));
-            c.A1 = mem.ReadU32((uint)(c.V0 + 8));
+            c.V0 = mem.ReadU32(c.V0 - 15432);
+            c.A0 = mem.ReadU16(c.SP + 40);
+            c.V1 = mem.ReadU16(c.V0 + 6);
+            c.A1 = mem.ReadU32(c.V0 + 8);
             // Y takes the floor correction from SP+40. With zero X velocity the side probes are
             // skipped and 1 is returned.
             c.V1 = (uint)(c.V1 + c.A0);
             if (c.A1 == 0)
             {
-                mem.WriteU16((uint)(c.V0 + 6), (ushort)(c.V1));
+                mem.WriteU16(c.V0 + 6, (ushort)(c.V1));
                 goto rcen_801a4114;
             }
-            mem.WriteU16((uint)(c.V0 + 6), (ushort)(c.V1));
+            mem.WriteU16(c.V0 + 6, (ushort)(c.V1));
             // The second dx is subtracted when X velocity is negative and added otherwise, so the
             // side probe always lies in the direction of travel.
             if ((int)c.A1 < 0)
             {
-                c.V0 = mem.ReadU16((uint)(c.S0 + 0));
+                c.V0 = mem.ReadU16(c.S0 + 0);
                 c.S0 = c.S0 + 2;
                 c.V0 = (uint)(c.S1 - c.V0);
                 goto rcen_801a40b0;
             }
-            c.V0 = mem.ReadU16((uint)(c.S0 + 0));
+            c.V0 = mem.ReadU16(c.S0 + 0);
             c.S0 = c.S0 + 2;
             c.V0 = (uint)(c.V0 + c.S1);
 rcen_801a40b0:
@@ -762,20 +762,20 @@ rcen_801a40b0:
             c.S1 = (uint)unchecked((int)c.V0 >> 16);
             c.A0 = c.S1;
             c.A2 = c.SP + 16;
-            c.V0 = mem.ReadU16((uint)(c.S0 + 0));
+            c.V0 = mem.ReadU16(c.S0 + 0);
             c.A3 = 0;
             // The side probe is 7 above S2 plus the second dy, where S2 is the floor probe Y
             // before correction.
             c.S0 = (uint)(c.S2 + c.V0);
-            c.A1 = (uint)(c.S0 - 7);
+            c.A1 = c.S0 - 7;
             c.S2 = 2147745792;
             c.S2 = c.S2 - 14404;
             c.A1 = (uint)(c.A1 << 16);
-            c.V0 = mem.ReadU32((uint)(c.S2 + 0));
+            c.V0 = mem.ReadU32(c.S2 + 0);
             c.A1 = (uint)unchecked((int)c.A1 >> 16);
             c.RA = 2149204008;
             Dispatch.Dispatcher.Call(c, m, c.V0);
-            c.V1 = mem.ReadU32((uint)(c.SP + 16));
+            c.V1 = mem.ReadU32(c.SP + 16);
             c.V0 = (uint)(c.V1 & 1);
             if (c.V0 == 0)
             {
@@ -793,9 +793,9 @@ rcen_801a40b0:
             }
             c.V0 = 97;
             c.V1 = 2147942400;
-            c.V1 = mem.ReadU32((uint)(c.V1 - 15432));
-            c.A0 = mem.ReadU32((uint)(c.V1 + 0));
-            c.A1 = mem.ReadU32((uint)(c.V1 + 8));
+            c.V1 = mem.ReadU32(c.V1 - 15432);
+            c.A0 = mem.ReadU32(c.V1 + 0);
+            c.A1 = mem.ReadU32(c.V1 + 8);
             c.V0 = 255;
             goto rcen_801a4128;
 rcen_801a4110:
@@ -803,15 +803,15 @@ rcen_801a4110:
             // No side hit, so probe at S0 + 8, which is 15 below the side probe. A solid result
             // returns 1, or 97 if it carries bit 0x8000. An empty one returns 128 after undoing
             // the X step.
-            c.A1 = (uint)(c.S0 + 8);
+            c.A1 = c.S0 + 8;
             c.A1 = (uint)(c.A1 << 16);
             c.A1 = (uint)unchecked((int)c.A1 >> 16);
             c.A2 = c.SP + 16;
-            c.V0 = mem.ReadU32((uint)(c.S2 + 0));
+            c.V0 = mem.ReadU32(c.S2 + 0);
             c.A3 = 0;
             c.RA = 2149204104;
             Dispatch.Dispatcher.Call(c, m, c.V0);
-            c.V1 = mem.ReadU32((uint)(c.SP + 16));
+            c.V1 = mem.ReadU32(c.SP + 16);
             c.V0 = (uint)(c.V1 & 1);
             if (c.V0 == 0)
             {
@@ -829,22 +829,22 @@ rcen_801a4110:
             goto rcen_801a4138;
 rcen_801a4178:
             c.V1 = 2147942400;
-            c.V1 = mem.ReadU32((uint)(c.V1 - 15432));
-            c.A0 = mem.ReadU32((uint)(c.V1 + 0));
-            c.A1 = mem.ReadU32((uint)(c.V1 + 8));
+            c.V1 = mem.ReadU32(c.V1 - 15432);
+            c.A0 = mem.ReadU32(c.V1 + 0);
+            c.A1 = mem.ReadU32(c.V1 + 8);
             c.V0 = 128;
 rcen_801a4128:
-            mem.WriteU32((uint)(c.V1 + 8), (uint)(0));
+            mem.WriteU32(c.V1 + 8, (uint)(0));
             c.A0 = (uint)(c.A0 - c.A1);
-            mem.WriteU32((uint)(c.V1 + 0), c.A0);
+            mem.WriteU32(c.V1 + 0, c.A0);
             goto rcen_801a4138;
 rcen_801a4114:
             c.V0 = 1;
 rcen_801a4138:
-            c.RA = mem.ReadU32((uint)(c.SP + 68));
-            c.S2 = mem.ReadU32((uint)(c.SP + 64));
-            c.S1 = mem.ReadU32((uint)(c.SP + 60));
-            c.S0 = mem.ReadU32((uint)(c.SP + 56));
+            c.RA = mem.ReadU32(c.SP + 68);
+            c.S2 = mem.ReadU32(c.SP + 64);
+            c.S1 = mem.ReadU32(c.SP + 60);
+            c.S0 = mem.ReadU32(c.SP + 56);
             c.SP = c.SP + 72;
             return;
         }

@@ -21,8 +21,8 @@ namespace Recompiled
             c.S0 = c.A0;
             ram.WriteU32(c.SP + 24, c.RA);
             ram.WriteU32(c.SP + 20, c.S1);
-            c.V1 = ram.ReadU16((uint)(c.S0 + 48));
-            c.A0 = ram.ReadU16((uint)(c.S0 + 44));
+            c.V1 = ram.ReadU16(c.S0 + 48);
+            c.A0 = ram.ReadU16(c.S0 + 44);
             // Params times 20, computed as (p*4 + p)*4. Params 3 gives 60, so the record starts at
             // 0x801805f8.
             c.V0 = c.V1 << 2;
@@ -44,26 +44,26 @@ namespace Recompiled
                 c.RA = 0x8019a2f4;
                 Dispatch.Dispatcher.Call(c, m, 0x801a4594);
                 c.V0 = ram.ReadU16(c.S1);
-                ram.WriteU16((uint)(c.S0 + 84), unchecked((ushort)c.V0));
-                c.V0 = ram.ReadU16((uint)(c.S1 + 2));
-                ram.WriteU16((uint)(c.S0 + 36), unchecked((ushort)c.V0));
-                c.V0 = ram.ReadU16((uint)(c.S1 + 4));
-                ram.WriteU16((uint)(c.S0 + 90), unchecked((ushort)c.V0));
-                c.V0 = ram.ReadU16((uint)(c.S1 + 6));
-                ram.WriteU16((uint)(c.S0 + 22), unchecked((ushort)c.V0));
-                c.V0 = ram.ReadU8((uint)(c.S1 + 8));
-                ram.WriteU8((uint)(c.S0 + 25), unchecked((byte)c.V0));
-                c.V0 = ram.ReadU8((uint)(c.S1 + 10));
-                ram.WriteU8((uint)(c.S0 + 24), unchecked((byte)c.V0));
+                ram.WriteU16(c.S0 + 84, unchecked((ushort)c.V0));
+                c.V0 = ram.ReadU16(c.S1 + 2);
+                ram.WriteU16(c.S0 + 36, unchecked((ushort)c.V0));
+                c.V0 = ram.ReadU16(c.S1 + 4);
+                ram.WriteU16(c.S0 + 90, unchecked((ushort)c.V0));
+                c.V0 = ram.ReadU16(c.S1 + 6);
+                ram.WriteU16(c.S0 + 22, unchecked((ushort)c.V0));
+                c.V0 = ram.ReadU8(c.S1 + 8);
+                ram.WriteU8(c.S0 + 25, unchecked((byte)c.V0));
+                c.V0 = ram.ReadU8(c.S1 + 10);
+                ram.WriteU8(c.S0 + 24, unchecked((byte)c.V0));
                 // A zero word at record+12 leaves entity+52 unchanged.
-                c.V0 = ram.ReadU32((uint)(c.S1 + 12));
+                c.V0 = ram.ReadU32(c.S1 + 12);
                 if (c.V0 != 0)
                 {
-                    ram.WriteU32((uint)(c.S0 + 52), c.V0);
+                    ram.WriteU32(c.S0 + 52, c.V0);
                 }
                 // Only params 1 writes 512 into +26 and +28. Other params leave those halfwords as
                 // they were.
-                c.V1 = ram.ReadU16((uint)(c.S0 + 48));
+                c.V1 = ram.ReadU16(c.S0 + 48);
                 c.V0 = 1;
                 if (c.V1 != c.V0)
                 {
@@ -72,18 +72,18 @@ namespace Recompiled
                 else
                 {
                     c.V0 = 512;
-                    ram.WriteU16((uint)(c.S0 + 28), unchecked((ushort)c.V0));
-                    ram.WriteU16((uint)(c.S0 + 26), unchecked((ushort)c.V0));
+                    ram.WriteU16(c.S0 + 28, unchecked((ushort)c.V0));
+                    ram.WriteU16(c.S0 + 26, unchecked((ushort)c.V0));
                 }
             }
             // This runs on every call, including the first, after the record fields are in place.
-            c.A0 = ram.ReadU32((uint)(c.S1 + 16));
+            c.A0 = ram.ReadU32(c.S1 + 16);
             c.A1 = c.S0;
             c.RA = 0x8019a374;
             RCEN_AnimateEntity(c, m);
-            c.RA = ram.ReadU32((uint)(c.SP + 24));
-            c.S1 = ram.ReadU32((uint)(c.SP + 20));
-            c.S0 = ram.ReadU32((uint)(c.SP + 16));
+            c.RA = ram.ReadU32(c.SP + 24);
+            c.S1 = ram.ReadU32(c.SP + 20);
+            c.S0 = ram.ReadU32(c.SP + 16);
             c.SP = c.SP + 32;
         }
 
@@ -98,8 +98,8 @@ namespace Recompiled
         {
             var ram = (PSMemory)m;
             c.V0 = 0x80070000;
-            c.V0 = ram.ReadU16((uint)(c.V0 + 13274));
-            c.V1 = ram.ReadU16((uint)(c.A0 + 2));
+            c.V0 = ram.ReadU16(c.V0 + 13274);
+            c.V1 = ram.ReadU16(c.A0 + 2);
             // The difference is taken on 16-bit values and sign-extended. So 100 minus 130 gives
             // -30, absolute 30; with extent 20 the test fails.
             c.V0 = c.V0 - c.V1;
@@ -110,7 +110,7 @@ namespace Recompiled
                 c.V0 = 0 - c.V0;
             }
             c.V0 = c.V0 << 16;
-            c.V1 = ram.ReadU8((uint)(c.A0 + 70));
+            c.V1 = ram.ReadU8(c.A0 + 70);
             c.V0 = (uint)((int)c.V0 >> 16);
             c.V1 = (uint)(((int)c.V1 < (int)c.V0) ? 1 : 0);
             // The early out skips the second axis; V0 is already 0.
@@ -121,8 +121,8 @@ namespace Recompiled
             }
             c.V0 = 0;
             c.V1 = 0x80070000;
-            c.V1 = ram.ReadU16((uint)(c.V1 + 13278));
-            c.V0 = ram.ReadU16((uint)(c.A0 + 6));
+            c.V1 = ram.ReadU16(c.V1 + 13278);
+            c.V0 = ram.ReadU16(c.A0 + 6);
             c.V1 = c.V1 - c.V0;
             c.V1 = c.V1 << 16;
             c.V1 = (uint)((int)c.V1 >> 16);
@@ -131,7 +131,7 @@ namespace Recompiled
                 c.V1 = 0 - c.V1;
             }
             c.V1 = c.V1 << 16;
-            c.V0 = ram.ReadU8((uint)(c.A0 + 71));
+            c.V0 = ram.ReadU8(c.A0 + 71);
             c.V1 = (uint)((int)c.V1 >> 16);
             c.V0 = (uint)(((int)c.V0 < (int)c.V1) ? 1 : 0);
             // This flip turns "extent < distance" into "inside".
@@ -156,8 +156,8 @@ namespace Recompiled
             c.S2 = c.S2 + 12420;
             ram.WriteU32(c.SP + 28, c.RA);
             ram.WriteU32(c.SP + 20, c.S1);
-            c.V0 = ram.ReadU16((uint)(c.S0 + 44));
-            c.S1 = ram.ReadU16((uint)(c.S0 + 48));
+            c.V0 = ram.ReadU16(c.S0 + 44);
+            c.S1 = ram.ReadU16(c.S0 + 48);
             if (c.V0 == 0)
             {
                 c.A0 = 0x80180000;
@@ -167,36 +167,36 @@ namespace Recompiled
                 c.V0 = 1;
                 // Params is used as a byte index into two per-params tables at +1556 and +1560.
                 c.V1 = (uint)(c.S1 & 65535);
-                ram.WriteU16((uint)(c.S0 + 60), unchecked((ushort)c.V0));
+                ram.WriteU16(c.S0 + 60, unchecked((ushort)c.V0));
                 c.At = 0x80180000;
                 c.At = (uint)(c.At + c.V1);
-                c.V0 = ram.ReadU8((uint)(c.At + 1560));
+                c.V0 = ram.ReadU8(c.At + 1560);
                 // This table byte is stored at +124 as the axis flag. One hitbox extent is 20 and
                 // the other comes from the +1556 table; the flag swaps which is which.
                 if (c.V0 == 0)
                 {
-                    ram.WriteU16((uint)(c.S0 + 124), unchecked((ushort)c.V0));
+                    ram.WriteU16(c.S0 + 124, unchecked((ushort)c.V0));
                     c.V0 = 20;
-                    ram.WriteU8((uint)(c.S0 + 70), unchecked((byte)c.V0));
+                    ram.WriteU8(c.S0 + 70, unchecked((byte)c.V0));
                     c.At = 0x80180000;
                     c.At = (uint)(c.At + c.V1);
-                    c.V0 = ram.ReadU8((uint)(c.At + 1556));
-                    ram.WriteU8((uint)(c.S0 + 71), unchecked((byte)c.V0));
+                    c.V0 = ram.ReadU8(c.At + 1556);
+                    ram.WriteU8(c.S0 + 71, unchecked((byte)c.V0));
                 }
                 else
                 {
-                    ram.WriteU16((uint)(c.S0 + 124), unchecked((ushort)c.V0));
+                    ram.WriteU16(c.S0 + 124, unchecked((ushort)c.V0));
                     c.At = 0x80180000;
                     c.At = (uint)(c.At + c.V1);
-                    c.V1 = ram.ReadU8((uint)(c.At + 1556));
+                    c.V1 = ram.ReadU8(c.At + 1556);
                     c.V0 = 20;
-                    ram.WriteU8((uint)(c.S0 + 71), unchecked((byte)c.V0));
-                    ram.WriteU8((uint)(c.S0 + 70), unchecked((byte)c.V1));
+                    ram.WriteU8(c.S0 + 71, unchecked((byte)c.V0));
+                    ram.WriteU8(c.S0 + 70, unchecked((byte)c.V1));
                 }
                 // Side code 2 can never equal the 0 or 4 computed later. So the first entry into
                 // the hitbox always loads a row.
                 c.V0 = 2;
-                ram.WriteU16((uint)(c.S0 + 136), unchecked((ushort)c.V0));
+                ram.WriteU16(c.S0 + 136, unchecked((ushort)c.V0));
             }
             c.A0 = c.S0;
             c.RA = 0x8019a4bc;
@@ -206,14 +206,14 @@ namespace Recompiled
                 // Leaving the hitbox resets the side code to 2, so re-entering from either side
                 // reloads the bounds.
                 c.V0 = 2;
-                ram.WriteU16((uint)(c.S0 + 136), unchecked((ushort)c.V0));
+                ram.WriteU16(c.S0 + 136, unchecked((ushort)c.V0));
             }
             else
             {
                 c.V0 = 2;
                 c.RA = 0x8019a4cc;
                 RCEN_GetSideToPlayer(c, m);
-                c.V1 = ram.ReadU16((uint)(c.S0 + 124));
+                c.V1 = ram.ReadU16(c.S0 + 124);
                 // Either branch yields 0 or 4. The flag picks whether bit 1 or bit 0 of the side
                 // result counts.
                 if (c.V1 != 0)
@@ -226,7 +226,7 @@ namespace Recompiled
                     c.V0 = c.V0 & 1;
                     c.A0 = c.V0 << 2;
                 }
-                c.V1 = ram.ReadU16((uint)(c.S0 + 136));
+                c.V1 = ram.ReadU16(c.S0 + 136);
                 c.V0 = (uint)(c.A0 & 65535);
                 // Same side as last time, so no row is loaded and easing below simply continues.
                 if (c.V0 == c.V1)
@@ -246,14 +246,14 @@ namespace Recompiled
                     c.V1 = c.V1 + 0x061c;
                     c.V1 = (uint)((int)c.V0 + (int)c.V1);
                     c.V0 = 16;
-                    ram.WriteU16((uint)(c.S0 + 136), unchecked((ushort)c.A0));
-                    ram.WriteU16((uint)(c.S0 + 126), unchecked((ushort)0));
+                    ram.WriteU16(c.S0 + 136, unchecked((ushort)c.A0));
+                    ram.WriteU16(c.S0 + 126, unchecked((ushort)0));
                     // This is a 16-frame countdown; the easing block forces a snap when it reaches
                     // zero.
-                    ram.WriteU16((uint)(c.S0 + 138), unchecked((ushort)c.V0));
+                    ram.WriteU16(c.S0 + 138, unchecked((ushort)c.V0));
                     // S1 is the current u16 at S2+10, the base for the first and third bounds. A0
                     // below is S2+14 minus 4, the base for the second and fourth.
-                    c.S1 = ram.ReadU16((uint)(c.S2 + 10));
+                    c.S1 = ram.ReadU16(c.S2 + 10);
                     c.V0 = ram.ReadU16(c.V1);
                     c.A0 = (uint)(c.S1 & 65535);
                     // For a bound that differs from its target, the axis flag decides its fate.
@@ -263,136 +263,136 @@ namespace Recompiled
                     // target is written directly.
                     if (c.A0 != c.V0)
                     {
-                        c.V0 = ram.ReadU16((uint)(c.S0 + 124));
+                        c.V0 = ram.ReadU16(c.S0 + 124);
                         if (c.V0 == 0)
                         {
                             c.V0 = 1;
                             c.V0 = ram.ReadU16(c.V1);
-                            ram.WriteU32((uint)(c.S2 + 60), c.V0);
+                            ram.WriteU32(c.S2 + 60, c.V0);
                         }
                         else
                         {
                             c.V0 = 1;
-                            ram.WriteU16((uint)(c.S0 + 126), unchecked((ushort)c.V0));
-                            ram.WriteU32((uint)(c.S2 + 60), c.A0);
+                            ram.WriteU16(c.S0 + 126, unchecked((ushort)c.V0));
+                            ram.WriteU32(c.S2 + 60, c.A0);
                         }
                     }
                     else
                     {
-                        ram.WriteU32((uint)(c.S2 + 60), c.V0);
+                        ram.WriteU32(c.S2 + 60, c.V0);
                     }
                     c.V0 = ram.ReadU16(c.V1);
                     // Targets are kept in +128..+134 so later frames can ease toward them.
-                    ram.WriteU16((uint)(c.S0 + 128), unchecked((ushort)c.V0));
-                    c.V0 = ram.ReadU16((uint)(c.S2 + 14));
-                    c.V1 = (uint)(c.V1 + 2);
+                    ram.WriteU16(c.S0 + 128, unchecked((ushort)c.V0));
+                    c.V0 = ram.ReadU16(c.S2 + 14);
+                    c.V1 = c.V1 + 2;
                     c.A0 = unchecked(c.V0 - 4);
                     c.V0 = ram.ReadU16(c.V1);
                     c.A1 = (uint)(c.A0 & 65535);
                     if (c.A1 != c.V0)
                     {
-                        c.V0 = ram.ReadU16((uint)(c.S0 + 124));
+                        c.V0 = ram.ReadU16(c.S0 + 124);
                         if (c.V0 == 0)
                         {
-                            c.V0 = ram.ReadU16((uint)(c.S0 + 126));
+                            c.V0 = ram.ReadU16(c.S0 + 126);
                             c.V0 = c.V0 | 2;
-                            ram.WriteU16((uint)(c.S0 + 126), unchecked((ushort)c.V0));
-                            ram.WriteU32((uint)(c.S2 + 64), c.A1);
+                            ram.WriteU16(c.S0 + 126, unchecked((ushort)c.V0));
+                            ram.WriteU32(c.S2 + 64, c.A1);
                         }
                         else
                         {
                             c.V0 = ram.ReadU16(c.V1);
-                            ram.WriteU32((uint)(c.S2 + 64), c.V0);
+                            ram.WriteU32(c.S2 + 64, c.V0);
                         }
                     }
                     else
                     {
-                        ram.WriteU32((uint)(c.S2 + 64), c.V0);
+                        ram.WriteU32(c.S2 + 64, c.V0);
                     }
                     c.V0 = ram.ReadU16(c.V1);
-                    c.V1 = (uint)(c.V1 + 2);
+                    c.V1 = c.V1 + 2;
                     c.S1 = unchecked(c.S1 + 256);
-                    ram.WriteU16((uint)(c.S0 + 130), unchecked((ushort)c.V0));
+                    ram.WriteU16(c.S0 + 130, unchecked((ushort)c.V0));
                     c.V0 = ram.ReadU16(c.V1);
                     c.A1 = (uint)(c.S1 & 65535);
                     if (c.A1 != c.V0)
                     {
-                        c.V0 = ram.ReadU16((uint)(c.S0 + 124));
+                        c.V0 = ram.ReadU16(c.S0 + 124);
                         if (c.V0 != 0)
                         {
-                            c.V0 = ram.ReadU16((uint)(c.S0 + 126));
+                            c.V0 = ram.ReadU16(c.S0 + 126);
                             c.V0 = c.V0 | 4;
-                            ram.WriteU16((uint)(c.S0 + 126), unchecked((ushort)c.V0));
-                            ram.WriteU32((uint)(c.S2 + 68), c.A1);
+                            ram.WriteU16(c.S0 + 126, unchecked((ushort)c.V0));
+                            ram.WriteU32(c.S2 + 68, c.A1);
                         }
                         else
                         {
                             c.V0 = ram.ReadU16(c.V1);
-                            ram.WriteU32((uint)(c.S2 + 68), c.V0);
+                            ram.WriteU32(c.S2 + 68, c.V0);
                         }
                     }
                     else
                     {
-                        ram.WriteU32((uint)(c.S2 + 68), c.V0);
+                        ram.WriteU32(c.S2 + 68, c.V0);
                     }
                     c.V0 = ram.ReadU16(c.V1);
-                    c.V1 = (uint)(c.V1 + 2);
+                    c.V1 = c.V1 + 2;
                     c.A0 = unchecked(c.A0 + 256);
-                    ram.WriteU16((uint)(c.S0 + 132), unchecked((ushort)c.V0));
+                    ram.WriteU16(c.S0 + 132, unchecked((ushort)c.V0));
                     c.V0 = ram.ReadU16(c.V1);
                     c.A0 = (uint)(c.A0 & 65535);
                     if (c.A0 != c.V0)
                     {
-                        c.V0 = ram.ReadU16((uint)(c.S0 + 124));
+                        c.V0 = ram.ReadU16(c.S0 + 124);
                         if (c.V0 == 0)
                         {
-                            c.V0 = ram.ReadU16((uint)(c.S0 + 126));
+                            c.V0 = ram.ReadU16(c.S0 + 126);
                             c.V0 = c.V0 | 8;
-                            ram.WriteU16((uint)(c.S0 + 126), unchecked((ushort)c.V0));
-                            ram.WriteU32((uint)(c.S2 + 72), c.A0);
+                            ram.WriteU16(c.S0 + 126, unchecked((ushort)c.V0));
+                            ram.WriteU32(c.S2 + 72, c.A0);
                         }
                         else
                         {
                             c.V0 = ram.ReadU16(c.V1);
-                            ram.WriteU32((uint)(c.S2 + 72), c.V0);
+                            ram.WriteU32(c.S2 + 72, c.V0);
                         }
                     }
                     else
                     {
-                        ram.WriteU32((uint)(c.S2 + 72), c.V0);
+                        ram.WriteU32(c.S2 + 72, c.V0);
                     }
                     c.V0 = ram.ReadU16(c.V1);
-                    ram.WriteU16((uint)(c.S0 + 134), unchecked((ushort)c.V0));
+                    ram.WriteU16(c.S0 + 134, unchecked((ushort)c.V0));
                 }
             }
             // Easing runs whenever any bit is set, including the frame the row was loaded.
-            c.V0 = ram.ReadU16((uint)(c.S0 + 126));
+            c.V0 = ram.ReadU16(c.S0 + 126);
             if (c.V0 != 0)
             {
-                c.V0 = ram.ReadU16((uint)(c.S0 + 138));
+                c.V0 = ram.ReadU16(c.S0 + 138);
                 // The countdown is decremented before the test. So 16 gives 15 easing frames, at
                 // most 30 units at 2 per frame, before all bounds snap.
                 c.V0 = c.V0 - 1;
-                ram.WriteU16((uint)(c.S0 + 138), unchecked((ushort)c.V0));
+                ram.WriteU16(c.S0 + 138, unchecked((ushort)c.V0));
                 c.V0 = (uint)(c.V0 & 65535);
                 if (c.V0 == 0)
                 {
-                    c.V0 = (uint)(int)(short)ram.ReadU16((uint)(c.S0 + 128));
-                    ram.WriteU32((uint)(c.S2 + 60), c.V0);
-                    c.V0 = (uint)(int)(short)ram.ReadU16((uint)(c.S0 + 130));
-                    ram.WriteU32((uint)(c.S2 + 64), c.V0);
-                    c.V0 = (uint)(int)(short)ram.ReadU16((uint)(c.S0 + 132));
-                    ram.WriteU32((uint)(c.S2 + 68), c.V0);
-                    c.V0 = (uint)(int)(short)ram.ReadU16((uint)(c.S0 + 134));
-                    ram.WriteU32((uint)(c.S2 + 72), c.V0);
+                    c.V0 = (uint)(int)(short)ram.ReadU16(c.S0 + 128);
+                    ram.WriteU32(c.S2 + 60, c.V0);
+                    c.V0 = (uint)(int)(short)ram.ReadU16(c.S0 + 130);
+                    ram.WriteU32(c.S2 + 64, c.V0);
+                    c.V0 = (uint)(int)(short)ram.ReadU16(c.S0 + 132);
+                    ram.WriteU32(c.S2 + 68, c.V0);
+                    c.V0 = (uint)(int)(short)ram.ReadU16(c.S0 + 134);
+                    ram.WriteU32(c.S2 + 72, c.V0);
                     // Writing all four targets and clearing the mask ends easing regardless of the
                     // distance left.
-                    ram.WriteU16((uint)(c.S0 + 126), unchecked((ushort)0));
+                    ram.WriteU16(c.S0 + 126, unchecked((ushort)0));
                 }
                 else
                 {
-                    c.A1 = (uint)(int)(short)ram.ReadU16((uint)(c.S0 + 128));
-                    c.A0 = ram.ReadU32((uint)(c.S2 + 60));
+                    c.A1 = (uint)(int)(short)ram.ReadU16(c.S0 + 128);
+                    c.A0 = ram.ReadU32(c.S2 + 60);
                     // This is the halved difference, rounded toward zero and truncated to 16 bits.
                     // Adding the sign bit before the arithmetic shift makes -7 give -3, not -4. A
                     // nonzero half means the bound is at least 2 away, so a 2-unit step never
@@ -409,27 +409,27 @@ namespace Recompiled
                         {
                             c.V0 = c.A0 + 2;
                             c.V0 = c.A0 - 2;
-                            ram.WriteU32((uint)(c.S2 + 60), c.V0);
+                            ram.WriteU32(c.S2 + 60, c.V0);
                         }
                         else
                         {
                             c.V0 = c.A0 + 2;
-                            ram.WriteU32((uint)(c.S2 + 60), c.V0);
+                            ram.WriteU32(c.S2 + 60, c.V0);
                         }
                     }
                     else
                     {
                         // Bounds snapped on entry already equal their target. For them this just
                         // rewrites the target and clears a bit that was not set.
-                        ram.WriteU32((uint)(c.S2 + 60), c.A1);
-                        c.V0 = ram.ReadU16((uint)(c.S0 + 126));
+                        ram.WriteU32(c.S2 + 60, c.A1);
+                        c.V0 = ram.ReadU16(c.S0 + 126);
                         c.V0 = c.V0 & 65534;
-                        ram.WriteU16((uint)(c.S0 + 126), unchecked((ushort)c.V0));
+                        ram.WriteU16(c.S0 + 126, unchecked((ushort)c.V0));
                     }
                     // The same step repeats for the remaining bounds, each clearing its own bit
                     // with the complement mask.
-                    c.A1 = (uint)(int)(short)ram.ReadU16((uint)(c.S0 + 130));
-                    c.A0 = ram.ReadU32((uint)(c.S2 + 64));
+                    c.A1 = (uint)(int)(short)ram.ReadU16(c.S0 + 130);
+                    c.A0 = ram.ReadU32(c.S2 + 64);
                     c.V0 = c.A1 - c.A0;
                     c.V1 = c.V0 >> 31;
                     c.V0 = c.V0 + c.V1;
@@ -441,23 +441,23 @@ namespace Recompiled
                         {
                             c.V0 = c.A0 + 2;
                             c.V0 = c.A0 - 2;
-                            ram.WriteU32((uint)(c.S2 + 64), c.V0);
+                            ram.WriteU32(c.S2 + 64, c.V0);
                         }
                         else
                         {
                             c.V0 = c.A0 + 2;
-                            ram.WriteU32((uint)(c.S2 + 64), c.V0);
+                            ram.WriteU32(c.S2 + 64, c.V0);
                         }
                     }
                     else
                     {
-                        ram.WriteU32((uint)(c.S2 + 64), c.A1);
-                        c.V0 = ram.ReadU16((uint)(c.S0 + 126));
+                        ram.WriteU32(c.S2 + 64, c.A1);
+                        c.V0 = ram.ReadU16(c.S0 + 126);
                         c.V0 = c.V0 & 65533;
-                        ram.WriteU16((uint)(c.S0 + 126), unchecked((ushort)c.V0));
+                        ram.WriteU16(c.S0 + 126, unchecked((ushort)c.V0));
                     }
-                    c.A1 = (uint)(int)(short)ram.ReadU16((uint)(c.S0 + 132));
-                    c.A0 = ram.ReadU32((uint)(c.S2 + 68));
+                    c.A1 = (uint)(int)(short)ram.ReadU16(c.S0 + 132);
+                    c.A0 = ram.ReadU32(c.S2 + 68);
                     c.V0 = c.A1 - c.A0;
                     c.V1 = c.V0 >> 31;
                     c.V0 = c.V0 + c.V1;
@@ -469,23 +469,23 @@ namespace Recompiled
                         {
                             c.V0 = c.A0 + 2;
                             c.V0 = c.A0 - 2;
-                            ram.WriteU32((uint)(c.S2 + 68), c.V0);
+                            ram.WriteU32(c.S2 + 68, c.V0);
                         }
                         else
                         {
                             c.V0 = c.A0 + 2;
-                            ram.WriteU32((uint)(c.S2 + 68), c.V0);
+                            ram.WriteU32(c.S2 + 68, c.V0);
                         }
                     }
                     else
                     {
-                        ram.WriteU32((uint)(c.S2 + 68), c.A1);
-                        c.V0 = ram.ReadU16((uint)(c.S0 + 126));
+                        ram.WriteU32(c.S2 + 68, c.A1);
+                        c.V0 = ram.ReadU16(c.S0 + 126);
                         c.V0 = c.V0 & 65531;
-                        ram.WriteU16((uint)(c.S0 + 126), unchecked((ushort)c.V0));
+                        ram.WriteU16(c.S0 + 126, unchecked((ushort)c.V0));
                     }
-                    c.A1 = (uint)(int)(short)ram.ReadU16((uint)(c.S0 + 134));
-                    c.A0 = ram.ReadU32((uint)(c.S2 + 72));
+                    c.A1 = (uint)(int)(short)ram.ReadU16(c.S0 + 134);
+                    c.A0 = ram.ReadU32(c.S2 + 72);
                     c.V0 = c.A1 - c.A0;
                     c.V1 = c.V0 >> 31;
                     c.V0 = c.V0 + c.V1;
@@ -497,27 +497,27 @@ namespace Recompiled
                         {
                             c.V0 = c.A0 + 2;
                             c.V0 = c.A0 - 2;
-                            ram.WriteU32((uint)(c.S2 + 72), c.V0);
+                            ram.WriteU32(c.S2 + 72, c.V0);
                         }
                         else
                         {
                             c.V0 = c.A0 + 2;
-                            ram.WriteU32((uint)(c.S2 + 72), c.V0);
+                            ram.WriteU32(c.S2 + 72, c.V0);
                         }
                     }
                     else
                     {
-                        ram.WriteU32((uint)(c.S2 + 72), c.A1);
-                        c.V0 = ram.ReadU16((uint)(c.S0 + 126));
+                        ram.WriteU32(c.S2 + 72, c.A1);
+                        c.V0 = ram.ReadU16(c.S0 + 126);
                         c.V0 = c.V0 & 65527;
-                        ram.WriteU16((uint)(c.S0 + 126), unchecked((ushort)c.V0));
+                        ram.WriteU16(c.S0 + 126, unchecked((ushort)c.V0));
                     }
                 }
             }
-            c.RA = ram.ReadU32((uint)(c.SP + 28));
-            c.S2 = ram.ReadU32((uint)(c.SP + 24));
-            c.S1 = ram.ReadU32((uint)(c.SP + 20));
-            c.S0 = ram.ReadU32((uint)(c.SP + 16));
+            c.RA = ram.ReadU32(c.SP + 28);
+            c.S2 = ram.ReadU32(c.SP + 24);
+            c.S1 = ram.ReadU32(c.SP + 20);
+            c.S0 = ram.ReadU32(c.SP + 16);
             c.SP = c.SP + 32;
         }
 
@@ -537,8 +537,8 @@ namespace Recompiled
             ram.WriteU32(c.SP + 28, c.RA);
             ram.WriteU32(c.SP + 24, c.S2);
             ram.WriteU32(c.SP + 16, c.S0);
-            c.V0 = ram.ReadU16((uint)(c.S1 + 48));
-            c.V1 = ram.ReadU16((uint)(c.S1 + 44));
+            c.V0 = ram.ReadU16(c.S1 + 48);
+            c.V1 = ram.ReadU16(c.S1 + 44);
             if (c.V1 == 0)
             {
                 c.S0 = c.V0 >> 12;
@@ -547,26 +547,26 @@ namespace Recompiled
                 c.RA = 0x8019a91c;
                 Dispatch.Dispatcher.Call(c, m, 0x801a4594);
                 c.V0 = 0x80090000;
-                c.V0 = ram.ReadU16((uint)(c.V0 + 29704));
+                c.V0 = ram.ReadU16(c.V0 + 29704);
                 c.V0 = unchecked(c.V0 - 20);
                 // The halfword at +36 is set 20 below a global halfword.
-                ram.WriteU16((uint)(c.S1 + 36), unchecked((ushort)c.V0));
+                ram.WriteU16(c.S1 + 36, unchecked((ushort)c.V0));
                 c.V0 = (uint)(c.S0 & 65535);
                 c.At = 0x80180000;
                 c.At = (uint)(c.At + c.V0);
-                c.V1 = ram.ReadU8((uint)(c.At + 1660));
-                ram.WriteU8((uint)(c.S1 + 24), unchecked((byte)c.V1));
+                c.V1 = ram.ReadU8(c.At + 1660);
+                ram.WriteU8(c.S1 + 24, unchecked((byte)c.V1));
                 c.At = 0x80180000;
                 c.At = (uint)(c.At + c.V0);
-                c.V1 = ram.ReadU8((uint)(c.At + 1628));
+                c.V1 = ram.ReadU8(c.At + 1628);
                 // The halfword table at +1644 is indexed by type*2. The byte tables use type
                 // directly, and the word table at +1596 uses type*4.
                 c.V0 = c.V0 << 1;
-                ram.WriteU8((uint)(c.S1 + 71), unchecked((byte)c.V1));
+                ram.WriteU8(c.S1 + 71, unchecked((byte)c.V1));
                 c.At = 0x80180000;
                 c.At = (uint)(c.At + c.V0);
-                c.V0 = ram.ReadU16((uint)(c.At + 1644));
-                ram.WriteU16((uint)(c.S1 + 84), unchecked((ushort)c.V0));
+                c.V0 = ram.ReadU16(c.At + 1644);
+                ram.WriteU16(c.S1 + 84, unchecked((ushort)c.V0));
             }
             else
             {
@@ -577,16 +577,16 @@ namespace Recompiled
                 c.V0 = c.S2 << 2;
                 c.At = 0x80180000;
                 c.At = c.At + c.V0;
-                c.A0 = ram.ReadU32((uint)(c.At + 1596));
+                c.A0 = ram.ReadU32(c.At + 1596);
                 c.A1 = c.S1;
                 c.RA = 0x8019a8a0;
                 RCEN_AnimateEntity(c, m);
                 // This is read after AnimateEntity has run for this frame.
-                c.V0 = ram.ReadU16((uint)(c.S1 + 68));
+                c.V0 = ram.ReadU16(c.S1 + 68);
                 if (c.V0 != 0)
                 {
                     c.V0 = 0x80040000;
-                    c.V0 = ram.ReadU32((uint)(c.V0 - 14372));
+                    c.V0 = ram.ReadU32(c.V0 - 14372);
                     // Indirect call through a pointer loaded from memory, with 0x634 as its
                     // argument.
                     c.A0 = 0x634;
@@ -614,19 +614,19 @@ namespace Recompiled
                         RCEN_CreateEntityFromCurrentEntity(c, m);
                         c.At = 0x80180000;
                         c.At = c.At + c.S2;
-                        c.V0 = ram.ReadU8((uint)(c.At + 1636));
+                        c.V0 = ram.ReadU8(c.At + 1636);
                         // The child's params come from the per-type byte table at +1636.
-                        ram.WriteU16((uint)(c.S0 + 48), unchecked((ushort)c.V0));
+                        ram.WriteU16(c.S0 + 48, unchecked((ushort)c.V0));
                     }
                     c.A0 = c.S1;
                     c.RA = 0x8019a904;
                     RCEN_ReplaceBreakableWithItemDrop(c, m);
                 }
             }
-            c.RA = ram.ReadU32((uint)(c.SP + 28));
-            c.S2 = ram.ReadU32((uint)(c.SP + 24));
-            c.S1 = ram.ReadU32((uint)(c.SP + 20));
-            c.S0 = ram.ReadU32((uint)(c.SP + 16));
+            c.RA = ram.ReadU32(c.SP + 28);
+            c.S2 = ram.ReadU32(c.SP + 24);
+            c.S1 = ram.ReadU32(c.SP + 20);
+            c.S0 = ram.ReadU32(c.SP + 16);
             c.SP = c.SP + 32;
         }
 
@@ -704,10 +704,10 @@ namespace Recompiled
         {
             var ram = (PSMemory)m;
             c.V0 = 0x80070000;
-            c.V0 = ram.ReadU32((uint)(c.V0 - 15432));
+            c.V0 = ram.ReadU32(c.V0 - 15432);
             c.SP = c.SP - 24;
             ram.WriteU32(c.SP + 16, c.RA);
-            c.V0 = (uint)(int)(short)ram.ReadU16((uint)(c.V0 + 2));
+            c.V0 = (uint)(int)(short)ram.ReadU16(c.V0 + 2);
             // The horizontal offset from 128 drives both pan and volume.
             c.A1 = unchecked(c.V0 - 128);
             if ((int)c.A1 >= 0)
@@ -749,11 +749,11 @@ namespace Recompiled
                 c.V0 = 0 - c.V0;
             }
             c.V1 = 0x80070000;
-            c.V1 = ram.ReadU32((uint)(c.V1 - 15432));
+            c.V1 = ram.ReadU32(c.V1 - 15432);
             // Attenuation starts at |dx| - 96. A vertical offset from 128 beyond 112 adds its
             // excess. The sum is then halved, with negatives clamped to 0.
             c.A1 = unchecked(c.V0 - 96);
-            c.V0 = (uint)(int)(short)ram.ReadU16((uint)(c.V1 + 6));
+            c.V0 = (uint)(int)(short)ram.ReadU16(c.V1 + 6);
             c.V0 = unchecked(c.V0 - 128);
             if ((int)c.V0 < 0)
             {
@@ -797,13 +797,13 @@ namespace Recompiled
                 c.V0 = 0x80040000;
                 // Indirect call with A0 as the sound id sign-extended from 16 bits, A1 as volume
                 // 1–64 and A2 as pan -8..8.
-                c.V0 = ram.ReadU32((uint)(c.V0 - 14248));
+                c.V0 = ram.ReadU32(c.V0 - 14248);
                 c.A0 = (uint)((int)c.A0 >> 16);
                 c.A2 = (uint)((int)c.A2 >> 16);
                 c.RA = 0x8019aaec;
                 Dispatch.Dispatcher.Call(c, m, c.V0);
             }
-            c.RA = ram.ReadU32((uint)(c.SP + 16));
+            c.RA = ram.ReadU32(c.SP + 16);
             c.SP = c.SP + 24;
         }
     }

@@ -18,35 +18,35 @@ namespace Recompiled
             // every path sees it already decremented by at most one this call. It stops at zero
             // and never wraps.
             c.V0 = 0x80170000u;
-            c.V0 = _p.ReadU32((uint)(c.V0 + 15204));
+            c.V0 = _p.ReadU32(c.V0 + 15204);
             // The 56-byte frame holds S0-S3 and RA at SP+32..48. SP+16..24 is a three-word block
             // whose address is passed in A0 to the call at L15.
             c.SP -= 56;
             // Store callee-saved registers
-            _p.WriteU32((uint)(c.SP + 36), unchecked(c.S1));
+            _p.WriteU32(c.SP + 36, unchecked(c.S1));
             // S1 holds the flag bits, S0 the value compared with 16, and S2 the value whose low
             // half picks a table entry. All three survive the calls below because they are saved
             // and restored here.
             c.S1 = c.A0;
-            _p.WriteU32((uint)(c.SP + 32), unchecked(c.S0));
+            _p.WriteU32(c.SP + 32, unchecked(c.S0));
             c.S0 = c.A1;
-            _p.WriteU32((uint)(c.SP + 44), unchecked(c.S3));
+            _p.WriteU32(c.SP + 44, unchecked(c.S3));
             // S3 is set to 1 only on the L0 path. L26 reads it, so the extra clear of the word at
             // +13284 happens only on calls that started at L0.
             c.S3 = 0;
-            _p.WriteU32((uint)(c.SP + 40), unchecked(c.S2));
+            _p.WriteU32(c.SP + 40, unchecked(c.S2));
             c.S2 = c.A2;
-            _p.WriteU32((uint)(c.SP + 48), unchecked(c.RA));
+            _p.WriteU32(c.SP + 48, unchecked(c.RA));
             if (c.V0 != 0)
             {
                 c.V0 = unchecked(c.V0 - 1);
                 c.At = 0x80170000u;
-                _p.WriteU32((uint)(c.At + 15204), unchecked(c.V0));
+                _p.WriteU32(c.At + 15204, unchecked(c.V0));
             }
             // The halfword at +13318 indexes the jump table read below. The writes to it further
             // down choose the entry taken on a later call.
             c.V1 = 0x80070000u;
-            c.V1 = _p.ReadU16((uint)(c.V1 + 13318));
+            c.V1 = _p.ReadU16(c.V1 + 13318);
             // The compare is unsigned, so any value of 8 or more skips the table and goes straight
             // to L26.
             c.V0 = (uint)(c.V1 < 8 ? 1 : 0);
@@ -60,7 +60,7 @@ namespace Recompiled
             c.V0 = c.V1 << 2;
             c.At = 0x80150000u;
             c.At = c.At + c.V0;
-            c.V0 = _p.ReadU32((uint)(c.At + 26360));
+            c.V0 = _p.ReadU32(c.At + 26360);
             switch (c.V0)
             {
                 case 0x80159D54u: goto L0;
@@ -94,9 +94,9 @@ namespace Recompiled
             else
             {
                 c.V0 = 0x80070000u;
-                c.V0 = _p.ReadU16((uint)(c.V0 + 13292));
+                c.V0 = _p.ReadU16(c.V0 + 13292);
                 c.At = 0x80070000u;
-                _p.WriteU16((uint)(c.At + 13322), (ushort)(c.V0));
+                _p.WriteU16(c.At + 13322, (ushort)(c.V0));
                 c.V0 = c.S1 & 0x4000;
             }
             // A1 is loaded before the test because the 0x4000 branch uses 48 as its first
@@ -105,7 +105,7 @@ namespace Recompiled
             if (c.V0 != 0)
             {
                 c.A0 = 0x80070000u;
-                c.A0 = _p.ReadU32((uint)(c.A0 - 15432));
+                c.A0 = _p.ReadU32(c.A0 - 15432);
                 c.A2 = 0;
                 c.RA = 0x80159DA4u;
                 RicCreateEntFactoryFromEntity(c, m);
@@ -114,38 +114,38 @@ namespace Recompiled
                 c.A0 = 0xFFFE0000u;
                 c.V0 = 0xFFFC0000u;
                 c.At = 0x80070000u;
-                _p.WriteU32((uint)(c.At + 13284), unchecked(c.V0));
+                _p.WriteU32(c.At + 13284, unchecked(c.V0));
                 c.A0 = c.A0 | 0xC000;
                 c.RA = 0x80159DBCu;
                 func_8015CAAC(c, m);
                 c.A1 = 48;
                 c.A0 = 0x80070000u;
-                c.A0 = _p.ReadU32((uint)(c.A0 - 15432));
+                c.A0 = _p.ReadU32(c.A0 - 15432);
                 c.V0 = 1;
                 c.At = 0x80070000u;
-                _p.WriteU16((uint)(c.At + 13318), (ushort)(c.V0));
+                _p.WriteU16(c.At + 13318, (ushort)(c.V0));
                 c.V0 = 0x80150000u;
                 c.V0 = c.V0 + 22212;
                 c.At = 0x80070000u;
-                _p.WriteU32((uint)(c.At + 13348), unchecked(c.V0));
+                _p.WriteU32(c.At + 13348, unchecked(c.V0));
                 c.V0 = 33056;
                 c.At = 0x80070000u;
-                _p.WriteU16((uint)(c.At + 12128), (ushort)(c.V0));
+                _p.WriteU16(c.At + 12128, (ushort)(c.V0));
                 c.A2 = 0;
                 c.RA = 0x80159DF8u;
                 RicCreateEntFactoryFromEntity(c, m);
                 c.A1 = 0x460000u;
                 c.A1 = c.A1 | 33;
                 c.A0 = 0x80070000u;
-                c.A0 = _p.ReadU32((uint)(c.A0 - 15432));
+                c.A0 = _p.ReadU32(c.A0 - 15432);
                 c.A2 = 0;
                 c.RA = 0x80159E10u;
                 RicCreateEntFactoryFromEntity(c, m);
                 c.V1 = 0x80040000u;
-                c.V1 = _p.ReadU32((uint)(c.V1 - 14372));
+                c.V1 = _p.ReadU32(c.V1 - 14372);
                 c.V0 = 6;
                 c.At = 0x80070000u;
-                _p.WriteU16((uint)(c.At + 12036), (ushort)(c.V0));
+                _p.WriteU16(c.At + 12036, (ushort)(c.V0));
                 c.A0 = 1795;
                 c.RA = 0x80159E2Cu;
                 ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V1);
@@ -171,7 +171,7 @@ namespace Recompiled
             c.V0 = c.A1 << 2;
             c.At = 0x80150000u;
             c.At = c.At + c.V0;
-            c.V0 = _p.ReadU32((uint)(c.At + 26392));
+            c.V0 = _p.ReadU32(c.At + 26392);
             switch (c.V0)
             {
                 case 0x80159E6Cu: goto L1;
@@ -194,7 +194,7 @@ namespace Recompiled
             c.V0 = c.V1 << 2;
             c.At = 0x80150000u;
             c.At = c.At + c.V0;
-            c.V0 = _p.ReadU32((uint)(c.At + 26456));
+            c.V0 = _p.ReadU32(c.At + 26456);
             switch (c.V0)
             {
                 case 0x80159E98u: break;
@@ -204,64 +204,64 @@ namespace Recompiled
             }
             c.A0 = 0xFFFE0000u;
             c.At = 0x80070000u;
-            _p.WriteU32((uint)(c.At + 13284), 0u);
+            _p.WriteU32(c.At + 13284, 0u);
             c.A0 = c.A0 | 0xC000;
             c.RA = 0x80159EACu;
             func_8015CAAC(c, m);
             c.V1 = 0x80040000u;
-            c.V1 = _p.ReadU32((uint)(c.V1 - 14372));
+            c.V1 = _p.ReadU32(c.V1 - 14372);
             c.V0 = 6;
             c.At = 0x80070000u;
-            _p.WriteU16((uint)(c.At + 13318), (ushort)(c.V0));
+            _p.WriteU16(c.At + 13318, (ushort)(c.V0));
             c.V0 = 0x80150000u;
             c.V0 = c.V0 + 22172;
             c.At = 0x80070000u;
-            _p.WriteU32((uint)(c.At + 13348), unchecked(c.V0));
+            _p.WriteU32(c.At + 13348, unchecked(c.V0));
             c.A0 = 1794;
             c.RA = 0x80159ED8u;
             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V1);
             c.A1 = 0;
             c.A0 = 0x80070000u;
-            c.A0 = _p.ReadU32((uint)(c.A0 - 15432));
+            c.A0 = _p.ReadU32(c.A0 - 15432);
             c.A2 = 0;
             c.RA = 0x80159EECu;
             RicCreateEntFactoryFromEntity(c, m);
             goto L7;
             L2:
             c.A1 = 0x80070000u;
-            c.A1 = _p.ReadU16((uint)(c.A1 + 13334));
+            c.A1 = _p.ReadU16(c.A1 + 13334);
             c.V1 = 0x80070000u;
-            c.V1 = _p.ReadU32((uint)(c.V1 + 13276));
+            c.V1 = _p.ReadU32(c.V1 + 13276);
             // -32768 is stored as the word at +13284, and func_8015CAAC gets 0xFFF80000, which is
             // -524288.
             c.V0 = 0xFFFF8000u;
             c.At = 0x80070000u;
-            _p.WriteU32((uint)(c.At + 13284), unchecked(c.V0));
+            _p.WriteU32(c.At + 13284, unchecked(c.V0));
             // The word at +13276 is decremented by one with no lower bound.
             c.V1 = c.V1 - 1;
             c.At = 0x80070000u;
-            _p.WriteU16((uint)(c.At + 12154), (ushort)(c.A1));
+            _p.WriteU16(c.At + 12154, (ushort)(c.A1));
             c.At = 0x80070000u;
-            _p.WriteU32((uint)(c.At + 13276), unchecked(c.V1));
+            _p.WriteU32(c.At + 13276, unchecked(c.V1));
             c.A0 = 0xFFF80000u;
             c.RA = 0x80159F2Cu;
             func_8015CAAC(c, m);
             // V1 is reused here. From this point it carries the halfword from +13322, which is
             // copied to +13292 below.
             c.V1 = 0x80070000u;
-            c.V1 = _p.ReadU16((uint)(c.V1 + 13322));
+            c.V1 = _p.ReadU16(c.V1 + 13322);
             c.V0 = 2;
             c.At = 0x80070000u;
-            _p.WriteU16((uint)(c.At + 13318), (ushort)(c.V0));
+            _p.WriteU16(c.At + 13318, (ushort)(c.V0));
             c.V0 = 0x80150000u;
             c.V0 = c.V0 + 22164;
             c.At = 0x80070000u;
-            _p.WriteU32((uint)(c.At + 13348), unchecked(c.V0));
+            _p.WriteU32(c.At + 13348, unchecked(c.V0));
             c.V0 = 0x200;
             c.At = 0x80070000u;
-            _p.WriteU16((uint)(c.At + 12036), (ushort)(c.V0));
+            _p.WriteU16(c.At + 12036, (ushort)(c.V0));
             c.At = 0x80070000u;
-            _p.WriteU16((uint)(c.At + 13292), (ushort)(c.V1));
+            _p.WriteU16(c.At + 13292, (ushort)(c.V1));
             goto L7;
             L3:
             c.V0 = c.S2 << 16;
@@ -275,7 +275,7 @@ namespace Recompiled
             c.V0 = c.V1 << 2;
             c.At = 0x80150000u;
             c.At = c.At + c.V0;
-            c.V0 = _p.ReadU32((uint)(c.At + 26480));
+            c.V0 = _p.ReadU32(c.At + 26480);
             switch (c.V0)
             {
                 case 0x80159F98u: goto L29;
@@ -291,25 +291,25 @@ namespace Recompiled
             L4:
             c.A0 = 0xFFFE0000u;
             c.At = 0x80070000u;
-            _p.WriteU32((uint)(c.At + 13284), 0u);
+            _p.WriteU32(c.At + 13284, 0u);
             c.A0 = c.A0 | 0xC000;
             c.RA = 0x80159FBCu;
             func_8015CAAC(c, m);
             c.A1 = 0;
             c.A0 = 0x80070000u;
-            c.A0 = _p.ReadU32((uint)(c.A0 - 15432));
+            c.A0 = _p.ReadU32(c.A0 - 15432);
             c.V0 = 7;
             c.At = 0x80070000u;
-            _p.WriteU16((uint)(c.At + 13318), (ushort)(c.V0));
+            _p.WriteU16(c.At + 13318, (ushort)(c.V0));
             c.V0 = 0x80150000u;
             c.V0 = c.V0 + 22276;
             c.At = 0x80070000u;
-            _p.WriteU32((uint)(c.At + 13348), unchecked(c.V0));
+            _p.WriteU32(c.At + 13348, unchecked(c.V0));
             c.A2 = 0;
             c.RA = 0x80159FECu;
             RicCreateEntFactoryFromEntity(c, m);
             c.V0 = 0x80040000u;
-            c.V0 = _p.ReadU32((uint)(c.V0 - 14372));
+            c.V0 = _p.ReadU32(c.V0 - 14372);
             c.A0 = 1795;
             c.RA = 0x8015A000u;
             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
@@ -320,18 +320,18 @@ namespace Recompiled
             c.V0 = 0xFFFD0000u;
             L6:
             c.At = 0x80070000u;
-            _p.WriteU32((uint)(c.At + 13284), unchecked(c.V0));
+            _p.WriteU32(c.At + 13284, unchecked(c.V0));
             c.RA = 0x8015A024u;
             func_8015CAAC(c, m);
             c.V1 = 0x80040000u;
-            c.V1 = _p.ReadU32((uint)(c.V1 - 14372));
+            c.V1 = _p.ReadU32(c.V1 - 14372);
             c.V0 = 1;
             c.At = 0x80070000u;
-            _p.WriteU16((uint)(c.At + 13318), (ushort)(c.V0));
+            _p.WriteU16(c.At + 13318, (ushort)(c.V0));
             c.V0 = 0x80150000u;
             c.V0 = c.V0 + 22164;
             c.At = 0x80070000u;
-            _p.WriteU32((uint)(c.At + 13348), unchecked(c.V0));
+            _p.WriteU32(c.At + 13348, unchecked(c.V0));
             c.A0 = 1794;
             c.RA = 0x8015A050u;
             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V1);
@@ -342,35 +342,35 @@ namespace Recompiled
             c.S0 = c.S0 + 12128;
             c.S2 = 33126;
             c.V0 = 6;
-            _p.WriteU16((uint)(c.S0 - 92), (ushort)(c.V0));
+            _p.WriteU16(c.S0 - 92, (ushort)(c.V0));
             c.V0 = c.S1 & 0x8000;
-            _p.WriteU16((uint)(c.S0 + 0), (ushort)(c.S2));
+            _p.WriteU16(c.S0 + 0, (ushort)(c.S2));
             if (c.V0 != 0)
             {
                 c.A1 = 0x10000;
                 c.A1 = c.A1 | 8;
                 c.A0 = 0x80070000u;
-                c.A0 = _p.ReadU32((uint)(c.A0 - 15432));
+                c.A0 = _p.ReadU32(c.A0 - 15432);
                 c.A2 = 0;
                 c.RA = 0x8015A088u;
                 RicCreateEntFactoryFromEntity(c, m);
                 c.A1 = 9;
                 c.A0 = 0x80070000u;
-                c.A0 = _p.ReadU32((uint)(c.A0 - 15432));
+                c.A0 = _p.ReadU32(c.A0 - 15432);
                 c.A2 = 0;
                 c.RA = 0x8015A09Cu;
                 RicCreateEntFactoryFromEntity(c, m);
                 c.A1 = 0x430000u;
                 c.A1 = c.A1 | 33;
                 c.A0 = 0x80070000u;
-                c.A0 = _p.ReadU32((uint)(c.A0 - 15432));
+                c.A0 = _p.ReadU32(c.A0 - 15432);
                 c.A2 = 0;
                 c.RA = 0x8015A0B4u;
                 RicCreateEntFactoryFromEntity(c, m);
                 c.V0 = 33120;
-                _p.WriteU16((uint)(c.S0 + 0), (ushort)(c.V0));
+                _p.WriteU16(c.S0 + 0, (ushort)(c.V0));
                 c.V0 = 16;
-                _p.WriteU16((uint)(c.S0 - 92), (ushort)(c.V0));
+                _p.WriteU16(c.S0 - 92, (ushort)(c.V0));
                 goto L26;
             }
             // Flags 0x8000, 0x40 and 0x2000 each end the method after their own spawns. Only the
@@ -381,20 +381,20 @@ namespace Recompiled
             {
                 c.A1 = c.A1 | 46;
                 c.A0 = 0x80070000u;
-                c.A0 = _p.ReadU32((uint)(c.A0 - 15432));
+                c.A0 = _p.ReadU32(c.A0 - 15432);
                 c.A2 = 0;
                 c.RA = 0x8015A0E8u;
                 RicCreateEntFactoryFromEntity(c, m);
                 c.A1 = 0x440000u;
                 c.A1 = c.A1 | 33;
                 c.A0 = 0x80070000u;
-                c.A0 = _p.ReadU32((uint)(c.A0 - 15432));
+                c.A0 = _p.ReadU32(c.A0 - 15432);
                 c.A2 = 0;
                 c.RA = 0x8015A100u;
                 RicCreateEntFactoryFromEntity(c, m);
                 c.V0 = 16;
-                _p.WriteU16((uint)(c.S0 + 0), (ushort)(c.S2));
-                _p.WriteU16((uint)(c.S0 - 92), (ushort)(c.V0));
+                _p.WriteU16(c.S0 + 0, (ushort)(c.S2));
+                _p.WriteU16(c.S0 - 92, (ushort)(c.V0));
                 goto L26;
             }
             c.V0 = c.S1 & 0x2000;
@@ -402,14 +402,14 @@ namespace Recompiled
             if (c.V0 != 0)
             {
                 c.A0 = 0x80070000u;
-                c.A0 = _p.ReadU32((uint)(c.A0 - 15432));
+                c.A0 = _p.ReadU32(c.A0 - 15432);
                 c.A2 = 0;
                 c.RA = 0x8015A12Cu;
                 RicCreateEntFactoryFromEntity(c, m);
                 c.V0 = 12;
-                _p.WriteU16((uint)(c.S0 - 92), (ushort)(c.V0));
+                _p.WriteU16(c.S0 - 92, (ushort)(c.V0));
                 c.V0 = 33129;
-                _p.WriteU16((uint)(c.S0 + 0), (ushort)(c.V0));
+                _p.WriteU16(c.S0 + 0, (ushort)(c.V0));
                 goto L26;
             }
             // 0x800 and 0x1000 are not exclusive. When both are set, the values written under
@@ -419,42 +419,42 @@ namespace Recompiled
             if (c.V0 != 0)
             {
                 c.A0 = 0x80070000u;
-                c.A0 = _p.ReadU32((uint)(c.A0 - 15432));
+                c.A0 = _p.ReadU32(c.A0 - 15432);
                 c.A2 = 0;
                 c.RA = 0x8015A15Cu;
                 RicCreateEntFactoryFromEntity(c, m);
                 c.A1 = 0x560000u;
                 c.A1 = c.A1 | 33;
                 c.A0 = 0x80070000u;
-                c.A0 = _p.ReadU32((uint)(c.A0 - 15432));
+                c.A0 = _p.ReadU32(c.A0 - 15432);
                 c.A2 = 0;
                 c.RA = 0x8015A174u;
                 RicCreateEntFactoryFromEntity(c, m);
                 c.V0 = 16;
-                _p.WriteU16((uint)(c.S0 - 92), (ushort)(c.V0));
+                _p.WriteU16(c.S0 - 92, (ushort)(c.V0));
                 c.V0 = 33124;
-                _p.WriteU16((uint)(c.S0 + 0), (ushort)(c.V0));
+                _p.WriteU16(c.S0 + 0, (ushort)(c.V0));
             }
             c.V0 = c.S1 & 0x1000;
             c.A1 = 71;
             if (c.V0 != 0)
             {
                 c.A0 = 0x80070000u;
-                c.A0 = _p.ReadU32((uint)(c.A0 - 15432));
+                c.A0 = _p.ReadU32(c.A0 - 15432);
                 c.A2 = 0;
                 c.RA = 0x8015A1A0u;
                 RicCreateEntFactoryFromEntity(c, m);
                 c.A1 = 0x570000u;
                 c.A1 = c.A1 | 33;
                 c.A0 = 0x80070000u;
-                c.A0 = _p.ReadU32((uint)(c.A0 - 15432));
+                c.A0 = _p.ReadU32(c.A0 - 15432);
                 c.A2 = 0;
                 c.RA = 0x8015A1B8u;
                 RicCreateEntFactoryFromEntity(c, m);
                 c.V0 = 8;
-                _p.WriteU16((uint)(c.S0 - 92), (ushort)(c.V0));
+                _p.WriteU16(c.S0 - 92, (ushort)(c.V0));
                 c.V0 = 33128;
-                _p.WriteU16((uint)(c.S0 + 0), (ushort)(c.V0));
+                _p.WriteU16(c.S0 + 0, (ushort)(c.V0));
             }
             // 0xF840 covers every flag tested above plus 0x4000. The default spawn 0x530021 runs
             // only when none of them is set.
@@ -462,52 +462,52 @@ namespace Recompiled
             c.A1 = 0x530000u;
             if (c.V0 != 0) { goto L26; }
             c.A0 = 0x80070000u;
-            c.A0 = _p.ReadU32((uint)(c.A0 - 15432));
+            c.A0 = _p.ReadU32(c.A0 - 15432);
             c.A1 = c.A1 | 33;
             goto L19;
             L8:
             c.V0 = 0x80070000u;
-            c.V0 = _p.ReadU32((uint)(c.V0 + 12064));
+            c.V0 = _p.ReadU32(c.V0 + 12064);
             c.V0 = c.V0 & 2;
             c.V1 = 0xFFFF0000u;
             if (c.V0 == 0) { goto L17; }
             c.A0 = 0x80070000u;
             c.A0 = c.A0 + 13284;
-            c.V0 = _p.ReadU32((uint)(c.A0 + 0));
+            c.V0 = _p.ReadU32(c.A0 + 0);
             // Signed compare. The word at +13284 is raised to no less than -65536, while values at
             // or above that are left unchanged.
             c.V0 = (uint)((int)c.V0 < (int)c.V1 ? 1 : 0);
             if (c.V0 == 0) { goto L17; }
-            _p.WriteU32((uint)(c.A0 + 0), unchecked(c.V1));
+            _p.WriteU32(c.A0 + 0, unchecked(c.V1));
             goto L17;
             // Each of the three ways out of the first flag test reaches the same point. The spawn
             // 0xA004A needs bit 0x8000 of +12064 set and bit 0 of the word at 0x80040000-14140
             // clear.
             L9:
             c.V0 = 0x80070000u;
-            c.V0 = _p.ReadU32((uint)(c.V0 + 12068));
+            c.V0 = _p.ReadU32(c.V0 + 12068);
             c.V0 = c.V0 & 0x8000;
             if (c.V0 != 0)
             {
                 c.V0 = 0x80070000u;
-                c.V0 = _p.ReadU32((uint)(c.V0 + 12064));
+                c.V0 = _p.ReadU32(c.V0 + 12064);
                 c.V0 = c.V0 & 0x8000;
                 c.A0 = 0xFFFE0000u;
                 if (c.V0 == 0) { goto L12; }
             }
             c.V0 = 0x80070000u;
-            c.V0 = _p.ReadU32((uint)(c.V0 + 12064));
+            c.V0 = _p.ReadU32(c.V0 + 12064);
             c.V0 = c.V0 & 0x8000;
             if (c.V0 != 0)
             {
                 c.V0 = 0x80040000u;
-                c.V0 = _p.ReadU32((uint)(c.V0 - 14140));
+                c.V0 = _p.ReadU32(c.V0 - 14140);
                 c.V0 = c.V0 & 1;
                 c.A1 = 0xA0000;
                 if (c.V0 == 0)
                 {
                     c.A0 = 0x80070000u;
-                    c.A0 = _p.ReadU32((uint)(c.A0 - 15432));
+                    c.A0 = _p.ReadU32(c.A0 - 15432);
                     c.A1 = c.A1 | 74;
                     c.A2 = 0;
                     c.RA = 0x8015A294u;
@@ -515,7 +515,7 @@ namespace Recompiled
                 }
             }
             c.V1 = 0x80070000u;
-            c.V1 = _p.ReadU32((uint)(c.V1 + 12064));
+            c.V1 = _p.ReadU32(c.V1 + 12064);
             c.V0 = c.V1 & 14;
             if (c.V0 == 0)
             {
@@ -534,36 +534,36 @@ namespace Recompiled
                 c.A0 = c.SP + 16;
                 c.V0 = 24;
                 c.At = 0x80170000u;
-                _p.WriteU32((uint)(c.At + 15204), unchecked(c.V0));
+                _p.WriteU32(c.At + 15204, unchecked(c.V0));
                 c.V0 = 5;
                 c.A2 = 0x80070000u;
                 c.A2 = c.A2 + 13280;
                 c.At = 0x80070000u;
-                _p.WriteU32((uint)(c.At + 13284), 0u);
+                _p.WriteU32(c.At + 13284, 0u);
                 c.At = 0x80070000u;
-                _p.WriteU16((uint)(c.At + 13318), (ushort)(c.V0));
-                _p.WriteU32((uint)(c.SP + 16), 0u);
-                c.V1 = _p.ReadU32((uint)(c.A2 + 0));
+                _p.WriteU16(c.At + 13318, (ushort)(c.V0));
+                _p.WriteU32(c.SP + 16, 0u);
+                c.V1 = _p.ReadU32(c.A2 + 0);
                 c.A1 = 0x80040000u;
-                c.A1 = _p.ReadU32((uint)(c.A1 - 14188));
+                c.A1 = _p.ReadU32(c.A1 - 14188);
                 c.V0 = 1;
-                _p.WriteU32((uint)(c.SP + 20), unchecked(c.V0));
+                _p.WriteU32(c.SP + 20, unchecked(c.V0));
                 // Signed halving that rounds toward zero. For -5: -5 + 1 = -4, and -4 >> 1 = -2. A
                 // plain arithmetic shift would give -3.
                 c.V0 = c.V1 >> 31;
                 c.V1 = c.V1 + c.V0;
                 c.V0 = 0x80070000u;
-                c.V0 = _p.ReadU16((uint)(c.V0 + 12154));
+                c.V0 = _p.ReadU16(c.V0 + 12154);
                 c.V1 = (uint)((int)c.V1 >> 1);
-                _p.WriteU32((uint)(c.A2 + 0), unchecked(c.V1));
-                _p.WriteU32((uint)(c.SP + 24), unchecked(c.V0));
+                _p.WriteU32(c.A2 + 0, unchecked(c.V1));
+                _p.WriteU32(c.SP + 24, unchecked(c.V0));
                 goto L15;
             }
             // If the word at 0x80090000+29856 equals 24, 56 or 18, the entry scans are skipped and
             // L13 runs directly.
             c.V0 = 24;
             c.V1 = 0x80090000u;
-            c.V1 = _p.ReadU32((uint)(c.V1 + 29856));
+            c.V1 = _p.ReadU32(c.V1 + 29856);
             if (c.V1 == c.V0)
             {
                 c.V0 = 56;
@@ -591,7 +591,7 @@ namespace Recompiled
                 ZalriVel.Runtime.Interrupts.Poll(c, m);
                 c.At = 0x80070000u;
                 c.At = c.At + c.A0;
-                c.V0 = _p.ReadU32((uint)(c.At + 11504));
+                c.V0 = _p.ReadU32(c.At + 11504);
                 c.V0 = c.V0 & 2;
                 if (c.V0 != 0)
                 {
@@ -624,7 +624,7 @@ namespace Recompiled
                 ZalriVel.Runtime.Interrupts.Poll(c, m);
                 c.At = 0x80070000u;
                 c.At = c.At + c.A0;
-                c.V0 = _p.ReadU32((uint)(c.At + 11504));
+                c.V0 = _p.ReadU32(c.At + 11504);
                 c.V0 = c.V0 & 2;
                 if (c.V0 != 0)
                 {
@@ -647,12 +647,12 @@ namespace Recompiled
             L12:
             c.V0 = 0xFFFC0000u;
             c.At = 0x80070000u;
-            _p.WriteU32((uint)(c.At + 13284), unchecked(c.V0));
+            _p.WriteU32(c.At + 13284, unchecked(c.V0));
             c.A0 = c.A0 | 0xC000;
             c.RA = 0x8015A3D4u;
             func_8015CAAC(c, m);
             c.V0 = 0x80070000u;
-            c.V0 = _p.ReadU32((uint)(c.V0 + 13280));
+            c.V0 = _p.ReadU32(c.V0 + 13280);
             // The offset is 3 when the word at +13280 is nonzero, otherwise -3.
             c.S0 = 0xFFFFFFFDu;
             if (c.V0 != 0)
@@ -662,58 +662,58 @@ namespace Recompiled
             c.A1 = 0x90000;
             c.A1 = c.A1 | 4;
             c.A0 = 0x80070000u;
-            c.A0 = _p.ReadU32((uint)(c.A0 - 15432));
+            c.A0 = _p.ReadU32(c.A0 - 15432);
             c.V0 = 0x80070000u;
-            c.V0 = _p.ReadU16((uint)(c.V0 + 13278));
+            c.V0 = _p.ReadU16(c.V0 + 13278);
             c.V1 = 0x80070000u;
-            c.V1 = _p.ReadU16((uint)(c.V1 + 13274));
+            c.V1 = _p.ReadU16(c.V1 + 13274);
             // The halfwords at +13278 and +13274 are shifted by 20 and by S0 only for the spawn
             // 0x90004. They are shifted back by the same amounts straight after, with 16-bit
             // wraparound.
             c.V0 = c.V0 + 20;
             c.V1 = c.S0 + c.V1;
             c.At = 0x80070000u;
-            _p.WriteU16((uint)(c.At + 13278), (ushort)(c.V0));
+            _p.WriteU16(c.At + 13278, (ushort)(c.V0));
             c.At = 0x80070000u;
-            _p.WriteU16((uint)(c.At + 13274), (ushort)(c.V1));
+            _p.WriteU16(c.At + 13274, (ushort)(c.V1));
             c.A2 = 0;
             c.RA = 0x8015A42Cu;
             RicCreateEntFactoryFromEntity(c, m);
             c.V0 = 0x80070000u;
-            c.V0 = _p.ReadU16((uint)(c.V0 + 13278));
+            c.V0 = _p.ReadU16(c.V0 + 13278);
             c.V0 = c.V0 - 20;
             c.At = 0x80070000u;
-            _p.WriteU16((uint)(c.At + 13278), (ushort)(c.V0));
+            _p.WriteU16(c.At + 13278, (ushort)(c.V0));
             c.V0 = 0x80070000u;
-            c.V0 = _p.ReadU16((uint)(c.V0 + 13274));
+            c.V0 = _p.ReadU16(c.V0 + 13274);
             c.V1 = 0x80040000u;
-            c.V1 = _p.ReadU32((uint)(c.V1 - 14372));
+            c.V1 = _p.ReadU32(c.V1 - 14372);
             c.V0 = c.V0 - c.S0;
             c.At = 0x80070000u;
-            _p.WriteU16((uint)(c.At + 13274), (ushort)(c.V0));
+            _p.WriteU16(c.At + 13274, (ushort)(c.V0));
             c.A0 = 1604;
             c.RA = 0x8015A468u;
             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V1);
             c.V0 = 0x80040000u;
-            c.V0 = _p.ReadU32((uint)(c.V0 - 14400));
+            c.V0 = _p.ReadU32(c.V0 - 14400);
             c.A0 = 2;
             c.RA = 0x8015A47Cu;
             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
             c.V1 = 0x80070000u;
-            c.V1 = _p.ReadU16((uint)(c.V1 + 12154));
+            c.V1 = _p.ReadU16(c.V1 + 12154);
             c.A1 = 0x80040000u;
-            c.A1 = _p.ReadU32((uint)(c.A1 - 14188));
+            c.A1 = _p.ReadU32(c.A1 - 14188);
             c.V0 = 1;
             c.At = 0x80070000u;
-            _p.WriteU16((uint)(c.At + 13318), (ushort)(c.V0));
+            _p.WriteU16(c.At + 13318, (ushort)(c.V0));
             c.A0 = c.SP + 16;
             goto L14;
             L13:
             c.V1 = 0x80040000u;
-            c.V1 = _p.ReadU32((uint)(c.V1 - 14372));
+            c.V1 = _p.ReadU32(c.V1 - 14372);
             c.V0 = 8;
             c.At = 0x80170000u;
-            _p.WriteU32((uint)(c.At + 15204), unchecked(c.V0));
+            _p.WriteU32(c.At + 15204, unchecked(c.V0));
             c.A0 = 1604;
             c.RA = 0x8015A4BCu;
             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V1);
@@ -721,34 +721,34 @@ namespace Recompiled
             c.V1 = 0xFFFD0000u;
             c.V1 = c.V1 | 0x8000;
             c.V0 = 0x80040000u;
-            c.V0 = _p.ReadU32((uint)(c.V0 - 14400));
+            c.V0 = _p.ReadU32(c.V0 - 14400);
             c.At = 0x80070000u;
-            _p.WriteU32((uint)(c.At + 13284), unchecked(c.V1));
+            _p.WriteU32(c.At + 13284, unchecked(c.V1));
             c.A0 = 2;
             c.RA = 0x8015A4DCu;
             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
             c.A1 = 0x80000;
             c.A1 = c.A1 | 75;
             c.A0 = 0x80070000u;
-            c.A0 = _p.ReadU32((uint)(c.A0 - 15432));
+            c.A0 = _p.ReadU32(c.A0 - 15432);
             c.V0 = 3;
             c.At = 0x80070000u;
-            _p.WriteU16((uint)(c.At + 13318), (ushort)(c.V0));
+            _p.WriteU16(c.At + 13318, (ushort)(c.V0));
             c.A2 = 0;
             c.RA = 0x8015A500u;
             RicCreateEntFactoryFromEntity(c, m);
             c.A0 = c.SP + 16;
             c.V1 = 0x80070000u;
-            c.V1 = _p.ReadU16((uint)(c.V1 + 12154));
+            c.V1 = _p.ReadU16(c.V1 + 12154);
             c.A1 = 0x80040000u;
-            c.A1 = _p.ReadU32((uint)(c.A1 - 14188));
+            c.A1 = _p.ReadU32(c.A1 - 14188);
             // Both paths build the same block: 0, 1, then the halfword from +12154. A0 points at
             // SP+16 and A1 holds the function pointer.
             L14:
             c.V0 = 1;
-            _p.WriteU32((uint)(c.SP + 16), 0u);
-            _p.WriteU32((uint)(c.SP + 20), unchecked(c.V0));
-            _p.WriteU32((uint)(c.SP + 24), unchecked(c.V1));
+            _p.WriteU32(c.SP + 16, 0u);
+            _p.WriteU32(c.SP + 20, unchecked(c.V0));
+            _p.WriteU32(c.SP + 24, unchecked(c.V1));
             L15:
             c.RA = 0x8015A52Cu;
             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.A1);
@@ -767,7 +767,7 @@ namespace Recompiled
             goto L27;
             L16:
             c.V0 = 0x80170000u;
-            c.V0 = _p.ReadU32((uint)(c.V0 + 15204));
+            c.V0 = _p.ReadU32(c.V0 + 15204);
             // This waits while the countdown is nonzero. The speed is set only once it reaches
             // zero.
             if (c.V0 != 0) { goto L26; }
@@ -786,17 +786,17 @@ namespace Recompiled
             c.RA = 0x8015A598u;
             RicDecelerateX(c, m);
             c.V0 = 0x80170000u;
-            c.V0 = _p.ReadU32((uint)(c.V0 + 15204));
+            c.V0 = _p.ReadU32(c.V0 + 15204);
             // While the countdown runs, only the call to func_80158B04 can happen. It needs bit 1
             // of +12064 set and both low bits of the word at 0x80040000-14140 clear.
             if (c.V0 != 0)
             {
                 c.V0 = 0x80070000u;
-                c.V0 = _p.ReadU32((uint)(c.V0 + 12064));
+                c.V0 = _p.ReadU32(c.V0 + 12064);
                 c.V0 = c.V0 & 2;
                 if (c.V0 == 0) { goto L26; }
                 c.V0 = 0x80040000u;
-                c.V0 = _p.ReadU32((uint)(c.V0 - 14140));
+                c.V0 = _p.ReadU32(c.V0 - 14140);
                 c.V0 = c.V0 & 3;
                 if (c.V0 != 0) { goto L26; }
                 c.A0 = 0;
@@ -807,7 +807,7 @@ namespace Recompiled
             // If bits 2-3 of +12064 are clear, or any bit in 0xFF03 is set, the step halfword
             // becomes 1 and the halfwords at +13352 and +13354 are zeroed.
             c.V1 = 0x80070000u;
-            c.V1 = _p.ReadU32((uint)(c.V1 + 12064));
+            c.V1 = _p.ReadU32(c.V1 + 12064);
             c.V0 = c.V1 & 12;
             if (c.V0 == 0)
             {
@@ -823,24 +823,24 @@ namespace Recompiled
             c.V0 = 1;
             c.V1 = 0x80070000u;
             c.V1 = c.V1 + 13284;
-            c.V0 = _p.ReadU32((uint)(c.V1 + 0));
+            c.V0 = _p.ReadU32(c.V1 + 0);
             c.A0 = 0x70000;
             // The word at +13284 grows by 6144 per call and is capped at 458752 (0x70000) with a
             // signed compare. For example, 456704 becomes 458752.
             c.V0 = c.V0 + 6144;
-            _p.WriteU32((uint)(c.V1 + 0), unchecked(c.V0));
+            _p.WriteU32(c.V1 + 0, unchecked(c.V0));
             c.V0 = (uint)((int)c.A0 < (int)c.V0 ? 1 : 0);
             if (c.V0 != 0)
             {
-                _p.WriteU32((uint)(c.V1 + 0), unchecked(c.A0));
+                _p.WriteU32(c.V1 + 0, unchecked(c.A0));
             }
             c.V0 = 0x80040000u;
-            c.V0 = _p.ReadU32((uint)(c.V0 - 14140));
+            c.V0 = _p.ReadU32(c.V0 - 14140);
             c.V0 = c.V0 & 3;
             c.A1 = 0x40000;
             if (c.V0 != 0) { goto L26; }
             c.A0 = 0x80070000u;
-            c.A0 = _p.ReadU32((uint)(c.A0 - 15432));
+            c.A0 = _p.ReadU32(c.A0 - 15432);
             c.A1 = c.A1 | 76;
             L19:
             c.A2 = 0;
@@ -851,18 +851,18 @@ namespace Recompiled
             c.V0 = 1;
             L21:
             c.At = 0x80070000u;
-            _p.WriteU16((uint)(c.At + 13318), (ushort)(c.V0));
+            _p.WriteU16(c.At + 13318, (ushort)(c.V0));
             c.At = 0x80070000u;
-            _p.WriteU16((uint)(c.At + 13352), (ushort)0);
+            _p.WriteU16(c.At + 13352, (ushort)0);
             c.At = 0x80070000u;
-            _p.WriteU16((uint)(c.At + 13354), (ushort)0);
+            _p.WriteU16(c.At + 13354, (ushort)0);
             goto L26;
             L22:
             c.A0 = 0x2000;
             c.RA = 0x8015A694u;
             RicDecelerateX(c, m);
             c.V0 = 0x80070000u;
-            c.V0 = _p.ReadU32((uint)(c.V0 + 12064));
+            c.V0 = _p.ReadU32(c.V0 + 12064);
             c.V0 = c.V0 & 1;
             if (c.V0 == 0)
             {
@@ -870,22 +870,22 @@ namespace Recompiled
                 RicSetFall(c, m);
             }
             c.V0 = 0x80070000u;
-            c.V0 = (uint)(short)_p.ReadU16((uint)(c.V0 + 13354));
+            c.V0 = (uint)(short)_p.ReadU16(c.V0 + 13354);
             // Nothing changes until the signed halfword at +13354 goes negative.
             if ((int)c.V0 >= 0) { goto L26; }
             c.V0 = 0x80070000u;
-            c.V0 = _p.ReadU16((uint)(c.V0 + 12156));
+            c.V0 = _p.ReadU16(c.V0 + 12156);
             // The dead prologue runs when the halfword at +12156 is nonzero and the word at
             // 0x80090000+31648 is zero or below. Otherwise RicSetStand runs with the word at
             // +13280.
             if (c.V0 != 0)
             {
                 c.V0 = 0x80090000u;
-                c.V0 = _p.ReadU32((uint)(c.V0 + 31648));
+                c.V0 = _p.ReadU32(c.V0 + 31648);
                 if ((int)c.V0 <= 0) { goto L24; }
             }
             c.A0 = 0x80070000u;
-            c.A0 = _p.ReadU32((uint)(c.A0 + 13280));
+            c.A0 = _p.ReadU32(c.A0 + 13280);
             c.RA = 0x8015A700u;
             RicSetStand(c, m);
             goto L26;
@@ -896,7 +896,7 @@ namespace Recompiled
             c.RA = 0x8015A710u;
             RicDecelerateX(c, m);
             c.V0 = 0x80070000u;
-            c.V0 = _p.ReadU32((uint)(c.V0 + 12064));
+            c.V0 = _p.ReadU32(c.V0 + 12064);
             c.V0 = c.V0 & 1;
             if (c.V0 == 0)
             {
@@ -904,13 +904,13 @@ namespace Recompiled
                 RicSetFall(c, m);
             }
             c.V0 = 0x80070000u;
-            c.V0 = (uint)(short)_p.ReadU16((uint)(c.V0 + 13354));
+            c.V0 = (uint)(short)_p.ReadU16(c.V0 + 13354);
             if ((int)c.V0 >= 0) { goto L26; }
             c.V0 = 0x80070000u;
-            c.V0 = _p.ReadU16((uint)(c.V0 + 12156));
+            c.V0 = _p.ReadU16(c.V0 + 12156);
             if (c.V0 == 0) { goto L25; }
             c.V0 = 0x80090000u;
-            c.V0 = _p.ReadU32((uint)(c.V0 + 31648));
+            c.V0 = _p.ReadU32(c.V0 + 31648);
             if ((int)c.V0 > 0) { goto L25; }
             L24:
             c.RA = 0x8015A774u;
@@ -918,7 +918,7 @@ namespace Recompiled
             goto L27;
             L25:
             c.A1 = 0x80070000u;
-            c.A1 = _p.ReadU32((uint)(c.A1 + 13280));
+            c.A1 = _p.ReadU32(c.A1 + 13280);
             c.A0 = 0;
             c.RA = 0x8015A78Cu;
             RicSetCrouch(c, m);
@@ -928,22 +928,22 @@ namespace Recompiled
             if (c.S3 != 0)
             {
                 c.V0 = 0x80070000u;
-                c.V0 = _p.ReadU16((uint)(c.V0 + 12178));
+                c.V0 = _p.ReadU16(c.V0 + 12178);
                 if (c.V0 != 0)
                 {
                     c.At = 0x80070000u;
-                    _p.WriteU32((uint)(c.At + 13284), 0u);
+                    _p.WriteU32(c.At + 13284, 0u);
                 }
             }
             // The restore must mirror the offsets used by the saves at entry, and SP is raised by
             // the same 56 bytes.
             L27:
             // Restore callee-saved registers
-            c.RA = _p.ReadU32((uint)(c.SP + 48));
-            c.S3 = _p.ReadU32((uint)(c.SP + 44));
-            c.S2 = _p.ReadU32((uint)(c.SP + 40));
-            c.S1 = _p.ReadU32((uint)(c.SP + 36));
-            c.S0 = _p.ReadU32((uint)(c.SP + 32));
+            c.RA = _p.ReadU32(c.SP + 48);
+            c.S3 = _p.ReadU32(c.SP + 44);
+            c.S2 = _p.ReadU32(c.SP + 40);
+            c.S1 = _p.ReadU32(c.SP + 36);
+            c.S0 = _p.ReadU32(c.SP + 32);
             c.SP += 56;
         }
 #endif

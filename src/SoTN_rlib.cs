@@ -28,7 +28,7 @@ namespace Recompiled
             PSMemory a = Unsafe.As<PSMemory>(m);
             // 32-byte frame. S0, S1 and RA are stored at SP+16, +20 and +24 and reloaded from the
             // same slots before return.
-            c.SP = (uint)(c.SP - 32);
+            c.SP = c.SP - 32;
             a.WriteU32(c.SP + 16, c.S0);
             c.S0 = c.A0;
             a.WriteU32(c.SP + 24, c.RA);
@@ -41,7 +41,7 @@ namespace Recompiled
             c.V0 = (uint)(c.V0 + c.V1);
             c.V0 = (uint)(c.V0 << 2);
             c.V1 = 2149056512u;
-            c.V1 = (uint)(c.V1 + 1780);
+            c.V1 = c.V1 + 1780;
             // S1 is set on both paths so the animation call at L_519C has the record pointer even
             // when init is skipped.
             if (c.A0 != 0)
@@ -52,7 +52,7 @@ namespace Recompiled
             c.S1 = (uint)(c.V0 + c.V1);
             {
                 c.A0 = 2149056512u;
-                c.A0 = (uint)(c.A0 + 1576);
+                c.A0 = c.A0 + 1576;
                 c.RA = 2149189800;
                 RLIB_InitializeEntity(c, m); goto after_0;
             after_0:;
@@ -90,7 +90,7 @@ namespace Recompiled
             c.RA = a.ReadU32(c.SP + 24);
             c.S1 = a.ReadU32(c.SP + 20);
             c.S0 = a.ReadU32(c.SP + 16);
-            c.SP = (uint)(c.SP + 32);
+            c.SP = c.SP + 32;
             return;
         }
 
@@ -103,7 +103,7 @@ namespace Recompiled
         public static unsafe void RLIB_EntityLockCamera(CpuContext c, IMemory m)
         {
             PSMemory a = Unsafe.As<PSMemory>(m);
-            c.SP = (uint)(c.SP - 32);
+            c.SP = c.SP - 32;
             a.WriteU32(c.SP + 16, c.S0);
             c.S0 = c.A0;
             a.WriteU32(c.SP + 24, c.RA);
@@ -172,7 +172,7 @@ namespace Recompiled
                         a.WriteU32(c.At + 12488, c.V0);
                     }
                     c.V0 = a.ReadU16(c.S0 + 44);
-                    c.V0 = (uint)(c.V0 + 1);
+                    c.V0 = c.V0 + 1;
                     a.WriteU16(c.S0 + 44, (ushort)c.V0);
                     goto L_reg_collection_end;
                 }
@@ -208,17 +208,17 @@ namespace Recompiled
                 c.V0 = (uint)(c.S1 & 65535);
                 c.V0 = (uint)(c.V0 << 1);
                 c.V1 = 2149056512u;
-                c.V1 = (uint)(c.V1 + 1972);
+                c.V1 = c.V1 + 1972;
                 c.V0 = (uint)(c.V0 + c.V1);
                 c.V1 = a.ReadU16(c.V0);
-                c.V0 = (uint)(c.V0 + 2);
+                c.V0 = c.V0 + 2;
                 {
                     // Each halfword is zero-extended into a full 32-bit word.
                     c.At = 2147942400u;
                     a.WriteU32(c.At + 12480, c.V1);
                 }
                 c.V1 = a.ReadU16(c.V0);
-                c.V0 = (uint)(c.V0 + 2);
+                c.V0 = c.V0 + 2;
                 {
                     c.At = 2147942400u;
                     a.WriteU32(c.At + 12484, c.V1);
@@ -238,7 +238,7 @@ namespace Recompiled
             // Step 0 only: initialize, then read the per-params byte tables at base+1964 and
             // base+1956.
             c.A0 = 2149056512u;
-            c.A0 = (uint)(c.A0 + 1564);
+            c.A0 = c.A0 + 1564;
             c.RA = 2149190268;
             RLIB_InitializeEntity(c, m); goto after_3;
         after_3:;
@@ -280,7 +280,7 @@ namespace Recompiled
             c.RA = a.ReadU32(c.SP + 24);
             c.S1 = a.ReadU32(c.SP + 20);
             c.S0 = a.ReadU32(c.SP + 16);
-            c.SP = (uint)(c.SP + 32);
+            c.SP = c.SP + 32;
             return;
         }
 
@@ -295,7 +295,7 @@ namespace Recompiled
             PSMemory a = Unsafe.As<PSMemory>(m);
             // 40-byte frame saving S0 to S3 and RA. S2 carries the type across calls until the
             // L_1C8F4 path reuses it.
-            c.SP = (uint)(c.SP - 40);
+            c.SP = c.SP - 40;
             a.WriteU32(c.SP + 20, c.S1);
             c.S1 = c.A0;
             a.WriteU32(c.SP + 32, c.RA);
@@ -312,7 +312,7 @@ namespace Recompiled
             c.S2 = (uint)(c.V0 >> 12);
             {
                 c.A0 = 2149056512u;
-                c.A0 = (uint)(c.A0 + 1492);
+                c.A0 = c.A0 + 1492;
             }
             c.S0 = (uint)(c.S2 & 65535);
             {
@@ -323,7 +323,7 @@ namespace Recompiled
             c.V0 = 2148073472u;
             // +36 is this halfword minus 20, so a value of 200 gives 180.
             c.V0 = a.ReadU16(c.V0 + 29704);
-            c.V0 = (uint)(c.V0 - 20);
+            c.V0 = c.V0 - 20;
             a.WriteU16(c.S1 + 36, (ushort)c.V0);
             // Only types 0 to 4 make the 2149208652 call with 27, the entity and entity+188. Only
             // they record the type at +236 and the new +36 at +224.
@@ -336,7 +336,7 @@ namespace Recompiled
             {
                 c.A0 = 27u;
                 c.A1 = c.S1;
-                c.A2 = (uint)(c.S1 + 188);
+                c.A2 = c.S1 + 188;
                 c.RA = 2149190484;
                 Dispatcher.Call(c, m, 2149208652); goto after_3;
             after_3:;
@@ -404,8 +404,8 @@ namespace Recompiled
                 // none is free, the break still proceeds. Otherwise the child is created with 2
                 // and gets params from the byte table at base+2216 by type.
                 c.A0 = 2148007936u;
-                c.A0 = (uint)(c.A0 - 10152);
-                c.A1 = (uint)(c.A0 + 6016);
+                c.A0 = c.A0 - 10152;
+                c.A1 = c.A0 + 6016;
                 c.RA = 2149190676;
                 RLIB_AllocEntity(c, m); goto after_7;
             after_7:;
@@ -431,7 +431,7 @@ namespace Recompiled
                 // The unsigned test of type-2 against 8 sends types 2 to 9 to the jump table.
                 // Types 0 and 1 wrap to large values and, like 10 to 15, take the default at
                 // L_1A320.
-                c.V1 = (uint)(c.S2 - 2);
+                c.V1 = c.S2 - 2;
                 c.V0 = (uint)((c.V1) < 8 ? 1 : 0);
                 if (c.V0 == 0)
                 {
@@ -487,9 +487,9 @@ namespace Recompiled
                     // S2 and S3 keep the second range in saved registers, so both allocations
                     // below use it across the intervening calls.
                     c.S2 = 2148007936u;
-                    c.S2 = (uint)(c.S2 - 22184);
+                    c.S2 = c.S2 - 22184;
                     c.A0 = c.S2;
-                    c.S3 = (uint)(c.S2 + 6016);
+                    c.S3 = c.S2 + 6016;
                     c.A1 = c.S3;
                     c.RA = 2149190796;
                     RLIB_AllocEntity(c, m); goto after_12;
@@ -554,8 +554,8 @@ namespace Recompiled
                     Dispatcher.Call(c, m, c.V0); goto after_17;
                 after_17:;
                     c.A0 = 2148007936u;
-                    c.A0 = (uint)(c.A0 - 22184);
-                    c.A1 = (uint)(c.A0 + 6016);
+                    c.A0 = c.A0 - 22184;
+                    c.A1 = c.A0 + 6016;
                     c.RA = 2149190928;
                     RLIB_AllocEntity(c, m); goto after_18;
                 after_18:;
@@ -584,8 +584,8 @@ namespace Recompiled
                     Dispatcher.Call(c, m, c.V0); goto after_20;
                 after_20:;
                     c.A0 = 2148007936u;
-                    c.A0 = (uint)(c.A0 - 22184);
-                    c.A1 = (uint)(c.A0 + 6016);
+                    c.A0 = c.A0 - 22184;
+                    c.A1 = c.A0 + 6016;
                     c.RA = 2149191000;
                     RLIB_AllocEntity(c, m); goto after_21;
                 after_21:;
@@ -642,7 +642,7 @@ namespace Recompiled
             c.S2 = a.ReadU32(c.SP + 24);
             c.S1 = a.ReadU32(c.SP + 20);
             c.S0 = a.ReadU32(c.SP + 16);
-            c.SP = (uint)(c.SP + 40);
+            c.SP = c.SP + 40;
             return;
         }
 
@@ -651,7 +651,7 @@ namespace Recompiled
         public static unsafe void RLIB_EntityBreakableHelper(CpuContext c, IMemory m)
         {
             PSMemory a = Unsafe.As<PSMemory>(m);
-            c.SP = (uint)(c.SP - 24);
+            c.SP = c.SP - 24;
             a.WriteU32(c.SP + 16, c.S0);
             c.S0 = c.A0;
             a.WriteU32(c.SP + 20, c.RA);
@@ -661,7 +661,7 @@ namespace Recompiled
             if (c.V0 == 0)
             {
                 c.A0 = 2149056512u;
-                c.A0 = (uint)(c.A0 + 1540);
+                c.A0 = c.A0 + 1540;
                 c.RA = 2149191164;
                 RLIB_InitializeEntity(c, m); goto after_1;
             after_1:;
@@ -674,11 +674,11 @@ namespace Recompiled
             // loaded first and overridden.
             c.V0 = a.ReadU16(c.S0 + 48);
             c.A0 = 2149056512u;
-            c.A0 = (uint)(c.A0 + 2092);
+            c.A0 = c.A0 + 2092;
             if (c.V0 == 0)
             {
                 c.A0 = 2149056512u;
-                c.A0 = (uint)(c.A0 + 2084);
+                c.A0 = c.A0 + 2084;
             }
             c.A1 = c.S0;
             c.RA = 2149191216;
@@ -704,7 +704,7 @@ namespace Recompiled
             }
             c.RA = a.ReadU32(c.SP + 20);
             c.S0 = a.ReadU32(c.SP + 16);
-            c.SP = (uint)(c.SP + 24);
+            c.SP = c.SP + 24;
             return;
         }
 
@@ -717,7 +717,7 @@ namespace Recompiled
         public static unsafe void RLIB_EntityBreakableDebris(CpuContext c, IMemory m)
         {
             PSMemory a = Unsafe.As<PSMemory>(m);
-            c.SP = (uint)(c.SP - 64);
+            c.SP = c.SP - 64;
             a.WriteU32(c.SP + 56, c.S0);
             c.S0 = c.A0;
             a.WriteU32(c.SP + 60, c.RA);
@@ -729,7 +729,7 @@ namespace Recompiled
                 if (c.V0 != 0)
                 {
                     c.A0 = 2149056512u;
-                    c.A0 = (uint)(c.A0 + 1540);
+                    c.A0 = c.A0 + 1540;
                     c.RA = 2149191344;
                     RLIB_InitializeEntity(c, m); goto after_1;
                 after_1: ;
@@ -749,7 +749,7 @@ namespace Recompiled
                     goto L_1C288;
                 }
                 c.A0 = 2149056512u;
-                c.A0 = (uint)(c.A0 + 1516);
+                c.A0 = c.A0 + 1516;
                 c.RA = 2149191412;
                 RLIB_InitializeEntity(c, m); goto after_2;
             after_2: ;
@@ -757,7 +757,7 @@ namespace Recompiled
         L_1C288:;
             c.RA = a.ReadU32(c.SP + 60);
             c.S0 = a.ReadU32(c.SP + 56);
-            c.SP = (uint)(c.SP + 64);
+            c.SP = c.SP + 64;
             return;
         }
     }

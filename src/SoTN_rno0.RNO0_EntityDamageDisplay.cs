@@ -18,7 +18,7 @@ namespace Recompiled
             PSMemory mem = (PSMemory)m;
             // S0–S2 and RA go into a 32-byte frame. Every path ends at L_80093DD8, so the restore
             // there must keep the same slots.
-            c.SP = (uint)(c.SP - 32u);
+            c.SP = c.SP - 32u;
             m.WriteU32(c.SP + 16u, c.S0);
             c.S0 = c.A0;
             m.WriteU32(c.SP + 28u, c.RA);
@@ -34,10 +34,10 @@ namespace Recompiled
             }
             c.V1 = 4293918720u;
             c.V0 = 2147942400u;
-            c.V0 = (uint)m.ReadU32(c.V0 + 13272u);
+            c.V0 = m.ReadU32(c.V0 + 13272u);
             m.WriteU32(c.S0 + 0u, c.V0);
             c.V0 = 2147942400u;
-            c.V0 = (uint)m.ReadU32(c.V0 + 13276u);
+            c.V0 = m.ReadU32(c.V0 + 13276u);
             // Adding 0xFFF00000 to the word at +4 lowers the halfword at +6 by 16, which places
             // the number 16 above the copied point.
             c.V0 = (uint)(c.V0 + c.V1);
@@ -73,12 +73,12 @@ namespace Recompiled
             // go straight to the request.
             if (c.V1 != 0u)
             {
-                c.S2 = (uint)(c.S0 + 0x7Eu);
+                c.S2 = c.S0 + 0x7Eu;
                 goto L_80093438;
             }
-            c.S2 = (uint)(c.S0 + 0x7Eu);
+            c.S2 = c.S0 + 0x7Eu;
             c.A0 = 2149056512u;
-            c.A0 = (uint)(c.A0 + 2748u);
+            c.A0 = c.A0 + 2748u;
             c.RA = 2149288200u;
             RNO0_InitializeEntity(c, m);
             c.V1 = (uint)(c.S1 & 65535u);
@@ -113,8 +113,8 @@ namespace Recompiled
             c.V0 = (uint)(c.A1 << 5);
             c.V0 = (uint)m.ReadU16(c.S0 + 0x7Cu);
             c.V1 = (uint)m.ReadU16(c.S0 + 0x7Eu);
-            c.V0 = (uint)(c.V0 + 1u);
-            c.V1 = (uint)(c.V1 + 1u);
+            c.V0 = c.V0 + 1u;
+            c.V1 = c.V1 + 1u;
             m.WriteU16(c.S0 + 0x7Cu, (ushort)c.V0);
             m.WriteU16(c.S0 + 0x7Eu, (ushort)c.V1);
             c.V0 = (uint)(c.A1 << 5);
@@ -150,8 +150,8 @@ namespace Recompiled
             }
             c.V0 = (uint)m.ReadU16(c.S0 + 0x7Cu);
             c.V1 = (uint)m.ReadU16(c.S0 + 0x7Eu);
-            c.V0 = (uint)(c.V0 + 1u);
-            c.V1 = (uint)(c.V1 + 1u);
+            c.V0 = c.V0 + 1u;
+            c.V1 = c.V1 + 1u;
             m.WriteU16(c.S0 + 0x7Cu, (ushort)c.V0);
             m.WriteU16(c.S0 + 0x7Eu, (ushort)c.V1);
             c.V1 = (uint)(c.A0 & 65535u);
@@ -185,17 +185,17 @@ namespace Recompiled
                 }
             }
             c.V0 = (uint)m.ReadU16(c.S0 + 0x7Cu);
-            c.V0 = (uint)(c.V0 + 1u);
+            c.V0 = c.V0 + 1u;
             m.WriteU16(c.S0 + 0x7Cu, (ushort)c.V0);
             c.V0 = (uint)m.ReadU16(c.S2 + 0u);
-            c.V0 = (uint)(c.V0 + 1u);
+            c.V0 = c.V0 + 1u;
             m.WriteU16(c.S2 + 0u, (ushort)c.V0);
         // The ones digit is always counted, so 0 still shows as one digit.
         L_800935D0:
             c.V0 = (uint)m.ReadU16(c.S0 + 0x7Cu);
             c.V1 = (uint)(c.A0 & 65535u);
             m.WriteU8(c.S0 + 0x82u, (byte)c.A0);
-            c.V0 = (uint)(c.V0 + 1u);
+            c.V0 = c.V0 + 1u;
             m.WriteU16(c.S0 + 0x7Cu, (ushort)c.V0);
             // 10·d is taken off, which leaves the ones digit in T0. 34 becomes 4, stored at 0x83.
             c.V0 = (uint)(c.V1 << 2);
@@ -204,7 +204,7 @@ namespace Recompiled
             c.T0 = (uint)(c.T0 - c.V0);
             c.V1 = (uint)m.ReadU16(c.S2 + 0u);
             c.V0 = (uint)(c.S1 & 16384u);
-            c.V1 = (uint)(c.V1 + 1u);
+            c.V1 = c.V1 + 1u;
             m.WriteU16(c.S2 + 0u, (ushort)c.V1);
             // With bit 0x4000 set, 0x7C gets one more record for a leading glyph ahead of the
             // digits.
@@ -216,12 +216,12 @@ namespace Recompiled
             m.WriteU8(c.S0 + 0x83u, (byte)c.T0);
         L_80093424:
             c.V0 = (uint)m.ReadU16(c.S0 + 0x7Cu);
-            c.V0 = (uint)(c.V0 + 1u);
+            c.V0 = c.V0 + 1u;
             m.WriteU16(c.S0 + 0x7Cu, (ushort)c.V0);
             goto L_80093438;
         L_80093438:
             c.V0 = 2147745792u;
-            c.V0 = (uint)m.ReadU32(c.V0 - 14408u);
+            c.V0 = m.ReadU32(c.V0 - 14408u);
             c.A1 = (uint)m.ReadU16(c.S0 + 0x7Cu);
             c.A0 = 4u;
             c.RA = 2149288592u;
@@ -242,10 +242,10 @@ namespace Recompiled
             c.V0 = (uint)(c.V0 + c.A0);
             c.V0 = (uint)(c.V0 << 2);
             c.V1 = 2148007936u;
-            c.V1 = (uint)(c.V1 + 28652u);
+            c.V1 = c.V1 + 28652u;
             c.A3 = (uint)(c.V0 + c.V1);
             c.T2 = 0u;
-            c.V0 = (uint)m.ReadU32(c.S0 + 0x34u);
+            c.V0 = m.ReadU32(c.S0 + 0x34u);
             c.V1 = 8388608u;
             // The index is kept in 0x64 so that step 1 can walk the same chain again.
             m.WriteU32(c.S0 + 0x64u, c.A0);
@@ -283,10 +283,10 @@ namespace Recompiled
                 // On the first record only, 0xC000 in the top bits writes one fixed glyph layout.
                 if (c.T5 != c.V0)
                 {
-                    c.T2 = (uint)(c.T2 + 1u);
+                    c.T2 = c.T2 + 1u;
                     goto L_80093640;
                 }
-                c.T2 = (uint)(c.T2 + 1u);
+                c.T2 = c.T2 + 1u;
                 c.V0 = 67u;
                 m.WriteU8(c.A3 + 36u, (byte)c.V0);
                 m.WriteU8(c.A3 + 12u, (byte)c.V0);
@@ -351,8 +351,8 @@ namespace Recompiled
                     // Digit d starts at 8·d + 24 and ends 6 further on. Zero uses 104, the slot
                     // that 10 would take.
                     c.V0 = (uint)(c.V0 << 3);
-                    c.A1 = (uint)(c.V0 + 24u);
-                    c.V0 = (uint)(c.V0 + 30u);
+                    c.A1 = c.V0 + 24u;
+                    c.V0 = c.V0 + 30u;
                     m.WriteU8(c.A3 + 36u, (byte)c.A1);
                     m.WriteU8(c.A3 + 12u, (byte)c.A1);
                     goto L_80093720;
@@ -367,8 +367,8 @@ namespace Recompiled
                 m.WriteU8(c.A3 + 24u, (byte)c.V0);
                 // Each digit sits 4 further right than the one before, and the next digit byte is
                 // taken.
-                c.T0 = (uint)(c.T0 + 4u);
-                c.A0 = (uint)(c.A0 + 1u);
+                c.T0 = c.T0 + 4u;
+                c.A0 = c.A0 + 1u;
                 c.V0 = 64u;
                 m.WriteU8(c.A3 + 25u, (byte)c.V0);
                 m.WriteU8(c.A3 + 13u, (byte)c.V0);
@@ -383,7 +383,7 @@ namespace Recompiled
                 c.V0 = 8u;
                 m.WriteU16(c.A3 + 50u, (ushort)c.V0);
                 // +0 links to the next record, and a zero link ends the chain.
-                c.A3 = (uint)m.ReadU32(c.A3 + 0u);
+                c.A3 = m.ReadU32(c.A3 + 0u);
             L_80093780:
                 if (c.A3 == 0u)
                 {
@@ -398,11 +398,11 @@ namespace Recompiled
             c.V1 = 64u;
             m.WriteU16(c.S0 + 0x2Eu, (ushort)0);
             m.WriteU16(c.S0 + 0x84u, (ushort)c.V1);
-            c.V0 = (uint)(c.V0 + 1u);
+            c.V0 = c.V0 + 1u;
             m.WriteU16(c.S0 + 0x2Cu, (ushort)c.V0);
         L_80093C48:
             c.V0 = (uint)m.ReadU16(c.S0 + 0x2Eu);
-            c.V0 = (uint)(c.V0 + 1u);
+            c.V0 = c.V0 + 1u;
             m.WriteU16(c.S0 + 0x2Eu, (ushort)c.V0);
             goto L_80093DD8;
         // Adding 0xFFFF counts the timer down by one. When it reaches 0, the entity is destroyed,
@@ -424,14 +424,14 @@ namespace Recompiled
             goto L_80093DD8;
         // The chain is recovered from the index saved in 0x64.
         L_80093440:
-            c.V1 = (uint)m.ReadU32(c.S0 + 0x64u);
+            c.V1 = m.ReadU32(c.S0 + 0x64u);
             c.V0 = (uint)(c.V1 << 1);
             c.V0 = (uint)(c.V0 + c.V1);
             c.V0 = (uint)(c.V0 << 2);
             c.V0 = (uint)(c.V0 + c.V1);
             c.V0 = (uint)(c.V0 << 2);
             c.V1 = 2148007936u;
-            c.V1 = (uint)(c.V1 + 28652u);
+            c.V1 = c.V1 + 28652u;
             c.A3 = (uint)(c.V0 + c.V1);
             c.V1 = (uint)m.ReadU16(c.S0 + 0x30u);
             // Bits 14–15 of 0x30 become 0, 2, 4 or 6. ORing in the timer's parity picks one of 8
@@ -468,8 +468,8 @@ namespace Recompiled
                             c.V0 = (uint)(c.V1 < 56u ? 1 : 0);
                             c.V0 = (uint)m.ReadU16(c.A3 + 28u);
                             c.V1 = (uint)m.ReadU16(c.A3 + 30u);
-                            c.V0 = (uint)(c.V0 + 1u);
-                            c.V1 = (uint)(c.V1 + 1u);
+                            c.V0 = c.V0 + 1u;
+                            c.V1 = c.V1 + 1u;
                             m.WriteU16(c.A3 + 28u, (ushort)c.V0);
                             m.WriteU16(c.A3 + 30u, (ushort)c.V1);
                             goto L_800934E4;
@@ -525,7 +525,7 @@ namespace Recompiled
                             c.V0 = 2u;
                         }
                         m.WriteU16(c.A3 + 50u, (ushort)c.V0);
-                        c.A3 = (uint)m.ReadU32(c.A3 + 0u);
+                        c.A3 = m.ReadU32(c.A3 + 0u);
                     } while (c.A3 != 0u);
                 }
                 // A number tied to 0x88 skips the upward drift, because its position is recopied
@@ -550,7 +550,7 @@ namespace Recompiled
                     if (c.V0 == 0u)
                     {
                         c.V0 = (uint)m.ReadU16(c.A3 + 28u);
-                        c.V0 = (uint)(c.V0 - 1u);
+                        c.V0 = c.V0 - 1u;
                         m.WriteU16(c.A3 + 28u, (ushort)c.V0);
                     }
                     c.V0 = (uint)m.ReadU16(c.A3 + 30u);
@@ -558,7 +558,7 @@ namespace Recompiled
                     if (c.V0 != 0u)
                     {
                         c.V0 = (uint)m.ReadU16(c.A3 + 30u);
-                        c.V0 = (uint)(c.V0 + 1u);
+                        c.V0 = c.V0 + 1u;
                         m.WriteU16(c.A3 + 30u, (ushort)c.V0);
                     }
                     c.A1 = (uint)m.ReadU16(c.S0 + 0x2u);
@@ -568,7 +568,7 @@ namespace Recompiled
                     c.A2 = (uint)m.ReadU16(c.A3 + 30u);
                     m.WriteU16(c.A3 + 14u, (ushort)c.T0);
                     c.A0 = (uint)(c.A0 + c.V1);
-                    c.V0 = (uint)(c.V0 - 5u);
+                    c.V0 = c.V0 - 5u;
                     c.A0 = (uint)(c.A0 - c.V0);
                     c.A2 = (uint)(c.A2 + c.A0);
                     c.V0 = (uint)m.ReadU16(c.A3 + 16u);
@@ -583,8 +583,8 @@ namespace Recompiled
                     m.WriteU16(c.A3 + 20u, (ushort)c.V1);
                     c.V0 = (uint)(c.A1 - c.V0);
                     m.WriteU16(c.A3 + 8u, (ushort)c.V0);
-                    c.V0 = (uint)(c.A1 - 3u);
-                    c.A1 = (uint)(c.A1 + 3u);
+                    c.V0 = c.A1 - 3u;
+                    c.A1 = c.A1 + 3u;
                     m.WriteU16(c.A3 + 32u, (ushort)c.V0);
                     m.WriteU16(c.A3 + 44u, (ushort)c.A1);
                     c.V0 = (uint)m.ReadU16(c.S0 + 0x84u);
@@ -599,21 +599,21 @@ namespace Recompiled
                         c.V0 = 2u;
                     }
                     m.WriteU16(c.A3 + 50u, (ushort)c.V0);
-                    c.A3 = (uint)m.ReadU32(c.A3 + 0u);
+                    c.A3 = m.ReadU32(c.A3 + 0u);
                 } while (c.A3 != 0u);
             }
         // Subtracting 0x8000 from the 16.16 word raises the number by half a pixel per frame.
         L_80093C14:
-            c.V0 = (uint)m.ReadU32(c.S0 + 0x4u);
+            c.V0 = m.ReadU32(c.S0 + 0x4u);
             c.V1 = 4294934528u;
             c.V0 = (uint)(c.V0 + c.V1);
             m.WriteU32(c.S0 + 0x4u, c.V0);
         L_80093DD8:
-            c.RA = (uint)m.ReadU32(c.SP + 28u);
-            c.S2 = (uint)m.ReadU32(c.SP + 24u);
-            c.S1 = (uint)m.ReadU32(c.SP + 20u);
-            c.S0 = (uint)m.ReadU32(c.SP + 16u);
-            c.SP = (uint)(c.SP + 32u);
+            c.RA = m.ReadU32(c.SP + 28u);
+            c.S2 = m.ReadU32(c.SP + 24u);
+            c.S1 = m.ReadU32(c.SP + 20u);
+            c.S0 = m.ReadU32(c.SP + 16u);
+            c.SP = c.SP + 32u;
         }
 
         /// <summary>
@@ -624,7 +624,7 @@ namespace Recompiled
         public static void RNO0_CreateEntityFromLayout(CpuContext c, IMemory m)
         {
             PSMemory mem = (PSMemory)m;
-            c.SP = (uint)(c.SP - 32u);
+            c.SP = c.SP - 32u;
             m.WriteU32(c.SP + 16u, c.S0);
             c.S0 = c.A0;
             m.WriteU32(c.SP + 20u, c.S1);
@@ -642,7 +642,7 @@ namespace Recompiled
             c.At = 2149056512u;
             c.At = (uint)(c.At + c.V0);
             // The id indexes a table of 4-byte entries, and the result is stored in 0x28.
-            c.V0 = (uint)m.ReadU32(c.At + 2296u);
+            c.V0 = m.ReadU32(c.At + 2296u);
             m.WriteU32(c.S0 + 0x28u, c.V0);
             c.V0 = (uint)m.ReadU16(c.S1 + 0u);
             c.V1 = 2147942400u;
@@ -665,10 +665,10 @@ namespace Recompiled
             c.V0 = (uint)(c.V0 >> 10);
             c.V0 = (uint)(c.V0 & 7u);
             m.WriteU16(c.S0 + 0x68u, (ushort)c.V0);
-            c.RA = (uint)m.ReadU32(c.SP + 24u);
-            c.S1 = (uint)m.ReadU32(c.SP + 20u);
-            c.S0 = (uint)m.ReadU32(c.SP + 16u);
-            c.SP = (uint)(c.SP + 32u);
+            c.RA = m.ReadU32(c.SP + 24u);
+            c.S1 = m.ReadU32(c.SP + 20u);
+            c.S0 = m.ReadU32(c.SP + 16u);
+            c.SP = c.SP + 32u;
         }
 
         /// <summary>
@@ -687,22 +687,22 @@ namespace Recompiled
         public static void RNO0_CreateEntityWhenInVerticalRange_Impl(CpuContext c, IMemory m)
         {
             PSMemory mem = (PSMemory)m;
-            c.SP = (uint)(c.SP - 24u);
+            c.SP = c.SP - 24u;
             c.V1 = 2147942400u;
             c.V1 = (uint)m.ReadU16(c.V1 + 12434u);
             c.A1 = c.A0;
             m.WriteU32(c.SP + 16u, c.RA);
             // The top edge is 64 above, clamped to 0 when it goes negative as a signed 16-bit
             // value. A position of 40 gives the window 0..328.
-            c.V0 = (uint)(c.V1 - 64u);
+            c.V0 = c.V1 - 64u;
             c.A0 = c.V0;
             c.V0 = (uint)(c.V0 << 16);
             if ((int)c.V0 >= 0)
             {
-                c.A2 = (uint)(c.V1 + 288u);
+                c.A2 = c.V1 + 288u;
                 goto L_800A50A8;
             }
-            c.A2 = (uint)(c.V1 + 288u);
+            c.A2 = c.V1 + 288u;
             c.A0 = 0u;
         L_800A50A8:
             c.V1 = (uint)(short)m.ReadU16(c.A1 + 2u);
@@ -754,7 +754,7 @@ namespace Recompiled
                 c.V0 = (uint)(c.V0 - c.V1);
                 c.V0 = (uint)(c.V0 << 2);
                 c.V1 = 2147942400u;
-                c.V1 = (uint)(c.V1 + 25304u);
+                c.V1 = c.V1 + 25304u;
                 c.A0 = (uint)(c.V0 + c.V1);
                 // The slot counts as empty when its id halfword (0x26, written by
                 // CreateEntityFromLayout) is 0.
@@ -772,7 +772,7 @@ namespace Recompiled
                 c.A0 = (uint)(c.A0 - c.V0);
                 c.A0 = (uint)(c.A0 << 2);
                 c.V0 = 2147942400u;
-                c.V0 = (uint)(c.V0 + 25304u);
+                c.V0 = c.V0 + 25304u;
                 c.A0 = (uint)(c.A0 + c.V0);
             // A0 holds the slot and A1 still holds the layout record for CreateEntityFromLayout.
             L_800A5158:
@@ -782,8 +782,8 @@ namespace Recompiled
             }
         L_800A5170:
         L_800A5180:
-            c.RA = (uint)m.ReadU32(c.SP + 16u);
-            c.SP = (uint)(c.SP + 24u);
+            c.RA = m.ReadU32(c.SP + 16u);
+            c.SP = c.SP + 24u;
         }
 #if false // Left out of the build (see README): needs RNO0_CreateEntityWhenInHorizontalRange_Impl, which nothing defines
         [MethodImpl(MethodImplOptions.NoInlining)]

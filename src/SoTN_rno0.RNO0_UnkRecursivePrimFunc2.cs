@@ -342,10 +342,10 @@ L17:
         // Copies the whole source shape into the working shape: three 16-byte blocks while A2 runs
         // up to source+0x30, then one last word. Fields not rewritten per quad keep the source
         // values.
-        c.V0 = ((uint)mem.ReadU32(((uint)(c.A2 + 0x0))));
-        c.V1 = ((uint)mem.ReadU32(((uint)(c.A2 + 0x4))));
-        c.A0 = ((uint)mem.ReadU32(((uint)(c.A2 + 0x8))));
-        c.A1 = ((uint)mem.ReadU32(((uint)(c.A2 + 0xc))));
+        c.V0 = (mem.ReadU32(((uint)(c.A2 + 0x0))));
+        c.V1 = (mem.ReadU32(((uint)(c.A2 + 0x4))));
+        c.A0 = (mem.ReadU32(((uint)(c.A2 + 0x8))));
+        c.A1 = (mem.ReadU32(((uint)(c.A2 + 0xc))));
         mem.WriteU32(((uint)(c.A3 + 0x0)), (c.V0));
         mem.WriteU32(((uint)(c.A3 + 0x4)), (c.V1));
         mem.WriteU32(((uint)(c.A3 + 0x8)), (c.A0));
@@ -359,7 +359,7 @@ L17:
         goto L17;
 afterLoop:
         c.A3 = ((uint)(c.A3 + 0x10));
-        c.V0 = ((uint)mem.ReadU32(((uint)(c.A2 + 0x0))));
+        c.V0 = (mem.ReadU32(((uint)(c.A2 + 0x0))));
         mem.WriteU32(((uint)(c.A3 + 0x0)), (c.V0));
         // Table of 16 halfword cell indices, four per quad in vertex order. Every index must be
         // 0-8 or the lookups below read past the grids.
@@ -465,15 +465,15 @@ L8:
         c.S0 = ((uint)(c.S0 + 0x2));
         // The link word is read before the copy because the copy overwrites offset 0 with the
         // working shape's first word.
-        c.T0 = ((uint)mem.ReadU32(((uint)(c.T3 + 0x0))));
+        c.T0 = (mem.ReadU32(((uint)(c.T3 + 0x0))));
         c.A3 = (c.T3);
         c.A2 = (c.S4);
 L12:
         ZalriVel.Runtime.Interrupts.Poll(c, mem);
-        c.V0 = ((uint)mem.ReadU32(((uint)(c.A2 + 0x0))));
-        c.V1 = ((uint)mem.ReadU32(((uint)(c.A2 + 0x4))));
-        c.A0 = ((uint)mem.ReadU32(((uint)(c.A2 + 0x8))));
-        c.A1 = ((uint)mem.ReadU32(((uint)(c.A2 + 0xc))));
+        c.V0 = (mem.ReadU32(((uint)(c.A2 + 0x0))));
+        c.V1 = (mem.ReadU32(((uint)(c.A2 + 0x4))));
+        c.A0 = (mem.ReadU32(((uint)(c.A2 + 0x8))));
+        c.A1 = (mem.ReadU32(((uint)(c.A2 + 0xc))));
         mem.WriteU32(((uint)(c.A3 + 0x0)), (c.V0));
         mem.WriteU32(((uint)(c.A3 + 0x4)), (c.V1));
         mem.WriteU32(((uint)(c.A3 + 0x8)), (c.A0));
@@ -487,7 +487,7 @@ L12:
         goto L12;
 afterLoop2:
         c.A3 = ((uint)(c.A3 + 0x10));
-        c.V0 = ((uint)mem.ReadU32(((uint)(c.A2 + 0x0))));
+        c.V0 = (mem.ReadU32(((uint)(c.A2 + 0x0))));
         mem.WriteU32(((uint)(c.A3 + 0x0)), (c.V0));
         // Puts the chain link back into the filled shape, then moves to the shape it points to.
         mem.WriteU32(((uint)(c.T3 + 0x0)), (c.T0));
@@ -515,7 +515,7 @@ L9:
         // The returned value is the next free shape. Once it is 0, every later inner call returns
         // 0 at once, so this call also ends with 0.
         c.T3 = (c.V0);
-        c.T4 = ((uint)mem.ReadU32(((uint)(c.SP + 0x10))));
+        c.T4 = (mem.ReadU32(((uint)(c.SP + 0x10))));
 L2:
         c.S6 = ((uint)(c.S6 + 0x1));
         // Loops over the four quads; S6 counts 0-3.
@@ -527,16 +527,16 @@ L2:
         // All four quads are done; returns the next unused shape in the chain.
         c.V0 = (c.T3);
 L4:
-        c.RA = ((uint)mem.ReadU32(((uint)(c.SP + 0x3c))));
-        c.FP = ((uint)mem.ReadU32(((uint)(c.SP + 0x38))));
-        c.S7 = ((uint)mem.ReadU32(((uint)(c.SP + 0x34))));
-        c.S6 = ((uint)mem.ReadU32(((uint)(c.SP + 0x30))));
-        c.S5 = ((uint)mem.ReadU32(((uint)(c.SP + 0x2c))));
-        c.S4 = ((uint)mem.ReadU32(((uint)(c.SP + 0x28))));
-        c.S3 = ((uint)mem.ReadU32(((uint)(c.SP + 0x24))));
-        c.S2 = ((uint)mem.ReadU32(((uint)(c.SP + 0x20))));
-        c.S1 = ((uint)mem.ReadU32(((uint)(c.SP + 0x1c))));
-        c.S0 = ((uint)mem.ReadU32(((uint)(c.SP + 0x18))));
+        c.RA = (mem.ReadU32(((uint)(c.SP + 0x3c))));
+        c.FP = (mem.ReadU32(((uint)(c.SP + 0x38))));
+        c.S7 = (mem.ReadU32(((uint)(c.SP + 0x34))));
+        c.S6 = (mem.ReadU32(((uint)(c.SP + 0x30))));
+        c.S5 = (mem.ReadU32(((uint)(c.SP + 0x2c))));
+        c.S4 = (mem.ReadU32(((uint)(c.SP + 0x28))));
+        c.S3 = (mem.ReadU32(((uint)(c.SP + 0x24))));
+        c.S2 = (mem.ReadU32(((uint)(c.SP + 0x20))));
+        c.S1 = (mem.ReadU32(((uint)(c.SP + 0x1c))));
+        c.S0 = (mem.ReadU32(((uint)(c.SP + 0x18))));
         c.SP = ((uint)(c.SP + 0x40));
     }
 }

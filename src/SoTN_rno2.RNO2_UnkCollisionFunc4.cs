@@ -10,7 +10,7 @@ namespace Recompiled {
         PSMemory m = (PSMemory)m0;
         // In the 0x58-byte frame, SP+0x10..0x37 receives probe results and SP+0x38..0x53 holds the
         // saved registers.
-        c.SP = (uint)(c.SP - 0x58);
+        c.SP = c.SP - 0x58;
         m.WriteU32(c.SP + 0x38, c.S0);
         c.S0 = c.A0;
         m.WriteU32(c.SP + 0x50, c.RA);
@@ -36,10 +36,10 @@ namespace Recompiled {
         c.V0 = (int)c.V1 < 0x2 ? 1u : 0u;
         if (c.V0 != 0) {
             if (c.V1 == 0) {
-                c.A2 = (uint)(c.SP + 0x10);
+                c.A2 = c.SP + 0x10;
                 goto L_case0;
             }
-            c.A2 = (uint)(c.SP + 0x10);
+            c.A2 = c.SP + 0x10;
             c.V0 = c.S1 & 0x8000;
             goto L_applyFlags;
         }
@@ -50,10 +50,10 @@ namespace Recompiled {
         }
         c.V0 = 0x3;
         if (c.V1 == c.V0) {
-            c.A2 = (uint)(c.SP + 0x10);
+            c.A2 = c.SP + 0x10;
             goto L_case3;
         }
-        c.A2 = (uint)(c.SP + 0x10);
+        c.A2 = c.SP + 0x10;
         c.V0 = c.S1 & 0x8000;
         goto L_applyFlags;
     L_case0:
@@ -74,10 +74,10 @@ namespace Recompiled {
         Dispatcher.Call(c, m0, c.V0);
         c.V0 = m.ReadU32(c.SP + 0x10);
         if (c.V0 == 0) {
-            c.A2 = (uint)(c.SP + 0x10);
+            c.A2 = c.SP + 0x10;
             goto L_case0_clear;
         }
-        c.A2 = (uint)(c.SP + 0x10);
+        c.A2 = c.SP + 0x10;
         // Y is snapped by the offset the probe left at SP+0x28 and stored, then probed again 4
         // short of it. Only the snapped value is kept, not the -4.
         c.A3 = 0x0;
@@ -139,7 +139,7 @@ namespace Recompiled {
         m.WriteU32(c.A0 + 0x8, c.V0);
         goto L_swapVelX;
     L_case1:
-        c.A2 = (uint)(c.SP + 0x10);
+        c.A2 = c.SP + 0x10;
         c.A3 = 0x0;
         c.V0 = 0x80070000;
         c.V0 = m.ReadU32(c.V0 - 0x3C48);
@@ -156,10 +156,10 @@ namespace Recompiled {
         Dispatcher.Call(c, m0, c.V0);
         c.V0 = m.ReadU32(c.SP + 0x10);
         if (c.V0 == 0) {
-            c.A2 = (uint)(c.SP + 0x10);
+            c.A2 = c.SP + 0x10;
             goto L_case1_clear;
         }
-        c.A2 = (uint)(c.SP + 0x10);
+        c.A2 = c.SP + 0x10;
         // Y is snapped by the offset at SP+0x30 and stored, then probed 4 beyond it. The +4 is not
         // kept.
         c.A3 = 0x0;
@@ -235,7 +235,7 @@ namespace Recompiled {
         m.WriteU32(c.V1 + 0xC, c.V0);
         goto L_checkFlags;
     L_case2:
-        c.A2 = (uint)(c.SP + 0x10);
+        c.A2 = c.SP + 0x10;
         c.A3 = 0x0;
         c.V0 = 0x80070000;
         c.V0 = m.ReadU32(c.V0 - 0x3C48);
@@ -252,9 +252,9 @@ namespace Recompiled {
         Dispatcher.Call(c, m0, c.V0);
         c.V0 = m.ReadU32(c.SP + 0x10);
         if (c.V0 == 0) {
-            c.A2 = (uint)(c.SP + 0x10);
+            c.A2 = c.SP + 0x10;
         } else {
-            c.A2 = (uint)(c.SP + 0x10);
+            c.A2 = c.SP + 0x10;
             // X is snapped by the offset at SP+0x24 and stored, then probed 4 short of it. The -4
             // is not kept.
             c.A3 = 0x0;
@@ -332,10 +332,10 @@ namespace Recompiled {
         Dispatcher.Call(c, m0, c.V0);
         c.V0 = m.ReadU32(c.SP + 0x10);
         if (c.V0 == 0) {
-            c.A2 = (uint)(c.SP + 0x10);
+            c.A2 = c.SP + 0x10;
             goto L_case3_clear;
         }
-        c.A2 = (uint)(c.SP + 0x10);
+        c.A2 = c.SP + 0x10;
         // X is snapped by the offset at SP+0x2C and stored, then probed 4 beyond it. The +4 is not
         // kept.
         c.A3 = 0x0;
@@ -458,14 +458,14 @@ namespace Recompiled {
         c.S2 = m.ReadU32(c.SP + 0x40);
         c.S1 = m.ReadU32(c.SP + 0x3C);
         c.S0 = m.ReadU32(c.SP + 0x38);
-        c.SP = (uint)(c.SP + 0x58);
+        c.SP = c.SP + 0x58;
         return;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void RNO2_EntityIntenseExplosion(CpuContext c, IMemory m0) {
         PSMemory m = (PSMemory)m0;
-        c.SP = (uint)(c.SP - 0x18);
+        c.SP = c.SP - 0x18;
         m.WriteU32(c.SP + 0x10, c.S0);
         c.S0 = c.A0;
         m.WriteU32(c.SP + 0x14, c.RA);
@@ -538,14 +538,14 @@ namespace Recompiled {
     L_return:
         c.RA = m.ReadU32(c.SP + 0x14);
         c.S0 = m.ReadU32(c.SP + 0x10);
-        c.SP = (uint)(c.SP + 0x18);
+        c.SP = c.SP + 0x18;
         return;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void RNO2_InitializeUnkEntity(CpuContext c, IMemory m0) {
         PSMemory m = (PSMemory)m0;
-        c.SP = (uint)(c.SP - 0x18);
+        c.SP = c.SP - 0x18;
         m.WriteU32(c.SP + 0x10, c.S0);
         c.S0 = c.A0;
         m.WriteU32(c.SP + 0x14, c.RA);
@@ -599,14 +599,14 @@ namespace Recompiled {
     L_return:
         c.RA = m.ReadU32(c.SP + 0x14);
         c.S0 = m.ReadU32(c.SP + 0x10);
-        c.SP = (uint)(c.SP + 0x18);
+        c.SP = c.SP + 0x18;
         return;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void RNO2_MakeEntityFromId(CpuContext c, IMemory m0) {
         PSMemory m = (PSMemory)m0;
-        c.SP = (uint)(c.SP - 0x20);
+        c.SP = c.SP - 0x20;
         m.WriteU32(c.SP + 0x18, c.S2);
         c.S2 = c.A1;
         m.WriteU32(c.SP + 0x14, c.S1);
@@ -655,14 +655,14 @@ namespace Recompiled {
         c.S2 = m.ReadU32(c.SP + 0x18);
         c.S1 = m.ReadU32(c.SP + 0x14);
         c.S0 = m.ReadU32(c.SP + 0x10);
-        c.SP = (uint)(c.SP + 0x20);
+        c.SP = c.SP + 0x20;
         return;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void RNO2_MakeExplosions(CpuContext c, IMemory m0) {
         PSMemory m = (PSMemory)m0;
-        c.SP = (uint)(c.SP - 0x30);
+        c.SP = c.SP - 0x30;
         m.WriteU32(c.SP + 0x28, c.RA);
         m.WriteU32(c.SP + 0x24, c.S5);
         m.WriteU32(c.SP + 0x20, c.S4);
@@ -722,7 +722,7 @@ namespace Recompiled {
         c.S2 = m.ReadU32(c.SP + 0x18);
         c.S1 = m.ReadU32(c.SP + 0x14);
         c.S0 = m.ReadU32(c.SP + 0x10);
-        c.SP = (uint)(c.SP + 0x30);
+        c.SP = c.SP + 0x30;
         return;
     }
     } // Class(SoTN_rno2)

@@ -67,11 +67,11 @@ namespace Recompiled
                         // The timer is decremented right after loading, so a frame with duration d
                         // shows for d calls in all.
                         c.A1 = c.A1 + 1;
-                        mem.WriteU8((uint)(c.A3 + 31), (byte)c.V0);
+                        mem.WriteU8(c.A3 + 31, (byte)c.V0);
                         c.V1 = mem.ReadU8(c.A1);
-                        c.A0 = mem.ReadU8((uint)(c.A1 + 1));
+                        c.A0 = mem.ReadU8(c.A1 + 1);
                         c.A1 = c.A1 + 2;
-                        c.V0 = mem.ReadU8((uint)(c.A1 + 1));
+                        c.V0 = mem.ReadU8(c.A1 + 1);
                         c.A1 = mem.ReadU8(c.A1);
                         c.V0 = c.V0 << 8;
                         c.A1 = c.A1 + c.V0;
@@ -85,18 +85,18 @@ namespace Recompiled
                         // give 0x2828, 0x2028 and 0x2810. A low-byte sum above 255 carries into
                         // the high byte.
                         c.A1 = c.V1 + c.A1;
-                        mem.WriteU16((uint)(c.A3 + 12), (ushort)c.V1);
+                        mem.WriteU16(c.A3 + 12, (ushort)c.V1);
                         c.V0 = mem.ReadU8(c.SP);
-                        c.A0 = mem.ReadU8((uint)(c.A3 + 19));
+                        c.A0 = mem.ReadU8(c.A3 + 19);
                         c.V0 = c.V1 + c.V0;
-                        mem.WriteU16((uint)(c.A3 + 24), (ushort)c.V0);
-                        c.V0 = mem.ReadU8((uint)(c.SP + 1));
+                        mem.WriteU16(c.A3 + 24, (ushort)c.V0);
+                        c.V0 = mem.ReadU8(c.SP + 1);
                         c.A0 = c.A0 + 1;
-                        mem.WriteU16((uint)(c.A3 + 48), (ushort)c.A1);
-                        mem.WriteU8((uint)(c.A3 + 19), (byte)c.A0);
+                        mem.WriteU16(c.A3 + 48, (ushort)c.A1);
+                        mem.WriteU8(c.A3 + 19, (byte)c.A0);
                         c.V0 = c.V0 << 8;
                         c.V1 = c.V1 + c.V0;
-                        mem.WriteU16((uint)(c.A3 + 36), (ushort)c.V1);
+                        mem.WriteU16(c.A3 + 36, (ushort)c.V1);
                         goto L_RNO3__updateAnimation_L403AC4;
                     }
                     // The restart loads entry 0 and leaves the frame index at 1. It does not
@@ -117,18 +117,18 @@ namespace Recompiled
                     c.A0 = c.A0 + c.V1;
                     mem.WriteU16(c.SP, (ushort)c.A2);
                     c.A2 = c.A0 + c.A2;
-                    mem.WriteU16((uint)(c.A3 + 12), (ushort)c.A0);
+                    mem.WriteU16(c.A3 + 12, (ushort)c.A0);
                     c.V1 = mem.ReadU8(c.SP);
-                    c.A1 = mem.ReadU8((uint)(c.A3 + 19));
+                    c.A1 = mem.ReadU8(c.A3 + 19);
                     c.V1 = c.A0 + c.V1;
-                    mem.WriteU16((uint)(c.A3 + 24), (ushort)c.V1);
-                    c.V1 = mem.ReadU8((uint)(c.SP + 1));
+                    mem.WriteU16(c.A3 + 24, (ushort)c.V1);
+                    c.V1 = mem.ReadU8(c.SP + 1);
                     c.A1 = c.A1 + 1;
-                    mem.WriteU16((uint)(c.A3 + 48), (ushort)c.A2);
-                    mem.WriteU8((uint)(c.A3 + 19), (byte)c.A1);
+                    mem.WriteU16(c.A3 + 48, (ushort)c.A2);
+                    mem.WriteU8(c.A3 + 19, (byte)c.A1);
                     c.V1 = c.V1 << 8;
                     c.A0 = c.A0 + c.V1;
-                    mem.WriteU16((uint)(c.A3 + 36), (ushort)c.A0);
+                    mem.WriteU16(c.A3 + 36, (ushort)c.A0);
                     goto L_RNO3__updateAnimation_L403B7C;
                 }
                 L_RNO3__updateAnimation_L403AC4:
@@ -256,18 +256,18 @@ namespace Recompiled
             public static void RNO3_PrimToggleVisibility(CpuContext c, IMemory m)
             {
                 var mem = (PSMemory)m;
-                c.V0 = mem.ReadU8((uint)(c.A0 + 43));
+                c.V0 = mem.ReadU8(c.A0 + 43);
                 if (c.V0 == 0)
                 {
                     c.SP = c.SP - 8;
                     goto L_RNO3__primToggleVisibility_L95134;
                 }
                 c.SP = c.SP - 8;
-                mem.WriteU8((uint)(c.A0 + 43), (byte)0);
+                mem.WriteU8(c.A0 + 43, (byte)0);
                 goto L_RNO3__primToggleVisibility_L95370;
                 L_RNO3__primToggleVisibility_L95134:
                 c.V0 = 1;
-                mem.WriteU8((uint)(c.A0 + 43), (byte)c.V0);
+                mem.WriteU8(c.A0 + 43, (byte)c.V0);
                 L_RNO3__primToggleVisibility_L95370:
                 if ((int)c.A1 <= 0)
                 {
@@ -278,10 +278,10 @@ namespace Recompiled
                 L_RNO3__primToggleVisibility_L95374:
                 // Poll point: yield now if the emulator wants us to (e.g. lag frame budget). 
                 Interrupts.Poll(c, m);
-                c.V0 = mem.ReadU8((uint)(c.A0 + 43));
+                c.V0 = mem.ReadU8(c.A0 + 43);
                 if (c.V0 == 0) goto L_RNO3__primToggleVisibility_L95390;
                 c.A2 = 0;
-                c.V0 = mem.ReadU16((uint)(c.A0 + 50));
+                c.V0 = mem.ReadU16(c.A0 + 50);
                 c.V0 = c.V0 & 65527;
                 goto L_RNO3__primToggleVisibility_L953B0;
                 L_RNO3__primToggleVisibility_L95390:
@@ -290,7 +290,7 @@ namespace Recompiled
                 c.A2 = 1;
                 c.V0 = c.V0 | 8;
                 L_RNO3__primToggleVisibility_L953B0:
-                mem.WriteU16((uint)(c.A0 + 50), (ushort)c.V0);
+                mem.WriteU16(c.A0 + 50, (ushort)c.V0);
                 c.A0 = mem.ReadU32( (uint)(c.A0 + 0));
                 if (c.A0 == 0)
                 {
@@ -325,10 +325,10 @@ namespace Recompiled
             public static void RNO3_PrimResetNext(CpuContext c, IMemory m)
             {
                 var mem = (PSMemory)m;
-                c.V0 = mem.ReadU32((uint)(c.A0 + 0));
-                mem.WriteU8((uint)(c.A0 + 19), (byte)0);
-                mem.WriteU8((uint)(c.A0 + 31), (byte)0);
-                mem.WriteU8((uint)(c.A0 + 43), (byte)0);
+                c.V0 = mem.ReadU32(c.A0 + 0);
+                mem.WriteU8(c.A0 + 19, (byte)0);
+                mem.WriteU8(c.A0 + 31, (byte)0);
+                mem.WriteU8(c.A0 + 43, (byte)0);
                 mem.WriteU16( (uint)(c.V0 + 20), (ushort)0);
                 // The next pointer is read again before each write. Nothing here changes it, so
                 // every write hits the same node.
@@ -344,28 +344,28 @@ namespace Recompiled
                 mem.WriteU16( (uint)(c.V0 + 12), (ushort)0);
                 c.V0 = mem.ReadU32( (uint)(c.A0 + 0));
                 mem.WriteU16( (uint)(c.V0 + 18), (ushort)0);
-                c.V0 = mem.ReadU32((uint)(c.A0 + 0));
-                mem.WriteU16((uint)(c.V0 + 16), (ushort)0);
-                c.V0 = mem.ReadU32((uint)(c.A0 + 0));
-                mem.WriteU16((uint)(c.V0 + 24), (ushort)0);
-                c.V0 = mem.ReadU32((uint)(c.A0 + 0));
-                mem.WriteU16((uint)(c.V0 + 26), (ushort)0);
-                c.V0 = mem.ReadU32((uint)(c.A0 + 0));
-                mem.WriteU16((uint)(c.V0 + 28), (ushort)0);
-                c.V0 = mem.ReadU32((uint)(c.A0 + 0));
-                mem.WriteU16((uint)(c.V0 + 30), (ushort)0);
-                c.V0 = mem.ReadU32((uint)(c.A0 + 0));
-                mem.WriteU8((uint)(c.V0 + 36), (byte)0);
-                c.V0 = mem.ReadU32((uint)(c.A0 + 0));
-                mem.WriteU8((uint)(c.V0 + 37), (byte)0);
-                c.V0 = mem.ReadU32((uint)(c.A0 + 0));
-                mem.WriteU8((uint)(c.V0 + 40), (byte)0);
-                c.V0 = mem.ReadU32((uint)(c.A0 + 0));
-                mem.WriteU8((uint)(c.V0 + 42), (byte)0);
-                c.V0 = mem.ReadU32((uint)(c.A0 + 0));
-                mem.WriteU16((uint)(c.V0 + 32), (ushort)0);
-                c.V0 = mem.ReadU32((uint)(c.A0 + 0));
-                mem.WriteU16((uint)(c.V0 + 34), (ushort)0);
+                c.V0 = mem.ReadU32(c.A0 + 0);
+                mem.WriteU16(c.V0 + 16, (ushort)0);
+                c.V0 = mem.ReadU32(c.A0 + 0);
+                mem.WriteU16(c.V0 + 24, (ushort)0);
+                c.V0 = mem.ReadU32(c.A0 + 0);
+                mem.WriteU16(c.V0 + 26, (ushort)0);
+                c.V0 = mem.ReadU32(c.A0 + 0);
+                mem.WriteU16(c.V0 + 28, (ushort)0);
+                c.V0 = mem.ReadU32(c.A0 + 0);
+                mem.WriteU16(c.V0 + 30, (ushort)0);
+                c.V0 = mem.ReadU32(c.A0 + 0);
+                mem.WriteU8(c.V0 + 36, (byte)0);
+                c.V0 = mem.ReadU32(c.A0 + 0);
+                mem.WriteU8(c.V0 + 37, (byte)0);
+                c.V0 = mem.ReadU32(c.A0 + 0);
+                mem.WriteU8(c.V0 + 40, (byte)0);
+                c.V0 = mem.ReadU32(c.A0 + 0);
+                mem.WriteU8(c.V0 + 42, (byte)0);
+                c.V0 = mem.ReadU32(c.A0 + 0);
+                mem.WriteU16(c.V0 + 32, (ushort)0);
+                c.V0 = mem.ReadU32(c.A0 + 0);
+                mem.WriteU16(c.V0 + 34, (ushort)0);
                 return;
             }
 

@@ -451,7 +451,7 @@ public static partial class SoTN_rno3 {
                 mem.WriteU16(c.S2 + 46, (ushort)c.V0);
             }
             // The burst fires only on frames where the word at +80 equals 3.
-            c.V1 = (uint)mem.ReadU32(c.S2 + 80);
+            c.V1 = mem.ReadU32(c.S2 + 80);
             c.V0 = 3;
             if (c.V1 != c.V0) {
                 break;

@@ -25,7 +25,7 @@ public static partial class SoTN_rno4
         c.V0 = c.V0 << 2;
         c.At = 2149318656;
         c.At = c.At + c.V0;
-        c.T5 = mem.ReadU32((uint)(c.At - 5692));
+        c.T5 = mem.ReadU32(c.At - 5692);
         c.T6 = 0;
         // The part list starts with a signed 16-bit count, followed by 22-byte part records. T3
         // points at the record's last byte field, so the reads below use negative offsets from it.
@@ -41,11 +41,11 @@ public static partial class SoTN_rno4
             while (true)
             {
                 Interrupts.Poll(c, m);
-                c.V1 = mem.ReadU16((uint)(c.T3 - 18));
-                c.T0 = mem.ReadU16((uint)(c.T3 - 16));
-                c.T1 = mem.ReadU16((uint)(c.T3 - 14));
+                c.V1 = mem.ReadU16(c.T3 - 18);
+                c.T0 = mem.ReadU16(c.T3 - 16);
+                c.T1 = mem.ReadU16(c.T3 - 14);
                 c.A3 = mem.ReadU16(c.T5);
-                c.T2 = mem.ReadU16((uint)(c.T3 - 12));
+                c.T2 = mem.ReadU16(c.T3 - 12);
                 // Flag bits 4 and 16 each trim one pixel column, and bit 2 picks the side. Bit 4
                 // shifts the start right only with bit 2 set, and bit 16 only with it clear. Bits
                 // 8 and 32 do the same for rows, keyed on bit 1.
@@ -143,11 +143,11 @@ public static partial class SoTN_rno4
                     c.A2 = c.T0;
                     c.V1 = c.A0 + c.T1;
                     c.V0 = c.T0 + c.T2;
-                    mem.WriteU16((uint)(c.A1 + 8), (ushort)c.A0);
-                    mem.WriteU16((uint)(c.A1 + 10), (ushort)c.A2);
-                    mem.WriteU16((uint)(c.A1 + 20), (ushort)c.V1);
-                    mem.WriteU16((uint)(c.A1 + 22), (ushort)c.A2);
-                    mem.WriteU16((uint)(c.A1 + 32), (ushort)c.A0);
+                    mem.WriteU16(c.A1 + 8, (ushort)c.A0);
+                    mem.WriteU16(c.A1 + 10, (ushort)c.A2);
+                    mem.WriteU16(c.A1 + 20, (ushort)c.V1);
+                    mem.WriteU16(c.A1 + 22, (ushort)c.A2);
+                    mem.WriteU16(c.A1 + 32, (ushort)c.A0);
                 }
                 else
                 {
@@ -157,28 +157,28 @@ public static partial class SoTN_rno4
                     c.V0 = c.A0 - c.T1;
                     c.V0 = c.V0 + 1;
                     c.V1 = c.A0 + 1;
-                    mem.WriteU16((uint)(c.A1 + 8), (ushort)c.V0);
-                    mem.WriteU16((uint)(c.A1 + 32), (ushort)c.V0);
+                    mem.WriteU16(c.A1 + 8, (ushort)c.V0);
+                    mem.WriteU16(c.A1 + 32, (ushort)c.V0);
                     c.V0 = c.T0 + c.T2;
-                    mem.WriteU16((uint)(c.A1 + 10), (ushort)c.A2);
-                    mem.WriteU16((uint)(c.A1 + 20), (ushort)c.V1);
-                    mem.WriteU16((uint)(c.A1 + 22), (ushort)c.A2);
+                    mem.WriteU16(c.A1 + 10, (ushort)c.A2);
+                    mem.WriteU16(c.A1 + 20, (ushort)c.V1);
+                    mem.WriteU16(c.A1 + 22, (ushort)c.A2);
                 }
-                mem.WriteU16((uint)(c.A1 + 34), (ushort)c.V0);
-                mem.WriteU16((uint)(c.A1 + 44), (ushort)c.V1);
-                mem.WriteU16((uint)(c.A1 + 46), (ushort)c.V0);
+                mem.WriteU16(c.A1 + 34, (ushort)c.V0);
+                mem.WriteU16(c.A1 + 44, (ushort)c.V1);
+                mem.WriteU16(c.A1 + 46, (ushort)c.V0);
                 // The word at command offset 14 is the entity's word at offset 22 plus the part's
                 // word at record offset 10.
                 c.V0 = mem.ReadU16(c.T4 + 22);
-                c.V1 = mem.ReadU16((uint)(c.T3 - 10));
+                c.V1 = mem.ReadU16(c.T3 - 10);
                 c.V0 = c.V0 + c.V1;
-                mem.WriteU16((uint)(c.A1 + 14), (ushort)c.V0);
+                mem.WriteU16(c.A1 + 14, (ushort)c.V0);
                 // Texture edges are trimmed in step with the screen edges. Bit 4 lowers the second
                 // u, bit 8 the second v, bit 16 raises the first u and bit 32 the first v.
                 c.V0 = c.A3 & 4;
-                c.A2 = mem.ReadU8((uint)(c.T3 - 6));
-                c.T1 = mem.ReadU8((uint)(c.T3 - 4));
-                c.A0 = mem.ReadU8((uint)(c.T3 - 2));
+                c.A2 = mem.ReadU8(c.T3 - 6);
+                c.T1 = mem.ReadU8(c.T3 - 4);
+                c.A0 = mem.ReadU8(c.T3 - 2);
                 c.T0 = mem.ReadU8(c.T3);
                 if (c.V0 == 0)
                 {
@@ -227,29 +227,29 @@ public static partial class SoTN_rno4
                         c.V0 = c.T0 + 255;
                         c.A0 = c.A0 + 255;
                         c.V1 = c.A2 + 255;
-                        mem.WriteU8((uint)(c.A1 + 13), (byte)c.V0);
-                        mem.WriteU8((uint)(c.A1 + 25), (byte)c.V0);
+                        mem.WriteU8(c.A1 + 13, (byte)c.V0);
+                        mem.WriteU8(c.A1 + 25, (byte)c.V0);
                         c.V0 = c.T1 + 255;
-                        mem.WriteU8((uint)(c.A1 + 12), (byte)c.A0);
-                        mem.WriteU8((uint)(c.A1 + 24), (byte)c.V1);
-                        mem.WriteU8((uint)(c.A1 + 36), (byte)c.A0);
-                        mem.WriteU8((uint)(c.A1 + 37), (byte)c.V0);
-                        mem.WriteU8((uint)(c.A1 + 48), (byte)c.V1);
-                        mem.WriteU8((uint)(c.A1 + 49), (byte)c.V0);
+                        mem.WriteU8(c.A1 + 12, (byte)c.A0);
+                        mem.WriteU8(c.A1 + 24, (byte)c.V1);
+                        mem.WriteU8(c.A1 + 36, (byte)c.A0);
+                        mem.WriteU8(c.A1 + 37, (byte)c.V0);
+                        mem.WriteU8(c.A1 + 48, (byte)c.V1);
+                        mem.WriteU8(c.A1 + 49, (byte)c.V0);
                     }
                     else
                     {
                         c.V0 = c.T0 + 255;
                         c.V1 = c.A0 + 255;
                         c.V0 = c.A2 + 255;
-                        mem.WriteU8((uint)(c.A1 + 12), (byte)c.V1);
-                        mem.WriteU8((uint)(c.A1 + 13), (byte)c.T1);
-                        mem.WriteU8((uint)(c.A1 + 24), (byte)c.V0);
-                        mem.WriteU8((uint)(c.A1 + 25), (byte)c.T1);
-                        mem.WriteU8((uint)(c.A1 + 36), (byte)c.V1);
-                        mem.WriteU8((uint)(c.A1 + 37), (byte)c.T0);
-                        mem.WriteU8((uint)(c.A1 + 48), (byte)c.V0);
-                        mem.WriteU8((uint)(c.A1 + 49), (byte)c.T0);
+                        mem.WriteU8(c.A1 + 12, (byte)c.V1);
+                        mem.WriteU8(c.A1 + 13, (byte)c.T1);
+                        mem.WriteU8(c.A1 + 24, (byte)c.V0);
+                        mem.WriteU8(c.A1 + 25, (byte)c.T1);
+                        mem.WriteU8(c.A1 + 36, (byte)c.V1);
+                        mem.WriteU8(c.A1 + 37, (byte)c.T0);
+                        mem.WriteU8(c.A1 + 48, (byte)c.V0);
+                        mem.WriteU8(c.A1 + 49, (byte)c.T0);
                     }
                 }
                 else
@@ -258,37 +258,37 @@ public static partial class SoTN_rno4
                     if (c.V0 != 0)
                     {
                         c.V0 = c.T0 + 255;
-                        mem.WriteU8((uint)(c.A1 + 13), (byte)c.V0);
-                        mem.WriteU8((uint)(c.A1 + 25), (byte)c.V0);
+                        mem.WriteU8(c.A1 + 13, (byte)c.V0);
+                        mem.WriteU8(c.A1 + 25, (byte)c.V0);
                         c.V0 = c.T1 + 255;
-                        mem.WriteU8((uint)(c.A1 + 12), (byte)c.A2);
-                        mem.WriteU8((uint)(c.A1 + 24), (byte)c.A0);
-                        mem.WriteU8((uint)(c.A1 + 36), (byte)c.A2);
-                        mem.WriteU8((uint)(c.A1 + 37), (byte)c.V0);
-                        mem.WriteU8((uint)(c.A1 + 48), (byte)c.A0);
-                        mem.WriteU8((uint)(c.A1 + 49), (byte)c.V0);
+                        mem.WriteU8(c.A1 + 12, (byte)c.A2);
+                        mem.WriteU8(c.A1 + 24, (byte)c.A0);
+                        mem.WriteU8(c.A1 + 36, (byte)c.A2);
+                        mem.WriteU8(c.A1 + 37, (byte)c.V0);
+                        mem.WriteU8(c.A1 + 48, (byte)c.A0);
+                        mem.WriteU8(c.A1 + 49, (byte)c.V0);
                     }
                     else
                     {
                         c.V0 = c.T0 + 255;
-                        mem.WriteU8((uint)(c.A1 + 12), (byte)c.A2);
-                        mem.WriteU8((uint)(c.A1 + 13), (byte)c.T1);
-                        mem.WriteU8((uint)(c.A1 + 24), (byte)c.A0);
-                        mem.WriteU8((uint)(c.A1 + 25), (byte)c.T1);
-                        mem.WriteU8((uint)(c.A1 + 36), (byte)c.A2);
-                        mem.WriteU8((uint)(c.A1 + 37), (byte)c.T0);
-                        mem.WriteU8((uint)(c.A1 + 48), (byte)c.A0);
-                        mem.WriteU8((uint)(c.A1 + 49), (byte)c.T0);
+                        mem.WriteU8(c.A1 + 12, (byte)c.A2);
+                        mem.WriteU8(c.A1 + 13, (byte)c.T1);
+                        mem.WriteU8(c.A1 + 24, (byte)c.A0);
+                        mem.WriteU8(c.A1 + 25, (byte)c.T1);
+                        mem.WriteU8(c.A1 + 36, (byte)c.A2);
+                        mem.WriteU8(c.A1 + 37, (byte)c.T0);
+                        mem.WriteU8(c.A1 + 48, (byte)c.A0);
+                        mem.WriteU8(c.A1 + 49, (byte)c.T0);
                     }
                 }
                 c.T6 = c.T6 + 1;
                 c.T3 = c.T3 + 22;
                 c.V0 = 20;
-                mem.WriteU16((uint)(c.A1 + 26), (ushort)c.V0);
+                mem.WriteU16(c.A1 + 26, (ushort)c.V0);
                 // Offset 38 gets one more than the entity's word at offset 36.
                 c.V0 = mem.ReadU16(c.T4 + 36);
                 c.V0 = c.V0 + 1;
-                mem.WriteU16((uint)(c.A1 + 38), (ushort)c.V0);
+                mem.WriteU16(c.A1 + 38, (ushort)c.V0);
                 c.V0 = (uint)((int)c.T6 < (int)c.T7 ? 1 : 0);   // slt $v0, $t6, $t7
                 // The link is followed even after the last part, because the command it reaches is
                 // the return value.

@@ -101,7 +101,7 @@ namespace Recompiled
                 mem.WriteU16(c.A0 + 50, (ushort)c.V0);
                 c.V0 = (uint)((int)c.A2 < 8 ? 1 : 0);
                 mem.WriteU8(c.A0 + 25, (byte)c.V1);
-                c.A0 = (uint)mem.ReadU32(c.A0);
+                c.A0 = mem.ReadU32(c.A0);
                 if (c.V0 == 0) break;
                 c.T2 = c.T2 + 4;
             } while (true);

@@ -22,13 +22,13 @@ public static partial class SoTN_st0
         var mem = (ZalriVel.Runtime.Memory.PSMemory)m;
         // Reserves an 80-byte frame and saves S0, S1 and RA at +64, +68 and +72. L_801B6B48 reads
         // them back from the same offsets, so the two places must keep matching offsets.
-        c.SP = (uint)(c.SP - 80);
-        mem.WriteU32((uint)(c.SP + 64), c.S0);
+        c.SP = c.SP - 80;
+        mem.WriteU32(c.SP + 64, c.S0);
         c.S0 = c.A0;
-        mem.WriteU32((uint)(c.SP + 72), c.RA);
-        mem.WriteU32((uint)(c.SP + 68), c.S1);
-        c.V0 = mem.ReadU16((uint)(c.S0 + 48));
-        c.V1 = mem.ReadU16((uint)(c.S0 + 44));
+        mem.WriteU32(c.SP + 72, c.RA);
+        mem.WriteU32(c.SP + 68, c.S1);
+        c.V0 = mem.ReadU16(c.S0 + 48);
+        c.V1 = mem.ReadU16(c.S0 + 44);
         if (c.V1 == 0)
         {
             // Bit 15 is masked off so kind tests only see 0 to 32767. The flag is read again from
@@ -43,11 +43,11 @@ public static partial class SoTN_st0
             c.V0 = (uint)(c.S1 << 2);
             c.At = 2149056512U;
             c.At = (uint)(c.At + c.V0);
-            c.A0 = mem.ReadU32((uint)(c.At + 7448));
+            c.A0 = mem.ReadU32(c.At + 7448);
             c.A1 = c.S0;
             c.RA = 2149278616U;
             AnimateEntity_st0(c, m);
-            c.V0 = mem.ReadU16((uint)(c.S0 + 44));
+            c.V0 = mem.ReadU16(c.S0 + 44);
             if (c.V0 == 0)
             {
                 c.V0 = (uint)((c.V0 < 5) ? 1 : 0);
@@ -59,7 +59,7 @@ public static partial class SoTN_st0
                 c.V0 = (uint)((c.V0 < 5) ? 1 : 0);
                 if (c.V0 != 0)
                 {
-                    c.V0 = mem.ReadU8((uint)(c.S0 + 72));
+                    c.V0 = mem.ReadU8(c.S0 + 72);
                     if (c.V0 == 0)
                     {
                         c.V0 = 5U;
@@ -67,7 +67,7 @@ public static partial class SoTN_st0
                     else
                     {
                         c.V0 = 5U;
-                        mem.WriteU16((uint)(c.S0 + 44), (ushort)(c.V0));
+                        mem.WriteU16(c.S0 + 44, (ushort)(c.V0));
                     }
                 }
             }
@@ -75,16 +75,16 @@ public static partial class SoTN_st0
         // +22 is reset to 256 on every call. It becomes 33119 only when the byte at +109 is 24 or
         // more, bit 1 of the global word is clear, and the whole halfword at +48 (flag bit
         // included) is not 1.
-        c.V0 = mem.ReadU8((uint)(c.S0 + 109));
+        c.V0 = mem.ReadU8(c.S0 + 109);
         c.V1 = 256U;
         c.V0 = (uint)((c.V0 < 24U) ? 1 : 0);
         if (c.V0 != 0)
         {
-            mem.WriteU16((uint)(c.S0 + 22), (ushort)(c.V1));
+            mem.WriteU16(c.S0 + 22, (ushort)(c.V1));
         }
         else
         {
-            mem.WriteU16((uint)(c.S0 + 22), (ushort)(c.V1));
+            mem.WriteU16(c.S0 + 22, (ushort)(c.V1));
             c.V0 = (uint)(2147745792 - 14140);
             c.V0 = mem.ReadU32(c.V0);
             c.V0 = (uint)(c.V0 & 2);
@@ -95,7 +95,7 @@ public static partial class SoTN_st0
             else
             {
                 c.V0 = 1U;
-                c.V1 = mem.ReadU16((uint)(c.S0 + 48));
+                c.V1 = mem.ReadU16(c.S0 + 48);
                 if (c.V1 == c.V0)
                 {
                     c.V0 = 33119U;
@@ -103,12 +103,12 @@ public static partial class SoTN_st0
                 else
                 {
                     c.V0 = 33119U;
-                    mem.WriteU16((uint)(c.S0 + 22), (ushort)(c.V0));
+                    mem.WriteU16(c.S0 + 22, (ushort)(c.V0));
                 }
             }
         }
         // Steps 8 and above skip the table, so no handler runs and the method returns.
-        c.V1 = mem.ReadU16((uint)(c.S0 + 44));
+        c.V1 = mem.ReadU16(c.S0 + 44);
         c.V0 = (uint)((c.V1 < 8U) ? 1 : 0);
         if (c.V0 == 0)
         {
@@ -121,7 +121,7 @@ public static partial class SoTN_st0
             c.V0 = (uint)(c.V1 << 2);
             c.At = 2149187584U;
             c.At = (uint)(c.At + c.V0);
-            c.V0 = mem.ReadU32((uint)(c.At + 31884));
+            c.V0 = mem.ReadU32(c.At + 31884);
             // Each known handler address is matched to its label here. An entry that matches none
             // is called through the dispatcher instead.
             uint op = c.V0;
@@ -209,20 +209,20 @@ public static partial class SoTN_st0
             c.RA = 2149278784U;
             InitializeEntity_st0(c, m);
             c.V0 = mem.ReadU16((uint)(2148073472 + 29704));
-            mem.WriteU8((uint)(c.S0 + 24), (byte)(0));
-            c.V0 = (uint)(c.V0 - 20);
-            mem.WriteU16((uint)(c.S0 + 36), (ushort)(c.V0));
+            mem.WriteU8(c.S0 + 24, (byte)(0));
+            c.V0 = c.V0 - 20;
+            mem.WriteU16(c.S0 + 36, (ushort)(c.V0));
             c.V0 = (uint)((c.S1 < 23U) ? 1 : 0);
             if (c.V0 != 0)
             {
-                c.V0 = (uint)(c.S1 - 14);
+                c.V0 = c.S1 - 14;
             }
             else
             {
-                c.V0 = (uint)(c.S1 - 14);
-                mem.WriteU16((uint)(c.S0 + 48), (ushort)(0));
+                c.V0 = c.S1 - 14;
+                mem.WriteU16(c.S0 + 48, (ushort)(0));
                 c.S1 = 0U;
-                c.V0 = (uint)(c.S1 - 14);
+                c.V0 = c.S1 - 14;
             }
             // S1 - 14 is unsigned, so the < 9 test admits only kinds 14 to 22; kind 5 gives
             // 0xFFFFFFF7 and fails. A kind equal to the table halfword chosen by the global word
@@ -239,7 +239,7 @@ public static partial class SoTN_st0
                 c.V0 = (uint)(c.V0 << 1);
                 c.At = 2149056512U;
                 c.At = (uint)(c.At + c.V0);
-                c.V0 = mem.ReadU16((uint)(c.At + 7388));
+                c.V0 = mem.ReadU16(c.At + 7388);
                 if (c.S1 != c.V0)
                 {
                     c.S1 = 1U;
@@ -247,7 +247,7 @@ public static partial class SoTN_st0
                 else
                 {
                     c.S1 = 1U;
-                    mem.WriteU16((uint)(c.S0 + 48), (ushort)(c.S1));
+                    mem.WriteU16(c.S0 + 48, (ushort)(c.S1));
                     c.A0 = (uint)(c.S1 & 65535);
                 }
             }
@@ -265,18 +265,18 @@ public static partial class SoTN_st0
                 }
             }
             c.V0 = 4U;
-            mem.WriteU8((uint)(c.S0 + 70), (byte)(c.V0));
+            mem.WriteU8(c.S0 + 70, (byte)(c.V0));
             goto L_801B6B48;
         L_801B64C4:
-            c.A2 = (uint)(c.SP + 16);
-            c.A0 = (uint)(short)mem.ReadU16((uint)(c.S0 + 2));
-            c.A1 = (uint)(short)mem.ReadU16((uint)(c.S0 + 6));
+            c.A2 = c.SP + 16;
+            c.A0 = (uint)(short)mem.ReadU16(c.S0 + 2);
+            c.A1 = (uint)(short)mem.ReadU16(c.S0 + 6);
             c.V0 = (uint)(2147745792 - 14404);
             c.V0 = mem.ReadU32(c.V0);
             c.A3 = 0U;
             c.RA = 2149278948U;
             Dispatcher.Call(c, m, c.V0);
-            c.V0 = mem.ReadU32((uint)(c.SP + 16));
+            c.V0 = mem.ReadU32(c.SP + 16);
             c.V0 = (uint)(c.V0 & 7);
             if (c.V0 != 0)
             {
@@ -286,9 +286,9 @@ public static partial class SoTN_st0
             }
             else
             {
-                c.V0 = mem.ReadU16((uint)(c.S0 + 44));
-                c.V0 = (uint)(c.V0 + 1);
-                mem.WriteU16((uint)(c.S0 + 44), (ushort)(c.V0));
+                c.V0 = mem.ReadU16(c.S0 + 44);
+                c.V0 = c.V0 + 1;
+                mem.WriteU16(c.S0 + 44, (ushort)(c.V0));
             }
             // Kind 0 gets +132 = 0xFFFF0000 (-65536 as a signed word) and +136 = 2048, even when
             // it was destroyed just above.
@@ -298,44 +298,44 @@ public static partial class SoTN_st0
                 goto L_801B6B48;
             }
             c.V0 = 4294901760U;
-            mem.WriteU32((uint)(c.S0 + 132), c.V0);
+            mem.WriteU32(c.S0 + 132, c.V0);
             c.V0 = 2048U;
-            mem.WriteU16((uint)(c.S0 + 136), (ushort)(c.V0));
+            mem.WriteU16(c.S0 + 136, (ushort)(c.V0));
             goto L_801B6B48;
         L_801B6530:
-            c.V0 = mem.ReadU32((uint)(c.S0 + 8));
+            c.V0 = mem.ReadU32(c.S0 + 8);
             if ((int)c.V0 >= 0)
             {
-                c.A2 = (uint)(c.SP + 16);
+                c.A2 = c.SP + 16;
             }
             else
             {
-                c.A2 = (uint)(c.SP + 16);
+                c.A2 = c.SP + 16;
                 c.A3 = 0U;
-                c.A0 = (uint)(short)mem.ReadU16((uint)(c.S0 + 2));
-                c.A1 = (uint)(short)mem.ReadU16((uint)(c.S0 + 6));
+                c.A0 = (uint)(short)mem.ReadU16(c.S0 + 2);
+                c.A1 = (uint)(short)mem.ReadU16(c.S0 + 6);
                 c.V0 = (uint)(2147745792 - 14404);
                 c.V0 = mem.ReadU32(c.V0);
-                c.A1 = (uint)(c.A1 - 7);
+                c.A1 = c.A1 - 7;
                 c.RA = 2149279072U;
                 Dispatcher.Call(c, m, c.V0);
-                c.V0 = mem.ReadU32((uint)(c.SP + 16));
+                c.V0 = mem.ReadU32(c.SP + 16);
                 c.V0 = (uint)(c.V0 & 5);
                 if (c.V0 != 0)
                 {
-                    mem.WriteU32((uint)(c.S0 + 12), (uint)(0));
+                    mem.WriteU32(c.S0 + 12, (uint)(0));
                 }
             }
             c.RA = 2149279104U;
             MoveEntity_st0(c, m);
             // The second probe is at y + 7, after the move.
-            c.A2 = (uint)(c.SP + 16);
+            c.A2 = c.SP + 16;
             c.A3 = 0U;
-            c.A0 = (uint)(short)mem.ReadU16((uint)(c.S0 + 2));
-            c.A1 = (uint)(short)mem.ReadU16((uint)(c.S0 + 6));
+            c.A0 = (uint)(short)mem.ReadU16(c.S0 + 2);
+            c.A1 = (uint)(short)mem.ReadU16(c.S0 + 6);
             c.V0 = (uint)(2147745792 - 14404);
             c.V0 = mem.ReadU32(c.V0);
-            c.A1 = (uint)(c.A1 + 7);
+            c.A1 = c.A1 + 7;
             c.RA = 2149279140U;
             Dispatcher.Call(c, m, c.V0);
             // Kinds other than 0 land only when the probe hits in bit 0 or 2 and +12 is positive.
@@ -344,11 +344,11 @@ public static partial class SoTN_st0
             // landing the entity falls; both paths then run the field collision.
             if (c.S1 != 0)
             {
-                c.V0 = mem.ReadU32((uint)(c.SP + 16));
+                c.V0 = mem.ReadU32(c.SP + 16);
                 c.V0 = (uint)(c.V0 & 5);
                 if (c.V0 != 0)
                 {
-                    c.V0 = mem.ReadU32((uint)(c.S0 + 12));
+                    c.V0 = mem.ReadU32(c.S0 + 12);
                     if ((int)c.V0 <= 0)
                     {
                         c.V0 = 240U;
@@ -356,16 +356,16 @@ public static partial class SoTN_st0
                     else
                     {
                         c.V0 = 240U;
-                        mem.WriteU32((uint)(c.S0 + 8), (uint)(0));
-                        mem.WriteU32((uint)(c.S0 + 12), (uint)(0));
-                        c.A0 = mem.ReadU16((uint)(c.SP + 40));
-                        c.V1 = mem.ReadU16((uint)(c.S0 + 44));
-                        mem.WriteU8((uint)(c.S0 + 128), (byte)(c.V0));
-                        c.V0 = mem.ReadU16((uint)(c.S0 + 6));
-                        c.V1 = (uint)(c.V1 + 1);
+                        mem.WriteU32(c.S0 + 8, (uint)(0));
+                        mem.WriteU32(c.S0 + 12, (uint)(0));
+                        c.A0 = mem.ReadU16(c.SP + 40);
+                        c.V1 = mem.ReadU16(c.S0 + 44);
+                        mem.WriteU8(c.S0 + 128, (byte)(c.V0));
+                        c.V0 = mem.ReadU16(c.S0 + 6);
+                        c.V1 = c.V1 + 1;
                         c.V0 = (uint)(c.V0 + c.A0);
-                        mem.WriteU16((uint)(c.S0 + 6), (ushort)(c.V0));
-                        mem.WriteU16((uint)(c.S0 + 44), (ushort)(c.V1));
+                        mem.WriteU16(c.S0 + 6, (ushort)(c.V0));
+                        mem.WriteU16(c.S0 + 44, (ushort)(c.V1));
                         goto L_CheckCollision;
                     }
                 }
@@ -380,7 +380,7 @@ public static partial class SoTN_st0
             }
             // Kind 0 lands on any hit in bit 0 or 2, whatever the sign of +12, and gets a timer of
             // 96. It uses PrizeDropFall_st0 in place of the fall and collision pair.
-            c.V0 = mem.ReadU32((uint)(c.SP + 16));
+            c.V0 = mem.ReadU32(c.SP + 16);
             c.V0 = (uint)(c.V0 & 5);
             if (c.V0 == 0)
             {
@@ -389,14 +389,14 @@ public static partial class SoTN_st0
             else
             {
                 c.V0 = 96U;
-                c.A0 = mem.ReadU16((uint)(c.SP + 40));
-                c.V1 = mem.ReadU16((uint)(c.S0 + 44));
-                mem.WriteU8((uint)(c.S0 + 128), (byte)(c.V0));
-                c.V0 = mem.ReadU16((uint)(c.S0 + 6));
-                c.V1 = (uint)(c.V1 + 1);
+                c.A0 = mem.ReadU16(c.SP + 40);
+                c.V1 = mem.ReadU16(c.S0 + 44);
+                mem.WriteU8(c.S0 + 128, (byte)(c.V0));
+                c.V0 = mem.ReadU16(c.S0 + 6);
+                c.V1 = c.V1 + 1;
                 c.V0 = (uint)(c.V0 + c.A0);
-                mem.WriteU16((uint)(c.S0 + 6), (ushort)(c.V0));
-                mem.WriteU16((uint)(c.S0 + 44), (ushort)(c.V1));
+                mem.WriteU16(c.S0 + 6, (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 44, (ushort)(c.V1));
                 goto L_801B6B48;
             }
             c.RA = 2149279324U;
@@ -407,15 +407,15 @@ public static partial class SoTN_st0
             c.A0 = c.S1;
             c.RA = 2149279344U;
             PrizeDropFall2_st0(c, m);
-            c.V0 = mem.ReadU16((uint)(c.S0 + 48));
+            c.V0 = mem.ReadU16(c.S0 + 48);
             c.V0 = (uint)(c.V0 & 32768);
             if (c.V0 != 0)
             {
                 goto L_801B6B48;
             }
-            c.V0 = mem.ReadU8((uint)(c.S0 + 128));
-            c.V0 = (uint)(c.V0 - 1);
-            mem.WriteU8((uint)(c.S0 + 128), (byte)(c.V0));
+            c.V0 = mem.ReadU8(c.S0 + 128);
+            c.V0 = c.V0 - 1;
+            mem.WriteU8(c.S0 + 128, (byte)(c.V0));
             c.V0 = (uint)(c.V0 & 255);
             if (c.V0 != 0)
             {
@@ -430,19 +430,19 @@ public static partial class SoTN_st0
                 c.V0 = 80U;
                 c.V0 = 64U;
             }
-            mem.WriteU8((uint)(c.S0 + 128), (byte)(c.V0));
-            c.V0 = mem.ReadU16((uint)(c.S0 + 44));
-            c.V0 = (uint)(c.V0 + 1);
-            mem.WriteU16((uint)(c.S0 + 44), (ushort)(c.V0));
+            mem.WriteU8(c.S0 + 128, (byte)(c.V0));
+            c.V0 = mem.ReadU16(c.S0 + 44);
+            c.V0 = c.V0 + 1;
+            mem.WriteU16(c.S0 + 44, (ushort)(c.V0));
             goto L_801B6B48;
         L_801B66C4:
             c.A0 = c.S1;
             c.RA = 2149279436U;
             PrizeDropFall2_st0(c, m);
-            c.V0 = mem.ReadU8((uint)(c.S0 + 128));
-            c.V1 = (uint)(c.V0 + 255);
+            c.V0 = mem.ReadU8(c.S0 + 128);
+            c.V1 = c.V0 + 255;
             c.V0 = c.V1;
-            mem.WriteU8((uint)(c.S0 + 128), (byte)(c.V0));
+            mem.WriteU8(c.S0 + 128, (byte)(c.V0));
             c.V0 = (uint)(c.V0 & 255);
             if (c.V0 == 0)
             {
@@ -454,7 +454,7 @@ public static partial class SoTN_st0
             {
                 goto L_801B6B48;
             }
-            mem.WriteU16((uint)(c.S0 + 86), (ushort)(0));
+            mem.WriteU16(c.S0 + 86, (ushort)(0));
             goto L_801B6B48;
         L_801B66FC:
             c.A0 = (uint)(c.S1 & 65535);
@@ -504,7 +504,7 @@ public static partial class SoTN_st0
             DestroyEntity_st0(c, m);
             goto L_801B6B48;
         L_801B6774:
-            c.V1 = mem.ReadU16((uint)(c.S0 + 46));
+            c.V1 = mem.ReadU16(c.S0 + 46);
             c.V0 = 1U;
             if (c.V1 == c.V0)
             {
@@ -517,10 +517,10 @@ public static partial class SoTN_st0
                 {
                     if (c.V1 == 0)
                     {
-                        c.V0 = (uint)(c.S1 - 14);
+                        c.V0 = c.S1 - 14;
                         goto L_SparkleInit;
                     }
-                    c.V0 = (uint)(c.S1 - 14);
+                    c.V0 = c.S1 - 14;
                     goto L_801B6B48;
                 }
                 c.V0 = 2U;
@@ -533,16 +533,16 @@ public static partial class SoTN_st0
                 c.V0 = (uint)((c.V0 < 9U) ? 1 : 0);
                 if (c.V0 == 0)
                 {
-                    mem.WriteU16((uint)(c.S0 + 86), (ushort)(0));
+                    mem.WriteU16(c.S0 + 86, (ushort)(0));
                 }
                 else
                 {
-                    mem.WriteU16((uint)(c.S0 + 86), (ushort)(0));
+                    mem.WriteU16(c.S0 + 86, (ushort)(0));
                     c.V0 = mem.ReadU32((uint)(2148073472 + 31740));
                     c.V0 = (uint)(c.V0 << 1);
                     c.At = 2149056512U;
                     c.At = (uint)(c.At + c.V0);
-                    c.V0 = mem.ReadU16((uint)(c.At + 7388));
+                    c.V0 = mem.ReadU16(c.At + 7388);
                     if (c.S1 != c.V0)
                     {
                         c.A0 = 4U;
@@ -550,7 +550,7 @@ public static partial class SoTN_st0
                     }
                     c.A0 = 4U;
                     c.S1 = 1U;
-                    mem.WriteU16((uint)(c.S0 + 48), (ushort)(c.S1));
+                    mem.WriteU16(c.S0 + 48, (ushort)(c.S1));
                 }
                 c.A0 = 4U;
             L_SparkleAllocPrim:
@@ -576,84 +576,84 @@ public static partial class SoTN_st0
                 c.V0 = (uint)(c.V0 + c.A0);
                 c.V0 = (uint)(c.V0 << 2);
                 c.V1 = 2148007936U;
-                c.V1 = (uint)(c.V1 + 28652);
+                c.V1 = c.V1 + 28652;
                 c.A1 = (uint)(c.V0 + c.V1);
                 // +100 keeps the index for later calls, and bit 23 (8388608) of the word at +52 is
                 // set while the quad is held. The grow step clears it when the quad is handed
                 // back.
-                c.V0 = mem.ReadU32((uint)(c.S0 + 52));
+                c.V0 = mem.ReadU32(c.S0 + 52);
                 c.V1 = 8388608U;
-                mem.WriteU32((uint)(c.S0 + 100), c.A0);
+                mem.WriteU32(c.S0 + 100, c.A0);
                 c.V0 = (uint)(c.V0 | c.V1);
-                mem.WriteU32((uint)(c.S0 + 52), c.V0);
+                mem.WriteU32(c.S0 + 52, c.V0);
                 c.V0 = 26U;
-                mem.WriteU16((uint)(c.A1 + 26), (ushort)(c.V0));
+                mem.WriteU16(c.A1 + 26, (ushort)(c.V0));
                 c.V0 = 368U;
-                mem.WriteU16((uint)(c.A1 + 14), (ushort)(c.V0));
+                mem.WriteU16(c.A1 + 14, (ushort)(c.V0));
                 c.V0 = 32U;
-                mem.WriteU8((uint)(c.A1 + 48), (byte)(c.V0));
-                mem.WriteU8((uint)(c.A1 + 24), (byte)(c.V0));
-                mem.WriteU8((uint)(c.A1 + 49), (byte)(c.V0));
-                mem.WriteU8((uint)(c.A1 + 37), (byte)(c.V0));
+                mem.WriteU8(c.A1 + 48, (byte)(c.V0));
+                mem.WriteU8(c.A1 + 24, (byte)(c.V0));
+                mem.WriteU8(c.A1 + 49, (byte)(c.V0));
+                mem.WriteU8(c.A1 + 37, (byte)(c.V0));
                 // All four vertices start with each byte of their triples at 128. The grow step
                 // lowers them by 8 per call.
                 c.V0 = 128U;
-                mem.WriteU8((uint)(c.A1 + 40), (byte)(c.V0));
-                mem.WriteU8((uint)(c.A1 + 28), (byte)(c.V0));
-                mem.WriteU8((uint)(c.A1 + 16), (byte)(c.V0));
-                mem.WriteU8((uint)(c.A1 + 4), (byte)(c.V0));
-                mem.WriteU8((uint)(c.A1 + 41), (byte)(c.V0));
-                mem.WriteU8((uint)(c.A1 + 29), (byte)(c.V0));
-                mem.WriteU8((uint)(c.A1 + 17), (byte)(c.V0));
-                mem.WriteU8((uint)(c.A1 + 5), (byte)(c.V0));
-                mem.WriteU8((uint)(c.A1 + 42), (byte)(c.V0));
-                mem.WriteU8((uint)(c.A1 + 30), (byte)(c.V0));
-                mem.WriteU8((uint)(c.A1 + 18), (byte)(c.V0));
-                mem.WriteU8((uint)(c.A1 + 6), (byte)(c.V0));
+                mem.WriteU8(c.A1 + 40, (byte)(c.V0));
+                mem.WriteU8(c.A1 + 28, (byte)(c.V0));
+                mem.WriteU8(c.A1 + 16, (byte)(c.V0));
+                mem.WriteU8(c.A1 + 4, (byte)(c.V0));
+                mem.WriteU8(c.A1 + 41, (byte)(c.V0));
+                mem.WriteU8(c.A1 + 29, (byte)(c.V0));
+                mem.WriteU8(c.A1 + 17, (byte)(c.V0));
+                mem.WriteU8(c.A1 + 5, (byte)(c.V0));
+                mem.WriteU8(c.A1 + 42, (byte)(c.V0));
+                mem.WriteU8(c.A1 + 30, (byte)(c.V0));
+                mem.WriteU8(c.A1 + 18, (byte)(c.V0));
+                mem.WriteU8(c.A1 + 6, (byte)(c.V0));
                 c.V0 = 8U;
-                mem.WriteU8((uint)(c.A1 + 36), (byte)(0));
-                mem.WriteU8((uint)(c.A1 + 12), (byte)(0));
-                mem.WriteU8((uint)(c.A1 + 25), (byte)(0));
-                mem.WriteU8((uint)(c.A1 + 13), (byte)(0));
-                mem.WriteU16((uint)(c.A1 + 50), (ushort)(c.V0));
+                mem.WriteU8(c.A1 + 36, (byte)(0));
+                mem.WriteU8(c.A1 + 12, (byte)(0));
+                mem.WriteU8(c.A1 + 25, (byte)(0));
+                mem.WriteU8(c.A1 + 13, (byte)(0));
+                mem.WriteU16(c.A1 + 50, (ushort)(c.V0));
                 // The quad's +38 is set one above the entity's +36.
-                c.V0 = mem.ReadU16((uint)(c.S0 + 36));
-                c.V0 = (uint)(c.V0 + 1);
-                mem.WriteU16((uint)(c.A1 + 38), (ushort)(c.V0));
-                c.V0 = mem.ReadU16((uint)(c.S0 + 46));
-                c.V0 = (uint)(c.V0 + 1);
-                mem.WriteU16((uint)(c.S0 + 46), (ushort)(c.V0));
+                c.V0 = mem.ReadU16(c.S0 + 36);
+                c.V0 = c.V0 + 1;
+                mem.WriteU16(c.A1 + 38, (ushort)(c.V0));
+                c.V0 = mem.ReadU16(c.S0 + 46);
+                c.V0 = c.V0 + 1;
+                mem.WriteU16(c.S0 + 46, (ushort)(c.V0));
                 goto L_801B6B48;
             }
             // Sub-step 1 lands by the same rule as the falling handler above, but advances +46
             // instead of the step.
             c.RA = 2149279972U;
             MoveEntity_st0(c, m);
-            c.A2 = (uint)(c.SP + 16);
+            c.A2 = c.SP + 16;
             c.A3 = 0U;
-            c.A0 = (uint)(short)mem.ReadU16((uint)(c.S0 + 2));
-            c.A1 = (uint)(short)mem.ReadU16((uint)(c.S0 + 6));
+            c.A0 = (uint)(short)mem.ReadU16(c.S0 + 2);
+            c.A1 = (uint)(short)mem.ReadU16(c.S0 + 6);
             c.V0 = (uint)(2147745792 - 14404);
             c.V0 = mem.ReadU32(c.V0);
-            c.A1 = (uint)(c.A1 + 7);
+            c.A1 = c.A1 + 7;
             c.RA = 2149280008U;
             Dispatcher.Call(c, m, c.V0);
-            c.V0 = mem.ReadU32((uint)(c.SP + 16));
+            c.V0 = mem.ReadU32(c.SP + 16);
             c.V0 = (uint)(c.V0 & 5);
             if (c.V0 != 0)
             {
-                c.V0 = mem.ReadU32((uint)(c.S0 + 12));
+                c.V0 = mem.ReadU32(c.S0 + 12);
                 if ((int)c.V0 > 0)
                 {
-                    c.V0 = mem.ReadU16((uint)(c.S0 + 6));
-                    c.V1 = mem.ReadU16((uint)(c.S0 + 46));
-                    mem.WriteU32((uint)(c.S0 + 8), (uint)(0));
-                    mem.WriteU32((uint)(c.S0 + 12), (uint)(0));
-                    c.A0 = mem.ReadU16((uint)(c.SP + 40));
-                    c.V1 = (uint)(c.V1 + 1);
+                    c.V0 = mem.ReadU16(c.S0 + 6);
+                    c.V1 = mem.ReadU16(c.S0 + 46);
+                    mem.WriteU32(c.S0 + 8, (uint)(0));
+                    mem.WriteU32(c.S0 + 12, (uint)(0));
+                    c.A0 = mem.ReadU16(c.SP + 40);
+                    c.V1 = c.V1 + 1;
                     c.V0 = (uint)(c.V0 + c.A0);
-                    mem.WriteU16((uint)(c.S0 + 6), (ushort)(c.V0));
-                    mem.WriteU16((uint)(c.S0 + 46), (ushort)(c.V1));
+                    mem.WriteU16(c.S0 + 6, (ushort)(c.V0));
+                    mem.WriteU16(c.S0 + 46, (ushort)(c.V1));
                     goto L_SparkleCollision;
                 }
             }
@@ -667,8 +667,8 @@ public static partial class SoTN_st0
             // After this, while the halfword at +138 is nonzero, it counts down and the quad is
             // not moved. At zero the quad is set to a 2-by-2 square around the entity and +50
             // becomes 55.
-            c.V0 = (uint)(short)mem.ReadU16((uint)(c.S0 + 138));
-            mem.WriteU16((uint)(c.S0 + 86), (ushort)(0));
+            c.V0 = (uint)(short)mem.ReadU16(c.S0 + 138);
+            mem.WriteU16(c.S0 + 86, (ushort)(0));
             if (c.V0 == 0)
             {
                 c.V1 = c.V0;
@@ -676,37 +676,37 @@ public static partial class SoTN_st0
             else
             {
                 c.V1 = c.V0;
-                c.V0 = (uint)(c.V1 - 1);
-                mem.WriteU16((uint)(c.S0 + 138), (ushort)(c.V0));
+                c.V0 = c.V1 - 1;
+                mem.WriteU16(c.S0 + 138, (ushort)(c.V0));
                 goto L_801B6B48;
             }
-            c.V1 = mem.ReadU32((uint)(c.S0 + 100));
+            c.V1 = mem.ReadU32(c.S0 + 100);
             c.A0 = 2148007936U;
-            c.A0 = (uint)(c.A0 + 28652);
+            c.A0 = c.A0 + 28652;
             c.V0 = (uint)(c.V1 << 1);
             c.V0 = (uint)(c.V0 + c.V1);
             c.V0 = (uint)(c.V0 << 2);
             c.V0 = (uint)(c.V0 + c.V1);
             c.V0 = (uint)(c.V0 << 2);
-            c.V1 = mem.ReadU16((uint)(c.S0 + 2));
+            c.V1 = mem.ReadU16(c.S0 + 2);
             c.A1 = (uint)(c.V0 + c.A0);
-            c.V1 = (uint)(c.V1 - 1);
-            mem.WriteU16((uint)(c.A1 + 32), (ushort)(c.V1));
-            mem.WriteU16((uint)(c.A1 + 8), (ushort)(c.V1));
-            c.V0 = mem.ReadU16((uint)(c.S0 + 2));
-            c.V0 = (uint)(c.V0 + 1);
-            mem.WriteU16((uint)(c.A1 + 44), (ushort)(c.V0));
-            mem.WriteU16((uint)(c.A1 + 20), (ushort)(c.V0));
-            c.V0 = mem.ReadU16((uint)(c.S0 + 6));
-            c.V0 = (uint)(c.V0 - 1);
-            mem.WriteU16((uint)(c.A1 + 22), (ushort)(c.V0));
-            mem.WriteU16((uint)(c.A1 + 10), (ushort)(c.V0));
-            c.V0 = mem.ReadU16((uint)(c.S0 + 6));
+            c.V1 = c.V1 - 1;
+            mem.WriteU16(c.A1 + 32, (ushort)(c.V1));
+            mem.WriteU16(c.A1 + 8, (ushort)(c.V1));
+            c.V0 = mem.ReadU16(c.S0 + 2);
+            c.V0 = c.V0 + 1;
+            mem.WriteU16(c.A1 + 44, (ushort)(c.V0));
+            mem.WriteU16(c.A1 + 20, (ushort)(c.V0));
+            c.V0 = mem.ReadU16(c.S0 + 6);
+            c.V0 = c.V0 - 1;
+            mem.WriteU16(c.A1 + 22, (ushort)(c.V0));
+            mem.WriteU16(c.A1 + 10, (ushort)(c.V0));
+            c.V0 = mem.ReadU16(c.S0 + 6);
             c.V1 = 55U;
-            mem.WriteU16((uint)(c.A1 + 50), (ushort)(c.V1));
-            c.V0 = (uint)(c.V0 + 1);
-            mem.WriteU16((uint)(c.A1 + 46), (ushort)(c.V0));
-            mem.WriteU16((uint)(c.A1 + 34), (ushort)(c.V0));
+            mem.WriteU16(c.A1 + 50, (ushort)(c.V1));
+            c.V0 = c.V0 + 1;
+            mem.WriteU16(c.A1 + 46, (ushort)(c.V0));
+            mem.WriteU16(c.A1 + 34, (ushort)(c.V0));
             goto L_801B6B48;
 
         // Growth: +138 counts up on each call. Up to 16 the half-size equals the count; from 17 on
@@ -716,118 +716,118 @@ public static partial class SoTN_st0
             c.A0 = c.S1;
             c.RA = 2149280264U;
             PrizeDropFall2_st0(c, m);
-            c.V1 = mem.ReadU32((uint)(c.S0 + 100));
-            c.A0 = mem.ReadU16((uint)(c.S0 + 138));
+            c.V1 = mem.ReadU32(c.S0 + 100);
+            c.A0 = mem.ReadU16(c.S0 + 138);
             c.V0 = (uint)(c.V1 << 1);
             c.V0 = (uint)(c.V0 + c.V1);
             c.V0 = (uint)(c.V0 << 2);
             c.V0 = (uint)(c.V0 + c.V1);
             c.V0 = (uint)(c.V0 << 2);
             c.V1 = 2148007936U;
-            c.V1 = (uint)(c.V1 + 28652);
+            c.V1 = c.V1 + 28652;
             c.A1 = (uint)(c.V0 + c.V1);
-            c.A0 = (uint)(c.A0 + 1);
+            c.A0 = c.A0 + 1;
             c.V1 = c.A0;
             c.V0 = (uint)(c.A0 << 16);
             c.V0 = (uint)((int)c.V0 >> 16);
             c.V0 = (uint)(((int)c.V0 < 17) ? 1 : 0);
             if (c.V0 == 0)
             {
-                mem.WriteU16((uint)(c.S0 + 138), (ushort)(c.V1));
+                mem.WriteU16(c.S0 + 138, (ushort)(c.V1));
             }
             else
             {
-                mem.WriteU16((uint)(c.S0 + 138), (ushort)(c.V1));
+                mem.WriteU16(c.S0 + 138, (ushort)(c.V1));
                 c.A2 = c.V1;
-                mem.WriteU16((uint)(c.S0 + 86), (ushort)(0));
+                mem.WriteU16(c.S0 + 86, (ushort)(0));
                 goto L_SparkleUpdateQuad;
             }
             c.V1 = 32U;
             c.A2 = (uint)(c.V1 - c.A0);
-            c.V0 = mem.ReadU8((uint)(c.A1 + 40));
-            c.V1 = mem.ReadU8((uint)(c.A1 + 41));
-            c.A0 = mem.ReadU8((uint)(c.A1 + 42));
-            c.V0 = (uint)(c.V0 - 8);
-            c.V1 = (uint)(c.V1 - 8);
-            c.A0 = (uint)(c.A0 - 8);
-            mem.WriteU8((uint)(c.A1 + 40), (byte)(c.V0));
-            mem.WriteU8((uint)(c.A1 + 28), (byte)(c.V0));
-            mem.WriteU8((uint)(c.A1 + 16), (byte)(c.V0));
-            mem.WriteU8((uint)(c.A1 + 4), (byte)(c.V0));
-            mem.WriteU8((uint)(c.A1 + 41), (byte)(c.V1));
-            mem.WriteU8((uint)(c.A1 + 29), (byte)(c.V1));
-            mem.WriteU8((uint)(c.A1 + 17), (byte)(c.V1));
-            mem.WriteU8((uint)(c.A1 + 5), (byte)(c.V1));
-            mem.WriteU8((uint)(c.A1 + 42), (byte)(c.A0));
-            mem.WriteU8((uint)(c.A1 + 30), (byte)(c.A0));
-            mem.WriteU8((uint)(c.A1 + 18), (byte)(c.A0));
-            mem.WriteU8((uint)(c.A1 + 6), (byte)(c.A0));
+            c.V0 = mem.ReadU8(c.A1 + 40);
+            c.V1 = mem.ReadU8(c.A1 + 41);
+            c.A0 = mem.ReadU8(c.A1 + 42);
+            c.V0 = c.V0 - 8;
+            c.V1 = c.V1 - 8;
+            c.A0 = c.A0 - 8;
+            mem.WriteU8(c.A1 + 40, (byte)(c.V0));
+            mem.WriteU8(c.A1 + 28, (byte)(c.V0));
+            mem.WriteU8(c.A1 + 16, (byte)(c.V0));
+            mem.WriteU8(c.A1 + 4, (byte)(c.V0));
+            mem.WriteU8(c.A1 + 41, (byte)(c.V1));
+            mem.WriteU8(c.A1 + 29, (byte)(c.V1));
+            mem.WriteU8(c.A1 + 17, (byte)(c.V1));
+            mem.WriteU8(c.A1 + 5, (byte)(c.V1));
+            mem.WriteU8(c.A1 + 42, (byte)(c.A0));
+            mem.WriteU8(c.A1 + 30, (byte)(c.A0));
+            mem.WriteU8(c.A1 + 18, (byte)(c.A0));
+            mem.WriteU8(c.A1 + 6, (byte)(c.A0));
         L_SparkleUpdateQuad:
-            c.V0 = mem.ReadU16((uint)(c.S0 + 2));
+            c.V0 = mem.ReadU16(c.S0 + 2);
             c.V0 = (uint)(c.V0 - c.A2);
-            mem.WriteU16((uint)(c.A1 + 32), (ushort)(c.V0));
-            mem.WriteU16((uint)(c.A1 + 8), (ushort)(c.V0));
-            c.V0 = mem.ReadU16((uint)(c.S0 + 2));
+            mem.WriteU16(c.A1 + 32, (ushort)(c.V0));
+            mem.WriteU16(c.A1 + 8, (ushort)(c.V0));
+            c.V0 = mem.ReadU16(c.S0 + 2);
             c.V0 = (uint)(c.A2 + c.V0);
-            mem.WriteU16((uint)(c.A1 + 44), (ushort)(c.V0));
-            mem.WriteU16((uint)(c.A1 + 20), (ushort)(c.V0));
-            c.V0 = mem.ReadU16((uint)(c.S0 + 6));
+            mem.WriteU16(c.A1 + 44, (ushort)(c.V0));
+            mem.WriteU16(c.A1 + 20, (ushort)(c.V0));
+            c.V0 = mem.ReadU16(c.S0 + 6);
             c.V0 = (uint)(c.V0 - c.A2);
-            mem.WriteU16((uint)(c.A1 + 22), (ushort)(c.V0));
-            mem.WriteU16((uint)(c.A1 + 10), (ushort)(c.V0));
-            c.V0 = mem.ReadU16((uint)(c.S0 + 6));
+            mem.WriteU16(c.A1 + 22, (ushort)(c.V0));
+            mem.WriteU16(c.A1 + 10, (ushort)(c.V0));
+            c.V0 = mem.ReadU16(c.S0 + 6);
             c.V0 = (uint)(c.A2 + c.V0);
-            mem.WriteU16((uint)(c.A1 + 46), (ushort)(c.V0));
-            mem.WriteU16((uint)(c.A1 + 34), (ushort)(c.V0));
+            mem.WriteU16(c.A1 + 46, (ushort)(c.V0));
+            mem.WriteU16(c.A1 + 34, (ushort)(c.V0));
             // At count 32 the quad index from +100 is passed to the global function and bit 23 of
             // +52 is cleared with mask 0xFF7FFFFF. The byte timer then gets 208, and the entity
             // goes back to step 3 with sub-step 0.
-            c.V1 = (uint)(short)mem.ReadU16((uint)(c.S0 + 138));
+            c.V1 = (uint)(short)mem.ReadU16(c.S0 + 138);
             c.V0 = 32U;
             if (c.V1 == c.V0)
             {
-                c.A0 = mem.ReadU32((uint)(c.S0 + 100));
+                c.A0 = mem.ReadU32(c.S0 + 100);
                 c.V0 = (uint)(2147745792 - 14412);
                 c.V0 = mem.ReadU32(c.V0);
                 c.RA = 2149280544U;
                 Dispatcher.Call(c, m, c.V0);
                 c.A0 = 4286513152U;
                 c.A0 = (uint)(c.A0 | 65535);
-                c.V1 = mem.ReadU32((uint)(c.S0 + 52));
+                c.V1 = mem.ReadU32(c.S0 + 52);
                 c.V0 = 208U;
-                mem.WriteU8((uint)(c.S0 + 128), (byte)(c.V0));
+                mem.WriteU8(c.S0 + 128, (byte)(c.V0));
                 c.V0 = 3U;
-                mem.WriteU16((uint)(c.S0 + 44), (ushort)(c.V0));
-                mem.WriteU16((uint)(c.S0 + 46), (ushort)(0));
+                mem.WriteU16(c.S0 + 44, (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 46, (ushort)(0));
                 c.V1 = (uint)(c.V1 & c.A0);
-                mem.WriteU32((uint)(c.S0 + 52), c.V1);
+                mem.WriteU32(c.S0 + 52, c.V1);
             }
         }
     // Shared exit for the handlers above; restores what the prologue saved.
     L_801B6B48:
-        c.RA = mem.ReadU32((uint)(c.SP + 72));
-        c.S1 = mem.ReadU32((uint)(c.SP + 68));
-        c.S0 = mem.ReadU32((uint)(c.SP + 64));
-        c.SP = (uint)(c.SP + 80);
+        c.RA = mem.ReadU32(c.SP + 72);
+        c.S1 = mem.ReadU32(c.SP + 68);
+        c.S0 = mem.ReadU32(c.SP + 64);
+        c.SP = c.SP + 80;
         return;
 
     L_801B6DB8:
         c.A0 = (uint)(2149056512 + 1408);
         c.RA = 2149281224U;
         InitializeEntity_st0(c, m);
-        mem.WriteU16((uint)(c.S0 + 124), (ushort)(0));
+        mem.WriteU16(c.S0 + 124, (ushort)(0));
         goto L_ItemUpdateQuad;
 
     L_801B6DD0:
-        c.A2 = (uint)(c.SP + 16);
-        c.A0 = (uint)(short)mem.ReadU16((uint)(c.S0 + 2));
-        c.A1 = (uint)(short)mem.ReadU16((uint)(c.S0 + 6));
+        c.A2 = c.SP + 16;
+        c.A0 = (uint)(short)mem.ReadU16(c.S0 + 2);
+        c.A1 = (uint)(short)mem.ReadU16(c.S0 + 6);
         c.V0 = (uint)(2147745792 - 14404);
         c.V0 = mem.ReadU32(c.V0);
         c.A3 = 0U;
         c.RA = 2149281264U;
         Dispatcher.Call(c, m, c.V0);
-        c.V0 = mem.ReadU32((uint)(c.SP + 16));
+        c.V0 = mem.ReadU32(c.SP + 16);
         c.V0 = (uint)(c.V0 & 7);
         if (c.V0 != 0)
         {
@@ -836,7 +836,7 @@ public static partial class SoTN_st0
         }
         c.S1 = 0U;
         c.S5 = 2149318656U;
-        c.S5 = (uint)(c.S5 + 9604);
+        c.S5 = c.S5 + 9604;
         c.V0 = (uint)(c.S1 << 16);
         while (true)
         {
@@ -846,10 +846,10 @@ public static partial class SoTN_st0
             c.V0 = mem.ReadU16(c.V0);
             if (c.V0 == 0)
             {
-                c.V0 = (uint)(c.S1 + 1);
+                c.V0 = c.S1 + 1;
                 goto L_SlotSearchDone;
             }
-            c.V0 = (uint)(c.S1 + 1);
+            c.V0 = c.S1 + 1;
             c.S1 = c.V0;
             c.V0 = (uint)(c.V0 << 16);
             c.V0 = (uint)((int)c.V0 >> 16);
@@ -893,11 +893,11 @@ public static partial class SoTN_st0
         DestroyEntity_st0(c, m);
         goto L_ItemReturn;
     L_ItemSetupPrim:
-        c.V0 = mem.ReadU32((uint)(c.S0 + 52));
+        c.V0 = mem.ReadU32(c.S0 + 52);
         // Writing 480 marks the slot as taken. The same slot index later picks the icon area.
-        mem.WriteU32((uint)(c.S0 + 100), c.S3);
+        mem.WriteU32(c.S0 + 100, c.S3);
         c.V0 = (uint)(c.V0 | c.V1);
-        mem.WriteU32((uint)(c.S0 + 52), c.V0);
+        mem.WriteU32(c.S0 + 52, c.V0);
         c.V0 = (uint)(c.S4 << 1);
         c.V0 = (uint)(c.V0 + c.S5);
         c.V1 = 480U;
@@ -921,18 +921,18 @@ public static partial class SoTN_st0
             c.V1 = mem.ReadU32(c.V1);
             c.V0 = (uint)(c.V0 << 2);
             c.V0 = (uint)(c.V0 + c.V1);
-            c.A0 = mem.ReadU16((uint)(c.V0 + 44));
-            c.A1 = mem.ReadU16((uint)(c.V0 + 46));
+            c.A0 = mem.ReadU16(c.V0 + 44);
+            c.A1 = mem.ReadU16(c.V0 + 46);
             goto L_ItemLoadIcon;
         }
-        c.S2 = (uint)(c.S2 - 169);
+        c.S2 = c.S2 - 169;
         c.V0 = (uint)(c.S2 & 65535);
         c.V1 = (uint)(2147745792 - 14284);
         c.V1 = mem.ReadU32(c.V1);
         c.V0 = (uint)(c.V0 << 5);
         c.V0 = (uint)(c.V0 + c.V1);
-        c.A0 = mem.ReadU16((uint)(c.V0 + 24));
-        c.A1 = mem.ReadU16((uint)(c.V0 + 26));
+        c.A0 = mem.ReadU16(c.V0 + 24);
+        c.A1 = mem.ReadU16(c.V0 + 26);
     L_ItemLoadIcon:
         c.V0 = (uint)(2147745792 - 14292);
         c.V0 = mem.ReadU32(c.V0);
@@ -945,7 +945,7 @@ public static partial class SoTN_st0
         c.V0 = (uint)(c.V0 + c.S3);
         c.V0 = (uint)(c.V0 << 2);
         c.V1 = 2148007936U;
-        c.V1 = (uint)(c.V1 + 28652);
+        c.V1 = c.V1 + 28652;
         c.A3 = (uint)(c.V0 + c.V1);
         c.V1 = c.S1;
         // Each slot owns a 16-by-16 cell, with u = (slot & 7) * 16 and v = 128 + (slot & 24) * 2.
@@ -959,67 +959,67 @@ public static partial class SoTN_st0
         c.A2 = (uint)(c.V1 | 129);
         c.V1 = (uint)(c.V1 | 143);
         c.V0 = 26U;
-        mem.WriteU16((uint)(c.A3 + 26), (ushort)(c.V0));
+        mem.WriteU16(c.A3 + 26, (ushort)(c.V0));
         // +14 = 464 + slot, a different value for each slot. +124 = 128 starts the flash counter
         // used by the quad update.
-        c.V0 = (uint)(c.S1 + 464);
-        mem.WriteU8((uint)(c.A3 + 49), (byte)(c.V1));
-        mem.WriteU8((uint)(c.A3 + 37), (byte)(c.V1));
+        c.V0 = c.S1 + 464;
+        mem.WriteU8(c.A3 + 49, (byte)(c.V1));
+        mem.WriteU8(c.A3 + 37, (byte)(c.V1));
         c.V1 = 128U;
-        mem.WriteU16((uint)(c.A3 + 14), (ushort)(c.V0));
+        mem.WriteU16(c.A3 + 14, (ushort)(c.V0));
         c.V0 = 6U;
-        mem.WriteU8((uint)(c.A3 + 36), (byte)(c.A1));
-        mem.WriteU8((uint)(c.A3 + 12), (byte)(c.A1));
-        mem.WriteU8((uint)(c.A3 + 48), (byte)(c.A0));
-        mem.WriteU8((uint)(c.A3 + 24), (byte)(c.A0));
-        mem.WriteU8((uint)(c.A3 + 25), (byte)(c.A2));
-        mem.WriteU8((uint)(c.A3 + 13), (byte)(c.A2));
-        mem.WriteU16((uint)(c.A3 + 38), (ushort)(c.V1));
-        mem.WriteU16((uint)(c.A3 + 50), (ushort)(c.V0));
-        c.V0 = mem.ReadU16((uint)(c.S0 + 44));
-        mem.WriteU16((uint)(c.S0 + 124), (ushort)(c.V1));
+        mem.WriteU8(c.A3 + 36, (byte)(c.A1));
+        mem.WriteU8(c.A3 + 12, (byte)(c.A1));
+        mem.WriteU8(c.A3 + 48, (byte)(c.A0));
+        mem.WriteU8(c.A3 + 24, (byte)(c.A0));
+        mem.WriteU8(c.A3 + 25, (byte)(c.A2));
+        mem.WriteU8(c.A3 + 13, (byte)(c.A2));
+        mem.WriteU16(c.A3 + 38, (ushort)(c.V1));
+        mem.WriteU16(c.A3 + 50, (ushort)(c.V0));
+        c.V0 = mem.ReadU16(c.S0 + 44);
+        mem.WriteU16(c.S0 + 124, (ushort)(c.V1));
         goto L_ItemNextStep;
 
     L_801B6FAC:
-        c.V0 = mem.ReadU32((uint)(c.S0 + 8));
+        c.V0 = mem.ReadU32(c.S0 + 8);
         if ((int)c.V0 >= 0)
         {
-            c.A2 = (uint)(c.SP + 16);
+            c.A2 = c.SP + 16;
         }
         else
         {
-            c.A2 = (uint)(c.SP + 16);
+            c.A2 = c.SP + 16;
             c.A3 = 0U;
-            c.A0 = (uint)(short)mem.ReadU16((uint)(c.S0 + 2));
-            c.A1 = (uint)(short)mem.ReadU16((uint)(c.S0 + 6));
+            c.A0 = (uint)(short)mem.ReadU16(c.S0 + 2);
+            c.A1 = (uint)(short)mem.ReadU16(c.S0 + 6);
             c.V0 = (uint)(2147745792 - 14404);
             c.V0 = mem.ReadU32(c.V0);
-            c.A1 = (uint)(c.A1 - 7);
+            c.A1 = c.A1 - 7;
             c.RA = 2149281756U;
             Dispatcher.Call(c, m, c.V0);
-            c.V0 = mem.ReadU32((uint)(c.SP + 16));
+            c.V0 = mem.ReadU32(c.SP + 16);
             c.V0 = (uint)(c.V0 & 5);
             if (c.V0 != 0)
             {
-                mem.WriteU32((uint)(c.S0 + 12), (uint)(0));
+                mem.WriteU32(c.S0 + 12, (uint)(0));
             }
         }
         c.RA = 2149281788U;
         MoveEntity_st0(c, m);
-        c.A2 = (uint)(c.SP + 16);
+        c.A2 = c.SP + 16;
         c.A3 = 0U;
-        c.A0 = (uint)(short)mem.ReadU16((uint)(c.S0 + 2));
-        c.A1 = (uint)(short)mem.ReadU16((uint)(c.S0 + 6));
+        c.A0 = (uint)(short)mem.ReadU16(c.S0 + 2);
+        c.A1 = (uint)(short)mem.ReadU16(c.S0 + 6);
         c.V0 = (uint)(2147745792 - 14404);
         c.V0 = mem.ReadU32(c.V0);
-        c.A1 = (uint)(c.A1 + 7);
+        c.A1 = c.A1 + 7;
         c.RA = 2149281824U;
         Dispatcher.Call(c, m, c.V0);
-        c.V0 = mem.ReadU32((uint)(c.SP + 16));
+        c.V0 = mem.ReadU32(c.SP + 16);
         c.V0 = (uint)(c.V0 & 5);
         if (c.V0 != 0)
         {
-            c.V0 = mem.ReadU32((uint)(c.S0 + 12));
+            c.V0 = mem.ReadU32(c.S0 + 12);
             if ((int)c.V0 <= 0)
             {
                 c.V0 = 240U;
@@ -1027,16 +1027,16 @@ public static partial class SoTN_st0
             else
             {
                 c.V0 = 240U;
-                mem.WriteU32((uint)(c.S0 + 8), (uint)(0));
-                mem.WriteU32((uint)(c.S0 + 12), (uint)(0));
-                c.A0 = mem.ReadU16((uint)(c.SP + 40));
-                c.V1 = mem.ReadU16((uint)(c.S0 + 44));
-                mem.WriteU8((uint)(c.S0 + 128), (byte)(c.V0));
-                c.V0 = mem.ReadU16((uint)(c.S0 + 6));
-                c.V1 = (uint)(c.V1 + 1);
+                mem.WriteU32(c.S0 + 8, (uint)(0));
+                mem.WriteU32(c.S0 + 12, (uint)(0));
+                c.A0 = mem.ReadU16(c.SP + 40);
+                c.V1 = mem.ReadU16(c.S0 + 44);
+                mem.WriteU8(c.S0 + 128, (byte)(c.V0));
+                c.V0 = mem.ReadU16(c.S0 + 6);
+                c.V1 = c.V1 + 1;
                 c.V0 = (uint)(c.V0 + c.A0);
-                mem.WriteU16((uint)(c.S0 + 6), (ushort)(c.V0));
-                mem.WriteU16((uint)(c.S0 + 44), (ushort)(c.V1));
+                mem.WriteU16(c.S0 + 6, (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 44, (ushort)(c.V1));
                 goto L_ItemCheckCollision;
             }
         }
@@ -1053,15 +1053,15 @@ public static partial class SoTN_st0
         c.A0 = 1U;
         c.RA = 2149281944U;
         PrizeDropFall2_st0(c, m);
-        c.V0 = mem.ReadU16((uint)(c.S0 + 48));
+        c.V0 = mem.ReadU16(c.S0 + 48);
         c.V0 = (uint)(c.V0 & 32768);
         if (c.V0 != 0)
         {
             goto L_ItemUpdateQuad;
         }
-        c.V0 = mem.ReadU8((uint)(c.S0 + 128));
-        c.V0 = (uint)(c.V0 - 1);
-        mem.WriteU8((uint)(c.S0 + 128), (byte)(c.V0));
+        c.V0 = mem.ReadU8(c.S0 + 128);
+        c.V0 = c.V0 - 1;
+        mem.WriteU8(c.S0 + 128, (byte)(c.V0));
         c.V0 = (uint)(c.V0 & 255);
         if (c.V0 != 0)
         {
@@ -1069,34 +1069,34 @@ public static partial class SoTN_st0
             goto L_ItemUpdateQuad;
         }
         c.V1 = 80U;
-        c.V0 = mem.ReadU16((uint)(c.S0 + 44));
-        mem.WriteU8((uint)(c.S0 + 128), (byte)(c.V1));
+        c.V0 = mem.ReadU16(c.S0 + 44);
+        mem.WriteU8(c.S0 + 128, (byte)(c.V1));
     L_ItemNextStep:
-        c.V0 = (uint)(c.V0 + 1);
-        mem.WriteU16((uint)(c.S0 + 44), (ushort)(c.V0));
+        c.V0 = c.V0 + 1;
+        mem.WriteU16(c.S0 + 44, (ushort)(c.V0));
         goto L_ItemUpdateQuad;
 
     L_801B70DC:
         c.A0 = 1U;
         c.RA = 2149282020U;
         PrizeDropFall2_st0(c, m);
-        c.V0 = mem.ReadU8((uint)(c.S0 + 128));
-        c.A0 = (uint)(c.V0 + 255);
+        c.V0 = mem.ReadU8(c.S0 + 128);
+        c.A0 = c.V0 + 255;
         c.V0 = c.A0;
-        mem.WriteU8((uint)(c.S0 + 128), (byte)(c.V0));
+        mem.WriteU8(c.S0 + 128, (byte)(c.V0));
         c.V0 = (uint)(c.V0 & 255);
         if (c.V0 == 0)
         {
             goto L_ItemDestroy;
         }
-        c.V1 = mem.ReadU32((uint)(c.S0 + 100));
+        c.V1 = mem.ReadU32(c.S0 + 100);
         c.V0 = (uint)(c.V1 << 1);
         c.V0 = (uint)(c.V0 + c.V1);
         c.V0 = (uint)(c.V0 << 2);
         c.V0 = (uint)(c.V0 + c.V1);
         c.V0 = (uint)(c.V0 << 2);
         c.V1 = 2148007936U;
-        c.V1 = (uint)(c.V1 + 28652);
+        c.V1 = c.V1 + 28652;
         c.A3 = (uint)(c.V0 + c.V1);
         c.V0 = (uint)(c.A0 & 2);
         if (c.V0 == 0)
@@ -1106,11 +1106,11 @@ public static partial class SoTN_st0
         else
         {
             c.V0 = 8U;
-            mem.WriteU16((uint)(c.A3 + 50), (ushort)(c.V0));
+            mem.WriteU16(c.A3 + 50, (ushort)(c.V0));
             goto L_ItemUpdateQuad;
         }
         c.V0 = 2U;
-        mem.WriteU16((uint)(c.A3 + 50), (ushort)(c.V0));
+        mem.WriteU16(c.A3 + 50, (ushort)(c.V0));
         goto L_ItemUpdateQuad;
 
     L_801B714C:
@@ -1151,7 +1151,7 @@ public static partial class SoTN_st0
             c.V0 = (uint)(c.V0 << 2);
             goto L_ItemCollect;
         }
-        c.S2 = (uint)(c.S2 - 169);
+        c.S2 = c.S2 - 169;
         c.A0 = (uint)(c.S2 & 65535);
         c.A1 = 2U;
         c.V1 = (uint)(2147745792 - 14284);
@@ -1174,37 +1174,37 @@ public static partial class SoTN_st0
         c.RA = 2149282316U;
         DestroyEntity_st0(c, m);
     L_ItemUpdateQuad:
-        c.V0 = mem.ReadU16((uint)(c.S0 + 44));
+        c.V0 = mem.ReadU16(c.S0 + 44);
         c.V0 = (uint)((c.V0 < 2U) ? 1 : 0);
         if (c.V0 == 0)
         {
-            c.V1 = mem.ReadU32((uint)(c.S0 + 100));
+            c.V1 = mem.ReadU32(c.S0 + 100);
             c.A0 = 2148007936U;
-            c.A0 = (uint)(c.A0 + 28652);
+            c.A0 = c.A0 + 28652;
             c.V0 = (uint)(c.V1 << 1);
             c.V0 = (uint)(c.V0 + c.V1);
             c.V0 = (uint)(c.V0 << 2);
             c.V0 = (uint)(c.V0 + c.V1);
             c.V0 = (uint)(c.V0 << 2);
-            c.V1 = mem.ReadU16((uint)(c.S0 + 2));
+            c.V1 = mem.ReadU16(c.S0 + 2);
             c.A3 = (uint)(c.V0 + c.A0);
-            c.V0 = (uint)(c.V1 - 7);
-            c.V1 = (uint)(c.V1 + 7);
-            mem.WriteU16((uint)(c.A3 + 32), (ushort)(c.V0));
-            mem.WriteU16((uint)(c.A3 + 8), (ushort)(c.V0));
-            mem.WriteU16((uint)(c.A3 + 44), (ushort)(c.V1));
-            mem.WriteU16((uint)(c.A3 + 20), (ushort)(c.V1));
-            c.V0 = mem.ReadU16((uint)(c.S0 + 6));
-            c.V1 = (uint)(c.V0 - 7);
-            c.V0 = (uint)(c.V0 + 7);
-            mem.WriteU16((uint)(c.A3 + 22), (ushort)(c.V1));
-            mem.WriteU16((uint)(c.A3 + 10), (ushort)(c.V1));
-            mem.WriteU16((uint)(c.A3 + 46), (ushort)(c.V0));
-            mem.WriteU16((uint)(c.A3 + 34), (ushort)(c.V0));
+            c.V0 = c.V1 - 7;
+            c.V1 = c.V1 + 7;
+            mem.WriteU16(c.A3 + 32, (ushort)(c.V0));
+            mem.WriteU16(c.A3 + 8, (ushort)(c.V0));
+            mem.WriteU16(c.A3 + 44, (ushort)(c.V1));
+            mem.WriteU16(c.A3 + 20, (ushort)(c.V1));
+            c.V0 = mem.ReadU16(c.S0 + 6);
+            c.V1 = c.V0 - 7;
+            c.V0 = c.V0 + 7;
+            mem.WriteU16(c.A3 + 22, (ushort)(c.V1));
+            mem.WriteU16(c.A3 + 10, (ushort)(c.V1));
+            mem.WriteU16(c.A3 + 46, (ushort)(c.V0));
+            mem.WriteU16(c.A3 + 34, (ushort)(c.V0));
             // While +124 is nonzero it counts down, and all twelve vertex bytes switch between 255
             // and 128 on bit 1 of the new count. Counts 127 and 126 give 255; 125 and 124 give
             // 128.
-            c.V0 = mem.ReadU16((uint)(c.S0 + 124));
+            c.V0 = mem.ReadU16(c.S0 + 124);
             if (c.V0 == 0)
             {
                 c.V1 = 65535U;
@@ -1212,9 +1212,9 @@ public static partial class SoTN_st0
             else
             {
                 c.V1 = 65535U;
-                c.V0 = mem.ReadU16((uint)(c.S0 + 124));
+                c.V0 = mem.ReadU16(c.S0 + 124);
                 c.V0 = (uint)(c.V0 + c.V1);
-                mem.WriteU16((uint)(c.S0 + 124), (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 124, (ushort)(c.V0));
                 c.V0 = (uint)(c.V0 & 2);
                 if (c.V0 != 0)
                 {
@@ -1225,29 +1225,29 @@ public static partial class SoTN_st0
                     c.V0 = 255U;
                     c.V0 = 128U;
                 }
-                mem.WriteU8((uint)(c.A3 + 42), (byte)(c.V0));
-                mem.WriteU8((uint)(c.A3 + 30), (byte)(c.V0));
-                mem.WriteU8((uint)(c.A3 + 18), (byte)(c.V0));
-                mem.WriteU8((uint)(c.A3 + 6), (byte)(c.V0));
-                mem.WriteU8((uint)(c.A3 + 41), (byte)(c.V0));
-                mem.WriteU8((uint)(c.A3 + 29), (byte)(c.V0));
-                mem.WriteU8((uint)(c.A3 + 17), (byte)(c.V0));
-                mem.WriteU8((uint)(c.A3 + 5), (byte)(c.V0));
-                mem.WriteU8((uint)(c.A3 + 40), (byte)(c.V0));
-                mem.WriteU8((uint)(c.A3 + 28), (byte)(c.V0));
-                mem.WriteU8((uint)(c.A3 + 16), (byte)(c.V0));
-                mem.WriteU8((uint)(c.A3 + 4), (byte)(c.V0));
+                mem.WriteU8(c.A3 + 42, (byte)(c.V0));
+                mem.WriteU8(c.A3 + 30, (byte)(c.V0));
+                mem.WriteU8(c.A3 + 18, (byte)(c.V0));
+                mem.WriteU8(c.A3 + 6, (byte)(c.V0));
+                mem.WriteU8(c.A3 + 41, (byte)(c.V0));
+                mem.WriteU8(c.A3 + 29, (byte)(c.V0));
+                mem.WriteU8(c.A3 + 17, (byte)(c.V0));
+                mem.WriteU8(c.A3 + 5, (byte)(c.V0));
+                mem.WriteU8(c.A3 + 40, (byte)(c.V0));
+                mem.WriteU8(c.A3 + 28, (byte)(c.V0));
+                mem.WriteU8(c.A3 + 16, (byte)(c.V0));
+                mem.WriteU8(c.A3 + 4, (byte)(c.V0));
             }
         }
     L_ItemReturn:
-        c.RA = mem.ReadU32((uint)(c.SP + 80));
-        c.S5 = mem.ReadU32((uint)(c.SP + 76));
-        c.S4 = mem.ReadU32((uint)(c.SP + 72));
-        c.S3 = mem.ReadU32((uint)(c.SP + 68));
-        c.S2 = mem.ReadU32((uint)(c.SP + 64));
-        c.S1 = mem.ReadU32((uint)(c.SP + 60));
-        c.S0 = mem.ReadU32((uint)(c.SP + 56));
-        c.SP = (uint)(c.SP + 88);
+        c.RA = mem.ReadU32(c.SP + 80);
+        c.S5 = mem.ReadU32(c.SP + 76);
+        c.S4 = mem.ReadU32(c.SP + 72);
+        c.S3 = mem.ReadU32(c.SP + 68);
+        c.S2 = mem.ReadU32(c.SP + 64);
+        c.S1 = mem.ReadU32(c.SP + 60);
+        c.S0 = mem.ReadU32(c.SP + 56);
+        c.SP = c.SP + 88;
     }
 #endif
 }

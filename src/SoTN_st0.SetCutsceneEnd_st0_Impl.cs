@@ -52,7 +52,7 @@ public static void CutsceneRun_st0_Impl(CpuContext c, IMemory m)
 
     // The loop keeps state in S0–S2 across DestroyEntity_st0 calls, and those calls overwrite RA.
     // So all four are saved in the 32-byte frame and restored from the same slots on exit.
-    c.SP = (uint)(c.SP - 32);
+    c.SP = c.SP - 32;
     c.A0 = 0x801C0000;
     c.A0 = c.A0 + 0x250A;
     mem.WriteU32(c.SP + 28, c.RA);

@@ -150,12 +150,12 @@ public static partial class SoTN_st0
             c.S0 = 0u + 0x100u;
         }
         c.S0 = 0u + 0x100u;
-        c.RA = (uint)mem.ReadU32(c.SP + 36u);
-        c.S4 = (uint)mem.ReadU32(c.SP + 32u);
-        c.S3 = (uint)mem.ReadU32(c.SP + 28u);
-        c.S2 = (uint)mem.ReadU32(c.SP + 24u);
-        c.S1 = (uint)mem.ReadU32(c.SP + 20u);
-        c.S0 = (uint)mem.ReadU32(c.SP + 16u);
+        c.RA = mem.ReadU32(c.SP + 36u);
+        c.S4 = mem.ReadU32(c.SP + 32u);
+        c.S3 = mem.ReadU32(c.SP + 28u);
+        c.S2 = mem.ReadU32(c.SP + 24u);
+        c.S1 = mem.ReadU32(c.SP + 20u);
+        c.S0 = mem.ReadU32(c.SP + 16u);
         c.SP = c.SP + 40u;
         return;
     }
@@ -188,7 +188,7 @@ public static partial class SoTN_st0
         mem.WriteU16(0x16u + c.SP, (ushort)c.V0);
         c.RA = 0x801B01B0;
         SoTN_main.ClearImage(c, m);
-        c.RA = (uint)mem.ReadU32(c.SP + 24u);
+        c.RA = mem.ReadU32(c.SP + 24u);
         c.SP = c.SP + 32u;
         return;
     }
@@ -255,7 +255,7 @@ public static partial class SoTN_st0
         mem.WriteU8(c.At + 17261u, (byte)(0u | c.Zero));
         c.At = 2147745792u;
         mem.WriteU8(c.At - 13447u, (byte)(0u | c.Zero));
-        c.RA = (uint)mem.ReadU32(c.SP + 16u);
+        c.RA = mem.ReadU32(c.SP + 16u);
         c.SP = c.SP + 24u;
         return;
     }
@@ -312,9 +312,9 @@ public static partial class SoTN_st0
         // A0 = 0 keeps the second buffer's clip start at y 20, because both stage buffers start at
         // y 0.
         SetStageCinematicBorders(c, m);
-        c.RA = (uint)mem.ReadU32(c.SP + 32u);
-        c.S1 = (uint)mem.ReadU32(c.SP + 28u);
-        c.S0 = (uint)mem.ReadU32(c.SP + 24u);
+        c.RA = mem.ReadU32(c.SP + 32u);
+        c.S1 = mem.ReadU32(c.SP + 28u);
+        c.S0 = mem.ReadU32(c.SP + 24u);
         c.SP = c.SP + 40u;
         return;
     }
@@ -384,9 +384,9 @@ public static partial class SoTN_st0
         mem.WriteU8(c.At + 17261u, (byte)(0u | c.Zero));
         c.At = 2147745792u;
         mem.WriteU8(c.At - 13447u, (byte)(0u | c.Zero));
-        c.RA = (uint)mem.ReadU32(c.SP + 32u);
-        c.S1 = (uint)mem.ReadU32(c.SP + 28u);
-        c.S0 = (uint)mem.ReadU32(c.SP + 24u);
+        c.RA = mem.ReadU32(c.SP + 32u);
+        c.S1 = mem.ReadU32(c.SP + 28u);
+        c.S0 = mem.ReadU32(c.SP + 24u);
         c.SP = c.SP + 40u;
         return;
     }
@@ -405,7 +405,7 @@ public static partial class SoTN_st0
         }
         c.V0 = (uint)((int)(0u | c.Zero));
         c.V0 = 2147745792u;
-        c.V0 = (uint)mem.ReadU32(c.V0 - 13564u);
+        c.V0 = mem.ReadU32(c.V0 - 13564u);
         c.V0 = (uint)((int)(c.V0 & 2u));
         if (c.V0 != 0u) {
             c.V0 = 0u + 0x1u;
@@ -413,7 +413,7 @@ public static partial class SoTN_st0
         }
         c.V0 = 0u + 0x1u;
         c.V0 = 2147745792u;
-        c.V0 = (uint)mem.ReadU32(c.V0 - 16928u);
+        c.V0 = mem.ReadU32(c.V0 - 16928u);
         if (c.V0 != 0u) {
             c.V0 = 0u + 0x1u;
             return;

@@ -36,7 +36,7 @@ public static partial class SoTN_te1
         // When bit 0x100 of the word at 0x34 is set, this clears 0x3C and destroys the entity at
         // S2+0xBC before calling the dispatch target with 15. The state switch below still runs in
         // the same frame.
-        c.V0 = (uint)(ps.ReadU32(c.S2 + 0x34));
+        c.V0 = ps.ReadU32(c.S2 + 0x34);
         c.V0 = c.V0 & 0x100;
         if (c.V0 == 0)
         {
@@ -334,7 +334,7 @@ public static partial class SoTN_te1
             c.RA = 0x801CF528;
             Dispatcher.Call(c, m, 0x801C4578);
         }
-        c.V0 = (uint)(ps.ReadU32(c.S2 + 0x50));
+        c.V0 = ps.ReadU32(c.S2 + 0x50);
         // S0 still holds 11 from the state test, because state 9 is reached only through that
         // branch. This reads 0x50 as a full 32-bit word, unlike the 16-bit reads of 0x50 in states
         // 3 and 4.
@@ -438,7 +438,7 @@ public static partial class SoTN_te1
         ps.WriteU16(c.S2 + 0x56, (ushort)(c.V1));
         goto L_TE1_EntityBladeMaster_5F8;
         L_TE1_EntityBladeMaster_48C:
-        c.V1 = (uint)(ps.ReadU32(c.S2 + 0xC));
+        c.V1 = ps.ReadU32(c.S2 + 0xC);
         // AnimateEntity runs only while vy is above -1.0.
         c.V0 = (uint)(((int)c.V0 < (int)c.V1) ? 1 : 0);
         if (c.V0 != 0)
@@ -507,7 +507,7 @@ public static partial class SoTN_te1
         TE1_UnkCollisionFunc2(c, m);
         // This is friction: vx -= vx/32, with the +0x1F bias making the shift round toward zero
         // for negative speeds. For example, 0x40000 becomes 0x40000 - 0x2000 = 0x3E000.
-        c.V1 = (uint)(ps.ReadU32(c.S2 + 0x8));
+        c.V1 = ps.ReadU32(c.S2 + 0x8);
         if ((int)c.V1 >= 0)
         {
             c.V0 = c.V1;
@@ -689,7 +689,7 @@ public static partial class SoTN_te1
         TE1_UnkCollisionFunc2(c, m);
         // This is friction of vx/8, rounded toward zero. For example, 0x28000 becomes 0x28000 -
         // 0x5000 = 0x23000. The subtraction is shared with state 10.
-        c.V1 = (uint)(ps.ReadU32(c.S2 + 0x8));
+        c.V1 = ps.ReadU32(c.S2 + 0x8);
         if ((int)c.V1 >= 0)
         {
             c.V0 = c.V1;
@@ -727,7 +727,7 @@ public static partial class SoTN_te1
             c.RA = 0x801CF990;
             Dispatcher.Call(c, m, 0x801C4578);
         }
-        c.V0 = (uint)(ps.ReadU32(c.S2 + 0x50));
+        c.V0 = ps.ReadU32(c.S2 + 0x50);
         // S1 has held 7 since the 0x100 flag test, so the sound plays when the word at 0x50 equals
         // 7.
         if (c.V0 == c.S1)
@@ -748,7 +748,7 @@ public static partial class SoTN_te1
         TE1_UnkCollisionFunc2(c, m);
         // This is friction of vx/16, rounded toward zero. For example, 0x18000 becomes 0x18000 -
         // 0x1800 = 0x16800.
-        c.V1 = (uint)(ps.ReadU32(c.S2 + 0x8));
+        c.V1 = ps.ReadU32(c.S2 + 0x8);
         if ((int)c.V1 >= 0)
         {
             c.V0 = c.V1;
@@ -881,11 +881,11 @@ public static partial class SoTN_te1
         c.V0 = (uint)(ps.ReadU8(c.V1 + 1));
         ps.WriteU8(c.S2 + 0x47, (byte)(c.V0));
         L_TE1_EntityBladeMaster_984:
-        c.RA = (uint)(ps.ReadU32(c.SP + 0x20));
-        c.S3 = (uint)(ps.ReadU32(c.SP + 0x1C));
-        c.S2 = (uint)(ps.ReadU32(c.SP + 0x18));
-        c.S1 = (uint)(ps.ReadU32(c.SP + 0x14));
-        c.S0 = (uint)(ps.ReadU32(c.SP + 0x10));
+        c.RA = ps.ReadU32(c.SP + 0x20);
+        c.S3 = ps.ReadU32(c.SP + 0x1C);
+        c.S2 = ps.ReadU32(c.SP + 0x18);
+        c.S1 = ps.ReadU32(c.SP + 0x14);
+        c.S0 = ps.ReadU32(c.SP + 0x10);
         c.SP += 0x28;
     }
 }

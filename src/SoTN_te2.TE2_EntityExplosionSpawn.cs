@@ -17,9 +17,9 @@ namespace Recompiled
         {
             PSMemory a = (PSMemory)m;
             //addiu             $sp, $sp, -0x18
-            c.SP = (uint)(c.SP - 24u);
+            c.SP = c.SP - 24u;
             //sw                $s0, 0x10($sp)
-            a.WriteU32((uint)(c.SP + 16u), c.S0);
+            a.WriteU32(c.SP + 16u, c.S0);
             //move              $s0, $a0
             c.S0 = c.A0;
             //andi              $a0, $a1, 0xffff
@@ -28,12 +28,12 @@ namespace Recompiled
             if (c.A0 == 0u)
             {
                 //sw                $ra, 0x14($sp)
-                a.WriteU32((uint)(c.SP + 20u), c.RA);
+                a.WriteU32(c.SP + 20u, c.RA);
             }
             else
             {
                 //sw                $ra, 0x14($sp)
-                a.WriteU32((uint)(c.SP + 20u), c.RA);
+                a.WriteU32(c.SP + 20u, c.RA);
                 //lui               $v0, 0x8012
                 //lw                $v0, -0x3928($v0)
                 c.V0 = 2147745792u;
@@ -101,11 +101,11 @@ namespace Recompiled
             a.WriteU16((uint)(int)(c.A0 + 46u), (ushort)0); // sh                $zero, 0x2E($a0)
         done:
             //lw                $ra, 0x14($sp)
-            c.RA = a.ReadU32((uint)(c.SP + 20u));
+            c.RA = a.ReadU32(c.SP + 20u);
             //lw                $s0, 0x10($sp)
-            c.S0 = a.ReadU32((uint)(c.SP + 16u));
+            c.S0 = a.ReadU32(c.SP + 16u);
             //addiu             $sp, $sp, 0x18
-            c.SP = (uint)(c.SP + 24u);
+            c.SP = c.SP + 24u;
             return;
         }
     }

@@ -23,7 +23,7 @@ namespace Recompiled
             //or                $s0, $a1, $zero
             c.S0 = c.A1;
             //sw                $s1, 0x14($sp)
-            a.WriteU32((uint)(c.SP + 20u), c.S1);
+            a.WriteU32(c.SP + 20u, c.S1);
             //andi              $s1, $a0, 0xffff
             c.S1 = c.A0 & 65535u;
             //sw                $ra, 0x18($sp)
@@ -111,7 +111,7 @@ namespace Recompiled
             //lw                $ra, 0x18($sp)
             c.RA = a.ReadU32((uint)(uint)(c.SP + 24u));
             //lw                $s0, 0x10($sp)
-            c.S1 = a.ReadU32((uint)(c.SP + 20u));
+            c.S1 = a.ReadU32(c.SP + 20u);
             //jr                $ra
             c.S0 = a.ReadU32((uint)(uint)(c.SP + 16u));
             //addiu             $sp, $sp, 0x20

@@ -18,7 +18,7 @@ namespace Recompiled {
         public static void func_801D84C8(CpuContext c, IMemory m) {
             PSMemory a = (PSMemory)m;
             c.S2 = (uint)0x80180000;
-            c.S2 = (uint)(c.S2 + 9844);
+            c.S2 = c.S2 + 9844;
             // S1 must hold the base entity on entry; it is used but never loaded here. The
             // halfword index list ends at its first zero, so index 0 is never processed and an
             // empty list skips the loop.
@@ -41,7 +41,7 @@ namespace Recompiled {
                     c.V1 = (uint)(c.V1 - c.V0);
                     c.V1 = (uint)(c.V1 << 2);
                     c.S0 = (uint)(c.S1 + c.V1);
-                    c.S2 = (uint)(c.S2 + 2);
+                    c.S2 = c.S2 + 2;
                     a.WriteU16(c.S0 + 44, (ushort)(c.A0));
                     a.WriteU16(c.S0 + 46, (ushort)(0));
                     a.WriteU16(c.S0 + 60, (ushort)(0));
@@ -60,7 +60,7 @@ namespace Recompiled {
             c.V0 = a.ReadU32(c.S1 + 52);
             c.V1 = (uint)(0x80000000);
             a.WriteU16(c.S1 + 60, (ushort)(0));
-            c.A0 = (uint)(c.A0 + 1);
+            c.A0 = c.A0 + 1;
             // Sets bit 31 of +52 and keeps all the other bits.
             c.V0 = (uint)(c.V0 | c.V1);
             a.WriteU32(c.S1 + 52, c.V0);
@@ -72,7 +72,7 @@ namespace Recompiled {
             c.V0 = a.ReadU32(c.S1 + 12);
             c.V1 = (uint)(0x80040000);
             c.V1 = a.ReadU32(c.V1 - 14252);
-            c.V0 = (uint)(c.V0 + 12288);
+            c.V0 = c.V0 + 12288;
             // Only when the low 3 bits of the global word are zero does a sound play, so one value
             // in eight triggers it.
             c.V1 = (uint)(c.V1 & 0x00000007);
@@ -102,14 +102,14 @@ namespace Recompiled {
             c.S2 = a.ReadU32(c.SP + 120);
             c.S1 = a.ReadU32(c.SP + 116);
             c.S0 = a.ReadU32(c.SP + 112);
-            c.SP = (uint)(c.SP + 136);
+            c.SP = c.SP + 136;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801D85A0(CpuContext c, IMemory m) {
             PSMemory a = (PSMemory)m;
             c.S2 = (uint)0x80180000;
-            c.S2 = (uint)(c.S2 + 9844);
+            c.S2 = c.S2 + 9844;
             // Same index list and stride as func_801D84C8. S1 must already hold the base entity.
             c.V0 = (uint)(short)a.ReadU16(c.S2 + 0);
             c.V1 = a.ReadU16(c.S2 + 0);
@@ -124,7 +124,7 @@ namespace Recompiled {
                 c.V0 = (uint)(c.V0 << 2);
                 c.S0 = (uint)(c.S1 + c.V0);
                 c.V0 = a.ReadU16(c.S1 + 20);
-                c.S2 = (uint)(c.S2 + 2);
+                c.S2 = c.S2 + 2;
                 a.WriteU8(c.S0 + 168, (byte)(0));
                 // Each listed part is given the base entity's current +20 on every call.
                 a.WriteU16(c.S0 + 20, (ushort)(c.V0));
@@ -146,7 +146,7 @@ namespace Recompiled {
             c.S2 = a.ReadU32(c.SP + 120);
             c.S1 = a.ReadU32(c.SP + 116);
             c.S0 = a.ReadU32(c.SP + 112);
-            c.SP = (uint)(c.SP + 136);
+            c.SP = c.SP + 136;
         }
 
 #if false // Left out of the build (see README): needs TE2_CreateEntityFromCurrentEntity, which nothing defines
@@ -158,7 +158,7 @@ namespace Recompiled {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void TE2_EntityGurkhaWeapon(CpuContext c, IMemory m) {
             PSMemory a = (PSMemory)m;
-            c.SP = (uint)(c.SP - 32);
+            c.SP = c.SP - 32;
             a.WriteU32(c.SP + 24, c.S2);
             c.S2 = c.A0;
             a.WriteU32(c.SP + 28, c.RA);
@@ -179,7 +179,7 @@ namespace Recompiled {
                 switch (jtgt) {
                     case 0x801D8670:
                         c.A0 = (uint)(0x80180000);
-                        c.A0 = (uint)(c.A0 + 2716);
+                        c.A0 = c.A0 + 2716;
                         c.RA = (uint)(0x801D8680);
                         SoTN_te2.TE2_InitializeEntity(c, m);
                         c.V0 = a.ReadU8(c.S2 + 25);
@@ -219,7 +219,7 @@ namespace Recompiled {
                         } else {
                             a.WriteU16(c.S2 + 18, (ushort)(c.V0));
                             c.V0 = a.ReadU16(c.S2 + 44);
-                            c.V0 = (uint)(c.V0 + 1);
+                            c.V0 = c.V0 + 1;
                             a.WriteU16(c.S2 + 44, (ushort)(c.V0));
                         }
                         break;
@@ -237,7 +237,7 @@ namespace Recompiled {
                             }
                             a.WriteU32(c.S2 + 8, c.V0);
                             c.V0 = a.ReadU16(c.S2 + 44);
-                            c.V0 = (uint)(c.V0 + 1);
+                            c.V0 = c.V0 + 1;
                             a.WriteU16(c.S2 + 44, (ushort)(c.V0));
                         }
                         c.RA = (uint)(0x801D8724);
@@ -245,7 +245,7 @@ namespace Recompiled {
                         c.V1 = a.ReadU16(c.S2 + 30);
                         // Turns 256 per frame, so a full 4096 turn takes 16 frames. The stored
                         // halfword wraps.
-                        c.V1 = (uint)(c.V1 - 256);
+                        c.V1 = c.V1 - 256;
                         a.WriteU16(c.S2 + 30, (ushort)(c.V1));
                         c.S0 = (uint)(short)a.ReadU16(c.S2 + 30);
                         c.V0 = (uint)(0xFFFFFF40);
@@ -269,11 +269,11 @@ namespace Recompiled {
                         if (c.V1 == 0) {
                             a.WriteU16(c.S2 + 18, (ushort)(c.V0));
                             c.V0 = a.ReadU32(c.S2 + 8);
-                            c.V0 = (uint)(c.V0 + 16384);
+                            c.V0 = c.V0 + 16384;
                         } else {
                             a.WriteU16(c.S2 + 18, (ushort)(c.V0));
                             c.V0 = a.ReadU32(c.S2 + 8);
-                            c.V0 = (uint)(c.V0 - 16384);
+                            c.V0 = c.V0 - 16384;
                         }
                         a.WriteU32(c.S2 + 8, c.V0);
                         c.V0 = (uint)(0x80040000);
@@ -318,7 +318,7 @@ namespace Recompiled {
                             SoTN_te2.Random_te2(c, m);
                             // Speed ranges from 16 to 47.
                             c.S1 = (uint)(c.V0 & 0x0000001F);
-                            c.S1 = (uint)(c.S1 + 16);
+                            c.S1 = c.S1 + 16;
                             c.RA = (uint)(0x801D880C);
                             SoTN_te2.Random_te2(c, m);
                             // The angle is 2304 + 6*r, truncated to a signed halfword. 2304 is
@@ -326,7 +326,7 @@ namespace Recompiled {
                             c.S0 = (uint)(c.V0 << 1);
                             c.S0 = (uint)(c.S0 + c.V0);
                             c.S0 = (uint)(c.S0 << 1);
-                            c.S0 = (uint)(c.S0 + 2304);
+                            c.S0 = c.S0 + 2304;
                             c.S0 = (uint)(c.S0 << 16);
                             c.S0 = (uint)((int)c.S0 >> 16);
                             c.A0 = c.S0;
@@ -357,12 +357,12 @@ namespace Recompiled {
                             c.V0 = (uint)(c.V0 & 0x0000001F);
                             c.A0 = a.ReadU16(c.S2 + 46);
                             // Lifetime in flying frames ranges from 32 to 63.
-                            c.V0 = (uint)(c.V0 + 32);
+                            c.V0 = c.V0 + 32;
                             a.WriteU16(c.S2 + 128, (ushort)(c.V0));
                             c.V0 = a.ReadU32(c.S2 + 52);
                             c.V1 = (uint)(0x80000000);
                             a.WriteU16(c.S2 + 60, (ushort)(0));
-                            c.A0 = (uint)(c.A0 + 1);
+                            c.A0 = c.A0 + 1;
                             c.V0 = (uint)(c.V0 | c.V1);
                             a.WriteU32(c.S2 + 52, c.V0);
                             a.WriteU16(c.S2 + 46, (ushort)(c.A0));
@@ -375,14 +375,14 @@ namespace Recompiled {
                                 c.V1 = a.ReadU16(c.S2 + 30);
                                 c.A0 = a.ReadU16(c.S2 + 166);
                                 // +12 grows by 8192 on every flying frame.
-                                c.V0 = (uint)(c.V0 + 8192);
+                                c.V0 = c.V0 + 8192;
                                 a.WriteU32(c.S2 + 12, c.V0);
                                 c.V0 = a.ReadU16(c.S2 + 128);
                                 // Spins by +166 each frame, which is -192 when set by the swing
                                 // step.
                                 c.V1 = (uint)(c.V1 + c.A0);
                                 a.WriteU16(c.S2 + 30, (ushort)(c.V1));
-                                c.V0 = (uint)(c.V0 - 1);
+                                c.V0 = c.V0 - 1;
                                 a.WriteU16(c.S2 + 128, (ushort)(c.V0));
                                 // Only the low 16 bits of the decremented counter are tested.
                                 // Starting from 32-63 it reaches zero after that many frames.
@@ -391,7 +391,7 @@ namespace Recompiled {
                                     // On expiry the entity returns to step 0 with +40 replaced and
                                     // +48 and byte +25 cleared.
                                     c.V0 = (uint)(0x801D0000);
-                                    c.V0 = (uint)(c.V0 - 32204);
+                                    c.V0 = c.V0 - 32204;
                                     a.WriteU16(c.S2 + 44, (ushort)(0));
                                     a.WriteU32(c.S2 + 40, c.V0);
                                     a.WriteU16(c.S2 + 48, (ushort)(0));
@@ -406,7 +406,7 @@ namespace Recompiled {
                     case 0x801D8D38:
                         if (jtgt == 0x801D8D10) {
                             c.A0 = (uint)(0x80180000);
-                            c.A0 = (uint)(c.A0 + 2728);
+                            c.A0 = c.A0 + 2728;
                             c.RA = (uint)(0x801D8D20);
                             SoTN_te2.TE2_InitializeEntity(c, m);
                             c.V1 = a.ReadU16(c.S2 + 48);
@@ -418,7 +418,7 @@ namespace Recompiled {
                             a.WriteU16(c.S2 + 20, (ushort)(c.V1));
                         }
                         c.A0 = (uint)(0x80180000);
-                        c.A0 = (uint)(c.A0 + 10940);
+                        c.A0 = c.A0 + 10940;
                         c.RA = (uint)(0x801D8D48);
                         Dispatcher.Call(c, m, 0x801C61AC);
                         c.V0 = (uint)(c.V0 & 0x00000001);
@@ -437,7 +437,7 @@ namespace Recompiled {
                         // +20 becomes the inverse of bit 0 of TE2_GetSideToPlayer's result.
                         c.V0 = (uint)(c.V0 ^ 0x00000001);
                         a.WriteU16(c.S2 + 20, (ushort)(c.V0));
-                        c.V1 = (uint)(c.V1 + 1);
+                        c.V1 = c.V1 + 1;
                         a.WriteU16(c.S2 + 44, (ushort)(c.V1));
                         SoTN_te2.func_801D9A28(c, m);
                         return;
@@ -445,7 +445,7 @@ namespace Recompiled {
                     case 0x801D8E9C:
                         if (jtgt == 0x801D8D78) {
                             c.S4 = (uint)(0x80180000);
-                            c.S4 = (uint)(c.S4 + 10956);
+                            c.S4 = c.S4 + 10956;
                             // Reads 10-byte records: +0 is the part index (0 ends the list), +2
                             // the index whose entity goes into the part's +160, +4 is copied to
                             // +158, +6 plus 512 goes to +48, and +8 is added to the owner's +36.
@@ -457,7 +457,7 @@ namespace Recompiled {
                                 c.S3 = c.S2;
                             } else {
                                 c.S3 = c.S2;
-                                c.S1 = (uint)(c.S4 + 8);
+                                c.S1 = c.S4 + 8;
                                 do {
                                     Interrupts.Poll(c, m);
                                     c.V1 = (uint)(c.V1 << 16);
@@ -483,11 +483,11 @@ namespace Recompiled {
                                     c.V0 = (uint)(c.S2 + c.V0);
                                     a.WriteU32(c.S0 + 160, c.V0);
                                     c.V0 = a.ReadU16(c.S1 + -2);
-                                    c.V0 = (uint)(c.V0 + 512);
+                                    c.V0 = c.V0 + 512;
                                     a.WriteU16(c.S0 + 48, (ushort)(c.V0));
                                     c.V0 = a.ReadU16(c.S2 + 36);
                                     c.V1 = a.ReadU16(c.S1 + 0);
-                                    c.S4 = (uint)(c.S4 + 10);
+                                    c.S4 = c.S4 + 10;
                                     // Each part's +96 points to the part created before it, or to
                                     // the owner for the first. +92 points to the owner. S3 carries
                                     // the chain forward.
@@ -501,16 +501,16 @@ namespace Recompiled {
                                     if (c.V0 == 0) {
                                         break;
                                     }
-                                    c.S1 = (uint)(c.S1 + 10);
+                                    c.S1 = c.S1 + 10;
                                 } while (true);
-                                c.S1 = (uint)(c.S1 + 10);
+                                c.S1 = c.S1 + 10;
                             }
                             c.A0 = (uint)(55);
                             // Creates two type-55 entities at slots 15 and 16 (2820 = 15*188, 3008
                             // = 16*188). Slot 15 links to slot 5 (940) and slot 16 to slot 8
                             // (1504). Both get +158 = 12 and +48 = 19. Their +36 is the owner's
                             // +36 plus 3 and minus 4 respectively.
-                            c.A1 = (uint)(c.S2 + 2820);
+                            c.A1 = c.S2 + 2820;
                             // The owner's +96 gets the last part created, or the owner itself when
                             // the list is empty. Its +92 is cleared.
                             a.WriteU32(c.S2 + 96, c.S3);
@@ -520,26 +520,26 @@ namespace Recompiled {
                             // A0 and A1 for the second create are loaded before slot 15's fields
                             // are written. S1 = 12 and S0 = 19 are reused for both slots.
                             c.A0 = (uint)(55);
-                            c.A1 = (uint)(c.S2 + 3008);
+                            c.A1 = c.S2 + 3008;
                             c.S1 = (uint)(12);
-                            c.V0 = (uint)(c.S2 + 940);
+                            c.V0 = c.S2 + 940;
                             a.WriteU32(c.S2 + 2980, c.V0);
                             c.V0 = a.ReadU16(c.S2 + 36);
                             c.S0 = (uint)(19);
                             a.WriteU16(c.S2 + 2978, (ushort)(c.S1));
                             a.WriteU16(c.S2 + 2868, (ushort)(c.S0));
-                            c.V0 = (uint)(c.V0 + 3);
+                            c.V0 = c.V0 + 3;
                             a.WriteU16(c.S2 + 2856, (ushort)(c.V0));
                             c.RA = (uint)(0x801D8E74);
                             SoTN_te2.TE2_CreateEntityFromCurrentEntity(c, m);
                             c.V1 = a.ReadU16(c.S2 + 44);
-                            c.V0 = (uint)(c.S2 + 1504);
+                            c.V0 = c.S2 + 1504;
                             a.WriteU32(c.S2 + 3168, c.V0);
                             c.V0 = a.ReadU16(c.S2 + 36);
                             a.WriteU16(c.S2 + 3166, (ushort)(c.S1));
                             a.WriteU16(c.S2 + 3056, (ushort)(c.S0));
-                            c.V1 = (uint)(c.V1 + 1);
-                            c.V0 = (uint)(c.V0 - 4);
+                            c.V1 = c.V1 + 1;
+                            c.V0 = c.V0 - 4;
                             a.WriteU16(c.S2 + 3044, (ushort)(c.V0));
                             a.WriteU16(c.S2 + 44, (ushort)(c.V1));
                         }
@@ -549,18 +549,18 @@ namespace Recompiled {
                         c.RA = (uint)(0x801D8EAC);
                         func_801D60E4(c, m);
                         c.S1 = (uint)(0x80180000);
-                        c.S1 = (uint)(c.S1 + 11296);
+                        c.S1 = c.S1 + 11296;
                         // Byte +132 selects between two lists, using the second when it is 1. It
                         // is toggled below once the +136 check passes, so the lists alternate.
                         c.V1 = a.ReadU8(c.S2 + 132);
                         c.V0 = (uint)(1);
                         if (c.V1 == c.V0) {
                             c.S1 = (uint)(0x80180000);
-                            c.S1 = (uint)(c.S1 + 11272);
+                            c.S1 = c.S1 + 11272;
                         }
                         c.A0 = c.S1;
                         c.A1 = (uint)(0x80180000);
-                        c.A1 = (uint)(c.A1 + 11480);
+                        c.A1 = c.A1 + 11480;
                         c.A2 = (uint)(0);
                         c.RA = (uint)(0x801D8EE0);
                         Dispatcher.Call(c, m, 0x801D5E18);
@@ -573,7 +573,7 @@ namespace Recompiled {
                         c.RA = (uint)(0x801D8EF8);
                         func_801D8A3C(c, m);
                         c.A0 = (uint)(0x80180000);
-                        c.A0 = (uint)(c.A0 + 11116);
+                        c.A0 = c.A0 + 11116;
                         c.RA = (uint)(0x801D8F08);
                         TE2_polarPlacePartsList(c, m);
                         c.V0 = a.ReadU16(c.S2 + 176);
@@ -591,7 +591,7 @@ namespace Recompiled {
                         // Entry 3 of the selected list names the entity that the next calls work
                         // on.
                         c.V1 = (uint)(short)a.ReadU16(c.S1 + 6);
-                        c.A1 = (uint)(c.SP + 16);
+                        c.A1 = c.SP + 16;
                         c.V0 = (uint)(c.V1 << 1);
                         c.V0 = (uint)(c.V0 + c.V1);
                         c.V0 = (uint)(c.V0 << 4);
@@ -644,7 +644,7 @@ namespace Recompiled {
             c.S2 = a.ReadU32(c.SP + 24);
             c.S1 = a.ReadU32(c.SP + 20);
             c.S0 = a.ReadU32(c.SP + 16);
-            c.SP = (uint)(c.SP + 32);
+            c.SP = c.SP + 32;
         }
 #endif
 
@@ -656,7 +656,7 @@ namespace Recompiled {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_801D88FC(CpuContext c, IMemory m) {
             PSMemory a = (PSMemory)m;
-            c.SP = (uint)(c.SP - 48);
+            c.SP = c.SP - 48;
             a.WriteU32(c.SP + 32, c.S0);
             c.S0 = c.A0;
             a.WriteU32(c.SP + 40, c.RA);
@@ -687,7 +687,7 @@ namespace Recompiled {
             func_801D5818(c, m);
             c.A0 = (uint)(0x80070000);
             c.A0 = a.ReadU32(c.A0 - 15764);
-            c.A0 = (uint)(c.A0 + 3384);
+            c.A0 = c.A0 + 3384;
             c.RA = (uint)(0x801D8978);
             func_801D5818(c, m);
             c.V0 = (uint)(short)a.ReadU16(c.S0 + 4);
@@ -702,7 +702,7 @@ namespace Recompiled {
             c.RA = (uint)(0x801D89A4);
             SoTN_te2.TE2_polarPlacePart(c, m);
             c.V0 = (uint)(short)a.ReadU16(c.S0 + 6);
-            c.S0 = (uint)(c.S0 + 8);
+            c.S0 = c.S0 + 8;
             c.A0 = (uint)(c.V0 << 1);
             c.A0 = (uint)(c.A0 + c.V0);
             c.A0 = (uint)(c.A0 << 4);
@@ -726,9 +726,9 @@ namespace Recompiled {
                     Interrupts.Poll(c, m);
                     c.V0 = (uint)((int)c.V0 >> 16);
                     if (c.V0 == c.S1) {
-                        c.S0 = (uint)(c.S0 + 2);
+                        c.S0 = c.S0 + 2;
                     } else {
-                        c.S0 = (uint)(c.S0 + 2);
+                        c.S0 = c.S0 + 2;
                         c.A0 = (uint)(c.V0 << 1);
                         c.A0 = (uint)(c.A0 + c.V0);
                         c.A0 = (uint)(c.A0 << 4);
@@ -752,7 +752,7 @@ namespace Recompiled {
             c.RA = a.ReadU32(c.SP + 40);
             c.S1 = a.ReadU32(c.SP + 36);
             c.S0 = a.ReadU32(c.SP + 32);
-            c.SP = (uint)(c.SP + 48);
+            c.SP = c.SP + 48;
         }
 
         /// <summary>
@@ -769,10 +769,10 @@ namespace Recompiled {
             c.A0 = a.ReadU32(c.V1 + 2980);
             c.V0 = a.ReadU16(c.A0 + 156);
             c.A0 = a.ReadU32(c.V1 + 3168);
-            c.V0 = (uint)(c.V0 - 1536);
+            c.V0 = c.V0 - 1536;
             a.WriteU16(c.V1 + 2976, (ushort)(c.V0));
             c.V0 = a.ReadU16(c.A0 + 156);
-            c.V0 = (uint)(c.V0 - 1536);
+            c.V0 = c.V0 - 1536;
             a.WriteU16(c.V1 + 3164, (ushort)(c.V0));
         }
     }

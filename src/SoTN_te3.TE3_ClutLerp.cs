@@ -152,7 +152,7 @@ public static partial class SoTN_te3 {
                         c.LO = (uint)_res;
                         c.HI = (uint)(_res >> 32);
                     }
-                    c.T0 = (uint)(c.SP + 16u);
+                    c.T0 = c.SP + 16u;
                     c.A3 += c.T1;
                     // Each 5-bit channel is (c1*(4096-t) + c2*t) >> 12. For example, 31 and 0 at
                     // t=1024 give 93248 >> 12 = 22.
@@ -177,7 +177,7 @@ public static partial class SoTN_te3 {
                     mem.WriteU16((c.V1), (ushort)c.A1);
                 }
                 mem.WriteU16((c.V1), (ushort)c.A1);
-                c.A0 = (uint)(c.SP + 48u);
+                c.A0 = c.SP + 48u;
                 c.V0 = mem.ReadU16(c.S2 + 2u);
                 c.A1 = c.T0;
                 c.V0 = (uint)(c.V0 + c.S0);
@@ -202,14 +202,14 @@ public static partial class SoTN_te3 {
             }
             c.V0 = c.S0 << 12;
         }
-        c.RA = (uint)(mem.ReadU32((c.SP + 92u)));
-        c.S6 = (uint)(mem.ReadU32((c.SP + 88u)));
-        c.S5 = (uint)(mem.ReadU32((c.SP + 84u)));
-        c.S4 = (uint)(mem.ReadU32((c.SP + 80u)));
-        c.S3 = (uint)(mem.ReadU32((c.SP + 76u)));
-        c.S2 = (uint)(mem.ReadU32((c.SP + 72u)));
-        c.S1 = (uint)(mem.ReadU32((c.SP + 68u)));
-        c.S0 = (uint)(mem.ReadU32((c.SP + 64u)));
+        c.RA = mem.ReadU32((c.SP + 92u));
+        c.S6 = mem.ReadU32((c.SP + 88u));
+        c.S5 = mem.ReadU32((c.SP + 84u));
+        c.S4 = mem.ReadU32((c.SP + 80u));
+        c.S3 = mem.ReadU32((c.SP + 76u));
+        c.S2 = mem.ReadU32((c.SP + 72u));
+        c.S1 = mem.ReadU32((c.SP + 68u));
+        c.S0 = mem.ReadU32((c.SP + 64u));
         // NOP
         c.SP += 0x60u;
     }
@@ -218,7 +218,7 @@ public static partial class SoTN_te3 {
     public static void TE3_PlaySfxPositional(CpuContext c, IMemory m) {
         PSMemory mem = (PSMemory)m;
         c.V0 = (uint)(2147942400u);
-        c.V0 = (uint)(mem.ReadU32((c.V0 - 15764u)));
+        c.V0 = mem.ReadU32((c.V0 - 15764u));
         c.SP -= 0x18u;
         mem.WriteU32((c.SP + 16u), c.RA);
         c.V0 = (uint)((short)mem.ReadU16((c.V0 + 2u)));
@@ -263,9 +263,9 @@ public static partial class SoTN_te3 {
             c.V0 = 0u - c.V0;
         }
         c.V1 = (uint)(2147942400u);
-        c.V1 = (uint)(mem.ReadU32((c.V1 - 15764u)));
+        c.V1 = mem.ReadU32((c.V1 - 15764u));
         // Volume falls off past 96 horizontally, plus any vertical distance past 112 from 128.
-        c.A1 = (uint)(c.V0 - 96u);
+        c.A1 = c.V0 - 96u;
         c.V0 = (uint)((short)mem.ReadU16((c.V1 + 6u)));
         c.V0 -= 128u;
         // BGEZ
@@ -310,14 +310,14 @@ public static partial class SoTN_te3 {
             c.A0 = c.A0 << 16;
             c.A2 = c.A2 << 16;
             c.V0 = (uint)(2147745792u);
-            c.V0 = (uint)(mem.ReadU32((c.V0 - 14508u)));
+            c.V0 = mem.ReadU32((c.V0 - 14508u));
             c.A0 = (uint)((int)c.A0 >> (int)16);
             c.A2 = (uint)((int)c.A2 >> (int)16);
             // The call receives A0 as the sign-extended 16-bit sound id, A1 as the volume from 1
             // to 127, and A2 as the pan from -8 to 8.
             c.RA = 0x801C3AECu; Dispatcher.Call(c, m, c.V0);
         }
-        c.RA = (uint)(mem.ReadU32((c.SP + 16u)));
+        c.RA = mem.ReadU32((c.SP + 16u));
         // NOP
         c.SP += 0x18u;
     }

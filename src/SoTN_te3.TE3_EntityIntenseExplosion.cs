@@ -65,7 +65,7 @@ namespace Recompiled
                 y.WriteU16(c.S0 + 82u, (ushort)c.V0);
                 c.V0 = y.ReadU32(c.S0 + 4u);
                 c.V1 = y.ReadU16(c.S0 + 82u);
-                c.V0 = (uint)(c.V0 - 16384u);
+                c.V0 = c.V0 - 16384u;
                 c.V1 = c.V1 & 1u;
                 y.WriteU32(c.S0 + 4u, c.V0);
                 // 86 advances only on even counts, half as fast as 82.
@@ -266,7 +266,7 @@ namespace Recompiled
                     c.V0 = y.ReadU16(c.A1 + 36u);
                     c.V1 = 0x80070000u;
                     c.V1 = y.ReadU32(c.V1 - 15764u);
-                    c.V0 = (uint)(c.V0 - 16u);
+                    c.V0 = c.V0 - 16u;
                     y.WriteU16(c.A1 + 36u, (ushort)c.V0);
                     y.WriteU8(c.V1 + 108u, (byte)0);
                     c.V1 = 0x80070000u;
@@ -477,8 +477,8 @@ namespace Recompiled
                         c.V0 = y.ReadU8(c.S1 + 133u);
                         c.V1 = y.ReadU16(c.S1 + 128u);
                         // Adding 253 to the byte subtracts 3.
-                        c.V0 = (uint)(c.V0 + 253u);
-                        c.V1 = (uint)(c.V1 - 2048u);
+                        c.V0 = c.V0 + 253u;
+                        c.V1 = c.V1 - 2048u;
                         y.WriteU8(c.S1 + 133u, (byte)c.V0);
                         y.WriteU16(c.S1 + 128u, (ushort)c.V1);
                     }

@@ -100,15 +100,15 @@ namespace Recompiled
 
             // S0–S4 and RA are restored at L_Exit.
             c.SP -= 0x28;
-            ram.WriteU32((uint)(c.SP + 0x0018), c.S2);
+            ram.WriteU32(c.SP + 0x0018, c.S2);
             c.S2 = c.A0;
-            ram.WriteU32((uint)(c.SP + 0x0024), c.RA);
-            ram.WriteU32((uint)(c.SP + 0x0020), c.S4);
-            ram.WriteU32((uint)(c.SP + 0x001C), c.S3);
-            ram.WriteU32((uint)(c.SP + 0x0014), c.S1);
-            ram.WriteU32((uint)(c.SP + 0x0010), c.S0);
+            ram.WriteU32(c.SP + 0x0024, c.RA);
+            ram.WriteU32(c.SP + 0x0020, c.S4);
+            ram.WriteU32(c.SP + 0x001C, c.S3);
+            ram.WriteU32(c.SP + 0x0014, c.S1);
+            ram.WriteU32(c.SP + 0x0010, c.S0);
 
-            c.V0 = ram.ReadU32((uint)(c.S2 + 0x00000034));
+            c.V0 = ram.ReadU32(c.S2 + 0x00000034);
             c.V0 = (c.V0 & 0x00000100);
 
             // Flag 0x100 in the flags word at +0x34 sends the entity to step 6 unless it is
@@ -120,7 +120,7 @@ namespace Recompiled
             else
             {
                 c.V0 = 0x00000006;
-                c.V1 = (uint)(ram.ReadU16((uint)(c.S2 + 0x0000002C)));
+                c.V1 = (uint)(ram.ReadU16(c.S2 + 0x0000002C));
                 if (c.V1 == c.V0)
                 {
                     c.V0 = 0x00000004;
@@ -132,7 +132,7 @@ namespace Recompiled
                 func_801C3650(c, m);
             }
             // Read again because the call above may have changed the step.
-            c.V1 = (uint)(ram.ReadU16((uint)(c.S2 + 0x0000002C)));
+            c.V1 = (uint)(ram.ReadU16(c.S2 + 0x0000002C));
             c.V0 = 0x00000004;
 
         L_SelectStep:
@@ -193,13 +193,13 @@ namespace Recompiled
                 TE4_InitializeEntity(c, m);
                 c.A0 = 0x00000001;
                 c.V0 = 0x00000001;
-                ram.WriteU16((uint)(c.S2 + 0x00000056), (ushort)(c.V0));
+                ram.WriteU16(c.S2 + 0x00000056, (ushort)(c.V0));
                 c.V0 = 0x0000000B;
-                ram.WriteU16((uint)(c.S2 + 0x00000012), (ushort)(c.V0));
+                ram.WriteU16(c.S2 + 0x00000012, (ushort)(c.V0));
                 // Calls the function whose address is stored at 0x8003C6B4 with A0 = 1 and A1 = 1.
                 // Its result is used as a signed 16-bit index.
                 c.V0 = 0x80040000;
-                c.V0 = ram.ReadU32((uint)(c.V0 - 0x0000394C));
+                c.V0 = ram.ReadU32(c.V0 - 0x0000394C);
                 c.A1 = 0x00000001;
                 c.RA = 0x801D160C;
                 ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
@@ -233,39 +233,39 @@ namespace Recompiled
                 // and +0x178.
                 c.A0 = 0x0000003B;
                 c.A1 = c.S2 + 0x000000BC;
-                c.V0 = ram.ReadU32((uint)(c.S2 + 0x00000034));
+                c.V0 = ram.ReadU32(c.S2 + 0x00000034);
                 c.V1 = 0x00800000;
-                ram.WriteU32((uint)(c.S2 + 0x00000064), c.A3);
-                ram.WriteU32((uint)(c.S2 + 0x0000007C), c.A2);
+                ram.WriteU32(c.S2 + 0x00000064, c.A3);
+                ram.WriteU32(c.S2 + 0x0000007C, c.A2);
                 c.V0 = c.V0 | c.V1;
-                ram.WriteU32((uint)(c.S2 + 0x00000034), c.V0);
+                ram.WriteU32(c.S2 + 0x00000034, c.V0);
                 c.V0 = 0x00000002;
-                ram.WriteU8((uint)(c.A2 + 0x0000000D), (byte)(c.V0));
-                ram.WriteU8((uint)(c.A2 + 0x0000000C), (byte)(c.V0));
+                ram.WriteU8(c.A2 + 0x0000000D, (byte)(c.V0));
+                ram.WriteU8(c.A2 + 0x0000000C, (byte)(c.V0));
                 c.V0 = 0x000000C0;
-                ram.WriteU8((uint)(c.A2 + 0x00000006), (byte)(c.V0));
-                ram.WriteU8((uint)(c.A2 + 0x00000005), (byte)(c.V0));
-                ram.WriteU8((uint)(c.A2 + 0x00000004), (byte)(c.V0));
+                ram.WriteU8(c.A2 + 0x00000006, (byte)(c.V0));
+                ram.WriteU8(c.A2 + 0x00000005, (byte)(c.V0));
+                ram.WriteU8(c.A2 + 0x00000004, (byte)(c.V0));
                 c.V0 = 0x000000C0;
-                ram.WriteU16((uint)(c.A2 + 0x00000026), (ushort)(c.V0));
+                ram.WriteU16(c.A2 + 0x00000026, (ushort)(c.V0));
                 c.V0 = 0x0000000A;
-                ram.WriteU16((uint)(c.A2 + 0x00000032), (ushort)(c.V0));
+                ram.WriteU16(c.A2 + 0x00000032, (ushort)(c.V0));
                 c.RA = 0x801D169C;
                 TE4_CreateEntityFromCurrentEntity(c, m);
                 c.A0 = 0x0000003C;
-                c.V0 = (uint)(ram.ReadU16((uint)(c.S2 + 0x00000024)));
+                c.V0 = (uint)(ram.ReadU16(c.S2 + 0x00000024));
                 c.A1 = c.S2 + 0x00000178;
                 c.V0 = c.V0 - 0x00000001;
                 // +0xE0 is the first child's +0x24 (0xBC + 0x24) and is set one below this
                 // entity's +0x24 after that child is created. +0x19C (0x178 + 0x24) gets one above
                 // it for the second child.
-                ram.WriteU16((uint)(c.S2 + 0x000000E0), (ushort)(c.V0));
+                ram.WriteU16(c.S2 + 0x000000E0, (ushort)(c.V0));
                 c.RA = 0x801D16B4;
                 TE4_CreateEntityFromCurrentEntity(c, m);
-                c.V0 = (uint)(ram.ReadU16((uint)(c.S2 + 0x00000024)));
+                c.V0 = (uint)(ram.ReadU16(c.S2 + 0x00000024));
                 c.A0 = 0x00000002;
                 c.V0 = c.V0 + 0x00000001;
-                ram.WriteU16((uint)(c.S2 + 0x0000019C), (ushort)(c.V0));
+                ram.WriteU16(c.S2 + 0x0000019C, (ushort)(c.V0));
                 c.RA = 0x801D16C8;
                 func_801C3650(c, m);
                 goto L_Update;
@@ -282,14 +282,14 @@ namespace Recompiled
                     goto L_Update;
                 }
                 c.V0 = 0x00000020;
-                ram.WriteU16((uint)(c.S2 + 0x000000A2), (ushort)(c.V0));
+                ram.WriteU16(c.S2 + 0x000000A2, (ushort)(c.V0));
                 goto L_SetStep3;
 
             // Sub-step 0 picks 1 to 4 chase legs into +0x94 and falls into sub-step 1. Sub-step 1
             // picks a new point and turn rate, 2 turns, 3 chases, and other values only run the
             // shared update.
             L_Step3:
-                c.V1 = (uint)(ram.ReadU16((uint)(c.S2 + 0x0000002E)));
+                c.V1 = (uint)(ram.ReadU16(c.S2 + 0x0000002E));
                 c.V0 = 0x00000001;
                 if (c.V1 == c.V0)
                 {
@@ -323,12 +323,12 @@ namespace Recompiled
                     c.RA = 0x801D1734;
                     Random_te4(c, m);
                     c.V0 = c.V0 & 0x00000003;
-                    c.V1 = (uint)(ram.ReadU16((uint)(c.S2 + 0x0000002E)));
+                    c.V1 = (uint)(ram.ReadU16(c.S2 + 0x0000002E));
                     c.V0 = c.V0 + 0x00000001;
-                    ram.WriteU16((uint)(c.S2 + 0x00000094), (ushort)(c.V0));
-                    ram.WriteU16((uint)(c.S2 + 0x00000084), (ushort)(0));
+                    ram.WriteU16(c.S2 + 0x00000094, (ushort)(c.V0));
+                    ram.WriteU16(c.S2 + 0x00000084, (ushort)(0));
                     c.V1 = c.V1 + 0x00000001;
-                    ram.WriteU16((uint)(c.S2 + 0x0000002E), (ushort)(c.V1));
+                    ram.WriteU16(c.S2 + 0x0000002E, (ushort)(c.V1));
                 }
                 c.RA = 0x801D1758;
                 Random_te4(c, m);
@@ -370,14 +370,14 @@ namespace Recompiled
                 // The chosen point is the halfwords at 0x80072E8A and 0x80072E8E plus the offset,
                 // stored at +0x08 and +0x0A of the record at +0x7C.
                 c.V0 = 0x80070000;
-                c.V0 = ram.ReadU16((uint)(c.V0 + 0x00002E8A));
-                c.A2 = ram.ReadU32((uint)(c.S2 + 0x0000007C));
+                c.V0 = ram.ReadU16(c.V0 + 0x00002E8A);
+                c.A2 = ram.ReadU32(c.S2 + 0x0000007C);
                 c.V0 = c.V0 + c.S4;
-                ram.WriteU16((uint)(c.A2 + 0x00000008), (ushort)(c.V0));
+                ram.WriteU16(c.A2 + 0x00000008, (ushort)(c.V0));
                 c.V0 = 0x80070000;
-                c.V0 = ram.ReadU16((uint)(c.V0 + 0x00002E8E));
+                c.V0 = ram.ReadU16(c.V0 + 0x00002E8E);
                 c.V0 = c.V0 + c.S3;
-                ram.WriteU16((uint)(c.A2 + 0x0000000A), (ushort)(c.V0));
+                ram.WriteU16(c.A2 + 0x0000000A, (ushort)(c.V0));
                 c.A0 = c.LO;
                 c.A0 = c.A1 + c.A0;
                 c.RA = 0x801D17D4;
@@ -394,17 +394,17 @@ namespace Recompiled
                     c.S0 = c.V0;
                     c.S0 = 0 - c.S0;
                 }
-                c.V0 = (uint)(ram.ReadU16((uint)(c.S2 + 0x0000002E)));
+                c.V0 = (uint)(ram.ReadU16(c.S2 + 0x0000002E));
                 c.V1 = 0x00000080;
-                ram.WriteU16((uint)(c.S2 + 0x0000009C), (ushort)(c.S0));
-                ram.WriteU16((uint)(c.S2 + 0x00000080), (ushort)(c.V1));
+                ram.WriteU16(c.S2 + 0x0000009C, (ushort)(c.S0));
+                ram.WriteU16(c.S2 + 0x00000080, (ushort)(c.V1));
                 c.V0 = c.V0 + 0x00000001;
-                ram.WriteU16((uint)(c.S2 + 0x0000002E), (ushort)(c.V0));
+                ram.WriteU16(c.S2 + 0x0000002E, (ushort)(c.V0));
 
             // Turns +0x9E toward +0x9C at 4 per call, then starts the chase.
             L_Step3Turn:
                 c.A0 = c.S2 + 0x0000009E;
-                c.A1 = (uint)(short)(ram.ReadU16((uint)(c.S2 + 0x0000009C)));
+                c.A1 = (uint)(short)(ram.ReadU16(c.S2 + 0x0000009C));
                 c.A2 = 0x00000004;
                 c.RA = 0x801D1808;
                 TE4_StepTowards(c, m);
@@ -412,7 +412,7 @@ namespace Recompiled
                 {
                     goto L_Update;
                 }
-                c.V0 = (uint)(ram.ReadU16((uint)(c.S2 + 0x0000002E)));
+                c.V0 = (uint)(ram.ReadU16(c.S2 + 0x0000002E));
                 c.V0 = c.V0 + 0x00000001;
                 goto L_StoreSubStep;
 
@@ -420,9 +420,9 @@ namespace Recompiled
                 c.RA = 0x801D1824;
                 func_801C2B70(c, m);
                 // When the 128-call budget runs out, goes back to sub-step 1 for a new point.
-                c.V0 = (uint)(ram.ReadU16((uint)(c.S2 + 0x00000080)));
+                c.V0 = (uint)(ram.ReadU16(c.S2 + 0x00000080));
                 c.V0 = c.V0 - 0x00000001;
-                ram.WriteU16((uint)(c.S2 + 0x00000080), (ushort)(c.V0));
+                ram.WriteU16(c.S2 + 0x00000080, (ushort)(c.V0));
                 c.V0 = c.V0 << 0x00000010;
                 if (c.V0 != 0)
                 {
@@ -431,20 +431,20 @@ namespace Recompiled
                 else
                 {
                     c.V0 = 0x00000001;
-                    ram.WriteU16((uint)(c.S2 + 0x0000002E), (ushort)(c.V0));
+                    ram.WriteU16(c.S2 + 0x0000002E, (ushort)(c.V0));
                 }
-                c.A2 = (uint)(ram.ReadU32((uint)(c.S2 + 0x0000007C)));
+                c.A2 = ram.ReadU32(c.S2 + 0x0000007C);
                 // dx and dy use the upper halfwords of the 32-bit positions at +0x00 and +0x04.
-                c.V0 = (uint)(short)(ram.ReadU16((uint)(c.S2 + 0x00000002)));
-                c.V1 = (uint)(short)(ram.ReadU16((uint)(c.A2 + 0x00000008)));
+                c.V0 = (uint)(short)(ram.ReadU16(c.S2 + 0x00000002));
+                c.V1 = (uint)(short)(ram.ReadU16(c.A2 + 0x00000008));
                 c.S4 = c.V1 - c.V0;
                 {
                     long prod = (long)(int)c.S4 * (long)(int)c.S4;
                     c.LO = (uint)prod;
                     c.HI = (uint)(prod >> 32);
                 }
-                c.V1 = (uint)(short)(ram.ReadU16((uint)(c.A2 + 0x0000000A)));
-                c.V0 = (uint)(short)(ram.ReadU16((uint)(c.S2 + 0x00000006)));
+                c.V1 = (uint)(short)(ram.ReadU16(c.A2 + 0x0000000A));
+                c.V0 = (uint)(short)(ram.ReadU16(c.S2 + 0x00000006));
                 c.A1 = c.LO;
                 c.S3 = c.V1 - c.V0;
                 {
@@ -484,7 +484,7 @@ namespace Recompiled
                 }
                 c.A0 = c.S1;
                 c.V0 = c.LO;
-                ram.WriteU32((uint)(c.S2 + 0x00000008), (c.V0));
+                ram.WriteU32(c.S2 + 0x00000008, (c.V0));
                 c.RA = 0x801D18BC;
                 SoTN_main.rsin(c, m);
                 {
@@ -493,7 +493,7 @@ namespace Recompiled
                     c.HI = (uint)(prod >> 32);
                 }
                 c.V0 = c.LO;
-                ram.WriteU32((uint)(c.S2 + 0x0000000C), (c.V0));
+                ram.WriteU32(c.S2 + 0x0000000C, (c.V0));
                 // Below speed 6 the leg ends: back to sub-step 1 with one fewer leg in +0x94, and
                 // after the last leg, step 4.
                 c.V0 = (uint)((int)c.S0 < 0x00000006 ? 1 : 0);
@@ -504,10 +504,10 @@ namespace Recompiled
                 else
                 {
                     c.V1 = 0x00000001;
-                    c.V0 = (uint)(ram.ReadU16((uint)(c.S2 + 0x00000094)));
-                    ram.WriteU16((uint)(c.S2 + 0x0000002E), (ushort)(c.V1));
+                    c.V0 = (uint)(ram.ReadU16(c.S2 + 0x00000094));
+                    ram.WriteU16(c.S2 + 0x0000002E, (ushort)(c.V1));
                     c.V0 = c.V0 - 0x00000001;
-                    ram.WriteU16((uint)(c.S2 + 0x00000094), (ushort)(c.V0));
+                    ram.WriteU16(c.S2 + 0x00000094, (ushort)(c.V0));
                     c.V0 = c.V0 << 0x00000010;
                     if (c.V0 == 0)
                     {
@@ -534,7 +534,7 @@ namespace Recompiled
                 TE4_StepTowards(c, m);
                 // Either of the low two bits of the byte at +0x48 switches to step 5 after this
                 // call's movement.
-                c.V0 = (uint)(ram.ReadU8((uint)(c.S2 + 0x00000048)));
+                c.V0 = (uint)(ram.ReadU8(c.S2 + 0x00000048));
                 c.V0 = (c.V0 & 0x00000003);
                 if (c.V0 == 0)
                 {
@@ -548,7 +548,7 @@ namespace Recompiled
 
             // Step 4 dispatches on the sub-step through the word table at 0x801BDE1C. The unsigned
             // compare sends sub-steps 5 and up to the shared update.
-            c.V1 = (uint)(ram.ReadU16((uint)(c.S2 + 0x0000002E)));
+            c.V1 = (uint)(ram.ReadU16(c.S2 + 0x0000002E));
             c.V0 = (c.V1 < 0x00000005u) ? 1u : 0u;
             if (c.V0 == 0)
             {
@@ -558,7 +558,7 @@ namespace Recompiled
             c.V0 = c.V1 << 0x00000002;
             c.At = 0x801C0000;
             c.At = c.At + c.V0;
-            c.V0 = (uint)(ram.ReadU32((uint)(c.At - 0x000021E4)));
+            c.V0 = ram.ReadU32(c.At - 0x000021E4);
             // Table-dispatched jump address.
             uint caseAddr = c.V0;
 
@@ -599,16 +599,16 @@ namespace Recompiled
             c.A1 = 0x00000080;
             c.A2 = 0x00000004;
             c.V0 = 0x00000001;
-            ram.WriteU8((uint)(c.S2 + 0x00000086), (byte)(c.V0));
-            ram.WriteU32((uint)(c.S2 + 0x00000008), (0));
-            ram.WriteU32((uint)(c.S2 + 0x0000000C), (0));
+            ram.WriteU8(c.S2 + 0x00000086, (byte)(c.V0));
+            ram.WriteU32(c.S2 + 0x00000008, (0));
+            ram.WriteU32(c.S2 + 0x0000000C, (0));
             c.RA = 0x801D1980;
             TE4_StepTowards(c, m);
             if (c.V0 == 0)
             {
                 goto L_Step4Spin;
             }
-            c.V0 = (uint)(ram.ReadU16((uint)(c.S2 + 0x0000002E)));
+            c.V0 = (uint)(ram.ReadU16(c.S2 + 0x0000002E));
             c.V0 = c.V0 + 0x00000001;
             goto L_Step4Advance;
 
@@ -621,7 +621,7 @@ namespace Recompiled
             // facing at +0x1E, the turn rate is zeroed at once; otherwise it eases to 0 at 1 per
             // call.
             TE4_GetAngleBetweenEntities(c, m);
-            c.V1 = (uint)(ram.ReadU16((uint)(c.S2 + 0x0000001E)));
+            c.V1 = (uint)(ram.ReadU16(c.S2 + 0x0000001E));
             c.S1 = c.V0 & 0x00000FFF;
             c.V1 = c.V1 & 0x00000FFF;
             c.S1 = c.S1 - c.V1;
@@ -642,7 +642,7 @@ namespace Recompiled
             else
             {
                 c.A0 = c.S2 + 0x0000009E;
-                ram.WriteU16((uint)(c.S2 + 0x0000009E), (ushort)(0));
+                ram.WriteU16(c.S2 + 0x0000009E, (ushort)(0));
             }
             c.A1 = 0x00000000;
             c.A2 = 0x00000001;
@@ -654,35 +654,35 @@ namespace Recompiled
                 goto L_Step4Spin;
             }
             c.V1 = 0x00000020;
-            c.V0 = (uint)(ram.ReadU16((uint)(c.S2 + 0x0000002E)));
-            ram.WriteU16((uint)(c.S2 + 0x00000080), (ushort)(c.V1));
+            c.V0 = (uint)(ram.ReadU16(c.S2 + 0x0000002E));
+            ram.WriteU16(c.S2 + 0x00000080, (ushort)(c.V1));
             c.V0 = c.V0 + 0x00000001;
 
         L_Step4Advance:
-            ram.WriteU16((uint)(c.S2 + 0x0000002E), (ushort)(c.V0));
+            ram.WriteU16(c.S2 + 0x0000002E, (ushort)(c.V0));
 
         // +0x196 is the second child's +0x1E (0x178 + 0x1E). Adding 0x100 per call, masked to 12
         // bits, makes a full 4096 turn in 16 calls.
         L_Step4Spin:
-            c.V0 = (uint)(ram.ReadU16((uint)(c.S2 + 0x00000196)));
+            c.V0 = (uint)(ram.ReadU16(c.S2 + 0x00000196));
             c.V0 = c.V0 + 0x00000100;
             c.V0 = c.V0 & 0x00000FFF;
-            ram.WriteU16((uint)(c.S2 + 0x00000196), (ushort)(c.V0));
+            ram.WriteU16(c.S2 + 0x00000196, (ushort)(c.V0));
             goto L_Update;
 
         // Swings +0x196 toward a quarter turn (0x400) behind +0x1E at 0xC0 per call for the 32
         // calls in +0x80, then plays sound 0x796.
         L_Step4Case2:
             c.A0 = c.S2 + 0x00000196;
-            c.A1 = (uint)(short)(ram.ReadU16((uint)(c.S2 + 0x0000001E)));
+            c.A1 = (uint)(short)(ram.ReadU16(c.S2 + 0x0000001E));
             c.A2 = 0x000000C0;
             c.A1 = c.A1 - 0x00000400;
             c.A1 = c.A1 & 0x00000FFF;
             c.RA = 0x801D1A24;
             TE4_StepTowards(c, m);
-            c.V0 = (uint)(ram.ReadU16((uint)(c.S2 + 0x00000080)));
+            c.V0 = (uint)(ram.ReadU16(c.S2 + 0x00000080));
             c.V0 = c.V0 - 0x00000001;
-            ram.WriteU16((uint)(c.S2 + 0x00000080), (ushort)(c.V0));
+            ram.WriteU16(c.S2 + 0x00000080, (ushort)(c.V0));
             c.V0 = c.V0 << 0x00000010;
             if (c.V0 != 0)
             {
@@ -691,16 +691,16 @@ namespace Recompiled
             c.A0 = 0x00000796;
             c.RA = 0x801D1A48;
             TE4_PlaySfxPositional(c, m);
-            c.V0 = (uint)(ram.ReadU16((uint)(c.S2 + 0x0000002E)));
+            c.V0 = (uint)(ram.ReadU16(c.S2 + 0x0000002E));
             c.V0 = c.V0 + 0x00000001;
             goto L_StoreSubStep;
 
         // Grows the radius by 8 per call until it passes 160. From 0x20 this takes 17 calls and
         // ends at 168.
         L_Step4Case3:
-            c.V0 = (uint)(ram.ReadU16((uint)(c.S2 + 0x000000A2)));
+            c.V0 = (uint)(ram.ReadU16(c.S2 + 0x000000A2));
             c.V0 = c.V0 + 0x00000008;
-            ram.WriteU16((uint)(c.S2 + 0x000000A2), (ushort)(c.V0));
+            ram.WriteU16(c.S2 + 0x000000A2, (ushort)(c.V0));
             c.V0 = c.V0 << 0x00000010;
             c.V0 = (uint)((int)c.V0 >> 0x00000010);
             c.V0 = (uint)((int)c.V0 < 0x000000A1 ? 1 : 0);
@@ -708,12 +708,12 @@ namespace Recompiled
             {
                 goto L_Update;
             }
-            c.V0 = (uint)(ram.ReadU16((uint)(c.S2 + 0x0000002E)));
-            ram.WriteU8((uint)(c.S2 + 0x00000086), (byte)(0));
+            c.V0 = (uint)(ram.ReadU16(c.S2 + 0x0000002E));
+            ram.WriteU8(c.S2 + 0x00000086, (byte)(0));
             c.V0 = c.V0 + 0x00000001;
 
         L_StoreSubStep:
-            ram.WriteU16((uint)(c.S2 + 0x0000002E), (ushort)(c.V0));
+            ram.WriteU16(c.S2 + 0x0000002E, (ushort)(c.V0));
             goto L_Update;
 
         // Shrinks the radius back to 0x20 at 1 per call, then returns to step 3. From 168 that is
@@ -731,7 +731,7 @@ namespace Recompiled
             goto L_Update;
 
         L_Step5:
-            c.V1 = (uint)(ram.ReadU16((uint)(c.S2 + 0x0000002E)));
+            c.V1 = (uint)(ram.ReadU16(c.S2 + 0x0000002E));
             if (c.V1 == 0)
             {
                 c.V0 = 0x00000001;
@@ -747,7 +747,7 @@ namespace Recompiled
             }
 
             // A nonzero +0x14 gives vx = +0x20000, zero gives -0x20000. 24 calls of decay follow.
-            c.V0 = (uint)(ram.ReadU16((uint)(c.S2 + 0x00000014)));
+            c.V0 = (uint)(ram.ReadU16(c.S2 + 0x00000014));
             if (c.V0 != 0)
             {
                 c.V0 = 0x00020000;
@@ -756,23 +756,23 @@ namespace Recompiled
             {
                 c.V0 = 0xFFFE0000;
             }
-            ram.WriteU32((uint)(c.S2 + 0x00000008), (c.V0));
+            ram.WriteU32(c.S2 + 0x00000008, (c.V0));
             c.A0 = 0x00000797;
             c.V0 = 0x00000018;
-            ram.WriteU16((uint)(c.S2 + 0x00000080), (ushort)(c.V0));
+            ram.WriteU16(c.S2 + 0x00000080, (ushort)(c.V0));
             c.V0 = 0x00000002;
-            ram.WriteU32((uint)(c.S2 + 0x0000000C), (0));
-            ram.WriteU16((uint)(c.S2 + 0x00000056), (ushort)(c.V0));
+            ram.WriteU32(c.S2 + 0x0000000C, (0));
+            ram.WriteU16(c.S2 + 0x00000056, (ushort)(c.V0));
             c.RA = 0x801D1B08;
             TE4_PlaySfxPositional(c, m);
-            c.V0 = (uint)(ram.ReadU16((uint)(c.S2 + 0x0000002E)));
+            c.V0 = (uint)(ram.ReadU16(c.S2 + 0x0000002E));
             c.V0 = c.V0 + 0x00000001;
-            ram.WriteU16((uint)(c.S2 + 0x0000002E), (ushort)(c.V0));
+            ram.WriteU16(c.S2 + 0x0000002E, (ushort)(c.V0));
 
         L_Step5Move:
             c.RA = 0x801D1B20;
             func_801C2B70(c, m);
-            c.V1 = (uint)(ram.ReadU32((uint)(c.S2 + 0x00000008)));
+            c.V1 = ram.ReadU32(c.S2 + 0x00000008);
 
             // The +31 bias makes the arithmetic shift round toward zero, like a signed division by
             // 32, so each call removes 1/32 of the velocity. Example: vx = -33 gives (-33 + 31) >>
@@ -787,9 +787,9 @@ namespace Recompiled
                 c.V0 = c.V1 + 0x0000001F;
             }
             c.V0 = (uint)((int)c.V0 >> 0x00000005);
-            c.A0 = (uint)(ram.ReadU32((uint)(c.S2 + 0x0000000C)));
+            c.A0 = ram.ReadU32(c.S2 + 0x0000000C);
             c.V0 = c.V1 - c.V0;
-            ram.WriteU32((uint)(c.S2 + 0x00000008), (c.V0));
+            ram.WriteU32(c.S2 + 0x00000008, (c.V0));
 
             if ((int)c.A0 >= 0)
             {
@@ -801,11 +801,11 @@ namespace Recompiled
                 c.V0 = c.A0 + 0x0000001F;
             }
             c.V0 = (uint)((int)c.V0 >> 0x00000005);
-            c.V1 = (uint)(ram.ReadU16((uint)(c.S2 + 0x00000080)));
+            c.V1 = (uint)(ram.ReadU16(c.S2 + 0x00000080));
             c.V0 = c.A0 - c.V0;
-            ram.WriteU32((uint)(c.S2 + 0x0000000C), (c.V0));
+            ram.WriteU32(c.S2 + 0x0000000C, (c.V0));
             c.V1 = c.V1 - 0x00000001;
-            ram.WriteU16((uint)(c.S2 + 0x00000080), (ushort)(c.V1));
+            ram.WriteU16(c.S2 + 0x00000080, (ushort)(c.V1));
             c.V1 = c.V1 << 0x00000010;
             if (c.V1 != 0)
             {
@@ -814,7 +814,7 @@ namespace Recompiled
             }
             // After the 24 calls, +0x56 goes back to 1 and the chase step resumes.
             c.V0 = 0x00000001;
-            ram.WriteU16((uint)(c.S2 + 0x00000056), (ushort)(c.V0));
+            ram.WriteU16(c.S2 + 0x00000056, (ushort)(c.V0));
 
         L_SetStep3:
             c.A0 = 0x00000003;
@@ -826,7 +826,7 @@ namespace Recompiled
         // (0x1780 bytes, 32 slots of 0xBC), a type-2 entity is made from this one with its +0x30
         // set to 2. Flag 0x2000 goes into +0x1AC, the second child's +0x34.
         L_Step6:
-            ram.WriteU16((uint)(c.S2 + 0x0000003C), (ushort)(0));
+            ram.WriteU16(c.S2 + 0x0000003C, (ushort)(0));
 
             c.A0 = 0x00000798;
             c.RA = 0x801D1B94;
@@ -851,13 +851,13 @@ namespace Recompiled
                 c.RA = 0x801D1BBC;
                 TE4_CreateEntityFromEntity(c, m);
                 c.V0 = 0x00000002;
-                ram.WriteU16((uint)(c.S0 + 0x00000030), (ushort)(c.V0));
+                ram.WriteU16(c.S0 + 0x00000030, (ushort)(c.V0));
             }
 
-            c.V0 = (uint)(ram.ReadU32((uint)(c.S2 + 0x000001AC)));
+            c.V0 = ram.ReadU32(c.S2 + 0x000001AC);
             c.A0 = c.S2;
             c.V0 = c.V0 | 0x00002000;
-            ram.WriteU32((uint)(c.A0 + 0x000001AC), (c.V0));
+            ram.WriteU32(c.A0 + 0x000001AC, (c.V0));
             c.RA = 0x801D1BD8;
             // The removed entity skips L_Update.
             TE4_DestroyEntity(c, m);
@@ -867,52 +867,52 @@ namespace Recompiled
         // lowers it. +0x30 and +0x2E latch each bit so a held bit counts once, and they clear when
         // the bit is off.
         L_StepDebug:
-            c.A1 = (uint)(short)(ram.ReadU16((uint)(c.S2 + 0x00000056)));
+            c.A1 = (uint)(short)(ram.ReadU16(c.S2 + 0x00000056));
             c.A0 = 0x801C0000;
             c.A0 = c.A0 - 0x000021F4;
             c.RA = 0x801D1BF4;
             SoTN_main.FntPrint(c, m);
             c.V0 = 0x80090000;
-            c.V0 = ram.ReadU16((uint)(c.V0 + 0x00006F48));
+            c.V0 = ram.ReadU16(c.V0 + 0x00006F48);
             c.V0 = c.V0 & 0x00000080;
             if (c.V0 != 0)
             {
-                c.V0 = (uint)(ram.ReadU16((uint)(c.S2 + 0x00000030)));
+                c.V0 = (uint)(ram.ReadU16(c.S2 + 0x00000030));
                 if (c.V0 != 0)
                 {
                     goto L_Update;
                 }
-                c.V0 = (uint)(ram.ReadU16((uint)(c.S2 + 0x00000056)));
-                c.V1 = (uint)(ram.ReadU16((uint)(c.S2 + 0x00000030)));
+                c.V0 = (uint)(ram.ReadU16(c.S2 + 0x00000056));
+                c.V1 = (uint)(ram.ReadU16(c.S2 + 0x00000030));
                 c.V0 = c.V0 + 0x00000001;
                 c.V1 = c.V1 | 0x00000001;
-                ram.WriteU16((uint)(c.S2 + 0x00000056), (ushort)(c.V0));
-                ram.WriteU16((uint)(c.S2 + 0x00000030), (ushort)(c.V1));
+                ram.WriteU16(c.S2 + 0x00000056, (ushort)(c.V0));
+                ram.WriteU16(c.S2 + 0x00000030, (ushort)(c.V1));
             }
             else
             {
-                ram.WriteU16((uint)(c.S2 + 0x00000030), (ushort)(0));
+                ram.WriteU16(c.S2 + 0x00000030, (ushort)(0));
             }
 
             c.V0 = 0x80090000;
-            c.V0 = ram.ReadU16((uint)(c.V0 + 0x00006F48));
+            c.V0 = ram.ReadU16(c.V0 + 0x00006F48);
             c.V0 = c.V0 & 0x00000020;
             if (c.V0 != 0)
             {
-                c.V0 = (uint)(ram.ReadU16((uint)(c.S2 + 0x0000002E)));
+                c.V0 = (uint)(ram.ReadU16(c.S2 + 0x0000002E));
                 if (c.V0 == 0)
                 {
-                    c.V0 = (uint)(ram.ReadU16((uint)(c.S2 + 0x00000056)));
-                    c.V1 = (uint)(ram.ReadU16((uint)(c.S2 + 0x0000002E)));
+                    c.V0 = (uint)(ram.ReadU16(c.S2 + 0x00000056));
+                    c.V1 = (uint)(ram.ReadU16(c.S2 + 0x0000002E));
                     c.V0 = c.V0 - 0x00000001;
                     c.V1 = c.V1 | 0x00000001;
-                    ram.WriteU16((uint)(c.S2 + 0x00000056), (ushort)(c.V0));
-                    ram.WriteU16((uint)(c.S2 + 0x0000002E), (ushort)(c.V1));
+                    ram.WriteU16(c.S2 + 0x00000056, (ushort)(c.V0));
+                    ram.WriteU16(c.S2 + 0x0000002E, (ushort)(c.V1));
                 }
             }
             else
             {
-                ram.WriteU16((uint)(c.S2 + 0x0000002E), (ushort)(0));
+                ram.WriteU16(c.S2 + 0x0000002E, (ushort)(0));
             }
 
         // Shared update, skipped while flag 0x100 is set. It adds the turn rate at +0x9E to the
@@ -920,21 +920,21 @@ namespace Recompiled
         // the second child's +0x88/+0x8C. Radius 0x20 at angle 0 adds (32 * 4096) << 4 = 0x200000,
         // which is 32 in the upper halfword.
         L_Update:
-            c.V0 = (uint)(ram.ReadU32((uint)(c.S2 + 0x00000034)));
+            c.V0 = ram.ReadU32(c.S2 + 0x00000034);
             c.V0 = c.V0 & 0x00000100;
 
             if (c.V0 == 0)
             {
-                c.S4 = (uint)(ram.ReadU32((uint)(c.S2 + 0x00000000)));
-                c.V1 = (uint)(ram.ReadU16((uint)(c.S2 + 0x0000001E)));
-                c.V0 = (uint)(ram.ReadU16((uint)(c.S2 + 0x0000009E)));
-                c.S3 = (uint)(ram.ReadU32((uint)(c.S2 + 0x00000004)));
-                c.S0 = (uint)(short)(ram.ReadU16((uint)(c.S2 + 0x000000A2)));
+                c.S4 = ram.ReadU32(c.S2 + 0x00000000);
+                c.V1 = (uint)(ram.ReadU16(c.S2 + 0x0000001E));
+                c.V0 = (uint)(ram.ReadU16(c.S2 + 0x0000009E));
+                c.S3 = ram.ReadU32(c.S2 + 0x00000004);
+                c.S0 = (uint)(short)(ram.ReadU16(c.S2 + 0x000000A2));
                 c.V1 = c.V1 + c.V0;
                 c.V0 = c.V1 << 0x00000010;
                 c.S1 = (uint)((int)c.V0 >> 0x00000010);
                 c.A0 = c.S1;
-                ram.WriteU16((uint)(c.S2 + 0x0000001E), (ushort)(c.V1));
+                ram.WriteU16(c.S2 + 0x0000001E, (ushort)(c.V1));
                 c.RA = 0x801D1CC4;
                 SoTN_main.rcos(c, m);
 
@@ -970,9 +970,9 @@ namespace Recompiled
                 TE4_StepTowards(c, m);
 
                 c.V0 = 0x80040000;
-                c.V0 = ram.ReadU32((uint)(c.V0 - 0x000037AC));
+                c.V0 = ram.ReadU32(c.V0 - 0x000037AC);
 
-                ram.WriteU32((uint)(c.S2 + 0x00000200), (c.S4));
+                ram.WriteU32(c.S2 + 0x00000200, (c.S4));
                 // When the low four bits of the word at 0x8003C854 are zero and the step isn't 5,
                 // a type-0x3D entity is made with +0x80 pointing back here and +0x24 one above
                 // this entity's.
@@ -980,12 +980,12 @@ namespace Recompiled
 
                 if (c.V0 != 0)
                 {
-                    ram.WriteU32((uint)(c.S2 + 0x00000204), (c.S3));
+                    ram.WriteU32(c.S2 + 0x00000204, (c.S3));
                 }
                 else
                 {
-                    ram.WriteU32((uint)(c.S2 + 0x00000204), (c.S3));
-                    c.V1 = (uint)(ram.ReadU16((uint)(c.S2 + 0x0000002C)));
+                    ram.WriteU32(c.S2 + 0x00000204, (c.S3));
+                    c.V1 = (uint)(ram.ReadU16(c.S2 + 0x0000002C));
                     c.V0 = 0x00000005;
                     if (c.V1 != c.V0)
                     {
@@ -1007,22 +1007,22 @@ namespace Recompiled
                             c.A2 = c.S0;
                             c.RA = 0x801D1D50;
                             TE4_CreateEntityFromEntity(c, m);
-                            ram.WriteU32((uint)(c.S0 + 0x00000080), (c.S2));
-                            c.V0 = (uint)(ram.ReadU16((uint)(c.S2 + 0x00000024)));
+                            ram.WriteU32(c.S0 + 0x00000080, (c.S2));
+                            c.V0 = (uint)(ram.ReadU16(c.S2 + 0x00000024));
                             c.V0 = c.V0 + 0x00000001;
-                            ram.WriteU16((uint)(c.S0 + 0x00000024), (ushort)(c.V0));
+                            ram.WriteU16(c.S0 + 0x00000024, (ushort)(c.V0));
                         }
                     }
                 }
             }
 
         L_Exit:
-            c.RA = (uint)(ram.ReadU32((uint)(c.SP + 0x24)));
-            c.S4 = (uint)(ram.ReadU32((uint)(c.SP + 0x20)));
-            c.S3 = (uint)(ram.ReadU32((uint)(c.SP + 0x1C)));
-            c.S2 = (uint)(ram.ReadU32((uint)(c.SP + 0x18)));
-            c.S1 = (uint)(ram.ReadU32((uint)(c.SP + 0x14)));
-            c.S0 = (uint)(ram.ReadU32((uint)(c.SP + 0x10)));
+            c.RA = ram.ReadU32(c.SP + 0x24);
+            c.S4 = ram.ReadU32(c.SP + 0x20);
+            c.S3 = ram.ReadU32(c.SP + 0x1C);
+            c.S2 = ram.ReadU32(c.SP + 0x18);
+            c.S1 = ram.ReadU32(c.SP + 0x14);
+            c.S0 = ram.ReadU32(c.SP + 0x10);
             c.SP += 0x28;
         }
 #endif

@@ -19,7 +19,7 @@ namespace Recompiled {
         {
             PSMemory a = (PSMemory)m;
             // func TE4_UnkRecursivePrimFunc2
-            c.SP = (uint)(c.SP - 64u); // addiu $sp,$sp,-0x40
+            c.SP = c.SP - 64u; // addiu $sp,$sp,-0x40
             // Saves S0-S7, FP and RA in a 64-byte frame, and leaves SP+16 free for T4 across the
             // recursive call.
             a.WriteU32(c.SP + 44u, c.S5); // sw $s5,0x2c($sp)
@@ -55,7 +55,7 @@ namespace Recompiled {
                 c.S4 = c.S7; // move $s4,$s7
                 // Corner colours at source +4, +16, +28 and +40 go to colour grid entries 0, 2, 6
                 // and 8. Entries are 4 bytes each in rows of 12 bytes.
-                c.S7 = (uint)(c.S7 + 52u); // addiu.u $s7,$s7,0x34
+                c.S7 = c.S7 + 52u; // addiu.u $s7,$s7,0x34
                 c.S2 = c.S7; // move $s2,$s7
                 // The lwl/lwr pair together loads all four bytes at base+0..+3 at any alignment.
                 // Neither half alone replaces the whole register, so the two must stay paired, as
@@ -76,14 +76,14 @@ namespace Recompiled {
                 c.V0 = a.ReadWordRight(c.V0, c.S5 + 40u); // lwr $v0,0x28($s5)
                 a.WriteWordLeft(c.S2 + 35u, c.V0); // swl $v0,0x23($s2)
                 a.WriteWordRight(c.S2 + 32u, c.V0); // swr $v0,0x20($s2)
-                c.S7 = (uint)(c.S7 + 36u); // addiu.u $s7,$s7,0x24
+                c.S7 = c.S7 + 36u; // addiu.u $s7,$s7,0x24
                 c.S3 = c.S7; // move $s3,$s7
-                c.S7 = (uint)(c.S7 + 36u); // addiu.u $s7,$s7,0x24
+                c.S7 = c.S7 + 36u; // addiu.u $s7,$s7,0x24
                 c.S1 = c.S7; // move $s1,$s7
-                c.S7 = (uint)(c.S7 + 20u); // addiu.u $s7,$s7,0x14
+                c.S7 = c.S7 + 20u; // addiu.u $s7,$s7,0x14
                 c.A3 = c.S4; // move $a3,$s4
                 c.A2 = c.S5; // move $a2,$s5
-                c.T0 = (uint)(c.S5 + 48u); // addiu.u $t0,$s5,0x30
+                c.T0 = c.S5 + 48u; // addiu.u $t0,$s5,0x30
                 // Each midpoint is (a + b + 1) >> 1 per byte, rounding halves up. For example 10
                 // and 13 give 12, and 255 and 255 give 255, so the result always fits a byte. Only
                 // bytes 0-2 of each colour word are averaged, and byte 3 of a new entry keeps what
@@ -92,67 +92,67 @@ namespace Recompiled {
                 c.V1 = a.ReadU8(c.S2 + 8u); // lbu $v1,0x8($s2)
                 c.A0 = a.ReadU8(c.S2 + 9u); // lbu $a0,0x9($s2)
                 c.V0 = (uint)(c.V0 + c.V1); // addu $v0,$v0,$v1
-                c.V0 = (uint)(c.V0 + 1u); // addiu.u $v0,$v0,0x1
+                c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.V1 = a.ReadU8(c.S2 + 1u); // lbu $v1,0x1($s2)
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU8(c.S2 + 4u, (byte)c.V0); // sb $v0,0x4($s2)
                 c.V0 = a.ReadU8(c.S2 + 2u); // lbu $v0,0x2($s2)
                 c.V1 = (uint)(c.V1 + c.A0); // addu $v1,$v1,$a0
-                c.V1 = (uint)(c.V1 + 1u); // addiu.u $v1,$v1,0x1
+                c.V1 = c.V1 + 1u; // addiu.u $v1,$v1,0x1
                 c.A0 = a.ReadU8(c.S2 + 10u); // lbu $a0,0xa($s2)
                 c.V1 = (uint)((int)c.V1 >> 1); // sra $v1,$v1,0x1
                 a.WriteU8(c.S2 + 5u, (byte)c.V1); // sb $v1,0x5($s2)
                 c.V1 = a.ReadU8(c.S2 + 24u); // lbu $v1,0x18($s2)
                 c.V0 = (uint)(c.V0 + c.A0); // addu $v0,$v0,$a0
-                c.V0 = (uint)(c.V0 + 1u); // addiu.u $v0,$v0,0x1
+                c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.A0 = a.ReadU8(c.S2 + 32u); // lbu $a0,0x20($s2)
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU8(c.S2 + 6u, (byte)c.V0); // sb $v0,0x6($s2)
                 c.V0 = a.ReadU8(c.S2 + 25u); // lbu $v0,0x19($s2)
                 c.V1 = (uint)(c.V1 + c.A0); // addu $v1,$v1,$a0
-                c.V1 = (uint)(c.V1 + 1u); // addiu.u $v1,$v1,0x1
+                c.V1 = c.V1 + 1u; // addiu.u $v1,$v1,0x1
                 c.A0 = a.ReadU8(c.S2 + 33u); // lbu $a0,0x21($s2)
                 c.V1 = (uint)((int)c.V1 >> 1); // sra $v1,$v1,0x1
                 a.WriteU8(c.S2 + 28u, (byte)c.V1); // sb $v1,0x1c($s2)
                 c.V1 = a.ReadU8(c.S2 + 26u); // lbu $v1,0x1a($s2)
                 c.V0 = (uint)(c.V0 + c.A0); // addu $v0,$v0,$a0
-                c.V0 = (uint)(c.V0 + 1u); // addiu.u $v0,$v0,0x1
+                c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.A0 = a.ReadU8(c.S2 + 34u); // lbu $a0,0x22($s2)
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU8(c.S2 + 29u, (byte)c.V0); // sb $v0,0x1d($s2)
                 c.V0 = a.ReadU8(c.S2); // lbu $v0,0x0($s2)
                 c.V1 = (uint)(c.V1 + c.A0); // addu $v1,$v1,$a0
-                c.V1 = (uint)(c.V1 + 1u); // addiu.u $v1,$v1,0x1
+                c.V1 = c.V1 + 1u; // addiu.u $v1,$v1,0x1
                 c.A0 = a.ReadU8(c.S2 + 24u); // lbu $a0,0x18($s2)
                 c.V1 = (uint)((int)c.V1 >> 1); // sra $v1,$v1,0x1
                 a.WriteU8(c.S2 + 30u, (byte)c.V1); // sb $v1,0x1e($s2)
                 c.V1 = a.ReadU8(c.S2 + 1u); // lbu $v1,0x1($s2)
                 c.V0 = (uint)(c.V0 + c.A0); // addu $v0,$v0,$a0
-                c.V0 = (uint)(c.V0 + 1u); // addiu.u $v0,$v0,0x1
+                c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.A0 = a.ReadU8(c.S2 + 25u); // lbu $a0,0x19($s2)
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU8(c.S2 + 12u, (byte)c.V0); // sb $v0,0xc($s2)
                 c.V0 = a.ReadU8(c.S2 + 2u); // lbu $v0,0x2($s2)
                 c.V1 = (uint)(c.V1 + c.A0); // addu $v1,$v1,$a0
-                c.V1 = (uint)(c.V1 + 1u); // addiu.u $v1,$v1,0x1
+                c.V1 = c.V1 + 1u; // addiu.u $v1,$v1,0x1
                 c.A0 = a.ReadU8(c.S2 + 26u); // lbu $a0,0x1a($s2)
                 c.V1 = (uint)((int)c.V1 >> 1); // sra $v1,$v1,0x1
                 a.WriteU8(c.S2 + 13u, (byte)c.V1); // sb $v1,0xd($s2)
                 c.V0 = (uint)(c.V0 + c.A0); // addu $v0,$v0,$a0
-                c.V0 = (uint)(c.V0 + 1u); // addiu.u $v0,$v0,0x1
+                c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU8(c.S2 + 14u, (byte)c.V0); // sb $v0,0xe($s2)
                 c.V0 = a.ReadU8(c.S2 + 8u); // lbu $v0,0x8($s2)
                 c.V1 = a.ReadU8(c.S2 + 32u); // lbu $v1,0x20($s2)
                 c.A0 = a.ReadU8(c.S2 + 33u); // lbu $a0,0x21($s2)
                 c.V0 = (uint)(c.V0 + c.V1); // addu $v0,$v0,$v1
-                c.V0 = (uint)(c.V0 + 1u); // addiu.u $v0,$v0,0x1
+                c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.V1 = a.ReadU8(c.S2 + 9u); // lbu $v1,0x9($s2)
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU8(c.S2 + 20u, (byte)c.V0); // sb $v0,0x14($s2)
                 c.V0 = a.ReadU8(c.S2 + 10u); // lbu $v0,0xa($s2)
                 c.V1 = (uint)(c.V1 + c.A0); // addu $v1,$v1,$a0
-                c.V1 = (uint)(c.V1 + 1u); // addiu.u $v1,$v1,0x1
+                c.V1 = c.V1 + 1u; // addiu.u $v1,$v1,0x1
                 c.A0 = a.ReadU8(c.S2 + 34u); // lbu $a0,0x22($s2)
                 c.V1 = (uint)((int)c.V1 >> 1); // sra $v1,$v1,0x1
                 a.WriteU8(c.S2 + 21u, (byte)c.V1); // sb $v1,0x15($s2)
@@ -160,24 +160,24 @@ namespace Recompiled {
                 // back from memory, so both must be stored before it.
                 c.V1 = a.ReadU8(c.S2 + 12u); // lbu $v1,0xc($s2)
                 c.V0 = (uint)(c.V0 + c.A0); // addu $v0,$v0,$a0
-                c.V0 = (uint)(c.V0 + 1u); // addiu.u $v0,$v0,0x1
+                c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.A0 = a.ReadU8(c.S2 + 20u); // lbu $a0,0x14($s2)
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU8(c.S2 + 22u, (byte)c.V0); // sb $v0,0x16($s2)
                 c.V0 = a.ReadU8(c.S2 + 21u); // lbu $v0,0x15($s2)
                 c.V1 = (uint)(c.V1 + c.A0); // addu $v1,$v1,$a0
-                c.V1 = (uint)(c.V1 + 1u); // addiu.u $v1,$v1,0x1
+                c.V1 = c.V1 + 1u; // addiu.u $v1,$v1,0x1
                 c.A0 = a.ReadU8(c.S2 + 13u); // lbu $a0,0xd($s2)
                 c.V1 = (uint)((int)c.V1 >> 1); // sra $v1,$v1,0x1
                 a.WriteU8(c.S2 + 16u, (byte)c.V1); // sb $v1,0x10($s2)
                 c.V1 = a.ReadU8(c.S2 + 22u); // lbu $v1,0x16($s2)
                 c.A0 = (uint)(c.A0 + c.V0); // addu $a0,$a0,$v0
-                c.A0 = (uint)(c.A0 + 1u); // addiu.u $a0,$a0,0x1
+                c.A0 = c.A0 + 1u; // addiu.u $a0,$a0,0x1
                 c.V0 = a.ReadU8(c.S2 + 14u); // lbu $v0,0xe($s2)
                 c.A0 = (uint)((int)c.A0 >> 1); // sra $a0,$a0,0x1
                 a.WriteU8(c.S2 + 17u, (byte)c.A0); // sb $a0,0x11($s2)
                 c.V0 = (uint)(c.V0 + c.V1); // addu $v0,$v0,$v1
-                c.V0 = (uint)(c.V0 + 1u); // addiu.u $v0,$v0,0x1
+                c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU8(c.S2 + 18u, (byte)c.V0); // sb $v0,0x12($s2)
                 // Texture coordinate pairs at source +12, +24, +36 and +48 go to UV grid entries
@@ -204,49 +204,49 @@ namespace Recompiled {
                 c.V1 = a.ReadU8(c.S1 + 4u); // lbu $v1,0x4($s1)
                 c.A0 = a.ReadU8(c.S1 + 5u); // lbu $a0,0x5($s1)
                 c.V0 = (uint)(c.V0 + c.V1); // addu $v0,$v0,$v1
-                c.V0 = (uint)(c.V0 + 1u); // addiu.u $v0,$v0,0x1
+                c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.V1 = a.ReadU8(c.S1 + 1u); // lbu $v1,0x1($s1)
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU8(c.S1 + 2u, (byte)c.V0); // sb $v0,0x2($s1)
                 c.V0 = a.ReadU8(c.S1 + 12u); // lbu $v0,0xc($s1)
                 c.V1 = (uint)(c.V1 + c.A0); // addu $v1,$v1,$a0
-                c.V1 = (uint)(c.V1 + 1u); // addiu.u $v1,$v1,0x1
+                c.V1 = c.V1 + 1u; // addiu.u $v1,$v1,0x1
                 c.A0 = a.ReadU8(c.S1 + 16u); // lbu $a0,0x10($s1)
                 c.V1 = (uint)((int)c.V1 >> 1); // sra $v1,$v1,0x1
                 a.WriteU8(c.S1 + 3u, (byte)c.V1); // sb $v1,0x3($s1)
                 c.V0 = (uint)(c.V0 + c.A0); // addu $v0,$v0,$a0
-                c.V0 = (uint)(c.V0 + 1u); // addiu.u $v0,$v0,0x1
+                c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU8(c.S1 + 14u, (byte)c.V0); // sb $v0,0xe($s1)
                 c.V0 = a.ReadU8(c.S1 + 13u); // lbu $v0,0xd($s1)
                 c.V1 = a.ReadU8(c.S1 + 17u); // lbu $v1,0x11($s1)
                 c.A0 = a.ReadU8(c.S1 + 12u); // lbu $a0,0xc($s1)
                 c.V0 = (uint)(c.V0 + c.V1); // addu $v0,$v0,$v1
-                c.V0 = (uint)(c.V0 + 1u); // addiu.u $v0,$v0,0x1
+                c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.V1 = a.ReadU8(c.S1); // lbu $v1,0x0($s1)
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU8(c.S1 + 15u, (byte)c.V0); // sb $v0,0xf($s1)
                 c.V0 = a.ReadU8(c.S1 + 1u); // lbu $v0,0x1($s1)
                 c.V1 = (uint)(c.V1 + c.A0); // addu $v1,$v1,$a0
-                c.V1 = (uint)(c.V1 + 1u); // addiu.u $v1,$v1,0x1
+                c.V1 = c.V1 + 1u; // addiu.u $v1,$v1,0x1
                 c.A0 = a.ReadU8(c.S1 + 13u); // lbu $a0,0xd($s1)
                 c.V1 = (uint)((int)c.V1 >> 1); // sra $v1,$v1,0x1
                 a.WriteU8(c.S1 + 6u, (byte)c.V1); // sb $v1,0x6($s1)
                 c.V1 = a.ReadU8(c.S1 + 4u); // lbu $v1,0x4($s1)
                 c.V0 = (uint)(c.V0 + c.A0); // addu $v0,$v0,$a0
-                c.V0 = (uint)(c.V0 + 1u); // addiu.u $v0,$v0,0x1
+                c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.A0 = a.ReadU8(c.S1 + 16u); // lbu $a0,0x10($s1)
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU8(c.S1 + 7u, (byte)c.V0); // sb $v0,0x7($s1)
                 c.V0 = a.ReadU8(c.S1 + 5u); // lbu $v0,0x5($s1)
                 c.V1 = (uint)(c.V1 + c.A0); // addu $v1,$v1,$a0
-                c.V1 = (uint)(c.V1 + 1u); // addiu.u $v1,$v1,0x1
+                c.V1 = c.V1 + 1u; // addiu.u $v1,$v1,0x1
                 c.A0 = a.ReadU8(c.S1 + 17u); // lbu $a0,0x11($s1)
                 c.V1 = (uint)((int)c.V1 >> 1); // sra $v1,$v1,0x1
                 a.WriteU8(c.S1 + 10u, (byte)c.V1); // sb $v1,0xa($s1)
                 c.V1 = a.ReadU8(c.S1 + 6u); // lbu $v1,0x6($s1)
                 c.V0 = (uint)(c.V0 + c.A0); // addu $v0,$v0,$a0
-                c.V0 = (uint)(c.V0 + 1u); // addiu.u $v0,$v0,0x1
+                c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.A0 = a.ReadU8(c.S1 + 10u); // lbu $a0,0xa($s1)
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU8(c.S1 + 11u, (byte)c.V0); // sb $v0,0xb($s1)
@@ -254,12 +254,12 @@ namespace Recompiled {
                 // written just above.
                 c.V0 = a.ReadU8(c.S1 + 7u); // lbu $v0,0x7($s1)
                 c.V1 = (uint)(c.V1 + c.A0); // addu $v1,$v1,$a0
-                c.V1 = (uint)(c.V1 + 1u); // addiu.u $v1,$v1,0x1
+                c.V1 = c.V1 + 1u; // addiu.u $v1,$v1,0x1
                 c.A0 = a.ReadU8(c.S1 + 11u); // lbu $a0,0xb($s1)
                 c.V1 = (uint)((int)c.V1 >> 1); // sra $v1,$v1,0x1
                 a.WriteU8(c.S1 + 8u, (byte)c.V1); // sb $v1,0x8($s1)
                 c.V0 = (uint)(c.V0 + c.A0); // addu $v0,$v0,$a0
-                c.V0 = (uint)(c.V0 + 1u); // addiu.u $v0,$v0,0x1
+                c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU8(c.S1 + 9u, (byte)c.V0); // sb $v0,0x9($s1)
                 // Positions at source +8, +20, +32 and +44 go to position grid entries 0, 2, 6 and
@@ -287,43 +287,43 @@ namespace Recompiled {
                 c.V0 = (uint)(short)a.ReadU16(c.S3 + 8u); // lh $v0,0x8($s3)
                 c.A0 = (uint)(short)a.ReadU16(c.S3 + 10u); // lh $a0,0xa($s3)
                 c.V1 = (uint)(c.V1 + c.V0); // addu $v1,$v1,$v0
-                c.V1 = (uint)(c.V1 + 1u); // addiu.u $v1,$v1,0x1
+                c.V1 = c.V1 + 1u; // addiu.u $v1,$v1,0x1
                 c.V0 = (uint)(short)a.ReadU16(c.S3 + 2u); // lh $v0,0x2($s3)
                 c.V1 = (uint)((int)c.V1 >> 1); // sra $v1,$v1,0x1
                 a.WriteU16(c.S3 + 4u, (ushort)c.V1); // sh $v1,0x4($s3)
                 c.V0 = (uint)(c.V0 + c.A0); // addu $v0,$v0,$a0
-                c.V0 = (uint)(c.V0 + 1u); // addiu.u $v0,$v0,0x1
+                c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU16(c.S3 + 6u, (ushort)c.V0); // sh $v0,0x6($s3)
                 c.V0 = (uint)(short)a.ReadU16(c.S3 + 24u); // lh $v0,0x18($s3)
                 c.V1 = (uint)(short)a.ReadU16(c.S3 + 32u); // lh $v1,0x20($s3)
                 c.A0 = (uint)(short)a.ReadU16(c.S3 + 34u); // lh $a0,0x22($s3)
                 c.V0 = (uint)(c.V0 + c.V1); // addu $v0,$v0,$v1
-                c.V0 = (uint)(c.V0 + 1u); // addiu.u $v0,$v0,0x1
+                c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.V1 = (uint)(short)a.ReadU16(c.S3 + 26u); // lh $v1,0x1a($s3)
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU16(c.S3 + 28u, (ushort)c.V0); // sh $v0,0x1c($s3)
                 c.V0 = (uint)(short)a.ReadU16(c.S3); // lh $v0,0x0($s3)
                 c.V1 = (uint)(c.V1 + c.A0); // addu $v1,$v1,$a0
-                c.V1 = (uint)(c.V1 + 1u); // addiu.u $v1,$v1,0x1
+                c.V1 = c.V1 + 1u; // addiu.u $v1,$v1,0x1
                 c.A0 = (uint)(short)a.ReadU16(c.S3 + 24u); // lh $a0,0x18($s3)
                 c.V1 = (uint)((int)c.V1 >> 1); // sra $v1,$v1,0x1
                 a.WriteU16(c.S3 + 30u, (ushort)c.V1); // sh $v1,0x1e($s3)
                 c.V1 = (uint)(short)a.ReadU16(c.S3 + 2u); // lh $v1,0x2($s3)
                 c.V0 = (uint)(c.V0 + c.A0); // addu $v0,$v0,$a0
-                c.V0 = (uint)(c.V0 + 1u); // addiu.u $v0,$v0,0x1
+                c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.A0 = (uint)(short)a.ReadU16(c.S3 + 26u); // lh $a0,0x1a($s3)
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU16(c.S3 + 12u, (ushort)c.V0); // sh $v0,0xc($s3)
                 c.V0 = (uint)(short)a.ReadU16(c.S3 + 8u); // lh $v0,0x8($s3)
                 c.V1 = (uint)(c.V1 + c.A0); // addu $v1,$v1,$a0
-                c.V1 = (uint)(c.V1 + 1u); // addiu.u $v1,$v1,0x1
+                c.V1 = c.V1 + 1u; // addiu.u $v1,$v1,0x1
                 c.A0 = (uint)(short)a.ReadU16(c.S3 + 32u); // lh $a0,0x20($s3)
                 c.V1 = (uint)((int)c.V1 >> 1); // sra $v1,$v1,0x1
                 a.WriteU16(c.S3 + 14u, (ushort)c.V1); // sh $v1,0xe($s3)
                 c.V1 = (uint)(short)a.ReadU16(c.S3 + 10u); // lh $v1,0xa($s3)
                 c.V0 = (uint)(c.V0 + c.A0); // addu $v0,$v0,$a0
-                c.V0 = (uint)(c.V0 + 1u); // addiu.u $v0,$v0,0x1
+                c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.A0 = (uint)(short)a.ReadU16(c.S3 + 34u); // lh $a0,0x22($s3)
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU16(c.S3 + 20u, (ushort)c.V0); // sh $v0,0x14($s3)
@@ -331,18 +331,18 @@ namespace Recompiled {
                 // be stored first.
                 c.V0 = (uint)(short)a.ReadU16(c.S3 + 20u); // lh $v0,0x14($s3)
                 c.V1 = (uint)(c.V1 + c.A0); // addu $v1,$v1,$a0
-                c.V1 = (uint)(c.V1 + 1u); // addiu.u $v1,$v1,0x1
+                c.V1 = c.V1 + 1u; // addiu.u $v1,$v1,0x1
                 c.A0 = (uint)(short)a.ReadU16(c.S3 + 12u); // lh $a0,0xc($s3)
                 c.V1 = (uint)((int)c.V1 >> 1); // sra $v1,$v1,0x1
                 a.WriteU16(c.S3 + 22u, (ushort)c.V1); // sh $v1,0x16($s3)
                 c.V1 = (uint)(short)a.ReadU16(c.S3 + 22u); // lh $v1,0x16($s3)
                 c.A0 = (uint)(c.A0 + c.V0); // addu $a0,$a0,$v0
-                c.A0 = (uint)(c.A0 + 1u); // addiu.u $a0,$a0,0x1
+                c.A0 = c.A0 + 1u; // addiu.u $a0,$a0,0x1
                 c.V0 = (uint)(short)a.ReadU16(c.S3 + 14u); // lh $v0,0xe($s3)
                 c.A0 = (uint)((int)c.A0 >> 1); // sra $a0,$a0,0x1
                 a.WriteU16(c.S3 + 16u, (ushort)c.A0); // sh $a0,0x10($s3)
                 c.V0 = (uint)(c.V0 + c.V1); // addu $v0,$v0,$v1
-                c.V0 = (uint)(c.V0 + 1u); // addiu.u $v0,$v0,0x1
+                c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU16(c.S3 + 18u, (ushort)c.V0); // sh $v0,0x12($s3)
                 // Copies the whole 52-byte source into the working piece: three 16-byte passes
@@ -359,33 +359,33 @@ namespace Recompiled {
                     a.WriteU32(c.A3 + 4u, c.V1); // sw $v1,0x4($a3)
                     a.WriteU32(c.A3 + 8u, c.A0); // sw $a0,0x8($a3)
                     a.WriteU32(c.A3 + 12u, c.A1); // sw $a1,0xc($a3)
-                    c.A2 = (uint)(c.A2 + 16u); // addiu.u $a2,$a2,0x10
+                    c.A2 = c.A2 + 16u; // addiu.u $a2,$a2,0x10
                     if (c.A2 == c.T0) break; // beq $a2,$t0,0x8015bfdc [IS_DELAY_SLOT]
-                    c.A3 = (uint)(c.A3 + 16u); // addiu.u $a3,$a3,0x10 [delay slot]
+                    c.A3 = c.A3 + 16u; // addiu.u $a3,$a3,0x10 [delay slot]
                 } while (true);
                 // Inside the loop the delay-slot add runs only when the loop goes on, so it is
                 // done once here. This brings A3 to +48 before the last word is stored.
-                c.A3 = (uint)(c.A3 + 16u); // addiu.u $a3,$a3,0x10
+                c.A3 = c.A3 + 16u; // addiu.u $a3,$a3,0x10
                 c.V0 = a.ReadU32(c.A2); // lw $v0,0x0($a2)
                 a.WriteU32(c.A3, c.V0); // sw $v0,0x0($a3)
                 // Table of 16-bit grid indices, four per piece. S0 advances 8 bytes per piece
                 // across up to four pieces.
                 c.S0 = 2149056512u; // lui $s0,0x8018
-                c.S0 = (uint)(c.S0 + 6040u); // addiu $s0,$s0,0x1798
+                c.S0 = c.S0 + 6040u; // addiu $s0,$s0,0x1798
                 // S6 counts finished pieces, and the loop ends after four.
                 c.S6 = 0u; // move $s6,$zero
                 // FP marks +48 of the working piece, where the leaf copy loop stops before its
                 // last word.
-                c.FP = (uint)(c.S4 + 48u); // addiu.u $fp,$s4,0x30
+                c.FP = c.S4 + 48u; // addiu.u $fp,$s4,0x30
                 while (true)
                 {
                     Interrupts.Poll(c, m);
                     c.A0 = (uint)(short)a.ReadU16(c.S0); // lh $a0,0x0($s0)
-                    c.S0 = (uint)(c.S0 + 2u); // addiu.u $s0,$s0,0x2
+                    c.S0 = c.S0 + 2u; // addiu.u $s0,$s0,0x2
                     c.A1 = (uint)(short)a.ReadU16(c.S0); // lh $a1,0x2($s0)
-                    c.S0 = (uint)(c.S0 + 2u); // addiu.u $s0,$s0,0x2
+                    c.S0 = c.S0 + 2u; // addiu.u $s0,$s0,0x2
                     c.A2 = (uint)(short)a.ReadU16(c.S0); // lh $a2,0x4($s0)
-                    c.S0 = (uint)(c.S0 + 2u); // addiu.u $s0,$s0,0x2
+                    c.S0 = c.S0 + 2u; // addiu.u $s0,$s0,0x2
                     c.V1 = (uint)(short)a.ReadU16(c.S0); // lh $v1,0x6($s0)
                     // Each index is scaled by 2 into the UV grid and by 4 into the position and
                     // colour grids.
@@ -469,9 +469,9 @@ namespace Recompiled {
                     // out.
                     if (c.T4 != c.V0) // bne $t4,$v0,im4Quad_Setup_package_2 [IS_DELAY_SLOT]
                     {
-                        c.S0 = (uint)(c.S0 + 2u); // addiu $s0,$s0,0x2 [delay slot]
+                        c.S0 = c.S0 + 2u; // addiu $s0,$s0,0x2 [delay slot]
                         c.A0 = c.S4; // move $a0,$s4
-                        c.A1 = (uint)(c.T4 - 1u); // addiu $a1,$t4,-0x1
+                        c.A1 = c.T4 - 1u; // addiu $a1,$t4,-0x1
                         c.A2 = c.T3; // move $a2,$t3
                         // The callee's scratch starts at S7, past this level's grids. Its writes
                         // therefore leave the grids needed for the remaining pieces intact.
@@ -485,11 +485,11 @@ namespace Recompiled {
                         // chain ends.
                         c.T3 = c.V0; // move $t3,$v0
                         c.T4 = a.ReadU32(c.SP + 16u); // lw $t4,0x10($sp)
-                        c.S6 = (uint)(c.S6 + 1u); // addiu $s6,$s6,0x1
+                        c.S6 = c.S6 + 1u; // addiu $s6,$s6,0x1
                     }
                     else
                     {
-                        c.S0 = (uint)(c.S0 + 2u); // addiu $s0,$s0,0x2 [delay slot]
+                        c.S0 = c.S0 + 2u; // addiu $s0,$s0,0x2 [delay slot]
                         // The first word of the output primitive is read before the copy
                         // overwrites it. It is written back afterwards and taken as the next
                         // output primitive.
@@ -507,11 +507,11 @@ namespace Recompiled {
                             a.WriteU32(c.A3 + 4u, c.V1); // sw $v1,0x4($a3)
                             a.WriteU32(c.A3 + 8u, c.A0); // sw $a0,0x8($a3)
                             a.WriteU32(c.A3 + 12u, c.A1); // sw $a1,0xc($a3)
-                            c.A2 = (uint)(c.A2 + 16u); // addiu.u $a2,$a2,0x10
+                            c.A2 = c.A2 + 16u; // addiu.u $a2,$a2,0x10
                             if (c.A2 == c.FP) break; // beq $a2,$fp,0x8015c0e4 [IS_DELAY_SLOT]
-                            c.A3 = (uint)(c.A3 + 16u); // addiu.u $a3,$a3,0x10 [delay slot]
+                            c.A3 = c.A3 + 16u; // addiu.u $a3,$a3,0x10 [delay slot]
                         } while (true);
-                        c.A3 = (uint)(c.A3 + 16u); // addiu.u $a3,$a3,0x10
+                        c.A3 = c.A3 + 16u; // addiu.u $a3,$a3,0x10
                         c.V0 = a.ReadU32(c.A2); // lw $v0,0x0($a2)
                         a.WriteU32(c.A3, c.V0); // sw $v0,0x0($a3)
                         // Restores the first word, so only the other 48 bytes of the output
@@ -522,11 +522,11 @@ namespace Recompiled {
                         // were written.
                         if (c.T3 == 0u) // bnez $t3,im4Quad_Setup_package_3 [IS_DELAY_SLOT]
                         {
-                            c.S6 = (uint)(c.S6 + 1u); // addiu $s6,$s6,0x1 [delay slot]
+                            c.S6 = c.S6 + 1u; // addiu $s6,$s6,0x1 [delay slot]
                             c.V0 = 0u; // move $v0,$zero
                             break;
                         }
-                        c.S6 = (uint)(c.S6 + 1u); // addiu $s6,$s6,0x1 [delay slot]
+                        c.S6 = c.S6 + 1u; // addiu $s6,$s6,0x1 [delay slot]
                     }
                     // Goes on to the next piece until all four are done. V0 holds the current next
                     // output primitive on both paths.
@@ -551,7 +551,7 @@ namespace Recompiled {
             c.S2 = a.ReadU32(c.SP + 32u); // lw $s2,0x20($sp)
             c.S1 = a.ReadU32(c.SP + 28u); // lw $s1,0x1c($sp)
             c.S0 = a.ReadU32(c.SP + 24u); // lw $s0,0x18($sp)
-            c.SP = (uint)(c.SP + 64u); // addiu.u $sp,$sp,0x40
+            c.SP = c.SP + 64u; // addiu.u $sp,$sp,0x40
         }
     }
 }

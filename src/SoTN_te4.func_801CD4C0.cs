@@ -389,7 +389,7 @@ namespace Recompiled {
             }
             c.V0 = a.ReadU32((c.S1 + 8u));
             c.A0 = 2147745792u;
-            c.A0 = (uint)a.ReadU32(c.A0 - 14252u);
+            c.A0 = a.ReadU32(c.A0 - 14252u);
             // Adding the sign bit before the shift halves toward zero, and the larger half is
             // kept. 0x9000 becomes 0x4800, 0xC000 becomes 0x6000, and -5 becomes -5 - (-2) = -3.
             c.V1 = c.V0 >> 31;
@@ -477,7 +477,7 @@ namespace Recompiled {
                 goto L18;
             }
             c.V0 = 2147745792u;
-            c.V0 = (uint)a.ReadU32(c.V0 - 14252u);
+            c.V0 = a.ReadU32(c.V0 - 14252u);
             c.V0 = c.V0 & 3u;
             // A fragment is attempted only when the low two bits of the global word are zero, one
             // value in four.
@@ -612,11 +612,11 @@ namespace Recompiled {
                 a.WriteU16((c.S1 + 46u), (ushort)0u);
             }
             L18: ;
-            c.RA = (uint)a.ReadU32((c.SP + 32u));
-            c.S3 = (uint)a.ReadU32((c.SP + 28u));
-            c.S2 = (uint)a.ReadU32((c.SP + 24u));
-            c.S1 = (uint)a.ReadU32((c.SP + 20u));
-            c.S0 = (uint)a.ReadU32((c.SP + 16u));
+            c.RA = a.ReadU32((c.SP + 32u));
+            c.S3 = a.ReadU32((c.SP + 28u));
+            c.S2 = a.ReadU32((c.SP + 24u));
+            c.S1 = a.ReadU32((c.SP + 20u));
+            c.S0 = a.ReadU32((c.SP + 16u));
             c.SP = c.SP + 40u;
         }
 #endif
@@ -647,8 +647,8 @@ namespace Recompiled {
             // its entity 42 at exactly its own address + 188.
             c.V1 = (uint)a.ReadU16((c.S0 - 168u));
             c.V0 = (uint)(short)a.ReadU16((c.S0 - 102u));
-            c.A0 = (uint)a.ReadU32((c.S0 - 188u));
-            c.A1 = (uint)a.ReadU32((c.S0 - 184u));
+            c.A0 = a.ReadU32((c.S0 - 188u));
+            c.A1 = a.ReadU32((c.S0 - 184u));
             a.WriteU16((c.S0 + 20u), (ushort)c.V1);
             a.WriteU32(c.S0, c.A0);
             a.WriteU32((c.S0 + 4u), c.A1);
@@ -687,8 +687,8 @@ namespace Recompiled {
                 TE4_DestroyEntity(c, m);
             }
             L1: ;
-            c.RA = (uint)a.ReadU32((c.SP + 20u));
-            c.S0 = (uint)a.ReadU32((c.SP + 16u));
+            c.RA = a.ReadU32((c.SP + 20u));
+            c.S0 = a.ReadU32((c.SP + 16u));
             c.SP = c.SP + 24u;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -736,8 +736,8 @@ namespace Recompiled {
             c.V0 = c.V0 + c.V1;
             a.WriteU32((c.S0 + 156u), c.V0);
             L1: ;
-            c.RA = (uint)a.ReadU32((c.SP + 20u));
-            c.S0 = (uint)a.ReadU32((c.SP + 16u));
+            c.RA = a.ReadU32((c.SP + 20u));
+            c.S0 = a.ReadU32((c.SP + 16u));
             c.SP = c.SP + 24u;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -37,12 +37,12 @@ public static partial class SoTN_top
         } else {
             c.S4 = c.V0 >> 12;
             c.A0 = 0x80180000u;
-            c.A0 = (uint)(c.A0 + 0x994u);
+            c.A0 = c.A0 + 0x994u;
             c.RA = 0x801a93e0u;
             InitializeEntity_top(c, m);
             c.V0 = 0x80090000u;
             c.V0 = (uint)ps.ReadU16(c.V0 + 0x7408u);
-            c.V0 = (uint)(c.V0 - 0x14u);
+            c.V0 = c.V0 - 0x14u;
             ps.WriteU16(c.S1 + 0x24u, (ushort)c.V0);
             c.V0 = c.S4 & 0xffffu;
             c.At = 0x80180000u;
@@ -79,7 +79,7 @@ public static partial class SoTN_top
         c.V0 = c.S2 << 2;
         c.At = 0x80180000u;
         c.At = (uint)(c.At + c.V0);
-        c.A0 = (uint)ps.ReadU32(c.At + 0xb54u);
+        c.A0 = ps.ReadU32(c.At + 0xb54u);
         c.A1 = c.S1;
         c.RA = 0x801a948cu;
         AnimateEntity_top(c, m);
@@ -89,8 +89,8 @@ public static partial class SoTN_top
         c.V0 = (uint)ps.ReadU16(c.S1 + 0x44u);
         if (c.V0 != 0) {
             c.A0 = 0x80080000u;
-            c.A0 = (uint)(c.A0 - 0x27a8u);
-            c.A1 = (uint)(c.A0 + 0x1780u);
+            c.A0 = c.A0 - 0x27a8u;
+            c.A1 = c.A0 + 0x1780u;
             c.RA = 0x801a94acu;
             AllocEntity_top(c, m);
             c.S0 = c.V0;
@@ -113,7 +113,7 @@ public static partial class SoTN_top
             // Kinds 2 to 9 use the jump table at 0x801A891C, entry (kind-2)*4; kind 5 reads
             // 0x801A8928. The compare is unsigned, so kinds 0 and 1 wrap to large values and, like
             // 10 and up, fall to L_defaultSound.
-            c.V1 = (uint)(c.S2 - 2u);
+            c.V1 = c.S2 - 2u;
             c.V0 = (uint)(c.V1 < 8 ? 1 : 0);
 
             if (c.V0 == 0) {
@@ -122,7 +122,7 @@ public static partial class SoTN_top
                 c.V0 = c.V1 << 2;
                 c.At = 0x801b0000u;
                 c.At = (uint)(c.At + c.V0);
-                c.V0 = (uint)ps.ReadU32(c.At - 0x76e4u);
+                c.V0 = ps.ReadU32(c.At - 0x76e4u);
 
                 uint targetAddr = c.V0;
                 switch (targetAddr)
@@ -168,21 +168,21 @@ L_stones:
                 if (c.A0 != c.V0) {
                     // Rows start 0x28 above +0x6 and step down by 0x10. For y=0x80 they are at
                     // 0x58, 0x68 and 0x78, plus 0x88 for kind 2.
-                    c.S3 = (uint)(c.V1 - 0x28u);
+                    c.S3 = c.V1 - 0x28u;
                 } else {
-                    c.S3 = (uint)(c.V1 - 0x28u);
+                    c.S3 = c.V1 - 0x28u;
                     c.S5 = 4u;
                 }
 
                 c.V1 = 0x80180000u;
-                c.V1 = (uint)(c.V1 + 0xbf4u);
+                c.V1 = c.V1 + 0xbf4u;
                 c.V0 = 3u;
 
                 if (c.A0 != c.V0) {
                     c.S2 = 0u;
                 } else {
                     c.S2 = 0u;
-                    c.V1 = (uint)(c.V1 + 0xau);
+                    c.V1 = c.V1 + 0xau;
                 }
 
                 if (c.S5 == 0) {
@@ -190,8 +190,8 @@ L_stones:
                 } else {
                     c.S4 = c.V1;
                     c.S6 = 0x80080000u;
-                    c.S6 = (uint)(c.S6 - 0x27a8u);
-                    c.S7 = (uint)(c.S6 + 0x1780u);
+                    c.S6 = c.S6 - 0x27a8u;
+                    c.S7 = c.S6 + 0x1780u;
 
                     while (true) {
                         ZalriVel.Runtime.Interrupts.Poll(c, m);
@@ -223,9 +223,9 @@ L_stones:
                         c.S0 = c.V0;
 
                         if (c.S0 == 0) {
-                            c.S4 = (uint)(c.S4 + 0x2u);
+                            c.S4 = c.S4 + 0x2u;
                         } else {
-                            c.S4 = (uint)(c.S4 + 0x2u);
+                            c.S4 = c.S4 + 0x2u;
                             c.A0 = 2u;
                             c.A1 = c.S1;
                             c.A2 = c.S0;
@@ -235,28 +235,28 @@ L_stones:
                             ps.WriteU16(c.S0 + 0x30u, (ushort)0);
                         }
 
-                        c.S2 = (uint)(c.S2 + 0x1u);
+                        c.S2 = c.S2 + 0x1u;
                         // Signed compare against the row count in S5.
                         c.V0 = (uint)((int)c.S2 < (int)c.S5 ? 1 : 0);
                         if (c.V0 == 0) {
                             break;
                         }
-                        c.S3 = (uint)(c.S3 + 0x10u);
+                        c.S3 = c.S3 + 0x10u;
                     }
 
-                    c.S3 = (uint)(c.S3 + 0x10u);
+                    c.S3 = c.S3 + 0x10u;
                 }
 
                 c.V0 = 0x80040000u;
-                c.V0 = (uint)ps.ReadU32(c.V0 - 0x3824u);
+                c.V0 = ps.ReadU32(c.V0 - 0x3824u);
                 c.A0 = 0x67fu;
                 goto L_playSound;
 
 L_largeSpawn:
                 c.S2 = 0x80080000u;
-                c.S2 = (uint)(c.S2 - 0x56a8u);
+                c.S2 = c.S2 - 0x56a8u;
                 c.A0 = c.S2;
-                c.S3 = (uint)(c.S2 + 0x1780u);
+                c.S3 = c.S2 + 0x1780u;
                 c.A1 = c.S3;
                 c.RA = 0x801a95f8u;
                 AllocEntity_top(c, m);
@@ -277,27 +277,27 @@ L_largeSpawn:
 
 L_soundNear:
                 c.V0 = 0x80040000u;
-                c.V0 = (uint)ps.ReadU32(c.V0 - 0x3824u);
+                c.V0 = ps.ReadU32(c.V0 - 0x3824u);
                 c.A0 = 0x61du;
                 c.RA = 0x801a962cu;
                 Dispatcher.Call(c, m, c.V0);
                 c.A0 = 0x80080000u;
-                c.A0 = (uint)(c.A0 - 0x56a8u);
-                c.A1 = (uint)(c.A0 + 0x1780u);
+                c.A0 = c.A0 - 0x56a8u;
+                c.A1 = c.A0 + 0x1780u;
                 goto L_spawnDebris;
 
 L_soundFar:
                 c.V0 = 0x80040000u;
-                c.V0 = (uint)ps.ReadU32(c.V0 - 0x3824u);
+                c.V0 = ps.ReadU32(c.V0 - 0x3824u);
                 c.A0 = 0x61du;
                 c.RA = 0x801a9650u;
                 Dispatcher.Call(c, m, c.V0);
                 c.A0 = 0x80080000u;
-                c.A0 = (uint)(c.A0 - 0x56a8u);
+                c.A0 = c.A0 - 0x56a8u;
                 // The same range as L_soundNear: 0x8007A958 + 0x1780 and 0x80080000 - 0x3f28 are
                 // both 0x8007C0D8.
                 c.A1 = 0x80080000u;
-                c.A1 = (uint)(c.A1 - 0x3f28u);
+                c.A1 = c.A1 - 0x3f28u;
 
 L_spawnDebris:
                 c.RA = 0x801a9668u;
@@ -330,7 +330,7 @@ L_spawnDebris:
 
 L_defaultSound:
             c.V0 = 0x80040000u;
-            c.V0 = (uint)ps.ReadU32(c.V0 - 0x3824u);
+            c.V0 = ps.ReadU32(c.V0 - 0x3824u);
             c.A0 = 0x634u;
 
 L_playSound:
@@ -353,13 +353,13 @@ L_epilogue:
         c.S2 = ps.ReadU32(c.SP + 0x20u);
         c.S1 = ps.ReadU32(c.SP + 0x1cu);
         c.S0 = ps.ReadU32(c.SP + 0x18u);
-        c.SP = (uint)(c.SP + 0x40u);
+        c.SP = c.SP + 0x40u;
         return;
 
 L_8:
         c.A0 = 0x80180000u;
         // The state here is read from S0, not S1.
-        c.A0 = (uint)(c.A0 + 0xa00u);
+        c.A0 = c.A0 + 0xa00u;
         c.RA = 0x801a9a3cu;
         InitializeEntity_top(c, m);
         c.V1 = (uint)ps.ReadU16(c.S0 + 0x30u);
@@ -378,7 +378,7 @@ L_8:
             c.V0 = (uint)ps.ReadU16(c.S0 + 0x24u);
             c.V1 = 4u;
             ps.WriteU16(c.S0 + 0x2cu, (ushort)c.V1);
-            c.V0 = (uint)(c.V0 + 0x2u);
+            c.V0 = c.V0 + 0x2u;
             ps.WriteU16(c.S0 + 0x24u, (ushort)c.V0);
             goto L_15;
         }
@@ -394,10 +394,10 @@ L_8:
             c.V1 = (uint)ps.ReadU16(c.S0 + 0x16u);
             ps.WriteU16(c.S0 + 0x56u, (ushort)c.V0);
             ps.WriteU16(c.S0 + 0x3cu, (ushort)0);
-            c.V1 = (uint)(c.V1 + 0x1u);
+            c.V1 = c.V1 + 0x1u;
             ps.WriteU16(c.S0 + 0x16u, (ushort)c.V1);
             c.V1 = 0x80070000u;
-            c.V1 = (uint)ps.ReadU32(c.V1 + 0x3084u);
+            c.V1 = ps.ReadU32(c.V1 + 0x3084u);
             c.V0 = 0x328u;
             ps.WriteU16(c.V1 + 0x35c8u, (ushort)c.V0);
             c.V0 = 3u;
@@ -406,7 +406,7 @@ L_8:
         }
 
         c.V1 = 0x80070000u;
-        c.V1 = (uint)ps.ReadU32(c.V1 + 0x3084u);
+        c.V1 = ps.ReadU32(c.V1 + 0x3084u);
         c.V0 = 0x327u;
         ps.WriteU16(c.V1 + 0x35c8u, (ushort)c.V0);
         goto L_15;
@@ -419,18 +419,18 @@ L_9:
         }
         c.V0 = 0x328u;
         c.V1 = 0x80070000u;
-        c.V1 = (uint)ps.ReadU32(c.V1 + 0x3084u);
+        c.V1 = ps.ReadU32(c.V1 + 0x3084u);
         ps.WriteU16(c.V1 + 0x35c8u, (ushort)c.V0);
         c.V0 = 4u;
         ps.WriteU16(c.S0 + 0x56u, (ushort)c.V0);
         c.V0 = 0x80040000u;
-        c.V0 = (uint)ps.ReadU32(c.V0 - 0x3824u);
+        c.V0 = ps.ReadU32(c.V0 - 0x3824u);
         c.A0 = 0x644u;
         c.RA = 0x801a9b0cu;
         Dispatcher.Call(c, m, c.V0);
         c.A0 = 0x80080000u;
-        c.A0 = (uint)(c.A0 - 0x27a8u);
-        c.A1 = (uint)(c.A0 + 0x1780u);
+        c.A0 = c.A0 - 0x27a8u;
+        c.A1 = c.A0 + 0x1780u;
         c.RA = 0x801a9b1cu;
         AllocEntity_top(c, m);
         c.S1 = c.V0;
@@ -454,16 +454,16 @@ L_10:
             goto L_15;
         }
         c.V0 = 0x80040000u;
-        c.V0 = (uint)ps.ReadU32(c.V0 - 0x3824u);
+        c.V0 = ps.ReadU32(c.V0 - 0x3824u);
         c.A0 = 0x640u;
         c.RA = 0x801a9b64u;
         Dispatcher.Call(c, m, c.V0);
         c.V0 = (uint)ps.ReadU16(c.S0 + 0x16u);
         ps.WriteU16(c.S0 + 0x3cu, (ushort)0);
-        c.V0 = (uint)(c.V0 + 0x1u);
+        c.V0 = c.V0 + 0x1u;
         ps.WriteU16(c.S0 + 0x16u, (ushort)c.V0);
         c.V1 = 0x80040000u;
-        c.V1 = (uint)ps.ReadU32(c.V1 - 0x3794u);
+        c.V1 = ps.ReadU32(c.V1 - 0x3794u);
         c.V0 = 1u;
         c.At = 0x80040000u;
         // Sets the byte at 0x8003BE80 that L_8 tests.
@@ -474,7 +474,7 @@ L_10:
 
 L_11:
         c.V0 = (uint)ps.ReadU16(c.S0 + 0x2cu);
-        c.V0 = (uint)(c.V0 + 0x1u);
+        c.V0 = c.V0 + 0x1u;
         ps.WriteU16(c.S0 + 0x2cu, (ushort)c.V0);
         goto L_15;
 
@@ -510,7 +510,7 @@ L_13:
             // Both velocities are cleared before the first move.
             ps.WriteU32(c.S0 + 0x8u, 0u);
             ps.WriteU32(c.S0 + 0xcu, 0u);
-            c.V1 = (uint)(c.V1 + 0x1u);
+            c.V1 = c.V1 + 0x1u;
             ps.WriteU16(c.S0 + 0x2eu, (ushort)c.V1);
         }
 
@@ -518,8 +518,8 @@ L_13:
         MoveEntity_top(c, m);
         c.V0 = (uint)ps.ReadU16(c.S0 + 0x1eu);
         c.A0 = 0x80180000u;
-        c.A0 = (uint)(c.A0 + 0xcacu);
-        c.V0 = (uint)(c.V0 + 0x40u);
+        c.A0 = c.A0 + 0xcacu;
+        c.V0 = c.V0 + 0x40u;
         ps.WriteU16(c.S0 + 0x1eu, (ushort)c.V0);
         c.RA = 0x801a9c20u;
         UnkCollisionFunc3_top(c, m);
@@ -529,24 +529,24 @@ L_13:
 
         if (c.V0 != 0) {
             c.V0 = (uint)ps.ReadU16(c.S0 + 0x2eu);
-            c.V0 = (uint)(c.V0 + 0x1u);
+            c.V0 = c.V0 + 0x1u;
             ps.WriteU16(c.S0 + 0x2eu, (ushort)c.V0);
             goto L_15;
         }
-        c.V0 = (uint)ps.ReadU32(c.S0 + 0xcu);
-        c.V0 = (uint)(c.V0 - 0x2000u);
+        c.V0 = ps.ReadU32(c.S0 + 0xcu);
+        c.V0 = c.V0 - 0x2000u;
         ps.WriteU32(c.S0 + 0xcu, c.V0);
         goto L_15;
 
 L_14:
         c.V0 = 0x80040000u;
-        c.V0 = (uint)ps.ReadU32(c.V0 - 0x3824u);
+        c.V0 = ps.ReadU32(c.V0 - 0x3824u);
         c.A0 = 0x652u;
         c.RA = 0x801a9c68u;
         Dispatcher.Call(c, m, c.V0);
         c.A0 = 0x80080000u;
-        c.A0 = (uint)(c.A0 - 0x27a8u);
-        c.A1 = (uint)(c.A0 + 0x1780u);
+        c.A0 = c.A0 - 0x27a8u;
+        c.A1 = c.A0 + 0x1780u;
         c.RA = 0x801a9c78u;
         AllocEntity_top(c, m);
         c.S1 = c.V0;
@@ -571,7 +571,7 @@ L_15:
         c.RA = ps.ReadU32(c.SP + 0x18u);
         c.S1 = ps.ReadU32(c.SP + 0x14u);
         c.S0 = ps.ReadU32(c.SP + 0x10u);
-        c.SP = (uint)(c.SP + 0x20u);
+        c.SP = c.SP + 0x20u;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -602,7 +602,7 @@ L_15:
         // nor 1, so later frames return at once.
         if (c.V0 != 0) {
             c.A0 = 0x80180000u;
-            c.A0 = (uint)(c.A0 + 0x9c4u);
+            c.A0 = c.A0 + 0x9c4u;
             c.RA = 0x801a974cu;
             InitializeEntity_top(c, m);
             // Only the low half, 0x8006, is stored.
@@ -622,12 +622,12 @@ L_15:
         }
 
         c.A0 = 0x80180000u;
-        c.A0 = (uint)(c.A0 + 0x9acu);
+        c.A0 = c.A0 + 0x9acu;
         c.RA = 0x801a9790u;
         InitializeEntity_top(c, m);
         c.A0 = 4u;
         c.V0 = 0x80040000u;
-        c.V0 = (uint)ps.ReadU32(c.V0 - 0x3848u);
+        c.V0 = ps.ReadU32(c.V0 - 0x3848u);
         c.A1 = 2u;
         c.RA = 0x801a97a8u;
         Dispatcher.Call(c, m, c.V0);
@@ -648,10 +648,10 @@ L_15:
         c.V0 = (uint)(c.V0 + c.A1);
         c.V0 = c.V0 << 2;
         c.V1 = 0x80080000u;
-        c.V1 = (uint)(c.V1 + 0x6fecu);
+        c.V1 = c.V1 + 0x6fecu;
         c.S0 = (uint)(c.V0 + c.V1);
         c.A0 = c.S0;
-        c.V0 = (uint)ps.ReadU32(c.S1 + 0x34u);
+        c.V0 = ps.ReadU32(c.S1 + 0x34u);
         c.V1 = 0x800000u;
         // The index and address are kept at +0x64 and +0x7c. Each update reaches the same record
         // through +0x7c.
@@ -674,24 +674,24 @@ L_15:
         c.V0 = (uint)ps.ReadU16(c.S1 + 0x30u);
         // (params << 4) - 0x7c, then +0xf, stored as bytes. Params 9 gives 0x14 and 0x23.
         c.V0 = c.V0 << 4;
-        c.V0 = (uint)(c.V0 - 0x7cu);
-        c.V1 = (uint)(c.V0 + 0xfu);
+        c.V0 = c.V0 - 0x7cu;
+        c.V1 = c.V0 + 0xfu;
         ps.WriteU8(c.S0 + 0x31u, (byte)c.V1);
         ps.WriteU8(c.S0 + 0x25u, (byte)c.V1);
-        c.V1 = (uint)ps.ReadU32(c.S0);
+        c.V1 = ps.ReadU32(c.S0);
         ps.WriteU8(c.S0 + 0x19u, (byte)c.V0);
         ps.WriteU8(c.S0 + 0xdu, (byte)c.V0);
         c.V0 = (uint)ps.ReadU16(c.S1 + 0x2u);
         ps.WriteU16(c.V1 + 0x14u, (ushort)c.V0);
-        c.V1 = (uint)ps.ReadU32(c.S0);
+        c.V1 = ps.ReadU32(c.S0);
         c.V0 = (uint)ps.ReadU16(c.S1 + 0x6u);
         ps.WriteU16(c.V1 + 0xau, (ushort)c.V0);
-        c.V0 = (uint)ps.ReadU32(c.S0);
+        c.V0 = ps.ReadU32(c.S0);
         c.V1 = 0x10u;
         ps.WriteU16(c.V0 + 0x1cu, (ushort)c.V1);
-        c.V0 = (uint)ps.ReadU32(c.S0);
+        c.V0 = ps.ReadU32(c.S0);
         ps.WriteU16(c.V0 + 0x1eu, (ushort)c.V1);
-        c.V1 = (uint)ps.ReadU32(c.S0);
+        c.V1 = ps.ReadU32(c.S0);
         c.V0 = 0x80u;
         ps.WriteU8(c.V1 + 0x2au, (byte)c.V0);
         c.V1 = (uint)ps.ReadU16(c.S1 + 0x24u);
@@ -726,48 +726,48 @@ L_15:
 L_800736a4:
         c.RA = 0x801a98e0u;
         MoveEntity_top(c, m);
-        c.V0 = (uint)ps.ReadU32(c.S1 + 0xcu);
-        c.S0 = (uint)ps.ReadU32(c.S1 + 0x7cu);
+        c.V0 = ps.ReadU32(c.S1 + 0xcu);
+        c.S0 = ps.ReadU32(c.S1 + 0x7cu);
         // 0x2000 is added to Y speed every frame after moving.
-        c.V0 = (uint)(c.V0 + 0x2000u);
+        c.V0 = c.V0 + 0x2000u;
         ps.WriteU32(c.S1 + 0xcu, c.V0);
-        c.V1 = (uint)ps.ReadU32(c.S0);
+        c.V1 = ps.ReadU32(c.S0);
         c.V0 = (uint)ps.ReadU16(c.S1 + 0x2u);
         ps.WriteU16(c.V1 + 0x14u, (ushort)c.V0);
-        c.V1 = (uint)ps.ReadU32(c.S0);
+        c.V1 = ps.ReadU32(c.S0);
         c.V0 = (uint)ps.ReadU16(c.S1 + 0x6u);
         ps.WriteU16(c.V1 + 0xau, (ushort)c.V0);
         // Rotation at +0x1a turns by 0x10 per frame, with its sign set by +0x14.
         c.V0 = (uint)ps.ReadU16(c.S1 + 0x14u);
 
         if (c.V0 != 0) {
-            c.V1 = (uint)ps.ReadU32(c.S0);
+            c.V1 = ps.ReadU32(c.S0);
             c.V0 = (uint)ps.ReadU16(c.V1 + 0x1au);
-            c.V0 = (uint)(c.V0 + 0x10u);
+            c.V0 = c.V0 + 0x10u;
         } else {
-            c.V1 = (uint)ps.ReadU32(c.S0);
+            c.V1 = ps.ReadU32(c.S0);
             c.V0 = (uint)ps.ReadU16(c.V1 + 0x1au);
-            c.V0 = (uint)(c.V0 - 0x10u);
+            c.V0 = c.V0 - 0x10u;
         }
         ps.WriteU16(c.V1 + 0x1au, (ushort)c.V0);
 
         c.A0 = c.S0;
         c.RA = 0x801a9954u;
         Dispatcher.Call(c, m, 0x801ba3c8u);
-        c.A2 = (uint)(c.SP + 0x10u);
+        c.A2 = c.SP + 0x10u;
         c.A3 = 0u;
         c.A1 = (uint)ps.ReadU16(c.S1 + 0x6u);
         // X and y+8 are passed as signed 16-bit values, with the result written to SP+0x10. Bit 0
         // of its first word ends the piece.
         c.A0 = (uint)(short)ps.ReadU16(c.S1 + 0x2u);
         c.V0 = 0x80040000u;
-        c.V0 = (uint)ps.ReadU32(c.V0 - 0x3844u);
-        c.A1 = (uint)(c.A1 + 0x8u);
+        c.V0 = ps.ReadU32(c.V0 - 0x3844u);
+        c.A1 = c.A1 + 0x8u;
         c.A1 = c.A1 << 16;
         c.A1 = (uint)((int)c.A1 >> 16);
         c.RA = 0x801a997cu;
         Dispatcher.Call(c, m, c.V0);
-        c.V0 = (uint)ps.ReadU32(c.SP + 0x10u);
+        c.V0 = ps.ReadU32(c.SP + 0x10u);
         c.V0 = c.V0 & 1u;
 
         if (c.V0 == 0) {
@@ -775,13 +775,13 @@ L_800736a4:
         }
 
         c.V0 = 0x80040000u;
-        c.V0 = (uint)ps.ReadU32(c.V0 - 0x3824u);
+        c.V0 = ps.ReadU32(c.V0 - 0x3824u);
         c.A0 = 0x691u;
         c.RA = 0x801a99a4u;
         Dispatcher.Call(c, m, c.V0);
         c.A0 = 0x80080000u;
-        c.A0 = (uint)(c.A0 - 0x27a8u);
-        c.A1 = (uint)(c.A0 + 0x1780u);
+        c.A0 = c.A0 - 0x27a8u;
+        c.A1 = c.A0 + 0x1780u;
         c.RA = 0x801a99b4u;
         AllocEntity_top(c, m);
         c.S0 = c.V0;
@@ -806,6 +806,6 @@ L_80073578:
         c.RA = ps.ReadU32(c.SP + 0x40u);
         c.S1 = ps.ReadU32(c.SP + 0x3cu);
         c.S0 = ps.ReadU32(c.SP + 0x38u);
-        c.SP = (uint)(c.SP + 0x48u);
+        c.SP = c.SP + 0x48u;
     }
 }

@@ -347,6 +347,6 @@ public static partial class SoTN_tt_002
         L11:
         c.RA = mem.ReadU32(c.SP + 36U);
         c.S0 = mem.ReadU32(c.SP + 32U);
-        c.SP = (uint)(c.SP + 40);
+        c.SP = c.SP + 40;
     }
 }

@@ -50,8 +50,8 @@ namespace Recompiled
                 }
                 if (c.V0 == 0)
                 {
-                    c.A0 = (uint)(c.A0 + 1);
-                    c.A0 = (uint)(c.S0 + 0);
+                    c.A0 = c.A0 + 1;
+                    c.A0 = c.S0 + 0;
                     c.RA = 0x80172490;
                     DestroyEntity_tt_004(c, m);
                     // The id is rebuilt from S2 because A1 is not preserved across calls. S0-S2
@@ -73,15 +73,15 @@ namespace Recompiled
                     mem.WriteU32((c.S0 + 0x4) & 0xFFFFFFFF, c.V0);
                     break;
                 }
-                c.A0 = (uint)(c.A0 + 1);
+                c.A0 = c.A0 + 1;
                 c.V0 = ((int)c.A0 < 3) ? 1u : 0u;
                 // If all three slots hold other ids, nothing is spawned.
                 if (c.V0 == 0)
                 {
-                    c.S0 = (uint)(c.V1 + 0xBC);
+                    c.S0 = c.V1 + 0xBC;
                     break;
                 }
-                c.S0 = (uint)(c.V1 + 0xBC);
+                c.S0 = c.V1 + 0xBC;
             }
             c.RA = mem.ReadU32((c.SP + 0x1C) & 0xFFFFFFFF);
             c.S2 = mem.ReadU32((c.SP + 0x18) & 0xFFFFFFFF);
@@ -115,7 +115,7 @@ namespace Recompiled
             c.S0 = c.V0;
             if (c.S0 != 0)
             {
-                c.A0 = (uint)(c.S0 + 0);
+                c.A0 = c.S0 + 0;
                 c.RA = 0x80172534;
                 DestroyEntity_tt_004(c, m);
                 // A1 nonzero gives id 0xDF, and zero gives 0xDE.
@@ -197,26 +197,26 @@ namespace Recompiled
                     // Table entries are 16-bit, but only the byte at each even address is read.
                     // Six bytes are used per row, which consumes 12 table bytes.
                     c.V0 = mem.ReadU8((c.A1 + 0x0) & 0xFFFFFFFF);
-                    c.A1 = (uint)(c.A1 + 2);
+                    c.A1 = c.A1 + 2;
                     c.A0 = c.A2 << 2;
-                    c.A2 = (uint)(c.A2 + 1);
+                    c.A2 = c.A2 + 1;
                     mem.WriteU8((c.A3 + 0xC) & 0xFFFFFFFF, (byte)c.V0);
                     c.V0 = mem.ReadU8((c.A1 + 0x0) & 0xFFFFFFFF);
-                    c.A1 = (uint)(c.A1 + 2);
+                    c.A1 = c.A1 + 2;
                     mem.WriteU8((c.A3 + 0xD) & 0xFFFFFFFF, (byte)c.V0);
                     c.V0 = mem.ReadU8((c.A1 + 0x0) & 0xFFFFFFFF);
-                    c.A1 = (uint)(c.A1 + 2);
+                    c.A1 = c.A1 + 2;
                     mem.WriteU8((c.A3 + 0x18) & 0xFFFFFFFF, (byte)c.V0);
                     c.V0 = mem.ReadU8((c.A1 + 0x0) & 0xFFFFFFFF);
-                    c.A1 = (uint)(c.A1 + 2);
+                    c.A1 = c.A1 + 2;
                     mem.WriteU8((c.A3 + 0x19) & 0xFFFFFFFF, (byte)c.V0);
                     c.V0 = mem.ReadU8((c.A1 + 0x0) & 0xFFFFFFFF);
-                    c.A1 = (uint)(c.A1 + 2);
+                    c.A1 = c.A1 + 2;
                     mem.WriteU8((c.A3 + 0x30) & 0xFFFFFFFF, (byte)c.V0);
                     // The fifth byte is stored at both 0x30 and 0x24.
                     mem.WriteU8((c.A3 + 0x24) & 0xFFFFFFFF, (byte)c.V0);
                     c.V1 = mem.ReadU8((c.A1 + 0x0) & 0xFFFFFFFF);
-                    c.A1 = (uint)(c.A1 + 2);
+                    c.A1 = c.A1 + 2;
                     c.V0 = 0x140;
                     mem.WriteU16((c.A3 + 0xE) & 0xFFFFFFFF, (ushort)c.V0);
                     c.V0 = 0x10A;
@@ -238,7 +238,7 @@ namespace Recompiled
                     c.At = 0x80170000;
                     c.At = (uint)(c.At + c.T0);
                     c.V0 = (uint)(short)mem.ReadU16((c.At + 0x356) & 0xFFFFFFFF);
-                    c.T1 = (uint)(c.T1 + 4);
+                    c.T1 = c.T1 + 4;
                     c.V0 = c.V0 << 3;
                     c.V0 = (uint)(c.V0 + c.T2);
                     c.At = 0x80180000;
@@ -254,9 +254,9 @@ namespace Recompiled
                     mem.WriteU32((c.At - 0x762C) & 0xFFFFFFFF, c.V0);
                     c.V0 = ((int)c.A2 < 0x48) ? 1u : 0u;
                     if (c.V0 == 0) break;
-                    c.T0 = (uint)(c.T0 + 8);
+                    c.T0 = c.T0 + 8;
                 }
-                c.T0 = (uint)(c.T0 + 8);
+                c.T0 = c.T0 + 8;
                 // Rows 72 through 95 get bit 3 ORed into the halfword at 0x32. A3 already points
                 // at row 72 when this pass starts.
                 c.V0 = ((int)c.A2 < 0x60) ? 1u : 0u;
@@ -266,7 +266,7 @@ namespace Recompiled
                     {
                         Interrupts.Poll(c, m);
                         c.V0 = mem.ReadU16((c.A3 + 0x32) & 0xFFFFFFFF);
-                        c.A2 = (uint)(c.A2 + 1);
+                        c.A2 = c.A2 + 1;
                         c.V0 = c.V0 | 8;
                         mem.WriteU16((c.A3 + 0x32) & 0xFFFFFFFF, (ushort)c.V0);
                         c.V0 = ((int)c.A2 < 0x60) ? 1u : 0u;
@@ -297,25 +297,25 @@ namespace Recompiled
             {
                 Interrupts.Poll(c, m);
                 c.V0 = mem.ReadU8((c.A1 + 0x0) & 0xFFFFFFFF);
-                c.A1 = (uint)(c.A1 + 2);
+                c.A1 = c.A1 + 2;
                 c.A0 = c.A2 << 2;
-                c.A2 = (uint)(c.A2 + 1);
+                c.A2 = c.A2 + 1;
                 mem.WriteU8((c.A3 + 0xC) & 0xFFFFFFFF, (byte)c.V0);
                 c.V0 = mem.ReadU8((c.A1 + 0x0) & 0xFFFFFFFF);
-                c.A1 = (uint)(c.A1 + 2);
+                c.A1 = c.A1 + 2;
                 mem.WriteU8((c.A3 + 0xD) & 0xFFFFFFFF, (byte)c.V0);
                 c.V0 = mem.ReadU8((c.A1 + 0x0) & 0xFFFFFFFF);
-                c.A1 = (uint)(c.A1 + 2);
+                c.A1 = c.A1 + 2;
                 mem.WriteU8((c.A3 + 0x18) & 0xFFFFFFFF, (byte)c.V0);
                 c.V0 = mem.ReadU8((c.A1 + 0x0) & 0xFFFFFFFF);
-                c.A1 = (uint)(c.A1 + 2);
+                c.A1 = c.A1 + 2;
                 mem.WriteU8((c.A3 + 0x19) & 0xFFFFFFFF, (byte)c.V0);
                 c.V0 = mem.ReadU8((c.A1 + 0x0) & 0xFFFFFFFF);
-                c.A1 = (uint)(c.A1 + 2);
+                c.A1 = c.A1 + 2;
                 mem.WriteU8((c.A3 + 0x30) & 0xFFFFFFFF, (byte)c.V0);
                 mem.WriteU8((c.A3 + 0x24) & 0xFFFFFFFF, (byte)c.V0);
                 c.V1 = mem.ReadU8((c.A1 + 0x0) & 0xFFFFFFFF);
-                c.A1 = (uint)(c.A1 + 2);
+                c.A1 = c.A1 + 2;
                 c.V0 = 0x140;
                 mem.WriteU16((c.A3 + 0xE) & 0xFFFFFFFF, (ushort)c.V0);
                 c.V0 = 0x10A;
@@ -332,7 +332,7 @@ namespace Recompiled
                 c.At = 0x80170000;
                 c.At = (uint)(c.At + c.T0);
                 c.V0 = (uint)(short)mem.ReadU16((c.At + 0xDE6) & 0xFFFFFFFF);
-                c.T1 = (uint)(c.T1 + 4);
+                c.T1 = c.T1 + 4;
                 c.V0 = c.V0 << 3;
                 c.V0 = (uint)(c.V0 + c.T2);
                 c.At = 0x80180000;
@@ -348,9 +348,9 @@ namespace Recompiled
                 mem.WriteU32((c.At - 0x762C) & 0xFFFFFFFF, c.V0);
                 c.V0 = ((int)c.A2 < 0x60) ? 1u : 0u;
                 if (c.V0 == 0) break;
-                c.T0 = (uint)(c.T0 + 8);
+                c.T0 = c.T0 + 8;
             }
-            c.T0 = (uint)(c.T0 + 8);
+            c.T0 = c.T0 + 8;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_us_8017280C(CpuContext c, IMemory m)
@@ -385,7 +385,7 @@ namespace Recompiled
                     c.A3 = 0x5F;
                     c.A1 = 0x70;
                     c.T1 = 0x108;
-                    c.A0 = (uint)(c.A0 + 1);
+                    c.A0 = c.A0 + 1;
                     while (true)
                     {
                         Interrupts.Poll(c, m);
@@ -403,11 +403,11 @@ namespace Recompiled
                         mem.WriteU16((c.V1 + 0x32) & 0xFFFFFFFF, (ushort)c.T1);
                         c.V1 = mem.ReadU32((c.V1 + 0x0) & 0xFFFFFFFF);
                         if (c.V0 == 0) break;
-                        c.A0 = (uint)(c.A0 + 1);
+                        c.A0 = c.A0 + 1;
                     }
                     // After the loop, A0 equals A2, the number of rows filled.
-                    c.A0 = (uint)(c.A0 + 1);
-                    c.A0 = (uint)(c.A0 - 1);
+                    c.A0 = c.A0 + 1;
+                    c.A0 = c.A0 - 1;
                 }
             }
             else
@@ -426,7 +426,7 @@ namespace Recompiled
                     c.A3 = 0x8F;
                     c.A1 = 0x70;
                     c.T1 = 0x108;
-                    c.A0 = (uint)(c.A0 + 1);
+                    c.A0 = c.A0 + 1;
                     while (true)
                     {
                         Interrupts.Poll(c, m);
@@ -444,10 +444,10 @@ namespace Recompiled
                         mem.WriteU16((c.V1 + 0x32) & 0xFFFFFFFF, (ushort)c.T1);
                         c.V1 = mem.ReadU32((c.V1 + 0x0) & 0xFFFFFFFF);
                         if (c.V0 == 0) break;
-                        c.A0 = (uint)(c.A0 + 1);
+                        c.A0 = c.A0 + 1;
                     }
-                    c.A0 = (uint)(c.A0 + 1);
-                    c.A0 = (uint)(c.A0 - 1);
+                    c.A0 = c.A0 + 1;
+                    c.A0 = c.A0 - 1;
                 }
             }
             // Rows from A0 up to 95 get bit 3 ORed into 0x32. For example, A2 = 40 fills rows 0-39
@@ -460,7 +460,7 @@ namespace Recompiled
                 {
                     Interrupts.Poll(c, m);
                     c.V0 = mem.ReadU16((c.V1 + 0x32) & 0xFFFFFFFF);
-                    c.A0 = (uint)(c.A0 + 1);
+                    c.A0 = c.A0 + 1;
                     c.V0 = c.V0 | 8;
                     mem.WriteU16((c.V1 + 0x32) & 0xFFFFFFFF, (ushort)c.V0);
                     c.V0 = ((int)c.A0 < 0x60) ? 1u : 0u;
@@ -511,7 +511,7 @@ namespace Recompiled
                             c.V0 = mem.ReadU16((c.S1 + 0x2C) & 0xFFFFFFFF);
                             c.V1 = 0x0C820000;
                             mem.WriteU32((c.S1 + 0x34) & 0xFFFFFFFF, c.V1);
-                            c.V0 = (uint)(c.V0 + 1);
+                            c.V0 = c.V0 + 1;
                             mem.WriteU16((c.S1 + 0x2C) & 0xFFFFFFFF, (ushort)c.V0);
                             break;
                         case 0x80172B00:
@@ -531,7 +531,7 @@ namespace Recompiled
                             c.V0 = mem.ReadU16((c.S1 + 0x2C) & 0xFFFFFFFF);
                             c.A0 = 0x80070000;
                             c.A0 = (uint)(short)mem.ReadU16((c.A0 + 0x3092) & 0xFFFFFFFF);
-                            c.V0 = (uint)(c.V0 + 1);
+                            c.V0 = c.V0 + 1;
                             c.V1 = c.V1 << 8;
                             c.V1 = c.V1 + c.A0;
                             mem.WriteU16((c.S1 + 0x2C) & 0xFFFFFFFF, (ushort)c.V0);
@@ -541,7 +541,7 @@ namespace Recompiled
                             c.V0 = mem.ReadU16((c.S1 + 0x2C) & 0xFFFFFFFF);
                             c.V1 = 0x04820000;
                             mem.WriteU32((c.S1 + 0x34) & 0xFFFFFFFF, c.V1);
-                            c.V0 = (uint)(c.V0 + 1);
+                            c.V0 = c.V0 + 1;
                             mem.WriteU16((c.S1 + 0x2C) & 0xFFFFFFFF, (ushort)c.V0);
                             break;
                         // Other jump-table targets go through the dispatcher, and this path
@@ -584,7 +584,7 @@ namespace Recompiled
                     if (c.V0 == c.V1)
                     {
                         mem.WriteU32((c.S1 + 0x64) & 0xFFFFFFFF, c.V0);
-                        c.A0 = (uint)(c.S1 + 0);
+                        c.A0 = c.S1 + 0;
                         c.RA = 0x801729B0;
                         DestroyEntity_tt_004(c, m);
                         c.RA = mem.ReadU32((c.SP + 0x18) & 0xFFFFFFFF);
@@ -611,7 +611,7 @@ namespace Recompiled
                     c.V1 = 0x80080000;
                     c.V1 = c.V1 + 0x6FEC;
                     c.V1 = (uint)(c.V0 + c.V1);
-                    c.A0 = (uint)(c.A0 + 1);
+                    c.A0 = c.A0 + 1;
                     // All 96 rows get the fixed halfwords at 0x1A, 0xE and 0x32 before
                     // func_us_8017259C fills the remaining fields.
                     while (true)
@@ -623,10 +623,10 @@ namespace Recompiled
                         mem.WriteU16((c.V1 + 0x32) & 0xFFFFFFFF, (ushort)c.A1);
                         c.V1 = mem.ReadU32((c.V1 + 0x0) & 0xFFFFFFFF);
                         if (c.V0 == 0) break;
-                        c.A0 = (uint)(c.A0 + 1);
+                        c.A0 = c.A0 + 1;
                     }
-                    c.A0 = (uint)(c.A0 + 1);
-                    c.A0 = (uint)(c.S1 + 0);
+                    c.A0 = c.A0 + 1;
+                    c.A0 = c.S1 + 0;
                     c.A1 = 0;
                     c.A2 = 0;
                     c.S0 = 0x80180000;
@@ -647,7 +647,7 @@ namespace Recompiled
                     long product = (long)(int)c.V0 * (long)(int)c.V1;
                     c.LO = (uint)product;
                     c.HI = (uint)(product >> 32);
-                    c.A0 = (uint)(c.S1 + 0);
+                    c.A0 = c.S1 + 0;
                     c.V0 = (uint)((int)c.V0 >> 31);
                     c.V1 = c.HI;
                     c.V1 = (uint)((int)c.V1 >> 2);
@@ -681,7 +681,7 @@ namespace Recompiled
                     mem.WriteU32((c.At - 0x79A8) & 0xFFFFFFFF, 0);
                     c.At = 0x80180000;
                     mem.WriteU32((c.At - 0x748C) & 0xFFFFFFFF, c.V1);
-                    c.V0 = (uint)(c.V0 + 1);
+                    c.V0 = c.V0 + 1;
                     mem.WriteU16((c.S1 + 0x2C) & 0xFFFFFFFF, (ushort)c.V0);
                 }
             }

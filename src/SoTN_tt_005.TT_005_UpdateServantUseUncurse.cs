@@ -317,7 +317,7 @@ public static partial class SoTN_tt_005 {
         TT_005_CheckForValidAbility(c, m);
         c.A0 = c.S0; /* addu $a0, $s0, $zero */
         c.A2 = 0x8017_0000u; /* lui $a2, 0x8017 */
-        c.A2 = (uint)(c.A2 + 0x2b34);
+        c.A2 = c.A2 + 0x2b34;
         c.A1 = 0x0u; /* addu $a1, $zero, $zero */
         c.RA = 0x80175A70u;
         func_80178668(c, m);

@@ -24,10 +24,10 @@ namespace Recompiled
             PSMemory mem = (PSMemory)m;
             // Prologue
             c.SP = c.SP - 24;
-            mem.WriteU32((uint)(c.SP + 16), c.S0);
+            mem.WriteU32(c.SP + 16, c.S0);
             c.S0 = c.A0;
-            mem.WriteU32((uint)(c.SP + 20), c.RA);
-            c.V0 = mem.ReadU32((uint)(c.S0 + 52));
+            mem.WriteU32(c.SP + 20, c.RA);
+            c.V0 = mem.ReadU32(c.S0 + 52);
             c.V1 = 0x800000u;
             // Only bit 0x800000 of +52 decides whether the hook stored at 0x80040000 - 14412 is
             // called with the word at +100.
@@ -35,8 +35,8 @@ namespace Recompiled
             if (c.V0 != 0u)
             {
                 c.V0 = 0x80040000u;
-                c.V0 = mem.ReadU32((uint)(c.V0 - 14412));
-                c.A0 = mem.ReadU32((uint)(c.S0 + 100));
+                c.V0 = mem.ReadU32(c.V0 - 14412);
+                c.A0 = mem.ReadU32(c.S0 + 100);
                 c.RA = 0x8017ac14u;
                 Dispatcher.Call(c, m, c.V0);
             }
@@ -50,14 +50,14 @@ namespace Recompiled
                 // Polled on every word, so interrupts are still serviced while the clear runs.
                 Interrupts.Poll(c, m);
                 mem.WriteU32(c.A0, 0u);
-                c.V1 = (uint)(c.V1 + 1);
+                c.V1 = c.V1 + 1;
                 c.V0 = ((int)c.V1 < (int)c.A1 ? 1u : 0u);
                 if (c.V0 == 0u) { break; }
                 c.A0 = c.A0 + 4u;
             }
             c.A0 = c.A0 + 4u;
-            c.RA = mem.ReadU32((uint)(c.SP + 20));
-            c.S0 = mem.ReadU32((uint)(c.SP + 16));
+            c.RA = mem.ReadU32(c.SP + 20);
+            c.S0 = mem.ReadU32(c.SP + 16);
             c.SP = c.SP + 24;
             return;
         }
@@ -75,14 +75,14 @@ namespace Recompiled
             // Prologue
             c.SP = c.SP - 32;
             c.V1 = 0x80180000u;
-            c.V1 = mem.ReadU32((uint)(c.V1 - 21544));
+            c.V1 = mem.ReadU32(c.V1 - 21544);
             // Table entries are 4-byte pointers, so A0 is scaled by 4. For example, entry 3 is
             // read at 0x80180000 - 21548 + 12.
             c.A0 = (uint)(c.A0 << 2);
-            mem.WriteU32((uint)(c.SP + 24), c.RA);
+            mem.WriteU32(c.SP + 24, c.RA);
             c.At = 0x80180000u;
             c.At = c.At + c.A0;
-            c.A1 = mem.ReadU32((uint)(c.At - 21548));
+            c.A1 = mem.ReadU32(c.At - 21548);
             // Slot offset = selector * 3 * 256 = selector * 768 bytes, which matches the 384
             // halfwords copied. Selector 1 puts the copy at base + 768.
             c.V0 = (uint)(c.V1 << 1);
@@ -126,7 +126,7 @@ namespace Recompiled
                 c.RA = 0x8017acd0u;
                 SoTN_main.LoadImage(c, m);
             }
-            c.RA = mem.ReadU32((uint)(c.SP + 24));
+            c.RA = mem.ReadU32(c.SP + 24);
             c.SP = c.SP + 32;
             return;
         }
@@ -142,9 +142,9 @@ namespace Recompiled
             // LoadWeaponPalette uses the same selector to pick its slot.
             PSMemory mem = (PSMemory)m;
             c.V1 = 0x80040000u;
-            c.V1 = mem.ReadU32((uint)(c.V1 - 14456));
+            c.V1 = mem.ReadU32(c.V1 - 14456);
             c.V0 = 0x80180000u;
-            c.V0 = mem.ReadU32((uint)(c.V0 - 21544));
+            c.V0 = mem.ReadU32(c.V0 - 21544);
             if (c.V0 == 0u)
             {
                 c.V1 = c.V1 + 64u;
@@ -167,9 +167,9 @@ namespace Recompiled
             // Same rule as SetSpriteBank1, but the target is +68 or +76.
             PSMemory mem = (PSMemory)m;
             c.V1 = 0x80040000u;
-            c.V1 = mem.ReadU32((uint)(c.V1 - 14456));
+            c.V1 = mem.ReadU32(c.V1 - 14456);
             c.V0 = 0x80180000u;
-            c.V0 = mem.ReadU32((uint)(c.V0 - 21544));
+            c.V0 = mem.ReadU32(c.V0 - 21544);
             if (c.V0 == 0u)
             {
                 c.V1 = c.V1 + 68u;
@@ -194,12 +194,12 @@ namespace Recompiled
             // zeroed along with it.
             PSMemory mem = (PSMemory)m;
             c.V0 = 0x80070000u;
-            c.V0 = mem.ReadU32((uint)(c.V0 - 15432));
-            mem.WriteU8((uint)(c.V0 + 172), (byte)c.A0);
+            c.V0 = mem.ReadU32(c.V0 - 15432);
+            mem.WriteU8(c.V0 + 172, (byte)c.A0);
             c.V0 = 0x80070000u;
-            c.V0 = mem.ReadU32((uint)(c.V0 - 15432));
-            mem.WriteU16((uint)(c.V0 + 82), (ushort)0u);
-            mem.WriteU16((uint)(c.V0 + 80), (ushort)0u);
+            c.V0 = mem.ReadU32(c.V0 - 15432);
+            mem.WriteU16(c.V0 + 82, (ushort)0u);
+            mem.WriteU16(c.V0 + 80, (ushort)0u);
             return;
         }
 
@@ -215,30 +215,30 @@ namespace Recompiled
             // positive A0. A negative A0 moves the value away from zero instead.
             PSMemory mem = (PSMemory)m;
             c.V1 = 0x80070000u;
-            c.V1 = mem.ReadU32((uint)(c.V1 - 15432));
-            c.V0 = mem.ReadU32((uint)(c.V1 + 8));
+            c.V1 = mem.ReadU32(c.V1 - 15432);
+            c.V0 = mem.ReadU32(c.V1 + 8);
             if ((int)c.V0 < 0)
             {
                 c.V0 = c.A0 + c.V0;
                 if ((int)c.V0 <= 0)
                 {
-                    mem.WriteU32((uint)(c.V1 + 8), c.V0);
+                    mem.WriteU32(c.V1 + 8, c.V0);
                     return;
                 }
                 // On both sides the crossed value is stored and then replaced by 0, so the net
                 // effect is a clamp at zero.
-                mem.WriteU32((uint)(c.V1 + 8), c.V0);
-                mem.WriteU32((uint)(c.V1 + 8), 0u);
+                mem.WriteU32(c.V1 + 8, c.V0);
+                mem.WriteU32(c.V1 + 8, 0u);
                 return;
             }
             c.V0 = c.V0 - c.A0;
             if ((int)c.V0 >= 0)
             {
-                mem.WriteU32((uint)(c.V1 + 8), c.V0);
+                mem.WriteU32(c.V1 + 8, c.V0);
                 return;
             }
-            mem.WriteU32((uint)(c.V1 + 8), c.V0);
-            mem.WriteU32((uint)(c.V1 + 8), 0u);
+            mem.WriteU32(c.V1 + 8, c.V0);
+            mem.WriteU32(c.V1 + 8, 0u);
             return;
         }
 
@@ -251,28 +251,28 @@ namespace Recompiled
             // Same rule as DecelerateX, applied to the word at +12.
             PSMemory mem = (PSMemory)m;
             c.V1 = 0x80070000u;
-            c.V1 = mem.ReadU32((uint)(c.V1 - 15432));
-            c.V0 = mem.ReadU32((uint)(c.V1 + 12));
+            c.V1 = mem.ReadU32(c.V1 - 15432);
+            c.V0 = mem.ReadU32(c.V1 + 12);
             if ((int)c.V0 < 0)
             {
                 c.V0 = c.A0 + c.V0;
                 if ((int)c.V0 <= 0)
                 {
-                    mem.WriteU32((uint)(c.V1 + 12), c.V0);
+                    mem.WriteU32(c.V1 + 12, c.V0);
                     return;
                 }
-                mem.WriteU32((uint)(c.V1 + 12), c.V0);
-                mem.WriteU32((uint)(c.V1 + 12), 0u);
+                mem.WriteU32(c.V1 + 12, c.V0);
+                mem.WriteU32(c.V1 + 12, 0u);
                 return;
             }
             c.V0 = c.V0 - c.A0;
             if ((int)c.V0 >= 0)
             {
-                mem.WriteU32((uint)(c.V1 + 12), c.V0);
+                mem.WriteU32(c.V1 + 12, c.V0);
                 return;
             }
-            mem.WriteU32((uint)(c.V1 + 12), c.V0);
-            mem.WriteU32((uint)(c.V1 + 12), 0u);
+            mem.WriteU32(c.V1 + 12, c.V0);
+            mem.WriteU32(c.V1 + 12, 0u);
             return;
         }
 
@@ -287,14 +287,14 @@ namespace Recompiled
             // Any other value, including 0 and 2, keeps the sign.
             PSMemory mem = (PSMemory)m;
             c.A1 = 0x80070000u;
-            c.A1 = mem.ReadU32((uint)(c.A1 - 15432));
-            c.V1 = mem.ReadU16((uint)(c.A1 + 20));
+            c.A1 = mem.ReadU32(c.A1 - 15432);
+            c.V1 = mem.ReadU16(c.A1 + 20);
             c.V0 = 1u;
             if (c.V1 == c.V0)
             {
                 c.A0 = 0u - c.A0;
             }
-            mem.WriteU32((uint)(c.A1 + 8), c.A0);
+            mem.WriteU32(c.A1 + 8, c.A0);
             return;
         }
 
@@ -310,15 +310,15 @@ namespace Recompiled
             PSMemory mem = (PSMemory)m;
             // Prologue
             c.SP = c.SP - 24;
-            mem.WriteU32((uint)(c.SP + 16), c.S0);
+            mem.WriteU32(c.SP + 16, c.S0);
             c.S0 = c.A0;
             if (c.S0 != 0u)
             {
-                mem.WriteU32((uint)(c.SP + 20), c.RA);
+                mem.WriteU32(c.SP + 20, c.RA);
             }
             else
             {
-                mem.WriteU32((uint)(c.SP + 20), c.RA);
+                mem.WriteU32(c.SP + 20, c.RA);
                 c.A0 = 0x80070000u;
                 c.A0 = c.A0 + 16280;
                 c.RA = 0x8017ae34u;
@@ -341,8 +341,8 @@ namespace Recompiled
                     mem.WriteU16(c.S0, (ushort)0u);
                 }
             }
-            c.RA = mem.ReadU32((uint)(c.SP + 20));
-            c.S0 = mem.ReadU32((uint)(c.SP + 16));
+            c.RA = mem.ReadU32(c.SP + 20);
+            c.S0 = mem.ReadU32(c.SP + 16);
             c.SP = c.SP + 24;
             return;
         }
@@ -359,16 +359,16 @@ namespace Recompiled
             PSMemory mem = (PSMemory)m;
             // Prologue
             c.SP = c.SP - 88;
-            mem.WriteU32((uint)(c.SP + 72), c.S0);
+            mem.WriteU32(c.SP + 72, c.S0);
             c.S0 = c.A0;
             c.A0 = 0x80180000u;
-            c.A0 = mem.ReadU32((uint)(c.A0 - 21544));
+            c.A0 = mem.ReadU32(c.A0 - 21544);
             c.V0 = 0x80040000u;
-            c.V0 = mem.ReadU32((uint)(c.V0 - 14384));
-            mem.WriteU32((uint)(c.SP + 76), c.S1);
+            c.V0 = mem.ReadU32(c.V0 - 14384);
+            mem.WriteU32(c.SP + 76, c.S1);
             c.S1 = c.A1;
-            mem.WriteU32((uint)(c.SP + 80), c.RA);
-            c.A2 = (uint)(short)mem.ReadU16((uint)(c.S0 + 174));
+            mem.WriteU32(c.SP + 80, c.RA);
+            c.A2 = (uint)(short)mem.ReadU16(c.S0 + 174);
             c.A1 = c.SP + 16;
             c.RA = 0x8017aeb4u;
             Dispatcher.Call(c, m, c.V0);
@@ -386,22 +386,22 @@ namespace Recompiled
                 if (c.V0 != 0u)
                 {
                     c.V0 = 2u;
-                    c.V0 = mem.ReadU16((uint)(c.SP + 24));
-                    mem.WriteU16((uint)(c.S0 + 64), (ushort)c.V0);
-                    c.V0 = mem.ReadU16((uint)(c.SP + 28));
-                    mem.WriteU16((uint)(c.S0 + 66), (ushort)c.V0);
-                    c.V0 = mem.ReadU16((uint)(c.SP + 56));
-                    mem.WriteU16((uint)(c.S0 + 60), (ushort)c.V0);
-                    c.V0 = mem.ReadU8((uint)(c.SP + 42));
-                    mem.WriteU8((uint)(c.S0 + 73), (byte)c.V0);
-                    c.V0 = mem.ReadU16((uint)(c.SP + 54));
-                    mem.WriteU16((uint)(c.S0 + 88), (ushort)c.V0);
-                    c.V0 = mem.ReadU16((uint)(c.SP + 58));
-                    mem.WriteU16((uint)(c.S0 + 106), (ushort)c.V0);
-                    c.V0 = mem.ReadU16((uint)(c.SP + 64));
-                    mem.WriteU16((uint)(c.S0 + 50), (ushort)c.V0);
+                    c.V0 = mem.ReadU16(c.SP + 24);
+                    mem.WriteU16(c.S0 + 64, (ushort)c.V0);
+                    c.V0 = mem.ReadU16(c.SP + 28);
+                    mem.WriteU16(c.S0 + 66, (ushort)c.V0);
+                    c.V0 = mem.ReadU16(c.SP + 56);
+                    mem.WriteU16(c.S0 + 60, (ushort)c.V0);
+                    c.V0 = mem.ReadU8(c.SP + 42);
+                    mem.WriteU8(c.S0 + 73, (byte)c.V0);
+                    c.V0 = mem.ReadU16(c.SP + 54);
+                    mem.WriteU16(c.S0 + 88, (ushort)c.V0);
+                    c.V0 = mem.ReadU16(c.SP + 58);
+                    mem.WriteU16(c.S0 + 106, (ushort)c.V0);
+                    c.V0 = mem.ReadU16(c.SP + 64);
+                    mem.WriteU16(c.S0 + 50, (ushort)c.V0);
                     c.V0 = 0x80040000u;
-                    c.V0 = mem.ReadU32((uint)(c.V0 - 14332));
+                    c.V0 = mem.ReadU32(c.V0 - 14332);
                     c.A0 = c.S0;
                     c.RA = 0x8017af3cu;
                     Dispatcher.Call(c, m, c.V0);
@@ -413,14 +413,14 @@ namespace Recompiled
                     c.V0 = 2u;
                     if (c.S1 == c.V0)
                     {
-                        c.V0 = mem.ReadU16((uint)(c.SP + 24));
-                        mem.WriteU16((uint)(c.S0 + 64), (ushort)c.V0);
+                        c.V0 = mem.ReadU16(c.SP + 24);
+                        mem.WriteU16(c.S0 + 64, (ushort)c.V0);
                     }
                 }
             }
             // Runs for every A1. When +60 holds 4, +64 is forced to 255, overriding any value
             // copied above. For A1 of 0 or 1, the +60 tested is the value just copied.
-            c.V1 = mem.ReadU16((uint)(c.S0 + 60));
+            c.V1 = mem.ReadU16(c.S0 + 60);
             c.V0 = 4u;
             if (c.V1 != c.V0)
             {
@@ -429,11 +429,11 @@ namespace Recompiled
             else
             {
                 c.V0 = 255u;
-                mem.WriteU16((uint)(c.S0 + 64), (ushort)c.V0);
+                mem.WriteU16(c.S0 + 64, (ushort)c.V0);
             }
-            c.RA = mem.ReadU32((uint)(c.SP + 80));
-            c.S1 = mem.ReadU32((uint)(c.SP + 76));
-            c.S0 = mem.ReadU32((uint)(c.SP + 72));
+            c.RA = mem.ReadU32(c.SP + 80);
+            c.S1 = mem.ReadU32(c.SP + 76);
+            c.S0 = mem.ReadU32(c.SP + 72);
             c.SP = c.SP + 88;
             return;
         }
@@ -451,31 +451,31 @@ namespace Recompiled
             PSMemory mem = (PSMemory)m;
             bool keepEntity = false;
             c.V0 = 0x80070000u;
-            c.V0 = mem.ReadU32((uint)(c.V0 + 13272));
+            c.V0 = mem.ReadU32(c.V0 + 13272);
             c.SP = c.SP - 32;
-            mem.WriteU32((uint)(c.SP + 16), c.S0);
+            mem.WriteU32(c.SP + 16, c.S0);
             c.S0 = c.A0;
-            mem.WriteU32((uint)(c.SP + 24), c.RA);
-            mem.WriteU32((uint)(c.SP + 20), c.S1);
+            mem.WriteU32(c.SP + 24, c.RA);
+            mem.WriteU32(c.SP + 20, c.S1);
             mem.WriteU32(c.S0, c.V0);
             c.V0 = 0x80070000u;
-            c.V0 = mem.ReadU32((uint)(c.V0 + 13276));
-            mem.WriteU32((uint)(c.S0 + 4), c.V0);
-            c.V0 = mem.ReadU16((uint)(c.S0 + 48));
+            c.V0 = mem.ReadU32(c.V0 + 13276);
+            mem.WriteU32(c.S0 + 4, c.V0);
+            c.V0 = mem.ReadU16(c.S0 + 48);
             c.V1 = 0x80070000u;
-            c.V1 = mem.ReadU16((uint)(c.V1 + 13292));
+            c.V1 = mem.ReadU16(c.V1 + 13292);
             // Row offset = ((halfword +48) >> 4) & 0x7F0, which selects a 16-byte row of the table
             // at 0x80180000 - 21564. For example, +48 = 0x0312 gives 0x31 & 0x7F0 = 0x30, which is
             // row 3.
             c.V0 = (uint)(c.V0 >> 4);
             c.V0 = c.V0 & 0x7f0u;
-            mem.WriteU16((uint)(c.S0 + 20), (ushort)c.V1);
+            mem.WriteU16(c.S0 + 20, (ushort)c.V1);
             c.V1 = 0x80180000u;
             c.V1 = c.V1 - 21564;
             c.S1 = c.V0 + c.V1;
             c.A0 = 0x80070000u;
-            c.A0 = mem.ReadU8((uint)(c.A0 + 13444));
-            c.V1 = mem.ReadU8((uint)(c.S1 + 12));
+            c.A0 = mem.ReadU8(c.A0 + 13444);
+            c.V1 = mem.ReadU8(c.S1 + 12);
             // The entity lives only while the source byte +172 lies between row+12 and row+12 + 6.
             // With row+12 = 10 it survives from 10 through 16, and 9 or 17 destroys it. The
             // halfword at 0x80070000 + 12134 must also be nonzero.
@@ -491,10 +491,10 @@ namespace Recompiled
                 if (c.V0 != 0u)
                 {
                     c.V0 = 0x80070000u;
-                    c.V0 = mem.ReadU16((uint)(c.V0 + 12134));
+                    c.V0 = mem.ReadU16(c.V0 + 12134);
                     if (c.V0 != 0u)
                     {
-                        c.V0 = mem.ReadU16((uint)(c.S0 + 44));
+                        c.V0 = mem.ReadU16(c.S0 + 44);
                         // One-time setup. It runs only while +44 is zero, and +44 is incremented
                         // at the end so it does not run again.
                         if (c.V0 == 0u)
@@ -504,88 +504,88 @@ namespace Recompiled
                             c.RA = 0x8017b02cu;
                             SetSpriteBank1_w0_002(c, m);
                             c.V1 = 0x80180000u;
-                            c.V1 = mem.ReadU32((uint)(c.V1 - 21544));
+                            c.V1 = mem.ReadU32(c.V1 - 21544);
                             // Only the low 16 bits are stored, so +84 gets 0x8010. With a nonzero
                             // selector the values become 0x8012 for +84, 102 for +90 and 296 (272
                             // + 24) for +22.
                             c.V0 = 0xffff8010u;
-                            mem.WriteU16((uint)(c.S0 + 84), (ushort)c.V0);
+                            mem.WriteU16(c.S0 + 84, (ushort)c.V0);
                             c.V0 = 272u;
-                            mem.WriteU16((uint)(c.S0 + 22), (ushort)c.V0);
+                            mem.WriteU16(c.S0 + 22, (ushort)c.V0);
                             c.V0 = 100u;
                             if (c.V1 == 0u)
                             {
-                                mem.WriteU16((uint)(c.S0 + 90), (ushort)c.V0);
+                                mem.WriteU16(c.S0 + 90, (ushort)c.V0);
                             }
                             else
                             {
-                                mem.WriteU16((uint)(c.S0 + 90), (ushort)c.V0);
-                                c.V0 = mem.ReadU16((uint)(c.S0 + 84));
-                                c.V1 = mem.ReadU16((uint)(c.S0 + 90));
+                                mem.WriteU16(c.S0 + 90, (ushort)c.V0);
+                                c.V0 = mem.ReadU16(c.S0 + 84);
+                                c.V1 = mem.ReadU16(c.S0 + 90);
                                 c.V0 = c.V0 + 2u;
-                                mem.WriteU16((uint)(c.S0 + 84), (ushort)c.V0);
-                                c.V0 = mem.ReadU16((uint)(c.S0 + 22));
+                                mem.WriteU16(c.S0 + 84, (ushort)c.V0);
+                                c.V0 = mem.ReadU16(c.S0 + 22);
                                 c.V1 = c.V1 + 2u;
-                                mem.WriteU16((uint)(c.S0 + 90), (ushort)c.V1);
+                                mem.WriteU16(c.S0 + 90, (ushort)c.V1);
                                 c.V0 = c.V0 + 24u;
-                                mem.WriteU16((uint)(c.S0 + 22), (ushort)c.V0);
+                                mem.WriteU16(c.S0 + 22, (ushort)c.V0);
                             }
                             // +22 then gains the row's +8 halfword. With selector 0 and row+8 =
                             // 16, it ends at 288.
                             c.A0 = c.S0;
-                            c.V1 = mem.ReadU16((uint)(c.S0 + 22));
-                            c.A1 = mem.ReadU16((uint)(c.S1 + 8));
+                            c.V1 = mem.ReadU16(c.S0 + 22);
+                            c.A1 = mem.ReadU16(c.S1 + 8);
                             c.V0 = 393216u;
                             // 0x60000 leaves bit 0x800000 clear, so this write alone does not make
                             // DestroyEntity call its hook.
-                            mem.WriteU32((uint)(c.S0 + 52), c.V0);
+                            mem.WriteU32(c.S0 + 52, c.V0);
                             c.V1 = c.V1 + c.A1;
-                            mem.WriteU16((uint)(c.S0 + 22), (ushort)c.V1);
+                            mem.WriteU16(c.S0 + 22, (ushort)c.V1);
                             c.V0 = 0x80070000u;
-                            c.V0 = mem.ReadU16((uint)(c.V0 + 13308));
+                            c.V0 = mem.ReadU16(c.V0 + 13308);
                             c.A1 = 0u;
                             // +36 is the source's +36 minus 2.
                             c.V0 = c.V0 - 2u;
-                            mem.WriteU16((uint)(c.S0 + 36), (ushort)c.V0);
+                            mem.WriteU16(c.S0 + 36, (ushort)c.V0);
                             // Calls the routine at 0x8017ae80 with the entity and A1 = 0.
                             c.RA = 0x8017b0a8u;
                             Dispatcher.Call(c, m, 0x8017ae80u);
-                            c.V0 = mem.ReadU16((uint)(c.S0 + 44));
+                            c.V0 = mem.ReadU16(c.S0 + 44);
                             c.V0 = c.V0 + 1u;
-                            mem.WriteU16((uint)(c.S0 + 44), (ushort)c.V0);
+                            mem.WriteU16(c.S0 + 44, (ushort)c.V0);
                         }
                         c.V0 = 0x80070000u;
-                        c.V0 = mem.ReadU8((uint)(c.V0 + 13444));
-                        c.V1 = mem.ReadU8((uint)(c.S1 + 12));
+                        c.V0 = mem.ReadU8(c.V0 + 13444);
+                        c.V1 = mem.ReadU8(c.S1 + 12);
                         // Byte +172 becomes the source byte minus row+12. It runs from 0 to 6
                         // while the entity lives, for example 13 - 10 = 3.
                         c.V0 = c.V0 - c.V1;
-                        mem.WriteU8((uint)(c.S0 + 172), (byte)c.V0);
+                        mem.WriteU8(c.S0 + 172, (byte)c.V0);
                         c.V1 = 0x80070000u;
-                        c.V1 = (uint)(short)mem.ReadU16((uint)(c.V1 + 13354));
+                        c.V1 = (uint)(short)mem.ReadU16(c.V1 + 13354);
                         c.V0 = 1u;
                         // The hook at 0x80040000 - 14372 gets row+10 only on a frame where the
                         // source's signed +82 equals 1 and its +80 equals row+13.
                         if (c.V1 == c.V0)
                         {
                             c.V1 = 0x80070000u;
-                            c.V1 = mem.ReadU16((uint)(c.V1 + 13352));
-                            c.V0 = mem.ReadU8((uint)(c.S1 + 13));
+                            c.V1 = mem.ReadU16(c.V1 + 13352);
+                            c.V0 = mem.ReadU8(c.S1 + 13);
                             if (c.V1 == c.V0)
                             {
-                                c.A0 = mem.ReadU16((uint)(c.S1 + 10));
+                                c.A0 = mem.ReadU16(c.S1 + 10);
                                 c.V0 = 0x80040000u;
-                                c.V0 = mem.ReadU32((uint)(c.V0 - 14372));
+                                c.V0 = mem.ReadU32(c.V0 - 14372);
                                 c.RA = 0x8017b114u;
                                 Dispatcher.Call(c, m, c.V0);
                             }
                         }
                         // The routine pointed to from 0x80040000 - 14316 decides survival. It gets
                         // row+4 in A0 and row+0 in A1, and a negative V0 destroys the entity.
-                        c.A0 = mem.ReadU32((uint)(c.S1 + 4));
+                        c.A0 = mem.ReadU32(c.S1 + 4);
                         c.A1 = mem.ReadU32(c.S1);
                         c.V0 = 0x80040000u;
-                        c.V0 = mem.ReadU32((uint)(c.V0 - 14316));
+                        c.V0 = mem.ReadU32(c.V0 - 14316);
                         c.RA = 0x8017b130u;
                         Dispatcher.Call(c, m, c.V0);
                         if ((int)c.V0 >= 0)
@@ -600,14 +600,14 @@ namespace Recompiled
                 // Copied after that call on every kept frame, so these source fields overwrite
                 // whatever the call left in +25, +28 and +34.
                 c.V0 = 0x80070000u;
-                c.V0 = mem.ReadU8((uint)(c.V0 + 13297));
-                mem.WriteU8((uint)(c.S0 + 25), (byte)c.V0);
+                c.V0 = mem.ReadU8(c.V0 + 13297);
+                mem.WriteU8(c.S0 + 25, (byte)c.V0);
                 c.V0 = 0x80070000u;
-                c.V0 = mem.ReadU16((uint)(c.V0 + 13300));
-                mem.WriteU16((uint)(c.S0 + 28), (ushort)c.V0);
+                c.V0 = mem.ReadU16(c.V0 + 13300);
+                mem.WriteU16(c.S0 + 28, (ushort)c.V0);
                 c.V0 = 0x80070000u;
-                c.V0 = mem.ReadU16((uint)(c.V0 + 13306));
-                mem.WriteU16((uint)(c.S0 + 34), (ushort)c.V0);
+                c.V0 = mem.ReadU16(c.V0 + 13306);
+                mem.WriteU16(c.S0 + 34, (ushort)c.V0);
             }
             else
             {
@@ -615,9 +615,9 @@ namespace Recompiled
                 c.RA = 0x8017b140u;
                 DestroyEntity_w0_002(c, m);
             }
-            c.RA = mem.ReadU32((uint)(c.SP + 24));
-            c.S1 = mem.ReadU32((uint)(c.SP + 20));
-            c.S0 = mem.ReadU32((uint)(c.SP + 16));
+            c.RA = mem.ReadU32(c.SP + 24);
+            c.S1 = mem.ReadU32(c.SP + 20);
+            c.S0 = mem.ReadU32(c.SP + 16);
             c.SP = c.SP + 32;
             return;
         }

@@ -295,7 +295,7 @@ namespace Recompiled
 			}
 			c.RA = (uint)((PSMemory)m).ReadU32((uint)(c.SP+(uint)20u));
 			c.S0 = (uint)((PSMemory)m).ReadU32((uint)(c.SP+(uint)16u));
-			c.SP = (uint)(c.SP+24u);
+			c.SP = c.SP+24u;
 		}
         // function prototype: void SetWeaponProperties(Weapon* weapon, short weaponPropertiesSet)
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -376,7 +376,7 @@ namespace Recompiled
 			c.RA = (uint)((PSMemory)m).ReadU32((uint)(c.SP+(uint)80u));
 			c.S1 = (uint)((PSMemory)m).ReadU32((uint)(c.SP+(uint)76u));
 			c.S0 = (uint)((PSMemory)m).ReadU32((uint)(c.SP+(uint)72u));
-			c.SP = (uint)(c.SP+88u);
+			c.SP = c.SP+88u;
 			return;
 		}
         // function prototype: void EntityWeaponAttack(EntityData* entityData)
@@ -419,11 +419,11 @@ namespace Recompiled
 			bool attackActive = false;
 			if (c.V0 != 0)
 			{
-				c.V0 = (uint)(c.V1+7u);
+				c.V0 = c.V1+7u;
 			}
 			else
 			{
-				c.V0 = (uint)(c.V1+7u);
+				c.V0 = c.V1+7u;
 				c.V0 = (uint)((int)c.A0 < (int)c.V0 ? 1 : 0);
 				if (c.V0 != 0)
 				{
@@ -469,12 +469,12 @@ namespace Recompiled
 						((PSMemory)m).WriteU16((uint)(c.S1+(uint)90u),(ushort)c.V0);
 						c.V0 = (uint)((PSMemory)m).ReadU16((uint)(c.S1+(uint)84u));
 						c.V1 = (uint)((PSMemory)m).ReadU16((uint)(c.S1+(uint)90u));
-						c.V0 = (uint)(c.V0+2u);
+						c.V0 = c.V0+2u;
 						((PSMemory)m).WriteU16((uint)(c.S1+(uint)84u),(ushort)c.V0);
 						c.V0 = (uint)((PSMemory)m).ReadU16((uint)(c.S1+(uint)22u));
-						c.V1 = (uint)(c.V1+2u);
+						c.V1 = c.V1+2u;
 						((PSMemory)m).WriteU16((uint)(c.S1+(uint)90u),(ushort)c.V1);
-						c.V0 = (uint)(c.V0+24u);
+						c.V0 = c.V0+24u;
 						((PSMemory)m).WriteU16((uint)(c.S1+(uint)22u),(ushort)c.V0);
 					}
 					c.A0 = c.S1;
@@ -491,12 +491,12 @@ namespace Recompiled
 					c.V0 = (uint)((PSMemory)m).ReadU16((uint)(c.V0+(uint)13308u));
 					c.V1 = (uint)48u;
 					((PSMemory)m).WriteU8((uint)(c.S1+(uint)24u),(byte)c.V1);
-					c.V0 = (uint)(c.V0-2u);
+					c.V0 = c.V0-2u;
 					((PSMemory)m).WriteU16((uint)(c.S1+(uint)36u),(ushort)c.V0);
 					c.RA = (uint)2149038084u;
 					Dispatcher.Call(c, m, 2149037504u);
 					c.V0 = (uint)((PSMemory)m).ReadU16((uint)(c.S1+(uint)44u));
-					c.V0 = (uint)(c.V0+1u);
+					c.V0 = c.V0+1u;
 					((PSMemory)m).WriteU16((uint)(c.S1+(uint)44u),(ushort)c.V0);
 				}
 				c.V0 = (uint)2147942400u;
@@ -559,7 +559,7 @@ namespace Recompiled
 			c.S2 = (uint)((PSMemory)m).ReadU32((uint)(c.SP+(uint)24u));
 			c.S1 = (uint)((PSMemory)m).ReadU32((uint)(c.SP+(uint)20u));
 			c.S0 = (uint)((PSMemory)m).ReadU32((uint)(c.SP+(uint)16u));
-			c.SP = (uint)(c.SP+32u);
+			c.SP = c.SP+32u;
 		}
 		/// <summary>
 		/// This and the other empty routines return at once, leaving registers and memory

@@ -17,7 +17,7 @@ namespace Recompiled
         public static void DestroyEntity_w0_015(CpuContext c, IMemory m)
         {
             PSMemory ps = (PSMemory)m;
-            c.SP = (uint)(c.SP - 24);
+            c.SP = c.SP - 24;
             ps.WriteU32(c.SP + 16u, c.S0);
             c.S0 = c.A0;
             ps.WriteU32(c.SP + 20u, c.RA);
@@ -43,26 +43,26 @@ namespace Recompiled
             while (true){
                 Interrupts.Poll(c, m);
                 ps.WriteU32(c.A0, 0u);
-                c.V1 = (uint)(c.V1 + 1u);
+                c.V1 = c.V1 + 1u;
                 c.V0 = (uint)((int)c.V1 < (int)c.A1 ? 1 : 0);
                 if (c.V0 == 0u) {
                     break;
                 }
 
-                c.A0 = (uint)(c.A0 + 4u);
+                c.A0 = c.A0 + 4u;
             }
 
-            c.A0 = (uint)(c.A0 + 4u);
+            c.A0 = c.A0 + 4u;
             c.RA = ps.ReadU32(c.SP + 20u);
             c.S0 = ps.ReadU32(c.SP + 16u);
-            c.SP = (uint)(c.SP + 24u);
+            c.SP = c.SP + 24u;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void LoadWeaponPalette_w0_015(CpuContext c, IMemory m)
         {
             PSMemory ps = (PSMemory)m;
-            c.SP = (uint)(c.SP - 32u);
+            c.SP = c.SP - 32u;
             c.V1 = (uint)(2149056512L);
             // The word at -22560 picks the destination slot, and the table at -22564 indexed by
             // A0*4 gives the source.
@@ -88,18 +88,18 @@ namespace Recompiled
                 while (true){
                     Interrupts.Poll(c, m);
                     c.V0 = ps.ReadU16(c.A1);
-                    c.A1 = (uint)(c.A1 + 2u);
-                    c.A0 = (uint)(c.A0 + 1u);
+                    c.A1 = c.A1 + 2u;
+                    c.A0 = c.A0 + 1u;
                     ps.WriteU16(c.V1, (ushort)c.V0);
                     c.V0 = (uint)((int)c.A0 < 384 ? 1 : 0);
                     if (c.V0 == 0u) {
                         break;
                     }
 
-                    c.V1 = (uint)(c.V1 + 2u);
+                    c.V1 = c.V1 + 2u;
                 }
 
-                c.V1 = (uint)(c.V1 + 2u);
+                c.V1 = c.V1 + 2u;
                 // The rectangle at SP+16 is x 0, y 241, width 256, height 3: 768 halfwords
                 // covering both slots. It is uploaded from the start of the buffer whichever slot
                 // was written.
@@ -108,7 +108,7 @@ namespace Recompiled
                 c.V0 = 3u;
                 ps.WriteU16(c.SP + 22u, (ushort)c.V0);
                 c.V0 = 241u;
-                c.A0 = (uint)(c.SP + 16u);
+                c.A0 = c.SP + 16u;
                 c.A1 = (uint)(2147942400L);
                 c.A1 -= 4660;
                 ps.WriteU16(c.SP + 16u, (ushort)0u);
@@ -118,7 +118,7 @@ namespace Recompiled
             }
 
             c.RA = ps.ReadU32(c.SP + 24u);
-            c.SP = (uint)(c.SP + 32u);
+            c.SP = c.SP + 32u;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -132,10 +132,10 @@ namespace Recompiled
             c.V0 = (uint)(2149056512L);
             c.V0 = ps.ReadU32(c.V0 - 22560u);
             if (c.V0 == 0u) {
-                c.V1 = (uint)(c.V1 + 64u);
+                c.V1 = c.V1 + 64u;
             } else {
-                c.V1 = (uint)(c.V1 + 64u);
-                c.V1 = (uint)(c.V1 + 8u);
+                c.V1 = c.V1 + 64u;
+                c.V1 = c.V1 + 8u;
             }
 
             ps.WriteU32(c.V1, c.A0);
@@ -151,10 +151,10 @@ namespace Recompiled
             c.V0 = (uint)(2149056512L);
             c.V0 = ps.ReadU32(c.V0 - 22560u);
             if (c.V0 == 0u) {
-                c.V1 = (uint)(c.V1 + 68u);
+                c.V1 = c.V1 + 68u;
             } else {
-                c.V1 = (uint)(c.V1 + 68u);
-                c.V1 = (uint)(c.V1 + 8u);
+                c.V1 = c.V1 + 68u;
+                c.V1 = c.V1 + 8u;
             }
 
             ps.WriteU32(c.V1, c.A0);
@@ -256,7 +256,7 @@ namespace Recompiled
         public static void DestroyEntityWeapon_w0_015(CpuContext c, IMemory m)
         {
             PSMemory ps = (PSMemory)m;
-            c.SP = (uint)(c.SP - 24u);
+            c.SP = c.SP - 24u;
             ps.WriteU32(c.SP + 16u, c.S0);
             c.S0 = c.A0;
             // A0 = 0 clears the entity at +16280 unconditionally. A0 = 1 clears it only when the
@@ -267,7 +267,7 @@ namespace Recompiled
             } else {
                 ps.WriteU32(c.SP + 20u, c.RA);
                 c.A0 = (uint)(2147942400L);
-                c.A0 = (uint)(c.A0 + 16280u);
+                c.A0 = c.A0 + 16280u;
                 c.RA = 2149034556u;
                 DestroyEntity_w0_015(c, m);
             }
@@ -275,11 +275,11 @@ namespace Recompiled
             c.V0 = 1u;
             if (c.S0 == c.V0) {
                 c.S0 = (uint)(2147942400L);
-                c.S0 = (uint)(c.S0 + 12136u);
+                c.S0 = c.S0 + 12136u;
                 c.V0 = ps.ReadU16(c.S0);
                 if (c.V0 != 0u) {
                     c.A0 = (uint)(2147942400L);
-                    c.A0 = (uint)(c.A0 + 16280u);
+                    c.A0 = c.A0 + 16280u;
                     c.RA = 2149034608u;
                     DestroyEntity_w0_015(c, m);
                     ps.WriteU16(c.S0, (ushort)0u);
@@ -288,7 +288,7 @@ namespace Recompiled
 
             c.RA = ps.ReadU32(c.SP + 20u);
             c.S0 = ps.ReadU32(c.SP + 16u);
-            c.SP = (uint)(c.SP + 24u);
+            c.SP = c.SP + 24u;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -297,7 +297,7 @@ namespace Recompiled
             PSMemory ps = (PSMemory)m;
             // 88-byte frame. The lookup buffer runs from SP+16 to SP+71, and the saved registers
             // sit above it.
-            c.SP = (uint)(c.SP - 88u);
+            c.SP = c.SP - 88u;
             ps.WriteU32(c.SP + 72u, c.S0);
             c.S0 = c.A0;
             c.A0 = (uint)(2149056512L);
@@ -310,7 +310,7 @@ namespace Recompiled
             c.S1 = c.A1;
             ps.WriteU32(c.SP + 80u, c.RA);
             c.A2 = (uint)(short)ps.ReadU16(c.S0 + 174u);
-            c.A1 = (uint)(c.SP + 16u);
+            c.A1 = c.SP + 16u;
             c.RA = 2149034684u;
             Dispatcher.Call(c, m, c.V0);
             // A1 below 0 or above 2 copies nothing. 0 or 1 copy seven fields and call the pointer
@@ -370,14 +370,14 @@ L_80171048:
             c.RA = ps.ReadU32(c.SP + 80u);
             c.S1 = ps.ReadU32(c.SP + 76u);
             c.S0 = ps.ReadU32(c.SP + 72u);
-            c.SP = (uint)(c.SP + 88u);
+            c.SP = c.SP + 88u;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void EntityWeaponAttack_w0_015(CpuContext c, IMemory m)
         {
             PSMemory ps = (PSMemory)m;
-            c.SP = (uint)(c.SP - 32u);
+            c.SP = c.SP - 32u;
             ps.WriteU32(c.SP + 16u, c.S0);
             c.S0 = c.A0;
             ps.WriteU32(c.SP + 28u, c.RA);
@@ -429,7 +429,7 @@ L_80171048:
                 c.V0 = ps.ReadU16(c.S0 + 84u);
                 c.V1 = 102u;
                 ps.WriteU16(c.S0 + 90u, (ushort)c.V1);
-                c.V0 = (uint)(c.V0 + 2u);
+                c.V0 = c.V0 + 2u;
                 ps.WriteU16(c.S0 + 84u, (ushort)c.V0);
             }
 
@@ -452,7 +452,7 @@ L_80171048:
             // 0x08000000 lacks bit 0x800000, so DestroyEntity makes no release call for this
             // object.
             ps.WriteU32(c.S0 + 52u, c.V1);
-            c.V0 = (uint)(c.V0 - 2);
+            c.V0 = c.V0 - 2;
             ps.WriteU16(c.S0 + 36u, (ushort)c.V0);
             c.RA = 2149035128u;
             // A0 is 0x80000 (8.0 in 16.16). When the low 7 bits of +49 are 3, the call repeats
@@ -476,15 +476,15 @@ L_80171048:
             c.V0 = (uint)(2147942400L);
             c.V0 = ps.ReadU16(c.V0 + 13290u);
             c.A0 = (uint)(c.V1 + c.V0);
-            c.V0 = (uint)(c.A0 - 3);
+            c.V0 = c.A0 - 3;
             ps.WriteU16(c.S0 + 6u, (ushort)c.V0);
             c.V1 = (uint)(2147942400L);
             c.V1 = ps.ReadU16(c.V1 + 13316u);
             c.V0 = 2u;
             if (c.V1 == c.V0) {
-                c.V0 = (uint)(c.A0 - 9);
+                c.V0 = c.A0 - 9;
             } else {
-                c.V0 = (uint)(c.A0 - 9);
+                c.V0 = c.A0 - 9;
                 ps.WriteU16(c.S0 + 6u, (ushort)c.V0);
             }
 
@@ -578,7 +578,7 @@ L_8017148C:
             c.At = (uint)(2147942400L);
             ps.WriteU16(c.At + 12052u, (ushort)c.V0);
             c.V0 = ps.ReadU16(c.S0 + 44u);
-            c.V0 = (uint)(c.V0 + 1u);
+            c.V0 = c.V0 + 1u;
             ps.WriteU16(c.S0 + 44u, (ushort)c.V0);
             goto L_8017152C;
 L_80171510:
@@ -586,7 +586,7 @@ L_80171510:
             c.A0 = ps.ReadU32(c.S0 + 8u);
             c.V1 = ps.ReadU8(c.S0 + 49u);
             // Each frame +30 grows by 256 and X by vx. Y is not moved in this step.
-            c.V0 = (uint)(c.V0 + 256u);
+            c.V0 = c.V0 + 256u;
             ps.WriteU16(c.S0 + 30u, (ushort)c.V0);
             c.V0 = ps.ReadU32(c.S0);
             c.V1 = (uint)(c.V1 & 127u);
@@ -608,7 +608,7 @@ L_80171510:
                     c.A1 = ps.ReadU32(c.A1 - 22560u);
                     c.V0 = (uint)(2147745792L);
                     c.V0 = ps.ReadU32(c.V0 - 14348u);
-                    c.A1 = (uint)(c.A1 + 1u);
+                    c.A1 = c.A1 + 1u;
                     c.A1 <<= 12;
                     c.A1 = (uint)(c.A1 | 58u);
                     c.RA = 2149035616u;
@@ -628,7 +628,7 @@ L_80171510:
                 c.A1 = ps.ReadU32(c.A1 - 22560u);
                 c.V0 = (uint)(2147745792L);
                 c.V0 = ps.ReadU32(c.V0 - 14348u);
-                c.A1 = (uint)(c.A1 + 1u);
+                c.A1 = c.A1 + 1u;
                 c.A1 <<= 12;
                 c.A1 = (uint)(c.A1 | 80u);
                 c.RA = 2149035672u;
@@ -639,7 +639,7 @@ L_80171510:
             // countdown, +60 is cleared, bit 128 of +25 is set, and the step moves to 2.
             c.V0 = ps.ReadU16(c.S0 + 124u);
             c.V1 = ps.ReadU8(c.S0 + 72u);
-            c.V0 = (uint)(c.V0 + 1u);
+            c.V0 = c.V0 + 1u;
             if (c.V1 == 0u) {
                 ps.WriteU16(c.S0 + 124u, (ushort)c.V0);
                 goto L_8017152C;
@@ -651,7 +651,7 @@ L_80171510:
             ps.WriteU16(c.S0 + 124u, (ushort)c.V0);
             c.V0 = ps.ReadU8(c.S0 + 25u);
             ps.WriteU16(c.S0 + 60u, (ushort)0u);
-            c.V1 = (uint)(c.V1 + 1u);
+            c.V1 = c.V1 + 1u;
             c.V0 = (uint)(c.V0 | 128u);
             ps.WriteU8(c.S0 + 25u, (byte)c.V0);
             ps.WriteU16(c.S0 + 44u, (ushort)c.V1);
@@ -660,7 +660,7 @@ L_80171510:
 // at 0 wraps to 0xFFFF.
 L_80171110:
             c.V0 = ps.ReadU16(c.S0 + 124u);
-            c.V0 = (uint)(c.V0 - 1u);
+            c.V0 = c.V0 - 1u;
             ps.WriteU16(c.S0 + 124u, (ushort)c.V0);
             c.V0 <<= 16;
             if (c.V0 == 0u) {
@@ -674,14 +674,14 @@ L_8017152C:
             c.S2 = ps.ReadU32(c.SP + 24u);
             c.S1 = ps.ReadU32(c.SP + 20u);
             c.S0 = ps.ReadU32(c.SP + 16u);
-            c.SP = (uint)(c.SP + 32u);
+            c.SP = c.SP + 32u;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_ptr_80170004_w0_015(CpuContext c, IMemory m)
         {
             PSMemory ps = (PSMemory)m;
-            c.SP = (uint)(c.SP - 24u);
+            c.SP = c.SP - 24u;
             c.A1 = c.A0;
             ps.WriteU32(c.SP + 16u, c.RA);
             // Step 0 copies +84, +86, +20, +22 and +90 from the entity at +140 and sets +36 to its
@@ -702,12 +702,12 @@ L_8017152C:
                 c.V0 = (uint)(134217728L);
                 ps.WriteU32(c.A1 + 52u, c.V0);
                 c.V0 = ps.ReadU32(c.A1 + 140u);
-                c.V1 = (uint)(c.V1 - 2);
+                c.V1 = c.V1 - 2;
                 ps.WriteU16(c.A1 + 36u, (ushort)c.V1);
                 c.A0 = ps.ReadU16(c.V0 + 22u);
                 c.V1 = ps.ReadU16(c.A1 + 44u);
                 c.V0 = ps.ReadU32(c.A1 + 140u);
-                c.V1 = (uint)(c.V1 + 1u);
+                c.V1 = c.V1 + 1u;
                 ps.WriteU16(c.A1 + 22u, (ushort)c.A0);
                 c.A0 = ps.ReadU16(c.V0 + 90u);
                 c.V0 = 10u;
@@ -728,14 +728,14 @@ L_8017152C:
             c.V0 = (uint)(c.V0 < 48L ? 1 : 0);
             if (c.V0 == 0u) {
                 c.V0 = ps.ReadU8(c.A1 + 108u);
-                c.V0 = (uint)(c.V0 + 248u);
+                c.V0 = c.V0 + 248u;
                 ps.WriteU8(c.A1 + 108u, (byte)c.V0);
             }
 
             // The timer is decremented before the test, so a starting value of 0 wraps to 0xFFFF
             // instead of destroying.
             c.V0 = ps.ReadU16(c.A1 + 124u);
-            c.V0 = (uint)(c.V0 - 1u);
+            c.V0 = c.V0 - 1u;
             ps.WriteU16(c.A1 + 124u, (ushort)c.V0);
             c.V0 <<= 16;
             if (c.V0 == 0u) {
@@ -745,14 +745,14 @@ L_8017152C:
             }
 
             c.RA = ps.ReadU32(c.SP + 16u);
-            c.SP = (uint)(c.SP + 24u);
+            c.SP = c.SP + 24u;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_ptr_80170008_w0_015(CpuContext c, IMemory m)
         {
             PSMemory ps = (PSMemory)m;
-            c.SP = (uint)(c.SP - 24u);
+            c.SP = c.SP - 24u;
             ps.WriteU32(c.SP + 16u, c.S0);
             c.S0 = c.A0;
             ps.WriteU32(c.SP + 20u, c.RA);
@@ -777,7 +777,7 @@ L_8017152C:
                 // Spawns only when the word at -16440 is even. Every setup increments it below, so
                 // every other object spawns.
                 c.V0 = ps.ReadU32(c.V0 - 16440u);
-                c.V1 = (uint)(c.V1 - 4);
+                c.V1 = c.V1 - 4;
                 c.V0 = (uint)(c.V0 & 1u);
                 if (c.V0 != 0u) {
                     ps.WriteU16(c.S0 + 36u, (ushort)c.V1);
@@ -816,7 +816,7 @@ L_8017152C:
                 c.HI = (uint)(res_1 >> 32);
                 c.A1 = ps.ReadU16(c.S0 + 6u);
                 c.V1 = (uint)((int)c.V0 >> 31);
-                c.A1 = (uint)(c.A1 - 6);
+                c.A1 = c.A1 - 6;
                 c.A0 = c.HI;
                 c.A0 = (uint)((int)c.A0 >> 1);
                 c.A0 = (uint)(c.A0 - c.V1);
@@ -833,9 +833,9 @@ L_8017152C:
                 c.V1 = ps.ReadU16(c.S0 + 2u);
                 c.A0 = (uint)(2149056512L);
                 c.A0 = ps.ReadU32(c.A0 - 16440u);
-                c.V1 = (uint)(c.V1 - 3);
+                c.V1 = c.V1 - 3;
                 c.V1 = (uint)(c.V1 + c.V0);
-                c.A0 = (uint)(c.A0 + 1u);
+                c.A0 = c.A0 + 1u;
                 ps.WriteU16(c.S0 + 2u, (ushort)c.V1);
                 c.At = (uint)(2149056512L);
                 ps.WriteU32(c.At - 16440u, c.A0);
@@ -851,7 +851,7 @@ L_8017152C:
                 }
 
                 c.V0 = ps.ReadU16(c.S0 + 44u);
-                c.V0 = (uint)(c.V0 + 1u);
+                c.V0 = c.V0 + 1u;
                 ps.WriteU16(c.S0 + 44u, (ushort)c.V0);
             }
 
@@ -872,14 +872,14 @@ L_8017152C:
 
             c.RA = ps.ReadU32(c.SP + 20u);
             c.S0 = ps.ReadU32(c.SP + 16u);
-            c.SP = (uint)(c.SP + 24u);
+            c.SP = c.SP + 24u;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_ptr_8017000C_w0_015(CpuContext c, IMemory m)
         {
             PSMemory ps = (PSMemory)m;
-            c.SP = (uint)(c.SP - 96u);
+            c.SP = c.SP - 96u;
             ps.WriteU32(c.SP + 68u, c.S1);
             c.S1 = c.A0;
             ps.WriteU32(c.SP + 88u, c.RA);
@@ -937,7 +937,7 @@ L_8017152C:
                 c.V0 = ps.ReadU16(c.S1 + 84u);
                 c.V1 = 102u;
                 ps.WriteU16(c.S1 + 90u, (ushort)c.V1);
-                c.V0 = (uint)(c.V0 + 2u);
+                c.V0 = c.V0 + 2u;
                 ps.WriteU16(c.S1 + 84u, (ushort)c.V0);
             }
 
@@ -949,7 +949,7 @@ L_8017152C:
             c.V0 = ps.ReadU16(c.V0 + 13308u);
             c.V1 = (uint)(142606336L);
             ps.WriteU32(c.S1 + 52u, c.V1);
-            c.V0 = (uint)(c.V0 - 2);
+            c.V0 = c.V0 - 2;
             ps.WriteU16(c.S1 + 36u, (ushort)c.V0);
             c.V0 = (uint)(2147745792L);
             c.V0 = ps.ReadU32(c.V0 - 14408u);
@@ -990,7 +990,7 @@ L_8017152C:
                 c.V1 = (uint)(c.V1 + c.V0);
                 c.V1 <<= 2;
                 c.V0 = (uint)(2148007936L);
-                c.V0 = (uint)(c.V0 + 28652u);
+                c.V0 = c.V0 + 28652u;
                 c.S0 = (uint)(c.V1 + c.V0);
                 if (c.S0 == 0u) {
                     c.V1 = (uint)(4294770688L);
@@ -1021,7 +1021,7 @@ L_8017152C:
                         c.V1 = ps.ReadU16(c.S1 + 36u);
                         c.V0 = 10u;
                         ps.WriteU16(c.S0 + 50u, (ushort)c.V0);
-                        c.V1 = (uint)(c.V1 - 2);
+                        c.V1 = c.V1 - 2;
                         ps.WriteU16(c.S0 + 38u, (ushort)c.V1);
                         c.S0 = ps.ReadU32(c.S0);
                         if (c.S0 == 0u) {
@@ -1053,7 +1053,7 @@ L_8017152C:
             c.A0 = (uint)(c.V1 + c.V0);
             // Y starts at the sum of the two global halfwords minus 8, or minus 14 whenever the
             // halfword at +13316 is not 2.
-            c.V0 = (uint)(c.A0 - 8);
+            c.V0 = c.A0 - 8;
             ps.WriteU16(c.S1 + 6u, (ushort)c.V0);
             c.V1 = (uint)(2147942400L);
             c.V1 = ps.ReadU16(c.V1 + 13316u);
@@ -1062,7 +1062,7 @@ L_8017152C:
                 c.S0 = 4u;
             } else {
                 c.S0 = 4u;
-                c.V0 = (uint)(c.A0 - 14);
+                c.V0 = c.A0 - 14;
                 ps.WriteU16(c.S1 + 6u, (ushort)c.V0);
             }
 
@@ -1098,7 +1098,7 @@ L_8017152C:
             c.At = (uint)(2147942400L);
             ps.WriteU16(c.At + 12052u, (ushort)c.S0);
             c.V0 = ps.ReadU16(c.S1 + 44u);
-            c.V0 = (uint)(c.V0 + 1u);
+            c.V0 = c.V0 + 1u;
             ps.WriteU16(c.S1 + 44u, (ushort)c.V0);
             goto L_80172434;
 L_801719E8:
@@ -1136,7 +1136,7 @@ L_801719E8:
                 ps.WriteU32(c.S1 + 4u, c.V0);
             } else {
                 ps.WriteU32(c.S1 + 4u, c.V0);
-                c.V0 = (uint)(c.A0 + 8192u);
+                c.V0 = c.A0 + 8192u;
                 ps.WriteU32(c.S1 + 12u, c.V0);
             }
 
@@ -1173,7 +1173,7 @@ L_801719E8:
                 c.S0 = 4294967292u;
             }
 
-            c.A2 = (uint)(c.SP + 16u);
+            c.A2 = c.SP + 16u;
             c.A3 = 0u;
             c.A0 = ps.ReadU16(c.S1 + 2u);
             c.A1 = (uint)(short)ps.ReadU16(c.S1 + 6u);
@@ -1212,7 +1212,7 @@ L_801719E8:
                 ps.WriteU32(c.S1 + 8u, c.V0);
             }
 
-            c.A2 = (uint)(c.SP + 16u);
+            c.A2 = c.SP + 16u;
             c.A3 = 0u;
             // From here S0 holds the address of the probe pointer, no longer the direction. The
             // next two probes read through it.
@@ -1221,7 +1221,7 @@ L_801719E8:
             c.A1 = ps.ReadU16(c.S1 + 6u);
             c.A0 = (uint)(short)ps.ReadU16(c.S1 + 2u);
             c.V0 = ps.ReadU32(c.S0);
-            c.A1 = (uint)(c.A1 - 4);
+            c.A1 = c.A1 - 4;
             c.A1 <<= 16;
             c.A1 = (uint)((int)c.A1 >> 16);
             c.RA = 2149037448u;
@@ -1231,15 +1231,15 @@ L_801719E8:
             c.V0 = ps.ReadU32(c.SP + 16u);
             c.V0 = (uint)(c.V0 & 1u);
             if (c.V0 == 0u) {
-                c.A2 = (uint)(c.SP + 16u);
+                c.A2 = c.SP + 16u;
             } else {
-                c.A2 = (uint)(c.SP + 16u);
+                c.A2 = c.SP + 16u;
                 c.V1 = ps.ReadU16(c.S1 + 6u);
                 c.A0 = ps.ReadU16(c.SP + 48u);
                 c.V0 = (uint)(65536L);
                 ps.WriteU32(c.S1 + 12u, c.V0);
                 c.V0 = ps.ReadU32(c.S1 + 8u);
-                c.V1 = (uint)(c.V1 + 1u);
+                c.V1 = c.V1 + 1u;
                 c.V1 = (uint)(c.V1 + c.A0);
                 ps.WriteU16(c.S1 + 6u, (ushort)c.V1);
                 c.V1 = (uint)(c.V0 >> 31);
@@ -1252,7 +1252,7 @@ L_801719E8:
             c.A1 = ps.ReadU16(c.S1 + 6u);
             c.A0 = (uint)(short)ps.ReadU16(c.S1 + 2u);
             c.V0 = ps.ReadU32(c.S0);
-            c.A1 = (uint)(c.A1 + 6);
+            c.A1 = c.A1 + 6;
             c.A1 <<= 16;
             c.A1 = (uint)((int)c.A1 >> 16);
             c.RA = 2149037548u;
@@ -1270,7 +1270,7 @@ L_801719E8:
                 c.A1 = ps.ReadU32(c.A1 - 22560u);
                 c.V0 = (uint)(2147745792L);
                 c.V0 = ps.ReadU32(c.V0 - 14348u);
-                c.A1 = (uint)(c.A1 + 1u);
+                c.A1 = c.A1 + 1u;
                 c.A1 <<= 12;
                 // A1 is ((-22560 word + 1) << 12) | 76, so 0x104C when the word is 0. The second
                 // call adds 0x10004E instead, giving 0x10104E.
@@ -1285,7 +1285,7 @@ L_801719E8:
                 c.A1 = ps.ReadU32(c.A1 - 22560u);
                 c.V0 = (uint)(2147745792L);
                 c.V0 = ps.ReadU32(c.V0 - 14348u);
-                c.A1 = (uint)(c.A1 + 1u);
+                c.A1 = c.A1 + 1u;
                 c.A1 <<= 12;
                 c.A1 = (uint)(c.A1 + c.V1);
                 c.RA = 2149037652u;
@@ -1300,7 +1300,7 @@ L_801719E8:
                 c.V0 = ps.ReadU16(c.S1 + 44u);
                 c.V1 = 16u;
                 ps.WriteU16(c.S1 + 124u, (ushort)c.V1);
-                c.V0 = (uint)(c.V0 + 1u);
+                c.V0 = c.V0 + 1u;
                 ps.WriteU16(c.S1 + 44u, (ushort)c.V0);
                 c.V0 = ps.ReadU32(c.S1 + 52u);
                 c.V1 = (uint)(8388608L);
@@ -1320,7 +1320,7 @@ L_801719E8:
                 c.V1 = (uint)(c.V1 + c.V0);
                 c.V1 <<= 2;
                 c.V0 = (uint)(2148007936L);
-                c.V0 = (uint)(c.V0 + 28652u);
+                c.V0 = c.V0 + 28652u;
                 c.S0 = (uint)(c.V1 + c.V0);
                 if (c.S0 == 0u) {
                     c.V0 = (uint)(8388608L);
@@ -1359,7 +1359,7 @@ L_80172410:
             c.V1 = (uint)(c.V1 + c.V0);
             c.V1 <<= 2;
             c.V0 = (uint)(2148007936L);
-            c.V0 = (uint)(c.V0 + 28652u);
+            c.V0 = c.V0 + 28652u;
             c.S0 = (uint)(c.V1 + c.V0);
             if (c.S0 == 0u) {
                 c.S3 = (uint)(2290614272L);
@@ -1407,7 +1407,7 @@ L_80172410:
                     c.V0 = (uint)((int)c.V0 >> 3);
                     c.V1 = (uint)((int)c.V1 >> 31);
                     c.V0 = (uint)(c.V0 - c.V1);
-                    c.V0 = (uint)(c.V0 + 8u);
+                    c.V0 = c.V0 + 8u;
                     c.V0 = (uint)(c.S2 - c.V0);
                 } else {
                     c.V0 = (uint)(short)ps.ReadU16(c.S0 + 20u);
@@ -1427,7 +1427,7 @@ L_80172410:
                     c.V0 = (uint)((int)c.V0 >> 3);
                     c.V1 = (uint)((int)c.V1 >> 31);
                     c.V0 = (uint)(c.V0 - c.V1);
-                    c.V0 = (uint)(c.V0 + 8u);
+                    c.V0 = c.V0 + 8u;
                     c.V0 = (uint)(c.S2 + c.V0);
                 }
 
@@ -1448,7 +1448,7 @@ L_80172410:
                 // t advances every frame. On reaching 16 it returns to 0 and a new row is drawn
                 // with rand & 15.
                 c.V1 = ps.ReadU16(c.S0 + 32u);
-                c.V1 = (uint)(c.V1 + 1u);
+                c.V1 = c.V1 + 1u;
                 ps.WriteU16(c.S0 + 32u, (ushort)c.V1);
                 c.V1 <<= 16;
                 c.V1 = (uint)((int)c.V1 >> 16);
@@ -1477,7 +1477,7 @@ L_80172410:
                 ps.WriteU16(c.S0 + 50u, (ushort)c.V0);
                 goto L_8017240C;
 L_80172614:
-                c.V0 = (uint)(c.V1 - 1u);
+                c.V0 = c.V1 - 1u;
                 ps.WriteU16(c.S0 + 44u, (ushort)c.V0);
 L_8017240C:
                 c.S0 = ps.ReadU32(c.S0);
@@ -1508,7 +1508,7 @@ L_80171A1C:
             c.A0 = ps.ReadU16(c.S1 + 124u);
             ps.WriteU16(c.S1 + 86u, (ushort)0u);
             c.V0 = (uint)(c.V0 + c.V1);
-            c.A0 = (uint)(c.A0 - 1u);
+            c.A0 = c.A0 - 1u;
             ps.WriteU32(c.S1 + 4u, c.V0);
             // The timer drops by one each frame and the entity is destroyed when its low 16 bits
             // hit zero. From the 16 set at the bounce, the odd values 15..1 give 8 spawns before
@@ -1536,16 +1536,16 @@ L_80171A1C:
             c.A1 = (uint)(short)ps.ReadU16(c.S1 + 126u);
             c.V1 = (uint)(2147745792L);
             c.V1 = ps.ReadU32(c.V1 - 14348u);
-            c.V0 = (uint)(c.V0 + 1u);
+            c.V0 = c.V0 + 1u;
             c.V0 <<= 12;
-            c.A1 = (uint)(c.A1 + 16u);
+            c.A1 = c.A1 + 16u;
             c.A1 <<= 16;
-            c.A1 = (uint)(c.A1 + 78u);
+            c.A1 = c.A1 + 78u;
             c.A1 = (uint)(c.V0 + c.A1);
             c.RA = 2149038404u;
             Dispatcher.Call(c, m, c.V1);
             c.V0 = ps.ReadU16(c.S1 + 126u);
-            c.V0 = (uint)(c.V0 + 1u);
+            c.V0 = c.V0 + 1u;
             ps.WriteU16(c.S1 + 126u, (ushort)c.V0);
             goto L_80172434;
 L_80172370:
@@ -1571,7 +1571,7 @@ L_80172370:
                     c.A1 = ps.ReadU32(c.A1 - 22560u);
                     c.V0 = (uint)(2147745792L);
                     c.V0 = ps.ReadU32(c.V0 - 14348u);
-                    c.A1 = (uint)(c.A1 + 1u);
+                    c.A1 = c.A1 + 1u;
                     c.A1 <<= 12;
                     c.A1 = (uint)(c.A1 | 104u);
                     c.RA = 2149038520u;
@@ -1581,7 +1581,7 @@ L_80172370:
 
             c.V0 = ps.ReadU16(c.S1 + 124u);
             ps.WriteU16(c.S1 + 86u, (ushort)0u);
-            c.V0 = (uint)(c.V0 - 1u);
+            c.V0 = c.V0 - 1u;
             ps.WriteU16(c.S1 + 124u, (ushort)c.V0);
             c.V0 <<= 16;
             if (c.V0 != 0u) {
@@ -1600,14 +1600,14 @@ L_80172434:
             c.S2 = ps.ReadU32(c.SP + 72u);
             c.S1 = ps.ReadU32(c.SP + 68u);
             c.S0 = ps.ReadU32(c.SP + 64u);
-            c.SP = (uint)(c.SP + 96u);
+            c.SP = c.SP + 96u;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_ptr_80170010_w0_015(CpuContext c, IMemory m)
         {
             PSMemory ps = (PSMemory)m;
-            c.SP = (uint)(c.SP - 32u);
+            c.SP = c.SP - 32u;
             ps.WriteU32(c.SP + 20u, c.S1);
             c.S1 = c.A0;
             ps.WriteU32(c.SP + 24u, c.RA);
@@ -1653,8 +1653,8 @@ L_80172434:
                 ps.WriteU16(c.S1 + 90u, (ushort)c.V0);
                 c.V0 = ps.ReadU16(c.S1 + 84u);
                 c.V1 = ps.ReadU16(c.S1 + 22u);
-                c.V0 = (uint)(c.V0 + 2u);
-                c.V1 = (uint)(c.V1 + 24u);
+                c.V0 = c.V0 + 2u;
+                c.V1 = c.V1 + 24u;
                 ps.WriteU16(c.S1 + 84u, (ushort)c.V0);
                 ps.WriteU16(c.S1 + 22u, (ushort)c.V1);
             }
@@ -1664,13 +1664,13 @@ L_80172434:
             ps.WriteU32(c.S1 + 76u, c.V0);
             c.V0 = (uint)(135266304L);
             c.A0 = (uint)(2147942400L);
-            c.A0 = (uint)(c.A0 + 13308u);
+            c.A0 = c.A0 + 13308u;
             ps.WriteU32(c.S1 + 52u, c.V0);
             c.V0 = ps.ReadU16(c.A0);
             c.V1 = 48u;
             ps.WriteU8(c.S1 + 24u, (byte)c.V1);
             c.V1 = c.S0;
-            c.V0 = (uint)(c.V0 - 2);
+            c.V0 = c.V0 - 2;
             ps.WriteU16(c.S1 + 36u, (ushort)c.V0);
             c.V0 = (uint)((int)c.V1 < 16 ? 1 : 0);
             if (c.V0 != 0u) {
@@ -1688,7 +1688,7 @@ L_80172434:
             goto L_80172350;
 L_80172300:
             c.V0 = ps.ReadU16(c.A0);
-            c.V0 = (uint)(c.V0 + 2u);
+            c.V0 = c.V0 + 2u;
             ps.WriteU16(c.S1 + 36u, (ushort)c.V0);
             c.V0 = (uint)(2147942400L);
             c.V0 = ps.ReadU32(c.V0 + 12008u);
@@ -1721,7 +1721,7 @@ L_80172300:
                 c.V0 <<= 9;
                 c.V0 = (uint)(c.V0 - c.V1);
                 c.S0 = (uint)(c.S0 - c.V0);
-                c.S0 = (uint)(c.S0 + 256u);
+                c.S0 = c.S0 + 256u;
                 c.S0 <<= 16;
                 c.S0 = (uint)((int)c.S0 >> 16);
                 c.A0 = c.S0;
@@ -1752,7 +1752,7 @@ L_80172300:
                     ps.WriteU32(c.S1 + 4u, c.V1);
                 } else {
                     ps.WriteU32(c.S1 + 4u, c.V1);
-                    c.A2 = (uint)(c.A2 + 15u);
+                    c.A2 = c.A2 + 15u;
                 }
 
                 c.V1 = ps.ReadU32(c.S1 + 12u);
@@ -1760,7 +1760,7 @@ L_80172300:
                 ps.WriteU32(c.S1 + 156u, c.V0);
                 c.V0 = (uint)(0u - c.V1);
                 if ((int)c.V0 < 0) {
-                    c.V0 = (uint)(c.V0 + 15u);
+                    c.V0 = c.V0 + 15u;
                 }
 
                 c.V0 = (uint)((int)c.V0 >> 4);
@@ -1780,7 +1780,7 @@ L_80172300:
             c.HI = (uint)(res_2 >> 32);
             c.A1 = ps.ReadU16(c.S1 + 6u);
             c.V1 = (uint)((int)c.V0 >> 31);
-            c.A1 = (uint)(c.A1 - 12);
+            c.A1 = c.A1 - 12;
             c.A0 = c.HI;
             c.A0 = (uint)((int)c.A0 >> 2);
             c.A0 = (uint)(c.A0 - c.V1);
@@ -1802,7 +1802,7 @@ L_80172300:
             c.HI = (uint)(res_3 >> 32);
             c.A1 = ps.ReadU16(c.S1 + 2u);
             c.V1 = (uint)((int)c.V0 >> 31);
-            c.A1 = (uint)(c.A1 - 20);
+            c.A1 = c.A1 - 20;
             c.A0 = c.HI;
             c.A0 = (uint)((int)c.A0 >> 4);
             c.A0 = (uint)(c.A0 - c.V1);
@@ -1824,7 +1824,7 @@ L_80172350:
             SetWeaponProperties_w0_015(c, m);
             c.V1 = ps.ReadU16(c.S1 + 44u);
             c.V0 = ps.ReadU32(c.S1 + 140u);
-            c.V1 = (uint)(c.V1 + 1u);
+            c.V1 = c.V1 + 1u;
             c.A0 = ps.ReadU16(c.V0 + 58u);
             c.V0 = 12u;
             ps.WriteU8(c.S1 + 70u, (byte)c.V0);
@@ -1866,14 +1866,14 @@ exit:
             c.RA = ps.ReadU32(c.SP + 24u);
             c.S1 = ps.ReadU32(c.SP + 20u);
             c.S0 = ps.ReadU32(c.SP + 16u);
-            c.SP = (uint)(c.SP + 32u);
+            c.SP = c.SP + 32u;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_ptr_80170014_w0_015(CpuContext c, IMemory m)
         {
             PSMemory ps = (PSMemory)m;
-            c.SP = (uint)(c.SP - 32u);
+            c.SP = c.SP - 32u;
             ps.WriteU32(c.SP + 20u, c.S1);
             c.S1 = c.A0;
             ps.WriteU32(c.SP + 24u, c.RA);
@@ -1909,8 +1909,8 @@ exit:
                     ps.WriteU16(c.S1 + 90u, (ushort)c.V0);
                     c.V0 = ps.ReadU16(c.S1 + 84u);
                     c.V1 = ps.ReadU16(c.S1 + 22u);
-                    c.V0 = (uint)(c.V0 + 2u);
-                    c.V1 = (uint)(c.V1 + 24u);
+                    c.V0 = c.V0 + 2u;
+                    c.V1 = c.V1 + 24u;
                     ps.WriteU16(c.S1 + 84u, (ushort)c.V0);
                     ps.WriteU16(c.S1 + 22u, (ushort)c.V1);
                 }
@@ -1925,7 +1925,7 @@ exit:
                 c.V0 = 48u;
                 ps.WriteU8(c.S1 + 24u, (byte)c.V0);
                 c.V0 = ps.ReadU32(c.S1 + 140u);
-                c.V1 = (uint)(c.V1 - 2);
+                c.V1 = c.V1 - 2;
                 ps.WriteU16(c.S1 + 36u, (ushort)c.V1);
                 // ratan2 gets minus the source's vy and its vx. This undoes the vy = -(sin << 6)
                 // convention used below, so the source's direction of travel comes back on the
@@ -1946,7 +1946,7 @@ exit:
                 // Angle = source angle + 1280 + rand % 1536. The divide uses 0x2AAAAAAB with the
                 // high word shifted right by 8, and 1536q is built as (3q) << 9. The sum is
                 // sign-extended to 16 bits before rcos and rsin.
-                c.S0 = (uint)(c.S0 + 1280);
+                c.S0 = c.S0 + 1280;
                 c.V1 = (uint)((int)c.V0 >> 31);
                 c.A0 = c.HI;
                 c.A0 = (uint)((int)c.A0 >> 8);
@@ -2004,7 +2004,7 @@ exit:
                 SetWeaponProperties_w0_015(c, m);
                 c.V1 = ps.ReadU16(c.S1 + 44u);
                 c.V0 = ps.ReadU32(c.S1 + 140u);
-                c.V1 = (uint)(c.V1 + 1u);
+                c.V1 = c.V1 + 1u;
                 c.A0 = ps.ReadU16(c.V0 + 58u);
                 c.V0 = 12u;
                 ps.WriteU8(c.S1 + 70u, (byte)c.V0);
@@ -2043,7 +2043,7 @@ L_8017283C:
             c.RA = ps.ReadU32(c.SP + 24u);
             c.S1 = ps.ReadU32(c.SP + 20u);
             c.S0 = ps.ReadU32(c.SP + 16u);
-            c.SP = (uint)(c.SP + 32u);
+            c.SP = c.SP + 32u;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -13,19 +13,19 @@ namespace Recompiled
         {
             PSMemory mem = (PSMemory)m;
             c.SP = c.SP - 24u;
-            mem.WriteU32((uint)(c.SP + 16u), c.S0);
+            mem.WriteU32(c.SP + 16u, c.S0);
             c.S0 = c.A0;
-            mem.WriteU32((uint)(c.SP + 20u), c.RA);
+            mem.WriteU32(c.SP + 20u, c.RA);
             // When bit 23 (8388608) of the word at +52 is set, the word at +100 is passed to the
             // function stored at 0x80040000-14412. Both words are read before the loop below
             // zeroes them, so this order must stay.
-            c.V0 = mem.ReadU32((uint)(c.S0 + 52u));
+            c.V0 = mem.ReadU32(c.S0 + 52u);
             c.V1 = 8388608u;
             c.V0 = c.V0 & c.V1;
             if (c.V0 == 0u) goto LAB_11d5c;
             c.V0 = 2147745792u; // 0x80040000
-            c.V0 = mem.ReadU32((uint)(c.V0 - 14412u));
-            c.A0 = mem.ReadU32((uint)(c.S0 + 100u));
+            c.V0 = mem.ReadU32(c.V0 - 14412u);
+            c.A0 = mem.ReadU32(c.S0 + 100u);
             c.RA = 2149032696u; // 0x8017A2F8
             Dispatcher.Call(c, m, c.V0);
         LAB_11d5c:
@@ -34,7 +34,7 @@ namespace Recompiled
             c.V1 = 0u;
         LAB_11d64:
             Interrupts.Poll(c, m);
-            mem.WriteU32((uint)(c.A0 + 0u), 0u);
+            mem.WriteU32(c.A0 + 0u, 0u);
             c.V1 = c.V1 + 1u;
             c.V0 = (uint)((int)c.V1 < (int)c.A1 ? 1 : 0);
             if (c.V0 == 0u) goto LAB_11d7c;
@@ -42,8 +42,8 @@ namespace Recompiled
             goto LAB_11d64;
         LAB_11d7c:
             c.A0 = c.A0 + 4u;
-            c.RA = mem.ReadU32((uint)(c.SP + 20u));
-            c.S0 = mem.ReadU32((uint)(c.SP + 16u));
+            c.RA = mem.ReadU32(c.SP + 20u);
+            c.S0 = mem.ReadU32(c.SP + 16u);
             c.SP = c.SP + 24u;
             return;
         }
@@ -59,13 +59,13 @@ namespace Recompiled
             PSMemory mem = (PSMemory)m;
             c.SP = c.SP - 32u;
             c.V1 = 2149056512u; // 0x80180000
-            c.V1 = mem.ReadU32((uint)(c.V1 - 23900u));
+            c.V1 = mem.ReadU32(c.V1 - 23900u);
             // Scaled by 4 because the table entries are 32-bit pointers.
             c.A0 = c.A0 << 2;
-            mem.WriteU32((uint)(c.SP + 24u), c.RA);
+            mem.WriteU32(c.SP + 24u, c.RA);
             c.At = 2149056512u; // 0x80180000
             c.At = c.At + c.A0;
-            c.A1 = mem.ReadU32((uint)(c.At - 23904u));
+            c.A1 = mem.ReadU32(c.At - 23904u);
             c.V0 = c.V1 << 1;
             c.V0 = c.V0 + c.V1;
             c.V0 = c.V0 << 8;
@@ -82,10 +82,10 @@ namespace Recompiled
                 while (true)
                 {
                     Interrupts.Poll(c, m);
-                    c.V0 = mem.ReadU16((uint)(c.A1 + 0u));
+                    c.V0 = mem.ReadU16(c.A1 + 0u);
                     c.A1 = c.A1 + 2u;
                     c.A0 = c.A0 + 1u;
-                    mem.WriteU16((uint)(c.V1 + 0u), (ushort)(c.V0));
+                    mem.WriteU16(c.V1 + 0u, (ushort)(c.V0));
                     c.V0 = (uint)((int)c.A0 < 384 ? 1 : 0);
                     if (c.V0 == 0u) break;
                     c.V1 = c.V1 + 2u;
@@ -95,19 +95,19 @@ namespace Recompiled
                 // slots. It is always uploaded from the buffer base, so the slot not written here
                 // is sent as well.
                 c.V0 = 256u;
-                mem.WriteU16((uint)(c.SP + 20u), (ushort)(c.V0));
+                mem.WriteU16(c.SP + 20u, (ushort)(c.V0));
                 c.V0 = 3u;
-                mem.WriteU16((uint)(c.SP + 22u), (ushort)(c.V0));
+                mem.WriteU16(c.SP + 22u, (ushort)(c.V0));
                 c.V0 = 241u;
                 c.A0 = c.SP + 16u;
                 c.A1 = 2147942400u; // 0x80070000
                 c.A1 = c.A1 - 4660u;
-                mem.WriteU16((uint)(c.SP + 16u), (ushort)(0u));
-                mem.WriteU16((uint)(c.SP + 18u), (ushort)(c.V0));
+                mem.WriteU16(c.SP + 16u, (ushort)(0u));
+                mem.WriteU16(c.SP + 18u, (ushort)(c.V0));
                 c.RA = 2149032884u; // 0x8017A3B4
                 SoTN_main.LoadImage(c, m);
             }
-            c.RA = mem.ReadU32((uint)(c.SP + 24u));
+            c.RA = mem.ReadU32(c.SP + 24u);
             c.SP = c.SP + 32u;
             return;
         }
@@ -121,9 +121,9 @@ namespace Recompiled
         {
             PSMemory mem = (PSMemory)m;
             c.V1 = 2147745792u; // 0x80040000
-            c.V1 = mem.ReadU32((uint)(c.V1 - 14456u));
+            c.V1 = mem.ReadU32(c.V1 - 14456u);
             c.V0 = 2149056512u; // 0x80180000
-            c.V0 = mem.ReadU32((uint)(c.V0 - 23900u));
+            c.V0 = mem.ReadU32(c.V0 - 23900u);
             if (c.V0 == 0u)
             {
                 c.V1 = c.V1 + 64u;
@@ -133,7 +133,7 @@ namespace Recompiled
                 c.V1 = c.V1 + 64u;
                 c.V1 = c.V1 + 8u;
             }
-            mem.WriteU32((uint)(c.V1 + 0u), c.A0);
+            mem.WriteU32(c.V1 + 0u, c.A0);
             return;
         }
 
@@ -145,9 +145,9 @@ namespace Recompiled
         {
             PSMemory mem = (PSMemory)m;
             c.V1 = 2147745792u; // 0x80040000
-            c.V1 = mem.ReadU32((uint)(c.V1 - 14456u));
+            c.V1 = mem.ReadU32(c.V1 - 14456u);
             c.V0 = 2149056512u; // 0x80180000
-            c.V0 = mem.ReadU32((uint)(c.V0 - 23900u));
+            c.V0 = mem.ReadU32(c.V0 - 23900u);
             if (c.V0 == 0u)
             {
                 c.V1 = c.V1 + 68u;
@@ -157,7 +157,7 @@ namespace Recompiled
                 c.V1 = c.V1 + 68u;
                 c.V1 = c.V1 + 8u;
             }
-            mem.WriteU32((uint)(c.V1 + 0u), c.A0);
+            mem.WriteU32(c.V1 + 0u, c.A0);
             return;
         }
 
@@ -171,9 +171,9 @@ namespace Recompiled
         {
             PSMemory mem = (PSMemory)m;
             c.SP = c.SP - 24u;
-            mem.WriteU32((uint)(c.SP + 16u), c.S0);
+            mem.WriteU32(c.SP + 16u, c.S0);
             c.S0 = c.A0;
-            mem.WriteU32((uint)(c.SP + 20u), c.RA);
+            mem.WriteU32(c.SP + 20u, c.RA);
             if (c.S0 == 0u)
             {
                 c.A0 = 2147942400u; // 0x80070000
@@ -188,18 +188,18 @@ namespace Recompiled
             {
                 c.S0 = 2147942400u; // 0x80070000
                 c.S0 = c.S0 + 12136u;
-                c.V0 = mem.ReadU16((uint)(c.S0 + 0u));
+                c.V0 = mem.ReadU16(c.S0 + 0u);
                 if (c.V0 != 0u)
                 {
                     c.A0 = 2147942400u; // 0x80070000
                     c.A0 = c.A0 + 16280u;
                     c.RA = 2149033068u; // 0x8017A46C
                     DestroyEntity_w0_044(c, m);
-                    mem.WriteU16((uint)(c.S0 + 0u), (ushort)(0u));
+                    mem.WriteU16(c.S0 + 0u, (ushort)(0u));
                 }
             }
-            c.RA = mem.ReadU32((uint)(c.SP + 20u));
-            c.S0 = mem.ReadU32((uint)(c.SP + 16u));
+            c.RA = mem.ReadU32(c.SP + 20u);
+            c.S0 = mem.ReadU32(c.SP + 16u);
             c.SP = c.SP + 24u;
             return;
         }
@@ -214,16 +214,16 @@ namespace Recompiled
         {
             PSMemory mem = (PSMemory)m;
             c.SP = c.SP - 88u;
-            mem.WriteU32((uint)(c.SP + 72u), c.S0);
+            mem.WriteU32(c.SP + 72u, c.S0);
             c.S0 = c.A0;
             c.A0 = 2149056512u; // 0x80180000
-            c.A0 = mem.ReadU32((uint)(c.A0 - 23900u));
+            c.A0 = mem.ReadU32(c.A0 - 23900u);
             c.V0 = 2147745792u; // 0x80040000
-            c.V0 = mem.ReadU32((uint)(c.V0 - 14384u));
-            mem.WriteU32((uint)(c.SP + 76u), c.S1);
+            c.V0 = mem.ReadU32(c.V0 - 14384u);
+            mem.WriteU32(c.SP + 76u, c.S1);
             c.S1 = c.A1;
-            mem.WriteU32((uint)(c.SP + 80u), c.RA);
-            c.A2 = (uint)(short)mem.ReadU16((uint)(c.S0 + 174u));
+            mem.WriteU32(c.SP + 80u, c.RA);
+            c.A2 = (uint)(short)mem.ReadU16(c.S0 + 174u);
             c.A1 = c.SP + 16u;
             c.RA = 2149033144u; // 0x8017A4B8
             Dispatcher.Call(c, m, c.V0);
@@ -240,22 +240,22 @@ namespace Recompiled
                 if (c.V0 != 0u)
                 {
                     c.V0 = 2u;
-                    c.V0 = mem.ReadU16((uint)(c.SP + 24u));
-                    mem.WriteU16((uint)(c.S0 + 64u), (ushort)(c.V0));
-                    c.V0 = mem.ReadU16((uint)(c.SP + 28u));
-                    mem.WriteU16((uint)(c.S0 + 66u), (ushort)(c.V0));
-                    c.V0 = mem.ReadU16((uint)(c.SP + 56u));
-                    mem.WriteU16((uint)(c.S0 + 60u), (ushort)(c.V0));
-                    c.V0 = mem.ReadU8((uint)(c.SP + 42u));
-                    mem.WriteU8((uint)(c.S0 + 73u), (byte)(c.V0));
-                    c.V0 = mem.ReadU16((uint)(c.SP + 54u));
-                    mem.WriteU16((uint)(c.S0 + 88u), (ushort)(c.V0));
-                    c.V0 = mem.ReadU16((uint)(c.SP + 58u));
-                    mem.WriteU16((uint)(c.S0 + 106u), (ushort)(c.V0));
-                    c.V0 = mem.ReadU16((uint)(c.SP + 64u));
-                    mem.WriteU16((uint)(c.S0 + 50u), (ushort)(c.V0));
+                    c.V0 = mem.ReadU16(c.SP + 24u);
+                    mem.WriteU16(c.S0 + 64u, (ushort)(c.V0));
+                    c.V0 = mem.ReadU16(c.SP + 28u);
+                    mem.WriteU16(c.S0 + 66u, (ushort)(c.V0));
+                    c.V0 = mem.ReadU16(c.SP + 56u);
+                    mem.WriteU16(c.S0 + 60u, (ushort)(c.V0));
+                    c.V0 = mem.ReadU8(c.SP + 42u);
+                    mem.WriteU8(c.S0 + 73u, (byte)(c.V0));
+                    c.V0 = mem.ReadU16(c.SP + 54u);
+                    mem.WriteU16(c.S0 + 88u, (ushort)(c.V0));
+                    c.V0 = mem.ReadU16(c.SP + 58u);
+                    mem.WriteU16(c.S0 + 106u, (ushort)(c.V0));
+                    c.V0 = mem.ReadU16(c.SP + 64u);
+                    mem.WriteU16(c.S0 + 50u, (ushort)(c.V0));
                     c.V0 = 2147745792u; // 0x80040000
-                    c.V0 = mem.ReadU32((uint)(c.V0 - 14332u));
+                    c.V0 = mem.ReadU32(c.V0 - 14332u);
                     c.A0 = c.S0;
                     c.RA = 2149033280u; // 0x8017A540
                     Dispatcher.Call(c, m, c.V0);
@@ -265,14 +265,14 @@ namespace Recompiled
                     c.V0 = 2u;
                     if (c.S1 == c.V0)
                     {
-                        c.V0 = mem.ReadU16((uint)(c.SP + 24u));
-                        mem.WriteU16((uint)(c.S0 + 64u), (ushort)(c.V0));
+                        c.V0 = mem.ReadU16(c.SP + 24u);
+                        mem.WriteU16(c.S0 + 64u, (ushort)(c.V0));
                     }
                 }
             }
             // Runs for every mode: when halfword +60 is 4, +64 is forced to 255, replacing any
             // value just copied.
-            c.V1 = mem.ReadU16((uint)(c.S0 + 60u));
+            c.V1 = mem.ReadU16(c.S0 + 60u);
             c.V0 = 4u;
             if (c.V1 != c.V0)
             {
@@ -281,11 +281,11 @@ namespace Recompiled
             else
             {
                 c.V0 = 255u;
-                mem.WriteU16((uint)(c.S0 + 64u), (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 64u, (ushort)(c.V0));
             }
-            c.RA = mem.ReadU32((uint)(c.SP + 80u));
-            c.S1 = mem.ReadU32((uint)(c.SP + 76u));
-            c.S0 = mem.ReadU32((uint)(c.SP + 72u));
+            c.RA = mem.ReadU32(c.SP + 80u);
+            c.S1 = mem.ReadU32(c.SP + 76u);
+            c.S0 = mem.ReadU32(c.SP + 72u);
             c.SP = c.SP + 88u;
             return;
         }
@@ -295,31 +295,31 @@ namespace Recompiled
         {
             PSMemory mem = (PSMemory)m;
             c.V0 = 2149056512u; // 0x80180000
-            c.V0 = mem.ReadU32((uint)(c.V0 - 23900u));
+            c.V0 = mem.ReadU32(c.V0 - 23900u);
             c.SP = c.SP - 64u;
-            mem.WriteU32((uint)(c.SP + 32u), c.S2);
+            mem.WriteU32(c.SP + 32u, c.S2);
             c.S2 = c.A0;
-            mem.WriteU32((uint)(c.SP + 40u), c.S4);
+            mem.WriteU32(c.SP + 40u, c.S4);
             c.S4 = 272u;
-            mem.WriteU32((uint)(c.SP + 36u), c.S3);
+            mem.WriteU32(c.SP + 36u, c.S3);
             c.S3 = 0u;
             // The 64-byte frame saves RA, FP and S0-S7. LAB_epilogue and func_8017A7DC_w0_044
             // restore them from these same offsets.
-            mem.WriteU32((uint)(c.SP + 60u), c.RA);
-            mem.WriteU32((uint)(c.SP + 56u), c.FP);
-            mem.WriteU32((uint)(c.SP + 52u), c.S7);
-            mem.WriteU32((uint)(c.SP + 48u), c.S6);
-            mem.WriteU32((uint)(c.SP + 44u), c.S5);
-            mem.WriteU32((uint)(c.SP + 28u), c.S1);
+            mem.WriteU32(c.SP + 60u, c.RA);
+            mem.WriteU32(c.SP + 56u, c.FP);
+            mem.WriteU32(c.SP + 52u, c.S7);
+            mem.WriteU32(c.SP + 48u, c.S6);
+            mem.WriteU32(c.SP + 44u, c.S5);
+            mem.WriteU32(c.SP + 28u, c.S1);
             // A nonzero bank selector at 0x80180000-23900 changes the value written at record
             // offset 14 from 272 to 296, and ORs 128 into the bytes at 13/25/37/49.
             if (c.V0 == 0u)
             {
-                mem.WriteU32((uint)(c.SP + 24u), c.S0);
+                mem.WriteU32(c.SP + 24u, c.S0);
             }
             else
             {
-                mem.WriteU32((uint)(c.SP + 24u), c.S0);
+                mem.WriteU32(c.SP + 24u, c.S0);
                 c.S4 = 296u;
                 c.S3 = 128u;
             }
@@ -327,16 +327,16 @@ namespace Recompiled
             // redraw the ring. Below 6, the target comes from the six-entry table at
             // 0x80180000-23896; an address not listed there is dispatched, and the method returns
             // after that call.
-            c.V1 = mem.ReadU16((uint)(c.S2 + 44u));
+            c.V1 = mem.ReadU16(c.S2 + 44u);
             c.V0 = (uint)(c.V1 < 6u ? 1 : 0);
             // SP+16 enables the extra quad after the ring. It is reset to 0 on every call, and
             // only steps 4 and 5 set it.
-            mem.WriteU32((uint)(c.SP + 16u), 0u);
+            mem.WriteU32(c.SP + 16u, 0u);
             if (c.V0 == 0u) goto LAB_ring;
             c.V0 = c.V1 << 2;
             c.At = 2149056512u; // 0x80180000
             c.At = c.At + c.V0;
-            c.V0 = mem.ReadU32((uint)(c.At - 23896u));
+            c.V0 = mem.ReadU32(c.At - 23896u);
             switch (c.V0)
             {
                 case 0x8017A5FC: goto LAB_8017a5fc;
@@ -351,7 +351,7 @@ namespace Recompiled
         LAB_8017a5fc:
             c.A0 = 4u;
             c.V0 = 2147745792u; // 0x80040000
-            c.V0 = mem.ReadU32((uint)(c.V0 - 14408u));
+            c.V0 = mem.ReadU32(c.V0 - 14408u);
             // Requests 17 records. Sixteen form the ring; the 17th, reached once the loop
             // finishes, is the extra quad.
             c.A1 = 17u;
@@ -362,7 +362,7 @@ namespace Recompiled
             c.V0 = c.V0 << 16;
             c.V1 = (uint)((int)c.V0 >> 16);
             c.V0 = 0xFFFFFFFF;
-            mem.WriteU32((uint)(c.S2 + 100u), c.V1);
+            mem.WriteU32(c.S2 + 100u, c.V1);
             if (c.V1 == c.V0)
             {
                 c.A0 = c.S2;
@@ -406,43 +406,43 @@ namespace Recompiled
                     c.V0 = c.V0 << 3;
                     c.V1 = c.V0 + 64u;
                     c.V0 = c.V0 + 71u;
-                    mem.WriteU8((uint)(c.S0 + 48u), (byte)(c.V1));
-                    mem.WriteU8((uint)(c.S0 + 24u), (byte)(c.V1));
-                    mem.WriteU8((uint)(c.S0 + 36u), (byte)(c.V0));
-                    mem.WriteU8((uint)(c.S0 + 12u), (byte)(c.V0));
+                    mem.WriteU8(c.S0 + 48u, (byte)(c.V1));
+                    mem.WriteU8(c.S0 + 24u, (byte)(c.V1));
+                    mem.WriteU8(c.S0 + 36u, (byte)(c.V0));
+                    mem.WriteU8(c.S0 + 12u, (byte)(c.V0));
                 }
                 else
                 {
                     c.V0 = c.A0;
-                    mem.WriteU8((uint)(c.S0 + 36u), (byte)(c.V0));
-                    mem.WriteU8((uint)(c.S0 + 12u), (byte)(c.V0));
+                    mem.WriteU8(c.S0 + 36u, (byte)(c.V0));
+                    mem.WriteU8(c.S0 + 12u, (byte)(c.V0));
                     c.V0 = c.A1;
-                    mem.WriteU8((uint)(c.S0 + 48u), (byte)(c.V0));
-                    mem.WriteU8((uint)(c.S0 + 24u), (byte)(c.V0));
+                    mem.WriteU8(c.S0 + 48u, (byte)(c.V0));
+                    mem.WriteU8(c.S0 + 24u, (byte)(c.V0));
                 }
                 c.V0 = 15u;
                 if (c.S1 == 0u || c.S1 == c.V0)
                 {
-                    mem.WriteU8((uint)(c.S0 + 36u), (byte)(c.T2));
-                    mem.WriteU8((uint)(c.S0 + 12u), (byte)(c.T2));
-                    mem.WriteU8((uint)(c.S0 + 48u), (byte)(c.T1));
-                    mem.WriteU8((uint)(c.S0 + 24u), (byte)(c.T1));
+                    mem.WriteU8(c.S0 + 36u, (byte)(c.T2));
+                    mem.WriteU8(c.S0 + 12u, (byte)(c.T2));
+                    mem.WriteU8(c.S0 + 48u, (byte)(c.T1));
+                    mem.WriteU8(c.S0 + 24u, (byte)(c.T1));
                 }
                 c.A1 = c.A1 + 8u;
                 c.S1 = c.S1 + 1u;
                 c.V0 = 53u;
-                mem.WriteU16((uint)(c.S0 + 50u), (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 50u, (ushort)(c.V0));
                 c.V0 = 444u;
                 c.T0 = 25u;
-                mem.WriteU16((uint)(c.S0 + 38u), (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 38u, (ushort)(c.V0));
                 c.V0 = (uint)((int)c.S1 < 16 ? 1 : 0);
-                mem.WriteU8((uint)(c.S0 + 25u), (byte)(c.A3));
-                mem.WriteU8((uint)(c.S0 + 13u), (byte)(c.A3));
-                mem.WriteU8((uint)(c.S0 + 49u), (byte)(c.A2));
-                mem.WriteU8((uint)(c.S0 + 37u), (byte)(c.A2));
-                mem.WriteU16((uint)(c.S0 + 14u), (ushort)(c.S4));
-                mem.WriteU16((uint)(c.S0 + 26u), (ushort)(c.T0));
-                c.S0 = mem.ReadU32((uint)(c.S0 + 0u));
+                mem.WriteU8(c.S0 + 25u, (byte)(c.A3));
+                mem.WriteU8(c.S0 + 13u, (byte)(c.A3));
+                mem.WriteU8(c.S0 + 49u, (byte)(c.A2));
+                mem.WriteU8(c.S0 + 37u, (byte)(c.A2));
+                mem.WriteU16(c.S0 + 14u, (ushort)(c.S4));
+                mem.WriteU16(c.S0 + 26u, (ushort)(c.T0));
+                c.S0 = mem.ReadU32(c.S0 + 0u);
                 if (c.V0 == 0u) break;
                 c.A0 = c.A0 + 8u;
             }
@@ -452,52 +452,52 @@ namespace Recompiled
             c.A0 = c.V1 | 72u;
             c.V1 = c.V1 | 127u;
             c.V0 = 55u;
-            mem.WriteU8((uint)(c.S0 + 48u), (byte)(c.V0));
-            mem.WriteU8((uint)(c.S0 + 24u), (byte)(c.V0));
+            mem.WriteU8(c.S0 + 48u, (byte)(c.V0));
+            mem.WriteU8(c.S0 + 24u, (byte)(c.V0));
             c.V0 = 128u;
-            mem.WriteU8((uint)(c.S0 + 41u), (byte)(c.V0));
-            mem.WriteU8((uint)(c.S0 + 42u), (byte)(c.V0));
-            mem.WriteU8((uint)(c.S0 + 40u), (byte)(c.V0));
-            mem.WriteU8((uint)(c.S0 + 29u), (byte)(c.V0));
-            mem.WriteU8((uint)(c.S0 + 30u), (byte)(c.V0));
-            mem.WriteU8((uint)(c.S0 + 28u), (byte)(c.V0));
-            mem.WriteU8((uint)(c.S0 + 17u), (byte)(c.V0));
-            mem.WriteU8((uint)(c.S0 + 18u), (byte)(c.V0));
-            mem.WriteU8((uint)(c.S0 + 16u), (byte)(c.V0));
-            mem.WriteU8((uint)(c.S0 + 5u), (byte)(c.V0));
-            mem.WriteU8((uint)(c.S0 + 6u), (byte)(c.V0));
-            mem.WriteU8((uint)(c.S0 + 4u), (byte)(c.V0));
+            mem.WriteU8(c.S0 + 41u, (byte)(c.V0));
+            mem.WriteU8(c.S0 + 42u, (byte)(c.V0));
+            mem.WriteU8(c.S0 + 40u, (byte)(c.V0));
+            mem.WriteU8(c.S0 + 29u, (byte)(c.V0));
+            mem.WriteU8(c.S0 + 30u, (byte)(c.V0));
+            mem.WriteU8(c.S0 + 28u, (byte)(c.V0));
+            mem.WriteU8(c.S0 + 17u, (byte)(c.V0));
+            mem.WriteU8(c.S0 + 18u, (byte)(c.V0));
+            mem.WriteU8(c.S0 + 16u, (byte)(c.V0));
+            mem.WriteU8(c.S0 + 5u, (byte)(c.V0));
+            mem.WriteU8(c.S0 + 6u, (byte)(c.V0));
+            mem.WriteU8(c.S0 + 4u, (byte)(c.V0));
             c.V0 = 61u;
-            mem.WriteU16((uint)(c.S0 + 50u), (ushort)(c.V0));
+            mem.WriteU16(c.S0 + 50u, (ushort)(c.V0));
             c.V0 = 446u;
-            mem.WriteU16((uint)(c.S0 + 38u), (ushort)(c.V0));
+            mem.WriteU16(c.S0 + 38u, (ushort)(c.V0));
             c.V0 = c.S4 + 1u;
-            mem.WriteU16((uint)(c.S0 + 14u), (ushort)(c.V0));
+            mem.WriteU16(c.S0 + 14u, (ushort)(c.V0));
             c.V0 = 75563008u; 
-            mem.WriteU8((uint)(c.S0 + 49u), (byte)(c.V1));
-            mem.WriteU8((uint)(c.S0 + 37u), (byte)(c.V1));
+            mem.WriteU8(c.S0 + 49u, (byte)(c.V1));
+            mem.WriteU8(c.S0 + 37u, (byte)(c.V1));
             c.V1 = 64u;
-            mem.WriteU8((uint)(c.S0 + 36u), (byte)(0u));
-            mem.WriteU8((uint)(c.S0 + 12u), (byte)(0u));
-            mem.WriteU8((uint)(c.S0 + 25u), (byte)(c.A0));
-            mem.WriteU8((uint)(c.S0 + 13u), (byte)(c.A0));
+            mem.WriteU8(c.S0 + 36u, (byte)(0u));
+            mem.WriteU8(c.S0 + 12u, (byte)(0u));
+            mem.WriteU8(c.S0 + 25u, (byte)(c.A0));
+            mem.WriteU8(c.S0 + 13u, (byte)(c.A0));
             // T0 still holds 25 from the loop, which always runs 16 times.
-            mem.WriteU16((uint)(c.S0 + 26u), (ushort)(c.T0));
+            mem.WriteU16(c.S0 + 26u, (ushort)(c.T0));
             // 0x04810000 has bit 23 set. From here on, DestroyEntity_w0_044 hands the index at
             // +100 to its callback before wiping the entity, so +100 has to be stored first, as it
             // is above.
-            mem.WriteU32((uint)(c.S2 + 52u), c.V0);
+            mem.WriteU32(c.S2 + 52u, c.V0);
             // Start values for the stages: +148 = 384 and +144 = 0. +138 is the per-frame amount
             // added to each ring table angle. +6 and +130 give the ring base offsets S6 = 64 and
             // S7 = 128.
             c.V0 = 384u;
-            mem.WriteU16((uint)(c.S2 + 138u), (ushort)(c.V1));
-            mem.WriteU16((uint)(c.S2 + 148u), (ushort)(c.V0));
-            mem.WriteU16((uint)(c.S2 + 144u), (ushort)(0u));
-            mem.WriteU16((uint)(c.S2 + 130u), (ushort)(c.V1));
-            mem.WriteU16((uint)(c.S2 + 6u), (ushort)(c.V1));
+            mem.WriteU16(c.S2 + 138u, (ushort)(c.V1));
+            mem.WriteU16(c.S2 + 148u, (ushort)(c.V0));
+            mem.WriteU16(c.S2 + 144u, (ushort)(0u));
+            mem.WriteU16(c.S2 + 130u, (ushort)(c.V1));
+            mem.WriteU16(c.S2 + 6u, (ushort)(c.V1));
             c.V0 = 2147745792u; // 0x80040000
-            c.V0 = mem.ReadU32((uint)(c.V0 - 14372u));
+            c.V0 = mem.ReadU32(c.V0 - 14372u);
             c.A0 = 1713u;
             c.RA = 2149033948u; // 0x8017A7DC
             Dispatcher.Call(c, m, c.V0);
@@ -505,26 +505,26 @@ namespace Recompiled
             // the entity.
             c.V0 = 2u;
             c.At = 2148073472u; // 0x80090000
-            mem.WriteU32((uint)(c.At + 29728u), c.V0);
+            mem.WriteU32(c.At + 29728u, c.V0);
             goto LAB_next_step;
         // Step 1: +144 rises by 4 to a cap of 256, reached after 64 frames. Meanwhile +148 falls
         // by 4 from 384, and the step ends on the frame it drops below 64: the 81st, leaving 60.
         // Both tests are on the sign-extended halfword that was stored.
         LAB_8017a7f0:
-            c.V0 = mem.ReadU16((uint)(c.S2 + 144u));
+            c.V0 = mem.ReadU16(c.S2 + 144u);
             c.V0 = c.V0 + 4u;
-            mem.WriteU16((uint)(c.S2 + 144u), (ushort)(c.V0));
+            mem.WriteU16(c.S2 + 144u, (ushort)(c.V0));
             c.V0 = c.V0 << 16;
             c.V0 = (uint)((int)c.V0 >> 16);
             c.V0 = (uint)((int)c.V0 < 257 ? 1 : 0);
             if (c.V0 == 0u)
             {
                 c.V0 = 256u;
-                mem.WriteU16((uint)(c.S2 + 144u), (ushort)(c.V0));
+                mem.WriteU16(c.S2 + 144u, (ushort)(c.V0));
             }
-            c.V0 = mem.ReadU16((uint)(c.S2 + 148u));
+            c.V0 = mem.ReadU16(c.S2 + 148u);
             c.V0 = c.V0 - 4u;
-            mem.WriteU16((uint)(c.S2 + 148u), (ushort)(c.V0));
+            mem.WriteU16(c.S2 + 148u, (ushort)(c.V0));
             c.V0 = c.V0 << 16;
             c.V0 = (uint)((int)c.V0 >> 16);
             c.V0 = (uint)((int)c.V0 < 64 ? 1 : 0);
@@ -535,35 +535,35 @@ namespace Recompiled
         // goes negative on the 61st frame, and only then is +148 pinned at 0 and the ring records
         // reset.
         LAB_8017a844:
-            c.V0 = mem.ReadU16((uint)(c.S2 + 144u));
+            c.V0 = mem.ReadU16(c.S2 + 144u);
             c.V0 = c.V0 + 4u;
-            mem.WriteU16((uint)(c.S2 + 144u), (ushort)(c.V0));
+            mem.WriteU16(c.S2 + 144u, (ushort)(c.V0));
             c.V0 = c.V0 << 16;
             c.V0 = (uint)((int)c.V0 >> 16);
             c.V0 = (uint)((int)c.V0 < 257 ? 1 : 0);
             if (c.V0 == 0u)
             {
                 c.V0 = 256u;
-                mem.WriteU16((uint)(c.S2 + 144u), (ushort)(c.V0));
+                mem.WriteU16(c.S2 + 144u, (ushort)(c.V0));
             }
-            c.V0 = mem.ReadU16((uint)(c.S2 + 148u));
+            c.V0 = mem.ReadU16(c.S2 + 148u);
             c.V0 = c.V0 - 1u;
-            mem.WriteU16((uint)(c.S2 + 148u), (ushort)(c.V0));
+            mem.WriteU16(c.S2 + 148u, (ushort)(c.V0));
             c.V0 = c.V0 << 16;
             c.FP = 64u;
             // Tests bit 15 of the new 16-bit value, i.e. whether the stored halfword is still zero
             // or more.
             if ((int)c.V0 >= 0) goto LAB_ring_body;
             c.A0 = 2u;
-            mem.WriteU16((uint)(c.S2 + 148u), (ushort)(0u));
+            mem.WriteU16(c.S2 + 148u, (ushort)(0u));
             c.V0 = 2147745792u; // 0x80040000
-            c.V0 = mem.ReadU32((uint)(c.V0 - 14308u));
+            c.V0 = mem.ReadU32(c.V0 - 14308u);
             c.S1 = 0u;
             c.RA = 2149034148u; // 0x8017A8A4
             Dispatcher.Call(c, m, c.V0);
             c.A1 = c.S3;
             c.A2 = c.A1 | 71u;
-            c.V1 = mem.ReadU32((uint)(c.S2 + 100u));
+            c.V1 = mem.ReadU32(c.S2 + 100u);
             c.A0 = 8u;
             c.V0 = c.V1 << 1;
             c.V0 = c.V0 + c.V1;
@@ -582,17 +582,17 @@ namespace Recompiled
                 c.V0 = c.S1 << 3;
                 c.V1 = c.A0;
                 c.S1 = c.S1 + 1u;
-                mem.WriteU8((uint)(c.S0 + 36u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 12u), (byte)(c.V0));
+                mem.WriteU8(c.S0 + 36u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 12u, (byte)(c.V0));
                 c.V0 = (uint)((int)c.S1 < 16 ? 1 : 0);
-                mem.WriteU8((uint)(c.S0 + 48u), (byte)(c.V1));
-                mem.WriteU8((uint)(c.S0 + 24u), (byte)(c.V1));
-                mem.WriteU8((uint)(c.S0 + 25u), (byte)(c.A1));
-                mem.WriteU8((uint)(c.S0 + 13u), (byte)(c.A1));
-                mem.WriteU8((uint)(c.S0 + 49u), (byte)(c.A2));
-                mem.WriteU8((uint)(c.S0 + 37u), (byte)(c.A2));
-                mem.WriteU16((uint)(c.S0 + 50u), (ushort)(0u));
-                c.S0 = mem.ReadU32((uint)(c.S0 + 0u));
+                mem.WriteU8(c.S0 + 48u, (byte)(c.V1));
+                mem.WriteU8(c.S0 + 24u, (byte)(c.V1));
+                mem.WriteU8(c.S0 + 25u, (byte)(c.A1));
+                mem.WriteU8(c.S0 + 13u, (byte)(c.A1));
+                mem.WriteU8(c.S0 + 49u, (byte)(c.A2));
+                mem.WriteU8(c.S0 + 37u, (byte)(c.A2));
+                mem.WriteU16(c.S0 + 50u, (ushort)(0u));
+                c.S0 = mem.ReadU32(c.S0 + 0u);
                 if (c.V0 == 0u) break;
                 c.A0 = c.A0 + 8u;
             }
@@ -601,113 +601,113 @@ namespace Recompiled
             c.FP = 64u;
             if (c.S1 == c.V0)
             {
-                c.V0 = mem.ReadU8((uint)(c.S0 + 24u));
-                c.V1 = mem.ReadU8((uint)(c.S0 + 48u));
+                c.V0 = mem.ReadU8(c.S0 + 24u);
+                c.V1 = mem.ReadU8(c.S0 + 48u);
                 c.V0 = c.V0 - 1u;
                 c.V1 = c.V1 - 1u;
-                mem.WriteU8((uint)(c.S0 + 24u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 48u), (byte)(c.V1));
+                mem.WriteU8(c.S0 + 24u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 48u, (byte)(c.V1));
             }
             // This path advances +44 itself and still draws the ring this frame. +124 = 32 is the
             // wait for step 3, and the two base offsets move 8 further apart.
-            c.A0 = mem.ReadU16((uint)(c.S2 + 44u));
+            c.A0 = mem.ReadU16(c.S2 + 44u);
             c.V0 = 32u;
-            mem.WriteU16((uint)(c.S2 + 124u), (ushort)(c.V0));
-            c.V0 = mem.ReadU16((uint)(c.S2 + 130u));
-            c.V1 = mem.ReadU16((uint)(c.S2 + 6u));
+            mem.WriteU16(c.S2 + 124u, (ushort)(c.V0));
+            c.V0 = mem.ReadU16(c.S2 + 130u);
+            c.V1 = mem.ReadU16(c.S2 + 6u);
             c.A0 = c.A0 + 1u;
             c.V0 = c.V0 + 8u;
             c.V1 = c.V1 - 8u;
-            mem.WriteU16((uint)(c.S2 + 130u), (ushort)(c.V0));
-            mem.WriteU16((uint)(c.S2 + 6u), (ushort)(c.V1));
-            mem.WriteU16((uint)(c.S2 + 44u), (ushort)(c.A0));
+            mem.WriteU16(c.S2 + 130u, (ushort)(c.V0));
+            mem.WriteU16(c.S2 + 6u, (ushort)(c.V1));
+            mem.WriteU16(c.S2 + 44u, (ushort)(c.A0));
             goto LAB_ring_body;
         // Step 3 waits 32 frames on +124, then primes step 4 with +28 = 128, +26 = 0 and +126 =
         // 10. V0 is loaded with +44 so that LAB_store_step adds one.
         LAB_8017a968:
-            c.V0 = mem.ReadU16((uint)(c.S2 + 124u));
+            c.V0 = mem.ReadU16(c.S2 + 124u);
             c.V0 = c.V0 - 1u;
-            mem.WriteU16((uint)(c.S2 + 124u), (ushort)(c.V0));
+            mem.WriteU16(c.S2 + 124u, (ushort)(c.V0));
             c.V0 = c.V0 << 16;
             c.FP = 64u;
             if (c.V0 != 0u) goto LAB_ring_body;
             c.V0 = 128u;
-            mem.WriteU16((uint)(c.S2 + 28u), (ushort)(c.V0));
-            c.V0 = mem.ReadU16((uint)(c.S2 + 44u));
+            mem.WriteU16(c.S2 + 28u, (ushort)(c.V0));
+            c.V0 = mem.ReadU16(c.S2 + 44u);
             c.V1 = 10u;
-            mem.WriteU16((uint)(c.S2 + 26u), (ushort)(0u));
-            mem.WriteU16((uint)(c.S2 + 126u), (ushort)(c.V1));
+            mem.WriteU16(c.S2 + 26u, (ushort)(0u));
+            mem.WriteU16(c.S2 + 126u, (ushort)(c.V1));
             goto LAB_store_step;
         // Step 4: +26 grows by +126, which itself grows by 2 each frame, so after n frames +26 =
         // n*n + 9n. It passes 512 on frame 19 (532) and 896 on frame 26 (910). +28 drops by 1 on
         // each of frames 19-26, ending at 120, and the step advances only on frame 26.
         LAB_8017a9a0:
-            c.V0 = mem.ReadU16((uint)(c.S2 + 26u));
-            c.V1 = mem.ReadU16((uint)(c.S2 + 126u));
+            c.V0 = mem.ReadU16(c.S2 + 26u);
+            c.V1 = mem.ReadU16(c.S2 + 126u);
             c.T3 = 1u;
-            mem.WriteU32((uint)(c.SP + 16u), c.T3);
+            mem.WriteU32(c.SP + 16u, c.T3);
             c.V0 = c.V0 + c.V1;
-            mem.WriteU16((uint)(c.S2 + 26u), (ushort)(c.V0));
-            c.V0 = mem.ReadU16((uint)(c.S2 + 126u));
-            c.V1 = (uint)(short)mem.ReadU16((uint)(c.S2 + 26u));
+            mem.WriteU16(c.S2 + 26u, (ushort)(c.V0));
+            c.V0 = mem.ReadU16(c.S2 + 126u);
+            c.V1 = (uint)(short)mem.ReadU16(c.S2 + 26u);
             c.V0 = c.V0 + 2u;
             c.V1 = (uint)((int)c.V1 < 513 ? 1 : 0);
-            mem.WriteU16((uint)(c.S2 + 126u), (ushort)(c.V0));
+            mem.WriteU16(c.S2 + 126u, (ushort)(c.V0));
             if (c.V1 != 0u) goto LAB_ring;
-            c.V0 = mem.ReadU16((uint)(c.S2 + 28u));
-            c.V1 = (uint)(short)mem.ReadU16((uint)(c.S2 + 26u));
+            c.V0 = mem.ReadU16(c.S2 + 28u);
+            c.V1 = (uint)(short)mem.ReadU16(c.S2 + 26u);
             c.V0 = c.V0 - 1u;
             c.V1 = (uint)((int)c.V1 < 897 ? 1 : 0);
-            mem.WriteU16((uint)(c.S2 + 28u), (ushort)(c.V0));
+            mem.WriteU16(c.S2 + 28u, (ushort)(c.V0));
             if (c.V1 != 0u) goto LAB_ring;
             c.V1 = 2148073472u; // 0x80090000
             c.V1 = c.V1 + 31656u;
-            c.V0 = mem.ReadU32((uint)(c.V1 + 0u));
+            c.V0 = mem.ReadU32(c.V1 + 0u);
             c.A0 = 2148073472u; // 0x80090000
-            c.A0 = mem.ReadU32((uint)(c.A0 + 31660u));
+            c.A0 = mem.ReadU32(c.A0 + 31660u);
             // Adds 500 to the word at 0x80090000+31656 and caps it at the word 4 bytes after,
             // using a signed compare; for example, 9800 with a cap of 9999 ends at 9999.
             c.V0 = c.V0 + 500u;
-            mem.WriteU32((uint)(c.V1 + 0u), c.V0);
+            mem.WriteU32(c.V1 + 0u, c.V0);
             c.V0 = (uint)((int)c.V0 < (int)c.A0 ? 1 : 0);
             if (c.V0 == 0u)
             {
-                mem.WriteU32((uint)(c.V1 + 0u), c.A0);
+                mem.WriteU32(c.V1 + 0u, c.A0);
             }
             c.V0 = 2147745792u; // 0x80040000
-            c.V0 = mem.ReadU32((uint)(c.V0 - 14372u));
+            c.V0 = mem.ReadU32(c.V0 - 14372u);
             c.A0 = 1590u;
             c.RA = 2149034536u; // 0x8017AA28
             Dispatcher.Call(c, m, c.V0);
         LAB_next_step:
-            c.V0 = mem.ReadU16((uint)(c.S2 + 44u));
+            c.V0 = mem.ReadU16(c.S2 + 44u);
         LAB_store_step:
             c.V0 = c.V0 + 1u;
-            mem.WriteU16((uint)(c.S2 + 44u), (ushort)(c.V0));
+            mem.WriteU16(c.S2 + 44u, (ushort)(c.V0));
             goto LAB_ring;
         // Step 5: +26 keeps growing and +28 falls by 1, floored at 0. +144 falls by 3 and +148
         // rises by 6 per frame. Once +144 goes negative, 86 frames after 256, the shared word is
         // cleared and the entity destroyed with no final draw.
         LAB_8017aa3c:
-            c.V0 = mem.ReadU16((uint)(c.S2 + 26u));
-            c.V1 = mem.ReadU16((uint)(c.S2 + 126u));
+            c.V0 = mem.ReadU16(c.S2 + 26u);
+            c.V1 = mem.ReadU16(c.S2 + 126u);
             c.T3 = 1u;
-            mem.WriteU32((uint)(c.SP + 16u), c.T3);
+            mem.WriteU32(c.SP + 16u, c.T3);
             c.V0 = c.V0 + c.V1;
-            mem.WriteU16((uint)(c.S2 + 26u), (ushort)(c.V0));
-            c.V0 = mem.ReadU16((uint)(c.S2 + 126u));
-            c.V1 = mem.ReadU16((uint)(c.S2 + 28u));
+            mem.WriteU16(c.S2 + 26u, (ushort)(c.V0));
+            c.V0 = mem.ReadU16(c.S2 + 126u);
+            c.V1 = mem.ReadU16(c.S2 + 28u);
             c.V0 = c.V0 + 2u;
             c.V1 = c.V1 - 1u;
-            mem.WriteU16((uint)(c.S2 + 28u), (ushort)(c.V1));
+            mem.WriteU16(c.S2 + 28u, (ushort)(c.V1));
             c.V1 = c.V1 << 16;
-            mem.WriteU16((uint)(c.S2 + 126u), (ushort)(c.V0));
+            mem.WriteU16(c.S2 + 126u, (ushort)(c.V0));
             if ((int)c.V1 < 0)
             {
-                mem.WriteU16((uint)(c.S2 + 28u), (ushort)(0u));
+                mem.WriteU16(c.S2 + 28u, (ushort)(0u));
             }
             c.S1 = 0u;
-            c.V0 = mem.ReadU32((uint)(c.S2 + 100u));
+            c.V0 = mem.ReadU32(c.S2 + 100u);
             c.A0 = 53u;
             c.V1 = c.V0 << 1;
             c.V1 = c.V1 + c.V0;
@@ -724,26 +724,26 @@ namespace Recompiled
             {
                 Interrupts.Poll(c, m);
                 c.V0 = (uint)((int)c.S1 < 16 ? 1 : 0);
-                mem.WriteU16((uint)(c.S0 + 50u), (ushort)(c.A0));
-                c.S0 = mem.ReadU32((uint)(c.S0 + 0u));
+                mem.WriteU16(c.S0 + 50u, (ushort)(c.A0));
+                c.S0 = mem.ReadU32(c.S0 + 0u);
                 if (c.V0 == 0u) break;
                 c.S1 = c.S1 + 1u;
             }
             c.S1 = c.S1 + 1u;
             c.S1 = c.S1 - 1u;
-            c.V0 = mem.ReadU16((uint)(c.S2 + 144u));
+            c.V0 = mem.ReadU16(c.S2 + 144u);
             c.V0 = c.V0 - 3u;
-            mem.WriteU16((uint)(c.S2 + 144u), (ushort)(c.V0));
-            c.V0 = mem.ReadU16((uint)(c.S2 + 148u));
-            c.V1 = (uint)(short)mem.ReadU16((uint)(c.S2 + 144u));
+            mem.WriteU16(c.S2 + 144u, (ushort)(c.V0));
+            c.V0 = mem.ReadU16(c.S2 + 148u);
+            c.V1 = (uint)(short)mem.ReadU16(c.S2 + 144u);
             c.V0 = c.V0 + 6u;
-            mem.WriteU16((uint)(c.S2 + 148u), (ushort)(c.V0));
+            mem.WriteU16(c.S2 + 148u, (ushort)(c.V0));
             if ((int)c.V1 < 0)
             {
                 c.A0 = c.S2;
                 c.At = 2148073472u; // 0x80090000
-                mem.WriteU32((uint)(c.At + 29728u), 0u);
-                mem.WriteU16((uint)(c.A0 + 144u), (ushort)(0u));
+                mem.WriteU32(c.At + 29728u, 0u);
+                mem.WriteU16(c.A0 + 144u, (ushort)(0u));
                 c.RA = 2149034744u; // 0x8017AAF8
                 DestroyEntity_w0_044(c, m);
                 goto LAB_epilogue;
@@ -755,9 +755,9 @@ namespace Recompiled
         // offsets from S6 and S7.
         LAB_ring_body:
             c.S1 = 0u;
-            c.S6 = mem.ReadU16((uint)(c.S2 + 6u));
-            c.V0 = mem.ReadU16((uint)(c.S2 + 130u));
-            c.V1 = mem.ReadU32((uint)(c.S2 + 100u));
+            c.S6 = mem.ReadU16(c.S2 + 6u);
+            c.V0 = mem.ReadU16(c.S2 + 130u);
+            c.V1 = mem.ReadU32(c.S2 + 100u);
             c.V0 = c.S6 + c.V0;
             c.S7 = c.V0;
             c.V0 = c.V1 << 1;
@@ -775,10 +775,10 @@ namespace Recompiled
                 c.T3 = 2149056512u; // 0x80180000
                 c.T3 = c.T3 - 23968u;
                 c.S4 = c.V0 + c.T3;
-                c.A0 = (uint)(short)mem.ReadU16((uint)(c.S4 + 0u));
+                c.A0 = (uint)(short)mem.ReadU16(c.S4 + 0u);
                 c.RA = 2149034840u; // 0x8017AB58
                 SoTN_main.rsin(c, m);
-                c.V1 = (uint)(short)mem.ReadU16((uint)(c.S2 + 148u));
+                c.V1 = (uint)(short)mem.ReadU16(c.S2 + 148u);
                 // rsin returns a value in -4096..4096. It is shifted right by 5, multiplied by
                 // +148 and divided by 256, rounding toward zero by adding 255 to negatives. With
                 // rsin 4096 and +148 = 384: 128*384/256 = 192.
@@ -796,8 +796,8 @@ namespace Recompiled
                 c.V1 = (uint)((int)c.V1 >> 8);
                 c.V0 = c.S6 + c.V1;
                 c.V1 = c.S7 + c.V1;
-                mem.WriteU16((uint)(c.S0 + 10u), (ushort)(c.V0));
-                mem.WriteU16((uint)(c.S0 + 34u), (ushort)(c.V1));
+                mem.WriteU16(c.S0 + 10u, (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 34u, (ushort)(c.V1));
                 // Signed mod 16 by shifting: adding 16 when negative makes >>4 round toward zero.
                 // For S1 = 15, S3 = 16 gives neighbour 0.
                 if ((int)c.S3 < 0)
@@ -811,10 +811,10 @@ namespace Recompiled
                 c.T3 = 2149056512u; // 0x80180000
                 c.T3 = c.T3 - 23968u;
                 c.S5 = c.V0 + c.T3;
-                c.A0 = (uint)(short)mem.ReadU16((uint)(c.S5 + 0u));
+                c.A0 = (uint)(short)mem.ReadU16(c.S5 + 0u);
                 c.RA = 2149034940u; // 0x8017ABBC
                 SoTN_main.rsin(c, m);
-                c.V1 = (uint)(short)mem.ReadU16((uint)(c.S2 + 148u));
+                c.V1 = (uint)(short)mem.ReadU16(c.S2 + 148u);
                 c.V0 = (uint)((int)c.V0 >> 5);
                 long mult2 = (long)(int)c.V0 * (long)(int)c.V1;
                 c.LO = (uint)mult2;
@@ -836,9 +836,9 @@ namespace Recompiled
                 c.V1 = (uint)((int)c.V1 >> 8);
                 c.V0 = c.S6 + c.V1;
                 c.V1 = c.S7 + c.V1;
-                mem.WriteU16((uint)(c.S0 + 22u), (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 22u, (ushort)(c.V0));
                 c.V0 = c.LO;
-                mem.WriteU16((uint)(c.S0 + 46u), (ushort)(c.V1));
+                mem.WriteU16(c.S0 + 46u, (ushort)(c.V1));
                 if ((int)c.V0 < 0)
                 {
                     c.V0 = c.V0 + 15u;
@@ -848,8 +848,8 @@ namespace Recompiled
                 c.HI = (uint)(mult4 >> 32);
                 c.V0 = (uint)((int)c.V0 >> 4);
                 c.V0 = c.FP + c.V0;
-                mem.WriteU16((uint)(c.S0 + 32u), (ushort)(c.V0));
-                mem.WriteU16((uint)(c.S0 + 8u), (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 32u, (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 8u, (ushort)(c.V0));
                 c.V0 = c.LO;
                 if ((int)c.V0 < 0)
                 {
@@ -857,16 +857,16 @@ namespace Recompiled
                 }
                 c.V0 = (uint)((int)c.V0 >> 4);
                 c.V0 = c.FP + c.V0;
-                mem.WriteU16((uint)(c.S0 + 44u), (ushort)(c.V0));
-                mem.WriteU16((uint)(c.S0 + 20u), (ushort)(c.V0));
-                c.A0 = (uint)(short)mem.ReadU16((uint)(c.S4 + 0u));
+                mem.WriteU16(c.S0 + 44u, (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 20u, (ushort)(c.V0));
+                c.A0 = (uint)(short)mem.ReadU16(c.S4 + 0u);
                 c.RA = 2149035080u; // 0x8017AC48
                 SoTN_main.rsin(c, m);
                 // rsin+4096 lies in 0..8192, and >>6 brings it to 0..128 before scaling by
                 // +144/256. At +144 = 256 the brightness bytes run 0..128; at +144 = 0 they are
                 // all 0.
                 c.V0 = c.V0 + 4096u;
-                c.V1 = (uint)(short)mem.ReadU16((uint)(c.S2 + 144u));
+                c.V1 = (uint)(short)mem.ReadU16(c.S2 + 144u);
                 c.V0 = (uint)((int)c.V0 >> 6);
                 long mult5 = (long)(int)c.V0 * (long)(int)c.V1;
                 c.LO = (uint)mult5;
@@ -877,17 +877,17 @@ namespace Recompiled
                     c.V0 = c.V0 + 255u;
                 }
                 c.V0 = c.V0 >> 8;
-                mem.WriteU8((uint)(c.S0 + 30u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 29u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 28u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 6u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 5u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 4u), (byte)(c.V0));
-                c.A0 = (uint)(short)mem.ReadU16((uint)(c.S5 + 0u));
+                mem.WriteU8(c.S0 + 30u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 29u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 28u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 6u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 5u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 4u, (byte)(c.V0));
+                c.A0 = (uint)(short)mem.ReadU16(c.S5 + 0u);
                 c.RA = 2149035152u; // 0x8017AC90
                 SoTN_main.rsin(c, m);
                 c.V0 = c.V0 + 4096u;
-                c.V1 = (uint)(short)mem.ReadU16((uint)(c.S2 + 144u));
+                c.V1 = (uint)(short)mem.ReadU16(c.S2 + 144u);
                 c.V0 = (uint)((int)c.V0 >> 6);
                 long mult6 = (long)(int)c.V0 * (long)(int)c.V1;
                 c.LO = (uint)mult6;
@@ -899,31 +899,31 @@ namespace Recompiled
                     c.V0 = c.V0 + 255u;
                 }
                 c.V0 = c.V0 >> 8;
-                mem.WriteU8((uint)(c.S0 + 42u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 41u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 40u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 18u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 17u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 16u), (byte)(c.V0));
+                mem.WriteU8(c.S0 + 42u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 41u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 40u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 18u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 17u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 16u, (byte)(c.V0));
                 // Each table entry advances by the signed halfword at +138 (64 from step 0) once
                 // per frame. The entry is a word, but rsin reads only its low halfword. Entry 0 is
                 // advanced before record 15 reads it as its neighbour.
-                c.V0 = (uint)(short)mem.ReadU16((uint)(c.S2 + 138u));
-                c.V1 = mem.ReadU32((uint)(c.S4 + 0u));
+                c.V0 = (uint)(short)mem.ReadU16(c.S2 + 138u);
+                c.V1 = mem.ReadU32(c.S4 + 0u);
                 c.V0 = c.V0 + c.V1;
-                mem.WriteU32((uint)(c.S4 + 0u), c.V0);
+                mem.WriteU32(c.S4 + 0u, c.V0);
                 c.V0 = (uint)((int)c.S1 < 16 ? 1 : 0);
-                c.S0 = mem.ReadU32((uint)(c.S0 + 0u));
+                c.S0 = mem.ReadU32(c.S0 + 0u);
                 if (c.V0 == 0u) break;
                 c.V0 = c.S1 << 2;
             }
             c.V0 = c.S1 << 2;
             // S0 is now the 17th record. Bit 3 of its halfword 50 is set here, and cleared again
             // below only when the quad flag is on.
-            c.V0 = mem.ReadU16((uint)(c.S0 + 50u));
+            c.V0 = mem.ReadU16(c.S0 + 50u);
             c.V0 = c.V0 | 8u;
-            mem.WriteU16((uint)(c.S0 + 50u), (ushort)(c.V0));
-            c.T3 = mem.ReadU32((uint)(c.SP + 16u));
+            mem.WriteU16(c.S0 + 50u, (ushort)(c.V0));
+            c.T3 = mem.ReadU32(c.SP + 16u);
             if (c.T3 != 0u)
             {
                 // Places the 17th record's four corners at angles 1536, 512, 2560 and 3584, each
@@ -933,7 +933,7 @@ namespace Recompiled
                 c.A0 = 1536u; 
                 c.RA = 2149035288u; // 0x8017AD18
                 SoTN_main.rcos(c, m);
-                c.V1 = (uint)(short)mem.ReadU16((uint)(c.S2 + 26u));
+                c.V1 = (uint)(short)mem.ReadU16(c.S2 + 26u);
                 c.V0 = (uint)((int)c.V0 >> 8);
                 long mult7 = (long)(int)c.V0 * (long)(int)c.V1;
                 c.LO = (uint)mult7;
@@ -942,10 +942,10 @@ namespace Recompiled
                 c.V0 = c.LO;
                 c.V0 = (uint)((int)c.V0 >> 8);
                 c.V0 = c.V0 + 128u;
-                mem.WriteU16((uint)(c.S0 + 8u), (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 8u, (ushort)(c.V0));
                 c.RA = 2149035324u; // 0x8017AD3C
                 SoTN_main.rsin(c, m);
-                c.V1 = (uint)(short)mem.ReadU16((uint)(c.S2 + 26u));
+                c.V1 = (uint)(short)mem.ReadU16(c.S2 + 26u);
                 c.V0 = (uint)((int)c.V0 >> 8);
                 long mult8 = (long)(int)c.V0 * (long)(int)c.V1;
                 c.LO = (uint)mult8;
@@ -955,10 +955,10 @@ namespace Recompiled
                 c.V0 = (uint)((int)c.V0 >> 8);
                 c.V0 = 0u - c.V0;
                 c.V0 = c.V0 + 104u;
-                mem.WriteU16((uint)(c.S0 + 10u), (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 10u, (ushort)(c.V0));
                 c.RA = 2149035364u; // 0x8017AD64
                 SoTN_main.rcos(c, m);
-                c.V1 = (uint)(short)mem.ReadU16((uint)(c.S2 + 26u));
+                c.V1 = (uint)(short)mem.ReadU16(c.S2 + 26u);
                 c.V0 = (uint)((int)c.V0 >> 8);
                 long mult9 = (long)(int)c.V0 * (long)(int)c.V1;
                 c.LO = (uint)mult9;
@@ -967,10 +967,10 @@ namespace Recompiled
                 c.V0 = c.LO;
                 c.V0 = (uint)((int)c.V0 >> 8);
                 c.V0 = c.V0 + 128u;
-                mem.WriteU16((uint)(c.S0 + 20u), (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 20u, (ushort)(c.V0));
                 c.RA = 2149035400u; // 0x8017AD88
                 SoTN_main.rsin(c, m);
-                c.V1 = (uint)(short)mem.ReadU16((uint)(c.S2 + 26u));
+                c.V1 = (uint)(short)mem.ReadU16(c.S2 + 26u);
                 c.V0 = (uint)((int)c.V0 >> 8);
                 long mult10 = (long)(int)c.V0 * (long)(int)c.V1;
                 c.LO = (uint)mult10;
@@ -980,10 +980,10 @@ namespace Recompiled
                 c.V0 = (uint)((int)c.V0 >> 8);
                 c.V0 = 0u - c.V0;
                 c.V0 = c.V0 + 104u;
-                mem.WriteU16((uint)(c.S0 + 22u), (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 22u, (ushort)(c.V0));
                 c.RA = 2149035440u; // 0x8017ADB0
                 SoTN_main.rcos(c, m);
-                c.V1 = (uint)(short)mem.ReadU16((uint)(c.S2 + 26u));
+                c.V1 = (uint)(short)mem.ReadU16(c.S2 + 26u);
                 c.V0 = (uint)((int)c.V0 >> 8);
                 long mult11 = (long)(int)c.V0 * (long)(int)c.V1;
                 c.LO = (uint)mult11;
@@ -992,10 +992,10 @@ namespace Recompiled
                 c.V0 = c.LO;
                 c.V0 = (uint)((int)c.V0 >> 8);
                 c.V0 = c.V0 + 128u;
-                mem.WriteU16((uint)(c.S0 + 32u), (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 32u, (ushort)(c.V0));
                 c.RA = 2149035476u; // 0x8017ADD4
                 SoTN_main.rsin(c, m);
-                c.V1 = (uint)(short)mem.ReadU16((uint)(c.S2 + 26u));
+                c.V1 = (uint)(short)mem.ReadU16(c.S2 + 26u);
                 c.V0 = (uint)((int)c.V0 >> 8);
                 long mult12 = (long)(int)c.V0 * (long)(int)c.V1;
                 c.LO = (uint)mult12;
@@ -1005,10 +1005,10 @@ namespace Recompiled
                 c.V0 = (uint)((int)c.V0 >> 8);
                 c.V0 = 0u - c.V0;
                 c.V0 = c.V0 + 104u;
-                mem.WriteU16((uint)(c.S0 + 34u), (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 34u, (ushort)(c.V0));
                 c.RA = 2149035516u; // 0x8017ADFC
                 SoTN_main.rcos(c, m);
-                c.V1 = (uint)(short)mem.ReadU16((uint)(c.S2 + 26u));
+                c.V1 = (uint)(short)mem.ReadU16(c.S2 + 26u);
                 c.V0 = (uint)((int)c.V0 >> 8);
                 long mult13 = (long)(int)c.V0 * (long)(int)c.V1;
                 c.LO = (uint)mult13;
@@ -1017,49 +1017,49 @@ namespace Recompiled
                 c.V0 = c.LO;
                 c.V0 = (uint)((int)c.V0 >> 8);
                 c.V0 = c.V0 + 128u;
-                mem.WriteU16((uint)(c.S0 + 44u), (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 44u, (ushort)(c.V0));
                 c.RA = 2149035552u; // 0x8017AE20
                 SoTN_main.rsin(c, m);
-                c.V1 = (uint)(short)mem.ReadU16((uint)(c.S2 + 26u));
+                c.V1 = (uint)(short)mem.ReadU16(c.S2 + 26u);
                 c.V0 = (uint)((int)c.V0 >> 8);
                 long mult14 = (long)(int)c.V0 * (long)(int)c.V1;
                 c.LO = (uint)mult14;
                 c.HI = (uint)(mult14 >> 32);
-                c.V1 = mem.ReadU16((uint)(c.S0 + 50u));
+                c.V1 = mem.ReadU16(c.S0 + 50u);
                 c.V0 = c.LO;
                 c.V0 = (uint)((int)c.V0 >> 8);
                 c.V0 = 0u - c.V0;
                 c.V0 = c.V0 + 104u;
-                mem.WriteU16((uint)(c.S0 + 46u), (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 46u, (ushort)(c.V0));
                 // All twelve colour bytes take the low byte of +28, which steps 4 and 5 count down
                 // from 128.
-                c.V0 = mem.ReadU8((uint)(c.S2 + 28u));
+                c.V0 = mem.ReadU8(c.S2 + 28u);
                 c.V1 = c.V1 & 65527u; 
-                mem.WriteU16((uint)(c.S0 + 50u), (ushort)(c.V1));
-                mem.WriteU8((uint)(c.S0 + 42u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 41u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 40u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 30u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 29u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 28u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 18u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 17u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 16u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 6u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 5u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 4u), (byte)(c.V0));
+                mem.WriteU16(c.S0 + 50u, (ushort)(c.V1));
+                mem.WriteU8(c.S0 + 42u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 41u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 40u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 30u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 29u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 28u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 18u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 17u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 16u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 6u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 5u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 4u, (byte)(c.V0));
             }
         LAB_epilogue:
-            c.RA = mem.ReadU32((uint)(c.SP + 60u));
-            c.FP = mem.ReadU32((uint)(c.SP + 56u));
-            c.S7 = mem.ReadU32((uint)(c.SP + 52u));
-            c.S6 = mem.ReadU32((uint)(c.SP + 48u));
-            c.S5 = mem.ReadU32((uint)(c.SP + 44u));
-            c.S4 = mem.ReadU32((uint)(c.SP + 40u));
-            c.S3 = mem.ReadU32((uint)(c.SP + 36u));
-            c.S2 = mem.ReadU32((uint)(c.SP + 32u));
-            c.S1 = mem.ReadU32((uint)(c.SP + 28u));
-            c.S0 = mem.ReadU32((uint)(c.SP + 24u));
+            c.RA = mem.ReadU32(c.SP + 60u);
+            c.FP = mem.ReadU32(c.SP + 56u);
+            c.S7 = mem.ReadU32(c.SP + 52u);
+            c.S6 = mem.ReadU32(c.SP + 48u);
+            c.S5 = mem.ReadU32(c.SP + 44u);
+            c.S4 = mem.ReadU32(c.SP + 40u);
+            c.S3 = mem.ReadU32(c.SP + 36u);
+            c.S2 = mem.ReadU32(c.SP + 32u);
+            c.S1 = mem.ReadU32(c.SP + 28u);
+            c.S0 = mem.ReadU32(c.SP + 24u);
             c.SP = c.SP + 64u;
             return;
         }
@@ -1077,15 +1077,15 @@ namespace Recompiled
             PSMemory mem = (PSMemory)m;
             c.V0 = 2u;
             c.At = 2148073472u; // 0x80090000
-            mem.WriteU32((uint)(c.At + 29728u), c.V0);
-            c.V0 = mem.ReadU16((uint)(c.S2 + 44u));
+            mem.WriteU32(c.At + 29728u, c.V0);
+            c.V0 = mem.ReadU16(c.S2 + 44u);
             c.V0 = c.V0 + 1u;
-            mem.WriteU16((uint)(c.S2 + 44u), (ushort)(c.V0));
+            mem.WriteU16(c.S2 + 44u, (ushort)(c.V0));
             c.FP = 64u;
             c.S1 = 0u;
-            c.S6 = mem.ReadU16((uint)(c.S2 + 6u));
-            c.V0 = mem.ReadU16((uint)(c.S2 + 130u));
-            c.V1 = mem.ReadU32((uint)(c.S2 + 100u));
+            c.S6 = mem.ReadU16(c.S2 + 6u);
+            c.V0 = mem.ReadU16(c.S2 + 130u);
+            c.V1 = mem.ReadU32(c.S2 + 100u);
             c.V0 = c.S6 + c.V0;
             c.S7 = c.V0;
             c.V0 = c.V1 << 1;
@@ -1103,10 +1103,10 @@ namespace Recompiled
                 c.T3 = 2149056512u; // 0x80180000
                 c.T3 = c.T3 - 23968u;
                 c.S4 = c.V0 + c.T3;
-                c.A0 = (uint)(short)mem.ReadU16((uint)(c.S4 + 0u));
+                c.A0 = (uint)(short)mem.ReadU16(c.S4 + 0u);
                 c.RA = 2149034840u; // 0x8017AB58
                 SoTN_main.rsin(c, m);
-                c.V1 = (uint)(short)mem.ReadU16((uint)(c.S2 + 148u));
+                c.V1 = (uint)(short)mem.ReadU16(c.S2 + 148u);
                 c.V0 = (uint)((int)c.V0 >> 5);
                 long mult = (long)(int)c.V0 * (long)(int)c.V1;
                 c.LO = (uint)mult;
@@ -1121,8 +1121,8 @@ namespace Recompiled
                 c.V1 = (uint)((int)c.V1 >> 8);
                 c.V0 = c.S6 + c.V1;
                 c.V1 = c.S7 + c.V1;
-                mem.WriteU16((uint)(c.S0 + 10u), (ushort)(c.V0));
-                mem.WriteU16((uint)(c.S0 + 34u), (ushort)(c.V1));
+                mem.WriteU16(c.S0 + 10u, (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 34u, (ushort)(c.V1));
                 if ((int)c.S3 < 0)
                 {
                     c.A0 = c.S1 + 16u;
@@ -1134,10 +1134,10 @@ namespace Recompiled
                 c.T3 = 2149056512u; // 0x80180000
                 c.T3 = c.T3 - 23968u;
                 c.S5 = c.V0 + c.T3;
-                c.A0 = (uint)(short)mem.ReadU16((uint)(c.S5 + 0u));
+                c.A0 = (uint)(short)mem.ReadU16(c.S5 + 0u);
                 c.RA = 2149034940u; // 0x8017ABBC
                 SoTN_main.rsin(c, m);
-                c.V1 = (uint)(short)mem.ReadU16((uint)(c.S2 + 148u));
+                c.V1 = (uint)(short)mem.ReadU16(c.S2 + 148u);
                 c.V0 = (uint)((int)c.V0 >> 5);
                 long mult2 = (long)(int)c.V0 * (long)(int)c.V1;
                 c.LO = (uint)mult2;
@@ -1157,9 +1157,9 @@ namespace Recompiled
                 c.V1 = (uint)((int)c.V1 >> 8);
                 c.V0 = c.S6 + c.V1;
                 c.V1 = c.S7 + c.V1;
-                mem.WriteU16((uint)(c.S0 + 22u), (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 22u, (ushort)(c.V0));
                 c.V0 = c.LO;
-                mem.WriteU16((uint)(c.S0 + 46u), (ushort)(c.V1));
+                mem.WriteU16(c.S0 + 46u, (ushort)(c.V1));
                 if ((int)c.V0 < 0)
                 {
                     c.V0 = c.V0 + 15u;
@@ -1169,8 +1169,8 @@ namespace Recompiled
                 c.HI = (uint)(mult4 >> 32);
                 c.V0 = (uint)((int)c.V0 >> 4);
                 c.V0 = c.FP + c.V0;
-                mem.WriteU16((uint)(c.S0 + 32u), (ushort)(c.V0));
-                mem.WriteU16((uint)(c.S0 + 8u), (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 32u, (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 8u, (ushort)(c.V0));
                 c.V0 = c.LO;
                 if ((int)c.V0 < 0)
                 {
@@ -1178,13 +1178,13 @@ namespace Recompiled
                 }
                 c.V0 = (uint)((int)c.V0 >> 4);
                 c.V0 = c.FP + c.V0;
-                mem.WriteU16((uint)(c.S0 + 44u), (ushort)(c.V0));
-                mem.WriteU16((uint)(c.S0 + 20u), (ushort)(c.V0));
-                c.A0 = (uint)(short)mem.ReadU16((uint)(c.S4 + 0u));
+                mem.WriteU16(c.S0 + 44u, (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 20u, (ushort)(c.V0));
+                c.A0 = (uint)(short)mem.ReadU16(c.S4 + 0u);
                 c.RA = 2149035080u; // 0x8017AC48
                 SoTN_main.rsin(c, m);
                 c.V0 = c.V0 + 4096u;
-                c.V1 = (uint)(short)mem.ReadU16((uint)(c.S2 + 144u));
+                c.V1 = (uint)(short)mem.ReadU16(c.S2 + 144u);
                 c.V0 = (uint)((int)c.V0 >> 6);
                 long mult5 = (long)(int)c.V0 * (long)(int)c.V1;
                 c.LO = (uint)mult5;
@@ -1195,17 +1195,17 @@ namespace Recompiled
                     c.V0 = c.V0 + 255u;
                 }
                 c.V0 = c.V0 >> 8;
-                mem.WriteU8((uint)(c.S0 + 30u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 29u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 28u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 6u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 5u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 4u), (byte)(c.V0));
-                c.A0 = (uint)(short)mem.ReadU16((uint)(c.S5 + 0u));
+                mem.WriteU8(c.S0 + 30u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 29u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 28u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 6u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 5u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 4u, (byte)(c.V0));
+                c.A0 = (uint)(short)mem.ReadU16(c.S5 + 0u);
                 c.RA = 2149035152u; // 0x8017AC90
                 SoTN_main.rsin(c, m);
                 c.V0 = c.V0 + 4096u;
-                c.V1 = (uint)(short)mem.ReadU16((uint)(c.S2 + 144u));
+                c.V1 = (uint)(short)mem.ReadU16(c.S2 + 144u);
                 c.V0 = (uint)((int)c.V0 >> 6);
                 long mult6 = (long)(int)c.V0 * (long)(int)c.V1;
                 c.LO = (uint)mult6;
@@ -1217,32 +1217,32 @@ namespace Recompiled
                     c.V0 = c.V0 + 255u;
                 }
                 c.V0 = c.V0 >> 8;
-                mem.WriteU8((uint)(c.S0 + 42u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 41u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 40u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 18u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 17u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 16u), (byte)(c.V0));
-                c.V0 = (uint)(short)mem.ReadU16((uint)(c.S2 + 138u));
-                c.V1 = mem.ReadU32((uint)(c.S4 + 0u));
+                mem.WriteU8(c.S0 + 42u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 41u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 40u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 18u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 17u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 16u, (byte)(c.V0));
+                c.V0 = (uint)(short)mem.ReadU16(c.S2 + 138u);
+                c.V1 = mem.ReadU32(c.S4 + 0u);
                 c.V0 = c.V0 + c.V1;
-                mem.WriteU32((uint)(c.S4 + 0u), c.V0);
+                mem.WriteU32(c.S4 + 0u, c.V0);
                 c.V0 = (uint)((int)c.S1 < 16 ? 1 : 0);
-                c.S0 = mem.ReadU32((uint)(c.S0 + 0u));
+                c.S0 = mem.ReadU32(c.S0 + 0u);
                 if (c.V0 == 0u) break;
                 c.V0 = c.S1 << 2;
             }
             c.V0 = c.S1 << 2;
-            c.V0 = mem.ReadU16((uint)(c.S0 + 50u));
+            c.V0 = mem.ReadU16(c.S0 + 50u);
             c.V0 = c.V0 | 8u;
-            mem.WriteU16((uint)(c.S0 + 50u), (ushort)(c.V0));
-            c.T3 = mem.ReadU32((uint)(c.SP + 16u));
+            mem.WriteU16(c.S0 + 50u, (ushort)(c.V0));
+            c.T3 = mem.ReadU32(c.SP + 16u);
             if (c.T3 != 0u)
             {
                 c.A0 = 1536u; 
                 c.RA = 2149035288u; // 0x8017AD18
                 SoTN_main.rcos(c, m);
-                c.V1 = (uint)(short)mem.ReadU16((uint)(c.S2 + 26u));
+                c.V1 = (uint)(short)mem.ReadU16(c.S2 + 26u);
                 c.V0 = (uint)((int)c.V0 >> 8);
                 long mult7 = (long)(int)c.V0 * (long)(int)c.V1;
                 c.LO = (uint)mult7;
@@ -1251,10 +1251,10 @@ namespace Recompiled
                 c.V0 = c.LO;
                 c.V0 = (uint)((int)c.V0 >> 8);
                 c.V0 = c.V0 + 128u;
-                mem.WriteU16((uint)(c.S0 + 8u), (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 8u, (ushort)(c.V0));
                 c.RA = 2149035324u; // 0x8017AD3C
                 SoTN_main.rsin(c, m);
-                c.V1 = (uint)(short)mem.ReadU16((uint)(c.S2 + 26u));
+                c.V1 = (uint)(short)mem.ReadU16(c.S2 + 26u);
                 c.V0 = (uint)((int)c.V0 >> 8);
                 long mult8 = (long)(int)c.V0 * (long)(int)c.V1;
                 c.LO = (uint)mult8;
@@ -1264,10 +1264,10 @@ namespace Recompiled
                 c.V0 = (uint)((int)c.V0 >> 8);
                 c.V0 = 0u - c.V0;
                 c.V0 = c.V0 + 104u;
-                mem.WriteU16((uint)(c.S0 + 10u), (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 10u, (ushort)(c.V0));
                 c.RA = 2149035364u; // 0x8017AD64
                 SoTN_main.rcos(c, m);
-                c.V1 = (uint)(short)mem.ReadU16((uint)(c.S2 + 26u));
+                c.V1 = (uint)(short)mem.ReadU16(c.S2 + 26u);
                 c.V0 = (uint)((int)c.V0 >> 8);
                 long mult9 = (long)(int)c.V0 * (long)(int)c.V1;
                 c.LO = (uint)mult9;
@@ -1276,10 +1276,10 @@ namespace Recompiled
                 c.V0 = c.LO;
                 c.V0 = (uint)((int)c.V0 >> 8);
                 c.V0 = c.V0 + 128u;
-                mem.WriteU16((uint)(c.S0 + 20u), (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 20u, (ushort)(c.V0));
                 c.RA = 2149035400u; // 0x8017AD88
                 SoTN_main.rsin(c, m);
-                c.V1 = (uint)(short)mem.ReadU16((uint)(c.S2 + 26u));
+                c.V1 = (uint)(short)mem.ReadU16(c.S2 + 26u);
                 c.V0 = (uint)((int)c.V0 >> 8);
                 long mult10 = (long)(int)c.V0 * (long)(int)c.V1;
                 c.LO = (uint)mult10;
@@ -1289,10 +1289,10 @@ namespace Recompiled
                 c.V0 = (uint)((int)c.V0 >> 8);
                 c.V0 = 0u - c.V0;
                 c.V0 = c.V0 + 104u;
-                mem.WriteU16((uint)(c.S0 + 22u), (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 22u, (ushort)(c.V0));
                 c.RA = 2149035440u; // 0x8017ADB0
                 SoTN_main.rcos(c, m);
-                c.V1 = (uint)(short)mem.ReadU16((uint)(c.S2 + 26u));
+                c.V1 = (uint)(short)mem.ReadU16(c.S2 + 26u);
                 c.V0 = (uint)((int)c.V0 >> 8);
                 long mult11 = (long)(int)c.V0 * (long)(int)c.V1;
                 c.LO = (uint)mult11;
@@ -1301,10 +1301,10 @@ namespace Recompiled
                 c.V0 = c.LO;
                 c.V0 = (uint)((int)c.V0 >> 8);
                 c.V0 = c.V0 + 128u;
-                mem.WriteU16((uint)(c.S0 + 32u), (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 32u, (ushort)(c.V0));
                 c.RA = 2149035476u; // 0x8017ADD4
                 SoTN_main.rsin(c, m);
-                c.V1 = (uint)(short)mem.ReadU16((uint)(c.S2 + 26u));
+                c.V1 = (uint)(short)mem.ReadU16(c.S2 + 26u);
                 c.V0 = (uint)((int)c.V0 >> 8);
                 long mult12 = (long)(int)c.V0 * (long)(int)c.V1;
                 c.LO = (uint)mult12;
@@ -1314,10 +1314,10 @@ namespace Recompiled
                 c.V0 = (uint)((int)c.V0 >> 8);
                 c.V0 = 0u - c.V0;
                 c.V0 = c.V0 + 104u;
-                mem.WriteU16((uint)(c.S0 + 34u), (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 34u, (ushort)(c.V0));
                 c.RA = 2149035516u; // 0x8017ADFC
                 SoTN_main.rcos(c, m);
-                c.V1 = (uint)(short)mem.ReadU16((uint)(c.S2 + 26u));
+                c.V1 = (uint)(short)mem.ReadU16(c.S2 + 26u);
                 c.V0 = (uint)((int)c.V0 >> 8);
                 long mult13 = (long)(int)c.V0 * (long)(int)c.V1;
                 c.LO = (uint)mult13;
@@ -1326,46 +1326,46 @@ namespace Recompiled
                 c.V0 = c.LO;
                 c.V0 = (uint)((int)c.V0 >> 8);
                 c.V0 = c.V0 + 128u;
-                mem.WriteU16((uint)(c.S0 + 44u), (ushort)(c.V0));
+                mem.WriteU16(c.S0 + 44u, (ushort)(c.V0));
                 c.RA = 2149035552u; // 0x8017AE20
                 SoTN_main.rsin(c, m);
-                c.V1 = (uint)(short)mem.ReadU16((uint)(c.S2 + 26u));
+                c.V1 = (uint)(short)mem.ReadU16(c.S2 + 26u);
                 c.V0 = (uint)((int)c.V0 >> 8);
                 long mult14 = (long)(int)c.V0 * (long)(int)c.V1;
                 c.LO = (uint)mult14;
                 c.HI = (uint)(mult14 >> 32);
-                c.V1 = mem.ReadU16((uint)(c.S0 + 50u));
+                c.V1 = mem.ReadU16(c.S0 + 50u);
                 c.V0 = c.LO;
                 c.V0 = (uint)((int)c.V0 >> 8);
                 c.V0 = 0u - c.V0;
                 c.V0 = c.V0 + 104u;
-                mem.WriteU16((uint)(c.S0 + 46u), (ushort)(c.V0));
-                c.V0 = mem.ReadU8((uint)(c.S2 + 28u));
+                mem.WriteU16(c.S0 + 46u, (ushort)(c.V0));
+                c.V0 = mem.ReadU8(c.S2 + 28u);
                 c.V1 = c.V1 & 65527u; 
-                mem.WriteU16((uint)(c.S0 + 50u), (ushort)(c.V1));
-                mem.WriteU8((uint)(c.S0 + 42u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 41u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 40u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 30u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 29u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 28u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 18u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 17u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 16u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 6u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 5u), (byte)(c.V0));
-                mem.WriteU8((uint)(c.S0 + 4u), (byte)(c.V0));
+                mem.WriteU16(c.S0 + 50u, (ushort)(c.V1));
+                mem.WriteU8(c.S0 + 42u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 41u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 40u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 30u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 29u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 28u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 18u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 17u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 16u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 6u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 5u, (byte)(c.V0));
+                mem.WriteU8(c.S0 + 4u, (byte)(c.V0));
             }
-            c.RA = mem.ReadU32((uint)(c.SP + 60u));
-            c.FP = mem.ReadU32((uint)(c.SP + 56u));
-            c.S7 = mem.ReadU32((uint)(c.SP + 52u));
-            c.S6 = mem.ReadU32((uint)(c.SP + 48u));
-            c.S5 = mem.ReadU32((uint)(c.SP + 44u));
-            c.S4 = mem.ReadU32((uint)(c.SP + 40u));
-            c.S3 = mem.ReadU32((uint)(c.SP + 36u));
-            c.S2 = mem.ReadU32((uint)(c.SP + 32u));
-            c.S1 = mem.ReadU32((uint)(c.SP + 28u));
-            c.S0 = mem.ReadU32((uint)(c.SP + 24u));
+            c.RA = mem.ReadU32(c.SP + 60u);
+            c.FP = mem.ReadU32(c.SP + 56u);
+            c.S7 = mem.ReadU32(c.SP + 52u);
+            c.S6 = mem.ReadU32(c.SP + 48u);
+            c.S5 = mem.ReadU32(c.SP + 44u);
+            c.S4 = mem.ReadU32(c.SP + 40u);
+            c.S3 = mem.ReadU32(c.SP + 36u);
+            c.S2 = mem.ReadU32(c.SP + 32u);
+            c.S1 = mem.ReadU32(c.SP + 28u);
+            c.S0 = mem.ReadU32(c.SP + 24u);
             c.SP = c.SP + 64u;
             return;
         }

@@ -28,14 +28,14 @@ namespace Recompiled {
         while (true) {
             Interrupts.Poll(c, m);
             mem.WriteU32(c.A0, 0x00000000);
-            c.V1 = (uint)(c.V1 + 1);
+            c.V1 = c.V1 + 1;
             c.V0 = (uint)((int)c.V1 < (int)c.A1 ? 1 : 0);
             if (c.V0 == 0) break;
-            c.A0 = (uint)(c.A0 + 4);
+            c.A0 = c.A0 + 4;
         }
-        c.A0 = (uint)(c.A0 + 4);
-        c.RA = (uint)(mem.ReadU32(c.SP + 20));
-        c.S0 = (uint)(mem.ReadU32(c.SP + 16));
+        c.A0 = c.A0 + 4;
+        c.RA = mem.ReadU32(c.SP + 20);
+        c.S0 = mem.ReadU32(c.SP + 16);
         c.SP = c.SP + 24;
     }
 
@@ -61,14 +61,14 @@ namespace Recompiled {
             while (true) {
                 Interrupts.Poll(c, m);
                 c.V0 = mem.ReadU16(c.A1);
-                c.A1 = (uint)(c.A1 + 2);
-                c.A0 = (uint)(c.A0 + 1);
+                c.A1 = c.A1 + 2;
+                c.A0 = c.A0 + 1;
                 mem.WriteU16(c.V1, (ushort)c.V0);
                 c.V0 = (uint)((int)c.A0 < (int)0x180 ? 1 : 0);
                 if (c.V0 == 0) break;
-                c.V1 = (uint)(c.V1 + 2);
+                c.V1 = c.V1 + 2;
             }
-            c.V1 = (uint)(c.V1 + 2);
+            c.V1 = c.V1 + 2;
             c.V0 = 0x100;
             mem.WriteU16(c.SP + 20, (ushort)c.V0);
             c.V0 = 0x3;
@@ -81,7 +81,7 @@ namespace Recompiled {
             c.RA = 0x8017B374;
             SoTN_main.LoadImage(c, m);
         }
-        c.RA = (uint)(mem.ReadU32(c.SP + 24));
+        c.RA = mem.ReadU32(c.SP + 24);
         c.SP = c.SP + 32;
     }
 
@@ -92,10 +92,10 @@ namespace Recompiled {
         c.V0 = 0x80180000;
         c.V0 = mem.ReadU32(c.V0 - 19864);
         if (c.V0 == (uint)(0)) {
-            c.V1 = (uint)(c.V1 + 64);
+            c.V1 = c.V1 + 64;
         } else {
-            c.V1 = (uint)(c.V1 + 64);
-            c.V1 = (uint)(c.V1 + 8);
+            c.V1 = c.V1 + 64;
+            c.V1 = c.V1 + 8;
         }
         mem.WriteU32(c.V1, c.A0);
     }
@@ -107,10 +107,10 @@ namespace Recompiled {
         c.V0 = 0x80180000;
         c.V0 = mem.ReadU32(c.V0 - 19864);
         if (c.V0 == (uint)(0)) {
-            c.V1 = (uint)(c.V1 + 68);
+            c.V1 = c.V1 + 68;
         } else {
-            c.V1 = (uint)(c.V1 + 68);
-            c.V1 = (uint)(c.V1 + 8);
+            c.V1 = c.V1 + 68;
+            c.V1 = c.V1 + 8;
         }
         mem.WriteU32(c.V1, c.A0);
     }
@@ -213,8 +213,8 @@ namespace Recompiled {
                 mem.WriteU16(c.S0, (ushort)(0));
             }
         }
-        c.RA = (uint)(mem.ReadU32(c.SP + 20));
-        c.S0 = (uint)(mem.ReadU32(c.SP + 16));
+        c.RA = mem.ReadU32(c.SP + 20);
+        c.S0 = mem.ReadU32(c.SP + 16);
         c.SP = c.SP + 24;
     }
 
@@ -275,9 +275,9 @@ namespace Recompiled {
             c.V0 = 0xFF;
             mem.WriteU16(c.S0 + 64, (ushort)(c.V0));
         }
-        c.RA = (uint)(mem.ReadU32(c.SP + 80));
-        c.S1 = (uint)(mem.ReadU32(c.SP + 76));
-        c.S0 = (uint)(mem.ReadU32(c.SP + 72));
+        c.RA = mem.ReadU32(c.SP + 80);
+        c.S1 = mem.ReadU32(c.SP + 76);
+        c.S0 = mem.ReadU32(c.SP + 72);
         c.SP = c.SP + 88;
     }
 
@@ -309,9 +309,9 @@ namespace Recompiled {
         c.V1 = mem.ReadU8(c.S1 + 12);
         c.V0 = (uint)(c.A0 < c.V1 ? 1 : 0);
         if (c.V0 != (uint)(0)) {
-            c.V0 = (uint)(c.V1 + 7);
+            c.V0 = c.V1 + 7;
         } else {
-            c.V0 = (uint)(c.V1 + 7);
+            c.V0 = c.V1 + 7;
             c.V0 = (uint)((int)c.A0 < (int)c.V0 ? 1 : 0);
             if (c.V0 != (uint)(0)) {
                 c.V0 = 0x80070000;
@@ -354,7 +354,7 @@ namespace Recompiled {
                         c.V0 = mem.ReadU16(c.V0 + 13308);
                         c.V1 = 0x30;
                         mem.WriteU8(c.S0 + 24, (byte)(c.V1));
-                        c.V0 = (uint)(c.V0 - 2);
+                        c.V0 = c.V0 - 2;
                         mem.WriteU16(c.S0 + 36, (ushort)(c.V0));
                         c.V0 = (uint)(c.S2 < 0x5 ? 1 : 0);
                         if (c.V0 == (uint)(0)) {
@@ -380,7 +380,7 @@ namespace Recompiled {
                             c.A1 = mem.ReadU32(c.A1 - 19864);
                             c.V0 = 0x80040000;
                             c.V0 = mem.ReadU32(c.V0 - 14348);
-                            c.A1 = (uint)(c.A1 + 1);
+                            c.A1 = c.A1 + 1;
                             c.A1 = c.A1 << 12;
                             c.A1 = c.A1 | 0x38;
                             c.RA = 0x8017B7A4;
@@ -398,7 +398,7 @@ namespace Recompiled {
                             c.A1 = mem.ReadU32(c.A1 - 19864);
                             c.V0 = 0x80040000;
                             c.V0 = mem.ReadU32(c.V0 - 14348);
-                            c.A1 = (uint)(c.A1 + 1);
+                            c.A1 = c.A1 + 1;
                             c.A1 = c.A1 << 12;
                             c.A1 = (uint)(c.A1 + c.V1);
                             c.RA = 0x8017B7E4;
@@ -414,7 +414,7 @@ namespace Recompiled {
                             c.A1 = mem.ReadU32(c.A1 - 19864);
                             c.V1 = 0x80040000;
                             c.V1 = mem.ReadU32(c.V1 - 14348);
-                            c.A1 = (uint)(c.A1 + 1);
+                            c.A1 = c.A1 + 1;
                             c.A1 = c.A1 << 12;
                             c.A1 = (uint)(c.A1 + c.V0);
                             c.RA = 0x8017B81C;
@@ -427,7 +427,7 @@ namespace Recompiled {
                         c.RA = 0x8017B828;
                         Dispatcher.Call(c, m, 0x8017B524);
                         c.V0 = mem.ReadU16(c.S0 + 44);
-                        c.V0 = (uint)(c.V0 + 1);
+                        c.V0 = c.V0 + 1;
                         mem.WriteU16(c.S0 + 44, (ushort)(c.V0));
                     }
                     c.V0 = 0x80070000;
@@ -475,10 +475,10 @@ namespace Recompiled {
         c.V0 = mem.ReadU16(c.V0 + 13306);
         mem.WriteU16(c.S0 + 34, (ushort)(c.V0));
     l22:
-        c.RA = (uint)(mem.ReadU32(c.SP + 28));
-        c.S2 = (uint)(mem.ReadU32(c.SP + 24));
-        c.S1 = (uint)(mem.ReadU32(c.SP + 20));
-        c.S0 = (uint)(mem.ReadU32(c.SP + 16));
+        c.RA = mem.ReadU32(c.SP + 28);
+        c.S2 = mem.ReadU32(c.SP + 24);
+        c.S1 = mem.ReadU32(c.SP + 20);
+        c.S0 = mem.ReadU32(c.SP + 16);
         c.SP = c.SP + 32;
     }
 
@@ -619,7 +619,7 @@ namespace Recompiled {
             c.V1 = 0x137;
             mem.WriteU16(c.S0 + 50, (ushort)(c.V1));
             c.V1 = c.S4 & 0xFFFF;
-            c.V0 = (uint)(c.V0 + 2);
+            c.V0 = c.V0 + 2;
             mem.WriteU16(c.S0 + 38, (ushort)(c.V0));
             c.V0 = 0x08820000;
             if (c.V1 == (uint)(0)) {
@@ -677,7 +677,7 @@ namespace Recompiled {
             c.V0 = mem.ReadU16(c.S1 + 44);
             c.V1 = mem.ReadU16(c.S3 + 6);
             mem.WriteU16(c.S1 + 126, (ushort)(0));
-            c.V0 = (uint)(c.V0 + 1);
+            c.V0 = c.V0 + 1;
             mem.WriteU16(c.S1 + 44, (ushort)(c.V0));
             mem.WriteU16(c.S1 + 124, (ushort)(c.V1));
         }
@@ -709,11 +709,11 @@ namespace Recompiled {
         c.V1 = 0x80180000;
         c.V1 = mem.ReadU32(c.V1 - 19864);
         c.A1 = (uint)(short)(mem.ReadU16(c.S1 + 126));
-        c.V1 = (uint)(c.V1 + 1);
+        c.V1 = c.V1 + 1;
         c.V1 = c.V1 << 12;
         c.A1 = (uint)(c.A1 + c.V0);
         c.A1 = c.A1 << 16;
-        c.A1 = (uint)(c.A1 + 0x38);
+        c.A1 = c.A1 + 0x38;
         c.V0 = 0x80040000;
         c.V0 = mem.ReadU32(c.V0 - 14348);
         c.A1 = c.V1 + c.A1;
@@ -747,7 +747,7 @@ namespace Recompiled {
         }
         mem.WriteU16(c.S0 + 14, (ushort)(c.V0));
         c.V0 = mem.ReadU16(c.S1 + 126);
-        c.V0 = (uint)(c.V0 + 1);
+        c.V0 = c.V0 + 1;
         mem.WriteU16(c.S1 + 126, (ushort)(c.V0));
         c.V0 = c.V0 << 16;
         c.V0 = (uint)((int)c.V0 >> 16);
@@ -987,15 +987,15 @@ namespace Recompiled {
         c.V0 = c.S6 - c.V0;
         mem.WriteU16(c.S0 + 46, (ushort)(c.V0));
     l13:
-        c.RA = (uint)(mem.ReadU32(c.SP + 48));
-        c.S7 = (uint)(mem.ReadU32(c.SP + 44));
-        c.S6 = (uint)(mem.ReadU32(c.SP + 40));
-        c.S5 = (uint)(mem.ReadU32(c.SP + 36));
-        c.S4 = (uint)(mem.ReadU32(c.SP + 32));
-        c.S3 = (uint)(mem.ReadU32(c.SP + 28));
-        c.S2 = (uint)(mem.ReadU32(c.SP + 24));
-        c.S1 = (uint)(mem.ReadU32(c.SP + 20));
-        c.S0 = (uint)(mem.ReadU32(c.SP + 16));
+        c.RA = mem.ReadU32(c.SP + 48);
+        c.S7 = mem.ReadU32(c.SP + 44);
+        c.S6 = mem.ReadU32(c.SP + 40);
+        c.S5 = mem.ReadU32(c.SP + 36);
+        c.S4 = mem.ReadU32(c.SP + 32);
+        c.S3 = mem.ReadU32(c.SP + 28);
+        c.S2 = mem.ReadU32(c.SP + 24);
+        c.S1 = mem.ReadU32(c.SP + 20);
+        c.S0 = mem.ReadU32(c.SP + 16);
         c.SP = c.SP + 56;
     }
 
@@ -1069,14 +1069,14 @@ namespace Recompiled {
                 c.A1 = mem.ReadU32(c.A1 - 19864);
                 c.V1 = 0x80040000;
                 c.V1 = mem.ReadU32(c.V1 - 14348);
-                c.A1 = (uint)(c.A1 + 1);
+                c.A1 = c.A1 + 1;
                 c.A1 = c.A1 << 12;
                 c.A1 = (uint)(c.A1 + c.V0);
                 c.RA = 0x8017C0BC;
                 Dispatcher.Call(c, m, c.V1);
             }
             c.V0 = mem.ReadU16(c.S1 + 44);
-            c.V0 = (uint)(c.V0 + 1);
+            c.V0 = c.V0 + 1;
             goto l2;
         }
         c.A0 = 0x7800;
@@ -1110,13 +1110,13 @@ namespace Recompiled {
         c.A1 = mem.ReadU32(c.A1 - 19864);
         c.V0 = 0x80040000;
         c.V0 = mem.ReadU32(c.V0 - 14348);
-        c.A1 = (uint)(c.A1 + 1);
+        c.A1 = c.A1 + 1;
         c.A1 = c.A1 << 12;
         c.A1 = (uint)(c.A1 + c.V1);
         c.RA = 0x8017C144;
         Dispatcher.Call(c, m, c.V0);
         c.V0 = mem.ReadU16(c.S1 + 44);
-        c.V0 = (uint)(c.V0 + 1);
+        c.V0 = c.V0 + 1;
         goto l2;
     l1:
         c.A0 = 0x10000;
@@ -1140,7 +1140,7 @@ namespace Recompiled {
             c.A1 = mem.ReadU32(c.A1 - 19864);
             c.V1 = 0x80040000;
             c.V1 = mem.ReadU32(c.V1 - 14348);
-            c.A1 = (uint)(c.A1 + 1);
+            c.A1 = c.A1 + 1;
             c.A1 = c.A1 << 12;
             c.A1 = (uint)(c.A1 + c.V0);
             c.RA = 0x8017C1AC;
@@ -1156,7 +1156,7 @@ namespace Recompiled {
         c.V0 = mem.ReadU16(c.S1 + 44);
         c.V1 = 0x8000;
         mem.WriteU32(c.S1 + 12, c.V1);
-        c.V0 = (uint)(c.V0 + 1);
+        c.V0 = c.V0 + 1;
     l2:
         mem.WriteU16(c.S1 + 44, (ushort)(c.V0));
         goto l4;
@@ -1198,9 +1198,9 @@ namespace Recompiled {
         c.V0 = mem.ReadU16(c.V0 + 13306);
         mem.WriteU16(c.S1 + 34, (ushort)(c.V0));
     l5:
-        c.RA = (uint)(mem.ReadU32(c.SP + 24));
-        c.S1 = (uint)(mem.ReadU32(c.SP + 20));
-        c.S0 = (uint)(mem.ReadU32(c.SP + 16));
+        c.RA = mem.ReadU32(c.SP + 24);
+        c.S1 = mem.ReadU32(c.SP + 20);
+        c.S0 = mem.ReadU32(c.SP + 16);
         c.SP = c.SP + 32;
     }
 
@@ -1327,7 +1327,7 @@ namespace Recompiled {
             c.V0 = mem.ReadU16(c.V0 + 13308);
             c.V1 = 0x137;
             mem.WriteU16(c.S0 + 50, (ushort)(c.V1));
-            c.V0 = (uint)(c.V0 + 2);
+            c.V0 = c.V0 + 2;
             mem.WriteU16(c.S0 + 38, (ushort)(c.V0));
             c.V0 = 0x08820000;
             if (c.S4 != (uint)(0)) {
@@ -1359,7 +1359,7 @@ namespace Recompiled {
             c.V0 = mem.ReadU16(c.S1 + 44);
             c.V1 = mem.ReadU16(c.S3 + 6);
             mem.WriteU16(c.S1 + 126, (ushort)(0));
-            c.V0 = (uint)(c.V0 + 1);
+            c.V0 = c.V0 + 1;
             mem.WriteU16(c.S1 + 44, (ushort)(c.V0));
             mem.WriteU16(c.S1 + 124, (ushort)(c.V1));
         }
@@ -1370,11 +1370,11 @@ namespace Recompiled {
             c.V0 = 0x80180000;
             c.V0 = mem.ReadU32(c.V0 - 19864);
             c.A1 = (uint)(short)(mem.ReadU16(c.S1 + 126));
-            c.V0 = (uint)(c.V0 + 1);
+            c.V0 = c.V0 + 1;
             c.V0 = c.V0 << 12;
-            c.A1 = (uint)(c.A1 + 1);
+            c.A1 = c.A1 + 1;
             c.A1 = c.A1 << 16;
-            c.A1 = (uint)(c.A1 + 0x38);
+            c.A1 = c.A1 + 0x38;
             c.A1 = c.V0 + c.A1;
             c.V0 = 0x80040000;
             c.V0 = mem.ReadU32(c.V0 - 14348);
@@ -1409,7 +1409,7 @@ namespace Recompiled {
         }
         mem.WriteU16(c.S0 + 14, (ushort)(c.V0));
         c.V0 = mem.ReadU16(c.S1 + 126);
-        c.V0 = (uint)(c.V0 + 1);
+        c.V0 = c.V0 + 1;
         mem.WriteU16(c.S1 + 126, (ushort)(c.V0));
         c.V0 = c.V0 << 16;
         c.V0 = (uint)((int)c.V0 >> 16);
@@ -1612,15 +1612,15 @@ namespace Recompiled {
         c.V0 = c.S6 - c.V0;
         mem.WriteU16(c.S0 + 46, (ushort)(c.V0));
     l10:
-        c.RA = (uint)(mem.ReadU32(c.SP + 48));
-        c.S7 = (uint)(mem.ReadU32(c.SP + 44));
-        c.S6 = (uint)(mem.ReadU32(c.SP + 40));
-        c.S5 = (uint)(mem.ReadU32(c.SP + 36));
-        c.S4 = (uint)(mem.ReadU32(c.SP + 32));
-        c.S3 = (uint)(mem.ReadU32(c.SP + 28));
-        c.S2 = (uint)(mem.ReadU32(c.SP + 24));
-        c.S1 = (uint)(mem.ReadU32(c.SP + 20));
-        c.S0 = (uint)(mem.ReadU32(c.SP + 16));
+        c.RA = mem.ReadU32(c.SP + 48);
+        c.S7 = mem.ReadU32(c.SP + 44);
+        c.S6 = mem.ReadU32(c.SP + 40);
+        c.S5 = mem.ReadU32(c.SP + 36);
+        c.S4 = mem.ReadU32(c.SP + 32);
+        c.S3 = mem.ReadU32(c.SP + 28);
+        c.S2 = mem.ReadU32(c.SP + 24);
+        c.S1 = mem.ReadU32(c.SP + 20);
+        c.S0 = mem.ReadU32(c.SP + 16);
         c.SP = c.SP + 56;
     }
 
@@ -1809,15 +1809,15 @@ namespace Recompiled {
         c.V0 = (uint)((int)c.V0 >> ((int)c.S7));
         c.V0 = c.S6 - c.V0;
         mem.WriteU16(c.S0 + 46, (ushort)(c.V0));
-        c.RA = (uint)(mem.ReadU32(c.SP + 48));
-        c.S7 = (uint)(mem.ReadU32(c.SP + 44));
-        c.S6 = (uint)(mem.ReadU32(c.SP + 40));
-        c.S5 = (uint)(mem.ReadU32(c.SP + 36));
-        c.S4 = (uint)(mem.ReadU32(c.SP + 32));
-        c.S3 = (uint)(mem.ReadU32(c.SP + 28));
-        c.S2 = (uint)(mem.ReadU32(c.SP + 24));
-        c.S1 = (uint)(mem.ReadU32(c.SP + 20));
-        c.S0 = (uint)(mem.ReadU32(c.SP + 16));
+        c.RA = mem.ReadU32(c.SP + 48);
+        c.S7 = mem.ReadU32(c.SP + 44);
+        c.S6 = mem.ReadU32(c.SP + 40);
+        c.S5 = mem.ReadU32(c.SP + 36);
+        c.S4 = mem.ReadU32(c.SP + 32);
+        c.S3 = mem.ReadU32(c.SP + 28);
+        c.S2 = mem.ReadU32(c.SP + 24);
+        c.S1 = mem.ReadU32(c.SP + 20);
+        c.S0 = mem.ReadU32(c.SP + 16);
         c.SP = c.SP + 56;
     }
 

@@ -16,10 +16,10 @@ public static class SoTN_w0_056 {
     public static void DestroyEntity_w0_056(CpuContext c, IMemory m) {
         var memory = (PSMemory)m;
         c.SP = c.SP - 24;
-        memory.WriteU32((uint)(c.SP + 16), c.S0);
+        memory.WriteU32(c.SP + 16, c.S0);
         c.S0 = c.A0;
-        memory.WriteU32((uint)(c.SP + 20), c.RA);
-        c.V0 = memory.ReadU32((uint)(c.S0 + 52));
+        memory.WriteU32(c.SP + 20, c.RA);
+        c.V0 = memory.ReadU32(c.S0 + 52);
         c.V1 = (uint)(8388608);
         c.V0 = (uint)(c.V0 & c.V1);
         // In the code shown, bit 0x800000 of +52 is set only after a primitive allocation
@@ -27,8 +27,8 @@ public static class SoTN_w0_056 {
         // run before the clear below, because the clear zeroes both the flag and the index.
         if (c.V0 != 0) {
             c.V0 = (uint)(2147745792);
-            c.V0 = memory.ReadU32((uint)(c.V0 - 14412));
-            c.A0 = memory.ReadU32((uint)(c.S0 + 100));
+            c.V0 = memory.ReadU32(c.V0 - 14412);
+            c.A0 = memory.ReadU32(c.S0 + 100);
             c.RA = (uint)(2149036184);
             Dispatcher.Call(c, m, c.V0);
         }
@@ -40,15 +40,15 @@ public static class SoTN_w0_056 {
         // Zeroes 47 words, bytes 0–187 of the entity. Interrupts.Poll runs once per iteration, as
         // in every loop here.
         memory.WriteU32(c.A0, (uint)(0));
-        c.V1 = (uint)(c.V1 + 1);
+        c.V1 = c.V1 + 1;
         c.V0 = (uint)(((int)c.V1 < 47) ? 1 : 0);
         if (c.V0 != 0) {
-            c.A0 = (uint)(c.A0 + 4);
+            c.A0 = c.A0 + 4;
             goto L_80168C68;
         }
-        c.A0 = (uint)(c.A0 + 4);
-        c.RA = memory.ReadU32((uint)(c.SP + 20));
-        c.S0 = memory.ReadU32((uint)(c.SP + 16));
+        c.A0 = c.A0 + 4;
+        c.RA = memory.ReadU32(c.SP + 20);
+        c.S0 = memory.ReadU32(c.SP + 16);
         c.SP = c.SP + 24;
     }
 
@@ -57,13 +57,13 @@ public static class SoTN_w0_056 {
         var memory = (PSMemory)m;
         c.SP = c.SP - 32;
         c.V1 = (uint)(2149056512);
-        c.V1 = memory.ReadU32((uint)(c.V1 - 20388));
+        c.V1 = memory.ReadU32(c.V1 - 20388);
         // A0 is a word index into the source-pointer table at 2149056512 - 20392.
         c.A0 = (uint)(c.A0 << 2);
-        memory.WriteU32((uint)(c.SP + 24), c.RA);
+        memory.WriteU32(c.SP + 24, c.RA);
         c.At = (uint)(2149056512);
         c.At = (uint)(c.At + c.A0);
-        c.A1 = memory.ReadU32((uint)(c.At - 20392));
+        c.A1 = memory.ReadU32(c.At - 20392);
         // The destination offset is the global word at 2149056512 - 20388 × 768, computed as (V1 ×
         // 3) << 8. 768 bytes is exactly the 384 halfwords copied below, so the value 1 selects the
         // second block.
@@ -71,7 +71,7 @@ public static class SoTN_w0_056 {
         c.V0 = (uint)(c.V0 + c.V1);
         c.V0 = (uint)(c.V0 << 8);
         c.V1 = (uint)(2147942400);
-        c.V1 = (uint)(c.V1 - 4660);
+        c.V1 = c.V1 - 4660;
         // A null source skips both the copy and the upload; the frame is still released at
         // L_80168414.
         if (c.A1 == 0) {
@@ -83,33 +83,33 @@ public static class SoTN_w0_056 {
     L_80168400:
         Interrupts.Poll(c, m);
         c.V0 = memory.ReadU16(c.A1);
-        c.A1 = (uint)(c.A1 + 2);
-        c.A0 = (uint)(c.A0 + 1);
+        c.A1 = c.A1 + 2;
+        c.A0 = c.A0 + 1;
         memory.WriteU16(c.V1, (ushort)(c.V0));
         c.V0 = (uint)(((int)c.A0 < 384) ? 1 : 0);
         if (c.V0 != 0) {
-            c.V1 = (uint)(c.V1 + 2);
+            c.V1 = c.V1 + 2;
             goto L_80168400;
         }
-        c.V1 = (uint)(c.V1 + 2);
+        c.V1 = c.V1 + 2;
         c.V0 = (uint)(256);
         // The stack rectangle is x 0, y 241, w 256, h 3, and it goes to LoadImage by pointer with
         // the copy base as source. 256 × 3 = 768 halfwords, twice the 384 the loop wrote. The
         // upload therefore spans 1536 bytes from the base, both 768-byte blocks, whichever block
         // was just filled.
-        memory.WriteU16((uint)(c.SP + 20), (ushort)(c.V0));
+        memory.WriteU16(c.SP + 20, (ushort)(c.V0));
         c.V0 = (uint)(3);
-        memory.WriteU16((uint)(c.SP + 22), (ushort)(c.V0));
+        memory.WriteU16(c.SP + 22, (ushort)(c.V0));
         c.V0 = (uint)(241);
-        c.A0 = (uint)(c.SP + 16);
+        c.A0 = c.SP + 16;
         c.A1 = (uint)(2147942400);
-        c.A1 = (uint)(c.A1 - 4660);
-        memory.WriteU16((uint)(c.SP + 16), (ushort)(0));
-        memory.WriteU16((uint)(c.SP + 18), (ushort)(c.V0));
+        c.A1 = c.A1 - 4660;
+        memory.WriteU16(c.SP + 16, (ushort)(0));
+        memory.WriteU16(c.SP + 18, (ushort)(c.V0));
         c.RA = (uint)(2149036372);
         SoTN_main.LoadImage(c, m);
     L_80168414:
-        c.RA = memory.ReadU32((uint)(c.SP + 24));
+        c.RA = memory.ReadU32(c.SP + 24);
         c.SP = c.SP + 32;
     }
 
@@ -121,15 +121,15 @@ public static class SoTN_w0_056 {
     public static void SetSpriteBank1_w0_056(CpuContext c, IMemory m) {
         var memory = (PSMemory)m;
         c.V1 = (uint)(2147745792);
-        c.V1 = memory.ReadU32((uint)(c.V1 - 14456));
+        c.V1 = memory.ReadU32(c.V1 - 14456);
         c.V0 = (uint)(2149056512);
-        c.V0 = memory.ReadU32((uint)(c.V0 - 20388));
+        c.V0 = memory.ReadU32(c.V0 - 20388);
         if (c.V0 == 0) {
-            c.V1 = (uint)(c.V1 + 64);
+            c.V1 = c.V1 + 64;
             goto L_8016B864;
         }
-        c.V1 = (uint)(c.V1 + 64);
-        c.V1 = (uint)(c.V1 + 8);
+        c.V1 = c.V1 + 64;
+        c.V1 = c.V1 + 8;
     L_8016B864:
         memory.WriteU32(c.V1, c.A0);
     }
@@ -141,15 +141,15 @@ public static class SoTN_w0_056 {
     public static void SetSpriteBank2_w0_056(CpuContext c, IMemory m) {
         var memory = (PSMemory)m;
         c.V1 = (uint)(2147745792);
-        c.V1 = memory.ReadU32((uint)(c.V1 - 14456));
+        c.V1 = memory.ReadU32(c.V1 - 14456);
         c.V0 = (uint)(2149056512);
-        c.V0 = memory.ReadU32((uint)(c.V0 - 20388));
+        c.V0 = memory.ReadU32(c.V0 - 20388);
         if (c.V0 == 0) {
-            c.V1 = (uint)(c.V1 + 68);
+            c.V1 = c.V1 + 68;
             goto L_8016B880;
         }
-        c.V1 = (uint)(c.V1 + 68);
-        c.V1 = (uint)(c.V1 + 8);
+        c.V1 = c.V1 + 68;
+        c.V1 = c.V1 + 8;
     L_8016B880:
         memory.WriteU32(c.V1, c.A0);
     }
@@ -161,12 +161,12 @@ public static class SoTN_w0_056 {
     public static void SetWeaponAnimation_w0_056(CpuContext c, IMemory m) {
         var memory = (PSMemory)m;
         c.V0 = (uint)(2147942400);
-        c.V0 = memory.ReadU32((uint)(c.V0 - 15432));
-        memory.WriteU8((uint)(c.V0 + 172), (byte)(c.A0));
+        c.V0 = memory.ReadU32(c.V0 - 15432);
+        memory.WriteU8(c.V0 + 172, (byte)(c.A0));
         c.V0 = (uint)(2147942400);
-        c.V0 = memory.ReadU32((uint)(c.V0 - 15432));
-        memory.WriteU16((uint)(c.V0 + 82), (ushort)(0));
-        memory.WriteU16((uint)(c.V0 + 80), (ushort)(0));
+        c.V0 = memory.ReadU32(c.V0 - 15432);
+        memory.WriteU16(c.V0 + 82, (ushort)(0));
+        memory.WriteU16(c.V0 + 80, (ushort)(0));
     }
 
     /// <summary>
@@ -178,29 +178,29 @@ public static class SoTN_w0_056 {
     public static void DecelerateX_w0_056(CpuContext c, IMemory m) {
         var memory = (PSMemory)m;
         c.V1 = (uint)(2147942400);
-        c.V1 = memory.ReadU32((uint)(c.V1 - 15432));
-        c.V0 = memory.ReadU32((uint)(c.V1 + 8));
+        c.V1 = memory.ReadU32(c.V1 - 15432);
+        c.V0 = memory.ReadU32(c.V1 + 8);
         if ((int)c.V0 < 0) {
             c.V0 = (uint)(c.A0 + c.V0);
             // A result of zero or below is kept. A positive result is stored and then overwritten
             // with 0.
             if ((int)c.V0 <= 0) {
-                memory.WriteU32((uint)(c.V1 + 8), c.V0);
+                memory.WriteU32(c.V1 + 8, c.V0);
                 return;
             }
-            memory.WriteU32((uint)(c.V1 + 8), c.V0);
-            memory.WriteU32((uint)(c.V1 + 8), (uint)(0));
+            memory.WriteU32(c.V1 + 8, c.V0);
+            memory.WriteU32(c.V1 + 8, (uint)(0));
             return;
         }
         // Zero also takes this branch: 0 - A0 is negative for a positive A0, so the speed stays 0.
         // A negative A0 moves the speed away from zero instead.
         c.V0 = (uint)(c.V0 - c.A0);
         if ((int)c.V0 >= 0) {
-            memory.WriteU32((uint)(c.V1 + 8), c.V0);
+            memory.WriteU32(c.V1 + 8, c.V0);
             return;
         }
-        memory.WriteU32((uint)(c.V1 + 8), c.V0);
-        memory.WriteU32((uint)(c.V1 + 8), (uint)(0));
+        memory.WriteU32(c.V1 + 8, c.V0);
+        memory.WriteU32(c.V1 + 8, (uint)(0));
     }
 
     /// <summary>
@@ -210,25 +210,25 @@ public static class SoTN_w0_056 {
     public static void DecelerateY_w0_056(CpuContext c, IMemory m) {
         var memory = (PSMemory)m;
         c.V1 = (uint)(2147942400);
-        c.V1 = memory.ReadU32((uint)(c.V1 - 15432));
-        c.V0 = memory.ReadU32((uint)(c.V1 + 12));
+        c.V1 = memory.ReadU32(c.V1 - 15432);
+        c.V0 = memory.ReadU32(c.V1 + 12);
         if ((int)c.V0 < 0) {
             c.V0 = (uint)(c.A0 + c.V0);
             if ((int)c.V0 <= 0) {
-                memory.WriteU32((uint)(c.V1 + 12), c.V0);
+                memory.WriteU32(c.V1 + 12, c.V0);
                 return;
             }
-            memory.WriteU32((uint)(c.V1 + 12), c.V0);
-            memory.WriteU32((uint)(c.V1 + 12), (uint)(0));
+            memory.WriteU32(c.V1 + 12, c.V0);
+            memory.WriteU32(c.V1 + 12, (uint)(0));
             return;
         }
         c.V0 = (uint)(c.V0 - c.A0);
         if ((int)c.V0 >= 0) {
-            memory.WriteU32((uint)(c.V1 + 12), c.V0);
+            memory.WriteU32(c.V1 + 12, c.V0);
             return;
         }
-        memory.WriteU32((uint)(c.V1 + 12), c.V0);
-        memory.WriteU32((uint)(c.V1 + 12), (uint)(0));
+        memory.WriteU32(c.V1 + 12, c.V0);
+        memory.WriteU32(c.V1 + 12, (uint)(0));
     }
 
     /// <summary>
@@ -239,13 +239,13 @@ public static class SoTN_w0_056 {
     public static void SetSpeedX_w0_056(CpuContext c, IMemory m) {
         var memory = (PSMemory)m;
         c.A1 = (uint)(2147942400);
-        c.A1 = memory.ReadU32((uint)(c.A1 - 15432));
-        c.V1 = memory.ReadU16((uint)(c.A1 + 20));
+        c.A1 = memory.ReadU32(c.A1 - 15432);
+        c.V1 = memory.ReadU16(c.A1 + 20);
         c.V0 = (uint)(1);
         if (c.V1 == c.V0) {
             c.A0 = (uint)(0 - c.A0);
         }
-        memory.WriteU32((uint)(c.A1 + 8), c.A0);
+        memory.WriteU32(c.A1 + 8, c.A0);
     }
 
     /// <summary>
@@ -256,15 +256,15 @@ public static class SoTN_w0_056 {
     public static void DestroyEntityWeapon_w0_056(CpuContext c, IMemory m) {
         var memory = (PSMemory)m;
         c.SP = c.SP - 24;
-        memory.WriteU32((uint)(c.SP + 16), c.S0);
+        memory.WriteU32(c.SP + 16, c.S0);
         c.S0 = c.A0;
         if (c.S0 != 0) {
-            memory.WriteU32((uint)(c.SP + 20), c.RA);
+            memory.WriteU32(c.SP + 20, c.RA);
             goto L_8016D6D4;
         }
-        memory.WriteU32((uint)(c.SP + 20), c.RA);
+        memory.WriteU32(c.SP + 20, c.RA);
         c.A0 = (uint)(2147942400);
-        c.A0 = (uint)(c.A0 + 16280);
+        c.A0 = c.A0 + 16280;
         c.RA = (uint)(2149036728);
         Dispatcher.Call(c, m, 2149036128);
     L_8016D6D4:
@@ -273,21 +273,21 @@ public static class SoTN_w0_056 {
             goto L_8016D708;
         }
         c.S0 = (uint)(2147942400);
-        c.S0 = (uint)(c.S0 + 12136);
+        c.S0 = c.S0 + 12136;
         c.V0 = memory.ReadU16(c.S0);
         if (c.V0 == 0) {
             goto L_8016D708;
         }
         c.A0 = (uint)(2147942400);
-        c.A0 = (uint)(c.A0 + 16280);
+        c.A0 = c.A0 + 16280;
         c.RA = (uint)(2149036780);
         Dispatcher.Call(c, m, 2149036128);
         // Cleared after the call, so repeated calls with 1 reach the routine once until the
         // halfword is set again.
         memory.WriteU16(c.S0, (ushort)(0));
     L_8016D708:
-        c.RA = memory.ReadU32((uint)(c.SP + 20));
-        c.S0 = memory.ReadU32((uint)(c.SP + 16));
+        c.RA = memory.ReadU32(c.SP + 20);
+        c.S0 = memory.ReadU32(c.SP + 16);
         c.SP = c.SP + 24;
     }
 
@@ -300,17 +300,17 @@ public static class SoTN_w0_056 {
     public static void SetWeaponProperties_w0_056(CpuContext c, IMemory m) {
         var memory = (PSMemory)m;
         c.SP = c.SP - 88;
-        memory.WriteU32((uint)(c.SP + 72), c.S0);
+        memory.WriteU32(c.SP + 72, c.S0);
         c.S0 = c.A0;
         c.A0 = (uint)(2149056512);
-        c.A0 = memory.ReadU32((uint)(c.A0 - 20388));
+        c.A0 = memory.ReadU32(c.A0 - 20388);
         c.V0 = (uint)(2147745792);
-        c.V0 = memory.ReadU32((uint)(c.V0 - 14384));
-        memory.WriteU32((uint)(c.SP + 76), c.S1);
+        c.V0 = memory.ReadU32(c.V0 - 14384);
+        memory.WriteU32(c.SP + 76, c.S1);
         c.S1 = c.A1;
-        memory.WriteU32((uint)(c.SP + 80), c.RA);
-        c.A2 = (uint)(short)memory.ReadU16((uint)(c.S0 + 174));
-        c.A1 = (uint)(c.SP + 16);
+        memory.WriteU32(c.SP + 80, c.RA);
+        c.A2 = (uint)(short)memory.ReadU16(c.S0 + 174);
+        c.A1 = c.SP + 16;
         c.RA = (uint)(2149036856);
         Dispatcher.Call(c, m, c.V0);
         // A1 is signed. A negative value or one above 2 copies nothing; 0 and 1 copy the full set;
@@ -332,31 +332,31 @@ public static class SoTN_w0_056 {
     // Buffer offsets 8, 12, 40, 26 (byte), 38, 42 and 48 land at +64, +66, +60, +73, +88, +106 and
     // +50. The pointer at -14332 then runs with those fields in place.
     L_8016DA80:
-        c.V0 = memory.ReadU16((uint)(c.SP + 24));
-        memory.WriteU16((uint)(c.S0 + 64), (ushort)(c.V0));
-        c.V0 = memory.ReadU16((uint)(c.SP + 28));
-        memory.WriteU16((uint)(c.S0 + 66), (ushort)(c.V0));
-        c.V0 = memory.ReadU16((uint)(c.SP + 56));
-        memory.WriteU16((uint)(c.S0 + 60), (ushort)(c.V0));
-        c.V0 = memory.ReadU8((uint)(c.SP + 42));
-        memory.WriteU8((uint)(c.S0 + 73), (byte)(c.V0));
-        c.V0 = memory.ReadU16((uint)(c.SP + 54));
-        memory.WriteU16((uint)(c.S0 + 88), (ushort)(c.V0));
-        c.V0 = memory.ReadU16((uint)(c.SP + 58));
-        memory.WriteU16((uint)(c.S0 + 106), (ushort)(c.V0));
-        c.V0 = memory.ReadU16((uint)(c.SP + 64));
-        memory.WriteU16((uint)(c.S0 + 50), (ushort)(c.V0));
+        c.V0 = memory.ReadU16(c.SP + 24);
+        memory.WriteU16(c.S0 + 64, (ushort)(c.V0));
+        c.V0 = memory.ReadU16(c.SP + 28);
+        memory.WriteU16(c.S0 + 66, (ushort)(c.V0));
+        c.V0 = memory.ReadU16(c.SP + 56);
+        memory.WriteU16(c.S0 + 60, (ushort)(c.V0));
+        c.V0 = memory.ReadU8(c.SP + 42);
+        memory.WriteU8(c.S0 + 73, (byte)(c.V0));
+        c.V0 = memory.ReadU16(c.SP + 54);
+        memory.WriteU16(c.S0 + 88, (ushort)(c.V0));
+        c.V0 = memory.ReadU16(c.SP + 58);
+        memory.WriteU16(c.S0 + 106, (ushort)(c.V0));
+        c.V0 = memory.ReadU16(c.SP + 64);
+        memory.WriteU16(c.S0 + 50, (ushort)(c.V0));
         c.V0 = (uint)(2147745792);
-        c.V0 = memory.ReadU32((uint)(c.V0 - 14332));
+        c.V0 = memory.ReadU32(c.V0 - 14332);
         c.A0 = c.S0;
         c.RA = (uint)(2149036992);
         Dispatcher.Call(c, m, c.V0);
         goto L_8016DAA0;
     L_8016DA94:
-        c.V0 = memory.ReadU16((uint)(c.SP + 24));
-        memory.WriteU16((uint)(c.S0 + 64), (ushort)(c.V0));
+        c.V0 = memory.ReadU16(c.SP + 24);
+        memory.WriteU16(c.S0 + 64, (ushort)(c.V0));
     L_8016DAA0:
-        c.V1 = memory.ReadU16((uint)(c.S0 + 60));
+        c.V1 = memory.ReadU16(c.S0 + 60);
         c.V0 = (uint)(4);
         // Runs for every A1: when +60 is 4, +64 is forced to 255, overriding any copied value.
         if (c.V1 != c.V0) {
@@ -364,11 +364,11 @@ public static class SoTN_w0_056 {
             goto L_8016DAC4;
         }
         c.V0 = (uint)(255);
-        memory.WriteU16((uint)(c.S0 + 64), (ushort)(c.V0));
+        memory.WriteU16(c.S0 + 64, (ushort)(c.V0));
     L_8016DAC4:
-        c.RA = memory.ReadU32((uint)(c.SP + 80));
-        c.S1 = memory.ReadU32((uint)(c.SP + 76));
-        c.S0 = memory.ReadU32((uint)(c.SP + 72));
+        c.RA = memory.ReadU32(c.SP + 80);
+        c.S1 = memory.ReadU32(c.SP + 76);
+        c.S0 = memory.ReadU32(c.SP + 72);
         c.SP = c.SP + 88;
     }
 
@@ -381,27 +381,27 @@ public static class SoTN_w0_056 {
     public static void EntityWeaponAttack_w0_056(CpuContext c, IMemory m) {
         var memory = (PSMemory)m;
         c.V0 = (uint)(2147942400);
-        c.V0 = memory.ReadU32((uint)(c.V0 + 13272));
+        c.V0 = memory.ReadU32(c.V0 + 13272);
         c.SP = c.SP - 48;
-        memory.WriteU32((uint)(c.SP + 24), c.S2);
+        memory.WriteU32(c.SP + 24, c.S2);
         c.S2 = c.A0;
-        memory.WriteU32((uint)(c.SP + 44), c.RA);
-        memory.WriteU32((uint)(c.SP + 40), c.S6);
-        memory.WriteU32((uint)(c.SP + 36), c.S5);
-        memory.WriteU32((uint)(c.SP + 32), c.S4);
-        memory.WriteU32((uint)(c.SP + 28), c.S3);
-        memory.WriteU32((uint)(c.SP + 20), c.S1);
-        memory.WriteU32((uint)(c.SP + 16), c.S0);
+        memory.WriteU32(c.SP + 44, c.RA);
+        memory.WriteU32(c.SP + 40, c.S6);
+        memory.WriteU32(c.SP + 36, c.S5);
+        memory.WriteU32(c.SP + 32, c.S4);
+        memory.WriteU32(c.SP + 28, c.S3);
+        memory.WriteU32(c.SP + 20, c.S1);
+        memory.WriteU32(c.SP + 16, c.S0);
         memory.WriteU32(c.S2, c.V0);
         c.V0 = (uint)(2147942400);
-        c.V0 = memory.ReadU32((uint)(c.V0 + 13276));
-        memory.WriteU32((uint)(c.S2 + 4), c.V0);
+        c.V0 = memory.ReadU32(c.V0 + 13276);
+        memory.WriteU32(c.S2 + 4, c.V0);
         c.V0 = (uint)(2147942400);
-        c.V0 = memory.ReadU16((uint)(c.V0 + 13292));
-        memory.WriteU16((uint)(c.S2 + 20), (ushort)(c.V0));
-        c.V0 = memory.ReadU8((uint)(c.S2 + 49));
+        c.V0 = memory.ReadU16(c.V0 + 13292);
+        memory.WriteU16(c.S2 + 20, (ushort)(c.V0));
+        c.V0 = memory.ReadU8(c.S2 + 49);
         c.V1 = (uint)(2147942400);
-        c.V1 = (uint)(short)memory.ReadU16((uint)(c.V1 + 12054));
+        c.V1 = (uint)(short)memory.ReadU16(c.V1 + 12054);
         // The record index is byte +49 with bit 7 masked off. A nonzero signed halfword at +12054
         // forces index 2 instead.
         if (c.V1 == 0) {
@@ -413,75 +413,75 @@ public static class SoTN_w0_056 {
     L_8016E300:
         c.V0 = (uint)(c.V0 << 4);
         c.V1 = (uint)(2149056512);
-        c.V1 = (uint)(c.V1 - 20636);
+        c.V1 = c.V1 - 20636;
         c.S3 = (uint)(c.V0 + c.V1);
         c.A0 = (uint)(2147942400);
-        c.A0 = memory.ReadU8((uint)(c.A0 + 13444));
-        c.V1 = memory.ReadU8((uint)(c.S3 + 12));
+        c.A0 = memory.ReadU8(c.A0 + 13444);
+        c.V1 = memory.ReadU8(c.S3 + 12);
         // The byte at +13444 must lie in [start, start + 7), where start is record byte 12;
         // otherwise the entity goes straight to L_8016E6FC. Example: start 10 admits 10 through
         // 16.
         c.V0 = (uint)(((int)c.A0 < (int)c.V1) ? 1 : 0);
         if (c.V0 != 0) {
-            c.V0 = (uint)(c.V1 + 7);
+            c.V0 = c.V1 + 7;
             goto L_8016E6FC;
         }
-        c.V0 = (uint)(c.V1 + 7);
+        c.V0 = c.V1 + 7;
         c.V0 = (uint)(((int)c.A0 < (int)c.V0) ? 1 : 0);
         if (c.V0 == 0) {
             goto L_8016E6FC;
         }
         c.V0 = (uint)(2147942400);
-        c.V0 = memory.ReadU16((uint)(c.V0 + 12134));
+        c.V0 = memory.ReadU16(c.V0 + 12134);
         // The update also stops here when the halfword at +12134 is zero.
         if (c.V0 == 0) {
             goto L_8016E6FC;
         }
-        c.V0 = memory.ReadU16((uint)(c.S2 + 44));
+        c.V0 = memory.ReadU16(c.S2 + 44);
         // +44 is the step counter: zero runs setup once, and any other value skips to the
         // per-frame part.
         if (c.V0 != 0) {
             goto L_8016E5F4;
         }
         c.A0 = (uint)(2149056512);
-        c.A0 = (uint)(c.A0 - 24512);
+        c.A0 = c.A0 - 24512;
         c.RA = (uint)(2149037276);
         Dispatcher.Call(c, m, 2149036388);
         c.V1 = (uint)(2149056512);
-        c.V1 = memory.ReadU32((uint)(c.V1 - 20388));
+        c.V1 = memory.ReadU32(c.V1 - 20388);
         // Only the low 16 bits, 0x8010, reach +84.
         c.V0 = (uint)(4294934544);
-        memory.WriteU16((uint)(c.S2 + 84), (ushort)(c.V0));
+        memory.WriteU16(c.S2 + 84, (ushort)(c.V0));
         c.V0 = (uint)(272);
-        memory.WriteU16((uint)(c.S2 + 22), (ushort)(c.V0));
+        memory.WriteU16(c.S2 + 22, (ushort)(c.V0));
         c.V0 = (uint)(100);
         // A nonzero global word at -20388 raises +84 and +90 by 2 and +22 by 24.
         if (c.V1 == 0) {
-            memory.WriteU16((uint)(c.S2 + 90), (ushort)(c.V0));
+            memory.WriteU16(c.S2 + 90, (ushort)(c.V0));
             goto L_8016E3A4;
         }
-        memory.WriteU16((uint)(c.S2 + 90), (ushort)(c.V0));
-        c.V0 = memory.ReadU16((uint)(c.S2 + 84));
-        c.V1 = memory.ReadU16((uint)(c.S2 + 90));
-        c.V0 = (uint)(c.V0 + 2);
-        memory.WriteU16((uint)(c.S2 + 84), (ushort)(c.V0));
-        c.V0 = memory.ReadU16((uint)(c.S2 + 22));
-        c.V1 = (uint)(c.V1 + 2);
-        memory.WriteU16((uint)(c.S2 + 90), (ushort)(c.V1));
-        c.V0 = (uint)(c.V0 + 24);
-        memory.WriteU16((uint)(c.S2 + 22), (ushort)(c.V0));
+        memory.WriteU16(c.S2 + 90, (ushort)(c.V0));
+        c.V0 = memory.ReadU16(c.S2 + 84);
+        c.V1 = memory.ReadU16(c.S2 + 90);
+        c.V0 = c.V0 + 2;
+        memory.WriteU16(c.S2 + 84, (ushort)(c.V0));
+        c.V0 = memory.ReadU16(c.S2 + 22);
+        c.V1 = c.V1 + 2;
+        memory.WriteU16(c.S2 + 90, (ushort)(c.V1));
+        c.V0 = c.V0 + 24;
+        memory.WriteU16(c.S2 + 22, (ushort)(c.V0));
     L_8016E3A4:
         c.A0 = (uint)(2);
-        c.V1 = memory.ReadU16((uint)(c.S2 + 22));
-        c.A1 = memory.ReadU16((uint)(c.S3 + 8));
+        c.V1 = memory.ReadU16(c.S2 + 22);
+        c.A1 = memory.ReadU16(c.S3 + 8);
         c.V0 = (uint)(393216);
         // +52 is replaced as a whole word. Bit 0x800000 is added below only if allocation
         // succeeds.
-        memory.WriteU32((uint)(c.S2 + 52), c.V0);
+        memory.WriteU32(c.S2 + 52, c.V0);
         c.V1 = (uint)(c.V1 + c.A1);
-        memory.WriteU16((uint)(c.S2 + 22), (ushort)(c.V1));
+        memory.WriteU16(c.S2 + 22, (ushort)(c.V1));
         c.V0 = (uint)(2147745792);
-        c.V0 = memory.ReadU32((uint)(c.V0 - 14408));
+        c.V0 = memory.ReadU32(c.V0 - 14408);
         c.A1 = (uint)(12);
         c.RA = (uint)(2149037396);
         // Calls the pointer at -14408 with A0 2 and A1 12. The result is taken as a signed 16-bit
@@ -492,13 +492,13 @@ public static class SoTN_w0_056 {
         c.V0 = (uint)((int)c.V0 >> 16);
         c.V1 = (uint)(0xFFFFFFFF);
         if (c.V0 == c.V1) {
-            memory.WriteU32((uint)(c.S2 + 100), c.V0);
+            memory.WriteU32(c.S2 + 100, c.V0);
             goto L_8016E4EC;
         }
-        memory.WriteU32((uint)(c.S2 + 100), c.V0);
+        memory.WriteU32(c.S2 + 100, c.V0);
         c.S1 = (uint)(0);
         c.S5 = (uint)(1);
-        c.V1 = memory.ReadU32((uint)(c.S2 + 100));
+        c.V1 = memory.ReadU32(c.S2 + 100);
         c.S6 = (uint)(2);
         // This is V1 × 52, built as ((3 × V1) × 4 + V1) × 4. Primitives are 52-byte records from
         // 2148007936 + 28652, so index 5 lands 260 bytes past that base. The same product is
@@ -509,12 +509,12 @@ public static class SoTN_w0_056 {
         c.V0 = (uint)(c.V0 + c.V1);
         c.V0 = (uint)(c.V0 << 2);
         c.V1 = (uint)(2148007936);
-        c.V1 = (uint)(c.V1 + 28652);
+        c.V1 = c.V1 + 28652;
         c.S0 = (uint)(c.V0 + c.V1);
-        c.V0 = memory.ReadU32((uint)(c.S2 + 52));
+        c.V0 = memory.ReadU32(c.S2 + 52);
         c.V1 = (uint)(8388608);
         c.V0 = (uint)(c.V0 | c.V1);
-        memory.WriteU32((uint)(c.S2 + 52), c.V0);
+        memory.WriteU32(c.S2 + 52, c.V0);
         c.V0 = (uint)(((int)c.S1 < 4) ? 1 : 0);
     L_8016E468:
         Interrupts.Poll(c, m);
@@ -528,8 +528,8 @@ public static class SoTN_w0_056 {
         c.RA = (uint)(2149037500);
         SoTN_main.rand(c, m);
         c.V0 = (uint)(c.V0 & 3);
-        memory.WriteU8((uint)(c.S0 + 28), (byte)(c.V0));
-        memory.WriteU8((uint)(c.S0 + 30), (byte)(c.S5));
+        memory.WriteU8(c.S0 + 28, (byte)(c.V0));
+        memory.WriteU8(c.S0 + 30, (byte)(c.S5));
         c.V0 = (uint)(((int)c.S1 < 7) ? 1 : 0);
     L_8016E488:
         if (c.V0 != 0) {
@@ -543,15 +543,15 @@ public static class SoTN_w0_056 {
         c.RA = (uint)(2149037540);
         SoTN_main.rand(c, m);
         c.V0 = (uint)(c.V0 & 15);
-        memory.WriteU8((uint)(c.S0 + 28), (byte)(c.V0));
-        memory.WriteU8((uint)(c.S0 + 30), (byte)(c.S6));
+        memory.WriteU8(c.S0 + 28, (byte)(c.V0));
+        memory.WriteU8(c.S0 + 30, (byte)(c.S6));
         goto L_8016E4E0;
     L_8016E4C8:
         c.RA = (uint)(2149037564);
         SoTN_main.rand(c, m);
         c.V0 = (uint)(c.V0 & 7);
-        memory.WriteU8((uint)(c.S0 + 28), (byte)(c.V0));
-        memory.WriteU8((uint)(c.S0 + 30), (byte)(c.S5));
+        memory.WriteU8(c.S0 + 28, (byte)(c.V0));
+        memory.WriteU8(c.S0 + 30, (byte)(c.S5));
     L_8016E4E0:
         c.V0 = (uint)(715784192);
         c.V0 = (uint)(c.V0 | 43691);
@@ -564,7 +564,7 @@ public static class SoTN_w0_056 {
         c.V1 = (uint)((int)c.S1 >> 31);
         c.V0 = c.HI;
         c.V0 = (uint)(c.V0 - c.V1);
-        memory.WriteU8((uint)(c.S0 + 40), (byte)(c.V0));
+        memory.WriteU8(c.S0 + 40, (byte)(c.V0));
         c.V0 = (uint)(11);
         // Element 11 is then overridden with bound +28 of 24, start +40 of 2 and step +30 of 3.
         if (c.S1 != c.V0) {
@@ -573,29 +573,29 @@ public static class SoTN_w0_056 {
         }
         c.V0 = (uint)(255);
         c.V0 = (uint)(24);
-        memory.WriteU8((uint)(c.S0 + 28), (byte)(c.V0));
+        memory.WriteU8(c.S0 + 28, (byte)(c.V0));
         c.V0 = (uint)(3);
-        memory.WriteU8((uint)(c.S0 + 40), (byte)(c.S6));
-        memory.WriteU8((uint)(c.S0 + 30), (byte)(c.V0));
+        memory.WriteU8(c.S0 + 40, (byte)(c.S6));
+        memory.WriteU8(c.S0 + 30, (byte)(c.V0));
         c.V0 = (uint)(255);
     L_8016E524:
-        memory.WriteU8((uint)(c.S0 + 16), (byte)(c.V0));
-        memory.WriteU8((uint)(c.S0 + 4), (byte)(c.V0));
+        memory.WriteU8(c.S0 + 16, (byte)(c.V0));
+        memory.WriteU8(c.S0 + 4, (byte)(c.V0));
         c.RA = (uint)(2149037652);
         SoTN_main.rand(c, m);
         // One random value of 0–31 goes to bytes 5, 6, 17 and 18; bytes 4 and 16 get 255.
         c.V0 = (uint)(c.V0 & 31);
-        c.S1 = (uint)(c.S1 + 1);
-        memory.WriteU8((uint)(c.S0 + 17), (byte)(c.V0));
-        memory.WriteU8((uint)(c.S0 + 5), (byte)(c.V0));
-        memory.WriteU8((uint)(c.S0 + 18), (byte)(c.V0));
-        memory.WriteU8((uint)(c.S0 + 6), (byte)(c.V0));
+        c.S1 = c.S1 + 1;
+        memory.WriteU8(c.S0 + 17, (byte)(c.V0));
+        memory.WriteU8(c.S0 + 5, (byte)(c.V0));
+        memory.WriteU8(c.S0 + 18, (byte)(c.V0));
+        memory.WriteU8(c.S0 + 6, (byte)(c.V0));
         c.V1 = (uint)(2147942400);
-        c.V1 = memory.ReadU16((uint)(c.V1 + 13308));
+        c.V1 = memory.ReadU16(c.V1 + 13308);
         c.V0 = (uint)(776);
-        memory.WriteU16((uint)(c.S0 + 50), (ushort)(c.V0));
+        memory.WriteU16(c.S0 + 50, (ushort)(c.V0));
         c.V0 = (uint)(((int)c.S1 < 12) ? 1 : 0);
-        memory.WriteU16((uint)(c.S0 + 38), (ushort)(c.V1));
+        memory.WriteU16(c.S0 + 38, (ushort)(c.V1));
         // Each element's first word links to the next one. The loop follows that link rather than
         // stepping 52 bytes, and always walks 12 elements.
         c.S0 = memory.ReadU32(c.S0);
@@ -610,16 +610,16 @@ public static class SoTN_w0_056 {
         c.A0 = c.S2;
         c.A1 = (uint)(0);
         c.V0 = (uint)(2147942400);
-        c.V0 = memory.ReadU16((uint)(c.V0 + 13308));
+        c.V0 = memory.ReadU16(c.V0 + 13308);
         c.V1 = (uint)(48);
-        memory.WriteU8((uint)(c.S2 + 24), (byte)(c.V1));
-        c.V0 = (uint)(c.V0 - 2);
-        memory.WriteU16((uint)(c.S2 + 36), (ushort)(c.V0));
+        memory.WriteU8(c.S2 + 24, (byte)(c.V1));
+        c.V0 = c.V0 - 2;
+        memory.WriteU16(c.S2 + 36, (ushort)(c.V0));
         c.RA = (uint)(2149037748);
         Dispatcher.Call(c, m, 2149036804);
         // When signed +64 is 30 or more, the pointer at -14348 is called with A1 = ((word at
         // -20388) + 1) << 12 | 56. That is 0x1038 when the word is 0 and 0x2038 when it is 1.
-        c.V0 = (uint)(short)memory.ReadU16((uint)(c.S2 + 64));
+        c.V0 = (uint)(short)memory.ReadU16(c.S2 + 64);
         c.V0 = (uint)(((int)c.V0 < 30) ? 1 : 0);
         if (c.V0 != 0) {
             c.A0 = c.S2;
@@ -628,30 +628,30 @@ public static class SoTN_w0_056 {
         c.A0 = c.S2;
         c.A2 = (uint)(0);
         c.A1 = (uint)(2149056512);
-        c.A1 = memory.ReadU32((uint)(c.A1 - 20388));
+        c.A1 = memory.ReadU32(c.A1 - 20388);
         c.V0 = (uint)(2147745792);
-        c.V0 = memory.ReadU32((uint)(c.V0 - 14348));
-        c.A1 = (uint)(c.A1 + 1);
+        c.V0 = memory.ReadU32(c.V0 - 14348);
+        c.A1 = c.A1 + 1;
         c.A1 = (uint)(c.A1 << 12);
         c.A1 = (uint)(c.A1 | 56);
         c.RA = (uint)(2149037804);
         Dispatcher.Call(c, m, c.V0);
     L_8016E5B0:
-        c.V0 = memory.ReadU16((uint)(c.S2 + 44));
+        c.V0 = memory.ReadU16(c.S2 + 44);
         // The step counter advances even after a failed allocation, so setup never retries. +100
         // holding -1 keeps the later element loop from running.
-        c.V0 = (uint)(c.V0 + 1);
-        memory.WriteU16((uint)(c.S2 + 44), (ushort)(c.V0));
+        c.V0 = c.V0 + 1;
+        memory.WriteU16(c.S2 + 44, (ushort)(c.V0));
     L_8016E5F4:
         c.V0 = (uint)(2147942400);
-        c.V0 = memory.ReadU8((uint)(c.V0 + 13444));
-        c.V1 = memory.ReadU8((uint)(c.S3 + 12));
+        c.V0 = memory.ReadU8(c.V0 + 13444);
+        c.V1 = memory.ReadU8(c.S3 + 12);
         // Byte +172 gets the frames elapsed since the record's start, which is 0 to 6 inside the
         // window.
         c.V0 = (uint)(c.V0 - c.V1);
-        memory.WriteU8((uint)(c.S2 + 172), (byte)(c.V0));
+        memory.WriteU8(c.S2 + 172, (byte)(c.V0));
         c.V1 = (uint)(2147942400);
-        c.V1 = (uint)(short)memory.ReadU16((uint)(c.V1 + 13354));
+        c.V1 = (uint)(short)memory.ReadU16(c.V1 + 13354);
         c.V0 = (uint)(1);
         // The pointer at -14372 runs with record halfword 10 only when the signed halfword at
         // +13354 is 1 and the halfword at +13352 equals record byte 13.
@@ -659,21 +659,21 @@ public static class SoTN_w0_056 {
             goto L_8016E6B4;
         }
         c.V1 = (uint)(2147942400);
-        c.V1 = memory.ReadU16((uint)(c.V1 + 13352));
-        c.V0 = memory.ReadU8((uint)(c.S3 + 13));
+        c.V1 = memory.ReadU16(c.V1 + 13352);
+        c.V0 = memory.ReadU8(c.S3 + 13);
         if (c.V1 != c.V0) {
             goto L_8016E6B4;
         }
-        c.A0 = memory.ReadU16((uint)(c.S3 + 10));
+        c.A0 = memory.ReadU16(c.S3 + 10);
         c.V0 = (uint)(2147745792);
-        c.V0 = memory.ReadU32((uint)(c.V0 - 14372));
+        c.V0 = memory.ReadU32(c.V0 - 14372);
         c.RA = (uint)(2149037912);
         Dispatcher.Call(c, m, c.V0);
     L_8016E6B4:
-        c.A0 = memory.ReadU32((uint)(c.S3 + 4));
+        c.A0 = memory.ReadU32(c.S3 + 4);
         c.A1 = memory.ReadU32(c.S3);
         c.V0 = (uint)(2147745792);
-        c.V0 = memory.ReadU32((uint)(c.V0 - 14316));
+        c.V0 = memory.ReadU32(c.V0 - 14316);
         c.RA = (uint)(2149037940);
         Dispatcher.Call(c, m, c.V0);
         // A negative result from the pointer at -14316, called with record words 4 and 0, ends the
@@ -689,15 +689,15 @@ public static class SoTN_w0_056 {
         goto L_8016EBDC;
     L_8016E714:
         c.V0 = (uint)(2147942400);
-        c.V0 = memory.ReadU8((uint)(c.V0 + 13297));
-        c.V1 = (uint)(short)memory.ReadU16((uint)(c.S2 + 86));
-        memory.WriteU8((uint)(c.S2 + 25), (byte)(c.V0));
+        c.V0 = memory.ReadU8(c.V0 + 13297);
+        c.V1 = (uint)(short)memory.ReadU16(c.S2 + 86);
+        memory.WriteU8(c.S2 + 25, (byte)(c.V0));
         c.V0 = (uint)(2147942400);
-        c.V0 = memory.ReadU16((uint)(c.V0 + 13300));
-        memory.WriteU16((uint)(c.S2 + 28), (ushort)(c.V0));
+        c.V0 = memory.ReadU16(c.V0 + 13300);
+        memory.WriteU16(c.S2 + 28, (ushort)(c.V0));
         c.V0 = (uint)(2147942400);
-        c.V0 = memory.ReadU16((uint)(c.V0 + 13306));
-        memory.WriteU16((uint)(c.S2 + 34), (ushort)(c.V0));
+        c.V0 = memory.ReadU16(c.V0 + 13306);
+        memory.WriteU16(c.S2 + 34, (ushort)(c.V0));
         c.V0 = (uint)(13);
         // Repositioning runs only when +86 is 13, 34, 44 or 62; any other value ends the frame
         // here.
@@ -720,32 +720,32 @@ public static class SoTN_w0_056 {
             goto L_8016EBDC;
         }
     L_8016E788:
-        c.V1 = memory.ReadU32((uint)(c.S2 + 100));
+        c.V1 = memory.ReadU32(c.S2 + 100);
         c.V0 = (uint)(0xFFFFFFFF);
         if (c.V1 == c.V0) {
             c.S1 = (uint)(0);
             goto L_8016EBDC;
         }
         c.S1 = (uint)(0);
-        c.V1 = memory.ReadU32((uint)(c.S2 + 100));
+        c.V1 = memory.ReadU32(c.S2 + 100);
         c.A3 = (uint)(2149056512);
-        c.A3 = (uint)(c.A3 - 20588);
+        c.A3 = c.A3 - 20588;
         c.V0 = (uint)(c.V1 << 1);
         c.V0 = (uint)(c.V0 + c.V1);
         c.V0 = (uint)(c.V0 << 2);
         c.V0 = (uint)(c.V0 + c.V1);
         c.V0 = (uint)(c.V0 << 2);
         c.V1 = (uint)(2148007936);
-        c.V1 = (uint)(c.V1 + 28652);
+        c.V1 = c.V1 + 28652;
         c.S0 = (uint)(c.V0 + c.V1);
-        c.V0 = memory.ReadU32((uint)(c.S2 + 52));
+        c.V0 = memory.ReadU32(c.S2 + 52);
         c.V1 = (uint)(8388608);
         c.V0 = (uint)(c.V0 | c.V1);
-        memory.WriteU32((uint)(c.S2 + 52), c.V0);
+        memory.WriteU32(c.S2 + 52, c.V0);
     L_8016E7F4:
         Interrupts.Poll(c, m);
         // +86 is re-read for each element. S4 takes the column: 13→0, 34→1, 44→2, 62→3.
-        c.V1 = (uint)(short)memory.ReadU16((uint)(c.S2 + 86));
+        c.V1 = (uint)(short)memory.ReadU16(c.S2 + 86);
         c.V0 = (uint)(34);
         if (c.V1 == c.V0) {
             c.V0 = (uint)(((int)c.V1 < 35) ? 1 : 0);
@@ -797,7 +797,7 @@ public static class SoTN_w0_056 {
         // (feeding +10). Each has four entries indexed by S4. The first offset is its entry minus
         // the element index, and it is negated when +20 is nonzero.
         c.V1 = (uint)(c.V0 - c.S1);
-        c.V0 = memory.ReadU16((uint)(c.S2 + 20));
+        c.V0 = memory.ReadU16(c.S2 + 20);
         if (c.V0 == 0) {
             c.A1 = c.V1;
             goto L_8016E85C;
@@ -811,67 +811,67 @@ public static class SoTN_w0_056 {
         long vres1 = (long)((int)c.S1) * (long)((int)c.V0);
         c.LO = (uint)vres1;
         c.HI = (uint)(vres1 >> 32);
-        c.V0 = memory.ReadU16((uint)(c.S0 + 32));
+        c.V0 = memory.ReadU16(c.S0 + 32);
         // +32 drifts by -1 per frame when +20 is zero and by +1 otherwise. +20 below is +8 plus
         // that drift.
         c.V0 = (uint)(c.A0 + c.V0);
-        memory.WriteU16((uint)(c.S0 + 32), (ushort)(c.V0));
+        memory.WriteU16(c.S0 + 32, (ushort)(c.V0));
         c.At = (uint)(2149056512);
         c.At = (uint)(c.At + c.A2);
-        c.A0 = memory.ReadU16((uint)(c.At - 20580));
-        c.V0 = memory.ReadU16((uint)(c.S2 + 2));
-        c.V1 = memory.ReadU16((uint)(c.S0 + 32));
+        c.A0 = memory.ReadU16(c.At - 20580);
+        c.V0 = memory.ReadU16(c.S2 + 2);
+        c.V1 = memory.ReadU16(c.S0 + 32);
         c.V0 = (uint)(c.A1 + c.V0);
-        memory.WriteU16((uint)(c.S0 + 8), (ushort)(c.V0));
+        memory.WriteU16(c.S0 + 8, (ushort)(c.V0));
         c.V0 = (uint)(c.V0 + c.V1);
-        c.A1 = memory.ReadU8((uint)(c.S0 + 28));
+        c.A1 = memory.ReadU8(c.S0 + 28);
         c.V1 = (uint)((int)c.S1 >> 31);
-        memory.WriteU16((uint)(c.S0 + 20), (ushort)(c.V0));
+        memory.WriteU16(c.S0 + 20, (ushort)(c.V0));
         c.V0 = c.HI;
         c.V0 = (uint)(c.V0 - c.V1);
-        c.V1 = memory.ReadU16((uint)(c.S2 + 6));
+        c.V1 = memory.ReadU16(c.S2 + 6);
         // The second offset is its table entry plus element index / 3; HI still holds the product
         // from above. +22 adds byte +40 on top of that.
         c.A0 = (uint)(c.A0 + c.V0);
         c.V1 = (uint)(c.A0 + c.V1);
-        memory.WriteU16((uint)(c.S0 + 10), (ushort)(c.V1));
-        c.V0 = memory.ReadU16((uint)(c.S2 + 6));
-        c.V1 = memory.ReadU8((uint)(c.S0 + 40));
+        memory.WriteU16(c.S0 + 10, (ushort)(c.V1));
+        c.V0 = memory.ReadU16(c.S2 + 6);
+        c.V1 = memory.ReadU8(c.S0 + 40);
         c.A0 = (uint)(c.A0 + c.V0);
-        c.V0 = memory.ReadU8((uint)(c.S0 + 40));
+        c.V0 = memory.ReadU8(c.S0 + 40);
         // Byte +40 grows by step +30 each frame while it is below bound +28. It can therefore end
         // up to one step past the bound.
         c.V1 = (uint)(((int)c.V1 < (int)c.A1) ? 1 : 0);
         c.V0 = (uint)(c.V0 + c.A0);
         if (c.V1 == 0) {
-            memory.WriteU16((uint)(c.S0 + 22), (ushort)(c.V0));
+            memory.WriteU16(c.S0 + 22, (ushort)(c.V0));
             goto L_8016E94C;
         }
-        memory.WriteU16((uint)(c.S0 + 22), (ushort)(c.V0));
-        c.V0 = memory.ReadU8((uint)(c.S0 + 40));
-        c.V1 = memory.ReadU8((uint)(c.S0 + 30));
+        memory.WriteU16(c.S0 + 22, (ushort)(c.V0));
+        c.V0 = memory.ReadU8(c.S0 + 40);
+        c.V1 = memory.ReadU8(c.S0 + 30);
         c.V0 = (uint)(c.V0 + c.V1);
-        memory.WriteU8((uint)(c.S0 + 40), (byte)(c.V0));
+        memory.WriteU8(c.S0 + 40, (byte)(c.V0));
     L_8016E94C:
-        c.V0 = memory.ReadU16((uint)(c.S0 + 50));
-        c.S1 = (uint)(c.S1 + 1);
+        c.V0 = memory.ReadU16(c.S0 + 50);
+        c.S1 = c.S1 + 1;
         // Clears the bit with value 8 in +50, which the setup value 776 included.
         c.V0 = (uint)(c.V0 & 65527);
-        memory.WriteU16((uint)(c.S0 + 50), (ushort)(c.V0));
+        memory.WriteU16(c.S0 + 50, (ushort)(c.V0));
         c.V0 = (uint)(((int)c.S1 < 12) ? 1 : 0);
         c.S0 = memory.ReadU32(c.S0);
         if (c.V0 != 0) {
             goto L_8016E7F4;
         }
     L_8016EBDC:
-        c.RA = memory.ReadU32((uint)(c.SP + 44));
-        c.S6 = memory.ReadU32((uint)(c.SP + 40));
-        c.S5 = memory.ReadU32((uint)(c.SP + 36));
-        c.S4 = memory.ReadU32((uint)(c.SP + 32));
-        c.S3 = memory.ReadU32((uint)(c.SP + 28));
-        c.S2 = memory.ReadU32((uint)(c.SP + 24));
-        c.S1 = memory.ReadU32((uint)(c.SP + 20));
-        c.S0 = memory.ReadU32((uint)(c.SP + 16));
+        c.RA = memory.ReadU32(c.SP + 44);
+        c.S6 = memory.ReadU32(c.SP + 40);
+        c.S5 = memory.ReadU32(c.SP + 36);
+        c.S4 = memory.ReadU32(c.SP + 32);
+        c.S3 = memory.ReadU32(c.SP + 28);
+        c.S2 = memory.ReadU32(c.SP + 24);
+        c.S1 = memory.ReadU32(c.SP + 20);
+        c.S0 = memory.ReadU32(c.SP + 16);
         c.SP = c.SP + 48;
     }
 
@@ -884,19 +884,19 @@ public static class SoTN_w0_056 {
     public static void func_ptr_80170004_w0_056(CpuContext c, IMemory m) {
         var memory = (PSMemory)m;
         c.SP = c.SP - 56;
-        memory.WriteU32((uint)(c.SP + 20), c.S1);
+        memory.WriteU32(c.SP + 20, c.S1);
         c.S1 = c.A0;
-        memory.WriteU32((uint)(c.SP + 48), c.RA);
-        memory.WriteU32((uint)(c.SP + 44), c.S7);
-        memory.WriteU32((uint)(c.SP + 40), c.S6);
-        memory.WriteU32((uint)(c.SP + 36), c.S5);
-        memory.WriteU32((uint)(c.SP + 32), c.S4);
-        memory.WriteU32((uint)(c.SP + 28), c.S3);
-        memory.WriteU32((uint)(c.SP + 24), c.S2);
-        memory.WriteU32((uint)(c.SP + 16), c.S0);
-        c.V0 = memory.ReadU8((uint)(c.S1 + 49));
+        memory.WriteU32(c.SP + 48, c.RA);
+        memory.WriteU32(c.SP + 44, c.S7);
+        memory.WriteU32(c.SP + 40, c.S6);
+        memory.WriteU32(c.SP + 36, c.S5);
+        memory.WriteU32(c.SP + 32, c.S4);
+        memory.WriteU32(c.SP + 28, c.S3);
+        memory.WriteU32(c.SP + 24, c.S2);
+        memory.WriteU32(c.SP + 16, c.S0);
+        c.V0 = memory.ReadU8(c.S1 + 49);
         c.V1 = (uint)(2149056512);
-        c.V1 = memory.ReadU32((uint)(c.V1 - 20388));
+        c.V1 = memory.ReadU32(c.V1 - 20388);
         // A nonzero global word at -20388 sets S2 to 128 and S5 to 24; a zero word leaves both at
         // 0.
         if (c.V1 == 0) {
@@ -916,32 +916,32 @@ public static class SoTN_w0_056 {
         c.V0 = (uint)(c.V0 - c.S4);
         c.V0 = (uint)(c.V0 << 1);
         c.V1 = (uint)(2149056512);
-        c.V1 = (uint)(c.V1 - 20532);
-        c.A0 = memory.ReadU16((uint)(c.S1 + 44));
+        c.V1 = c.V1 - 20532;
+        c.A0 = memory.ReadU16(c.S1 + 44);
         if (c.A0 != 0) {
             c.S3 = (uint)(c.V0 + c.V1);
             goto L_80170E0C;
         }
         c.S3 = (uint)(c.V0 + c.V1);
         c.V0 = (uint)(2147942400);
-        c.V0 = memory.ReadU16((uint)(c.V0 + 13292));
-        memory.WriteU16((uint)(c.S1 + 20), (ushort)(c.V0));
-        c.V1 = memory.ReadU16((uint)(c.S1 + 20));
+        c.V0 = memory.ReadU16(c.V0 + 13292);
+        memory.WriteU16(c.S1 + 20, (ushort)(c.V0));
+        c.V1 = memory.ReadU16(c.S1 + 20);
         c.V0 = (uint)(20);
         // +130 is 20, or -20 when +20 is nonzero. +128 is -5, or 11 when bit 32 of the word at
         // 2147942400 + 12076 is set. Both are added once to +2 and +6 at setup.
         if (c.V1 == 0) {
-            memory.WriteU16((uint)(c.S1 + 130), (ushort)(c.V0));
+            memory.WriteU16(c.S1 + 130, (ushort)(c.V0));
             goto L_80170A9C;
         }
-        memory.WriteU16((uint)(c.S1 + 130), (ushort)(c.V0));
+        memory.WriteU16(c.S1 + 130, (ushort)(c.V0));
         c.V0 = (uint)(4294967276);
-        memory.WriteU16((uint)(c.S1 + 130), (ushort)(c.V0));
+        memory.WriteU16(c.S1 + 130, (ushort)(c.V0));
     L_80170A9C:
         c.V0 = (uint)(4294967291);
-        memory.WriteU16((uint)(c.S1 + 128), (ushort)(c.V0));
+        memory.WriteU16(c.S1 + 128, (ushort)(c.V0));
         c.V0 = (uint)(2147942400);
-        c.V0 = memory.ReadU32((uint)(c.V0 + 12076));
+        c.V0 = memory.ReadU32(c.V0 + 12076);
         c.V0 = (uint)(c.V0 & 32);
         if (c.V0 == 0) {
             c.A0 = (uint)(4);
@@ -949,18 +949,18 @@ public static class SoTN_w0_056 {
         }
         c.A0 = (uint)(4);
         c.V0 = (uint)(11);
-        memory.WriteU16((uint)(c.S1 + 128), (ushort)(c.V0));
+        memory.WriteU16(c.S1 + 128, (ushort)(c.V0));
     L_80170ACC:
-        c.V0 = memory.ReadU16((uint)(c.S1 + 2));
-        c.A1 = memory.ReadU16((uint)(c.S1 + 130));
-        c.V1 = memory.ReadU16((uint)(c.S1 + 6));
-        c.A2 = memory.ReadU16((uint)(c.S1 + 128));
+        c.V0 = memory.ReadU16(c.S1 + 2);
+        c.A1 = memory.ReadU16(c.S1 + 130);
+        c.V1 = memory.ReadU16(c.S1 + 6);
+        c.A2 = memory.ReadU16(c.S1 + 128);
         c.V0 = (uint)(c.V0 + c.A1);
         c.V1 = (uint)(c.V1 + c.A2);
-        memory.WriteU16((uint)(c.S1 + 2), (ushort)(c.V0));
-        memory.WriteU16((uint)(c.S1 + 6), (ushort)(c.V1));
+        memory.WriteU16(c.S1 + 2, (ushort)(c.V0));
+        memory.WriteU16(c.S1 + 6, (ushort)(c.V1));
         c.V0 = (uint)(2147745792);
-        c.V0 = memory.ReadU32((uint)(c.V0 - 14408));
+        c.V0 = memory.ReadU32(c.V0 - 14408);
         // Allocates one primitive with type argument 4. A result of -1 goes to the exit at
         // L_80171100 with +100 left at -1.
         c.A1 = (uint)(1);
@@ -970,17 +970,17 @@ public static class SoTN_w0_056 {
         c.V1 = (uint)((int)c.V0 >> 16);
         c.V0 = (uint)(0xFFFFFFFF);
         if (c.V1 == c.V0) {
-            memory.WriteU32((uint)(c.S1 + 100), c.V1);
+            memory.WriteU32(c.S1 + 100, c.V1);
             goto L_80171100;
         }
-        memory.WriteU32((uint)(c.S1 + 100), c.V1);
+        memory.WriteU32(c.S1 + 100, c.V1);
         c.V0 = (uint)(c.V1 << 1);
         c.V0 = (uint)(c.V0 + c.V1);
         c.V0 = (uint)(c.V0 << 2);
         c.V0 = (uint)(c.V0 + c.V1);
         c.V0 = (uint)(c.V0 << 2);
         c.V1 = (uint)(2148007936);
-        c.V1 = (uint)(c.V1 + 28652);
+        c.V1 = c.V1 + 28652;
         c.A0 = (uint)(short)memory.ReadU16(c.S3);
         // Record halfwords 0 and 2 choose which of the byte pairs 12/13, 24/25, 36/37 and 48/49
         // get the low values (128, S2) and which get the high values (192, S2|64). Swapping them
@@ -991,70 +991,70 @@ public static class SoTN_w0_056 {
         }
         c.S0 = (uint)(c.V0 + c.V1);
         c.V0 = (uint)(192);
-        memory.WriteU8((uint)(c.S0 + 36), (byte)(c.V0));
-        memory.WriteU8((uint)(c.S0 + 12), (byte)(c.V0));
+        memory.WriteU8(c.S0 + 36, (byte)(c.V0));
+        memory.WriteU8(c.S0 + 12, (byte)(c.V0));
         c.V0 = (uint)(128);
         goto L_80170C3C;
     L_80170C30:
         c.V0 = (uint)(128);
-        memory.WriteU8((uint)(c.S0 + 36), (byte)(c.V0));
-        memory.WriteU8((uint)(c.S0 + 12), (byte)(c.V0));
+        memory.WriteU8(c.S0 + 36, (byte)(c.V0));
+        memory.WriteU8(c.S0 + 12, (byte)(c.V0));
         c.V0 = (uint)(192);
     L_80170C3C:
-        memory.WriteU8((uint)(c.S0 + 48), (byte)(c.V0));
-        memory.WriteU8((uint)(c.S0 + 24), (byte)(c.V0));
-        c.V0 = (uint)(short)memory.ReadU16((uint)(c.S3 + 2));
+        memory.WriteU8(c.S0 + 48, (byte)(c.V0));
+        memory.WriteU8(c.S0 + 24, (byte)(c.V0));
+        c.V0 = (uint)(short)memory.ReadU16(c.S3 + 2);
         if (c.V0 == 0) {
             c.V0 = (uint)(c.S2 | 64);
             goto L_80170C7C;
         }
         c.V0 = (uint)(c.S2 | 64);
-        memory.WriteU8((uint)(c.S0 + 25), (byte)(c.V0));
-        memory.WriteU8((uint)(c.S0 + 13), (byte)(c.V0));
-        memory.WriteU8((uint)(c.S0 + 49), (byte)(c.S2));
-        memory.WriteU8((uint)(c.S0 + 37), (byte)(c.S2));
+        memory.WriteU8(c.S0 + 25, (byte)(c.V0));
+        memory.WriteU8(c.S0 + 13, (byte)(c.V0));
+        memory.WriteU8(c.S0 + 49, (byte)(c.S2));
+        memory.WriteU8(c.S0 + 37, (byte)(c.S2));
         goto L_80170C88;
     L_80170C7C:
-        memory.WriteU8((uint)(c.S0 + 25), (byte)(c.S2));
-        memory.WriteU8((uint)(c.S0 + 13), (byte)(c.S2));
-        memory.WriteU8((uint)(c.S0 + 49), (byte)(c.V0));
-        memory.WriteU8((uint)(c.S0 + 37), (byte)(c.V0));
+        memory.WriteU8(c.S0 + 25, (byte)(c.S2));
+        memory.WriteU8(c.S0 + 13, (byte)(c.S2));
+        memory.WriteU8(c.S0 + 49, (byte)(c.V0));
+        memory.WriteU8(c.S0 + 37, (byte)(c.V0));
     L_80170C88:
-        c.V0 = memory.ReadU8((uint)(c.S3 + 10));
+        c.V0 = memory.ReadU8(c.S3 + 10);
         // Record bytes 10, 11 and 12 go to all four colour triples at +4, +16, +28 and +40.
-        memory.WriteU8((uint)(c.S0 + 40), (byte)(c.V0));
-        memory.WriteU8((uint)(c.S0 + 28), (byte)(c.V0));
-        memory.WriteU8((uint)(c.S0 + 16), (byte)(c.V0));
-        memory.WriteU8((uint)(c.S0 + 4), (byte)(c.V0));
-        c.V0 = memory.ReadU8((uint)(c.S3 + 11));
-        memory.WriteU8((uint)(c.S0 + 41), (byte)(c.V0));
-        memory.WriteU8((uint)(c.S0 + 29), (byte)(c.V0));
-        memory.WriteU8((uint)(c.S0 + 17), (byte)(c.V0));
-        memory.WriteU8((uint)(c.S0 + 5), (byte)(c.V0));
-        c.V1 = memory.ReadU8((uint)(c.S3 + 12));
+        memory.WriteU8(c.S0 + 40, (byte)(c.V0));
+        memory.WriteU8(c.S0 + 28, (byte)(c.V0));
+        memory.WriteU8(c.S0 + 16, (byte)(c.V0));
+        memory.WriteU8(c.S0 + 4, (byte)(c.V0));
+        c.V0 = memory.ReadU8(c.S3 + 11);
+        memory.WriteU8(c.S0 + 41, (byte)(c.V0));
+        memory.WriteU8(c.S0 + 29, (byte)(c.V0));
+        memory.WriteU8(c.S0 + 17, (byte)(c.V0));
+        memory.WriteU8(c.S0 + 5, (byte)(c.V0));
+        c.V1 = memory.ReadU8(c.S3 + 12);
         c.V0 = (uint)(25);
-        memory.WriteU16((uint)(c.S0 + 26), (ushort)(c.V0));
-        memory.WriteU8((uint)(c.S0 + 42), (byte)(c.V1));
-        memory.WriteU8((uint)(c.S0 + 30), (byte)(c.V1));
-        memory.WriteU8((uint)(c.S0 + 18), (byte)(c.V1));
-        memory.WriteU8((uint)(c.S0 + 6), (byte)(c.V1));
+        memory.WriteU16(c.S0 + 26, (ushort)(c.V0));
+        memory.WriteU8(c.S0 + 42, (byte)(c.V1));
+        memory.WriteU8(c.S0 + 30, (byte)(c.V1));
+        memory.WriteU8(c.S0 + 18, (byte)(c.V1));
+        memory.WriteU8(c.S0 + 6, (byte)(c.V1));
         c.V0 = (uint)(2147942400);
-        c.V0 = memory.ReadU16((uint)(c.V0 + 13308));
+        c.V0 = memory.ReadU16(c.V0 + 13308);
         c.V1 = (uint)(311);
-        memory.WriteU16((uint)(c.S0 + 50), (ushort)(c.V1));
+        memory.WriteU16(c.S0 + 50, (ushort)(c.V1));
         c.V1 = (uint)(c.S4 & 65535);
-        c.V0 = (uint)(c.V0 + 2);
-        memory.WriteU16((uint)(c.S0 + 38), (ushort)(c.V0));
+        c.V0 = c.V0 + 2;
+        memory.WriteU16(c.S0 + 38, (ushort)(c.V0));
         // 142737408 includes bit 0x800000, so DestroyEntity releases the primitive whose index
         // sits at +100. The whole word is replaced, so earlier flags in +52 are dropped.
         c.V0 = (uint)(142737408);
         // For S4 of 0, 10, 20, 30 or 40–49, this copies +174 and +58 from the entity at +140, sets
         // +70/+71 to 30/32 and calls 2149036804. Other S4 values skip this block.
         if (c.V1 == 0) {
-            memory.WriteU32((uint)(c.S1 + 52), c.V0);
+            memory.WriteU32(c.S1 + 52, c.V0);
             goto L_80170D68;
         }
-        memory.WriteU32((uint)(c.S1 + 52), c.V0);
+        memory.WriteU32(c.S1 + 52, c.V0);
         c.V0 = (uint)(10);
         if (c.V1 == c.V0) {
             c.V0 = (uint)(20);
@@ -1067,10 +1067,10 @@ public static class SoTN_w0_056 {
         }
         c.V0 = (uint)(30);
         if (c.V1 == c.V0) {
-            c.V0 = (uint)(c.S4 - 40);
+            c.V0 = c.S4 - 40;
             goto L_80170D68;
         }
-        c.V0 = (uint)(c.S4 - 40);
+        c.V0 = c.S4 - 40;
         c.V0 = (uint)((c.V0 < 10) ? 1 : 0);
         if (c.V0 == 0) {
             c.V0 = (uint)(c.S4 & 3);
@@ -1078,20 +1078,20 @@ public static class SoTN_w0_056 {
         }
         c.V0 = (uint)(c.S4 & 3);
     L_80170D68:
-        c.V0 = memory.ReadU32((uint)(c.S1 + 140));
+        c.V0 = memory.ReadU32(c.S1 + 140);
         c.A0 = c.S1;
-        c.V0 = memory.ReadU16((uint)(c.V0 + 174));
+        c.V0 = memory.ReadU16(c.V0 + 174);
         c.A1 = (uint)(0);
-        memory.WriteU16((uint)(c.S1 + 174), (ushort)(c.V0));
+        memory.WriteU16(c.S1 + 174, (ushort)(c.V0));
         c.RA = (uint)(2149039084);
         Dispatcher.Call(c, m, 2149036804);
-        c.V0 = memory.ReadU32((uint)(c.S1 + 140));
-        c.V1 = memory.ReadU16((uint)(c.V0 + 58));
+        c.V0 = memory.ReadU32(c.S1 + 140);
+        c.V1 = memory.ReadU16(c.V0 + 58);
         c.V0 = (uint)(30);
-        memory.WriteU8((uint)(c.S1 + 70), (byte)(c.V0));
+        memory.WriteU8(c.S1 + 70, (byte)(c.V0));
         c.V0 = (uint)(32);
-        memory.WriteU8((uint)(c.S1 + 71), (byte)(c.V0));
-        memory.WriteU16((uint)(c.S1 + 58), (ushort)(c.V1));
+        memory.WriteU8(c.S1 + 71, (byte)(c.V0));
+        memory.WriteU16(c.S1 + 58, (ushort)(c.V1));
         c.V0 = (uint)(c.S4 & 3);
     // Every S4 divisible by 4 calls the pointer at -14372 with 1548, whether or not the block
     // above ran.
@@ -1100,21 +1100,21 @@ public static class SoTN_w0_056 {
             goto L_80170DCC;
         }
         c.V0 = (uint)(2147745792);
-        c.V0 = memory.ReadU32((uint)(c.V0 - 14372));
+        c.V0 = memory.ReadU32(c.V0 - 14372);
         c.A0 = (uint)(1548);
         c.RA = (uint)(2149039148);
         Dispatcher.Call(c, m, c.V0);
     L_80170DCC:
-        c.V0 = memory.ReadU16((uint)(c.S3 + 8));
-        memory.WriteU16((uint)(c.S1 + 30), (ushort)(c.V0));
-        c.V0 = memory.ReadU16((uint)(c.S1 + 44));
-        c.V1 = memory.ReadU16((uint)(c.S3 + 6));
+        c.V0 = memory.ReadU16(c.S3 + 8);
+        memory.WriteU16(c.S1 + 30, (ushort)(c.V0));
+        c.V0 = memory.ReadU16(c.S1 + 44);
+        c.V1 = memory.ReadU16(c.S3 + 6);
         // +126 is the frame counter that indexes the tables below. +124 is the radius and +30 the
         // base angle, taken from record halfwords 6 and 8.
-        memory.WriteU16((uint)(c.S1 + 126), (ushort)(0));
-        c.V0 = (uint)(c.V0 + 1);
-        memory.WriteU16((uint)(c.S1 + 44), (ushort)(c.V0));
-        memory.WriteU16((uint)(c.S1 + 124), (ushort)(c.V1));
+        memory.WriteU16(c.S1 + 126, (ushort)(0));
+        c.V0 = c.V0 + 1;
+        memory.WriteU16(c.S1 + 44, (ushort)(c.V0));
+        memory.WriteU16(c.S1 + 124, (ushort)(c.V1));
     L_80170E0C:
         c.V1 = (uint)(c.S4 & 65535);
         // In these five cases the pointer at -14348 is called with A1 = ((+126 + S4 + 1) << 16) +
@@ -1145,31 +1145,31 @@ public static class SoTN_w0_056 {
             goto L_80171004;
         }
     L_80170E4C:
-        c.V0 = (uint)(c.S4 + 1);
+        c.V0 = c.S4 + 1;
         c.A2 = (uint)(0);
         c.V1 = (uint)(2149056512);
-        c.V1 = memory.ReadU32((uint)(c.V1 - 20388));
-        c.A1 = (uint)(short)memory.ReadU16((uint)(c.S1 + 126));
-        c.V1 = (uint)(c.V1 + 1);
+        c.V1 = memory.ReadU32(c.V1 - 20388);
+        c.A1 = (uint)(short)memory.ReadU16(c.S1 + 126);
+        c.V1 = c.V1 + 1;
         c.V1 = (uint)(c.V1 << 12);
         c.A1 = (uint)(c.A1 + c.V0);
         c.A1 = (uint)(c.A1 << 16);
-        c.A1 = (uint)(c.A1 + 56);
+        c.A1 = c.A1 + 56;
         c.V0 = (uint)(2147745792);
-        c.V0 = memory.ReadU32((uint)(c.V0 - 14348));
+        c.V0 = memory.ReadU32(c.V0 - 14348);
         c.A1 = (uint)(c.V1 + c.A1);
         c.RA = (uint)(2149039292);
         Dispatcher.Call(c, m, c.V0);
     L_80171004:
-        c.V1 = memory.ReadU32((uint)(c.S1 + 100));
-        c.A0 = (uint)(short)memory.ReadU16((uint)(c.S3 + 4));
+        c.V1 = memory.ReadU32(c.S1 + 100);
+        c.A0 = (uint)(short)memory.ReadU16(c.S3 + 4);
         c.V0 = (uint)(c.V1 << 1);
         c.V0 = (uint)(c.V0 + c.V1);
         c.V0 = (uint)(c.V0 << 2);
         c.V0 = (uint)(c.V0 + c.V1);
         c.V0 = (uint)(c.V0 << 2);
         c.V1 = (uint)(2148007936);
-        c.V1 = (uint)(c.V1 + 28652);
+        c.V1 = c.V1 + 28652;
         // +14 gets S5 plus entry +126 of one of two tables sitting 20 bytes apart. The table at
         // -20552 is used when record halfword 4 is nonzero, and the one at -20572 otherwise. Here
         // +126 runs 0–8.
@@ -1178,34 +1178,34 @@ public static class SoTN_w0_056 {
             goto L_80171078;
         }
         c.S0 = (uint)(c.V0 + c.V1);
-        c.V0 = (uint)(short)memory.ReadU16((uint)(c.S1 + 126));
+        c.V0 = (uint)(short)memory.ReadU16(c.S1 + 126);
         c.V0 = (uint)(c.V0 << 1);
         c.At = (uint)(2149056512);
         c.At = (uint)(c.At + c.V0);
-        c.V0 = memory.ReadU16((uint)(c.At - 20552));
+        c.V0 = memory.ReadU16(c.At - 20552);
         c.V0 = (uint)(c.S5 + c.V0);
         goto L_80171080;
     L_80171078:
-        c.V0 = (uint)(short)memory.ReadU16((uint)(c.S1 + 126));
+        c.V0 = (uint)(short)memory.ReadU16(c.S1 + 126);
         c.V0 = (uint)(c.V0 << 1);
         c.At = (uint)(2149056512);
         c.At = (uint)(c.At + c.V0);
-        c.V0 = memory.ReadU16((uint)(c.At - 20572));
+        c.V0 = memory.ReadU16(c.At - 20572);
         c.V0 = (uint)(c.S5 + c.V0);
     L_80171080:
-        memory.WriteU16((uint)(c.S0 + 14), (ushort)(c.V0));
-        c.V0 = memory.ReadU16((uint)(c.S1 + 126));
-        c.V0 = (uint)(c.V0 + 1);
-        memory.WriteU16((uint)(c.S1 + 126), (ushort)(c.V0));
+        memory.WriteU16(c.S0 + 14, (ushort)(c.V0));
+        c.V0 = memory.ReadU16(c.S1 + 126);
+        c.V0 = c.V0 + 1;
+        memory.WriteU16(c.S1 + 126, (ushort)(c.V0));
         c.V0 = (uint)(c.V0 << 16);
         c.V0 = (uint)((int)c.V0 >> 16);
         // After the ninth frame +126 reaches 9, and the entity leaves through L_80171100.
         c.V0 = (uint)(((int)c.V0 < 9) ? 1 : 0);
         if (c.V0 != 0) {
-            c.V0 = (uint)(c.S4 - 30);
+            c.V0 = c.S4 - 30;
             goto L_8017110C;
         }
-        c.V0 = (uint)(c.S4 - 30);
+        c.V0 = c.S4 - 30;
     L_80171100:
         c.A0 = c.S1;
         c.RA = (uint)(2149039448);
@@ -1218,51 +1218,51 @@ public static class SoTN_w0_056 {
             goto L_8017112C;
         }
         c.V0 = (uint)(18);
-        memory.WriteU16((uint)(c.S1 + 16), (ushort)(c.V0));
+        memory.WriteU16(c.S1 + 16, (ushort)(c.V0));
         goto L_80171168;
     L_8017112C:
-        c.V1 = memory.ReadU16((uint)(c.S1 + 20));
+        c.V1 = memory.ReadU16(c.S1 + 20);
         c.V0 = (uint)(38);
         if (c.V1 == 0) {
-            memory.WriteU16((uint)(c.S1 + 130), (ushort)(c.V0));
+            memory.WriteU16(c.S1 + 130, (ushort)(c.V0));
             goto L_8017115C;
         }
-        memory.WriteU16((uint)(c.S1 + 130), (ushort)(c.V0));
+        memory.WriteU16(c.S1 + 130, (ushort)(c.V0));
         c.V0 = (uint)(4294967258);
-        memory.WriteU16((uint)(c.S1 + 130), (ushort)(c.V0));
+        memory.WriteU16(c.S1 + 130, (ushort)(c.V0));
     L_8017115C:
         c.V0 = (uint)(4294967291);
-        memory.WriteU16((uint)(c.S1 + 128), (ushort)(c.V0));
+        memory.WriteU16(c.S1 + 128, (ushort)(c.V0));
         c.V0 = (uint)(2147942400);
-        c.V0 = memory.ReadU32((uint)(c.V0 + 12076));
+        c.V0 = memory.ReadU32(c.V0 + 12076);
         c.V0 = (uint)(c.V0 & 32);
         if (c.V0 == 0) {
             c.V0 = (uint)(11);
             goto L_80171190;
         }
         c.V0 = (uint)(11);
-        memory.WriteU16((uint)(c.S1 + 128), (ushort)(c.V0));
+        memory.WriteU16(c.S1 + 128, (ushort)(c.V0));
     L_80171190:
-        c.V0 = memory.ReadU16((uint)(c.S1 + 130));
+        c.V0 = memory.ReadU16(c.S1 + 130);
         c.V1 = (uint)(2147942400);
-        c.V1 = memory.ReadU16((uint)(c.V1 + 13274));
+        c.V1 = memory.ReadU16(c.V1 + 13274);
         c.V0 = (uint)(c.V0 + c.V1);
-        memory.WriteU16((uint)(c.S1 + 2), (ushort)(c.V0));
-        c.V0 = memory.ReadU16((uint)(c.S1 + 128));
+        memory.WriteU16(c.S1 + 2, (ushort)(c.V0));
+        c.V0 = memory.ReadU16(c.S1 + 128);
         c.V1 = (uint)(2147942400);
-        c.V1 = memory.ReadU16((uint)(c.V1 + 13278));
+        c.V1 = memory.ReadU16(c.V1 + 13278);
         c.V0 = (uint)(c.V0 + c.V1);
-        memory.WriteU16((uint)(c.S1 + 6), (ushort)(c.V0));
+        memory.WriteU16(c.S1 + 6, (ushort)(c.V0));
     L_80171168:
         c.S7 = (uint)(8);
-        c.S3 = memory.ReadU16((uint)(c.S1 + 30));
-        c.S4 = memory.ReadU16((uint)(c.S1 + 2));
-        c.S6 = memory.ReadU16((uint)(c.S1 + 6));
-        c.V0 = memory.ReadU16((uint)(c.S1 + 20));
-        c.S5 = memory.ReadU16((uint)(c.S1 + 124));
+        c.S3 = memory.ReadU16(c.S1 + 30);
+        c.S4 = memory.ReadU16(c.S1 + 2);
+        c.S6 = memory.ReadU16(c.S1 + 6);
+        c.V0 = memory.ReadU16(c.S1 + 20);
+        c.S5 = memory.ReadU16(c.S1 + 124);
         // The base angle is +30 + 1536; S4 and S6 hold the centre and S5 the radius. Each angle is
         // sign-extended to 16 bits before rcos or rsin.
-        c.A0 = (uint)(c.S3 + 1536);
+        c.A0 = c.S3 + 1536;
         if (c.V0 == 0) {
             c.S3 = c.A0;
             goto L_80171280;
@@ -1300,7 +1300,7 @@ public static class SoTN_w0_056 {
         c.V0 = (uint)((int)c.V0 >> 8);
         c.V0 = (uint)(c.S4 + c.V0);
     L_80171298:
-        memory.WriteU16((uint)(c.S0 + 8), (ushort)(c.V0));
+        memory.WriteU16(c.S0 + 8, (ushort)(c.V0));
         c.A0 = (uint)(c.S3 << 16);
         c.A0 = (uint)((int)c.A0 >> 16);
         c.RA = (uint)(2149039720);
@@ -1315,12 +1315,12 @@ public static class SoTN_w0_056 {
         // a-1024, a-3072 and a-2048, a quarter turn apart each. X offsets are subtracted when +20
         // is nonzero, which mirrors the quad. Y offsets are always subtracted, with the shift
         // count 8 held in S7.
-        c.A0 = (uint)(c.S3 - 1024);
+        c.A0 = c.S3 - 1024;
         c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> ((int)c.S7 & 31));
         c.V0 = (uint)(c.S6 - c.V0);
-        memory.WriteU16((uint)(c.S0 + 10), (ushort)(c.V0));
-        c.V0 = memory.ReadU16((uint)(c.S1 + 20));
+        memory.WriteU16(c.S0 + 10, (ushort)(c.V0));
+        c.V0 = memory.ReadU16(c.S1 + 20);
         if (c.V0 == 0) {
             c.S3 = c.A0;
             goto L_8017138C;
@@ -1351,7 +1351,7 @@ public static class SoTN_w0_056 {
         c.V0 = (uint)((int)c.V0 >> 8);
         c.V0 = (uint)(c.S4 + c.V0);
     L_80171390:
-        memory.WriteU16((uint)(c.S0 + 20), (ushort)(c.V0));
+        memory.WriteU16(c.S0 + 20, (ushort)(c.V0));
         c.A0 = (uint)(c.S3 << 16);
         c.A0 = (uint)((int)c.A0 >> 16);
         c.RA = (uint)(2149039856);
@@ -1362,12 +1362,12 @@ public static class SoTN_w0_056 {
         long vres7 = (long)((int)c.V0) * (long)((int)c.S2);
         c.LO = (uint)vres7;
         c.HI = (uint)(vres7 >> 32);
-        c.A0 = (uint)(c.S3 - 2048);
+        c.A0 = c.S3 - 2048;
         c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> ((int)c.S7 & 31));
         c.V0 = (uint)(c.S6 - c.V0);
-        memory.WriteU16((uint)(c.S0 + 22), (ushort)(c.V0));
-        c.V0 = memory.ReadU16((uint)(c.S1 + 20));
+        memory.WriteU16(c.S0 + 22, (ushort)(c.V0));
+        c.V0 = memory.ReadU16(c.S1 + 20);
         if (c.V0 == 0) {
             c.S3 = c.A0;
             goto L_8017151C;
@@ -1398,7 +1398,7 @@ public static class SoTN_w0_056 {
         c.V0 = (uint)((int)c.V0 >> 8);
         c.V0 = (uint)(c.S4 + c.V0);
     L_80171524:
-        memory.WriteU16((uint)(c.S0 + 32), (ushort)(c.V0));
+        memory.WriteU16(c.S0 + 32, (ushort)(c.V0));
         c.A0 = (uint)(c.S3 << 16);
         c.A0 = (uint)((int)c.A0 >> 16);
         c.RA = (uint)(2149039992);
@@ -1409,12 +1409,12 @@ public static class SoTN_w0_056 {
         long vres10 = (long)((int)c.V0) * (long)((int)c.S2);
         c.LO = (uint)vres10;
         c.HI = (uint)(vres10 >> 32);
-        c.A0 = (uint)(c.S3 + 1024);
+        c.A0 = c.S3 + 1024;
         c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> ((int)c.S7 & 31));
         c.V0 = (uint)(c.S6 - c.V0);
-        memory.WriteU16((uint)(c.S0 + 34), (ushort)(c.V0));
-        c.V0 = memory.ReadU16((uint)(c.S1 + 20));
+        memory.WriteU16(c.S0 + 34, (ushort)(c.V0));
+        c.V0 = memory.ReadU16(c.S1 + 20);
         if (c.V0 == 0) {
             c.S3 = c.A0;
             goto L_80171658;
@@ -1445,7 +1445,7 @@ public static class SoTN_w0_056 {
         c.V0 = (uint)((int)c.V0 >> 8);
         c.V0 = (uint)(c.S4 + c.V0);
     L_8017165C:
-        memory.WriteU16((uint)(c.S0 + 44), (ushort)(c.V0));
+        memory.WriteU16(c.S0 + 44, (ushort)(c.V0));
         c.A0 = (uint)(c.S3 << 16);
         c.A0 = (uint)((int)c.A0 >> 16);
         c.RA = (uint)(2149040128);
@@ -1459,17 +1459,17 @@ public static class SoTN_w0_056 {
         c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> ((int)c.S7 & 31));
         c.V0 = (uint)(c.S6 - c.V0);
-        memory.WriteU16((uint)(c.S0 + 46), (ushort)(c.V0));
+        memory.WriteU16(c.S0 + 46, (ushort)(c.V0));
     L_80171388:
-        c.RA = memory.ReadU32((uint)(c.SP + 48));
-        c.S7 = memory.ReadU32((uint)(c.SP + 44));
-        c.S6 = memory.ReadU32((uint)(c.SP + 40));
-        c.S5 = memory.ReadU32((uint)(c.SP + 36));
-        c.S4 = memory.ReadU32((uint)(c.SP + 32));
-        c.S3 = memory.ReadU32((uint)(c.SP + 28));
-        c.S2 = memory.ReadU32((uint)(c.SP + 24));
-        c.S1 = memory.ReadU32((uint)(c.SP + 20));
-        c.S0 = memory.ReadU32((uint)(c.SP + 16));
+        c.RA = memory.ReadU32(c.SP + 48);
+        c.S7 = memory.ReadU32(c.SP + 44);
+        c.S6 = memory.ReadU32(c.SP + 40);
+        c.S5 = memory.ReadU32(c.SP + 36);
+        c.S4 = memory.ReadU32(c.SP + 32);
+        c.S3 = memory.ReadU32(c.SP + 28);
+        c.S2 = memory.ReadU32(c.SP + 24);
+        c.S1 = memory.ReadU32(c.SP + 20);
+        c.S0 = memory.ReadU32(c.SP + 16);
         c.SP = c.SP + 56;
     }
 

@@ -22,9 +22,9 @@ namespace Recompiled
         public static void DestroyEntity_w1_054(CpuContext c, IMemory m)
         {
             PSMemory mem = (PSMemory)m;
-            c.SP = (uint)(c.SP - 24u);
+            c.SP = c.SP - 24u;
             mem.WriteU32(c.SP + 16u, c.S0);
-            c.S0 = (uint)(c.A0 + 0u);
+            c.S0 = c.A0 + 0u;
             mem.WriteU32(c.SP + 20u, c.RA);
             c.V0 = mem.ReadU32(c.S0 + 52u);
             c.V1 = 8388608u;
@@ -46,7 +46,7 @@ namespace Recompiled
                 }
             }
             // Writes 47 zero words: V1 runs from 0 to 46, and the loop exits when it reaches 47.
-            c.A0 = (uint)(c.S0 + 0u);
+            c.A0 = c.S0 + 0u;
             c.A1 = 47u;
             c.V1 = 0u;
             while (true)
@@ -54,18 +54,18 @@ namespace Recompiled
                 // Interrupt point: poll for safe points usually at backward branches or calls.
                 Interrupts.Poll(c, m);
                 mem.WriteU32(c.A0, 0u);
-                c.V1 = (uint)(c.V1 + 1u);
+                c.V1 = c.V1 + 1u;
                 c.V0 = ((int)c.V1 < (int)c.A1) ? 1u : 0u;
                 if (c.V0 == 0u)
                 {
                     break;
                 }
-                c.A0 = (uint)(c.A0 + 4u);
+                c.A0 = c.A0 + 4u;
             }
-            c.A0 = (uint)(c.A0 + 4u);
+            c.A0 = c.A0 + 4u;
             c.RA = mem.ReadU32(c.SP + 20u);
             c.S0 = mem.ReadU32(c.SP + 16u);
-            c.SP = (uint)(c.SP + 24u);
+            c.SP = c.SP + 24u;
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace Recompiled
         public static void LoadWeaponPalette_w1_054(CpuContext c, IMemory m)
         {
             PSMemory mem = (PSMemory)m;
-            c.SP = (uint)(c.SP - 32u);
+            c.SP = c.SP - 32u;
             {
                 c.V1 = 2149056512u;
                 {
@@ -101,7 +101,7 @@ namespace Recompiled
             c.V0 = (uint)(c.V0 + c.V1);
             c.V0 = (uint)(c.V0 << 8);
             c.V1 = 2147942400u;
-            c.V1 = (uint)(c.V1 - 4660u);
+            c.V1 = c.V1 - 4660u;
             if (c.A1 == 0u)
             {
                 c.V1 = (uint)(c.V0 + c.V1);
@@ -115,17 +115,17 @@ namespace Recompiled
                     // Interrupt point: poll for safe points usually at backward branches or calls.
                     Interrupts.Poll(c, m);
                     c.V0 = mem.ReadU16(c.A1 + 0u);
-                    c.A1 = (uint)(c.A1 + 2u);
-                    c.A0 = (uint)(c.A0 + 1u);
+                    c.A1 = c.A1 + 2u;
+                    c.A0 = c.A0 + 1u;
                     mem.WriteU16(c.V1 + 0u, (ushort)(ushort)c.V0);
                     c.V0 = ((int)c.A0 < (int)384) ? 1u : 0u;
                     if (c.V0 == 0u)
                     {
                         break;
                     }
-                    c.V1 = (uint)(c.V1 + 2u);
+                    c.V1 = c.V1 + 2u;
                 }
-                c.V1 = (uint)(c.V1 + 2u);
+                c.V1 = c.V1 + 2u;
                 // The four halfwords at SP+16..22 are 0, 241, 256 and 3, and their address goes in
                 // A0. 256 × 3 = 768 halfwords, which covers two slots. A1 is the buffer start
                 // rather than the slot just written, so the other slot is uploaded as it stands.
@@ -134,16 +134,16 @@ namespace Recompiled
                 c.V0 = 3u;
                 mem.WriteU16(c.SP + 22u, (ushort)(ushort)c.V0);
                 c.V0 = 241u;
-                c.A0 = (uint)(c.SP + 16u);
+                c.A0 = c.SP + 16u;
                 c.A1 = 2147942400u;
-                c.A1 = (uint)(c.A1 - 4660u);
+                c.A1 = c.A1 - 4660u;
                 mem.WriteU16(c.SP + 16u, (ushort)((ushort)0));
                 mem.WriteU16(c.SP + 18u, (ushort)(ushort)c.V0);
                 c.RA = (uint)(2149048320u);
                 SoTN_main.LoadImage(c, m);
             }
             c.RA = mem.ReadU32(c.SP + 24u);
-            c.SP = (uint)(c.SP + 32u);
+            c.SP = c.SP + 32u;
         }
 
         /// <summary>
@@ -161,12 +161,12 @@ namespace Recompiled
             c.V0 = mem.ReadU32(c.V0 - 8440u);
             if (c.V0 == 0u)
             {
-                c.V1 = (uint)(c.V1 + 64u);
+                c.V1 = c.V1 + 64u;
             }
             else
             {
-                c.V1 = (uint)(c.V1 + 64u);
-                c.V1 = (uint)(c.V1 + 8u);
+                c.V1 = c.V1 + 64u;
+                c.V1 = c.V1 + 8u;
             }
             mem.WriteU32(c.V1 + 0u, c.A0);
         }
@@ -185,12 +185,12 @@ namespace Recompiled
             c.V0 = mem.ReadU32(c.V0 - 8440u);
             if (c.V0 == 0u)
             {
-                c.V1 = (uint)(c.V1 + 68u);
+                c.V1 = c.V1 + 68u;
             }
             else
             {
-                c.V1 = (uint)(c.V1 + 68u);
-                c.V1 = (uint)(c.V1 + 8u);
+                c.V1 = c.V1 + 68u;
+                c.V1 = c.V1 + 8u;
             }
             mem.WriteU32(c.V1 + 0u, c.A0);
         }
@@ -335,9 +335,9 @@ namespace Recompiled
         public static void DestroyEntityWeapon_w1_054(CpuContext c, IMemory m)
         {
             PSMemory mem = (PSMemory)m;
-            c.SP = (uint)(c.SP - 24u);
+            c.SP = c.SP - 24u;
             mem.WriteU32(c.SP + 16u, c.S0);
-            c.S0 = (uint)(c.A0 + 0u);
+            c.S0 = c.A0 + 0u;
             if (c.S0 != 0u)
             {
                 {
@@ -381,7 +381,7 @@ namespace Recompiled
             }
             c.RA = mem.ReadU32(c.SP + 20u);
             c.S0 = mem.ReadU32(c.SP + 16u);
-            c.SP = (uint)(c.SP + 24u);
+            c.SP = c.SP + 24u;
         }
 
         /// <summary>
@@ -393,10 +393,10 @@ namespace Recompiled
         public static void SetWeaponProperties_w1_054(CpuContext c, IMemory m)
         {
             PSMemory mem = (PSMemory)m;
-            c.SP = (uint)(c.SP - 88u);
+            c.SP = c.SP - 88u;
             {
                 mem.WriteU32(c.SP + 72u, c.S0);
-                c.S0 = (uint)(c.A0 + 0u);
+                c.S0 = c.A0 + 0u;
                 c.A0 = 2149056512u;
                 {
                     c.A0 = mem.ReadU32(c.A0 - 8440u);
@@ -406,11 +406,11 @@ namespace Recompiled
                             c.V0 = mem.ReadU32(c.V0 - 14384u);
                             {
                                 mem.WriteU32(c.SP + 76u, c.S1);
-                                c.S1 = (uint)(c.A1 + 0u);
+                                c.S1 = c.A1 + 0u;
                                 {
                                     mem.WriteU32(c.SP + 80u, c.RA);
                                     c.A2 = (uint)(short)mem.ReadU16(c.S0 + 174u);
-                                    c.A1 = (uint)(c.SP + 16u);
+                                    c.A1 = c.SP + 16u;
                                     c.RA = (uint)(2149048804u);
                                     Dispatcher.Call(c, m, c.V0);
                                     // Modes: a negative value or one above 2 copies nothing. Modes
@@ -533,7 +533,7 @@ namespace Recompiled
                         c.RA = mem.ReadU32(c.SP + 80u);
                         c.S1 = mem.ReadU32(c.SP + 76u);
                         c.S0 = mem.ReadU32(c.SP + 72u);
-                        c.SP = (uint)(c.SP + 88u);
+                        c.SP = c.SP + 88u;
                     }
                 }
             }
@@ -551,9 +551,9 @@ namespace Recompiled
             PSMemory mem = (PSMemory)m;
             c.V0 = 2147942400u;
             c.V0 = mem.ReadU32(c.V0 + 13272u);
-            c.SP = (uint)(c.SP - 56u);
+            c.SP = c.SP - 56u;
             mem.WriteU32(c.SP + 24u, c.S2);
-            c.S2 = (uint)(c.A0 + 0u);
+            c.S2 = c.A0 + 0u;
             mem.WriteU32(c.SP + 48u, c.RA);
             mem.WriteU32(c.SP + 44u, c.S7);
             mem.WriteU32(c.SP + 40u, c.S6);
@@ -589,7 +589,7 @@ namespace Recompiled
             // and +4, the halfwords at +8 and +10, and the bytes at +12 and +13.
             c.V0 = (uint)(c.S7 << 4);
             c.V1 = 2149056512u;
-            c.V1 = (uint)(c.V1 - 8508u);
+            c.V1 = c.V1 - 8508u;
             c.S3 = (uint)(c.V0 + c.V1);
             c.A0 = 2147942400u;
             c.A0 = mem.ReadU8(c.A0 + 13444u);
@@ -597,11 +597,11 @@ namespace Recompiled
             c.V0 = (c.A0 < c.V1) ? 1u : 0u;
             if (c.V0 != 0u)
             {
-                c.V0 = (uint)(c.V1 + 7u);
+                c.V0 = c.V1 + 7u;
             }
             else
             {
-                c.V0 = (uint)(c.V1 + 7u);
+                c.V0 = c.V1 + 7u;
                 // This is a signed compare against rec+12 + 7. For example, with rec+12 = 12,
                 // counter values 12..18 keep the entity, while 11 or 19 lead to removal.
                 c.V0 = ((int)c.A0 < (int)c.V0) ? 1u : 0u;
@@ -651,13 +651,13 @@ namespace Recompiled
                                                     {
                                                         c.V1 = mem.ReadU16(c.S2 + 90u);
                                                         {
-                                                            c.V0 = (uint)(c.V0 + 2u);
+                                                            c.V0 = c.V0 + 2u;
                                                             mem.WriteU16(c.S2 + 84u, (ushort)(ushort)c.V0);
                                                             c.V0 = mem.ReadU16(c.S2 + 22u);
                                                             {
-                                                                c.V1 = (uint)(c.V1 + 2u);
+                                                                c.V1 = c.V1 + 2u;
                                                                 mem.WriteU16(c.S2 + 90u, (ushort)(ushort)c.V1);
-                                                                c.V0 = (uint)(c.V0 + 24u);
+                                                                c.V0 = c.V0 + 24u;
                                                                 mem.WriteU16(c.S2 + 22u, (ushort)(ushort)c.V0);
                                                             }
                                                         }
@@ -716,7 +716,7 @@ namespace Recompiled
                                                                                 c.V0 = (uint)(c.V0 + c.V1);
                                                                                 c.V0 = (uint)(c.V0 << 2);
                                                                                 c.V1 = 2148007936u;
-                                                                                c.V1 = (uint)(c.V1 + 28652u);
+                                                                                c.V1 = c.V1 + 28652u;
                                                                                 c.S0 = (uint)(c.V0 + c.V1);
                                                                                 c.V0 = mem.ReadU32(c.S2 + 52u);
                                                                                 c.V1 = 8388608u;
@@ -815,7 +815,7 @@ namespace Recompiled
                                                                                     c.RA = (uint)(2149049604u);
                                                                                     SoTN_main.rand(c, m);
                                                                                     c.V0 = (uint)(c.V0 & 31u);
-                                                                                    c.S1 = (uint)(c.S1 + 1u);
+                                                                                    c.S1 = c.S1 + 1u;
                                                                                     mem.WriteU8(c.S0 + 17u, (byte)(byte)c.V0);
                                                                                     mem.WriteU8(c.S0 + 5u, (byte)(byte)c.V0);
                                                                                     mem.WriteU8(c.S0 + 18u, (byte)(byte)c.V0);
@@ -845,7 +845,7 @@ namespace Recompiled
                                                                             c.V0 = mem.ReadU16(c.V0 + 13308u);
                                                                             c.V1 = 48u;
                                                                             mem.WriteU8(c.S2 + 24u, (byte)(byte)c.V1);
-                                                                            c.V0 = (uint)(c.V0 - 2u);
+                                                                            c.V0 = c.V0 - 2u;
                                                                             mem.WriteU16(c.S2 + 36u, (ushort)(ushort)c.V0);
                                                                             c.RA = (uint)(2149049700u);
                                                                             Dispatcher.Call(c, m, (uint)2149048752u);
@@ -908,7 +908,7 @@ namespace Recompiled
                                                                                 }
                                                                             }
                                                                             c.V0 = mem.ReadU16(c.S2 + 44u);
-                                                                            c.V0 = (uint)(c.V0 + 1u);
+                                                                            c.V0 = c.V0 + 1u;
                                                                             mem.WriteU16(c.S2 + 44u, (ushort)(ushort)c.V0);
                                                                         }
                                                                     }
@@ -1043,14 +1043,14 @@ namespace Recompiled
                             c.S1 = 0u;
                             c.V1 = mem.ReadU32(c.S2 + 100u);
                             c.A3 = 2149056512u;
-                            c.A3 = (uint)(c.A3 - 8460u);
+                            c.A3 = c.A3 - 8460u;
                             c.V0 = (uint)(c.V1 << 1);
                             c.V0 = (uint)(c.V0 + c.V1);
                             c.V0 = (uint)(c.V0 << 2);
                             c.V0 = (uint)(c.V0 + c.V1);
                             c.V0 = (uint)(c.V0 << 2);
                             c.V1 = 2148007936u;
-                            c.V1 = (uint)(c.V1 + 28652u);
+                            c.V1 = c.V1 + 28652u;
                             c.S0 = (uint)(c.V0 + c.V1);
                             c.V0 = mem.ReadU32(c.S2 + 52u);
                             c.V1 = 8388608u;
@@ -1198,7 +1198,7 @@ namespace Recompiled
                                                                     mem.WriteU8(c.S0 + 40u, (byte)(byte)c.V0);
                                                                 }
                                                                 c.V0 = mem.ReadU16(c.S0 + 50u);
-                                                                c.S1 = (uint)(c.S1 + 1u);
+                                                                c.S1 = c.S1 + 1u;
                                                                 // 65527 clears only bit 3, so the 776 set on
                                                                 // creation becomes 768.
                                                                 c.V0 = (uint)(c.V0 & 65527u);
@@ -1229,7 +1229,7 @@ namespace Recompiled
                 c.S2 = mem.ReadU32(c.SP + 24u);
                 c.S1 = mem.ReadU32(c.SP + 20u);
                 c.S0 = mem.ReadU32(c.SP + 16u);
-                c.SP = (uint)(c.SP + 56u);
+                c.SP = c.SP + 56u;
             }
         }
 

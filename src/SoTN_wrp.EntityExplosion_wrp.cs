@@ -25,8 +25,8 @@ namespace Recompiled
                 mem.WriteU32((c.SP + 20), (c.RA));
                 c.V0 = (uint)mem.ReadU16((c.S0 + 44));
                 if (c.V0 == 0) goto lbl_80110204;
-                c.V0 = (uint)mem.ReadU32((c.S0 + 4));
-                c.A0 = (uint)mem.ReadU32((c.S0 + 12));
+                c.V0 = mem.ReadU32((c.S0 + 4));
+                c.A0 = mem.ReadU32((c.S0 + 12));
                 c.V1 = (uint)mem.ReadU16((c.S0 + 48));
                 c.V0 = c.V0 + c.A0;
                 // +48 is safe as a 4-byte table index because initialisation masked it to 0 to 15.
@@ -34,7 +34,7 @@ namespace Recompiled
                 mem.WriteU32((c.S0 + 4), (c.V0));
                 c.At = 0x80180000;
                 c.At = c.At + c.V1;
-                c.A0 = (uint)mem.ReadU32((c.At + 3952));
+                c.A0 = mem.ReadU32((c.At + 3952));
 
                 c.A1 = (c.S0);
                 /* Call */
@@ -84,11 +84,11 @@ namespace Recompiled
                 c.V0 = c.V0 << 2;
                 c.At = 0x80180000;
                 c.At = c.At + c.V0;
-                c.V0 = (uint)mem.ReadU32((c.At + 3780));
+                c.V0 = mem.ReadU32((c.At + 3780));
                 mem.WriteU32((c.S0 + 12), (c.V0));
             lbl_80110244:
-                c.RA = (uint)mem.ReadU32((c.SP + 20));
-                c.S0 = (uint)mem.ReadU32((c.SP + 16));
+                c.RA = mem.ReadU32((c.SP + 20));
+                c.S0 = mem.ReadU32((c.SP + 16));
                 c.SP = c.SP + 24;
                 return;
             }
@@ -105,7 +105,7 @@ namespace Recompiled
             unchecked
             {
                 c.A2 = (uint)mem.ReadU16((c.A0 + 2));
-                c.V1 = (uint)mem.ReadU32((c.A0 + 100));
+                c.V1 = mem.ReadU32((c.A0 + 100));
                 c.A3 = c.A2 - 7;
                 c.A2 = c.A2 + 7;
                 c.V0 = c.V1 << 1;
@@ -201,7 +201,7 @@ namespace Recompiled
                 c.V0 = c.V1 << 2;
                 c.At = 0x80180000;
                 c.At = c.At + c.V0;
-                c.V0 = (uint)mem.ReadU32((c.At + 28464));
+                c.V0 = mem.ReadU32((c.At + 28464));
                 switch(c.V0){
                     case 2149112500u: goto lbl_8018DAB4;
                     case 2149112588u: goto lbl_8018DB0C;
@@ -214,7 +214,7 @@ namespace Recompiled
                 return;
             lbl_8018DAB4:
                 c.V0 = 0x80040000;
-                c.V0 = (uint)mem.ReadU32((c.V0 - 13920));
+                c.V0 = mem.ReadU32((c.V0 - 13920));
                 c.A0 = 0;
                 // When this global word is nonzero, the entity is handed to EntityPrizeDrop with
                 // +48 cleared and +38 set to 3. It returns without running the tail.
@@ -250,7 +250,7 @@ namespace Recompiled
                 c.A0 = (uint)(short)mem.ReadU16((c.S0 + 2));
                 c.A1 = (uint)(short)mem.ReadU16((c.S0 + 6));
                 c.V0 = 0x80040000;
-                c.V0 = (uint)mem.ReadU32((c.V0 - 14404));
+                c.V0 = mem.ReadU32((c.V0 - 14404));
                 c.A3 = 0;
 
                 /* Indirect Call */
@@ -258,7 +258,7 @@ namespace Recompiled
                 // If the first result word has any of its low three bits set, the entity is
                 // destroyed before a slot is claimed.
                 Dispatcher.Call(c, m, c.V0);
-                c.V0 = (uint)mem.ReadU32((c.SP + 16));
+                c.V0 = mem.ReadU32((c.SP + 16));
                 c.V0 = c.V0 & 7;
                 c.S1 = 0;
                 if (c.V0 != 0) goto lbl_8018DFAC;
@@ -311,7 +311,7 @@ namespace Recompiled
             lbl_8018DBD8:
                 c.A0 = 4;
                 c.V0 = 0x80040000;
-                c.V0 = (uint)mem.ReadU32((c.V0 - 14408));
+                c.V0 = mem.ReadU32((c.V0 - 14408));
                 c.A1 = 1;
 
                 /* Indirect Call */
@@ -333,7 +333,7 @@ namespace Recompiled
                 DestroyEntity_wrp(c, m);
                 goto lbl_8018DFF4;
             lbl_8018DC10:
-                c.V0 = (uint)mem.ReadU32((c.S0 + 52));
+                c.V0 = mem.ReadU32((c.S0 + 52));
                 // +100 keeps the record index. BlinkItem and step 4 recompute the address from it.
                 mem.WriteU32((c.S0 + 100), (c.S3));
                 c.V0 = c.V0 | c.V1;
@@ -356,7 +356,7 @@ namespace Recompiled
                 c.V0 = c.V0 << 2;
                 c.V0 = c.V0 + c.V1;
                 c.V1 = 0x80040000;
-                c.V1 = (uint)mem.ReadU32((c.V1 - 14288));
+                c.V1 = mem.ReadU32((c.V1 - 14288));
                 c.V0 = c.V0 << 2;
                 c.V0 = c.V0 + c.V1;
                 c.A0 = (uint)mem.ReadU16((c.V0 + 44));
@@ -366,14 +366,14 @@ namespace Recompiled
                 c.S2 = c.S2 - 169;
                 c.V0 = c.S2 & 65535;
                 c.V1 = 0x80040000;
-                c.V1 = (uint)mem.ReadU32((c.V1 - 14284));
+                c.V1 = mem.ReadU32((c.V1 - 14284));
                 c.V0 = c.V0 << 5;
                 c.V0 = c.V0 + c.V1;
                 c.A0 = (uint)mem.ReadU16((c.V0 + 24));
                 c.A1 = (uint)mem.ReadU16((c.V0 + 26));
             lbl_8018DC94:
                 c.V0 = 0x80040000;
-                c.V0 = (uint)mem.ReadU32((c.V0 - 14292));
+                c.V0 = mem.ReadU32((c.V0 - 14292));
                 c.A2 = c.S4;
 
                 /* Indirect Call */
@@ -422,7 +422,7 @@ namespace Recompiled
                 mem.WriteU16((c.S0 + 124), (ushort)(c.V1));
                 goto lbl_8018DE5C;
             lbl_8018DD34:
-                c.V0 = (uint)mem.ReadU32((c.S0 + 12));
+                c.V0 = mem.ReadU32((c.S0 + 12));
                 c.A2 = (c.SP + 16);
                 // The upward probe, 7 above y, runs only while +12 is negative. A hit in bits 0 or
                 // 2 stops the upward motion.
@@ -431,13 +431,13 @@ namespace Recompiled
                 c.A0 = (uint)(short)mem.ReadU16((c.S0 + 2));
                 c.A1 = (uint)(short)mem.ReadU16((c.S0 + 6));
                 c.V0 = 0x80040000;
-                c.V0 = (uint)mem.ReadU32((c.V0 - 14404));
+                c.V0 = mem.ReadU32((c.V0 - 14404));
                 c.A1 = c.A1 - 7;
 
                 /* Indirect Call */
                 c.RA = 0x8018DD64;
                 Dispatcher.Call(c, m, c.V0);
-                c.V0 = (uint)mem.ReadU32((c.SP + 16));
+                c.V0 = mem.ReadU32((c.SP + 16));
                 c.V0 = c.V0 & 5;
                 if (c.V0 == 0) goto lbl_8018DD7C;
                 mem.WriteU32((c.S0 + 12), (0));
@@ -450,7 +450,7 @@ namespace Recompiled
                 c.A0 = (uint)(short)mem.ReadU16((c.S0 + 2));
                 c.A1 = (uint)(short)mem.ReadU16((c.S0 + 6));
                 c.V0 = 0x80040000;
-                c.V0 = (uint)mem.ReadU32((c.V0 - 14404));
+                c.V0 = mem.ReadU32((c.V0 - 14404));
                 // The probe runs 7 below y after MoveEntity. Landing happens only while +12 is
                 // positive. Landing zeroes both velocity words, loads 240 for step 3, adds the u16
                 // at SP+40 (offset 24 of the probe buffer) to y, advances the step and skips
@@ -460,10 +460,10 @@ namespace Recompiled
                 /* Indirect Call */
                 c.RA = 0x8018DDA8;
                 Dispatcher.Call(c, m, c.V0);
-                c.V0 = (uint)mem.ReadU32((c.SP + 16));
+                c.V0 = mem.ReadU32((c.SP + 16));
                 c.V0 = c.V0 & 5;
                 if (c.V0 == 0) goto lbl_8018DDF8;
-                c.V0 = (uint)mem.ReadU32((c.S0 + 12));
+                c.V0 = mem.ReadU32((c.S0 + 12));
                 if ((int)c.V0 <= 0)
                 {
                     c.V0 = 240;
@@ -541,7 +541,7 @@ namespace Recompiled
                 mem.WriteU8((c.S0 + 128), (byte)(c.V0));
                 c.V0 = c.V0 & 255;
                 if (c.V0 == 0) goto lbl_8018DFAC;
-                c.V1 = (uint)mem.ReadU32((c.S0 + 100));
+                c.V1 = mem.ReadU32((c.S0 + 100));
                 c.V0 = c.V1 << 1;
                 c.V0 = c.V0 + c.V1;
                 c.V0 = c.V0 << 2;
@@ -562,14 +562,14 @@ namespace Recompiled
             lbl_8018DEF4:
                 c.S1 = 0x80090000;
                 c.S1 = c.S1 + 29712;
-                c.V0 = (uint)mem.ReadU32((c.S1));
+                c.V0 = mem.ReadU32((c.S1));
                 // The call runs only while this word is nonzero, and clearing the word afterwards
                 // limits it to once.
                 if (c.V0 == 0) goto lbl_8018DF30;
                 c.A0 = 0x80090000;
-                c.A0 = (uint)mem.ReadU32((c.A0 + 29716));
+                c.A0 = mem.ReadU32((c.A0 + 29716));
                 c.V0 = 0x80040000;
-                c.V0 = (uint)mem.ReadU32((c.V0 - 14412));
+                c.V0 = mem.ReadU32((c.V0 - 14412));
 
                 /* Indirect Call */
                 c.RA = 0x8018DF28;
@@ -577,7 +577,7 @@ namespace Recompiled
                 mem.WriteU32((c.S1), (0));
             lbl_8018DF30:
                 c.V0 = 0x80040000;
-                c.V0 = (uint)mem.ReadU32((c.V0 - 14372));
+                c.V0 = mem.ReadU32((c.V0 - 14372));
                 c.A0 = 1660;
 
                 /* Indirect Call */
@@ -595,7 +595,7 @@ namespace Recompiled
                 c.V0 = c.V0 << 2;
                 c.V0 = c.V0 + c.A0;
                 c.V1 = 0x80040000;
-                c.V1 = (uint)mem.ReadU32((c.V1 - 14288));
+                c.V1 = mem.ReadU32((c.V1 - 14288));
                 c.V0 = c.V0 << 2;
                 goto lbl_8018DF88;
             lbl_8018DF6C:
@@ -603,14 +603,14 @@ namespace Recompiled
                 c.A0 = c.S2 & 65535;
                 c.A1 = 2;
                 c.V1 = 0x80040000;
-                c.V1 = (uint)mem.ReadU32((c.V1 - 14284));
+                c.V1 = mem.ReadU32((c.V1 - 14284));
                 c.V0 = c.A0 << 5;
             lbl_8018DF88:
                 c.V0 = c.V0 + c.V1;
                 c.V1 = 0x80040000;
-                c.V1 = (uint)mem.ReadU32((c.V1 - 14260));
+                c.V1 = mem.ReadU32((c.V1 - 14260));
                 // The first word of the chosen record is passed to BottomCornerText.
-                c.S1 = (uint)mem.ReadU32((c.V0));
+                c.S1 = mem.ReadU32((c.V0));
 
                 /* Indirect Call */
                 c.RA = 0x8018DFA0;
@@ -644,13 +644,13 @@ namespace Recompiled
                 c.RA = 0x8018DFF4;
                 Dispatcher.Call(c, m, 2149112208);
             lbl_8018DFF4:
-                c.RA = (uint)mem.ReadU32((c.SP + 88));
-                c.S5 = (uint)mem.ReadU32((c.SP + 84));
-                c.S4 = (uint)mem.ReadU32((c.SP + 80));
-                c.S3 = (uint)mem.ReadU32((c.SP + 76));
-                c.S2 = (uint)mem.ReadU32((c.SP + 72));
-                c.S1 = (uint)mem.ReadU32((c.SP + 68));
-                c.S0 = (uint)mem.ReadU32((c.SP + 64));
+                c.RA = mem.ReadU32((c.SP + 88));
+                c.S5 = mem.ReadU32((c.SP + 84));
+                c.S4 = mem.ReadU32((c.SP + 80));
+                c.S3 = mem.ReadU32((c.SP + 76));
+                c.S2 = mem.ReadU32((c.SP + 72));
+                c.S1 = mem.ReadU32((c.SP + 68));
+                c.S0 = mem.ReadU32((c.SP + 64));
                 c.SP = c.SP + 96;
                 return;
             }
