@@ -157,7 +157,7 @@ L1:;
                 c.A1 = 1;
                 c.RA = 2149371456;
                 ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
-                c.V0 = (uint)(c.V0 << 16);
+                c.V0 = c.V0 << 16;
                 c.S0 = (uint)(((int)(c.V0) >> 16));
                 c.V0 = 4294967295;
                 // The result is sign-extended from 16 bits. -1 means no index was returned, and
@@ -617,7 +617,7 @@ L5:;
             c.A0 = m.ReadU16(((c.S2 + 46)));
             c.V0 = c.A0 + 1;
             m.WriteU16(((c.S2 + 46)), (ushort)(c.V0));
-            c.V0 = (uint)(c.V1 << 16);
+            c.V0 = c.V1 << 16;
             c.V1 = (uint)(((int)(c.V0)) >> 16);
             c.V0 = (uint)(((int)(c.V1) < 73) ? 1 : 0);
             if (c.V0 != 0) {
@@ -668,7 +668,7 @@ L6:;
             c.V0 = c.V0 + 1;
             goto L15;
 L7:;
-            c.V0 = (uint)(c.V1 << 16);
+            c.V0 = c.V1 << 16;
             c.V0 = (uint)(((int)(c.V0)) >> 16);
             c.V0 = (uint)(((int)(c.V0) < 73) ? 1 : 0);
             // 8192 goes to +12020 when the signed value is below 73 and the halfword at S1+20 is
@@ -791,7 +791,7 @@ L12:;
             // word is copied forward before the new values at +132 are computed.
             c.V1 = m.ReadU32(((c.S2 + 1064)));
             c.V0 = m.ReadU16(((c.S2 + 46)));
-            c.A3 = (uint)(c.V1 << 16);
+            c.A3 = c.V1 << 16;
             c.A1 = (uint)(((int)(c.A3)) >> 16);
             // Multiply-high by this constant, add-back, a shift by 11 and a sign correction divide
             // by 3600. The shifts below rebuild q*3600 as ((8q-q)*32+q)*16 and leave the signed
@@ -803,7 +803,7 @@ L12:;
             m.WriteU16(((c.S2 + 136)), (ushort)(0));
             c.V0 = c.V0 + 1;
             m.WriteU32(((c.S2 + 1256)), c.A2);
-            c.A2 = (uint)(c.A2 << 16);
+            c.A2 = c.A2 << 16;
             c.A0 = (uint)(((int)(c.A2)) >> 16);
             c.A3 = (uint)(((int)(c.A3)) >> 31);
             c.A2 = (uint)(((int)(c.A2)) >> 31);
@@ -822,7 +822,7 @@ L12:;
             c.V0 = c.V0 + c.V1;
             c.V0 = c.V0 << 4;
             c.A1 = c.A1 - c.V0;
-            c.A1 = (uint)(c.A1 << 16);
+            c.A1 = c.A1 << 16;
             c.A1 = (uint)(((int)(c.A1)) >> 16);
             c.V0 = 5400;
             c.V0 = c.V0 - c.A1;
@@ -838,7 +838,7 @@ L12:;
             c.V0 = c.V0 + c.V1;
             c.V0 = c.V0 << 4;
             c.A0 = c.A0 - c.V0;
-            c.A0 = (uint)(c.A0 << 16);
+            c.A0 = c.A0 << 16;
             c.A0 = (uint)(((int)(c.A0)) >> 16);
             c.A0 = c.A0 + 1800;
             // +1260 becomes the remainder of the low half of +1252 plus 1800, so 100 gives 1900.
@@ -941,7 +941,7 @@ L17:;
                 c.V1 = c.A1 << 2;
                 c.V1 = c.V1 + c.A1;
                 c.V0 = c.V0 + c.V1;
-                c.V0 = (uint)(c.V0 << 16);
+                c.V0 = c.V0 << 16;
                 c.V0 = (uint)(((int)(c.V0)) >> 16);
                 c.V1 = 5400;
                 c.V1 = c.V1 - c.V0;

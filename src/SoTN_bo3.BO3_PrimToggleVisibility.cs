@@ -41,11 +41,11 @@ namespace Recompiled
                     {
                         c.A2 = 1u;
                         c.V0 = p.ReadU16(c.A0 + 0x32u);
-                        c.V0 = (uint)(c.V0 | 0x8u);
+                        c.V0 = c.V0 | 0x8u;
                     }
                     else
                     {
-                        c.A2 = 0u; c.V0 = p.ReadU16(c.A0 + 0x32u); c.V0 = (uint)(c.V0 & 0xFFF7u);
+                        c.A2 = 0u; c.V0 = p.ReadU16(c.A0 + 0x32u); c.V0 = c.V0 & 0xFFF7u;
                     }
                     p.WriteU16(c.A0 + 0x32u, (ushort)c.V0);
                     c.A0 = p.ReadU32(c.A0);
@@ -177,7 +177,7 @@ namespace Recompiled
             c.A2 = 0u;
             c.A0 = c.A0 + 0x4u;
             c.T0 = 0u;
-            c.A1 = (uint)(c.A1 & 0xFFu);
+            c.A1 = c.A1 & 0xFFu;
             while (true)
             {
                 Interrupts.Poll(c, m);
@@ -187,7 +187,7 @@ namespace Recompiled
                 {
                     Interrupts.Poll(c, m);
                     c.V0 = p.ReadU8(c.V1);
-                    c.V0 = (uint)(c.V0 - c.A1);
+                    c.V0 = c.V0 - c.A1;
                     // With an amount of 0x10, bytes 0x20, 0x10 and 0x08 become 0x10, 0 and 0, and
                     // the result is 1. An amount of 0 always returns 1.
                     if ((int)(c.V0) < 0)
@@ -196,7 +196,7 @@ namespace Recompiled
                     }
                     else
                     {
-                        c.A2 = (uint)(c.A2 | 0x1u);
+                        c.A2 = c.A2 | 0x1u;
                     }
                     p.WriteU8(c.V1, (byte)c.V0);
                     c.V1 = c.V1 + 1u;

@@ -33,10 +33,10 @@ namespace Recompiled {
             // The high byte of entity+48 picks the parameter record in S4, and that index minus 3
             // picks the timer case. For example, +48 = 0x0500 gives index 5, table offset 20 and
             // case 2.
-            c.S0 = (uint)(c.V0 >> 8);
-            c.V0 = (uint)(c.S0 << 2);
+            c.S0 = c.V0 >> 8;
+            c.V0 = c.S0 << 2;
             c.At = 2149056512;
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             c.S4 = a.ReadU32(c.At + 7436);
             if (c.V1 == 0) {
                 c.V0 = 1;
@@ -60,7 +60,7 @@ namespace Recompiled {
             Dispatcher.Call(c, m, c.V0);
             // Sign-extends the low half so that a 0xFFFF result equals -1. That result goes
             // straight to the end-of-effect call. The result is stored at +100 on both paths.
-            c.V0 = (uint)(c.V0 << 16);
+            c.V0 = c.V0 << 16;
             c.V0 = (uint)((int)c.V0 >> 16);
             c.V1 = unchecked((uint)-1);
             if (c.V0 == c.V1) {
@@ -76,12 +76,12 @@ namespace Recompiled {
             // 63, 47 or 31.
             c.V0 = (uint)(c.V1 < 9 ? 1 : 0);
             if (c.V0 == 0) {
-                c.V0 = (uint)(c.V1 << 2);
+                c.V0 = c.V1 << 2;
                 goto L5;
             }
-            c.V0 = (uint)(c.V1 << 2);
+            c.V0 = c.V1 << 2;
             c.At = 2149253120;
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             c.V0 = a.ReadU32(c.At + 18232);
             // A jump-table value that matches no label here is handed to the dispatcher, and this
             // method returns right after.
@@ -117,7 +117,7 @@ namespace Recompiled {
             a.WriteU8(c.S2 + 12, (byte)(0));
             a.WriteU16(c.S2 + 8, (ushort)(0));
             a.WriteU16(c.S2 + 10, (ushort)(0));
-            c.V0 = (uint)(c.V0 & 65527);
+            c.V0 = c.V0 & 65527;
             a.WriteU16(c.S2 + 50, (ushort)c.V0);
             goto L15;
         L3:;
@@ -129,15 +129,15 @@ namespace Recompiled {
             c.S6 = 0;
             // Slot address is base + index*52, built by shifts and adds: 3x, 12x, 13x, then 52x.
             // Slot index 5 gives 260 bytes past the base.
-            c.V1 = (uint)(c.V0 << 1);
-            c.V1 = (uint)(c.V1 + c.V0);
-            c.V1 = (uint)(c.V1 << 2);
-            c.V1 = (uint)(c.V1 + c.V0);
-            c.V1 = (uint)(c.V1 << 2);
+            c.V1 = c.V0 << 1;
+            c.V1 = c.V1 + c.V0;
+            c.V1 = c.V1 << 2;
+            c.V1 = c.V1 + c.V0;
+            c.V1 = c.V1 << 2;
             c.V0 = 2148007936;
-            c.V0 = (uint)(c.V0 | 28628);
+            c.V0 = c.V0 | 28628;
             c.V0 = c.V0 + 24;
-            c.S2 = (uint)(c.V1 + c.V0);
+            c.S2 = c.V1 + c.V0;
             // Walks the slot chain through the link word at slot+0. The slot whose link is 0 is
             // blanked rather than seeded, and that ends the walk. S6 counts the seeded slots.
             while (true) {
@@ -145,12 +145,12 @@ namespace Recompiled {
                 c.V0 = a.ReadU16(c.S4 + 8);
                 a.WriteU16(c.S2 + 50, (ushort)c.V0);
                 c.V0 = 2147942400;
-                c.V0 = (uint)(c.V0 | 25264);
+                c.V0 = c.V0 | 25264;
                 c.V0 = c.V0 + 76;
                 c.V0 = a.ReadU16(c.V0);
                 c.V1 = a.ReadU16(c.S4 + 6);
                 c.A0 = a.ReadU32(c.S2);
-                c.V0 = (uint)(c.V0 + c.V1);
+                c.V0 = c.V0 + c.V1;
                 // The terminal slot still receives +50 and +38 before it is blanked.
                 if (c.A0 == 0) {
                     a.WriteU16(c.S2 + 38, (ushort)c.V0);
@@ -169,11 +169,11 @@ namespace Recompiled {
                 // negative types and types of 14 or more leave the velocity untouched.
                 c.V0 = (uint)(c.V1 < 14 ? 1 : 0);
                 if (c.V0 == 0) {
-                    c.V0 = (uint)(c.V1 << 2);
+                    c.V0 = c.V1 << 2;
                 } else {
-                    c.V0 = (uint)(c.V1 << 2);
+                    c.V0 = c.V1 << 2;
                     c.At = 2149253120;
-                    c.At = (uint)(c.At + c.V0);
+                    c.At = c.At + c.V0;
                     c.V0 = a.ReadU32(c.At + 18272);
                     switchValue_1 = c.V0;
                     if (switchValue_1 <= 2149373040) {
@@ -222,10 +222,10 @@ namespace Recompiled {
                     // The low 16 bits of rand serve as the angle. A shift of 2 or 3 scales the
                     // speed by 4 or 8. The y velocity is negated, so a positive sine moves the
                     // slot toward smaller y.
-                    c.S1 = (uint)(c.S0 << 16);
+                    c.S1 = c.S0 << 16;
                     c.S1 = (uint)((int)c.S1 >> 16);
                     c.A0 = c.S1;
-                    c.S0 = (uint)(c.S0 & 1);
+                    c.S0 = c.S0 & 1;
                     c.S0 = c.S0 + 2;
                     c.RA = 2149372708;
                     SoTN_main.rcos(c, m);
@@ -242,56 +242,56 @@ namespace Recompiled {
                     SoTN_main.rand(c, m);
                     // For each axis, (r&511)-256 spans -256..255. After <<8 that is -65536..65280,
                     // just under one pixel per frame either way.
-                    c.V0 = (uint)(c.V0 & 511);
+                    c.V0 = c.V0 & 511;
                     c.V0 = c.V0 - 256;
-                    c.V0 = (uint)(c.V0 << 8);
+                    c.V0 = c.V0 << 8;
                     a.WriteU32(c.S2 + 24, c.V0);
                     c.RA = 2149372764;
                     SoTN_main.rand(c, m);
-                    c.V0 = (uint)(c.V0 & 511);
+                    c.V0 = c.V0 & 511;
                     c.V0 = c.V0 - 256;
-                    c.V0 = (uint)(c.V0 << 8);
+                    c.V0 = c.V0 << 8;
                     goto L13;
                 L8:;
                     c.RA = 2149372788;
                     SoTN_main.rand(c, m);
                     // (2r - 32768)>>1 equals r - 16384, so r = 0 gives -16384, which is -0.25 px
                     // per frame.
-                    c.V0 = (uint)(c.V0 << 1);
+                    c.V0 = c.V0 << 1;
                     c.V1 = 4294934528;
-                    c.V0 = (uint)(c.V0 + c.V1);
+                    c.V0 = c.V0 + c.V1;
                     c.V0 = (uint)((int)c.V0 >> 1);
                     a.WriteU32(c.S2 + 24, c.V0);
                     c.RA = 2149372812;
                     SoTN_main.rand(c, m);
-                    c.V0 = (uint)(c.V0 & 16383);
+                    c.V0 = c.V0 & 16383;
                     c.A0 = a.ReadU32(c.S2 + 24);
                     c.V1 = a.ReadU32(c.S2 + 16);
                     c.V0 = 0U - c.V0;
                     a.WriteU32(c.S2 + 28, c.V0);
                     // x += 19*vx, which starts the slot 19 frames along its path. With vx =
                     // -16384, x moves by -311296, which is -4.75 px.
-                    c.V0 = (uint)(c.A0 << 2);
-                    c.V0 = (uint)(c.V0 + c.A0);
-                    c.V0 = (uint)(c.V0 << 2);
-                    c.V0 = (uint)(c.V0 - c.A0);
-                    c.V0 = (uint)(c.V0 + c.V1);
+                    c.V0 = c.A0 << 2;
+                    c.V0 = c.V0 + c.A0;
+                    c.V0 = c.V0 << 2;
+                    c.V0 = c.V0 - c.A0;
+                    c.V0 = c.V0 + c.V1;
                     a.WriteU32(c.S2 + 16, c.V0);
                     c.RA = 2149372860;
                     SoTN_main.rand(c, m);
-                    c.V0 = (uint)(c.V0 & 7);
+                    c.V0 = c.V0 & 7;
                     // The y offset spans -3..+4. The lifetime at +36 spans 16..31 frames, because
                     // L10 adds 16.
-                    c.V0 = (uint)(c.S5 + c.V0);
+                    c.V0 = c.S5 + c.V0;
                     c.V0 = c.V0 - 3;
                     a.WriteU16(c.S2 + 22, (ushort)c.V0);
                     c.RA = 2149372880;
                     SoTN_main.rand(c, m);
-                    c.V0 = (uint)(c.V0 & 15);
+                    c.V0 = c.V0 & 15;
                     goto L10;
                 L9:;
                     c.V0 = 2147942400;
-                    c.V0 = (uint)(c.V0 | 25264);
+                    c.V0 = c.V0 | 25264;
                     c.V0 = c.V0 + 60;
                     c.V0 = a.ReadU16(c.V0);
                     // This global halfword chooses an x offset of -12 or +12 px.
@@ -303,38 +303,38 @@ namespace Recompiled {
                     }
                     c.RA = 2149372920;
                     SoTN_main.rand(c, m);
-                    c.V0 = (uint)(c.V0 << 2);
+                    c.V0 = c.V0 << 2;
                     c.V1 = 4294901760;
-                    c.V0 = (uint)(c.V0 + c.V1);
+                    c.V0 = c.V0 + c.V1;
                     a.WriteU32(c.S2 + 24, c.V0);
                     c.RA = 2149372940;
                     SoTN_main.rand(c, m);
-                    c.V0 = (uint)(c.V0 & 16383);
+                    c.V0 = c.V0 & 16383;
                     c.V1 = a.ReadU32(c.S2 + 24);
                     c.A0 = a.ReadU32(c.S2 + 16);
                     c.V0 = 0U - c.V0;
                     a.WriteU32(c.S2 + 28, c.V0);
                     // x += 35*vx + (S0<<16), and then vx is quartered by an arithmetic shift. The
                     // lifetime spans 16..47.
-                    c.V0 = (uint)(c.V1 << 3);
-                    c.V0 = (uint)(c.V0 + c.V1);
-                    c.V0 = (uint)(c.V0 << 2);
-                    c.V0 = (uint)(c.V0 - c.V1);
-                    c.V1 = (uint)(c.S0 << 16);
-                    c.V0 = (uint)(c.V0 + c.V1);
+                    c.V0 = c.V1 << 3;
+                    c.V0 = c.V0 + c.V1;
+                    c.V0 = c.V0 << 2;
+                    c.V0 = c.V0 - c.V1;
+                    c.V1 = c.S0 << 16;
+                    c.V0 = c.V0 + c.V1;
                     c.V1 = a.ReadU32(c.S2 + 24);
-                    c.V0 = (uint)(c.V0 + c.A0);
+                    c.V0 = c.V0 + c.A0;
                     a.WriteU32(c.S2 + 16, c.V0);
                     c.V1 = (uint)((int)c.V1 >> 2);
                     a.WriteU32(c.S2 + 24, c.V1);
                     c.RA = 2149373008;
                     SoTN_main.rand(c, m);
-                    c.V0 = (uint)(c.V0 & 31);
-                    c.V0 = (uint)(c.S5 - c.V0);
+                    c.V0 = c.V0 & 31;
+                    c.V0 = c.S5 - c.V0;
                     a.WriteU16(c.S2 + 22, (ushort)c.V0);
                     c.RA = 2149373024;
                     SoTN_main.rand(c, m);
-                    c.V0 = (uint)(c.V0 & 31);
+                    c.V0 = c.V0 & 31;
                 L10:;
                     c.V0 = c.V0 + 16;
                     a.WriteU16(c.S2 + 36, (ushort)c.V0);
@@ -342,14 +342,14 @@ namespace Recompiled {
                 L11:;
                     c.RA = 2149373048;
                     SoTN_main.rand(c, m);
-                    c.V0 = (uint)(c.V0 & 15);
-                    c.V0 = (uint)(c.S7 + c.V0);
+                    c.V0 = c.V0 & 15;
+                    c.V0 = c.S7 + c.V0;
                     c.V0 = c.V0 - 7;
                     a.WriteU16(c.S2 + 18, (ushort)c.V0);
                     c.RA = 2149373068;
                     SoTN_main.rand(c, m);
-                    c.V0 = (uint)(c.V0 & 31);
-                    c.V0 = (uint)(c.S5 - c.V0);
+                    c.V0 = c.V0 & 31;
+                    c.V0 = c.S5 - c.V0;
                     a.WriteU16(c.S2 + 22, (ushort)c.V0);
                     c.RA = 2149373084;
                     SoTN_main.rand(c, m);
@@ -357,12 +357,12 @@ namespace Recompiled {
                     // The lifetime is 15 + 2*slot order, so slot 0 gets 15 and slot 3 gets 21. vx
                     // is copied from the word at +8 of the structure that entity+140 points to.
                     c.V1 = 4294901760;
-                    c.V1 = (uint)(c.V1 | 16384);
-                    c.V0 = (uint)(c.V0 & 32767);
-                    c.V1 = (uint)(c.V1 - c.V0);
+                    c.V1 = c.V1 | 16384;
+                    c.V0 = c.V0 & 32767;
+                    c.V1 = c.V1 - c.V0;
                     a.WriteU32(c.S2 + 28, c.V1);
                     c.V1 = a.ReadU32(c.S3 + 140);
-                    c.V0 = (uint)(c.S6 << 1);
+                    c.V0 = c.S6 << 1;
                     c.V1 = a.ReadU32(c.V1 + 8);
                     c.V0 = c.V0 + 15;
                     a.WriteU16(c.S2 + 36, (ushort)c.V0);
@@ -371,28 +371,28 @@ namespace Recompiled {
                 L12:;
                     c.RA = 2149373140;
                     SoTN_main.rand(c, m);
-                    c.V0 = (uint)(c.V0 & 31);
-                    c.V0 = (uint)(c.S7 + c.V0);
+                    c.V0 = c.V0 & 31;
+                    c.V0 = c.S7 + c.V0;
                     c.V0 = c.V0 - 16;
                     a.WriteU16(c.S2 + 18, (ushort)c.V0);
                     c.RA = 2149373160;
                     SoTN_main.rand(c, m);
-                    c.V0 = (uint)(c.V0 & 31);
-                    c.V0 = (uint)(c.S5 + c.V0);
+                    c.V0 = c.V0 & 31;
+                    c.V0 = c.S5 + c.V0;
                     c.V0 = c.V0 - 20;
                     a.WriteU16(c.S2 + 22, (ushort)c.V0);
                     c.RA = 2149373180;
                     // One random index picks matching entries from two 32-word tables 128 bytes
                     // apart. vx comes from the first table and vy from the second.
                     SoTN_main.rand(c, m);
-                    c.V0 = (uint)(c.V0 & 31);
-                    c.V0 = (uint)(c.V0 << 2);
+                    c.V0 = c.V0 & 31;
+                    c.V0 = c.V0 << 2;
                     c.At = 2149384192;
-                    c.At = (uint)(c.At + c.V0);
+                    c.At = c.At + c.V0;
                     c.V1 = a.ReadU32(c.At + 16664);
                     a.WriteU32(c.S2 + 24, c.V1);
                     c.At = 2149384192;
-                    c.At = (uint)(c.At + c.V0);
+                    c.At = c.At + c.V0;
                     c.V0 = a.ReadU32(c.At + 16792);
                 L13:;
                     a.WriteU32(c.S2 + 28, c.V0);
@@ -427,12 +427,12 @@ namespace Recompiled {
             // straight to the slot walk.
             c.V0 = (uint)(c.V1 < 9 ? 1 : 0);
             if (c.V0 == 0) {
-                c.V0 = (uint)(c.V1 << 2);
+                c.V0 = c.V1 << 2;
                 goto L21;
             }
-            c.V0 = (uint)(c.V1 << 2);
+            c.V0 = c.V1 << 2;
             c.At = 2149253120;
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             c.V0 = a.ReadU32(c.At + 18328);
             uint switchValue_2 = c.V0;
             if (switchValue_2 != 2149373372) {
@@ -451,7 +451,7 @@ namespace Recompiled {
             c.V0 = a.ReadU16(c.S3 + 124);
             c.V0 = c.V0 - 1;
             a.WriteU16(c.S3 + 124, (ushort)c.V0);
-            c.V0 = (uint)(c.V0 << 16);
+            c.V0 = c.V0 << 16;
             if (c.V0 == 0) {
                 goto L26;
             }
@@ -461,7 +461,7 @@ namespace Recompiled {
             a.WriteU16(c.S3 + 124, (ushort)c.V0);
             // The sign-extended count left in A2 is used by L29. A3 becomes 1 below 9, otherwise
             // 2.
-            c.V0 = (uint)(c.V0 << 16);
+            c.V0 = c.V0 << 16;
             c.V0 = (uint)((int)c.V0 >> 16);
             if (c.V0 != 0) {
                 c.A2 = c.V0;
@@ -475,7 +475,7 @@ namespace Recompiled {
             a.WriteU8(c.S2 + 12, (byte)(0));
             a.WriteU16(c.S2 + 8, (ushort)(0));
             a.WriteU16(c.S2 + 10, (ushort)(0));
-            c.V0 = (uint)(c.V0 & 65527);
+            c.V0 = c.V0 & 65527;
             a.WriteU16(c.S2 + 50, (ushort)c.V0);
             goto L31;
         L20:;
@@ -488,15 +488,15 @@ namespace Recompiled {
             }
         L21:;
             c.V0 = a.ReadU32(c.S3 + 100);
-            c.V1 = (uint)(c.V0 << 1);
-            c.V1 = (uint)(c.V1 + c.V0);
-            c.V1 = (uint)(c.V1 << 2);
-            c.V1 = (uint)(c.V1 + c.V0);
-            c.V1 = (uint)(c.V1 << 2);
+            c.V1 = c.V0 << 1;
+            c.V1 = c.V1 + c.V0;
+            c.V1 = c.V1 << 2;
+            c.V1 = c.V1 + c.V0;
+            c.V1 = c.V1 << 2;
             c.V0 = 2148007936;
-            c.V0 = (uint)(c.V0 | 28628);
+            c.V0 = c.V0 | 28628;
             c.V0 = c.V0 + 24;
-            c.S2 = (uint)(c.V1 + c.V0);
+            c.S2 = c.V1 + c.V0;
         L22:;
             Interrupts.Poll(c, m);
             c.V0 = a.ReadU32(c.S2);
@@ -513,12 +513,12 @@ namespace Recompiled {
             // Types out of range only republish the position.
             c.V0 = (uint)(c.V1 < 10 ? 1 : 0);
             if (c.V0 == 0) {
-                c.V0 = (uint)(c.V1 << 2);
+                c.V0 = c.V1 << 2;
                 goto L30;
             }
-            c.V0 = (uint)(c.V1 << 2);
+            c.V0 = c.V1 << 2;
             c.At = 2149253120;
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             c.V0 = a.ReadU32(c.At + 18368);
             switchValue_2 = c.V0;
             if (switchValue_2 <= 2149373780) {
@@ -549,13 +549,13 @@ namespace Recompiled {
             c.A0 = a.ReadU32(c.S2 + 28);
             c.V1 = a.ReadU32(c.S2 + 16);
             c.A1 = a.ReadU32(c.S2 + 24);
-            c.V0 = (uint)(c.V0 + c.A0);
+            c.V0 = c.V0 + c.A0;
             a.WriteU32(c.S2 + 20, c.V0);
             // Each of the bytes +4..+6 drops by 6, since adding 250 wraps mod 256. The next case
             // drops them by 3 instead. It also adds 10240 (0.15625 px) to vy after y has moved
             // with the old vy.
             c.V0 = a.ReadU8(c.S2 + 4);
-            c.V1 = (uint)(c.V1 + c.A1);
+            c.V1 = c.V1 + c.A1;
             a.WriteU32(c.S2 + 16, c.V1);
             c.V1 = a.ReadU8(c.S2 + 5);
             c.V0 = c.V0 + 250;
@@ -570,11 +570,11 @@ namespace Recompiled {
             c.V0 = a.ReadU32(c.S2 + 20);
             c.V1 = a.ReadU32(c.S2 + 28);
             c.A0 = a.ReadU32(c.S2 + 24);
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V0 + c.V1;
             a.WriteU32(c.S2 + 20, c.V0);
             c.V0 = a.ReadU32(c.S2 + 16);
             c.V1 = a.ReadU32(c.S2 + 28);
-            c.V0 = (uint)(c.V0 + c.A0);
+            c.V0 = c.V0 + c.A0;
             a.WriteU32(c.S2 + 16, c.V0);
             c.V0 = a.ReadU8(c.S2 + 4);
             c.V1 = c.V1 + 10240;
@@ -610,20 +610,20 @@ namespace Recompiled {
             c.V0 = a.ReadU16(c.S2 + 36);
             c.V0 = c.V0 - 1;
             a.WriteU16(c.S2 + 36, (ushort)c.V0);
-            c.V0 = (uint)(c.V0 << 16);
+            c.V0 = c.V0 << 16;
             if (c.V0 == 0) {
                 c.V0 = a.ReadU16(c.S2 + 50);
-                c.V0 = (uint)(c.V0 | 8);
+                c.V0 = c.V0 | 8;
                 a.WriteU16(c.S2 + 50, (ushort)c.V0);
             }
             c.V0 = a.ReadU32(c.S2 + 16);
             c.V1 = a.ReadU32(c.S2 + 24);
             c.A0 = a.ReadU32(c.S2 + 28);
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V0 + c.V1;
             a.WriteU32(c.S2 + 16, c.V0);
             c.V0 = a.ReadU32(c.S2 + 20);
             c.V1 = a.ReadU32(c.S2 + 28);
-            c.V0 = (uint)(c.V0 + c.A0);
+            c.V0 = c.V0 + c.A0;
             c.V1 = c.V1 + 5120;
             a.WriteU32(c.S2 + 20, c.V0);
             a.WriteU32(c.S2 + 28, c.V1);
@@ -634,35 +634,35 @@ namespace Recompiled {
             // Only y moves here. The flag is set once the lifetime drops below zero, one frame
             // later than in the case above.
             c.V1 = a.ReadU16(c.S2 + 36);
-            c.V0 = (uint)(c.V0 + c.A0);
+            c.V0 = c.V0 + c.A0;
             c.V1 = c.V1 - 1;
             a.WriteU16(c.S2 + 36, (ushort)c.V1);
-            c.V1 = (uint)(c.V1 << 16);
+            c.V1 = c.V1 << 16;
             if ((int)c.V1 >= 0) {
                 a.WriteU32(c.S2 + 20, c.V0);
                 goto L30;
             }
             a.WriteU32(c.S2 + 20, c.V0);
             c.V0 = a.ReadU16(c.S2 + 50);
-            c.V0 = (uint)(c.V0 | 8);
+            c.V0 = c.V0 | 8;
             a.WriteU16(c.S2 + 50, (ushort)c.V0);
             goto L30;
         L29:;
             c.V0 = a.ReadU32(c.S2 + 16);
             c.V1 = a.ReadU32(c.S2 + 24);
             c.A0 = a.ReadU32(c.S2 + 28);
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V0 + c.V1;
             a.WriteU32(c.S2 + 16, c.V0);
             c.V0 = a.ReadU32(c.S2 + 20);
             c.V1 = a.ReadU32(c.S2 + 28);
-            c.V0 = (uint)(c.V0 + c.A0);
+            c.V0 = c.V0 + c.A0;
             a.WriteU32(c.S2 + 20, c.V0);
             // Drag: vy -= vy>>5, so -65536 becomes -63488. When A2&7 is 0, vx halves and vy
             // halves, or vy is quartered when bit 5 of A2 is set. Both paths write A3 into +12 and
             // +13.
             c.V0 = (uint)((int)c.V1 >> 5);
-            c.V1 = (uint)(c.V1 - c.V0);
-            c.V0 = (uint)(c.A2 & 7);
+            c.V1 = c.V1 - c.V0;
+            c.V0 = c.A2 & 7;
             if (c.V0 != 0) {
                 a.WriteU32(c.S2 + 28, c.V1);
             } else {
@@ -673,7 +673,7 @@ namespace Recompiled {
                 a.WriteU32(c.S2 + 24, c.V0);
                 c.V0 = (uint)((int)c.V1 >> 1);
                 a.WriteU32(c.S2 + 28, c.V0);
-                c.V0 = (uint)(c.A2 & 32);
+                c.V0 = c.A2 & 32;
                 if (c.V0 == 0) {
                     c.V0 = (uint)((int)c.V1 >> 2);
                 } else {

@@ -170,7 +170,7 @@ namespace Recompiled {
           c.V0 = memory.ReadU8(c.V1 + 0);
           // Each channel drops by the low byte of A1 and is clamped at 0. A result of exactly 0
           // still counts as not underflowed.
-          c.V0 = (uint)(c.V0 - c.A1);
+          c.V0 = c.V0 - c.A1;
           if ((int)c.V0 < 0) {
             c.V0 = 0;
           } else {

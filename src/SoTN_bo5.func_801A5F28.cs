@@ -34,7 +34,7 @@ namespace Recompiled {
             c.V0 = c.V0 - 1u;
             } else {
             // The stored word becomes the target itself, sign-extended from 16 bits.
-            c.V0 = (uint)(c.A0 << 16);
+            c.V0 = c.A0 << 16;
             c.V0 = (uint)((int)c.V0 >> (int)unchecked((uint)16));
             }
             }

@@ -808,7 +808,7 @@ public static partial class SoTN_bo5
         c.V0 = c.V0 + 1u;
         c.At = 2148073472u;
         a.WriteU32((c.At + 30904u), c.V0);
-        c.V0 = (uint)(c.V0 >> 24);
+        c.V0 = c.V0 >> 24;
     }
 
 #if false // Left out of the build (see README): needs BO5_Update_Impl, which nothing defines

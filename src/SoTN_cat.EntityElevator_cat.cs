@@ -107,12 +107,12 @@ public static partial class SoTN_cat
                 c.V1 = 0x80070000;
                 c.V1 = (uint)p.ReadU16(c.V1 + 0x3092);
                 c.A0 = (uint)p.ReadU16(c.S0 + 0x86);
-                c.V0 = (uint)(c.V0 + c.V1);
+                c.V0 = c.V0 + c.V1;
                 // +0x86 still holds last frame's sum, because it is refreshed at the end. A1 is
                 // therefore how far +0x06 plus the halfword at 0x80073092 moved this frame. A
                 // positive delta is always applied and zero is skipped. A negative delta is
                 // applied only when bit 2 of the word at 0x80072F20 is clear.
-                c.A1 = (uint)(c.V0 - c.A0);
+                c.A1 = c.V0 - c.A0;
                 c.V0 = c.A1 << 16;
                 c.V0 = (uint)((int)c.V0 >> 16);
                 if ((int)c.V0 <= 0)
@@ -138,8 +138,8 @@ public static partial class SoTN_cat
                 c.V0 = (uint)((0x80090000 + 0x748E) & 0xffffffffUL);
                 c.V1 = (uint)p.ReadU16(c.S2 + 6);
                 c.A0 = (uint)p.ReadU16(c.V0);
-                c.V1 = (uint)(c.A1 + c.V1);
-                c.A0 = (uint)(c.A1 + c.A0);
+                c.V1 = c.A1 + c.V1;
+                c.A0 = c.A1 + c.A0;
                 p.WriteU16(c.S2 + 6, (ushort)c.V1);
                 p.WriteU16(c.V0, (ushort)c.A0);
             }
@@ -163,7 +163,7 @@ public static partial class SoTN_cat
             }
 
             c.V1 = (uint)p.ReadU16(c.S0 + 0x80);
-            c.V0 = (uint)(c.V1 & 0xF);
+            c.V0 = c.V1 & 0xF;
 
             if (c.V0 == 0)
             {
@@ -172,7 +172,7 @@ public static partial class SoTN_cat
             else
             {
                 c.A0 = c.S0;
-                c.V0 = (uint)(c.V1 & 0xF0);
+                c.V0 = c.V1 & 0xF0;
 
                 if (c.V0 == 0)
                 {
@@ -182,7 +182,7 @@ public static partial class SoTN_cat
 
                 c.A1 = (uint)(0 + 0x10);
                 // Bit 0x10 joins the flags only while a negated step sequence runs.
-                c.A3 = (uint)(c.A3 | 0x10);
+                c.A3 = c.A3 | 0x10;
             }
 
             c.A1 = (uint)(0 + 0x10);
@@ -194,7 +194,7 @@ public static partial class SoTN_cat
             // stored at +0x7C for next frame.
             GetPlayerCollisionWith_cat(c, m);
             c.V1 = (uint)p.ReadU16(c.S0 + 0x80);
-            c.A0 = (uint)(c.V1 & 0xF);
+            c.A0 = c.V1 & 0xF;
 
             if (c.A0 == 0)
             {
@@ -203,19 +203,19 @@ public static partial class SoTN_cat
             else
             {
                 c.S1 = c.V0;
-                c.V0 = (uint)(c.V1 & 0xF0);
+                c.V0 = c.V1 & 0xF0;
 
                 if (c.V0 == 0)
                 {
-                    c.V0 = (uint)(c.A0 << 1);
+                    c.V0 = c.A0 << 1;
                 }
                 else
                 {
                     // Steps come from the table copied to the stack. Nibble n reads SP+0x0E+2n, so
                     // a count running 8..1 uses entries 8..1, and bit 0x10 negates the step.
                     // Example: +0x80 = 0x13 reads the halfword at SP+0x14 and subtracts it.
-                    c.V0 = (uint)(c.A0 << 1);
-                    c.V0 = (uint)(c.SP + c.V0);
+                    c.V0 = c.A0 << 1;
+                    c.V0 = c.SP + c.V0;
                     c.V0 = (uint)p.ReadU16(c.V0 + 14);
                     c.A1 = 0u - c.V0;
 
@@ -224,24 +224,24 @@ public static partial class SoTN_cat
 
                 // When no bits above the nibble are set, shifting left 16 and arithmetically right
                 // 15 doubles the count into the same table offset.
-                c.V0 = (uint)(c.V1 << 16);
+                c.V0 = c.V1 << 16;
                 c.V0 = (uint)((int)c.V0 >> 15);
-                c.V0 = (uint)(c.SP + c.V0);
+                c.V0 = c.SP + c.V0;
                 c.A1 = (uint)p.ReadU16(c.V0 + 14);
 
                 L2:
                 c.V0 = (uint)p.ReadU16(c.S0 + 6);
-                c.V0 = (uint)(c.A1 + c.V0);
+                c.V0 = c.A1 + c.V0;
                 p.WriteU16(c.S0 + 6, (ushort)c.V0);
-                c.V0 = (uint)(c.S1 & 4);
+                c.V0 = c.S1 & 4;
 
                 if (c.V0 != 0)
                 {
                     c.V0 = (uint)((0x80090000 + 0x748E) & 0xffffffffUL);
                     c.V1 = (uint)p.ReadU16(c.S2 + 6);
                     c.A0 = (uint)p.ReadU16(c.V0);
-                    c.V1 = (uint)(c.A1 + c.V1);
-                    c.A0 = (uint)(c.A1 + c.A0);
+                    c.V1 = c.A1 + c.V1;
+                    c.A0 = c.A1 + c.A0;
                     p.WriteU16(c.S2 + 6, (ushort)c.V1);
                     p.WriteU16(c.V0, (ushort)c.A0);
                 }
@@ -253,7 +253,7 @@ public static partial class SoTN_cat
                 p.WriteU16(c.S0 + 0x80, (ushort)c.V0);
             }
 
-            c.V0 = (uint)(c.S1 & 4);
+            c.V0 = c.S1 & 4;
 
             if (c.V0 == 0)
             {
@@ -277,21 +277,21 @@ public static partial class SoTN_cat
                 // sequence is running, and the signed halfword at 0x800733E6 is positive.
                 if (c.V1 == c.V0)
                 {
-                    c.V0 = (uint)(c.S1 & 2);
+                    c.V0 = c.S1 & 2;
                     goto L4;
                 }
 
-                c.V0 = (uint)(c.S1 & 2);
+                c.V0 = c.S1 & 2;
                 c.V0 = (uint)p.ReadU16(c.S0 + 0x80);
-                c.V0 = (uint)(c.V0 & 0xF);
+                c.V0 = c.V0 & 0xF;
 
                 if (c.V0 != 0)
                 {
-                    c.V0 = (uint)(c.S1 & 2);
+                    c.V0 = c.S1 & 2;
                     goto L4;
                 }
 
-                c.V0 = (uint)(c.S1 & 2);
+                c.V0 = c.S1 & 2;
                 c.V0 = (uint)(short)p.ReadU16(c.S2 + 0xE);
                 if ((int)c.V0 <= 0)
                 {
@@ -319,13 +319,13 @@ public static partial class SoTN_cat
             }
 
             L3:
-            c.V0 = (uint)(c.S1 & 2);
+            c.V0 = c.S1 & 2;
 
             L4:
             if (c.V0 != 0)
             {
                 c.V0 = (uint)p.ReadU16(c.S0 + 0x80);
-                c.V0 = (uint)(c.V0 & 0xF);
+                c.V0 = c.V0 & 0xF;
 
                 // Result bit 2 with no sequence running starts the negated sequence at 0x18.
                 if (c.V0 != 0)
@@ -360,12 +360,12 @@ public static partial class SoTN_cat
         c.V0 = (uint)p.ReadU16(c.S0 + 0x02);
         c.V1 = 0x80070000;
         c.V1 = (uint)p.ReadU16(c.V1 + 0x308E);
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 + c.V1;
         p.WriteU16(c.S0 + 0x84, (ushort)c.V0);
         c.V0 = (uint)p.ReadU16(c.S0 + 0x06);
         c.V1 = 0x80070000;
         c.V1 = (uint)p.ReadU16(c.V1 + 0x3092);
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 + c.V1;
         p.WriteU16(c.S0 + 0x86, (ushort)c.V0);
         c.RA = p.ReadU32(c.SP + 0x34);
         c.S2 = p.ReadU32(c.SP + 0x30);
@@ -427,36 +427,36 @@ public static partial class SoTN_cat
             c.A1 = (uint)0 + 0x3;
             c.RA = 0x801B90FC;
             Dispatcher.Call(c, m, c.V0);
-            c.V0 = (uint)(c.V0 << 16);
+            c.V0 = c.V0 << 16;
             c.A1 = (uint)((int)c.V0 >> 16);
             c.V0 = 0xFFFFFFFF;
             // −1 from the function at 0x8003C7B8 means no slot was handed out, and the debris
             // destroys itself without drawing.
             if (c.A1 == c.V0)
             {
-                c.V0 = (uint)(c.A1 << 1);
+                c.V0 = c.A1 << 1;
                 goto L1;
             }
             else
             {
-                c.V0 = (uint)(c.A1 << 1);
-                c.V0 = (uint)(c.V0 + c.A1);
+                c.V0 = c.A1 << 1;
+                c.V0 = c.V0 + c.A1;
                 // The shift-and-add chain multiplies the slot index by 52: 2n+n = 3n, shifted by 2
                 // gives 12n, plus n gives 13n, shifted by 2 gives 52n. Slot 2 gives 0x80086FEC +
                 // 0x68 = 0x80087054. 52 bytes is also how much is copied per frame in steps 1 and
                 // 2.
-                c.V0 = (uint)(c.V0 << 2);
-                c.V0 = (uint)(c.V0 + c.A1);
-                c.V0 = (uint)(c.V0 << 2);
+                c.V0 = c.V0 << 2;
+                c.V0 = c.V0 + c.A1;
+                c.V0 = c.V0 << 2;
                 c.V1 = (uint)((0x80080000 + 0x6FEC) & 0xffffffffUL);
-                c.S0 = (uint)(c.V0 + c.V1);
+                c.S0 = c.V0 + c.V1;
                 c.A0 = c.S0;
                 c.V0 = p.ReadU32(c.S1 + 0x34);
                 c.V1 = (uint)0 + 0x800000;
                 // +0x64 keeps the slot index and +0x7C the slot address that later steps use.
                 p.WriteU32(c.S1 + 0x64, c.A1);
                 p.WriteU32(c.S1 + 0x7C, c.S0);
-                c.V0 = (uint)(c.V0 | c.V1);
+                c.V0 = c.V0 | c.V1;
                 p.WriteU32(c.S1 + 0x34, c.V0);
                 c.RA = 0x801B914C;
                 UnkPolyFunc2_cat(c, m);
@@ -465,9 +465,9 @@ public static partial class SoTN_cat
                 c.V0 = (uint)0 + 0x5C;
                 p.WriteU16(c.S0 + 0x0E, (ushort)c.V0);
                 c.V0 = (uint)p.ReadU16(c.S1 + 0x30);
-                c.V0 = (uint)(c.V0 << 1);
+                c.V0 = c.V0 << 1;
                 c.At = 0x80180000;
-                c.At = (uint)(c.At + c.V0);
+                c.At = c.At + c.V0;
                 c.V0 = (uint)p.ReadU8(c.At + 0x1518);
                 c.V1 = c.V0 + 0xF;
                 // Two bytes per entry of the table at 0x80181518, selected by +0x30. The four byte
@@ -478,9 +478,9 @@ public static partial class SoTN_cat
                 p.WriteU8(c.S0 + 0x30, (byte)c.V1);
                 p.WriteU8(c.S0 + 0x18, (byte)c.V1);
                 c.V0 = (uint)p.ReadU16(c.S1 + 0x30);
-                c.V0 = (uint)(c.V0 << 1);
+                c.V0 = c.V0 << 1;
                 c.At = 0x80180000;
-                c.At = (uint)(c.At + c.V0);
+                c.At = c.At + c.V0;
                 c.V0 = (uint)p.ReadU8(c.At + 0x1519);
                 c.V1 = c.V0 + 0xF;
                 p.WriteU8(c.S0 + 0x19, (byte)c.V1);
@@ -573,10 +573,10 @@ public static partial class SoTN_cat
         c.V0 = p.ReadU32(c.A3);
         p.WriteU32(c.A2, c.V0);
         // Position arguments are sign-extended 16-bit values: x, and y+2.
-        c.A0 = (uint)(c.S3 << 16);
+        c.A0 = c.S3 << 16;
         c.A0 = (uint)((int)c.A0 >> 16);
         c.A1 = c.S2 + 2;
-        c.A1 = (uint)(c.A1 << 16);
+        c.A1 = c.A1 << 16;
         c.A1 = (uint)((int)c.A1 >> 16);
         c.V0 = (uint)0 + 0x15E;
         p.WriteU16(c.S0 + 0x0E, (ushort)c.V0);
@@ -616,7 +616,7 @@ public static partial class SoTN_cat
             // Contact replaces the velocity with 0xFFFE4000 (−0x1C000) and advances to step 2.
             c.V1 = 0xFFFE0000;
             c.V0 = (uint)p.ReadU16(c.S1 + 0x2C);
-            c.V1 = (uint)(c.V1 | 0x4000);
+            c.V1 = c.V1 | 0x4000;
             p.WriteU32(c.S1 + 0x0C, c.V1);
             c.V0 = c.V0 + 0x1;
             p.WriteU16(c.S1 + 0x2C, (ushort)c.V0);
@@ -691,9 +691,9 @@ public static partial class SoTN_cat
         c.A2 = c.A2 + 0x10;
         c.V0 = p.ReadU32(c.A3);
         p.WriteU32(c.A2, c.V0);
-        c.A0 = (uint)(c.S3 << 16);
+        c.A0 = c.S3 << 16;
         c.A0 = (uint)((int)c.A0 >> 16);
-        c.A1 = (uint)(c.S2 << 16);
+        c.A1 = c.S2 << 16;
         c.A1 = (uint)((int)c.A1 >> 16);
         c.V0 = (uint)0 + 0x15E;
         p.WriteU16(c.S0 + 0x0E, (ushort)c.V0);

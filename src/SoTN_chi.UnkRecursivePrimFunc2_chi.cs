@@ -682,7 +682,7 @@ public static partial class SoTN_chi
                 // LH V1, 0x0(S0)
                 c.V1 = (uint)((int)(short)mem.ReadU16(c.S0 + (uint)(short)0));
                 // SLL V0, A0, 1
-                c.V0 = (uint)(c.A0 << 1);
+                c.V0 = c.A0 << 1;
                 // ADDU V0, V0, S1
                 c.V0 = (uint)((uint)(c.V0 + c.S1));
                 // LB A3, 0x0(V0)
@@ -694,7 +694,7 @@ public static partial class SoTN_chi
                 // SB T0, 0xD(S4)
                 mem.WriteU8(c.S4 + (uint)(short)13, (byte)c.T0);
                 // SLL V0, A1, 1
-                c.V0 = (uint)(c.A1 << 1);
+                c.V0 = c.A1 << 1;
                 // ADDU V0, V0, S1
                 c.V0 = (uint)((uint)(c.V0 + c.S1));
                 // LB A3, 0x0(V0)
@@ -706,7 +706,7 @@ public static partial class SoTN_chi
                 // SB T0, 0x19(S4)
                 mem.WriteU8(c.S4 + (uint)(short)25, (byte)c.T0);
                 // SLL V0, A2, 1
-                c.V0 = (uint)(c.A2 << 1);
+                c.V0 = c.A2 << 1;
                 // ADDU V0, V0, S1
                 c.V0 = (uint)((uint)(c.V0 + c.S1));
                 // LB A3, 0x0(V0)
@@ -718,7 +718,7 @@ public static partial class SoTN_chi
                 // SB T0, 0x25(S4)
                 mem.WriteU8(c.S4 + (uint)(short)37, (byte)c.T0);
                 // SLL V0, V1, 1
-                c.V0 = (uint)(c.V1 << 1);
+                c.V0 = c.V1 << 1;
                 // ADDU V0, V0, S1
                 c.V0 = (uint)((uint)(c.V0 + c.S1));
                 // LB A3, 0x0(V0)
@@ -730,7 +730,7 @@ public static partial class SoTN_chi
                 // SB T0, 0x31(S4)
                 mem.WriteU8(c.S4 + (uint)(short)49, (byte)c.T0);
                 // SLL A0, A0, 2
-                c.A0 = (uint)(c.A0 << 2);
+                c.A0 = c.A0 << 2;
                 // ADDU V0, A0, S3
                 c.V0 = (uint)((uint)(c.A0 + c.S3));
                 // LWL A3, 0x3(V0)
@@ -742,7 +742,7 @@ public static partial class SoTN_chi
                 // SWR A3, 0x8(S4)
                 mem.WriteWordRight(c.S4 + 8u, c.A3);
                 // SLL A1, A1, 2
-                c.A1 = (uint)(c.A1 << 2);
+                c.A1 = c.A1 << 2;
                 // ADDU V0, A1, S3
                 c.V0 = (uint)((uint)(c.A1 + c.S3));
                 // LWL A3, 0x3(V0)
@@ -754,7 +754,7 @@ public static partial class SoTN_chi
                 // SWR A3, 0x14(S4)
                 mem.WriteWordRight(c.S4 + 20u, c.A3);
                 // SLL A2, A2, 2
-                c.A2 = (uint)(c.A2 << 2);
+                c.A2 = c.A2 << 2;
                 // ADDU V0, A2, S3
                 c.V0 = (uint)((uint)(c.A2 + c.S3));
                 // LWL A3, 0x3(V0)
@@ -766,7 +766,7 @@ public static partial class SoTN_chi
                 // SWR A3, 0x20(S4)
                 mem.WriteWordRight(c.S4 + 32u, c.A3);
                 // SLL V1, V1, 2
-                c.V1 = (uint)(c.V1 << 2);
+                c.V1 = c.V1 << 2;
                 // ADDU V0, V1, S3
                 c.V0 = (uint)((uint)(c.V1 + c.S3));
                 // LWL A3, 0x3(V0)

@@ -11,7 +11,7 @@ public static partial class SoTN_dai
         c.V0 = 0x80070000;
         c.V0 = mem.ReadU16(c.V0 + 0x33da);
         c.V1 = mem.ReadU16(c.A0 + 0x0002);
-        c.V0 = (uint)(c.V0 - c.V1);
+        c.V0 = c.V0 - c.V1;
         // Keep the low 16 bits as a signed value: 0x10 - 0x20 gives -16, not 0xFFFFFFF0.
         c.V0 <<= 16;
         c.V0 = (uint)((int)c.V0 >> 16);
@@ -25,7 +25,7 @@ public static partial class SoTN_dai
         c.V0 = 0x80070000;
         c.V0 = mem.ReadU16(c.V0 + 0x33de);
         c.V1 = mem.ReadU16(c.A0 + 0x0006);
-        c.V0 = (uint)(c.V0 - c.V1);
+        c.V0 = c.V0 - c.V1;
         c.V0 <<= 16;
         c.V0 = (uint)((int)c.V0 >> 16);
         if ((int)c.V0 < 0) { c.V0 = (uint)(0 - c.V0); }

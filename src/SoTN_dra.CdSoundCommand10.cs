@@ -74,7 +74,7 @@ public static partial class SoTN_dra
         c.V0 = c.V0 + 511u;
     label7:
         c.V0 = (uint)((int)c.V0 >> 9);
-        c.V0 = (uint)(c.A0 - c.V0);
+        c.V0 = c.A0 - c.V0;
         c.At = 2148794368u;
         mem.WriteU16(c.At - 20852u, (ushort)c.V0);
         // The result can go below zero. If its low 16 bits are negative as a signed value, the
@@ -204,7 +204,7 @@ public static partial class SoTN_dra
         c.V0 = c.V0 + 511u;
     label6:
         c.V0 = (uint)((int)c.V0 >> 9);
-        c.V0 = (uint)(c.A0 - c.V0);
+        c.V0 = c.A0 - c.V0;
         c.At = 2148794368u;
         mem.WriteU16(c.At - 18840u, (ushort)c.V0);
         c.V0 = c.V0 << 16;
@@ -406,7 +406,7 @@ public static partial class SoTN_dra
         c.V0 = c.V0 << 16;
         c.V0 = (uint)((int)c.V0 >> 16);
         c.At = 2148794368u;
-        c.At = (uint)(c.At + c.A0);
+        c.At = c.At + c.A0;
         // The ring slot receives the constant 1, not the command. The ring at -19480 is the same
         // one PlaySfx fills with ids.
         mem.WriteU16(c.At - 19480u, (ushort)c.V1);
@@ -454,27 +454,27 @@ public static partial class SoTN_dra
         c.V1 = (uint)(c.V1 < 17u ? 1 : 0);
         // Entries are 6 bytes (index * 3 * 2), holding id - 1536, volume and pan.
         c.V0 = c.A0 << 1;
-        c.V0 = (uint)(c.V0 + c.A0);
+        c.V0 = c.V0 + c.A0;
         c.A0 = c.V0 << 1;
         c.V0 = c.T0 - 1536u;
         c.At = 2148794368u;
-        c.At = (uint)(c.At + c.A0);
+        c.At = c.At + c.A0;
         mem.WriteU16(c.At - 28452u, (ushort)c.V0);
         // Volume keeps only its low 7 bits, so 200 is stored as 72.
         c.V0 = c.A1 & 127u;
         c.At = 2148794368u;
-        c.At = (uint)(c.At + c.A0);
+        c.At = c.At + c.A0;
         mem.WriteU16(c.At - 28450u, (ushort)c.V0);
         // Pan outside -8..8 is stored as 0 and the call returns -1, but the entry is still queued.
         if (c.V1 != 0u) goto label3;
         c.At = 2148794368u;
-        c.At = (uint)(c.At + c.A0);
+        c.At = c.At + c.A0;
         mem.WriteU16(c.At - 28448u, 0);
         c.A3 = 4294967295u;
         goto label4;
     label3:
         c.At = 2148794368u;
-        c.At = (uint)(c.At + c.A0);
+        c.At = c.At + c.A0;
         mem.WriteU16(c.At - 28448u, (ushort)c.T1);
     label4:
         c.V0 = 2148794368u;
@@ -522,10 +522,10 @@ public static partial class SoTN_dra
         c.V1 = (uint)(short)(mem.ReadU16(c.V1 - 28672u));
         c.A0 = c.A0 - 1536u;
         c.V0 = c.V1 << 1;
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 + c.V1;
         c.V0 = c.V0 << 1;
         c.At = 2148794368u;
-        c.At = (uint)(c.At + c.V0);
+        c.At = c.At + c.V0;
         mem.WriteU16(c.At - 28452u, (ushort)c.A0);
         c.A0 = 65535u;
         c.V1 = c.V1 + 1u;
@@ -534,11 +534,11 @@ public static partial class SoTN_dra
         c.V1 = c.V1 << 16;
         c.V1 = (uint)((int)c.V1 >> 16);
         c.At = 2148794368u;
-        c.At = (uint)(c.At + c.V0);
+        c.At = c.At + c.V0;
         // Volume 65535 lies outside the 0..127 that PlaySfxVolPan stores, and pan is always 0.
         mem.WriteU16(c.At - 28450u, (ushort)c.A0);
         c.At = 2148794368u;
-        c.At = (uint)(c.At + c.V0);
+        c.At = c.At + c.V0;
         mem.WriteU16(c.At - 28448u, 0);
         c.V0 = 256u;
         if (c.V1 != c.V0) goto label1;
@@ -582,7 +582,7 @@ public static partial class SoTN_dra
         c.V0 = c.V0 << 16;
         c.V0 = (uint)((int)c.V0 >> 16);
         c.At = 2148794368u;
-        c.At = (uint)(c.At + c.V1);
+        c.At = c.At + c.V1;
         mem.WriteU16(c.At - 19480u, (ushort)c.A1);
         c.V1 = 256u;
         if (c.V0 != c.V1) goto label1;
@@ -606,45 +606,45 @@ public static partial class SoTN_dra
         c.A0 = (uint)((int)c.A0 >> 16);
         c.V0 = c.A0 << 1;
         c.At = 2148794368u;
-        c.At = (uint)(c.At + c.V0);
+        c.At = c.At + c.V0;
         c.V1 = mem.ReadU16(c.At - 18824u);
         c.At = 2148794368u;
-        c.At = (uint)(c.At + c.V0);
+        c.At = c.At + c.V0;
         c.A2 = mem.ReadU16(c.At - 28500u);
         c.At = 2148794368u;
-        c.At = (uint)(c.At + c.V0);
+        c.At = c.At + c.V0;
         c.T0 = mem.ReadU16(c.At - 26604u);
         c.V0 = c.A1 << 1;
         c.At = 2148794368u;
-        c.At = (uint)(c.At + c.A0);
+        c.At = c.At + c.A0;
         c.A3 = mem.ReadU8(c.At - 28584u);
         c.At = 2148794368u;
-        c.At = (uint)(c.At + c.A0);
+        c.At = c.At + c.A0;
         c.T1 = mem.ReadU8(c.At - 28648u);
         // The scale is set per table: byte arrays use the slot directly, halfword arrays use slot
         // * 2, and the word array uses slot * 4.
         c.A0 = c.A0 << 2;
         c.At = 2148794368u;
-        c.At = (uint)(c.At + c.V0);
+        c.At = c.At + c.V0;
         mem.WriteU16(c.At - 20860u, (ushort)c.V1);
         c.At = 2148794368u;
-        c.At = (uint)(c.At + c.V0);
+        c.At = c.At + c.V0;
         mem.WriteU16(c.At - 18912u, (ushort)c.A2);
         c.At = 2148794368u;
-        c.At = (uint)(c.At + c.V0);
+        c.At = c.At + c.V0;
         mem.WriteU16(c.At - 18836u, (ushort)c.T0);
         c.At = 2148794368u;
-        c.At = (uint)(c.At + c.A0);
+        c.At = c.At + c.A0;
         c.V0 = mem.ReadU32(c.At - 28492u);
         c.At = 2148794368u;
-        c.At = (uint)(c.At + c.A1);
+        c.At = c.At + c.A1;
         mem.WriteU8(c.At - 18924u, (byte)c.A3);
         c.At = 2148794368u;
-        c.At = (uint)(c.At + c.A1);
+        c.At = c.At + c.A1;
         mem.WriteU8(c.At - 18964u, (byte)c.T1);
         c.A1 = c.A1 << 2;
         c.At = 2148794368u;
-        c.At = (uint)(c.At + c.A1);
+        c.At = c.At + c.A1;
         mem.WriteU32(c.At - 18904u, c.V0);
     }
 }

@@ -1048,11 +1048,11 @@ namespace Recompiled
             // example, index 3 gives 564 = 0x234, so the entry is at 0x8007360C.
             c.V1 = (c.A0 << 16);
             c.V1 = (uint)((int)c.V1 >> 16);
-            c.V0 = (uint)(c.V1 << 1);
+            c.V0 = c.V1 << 1;
             c.V0 = (c.V0 + c.V1);
-            c.V0 = (uint)(c.V0 << 4);
+            c.V0 = c.V0 << 4;
             c.V0 = (c.V0 - c.V1);
-            c.V0 = (uint)(c.V0 << 2);
+            c.V0 = c.V0 << 2;
             c.A2 = 0x80070000;
             c.A2 = c.A2 + 0x33D8;
             c.A1 = (c.A1 << 16);

@@ -78,7 +78,7 @@ namespace Recompiled
             c.At = 2148728832;
             memory.WriteU32(c.At + 30100, c.V0);
             c.At = 2148139008;
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             c.V0 = memory.ReadU8(c.At + 9276);
 label0:
             c.At = 2148073472;
@@ -122,7 +122,7 @@ label1:
                 while (true) {
                     Interrupts.Poll(c, m);
                     c.At = 2148073472;
-                    c.At = (uint)(c.At + c.A0);
+                    c.At = c.At + c.A0;
                     memory.WriteU8(c.At + 31076, (byte)c.V1);
                     c.A0 = c.A0 + 1;
                     c.V0 = (int)c.A0 < 30 ? 1u : 0u;
@@ -671,14 +671,14 @@ label1:
             // and '2' at SP+31.
             c.V1 = 2148728832;
             c.V1 = memory.ReadU32(c.V1 + 30100);
-            c.A1 = (uint)(c.A1 | 26215);
+            c.A1 = c.A1 | 26215;
             long __mulResult10 = (long)(int)c.V1 * (long)(int)c.A1;
             c.LO = (uint)__mulResult10;
             c.HI = (uint)(__mulResult10 >> 32);
             c.V0 = (uint)((int)c.V1 >> 31);
             c.A0 = c.HI;
             c.A0 = (uint)((int)c.A0 >> 2);
-            c.A0 = (uint)(c.A0 - c.V0);
+            c.A0 = c.A0 - c.V0;
             long __mulResult11 = (long)(int)c.A0 * (long)(int)c.A1;
             c.LO = (uint)__mulResult11;
             c.HI = (uint)(__mulResult11 >> 32);
@@ -699,19 +699,19 @@ label1:
             memory.WriteU32(c.SP + 32, c.A1);
             memory.WriteU16(c.SP + 36, (ushort)c.A2);
             c.V0 = c.A0 << 2;
-            c.V0 = (uint)(c.V0 + c.A0);
+            c.V0 = c.V0 + c.A0;
             c.V0 = c.V0 << 1;
-            c.V1 = (uint)(c.V1 - c.V0);
+            c.V1 = c.V1 - c.V0;
             c.V1 = c.V1 + 48;
             c.V0 = (uint)((int)c.A0 >> 31);
             memory.WriteU8(c.SP + 32, (byte)c.V1);
             c.V1 = c.HI;
             c.V1 = (uint)((int)c.V1 >> 2);
-            c.V1 = (uint)(c.V1 - c.V0);
+            c.V1 = c.V1 - c.V0;
             c.V0 = c.V1 << 2;
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V0 + c.V1;
             c.V0 = c.V0 << 1;
-            c.A0 = (uint)(c.A0 - c.V0);
+            c.A0 = c.A0 - c.V0;
             c.A0 = c.A0 + 48;
             memory.WriteU8(c.SP + 31, (byte)c.A0);
             c.A0 = c.SP + 16;

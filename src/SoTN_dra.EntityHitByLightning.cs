@@ -33,7 +33,7 @@ namespace Recompiled
             c.V0 = ps.ReadU16(c.S3 + 48);
             // Only the high byte of +48 is tested. When it is zero, the flag instead depends on
             // the global halfword differing from 10.
-            c.V0 = (uint)(c.V0 & 65280);
+            c.V0 = c.V0 & 65280;
             if (c.V0 == 0)
             {
                 c.S0 = 0;
@@ -44,7 +44,7 @@ namespace Recompiled
                 c.V0 = ps.ReadU16(c.S3 + 156);
                 c.V1 = 11010048;
                 c.V0 = c.V0 + 1;
-                c.A0 = (uint)(c.V0 << 16);
+                c.A0 = c.V0 << 16;
                 // The flag is set once the updated count at +156, read as signed 16 bits, exceeds
                 // 168 (11010048 is 168 shifted left 16). From 32768 up the count reads as
                 // negative, so the flag clears again.
@@ -110,8 +110,8 @@ namespace Recompiled
                 // The start angle is the low nibble of +48 times 512, plus 0..63. For example,
                 // nibble 3 gives 1536..1599.
                 c.V1 = c.V1 & 15U;
-                c.V1 = (uint)(c.V1 << 9);
-                c.V1 = (uint)(c.V1 + c.V0);
+                c.V1 = c.V1 << 9;
+                c.V1 = c.V1 + c.V0;
                 ps.WriteU16(c.S3 + 124, (ushort)(c.V1));
                 c.RA = 0x8011F334U;
                 SoTN_main.rand(c, m);
@@ -126,14 +126,14 @@ namespace Recompiled
                 // The primitive index becomes a byte offset of 52 per entry, built as ((i*3)*4 +
                 // i)*4. For example, index 3 gives 156 past the table base. The walk over the list
                 // below uses the same stride.
-                c.V0 = (uint)(c.V1 << 1);
-                c.V0 = (uint)(c.V0 + c.V1);
-                c.V0 = (uint)(c.V0 << 2);
-                c.V0 = (uint)(c.V0 + c.V1);
-                c.V0 = (uint)(c.V0 << 2);
+                c.V0 = c.V1 << 1;
+                c.V0 = c.V0 + c.V1;
+                c.V0 = c.V0 << 2;
+                c.V0 = c.V0 + c.V1;
+                c.V0 = c.V0 << 2;
                 c.V1 = 2148007936;
                 c.V1 = c.V1 + 28652;
-                c.S2 = (uint)(c.V0 + c.V1);
+                c.S2 = c.V0 + c.V1;
                 // The loop follows the link at +0 of each node until it reaches 0. Every node
                 // starts at the entity's +2/+6 coordinates with all shade bytes at 128.
                 if (c.S2 != 0)
@@ -160,7 +160,7 @@ namespace Recompiled
                         SoTN_main.rand(c, m);
                         c.V0 = c.V0 & 1U;
                         c.V0 = c.V0 << 1;
-                        c.V0 = (uint)(c.V0 + c.S1);
+                        c.V0 = c.V0 + c.S1;
                         // Each node takes one of two halfwords from the table at S1, chosen by the
                         // low random bit.
                         c.V0 = ps.ReadU16(c.V0);
@@ -230,8 +230,8 @@ namespace Recompiled
             c.V1 = ps.ReadU16(c.S3 + 48);
             c.A0 = (uint)(short)ps.ReadU16(c.S3 + 128);
             c.V1 = c.V1 & 15U;
-            c.V1 = (uint)(c.V1 << 9);
-            c.V1 = (uint)(c.V1 + c.V0);
+            c.V1 = c.V1 << 9;
+            c.V1 = c.V1 + c.V0;
             ps.WriteU16(c.S3 + 124, (ushort)(c.V1));
             c.RA = 0x8011F4A4U;
             SoTN_main.rsin(c, m);
@@ -239,7 +239,7 @@ namespace Recompiled
             c.V0 = ps.ReadU16(c.S3 + 128);
             c.V1 = ps.ReadU16(c.S3 + 130);
             c.A0 = (uint)(short)ps.ReadU16(c.S3 + 124);
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V0 + c.V1;
             ps.WriteU16(c.S3 + 128, (ushort)(c.V0));
             c.RA = 0x8011F4C0U;
             SoTN_main.rcos(c, m);
@@ -253,7 +253,7 @@ namespace Recompiled
             // 120.
             c.V1 = (uint)((int)c.V1 >> 7);
             c.V0 = c.V1 << 1;
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V0 + c.V1;
             c.S1 = c.V0 << 2;
             c.RA = 0x8011F4E0U;
             SoTN_main.rsin(c, m);
@@ -262,19 +262,19 @@ namespace Recompiled
             c.HI = (uint)(HILO_temp_2 >> 32);
             c.V0 = 2147942400;
             c.V0 = ps.ReadU32(c.V0 + 13272);
-            c.V0 = (uint)(c.S1 + c.V0);
+            c.V0 = c.S1 + c.V0;
             ps.WriteU32(c.S3 + 0, c.V0);
             c.V0 = c.LO;
             c.V0 = (uint)((int)c.V0 >> 7);
             // The vertical offset is -14 times the shifted product, so Y moves opposite to the
             // sine's sign and with a different scale from X.
             c.V1 = c.V0 << 3;
-            c.V0 = (uint)(c.V0 - c.V1);
+            c.V0 = c.V0 - c.V1;
             c.A0 = c.V0 << 1;
             c.V0 = 2147942400;
             c.V0 = ps.ReadU32(c.V0 + 13276);
             c.V1 = (uint)(short)ps.ReadU16(c.S3 + 146);
-            c.V0 = (uint)(c.A0 + c.V0);
+            c.V0 = c.A0 + c.V0;
             if (c.V1 == 0)
             {
                 ps.WriteU32(c.S3 + 4, c.V0);
@@ -340,8 +340,8 @@ namespace Recompiled
             c.V1 = ps.ReadU16(c.S3 + 48);
             c.A0 = (uint)(short)ps.ReadU16(c.S3 + 128);
             c.V1 = c.V1 & 15U;
-            c.V1 = (uint)(c.V1 << 9);
-            c.V1 = (uint)(c.V1 + c.V0);
+            c.V1 = c.V1 << 9;
+            c.V1 = c.V1 + c.V0;
             ps.WriteU16(c.S3 + 124, (ushort)(c.V1));
             c.RA = 0x8011F5D8U;
             SoTN_main.rsin(c, m);
@@ -349,7 +349,7 @@ namespace Recompiled
             c.V0 = ps.ReadU16(c.S3 + 128);
             c.V1 = ps.ReadU16(c.S3 + 130);
             c.A0 = (uint)(short)ps.ReadU16(c.S3 + 124);
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V0 + c.V1;
             ps.WriteU16(c.S3 + 128, (ushort)(c.V0));
             c.RA = 0x8011F5F4U;
             SoTN_main.rcos(c, m);
@@ -376,7 +376,7 @@ namespace Recompiled
             // Adding 8 gives a multiplier of 8..15 for a non-negative random value.
             c.V0 = (uint)((int)c.A0 >> 3);
             c.V0 = c.V0 << 3;
-            c.V0 = (uint)(c.V1 - c.V0);
+            c.V0 = c.V1 - c.V0;
             c.V0 = c.V0 + 8;
             long HILO_temp_4 = (long)((int)(c.A1)) * (long)((int)(c.V0));
             c.LO = (uint)(HILO_temp_4);
@@ -409,7 +409,7 @@ namespace Recompiled
             // above.
             c.V0 = (uint)((int)c.A0 >> 3);
             c.V0 = c.V0 << 3;
-            c.V0 = (uint)(c.V1 - c.V0);
+            c.V0 = c.V1 - c.V0;
             c.V0 = c.V0 + 10;
             long HILO_temp_6 = (long)((int)(c.A1)) * (long)((int)(c.V0));
             c.LO = (uint)(HILO_temp_6);
@@ -420,16 +420,16 @@ namespace Recompiled
             c.V0 = 2147942400;
             c.V0 = ps.ReadU32(c.V0 + 13272);
             c.A1 = ps.ReadU32(c.S3 + 152);
-            c.V0 = (uint)(c.S1 + c.V0);
+            c.V0 = c.S1 + c.V0;
             ps.WriteU32(c.S3 + 0, c.V0);
             c.V0 = ps.ReadU32(c.S3 + 152);
             c.V1 = 2147942400;
             c.V1 = ps.ReadU32(c.V1 + 13276);
-            c.V0 = (uint)(c.V0 + c.A0);
+            c.V0 = c.V0 + c.A0;
             ps.WriteU32(c.S3 + 152, c.V0);
             c.V0 = c.LO;
-            c.A0 = (uint)(c.V0 + c.A1);
-            c.V1 = (uint)(c.A0 + c.V1);
+            c.A0 = c.V0 + c.A1;
+            c.V1 = c.A0 + c.V1;
             ps.WriteU32(c.S3 + 4, c.V1);
             L5:
             c.S4 = 0;
@@ -437,7 +437,7 @@ namespace Recompiled
             SoTN_main.rand(c, m);
             c.V1 = ps.ReadU16(c.S3 + 2);
             c.V0 = c.V0 & 7U;
-            c.V1 = (uint)(c.V1 + c.V0);
+            c.V1 = c.V1 + c.V0;
             // The centre is jittered by -4..+3 horizontally and by -24..+7 vertically from the
             // entity's +2/+6 coordinates.
             c.S5 = c.V1 - 4;
@@ -447,7 +447,7 @@ namespace Recompiled
             c.S1 = ps.ReadU16(c.S3 + 148);
             c.V1 = ps.ReadU16(c.S3 + 6);
             c.A0 = (uint)(short)ps.ReadU16(c.S3 + 128);
-            c.V1 = (uint)(c.V1 + c.V0);
+            c.V1 = c.V1 + c.V0;
             c.S6 = c.V1 - 24;
             c.RA = 0x8011F6ECU;
             SoTN_main.rsin(c, m);
@@ -463,13 +463,13 @@ namespace Recompiled
             c.V1 = ps.ReadU32(c.S3 + 100);
             c.T2 = 207;
             c.V0 = c.V1 << 1;
-            c.V0 = (uint)(c.V0 + c.V1);
-            c.V0 = (uint)(c.V0 << 2);
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V0 + c.V1;
+            c.V0 = c.V0 << 2;
+            c.V0 = c.V0 + c.V1;
             c.V0 = c.V0 << 2;
             c.V1 = 2148007936;
             c.V1 = c.V1 + 28652;
-            c.S2 = (uint)(c.V0 + c.V1);
+            c.S2 = c.V0 + c.V1;
             c.V0 = c.LO;
             c.S1 = c.V0 >> 12;
             while(true)
@@ -561,7 +561,7 @@ namespace Recompiled
             c.A0 = c.S0;
             c.V0 = c.LO;
             c.V0 = (uint)((int)c.V0 >> 8);
-            c.V0 = (uint)(c.S5 + c.V0);
+            c.V0 = c.S5 + c.V0;
             ps.WriteU16(c.S2 + 20, (ushort)(c.V0));
             c.RA = 0x8011F820U;
             SoTN_main.rsin(c, m);
@@ -571,7 +571,7 @@ namespace Recompiled
             c.HI = (uint)(HILO_temp_9 >> 32);
             c.V0 = c.LO;
             c.V0 = (uint)((int)c.V0 >> 8);
-            c.V0 = (uint)(c.S6 - c.V0);
+            c.V0 = c.S6 - c.V0;
             ps.WriteU16(c.S2 + 22, (ushort)(c.V0));
             c.S0 = ps.ReadU16(c.S3 + 124);
             c.S0 = c.S0 - 1024;
@@ -587,7 +587,7 @@ namespace Recompiled
             c.A0 = c.S0;
             c.V0 = c.LO;
             c.V0 = (uint)((int)c.V0 >> 8);
-            c.V0 = (uint)(c.S5 + c.V0);
+            c.V0 = c.S5 + c.V0;
             ps.WriteU16(c.S2 + 44, (ushort)(c.V0));
             c.RA = 0x8011F874U;
             SoTN_main.rsin(c, m);
@@ -597,7 +597,7 @@ namespace Recompiled
             c.HI = (uint)(HILO_temp_11 >> 32);
             c.V0 = c.LO;
             c.V0 = (uint)((int)c.V0 >> 8);
-            c.V0 = (uint)(c.S6 - c.V0);
+            c.V0 = c.S6 - c.V0;
             ps.WriteU16(c.S2 + 46, (ushort)(c.V0));
             c.V0 = ps.ReadU16(c.S3 + 128);
             // The phase is taken in its 4096-step period. From 1024 up to 3071 the last node's +38

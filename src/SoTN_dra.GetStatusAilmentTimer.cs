@@ -24,7 +24,7 @@ public static partial class SoTN_dra
             goto glabel800fed98;
         }
         mem.WriteU32(c.SP + 16u, c.S0);
-        c.V0 = (uint)(c.A0 << 2);
+        c.V0 = c.A0 << 2;
         c.At = 2148401152u;
         c.At = (uint)(c.At + (uint)(c.V0));
         c.V0 = mem.ReadU32((c.At - 13348u));
@@ -47,34 +47,34 @@ public static partial class SoTN_dra
         glabel800fece8:
         c.V0 = 2148073472u;
         c.V0 = mem.ReadU32((c.V0 + 31708u));
-        c.V0 = (uint)(c.V0 << 4);
+        c.V0 = c.V0 << 4;
         c.V0 = (uint)((int)c.A1 - (int)c.V0);
         c.S0 = c.V0;
-        c.V0 = (uint)(c.V0 << 16);
+        c.V0 = c.V0 << 16;
         c.V0 = (uint)((int)c.V0 >> 16);
         c.V0 = (uint)((int)c.V0 < (int)256u ? 1 : 0);
         if (c.V0 == 0u) {
-            c.V0 = (uint)(c.S0 << 16);
+            c.V0 = c.S0 << 16;
             goto glabel800fed9c;
         }
-        c.V0 = (uint)(c.S0 << 16);
+        c.V0 = c.S0 << 16;
         c.S0 = 256u;
         goto glabel800fed98;
         // Same rule with a factor of 4 and a floor of 64.
         glabel800fecfc:
         c.V0 = 2148073472u;
         c.V0 = mem.ReadU32((c.V0 + 31708u));
-        c.V0 = (uint)(c.V0 << 2);
+        c.V0 = c.V0 << 2;
         c.V0 = (uint)((int)c.A1 - (int)c.V0);
         c.S0 = c.V0;
-        c.V0 = (uint)(c.V0 << 16);
+        c.V0 = c.V0 << 16;
         c.V0 = (uint)((int)c.V0 >> 16);
         c.V0 = (uint)((int)c.V0 < (int)64u ? 1 : 0);
         if (c.V0 == 0u) {
-            c.V0 = (uint)(c.S0 << 16);
+            c.V0 = c.S0 << 16;
             goto glabel800fed9c;
         }
-        c.V0 = (uint)(c.S0 << 16);
+        c.V0 = c.S0 << 16;
         c.S0 = 64u;
         goto glabel800fed98;
         // Subtracts (rand % 12 + word at 31708 - 9) / 10, clamped to 0..4. With rand 25 and a word
@@ -96,9 +96,9 @@ public static partial class SoTN_dra
         c.A0 = c.HI;
         c.A0 = (uint)((int)c.A0 >> 1);
         c.A0 = (uint)((int)c.A0 - (int)c.V1);
-        c.V1 = (uint)(c.A0 << 1);
+        c.V1 = c.A0 << 1;
         c.V1 = (uint)(c.V1 + (uint)(c.A0));
-        c.V1 = (uint)(c.V1 << 2);
+        c.V1 = c.V1 << 2;
         c.A0 = 2148073472u;
         c.A0 = mem.ReadU32((c.A0 + 31708u));
         c.V0 = (uint)((int)c.V0 - (int)c.V1);
@@ -129,7 +129,7 @@ public static partial class SoTN_dra
         glabel800fed5c:
         c.V0 = 2148073472u;
         c.V0 = mem.ReadU32((c.V0 + 31712u));
-        c.V0 = (uint)(c.V0 << 2);
+        c.V0 = c.V0 << 2;
         c.S0 = (uint)(c.A1 + (uint)(c.V0));
         goto glabel800fed98;
         // When CheckEquipmentItemCount(80, 4) is nonzero, the timer grows by half its signed
@@ -170,9 +170,9 @@ public static partial class SoTN_dra
     {
         PSMemory mem = (PSMemory)m;
         // Cost entries are 28 bytes apart (A0 * 7 * 4), so spell 2 reads offset 56.
-        c.V0 = (uint)(c.A0 << 3);
+        c.V0 = c.A0 << 3;
         c.V0 = (uint)((int)c.V0 - (int)c.A0);
-        c.V0 = (uint)(c.V0 << 2);
+        c.V0 = c.V0 << 2;
         c.A1 = 2148073472u;
         c.A1 = (uint)(c.A1 + (uint)(31664u));
         c.At = 2148204544u;
@@ -248,7 +248,7 @@ public static partial class SoTN_dra
         c.SP = c.SP - 32u;
         c.V0 = 2148073472u;
         c.V0 = (uint)(c.V0 + (uint)(31744u));
-        c.A0 = (uint)(c.A0 << 2);
+        c.A0 = c.A0 << 2;
         mem.WriteU32(c.SP + 24u, c.S2);
         c.S2 = (uint)(c.A0 + (uint)(c.V0));
         c.A0 = 84u;
@@ -258,11 +258,11 @@ public static partial class SoTN_dra
         c.S0 = mem.ReadU32(c.S2);
         // S0 * 52 (((S0 * 3) * 4 + S0) * 4) selects a 52-byte record; its byte at 19229 gates the
         // countdown.
-        c.V0 = (uint)(c.S0 << 1);
+        c.V0 = c.S0 << 1;
         c.V0 = (uint)(c.V0 + (uint)(c.S0));
-        c.V0 = (uint)(c.V0 << 2);
+        c.V0 = c.V0 << 2;
         c.V0 = (uint)(c.V0 + (uint)(c.S0));
-        c.V0 = (uint)(c.V0 << 2);
+        c.V0 = c.V0 << 2;
         c.At = 2148139008u;
         c.At = (uint)(c.At + (uint)(c.V0));
         // lbu $s1, 19229($at)
@@ -389,7 +389,7 @@ public static partial class SoTN_dra
         c.V0 = 0u;
         c.V0 = 2148073472u;
         c.V0 = mem.ReadU32((c.V0 + 31720u));
-        c.V0 = (uint)(c.V0 << 2);
+        c.V0 = c.V0 << 2;
         c.At = 2148204544u;
         c.At = (uint)(c.At + (uint)(c.V0));
         // lw $v1, -14460($at)
@@ -431,7 +431,7 @@ public static partial class SoTN_dra
         c.V1 = c.HI;
         c.V1 = (uint)((int)c.V1 >> 2);
         c.V1 = (uint)((int)c.V1 - (int)c.A0);
-        c.V1 = (uint)(c.V1 << 2);
+        c.V1 = c.V1 << 2;
         c.V1 = (uint)(c.V1 + (uint)(c.V0));
         c.V0 = 2148073472u;
         c.V0 = mem.ReadU32((c.V0 + 31648u));
@@ -493,7 +493,7 @@ public static partial class SoTN_dra
         c.S1 = (uint)(c.V0 & (uint)((uint)(3u)));
         c.V1 = 2148073472u;
         c.V1 = (uint)(c.V1 + (uint)(31672u));
-        c.V0 = (uint)(c.S1 << 2);
+        c.V0 = c.S1 << 2;
         c.V1 = (uint)(c.V0 + (uint)(c.V1));
         c.V0 = mem.ReadU32(c.V1);
         c.V0 = (uint)(c.V0 + (uint)((uint)(1u)));
@@ -641,7 +641,7 @@ public static partial class SoTN_dra
         c.At = 2148073472u;
         c.At = (uint)(c.At + (uint)(c.A0));
         mem.WriteU8((c.At + 31076u), (byte)(c.V0));
-        c.V0 = (uint)(c.A0 << 4);
+        c.V0 = c.A0 << 4;
         c.At = 2148204544u;
         c.At = (uint)(c.At + (uint)(c.V0));
         c.V0 = mem.ReadU32((c.At - 30932u));
@@ -766,9 +766,9 @@ public static partial class SoTN_dra
         c.A1 = (uint)((int)c.V0 - 1);
         // Records are 12 bytes apart (i * 3 * 4). The index is the word at -13372 minus one, and a
         // zero word means no record is touched.
-        c.V0 = (uint)(c.A1 << 1);
+        c.V0 = c.A1 << 1;
         c.V0 = (uint)(c.V0 + (uint)(c.A1));
-        c.V0 = (uint)(c.V0 << 2);
+        c.V0 = c.V0 << 2;
         c.At = 2148073472u;
         c.At = (uint)(c.At + (uint)(c.V0));
         c.V0 = mem.ReadU32((c.At + 31812u));
@@ -813,14 +813,14 @@ public static partial class SoTN_dra
         c.V1 = (uint)(c.V1 + (uint)(1u));
         glabel800fe2f4:
         if ((int)c.V1 > 0) {
-            c.V0 = (uint)(c.A1 << 1);
+            c.V0 = c.A1 << 1;
             goto glabel800fe30c;
         }
-        c.V0 = (uint)(c.A1 << 1);
+        c.V0 = c.A1 << 1;
         c.V1 = 1u;
         glabel800fe30c:
         c.V0 = (uint)(c.V0 + (uint)(c.A1));
-        c.A0 = (uint)(c.V0 << 2);
+        c.A0 = c.V0 << 2;
         c.At = 2148073472u;
         c.At = (uint)(c.At + (uint)(c.A0));
         c.V0 = mem.ReadU32((c.At + 31816u));

@@ -31,7 +31,7 @@ public static partial class SoTN_dra {
         c.V1 = c.S1  << 4;
         c.A0 = 0x800A0000u;
         c.A0 = c.A0 + 588u;
-        c.V1 = (uint)(c.V1 + c.A0);
+        c.V1 = c.V1 + c.A0;
         c.At = 0x800A0000u;
         // The word at 0x800A04EC is set to 1 here and cleared to 0 on every path out of this
         // method, on success or failure.
@@ -112,7 +112,7 @@ public static partial class SoTN_dra {
                 c.V0 = c.V0 << 4;
                 c.V1 = 0x800A0000u;
                 c.V1 = c.V1 + 876u;
-                c.V0 = (uint)(c.V0 + c.V1);
+                c.V0 = c.V0 + c.V1;
                 c.At = 0x80130000u;
                 p.WriteU32(c.At + 25676u, c.V0);
             } else {
@@ -239,7 +239,7 @@ public static partial class SoTN_dra {
                 c.V0 = c.V0 << 4;
                 c.V1 = 0x800A0000u;
                 c.V1 = c.V1 + 876u;
-                c.V0 = (uint)(c.V0 + c.V1);
+                c.V0 = c.V0 + c.V1;
                 c.At = 0x80130000u;
                 p.WriteU32(c.At + 25676u, c.V0);
                 c.V0 = 4u;
@@ -311,7 +311,7 @@ public static partial class SoTN_dra {
             c.V0 = c.S1 << 4;
             c.V1 = 0x800A0000u;
             c.V1 = c.V1 + 1196u;
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V0 + c.V1;
             c.At = 0x80130000u;
             p.WriteU32(c.At + 25676u, c.V0);
             c.V0 = 5u;

@@ -732,7 +732,7 @@ public static partial class SoTN_dra {
 			
 			c.T1 = c.T1 + 1;
 			// The add is unsigned, so an overflowing sum wraps modulo 2^32.
-			c.V0 = (uint)(c.V0 + c.V1);
+			c.V0 = c.V0 + c.V1;
 			
 			mem.WriteU32(c.T0, c.V0);
 			

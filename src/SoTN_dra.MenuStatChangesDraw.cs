@@ -60,7 +60,7 @@ public static unsafe partial class SoTN_dra
                 c.S3 = c.S0 - 0x54;
                 c.RA = 0x800F7348;
                 StatChangeArrow(c, m);
-                c.A0 = (uint)(c.V0 & 0xFF);
+                c.A0 = c.V0 & 0xFF;
                 c.A1 = 0x13C;
                 c.A2 = 0x50;
                 c.A3 = c.S5 + 0x0;
@@ -77,7 +77,7 @@ public static unsafe partial class SoTN_dra
                 c.S2 = c.S0 - 0x64;
                 c.RA = 0x800F738C;
                 StatChangeArrow(c, m);
-                c.A0 = (uint)(c.V0 & 0xFF);
+                c.A0 = c.V0 & 0xFF;
                 c.A1 = 0x13C;
                 c.A2 = 0x5A;
                 c.A3 = c.S5 + 0x0;
@@ -94,7 +94,7 @@ public static unsafe partial class SoTN_dra
                 c.S1 = 0x22;
                 c.RA = 0x800F73D0;
                 StatChangeArrow(c, m);
-                c.A0 = (uint)(c.V0 & 0xFF);
+                c.A0 = c.V0 & 0xFF;
                 c.A1 = 0x13C;
                 c.A2 = 0x6A;
                 c.A3 = c.S5 + 0x0;
@@ -111,7 +111,7 @@ public static unsafe partial class SoTN_dra
                     // S0 keeps i*4 from before the increment, so the label and the new-value slot
                     // use the same index. Example: i = 2 reads the label pointer at 0x800A8264 and
                     // the new value at 0x80137940.
-                    c.S0 = (uint)(c.S4 << 2);
+                    c.S0 = c.S4 << 2;
                     c.At = (uint)(0x800B0000 + c.S0);
                     c.A0 = M.ReadU32(c.At - 0x7DA4);
                     c.S4 = c.S4 + 0x1;
@@ -123,7 +123,7 @@ public static unsafe partial class SoTN_dra
                     c.A0 = M.ReadU32(c.S3 + 0x0);
                     c.A3 = c.S5 + 0x0;
                     // Shown current value is the full 32-bit sum of both words, drawn at x 0x134.
-                    c.A0 = (uint)(c.V0 + c.A0);
+                    c.A0 = c.V0 + c.A0;
                     c.RA = 0x800F7424;
                     MenuDrawInt(c, m);
                     c.V1 = M.ReadU16(c.S3 + 0x0);
@@ -131,15 +131,15 @@ public static unsafe partial class SoTN_dra
                     c.A0 = M.ReadU16(c.S2 + 0x0);
                     c.S2 = c.S2 + 0x4;
                     c.V0 = 0x80137938;
-                    c.S0 = (uint)(c.S0 + c.V0);
+                    c.S0 = c.S0 + c.V0;
                     c.A1 = M.ReadU16(c.S0 + 0x0);
                     // The arrow compares only the low 16 bits: (u16 + u16) & 0xFFFF against the
                     // u16 at 0x80137938 + 4*i.
-                    c.A0 = (uint)(c.A0 + c.V1);
-                    c.A0 = (uint)(c.A0 & 0xFFFF);
+                    c.A0 = c.A0 + c.V1;
+                    c.A0 = c.A0 & 0xFFFF;
                     c.RA = 0x800F7450;
                     StatChangeArrow(c, m);
-                    c.A0 = (uint)(c.V0 & 0xFF);
+                    c.A0 = c.V0 & 0xFF;
                     c.A1 = c.S6 + 0x34;
                     c.A2 = c.S1 + 0x0;
                     c.A3 = c.S5 + 0x0;
@@ -186,12 +186,12 @@ public static unsafe partial class SoTN_dra
         c.SP = c.SP - 0x38;
         M.WriteU32(c.SP + 0x18, c.S0);
         c.S0 = c.A0 + 0x0;
-        c.V0 = (uint)(c.S0 << 4);
-        c.V0 = (uint)(c.V0 - c.S0);
-        c.V0 = (uint)(c.V0 << 1);
+        c.V0 = c.S0 << 4;
+        c.V0 = c.V0 - c.S0;
+        c.V0 = c.V0 << 1;
         c.V1 = 0x8013761C;
         M.WriteU32(c.SP + 0x20, c.S2);
-        c.S2 = (uint)(c.V0 + c.V1);
+        c.S2 = c.V0 + c.V1;
         M.WriteU32(c.SP + 0x30, c.RA);
         M.WriteU32(c.SP + 0x2C, c.S5);
         M.WriteU32(c.SP + 0x28, c.S4);
@@ -323,15 +323,15 @@ public static unsafe partial class SoTN_dra
             c.V0 = 0x63;
             if (c.V1 != c.V0)
             {
-                c.V0 = (uint)(c.V1 << 2);
+                c.V0 = c.V1 << 2;
                 c.At = (uint)(0x800B0000 + c.V0);
                 c.V1 = M.ReadU32(c.At - 0x387C);
                 c.V0 = M.ReadU32(0x80097BEC);
-                c.A0 = (uint)(c.V1 - c.V0);
+                c.A0 = c.V1 - c.V0;
             }
             else
             {
-                c.V0 = (uint)(c.V1 << 2);
+                c.V0 = c.V1 << 2;
                 c.A0 = 0;
             }
             c.A1 = 0x90;
@@ -374,7 +374,7 @@ public static unsafe partial class SoTN_dra
             // giving priority IsAlucart (0x2D) > bit 0x80 (0x27) > bit 0x4000 (0x26) > bit 0x8000
             // (0x28) > default 0x25.
             c.V1 = M.ReadU32(0x80072F2C);
-            c.V0 = (uint)(c.V1 & 0x8000);
+            c.V0 = c.V1 & 0x8000;
             if (c.V0 == 0)
             {
                 c.S4 = 0x25;
@@ -384,14 +384,14 @@ public static unsafe partial class SoTN_dra
                 c.S4 = 0x25;
                 c.S4 = 0x28;
             }
-            c.V0 = (uint)(c.V1 & 0x4000);
+            c.V0 = c.V1 & 0x4000;
             if (c.V0 == 0)
             {
-                c.V0 = (uint)(c.V1 & 0x80);
+                c.V0 = c.V1 & 0x80;
             }
             else
             {
-                c.V0 = (uint)(c.V1 & 0x80);
+                c.V0 = c.V1 & 0x80;
                 c.S4 = 0x26;
             }
             if (c.V0 != 0)
@@ -410,10 +410,10 @@ public static unsafe partial class SoTN_dra
                 c.S4 = 0x2D;
             }
             c.A2 = 0x44;
-            c.V0 = (uint)(c.S4 << 2);
+            c.V0 = c.S4 << 2;
             // Pointer read from 0x800A8274 - 0x1C + 4*S4 = 0x800A8258 + 4*S4. Example: 0x25 reads
             // 0x800A82EC.
-            c.V0 = (uint)(c.S0 + c.V0);
+            c.V0 = c.S0 + c.V0;
             c.A0 = M.ReadU32(c.V0 - 0x1C);
             c.A3 = c.S2 + 0x0;
             c.RA = 0x800F77BC;
@@ -604,7 +604,7 @@ public static unsafe partial class SoTN_dra
             c.A3 = c.S2 + 0x0;
             c.V0 = M.ReadU32(0x8003C9B0);
             c.S3 = 0xC;
-            c.V0 = (uint)(c.V0 << 2);
+            c.V0 = c.V0 << 2;
             c.At = (uint)(0x800B0000 + c.V0);
             c.A0 = M.ReadU32(c.At - 0x7C54);
             c.S5 = 0x46;
@@ -630,7 +630,7 @@ public static unsafe partial class SoTN_dra
             ZalriVel.Runtime.Interrupts.Poll(c, m);
             c.A1 = c.S3 + 0x0;
             c.A2 = c.S0 + 0x0;
-            c.V0 = (uint)(c.S4 << 2);
+            c.V0 = c.S4 << 2;
             c.At = (uint)(0x800B0000 + c.V0);
             c.A0 = M.ReadU32(c.At - 0x7DA4);
             c.A3 = c.S2 + 0x0;

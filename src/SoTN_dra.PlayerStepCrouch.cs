@@ -50,7 +50,7 @@ public static partial class SoTN_dra {
                     while (true) {
                         Interrupts.Poll(c, m);
                         c.At = 0x80070000u;
-                        c.At = (uint)(c.At + c.V1);
+                        c.At = c.At + c.V1;
                         c.V0 = mem.ReadU32(c.At + 0x2BD0);
                         c.V0 = c.V0 & 0x40;
                         c.A0 = c.A0 + 1;
@@ -121,12 +121,12 @@ public static partial class SoTN_dra {
         c.V1 = mem.ReadU16(c.V1 + 0x3406);
         c.V0 = (c.V1 < 0x5E) ? 1u : 0u;
         if (c.V0 == 0) {
-            c.V0 = (uint)(c.V1 << 2);
+            c.V0 = c.V1 << 2;
             goto L_8011386C;
         }
-        c.V0 = (uint)(c.V1 << 2);
+        c.V0 = c.V1 << 2;
         c.At = 0x800E0000u;
-        c.At = (uint)(c.At + c.V0);
+        c.At = c.At + c.V0;
         // Entries are 4 bytes wide, so step 3 reads the entry at 0x800E175C.
         c.V0 = mem.ReadU32(c.At + 0x1750);
         switch (c.V0)
@@ -199,7 +199,7 @@ public static partial class SoTN_dra {
         c.V1 = mem.ReadU16(c.V1 + 0x33DE);
         // Both halfwords are shifted only for the spawn call and restored right after it. S0
         // survives the call, so the same offset is subtracted again: 100 becomes 88 and then 100.
-        c.V0 = (uint)(c.S0 + c.V0);
+        c.V0 = c.S0 + c.V0;
         c.V1 = c.V1 + 0x2;
         c.At = 0x80070000u;
         mem.WriteU16(c.At + 0x33DA, (ushort)(c.V0 & 0xFFFF));
@@ -217,7 +217,7 @@ public static partial class SoTN_dra {
         c.V1 = 0x80070000u;
         c.V1 = mem.ReadU16(c.V1 + 0x33DA);
         c.V0 = c.V0 - 0x2;
-        c.V1 = (uint)(c.V1 - c.S0);
+        c.V1 = c.V1 - c.S0;
         c.At = 0x80070000u;
         mem.WriteU16(c.At + 0x33DE, (ushort)(c.V0 & 0xFFFF));
         c.At = 0x80070000u;
@@ -541,12 +541,12 @@ public static partial class SoTN_dra {
             c.V0 = 0x80070000u;
             c.V0 = mem.ReadU16(c.V0 + 0x3406);
             c.At = 0x800B0000u;
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             c.V0 = mem.ReadU8(c.At + 0x5C7);
             c.At = 0x80070000u;
             mem.WriteU16(c.At + 0x3404, (ushort)0);
             // If the table byte is N, 0x3484 receives N when S1 is 0 and N + 1 when S1 is 1.
-            c.V0 = (uint)(c.V0 + c.S1);
+            c.V0 = c.V0 + c.S1;
             c.At = 0x80070000u;
             mem.WriteU8(c.At + 0x3484, (byte)(c.V0 & 0xFF));
             c.V0 = c.S0 & 0x20;
@@ -639,12 +639,12 @@ public static partial class SoTN_dra {
         c.V1 = mem.ReadU8(c.V1 + 0x2F92);
         c.V0 = (c.V1 < 0x5) ? 1u : 0u;
         if (c.V0 == 0) {
-            c.V0 = (uint)(c.V1 << 2);
+            c.V0 = c.V1 << 2;
             goto L_CheckHandled;
         }
-        c.V0 = (uint)(c.V1 << 2);
+        c.V0 = c.V1 << 2;
         c.At = 0x800E0000u;
-        c.At = (uint)(c.At + c.V0);
+        c.At = c.At + c.V0;
         c.V0 = mem.ReadU32(c.At + 0x18C8);
         switch (c.V0)
         {

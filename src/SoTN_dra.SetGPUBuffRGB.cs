@@ -625,18 +625,18 @@ namespace Recompiled
       L_800E3864:
       Interrupts.Poll(c, m);
       // and $a1, $a0, $a2
-      c.A1 = (uint)(c.A0 & c.A2);
+      c.A1 = c.A0 & c.A2;
       // bnez $t0, 0x800e38a4
       if (c.T0 != 0)
         goto L_800E38A4;
       // lw $v1, 0($a0)
       c.V1 = psMem.ReadU32(c.A0);
       // and $v0, $a0, $a2
-      c.V0 = (uint)(c.A0 & c.A2);
+      c.V0 = c.A0 & c.A2;
       // addiu $v0, $v0, 4
       c.V0 = c.V0 + 4;
       // and $v1, $v1, $a2
-      c.V1 = (uint)(c.V1 & c.A2);
+      c.V1 = c.V1 & c.A2;
       // bne $v1, $v0, 0x800e38b8
       if (c.V1 != c.V0)
         goto L_800E38B8;
@@ -655,7 +655,7 @@ namespace Recompiled
       // addiu $v0, $a1, 4
       c.V0 = c.A1 + 4;
       // and $v1, $v1, $a2
-      c.V1 = (uint)(c.V1 & c.A2);
+      c.V1 = c.V1 & c.A2;
       // beq $v1, $v0, 0x800e38b8
       if (c.V1 == c.V0)
         goto L_800E38B8;
@@ -726,7 +726,7 @@ namespace Recompiled
       // lw $v0, 0x4f8($v0)
       c.V0 = psMem.ReadU32(c.V0 + 1272);
       // addu $v0, $v1, $v0
-      c.V0 = (uint)(c.V1 + c.V0);
+      c.V0 = c.V1 + c.V0;
       // sll $v0, $v0, 1
       c.V0 = c.V0 << 1;
       // lui $v1, 0x8014
@@ -736,7 +736,7 @@ namespace Recompiled
       // lui $at, 0x8013
       c.At = 2148728832;
       // addu $at, $at, $v0
-      c.At = (uint)(c.At + c.V0);
+      c.At = c.At + c.V0;
       // lhu $v0, 0x6308($at)
       c.V0 = (uint)(psMem.ReadU16(c.At + 25352));
       // addiu $a0, $v1, 0x60

@@ -199,25 +199,25 @@ public static partial class SoTN_dra
                     c.A1 = 0x1u;
                     c.V1 = (uint)((int)c.V1 >> 0x5);
                     c.V0 = mem.ReadU8(c.SP + 0x1e);
-                    c.V1 = (uint)(c.V1 - c.A3);
-                    c.V0 = (uint)(c.V0 + c.V1);
+                    c.V1 = c.V1 - c.A3;
+                    c.V0 = c.V0 + c.V1;
                     mem.WriteU8(c.SP + 0x1e, (byte)c.V0);
                     c.V0 = c.V1 << 2;
-                    c.V0 = (uint)(c.V0 + c.V1);
-                    c.V0 = (uint)(c.V0 << 1);
+                    c.V0 = c.V0 + c.V1;
+                    c.V0 = c.V0 << 1;
                     c.V1 = mem.ReadU8(c.SP + 0x1f);
                     c.A2 = c.HI;
                     c.A2 = (uint)((int)c.A2 >> 0x2);
-                    c.A2 = (uint)(c.A2 - c.A3);
-                    c.V0 = (uint)(c.A2 - c.V0);
-                    c.V1 = (uint)(c.V1 + c.V0);
+                    c.A2 = c.A2 - c.A3;
+                    c.V0 = c.A2 - c.V0;
+                    c.V1 = c.V1 + c.V0;
                     c.V0 = c.A2 << 2;
-                    c.V0 = (uint)(c.V0 + c.A2);
-                    c.V0 = (uint)(c.V0 << 1);
+                    c.V0 = c.V0 + c.A2;
+                    c.V0 = c.V0 << 1;
                     mem.WriteU8(c.SP + 0x1f, (byte)c.V1);
                     c.V1 = mem.ReadU8(c.SP + 0x20);
-                    c.V0 = (uint)(c.S1 - c.V0);
-                    c.V1 = (uint)(c.V1 + c.V0);
+                    c.V0 = c.S1 - c.V0;
+                    c.V1 = c.V1 + c.V0;
                     mem.WriteU8(c.SP + 0x20, (byte)c.V1);
                     c.RA = 0x800e25c4u;
                     // Mode 1 is used only to test whether a name is taken. A negative result means
@@ -307,7 +307,7 @@ public static partial class SoTN_dra
                     // that is 230400 + 54 = 230454. Width and height keep only their low 16 bits,
                     // because bytes 20–21 and 24–25 stay cleared.
                     c.V0 = c.V1 << 1;
-                    c.V0 = (uint)(c.V0 + c.V1);
+                    c.V0 = c.V0 + c.V1;
                     c.V0 = c.V0 + 0x36u;
                     c.V1 = c.V0 >> 0x8;
                     mem.WriteU8(c.SP + 0x113, (byte)c.V1);
@@ -381,12 +381,12 @@ public static partial class SoTN_dra
                                 else
                                 {
                                     c.S0 = 0x0u;
-                                    c.V0 = (uint)(c.S0 + c.S2);
+                                    c.V0 = c.S0 + c.S2;
                                     while (true)
                                     {
                                         Interrupts.Poll(c, m);
                                         c.V0 = c.V0 << 1;
-                                        c.V0 = (uint)(c.V0 + c.S6);
+                                        c.V0 = c.V0 + c.S6;
                                         // Each 16-bit pixel becomes three bytes: bits 10–14, then
                                         // bits 5–9, then bits 0–4. Each field moves to the top of
                                         // its byte, leaving the low three bits zero, and bit 15 is
@@ -437,18 +437,18 @@ public static partial class SoTN_dra
                                         c.S0 = c.S0 + 0x1u;
                                         c.V0 = (uint)((int)c.S0 < (int)c.S3 ? 1 : 0);
                                         if (c.V0 == 0) break;
-                                        c.V0 = (uint)(c.S0 + c.S2);
+                                        c.V0 = c.S0 + c.S2;
                                     }
                                     if (writeFailed) break;
-                                    c.V0 = (uint)(c.S0 + c.S2);
+                                    c.V0 = c.S0 + c.S2;
                                 }
                                 c.S1 = c.S1 - 0x1u;
                                 if ((int)c.S1 < 0) break;
-                                c.S2 = (uint)(c.S2 - c.S3);
+                                c.S2 = c.S2 - c.S3;
                             }
                             if (!writeFailed)
                             {
-                                c.S2 = (uint)(c.S2 - c.S3);
+                                c.S2 = c.S2 - c.S3;
                             }
                         }
                         if (!writeFailed)
@@ -463,7 +463,7 @@ public static partial class SoTN_dra
                                 c.A0 = c.S4;
                                 c.A1 = c.SP + 0x210;
                                 c.A2 = c.A3 << 1;
-                                c.A2 = (uint)(c.A2 + c.A3);
+                                c.A2 = c.A2 + c.A3;
                                 c.RA = 0x800e27a8u;
                                 SoTN_main.write(c, m);
                                 writeFailed = (int)c.V0 < 0;
@@ -538,7 +538,7 @@ public static partial class SoTN_dra
         {
             Interrupts.Poll(c, m);
             c.V1 = mem.ReadU32(c.A0);
-            c.V0 = (uint)(c.A1 - c.S1);
+            c.V0 = c.A1 - c.S1;
             // The first word that differs ends the check, and the rest of the function is skipped.
             if (c.V1 != c.V0)
             {
@@ -608,25 +608,25 @@ public static partial class SoTN_dra
                         c.A1 = 0x1u;
                         c.V1 = (uint)((int)c.V1 >> 0x5);
                         c.V0 = mem.ReadU8(c.SP + 0x1e);
-                        c.V1 = (uint)(c.V1 - c.A3);
-                        c.V0 = (uint)(c.V0 + c.V1);
+                        c.V1 = c.V1 - c.A3;
+                        c.V0 = c.V0 + c.V1;
                         mem.WriteU8(c.SP + 0x1e, (byte)c.V0);
                         c.V0 = c.V1 << 2;
-                        c.V0 = (uint)(c.V0 + c.V1);
-                        c.V0 = (uint)(c.V0 << 1);
+                        c.V0 = c.V0 + c.V1;
+                        c.V0 = c.V0 << 1;
                         c.V1 = mem.ReadU8(c.SP + 0x1f);
                         c.A2 = c.HI;
                         c.A2 = (uint)((int)c.A2 >> 0x2);
-                        c.A2 = (uint)(c.A2 - c.A3);
-                        c.V0 = (uint)(c.A2 - c.V0);
-                        c.V1 = (uint)(c.V1 + c.V0);
+                        c.A2 = c.A2 - c.A3;
+                        c.V0 = c.A2 - c.V0;
+                        c.V1 = c.V1 + c.V0;
                         c.V0 = c.A2 << 2;
-                        c.V0 = (uint)(c.V0 + c.A2);
-                        c.V0 = (uint)(c.V0 << 1);
+                        c.V0 = c.V0 + c.A2;
+                        c.V0 = c.V0 << 1;
                         mem.WriteU8(c.SP + 0x1f, (byte)c.V1);
                         c.V1 = mem.ReadU8(c.SP + 0x20);
-                        c.V0 = (uint)(c.S1 - c.V0);
-                        c.V1 = (uint)(c.V1 + c.V0);
+                        c.V0 = c.S1 - c.V0;
+                        c.V1 = c.V1 + c.V0;
                         mem.WriteU8(c.SP + 0x20, (byte)c.V1);
                         c.RA = 0x800e2958u;
                         SoTN_main.open(c, m);
@@ -733,15 +733,15 @@ public static partial class SoTN_dra
                     // +0x10000-0x3F40 adds 0xC0C0 bytes, which is 0x6060 halfwords, or 96 rows and
                     // 96 columns in at a 256-halfword stride. For row 1, column 0 the read is at
                     // 0x80200000 + 0x200 + 0xC0C0.
-                    c.S3 = (uint)(c.S1 << 0x8);
-                    c.V0 = (uint)(c.S3 + c.S0);
+                    c.S3 = c.S1 << 0x8;
+                    c.V0 = c.S3 + c.S0;
                     while (true)
                     {
                         Interrupts.Poll(c, m);
                         c.V0 = c.V0 << 1;
-                        c.V0 = (uint)(c.V0 + c.S4);
+                        c.V0 = c.V0 + c.S4;
                         c.At = 0x10000u;
-                        c.At = (uint)(c.V0 + c.At);
+                        c.At = c.V0 + c.At;
                         c.V0 = mem.ReadU16((uint)(c.At + -0x3f40));
                         c.A2 = c.A2 + 0x1u;
                         mem.WriteU16(c.V1, (ushort)c.V0);
@@ -773,10 +773,10 @@ public static partial class SoTN_dra
                         c.S0 = c.S0 + 0x1u;
                         c.V0 = (uint)((int)c.S0 < 64 ? 1 : 0);
                         if (c.V0 == 0) break;
-                        c.V0 = (uint)(c.S3 + c.S0);
+                        c.V0 = c.S3 + c.S0;
                     }
                     if (writeFailed) break;
-                    c.V0 = (uint)(c.S3 + c.S0);
+                    c.V0 = c.S3 + c.S0;
                     c.S1 = c.S1 + 0x1u;
                     c.V0 = (uint)((int)c.S1 < 64 ? 1 : 0);
                 } while (c.V0 != 0);

@@ -494,13 +494,13 @@ namespace Recompiled
 		// Turns a primitive index into an address with 52 bytes per entry: idx * 3 * 4 + idx = 13
 		// * idx, then * 4. For example, index 3 gives 0x80086FEC + 156 = 0x80087088.
 		c.V1 = c.V0 << 1;
-		c.V1 = (uint)(c.V1 + c.V0);
+		c.V1 = c.V1 + c.V0;
 		c.V1 = c.V1 << 2;
-		c.V1 = (uint)(c.V1 + c.V0);
+		c.V1 = c.V1 + c.V0;
 		c.V1 = c.V1 << 2;
 		c.A0 = 0x80080000u;
 		c.A0 = c.A0 + 0x6FECu;
-		c.A1 = (uint)(c.V1 + c.A0);
+		c.A1 = c.V1 + c.A0;
 		c.T1 = 0x80u;
 		c.T0 = 0x20u;
 		c.A0 = 0x10u;
@@ -515,13 +515,13 @@ namespace Recompiled
 		// halfword at +10 is (i / 2) * 216 (7, 28 - 1 = 27, * 8). Entry 3 gets 128 and 216.
 		c.V0 = c.V0 << 7;
 		c.V1 = c.S0 >> 31;
-		c.V1 = (uint)(c.S0 + c.V1);
+		c.V1 = c.S0 + c.V1;
 		c.V1 = (uint)((int)c.V1 >> 1);
 		mem.WriteU16(c.A1 + 8, (ushort)c.V0);
 		c.V0 = c.V1 << 3;
-		c.V0 = (uint)(c.V0 - c.V1);
+		c.V0 = c.V0 - c.V1;
 		c.V0 = c.V0 << 2;
-		c.V0 = (uint)(c.V0 - c.V1);
+		c.V0 = c.V0 - c.V1;
 		c.V0 = c.V0 << 3;
 		mem.WriteU16(c.A1 + 10, (ushort)c.V0);
 		// Bit 5 of 0x800974A0 chooses which pair receives bytes 16, 16, 8 at +4 to +6. When it is
@@ -589,17 +589,17 @@ namespace Recompiled
 		c.V0 = c.S0 << 3;
 		c.A1 = 0x80130000u;
 		c.A1 = c.A1 + 0x7D40u;
-		c.A1 = (uint)(c.V0 + c.A1);
+		c.A1 = c.V0 + c.A1;
 		c.A3 = c.S5 + 4;
-		c.A3 = (uint)(c.S4 + c.A3);
+		c.A3 = c.S4 + c.A3;
 		c.S4 = c.S4 + 12;
 		c.V0 = 0x80130000u;
 		c.V0 = c.V0 + 0x7B20u;
-		c.V0 = (uint)(c.S3 + c.V0);
+		c.V0 = c.S3 + c.V0;
 		mem.WriteU32(c.V0 + 8, 0u);
 		mem.WriteU32(c.V0 + 4, 0u);
 		c.At = 0x80130000u;
-		c.At = (uint)(c.At + c.S3);
+		c.At = c.At + c.S3;
 		mem.WriteU32(c.At + 0x7B20u, 0u);
 		c.S3 = c.S3 + 16;
 		c.S0 = c.S0 + 1;
@@ -609,8 +609,8 @@ namespace Recompiled
 		c.V0 = (uint)(short)mem.ReadU16(c.V0);
 		c.V1 = (uint)(short)mem.ReadU16(c.V1);
 		c.A2 = (uint)(short)mem.ReadU16(c.A2);
-		c.V0 = (uint)(c.V0 + c.V1);
-		c.V0 = (uint)(c.V0 + c.A2);
+		c.V0 = c.V0 + c.V1;
+		c.V0 = c.V0 + c.A2;
 		mem.WriteU32(c.SP + 16, c.V0);
 		c.V0 = mem.ReadU32(c.S1);
 		c.V1 = mem.ReadU32(c.A3);
@@ -618,8 +618,8 @@ namespace Recompiled
 		c.V0 = (uint)(short)mem.ReadU16(c.V0+2);
 		c.V1 = (uint)(short)mem.ReadU16(c.V1+2);
 		c.A2 = (uint)(short)mem.ReadU16(c.A2+2);
-		c.V0 = (uint)(c.V0 + c.V1);
-		c.V0 = (uint)(c.V0 + c.A2);
+		c.V0 = c.V0 + c.V1;
+		c.V0 = c.V0 + c.A2;
 		mem.WriteU32(c.SP + 20, c.V0);
 		c.A2 = mem.ReadU32(c.S2);
 		c.S2 = c.S2 + 12;
@@ -629,8 +629,8 @@ namespace Recompiled
 		c.V0 = (uint)(short)mem.ReadU16(c.V0+4);
 		c.V1 = (uint)(short)mem.ReadU16(c.V1+4);
 		c.A2 = (uint)(short)mem.ReadU16(c.A2+4);
-		c.V0 = (uint)(c.V0 + c.V1);
-		c.V0 = (uint)(c.V0 + c.A2);
+		c.V0 = c.V0 + c.V1;
+		c.V0 = c.V0 + c.A2;
 		mem.WriteU32(c.SP + 24, c.V0);
 		c.RA = 0x80104574u;
 		SoTN_main.VectorNormalS(c, m);
@@ -654,17 +654,17 @@ namespace Recompiled
 		c.V0 = c.S0 << 3;
 		c.A1 = 0x80130000u;
 		c.A1 = c.A1 + 0x7CA0u;
-		c.A1 = (uint)(c.V0 + c.A1);
+		c.A1 = c.V0 + c.A1;
 		c.A3 = c.S5 + 4;
-		c.A3 = (uint)(c.S4 + c.A3);
+		c.A3 = c.S4 + c.A3;
 		c.S4 = c.S4 + 12;
 		c.V0 = 0x80130000u;
 		c.V0 = c.V0 + 0x79E0u;
-		c.V0 = (uint)(c.S3 + c.V0);
+		c.V0 = c.S3 + c.V0;
 		mem.WriteU32(c.V0 + 8, 0u);
 		mem.WriteU32(c.V0 + 4, 0u);
 		c.At = 0x80130000u;
-		c.At = (uint)(c.At + c.S3);
+		c.At = c.At + c.S3;
 		mem.WriteU32(c.At + 0x79E0u, 0u);
 		c.S3 = c.S3 + 16;
 		c.S0 = c.S0 + 1;
@@ -674,8 +674,8 @@ namespace Recompiled
 		c.V0 = (uint)(short)mem.ReadU16(c.V0);
 		c.V1 = (uint)(short)mem.ReadU16(c.V1);
 		c.A2 = (uint)(short)mem.ReadU16(c.A2);
-		c.V0 = (uint)(c.V0 + c.V1);
-		c.V0 = (uint)(c.V0 + c.A2);
+		c.V0 = c.V0 + c.V1;
+		c.V0 = c.V0 + c.A2;
 		mem.WriteU32(c.SP + 16, c.V0);
 		c.V0 = mem.ReadU32(c.S1);
 		c.V1 = mem.ReadU32(c.A3);
@@ -683,8 +683,8 @@ namespace Recompiled
 		c.V0 = (uint)(short)mem.ReadU16(c.V0+2);
 		c.V1 = (uint)(short)mem.ReadU16(c.V1+2);
 		c.A2 = (uint)(short)mem.ReadU16(c.A2+2);
-		c.V0 = (uint)(c.V0 + c.V1);
-		c.V0 = (uint)(c.V0 + c.A2);
+		c.V0 = c.V0 + c.V1;
+		c.V0 = c.V0 + c.A2;
 		mem.WriteU32(c.SP + 20, c.V0);
 		c.A2 = mem.ReadU32(c.S2);
 		c.S2 = c.S2 + 12;
@@ -694,8 +694,8 @@ namespace Recompiled
 		c.V0 = (uint)(short)mem.ReadU16(c.V0+4);
 		c.V1 = (uint)(short)mem.ReadU16(c.V1+4);
 		c.A2 = (uint)(short)mem.ReadU16(c.A2+4);
-		c.V0 = (uint)(c.V0 + c.V1);
-		c.V0 = (uint)(c.V0 + c.A2);
+		c.V0 = c.V0 + c.V1;
+		c.V0 = c.V0 + c.A2;
 		mem.WriteU32(c.SP + 24, c.V0);
 		c.RA = 0x80104658u;
 		SoTN_main.VectorNormalS(c, m);
@@ -716,13 +716,13 @@ namespace Recompiled
 		c.At = 0x80130000u;
 		mem.WriteU32(c.At + 0x7E40u, c.V0);
 		c.V1 = c.V0 << 1;
-		c.V1 = (uint)(c.V1 + c.V0);
+		c.V1 = c.V1 + c.V0;
 		c.V1 = c.V1 << 2;
-		c.V1 = (uint)(c.V1 + c.V0);
+		c.V1 = c.V1 + c.V0;
 		c.V1 = c.V1 << 2;
 		c.V0 = 0x80080000u;
 		c.V0 = c.V0 + 0x6FECu;
-		c.A1 = (uint)(c.V1 + c.V0);
+		c.A1 = c.V1 + c.V0;
 		// These two loops walk the link at offset 0 and stop at a zero link.
 		if (c.A1 == 0u) {
 			c.T2 = 0xDBu;
@@ -760,13 +760,13 @@ namespace Recompiled
 		c.At = 0x80130000u;
 		mem.WriteU32(c.At + 0x7E44u, c.V0);
 		c.V1 = c.V0 << 1;
-		c.V1 = (uint)(c.V1 + c.V0);
+		c.V1 = c.V1 + c.V0;
 		c.V1 = c.V1 << 2;
-		c.V1 = (uint)(c.V1 + c.V0);
+		c.V1 = c.V1 + c.V0;
 		c.V1 = c.V1 << 2;
 		c.V0 = 0x80080000u;
 		c.V0 = c.V0 + 0x6FECu;
-		c.A1 = (uint)(c.V1 + c.V0);
+		c.A1 = c.V1 + c.V0;
 		if (c.A1 == 0u) {
 			c.V0 = 0xFFu;
 			goto __x_L59;

@@ -64,7 +64,7 @@ public static partial class SoTN_dre {
             // lui          $at, 0x8019
             c.At = 2149122048u;
             // addu         $at, $at, $v0
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             // lw           $v0, 0x1808($at)
             c.V0 = mem.ReadU32((uint)((int)c.At + 6152));
             // jr           $v0
@@ -114,7 +114,7 @@ public static partial class SoTN_dre {
         // the sign-extended 16-bit value. Growth is 4 per frame from 0: after 64 frames the value
         // is 256, still under 257. On the 65th frame it is 260 and byte 25 is cleared. Past 32767
         // the value reads as negative and passes the test again.
-        c.V0 = (uint)(c.V0 << 16);
+        c.V0 = c.V0 << 16;
         // sra          $v0, $v0, 0x10
         // flags: sext declared(u, v)
         c.V0 = (uint)((int)c.V0 >> 16);
@@ -178,7 +178,7 @@ public static partial class SoTN_dre {
         L_80048070:
         c.S0 = mem.ReadU16(c.S1 + 48);
         // sll          $s0, $s0, 0xa
-        c.S0 = (uint)(c.S0 << 10);
+        c.S0 = c.S0 << 10;
         // addiu        $s0, $s0, 0x200
         c.S0 = c.S0 + 512;
         // sll          $s2, $s0, 0x10
@@ -186,7 +186,7 @@ public static partial class SoTN_dre {
         // Launch heading = (halfword 48 << 10) + 512, so 0 gives 512, 1 gives 1536 and 2 gives
         // 2560. S2 keeps the unextended value for the store at offset 162. S0 is the sign-extended
         // 16-bit angle passed to rcos and rsin.
-        c.S0 = (uint)(c.S0 << 16);
+        c.S0 = c.S0 << 16;
         // sra          $s0, $s0, 0x10
         // flags: sext declared(i, t)
         c.S0 = (uint)((int)c.S0 >> 16);
@@ -259,7 +259,7 @@ public static partial class SoTN_dre {
         // addiu        $a0, $zero, 0x10
         c.A0 = 16u;
         // sll          $v0, $v0, 0x10
-        c.V0 = (uint)(c.V0 << 16);
+        c.V0 = c.V0 << 16;
         // lhu          $a1, 0xa2($s1)
         c.A1 = (uint)(short)mem.ReadU16(c.S1 + 162);
         // srl          $a2, $v0, 0x10
@@ -276,7 +276,7 @@ public static partial class SoTN_dre {
         // or           $s2, $s0, $zero
         c.S2 = c.S0;
         // sll          $s0, $s0, 0x10
-        c.S0 = (uint)(c.S0 << 16);
+        c.S0 = c.S0 << 16;
         // sra          $s0, $s0, 0x10
         // flags: sext declared(i, t)
         c.S0 = (uint)((int)c.S0 >> 16);
@@ -331,7 +331,7 @@ public static partial class SoTN_dre {
         // sh           $v0, 0x80($s1)
         mem.WriteU16(c.S1 + 128, (ushort)(c.V0));
         // sll          $v0, $v0, 0x10
-        c.V0 = (uint)(c.V0 << 16);
+        c.V0 = c.V0 << 16;
         // bne          $v0, $zero, L_8004807C
         if (c.V0 != 0ul) {
             // addiu        $v0, $zero, 4
@@ -358,7 +358,7 @@ public static partial class SoTN_dre {
         // lui          $v1, 0x8000
         c.V1 = 2147483648u;
         // or           $v0, $v0, $v1
-        c.V0 = (uint)(c.V0 | c.V1);
+        c.V0 = c.V0 | c.V1;
         // sw           $v0, 0x34($a1)
         mem.WriteU32(c.A1 + 52, c.V0);
         // jal          0x80048254
@@ -493,7 +493,7 @@ public static partial class SoTN_dre {
         // lui          $at, 0x8018
         c.At = 2149056512u;
         // addu         $at, $at, $v1
-        c.At = (uint)(c.At + c.V1);
+        c.At = c.At + c.V1;
         // lhu          $s0, 0x7f0($at)
         c.S0 = mem.ReadU16((uint)((int)c.At + 2032));
         // ori          $v0, $v0, 1
@@ -547,7 +547,7 @@ public static partial class SoTN_dre {
         // sh           $v0, 0x1a($s1)
         mem.WriteU16(c.S1 + 26, (ushort)(c.V0));
         // sll          $v0, $v0, 0x10
-        c.V0 = (uint)(c.V0 << 16);
+        c.V0 = c.V0 << 16;
         // sra          $v0, $v0, 0x10
         // flags: sext declared(i, t)
         c.V0 = (uint)((int)c.V0 >> 16);
@@ -587,7 +587,7 @@ public static partial class SoTN_dre {
         // sh           $v0, 0x1a($s1)
         mem.WriteU16(c.S1 + 26, (ushort)(c.V0));
         // sll          $v0, $v0, 0x10
-        c.V0 = (uint)(c.V0 << 16);
+        c.V0 = c.V0 << 16;
         // sra          $v0, $v0, 0x10
         // flags: sext declared(i, t)
         c.V0 = (uint)((int)c.V0 >> 16);
@@ -635,10 +635,10 @@ public static partial class SoTN_dre {
             // addiu        $v0, $zero, 0x800
             c.V0 = 2048u;
             // subu         $s0, $v0, $s0
-            c.S0 = (uint)(c.V0 - c.S0);
+            c.S0 = c.V0 - c.S0;
         }
         // sll          $s0, $s0, 0x10
-        c.S0 = (uint)(c.S0 << 16);
+        c.S0 = c.S0 << 16;
         // sra          $s0, $s0, 0x10
         // flags: sext declared(i, t)
         c.S0 = (uint)((int)c.S0 >> 16);
@@ -924,7 +924,7 @@ public static partial class SoTN_dre {
         // addiu        $s0, $s0, 0x3f10
         c.S0 = c.S0 + 16144;
         // sll          $v0, $v0, 0x10
-        c.V0 = (uint)(c.V0 << 16);
+        c.V0 = c.V0 << 16;
         // sra          $v0, $v0, 0x10
         // flags: sext declared(u, v)
         c.V0 = (uint)((int)c.V0 >> 16);
@@ -1154,7 +1154,7 @@ public static partial class SoTN_dre {
         // addiu        $sp, $sp, -0x20
         c.SP = c.SP - 32u;
         // sll          $a0, $a0, 0x10
-        c.A0 = (uint)(c.A0 << 16);
+        c.A0 = c.A0 << 16;
         // sra          $a0, $a0, 0x10
         // flags: sext declared(i, s)
         c.A0 = (uint)((int)c.A0 >> 16);

@@ -154,7 +154,7 @@ public static partial class SoTN_lib
             c.A3 = (uint)(0);
             label_lab_80106260:
             Interrupts.Poll(c, m);
-            c.A2 = (uint)(c.T1 + c.A3);
+            c.A2 = c.T1 + c.A3;
             c.A1 = (uint)(0);
             label_lab_8010626C:
             Interrupts.Poll(c, m);
@@ -190,10 +190,10 @@ public static partial class SoTN_lib
             Interrupts.Poll(c, m);
             c.A1 = (uint)(0);
             c.V1 = c.A2;
-            c.V0 = (uint)(c.V1 + c.A1);
+            c.V0 = c.V1 + c.A1;
             label_lab_8010630C:
             Interrupts.Poll(c, m);
-            c.V0 = (uint)(c.T1 + c.V0);
+            c.V0 = c.T1 + c.V0;
             c.V0 = (uint)pm.ReadU8(c.V0);
             if (c.V0 != 0)
             {
@@ -215,10 +215,10 @@ public static partial class SoTN_lib
             {
                 goto label_lab_80106368;
             }
-            c.V0 = (uint)(c.V1 + c.A1);
+            c.V0 = c.V1 + c.A1;
             goto label_lab_8010630C;
             label_lab_80106368:
-            c.V0 = (uint)(c.V1 + c.A1);
+            c.V0 = c.V1 + c.A1;
             c.T0 += 1;
             c.V0 = (uint)((int)(c.T0) < 16 ? 1 : 0);
             if (c.V0 == 0)
@@ -236,7 +236,7 @@ public static partial class SoTN_lib
             c.V1 = c.A0;
             label_lab_801063BC:
             Interrupts.Poll(c, m);
-            c.V0 = (uint)(c.T1 + c.V1);
+            c.V0 = c.T1 + c.V1;
             c.V0 = (uint)pm.ReadU8(c.V0);
             c.V0 = c.V0 & 240;
             if (c.V0 == 0)
@@ -288,13 +288,13 @@ public static partial class SoTN_lib
             c.T1 += 1;
             c.V0 = (uint)pm.ReadU16(c.S2);
             c.T0 += 1;
-            c.V0 = (uint)(c.V0 + c.A1);
-            c.A2 = (uint)(c.S4 + c.V0);
+            c.V0 = c.V0 + c.A1;
+            c.A2 = c.S4 + c.V0;
             pm.WriteU8(c.A2, (byte)(c.V1));
             c.A2 = c.A2 + 1;
             c.V0 = (uint)pm.ReadU8(c.T1);
             c.T1 += 1;
-            c.A1 = (uint)(c.A1 + c.A3);
+            c.A1 = c.A1 + c.A3;
             pm.WriteU8(c.A2, (byte)(c.V0));
             c.A2 = c.A2 + 1;
             c.V0 = (uint)pm.ReadU8(c.T1);
@@ -324,8 +324,8 @@ public static partial class SoTN_lib
             c.V1 = (uint)pm.ReadU16(c.S2);
             // The cursor moves by the width plus S3 (2 for a wide space, otherwise 0). The 16-bit
             // store wraps past 65535.
-            c.A0 = (uint)(c.A0 + c.S3);
-            c.V1 = (uint)(c.V1 + c.A0);
+            c.A0 = c.A0 + c.S3;
+            c.V1 = c.V1 + c.A0;
             pm.WriteU16(c.S2, (ushort)(c.V1));
             c.RA = pm.ReadU32(c.SP + 40);
             c.S5 = pm.ReadU32(c.SP + 36);

@@ -29,7 +29,7 @@ namespace Recompiled
                 p.WriteU16(c.S0 + 82, (ushort)(0));
                 // When params bits 4..7 are nonzero, 0x8195 goes to +22 and 0x10 overwrites the
                 // 0x30 at +24.
-                c.V0 = (uint)(c.V0 & 0xF0);
+                c.V0 = c.V0 & 0xF0;
                 if (c.V0 == 0) {
                     p.WriteU8(c.S0 + 24, (byte)(c.V1));
                 }
@@ -42,7 +42,7 @@ namespace Recompiled
                 }
                 c.V0 = (uint)(p.ReadU16(c.S0 + 48));
                 // Bits 8..15, when nonzero, go to +36. Zero leaves +36 untouched.
-                c.V0 = (uint)(c.V0 & 0xFF00);
+                c.V0 = c.V0 & 0xFF00;
                 if (c.V0 == 0) {
                     c.V0 = c.V0 >> 8;
                 }
@@ -51,7 +51,7 @@ namespace Recompiled
                     p.WriteU16(c.S0 + 36, (ushort)(c.V0));
                 }
                 c.V0 = (uint)(p.ReadU16(c.S0 + 48));
-                c.V0 = (uint)(c.V0 & 0xF);
+                c.V0 = c.V0 & 0xF;
                 // Params are cut to the low nibble and written back because later frames index the
                 // table at +9884 with +48 unmasked. For params 0x0312 this gives +22 = 0x8195, +24
                 // = 0x10, +36 = 3 and +48 = 2, and +12 is read from 8 bytes into the table at
@@ -115,7 +115,7 @@ namespace Recompiled
             p.WriteU16(c.T0 + 44, (ushort)(c.A2));
             p.WriteU16(c.T0 + 20, (ushort)(c.A2));
             c.V0 = (uint)(p.ReadU16(c.A0 + 6));
-            c.A1 = (uint)(c.A1 & 0x2);
+            c.A1 = c.A1 & 0x2;
             c.V1 = c.V0 - 7;
             c.V0 = c.V0 + 7;
             p.WriteU16(c.T0 + 22, (ushort)(c.V1));
@@ -163,10 +163,10 @@ namespace Recompiled
             c.V0 = c.V0 - 2;
             c.V0 = (uint)(c.V0 < 3 ? 1 : 0);
             if (c.V0 == 0) {
-                c.S2 = (uint)(c.V1 & 0x7FFF);
+                c.S2 = c.V1 & 0x7FFF;
             }
             else {
-                c.S2 = (uint)(c.V1 & 0x7FFF);
+                c.S2 = c.V1 & 0x7FFF;
                 c.V0 = (uint)(p.ReadU8(c.S0 + 72));
                 if (c.V0 == 0) {
                     c.V0 = 5;
@@ -236,7 +236,7 @@ namespace Recompiled
                     // Any of the low three bits in the first result word destroys the item before
                     // it takes a slot or a primitive.
                     c.V0 = p.ReadU32(c.SP + 16);
-                    c.V0 = (uint)(c.V0 & 0x7);
+                    c.V0 = c.V0 & 0x7;
                     if (c.V0 != 0) {
                         c.S1 = 0;
                         c.A0 = c.S0;
@@ -247,7 +247,7 @@ namespace Recompiled
                     c.S1 = 0;
                     c.S5 = ((uint)(0x801D) << 16);
                     c.S5 = c.S5 + 0x528C;
-                    c.V0 = (uint)(c.S1 << 16);
+                    c.V0 = c.S1 << 16;
                     while (true) {
                         ZalriVel.Runtime.Interrupts.Poll(c, m);
                         // S1 << 16 >> 15 sign-extends the 16-bit slot index and doubles it into a
@@ -266,12 +266,12 @@ namespace Recompiled
                         c.V0 = (uint)((int)c.V0 >> 16);
                         c.V0 = (uint)((int)c.V0 < 32 ? 1 : 0);
                         if (c.V0 == 0) {
-                            c.V0 = (uint)(c.S1 << 16);
+                            c.V0 = c.S1 << 16;
                             break;
                         }
-                        c.V0 = (uint)(c.S1 << 16);
+                        c.V0 = c.S1 << 16;
                     }
-                    c.V0 = (uint)(c.S1 << 16);
+                    c.V0 = c.S1 << 16;
                     c.S4 = (uint)((int)c.V0 >> 16);
                     c.V0 = (uint)((int)c.S4 < 32 ? 1 : 0);
                     bool claimed = false;
@@ -288,13 +288,13 @@ namespace Recompiled
                             // 0x8003BF9C.
                             c.A1 = c.A0 << 16;
                             c.A1 = (uint)((int)c.A1 >> 19);
-                            c.A0 = (uint)(c.A0 & 0x7);
+                            c.A0 = c.A0 & 0x7;
                             c.V0 = 1;
                             c.At = ((uint)(0x8004) << 16);
                             c.At = c.At + c.A1;
                             c.V1 = (uint)(p.ReadU8(c.At - 16484));
                             c.V0 = c.V0 << ((int)c.A0 & 31);
-                            c.V1 = (uint)(c.V1 | c.V0);
+                            c.V1 = c.V1 | c.V0;
                             c.At = ((uint)(0x8004) << 16);
                             c.At = c.At + c.A1;
                             p.WriteU8(c.At - 16484, (byte)(c.V1));
@@ -325,7 +325,7 @@ namespace Recompiled
                     }
                     c.V0 = p.ReadU32(c.S0 + 52);
                     p.WriteU32(c.S0 + 100, c.S3);
-                    c.V0 = (uint)(c.V0 | c.V1);
+                    c.V0 = c.V0 | c.V1;
                     p.WriteU32(c.S0 + 52, c.V0);
                     // Writing 0x1E0 makes the slot nonzero, so later searches pass over it.
                     c.V0 = c.S4 << 1;
@@ -380,14 +380,14 @@ namespace Recompiled
                     // +13/+25/+37/+49, counting up from 0x80 in steps of 16. Only 1..15 of each
                     // cell is used, a 14-unit span matching the ±7 corners BlinkItem_lib writes.
                     // Slot 11 gives 0x31..0x3F and 0x91..0x9F.
-                    c.A0 = (uint)(c.V1 & 0x7);
+                    c.A0 = c.V1 & 0x7;
                     c.A0 = c.A0 << 4;
-                    c.A1 = (uint)(c.A0 | 0x1);
-                    c.A0 = (uint)(c.A0 | 0xF);
-                    c.V1 = (uint)(c.V1 & 0x18);
+                    c.A1 = c.A0 | 0x1;
+                    c.A0 = c.A0 | 0xF;
+                    c.V1 = c.V1 & 0x18;
                     c.V1 = c.V1 << 1;
-                    c.A2 = (uint)(c.V1 | 0x81);
-                    c.V1 = (uint)(c.V1 | 0x8F);
+                    c.A2 = c.V1 | 0x81;
+                    c.V1 = c.V1 | 0x8F;
                     c.V0 = 0x1A;
                     p.WriteU16(c.A3 + 26, (ushort)(c.V0));
                     c.V0 = c.S1 + 464;
@@ -429,7 +429,7 @@ namespace Recompiled
                         c.RA = 0x801C7134;
                         ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                         c.V0 = p.ReadU32(c.SP + 16);
-                        c.V0 = (uint)(c.V0 & 0x5);
+                        c.V0 = c.V0 & 0x5;
                         if (c.V0 != 0) {
                             p.WriteU32(c.S0 + 12, (uint)(0));
                         }
@@ -446,7 +446,7 @@ namespace Recompiled
                     c.RA = 0x801C7178;
                     ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                     c.V0 = p.ReadU32(c.SP + 16);
-                    c.V0 = (uint)(c.V0 & 0x5);
+                    c.V0 = c.V0 & 0x5;
                     bool landed = false;
                     // Landing needs both a hit in the probe 7 below and a positive +12. A hit
                     // while +12 is zero or negative still goes to FallEntity_lib. On landing, the
@@ -488,7 +488,7 @@ namespace Recompiled
                     c.RA = 0x801C71F0;
                     PrizeDropFall2_lib(c, m);
                     c.V0 = (uint)(p.ReadU16(c.S0 + 48));
-                    c.V0 = (uint)(c.V0 & 0x8000);
+                    c.V0 = c.V0 & 0x8000;
                     // With params bit 15 set, slot entry +140 is set to 0x10 and +128 is never
                     // counted down, so this step never ends.
                     if (c.V0 != 0) {
@@ -546,7 +546,7 @@ namespace Recompiled
                     c.V1 = ((uint)(0x8008) << 16);
                     c.V1 = c.V1 + 0x6FEC;
                     c.A3 = c.V0 + c.V1;
-                    c.V0 = (uint)(c.A0 & 0x2);
+                    c.V0 = c.A0 & 0x2;
                     if (c.V0 == 0) {
                         c.V0 = 0x8;
                         c.V0 = 0x2;

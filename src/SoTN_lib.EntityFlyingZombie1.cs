@@ -23,7 +23,7 @@ namespace Recompiled
             mem.WriteU32(c.SP + 24u, c.RA); // sw $ra, 0x18($sp)
             mem.WriteU32(c.SP + 16u, c.S0); // sw $s0, 0x10($sp)
             c.V0 = mem.ReadU32(c.S1 + 52u); // lw $v0, 0x34($s1)
-            c.V0 = (uint)(c.V0 & 256u); // andi $v0, $v0, 0x100
+            c.V0 = c.V0 & 256u; // andi $v0, $v0, 0x100
             // Bit 0x100 of the word at 0x34 is acted on here only in states 6 and up. It forces
             // state 5, clears 0x2e and 0x3c, and stops any running bob (0x7e, 0x80) before the two
             // sounds play. The bit itself is left set.
@@ -55,9 +55,9 @@ namespace Recompiled
             c.V0 = (uint)(c.V1 < 9u ? 1 : 0); // sltiu $v0, $v1, 9
             if (c.V0 == 0u) // beqzl $v0, L800f7328
             {
-                c.V0 = (uint)(c.V1 << 2); // sll $v0, $v1, 2
+                c.V0 = c.V1 << 2; // sll $v0, $v1, 2
             } else {
-                c.V0 = (uint)(c.V1 << 2); // sll $v0, $v1, 2
+                c.V0 = c.V1 << 2; // sll $v0, $v1, 2
                 // States 0 to 8 take a handler from a nine-word table. Any higher state skips
                 // straight to the tail.
                 c.At = 2149253120u; // lui $at, 0x800e
@@ -101,7 +101,7 @@ namespace Recompiled
                 // -0x6a are 0x14, 0x2c, 0x2e, 0x50 and 0x52 counted from S1-0xbc, the same offsets
                 // this method uses for its own fields.
                 c.V1 = mem.ReadU16(c.S1 - 168u); // lhu $v1, -0xa8($s1)
-                c.V0 = (uint)(c.V0 & 3u); // andi $v0, $v0, 3
+                c.V0 = c.V0 & 3u; // andi $v0, $v0, 3
                 // The halfword at 0x14 is copied on every call. The state advances only when the
                 // low two bits of byte 0x48 are nonzero or bit 0x100 is set. Taking that path
                 // clears bit 0x100.
@@ -111,7 +111,7 @@ namespace Recompiled
                 } else {
                     mem.WriteU16(c.S1 + 20u, (ushort)c.V1); // sh $v1, 0x14($s1)
                     c.V0 = mem.ReadU32(c.S1 + 52u); // lw $v0, 0x34($s1)
-                    c.V0 = (uint)(c.V0 & 256u); // andi $v0, $v0, 0x100
+                    c.V0 = c.V0 & 256u; // andi $v0, $v0, 0x100
                     if (c.V0 == 0u) // beqz $v0, L800f7328
                     {
                         goto L_0x7328;
@@ -119,7 +119,7 @@ namespace Recompiled
                 }
                 c.V0 = mem.ReadU32(c.S1 + 52u); // lw $v0, 0x34($s1)
                 c.V1 = 4294967039u; // addiu $v1, $zero, -0x101
-                c.V0 = (uint)(c.V0 & c.V1); // and $v0, $v0, $v1
+                c.V0 = c.V0 & c.V1; // and $v0, $v0, $v1
                 c.V1 = mem.ReadU16(c.S1 + 44u); // lhu $v1, 0x2c($s1)
                 mem.WriteU16(c.S1 + 60u, (ushort)0u); // sh $zero, 0x3c($s1)
                 mem.WriteU32(c.S1 + 52u, c.V0); // sw $v0, 0x34($s1)
@@ -147,7 +147,7 @@ namespace Recompiled
                     // rises by 0x800 after each move, so it reaches 0 after 26 calls.
                     c.V1 = 4294901760u; // lui $v1, 0xffff
                     c.V0 = mem.ReadU16(c.S1 + 46u); // lhu $v0, 0x2e($s1)
-                    c.V1 = (uint)(c.V1 | 12288u); // ori $v1, $v1, 0x3000
+                    c.V1 = c.V1 | 12288u; // ori $v1, $v1, 0x3000
                     mem.WriteU32(c.S1 + 12u, c.V1); // sw $v1, 0xc($s1)
                     c.V0 = c.V0 + 1u; // addiu $v0, $v0, 1
                     mem.WriteU16(c.S1 + 46u, (ushort)c.V0); // sh $v0, 0x2e($s1)
@@ -193,14 +193,14 @@ namespace Recompiled
                 c.V0 = mem.ReadU32(c.S1 + 4u); // lw $v0, 0x4($s1)
                 c.A1 = 2147942400u; // lui $a1, 0x8008
                 c.A1 = mem.ReadU32(c.A1 + 13276u); // lw $a1, 0x33dc($a1)
-                c.A0 = (uint)(c.V1 - c.A0); // subu $a0, $v1, $a0
-                c.A1 = (uint)(c.A1 - c.V0); // subu $a1, $a1, $v0
+                c.A0 = c.V1 - c.A0; // subu $a0, $v1, $a0
+                c.A1 = c.A1 - c.V0; // subu $a1, $a1, $v0
                 c.RA = 2149360212u; // jal ratan2
                 // Call function directly
                 SoTN_main.ratan2(c, m);
                 // Shifting left 16 and then arithmetic right 16 sign-extends the low half of the
                 // result, so 0xF000 becomes -4096. Only the raw 16 bits are stored at 0x1e.
-                c.S0 = (uint)(c.V0 << 16); // sll $s0, $v0, 16
+                c.S0 = c.V0 << 16; // sll $s0, $v0, 16
                 c.S0 = (uint)((int)c.S0 >> 16); // sra $s0, $s0, 16
                 c.A0 = c.S0; // or $a0, $s0, $zero
                 mem.WriteU16(c.S1 + 30u, (ushort)c.V0); // sh $v0, 0x1e($s1)
@@ -210,16 +210,16 @@ namespace Recompiled
                 c.A0 = c.S0; // or $a0, $s0, $zero
                 // (v<<2)+v then <<3 is 40*v. For example, a result of 4096 becomes 163840. The cos
                 // term below is negated before being stored at 0x0c.
-                c.V1 = (uint)(c.V0 << 2); // sll $v1, $v0, 2
-                c.V1 = (uint)(c.V1 + c.V0); // addu $v1, $v1, $v0
-                c.V1 = (uint)(c.V1 << 3); // sll $v1, $v1, 3
+                c.V1 = c.V0 << 2; // sll $v1, $v0, 2
+                c.V1 = c.V1 + c.V0; // addu $v1, $v1, $v0
+                c.V1 = c.V1 << 3; // sll $v1, $v1, 3
                 mem.WriteU32(c.S1 + 8u, c.V1); // sw $v1, 0x8($s1)
                 c.RA = 2149360256u; // jal rcos
                 // Call function directly
                 SoTN_main.rcos(c, m);
-                c.V1 = (uint)(c.V0 << 2); // sll $v1, $v0, 2
-                c.V1 = (uint)(c.V1 + c.V0); // addu $v1, $v1, $v0
-                c.V1 = (uint)(c.V1 << 3); // sll $v1, $v1, 3
+                c.V1 = c.V0 << 2; // sll $v1, $v0, 2
+                c.V1 = c.V1 + c.V0; // addu $v1, $v1, $v0
+                c.V1 = c.V1 << 3; // sll $v1, $v1, 3
                 c.V0 = mem.ReadU16(c.S1 + 46u); // lhu $v0, 0x2e($s1)
                 c.V1 = 0u - c.V1; // subu $v1, $zero, $v1
                 mem.WriteU32(c.S1 + 12u, c.V1); // sw $v1, 0xc($s1)
@@ -234,7 +234,7 @@ namespace Recompiled
                 c.RA = 2149360308u; // jal UnkCollisionFunc3
                 // Call function directly
                 UnkCollisionFunc3_lib(c, m);
-                c.V0 = (uint)(c.V0 & 1u); // andi $v0, $v0, 1
+                c.V0 = c.V0 & 1u; // andi $v0, $v0, 1
                 if (c.V0 != 0u) // beqzl $v0, L800f6e50
                 {
                     c.A0 = 2148007936u; // lui $a0, 0x8008
@@ -267,7 +267,7 @@ namespace Recompiled
                 c.V0 = mem.ReadU16(c.S1 + 124u); // lhu $v0, 0x7c($s1)
                 c.V0 = c.V0 - 1u; // addiu $v0, $v0, -1
                 mem.WriteU16(c.S1 + 124u, (ushort)c.V0); // sh $v0, 0x7c($s1)
-                c.V0 = (uint)(c.V0 & 65535u); // andi $v0, $v0, 0xffff
+                c.V0 = c.V0 & 65535u; // andi $v0, $v0, 0xffff
                 if (c.V0 != 0u) // bnez $v0, L800f7328
                 {
                     goto L_0x7328;
@@ -326,7 +326,7 @@ namespace Recompiled
                 // Call function directly
                 Random_lib(c, m);
                 // There is a 1 in 128 chance per call of starting a bob.
-                c.V0 = (uint)(c.V0 & 127u); // andi $v0, $v0, 0x7f
+                c.V0 = c.V0 & 127u; // andi $v0, $v0, 0x7f
                 if (c.V0 != 0u) // bnez $v0, L800f70f0
                 {
                     c.V0 = 1u; // addiu $v0, $zero, 1
@@ -340,7 +340,7 @@ namespace Recompiled
                 // There is a 1 in 32 chance per call of spawning type 0x1d. The halfword at +2 is
                 // the upper half of the word at +0, so the child is shifted -4 or +4 by Random bit
                 // 3, and its +6 halfword is raised by 13.
-                c.V0 = (uint)(c.V0 & 31u); // andi $v0, $v0, 0x1f
+                c.V0 = c.V0 & 31u; // andi $v0, $v0, 0x1f
                 if (c.V0 == 0u) // bnez $v0, L800f7134
                 {
                     c.A0 = 2148007936u; // lui $a0, 0x8008
@@ -366,11 +366,11 @@ namespace Recompiled
                         c.V1 = 2149384192u; // lui $v1, 0x8009
                         c.V1 = (uint)((int)c.V1 - 27036); // addiu $v1, $v1, -0x69dc
                         c.A0 = mem.ReadU16(c.S0 + 2u); // lhu $a0, 0x2($s0)
-                        c.V0 = (uint)(c.V0 & 8u); // andi $v0, $v0, 8
+                        c.V0 = c.V0 & 8u; // andi $v0, $v0, 8
                         mem.WriteU32(c.S0 + 40u, c.V1); // sw $v1, 0x28($s0)
                         c.V1 = mem.ReadU16(c.S0 + 6u); // lhu $v1, 0x6($s0)
                         c.A0 = c.A0 - 4u; // addiu $a0, $a0, -4
-                        c.A0 = (uint)(c.A0 + c.V0); // addu $a0, $a0, $v0
+                        c.A0 = c.A0 + c.V0; // addu $a0, $a0, $v0
                         c.V1 = c.V1 + 13u; // addiu $v1, $v1, 0xd
                         mem.WriteU16(c.S0 + 2u, (ushort)c.A0); // sh $a0, 0x2($s0)
                         mem.WriteU16(c.S0 + 6u, (ushort)c.V1); // sh $v1, 0x6($s0)
@@ -382,7 +382,7 @@ namespace Recompiled
                     c.RA = 2149360696u; // jal func_800EA538
                     // Call function directly
                     ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, 2149329316u);
-                    c.V0 = (uint)(c.V0 & 1u); // andi $v0, $v0, 1
+                    c.V0 = c.V0 & 1u; // andi $v0, $v0, 1
                     // The flag at 0x14 becomes the inverse of bit 0 of the dispatched routine's
                     // result. It then selects 0x8000 for the word at 0x08 when set, or 0xFFFF8000
                     // when clear.
@@ -414,7 +414,7 @@ namespace Recompiled
                 c.V0 = mem.ReadU16(c.S1 + 124u); // lhu $v0, 0x7c($s1)
                 c.V0 = c.V0 - 1u; // addiu $v0, $v0, -1
                 mem.WriteU16(c.S1 + 124u, (ushort)c.V0); // sh $v0, 0x7c($s1)
-                c.V0 = (uint)(c.V0 & 65535u); // andi $v0, $v0, 0xffff
+                c.V0 = c.V0 & 65535u; // andi $v0, $v0, 0xffff
                 if (c.V0 != 0u) // bnez $v0, L800f7328
                 {
                     goto L_0x7328;
@@ -443,7 +443,7 @@ namespace Recompiled
                 c.RA = 2149360860u; // jal func_800EA538
                 // Call function directly
                 ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, 2149330928u);
-                c.V0 = (uint)(c.V0 << 16); // sll $v0, $v0, 16
+                c.V0 = c.V0 << 16; // sll $v0, $v0, 16
                 c.A0 = (uint)((int)c.V0 >> 16); // sra $a0, $v0, 16
                 c.A1 = 6u; // addiu $a1, $zero, 6
                 c.RA = 2149360876u; // jal SetEntityVelocityFromAngle
@@ -458,7 +458,7 @@ namespace Recompiled
                 c.RA = 2149360904u; // jal Random
                 // Call function directly
                 Random_lib(c, m);
-                c.V0 = (uint)(c.V0 & 127u); // andi $v0, $v0, 0x7f
+                c.V0 = c.V0 & 127u; // andi $v0, $v0, 0x7f
                 if (c.V0 != 0u) // bnez $v0, L800f7264
                 {
                     c.V0 = 1u; // addiu $v0, $zero, 1
@@ -469,7 +469,7 @@ namespace Recompiled
                 c.RA = 2149360928u; // jal Random
                 // Call function directly
                 Random_lib(c, m);
-                c.V0 = (uint)(c.V0 & 31u); // andi $v0, $v0, 0x1f
+                c.V0 = c.V0 & 31u; // andi $v0, $v0, 0x1f
                 if (c.V0 == 0u) // bnez $v0, L800f72ac
                 {
                     c.A0 = 2148007936u; // lui $a0, 0x8008
@@ -495,11 +495,11 @@ namespace Recompiled
                         c.V1 = 2149384192u; // lui $v1, 0x8009
                         c.V1 = (uint)((int)c.V1 - 27036); // addiu $v1, $v1, -0x69dc
                         c.A0 = mem.ReadU16(c.S0 + 2u); // lhu $a0, 0x2($s0)
-                        c.V0 = (uint)(c.V0 & 8u); // andi $v0, $v0, 8
+                        c.V0 = c.V0 & 8u; // andi $v0, $v0, 8
                         mem.WriteU32(c.S0 + 40u, c.V1); // sw $v1, 0x28($s0)
                         c.V1 = mem.ReadU16(c.S0 + 6u); // lhu $v1, 0x6($s0)
                         c.A0 = c.A0 - 4u; // addiu $a0, $a0, -4
-                        c.A0 = (uint)(c.A0 + c.V0); // addu $a0, $a0, $v0
+                        c.A0 = c.A0 + c.V0; // addu $a0, $a0, $v0
                         c.V1 = c.V1 + 13u; // addiu $v1, $v1, 0xd
                         mem.WriteU16(c.S0 + 2u, (ushort)c.A0); // sh $a0, 0x2($s0)
                         mem.WriteU16(c.S0 + 6u, (ushort)c.V1); // sh $v1, 0x6($s0)
@@ -516,9 +516,9 @@ namespace Recompiled
                 AnimateEntity_lib(c, m);
                 c.V0 = mem.ReadU16(c.S1 + 124u); // lhu $v0, 0x7c($s1)
                 c.V1 = 65535u; // addiu $v1, $zero, -1
-                c.V0 = (uint)(c.V0 + c.V1); // addu $v0, $v0, $v1
+                c.V0 = c.V0 + c.V1; // addu $v0, $v0, $v1
                 mem.WriteU16(c.S1 + 124u, (ushort)c.V0); // sh $v0, 0x7c($s1)
-                c.V0 = (uint)(c.V0 & 65535u); // andi $v0, $v0, 0xffff
+                c.V0 = c.V0 & 65535u; // andi $v0, $v0, 0xffff
                 if (c.V0 != 0u) // bnez $v0, L800f7328
                 {
                     goto L_0x7328;
@@ -528,7 +528,7 @@ namespace Recompiled
                 mem.WriteU16(c.S1 + 80u, (ushort)0u); // sh $zero, 0x50($s1)
                 mem.WriteU16(c.S1 + 82u, (ushort)0u); // sh $zero, 0x52($s1)
                 mem.WriteU16(c.S1 + 46u, (ushort)0u); // sh $zero, 0x2e($s1)
-                c.V0 = (uint)(c.V0 + c.V1); // addu $v0, $v0, $v1
+                c.V0 = c.V0 + c.V1; // addu $v0, $v0, $v1
                 L_0x7098:
                 mem.WriteU16(c.S1 + 44u, (ushort)c.V0); // sh $v0, 0x2c($s1)
             }
@@ -552,19 +552,19 @@ namespace Recompiled
                 c.V0 = 2863267840u; // lui $v0, 0xaaaa
                 c.A0 = 2147745792u; // lui $a0, 0x8005
                 c.A0 = mem.ReadU32(c.A0 - 13928u); // lw $a0, -0x3668($a0)
-                c.V0 = (uint)(c.V0 | 43691u); // ori $v0, $v0, 0xaaab
+                c.V0 = c.V0 | 43691u; // ori $v0, $v0, 0xaaab
                 ulong res = (ulong)c.A0 * (ulong)c.V0;
                 c.LO = (uint)res;
                 c.HI = (uint)(res >> 32);
                 c.V1 = c.HI;
-                c.V1 = (uint)(c.V1 >> 1); // srl $v1, $v1, 1
-                c.V0 = (uint)(c.V1 << 1); // sll $v0, $v1, 1
-                c.V0 = (uint)(c.V0 + c.V1); // addu $v0, $v0, $v1
+                c.V1 = c.V1 >> 1; // srl $v1, $v1, 1
+                c.V0 = c.V1 << 1; // sll $v0, $v1, 1
+                c.V0 = c.V0 + c.V1; // addu $v0, $v0, $v1
                 if (c.A0 == c.V0) // bne $a0, $v0, L800f73e0
                 {
                     c.V0 = mem.ReadU16(c.S1 + 126u); // lhu $v0, 0x7e($s1)
                     c.V1 = mem.ReadU16(c.S1 + 126u); // lhu $v1, 0x7e($s1)
-                    c.V0 = (uint)(c.V0 << 1); // sll $v0, $v0, 1
+                    c.V0 = c.V0 << 1; // sll $v0, $v0, 1
                     c.At = 2149056512u; // lui $at, 0x801f
                     c.At += c.V0; // addu $at, $at, $v0
                     // The halfword at +6 gets a delta added from a 16-bit table at 0x801f28a0. The
@@ -576,7 +576,7 @@ namespace Recompiled
                     c.V1 = c.V1 + 1u; // addiu $v1, $v1, 1
                     mem.WriteU16(c.S1 + 126u, (ushort)c.V1); // sh $v1, 0x7e($s1)
                     c.V1 = mem.ReadU16(c.S1 + 126u); // lhu $v1, 0x7e($s1)
-                    c.V0 = (uint)(c.V0 + c.A0); // addu $v0, $v0, $a0
+                    c.V0 = c.V0 + c.A0; // addu $v0, $v0, $a0
                     // The limit is checked after the increment. The 24th step clears both 0x7e and
                     // 0x80, which ends the bob, and the next bob starts again at entry 0.
                     c.V1 = (uint)(c.V1 < 24u ? 1 : 0); // slti $v1, $v1, 0x18
@@ -643,7 +643,7 @@ namespace Recompiled
                     c.V0 = mem.ReadU8(c.A0 + 19u); // lbu $v0, 0x13($a0)
                     c.V0 = c.V0 - 1u; // addiu $v0, $v0, -1
                     mem.WriteU8(c.A0 + 19u, (byte)c.V0); // sb $v0, 0x13($a0)
-                    c.V0 = (uint)(c.V0 & 255u); // andi $v0, $v0, 0xff
+                    c.V0 = c.V0 & 255u; // andi $v0, $v0, 0xff
                     if (c.V0 != 0u) // bnez $v0, L801f7030
                     {
                         c.V0 = 1u; // addiu $v0, $zero, 1
@@ -655,7 +655,7 @@ namespace Recompiled
                     c.V0 = mem.ReadU8(c.A0 + 19u); // lbu $v0, 0x13($a0)
                     c.V0 = c.V0 + 1u; // addiu $v0, $v0, 1
                     mem.WriteU8(c.A0 + 19u, (byte)c.V0); // sb $v0, 0x13($a0)
-                    c.V0 = (uint)(c.V0 & 255u); // andi $v0, $v0, 0xff
+                    c.V0 = c.V0 & 255u; // andi $v0, $v0, 0xff
                     if (c.V0 != 0u) // bnez $v0, L801f7040
                     {
                         c.V0 = 2u; // addiu $v0, $zero, 2
@@ -729,25 +729,25 @@ namespace Recompiled
             // Multiplying the 0x1f counter by 0xCCCCCCCD, taking the high word and shifting right
             // 2 divides it by 5. The counter stops rising at 20, so the step is 0 for counts 1 to
             // 4, 1 for 5 to 9, and reaches at most 4. For example, 14 gives 2.
-            c.V1 = (uint)(c.V1 | 52429u); // ori $v1, $v1, 0xcccd
+            c.V1 = c.V1 | 52429u; // ori $v1, $v1, 0xcccd
             ulong res = (ulong)c.V0 * (ulong)c.V1;
             c.LO = (uint)res;
             c.HI = (uint)(res >> 32);
             c.A1 = 4u; // addiu $a1, $zero, 4
             c.V0 = c.HI;
-            c.V1 = (uint)(c.V0 >> 2); // srl $v1, $v0, 2
+            c.V1 = c.V0 >> 2; // srl $v1, $v0, 2
             c.V0 = mem.ReadU16(c.A0 + 8u); // lhu $v0, 8($a0)
-            c.V1 = (uint)(c.V1 & 255u); // andi $v1, $v1, 0xff
+            c.V1 = c.V1 & 255u; // andi $v1, $v1, 0xff
             // The step is added to the halfwords at 8 and 0x14. The halfwords at 0x20 and 0x2c are
             // both set to the new value of 8, not of 0x14. The 24-byte distance between 8 and
             // 0x20, and between 0x14 and 0x2c, matches the stride of the byte loop. Stores keep
             // only 16 bits, so the sums wrap modulo 65536.
-            c.V0 = (uint)(c.V1 + c.V0); // addu $v0, $v1, $v0
+            c.V0 = c.V1 + c.V0; // addu $v0, $v1, $v0
             mem.WriteU16(c.A0 + 8u, (ushort)c.V0); // sh $v0, 8($a0)
             mem.WriteU16(c.A0 + 32u, (ushort)c.V0); // sh $v0, 0x20($a0)
             c.V0 = mem.ReadU16(c.A0 + 20u); // lhu $v0, 0x14($a0)
             c.A2 = mem.ReadU16(c.A0 + 8u); // lhu $a2, 8($a0)
-            c.V1 = (uint)(c.V1 + c.V0); // addu $v1, $v1, $v0
+            c.V1 = c.V1 + c.V0; // addu $v1, $v1, $v0
             mem.WriteU16(c.A0 + 20u, (ushort)c.V1); // sh $v1, 0x14($a0)
             mem.WriteU16(c.A0 + 44u, (ushort)c.A2); // sh $a2, 0x2c($a0)
             goto L_0x7320;
@@ -764,23 +764,23 @@ namespace Recompiled
                 mem.WriteU8(c.A0 + 31u, (byte)c.V0); // sb $v0, 0x1f($a0)
             }
             c.V0 = mem.ReadU8(c.A0 + 31u); // lbu $v0, 0x1f($a0)
-            c.V1 = (uint)(c.V1 | 52429u); // ori $v1, $v1, 0xcccd
+            c.V1 = c.V1 | 52429u; // ori $v1, $v1, 0xcccd
             ulong res2 = (ulong)c.V0 * (ulong)c.V1;
             c.LO = (uint)res2;
             c.HI = (uint)(res2 >> 32);
             c.A1 = 4u; // addiu $a1, $zero, 4
             c.V0 = c.HI;
-            c.V1 = (uint)(c.V0 >> 2); // srl $v1, $v0, 2
+            c.V1 = c.V0 >> 2; // srl $v1, $v0, 2
             c.V0 = mem.ReadU16(c.A0 + 8u); // lhu $v0, 8($a0)
-            c.A2 = (uint)(c.V1 & 255u); // andi $a2, $v1, 0xff
+            c.A2 = c.V1 & 255u; // andi $a2, $v1, 0xff
             // This mirrors the mode-1 arm but subtracts the same counter/5 step, so the halfwords
             // at 8 and 0x14 move the other way.
-            c.V0 = (uint)(c.V0 - c.A2); // subu $v0, $v0, $a2
+            c.V0 = c.V0 - c.A2; // subu $v0, $v0, $a2
             mem.WriteU16(c.A0 + 8u, (ushort)c.V0); // sh $v0, 8($a0)
             mem.WriteU16(c.A0 + 32u, (ushort)c.V0); // sh $v0, 0x20($a0)
             c.V0 = mem.ReadU16(c.A0 + 20u); // lhu $v0, 0x14($a0)
             c.V1 = mem.ReadU16(c.A0 + 8u); // lhu $v1, 8($a0)
-            c.V0 = (uint)(c.V0 - c.A2); // subu $v0, $v0, $a2
+            c.V0 = c.V0 - c.A2; // subu $v0, $v0, $a2
             mem.WriteU16(c.A0 + 20u, (ushort)c.V0); // sh $v0, 0x14($a0)
             mem.WriteU16(c.A0 + 44u, (ushort)c.V1); // sh $v1, 0x2c($a0)
             // Both mode 1 and mode 2 end with this call, with A1 = 4 and A0 still the record. A0

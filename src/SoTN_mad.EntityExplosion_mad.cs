@@ -43,7 +43,7 @@ public static partial class SoTN_mad
             pm.WriteU16(c.S0 + 48, (ushort)c.V0);
             c.V0 = pm.ReadU16(c.S0 + 48);
             c.V0 <<= 2;
-            c.At = 0x80180000u; c.At = (uint)(c.At + c.V0);
+            c.At = 0x80180000u; c.At = c.At + c.V0;
             c.V0 = pm.ReadU32(c.At + 3608);
             pm.WriteU32(c.S0 + 12, c.V0);
         }
@@ -54,10 +54,10 @@ public static partial class SoTN_mad
             c.V1 = pm.ReadU16(c.S0 + 48);
             // The 32-bit value at +12 is added to the 32-bit field at +4 every update. The
             // halfword at +6 is that field's upper half.
-            c.V0 = (uint)(c.V0 + c.A0);
+            c.V0 = c.V0 + c.A0;
             c.V1 <<= 2;
             pm.WriteU32(c.S0 + 4, c.V0);
-            c.At = 0x80180000u; c.At = (uint)(c.At + c.V1);
+            c.At = 0x80180000u; c.At = c.At + c.V1;
             c.A0 = pm.ReadU32(c.At + 3780);
             c.A1 = c.S0;
             c.RA = 0x801942f0; AnimateEntity_mad(c, m);
@@ -96,14 +96,14 @@ public static partial class SoTN_mad
             c.V1 = pm.ReadU8(c.S0 + 124);
             c.V0 <<= 2;
             pm.WriteU16(c.S0 + 86, (ushort)c.V1);
-            c.At = 0x80180000u; c.At = (uint)(c.At + c.V0);
+            c.At = 0x80180000u; c.At = c.At + c.V0;
             // Each 4-byte entry, chosen by the byte at +128, holds two signed halfwords that are
             // stored sign-extended to +8 and +12.
             c.V1 = unchecked((uint)(short)pm.ReadU16(c.At + 3800));
             c.V0 = pm.ReadU8(c.S0 + 128);
             c.V0 <<= 2;
             pm.WriteU32(c.S0 + 8, c.V1);
-            c.At = 0x80180000u; c.At = (uint)(c.At + c.V0);
+            c.At = 0x80180000u; c.At = c.At + c.V0;
             c.V0 = unchecked((uint)(short)pm.ReadU16(c.At + 3802));
             c.V1 = pm.ReadU16(c.S0 + 48);
             // With a nonzero parameter the halfword at +36 is also decremented. With zero it is
@@ -168,7 +168,7 @@ public static partial class SoTN_mad
         else
         {
             c.V0 = c.V1 << 2;
-            c.At = 0x80190000u; c.At = (uint)(c.At + c.V0);
+            c.At = 0x80190000u; c.At = c.At + c.V0;
             c.V0 = pm.ReadU32(c.At - 0x27A4);
 
             uint target = c.V0;
@@ -209,7 +209,7 @@ public static partial class SoTN_mad
                         // 15 is index * 2 read as a signed 16-bit value, so slot 5 reads the
                         // halfword at base + 10.
                         c.V0 = (uint)((int)c.V0 >> 15);
-                        c.V0 = (uint)(c.V0 + c.S5);
+                        c.V0 = c.V0 + c.S5;
                         c.V0 = pm.ReadU16(c.V0);
                         // A zero halfword marks a free slot. Leaving here keeps S1 on that slot;
                         // the S1 + 1 left in V0 is overwritten before use.
@@ -258,7 +258,7 @@ public static partial class SoTN_mad
                     c.V0 = c.V0 | c.V1;
                     pm.WriteU32(c.S0 + 52, c.V0);
                     c.V0 = c.S4 << 1;
-                    c.V0 = (uint)(c.V0 + c.S5);
+                    c.V0 = c.V0 + c.S5;
                     c.V1 = 0x01E0u;
                     // The slot is claimed only once a primitive is held, so a failed allocation
                     // never leaves a slot marked taken.
@@ -274,7 +274,7 @@ public static partial class SoTN_mad
                         c.V0 = c.S2 & 0xFFFFu;
                         c.V1 = 0x80040000u; c.V1 = pm.ReadU32(c.V1 - 0x38D0);
                         c.V0 = c.V0 << 5;
-                        c.V0 = (uint)(c.V0 + c.V1);
+                        c.V0 = c.V0 + c.V1;
                         c.A0 = pm.ReadU16(c.V0 + 24);
                         c.A1 = pm.ReadU16(c.V0 + 26);
                     }
@@ -283,12 +283,12 @@ public static partial class SoTN_mad
                         // Item ids below 0xAD index the first table at 52 bytes per entry (v * 3,
                         // * 4, + v, * 4). Id 2 starts at byte 104.
                         c.V0 = c.V1 << 1;
-                        c.V0 = (uint)(c.V0 + c.V1);
+                        c.V0 = c.V0 + c.V1;
                         c.V0 = c.V0 << 2;
-                        c.V0 = (uint)(c.V0 + c.V1);
+                        c.V0 = c.V0 + c.V1;
                         c.V1 = 0x80040000u; c.V1 = pm.ReadU32(c.V1 - 0x38D4);
                         c.V0 = c.V0 << 2;
-                        c.V0 = (uint)(c.V0 + c.V1);
+                        c.V0 = c.V0 + c.V1;
                         c.A0 = pm.ReadU16(c.V0 + 44);
                         c.A1 = pm.ReadU16(c.V0 + 46);
                     }
@@ -300,12 +300,12 @@ public static partial class SoTN_mad
                     // The primitive index times 52 (3s, then 12s, 13s, 52s) plus 0x80086A9C gives
                     // that primitive's address. Index 3 lands at 0x80086B38.
                     c.V0 = c.S3 << 1;
-                    c.V0 = (uint)(c.V0 + c.S3);
+                    c.V0 = c.V0 + c.S3;
                     c.V0 = c.V0 << 2;
-                    c.V0 = (uint)(c.V0 + c.S3);
+                    c.V0 = c.V0 + c.S3;
                     c.V0 = c.V0 << 2;
                     c.V1 = 0x80080000u; c.V1 = c.V1 + 0x6A9C;
-                    c.A3 = (uint)(c.V0 + c.V1);
+                    c.A3 = c.V0 + c.V1;
                     // The slot picks one cell of an 8-by-4 grid: (slot & 7) * 16 across and (slot
                     // & 0x18) * 2 down. Slot 10 gives 0x21/0x2F across and 0x91/0x9F down, written
                     // to four corners 12 bytes apart.
@@ -396,7 +396,7 @@ public static partial class SoTN_mad
                             pm.WriteU8(c.S0 + 128, (byte)c.V0);
                             c.V0 = pm.ReadU16(c.S0 + 6);
                             c.V1 += 1u;
-                            c.V0 = (uint)(c.V0 + c.A0);
+                            c.V0 = c.V0 + c.A0;
                             pm.WriteU16(c.S0 + 6, (ushort)c.V0);
                             pm.WriteU16(c.S0 + 44, (ushort)c.V1);
                             landed = true;
@@ -452,12 +452,12 @@ public static partial class SoTN_mad
                     }
                     c.V1 = pm.ReadU32(c.S0 + 100);
                     c.V0 = c.V1 << 1;
-                    c.V0 = (uint)(c.V0 + c.V1);
+                    c.V0 = c.V0 + c.V1;
                     c.V0 = c.V0 << 2;
-                    c.V0 = (uint)(c.V0 + c.V1);
+                    c.V0 = c.V0 + c.V1;
                     c.V0 = c.V0 << 2;
                     c.V1 = 0x80080000u; c.V1 = c.V1 + 0x6A9C;
-                    c.A3 = (uint)(c.V0 + c.V1);
+                    c.A3 = c.V0 + c.V1;
                     // Bit 1 of the counter flips every two updates, switching +50 of the primitive
                     // between 8 and 2.
                     c.V0 = c.A0 & 2u;
@@ -508,13 +508,13 @@ public static partial class SoTN_mad
                     {
                         c.V0 = c.A0 << 1;
                         c.A1 = 0u;
-                        c.V0 = (uint)(c.V0 + c.A0);
+                        c.V0 = c.V0 + c.A0;
                         c.V0 = c.V0 << 2;
-                        c.V0 = (uint)(c.V0 + c.A0);
+                        c.V0 = c.V0 + c.A0;
                         c.V1 = 0x80040000u; c.V1 = pm.ReadU32(c.V1 - 0x38D4);
                         c.V0 = c.V0 << 2;
                     }
-                    c.V0 = (uint)(c.V0 + c.V1);
+                    c.V0 = c.V0 + c.V1;
                     c.V1 = 0x80040000u; c.V1 = pm.ReadU32(c.V1 - 0x38B8);
                     c.S1 = pm.ReadU32(c.V0);
                     c.RA = 0x801948b0;
@@ -544,12 +544,12 @@ public static partial class SoTN_mad
                 c.V1 = pm.ReadU32(c.S0 + 100);
                 c.A0 = 0x80080000u; c.A0 = c.A0 + 0x6A9C;
                 c.V0 = c.V1 << 1;
-                c.V0 = (uint)(c.V0 + c.V1);
+                c.V0 = c.V0 + c.V1;
                 c.V0 = c.V0 << 2;
-                c.V0 = (uint)(c.V0 + c.V1);
+                c.V0 = c.V0 + c.V1;
                 c.V0 = c.V0 << 2;
                 c.V1 = pm.ReadU16(c.S0 + 2);
-                c.A3 = (uint)(c.V0 + c.A0);
+                c.A3 = c.V0 + c.A0;
                 c.V0 = unchecked((uint)((int)c.V1 - 7));
                 c.V1 = unchecked((uint)((int)c.V1 + 7));
                 pm.WriteU16(c.A3 + 32, (ushort)c.V0);
@@ -569,7 +569,7 @@ public static partial class SoTN_mad
                 {
                     c.V1 = 0xFFFFu;
                     c.V0 = pm.ReadU16(c.S0 + 124);
-                    c.V0 = (uint)(c.V0 + c.V1);
+                    c.V0 = c.V0 + c.V1;
                     pm.WriteU16(c.S0 + 124, (ushort)c.V0);
                     // While +124 counts down, bit 1 of the new value alternates the three bytes of
                     // each corner between 0xFF and 0x80. The write made when it reaches 0 leaves

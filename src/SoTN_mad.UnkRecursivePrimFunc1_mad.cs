@@ -147,7 +147,7 @@ public static partial class SoTN_mad
 		c.V1 = (uint)((int)c.V1 >> 1);
 		_ps.WriteU8(c.S5 + 0x1B, (byte)((c.V1 >> 8) & 0xFF));
 		_ps.WriteU8(c.S5 + 0x1A, (byte)((c.V1 >> 0) & 0xFF));
-		c.V0 = (uint)(c.V0 + c.A0);
+		c.V0 = c.V0 + c.A0;
 		c.V0 = c.V0 + 0x1;
 		c.V0 = (uint)((int)c.V0 >> 1);
 		_ps.WriteU8(c.S5 + 0x1D, (byte)((c.V0 >> 8) & 0xFF));

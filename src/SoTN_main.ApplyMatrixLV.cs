@@ -205,7 +205,7 @@ public static partial class SoTN_main
     { ulong _p = (ulong)c.T2 * (ulong)c.T3; c.LO = (uint)_p; c.HI = (uint)(_p >> 32); };
     c.T2 = c.LO;
     c.T2 = (uint)(((int)c.T2) >> 12);
-    c.T2 = (uint)(c.T2 << 16);
+    c.T2 = c.T2 << 16;
     c.T1 |= c.T2;
     ps.WriteU32(c.A0, c.T1);
     c.T1 = (uint)(( c.T0 & 0xFFFFu ) << 16);
@@ -219,7 +219,7 @@ public static partial class SoTN_main
     { ulong _p = (ulong)c.T2 * (ulong)c.T4; c.LO = (uint)_p; c.HI = (uint)(_p >> 32); };
     c.T2 = c.LO;
     c.T2 = (uint)(((int)c.T2) >> 12);
-    c.T2 = (uint)(c.T2 << 16);
+    c.T2 = c.T2 << 16;
     c.T1 |= c.T2;
     ps.WriteU32((c.A0 + 0x4u), c.T1);
     c.T1 = (uint)(( c.T0 & 0xFFFFu ) << 16);
@@ -233,7 +233,7 @@ public static partial class SoTN_main
     { ulong _p = (ulong)c.T2 * (ulong)c.T4; c.LO = (uint)_p; c.HI = (uint)(_p >> 32); };
     c.T2 = c.LO;
     c.T2 = (uint)(((int)c.T2) >> 12);
-    c.T2 = (uint)(c.T2 << 16);
+    c.T2 = c.T2 << 16;
     c.T1 |= c.T2;
     ps.WriteU32((c.A0 + 0x8u), c.T1);
     c.T1 = (uint)(( c.T0 & 0xFFFFu ) << 16);
@@ -247,7 +247,7 @@ public static partial class SoTN_main
     { ulong _p = (ulong)c.T2 * (ulong)c.T5; c.LO = (uint)_p; c.HI = (uint)(_p >> 32); };
     c.T2 = c.LO;
     c.T2 = (uint)(((int)c.T2) >> 12);
-    c.T2 = (uint)(c.T2 << 16);
+    c.T2 = c.T2 << 16;
     c.T1 |= c.T2;
     ps.WriteU32((c.A0 + 0xCu), c.T1);
     c.T1 = (uint)(( c.T0 & 0xFFFFu ) << 16);
@@ -532,7 +532,7 @@ public static partial class SoTN_main
     { ulong _p = (ulong)c.T2 * (ulong)c.T4; c.LO = (uint)_p; c.HI = (uint)(_p >> 32); };
     c.T2 = c.LO;
     c.T2 = (uint)(((int)c.T2) >> 12);
-    c.T2 = (uint)(c.T2 << 16);
+    c.T2 = c.T2 << 16;
     c.T1 |= c.T2;
     ps.WriteU32(c.A0, c.T1);
     c.T1 = (uint)(( c.T0 & 0xFFFFu ) << 16);
@@ -546,7 +546,7 @@ public static partial class SoTN_main
     { ulong _p = (ulong)c.T2 * (ulong)c.T3; c.LO = (uint)_p; c.HI = (uint)(_p >> 32); };
     c.T2 = c.LO;
     c.T2 = (uint)(((int)c.T2) >> 12);
-    c.T2 = (uint)(c.T2 << 16);
+    c.T2 = c.T2 << 16;
     c.T1 |= c.T2;
     ps.WriteU32((c.A0 + 0x4u), c.T1);
     c.T1 = (uint)(( c.T0 & 0xFFFFu ) << 16);
@@ -560,7 +560,7 @@ public static partial class SoTN_main
     { ulong _p = (ulong)c.T2 * (ulong)c.T5; c.LO = (uint)_p; c.HI = (uint)(_p >> 32); };
     c.T2 = c.LO;
     c.T2 = (uint)(((int)c.T2) >> 12);
-    c.T2 = (uint)(c.T2 << 16);
+    c.T2 = c.T2 << 16;
     c.T1 |= c.T2;
     ps.WriteU32((c.A0 + 0x8u), c.T1);
     c.T1 = (uint)(( c.T0 & 0xFFFFu ) << 16);
@@ -574,7 +574,7 @@ public static partial class SoTN_main
     { ulong _p = (ulong)c.T2 * (ulong)c.T4; c.LO = (uint)_p; c.HI = (uint)(_p >> 32); };
     c.T2 = c.LO;
     c.T2 = (uint)(((int)c.T2) >> 12);
-    c.T2 = (uint)(c.T2 << 16);
+    c.T2 = c.T2 << 16;
     c.T1 |= c.T2;
     ps.WriteU32((c.A0 + 0xCu), c.T1);
     c.T1 = (uint)(( c.T0 & 0xFFFFu ) << 16);
@@ -597,7 +597,7 @@ public static partial class SoTN_main
     { ulong _p = (ulong)c.T2 * (ulong)c.T5; c.LO = (uint)_p; c.HI = (uint)(_p >> 32); };
     c.T2 = c.LO;
     c.T2 = (uint)(((int)c.T2) >> 12);
-    c.T2 = (uint)(c.T2 << 16);
+    c.T2 = c.T2 << 16;
     c.T1 |= c.T2;
     ps.WriteU32((c.A0 + 0x8u), c.T1);
     c.T1 = (uint)(( c.T0 & 0xFFFFu ) << 16);
@@ -611,7 +611,7 @@ public static partial class SoTN_main
     { ulong _p = (ulong)c.T2 * (ulong)c.T4; c.LO = (uint)_p; c.HI = (uint)(_p >> 32); };
     c.T2 = c.LO;
     c.T2 = (uint)(((int)c.T2) >> 12);
-    c.T2 = (uint)(c.T2 << 16);
+    c.T2 = c.T2 << 16;
     c.T1 |= c.T2;
     ps.WriteU32((c.A0 + 0xCu), c.T1);
     c.T1 = (uint)(( c.T0 & 0xFFFFu ) << 16);

@@ -38,7 +38,7 @@ public static void _dws(CpuContext c, IMemory m) {
 	c.V1 = (uint)((ushort)mem.ReadU16(c.S0 + (uint)4));
 	mem.WriteU16(c.SP + (uint)20, (ushort)(c.V1));
 	c.V0 = (uint)((ushort)mem.ReadU16(c.S0 + (uint)6));
-	c.V1 = (uint)(c.V1 << 16);
+	c.V1 = c.V1 << 16;
 	mem.WriteU16(c.SP + (uint)22, (ushort)(c.V0));
 	c.V0 = (uint)((int)c.V1 >> 16);
 	// S4 stays zero for the whole call, so the command word below is always 0xa0000000 here.
@@ -65,7 +65,7 @@ public static void _dws(CpuContext c, IMemory m) {
 	// height becomes 0.
 	if ((int)c.A0 < 0) {
 		c.A0 = (uint)(0);
-		c.V0 = (uint)(c.A0 << 16);
+		c.V0 = c.A0 << 16;
 	}
 	else {
 		c.V0 = (uint)(2147680256);
@@ -78,7 +78,7 @@ public static void _dws(CpuContext c, IMemory m) {
 		}
 		if (c.V0 != 0u) {
 			c.A0 = (uint)(mem.ReadU16(c.SP + 22));
-			c.V0 = (uint)(c.A0 << 16);
+			c.V0 = c.A0 << 16;
 		}
 		else {
 			c.V0 = (uint)(2147680256);
@@ -87,7 +87,7 @@ public static void _dws(CpuContext c, IMemory m) {
 			if (c.V0 != 0u) {
 				c.A0 = (uint)(1023);
 			}
-			c.V0 = (uint)(c.A0 << 16);
+			c.V0 = c.A0 << 16;
 		}
 	}
 	c.V1 = (uint)((short)mem.ReadU16(c.SP + 20));
@@ -100,8 +100,8 @@ public static void _dws(CpuContext c, IMemory m) {
 	mem.WriteU16(c.SP + (uint)22, (ushort)(c.A0));
 	c.V0 = c.LO;
 	c.V0 = c.V0 + 1;
-	c.V1 = (uint)(c.V0 >> 31);
-	c.V0 = (uint)(c.V0 + c.V1);
+	c.V1 = c.V0 >> 31;
+	c.V0 = c.V0 + c.V1;
 	c.A0 = (uint)((int)c.V0 >> 1);
 	// S0 briefly holds count/16, since the >>5 is the >>1 plus a >>4. It then becomes the block
 	// count in S3, and S0 becomes the leftover count.
@@ -112,14 +112,14 @@ public static void _dws(CpuContext c, IMemory m) {
 	}
 	else {
 		c.V1 = c.S0;
-		c.V0 = (uint)(c.V1 << 4);
-		c.S0 = (uint)(c.A0 - c.V0);
+		c.V0 = c.V1 << 4;
+		c.S0 = c.A0 - c.V0;
 		c.V0 = (uint)(2147680256);
 		c.V0 = mem.ReadU32(c.V0 - 15744U);
 		c.S3 = c.V1;
 		c.V0 = mem.ReadU32(c.V0 + 0U);
 		c.V1 = (uint)(0x4000000);
-		c.V0 = (uint)(c.V0 & c.V1);
+		c.V0 = c.V0 & c.V1;
 		bool timedOut = false;
 		c.A0 = (uint)(0xa0000000);
 		// Waits for status bit 0x4000000. The alarm bounds the wait; on expiry V0 = -1 and nothing
@@ -138,7 +138,7 @@ public static void _dws(CpuContext c, IMemory m) {
 				c.V0 = (uint)(2147680256);
 				c.V0 = mem.ReadU32(c.V0 - 15744U);
 				c.V0 = mem.ReadU32(c.V0 + 0U);
-				c.V0 = (uint)(c.V0 & c.S2);
+				c.V0 = c.V0 & c.S2;
 				if (c.V0 != 0u) {
 					break;
 				}
@@ -196,20 +196,20 @@ public static void _dws(CpuContext c, IMemory m) {
 			if (c.S3 != 0u) {
 				c.V0 = (uint)(2147680256);
 				c.V0 = mem.ReadU32(c.V0 - 15744U);
-				c.V1 = (uint)(c.V1 | 0x2);
+				c.V1 = c.V1 | 0x2;
 				mem.WriteU32(c.V0 + (uint)0, c.V1);
 				c.V0 = (uint)(2147680256);
 				c.V0 = mem.ReadU32(c.V0 - 15740U);
 				c.A0 = (uint)(0x1000000);
 				mem.WriteU32(c.V0 + (uint)0, c.S1);
-				c.V0 = (uint)(c.S3 << 16);
+				c.V0 = c.S3 << 16;
 				c.V1 = (uint)(2147680256);
 				c.V1 = mem.ReadU32(c.V1 - 15736U);
-				c.V0 = (uint)(c.V0 | 0x10);
+				c.V0 = c.V0 | 0x10;
 				mem.WriteU32(c.V1 + (uint)0, c.V0);
 				c.V0 = (uint)(2147680256);
 				c.V0 = mem.ReadU32(c.V0 - 15732U);
-				c.A0 = (uint)(c.A0 | 0x201);
+				c.A0 = c.A0 | 0x201;
 				mem.WriteU32(c.V0 + (uint)0, c.A0);
 			}
 			c.V0 = (uint)(0);
@@ -233,7 +233,7 @@ public static void _dws(CpuContext c, IMemory m) {
 public static void func_80014110(CpuContext c, IMemory m) {
 	var mem = (PSMemory)m;
 	c.V1 = (uint)(0x4000000);
-	c.V0 = (uint)(c.V0 & c.V1);
+	c.V0 = c.V0 & c.V1;
 	bool timedOut = false;
 	c.A0 = (uint)(0xa0000000);
 	if (c.V0 == 0u) {
@@ -250,7 +250,7 @@ public static void func_80014110(CpuContext c, IMemory m) {
 			c.V0 = (uint)(2147680256);
 			c.V0 = mem.ReadU32(c.V0 - 15744U);
 			c.V0 = mem.ReadU32(c.V0 + 0U);
-			c.V0 = (uint)(c.V0 & c.S2);
+			c.V0 = c.V0 & c.S2;
 			if (c.V0 != 0u) {
 				break;
 			}
@@ -297,20 +297,20 @@ public static void func_80014110(CpuContext c, IMemory m) {
 		if (c.S3 != 0u) {
 			c.V0 = (uint)(2147680256);
 			c.V0 = mem.ReadU32(c.V0 - 15744U);
-			c.V1 = (uint)(c.V1 | 0x2);
+			c.V1 = c.V1 | 0x2;
 			mem.WriteU32(c.V0 + (uint)0, c.V1);
 			c.V0 = (uint)(2147680256);
 			c.V0 = mem.ReadU32(c.V0 - 15740U);
 			c.A0 = (uint)(0x1000000);
 			mem.WriteU32(c.V0 + (uint)0, c.S1);
-			c.V0 = (uint)(c.S3 << 16);
+			c.V0 = c.S3 << 16;
 			c.V1 = (uint)(2147680256);
 			c.V1 = mem.ReadU32(c.V1 - 15736U);
-			c.V0 = (uint)(c.V0 | 0x10);
+			c.V0 = c.V0 | 0x10;
 			mem.WriteU32(c.V1 + (uint)0, c.V0);
 			c.V0 = (uint)(2147680256);
 			c.V0 = mem.ReadU32(c.V0 - 15732U);
-			c.A0 = (uint)(c.A0 | 0x201);
+			c.A0 = c.A0 | 0x201;
 			mem.WriteU32(c.V0 + (uint)0, c.A0);
 		}
 		c.V0 = (uint)(0);
@@ -347,7 +347,7 @@ public static void _drs(CpuContext c, IMemory m) {
 	mem.WriteU16(c.SP + (uint)18, (ushort)(c.V0));
 	c.V0 = (uint)((ushort)mem.ReadU16(c.S0 + (uint)4));
 	mem.WriteU16(c.SP + (uint)20, (ushort)(c.V0));
-	c.V0 = (uint)(c.V0 << 16);
+	c.V0 = c.V0 << 16;
 	c.V1 = (uint)((ushort)mem.ReadU16(c.S0 + (uint)6));
 	c.V0 = (uint)((int)c.V0 >> 16);
 	mem.WriteU16(c.SP + (uint)22, (ushort)(c.V1));
@@ -369,7 +369,7 @@ public static void _drs(CpuContext c, IMemory m) {
 	mem.WriteU16(c.SP + (uint)20, (ushort)(c.V0));
 	if ((int)c.V1 < 0) {
 		c.A0 = (uint)(0);
-		c.V0 = (uint)(c.A0 << 16);
+		c.V0 = c.A0 << 16;
 	}
 	else {
 		c.V0 = (uint)(2147680256);
@@ -382,7 +382,7 @@ public static void _drs(CpuContext c, IMemory m) {
 		}
 		if (c.V0 != 0u) {
 			c.A0 = (uint)(mem.ReadU16(c.SP + 22));
-			c.V0 = (uint)(c.A0 << 16);
+			c.V0 = c.A0 << 16;
 		}
 		else {
 			c.V0 = (uint)(2147680256);
@@ -391,7 +391,7 @@ public static void _drs(CpuContext c, IMemory m) {
 			if (c.V0 != 0u) {
 				c.A0 = (uint)(1023);
 			}
-			c.V0 = (uint)(c.A0 << 16);
+			c.V0 = c.A0 << 16;
 		}
 	}
 	c.V1 = (uint)((short)mem.ReadU16(c.SP + 20));
@@ -402,8 +402,8 @@ public static void _drs(CpuContext c, IMemory m) {
 	mem.WriteU16(c.SP + (uint)22, (ushort)(c.A0));
 	c.V0 = c.LO;
 	c.V0 = c.V0 + 1;
-	c.V1 = (uint)(c.V0 >> 31);
-	c.V0 = (uint)(c.V0 + c.V1);
+	c.V1 = c.V0 >> 31;
+	c.V0 = c.V0 + c.V1;
 	c.A0 = (uint)((int)c.V0 >> 1);
 	c.S0 = (uint)((int)c.V0 >> 5);
 	if ((int)c.A0 <= 0) {
@@ -411,14 +411,14 @@ public static void _drs(CpuContext c, IMemory m) {
 	}
 	else {
 		c.V1 = c.S0;
-		c.V0 = (uint)(c.V1 << 4);
-		c.S0 = (uint)(c.A0 - c.V0);
+		c.V0 = c.V1 << 4;
+		c.S0 = c.A0 - c.V0;
 		c.V0 = (uint)(2147680256);
 		c.V0 = mem.ReadU32(c.V0 - 15744U);
 		c.S3 = c.V1;
 		c.V0 = mem.ReadU32(c.V0 + 0U);
 		c.V1 = (uint)(0x4000000);
-		c.V0 = (uint)(c.V0 & c.V1);
+		c.V0 = c.V0 & c.V1;
 		bool timedOut = false;
 		if (c.V0 == 0u) {
 			c.S2 = (uint)(0x4000000);
@@ -434,7 +434,7 @@ public static void _drs(CpuContext c, IMemory m) {
 				c.V0 = (uint)(2147680256);
 				c.V0 = mem.ReadU32(c.V0 - 15744U);
 				c.V0 = mem.ReadU32(c.V0 + 0U);
-				c.V0 = (uint)(c.V0 & c.S2);
+				c.V0 = c.V0 & c.S2;
 			} while (c.V0 == 0u);
 		}
 		if (!timedOut) {
@@ -464,7 +464,7 @@ public static void _drs(CpuContext c, IMemory m) {
 			c.V0 = mem.ReadU32(c.V0 - 15744U);
 			c.V0 = mem.ReadU32(c.V0 + 0U);
 			c.V1 = (uint)(0x8000000);
-			c.V0 = (uint)(c.V0 & c.V1);
+			c.V0 = c.V0 & c.V1;
 			if (c.V0 == 0u) {
 				c.S2 = (uint)(0x8000000);
 				do {
@@ -479,7 +479,7 @@ public static void _drs(CpuContext c, IMemory m) {
 					c.V0 = (uint)(2147680256);
 					c.V0 = mem.ReadU32(c.V0 - 15744U);
 					c.V0 = mem.ReadU32(c.V0 + 0U);
-					c.V0 = (uint)(c.V0 & c.S2);
+					c.V0 = c.V0 & c.S2;
 				} while (c.V0 == 0u);
 			}
 		}
@@ -510,20 +510,20 @@ public static void _drs(CpuContext c, IMemory m) {
 			if (c.S3 != 0u) {
 				c.V0 = (uint)(2147680256);
 				c.V0 = mem.ReadU32(c.V0 - 15744U);
-				c.V1 = (uint)(c.V1 | 0x3);
+				c.V1 = c.V1 | 0x3;
 				mem.WriteU32(c.V0 + (uint)0, c.V1);
 				c.V0 = (uint)(2147680256);
 				c.V0 = mem.ReadU32(c.V0 - 15740U);
 				c.A0 = (uint)(0x1000000);
 				mem.WriteU32(c.V0 + (uint)0, c.S1);
-				c.V0 = (uint)(c.S3 << 16);
+				c.V0 = c.S3 << 16;
 				c.V1 = (uint)(2147680256);
 				c.V1 = mem.ReadU32(c.V1 - 15736U);
-				c.V0 = (uint)(c.V0 | 0x10);
+				c.V0 = c.V0 | 0x10;
 				mem.WriteU32(c.V1 + (uint)0, c.V0);
 				c.V0 = (uint)(2147680256);
 				c.V0 = mem.ReadU32(c.V0 - 15732U);
-				c.A0 = (uint)(c.A0 | 0x200);
+				c.A0 = c.A0 | 0x200;
 				mem.WriteU32(c.V0 + (uint)0, c.A0);
 			}
 			c.V0 = (uint)(0);
@@ -564,7 +564,7 @@ public static void func_80014460(CpuContext c, IMemory m) {
 	c.V0 = (uint)(2147680256);
 	c.V0 = mem.ReadU32(c.V0 - 15744U);
 	c.V0 = mem.ReadU32(c.V0 + 0U);
-	c.V0 = (uint)(c.V0 & c.S2);
+	c.V0 = c.V0 & c.S2;
 	if (c.V0 == 0u) {
 		func_80014454(c, m);
 		return;
@@ -591,20 +591,20 @@ public static void func_80014460(CpuContext c, IMemory m) {
 	if (c.S3 != 0u) {
 		c.V0 = (uint)(2147680256);
 		c.V0 = mem.ReadU32(c.V0 - 15744U);
-		c.V1 = (uint)(c.V1 | 0x3);
+		c.V1 = c.V1 | 0x3;
 		mem.WriteU32(c.V0 + (uint)0, c.V1);
 		c.V0 = (uint)(2147680256);
 		c.V0 = mem.ReadU32(c.V0 - 15740U);
 		c.A0 = (uint)(0x1000000);
 		mem.WriteU32(c.V0 + (uint)0, c.S1);
-		c.V0 = (uint)(c.S3 << 16);
+		c.V0 = c.S3 << 16;
 		c.V1 = (uint)(2147680256);
 		c.V1 = mem.ReadU32(c.V1 - 15736U);
-		c.V0 = (uint)(c.V0 | 0x10);
+		c.V0 = c.V0 | 0x10;
 		mem.WriteU32(c.V1 + (uint)0, c.V0);
 		c.V0 = (uint)(2147680256);
 		c.V0 = mem.ReadU32(c.V0 - 15732U);
-		c.A0 = (uint)(c.A0 | 0x200);
+		c.A0 = c.A0 | 0x200;
 		mem.WriteU32(c.V0 + (uint)0, c.A0);
 	}
 	c.V0 = (uint)(0);
@@ -625,7 +625,7 @@ public static void func_80014464(CpuContext c, IMemory m) {
 	c.V0 = (uint)(2147680256);
 	c.V0 = mem.ReadU32(c.V0 - 15744U);
 	c.V0 = mem.ReadU32(c.V0 + 0U);
-	c.V0 = (uint)(c.V0 & c.S2);
+	c.V0 = c.V0 & c.S2;
 	if (c.V0 == 0u) {
 		func_80014454(c, m);
 		return;
@@ -652,20 +652,20 @@ public static void func_80014464(CpuContext c, IMemory m) {
 	if (c.S3 != 0u) {
 		c.V0 = (uint)(2147680256);
 		c.V0 = mem.ReadU32(c.V0 - 15744U);
-		c.V1 = (uint)(c.V1 | 0x3);
+		c.V1 = c.V1 | 0x3;
 		mem.WriteU32(c.V0 + (uint)0, c.V1);
 		c.V0 = (uint)(2147680256);
 		c.V0 = mem.ReadU32(c.V0 - 15740U);
 		c.A0 = (uint)(0x1000000);
 		mem.WriteU32(c.V0 + (uint)0, c.S1);
-		c.V0 = (uint)(c.S3 << 16);
+		c.V0 = c.S3 << 16;
 		c.V1 = (uint)(2147680256);
 		c.V1 = mem.ReadU32(c.V1 - 15736U);
-		c.V0 = (uint)(c.V0 | 0x10);
+		c.V0 = c.V0 | 0x10;
 		mem.WriteU32(c.V1 + (uint)0, c.V0);
 		c.V0 = (uint)(2147680256);
 		c.V0 = mem.ReadU32(c.V0 - 15732U);
-		c.A0 = (uint)(c.A0 | 0x200);
+		c.A0 = c.A0 | 0x200;
 		mem.WriteU32(c.V0 + (uint)0, c.A0);
 	}
 	c.V0 = (uint)(0);
@@ -706,20 +706,20 @@ public static void func_80014484(CpuContext c, IMemory m) {
 	if (c.S3 != 0u) {
 		c.V0 = (uint)(2147680256);
 		c.V0 = mem.ReadU32(c.V0 - 15744U);
-		c.V1 = (uint)(c.V1 | 0x3);
+		c.V1 = c.V1 | 0x3;
 		mem.WriteU32(c.V0 + (uint)0, c.V1);
 		c.V0 = (uint)(2147680256);
 		c.V0 = mem.ReadU32(c.V0 - 15740U);
 		c.A0 = (uint)(0x1000000);
 		mem.WriteU32(c.V0 + (uint)0, c.S1);
-		c.V0 = (uint)(c.S3 << 16);
+		c.V0 = c.S3 << 16;
 		c.V1 = (uint)(2147680256);
 		c.V1 = mem.ReadU32(c.V1 - 15736U);
-		c.V0 = (uint)(c.V0 | 0x10);
+		c.V0 = c.V0 | 0x10;
 		mem.WriteU32(c.V1 + (uint)0, c.V0);
 		c.V0 = (uint)(2147680256);
 		c.V0 = mem.ReadU32(c.V0 - 15732U);
-		c.A0 = (uint)(c.A0 | 0x200);
+		c.A0 = c.A0 | 0x200;
 		mem.WriteU32(c.V0 + (uint)0, c.A0);
 	}
 	c.V0 = (uint)(0);
@@ -757,14 +757,14 @@ public static void _ctl(CpuContext c, IMemory m) {
 	c.V1 = (uint)(0xff0000);
 	c.V0 = (uint)(2147680256u);
 	c.V0 = mem.ReadU32(c.V0 - 15744U);
-	c.V1 = (uint)(c.V1 | 0xffff);
+	c.V1 = c.V1 | 0xffff;
 	mem.WriteU32(c.V0 + (uint)0, c.A0);
-	c.V0 = (uint)(c.A0 >> 24);
-	c.V0 = (uint)(c.V0 << 2);
-	c.A0 = (uint)(c.A0 & c.V1);
+	c.V0 = c.A0 >> 24;
+	c.V0 = c.V0 << 2;
+	c.A0 = c.A0 & c.V1;
 	c.At = (uint)(2147680256u);
 	c.At = c.At + 32464u;
-	c.At = (uint)(c.At + c.V0);
+	c.At = c.At + c.V0;
 	mem.WriteU32(c.At + (uint)0, c.A0);
 }
 
@@ -775,12 +775,12 @@ public static void _ctl(CpuContext c, IMemory m) {
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static void _getctl(CpuContext c, IMemory m) {
 	var mem = (PSMemory)m;
-	c.V0 = (uint)(c.A0 << 2);
+	c.V0 = c.A0 << 2;
 	c.At = (uint)(2147680256u);
 	c.At = c.At + 32464u;
-	c.At = (uint)(c.At + c.V0);
+	c.At = c.At + c.V0;
 	c.V0 = mem.ReadU32(c.At + 0U);
-	c.A0 = (uint)(c.A0 << 24);
-	c.V0 = (uint)(c.A0 | c.V0);
+	c.A0 = c.A0 << 24;
+	c.V0 = c.A0 | c.V0;
 }
 }

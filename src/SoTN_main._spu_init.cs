@@ -59,7 +59,7 @@ namespace Recompiled {
             ZalriVel.Runtime.Interrupts.Poll(c, m);
             c.V1 = mem.ReadU32((uint)((c.SP + 20u)));
             c.V0 = c.V1 << 1;
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V0 + c.V1;
             mem.WriteU32((uint)((c.SP + 20u)), c.V0);
             c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
             c.V0 = c.V0 + 1u;
@@ -203,7 +203,7 @@ namespace Recompiled {
         ZalriVel.Runtime.Interrupts.Poll(c, m);
         c.V1 = mem.ReadU32((uint)((c.SP + 20u)));
         c.V0 = c.V1 << 1;
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 + c.V1;
         mem.WriteU32((uint)((c.SP + 20u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
         c.V0 = c.V0 + 1u;
@@ -224,7 +224,7 @@ namespace Recompiled {
         ZalriVel.Runtime.Interrupts.Poll(c, m);
         c.V1 = mem.ReadU32((uint)((c.SP + 20u)));
         c.V0 = c.V1 << 1;
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 + c.V1;
         mem.WriteU32((uint)((c.SP + 20u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
         c.V0 = c.V0 + 1u;
@@ -245,7 +245,7 @@ namespace Recompiled {
         ZalriVel.Runtime.Interrupts.Poll(c, m);
         c.V1 = mem.ReadU32((uint)((c.SP + 20u)));
         c.V0 = c.V1 << 1;
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 + c.V1;
         mem.WriteU32((uint)((c.SP + 20u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
         c.V0 = c.V0 + 1u;
@@ -266,7 +266,7 @@ namespace Recompiled {
         ZalriVel.Runtime.Interrupts.Poll(c, m);
         c.V1 = mem.ReadU32((uint)((c.SP + 20u)));
         c.V0 = c.V1 << 1;
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 + c.V1;
         mem.WriteU32((uint)((c.SP + 20u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
         c.V0 = c.V0 + 1u;
@@ -296,7 +296,7 @@ namespace Recompiled {
         ZalriVel.Runtime.Interrupts.Poll(c, m);
         c.V1 = mem.ReadU32((uint)((c.SP + 20u)));
         c.V0 = c.V1 << 1;
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 + c.V1;
         mem.WriteU32((uint)((c.SP + 20u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
         c.V0 = c.V0 + 1u;
@@ -317,7 +317,7 @@ namespace Recompiled {
         ZalriVel.Runtime.Interrupts.Poll(c, m);
         c.V1 = mem.ReadU32((uint)((c.SP + 20u)));
         c.V0 = c.V1 << 1;
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 + c.V1;
         mem.WriteU32((uint)((c.SP + 20u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
         c.V0 = c.V0 + 1u;
@@ -338,7 +338,7 @@ namespace Recompiled {
         ZalriVel.Runtime.Interrupts.Poll(c, m);
         c.V1 = mem.ReadU32((uint)((c.SP + 20u)));
         c.V0 = c.V1 << 1;
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 + c.V1;
         mem.WriteU32((uint)((c.SP + 20u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
         c.V0 = c.V0 + 1u;
@@ -359,7 +359,7 @@ namespace Recompiled {
         ZalriVel.Runtime.Interrupts.Poll(c, m);
         c.V1 = mem.ReadU32((uint)((c.SP + 20u)));
         c.V0 = c.V1 << 1;
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 + c.V1;
         mem.WriteU32((uint)((c.SP + 20u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
         c.V0 = c.V0 + 1u;
@@ -432,7 +432,7 @@ namespace Recompiled {
             ZalriVel.Runtime.Interrupts.Poll(c, m);
             c.V1 = mem.ReadU32((uint)((c.SP + 20u)));
             c.V0 = c.V1 << 1;
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V0 + c.V1;
             mem.WriteU32((uint)((c.SP + 20u)), c.V0);
             c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
             c.V0 = c.V0 + 1u;
@@ -492,7 +492,7 @@ namespace Recompiled {
             ZalriVel.Runtime.Interrupts.Poll(c, m);
             c.V1 = mem.ReadU32((uint)((c.SP + 20u)));
             c.V0 = c.V1 << 1;
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V0 + c.V1;
             mem.WriteU32((uint)((c.SP + 20u)), c.V0);
             c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
             c.V0 = c.V0 + 1u;
@@ -546,7 +546,7 @@ namespace Recompiled {
             ZalriVel.Runtime.Interrupts.Poll(c, m);
             c.V1 = mem.ReadU32((uint)((c.SP + 20u)));
             c.V0 = c.V1 << 1;
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V0 + c.V1;
             mem.WriteU32((uint)((c.SP + 20u)), c.V0);
             c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
             c.V0 = c.V0 + 1u;
@@ -565,7 +565,7 @@ namespace Recompiled {
             ZalriVel.Runtime.Interrupts.Poll(c, m);
             c.V1 = mem.ReadU32((uint)((c.SP + 20u)));
             c.V0 = c.V1 << 1;
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V0 + c.V1;
             mem.WriteU32((uint)((c.SP + 20u)), c.V0);
             c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
             c.V0 = c.V0 + 1u;
@@ -658,7 +658,7 @@ namespace Recompiled {
         ZalriVel.Runtime.Interrupts.Poll(c, m);
         c.V1 = mem.ReadU32((uint)((c.SP + 20u)));
         c.V0 = c.V1 << 1;
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 + c.V1;
         mem.WriteU32((uint)((c.SP + 20u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
         c.V0 = c.V0 + 1u;
@@ -679,7 +679,7 @@ namespace Recompiled {
         ZalriVel.Runtime.Interrupts.Poll(c, m);
         c.V1 = mem.ReadU32((uint)((c.SP + 20u)));
         c.V0 = c.V1 << 1;
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 + c.V1;
         mem.WriteU32((uint)((c.SP + 20u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
         c.V0 = c.V0 + 1u;
@@ -700,7 +700,7 @@ namespace Recompiled {
         ZalriVel.Runtime.Interrupts.Poll(c, m);
         c.V1 = mem.ReadU32((uint)((c.SP + 20u)));
         c.V0 = c.V1 << 1;
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 + c.V1;
         mem.WriteU32((uint)((c.SP + 20u)), c.V0);
         c.V0 = mem.ReadU32((uint)((c.SP + 16u)));
         c.V0 = c.V0 + 1u;

@@ -43,14 +43,14 @@ public static partial class SoTN_no0
         c.V0 = (uint)((c.A0 < 20) ? 1 : 0);
         if (c.V0 == 0)
         {
-            c.V0 = (uint)(c.A0 << 2);
+            c.V0 = c.A0 << 2;
             goto L16;
         }
         else
         {
-            c.V0 = (uint)(c.A0 << 2);
+            c.V0 = c.A0 << 2;
             c.At = 2149318656; // 0x801C0000
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             c.V0 = ps.ReadU32(c.At + 5792);
             // The table holds one code address per step. An address not listed here is run through
             // the dispatcher, and the call ends there.
@@ -94,16 +94,16 @@ public static partial class SoTN_no0
         Dispatcher.Call(c, m, c.V0);
         // The returned index is sign-extended from 16 bits. A value of −1 destroys this entity
         // instead of building the chain.
-        c.V0 = (uint)(c.V0 << 16);
+        c.V0 = c.V0 << 16;
         c.A0 = (uint)((int)c.V0 >> 16);
         c.V0 = uint.MaxValue;
         if (c.A0 != c.V0)
         {
-            c.V0 = (uint)(c.A0 << 1);
+            c.V0 = c.A0 << 1;
         }
         else
         {
-            c.V0 = (uint)(c.A0 << 1);
+            c.V0 = c.A0 << 1;
             c.A0 = c.S1;
             c.RA = 2149405940; // 0x801D54F4
             DestroyEntity_no0(c, m);
@@ -111,13 +111,13 @@ public static partial class SoTN_no0
         }
         // Scales the index by 52: (2i+i)·4+i = 13i, then ·4 = 52i. Index 3 lands 156 bytes past
         // the table base.
-        c.V0 = (uint)(c.V0 + c.A0);
-        c.V0 = (uint)(c.V0 << 2);
-        c.V0 = (uint)(c.V0 + c.A0);
-        c.V0 = (uint)(c.V0 << 2);
+        c.V0 = c.V0 + c.A0;
+        c.V0 = c.V0 << 2;
+        c.V0 = c.V0 + c.A0;
+        c.V0 = c.V0 << 2;
         c.V1 = 2148007936; // 0x80080000
         c.V1 = c.V1 + 28652;
-        c.S0 = (uint)(c.V0 + c.V1);
+        c.S0 = c.V0 + c.V1;
         c.V0 = ps.ReadU32(c.S1 + 52);
         c.V1 = 8388608;
         ps.WriteU32(c.S1 + 100, c.A0);
@@ -243,11 +243,11 @@ public static partial class SoTN_no0
             c.V1 = ps.ReadU16(c.S1 + 20);
             if (c.V1 == 0)
             {
-                c.S4 = (uint)(c.S4 + c.V0);
+                c.S4 = c.S4 + c.V0;
             }
             else
             {
-                c.S4 = (uint)(c.S4 + c.V0);
+                c.S4 = c.S4 + c.V0;
                 c.V0 = 4294942720; // 0xFFFFA000
                 goto L5;
             }
@@ -299,12 +299,12 @@ public static partial class SoTN_no0
         c.A1 = ps.ReadU32(c.S1 + 764);
         // Integrates both 16.16 positions by their speeds, then adds 0x4000 (0.25) to the vertical
         // speed. The probe uses the updated whole-pixel y plus 10.
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 + c.V1;
         ps.WriteU32(c.S1 + 752, c.V0);
         c.A0 = (uint)(short)ps.ReadU16(c.S1 + 754);
         c.V0 = ps.ReadU32(c.S1 + 756);
         c.V1 = ps.ReadU32(c.S1 + 764);
-        c.V0 = (uint)(c.V0 + c.A1);
+        c.V0 = c.V0 + c.A1;
         ps.WriteU32(c.S1 + 756, c.V0);
         c.A1 = (uint)(short)ps.ReadU16(c.S1 + 758);
         c.V1 = c.V1 + 16384;
@@ -327,7 +327,7 @@ public static partial class SoTN_no0
             // 14 here and in the halfword 896 bytes back, clears the halfword 894 bytes back, and
             // resets the counter.
             c.A0 = ps.ReadU8(c.S1 + 156);
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V0 + c.V1;
             if (c.A0 != 0)
             {
                 ps.WriteU16(c.S1 + 758, (ushort)(c.V0>>0));
@@ -344,7 +344,7 @@ public static partial class SoTN_no0
                 // 0x30001 becomes −0x30001, then −0x30000, then −0x18000 after the shift, so a 3.0
                 // fall turns into a 1.5 rise.
                 c.A0 = c.V1 >> 31;
-                c.V1 = (uint)(c.V1 + c.A0);
+                c.V1 = c.V1 + c.A0;
                 c.V1 = (uint)((int)c.V1 >> 1);
                 ps.WriteU32(c.S1 + 764, c.V1);
                 ps.WriteU8(c.S1 + 156, (byte)c.V0);
@@ -405,7 +405,7 @@ public static partial class SoTN_no0
         c.V0 = ps.ReadU8(c.S1 + 156);
         c.V1 = 2147745792; // 0x80040000
         c.V1 = ps.ReadU32(c.V1 - 13928);
-        c.V0 = (uint)(c.V0 & c.V1);
+        c.V0 = c.V0 & c.V1;
         if (c.V0 != 0)
         {
             c.S2 = c.S1 + 752;
@@ -451,7 +451,7 @@ public static partial class SoTN_no0
         c.V0 = ps.ReadU32(c.S1 + 756);
         c.V1 = ps.ReadU32(c.S1 + 764);
         c.A0 = (uint)(short)ps.ReadU16(c.S1 + 6);
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 + c.V1;
         ps.WriteU32(c.S1 + 756, c.V0);
         c.V0 = ps.ReadU32(c.S1 + 764);
         c.V1 = (uint)(short)ps.ReadU16(c.S1 + 758);
@@ -459,7 +459,7 @@ public static partial class SoTN_no0
         ps.WriteU32(c.S1 + 764, c.V0);
         // Once this entity's y is 57 or more pixels below the record's whole-pixel y, the byte 805
         // bytes back is set to 1 and the step becomes 18.
-        c.V0 = (uint)(c.A0 - c.V1);
+        c.V0 = c.A0 - c.V1;
         c.V0 = (uint)(((int)c.V0 < 57) ? 1 : 0);
         if (c.V0 != 0)
         {
@@ -580,10 +580,10 @@ public static partial class SoTN_no0
         ps.WriteU16(c.S1 + 816, (ushort)(c.V1>>0));
         // +128 = 8·h + 256, where h is the halfword 244 bytes back, capped at 1024 as a signed
         // value. h = 60 gives 736; h = 120 gives 1216, which is capped to 1024.
-        c.V0 = (uint)(c.V0 << 3);
+        c.V0 = c.V0 << 3;
         c.V0 = c.V0 + 256;
         ps.WriteU16(c.S1 + 128, (ushort)(c.V0>>0));
-        c.V0 = (uint)(c.V0 << 16);
+        c.V0 = c.V0 << 16;
         c.V0 = (uint)((int)c.V0 >> 16);
         c.V0 = (uint)(((int)c.V0 < 1025) ? 1 : 0);
         if (c.V0 != 0)
@@ -598,7 +598,7 @@ public static partial class SoTN_no0
         c.V0 = (uint)(short)ps.ReadU16(c.S1 - 244);
         // SP+136 = 32·h, capped at 4096. It is a per-segment scale where 4096 is 1.0, so h = 100
         // gives 3200, about 0.78.
-        c.V0 = (uint)(c.V0 << 5);
+        c.V0 = c.V0 << 5;
         ps.WriteU32(c.SP + 136, c.V0);
         c.V0 = (uint)(((int)c.V0 < 4097) ? 1 : 0);
         if (c.V0 != 0)
@@ -613,11 +613,11 @@ public static partial class SoTN_no0
         }
         c.A0 = (uint)(short)ps.ReadU16(c.S1 - 244);
         // SP+144 = (4096 − 13·h) >> 4, floored at 0. h = 100 gives 174; h of 315 or more gives 0.
-        c.V0 = (uint)(c.A0 << 1);
-        c.V0 = (uint)(c.V0 + c.A0);
-        c.V0 = (uint)(c.V0 << 2);
-        c.V0 = (uint)(c.V0 + c.A0);
-        c.V1 = (uint)(c.V1 - c.V0);
+        c.V0 = c.A0 << 1;
+        c.V0 = c.V0 + c.A0;
+        c.V0 = c.V0 << 2;
+        c.V0 = c.V0 + c.A0;
+        c.V1 = c.V1 - c.V0;
         c.V0 = ps.ReadU16(c.S1 - 246);
         c.V1 = (uint)((int)c.V1 >> 4);
         ps.WriteU32(c.SP + 144, c.V1);
@@ -637,7 +637,7 @@ public static partial class SoTN_no0
         {
             c.V0 = ps.ReadU16(c.S1 + 140);
             c.V1 = ps.ReadU16(c.S1 + 144);
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V0 + c.V1;
             c.V1 = c.V0 + 256;
             c.V1 &= 65535;
             c.V1 = (uint)(c.V1 < 513 ? 1 : 0);
@@ -711,7 +711,7 @@ public static partial class SoTN_no0
         ps.WriteU32(c.SP + 144, c.T5);
         ps.WriteU16(c.S1 + 142, (ushort)(c.V0>>0));
         ps.WriteU16(c.S1 + 130, (ushort)(c.V0>>0));
-        c.V0 = (uint)(c.V0 << 16);
+        c.V0 = c.V0 << 16;
         c.V0 = (uint)((int)c.V0 >> 16);
         c.V0 = (uint)(((int)c.V0 < 2049) ? 1 : 0);
         if (c.V0 != 0)
@@ -782,14 +782,14 @@ public static partial class SoTN_no0
             c.LO = (uint)_loop_mult_result;
             c.HI = (uint)(_loop_mult_result >> 32);
             c.T5 = ps.ReadU32(c.SP + 144);
-            c.S3 = (uint)(c.S3 - c.T5);
+            c.S3 = c.S3 - c.T5;
             c.V0 = c.LO;
             c.S6 = (uint)((int)c.V0 >> 12);
             goto L18;
             L17:
             c.T5 = ps.ReadU32(c.SP + 144);
             c.S6 = 1024;
-            c.S3 = (uint)(c.FP - c.T5);
+            c.S3 = c.FP - c.T5;
             c.V0 = (uint)(((int)c.S3 < 2049) ? 1 : 0);
             if (c.V0 != 0)
             {
@@ -808,7 +808,7 @@ public static partial class SoTN_no0
             c.V0 = ps.ReadU16(c.S1 + 138);
             c.A1 = c.S2;
             ps.WriteU16(c.SP + 68, (ushort)(c.S6>>0));
-            c.V0 = (uint)(c.V0 - c.S3);
+            c.V0 = c.V0 - c.S3;
             ps.WriteU16(c.SP + 66, (ushort)(c.V0>>0));
             c.RA = 2149407940; // 0x801D5CC4
             SoTN_main.RotMatrix(c, m);
@@ -860,7 +860,7 @@ public static partial class SoTN_no0
             c.A3 = c.SP + 128;
             // Segment k is the point (0, 8·k, 0) in the chain's own space, so the tenth segment
             // sits 72 units from the pivot before rotation.
-            c.V0 = (uint)(c.S7 << 3);
+            c.V0 = c.S7 << 3;
             ps.WriteU16(c.SP + 56, (ushort)c.ZERO);
             ps.WriteU16(c.SP + 58, (ushort)(c.V0>>0));
             ps.WriteU16(c.SP + 60, (ushort)c.ZERO);
@@ -870,12 +870,12 @@ public static partial class SoTN_no0
             // 65296 is 0xFF10, which as a 16-bit value is −240. The projection's return value
             // minus 240, plus this entity's +36, goes to the segment's +38.
             c.A0 = 65296;
-            c.A0 = (uint)(c.V0 + c.A0);
+            c.A0 = c.V0 + c.A0;
             c.V1 = ps.ReadU32(c.SP + 120);
             // The loop runs exactly ten times and follows the link word at node+0 on each pass, so
             // it expects the chain built at spawn to hold at least ten nodes.
             c.V0 = (uint)(((int)c.S7 < 10) ? 1 : 0);
-            c.S5 = (uint)(c.V1 & 65535);
+            c.S5 = c.V1 & 65535;
             // Screen x is the low halfword of the packed result and y is the arithmetic upper
             // half. Each segment becomes a 6×6 quad at ±3 pixels, with corners at +8/+10, +20/+22,
             // +32/+34 and +44/+46 in the order top-left, top-right, bottom-left, bottom-right.
@@ -893,7 +893,7 @@ public static partial class SoTN_no0
             ps.WriteU16(c.S0 + 10, (ushort)(c.A3>>0));
             ps.WriteU16(c.S0 + 46, (ushort)(c.T0>>0));
             ps.WriteU16(c.S0 + 34, (ushort)(c.T0>>0));
-            c.V1 = (uint)(c.V1 + c.A0);
+            c.V1 = c.V1 + c.A0;
             ps.WriteU16(c.S0 + 38, (ushort)(c.V1>>0));
             c.S0 = ps.ReadU32(c.S0);
         } while (c.V0 != 0);
@@ -903,7 +903,7 @@ public static partial class SoTN_no0
         // +752, tying that record to the chain's tip.
         ps.WriteU16(c.S1 + 754, (ushort)(c.S5>>0));
         ps.WriteU16(c.S1 + 758, (ushort)(c.S4>>0));
-        c.V0 = (uint)(c.V0 + c.A0);
+        c.V0 = c.V0 + c.A0;
         ps.WriteU16(c.S1 + 788, (ushort)(c.V0>>0));
         c.V0 = 11;
         if (c.V1 != c.V0)

@@ -147,13 +147,13 @@ public static partial class SoTN_no1 {
         // rounding toward zero. Adding the sign bit before the arithmetic shift turns -5 into -4
         // and then -2, where a bare shift would give -3. The same idiom recurs for each half-span
         // below.
-        c.V0 = (uint)(c.V0 - c.V1);
-        c.V1 = (uint)(c.V0 >> 31);
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 - c.V1;
+        c.V1 = c.V0 >> 31;
+        c.V0 = c.V0 + c.V1;
         c.V0 = (uint)((int)c.V0 >> 1);
         // The first entry covers the left half of that span. Its left texture column is the low
         // byte at 0x801D7004, and its right column adds the half distance.
-        c.A0 = (uint)(c.A0 + c.V0);
+        c.A0 = c.A0 + c.V0;
         a.WriteU8((uint)(c.S3 + (uint)((int)(short)0x30)), (byte)(c.A0 & 0xFF));
         a.WriteU8((uint)(c.S3 + (uint)((int)(short)0x18)), (byte)(c.A0 & 0xFF));
         c.A0 = a.ReadU16((c.A2));
@@ -169,12 +169,12 @@ public static partial class SoTN_no1 {
         // The screen x pairs use the halfword at 0x801D7004 plus 0x40. With 0x20 at 0x801D7004 and
         // 0x60 at 0x801D7008, u runs from 0x20 to 0x40 and x runs from 0x60 to 0x80.
         c.A1 = (uint)(c.A0 + (uint)((int)(short)0x40));
-        c.V0 = (uint)(c.V0 - c.V1);
-        c.V1 = (uint)(c.V0 >> 31);
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 - c.V1;
+        c.V1 = c.V0 >> 31;
+        c.V0 = c.V0 + c.V1;
         c.V0 = (uint)((int)c.V0 >> 1);
         c.V0 = (uint)(c.V0 + (uint)((int)(short)0x40));
-        c.A0 = (uint)(c.A0 + c.V0);
+        c.A0 = c.A0 + c.V0;
         a.WriteU16((uint)(c.S3 + (uint)((int)(short)0x20)), (ushort)(c.A1 & 0xFFFF));
         a.WriteU16((uint)(c.S3 + (uint)((int)(short)0x8)), (ushort)(c.A1 & 0xFFFF));
         c.A1 = 0x801D0000u;
@@ -212,14 +212,14 @@ public static partial class SoTN_no1 {
         c.A0 = (uint)(c.A0 + (uint)((int)(short)0x7008));
         a.WriteU16((uint)(c.S3 + (uint)((int)(short)0x1A)), (ushort)(c.T6 & 0xFFFF));
         a.WriteU16((uint)(c.S3 + (uint)((int)(short)0xE)), (ushort)(c.T5 & 0xFFFF));
-        c.V0 = (uint)(c.V0 - c.V1);
-        c.V1 = (uint)(c.V0 >> 31);
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 - c.V1;
+        c.V1 = c.V0 >> 31;
+        c.V0 = c.V0 + c.V1;
         c.V1 = a.ReadU8((c.A2));
         c.V0 = (uint)((int)c.V0 >> 1);
         // The second entry starts at the midpoint where the first one ended and runs to the value
         // at 0x801D7008, so the two entries meet with no gap.
-        c.V1 = (uint)(c.V1 + c.V0);
+        c.V1 = c.V1 + c.V0;
         a.WriteU8((uint)(c.S3 + (uint)((int)(short)0x24)), (byte)(c.V1 & 0xFF));
         a.WriteU8((uint)(c.S3 + (uint)((int)(short)0xC)), (byte)(c.V1 & 0xFF));
         c.V0 = a.ReadU8((c.A0));
@@ -233,13 +233,13 @@ public static partial class SoTN_no1 {
         c.V0 = a.ReadU32((uint)(c.V0 + (uint)((int)(short)0x7008)));
         c.V1 = 0x801D0000u;
         c.V1 = a.ReadU32((uint)(c.V1 + (uint)((int)(short)0x7004)));
-        c.V0 = (uint)(c.V0 - c.V1);
-        c.V1 = (uint)(c.V0 >> 31);
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 - c.V1;
+        c.V1 = c.V0 >> 31;
+        c.V0 = c.V0 + c.V1;
         c.V0 = (uint)((int)c.V0 >> 1);
         c.V1 = a.ReadU16((c.A2));
         c.V0 = (uint)(c.V0 + (uint)((int)(short)0x40));
-        c.V1 = (uint)(c.V1 + c.V0);
+        c.V1 = c.V1 + c.V0;
         a.WriteU16((uint)(c.S3 + (uint)((int)(short)0x20)), (ushort)(c.V1 & 0xFFFF));
         a.WriteU16((uint)(c.S3 + (uint)((int)(short)0x8)), (ushort)(c.V1 & 0xFFFF));
         c.V0 = a.ReadU16((c.A0));
@@ -465,16 +465,16 @@ public static partial class SoTN_no1 {
     public static void Random_no1(CpuContext c, IMemory m) { PSMemory a = (PSMemory)m;
         c.V1 = 0x80090000u;
         c.V1 = a.ReadU32((uint)(c.V1 + (uint)((int)(short)0x78B8)));
-        c.V0 = (uint)(c.V1 << 8);
-        c.V0 = (uint)(c.V0 + c.V1);
-        c.V1 = (uint)(c.V0 << 16);
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V1 << 8;
+        c.V0 = c.V0 + c.V1;
+        c.V1 = c.V0 << 16;
+        c.V0 = c.V0 + c.V1;
         c.V0 = (uint)(c.V0 + (uint)(1));
         c.At = 0x80090000u;
-        a.WriteU32((uint)(c.At + (uint)((int)(short)0x78B8)), (uint)(c.V0 & 0xFFFFFFFF));
+        a.WriteU32((uint)(c.At + (uint)((int)(short)0x78B8)), c.V0 & 0xFFFFFFFF);
         // The shift comes after the store, so the seed keeps all 32 bits. Only the top byte is
         // returned in V0, giving results from 0 to 255.
-        c.V0 = (uint)(c.V0 >> 24);
+        c.V0 = c.V0 >> 24;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void Update_no1(CpuContext c, IMemory m) {

@@ -35,7 +35,7 @@ public static partial class SoTN_no2
             // Every step except 0 calls 0x801BBC5C with the word from the table at 0x801817F0 for
             // this id (id*4 bytes in) and the entity in A1. Example: id 5 reads 0x80181804.
             c.At = unchecked((uint)(0x80180000)); // lui $at, 0x8018
-            c.At = (uint)(c.At + c.V0); // addu $at, $at, $v0
+            c.At = c.At + c.V0; // addu $at, $at, $v0
             c.A0 = a.ReadU32(c.At + 0x17F0); // lw $a0, 0x17f0($at)
             c.A1 = c.S0; // or $a1, $s0, $zero
             c.RA = 0x801BD58C; // jal 0x801bbc5c
@@ -107,7 +107,7 @@ public static partial class SoTN_no2
         {
             c.V0 = c.V1 << 2; // sll $v0, $v1, 2
             c.At = unchecked((uint)(0x801B0000)); // lui $at, 0x801b
-            c.At = (uint)(c.At + c.V0); // addu $at, $at, $v0
+            c.At = c.At + c.V0; // addu $at, $at, $v0
             c.V0 = a.ReadU32(c.At + 0x2F44); // lw $v0, 0x2f44($at)
             uint b0 = c.V0;
             if (b0 <= 0x801BD92C)
@@ -186,7 +186,7 @@ public static partial class SoTN_no2
                 c.V0 = a.ReadU32(c.V0 + 0x7BFC); // lw $v0, 0x7bfc($v0)
                 c.V0 = c.V0 << 1; // sll $v0, $v0, 1
                 c.At = unchecked((uint)(0x80180000)); // lui $at, 0x8018
-                c.At = (uint)(c.At + c.V0); // addu $at, $at, $v0
+                c.At = c.At + c.V0; // addu $at, $at, $v0
                 c.V0 = a.ReadU16(c.At + 0x178C); // lhu $v0, 0x178c($at)
                 if (c.S1 != c.V0)
                 {
@@ -260,12 +260,12 @@ public static partial class SoTN_no2
                     c.A0 = c.A0 & 7; // andi $a0, $a0, 0x7
                     c.V0 = 1; // addiu $v0, $zero, 0x1
                     c.At = unchecked((uint)(0x80040000)); // lui $at, 0x8004
-                    c.At = (uint)(c.At + c.A1); // addu $at, $at, $a1
+                    c.At = c.At + c.A1; // addu $at, $at, $a1
                     c.V1 = a.ReadU8(c.At - 0x4064); // lbu $v1, -0x4064($at)
                     c.V0 = c.V0 << ((int)(c.A0 & 31)); // sllv $v0, $v0, $a0
                     c.V1 = c.V1 | c.V0; // or $v1, $v1, $v0
                     c.At = unchecked((uint)(0x80040000)); // lui $at, 0x8004
-                    c.At = (uint)(c.At + c.A1); // addu $at, $at, $a1
+                    c.At = c.At + c.A1; // addu $at, $at, $a1
                     a.WriteU8(c.At - 0x4064,  (byte)(c.V1)); // sb $v1, -0x4064($at)
                 }
             }
@@ -557,7 +557,7 @@ public static partial class SoTN_no2
                     c.V0 = a.ReadU32(c.V0 + 0x7BFC); // lw $v0, 0x7bfc($v0)
                     c.V0 = c.V0 << 1; // sll $v0, $v0, 1
                     c.At = unchecked((uint)(0x80180000)); // lui $at, 0x8018
-                    c.At = (uint)(c.At + c.V0); // addu $at, $at, $v0
+                    c.At = c.At + c.V0; // addu $at, $at, $v0
                     c.V0 = a.ReadU16(c.At + 0x178C); // lhu $v0, 0x178c($at)
                     if (c.S1 != c.V0)
                     {
@@ -925,12 +925,12 @@ public static partial class SoTN_no2
                 c.A0 = c.A0 & 7; // andi $a0, $a0, 0x7
                 c.V0 = 1; // addiu $v0, $zero, 0x1
                 c.At = unchecked((uint)(0x80040000)); // lui $at, 0x8004
-                c.At = (uint)(c.At + c.A1); // addu $at, $at, $a1
+                c.At = c.At + c.A1; // addu $at, $at, $a1
                 c.V1 = a.ReadU8(c.At - 0x4064); // lbu $v1, -0x4064($at)
                 c.V0 = c.V0 << ((int)(c.A0 & 31)); // sllv $v0, $v0, $a0
                 c.V1 = c.V1 | c.V0; // or $v1, $v1, $v0
                 c.At = unchecked((uint)(0x80040000)); // lui $at, 0x8004
-                c.At = (uint)(c.At + c.A1); // addu $at, $at, $a1
+                c.At = c.At + c.A1; // addu $at, $at, $a1
                 a.WriteU8(c.At - 0x4064,  (byte)(c.V1)); // sb $v1, -0x4064($at)
             }
             c.A0 = 4; // addiu $a0, $zero, 0x4
@@ -1148,7 +1148,7 @@ public static partial class SoTN_no2
         c.V0 = (uint)(int)(short)a.ReadU16(c.S0 + 0x8C); // lh $v0, 0x8c($s0)
         c.V0 = c.V0 << 1; // sll $v0, $v0, 1
         c.At = unchecked((uint)(0x801D0000)); // lui $at, 0x801d
-        c.At = (uint)(c.At + c.V0); // addu $at, $at, $v0
+        c.At = c.At + c.V0; // addu $at, $at, $v0
         a.WriteU16(c.At - 0x284,  (ushort)(c.V1)); // sh $v1, -0x284($at)
         goto label_801BE4E0;
         label_801BE3B0:;

@@ -331,10 +331,10 @@ L4:
     c.V0 = (uint)(c.V1 < 6 ? 1 : 0);
     if (c.V0 == 0)
     {
-        c.V0 = (uint)(c.V1 << 2);
+        c.V0 = c.V1 << 2;
         goto L19;
     }
-    c.V0 = (uint)(c.V1 << 2);
+    c.V0 = c.V1 << 2;
     c.At = 2149253120;
     c.At += c.V0;
     c.V0 = el.ReadU32(c.At + 12748);

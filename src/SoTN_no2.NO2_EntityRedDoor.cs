@@ -37,11 +37,11 @@ public static partial class SoTN_no2
         c.V0 = ((c.V1 < 0x6U) ? 1U : 0U);
         if (c.V0 == 0)
         {
-            c.V0 = (uint)(c.V1 << 2);
+            c.V0 = c.V1 << 2;
         }
         else
         {
-            c.V0 = (uint)(c.V1 << 2);
+            c.V0 = c.V1 << 2;
             c.At = 0x801B0000U;
             c.At += c.V0;
             // Each jump-table entry is 4 bytes (step << 2). Step 3 reads the word at 0x801B2EE8.
@@ -144,14 +144,14 @@ L_StoreDoorOffset:
             // The record address is 0x80086FEC + index * 52, computed as ((3i * 4) + i) * 4. For
             // index 2 that gives 0x80086FEC + 104 = 0x80087054. The same formula appears wherever
             // +0x64 is read.
-            c.V0 = (uint)(c.V1 << 1);
+            c.V0 = c.V1 << 1;
             c.V0 += c.V1;
-            c.V0 = (uint)(c.V0 << 2);
+            c.V0 = c.V0 << 2;
             c.V0 += c.V1;
-            c.V0 = (uint)(c.V0 << 2);
+            c.V0 = c.V0 << 2;
             c.V1 = 0x80080000U;
             c.V1 += 0x6FEC;
-            c.S0 = (uint)(c.V0 + c.V1);
+            c.S0 = c.V0 + c.V1;
             // A0 already holds +0x6 after the +31 shift, so A3 = that - 31 and A2 = that + 31.
             // Each panel therefore starts 62 wide.
             c.A3 = c.A0 - 31;
@@ -349,14 +349,14 @@ L_OpenedAtStart:
             // Start closed: the angle is 0xC00. The step field is not written on this path.
             c.V1 = ps_mem.ReadU32(c.S1 + 0x64);
             ps_mem.WriteU16(c.S1 + 0x84, (ushort)(c.V0 & 0xFFFF));
-            c.V0 = (uint)(c.V1 << 1);
+            c.V0 = c.V1 << 1;
             c.V0 += c.V1;
-            c.V0 = (uint)(c.V0 << 2);
+            c.V0 = c.V0 << 2;
             c.V0 += c.V1;
-            c.V0 = (uint)(c.V0 << 2);
+            c.V0 = c.V0 << 2;
             c.V1 = 0x80080000U;
             c.V1 += 0x6FEC;
-            c.S0 = (uint)(c.V0 + c.V1);
+            c.S0 = c.V0 + c.V1;
             if (c.S0 == 0)
             {
                 c.S2 = 0;
@@ -461,14 +461,14 @@ L_CheckNear:
 // mirrored one. That is the opposite of the record hidden at setup.
 L_ShowPanels:
             c.V0 = ps_mem.ReadU32(c.S1 + 0x64);
-            c.V1 = (uint)(c.V0 << 1);
+            c.V1 = c.V0 << 1;
             c.V1 += c.V0;
-            c.V1 = (uint)(c.V1 << 2);
+            c.V1 = c.V1 << 2;
             c.V1 += c.V0;
-            c.V1 = (uint)(c.V1 << 2);
+            c.V1 = c.V1 << 2;
             c.V0 = 0x80080000U;
             c.V0 += 0x6FEC;
-            c.S0 = (uint)(c.V1 + c.V0);
+            c.S0 = c.V1 + c.V0;
             if (c.S0 == 0)
             {
                 c.S2 = 0;
@@ -704,14 +704,14 @@ L_CheckClosed:
             // Once fully closed, every record in the chain is marked skipped, whatever the chain's
             // length.
             c.V0 = ps_mem.ReadU32(c.S1 + 0x64);
-            c.V1 = (uint)(c.V0 << 1);
+            c.V1 = c.V0 << 1;
             c.V1 += c.V0;
-            c.V1 = (uint)(c.V1 << 2);
+            c.V1 = c.V1 << 2;
             c.V1 += c.V0;
-            c.V1 = (uint)(c.V1 << 2);
+            c.V1 = c.V1 << 2;
             c.V0 = 0x80080000U;
             c.V0 += 0x6FEC;
-            c.S0 = (uint)(c.V1 + c.V0);
+            c.S0 = c.V1 + c.V0;
             if (c.S0 != 0)
             {
                 do
@@ -793,25 +793,25 @@ L_Update:
         c.V0 = c.V0 & 0x100;
         if (c.V0 == 0)
         {
-            c.A0 = (uint)(c.A0 - c.V1);
+            c.A0 = c.A0 - c.V1;
         }
         else
         {
-            c.A0 = (uint)(c.A0 - c.V1);
+            c.A0 = c.A0 - c.V1;
             c.S4 = c.A0 - 1;
             goto L_PanelEdge;
         }
         c.S4 = c.A0 + 1;
 L_PanelEdge:
         c.V0 = ps_mem.ReadU32(c.S1 + 0x64);
-        c.V1 = (uint)(c.V0 << 1);
+        c.V1 = c.V0 << 1;
         c.V1 += c.V0;
-        c.V1 = (uint)(c.V1 << 2);
+        c.V1 = c.V1 << 2;
         c.V1 += c.V0;
-        c.V1 = (uint)(c.V1 << 2);
+        c.V1 = c.V1 << 2;
         c.V0 = 0x80080000U;
         c.V0 += 0x6FEC;
-        c.S0 = (uint)(c.V1 + c.V0);
+        c.S0 = c.V1 + c.V0;
         c.V1 = ps_mem.ReadU16(c.S1 + 0x84);
         if (c.S0 == 0)
         {
@@ -820,7 +820,7 @@ L_PanelEdge:
         else
         {
             c.S2 = 0;
-            c.V0 = (uint)(c.V1 << 16);
+            c.V0 = c.V1 << 16;
             c.S3 = (uint)((int)c.V0 >> 16);
             // Held in the frame at SP+0x10 so it survives the rcos/rsin calls. It is nonzero when
             // the angle is at most 0xE00.
@@ -829,7 +829,7 @@ L_PanelEdge:
             // FP is the progress within the quarter turn, from 0 to 63. For example, angle 0xE00
             // gives 0x200 >> 4 = 32, so S5 = 95. Because FP is at most 63, 0x3F - FP is never
             // negative and FP + 63 fits in a byte.
-            c.V0 = (uint)(c.V1 & 0x3FF);
+            c.V0 = c.V1 & 0x3FF;
             c.FP = (uint)((int)c.V0 >> 4);
             c.S6 = c.FP;
             c.S5 = c.FP + 63;
@@ -857,8 +857,8 @@ L_PanelEdge:
                             c.RA = 0x801BB79C;
                             SoTN_main.rcos(c, m);
                             c.V0 = (uint)((int)c.V0 >> 8);
-                            c.V0 = (uint)(c.V0 << 1);
-                            c.V0 = (uint)(c.S4 + c.V0);
+                            c.V0 = c.V0 << 1;
+                            c.V0 = c.S4 + c.V0;
                             c.S7 = c.V0;
                             c.A0 = c.S3;
                             ps_mem.WriteU16(c.S0 + 0x20, (ushort)(c.S7 & 0xFFFF));
@@ -868,11 +868,11 @@ L_PanelEdge:
                             // The other edge is offset by (3 * (rsin >> 4)) >> 7. At 0xC00, rsin =
                             // -4096 gives -6, so +0x14 = S7 + 6.
                             c.V0 = (uint)((int)c.V0 >> 4);
-                            c.V1 = (uint)(c.V0 << 1);
+                            c.V1 = c.V0 << 1;
                             c.V1 += c.V0;
                             c.V0 = ps_mem.ReadU16(c.S0 + 0x8);
                             c.V1 = (uint)((int)c.V1 >> 7);
-                            c.V0 = (uint)(c.V0 - c.V1);
+                            c.V0 = c.V0 - c.V1;
                             ps_mem.WriteU16(c.S0 + 0x2C, (ushort)(c.V0 & 0xFFFF));
                             ps_mem.WriteU16(c.S0 + 0x14, (ushort)(c.V0 & 0xFFFF));
                             // Above 0xF80 the second edge is forced to one past the first.
@@ -948,8 +948,8 @@ L_StoreColor:
                     c.RA = 0x801BB890;
                     SoTN_main.rcos(c, m);
                     c.V0 = (uint)((int)c.V0 >> 8);
-                    c.V0 = (uint)(c.V0 << 1);
-                    c.V0 = (uint)(c.S4 + c.V0);
+                    c.V0 = c.V0 << 1;
+                    c.V0 = c.S4 + c.V0;
                     c.S7 = c.V0;
                     c.A0 = c.S3;
                     ps_mem.WriteU16(c.S0 + 0x2C, (ushort)(c.S7 & 0xFFFF));
@@ -957,11 +957,11 @@ L_StoreColor:
                     c.RA = 0x801BB8B0;
                     SoTN_main.rsin(c, m);
                     c.V0 = (uint)((int)c.V0 >> 4);
-                    c.V1 = (uint)(c.V0 << 1);
+                    c.V1 = c.V0 << 1;
                     c.V1 += c.V0;
                     c.V0 = ps_mem.ReadU16(c.S0 + 0x14);
                     c.V1 = (uint)((int)c.V1 >> 7);
-                    c.V0 = (uint)(c.V0 + c.V1);
+                    c.V0 = c.V0 + c.V1;
                     ps_mem.WriteU16(c.S0 + 0x20, (ushort)(c.V0 & 0xFFFF));
                     ps_mem.WriteU16(c.S0 + 0x8, (ushort)(c.V0 & 0xFFFF));
                     // Below 0x880 the second edge is set to one less than the first.
@@ -1053,7 +1053,7 @@ L_FlippedInner:
 // This gives 0x3F - FP or 0x7F - FP. Fully open (0x1000, or 0x800 when mirrored) uses a flat 0x3F
 // instead.
 L_SubtractFade:
-                    c.V0 = (uint)(c.V0 - c.FP);
+                    c.V0 = c.V0 - c.FP;
 L_ShadeBack:
                     ps_mem.WriteU8(c.S0 + 0x11, (byte)(c.V0 & 0xFF));
                     ps_mem.WriteU8(c.S0 + 0x12, (byte)(c.V0 & 0xFF));
@@ -1088,8 +1088,8 @@ L_NextPanel:
             c.A3 += 0x308E;
             c.V1 = 0x80180000U;
             c.V1 += 0x9AC;
-            c.V0 = (uint)(c.A0 << 4);
-            c.A2 = (uint)(c.V0 + c.V1);
+            c.V0 = c.A0 << 4;
+            c.A2 = c.V0 + c.V1;
             // There are four tiles in one column, at y offsets -24, -8, 8 and 24 from +0x6, which
             // is 16 apart.
             c.A1 = 0xFFFFFFE8;
@@ -1098,9 +1098,9 @@ L_NextPanel:
                 Interrupts.Poll(c, m);
                 c.V0 = ps_mem.ReadU16(c.S1 + 0x6);
                 c.V1 = ps_mem.ReadU16(c.A3 + 0x4);
-                c.V0 = (uint)(c.V0 + c.A1);
-                c.V0 = (uint)(c.V0 + c.V1);
-                c.V0 = (uint)(c.V0 << 16);
+                c.V0 = c.V0 + c.A1;
+                c.V0 = c.V0 + c.V1;
+                c.V0 = c.V0 << 16;
                 c.V1 = ps_mem.ReadU32(c.A3 + 0x16);
                 // Shifting left 16 and then arithmetically right 20 makes a signed 16-bit >> 4.
                 // For example, 0x98 - 24 = 0x80 gives row 8.
@@ -1114,18 +1114,18 @@ L_NextPanel:
                 c.S2 += 1;
                 c.S4 = ps_mem.ReadU16(c.S1 + 0x2);
                 c.V1 = ps_mem.ReadU16(c.A3 + 0x0);
-                c.V1 = (uint)(c.S4 + c.V1);
-                c.V1 = (uint)(c.V1 << 16);
+                c.V1 = c.S4 + c.V1;
+                c.V1 = c.V1 << 16;
                 c.V1 = (uint)((int)c.V1 >> 20);
                 c.V0 = c.LO;
-                c.V0 = (uint)(c.V0 << 4);
-                c.V0 = (uint)(c.V1 + c.V0);
+                c.V0 = c.V0 << 4;
+                c.V0 = c.V1 + c.V0;
                 c.V1 = 0x80070000U;
                 c.V1 = ps_mem.ReadU32(c.V1 + 0x3084);
                 // The target address is the word at 0x80073084 + 2 * (column + 16 * (row * the
                 // word at 0x8007309E)).
-                c.V0 = (uint)(c.V0 << 1);
-                c.V0 = (uint)(c.V0 + c.V1);
+                c.V0 = c.V0 << 1;
+                c.V0 = c.V0 + c.V1;
                 ps_mem.WriteU16(c.V0 + 0x0, (ushort)(c.A0 & 0xFFFF));
                 c.V0 = (uint)(((int)c.S2 < 4) ? 1 : 0);
                 if (c.V0 == 0)
@@ -1141,17 +1141,17 @@ L_NextPanel:
         c.A3 += 0x308E;
         c.V1 = 0x80180000U;
         c.V1 += 0x9AC;
-        c.V0 = (uint)(c.A0 << 4);
-        c.A2 = (uint)(c.V0 + c.V1);
+        c.V0 = c.A0 << 4;
+        c.A2 = c.V0 + c.V1;
         c.A1 = 0xFFFFFFE8;
         while (true)
         {
             Interrupts.Poll(c, m);
             c.V0 = ps_mem.ReadU16(c.S1 + 0x6);
             c.V1 = ps_mem.ReadU16(c.A3 + 0x4);
-            c.V0 = (uint)(c.V0 + c.A1);
-            c.V0 = (uint)(c.V0 + c.V1);
-            c.V0 = (uint)(c.V0 << 16);
+            c.V0 = c.V0 + c.A1;
+            c.V0 = c.V0 + c.V1;
+            c.V0 = c.V0 << 16;
             c.V1 = ps_mem.ReadU32(c.A3 + 0x16);
             c.V0 = (uint)((int)c.V0 >> 20);
             long product = (long)(int)c.V0 * (int)c.V1;
@@ -1162,16 +1162,16 @@ L_NextPanel:
             c.S2 += 1;
             c.S4 = ps_mem.ReadU16(c.S1 + 0x2);
             c.V1 = ps_mem.ReadU16(c.A3 + 0x0);
-            c.V1 = (uint)(c.S4 + c.V1);
-            c.V1 = (uint)(c.V1 << 16);
+            c.V1 = c.S4 + c.V1;
+            c.V1 = c.V1 << 16;
             c.V1 = (uint)((int)c.V1 >> 20);
             c.V0 = c.LO;
-            c.V0 = (uint)(c.V0 << 4);
-            c.V0 = (uint)(c.V1 + c.V0);
+            c.V0 = c.V0 << 4;
+            c.V0 = c.V1 + c.V0;
             c.V1 = 0x80070000U;
             c.V1 = ps_mem.ReadU32(c.V1 + 0x3084);
-            c.V0 = (uint)(c.V0 << 1);
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V0 << 1;
+            c.V0 = c.V0 + c.V1;
             ps_mem.WriteU16(c.V0 + 0x0, (ushort)(c.A0 & 0xFFFF));
             c.V0 = (uint)(((int)c.S2 < 4) ? 1 : 0);
             if (c.V0 == 0)

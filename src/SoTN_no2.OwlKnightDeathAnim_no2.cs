@@ -100,32 +100,32 @@ public static partial class SoTN_no2
         c.RA = 2149340544u;
         Dispatcher.Call(c, m, c.V0);
         // Sign-extends the low 16 bits of the result, so 0xFFFF becomes -1.
-        c.V0 = (uint)(c.V0 << 16);
+        c.V0 = c.V0 << 16;
         c.A1 = (uint)((int)c.V0 >> 16);
         c.V0 = 4294967295u;
         if (c.A1 == c.V0)
         {
-            c.V0 = (uint)(c.A1 << 1);
+            c.V0 = c.A1 << 1;
             c.V0 = 1u;
             return false;
         }
         // Multiplies the index by 52 as ((i*3)*4 + i)*4. Index 3 gives offset 156.
-        c.V0 = (uint)(c.A1 << 1);
-        c.V0 = (uint)(c.V0 + c.A1);
-        c.V0 = (uint)(c.V0 << 2);
-        c.V0 = (uint)(c.V0 + c.A1);
-        c.V0 = (uint)(c.V0 << 2);
+        c.V0 = c.A1 << 1;
+        c.V0 = c.V0 + c.A1;
+        c.V0 = c.V0 << 2;
+        c.V0 = c.V0 + c.A1;
+        c.V0 = c.V0 << 2;
         c.V1 = 2148007936u;
         c.V1 = c.V1 + 28652;
         c.A0 = 2147942400u;
         c.A0 = ps.ReadU32((uint)(c.A0 + -15432));
-        c.A2 = (uint)(c.V0 + c.V1);
+        c.A2 = c.V0 + c.V1;
         c.V0 = ps.ReadU32(c.A0 + 52);
         c.V1 = 8388608u;
         // Offset 100 keeps the index and offset 124 the head record, which the later steps read.
         ps.WriteU32(c.A0 + 100, c.A1);
         ps.WriteU32(c.A0 + 124, c.A2);
-        c.V0 = (uint)(c.V0 | c.V1);
+        c.V0 = c.V0 | c.V1;
         if (c.A2 == 0)
         {
             ps.WriteU32(c.A0 + 52, c.V0);
@@ -225,7 +225,7 @@ public static partial class SoTN_no2
         ps.WriteU16(c.A2 + 10, (ushort)c.A0);
         c.V1 = ps.ReadU16(c.A2 + 10);
         // The 1030 set in the loop becomes 1079.
-        c.V0 = (uint)(c.V0 | 49);
+        c.V0 = c.V0 | 49;
         ps.WriteU16(c.A2 + 50, (ushort)c.V0);
         ps.WriteU16(c.A2 + 22, (ushort)c.A0);
         c.V1 = c.V1 + 10;
@@ -278,17 +278,17 @@ public static partial class SoTN_no2
         c.V0 = 2863267840u;
         c.A0 = 2147745792u;
         c.A0 = ps.ReadU32((uint)(c.A0 + -13928));
-        c.V0 = (uint)(c.V0 | 43691);
+        c.V0 = c.V0 | 43691;
         { ulong p = (ulong)c.A0 * (ulong)c.V0; c.LO = (uint)p; c.HI = (uint)(p >> 32); }
         c.A2 = ps.ReadU32(c.A1 + 124);
         // The high word of A0 * 0xAAAAAAAB shifted right by 2 is A0 / 6, and six times that equals
         // A0 only for multiples of 6. At 18 the head's top edge moves down by one, at 20 it does
         // not.
         c.V1 = c.HI;
-        c.V1 = (uint)(c.V1 >> 2);
-        c.V0 = (uint)(c.V1 << 1);
-        c.V0 = (uint)(c.V0 + c.V1);
-        c.V0 = (uint)(c.V0 << 1);
+        c.V1 = c.V1 >> 2;
+        c.V0 = c.V1 << 1;
+        c.V0 = c.V0 + c.V1;
+        c.V0 = c.V0 << 1;
         if (c.A0 == c.V0)
         {
             c.V0 = ps.ReadU16(c.A2 + 10);
@@ -301,7 +301,7 @@ public static partial class SoTN_no2
         c.V0 = ps.ReadU32((uint)(c.V0 + -13928));
         // On every fourth count, the head's v values, its bottom y and the byte at 31 rise by one,
         // and the next record's top v and y follow.
-        c.V0 = (uint)(c.V0 & 3);
+        c.V0 = c.V0 & 3;
         if (c.V0 == 0)
         {
             c.V0 = ps.ReadU8(c.A2 + 13);

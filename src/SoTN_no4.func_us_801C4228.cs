@@ -53,19 +53,19 @@ namespace Recompiled
                 // index 2 gives 104 bytes past the table base, so each table entry is 52 bytes
                 // long.
                 c.V0 = c.A0 << 1;
-                c.V0 = (uint)(c.V0 + c.A0);
+                c.V0 = c.V0 + c.A0;
                 c.V0 = c.V0 << 2;
-                c.V0 = (uint)(c.V0 + c.A0);
+                c.V0 = c.V0 + c.A0;
                 c.V0 = c.V0 << 2;
                 c.V1 = 2148007936;
                 c.V1 = c.V1 + 28652;
-                c.A2 = (uint)(c.V0 + c.V1);
+                c.A2 = c.V0 + c.V1;
                 c.V0 = a.ReadU32(c.S0 + 52);
                 c.V1 = 8388608;
                 a.WriteU32(c.S0 + 100, c.A0);
                 a.WriteU32(c.S0 + 124, c.A2);
                 // Sets bit 23 (8388608) of the word at +52 and keeps its other bits.
-                c.V0 = (uint)(c.V0 | c.V1);
+                c.V0 = c.V0 | c.V1;
                 a.WriteU32(c.S0 + 52, c.V0);
                 if (c.A2 != 0)
                 {
@@ -108,7 +108,7 @@ namespace Recompiled
             if (c.V0 != 0)
             {
                 c.V0 = 288;
-                c.A3 = (uint)(c.V0 - c.V1);
+                c.A3 = c.V0 - c.V1;
             }
             else
             {
@@ -120,7 +120,7 @@ namespace Recompiled
             // A1 = 1360 minus the value at +12434, and T0 = A1 + 128. For example, 1300 gives 60
             // and 188. A value of 1488 or more makes T0 zero or less and skips the placement.
             c.V0 = 1360;
-            c.A1 = (uint)(c.V0 - c.A0);
+            c.A1 = c.V0 - c.A0;
             c.T0 = c.A1 + 128;
             c.V0 = (uint)((int)c.A3 < 272 ? 1 : 0);
             if ((int)c.T0 > 0)
@@ -281,14 +281,14 @@ namespace Recompiled
                     c.V0 = 1824;
                     c.V1 = 2147942400;
                     c.V1 = a.ReadU16(c.V1 + 12430);
-                    c.V0 = (uint)(c.V0 - c.V1);
+                    c.V0 = c.V0 - c.V1;
                 }
                 else
                 {
                     c.V1 = 2147942400;
                     c.V1 = a.ReadU16(c.V1 + 12430);
                     c.V0 = 1888;
-                    c.V0 = (uint)(c.V0 - c.V1);
+                    c.V0 = c.V0 - c.V1;
                 }
                 a.WriteU16(c.S0 + 2, (ushort)c.V0);
                 c.A0 = c.S0;
@@ -349,7 +349,7 @@ namespace Recompiled
                                     // An upward step needs +2 plus the signed halfword at +12430
                                     // to stay below 1952. Each step changes +2 and the halfword at
                                     // +13274 by the same one.
-                                    c.V0 = (uint)(c.A0 + c.V0);
+                                    c.V0 = c.A0 + c.V0;
                                     c.V0 = (uint)((int)c.V0 < 1952 ? 1 : 0);
                                     if (c.V0 != 0)
                                     {
@@ -396,7 +396,7 @@ namespace Recompiled
                                     c.V0 = (uint)(short)a.ReadU16(c.V1);
                                     // A downward step needs the same sum to be at least 1825, so
                                     // this path never takes it below 1824.
-                                    c.V0 = (uint)(c.A0 + c.V0);
+                                    c.V0 = c.A0 + c.V0;
                                     c.V0 = (uint)((int)c.V0 < 1825 ? 1 : 0);
                                     if (c.V0 == 0)
                                     {
@@ -409,7 +409,7 @@ namespace Recompiled
                                         a.WriteU16(c.At + 13274, (ushort)c.V0);
                                         c.V0 = (uint)(short)a.ReadU16(c.S0 + 2);
                                         c.V1 = (uint)(short)a.ReadU16(c.V1);
-                                        c.V0 = (uint)(c.V0 + c.V1);
+                                        c.V0 = c.V0 + c.V1;
                                         c.V1 = 1824;
                                         // Reaching exactly 1824 sets the byte flag that the setup
                                         // above and EntityWaterSpray read; this method never
@@ -465,7 +465,7 @@ namespace Recompiled
                 c.V1 = 2147942400;
                 c.V1 = a.ReadU16(c.V1 + 12430);
                 c.V0 = 1809;
-                c.V0 = (uint)(c.V0 - c.V1);
+                c.V0 = c.V0 - c.V1;
                 a.WriteU16(c.S1 + 2, (ushort)c.V0);
                 c.V0 = 2147745792;
                 c.V0 = a.ReadU8(c.V0 - 16723);
@@ -598,12 +598,12 @@ namespace Recompiled
             c.V0 = 177;
             c.V1 = a.ReadU16(c.S1 + 124);
             c.A0 = a.ReadU16(c.S1 + 124);
-            c.V0 = (uint)(c.V0 - c.V1);
+            c.V0 = c.V0 - c.V1;
             c.At = 2149056512;
             a.WriteU16(c.At + 4792, (ushort)c.V0);
             c.V0 = 176;
             c.V1 = a.ReadU16(c.S1 + 124);
-            c.V0 = (uint)(c.V0 - c.A0);
+            c.V0 = c.V0 - c.A0;
             c.At = 2149056512;
             a.WriteU16(c.At + 4566, (ushort)c.V0);
             // Removal comes after the two writes above, so the last values written are those for

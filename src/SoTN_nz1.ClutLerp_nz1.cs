@@ -174,13 +174,13 @@ public static partial class SoTN_nz1 {
                     // Each channel is (source * (4096 - weight) + target * weight) >> 12. That is
                     // at most 31, so it never spills into the next field. Example: source red 31,
                     // target red 0 and weight 1024 give 31 * 3072 >> 12 = 23.
-                    c.A3 = (uint)(c.A3 >> 12);
+                    c.A3 = c.A3 >> 12;
                     
                     c.A1 = c.A1 | c.A3;
                     
                     // Combine G: sum >> 12 then << 5
                     c.A2 = c.A2 + c.V0;
-                    c.A2 = (uint)(c.A2 >> 12);
+                    c.A2 = c.A2 >> 12;
                     c.A2 = (uint)((int)c.A2 << 5);
                     
                     c.A1 = c.A1 | c.A2;
@@ -193,7 +193,7 @@ public static partial class SoTN_nz1 {
                     // Combine B: sum >> 12 then << 10
                     c.V0 = c.LO;
                     c.A0 = c.A0 + c.V0;
-                    c.A0 = (uint)(c.A0 >> 12);
+                    c.A0 = c.A0 >> 12;
                     c.A0 = (uint)((int)c.A0 << 10);
                     c.A1 = c.A1 | c.A0;
                     

@@ -40,7 +40,7 @@ namespace Recompiled
             memory.WriteU32(c.SP + 0x7C, c.S1);
             memory.WriteU32(c.SP + 0x78, c.S0);
             // First probe coordinate: FP+2 plus 0x8007308E, kept as 16 bits.
-            c.V0 = unchecked((uint)(c.V0 + c.V1));
+            c.V0 = unchecked(c.V0 + c.V1);
             memory.WriteU16(c.SP + 0x18, (ushort)c.V0);
             // Pick S6 and S7 from the flag bits. None of 0x27 gives 40/25. 0x20 gives 20/25, or
             // 10/25 together with 0x4. 0x1 or 0x2 gives 12/5. 0x4 alone gives 20/25. S7 raises the
@@ -103,8 +103,8 @@ namespace Recompiled
             c.V1 = 0x80070000;
             c.V1 = memory.ReadU16(c.V1 + 0x3092);
             c.S3 = memory.ReadU16(c.S4 + 0x30);
-            c.V0 = unchecked((uint)(c.V0 + c.V1));
-            c.V0 = unchecked((uint)(c.S7 + c.V0));
+            c.V0 = unchecked(c.V0 + c.V1);
+            c.V0 = unchecked(c.S7 + c.V0);
             c.S1 = c.S3;
             memory.WriteU16(c.SP + 0x20, (ushort)c.V0);
             // The S4+0x30 halfword drives the scan. Its low byte is the first index and its signed
@@ -202,20 +202,20 @@ namespace Recompiled
                             c.V1 = 0xEu;
                         } else {
                             c.V1 = 0xEu;
-                            c.V1 = unchecked((uint)(c.V1 - c.A0));
+                            c.V1 = unchecked(c.V1 - c.A0);
                             c.V0 = c.S1 << 16;
                             c.V0 = (uint)((int)c.V0 >> 15);
                             c.V1 = c.V1 << 11;
                             c.At = 0x80180000;
-                            c.At = unchecked((uint)(c.At + c.V0));
+                            c.At = unchecked(c.At + c.V0);
                             c.A0 = (uint)(short)memory.ReadU16(c.At + 0x10D4);
                             c.At = 0x80180000;
-                            c.At = unchecked((uint)(c.At + c.V0));
+                            c.At = unchecked(c.At + c.V0);
                             c.V0 = (uint)(short)memory.ReadU16(c.At + 0x10DA);
                             c.A0 = c.A0 << 8;
-                            c.V1 = unchecked((uint)(c.V1 + c.A0));
+                            c.V1 = unchecked(c.V1 + c.A0);
                             c.V0 = c.V0 << 5;
-                            c.S2 = unchecked((uint)(c.V1 + c.V0));
+                            c.S2 = unchecked(c.V1 + c.V0);
                             goto L6;
                         }
                         c.A0 = (uint)(short)memory.ReadU16(c.S4 + 0x8E);
@@ -228,21 +228,21 @@ namespace Recompiled
                             c.V0 = (uint)((int)c.V0 >> 15);
                             c.A0 = c.A0 << 11;
                             c.At = 0x80180000;
-                            c.At = unchecked((uint)(c.At + c.V0));
+                            c.At = unchecked(c.At + c.V0);
                             c.V1 = (uint)(short)memory.ReadU16(c.At + 0x10D4);
                             c.At = 0x80180000;
-                            c.At = unchecked((uint)(c.At + c.V0));
+                            c.At = unchecked(c.At + c.V0);
                             c.V0 = (uint)(short)memory.ReadU16(c.At + 0x10DC);
                             c.V1 = c.V1 << 8;
-                            c.A0 = unchecked((uint)(c.A0 + c.V1));
+                            c.A0 = unchecked(c.A0 + c.V1);
                             c.V0 = c.V0 << 5;
-                            c.S2 = unchecked((uint)(c.A0 + c.V0));
+                            c.S2 = unchecked(c.A0 + c.V0);
                             goto L6;
                         }
                         c.V0 = c.S1 << 16;
                         c.V0 = (uint)((int)c.V0 >> 15);
                         c.At = 0x80180000;
-                        c.At = unchecked((uint)(c.At + c.V0));
+                        c.At = unchecked(c.At + c.V0);
                         c.V0 = (uint)(short)memory.ReadU16(c.At + 0x10D4);
                         c.S2 = c.V0 << 8;
                         L6:
@@ -290,7 +290,7 @@ namespace Recompiled
                             c.S5 = unchecked((uint)(0x80080000L - 0x27A8));
                             // Each copy's +6 is shifted by S7 - depth. Example: S7 25, depth 10
                             // gives +15.
-                            c.S1 = unchecked((uint)(c.S7 - c.S3));
+                            c.S1 = unchecked(c.S7 - c.S3);
                             while (true) {
                                 ZalriVel.Runtime.Interrupts.Poll(c, m);
                                 c.A0 = c.S5;
@@ -312,12 +312,12 @@ namespace Recompiled
                                 c.V0 = memory.ReadU16(c.S4 + 0x88);
                                 c.V1 = memory.ReadU16(c.S0 + 0x6);
                                 c.V0 = c.V0 << 1;
-                                c.V0 = unchecked((uint)(c.V0 + c.T0));
+                                c.V0 = unchecked(c.V0 + c.T0);
                                 c.V0 = memory.ReadU16(c.V0);
-                                c.V1 = unchecked((uint)(c.V1 + c.S1));
+                                c.V1 = unchecked(c.V1 + c.S1);
                                 memory.WriteU16(c.S0 + 0x6, (ushort)c.V1);
-                                c.V0 = unchecked((uint)(c.V0 + c.S6));
-                                c.V0 = unchecked((uint)(c.S2 + c.V0));
+                                c.V0 = unchecked(c.V0 + c.S6);
+                                c.V0 = unchecked(c.S2 + c.V0);
                                 memory.WriteU16(c.S0 + 0x30, (ushort)c.V0);
                                 c.V0 = unchecked(c.S2 + 0x1);
                                 c.S2 = c.V0;
@@ -358,15 +358,15 @@ namespace Recompiled
                         c.V0 = memory.ReadU16(c.S4 + 0x80);
                         c.V1 = 0x80070000;
                         c.V1 = memory.ReadU16(c.V1 + 0x308E);
-                        c.V0 = unchecked((uint)(c.V0 - c.V1));
+                        c.V0 = unchecked(c.V0 - c.V1);
                         memory.WriteU16(c.S0 + 0x2, (ushort)c.V0);
                         c.V1 = memory.ReadU16(c.S4 + 0x7C);
                         c.V0 = memory.ReadU16(c.S4 + 0x82);
                         c.A0 = 0x80070000;
                         c.A0 = memory.ReadU16(c.A0 + 0x3092);
                         c.V1 = c.V1 & 0x7FFF;
-                        c.V0 = unchecked((uint)(c.V0 - c.V1));
-                        c.V0 = unchecked((uint)(c.V0 - c.A0));
+                        c.V0 = unchecked(c.V0 - c.V1);
+                        c.V0 = unchecked(c.V0 - c.A0);
                         memory.WriteU16(c.S0 + 0x6, (ushort)c.V0);
                         c.V0 = memory.ReadU16(c.FP + 0x24);
                         memory.WriteU16(c.S0 + 0x24, (ushort)c.V0);
@@ -404,20 +404,20 @@ namespace Recompiled
                         c.V1 = 0xEu;
                     } else {
                         c.V1 = 0xEu;
-                        c.V1 = unchecked((uint)(c.V1 - c.A0));
+                        c.V1 = unchecked(c.V1 - c.A0);
                         c.V0 = memory.ReadU16(c.SP + 0x30);
                         c.V1 = c.V1 << 11;
                         c.V0 = c.V0 << 1;
                         c.At = 0x80180000;
-                        c.At = unchecked((uint)(c.At + c.V0));
+                        c.At = unchecked(c.At + c.V0);
                         c.A0 = (uint)(short)memory.ReadU16(c.At + 0x10D4);
                         c.At = 0x80180000;
-                        c.At = unchecked((uint)(c.At + c.V0));
+                        c.At = unchecked(c.At + c.V0);
                         c.V0 = (uint)(short)memory.ReadU16(c.At + 0x10DA);
                         c.A0 = c.A0 << 8;
-                        c.V1 = unchecked((uint)(c.V1 + c.A0));
+                        c.V1 = unchecked(c.V1 + c.A0);
                         c.V0 = c.V0 << 5;
-                        c.S2 = unchecked((uint)(c.V1 + c.V0));
+                        c.S2 = unchecked(c.V1 + c.V0);
                         goto L8;
                     }
                     c.A0 = (uint)(short)memory.ReadU16(c.SP + 0x12);
@@ -430,21 +430,21 @@ namespace Recompiled
                         c.A0 = c.A0 << 11;
                         c.V0 = c.V0 << 1;
                         c.At = 0x80180000;
-                        c.At = unchecked((uint)(c.At + c.V0));
+                        c.At = unchecked(c.At + c.V0);
                         c.V1 = (uint)(short)memory.ReadU16(c.At + 0x10D4);
                         c.At = 0x80180000;
-                        c.At = unchecked((uint)(c.At + c.V0));
+                        c.At = unchecked(c.At + c.V0);
                         c.V0 = (uint)(short)memory.ReadU16(c.At + 0x10DC);
                         c.V1 = c.V1 << 8;
-                        c.A0 = unchecked((uint)(c.A0 + c.V1));
+                        c.A0 = unchecked(c.A0 + c.V1);
                         c.V0 = c.V0 << 5;
-                        c.S2 = unchecked((uint)(c.A0 + c.V0));
+                        c.S2 = unchecked(c.A0 + c.V0);
                         goto L8;
                     }
                     c.V0 = memory.ReadU16(c.SP + 0x30);
                     c.V0 = c.V0 << 1;
                     c.At = 0x80180000;
-                    c.At = unchecked((uint)(c.At + c.V0));
+                    c.At = unchecked(c.At + c.V0);
                     c.V0 = (uint)(short)memory.ReadU16(c.At + 0x10D4);
                     c.S2 = c.V0 << 8;
                     L8:
@@ -488,7 +488,7 @@ namespace Recompiled
                         c.V0 = c.V0 << 1;
                         // From here S6 is the address of the record's +0xA halfword, no longer the
                         // depth cap.
-                        c.S6 = unchecked((uint)(c.V0 + c.V1));
+                        c.S6 = unchecked(c.V0 + c.V1);
                         while (true) {
                             ZalriVel.Runtime.Interrupts.Poll(c, m);
                             c.A0 = c.S5;
@@ -507,12 +507,12 @@ namespace Recompiled
                             CreateEntityFromEntity_nz1(c, m);
                             c.V0 = memory.ReadU16(c.S6);
                             c.V1 = c.S1 << 4;
-                            c.V0 = unchecked((uint)(c.V0 + c.V1));
-                            c.V0 = unchecked((uint)(c.S2 + c.V0));
+                            c.V0 = unchecked(c.V0 + c.V1);
+                            c.V0 = unchecked(c.S2 + c.V0);
                             memory.WriteU16(c.S0 + 0x30, (ushort)c.V0);
                             c.V0 = memory.ReadU16(c.S0 + 0x6);
-                            c.V1 = unchecked((uint)(c.S7 - c.S3));
-                            c.V0 = unchecked((uint)(c.V0 + c.V1));
+                            c.V1 = unchecked(c.S7 - c.S3);
+                            c.V0 = unchecked(c.V0 + c.V1);
                             memory.WriteU16(c.S0 + 0x6, (ushort)c.V0);
                             c.V0 = unchecked(c.S2 + 0x1);
                             c.S2 = c.V0;
@@ -554,9 +554,9 @@ namespace Recompiled
                     }
                     memory.WriteU16(c.S0 + 0x30, (ushort)c.V0);
                     c.V0 = memory.ReadU16(c.S0 + 0x6);
-                    c.V1 = unchecked((uint)(c.S7 - c.S3));
+                    c.V1 = unchecked(c.S7 - c.S3);
                     memory.WriteU16(c.S0 + 0x30, (ushort)c.S2);
-                    c.V0 = unchecked((uint)(c.V0 + c.V1));
+                    c.V0 = unchecked(c.V0 + c.V1);
                     memory.WriteU16(c.S0 + 0x6, (ushort)c.V0);
                     c.V0 = memory.ReadU16(c.FP + 0x24);
                     memory.WriteU16(c.S0 + 0x24, (ushort)c.V0);
@@ -584,7 +584,7 @@ namespace Recompiled
                             c.V0 = c.T0 << 16;
                             c.V0 = (uint)((int)c.V0 >> 16);
                             c.At = 0x80180000;
-                            c.At = unchecked((uint)(c.At + c.S5));
+                            c.At = unchecked(c.At + c.S5);
                             c.S1 = memory.ReadU16(c.At + 0x10DE);
                             if (c.V0 == c.V1) {
                                 c.V0 = c.S3 << 16;
@@ -622,8 +622,8 @@ namespace Recompiled
                                 c.RA = unchecked((uint)(unchecked((int)0x801B7F74)));
                                 CreateEntityFromEntity_nz1(c, m);
                                 c.V0 = memory.ReadU16(c.S0 + 0x6);
-                                c.V1 = unchecked((uint)(c.S7 - c.S3));
-                                c.V0 = unchecked((uint)(c.V0 + c.V1));
+                                c.V1 = unchecked(c.S7 - c.S3);
+                                c.V0 = unchecked(c.V0 + c.V1);
                                 memory.WriteU16(c.S0 + 0x6, (ushort)c.V0);
                                 c.V0 = memory.ReadU32(c.FP + 0x8);
                                 if (c.V0 != 0u) {
@@ -631,7 +631,7 @@ namespace Recompiled
                                     // else 0. S6 is at most 40 and depth is at most S6 here, so
                                     // the only 5 (S6 40, depth 0) is lowered to 4, keeping the
                                     // range 0..4. Example: S6 40, depth 16 gives 3.
-                                    c.V0 = unchecked((uint)(c.S2 - c.S5));
+                                    c.V0 = unchecked(c.S2 - c.S5);
                                     c.V0 = (uint)((int)c.V0 >> 3);
                                     memory.WriteU16(c.S0 + 0x30, (ushort)c.V0);
                                     c.V1 = memory.ReadU16(c.S0 + 0x30);
@@ -647,7 +647,7 @@ namespace Recompiled
                                 c.T0 = memory.ReadU16(c.SP + 0x30);
                                 c.V0 = c.V0 << 1;
                                 c.At = 0x80180000;
-                                c.At = unchecked((uint)(c.At + c.V0));
+                                c.At = unchecked(c.At + c.V0);
                                 c.V1 = memory.ReadU16(c.At + 0x10D4);
                                 c.V0 = memory.ReadU16(c.S0 + 0x30);
                                 memory.WriteU16(c.S0 + 0x88, (ushort)c.T0);
@@ -694,10 +694,10 @@ namespace Recompiled
                             c.RA = unchecked((uint)(unchecked((int)0x801B8060)));
                             CreateEntityFromEntity_nz1(c, m);
                             c.V0 = memory.ReadU16(c.S0 + 0x6);
-                            c.V1 = unchecked((uint)(c.S7 - c.S3));
-                            c.V0 = unchecked((uint)(c.V0 + c.V1));
+                            c.V1 = unchecked(c.S7 - c.S3);
+                            c.V0 = unchecked(c.V0 + c.V1);
                             memory.WriteU16(c.S0 + 0x6, (ushort)c.V0);
-                            c.V0 = unchecked((uint)(c.S2 + c.S5));
+                            c.V0 = unchecked(c.S2 + c.S5);
                             // S2 + S5 - 10 steps back from the record's +0xA field to its +0
                             // halfword. The low frame byte is 0 on this path.
                             c.V0 = memory.ReadU16(c.V0 - 10u);
@@ -721,7 +721,7 @@ namespace Recompiled
                             c.V0 = memory.ReadU16(c.SP + 0x30);
                             c.V0 = c.V0 << 1;
                             c.At = 0x80180000;
-                            c.At = unchecked((uint)(c.At + c.V0));
+                            c.At = unchecked(c.At + c.V0);
                             c.S1 = memory.ReadU16(c.At + 0x10DE);
                             // Adding 0x1000 and masking to 16 bits tests whether the signed +0xA
                             // value lies in -0x1000..0x1000, using one unsigned compare against
@@ -754,7 +754,7 @@ namespace Recompiled
                                         // logical, but bits 0-15 still match the arithmetic
                                         // result, and L13 reads only those bits.
                                         c.V1 = c.V0 << 1;
-                                        c.V1 = unchecked((uint)(c.V1 + c.V0));
+                                        c.V1 = unchecked(c.V1 + c.V0);
                                         if ((int)c.V1 >= 0) {
                                             c.S1 = c.V1 >> 2;
                                             goto L13;
@@ -768,7 +768,7 @@ namespace Recompiled
                                     // toward zero. Example: -5 gives -4, then -2.
                                     c.V1 = (uint)((int)c.V0 >> 16);
                                     c.V0 = c.V0 >> 31;
-                                    c.V1 = unchecked((uint)(c.V1 + c.V0));
+                                    c.V1 = unchecked(c.V1 + c.V0);
                                     c.S1 = c.V1 >> 1;
                                     goto L13;
                                 }
@@ -793,7 +793,7 @@ namespace Recompiled
                                 c.V1 = (uint)((int)c.V1 >> 31);
                                 c.V0 = c.HI;
                                 c.V0 = (uint)((int)c.V0 >> 5);
-                                c.S1 = unchecked((uint)(c.V0 - c.V1));
+                                c.S1 = unchecked(c.V0 - c.V1);
                                 L13:
                                 c.V0 = c.S1 << 16;
                                 c.V1 = (uint)((int)c.V0 >> 16);
@@ -824,7 +824,7 @@ namespace Recompiled
                                 // added to the 32-bit word at FP. Example: 0x1000 adds 0x10000,
                                 // -0x600 adds -0x6000.
                                 c.V0 = (uint)((int)c.V0 >> 12);
-                                c.V0 = unchecked((uint)(c.V0 + c.V1));
+                                c.V0 = unchecked(c.V0 + c.V1);
                                 memory.WriteU32(c.FP, c.V0);
                             }
                         }

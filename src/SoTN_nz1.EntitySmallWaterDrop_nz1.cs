@@ -27,8 +27,8 @@ public static partial class SoTN_nz1 {
             // below.
             c.S4 = mem.ReadU16(c.S1 + 48);
             c.V1 = mem.ReadU16(c.S1 + 44);
-            c.S5 = (uint)(c.S4 & 65280);
-            c.S4 = (uint)(c.S4 & 255);
+            c.S5 = c.S4 & 65280;
+            c.S4 = c.S4 & 255;
             // Step at +44: 0 runs setup and then the fade, 1 moves with gravity and then fades,
             // and any other value only fades.
             if (c.V1 == 0) { c.S6 = c.S5; goto L0; }
@@ -49,47 +49,47 @@ public static partial class SoTN_nz1 {
             Dispatcher.Call(c, m, c.V0);
             // Only the low 16 bits are kept, sign-extended. A result of -1 means no particle
             // chain, and the drop is destroyed at once.
-            c.V0 = (uint)(c.V0 << 16);
+            c.V0 = c.V0 << 16;
             c.A0 = (uint)((int)c.V0 >> 16);
             c.V0 = uint.MaxValue;
-            if (c.A0 == c.V0) { c.V0 = (uint)(c.A0 << 1); goto L7; }
+            if (c.A0 == c.V0) { c.V0 = c.A0 << 1; goto L7; }
             // Index times 52, computed as ((2a+a)*4+a)*4. For example, index 3 gives offset 156
             // into the particle array.
-            c.V0 = (uint)(c.A0 << 1);
-            c.V0 = (uint)(c.V0 + c.A0);
-            c.V0 = (uint)(c.V0 << 2);
-            c.V0 = (uint)(c.V0 + c.A0);
-            c.V0 = (uint)(c.V0 << 2);
+            c.V0 = c.A0 << 1;
+            c.V0 = c.V0 + c.A0;
+            c.V0 = c.V0 << 2;
+            c.V0 = c.V0 + c.A0;
+            c.V0 = c.V0 << 2;
             c.V1 = 2148007936; // Lui
             c.V1 = c.V1 + 28652; // Addiu
-            c.S0 = (uint)(c.V0 + c.V1);
+            c.S0 = c.V0 + c.V1;
             c.S2 = mem.ReadU16(c.S1 + 2);
             c.S3 = mem.ReadU16(c.S1 + 6);
             c.V0 = mem.ReadU32(c.S1 + 52);
             c.V1 = 8388608;
             // The index is kept at +100 so later frames can find the head particle again.
             mem.WriteU32(c.S1 + 100, c.A0);
-            c.V0 = (uint)(c.V0 | c.V1);
+            c.V0 = c.V0 | c.V1;
             mem.WriteU32(c.S1 + 52, c.V0);
             c.RA = 2149291628; // Jal
             Dispatcher.Call(c, m, 2149238496);
             // Spawn jitter: y always drops by 0..3, and x moves by 0..3.
-            c.V0 = (uint)(c.V0 & 3);
-            c.S3 = (uint)(c.S3 - c.V0);
-            c.V0 = (uint)(c.S5 << 16);
+            c.V0 = c.V0 & 3;
+            c.S3 = c.S3 - c.V0;
+            c.V0 = c.S5 << 16;
             // S5<<16 is positive only for a high byte of 1..127. Zero or 0x80..0xFF subtracts the
             // x jitter instead.
             if ((int)c.V0 <= 0) goto L2;
             c.RA = 2149291656; // Jal
             Dispatcher.Call(c, m, 2149238496);
-            c.V0 = (uint)(c.V0 & 3);
-            c.S2 = (uint)(c.S2 + c.V0);
+            c.V0 = c.V0 & 3;
+            c.S2 = c.S2 + c.V0;
             goto L3;
         L2:
             c.RA = 2149291676; // Jal
             Dispatcher.Call(c, m, 2149238496);
-            c.V0 = (uint)(c.V0 & 3);
-            c.S2 = (uint)(c.S2 - c.V0);
+            c.V0 = c.V0 & 3;
+            c.S2 = c.S2 - c.V0;
         L3:
             mem.WriteU16(c.S1 + 2, (ushort)c.S2);
             // With an empty chain, particle setup is skipped but the speeds are still set.
@@ -117,23 +117,23 @@ public static partial class SoTN_nz1 {
             c.S0 = mem.ReadU32(c.S0);
             if (c.S0 != 0) goto L4;
         L1:
-            c.A1 = (uint)(c.S4 << 3);
+            c.A1 = c.S4 << 3;
             c.At = 2149056512; // Lui
-            c.At = (uint)(c.At + c.A1);
+            c.At = c.At + c.A1;
             c.V1 = mem.ReadU32(c.At + 7888);
             c.A0 = 2149056512; // Lui
             c.A0 = c.A0 + 7888; // Addiu
-            c.V0 = (uint)(c.S6 << 16);
+            c.V0 = c.S6 << 16;
             c.V0 = (uint)((int)c.V0 >> 16);
             // A positive high byte negates the table's word 0, then the sign-extended high half
             // times 16 is added. For example, 0x0102 gives -(entry 2 word 0) + 0x1000.
             if ((int)c.V0 <= 0) goto L5;
             c.V1 = (uint)(0 - c.V1);
         L5:
-            c.V0 = (uint)(c.V0 << 4);
-            c.V0 = (uint)(c.V1 + c.V0);
+            c.V0 = c.V0 << 4;
+            c.V0 = c.V1 + c.V0;
             mem.WriteU32(c.S1 + 8, c.V0);
-            c.V0 = (uint)(c.A0 + c.A1);
+            c.V0 = c.A0 + c.A1;
             c.V1 = mem.ReadU32(c.V0 + 4);
             // 0x4000 at +124 is added to +12 on each step-1 frame.
             c.V0 = 16384;
@@ -146,21 +146,21 @@ public static partial class SoTN_nz1 {
             MoveEntity_nz1(c, m);
             c.V0 = mem.ReadU32(c.S1 + 12);
             c.V1 = mem.ReadU32(c.S1 + 124);
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V0 + c.V1;
             mem.WriteU32(c.S1 + 12, c.V0);
         L6:
             c.S2 = mem.ReadU16(c.S1 + 2);
             c.V1 = mem.ReadU32(c.S1 + 100);
             c.S3 = mem.ReadU16(c.S1 + 6);
             // Same index*52 lookup. Only the head particle follows the drop position.
-            c.V0 = (uint)(c.V1 << 1);
-            c.V0 = (uint)(c.V0 + c.V1);
-            c.V0 = (uint)(c.V0 << 2);
-            c.V0 = (uint)(c.V0 + c.V1);
-            c.V0 = (uint)(c.V0 << 2);
+            c.V0 = c.V1 << 1;
+            c.V0 = c.V0 + c.V1;
+            c.V0 = c.V0 << 2;
+            c.V0 = c.V0 + c.V1;
+            c.V0 = c.V0 << 2;
             c.V1 = 2148007936; // Lui
             c.V1 = c.V1 + 28652; // Addiu
-            c.S0 = (uint)(c.V0 + c.V1);
+            c.S0 = c.V0 + c.V1;
             c.V0 = mem.ReadU8(c.S0 + 6);
             mem.WriteU16(c.S0 + 8, (ushort)c.S2);
             // Each frame byte 6 falls by 8 (adding 248) and bytes 4-5 fall by 6. Starting from 128

@@ -41,18 +41,18 @@ public static partial class SoTN_nz1 {
             c.RA = 2149292140; // Jal
             Dispatcher.Call(c, m, c.V0);
             // A sign-extended -1 means no particle chain, so the drop is destroyed immediately.
-            c.V0 = (uint)(c.V0 << 16);
+            c.V0 = c.V0 << 16;
             c.A0 = (uint)((int)c.V0 >> 16);
             c.V0 = uint.MaxValue;
-            if (c.A0 == c.V0) { c.V0 = (uint)(c.A0 << 1); goto L1; }
-            c.V0 = (uint)(c.A0 << 1);
-            c.V0 = (uint)(c.V0 + c.A0);
-            c.V0 = (uint)(c.V0 << 2);
-            c.V0 = (uint)(c.V0 + c.A0);
-            c.V0 = (uint)(c.V0 << 2);
+            if (c.A0 == c.V0) { c.V0 = c.A0 << 1; goto L1; }
+            c.V0 = c.A0 << 1;
+            c.V0 = c.V0 + c.A0;
+            c.V0 = c.V0 << 2;
+            c.V0 = c.V0 + c.A0;
+            c.V0 = c.V0 << 2;
             c.V1 = 2148007936; // Lui
             c.V1 = c.V1 + 28652; // Addiu
-            c.S0 = (uint)(c.V0 + c.V1);
+            c.S0 = c.V0 + c.V1;
             // 47 frames in the u16 at +124 before step 1 destroys the drop.
             c.S2 = 255;
             c.S3 = 2;
@@ -61,7 +61,7 @@ public static partial class SoTN_nz1 {
             c.V0 = mem.ReadU32(c.S1 + 52);
             c.V1 = 8388608;
             mem.WriteU32(c.S1 + 100, c.A0);
-            c.V0 = (uint)(c.V0 | c.V1);
+            c.V0 = c.V0 | c.V1;
             mem.WriteU32(c.S1 + 52, c.V0);
             c.V0 = 115;
         // Every node gets 115 at +50, the last one included. Only nodes with a next pointer are
@@ -82,25 +82,25 @@ public static partial class SoTN_nz1 {
             SoTN_main.rand(c, m);
             // Initial y speed is rand()*8 plus the drop's word at +12.
             c.V1 = mem.ReadU32(c.S1 + 12);
-            c.V0 = (uint)(c.V0 << 3);
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V0 << 3;
+            c.V0 = c.V0 + c.V1;
             mem.WriteU32(c.S0 + 28, c.V0);
             c.RA = 2149292284; // Jal
             SoTN_main.rand(c, m);
             // The y offset is 0..15, the x offset -16..+15, and the lifetime at +36 is 32..47
             // frames.
-            c.V0 = (uint)(c.V0 & 15);
-            c.V0 = (uint)(c.S4 + c.V0);
+            c.V0 = c.V0 & 15;
+            c.V0 = c.S4 + c.V0;
             mem.WriteU16(c.S0 + 22, (ushort)c.V0);
             c.RA = 2149292300; // Jal
             SoTN_main.rand(c, m);
-            c.V0 = (uint)(c.V0 & 31);
-            c.V0 = (uint)(c.S5 + c.V0);
+            c.V0 = c.V0 & 31;
+            c.V0 = c.S5 + c.V0;
             c.V0 = c.V0 - 16;
             mem.WriteU16(c.S0 + 18, (ushort)c.V0);
             c.RA = 2149292320; // Jal
             SoTN_main.rand(c, m);
-            c.V0 = (uint)(c.V0 & 15);
+            c.V0 = c.V0 & 15;
             c.V1 = mem.ReadU16(c.S0 + 18);
             c.A0 = mem.ReadU16(c.S0 + 22);
             c.V0 = c.V0 + 32;
@@ -119,7 +119,7 @@ public static partial class SoTN_nz1 {
             c.V0 = mem.ReadU16(c.S1 + 124);
             c.V0 = c.V0 - 1;
             mem.WriteU16(c.S1 + 124, (ushort)c.V0);
-            c.V0 = (uint)(c.V0 << 16);
+            c.V0 = c.V0 << 16;
             if (c.V0 != 0) { c.A1 = 32768; goto L4; }
             c.A1 = 32768;
         L1:
@@ -133,19 +133,19 @@ public static partial class SoTN_nz1 {
             mem.WriteU8(c.S0 + 12, (byte)0);
             mem.WriteU16(c.S0 + 8, (ushort)0);
             mem.WriteU16(c.S0 + 10, (ushort)0);
-            c.V0 = (uint)(c.V0 & 65527);
+            c.V0 = c.V0 & 65527;
             mem.WriteU16(c.S0 + 50, (ushort)c.V0);
             goto L5;
         L4:
             c.V0 = mem.ReadU32(c.S1 + 100);
-            c.V1 = (uint)(c.V0 << 1);
-            c.V1 = (uint)(c.V1 + c.V0);
-            c.V1 = (uint)(c.V1 << 2);
-            c.V1 = (uint)(c.V1 + c.V0);
-            c.V1 = (uint)(c.V1 << 2);
+            c.V1 = c.V0 << 1;
+            c.V1 = c.V1 + c.V0;
+            c.V1 = c.V1 << 2;
+            c.V1 = c.V1 + c.V0;
+            c.V1 = c.V1 << 2;
             c.V0 = 2148007936; // Lui
             c.V0 = c.V0 + 28652; // Addiu
-            c.S0 = (uint)(c.V1 + c.V0);
+            c.S0 = c.V1 + c.V0;
         // The walk stops at the node whose next pointer is null, so that node never moves.
         L6:
             Interrupts.Poll(c, m);
@@ -157,14 +157,14 @@ public static partial class SoTN_nz1 {
             // When the lifetime reaches 0, bit 3 is set in +50.
             c.V1 = c.V1 - 1;
             mem.WriteU16(c.S0 + 36, (ushort)c.V1);
-            c.V1 = (uint)(c.V1 << 16);
+            c.V1 = c.V1 << 16;
             // The integer parts are reloaded from +8/+10 so the 32-bit add at +20 carries into y.
             // X never changes.
             mem.WriteU16(c.S0 + 18, (ushort)c.V0);
             if (c.V1 != 0) goto L7;
             mem.WriteU16(c.S0 + 22, (ushort)c.A0);
             c.V0 = mem.ReadU16(c.S0 + 50);
-            c.V0 = (uint)(c.V0 | 8);
+            c.V0 = c.V0 | 8;
             mem.WriteU16(c.S0 + 50, (ushort)c.V0);
             goto L8;
         L7:
@@ -173,7 +173,7 @@ public static partial class SoTN_nz1 {
             c.V0 = mem.ReadU32(c.S0 + 20);
             c.V1 = mem.ReadU32(c.S0 + 28);
             c.A0 = mem.ReadU32(c.S0 + 28);
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V0 + c.V1;
             mem.WriteU32(c.S0 + 20, c.V0);
             // The position is advanced first, then the speed grows by 0x3800 while it is at most
             // 0x8000. From 0 this gives 0x3800, 0x7000, 0xA800. After that the speed stays fixed

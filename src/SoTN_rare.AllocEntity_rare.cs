@@ -60,11 +60,11 @@ public static partial class SoTN_rare {
         // Only the low 8 bits index the table, so angles wrap every 256. Each entry is a signed
         // halfword at 2149056512 + 3812 + 2 * index.
         c.A0 = (uint)(c.A0 & 255ul);
-        c.A0 = (uint)(c.A0 << 1);
+        c.A0 = c.A0 << 1;
         c.At = 2149056512u;
-        c.At = (uint)(c.At + c.A0);
+        c.At = c.At + c.A0;
         c.V0 = (uint)(short)memory.ReadU16((uint)(c.At + 3812ul));
-        c.A1 = (uint)(c.A1 << 16);
+        c.A1 = c.A1 << 16;
         c.A1 = (uint)((int)c.A1 >> 16);
         {
             // This is a 32-bit signed product; only the low word is returned in V0, with HI
@@ -81,9 +81,9 @@ public static partial class SoTN_rare {
     public static void GetSine_rare(CpuContext c, IMemory m) {
         var memory = (PSMemory)m;
         c.A0 = (uint)(c.A0 & 255ul);
-        c.A0 = (uint)(c.A0 << 1);
+        c.A0 = c.A0 << 1;
         c.At = 2149056512u;
-        c.At = (uint)(c.At + c.A0);
+        c.At = c.At + c.A0;
         c.V0 = (uint)(short)memory.ReadU16((uint)(c.At + 3812ul));
     }
 
@@ -96,7 +96,7 @@ public static partial class SoTN_rare {
         c.S0 = c.A0;
         c.A0 = (uint)(c.S0 & 255ul);
         memory.WriteU32(c.SP + 20, c.S1);
-        c.S1 = (uint)(c.A1 << 16);
+        c.S1 = c.A1 << 16;
         c.S1 = (uint)((int)c.S1 >> 16);
         memory.WriteU32(c.SP + 24, c.RA);
         c.A1 = c.S1;
@@ -133,8 +133,8 @@ public static partial class SoTN_rare {
         memory.WriteU32(c.SP + 16, c.RA);
         // The inputs are swapped: the low halfword of A1 becomes ratan2's first argument and that
         // of A0 its second, both sign-extended. Ratan2_rare does the same.
-        c.A1 = (uint)(c.A1 << 16);
-        c.V0 = (uint)(c.A0 << 16);
+        c.A1 = c.A1 << 16;
+        c.V0 = c.A0 << 16;
         c.A0 = (uint)((int)c.A1 >> 16);
         c.A1 = (uint)((int)c.V0 >> 16);
         c.RA = 2149230840u;
@@ -160,12 +160,12 @@ public static partial class SoTN_rare {
         c.A2 = memory.ReadU16(c.A0 + 2u);
         c.A1 = memory.ReadU16(c.A1 + 6u);
         c.V1 = memory.ReadU16(c.A0 + 6u);
-        c.V0 = (uint)(c.V0 - c.A2);
-        c.A1 = (uint)(c.A1 - c.V1);
+        c.V0 = c.V0 - c.A2;
+        c.A1 = c.A1 - c.V1;
         // Differences are cut to signed 16 bits, so positions 16 and 65520 differ by 32, not by
         // -65504.
-        c.V0 = (uint)(c.V0 << 16);
-        c.A1 = (uint)(c.A1 << 16);
+        c.V0 = c.V0 << 16;
+        c.A1 = c.A1 << 16;
         c.A0 = (uint)((int)c.V0 >> 16);
         c.A1 = (uint)((int)c.A1 >> 16);
         c.RA = 2149230920u;
@@ -186,10 +186,10 @@ public static partial class SoTN_rare {
         memory.WriteU32(c.SP + 16, c.RA);
         c.V1 = memory.ReadU16(c.V0 + 2u);
         c.V0 = memory.ReadU16(c.V0 + 6u);
-        c.A0 = (uint)(c.A0 - c.V1);
-        c.A1 = (uint)(c.A1 - c.V0);
-        c.A0 = (uint)(c.A0 << 16);
-        c.A1 = (uint)(c.A1 << 16);
+        c.A0 = c.A0 - c.V1;
+        c.A1 = c.A1 - c.V0;
+        c.A0 = c.A0 << 16;
+        c.A1 = c.A1 << 16;
         c.A0 = (uint)((int)c.A0 >> 16);
         c.A1 = (uint)((int)c.A1 >> 16);
         c.RA = 2149230992u;
@@ -209,11 +209,11 @@ public static partial class SoTN_rare {
     public static void AdjustValueWithinThreshold_rare(CpuContext c, IMemory m) {
         c.A3 = c.A1;
         c.T0 = c.A2;
-        c.A2 = (uint)(c.A2 - c.A1);
+        c.A2 = c.A2 - c.A1;
         // Bit 7 of the difference picks the direction, so values wrap at 256. With current 250 and
         // target 10, the difference has low byte 16 and counts as positive, so a step of 4 yields
         // 254 rather than moving down.
-        c.V0 = (uint)(c.A2 << 24);
+        c.V0 = c.A2 << 24;
 
         if ((int)c.V0 < 0) {
             c.A1 = c.A2;
@@ -229,19 +229,19 @@ public static partial class SoTN_rare {
         c.V0 = (uint)(c.V0 < c.V1 ? 1 : 0);
 
         if (c.V0 == 0) {
-            c.V0 = (uint)(c.A1 << 24);
+            c.V0 = c.A1 << 24;
             goto L1;
         }
 
-        c.V0 = (uint)(c.A1 << 24);
+        c.V0 = c.A1 << 24;
 
         if ((int)c.V0 >= 0) {
-            c.V0 = (uint)(c.A3 + c.A0);
+            c.V0 = c.A3 + c.A0;
             goto L2;
         }
 
-        c.V0 = (uint)(c.A3 + c.A0);
-        c.V0 = (uint)(c.A3 - c.A0);
+        c.V0 = c.A3 + c.A0;
+        c.V0 = c.A3 - c.A0;
         L2:
         c.V0 = (uint)(c.V0 & 255ul);
         return;
@@ -270,7 +270,7 @@ public static partial class SoTN_rare {
 
         Recompiled.SoTN_main.rcos(c, m);
 
-        c.S0 = (uint)(c.S0 << 16);
+        c.S0 = c.S0 << 16;
         c.S0 = (uint)((int)c.S0 >> 16);
         {
             long result = (long)(int)c.V0 * (int)c.S0;
@@ -326,8 +326,8 @@ public static partial class SoTN_rare {
         var memory = (PSMemory)m;
         c.SP = (uint)(c.SP - 24ul);
         memory.WriteU32(c.SP + 16, c.RA);
-        c.A1 = (uint)(c.A1 << 16);
-        c.V0 = (uint)(c.A0 << 16);
+        c.A1 = c.A1 << 16;
+        c.V0 = c.A0 << 16;
         c.A0 = (uint)((int)c.A1 >> 16);
         c.A1 = (uint)((int)c.V0 >> 16);
         c.RA = 2149231268u;
@@ -351,8 +351,8 @@ public static partial class SoTN_rare {
         c.V1 = (uint)(short)memory.ReadU16(c.A1 + 6u);
         c.V0 = (uint)(short)memory.ReadU16(c.A0 + 6u);
         c.A1 = (uint)(short)memory.ReadU16(c.A0 + 2u);
-        c.A0 = (uint)(c.V1 - c.V0);
-        c.A1 = (uint)(c.A2 - c.A1);
+        c.A0 = c.V1 - c.V0;
+        c.A1 = c.A2 - c.A1;
         c.RA = 2149231324u;
 
         Recompiled.SoTN_main.ratan2(c, m);
@@ -373,10 +373,10 @@ public static partial class SoTN_rare {
         c.V1 = memory.ReadU16(c.V0 + 2u);
         c.A2 = memory.ReadU16(c.V0 + 6u);
         // The entity's position is subtracted from the point, and dy is passed first.
-        c.V0 = (uint)(c.A0 - c.V1);
-        c.A0 = (uint)(c.A1 - c.A2);
-        c.A0 = (uint)(c.A0 << 16);
-        c.V0 = (uint)(c.V0 << 16);
+        c.V0 = c.A0 - c.V1;
+        c.A0 = c.A1 - c.A2;
+        c.A0 = c.A0 << 16;
+        c.V0 = c.V0 << 16;
         c.A0 = (uint)((int)c.A0 >> 16);
         c.A1 = (uint)((int)c.V0 >> 16);
         c.RA = 2149231396u;
@@ -397,7 +397,7 @@ public static partial class SoTN_rare {
     public static void GetNormalizedAngle_rare(CpuContext c, IMemory m) {
         c.A3 = c.A1;
         c.T0 = c.A2;
-        c.A2 = (uint)(c.A2 - c.A1);
+        c.A2 = c.A2 - c.A1;
         c.V0 = (uint)(c.A2 & 2048ul);
 
         if (c.V0 == 0) {
@@ -410,7 +410,7 @@ public static partial class SoTN_rare {
         // magnitude is (2048 + 10) & 2047 = 10, so a step of 4 returns 96.
         c.A1 = c.A2;
         c.V0 = 2048u;
-        c.V0 = (uint)(c.V0 - c.A2);
+        c.V0 = c.V0 - c.A2;
         c.V0 = (uint)(c.V0 & 2047ul);
         L0:
         c.V1 = (uint)(c.V0 & 65535ul);
@@ -425,12 +425,12 @@ public static partial class SoTN_rare {
         c.V0 = (uint)(c.A1 & 2048ul);
 
         if (c.V0 == 0) {
-            c.V0 = (uint)(c.A3 + c.A0);
+            c.V0 = c.A3 + c.A0;
             goto L2;
         }
 
-        c.V0 = (uint)(c.A3 + c.A0);
-        c.V0 = (uint)(c.A3 - c.A0);
+        c.V0 = c.A3 + c.A0;
+        c.V0 = c.A3 - c.A0;
         L2:
         c.V0 = (uint)(c.V0 & 65535ul);
         return;
@@ -556,13 +556,13 @@ public static partial class SoTN_rare {
         c.V1 = memory.ReadU16(c.A0 + 2u);
         // The index is multiplied by 40 as 5 * index, then << 3. For example, index 3 gives offset
         // 120.
-        c.V0 = (uint)(c.V1 << 2);
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V1 << 2;
+        c.V0 = c.V0 + c.V1;
         memory.WriteU16((uint)(c.A1 + 58ul), (ushort)c.V1);
         c.V1 = 2147745792u;
         c.V1 = memory.ReadU32((uint)(c.V1 - 14328ul));
-        c.V0 = (uint)(c.V0 << 3);
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 << 3;
+        c.V0 = c.V0 + c.V1;
         c.V1 = memory.ReadU16(c.V0 + 4u);
         memory.WriteU16((uint)(c.A1 + 62ul), (ushort)c.V1);
         c.V1 = memory.ReadU16(c.V0 + 6u);
@@ -647,7 +647,7 @@ public static partial class SoTN_rare {
         }
 
         c.S0 = c.A0;
-        c.V0 = (uint)(c.V0 << 16);
+        c.V0 = c.V0 << 16;
         c.V0 = (uint)((int)c.V0 >> 16);
         c.S1 = memory.ReadU16(c.A1 + 2u);
         c.S3 = memory.ReadU16(c.A1 + 6u);
@@ -669,16 +669,16 @@ public static partial class SoTN_rare {
           if ((int)c.S4 < 0) {
             c.V0 = memory.ReadU16(c.S0);
             c.S0 = (uint)(c.S0 + 2ul);
-            c.V0 = (uint)(c.S1 + c.V0);
+            c.V0 = c.S1 + c.V0;
             goto L2;
         }
 
         c.V0 = memory.ReadU16(c.S0);
         c.S0 = (uint)(c.S0 + 2ul);
-        c.V0 = (uint)(c.S1 - c.V0);
+        c.V0 = c.S1 - c.V0;
         L2:
         c.S1 = c.V0;
-        c.A0 = (uint)(c.S1 << 16);
+        c.A0 = c.S1 << 16;
         c.A0 = (uint)((int)c.A0 >> 16);
         // A2 points at the 40-byte scratch area below the saved registers; A3 is always passed as
         // 0.
@@ -687,9 +687,9 @@ public static partial class SoTN_rare {
         c.A1 = memory.ReadU16(c.S0);
         c.V0 = 2147745792u;
         c.V0 = memory.ReadU32((uint)(c.V0 - 14404ul));
-        c.A1 = (uint)(c.S3 + c.A1);
+        c.A1 = c.S3 + c.A1;
         c.S3 = c.A1;
-        c.A1 = (uint)(c.A1 << 16);
+        c.A1 = c.A1 << 16;
         c.A1 = (uint)((int)c.A1 >> 16);
         c.RA = 2149232188u;
         Dispatcher.Call(c, m, c.V0);
@@ -708,11 +708,11 @@ public static partial class SoTN_rare {
         c.V0 = (uint)(c.V1 & 32768ul);
 
         if (c.V0 == 0) {
-            c.V0 = (uint)(c.S2 << 16);
+            c.V0 = c.S2 << 16;
             goto L3;
         }
 
-        c.V0 = (uint)(c.S2 << 16);
+        c.V0 = c.S2 << 16;
 
         // A hit that also has bit 15 set is ignored only on the first point (index 0). From the
         // second point on it returns 2 like any other hit.
@@ -730,7 +730,7 @@ public static partial class SoTN_rare {
         L0:
         c.V0 = c.S2 + 1u;
         c.S2 = c.V0;
-        c.V0 = (uint)(c.V0 << 16);
+        c.V0 = c.V0 << 16;
         c.V0 = (uint)((int)c.V0 >> 16);
         c.V0 = (uint)((int)c.V0 < (int)c.S5 ? 1 : 0);
         } while (c.V0 != 0);

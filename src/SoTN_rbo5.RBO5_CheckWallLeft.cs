@@ -34,7 +34,7 @@ namespace Recompiled {
             p.WriteU32(c.SP + 0x3C, c.S1);
             p.WriteU32(c.SP + 0x38, c.S0);
             // If the masked word at 0x801D4344 is 0xC003, 0xC03 or 0xCC03, only bit 3 is set.
-            c.S0 = (uint)(c.V0 & 0xCC03);
+            c.S0 = c.V0 & 0xCC03;
             c.V0 = 0xC003;
             if (c.S0 == c.V0) {
                 // In every path S6 = 0x800762DA and S7 = 0x800762DE.
@@ -76,7 +76,7 @@ namespace Recompiled {
             c.At = 0x801D0000; // lui at, 0x801D
             c.At = c.At + c.S4;
             c.V0 = p.ReadU32(c.At + 0x4110);
-            c.S0 = (uint)(c.V0 & 0xC803);
+            c.S0 = c.V0 & 0xC803;
             c.V0 = 0x8001;
             // Only these seven masked values call the probe. Any other value goes straight to L3.
             if (c.S0 == c.V0) {
@@ -105,10 +105,10 @@ namespace Recompiled {
             } else {
             c.V0 = 0x3;
             if (c.S0 != c.V0) {
-                c.V1 = (uint)(c.S0 & 0xC800);
+                c.V1 = c.S0 & 0xC800;
                 goto L3;
             }
-            c.V1 = (uint)(c.S0 & 0xC800);
+            c.V1 = c.S0 & 0xC800;
             } } } } } }
             c.A3 = 0;
             c.A0 = p.ReadU16(c.S6);
@@ -139,10 +139,10 @@ namespace Recompiled {
             // returns.
             c.V0 = c.V0 & 1;
             if (c.V0 == 0) {
-                c.V1 = (uint)(c.S0 & 0xC800);
+                c.V1 = c.S0 & 0xC800;
                 goto L0;
             }
-            c.V1 = (uint)(c.S0 & 0xC800);
+            c.V1 = c.S0 & 0xC800;
             L3:
             c.V0 = 0xC000;
             // For the 0xC000 pattern on entries after 7, the search ends at L5 when the word at
@@ -152,23 +152,23 @@ namespace Recompiled {
             } else {
             c.V0 = 0x7;
             if (c.S1 == c.V0) {
-                c.V1 = (uint)(c.S0 & 0xC800);
+                c.V1 = c.S0 & 0xC800;
                 goto L4;
             }
-            c.V1 = (uint)(c.S0 & 0xC800);
+            c.V1 = c.S0 & 0xC800;
             c.V1 = 0x801D0000; // lui v1, 0x801D
             c.V1 = p.ReadU32(c.V1 + 0x420C);
-            c.V0 = (uint)(c.V1 & 0x800);
+            c.V0 = c.V1 & 0x800;
             if (c.V0 != 0) {
-                c.V0 = (uint)(c.V1 & 0x8802);
+                c.V0 = c.V1 & 0x8802;
                 goto L5;
             }
-            c.V0 = (uint)(c.V1 & 0x8802);
+            c.V0 = c.V1 & 0x8802;
             if (c.V0 == 0) {
                 goto L5;
             }
             }
-            c.V1 = (uint)(c.S0 & 0xC800);
+            c.V1 = c.S0 & 0xC800;
             L4:
             c.V0 = 0x4800;
             // For the 0x4800 pattern on entries before 13, the search ends at L5 when the word at
@@ -183,11 +183,11 @@ namespace Recompiled {
             }
             c.V1 = 0x801D0000; // lui v1, 0x801D
             c.V1 = p.ReadU32(c.V1 + 0x42E4);
-            c.V0 = (uint)(c.V1 & 0x8000);
+            c.V0 = c.V1 & 0x8000;
             if (c.V0 != 0) {
-                c.V0 = (uint)(c.V1 & 0x8802);
+                c.V0 = c.V1 & 0x8802;
             } else {
-            c.V0 = (uint)(c.V1 & 0x8802);
+            c.V0 = c.V1 & 0x8802;
             if (c.V0 != 0) {
                 goto L7;
             }
@@ -288,7 +288,7 @@ namespace Recompiled {
             c.V0 = p.ReadU32(c.V0 + 0x430C);
             // The mask clears bits 0x900, so those bits alone never reset the phase.
             c.A0 = 0xFFFFF6FF;
-            c.V0 = (uint)(c.V0 & c.A0);
+            c.V0 = c.V0 & c.A0;
             if (c.V0 == 0) {
                 c.V1 = 0x801D0000; // lui v1, 0x801D
                 c.V1 = p.ReadU32(c.V1 + 0x4310);
@@ -296,9 +296,9 @@ namespace Recompiled {
                 c.V0 = p.ReadU32(c.V0 + 0x4308);
                 // Keeps the bits that are set in the word at 0x801D4310 but clear in the word at
                 // 0x801D4308.
-                c.V0 = (uint)(c.V1 ^ c.V0);
-                c.V0 = (uint)(c.V0 & c.V1);
-                c.V0 = (uint)(c.V0 & c.A0);
+                c.V0 = c.V1 ^ c.V0;
+                c.V0 = c.V0 & c.V1;
+                c.V0 = c.V0 & c.A0;
                 if (c.V0 != 0) {
                     c.V0 = 0x8000;
                 } else {

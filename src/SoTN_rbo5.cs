@@ -31,19 +31,19 @@ public static void RBO5_EntityBackgroundBlock(CpuContext c, IMemory m)
     c.A0 = mem.ReadU16(c.S1 + 44u);
     // Computes (param*4+param)*4 = param*20, the stride of the 20-byte entry table at 1160. For
     // example, param 3 lands at offset 60.
-    c.V0 = (uint)(c.V1 << 2);
+    c.V0 = c.V1 << 2;
     c.V0 += c.V1;
-    c.V0 = (uint)(c.V0 << 2);
+    c.V0 = c.V0 << 2;
     c.V1 = 2149056512u;
     c.V1 += 1160u;
     // S0 is needed on every call because the animation pointer is always read from entry+16.
     if (c.A0 != 0u)
     {
-        c.S0 = (uint)(c.V0 + c.V1);
+        c.S0 = c.V0 + c.V1;
     }
     else
     {
-        c.S0 = (uint)(c.V0 + c.V1);
+        c.S0 = c.V0 + c.V1;
         c.A0 = 2149056512u;
         c.A0 += 1036u;
         c.RA = 2149266208u;
@@ -97,7 +97,7 @@ public static void RBO5_EntityLockCamera(CpuContext c, IMemory m)
         c.A0 += 1024u;
         c.RA = 2149266672u;
         InitializeEntity_rbo5(c, m);
-        c.V1 = (uint)(c.S1 & 65535u);
+        c.V1 = c.S1 & 65535u;
         c.At = 2149056512u;
         c.At += c.V1;
         c.V0 = mem.ReadU8(c.At + 1240u);
@@ -128,7 +128,7 @@ public static void RBO5_EntityLockCamera(CpuContext c, IMemory m)
     else
     {
         mem.WriteU8(c.S0 + 109u, (byte)(0));
-        c.V1 = (uint)(c.S1 & 65535u);
+        c.V1 = c.S1 & 65535u;
         // Params 0–3 and 7 and up always reach the limit update. Params 4 and 5 reach it only
         // while the word at 12480 is zero.
         c.V0 = (0 + (int)(c.V1)) < 4 ? 1u : 0u;
@@ -190,23 +190,23 @@ public static void RBO5_EntityLockCamera(CpuContext c, IMemory m)
                     // Either branch yields 0 or 4, which selects the first or second four-halfword
                     // set for this param.
                     c.V0 &= 2u;
-                    c.V1 = (uint)(c.V0 << 1);
+                    c.V1 = c.V0 << 1;
                 }
                 else
                 {
                     c.V0 &= 1u;
-                    c.V1 = (uint)(c.V0 << 2);
+                    c.V1 = c.V0 << 2;
                 }
                 // The index is param*8 plus 0 or 4, counted in halfwords, so each param owns eight
                 // halfwords (two sets of four limits). For example, param 2 with the side bit set
                 // gives 16+4=20, which is byte 40 past 1248.
-                c.V0 = (uint)(c.S1 << 3);
-                c.S1 = (uint)(c.V1 + c.V0);
-                c.V0 = (uint)(c.S1 & 65535u);
-                c.V0 = (uint)(c.V0 << 1);
+                c.V0 = c.S1 << 3;
+                c.S1 = c.V1 + c.V0;
+                c.V0 = c.S1 & 65535u;
+                c.V0 = c.V0 << 1;
                 c.V1 = 2149056512u;
                 c.V1 += 1248u;
-                c.V0 = (uint)(c.V0 + c.V1);
+                c.V0 = c.V0 + c.V1;
                 c.V1 = mem.ReadU16(c.V0 + 0u);
                 c.V0 += 2u;
                 c.At = 2147942400u;
@@ -246,7 +246,7 @@ public static void EntityBreakable_rbo5(CpuContext c, IMemory m)
     {
         // The top four bits of the param select the breakable type (0–15). For example, 0x3005
         // gives type 3.
-        c.S0 = (uint)(c.V0 >> 12);
+        c.S0 = c.V0 >> 12;
         c.A0 = 2149056512u;
         c.A0 += 952u;
         c.RA = 2149266976u;
@@ -255,7 +255,7 @@ public static void EntityBreakable_rbo5(CpuContext c, IMemory m)
         c.V0 = mem.ReadU16(c.V0 + 29704u);
         c.V0 -= 20u;
         mem.WriteU16(c.S1 + 36u, (ushort)(c.V0));
-        c.V0 = (uint)(c.S0 & 65535u);
+        c.V0 = c.S0 & 65535u;
         c.At = 2149056512u;
         c.At += c.V0;
         c.V1 = mem.ReadU8(c.At + 1440u);
@@ -265,7 +265,7 @@ public static void EntityBreakable_rbo5(CpuContext c, IMemory m)
         c.V1 = mem.ReadU8(c.At + 1408u);
         // The type is doubled for the halfword table at 1424, while the byte tables use it
         // unscaled.
-        c.V0 = (uint)(c.V0 << 1);
+        c.V0 = c.V0 << 1;
         mem.WriteU8(c.S1 + 71u, (byte)(c.V1));
         c.At = 2149056512u;
         c.At += c.V0;
@@ -274,10 +274,10 @@ public static void EntityBreakable_rbo5(CpuContext c, IMemory m)
     }
     else
     {
-        c.S0 = (uint)(c.V0 >> 12);
-        c.S2 = (uint)(c.S0 & 65535u);
+        c.S0 = c.V0 >> 12;
+        c.S2 = c.S0 & 65535u;
         // The animation table holds 4-byte entries.
-        c.V0 = (uint)(c.S2 << 2);
+        c.V0 = c.S2 << 2;
         c.At = 2149056512u;
         c.At += c.V0;
         c.A0 = mem.ReadU32(c.At + 1376u);
@@ -356,11 +356,11 @@ public static void EntityUnkId18_rbo5(CpuContext c, IMemory m)
     c.V0 = c.V1 < 11u ? 1u : 0u;
     if (c.V0 == 0)
     {
-        c.V0 = (uint)(c.V1 << 2);
+        c.V0 = c.V1 << 2;
     }
     else
     {
-        c.V0 = (uint)(c.V1 << 2);
+        c.V0 = c.V1 << 2;
         c.At = 2149253120u;
         c.At += c.V0;
         c.V0 = mem.ReadU32(c.At + 11176u);
@@ -482,7 +482,7 @@ public static void EntityUnkId18_rbo5(CpuContext c, IMemory m)
                 c.V0 = mem.ReadU16(c.S3 + 156u);
                 c.V0 -= 1u;
                 mem.WriteU16(c.S3 + 156u, (ushort)(c.V0));
-                c.V0 = (uint)(c.V0 << 16);
+                c.V0 = c.V0 << 16;
                 // Only the low 16 bits are tested. A timer that starts at 0 wraps to 65535 before
                 // it reaches zero again.
                 if (c.V0 != 0)
@@ -534,15 +534,15 @@ public static void EntityUnkId18_rbo5(CpuContext c, IMemory m)
                     c.A0 = (uint)((int)(short)(mem.ReadU16(c.S3 + 6u)));
                     c.V0 = 2147942400u;
                     c.V0 = (uint)((int)(short)(mem.ReadU16(c.V0 + 25310u)));
-                    c.S5 = (uint)(c.A1 - c.V1);
-                    c.S4 = (uint)(c.A0 - c.V0);
+                    c.S5 = c.A1 - c.V1;
+                    c.S4 = c.A0 - c.V0;
                     c.A0 = (uint)(0 - c.S4);
                     c.A1 = c.S5;
                     c.RA = 2149267676u;
                     SoTN_main.ratan2(c, m);
                     // The angle is truncated to a signed 16-bit value before it is passed to rcos
                     // and rsin.
-                    c.S0 = (uint)(c.V0 << 16);
+                    c.S0 = c.V0 << 16;
                     c.S0 = (uint)((int)(c.S0) >> 16);
                     c.A0 = c.S0;
                     c.RA = 2149267692u;
@@ -552,7 +552,7 @@ public static void EntityUnkId18_rbo5(CpuContext c, IMemory m)
                     // rcos and rsin stay within ±4096, and shifting by 4 gives at most ±0x10000.
                     // The halfwords at 25306 and 25310 are the high halves of the words at 25304
                     // and 25308, so the position moves at most one unit per frame on each axis.
-                    c.V0 = (uint)(c.V0 << 4);
+                    c.V0 = c.V0 << 4;
                     c.V0 += c.V1;
                     mem.WriteU32(c.S1 + 0u, c.V0);
                     c.RA = 2149267716u;
@@ -566,13 +566,13 @@ public static void EntityUnkId18_rbo5(CpuContext c, IMemory m)
                     c.HI = (uint)(mult >> 32);
                     c.V1 = 2147942400u;
                     c.V1 = mem.ReadU32(c.V1 + 25308u);
-                    c.V0 = (uint)(c.V0 << 4);
+                    c.V0 = c.V0 << 4;
                     // The sine term is subtracted, while the cosine term above is added.
                     c.V1 = c.V1 - c.V0;
                     c.At = 2147942400u;
                     mem.WriteU32(c.At + 25308u, c.V1);
                     c.A0 = c.LO;
-                    c.A0 = (uint)(c.A1 + c.A0);
+                    c.A0 = c.A1 + c.A0;
                     c.RA = 2149267772u;
                     SoTN_main.SquareRoot0(c, m);
                     // The step only advances once the distance from the sum of squares of dx and
@@ -621,11 +621,11 @@ public static void EntityUnkId18_rbo5(CpuContext c, IMemory m)
                 c.V1 = 2147942400u;
                 c.V1 = (uint)((int)(short)(mem.ReadU16(c.V1 + 12430u)));
                 c.V0 = 256u;
-                c.S5 = (uint)(c.V0 - c.V1);
+                c.S5 = c.V0 - c.V1;
                 c.V1 = 2147942400u;
                 c.V1 = (uint)((int)(short)(mem.ReadU16(c.V1 + 12434u)));
                 c.V0 = 128u;
-                c.S4 = (uint)(c.V0 - c.V1);
+                c.S4 = c.V0 - c.V1;
                 while (true)
                 {
                     ZalriVel.Runtime.Interrupts.Poll(c, m);
@@ -644,7 +644,7 @@ public static void EntityUnkId18_rbo5(CpuContext c, IMemory m)
                         c.A1 = c.S1;
                         c.RA = 2149267948u;
                         CreateEntityFromCurrentEntity_rbo5(c, m);
-                        c.V0 = (uint)(c.S5 + c.S0);
+                        c.V0 = c.S5 + c.S0;
                         mem.WriteU16(c.S1 + 2u, (ushort)(c.V0));
                         mem.WriteU16(c.S1 + 6u, (ushort)(c.S4));
                         mem.WriteU16(c.S1 + 48u, (ushort)(c.S2));
@@ -667,7 +667,7 @@ public static void EntityUnkId18_rbo5(CpuContext c, IMemory m)
                 c.V0 = mem.ReadU16(c.S3 + 156u);
                 c.V0 -= 1u;
                 mem.WriteU16(c.S3 + 156u, (ushort)(c.V0));
-                c.V0 = (uint)(c.V0 << 16);
+                c.V0 = c.V0 << 16;
                 if (c.V0 != 0)
                 {
                     break;

@@ -177,7 +177,7 @@ namespace Recompiled
             c.A2 = 0x0u;
             c.A0 = 0x4u + c.A0;
             c.T0 = 0x0u;
-            c.A1 = (uint)(c.A1 & 0xFFu);
+            c.A1 = c.A1 & 0xFFu;
             // Walks four groups of three bytes, 12 bytes apart, at offsets 4, 0x10, 0x1C and 0x28
             // of the prim.
             while (true)

@@ -280,7 +280,7 @@ public static partial class SoTN_rbo8 {
             // The result is truncated to 16 bits, so a source value below 0x14 wraps.
             c.V0 = c.V0 - 0x14u;
             ram.WriteU16(c.S1 + 0x24u, (ushort)(c.V0 & 0xFFFF));
-            c.V0 = (uint)(c.S0 & 0xFFFFu);
+            c.V0 = c.S0 & 0xFFFFu;
             c.At = 0x80180000u;
             c.At = c.At + c.V0;
             c.V1 = ram.ReadU8(c.At + 0xBFCu);
@@ -296,7 +296,7 @@ public static partial class SoTN_rbo8 {
             ram.WriteU16(c.S1 + 0x54u, (ushort)(c.V0 & 0xFFFF));
         } else {
             c.S0 = c.V0 >> 12;
-            c.S2 = (uint)(c.S0 & 0xFFFFu);
+            c.S2 = c.S0 & 0xFFFFu;
             c.V0 = c.S2 << 2;
             c.At = 0x80180000u;
             c.At = c.At + c.V0;
@@ -355,8 +355,8 @@ public static partial class SoTN_rbo8 {
         c.A0 = ram.ReadU16(c.A1 + 0x18u);
         // The halfwords at 0x80073092, A0+6 and A1+0x18 are summed, then the sum is compared
         // against 0x1C0 as a signed 16-bit value.
-        c.V0 = (uint)(c.V0 + c.V1);
-        c.V1 = (uint)(c.V0 + c.A0);
+        c.V0 = c.V0 + c.V1;
+        c.V1 = c.V0 + c.A0;
         c.V0 = c.V1 << 16;
         c.V0 = (uint)((int)c.V0 >> 16);
         c.V0 = (uint)(((int)c.V0 < (int)0x1C0u) ? 1 : 0);
@@ -387,10 +387,10 @@ public static partial class SoTN_rbo8 {
         c.A0 = 0x0u;
         // A zero A1 subtracts 0x50 and a nonzero A1 adds it.
         if (c.A1 == 0) {
-            c.V0 = (uint)(c.V1 + c.V0);
+            c.V0 = c.V1 + c.V0;
             c.V0 = c.V0 - 0x50u;
         } else {
-            c.V0 = (uint)(c.V1 + c.V0);
+            c.V0 = c.V1 + c.V0;
             c.V0 = c.V0 + 0x50u;
         }
         // Subtracting 0x30 and then comparing unsigned tests 0x30 through 0x1F0 inclusive in one
@@ -513,24 +513,24 @@ public static partial class SoTN_rbo8 {
         ram.WriteU32((uint)((int)(c.SP+0x24u)), c.S1);
         c.V0 = (uint)(short)ram.ReadU16(c.S0 + 0x2u);
         c.A0 = c.V0 << 1;
-        c.A0 = (uint)(c.A0 + c.V0);
+        c.A0 = c.A0 + c.V0;
         c.A0 = c.A0 << 4;
-        c.A0 = (uint)(c.A0 - c.V0);
+        c.A0 = c.A0 - c.V0;
         c.V0 = 0x80070000u;
         c.V0 = ram.ReadU32(c.V0 - 0x3C48u);
         c.A0 = c.A0 << 2;
-        c.A0 = (uint)(c.A0 + c.V0);
+        c.A0 = c.A0 + c.V0;
         c.RA = 0x80195768u;
         func_801A50D8(c, m);
         c.V0 = (uint)(short)ram.ReadU16(c.S0 + 0x0u);
         c.A0 = c.V0 << 1;
-        c.A0 = (uint)(c.A0 + c.V0);
+        c.A0 = c.A0 + c.V0;
         c.A0 = c.A0 << 4;
-        c.A0 = (uint)(c.A0 - c.V0);
+        c.A0 = c.A0 - c.V0;
         c.V0 = 0x80070000u;
         c.V0 = ram.ReadU32(c.V0 - 0x3C48u);
         c.A0 = c.A0 << 2;
-        c.A0 = (uint)(c.A0 + c.V0);
+        c.A0 = c.A0 + c.V0;
         c.RA = 0x80195794u;
         func_801A50D8(c, m);
         c.A0 = 0x80070000u;
@@ -540,25 +540,25 @@ public static partial class SoTN_rbo8 {
         func_801A50D8(c, m);
         c.V0 = (uint)(short)ram.ReadU16(c.S0 + 0x4u);
         c.A0 = c.V0 << 1;
-        c.A0 = (uint)(c.A0 + c.V0);
+        c.A0 = c.A0 + c.V0;
         c.A0 = c.A0 << 4;
-        c.A0 = (uint)(c.A0 - c.V0);
+        c.A0 = c.A0 - c.V0;
         c.V0 = 0x80070000u;
         c.V0 = ram.ReadU32(c.V0 - 0x3C48u);
         c.A0 = c.A0 << 2;
-        c.A0 = (uint)(c.A0 + c.V0);
+        c.A0 = c.A0 + c.V0;
         c.RA = 0x801957D0u;
         RBO8_polarPlacePart(c, m);
         c.V0 = (uint)(short)ram.ReadU16(c.S0 + 0x6u);
         c.S0 = c.S0 + 0x8u;
         c.A0 = c.V0 << 1;
-        c.A0 = (uint)(c.A0 + c.V0);
+        c.A0 = c.A0 + c.V0;
         c.A0 = c.A0 << 4;
-        c.A0 = (uint)(c.A0 - c.V0);
+        c.A0 = c.A0 - c.V0;
         c.V0 = 0x80070000u;
         c.V0 = ram.ReadU32(c.V0 - 0x3C48u);
         c.A0 = c.A0 << 2;
-        c.A0 = (uint)(c.A0 + c.V0);
+        c.A0 = c.A0 + c.V0;
         c.RA = 0x801957FCu;
         RBO8_polarPlacePart(c, m);
         c.V0 = (uint)(short)ram.ReadU16(c.S0 + 0x0u);
@@ -578,13 +578,13 @@ public static partial class SoTN_rbo8 {
                 } else {
                     c.S0 = c.S0 + 0x2u;
                     c.A0 = c.V0 << 1;
-                    c.A0 = (uint)(c.A0 + c.V0);
+                    c.A0 = c.A0 + c.V0;
                     c.A0 = c.A0 << 4;
-                    c.A0 = (uint)(c.A0 - c.V0);
+                    c.A0 = c.A0 - c.V0;
                     c.V0 = 0x80070000u;
                     c.V0 = ram.ReadU32(c.V0 - 0x3C48u);
                     c.A0 = c.A0 << 2;
-                    c.A0 = (uint)(c.A0 + c.V0);
+                    c.A0 = c.A0 + c.V0;
                     c.RA = 0x80195840u;
                     RBO8_polarPlacePart(c, m);
                 }

@@ -64,7 +64,7 @@ public static partial class SoTN_rcat {
       c.S0 = c.S0 + 4u;
     } while (true);
     // Asks for one element per counted glyph plus four for the box.
-    c.A1 = (uint)(c.T5 & 65535u);
+    c.A1 = c.T5 & 65535u;
     c.A0 = (uint)(6u);
     c.V0 = (uint)(2147745792u);
     c.V0 = (uint)(mem.ReadU32(c.V0 - 14408u));
@@ -90,10 +90,10 @@ public static partial class SoTN_rcat {
       c.V1 = c.V1 + 28652u;
       // Elements are 52 bytes apart (13 * 4 * idx). For example, index 3 starts 156 bytes past the
       // table base.
-      c.T4 = (uint)(c.V0 + c.V1);
+      c.T4 = c.V0 + c.V1;
       c.V0 = (uint)(3u);
       mem.WriteU8(c.T4 + 7u, (byte)((unchecked((byte)c.V0)) & 255u));
-      c.V0 = (uint)(c.S1 & 255u);
+      c.V0 = c.S1 & 255u;
       mem.WriteU8(c.T4 + 40u, (byte)((unchecked((byte)0)) & 255u));
       mem.WriteU8(c.T4 + 28u, (byte)((unchecked((byte)0)) & 255u));
       mem.WriteU8(c.T4 + 16u, (byte)((unchecked((byte)0)) & 255u));
@@ -117,20 +117,20 @@ public static partial class SoTN_rcat {
         mem.WriteU8(c.T4 + 18u, (byte)((unchecked((byte)c.V0)) & 255u));
         mem.WriteU8(c.T4 + 6u, (byte)((unchecked((byte)c.V0)) & 255u));
       }
-      c.V0 = (uint)(c.S1 & 255u);
+      c.V0 = c.S1 & 255u;
       // With a zero flag the text ends at 212, e.g. width 20 starts it at 192. Otherwise it starts
       // at 7 and the width gets 4 extra.
       if (c.V0 == 0u) {
         c.T5 = (uint)(7u);
         c.V0 = (uint)(212u);
-        c.T5 = (uint)(c.V0 - c.S0);
+        c.T5 = c.V0 - c.S0;
       } else {
         c.T5 = (uint)(7u);
         c.S0 = c.S0 + 4u;
       }
       // V1 is the text end. The first element spans start to end+32, and the fourth spans start+10
       // to end+24.
-      c.V1 = (uint)(c.T5 + c.S0);
+      c.V1 = c.T5 + c.S0;
       c.V0 = c.V1 + 32u;
       c.T2 = c.T5 + 10u;
       c.T3 = c.V1 + 24u;

@@ -29,11 +29,11 @@ namespace Recompiled
             c.V0 = c.V1 < 5 ? 1u : 0u;
             if (c.V0 == 0)
             {
-                c.V0 = (uint)(c.V1 << 2);
+                c.V0 = c.V1 << 2;
             }
             else
             {
-                c.V0 = (uint)(c.V1 << 2);
+                c.V0 = c.V1 << 2;
                 // Each table entry is a 4-byte code address indexed by step. Known targets jump to
                 // the branches below, and anything else is called through the dispatcher.
                 c.At = 2149253120u;
@@ -66,7 +66,7 @@ namespace Recompiled
                     c.V1 = 2147942400u;
                     c.V1 = c.V1 + 12448;
                     (c.V0) = mem.ReadU32(c.V1);
-                    c.V0 = (uint)(c.V0 & 65407);
+                    c.V0 = c.V0 & 65407;
                     mem.WriteU32(c.V1, c.V0);
                     c.RA = 2149261228u;
                     DestroyEntity_rcat(c, m);
@@ -81,7 +81,7 @@ namespace Recompiled
                 c.S0 = c.S0 - 14380;
                 (c.V0) = mem.ReadU32(c.A1);
                 (c.V1) = mem.ReadU32(c.S0);
-                c.V0 = (uint)(c.V0 | 128);
+                c.V0 = c.V0 | 128;
                 mem.WriteU32(c.A1, c.V0);
                 c.RA = 2149261276u;
                 ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V1);
@@ -135,7 +135,7 @@ namespace Recompiled
                 c.S0 = c.S0 - 14380;
                 (c.V0) = mem.ReadU32(c.A1);
                 (c.V1) = mem.ReadU32(c.S0);
-                c.V0 = (uint)(c.V0 | 128);
+                c.V0 = c.V0 | 128;
                 mem.WriteU32(c.A1, c.V0);
                 c.RA = 2149261460u;
                 ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V1);
@@ -168,7 +168,7 @@ namespace Recompiled
                 c.V1 = 2147942400u;
                 c.V1 = c.V1 + 12448;
                 (c.V0) = mem.ReadU32(c.V1);
-                c.V0 = (uint)(c.V0 | 128);
+                c.V0 = c.V0 | 128;
                 mem.WriteU32(c.V1, c.V0);
             }
             // The saved registers and frame are restored here, and the destroy path also ends
@@ -198,7 +198,7 @@ namespace Recompiled
             {
                 Interrupts.Poll(c, m);
                 c.S1 = c.V0;
-                c.V0 = (uint)(c.V0 << 16);
+                c.V0 = c.V0 << 16;
                 c.V0 = (uint)((int)c.V0 >> 16);
                 c.V0 = (int)c.V0 < -62 ? 1u : 0u;
                 if (c.V0 == 0) break;
@@ -230,7 +230,7 @@ namespace Recompiled
                 ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                 // The returned index is sign-extended. A result of -1 is still stored at offset
                 // 100, then the entity is destroyed and the debug print is skipped.
-                c.V0 = (uint)(c.V0 << 16);
+                c.V0 = c.V0 << 16;
                 c.V0 = (uint)((int)c.V0 >> 16);
                 c.V1 = 4294967295u;
                 if (c.V0 != c.V1)
@@ -250,14 +250,14 @@ namespace Recompiled
                 mem.WriteU32(c.S0 + 52, c.V0);
                 // This multiplies the index by 52 using shifts: (2v+v)*4+v is 13v, and times 4
                 // gives 52v. Index 3 lands 156 bytes past the base.
-                c.V0 = (uint)(c.V1 << 1);
-                c.V0 = (uint)(c.V0 + c.V1);
-                c.V0 = (uint)(c.V0 << 2);
-                c.V0 = (uint)(c.V0 + c.V1);
-                c.V0 = (uint)(c.V0 << 2);
+                c.V0 = c.V1 << 1;
+                c.V0 = c.V0 + c.V1;
+                c.V0 = c.V0 << 2;
+                c.V0 = c.V0 + c.V1;
+                c.V0 = c.V0 << 2;
                 c.V1 = 2148007936u;
                 c.V1 = c.V1 + 28652;
-                c.A2 = (uint)(c.V0 + c.V1);
+                c.A2 = c.V0 + c.V1;
                 if (c.A2 == 0)
                 {
                     c.A3 = 0u;
@@ -269,27 +269,27 @@ namespace Recompiled
                     c.T2 = 129u;
                     c.T1 = 63u;
                     c.T0 = 222u;
-                    c.V0 = (uint)(c.A3 & 7);
+                    c.V0 = c.A3 & 7;
                     while (true)
                     {
                         Interrupts.Poll(c, m);
                         // The column is A3 & 7, and the left x is S1 + 62 * column, computed as
                         // (c*32 - c)*2. The right x is 62 further, so eight records fill one row.
-                        c.V1 = (uint)(c.V0 << 5);
-                        c.V1 = (uint)(c.V1 - c.V0);
-                        c.V1 = (uint)(c.V1 << 1);
-                        c.V1 = (uint)(c.S1 + c.V1);
+                        c.V1 = c.V0 << 5;
+                        c.V1 = c.V1 - c.V0;
+                        c.V1 = c.V1 << 1;
+                        c.V1 = c.S1 + c.V1;
                         c.A1 = c.V1 + 62;
                         // The row is A3 >> 3 and the top y is 220 - 95 * row, computed as (3r*32)
                         // - r. Record 9 is column 1, row 1, so its x runs from S1+62 to S1+124 and
                         // its y from 125 down to 30.
                         c.A0 = (uint)((int)c.A3 >> 3);
-                        c.V0 = (uint)(c.A0 << 1);
-                        c.V0 = (uint)(c.V0 + c.A0);
-                        c.V0 = (uint)(c.V0 << 5);
-                        c.V0 = (uint)(c.V0 - c.A0);
+                        c.V0 = c.A0 << 1;
+                        c.V0 = c.V0 + c.A0;
+                        c.V0 = c.V0 << 5;
+                        c.V0 = c.V0 - c.A0;
                         c.A0 = 220u;
-                        c.A0 = (uint)(c.A0 - c.V0);
+                        c.A0 = c.A0 - c.V0;
                         mem.WriteU16(c.A2 + 32, (ushort)(c.V1));
                         mem.WriteU16(c.A2 + 8, (ushort)(c.V1));
                         mem.WriteU16(c.A2 + 10, (ushort)(c.A0));
@@ -336,22 +336,22 @@ namespace Recompiled
                         // Records are chained through the word at offset 0. A zero link ends the
                         // walk, so the count comes from the chain, not from A3.
                         if (c.A2 == 0) break;
-                        c.V0 = (uint)(c.A3 & 7);
+                        c.V0 = c.A3 & 7;
                     }
-                    c.V0 = (uint)(c.A3 & 7);
+                    c.V0 = c.A3 & 7;
                 }
                 c.V0 = 1u;
                 goto L_801B900C;
             }
             (c.V0) = mem.ReadU32(c.S0 + 100);
-            c.V1 = (uint)(c.V0 << 1);
-            c.V1 = (uint)(c.V1 + c.V0);
-            c.V1 = (uint)(c.V1 << 2);
-            c.V1 = (uint)(c.V1 + c.V0);
-            c.V1 = (uint)(c.V1 << 2);
+            c.V1 = c.V0 << 1;
+            c.V1 = c.V1 + c.V0;
+            c.V1 = c.V1 << 2;
+            c.V1 = c.V1 + c.V0;
+            c.V1 = c.V1 << 2;
             c.V0 = 2148007936u;
             c.V0 = c.V0 + 28652;
-            c.A2 = (uint)(c.V1 + c.V0);
+            c.A2 = c.V1 + c.V0;
             if (c.A2 == 0)
             {
                 c.A3 = 0u;
@@ -365,16 +365,16 @@ namespace Recompiled
                     (c.V0) = mem.ReadU16(c.A2 + 50);
                     // Bit 3 of the halfword at offset 50 is cleared on every frame, before the
                     // fade check.
-                    c.V0 = (uint)(c.V0 & 65527);
+                    c.V0 = c.V0 & 65527;
                     mem.WriteU16(c.A2 + 50, (ushort)(c.V0));
                     (c.V0) = mem.ReadU8(c.S0 + 129);
                     if (c.V0 == 0)
                     {
-                        c.V0 = (uint)(c.A3 & 7);
+                        c.V0 = c.A3 & 7;
                     }
                     else
                     {
-                        c.V0 = (uint)(c.A3 & 7);
+                        c.V0 = c.A3 & 7;
                         (c.V0) = mem.ReadU8(c.A2 + 4);
                         // While byte 4 is below 128 it gains 2 and is copied to bytes 5 and 6. The
                         // whole word is then copied to offsets 16, 28 and 40 so every corner
@@ -401,14 +401,14 @@ namespace Recompiled
                             mem.WriteU32(c.A2 + 28, c.V1);
                             mem.WriteU32(c.A2 + 40, c.A0);
                         }
-                        c.V0 = (uint)(c.A3 & 7);
+                        c.V0 = c.A3 & 7;
                     }
                     // Only x is recomputed each frame from the new S1 offset. The y values stay as
                     // set on the setup frame.
-                    c.V1 = (uint)(c.V0 << 5);
-                    c.V1 = (uint)(c.V1 - c.V0);
-                    c.V1 = (uint)(c.V1 << 1);
-                    c.V1 = (uint)(c.S1 + c.V1);
+                    c.V1 = c.V0 << 5;
+                    c.V1 = c.V1 - c.V0;
+                    c.V1 = c.V1 << 1;
+                    c.V1 = c.S1 + c.V1;
                     c.V0 = c.V1 + 62;
                     mem.WriteU16(c.A2 + 32, (ushort)(c.V1));
                     mem.WriteU16(c.A2 + 8, (ushort)(c.V1));
@@ -428,7 +428,7 @@ namespace Recompiled
             c.A0 = 2149253120u;
             c.A0 = c.A0 - 2544;
             // The offset is printed as a signed 16-bit number.
-            c.A1 = (uint)(c.S1 << 16);
+            c.A1 = c.S1 << 16;
             c.A1 = (uint)((int)c.A1 >> 16);
             c.RA = 2149262272u;
             SoTN_main.FntPrint(c, m);

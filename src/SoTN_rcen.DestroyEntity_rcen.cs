@@ -29,7 +29,7 @@ rcen_801a2074:
             mem.WriteU32(c.SP + 20, c.RA);
             c.V0 = mem.ReadU32(c.S0 + 52);
             c.V1 = 8388608;
-            c.V0 = (uint)(c.V0 & c.V1);
+            c.V0 = c.V0 & c.V1;
             // The callback must run before the wipe because its argument is read from the object
             // itself.
             if (c.V0 != 0)
@@ -69,17 +69,17 @@ rcen_801a16b8:
             c.SP = c.SP - 32;
             // The index is a signed 16-bit value. ((a*3)*16 - a)*4 = 188*a, the object size; for
             // example, index 2 gives byte offset 376.
-            c.A0 = (uint)(c.A0 << 16);
+            c.A0 = c.A0 << 16;
             c.A0 = (uint)unchecked((int)c.A0 >> 16);
-            c.V0 = (uint)(c.A0 << 1);
-            c.V0 = (uint)(c.V0 + c.A0);
-            c.V0 = (uint)(c.V0 << 4);
-            c.V0 = (uint)(c.V0 - c.A0);
-            c.V0 = (uint)(c.V0 << 2);
+            c.V0 = c.A0 << 1;
+            c.V0 = c.V0 + c.A0;
+            c.V0 = c.V0 << 4;
+            c.V0 = c.V0 - c.A0;
+            c.V0 = c.V0 << 2;
             c.V1 = 2147942400;
             c.V1 = c.V1 + 13272;
             mem.WriteU32(c.SP + 16, c.S0);
-            c.S0 = (uint)(c.V0 + c.V1);
+            c.S0 = c.V0 + c.V1;
             c.V1 = 2148007936;
             c.V1 = c.V1 - 4324;
             // Clears objects from the index up to the fixed end address. An index at or past the
@@ -126,17 +126,17 @@ rcen_801a172c:
                 return;
             }
             c.A0 = c.A0 - 1;
-            c.V1 = (uint)(c.A0 >> 5);
+            c.V1 = c.A0 >> 5;
             c.V1 = c.V1 & 65535;
             c.V0 = 2148073472;
             c.V0 = c.V0 + 29736;
-            c.V1 = (uint)(c.V1 << 2);
-            c.V1 = (uint)(c.V1 + c.V0);
+            c.V1 = c.V1 << 2;
+            c.V1 = c.V1 + c.V0;
             c.A0 = c.A0 & 31;
             c.V0 = 1;
             c.A1 = mem.ReadU32(c.V1 + 0);
             c.V0 = (uint)(c.V0 << ((int)c.A0 & 31));
-            c.V0 = (uint)(c.V0 | c.A1);
+            c.V0 = c.V0 | c.A1;
             mem.WriteU32(c.V1 + 0, c.V0);
             return;
         }
@@ -156,7 +156,7 @@ rcen_801a3990:
             c.V1 = (uint)(short)mem.ReadU16(c.A1 + 82);
             // The index counts pairs, so it is doubled for the byte offset; for example, index 3
             // reads bytes 6 and 7.
-            c.V0 = (uint)(c.V0 << 1);
+            c.V0 = c.V0 << 1;
             c.V0 = c.V0 & 65535;
             if (c.V1 != 0)
             {
@@ -210,13 +210,13 @@ rcen_801a3a34:
 rcen_801a39ec:
 rcen_801a39f8:
             c.V1 = mem.ReadU16(c.A1 + 82);
-            c.V0 = (uint)(c.A3 | 1);
+            c.V0 = c.A3 | 1;
             c.V1 = c.V1 - 1;
             mem.WriteU16(c.A1 + 82, (ushort)(c.V1));
             // A2 already points past the current pair, so A2 - 1 is its frame byte. +86 is
             // rewritten on every call.
             c.V1 = mem.ReadU8(c.A2 - 1);
-            c.V0 = (uint)(c.V0 & 255);
+            c.V0 = c.V0 & 255;
             mem.WriteU16(c.A1 + 86, (ushort)(c.V1));
 rcen_801a3aa0:
             return;
@@ -238,7 +238,7 @@ rcen_801a3a6c:
             mem.WriteU32(c.SP + 20, c.S1);
             c.V0 = mem.ReadU16(c.S0 + 80);
             c.A1 = 0;
-            c.V0 = (uint)(c.V0 << 1);
+            c.V0 = c.V0 << 1;
             c.V0 = c.V0 & 65535;
             c.S1 = c.A0 + c.V0;
             c.V0 = (uint)(short)mem.ReadU16(c.S0 + 82);
@@ -272,7 +272,7 @@ rcen_801a3acc:
             // Extra delay = (A2 & 255) * returned value >> 8, stored as a byte at +187 (truncated
             // to 8 bits). For example, A2 = 64 and a return of 100 give 25. Until the first wrap,
             // +187 holds its existing value, which is zero after DestroyEntity_rcen.
-            c.V1 = (uint)(c.S2 & 255);
+            c.V1 = c.S2 & 255;
             {
                 long HI_LO = (long)(int)c.V1 * (int)c.V0;
                 c.LO = (uint)HI_LO;
@@ -294,11 +294,11 @@ rcen_801a3acc:
             goto rcen_801a3bb8;
 rcen_801a3aec:
             c.V1 = mem.ReadU16(c.S0 + 82);
-            c.V0 = (uint)(c.A1 | 1);
+            c.V0 = c.A1 | 1;
             c.V1 = c.V1 - 1;
             mem.WriteU16(c.S0 + 82, (ushort)(c.V1));
             c.V1 = mem.ReadU8(c.S1 - 1);
-            c.V0 = (uint)(c.V0 & 255);
+            c.V0 = c.V0 & 255;
             mem.WriteU16(c.S0 + 86, (ushort)(c.V1));
             goto rcen_801a3bb8;
 rcen_801a3b2c:
@@ -338,8 +338,8 @@ rcen_801a3bb8:
             c.V1 = mem.ReadU16(c.V0 + 2);
             c.V0 = 2147942400;
             c.V0 = mem.ReadU16(c.V0 + 13274);
-            c.V1 = (uint)(c.V1 - c.V0);
-            c.V0 = (uint)(c.V1 << 16);
+            c.V1 = c.V1 - c.V0;
+            c.V0 = c.V1 << 16;
             if ((int)c.V0 >= 0)
             {
                 c.A0 = c.V1;
@@ -348,7 +348,7 @@ rcen_801a3bb8:
             c.A0 = c.V1;
             c.A0 = 0 - c.V1;
 rcen_801a3bf0:
-            c.V0 = (uint)(c.A0 << 16);
+            c.V0 = c.A0 << 16;
             c.V0 = (uint)unchecked((int)c.V0 >> 16);
             return;
         }
@@ -365,7 +365,7 @@ rcen_801a3bf0:
             c.V1 = (uint)(short)mem.ReadU16(c.V0 + 6);
             c.V0 = 2147942400;
             c.V0 = (uint)(short)mem.ReadU16(c.V0 + 13278);
-            c.V0 = (uint)(c.V1 - c.V0);
+            c.V0 = c.V1 - c.V0;
             if ((int)c.V0 < 0)
             {
                 c.V0 = 0 - c.V0;
@@ -416,8 +416,8 @@ rcen_801a3c38:
             c.A1 = mem.ReadU32(c.V0 + 8);
             c.A0 = mem.ReadU32(c.V0 + 4);
             c.A2 = mem.ReadU32(c.V0 + 12);
-            c.V1 = (uint)(c.V1 + c.A1);
-            c.A0 = (uint)(c.A0 + c.A2);
+            c.V1 = c.V1 + c.A1;
+            c.A0 = c.A0 + c.A2;
             mem.WriteU32(c.V0 + 0, c.V1);
             mem.WriteU32(c.V0 + 4, c.A0);
             return;
@@ -435,7 +435,7 @@ rcen_801a3c38:
             c.A0 = mem.ReadU32(c.A0 - 15432);
             c.V0 = 327680;
             c.V1 = mem.ReadU32(c.A0 + 12);
-            c.V0 = (uint)(c.V0 | 65535);
+            c.V0 = c.V0 | 65535;
             // The compare is signed, so negative velocities always receive the step.
             c.V0 = (uint)((int)c.V0 < (int)c.V1 ? 1 : 0);
             if (c.V0 != 0)
@@ -503,14 +503,14 @@ rcen_801a3d58:
             c.A2 = c.SP + 16;
             c.A3 = 0;
             c.V0 = mem.ReadU16(c.S2 + 0);
-            c.V1 = (uint)(c.S4 + c.V1);
+            c.V1 = c.S4 + c.V1;
             c.S4 = c.V1;
-            c.V0 = (uint)(c.S5 + c.V0);
+            c.V0 = c.S5 + c.V0;
             c.S5 = c.V0;
-            c.V1 = (uint)(c.V1 << 16);
+            c.V1 = c.V1 << 16;
             c.S1 = (uint)unchecked((int)c.V1 >> 16);
             c.A0 = c.S1;
-            c.V0 = (uint)(c.V0 << 16);
+            c.V0 = c.V0 << 16;
             c.S0 = (uint)unchecked((int)c.V0 >> 16);
             c.V0 = mem.ReadU32(c.S7 + 0);
             c.A1 = c.S0;
@@ -519,7 +519,7 @@ rcen_801a3d58:
             // The query fills the buffer at SP+16. Bit 0 marks a solid hit, and the halfword at
             // SP+40 (offset 24 in the buffer) is the Y correction applied on landing.
             c.A0 = mem.ReadU32(c.SP + 16);
-            c.V0 = (uint)(c.A0 & 32768);
+            c.V0 = c.A0 & 32768;
             if (c.V0 == 0)
             {
                 c.S2 = c.S2 + 2;
@@ -528,16 +528,16 @@ rcen_801a3d58:
             c.S2 = c.S2 + 2;
             // With bit 0x8000 set, only the second probe (S3 == 1) can land. It lands only if its
             // bit 0 is set and the spot 8 above it reports no bit 0.
-            c.V0 = (uint)(c.S3 << 16);
+            c.V0 = c.S3 << 16;
             c.V0 = (uint)unchecked((int)c.V0 >> 16);
             c.V1 = 1;
             if (c.V0 != c.V1)
             {
-                c.V0 = (uint)(c.A0 & 5);
+                c.V0 = c.A0 & 5;
                 goto rcen_801a3d98;
             }
-            c.V0 = (uint)(c.A0 & 5);
-            c.V0 = (uint)(c.A0 & 1);
+            c.V0 = c.A0 & 5;
+            c.V0 = c.A0 & 1;
             if (c.V0 == 0)
             {
                 c.V0 = c.S3 + 1;
@@ -552,7 +552,7 @@ rcen_801a3d58:
             c.RA = 2149203356;
             Dispatch.Dispatcher.Call(c, m, c.V0);
             c.V0 = mem.ReadU32(c.SP + 56);
-            c.V0 = (uint)(c.V0 & 1);
+            c.V0 = c.V0 & 1;
             if (c.V0 != 0)
             {
                 c.V0 = c.S3 + 1;
@@ -570,13 +570,13 @@ rcen_801a3d58:
             // Snap: Y gains 4 plus the correction, both velocities are zeroed, and the unsupported
             // bit is cleared.
             c.A0 = c.A0 + 4;
-            c.A0 = (uint)(c.A0 + c.A2);
-            c.V1 = (uint)(c.V1 & c.S6);
+            c.A0 = c.A0 + c.A2;
+            c.V1 = c.V1 & c.S6;
             mem.WriteU16(c.A1 + 6, (ushort)(c.A0));
             mem.WriteU32(c.A1 + 52, c.V1);
             goto rcen_801a4010;
 rcen_801a3dc0:
-            c.V0 = (uint)(c.A0 & 5);
+            c.V0 = c.A0 & 5;
 rcen_801a3d98:
             if (c.V0 == 0)
             {
@@ -584,7 +584,7 @@ rcen_801a3d98:
                 goto rcen_801a4004;
             }
             c.V0 = c.S3 + 1;
-            c.V0 = (uint)(c.S3 << 16);
+            c.V0 = c.S3 << 16;
             c.V0 = (uint)unchecked((int)c.V0 >> 16);
             c.V1 = 1;
             // Without bit 0x8000, the second probe never lands or reports bit 4.
@@ -596,23 +596,23 @@ rcen_801a3d98:
             c.V0 = c.S3 + 1;
             // Bit 4 returns 4 at once. It clears the unsupported bit but leaves position and
             // velocity as they were.
-            c.V0 = (uint)(c.A0 & 4);
+            c.V0 = c.A0 & 4;
             if (c.V0 != 0)
             {
                 c.V0 = 4;
                 c.A0 = 2147942400;
                 c.A0 = mem.ReadU32(c.A0 - 15432);
                 c.V1 = mem.ReadU32(c.A0 + 52);
-                c.V1 = (uint)(c.V1 & c.S6);
+                c.V1 = c.V1 & c.S6;
                 mem.WriteU32(c.A0 + 52, c.V1);
                 goto rcen_801a4010;
             }
             c.V0 = 4;
             // Re-probe 8 above the current probe point. Landing happens only when that spot
             // reports no bit 0.
-            c.A0 = (uint)(c.S4 << 16);
+            c.A0 = c.S4 << 16;
             c.A0 = (uint)unchecked((int)c.A0 >> 16);
-            c.A1 = (uint)(c.S5 << 16);
+            c.A1 = c.S5 << 16;
             c.A1 = (uint)unchecked((int)c.A1 >> 16);
             c.A1 = c.A1 - 8;
             c.A2 = c.SP + 56;
@@ -622,7 +622,7 @@ rcen_801a3d98:
             c.RA = 2149203552;
             Dispatch.Dispatcher.Call(c, m, c.V0);
             c.V0 = mem.ReadU32(c.SP + 56);
-            c.V0 = (uint)(c.V0 & 1);
+            c.V0 = c.V0 & 1;
             if (c.V0 != 0)
             {
                 c.V0 = c.S3 + 1;
@@ -637,14 +637,14 @@ rcen_801a3d98:
             c.V0 = 1;
             mem.WriteU32(c.A1 + 8, (uint)(0));
             mem.WriteU32(c.A1 + 12, (uint)(0));
-            c.V1 = (uint)(c.V1 + c.A2);
-            c.A0 = (uint)(c.A0 & c.S6);
+            c.V1 = c.V1 + c.A2;
+            c.A0 = c.A0 & c.S6;
             mem.WriteU16(c.A1 + 6, (ushort)(c.V1));
             mem.WriteU32(c.A1 + 52, c.A0);
             goto rcen_801a4010;
 rcen_801a4004:
             c.S3 = c.V0;
-            c.V0 = (uint)(c.V0 << 16);
+            c.V0 = c.V0 << 16;
             c.V0 = (uint)unchecked((int)c.V0 >> 16);
             // S3 counts probes 0 to 3. After the fourth, control falls into the unsupported path
             // with V0 = 0.
@@ -659,7 +659,7 @@ rcen_801a4014:
             c.V0 = 0;
             c.A0 = mem.ReadU32(c.V1 + 52);
             c.A1 = 268435456;
-            c.A0 = (uint)(c.A0 | c.A1);
+            c.A0 = c.A0 | c.A1;
             mem.WriteU32(c.V1 + 52, c.A0);
 rcen_801a4010:
             c.RA = mem.ReadU32(c.SP + 128);
@@ -701,19 +701,19 @@ rcen_801a3e40:
             // X advances by its velocity and Y moves down 3 before probing. Both writes stay even
             // when no floor is found and 0 is returned.
             c.T0 = mem.ReadU16(c.V1 + 6);
-            c.V0 = (uint)(c.V0 + c.A0);
+            c.V0 = c.V0 + c.A0;
             c.T0 = c.T0 + 3;
             mem.WriteU32(c.V1 + 0, c.V0);
             mem.WriteU16(c.V1 + 6, (ushort)(c.T0));
             c.V1 = mem.ReadU16(c.V1 + 2);
             c.V0 = mem.ReadU16(c.S0 + 0);
             c.S0 = c.S0 + 2;
-            c.S1 = (uint)(c.V1 + c.V0);
-            c.A0 = (uint)(c.S1 << 16);
+            c.S1 = c.V1 + c.V0;
+            c.A0 = c.S1 << 16;
             c.V0 = mem.ReadU16(c.S0 + 0);
             c.A0 = (uint)unchecked((int)c.A0 >> 16);
-            c.T0 = (uint)(c.T0 + c.V0);
-            c.A1 = (uint)(c.T0 << 16);
+            c.T0 = c.T0 + c.V0;
+            c.A1 = c.T0 << 16;
             c.A1 = (uint)unchecked((int)c.A1 >> 16);
             c.V0 = 2147745792;
             c.V0 = mem.ReadU32(c.V0 - 14404);
@@ -721,7 +721,7 @@ rcen_801a3e40:
             c.RA = 2149203852;
             Dispatch.Dispatcher.Call(c, m, c.V0);
             c.V0 = mem.ReadU32(c.SP + 16);
-            c.V0 = (uint)(c.V0 & 1);
+            c.V0 = c.V0 & 1;
             if (c.V0 != 0)
             {
                 c.S0 = c.S0 + 2;
@@ -738,7 +738,7 @@ rcen_801a3fdc:
             c.A1 = mem.ReadU32(c.V0 + 8);
             // Y takes the floor correction from SP+40. With zero X velocity the side probes are
             // skipped and 1 is returned.
-            c.V1 = (uint)(c.V1 + c.A0);
+            c.V1 = c.V1 + c.A0;
             if (c.A1 == 0)
             {
                 mem.WriteU16(c.V0 + 6, (ushort)(c.V1));
@@ -751,14 +751,14 @@ rcen_801a3fdc:
             {
                 c.V0 = mem.ReadU16(c.S0 + 0);
                 c.S0 = c.S0 + 2;
-                c.V0 = (uint)(c.S1 - c.V0);
+                c.V0 = c.S1 - c.V0;
                 goto rcen_801a40b0;
             }
             c.V0 = mem.ReadU16(c.S0 + 0);
             c.S0 = c.S0 + 2;
-            c.V0 = (uint)(c.V0 + c.S1);
+            c.V0 = c.V0 + c.S1;
 rcen_801a40b0:
-            c.V0 = (uint)(c.V0 << 16);
+            c.V0 = c.V0 << 16;
             c.S1 = (uint)unchecked((int)c.V0 >> 16);
             c.A0 = c.S1;
             c.A2 = c.SP + 16;
@@ -766,25 +766,25 @@ rcen_801a40b0:
             c.A3 = 0;
             // The side probe is 7 above S2 plus the second dy, where S2 is the floor probe Y
             // before correction.
-            c.S0 = (uint)(c.S2 + c.V0);
+            c.S0 = c.S2 + c.V0;
             c.A1 = c.S0 - 7;
             c.S2 = 2147745792;
             c.S2 = c.S2 - 14404;
-            c.A1 = (uint)(c.A1 << 16);
+            c.A1 = c.A1 << 16;
             c.V0 = mem.ReadU32(c.S2 + 0);
             c.A1 = (uint)unchecked((int)c.A1 >> 16);
             c.RA = 2149204008;
             Dispatch.Dispatcher.Call(c, m, c.V0);
             c.V1 = mem.ReadU32(c.SP + 16);
-            c.V0 = (uint)(c.V1 & 1);
+            c.V0 = c.V1 & 1;
             if (c.V0 == 0)
             {
-                c.V1 = (uint)(c.V1 & 32770);
+                c.V1 = c.V1 & 32770;
                 goto rcen_801a4110;
             }
             // A solid side hit with bit 2 set and bit 0x8000 clear steps X back and returns 255.
             // Any other solid side hit returns 97 and keeps the step.
-            c.V1 = (uint)(c.V1 & 32770);
+            c.V1 = c.V1 & 32770;
             c.V0 = 2;
             if (c.V1 != c.V0)
             {
@@ -804,7 +804,7 @@ rcen_801a4110:
             // returns 1, or 97 if it carries bit 0x8000. An empty one returns 128 after undoing
             // the X step.
             c.A1 = c.S0 + 8;
-            c.A1 = (uint)(c.A1 << 16);
+            c.A1 = c.A1 << 16;
             c.A1 = (uint)unchecked((int)c.A1 >> 16);
             c.A2 = c.SP + 16;
             c.V0 = mem.ReadU32(c.S2 + 0);
@@ -812,13 +812,13 @@ rcen_801a4110:
             c.RA = 2149204104;
             Dispatch.Dispatcher.Call(c, m, c.V0);
             c.V1 = mem.ReadU32(c.SP + 16);
-            c.V0 = (uint)(c.V1 & 1);
+            c.V0 = c.V1 & 1;
             if (c.V0 == 0)
             {
-                c.V1 = (uint)(c.V1 & 32768);
+                c.V1 = c.V1 & 32768;
                 goto rcen_801a4178;
             }
-            c.V1 = (uint)(c.V1 & 32768);
+            c.V1 = c.V1 & 32768;
             if (c.V1 == 0)
             {
                 c.V0 = 1;
@@ -835,7 +835,7 @@ rcen_801a4178:
             c.V0 = 128;
 rcen_801a4128:
             mem.WriteU32(c.V1 + 8, (uint)(0));
-            c.A0 = (uint)(c.A0 - c.A1);
+            c.A0 = c.A0 - c.A1;
             mem.WriteU32(c.V1 + 0, c.A0);
             goto rcen_801a4138;
 rcen_801a4114:

@@ -166,10 +166,10 @@ namespace Recompiled
                 Dispatch.Dispatcher.Call(c, m, 0x801a4594);
                 c.V0 = 1;
                 // Params is used as a byte index into two per-params tables at +1556 and +1560.
-                c.V1 = (uint)(c.S1 & 65535);
+                c.V1 = c.S1 & 65535;
                 ram.WriteU16(c.S0 + 60, unchecked((ushort)c.V0));
                 c.At = 0x80180000;
-                c.At = (uint)(c.At + c.V1);
+                c.At = c.At + c.V1;
                 c.V0 = ram.ReadU8(c.At + 1560);
                 // This table byte is stored at +124 as the axis flag. One hitbox extent is 20 and
                 // the other comes from the +1556 table; the flag swaps which is which.
@@ -179,7 +179,7 @@ namespace Recompiled
                     c.V0 = 20;
                     ram.WriteU8(c.S0 + 70, unchecked((byte)c.V0));
                     c.At = 0x80180000;
-                    c.At = (uint)(c.At + c.V1);
+                    c.At = c.At + c.V1;
                     c.V0 = ram.ReadU8(c.At + 1556);
                     ram.WriteU8(c.S0 + 71, unchecked((byte)c.V0));
                 }
@@ -187,7 +187,7 @@ namespace Recompiled
                 {
                     ram.WriteU16(c.S0 + 124, unchecked((ushort)c.V0));
                     c.At = 0x80180000;
-                    c.At = (uint)(c.At + c.V1);
+                    c.At = c.At + c.V1;
                     c.V1 = ram.ReadU8(c.At + 1556);
                     c.V0 = 20;
                     ram.WriteU8(c.S0 + 71, unchecked((byte)c.V0));
@@ -227,7 +227,7 @@ namespace Recompiled
                     c.A0 = c.V0 << 2;
                 }
                 c.V1 = ram.ReadU16(c.S0 + 136);
-                c.V0 = (uint)(c.A0 & 65535);
+                c.V0 = c.A0 & 65535;
                 // Same side as last time, so no row is loaded and easing below simply continues.
                 if (c.V0 == c.V1)
                 {
@@ -255,7 +255,7 @@ namespace Recompiled
                     // below is S2+14 minus 4, the base for the second and fourth.
                     c.S1 = ram.ReadU16(c.S2 + 10);
                     c.V0 = ram.ReadU16(c.V1);
-                    c.A0 = (uint)(c.S1 & 65535);
+                    c.A0 = c.S1 & 65535;
                     // For a bound that differs from its target, the axis flag decides its fate.
                     // The eased pair starts at the current position (plus 256 for the far edge)
                     // and sets its bit in +126: 1 for +60, 2 for +64, 4 for +68, 8 for +72. The
@@ -288,7 +288,7 @@ namespace Recompiled
                     c.V1 = c.V1 + 2;
                     c.A0 = unchecked(c.V0 - 4);
                     c.V0 = ram.ReadU16(c.V1);
-                    c.A1 = (uint)(c.A0 & 65535);
+                    c.A1 = c.A0 & 65535;
                     if (c.A1 != c.V0)
                     {
                         c.V0 = ram.ReadU16(c.S0 + 124);
@@ -314,7 +314,7 @@ namespace Recompiled
                     c.S1 = unchecked(c.S1 + 256);
                     ram.WriteU16(c.S0 + 130, unchecked((ushort)c.V0));
                     c.V0 = ram.ReadU16(c.V1);
-                    c.A1 = (uint)(c.S1 & 65535);
+                    c.A1 = c.S1 & 65535;
                     if (c.A1 != c.V0)
                     {
                         c.V0 = ram.ReadU16(c.S0 + 124);
@@ -340,7 +340,7 @@ namespace Recompiled
                     c.A0 = unchecked(c.A0 + 256);
                     ram.WriteU16(c.S0 + 132, unchecked((ushort)c.V0));
                     c.V0 = ram.ReadU16(c.V1);
-                    c.A0 = (uint)(c.A0 & 65535);
+                    c.A0 = c.A0 & 65535;
                     if (c.A0 != c.V0)
                     {
                         c.V0 = ram.ReadU16(c.S0 + 124);
@@ -374,7 +374,7 @@ namespace Recompiled
                 // most 30 units at 2 per frame, before all bounds snap.
                 c.V0 = c.V0 - 1;
                 ram.WriteU16(c.S0 + 138, unchecked((ushort)c.V0));
-                c.V0 = (uint)(c.V0 & 65535);
+                c.V0 = c.V0 & 65535;
                 if (c.V0 == 0)
                 {
                     c.V0 = (uint)(int)(short)ram.ReadU16(c.S0 + 128);
@@ -551,20 +551,20 @@ namespace Recompiled
                 c.V0 = unchecked(c.V0 - 20);
                 // The halfword at +36 is set 20 below a global halfword.
                 ram.WriteU16(c.S1 + 36, unchecked((ushort)c.V0));
-                c.V0 = (uint)(c.S0 & 65535);
+                c.V0 = c.S0 & 65535;
                 c.At = 0x80180000;
-                c.At = (uint)(c.At + c.V0);
+                c.At = c.At + c.V0;
                 c.V1 = ram.ReadU8(c.At + 1660);
                 ram.WriteU8(c.S1 + 24, unchecked((byte)c.V1));
                 c.At = 0x80180000;
-                c.At = (uint)(c.At + c.V0);
+                c.At = c.At + c.V0;
                 c.V1 = ram.ReadU8(c.At + 1628);
                 // The halfword table at +1644 is indexed by type*2. The byte tables use type
                 // directly, and the word table at +1596 uses type*4.
                 c.V0 = c.V0 << 1;
                 ram.WriteU8(c.S1 + 71, unchecked((byte)c.V1));
                 c.At = 0x80180000;
-                c.At = (uint)(c.At + c.V0);
+                c.At = c.At + c.V0;
                 c.V0 = ram.ReadU16(c.At + 1644);
                 ram.WriteU16(c.S1 + 84, unchecked((ushort)c.V0));
             }

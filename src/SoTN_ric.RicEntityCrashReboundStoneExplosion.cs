@@ -36,7 +36,7 @@ public static partial class SoTN_ric {
 	}
 	c.V0 = (uint)((int)c.V1 << 2);
 	c.At = (uint)(0x80150000);
-	c.At = (uint)(c.At + c.V0);
+	c.At = c.At + c.V0;
 	c.V0 = memory.ReadU32(c.At + 0x6B50);
 	switch (c.V0) {
 	case 0x8016DFC0: goto L_8016DFC0;
@@ -72,15 +72,15 @@ L_8016DFC0:
 	c.V0 = 0x4800000;
 	memory.WriteU32(c.S2 + 0x34, c.V0);
 	c.V0 = (uint)((int)c.V1 << 1);
-	c.V0 = (uint)(c.V0 + c.V1);
+	c.V0 = c.V0 + c.V1;
 	c.V0 = (uint)((int)c.V0 << 2);
-	c.V0 = (uint)(c.V0 + c.V1);
+	c.V0 = c.V0 + c.V1;
 	c.V0 = (uint)((int)c.V0 << 2);
 	c.V1 = (uint)(0x80080000);
 	c.V1 = c.V1 + 0x6FEC;
 	// Each graphics entry is 0x34 bytes. index*3, then *4, then +index, then *4 gives index*52, so
 	// index 5 lands at 0x80086FEC + 0x104.
-	c.S1 = (uint)(c.V0 + c.V1);
+	c.S1 = c.V0 + c.V1;
 	c.S3 += 1;
 // S3 starts at 1 and the test runs before the increment, so the body runs sixteen times. The link
 // at offset 0 is followed on every pass with no end check, so the chain must hold at least sixteen
@@ -181,7 +181,7 @@ L_8016E130:
 L_8016E140:
 	c.V0 = (uint)(memory.ReadU16(c.S2 + 0x7C));
 	c.V1 = (uint)(memory.ReadU16(c.S2 + 0x80));
-	c.V0 = (uint)(c.V0 + c.V1);
+	c.V0 = c.V0 + c.V1;
 	memory.WriteU16(c.S2 + 0x7C, (ushort)(c.V0));
 	c.V0 = (uint)((int)c.V0 << 16);
 	c.V1 = (uint)((int)c.V0 >> 16);
@@ -200,7 +200,7 @@ L_8016E140:
 L_secondChannel:
 	c.V0 = (uint)(memory.ReadU16(c.S2 + 0x7E));
 	c.V1 = (uint)(memory.ReadU16(c.S2 + 0x82));
-	c.V0 = (uint)(c.V0 + c.V1);
+	c.V0 = c.V0 + c.V1;
 	memory.WriteU16(c.S2 + 0x7E, (ushort)(c.V0));
 	c.V0 = (uint)((int)c.V0 << 16);
 	c.V1 = (uint)((int)c.V0 >> 16);
@@ -228,13 +228,13 @@ L_segments:
 	c.V0 = memory.ReadU32(c.S2 + 0x64);
 	c.S4 = 0x80;
 	c.V1 = (uint)((int)c.V0 << 1);
-	c.V1 = (uint)(c.V1 + c.V0);
+	c.V1 = c.V1 + c.V0;
 	c.V1 = (uint)((int)c.V1 << 2);
-	c.V1 = (uint)(c.V1 + c.V0);
+	c.V1 = c.V1 + c.V0;
 	c.V1 = (uint)((int)c.V1 << 2);
 	c.V0 = (uint)(0x80080000);
 	c.V0 = c.V0 + 0x6FEC;
-	c.S1 = (uint)(c.V1 + c.V0);
+	c.S1 = c.V1 + c.V0;
 L_segmentLoop:
 	Interrupts.Poll(c, m);
 	// Clamping keeps both channels within 0..0xFF, so the low byte read here is the whole value.

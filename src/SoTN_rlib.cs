@@ -37,19 +37,19 @@ namespace Recompiled
             c.A0 = a.ReadU16(c.S0 + 44);
             // The record offset is params*20, computed as (p<<2)+p and then <<2. For params 3 the
             // record starts 60 bytes past base+1780, at base+1840.
-            c.V0 = (uint)(c.V1 << 2);
-            c.V0 = (uint)(c.V0 + c.V1);
-            c.V0 = (uint)(c.V0 << 2);
+            c.V0 = c.V1 << 2;
+            c.V0 = c.V0 + c.V1;
+            c.V0 = c.V0 << 2;
             c.V1 = 2149056512u;
             c.V1 = c.V1 + 1780;
             // S1 is set on both paths so the animation call at L_519C has the record pointer even
             // when init is skipped.
             if (c.A0 != 0)
             {
-                c.S1 = (uint)(c.V0 + c.V1);
+                c.S1 = c.V0 + c.V1;
                 goto L_519C;
             }
-            c.S1 = (uint)(c.V0 + c.V1);
+            c.S1 = c.V0 + c.V1;
             {
                 c.A0 = 2149056512u;
                 c.A0 = c.A0 + 1576;
@@ -118,7 +118,7 @@ namespace Recompiled
             else
             {
                 a.WriteU8(c.S0 + 109, (byte)0);
-                c.V1 = (uint)(c.S1 & 65535);
+                c.V1 = c.S1 & 65535;
                 // Routing by params: below 4 goes straight to the copy at L_two. 4 and 5 copy only
                 // while the word at +12480 is zero. 6 goes through the flag check at L_1C098. 7
                 // and up copy directly.
@@ -192,24 +192,24 @@ namespace Recompiled
                 c.V1 = a.ReadU16(c.S0 + 124);
                 if (c.V1 != 0)
                 {
-                    c.V0 = (uint)(c.V0 & 2);
-                    c.V1 = (uint)(c.V0 << 1);
+                    c.V0 = c.V0 & 2;
+                    c.V1 = c.V0 << 1;
                 }
                 else
                 {
-                    c.V0 = (uint)(c.V0 & 1);
-                    c.V1 = (uint)(c.V0 << 2);
+                    c.V0 = c.V0 & 1;
+                    c.V1 = c.V0 << 2;
                 }
                 // Each params owns 8 halfword entries, as two sets of four. Example: params 2 with
                 // the chosen bit set gives index 16+4=20, byte offset 40, so the halfwords come
                 // from base+2012, 2014, 2016 and 2018.
-                c.V0 = (uint)(c.S1 << 3);
-                c.S1 = (uint)(c.V1 + c.V0);
-                c.V0 = (uint)(c.S1 & 65535);
-                c.V0 = (uint)(c.V0 << 1);
+                c.V0 = c.S1 << 3;
+                c.S1 = c.V1 + c.V0;
+                c.V0 = c.S1 & 65535;
+                c.V0 = c.V0 << 1;
                 c.V1 = 2149056512u;
                 c.V1 = c.V1 + 1972;
-                c.V0 = (uint)(c.V0 + c.V1);
+                c.V0 = c.V0 + c.V1;
                 c.V1 = a.ReadU16(c.V0);
                 c.V0 = c.V0 + 2;
                 {
@@ -242,10 +242,10 @@ namespace Recompiled
             c.RA = 2149190268;
             RLIB_InitializeEntity(c, m); goto after_3;
         after_3:;
-            c.V1 = (uint)(c.S1 & 65535);
+            c.V1 = c.S1 & 65535;
             {
                 c.At = 2149056512u;
-                c.At = (uint)(c.At + c.V1);
+                c.At = c.At + c.V1;
                 c.V0 = a.ReadU8(c.At + 1964);
             }
             // A nonzero +1964 entry puts 16 in +71 and the +1956 entry in +70. A zero entry swaps
@@ -260,7 +260,7 @@ namespace Recompiled
                 a.WriteU16(c.S0 + 124, (ushort)c.V0);
                 {
                     c.At = 2149056512u;
-                    c.At = (uint)(c.At + c.V1);
+                    c.At = c.At + c.V1;
                     c.V1 = a.ReadU8(c.At + 1956);
                 }
                 c.V0 = 16u;
@@ -272,7 +272,7 @@ namespace Recompiled
             a.WriteU8(c.S0 + 70, (byte)c.V0);
             {
                 c.At = 2149056512u;
-                c.At = (uint)(c.At + c.V1);
+                c.At = c.At + c.V1;
                 c.V0 = a.ReadU8(c.At + 1956);
             }
             a.WriteU8(c.S0 + 71, (byte)c.V0);
@@ -306,15 +306,15 @@ namespace Recompiled
             c.V1 = a.ReadU16(c.S1 + 44);
             if (c.V1 != 0)
             {
-                c.S2 = (uint)(c.V0 >> 12);
+                c.S2 = c.V0 >> 12;
                 goto L_not_init;
             }
-            c.S2 = (uint)(c.V0 >> 12);
+            c.S2 = c.V0 >> 12;
             {
                 c.A0 = 2149056512u;
                 c.A0 = c.A0 + 1492;
             }
-            c.S0 = (uint)(c.S2 & 65535);
+            c.S0 = c.S2 & 65535;
             {
                 c.RA = 2149190440;
                 RLIB_InitializeEntity(c, m); goto after_1;
@@ -349,48 +349,48 @@ namespace Recompiled
                 // bytes at base+2271 and base+2207 and halfwords at base+2254, 2286, 2234 and
                 // 2306.
                 c.At = 2149056512u;
-                c.At = (uint)(c.At + c.S0);
+                c.At = c.At + c.S0;
                 c.V0 = a.ReadU8(c.At + 2268);
             }
             a.WriteU8(c.S1 + 24, (byte)c.V0);
             {
                 c.At = 2149056512u;
-                c.At = (uint)(c.At + c.S0);
+                c.At = c.At + c.S0;
                 c.V0 = a.ReadU8(c.At + 2204);
             }
-            c.V1 = (uint)(c.S0 << 1);
+            c.V1 = c.S0 << 1;
             a.WriteU8(c.S1 + 71, (byte)c.V0);
             {
                 c.At = 2149056512u;
-                c.At = (uint)(c.At + c.V1);
+                c.At = c.At + c.V1;
                 c.V0 = a.ReadU16(c.At + 2248);
             }
             a.WriteU16(c.S1 + 84, (ushort)c.V0);
             {
                 c.At = 2149056512u;
-                c.At = (uint)(c.At + c.V1);
+                c.At = c.At + c.V1;
                 c.V0 = a.ReadU16(c.At + 2280);
             }
             a.WriteU16(c.S1 + 90, (ushort)c.V0);
             {
                 c.At = 2149056512u;
-                c.At = (uint)(c.At + c.V1);
+                c.At = c.At + c.V1;
                 c.V0 = a.ReadU16(c.At + 2228);
             }
             a.WriteU16(c.S1 + 22, (ushort)c.V0);
             {
                 c.At = 2149056512u;
-                c.At = (uint)(c.At + c.V1);
+                c.At = c.At + c.V1;
                 c.V0 = a.ReadU16(c.At + 2300);
             }
             a.WriteU16(c.S1 + 18, (ushort)c.V0);
         L_not_init:;
             // Animation pointers are words, so the index is type*4 into base+2164.
-            c.S2 = (uint)(c.S2 & 65535);
-            c.V0 = (uint)(c.S2 << 2);
+            c.S2 = c.S2 & 65535;
+            c.V0 = c.S2 << 2;
             {
                 c.At = 2149056512u;
-                c.At = (uint)(c.At + c.V0);
+                c.At = c.At + c.V0;
                 c.A0 = a.ReadU32(c.At + 2164);
             }
             c.A1 = c.S1;
@@ -423,7 +423,7 @@ namespace Recompiled
                 after_8:;
                     {
                         c.At = 2149056512u;
-                        c.At = (uint)(c.At + c.S2);
+                        c.At = c.At + c.S2;
                         c.V0 = a.ReadU8(c.At + 2216);
                     }
                     a.WriteU16(c.S0 + 48, (ushort)c.V0);
@@ -435,16 +435,16 @@ namespace Recompiled
                 c.V0 = (uint)((c.V1) < 8 ? 1 : 0);
                 if (c.V0 == 0)
                 {
-                    c.V0 = (uint)(c.V1 << 2);
+                    c.V0 = c.V1 << 2;
                 }
                 else
                 {
-                    c.V0 = (uint)(c.V1 << 2);
+                    c.V0 = c.V1 << 2;
                     {
                         // Table entries are guest code addresses at 2149187584+1748+(type-2)*4.
                         // The five addresses listed map to the labels below.
                         c.At = 2149187584u;
-                        c.At = (uint)(c.At + c.V0);
+                        c.At = c.At + c.V0;
                         c.V0 = a.ReadU32(c.At + 1748);
                     }
                     {
@@ -542,7 +542,7 @@ namespace Recompiled
                     c.V0 = a.ReadU16(c.S1 + 48);
                     // The child keeps the low 9 bits of this entity's params. For example, params
                     // 12852 has type 3 and gives child params 52.
-                    c.V0 = (uint)(c.V0 & 511);
+                    c.V0 = c.V0 & 511;
                     goto L_1CA20;
                 L_1C968:;
                     {
@@ -572,7 +572,7 @@ namespace Recompiled
                     Dispatcher.Call(c, m, 2149208652); goto after_19;
                 after_19:;
                     c.V0 = a.ReadU16(c.S1 + 48);
-                    c.V0 = (uint)(c.V0 & 511);
+                    c.V0 = c.V0 & 511;
                     goto L_1CA20;
                 L_20BD4:;
                     {
@@ -725,7 +725,7 @@ namespace Recompiled
             if (c.V0 == 0)
             {
                 c.V0 = a.ReadU16(c.S0 + 48);
-                c.V0 = (uint)(c.V0 & 256);
+                c.V0 = c.V0 & 256;
                 if (c.V0 != 0)
                 {
                     c.A0 = 2149056512u;

@@ -27,11 +27,11 @@ c.V1 = mem.ReadU8((c.V0 + 132));
 c.V0 = (uint)(c.V1 < 0x6u ? 1 : 0);
 if (c.V0 == 0)
 {
-    c.V0 = (uint)(c.V1 << 2);
+    c.V0 = c.V1 << 2;
 }
 else
 {
-c.V0 = (uint)(c.V1 << 2);
+c.V0 = c.V1 << 2;
 c.At = 0x801B0000u;
 c.At = c.At + c.V0;
 c.V0 = mem.ReadU32((c.At - 20852));
@@ -53,7 +53,7 @@ c.V0 = 0xFFFFFFFFu;
 // it 7, which is outside the table, so later frames do nothing.
 if (c.A1 == c.V0)
 {
-    c.V0 = (uint)(c.A1 << 1);
+    c.V0 = c.A1 << 1;
     c.V1 = 0x80070000u;
     c.V1 = mem.ReadU32((c.V1 - 15432));
     c.V0 = 0x6u;
@@ -63,11 +63,11 @@ else
 {
     // Builds index*52 from shifts and adds. For index 2: 2*2+2=6, 6*4=24, 24+2=26, 26*4=104 bytes
     // past the base.
-    c.V0 = (uint)(c.A1 << 1);
+    c.V0 = c.A1 << 1;
     c.V0 = c.V0 + c.A1;
-    c.V0 = (uint)(c.V0 << 2);
+    c.V0 = c.V0 << 2;
     c.V0 = c.V0 + c.A1;
-    c.V0 = (uint)(c.V0 << 2);
+    c.V0 = c.V0 << 2;
     c.V1 = 0x80080000u;
     c.V1 = c.V1 + 28652;
     c.A0 = 0x80070000u;
@@ -579,7 +579,7 @@ else
         c.V1 = mem.ReadU16((c.A0 + 2));
         // The +80 value indexes halfwords, so a value of 3 reads the entry at byte 6 of the table
         // at 0x80180000+6968.
-        c.V0 = (uint)(c.V0 << 1);
+        c.V0 = c.V0 << 1;
         c.At = 0x80180000u;
         c.At = c.At + c.V0;
         c.V0 = mem.ReadU16((c.At + 6968));
@@ -589,7 +589,7 @@ else
     {
         c.V0 = mem.ReadU16((c.A0 + 80));
         c.V1 = mem.ReadU16((c.A0 + 2));
-        c.V0 = (uint)(c.V0 << 1);
+        c.V0 = c.V0 << 1;
         c.At = 0x80180000u;
         c.At = c.At + c.V0;
         c.V0 = mem.ReadU16((c.At + 6968));

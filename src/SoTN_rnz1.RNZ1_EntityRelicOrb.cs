@@ -53,14 +53,14 @@ public static partial class SoTN_rnz1
         L002a8:
         if (c.V0 == 0x0U) {
             // A step of 10 or more skips the jump table and only runs the shared tail at L00618.
-            c.V0 = (uint)(c.V1 << 0x2);
+            c.V0 = c.V1 << 0x2;
             goto L00618;
         }
-        c.V0 = (uint)(c.V1 << 0x2);
+        c.V0 = c.V1 << 0x2;
         // The jump table has one 4-byte entry per step, starting at 0x801a6178. For example, step
         // 3 reads 0x801a6184.
         c.At = 0x801a0000U;
-        c.At = (uint)(c.At + c.V0);
+        c.At = c.At + c.V0;
         c.V0 = pm.ReadU32(c.At + 0x6178);
         var t7 = c.V0;
         if (t7 <= 0x801b3570U) {
@@ -117,7 +117,7 @@ public static partial class SoTN_rnz1
         L002c0:
         c.V0 = c.S4 & 0xffffU;
         c.At = 0x80090000U;
-        c.At = (uint)(c.At + c.V0);
+        c.At = c.At + c.V0;
         c.V0 = pm.ReadU8(c.At + 0x7964);
         c.V0 = (uint)(c.V0 & 0x1U);
         if (c.V0 != 0x0U) {
@@ -132,13 +132,13 @@ public static partial class SoTN_rnz1
         // zero entry is claimed. Slot n sits at 0x801bfb20 + 2n, so slot 9 is at 0x801bfb32.
         c.S5 = 0x801c0000U;
         c.S5 = (uint)(c.S5 - 0x4e0U);
-        c.V0 = (uint)(c.S0 << 0x10);
+        c.V0 = c.S0 << 0x10;
         while (true) {
             Interrupts.Poll(c, m);
             // The 16-bit index shifted right by 15 is index*2, the halfword offset into the slot
             // table.
             c.V0 = (uint)((int)(c.V0) >> 0xf);
-            c.V0 = (uint)(c.V0 + c.S5);
+            c.V0 = c.V0 + c.S5;
             c.V0 = pm.ReadU16(c.V0);
             if (c.V0 == 0x0U) {
                 c.V0 = c.S0 + 0x1;
@@ -146,17 +146,17 @@ public static partial class SoTN_rnz1
             }
             c.V0 = c.S0 + 0x1;
             c.S0 = c.V0;
-            c.V0 = (uint)(c.V0 << 0x10);
+            c.V0 = c.V0 << 0x10;
             c.V0 = (uint)((int)(c.V0) >> 0x10);
             c.V0 = (((int)c.V0 < 0x1f) ? 1U : 0U);
             if (c.V0 == 0x0U) {
                 break;
             }
-            c.V0 = (uint)(c.S0 << 0x10);
+            c.V0 = c.S0 << 0x10;
         }
-        c.V0 = (uint)(c.S0 << 0x10);
+        c.V0 = c.S0 << 0x10;
         L002d8: ;
-        c.V0 = (uint)(c.S0 << 0x10);
+        c.V0 = c.S0 << 0x10;
         c.S3 = (uint)((int)(c.V0) >> 0x10);
         c.V0 = (((int)c.S3 < 0x1f) ? 1U : 0U);
         // If all 31 slots are in use, or the primitive request below returns -1, the step is left
@@ -172,7 +172,7 @@ public static partial class SoTN_rnz1
             // The call with 4 and 7 returns a 16-bit index, sign-extended here. -1 means no block
             // was available.
             Dispatcher.Call(c, m, c.V0);
-            c.V0 = (uint)(c.V0 << 0x10);
+            c.V0 = c.V0 << 0x10;
             c.S2 = (uint)((int)(c.V0) >> 0x10);
             c.V0 = 0xffffffffU;
             if (c.S2 != c.V0) {
@@ -189,11 +189,11 @@ public static partial class SoTN_rnz1
         // primitive chain and the slot only through these two fields.
         pm.WriteU32(c.S1 + 0x64, c.S2);
         pm.WriteU16(c.S1 + 0x8c, (ushort)c.S0);
-        c.V0 = (uint)(c.V0 | c.V1);
+        c.V0 = c.V0 | c.V1;
         pm.WriteU32(c.S1 + 0x34, c.V0);
         // 0x10 marks the slot as taken. The bobbing step writes it again on every frame.
-        c.V0 = (uint)(c.S3 << 0x1);
-        c.V0 = (uint)(c.V0 + c.S5);
+        c.V0 = c.S3 << 0x1;
+        c.V0 = c.V0 + c.S5;
         c.V1 = 0x10U;
         pm.WriteU16(c.V0, (ushort)c.V1);
         c.V1 = 0x80040000U;
@@ -201,8 +201,8 @@ public static partial class SoTN_rnz1
         // go to the call together with the slot. The word at +0 is read again later as the name
         // string.
         c.V1 = pm.ReadU32(c.V1 - 0x37b0);
-        c.V0 = (uint)(c.S4 << 0x4);
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.S4 << 0x4;
+        c.V0 = c.V0 + c.V1;
         c.A0 = pm.ReadU16(c.V0 + 0x8);
         c.A1 = pm.ReadU16(c.V0 + 0xa);
         c.V0 = 0x80040000U;
@@ -212,14 +212,14 @@ public static partial class SoTN_rnz1
         Dispatcher.Call(c, m, c.V0);
         // ((i*3)*4 + i)*4 = 52*i, so each primitive is 0x34 bytes from 0x80086fec. For example,
         // index 2 is at 0x80087054.
-        c.V0 = (uint)(c.S2 << 0x1);
-        c.V0 = (uint)(c.V0 + c.S2);
-        c.V0 = (uint)(c.V0 << 0x2);
-        c.V0 = (uint)(c.V0 + c.S2);
-        c.V0 = (uint)(c.V0 << 0x2);
+        c.V0 = c.S2 << 0x1;
+        c.V0 = c.V0 + c.S2;
+        c.V0 = c.V0 << 0x2;
+        c.V0 = c.V0 + c.S2;
+        c.V0 = c.V0 << 0x2;
         c.V1 = 0x80080000U;
         c.V1 = c.V1 + 0x6fec;
-        c.A2 = (uint)(c.V0 + c.V1);
+        c.A2 = c.V0 + c.V1;
         if (c.A2 == 0x0U) {
             c.A3 = 0x0U;
         } else {
@@ -232,11 +232,11 @@ public static partial class SoTN_rnz1
             c.T1 = c.S0 + 0x1d0;
             c.V1 = c.S0;
             c.V0 = (uint)(c.V1 & 0x7U);
-            c.V0 = (uint)(c.V0 << 0x4);
+            c.V0 = c.V0 << 0x4;
             c.T0 = (uint)(c.V0 | 0x1U);
             c.A1 = (uint)(c.V0 | 0xfU);
             c.V1 = (uint)(c.V1 & 0x18U);
-            c.V1 = (uint)(c.V1 << 0x1);
+            c.V1 = c.V1 << 0x1;
             c.A0 = (uint)(c.V1 | 0x81U);
             c.V1 = (uint)(c.V1 | 0x8fU);
             while (true) {
@@ -292,9 +292,9 @@ public static partial class SoTN_rnz1
         c.V1 = pm.ReadU16(c.S1 + 0x90);
         c.A0 = pm.ReadU32(c.S1 + 0x94);
         c.V1 = c.V1 - 0x1;
-        c.V0 = (uint)(c.V0 + c.A0);
+        c.V0 = c.V0 + c.A0;
         pm.WriteU16(c.S1 + 0x90, (ushort)c.V1);
-        c.V1 = (uint)(c.V1 & 0xffff);
+        c.V1 = c.V1 & 0xffff;
         if (c.V1 != 0x0U) {
             pm.WriteU32(c.S1 + 0xc, c.V0);
         } else {
@@ -311,9 +311,9 @@ public static partial class SoTN_rnz1
         // while the orb bobs.
         c.V0 = (uint)(short)pm.ReadU16(c.S1 + 0x8c);
         c.V1 = 0x10U;
-        c.V0 = (uint)(c.V0 << 0x1);
+        c.V0 = c.V0 << 0x1;
         c.At = 0x801c0000U;
-        c.At = (uint)(c.At + c.V0);
+        c.At = c.At + c.V0;
         pm.WriteU16(c.At - 0x4e0, (ushort)c.V1);
         goto L00618;
         L00790: ;
@@ -337,11 +337,11 @@ public static partial class SoTN_rnz1
             }
             c.A1 = 0x0U;
             c.At = 0x80090000U;
-            c.At = (uint)(c.At + c.S0);
+            c.At = c.At + c.S0;
             c.V0 = pm.ReadU8(c.At + 0x7964);
             c.V0 = (uint)(c.V0 ^ 0x2U);
             c.At = 0x80090000U;
-            c.At = (uint)(c.At + c.S0);
+            c.At = c.At + c.S0;
             pm.WriteU8(c.At + 0x7964, (byte)c.V0);
         }
         c.A1 = 0x0U;
@@ -351,7 +351,7 @@ public static partial class SoTN_rnz1
         // Flag 0x10000 is set in +0x34 here and is left set by every later step shown.
         c.V0 = pm.ReadU32(c.S1 + 0x34);
         c.V1 = 0x10000U;
-        c.V0 = (uint)(c.V0 | c.V1);
+        c.V0 = c.V0 | c.V1;
         pm.WriteU32(c.S1 + 0x34, c.V0);
         // The RECT at SP+0x20 is x 0, y 0x100, w 0x40, h 0x10. It is cleared to colour 0,0,0
         // before the name is drawn into that area.
@@ -371,14 +371,14 @@ public static partial class SoTN_rnz1
         // chain must therefore hold at least three primitives.
         c.V1 = pm.ReadU32(c.S1 + 0x64);
         c.A1 = 0xa7U;
-        c.V0 = (uint)(c.V1 << 0x1);
-        c.V0 = (uint)(c.V0 + c.V1);
-        c.V0 = (uint)(c.V0 << 0x2);
-        c.V0 = (uint)(c.V0 + c.V1);
-        c.V0 = (uint)(c.V0 << 0x2);
+        c.V0 = c.V1 << 0x1;
+        c.V0 = c.V0 + c.V1;
+        c.V0 = c.V0 << 0x2;
+        c.V0 = c.V0 + c.V1;
+        c.V0 = c.V0 << 0x2;
         c.V1 = 0x80080000U;
         c.V1 = c.V1 + 0x6fec;
-        c.A2 = (uint)(c.V0 + c.V1);
+        c.A2 = c.V0 + c.V1;
         do {
             Interrupts.Poll(c, m);
             // Head node: mode 8 (parked), at (0x10,0xa0), priority 0x1fe. It is shown later by the
@@ -482,7 +482,7 @@ public static partial class SoTN_rnz1
         }
         c.V0 = c.V0 + 0x1;
         pm.WriteU16(c.SP + 0x28, (ushort)0x0);
-        c.S2 = (uint)(c.S4 << 0x4);
+        c.S2 = c.S4 << 0x4;
         // Two strings are drawn back to back: first the one at *(0x80181c40), then the relic's
         // name from its table entry. The second terminator ends the loop.
         while (true) {
@@ -499,7 +499,7 @@ public static partial class SoTN_rnz1
                 c.S0 = 0x1U;
                 c.V0 = 0x80040000U;
                 c.V0 = pm.ReadU32(c.V0 - 0x37b0);
-                c.V0 = (uint)(c.S2 + c.V0);
+                c.V0 = c.S2 + c.V0;
                 c.A0 = pm.ReadU32(c.V0);
                 continue;
             }
@@ -539,13 +539,13 @@ public static partial class SoTN_rnz1
         // untouched.
         c.V1 = pm.ReadU32(c.S1 + 0x64);
         c.A3 = 0x0U;
-        c.V0 = (uint)(c.V1 << 0x1);
-        c.V0 = (uint)(c.V0 + c.V1);
-        c.V0 = (uint)(c.V0 << 0x2);
-        c.V0 = (uint)(c.V0 + c.V1);
-        c.V0 = (uint)(c.V0 << 0x2);
+        c.V0 = c.V1 << 0x1;
+        c.V0 = c.V0 + c.V1;
+        c.V0 = c.V0 << 0x2;
+        c.V0 = c.V0 + c.V1;
+        c.V0 = c.V0 << 0x2;
         c.At = 0x80080000U;
-        c.At = (uint)(c.At + c.V0);
+        c.At = c.At + c.V0;
         c.A2 = pm.ReadU32(c.At + 0x6fec);
         // Over two nodes, each frame moves one pair of x edges out by 3 and the y edges by -4/+2
         // or -2/+4. After 8 frames each edge has moved 24 pixels.
@@ -589,14 +589,14 @@ public static partial class SoTN_rnz1
         c.A3 = 0x0U;
         c.A2 = 0x92490000U;
         c.A1 = pm.ReadU16(c.S1 + 0x7c);
-        c.A2 = (uint)(c.A2 | 0x2493);
+        c.A2 = c.A2 | 0x2493;
         c.V0 = c.A1 + 0x1;
-        c.V1 = (uint)(c.V0 << 0x1);
-        c.V1 = (uint)(c.V1 + c.V0);
-        c.V1 = (uint)(c.V1 << 0x2);
-        c.A0 = (uint)(c.A1 << 0x4);
-        c.A0 = (uint)(c.A0 - c.A1);
-        c.A0 = (uint)(c.A0 << 0x3);
+        c.V1 = c.V0 << 0x1;
+        c.V1 = c.V1 + c.V0;
+        c.V1 = c.V1 << 0x2;
+        c.A0 = c.A1 << 0x4;
+        c.A0 = c.A0 - c.A1;
+        c.A0 = c.A0 << 0x3;
         // Multiplying by 0x92492493 and keeping the high word plus the operand, then shifting
         // right by 2 and subtracting the sign bit, divides by 7 rounding toward zero. For t=3 this
         // gives 360/7 = 51.
@@ -604,27 +604,27 @@ public static partial class SoTN_rnz1
         c.LO = (uint)t12;
         c.HI = (uint)((ulong)t12 >> 32);
         c.V0 = 0x80U;
-        c.T1 = (uint)(c.V0 - c.V1);
+        c.T1 = c.V0 - c.V1;
         c.T0 = c.V1 + 0x80;
         c.V1 = pm.ReadU32(c.S1 + 0x64);
-        c.A1 = (uint)(c.A1 << 0x1);
-        c.V0 = (uint)(c.V1 << 0x1);
-        c.V0 = (uint)(c.V0 + c.V1);
-        c.V0 = (uint)(c.V0 << 0x2);
-        c.V0 = (uint)(c.V0 + c.V1);
-        c.V0 = (uint)(c.V0 << 0x2);
+        c.A1 = c.A1 << 0x1;
+        c.V0 = c.V1 << 0x1;
+        c.V0 = c.V0 + c.V1;
+        c.V0 = c.V0 << 0x2;
+        c.V0 = c.V0 + c.V1;
+        c.V0 = c.V0 << 0x2;
         c.At = 0x80080000U;
-        c.At = (uint)(c.At + c.V0);
+        c.At = c.At + c.V0;
         // This starts at node 1 and runs over three nodes. The first takes one layout and the next
         // two the mirrored one.
         c.A2 = pm.ReadU32(c.At + 0x6fec);
         c.V0 = c.HI;
-        c.V0 = (uint)(c.V0 + c.A0);
+        c.V0 = c.V0 + c.A0;
         // At t=0 the inner pair is 0x68/0x98. At t=7 both pairs reach 0x20/0xe0, so the edges meet
         // on the last frame.
         c.V0 = (uint)((int)c.V0 >> 0x2);
         c.A0 = (uint)((int)c.A0 >> 0x1f);
-        c.A0 = (uint)(c.V0 - c.A0);
+        c.A0 = c.V0 - c.A0;
         do {
             Interrupts.Poll(c, m);
             if (c.A3 != 0x0U) {
@@ -633,12 +633,12 @@ public static partial class SoTN_rnz1
                 c.V0 = c.A0 + 0x68;
                 pm.WriteU16(c.A2 + 0x20, (ushort)c.V0);
                 c.V0 = 0x98U;
-                c.V0 = (uint)(c.V0 - c.A0);
+                c.V0 = c.V0 - c.A0;
                 pm.WriteU16(c.A2 + 0x14, (ushort)c.T1);
                 pm.WriteU16(c.A2 + 0x8, (ushort)c.T0);
                 pm.WriteU16(c.A2 + 0x2c, (ushort)c.V0);
                 c.At = 0x80180000U;
-                c.At = (uint)(c.At + c.A1);
+                c.At = c.At + c.A1;
                 // The y values come from four 8-entry halfword tables at 0x80181c44, 0x80181c54,
                 // 0x80181c64 and 0x80181c74, indexed by t and offset by 0xa7.
                 c.V0 = pm.ReadU16(c.At + 0x1c54);
@@ -647,7 +647,7 @@ public static partial class SoTN_rnz1
                 pm.WriteU16(c.A2 + 0xa, (ushort)c.V0);
                 c.V0 = pm.ReadU8(c.A2 + 0x2a);
                 c.At = 0x80180000U;
-                c.At = (uint)(c.At + c.A1);
+                c.At = c.At + c.A1;
                 c.V1 = pm.ReadU16(c.At + 0x1c44);
                 // Each frame takes 0x10 off two corners' colour byte. Starting from the 0x80
                 // written at pickup, eight frames bring it to 0.
@@ -659,19 +659,19 @@ public static partial class SoTN_rnz1
             }
             pm.WriteU16(c.A2 + 0x8, (ushort)c.V0);
             c.V0 = 0x98U;
-            c.V0 = (uint)(c.V0 - c.A0);
+            c.V0 = c.V0 - c.A0;
             pm.WriteU16(c.A2 + 0x14, (ushort)c.V0);
             pm.WriteU16(c.A2 + 0x2c, (ushort)c.T1);
             pm.WriteU16(c.A2 + 0x20, (ushort)c.T0);
             c.At = 0x80180000U;
-            c.At = (uint)(c.At + c.A1);
+            c.At = c.At + c.A1;
             c.V0 = pm.ReadU16(c.At + 0x1c64);
             c.V0 = c.V0 + 0xa7;
             pm.WriteU16(c.A2 + 0x16, (ushort)c.V0);
             pm.WriteU16(c.A2 + 0xa, (ushort)c.V0);
             c.V0 = pm.ReadU8(c.A2 + 0x11);
             c.At = 0x80180000U;
-            c.At = (uint)(c.At + c.A1);
+            c.At = c.At + c.A1;
             c.V1 = pm.ReadU16(c.At + 0x1c74);
             c.V0 = c.V0 - 0x10;
             c.V1 = c.V1 + 0xa7;
@@ -705,18 +705,18 @@ public static partial class SoTN_rnz1
         // The head sprite is shown by setting mode 0. Its x is 0x80 minus the text width, so a
         // width of 0x50 places it at 0x30.
         c.V1 = pm.ReadU32(c.S1 + 0x64);
-        c.V0 = (uint)(c.V1 << 0x1);
-        c.V0 = (uint)(c.V0 + c.V1);
-        c.V0 = (uint)(c.V0 << 0x2);
-        c.V0 = (uint)(c.V0 + c.V1);
-        c.V0 = (uint)(c.V0 << 0x2);
+        c.V0 = c.V1 << 0x1;
+        c.V0 = c.V0 + c.V1;
+        c.V0 = c.V0 << 0x2;
+        c.V0 = c.V0 + c.V1;
+        c.V0 = c.V0 << 0x2;
         c.V1 = 0x80080000U;
         c.V1 = c.V1 + 0x6fec;
-        c.A2 = (uint)(c.V0 + c.V1);
+        c.A2 = c.V0 + c.V1;
         c.V1 = pm.ReadU16(c.S1 + 0x7e);
         c.V0 = 0x80U;
         pm.WriteU16(c.A2 + 0x32, (ushort)0x0);
-        c.V0 = (uint)(c.V0 - c.V1);
+        c.V0 = c.V0 - c.V1;
         pm.WriteU16(c.A2 + 0x8, (ushort)c.V0);
         c.V0 = pm.ReadU16(c.S1 + 0x7c);
         c.V0 = c.V0 + 0x1;
@@ -757,11 +757,11 @@ public static partial class SoTN_rnz1
         c.V1 = pm.ReadU16(c.S1 + 0x82);
         c.S0 = pm.ReadU16(c.S1 + 0x2);
         c.V1 = c.V1 & 0x7;
-        c.V1 = (uint)(c.V1 << 0x1);
+        c.V1 = c.V1 << 0x1;
         c.At = 0x80180000U;
-        c.At = (uint)(c.At + c.V1);
+        c.At = c.At + c.V1;
         c.V0 = pm.ReadU16(c.At + 0x1c84);
-        c.V0 = (uint)(c.S0 + c.V0);
+        c.V0 = c.S0 + c.V0;
         // The quad spans from position -6 to +6 on each axis, a 12x12 square. All colours start at
         // 0x80.
         c.A0 = c.V0 - 0x6;
@@ -772,7 +772,7 @@ public static partial class SoTN_rnz1
         pm.WriteU16(c.A2 + 0x14, (ushort)c.V0);
         c.S0 = pm.ReadU16(c.S1 + 0x6);
         c.At = 0x80180000U;
-        c.At = (uint)(c.At + c.V1);
+        c.At = c.At + c.V1;
         c.V1 = pm.ReadU16(c.At + 0x1c94);
         c.V0 = 0x80U;
         pm.WriteU8(c.A2 + 0x28, (byte)c.V0);
@@ -785,7 +785,7 @@ public static partial class SoTN_rnz1
         pm.WriteU8(c.A2 + 0x5, (byte)c.V0);
         pm.WriteU8(c.A2 + 0x2a, (byte)c.V0);
         pm.WriteU8(c.A2 + 0x1e, (byte)c.V0);
-        c.V1 = (uint)(c.S0 + c.V1);
+        c.V1 = c.S0 + c.V1;
         c.A0 = c.V1 - 0x6;
         c.V1 = c.V1 + 0x6;
         pm.WriteU16(c.A2 + 0x16, (ushort)c.A0);
@@ -816,14 +816,14 @@ public static partial class SoTN_rnz1
         RNZ1_BlinkItem(c, m);
         c.V0 = pm.ReadU32(c.S1 + 0x64);
         c.A3 = 0x2U;
-        c.V1 = (uint)(c.V0 << 0x1);
-        c.V1 = (uint)(c.V1 + c.V0);
-        c.V1 = (uint)(c.V1 << 0x2);
-        c.V1 = (uint)(c.V1 + c.V0);
-        c.V1 = (uint)(c.V1 << 0x2);
+        c.V1 = c.V0 << 0x1;
+        c.V1 = c.V1 + c.V0;
+        c.V1 = c.V1 << 0x2;
+        c.V1 = c.V1 + c.V0;
+        c.V1 = c.V1 << 0x2;
         c.V0 = 0x80080000U;
         c.V0 = c.V0 + 0x6fec;
-        c.A2 = (uint)(c.V1 + c.V0);
+        c.A2 = c.V1 + c.V0;
         // Three links are followed to skip the head and nodes 1-2, which belong to the orb and the
         // banner. Sparkles use only the nodes after them.
         do {
@@ -869,14 +869,14 @@ public static partial class SoTN_rnz1
         L00848: ;
         c.V0 = pm.ReadU32(c.S1 + 0x64);
         c.A3 = 0x2U;
-        c.V1 = (uint)(c.V0 << 0x1);
-        c.V1 = (uint)(c.V1 + c.V0);
-        c.V1 = (uint)(c.V1 << 0x2);
-        c.V1 = (uint)(c.V1 + c.V0);
-        c.V1 = (uint)(c.V1 << 0x2);
+        c.V1 = c.V0 << 0x1;
+        c.V1 = c.V1 + c.V0;
+        c.V1 = c.V1 << 0x2;
+        c.V1 = c.V1 + c.V0;
+        c.V1 = c.V1 << 0x2;
         c.V0 = 0x80080000U;
         c.V0 = c.V0 + 0x6fec;
-        c.A2 = (uint)(c.V1 + c.V0);
+        c.A2 = c.V1 + c.V0;
         // The same three nodes are skipped. Every later node up to the null link is aged if it is
         // not parked.
         do {
@@ -974,9 +974,9 @@ public static partial class SoTN_rnz1
         c.V1 = 0x10000U;
         c.V0 = pm.ReadU32(c.S0 + 0x34);
         c.A0 = pm.ReadU16(c.S0 + 0x30);
-        c.V0 = (uint)(c.V0 | c.V1);
+        c.V0 = c.V0 | c.V1;
         c.V1 = 0x8000000U;
-        c.V0 = (uint)(c.V0 ^ c.V1);
+        c.V0 = c.V0 ^ c.V1;
         if (c.A0 != 0x0U) {
             pm.WriteU32(c.S0 + 0x34, c.V0);
         } else {
@@ -990,27 +990,27 @@ public static partial class SoTN_rnz1
         c.A1 = 0x3U;
         c.RA = 0x801b3c14U;
         Dispatcher.Call(c, m, c.V0);
-        c.V0 = (uint)(c.V0 << 0x10);
+        c.V0 = c.V0 << 0x10;
         c.A0 = (uint)((int)(c.V0) >> 0x10);
         c.V0 = 0xffffffffU;
         if (c.A0 != c.V0) {
-            c.V0 = (uint)(c.A0 << 0x1);
+            c.V0 = c.A0 << 0x1;
         } else {
-            c.V0 = (uint)(c.A0 << 0x1);
+            c.V0 = c.A0 << 0x1;
             pm.WriteU16(c.S0 + 0x2c, (ushort)0x0);
             goto L00ed0;
         }
-        c.V0 = (uint)(c.V0 + c.A0);
-        c.V0 = (uint)(c.V0 << 0x2);
-        c.V0 = (uint)(c.V0 + c.A0);
-        c.V0 = (uint)(c.V0 << 0x2);
+        c.V0 = c.V0 + c.A0;
+        c.V0 = c.V0 << 0x2;
+        c.V0 = c.V0 + c.A0;
+        c.V0 = c.V0 << 0x2;
         c.V1 = 0x80080000U;
         c.V1 = c.V1 + 0x6fec;
-        c.A1 = (uint)(c.V0 + c.V1);
+        c.A1 = c.V0 + c.V1;
         c.V0 = pm.ReadU32(c.S0 + 0x34);
         c.V1 = 0x800000U;
         pm.WriteU32(c.S0 + 0x64, c.A0);
-        c.V0 = (uint)(c.V0 | c.V1);
+        c.V0 = c.V0 | c.V1;
         if (c.A1 == 0x0U) {
             pm.WriteU32(c.S0 + 0x34, c.V0);
         } else {
@@ -1046,14 +1046,14 @@ public static partial class SoTN_rnz1
         c.RA = 0x801b3cd8U;
         SoTN_main.ClearImage(c, m);
         c.V1 = pm.ReadU32(c.S0 + 0x64);
-        c.V0 = (uint)(c.V1 << 0x1);
-        c.V0 = (uint)(c.V0 + c.V1);
-        c.V0 = (uint)(c.V0 << 0x2);
-        c.V0 = (uint)(c.V0 + c.V1);
-        c.V0 = (uint)(c.V0 << 0x2);
+        c.V0 = c.V1 << 0x1;
+        c.V0 = c.V0 + c.V1;
+        c.V0 = c.V0 << 0x2;
+        c.V0 = c.V0 + c.V1;
+        c.V0 = c.V0 << 0x2;
         c.V1 = 0x80080000U;
         c.V1 = c.V1 + 0x6fec;
-        c.A1 = (uint)(c.V0 + c.V1);
+        c.A1 = c.V0 + c.V1;
         if (c.A1 == 0x0U) {
             c.A2 = 0x0U;
         } else {
@@ -1071,15 +1071,15 @@ public static partial class SoTN_rnz1
                     pm.WriteU16(c.A1 + 0x1a, (ushort)c.V0);
                     c.V0 = pm.ReadU16(c.S0 + 0x80);
                     c.V1 = pm.ReadU16(c.S0 + 0x2);
-                    c.V0 = (uint)(c.V0 >> 0x1);
-                    c.V1 = (uint)(c.V1 - c.V0);
+                    c.V0 = c.V0 >> 0x1;
+                    c.V1 = c.V1 - c.V0;
                     pm.WriteU16(c.A1 + 0x8, (ushort)c.V1);
                     c.V0 = pm.ReadU16(c.S0 + 0x82);
                     c.V1 = pm.ReadU16(c.S0 + 0x6);
                     pm.WriteU8(c.A1 + 0xc, (byte)0x0);
                     pm.WriteU8(c.A1 + 0xd, (byte)c.A0);
-                    c.V0 = (uint)(c.V0 >> 0x1);
-                    c.V1 = (uint)(c.V1 - c.V0);
+                    c.V0 = c.V0 >> 0x1;
+                    c.V1 = c.V1 - c.V0;
                     pm.WriteU16(c.A1 + 0xa, (ushort)c.V1);
                     c.V0 = pm.ReadU8(c.S0 + 0x80);
                     pm.WriteU8(c.A1 + 0x18, (byte)c.V0);
@@ -1096,8 +1096,8 @@ public static partial class SoTN_rnz1
                 pm.WriteU8(c.A1 + 0x7, (byte)c.V0);
                 c.V1 = pm.ReadU16(c.S0 + 0x80);
                 c.V0 = pm.ReadU16(c.S0 + 0x2);
-                c.V1 = (uint)(c.V1 >> 0x1);
-                c.V0 = (uint)(c.V0 - c.V1);
+                c.V1 = c.V1 >> 0x1;
+                c.V0 = c.V0 - c.V1;
                 c.V0 = c.V0 - 0x4;
                 pm.WriteU16(c.A1 + 0x20, (ushort)c.V0);
                 pm.WriteU16(c.A1 + 0x8, (ushort)c.V0);
@@ -1115,8 +1115,8 @@ public static partial class SoTN_rnz1
                 pm.WriteU8(c.A1 + 0x1e, (byte)0x0);
                 pm.WriteU8(c.A1 + 0x12, (byte)0x0);
                 pm.WriteU8(c.A1 + 0x6, (byte)0x0);
-                c.V1 = (uint)(c.V1 >> 0x1);
-                c.V0 = (uint)(c.V0 + c.V1);
+                c.V1 = c.V1 >> 0x1;
+                c.V0 = c.V0 + c.V1;
                 c.V0 = c.V0 + 0x4;
                 pm.WriteU16(c.A1 + 0x2c, (ushort)c.V0);
                 pm.WriteU16(c.A1 + 0x14, (ushort)c.V0);
@@ -1128,8 +1128,8 @@ public static partial class SoTN_rnz1
                     pm.WriteU8(c.A1 + 0x1e, (byte)c.A0);
                     pm.WriteU8(c.A1 + 0x12, (byte)c.A0);
                     pm.WriteU8(c.A1 + 0x6, (byte)c.A0);
-                    c.V1 = (uint)(c.V1 >> 0x1);
-                    c.V0 = (uint)(c.V0 - c.V1);
+                    c.V1 = c.V1 >> 0x1;
+                    c.V0 = c.V0 - c.V1;
                     c.V0 = c.V0 - 0x4;
                 } else {
                     c.V1 = pm.ReadU16(c.S0 + 0x82);
@@ -1138,8 +1138,8 @@ public static partial class SoTN_rnz1
                     pm.WriteU8(c.A1 + 0x1d, (byte)c.A0);
                     pm.WriteU8(c.A1 + 0x11, (byte)c.A0);
                     pm.WriteU8(c.A1 + 0x5, (byte)c.A0);
-                    c.V1 = (uint)(c.V1 >> 0x1);
-                    c.V0 = (uint)(c.V0 + c.V1);
+                    c.V1 = c.V1 >> 0x1;
+                    c.V0 = c.V0 + c.V1;
                     c.V0 = c.V0 + 0x4;
                 }
                 pm.WriteU16(c.A1 + 0x2e, (ushort)c.V0);
@@ -1165,7 +1165,7 @@ public static partial class SoTN_rnz1
         L00b78: ;
         c.V0 = pm.ReadU16(c.S0 + 0x80);
         c.V1 = pm.ReadU16(c.S0 + 0x82);
-        c.V0 = (uint)(c.V0 >> 0x1);
+        c.V0 = c.V0 >> 0x1;
         long t8 = (long)(int)c.V0 * (int)c.V1;
         c.LO = (uint)t8;
         c.HI = (uint)((ulong)t8 >> 32);
@@ -1184,7 +1184,7 @@ public static partial class SoTN_rnz1
                 pm.WriteU8(c.S1, (byte)0x0);
                 c.V0 = pm.ReadU16(c.S0 + 0x80);
                 c.V1 = pm.ReadU16(c.S0 + 0x82);
-                c.V0 = (uint)(c.V0 >> 0x1);
+                c.V0 = c.V0 >> 0x1;
                 long t9 = (long)(int)c.V0 * (int)c.V1;
                 c.LO = (uint)t9;
                 c.HI = (uint)((ulong)t9 >> 32);
@@ -1215,13 +1215,13 @@ public static partial class SoTN_rnz1
                 c.V0 = pm.ReadU16(c.S0 + 0x80);
                 c.A0 = c.A0 + 0x1;
                 pm.WriteU16(c.SP + 0x28, (ushort)0x0);
-                c.V0 = (uint)(c.V0 << 0x3);
-                c.S1 = (uint)(c.S2 + c.V0);
+                c.V0 = c.V0 << 0x3;
+                c.S1 = c.S2 + c.V0;
                 continue;
             }
             c.A3 = pm.ReadU16(c.S0 + 0x80);
             c.A2 = c.S1;
-            c.A3 = (uint)(c.A3 >> 0x1);
+            c.A3 = c.A3 >> 0x1;
             c.RA = 0x801b3f24U;
             RNZ1_BlitChar(c, m);
             c.A0 = c.V0;
@@ -1243,13 +1243,13 @@ public static partial class SoTN_rnz1
         c.V1 = pm.ReadU32(c.S0 + 0x64);
         c.V0 = c.V0 + 0x1;
         pm.WriteU16(c.S0 + 0x86, (ushort)c.V0);
-        c.V0 = (uint)(c.V1 << 0x1);
-        c.V0 = (uint)(c.V0 + c.V1);
-        c.V0 = (uint)(c.V0 << 0x2);
-        c.V0 = (uint)(c.V0 + c.V1);
-        c.V0 = (uint)(c.V0 << 0x2);
+        c.V0 = c.V1 << 0x1;
+        c.V0 = c.V0 + c.V1;
+        c.V0 = c.V0 << 0x2;
+        c.V0 = c.V0 + c.V1;
+        c.V0 = c.V0 << 0x2;
         c.At = 0x80080000U;
-        c.At = (uint)(c.At + c.V0);
+        c.At = c.At + c.V0;
         c.A1 = pm.ReadU32(c.At + 0x6fec);
         if (c.A1 == 0x0U) {
             c.A2 = 0x0U;
@@ -1271,7 +1271,7 @@ public static partial class SoTN_rnz1
                     c.V0 = (uint)((int)c.V0 >> 0x3);
                     c.V1 = pm.ReadU16(c.A1 + 0xa);
                     c.A0 = pm.ReadU8(c.A1 + 0x12);
-                    c.V1 = (uint)(c.V1 + c.V0);
+                    c.V1 = c.V1 + c.V0;
                     c.A0 = c.A0 - 0x10;
                     pm.WriteU16(c.A1 + 0x2e, (ushort)c.V1);
                     pm.WriteU16(c.A1 + 0x22, (ushort)c.V1);
@@ -1291,7 +1291,7 @@ public static partial class SoTN_rnz1
                     c.V0 = (uint)((int)c.V0 >> 0x3);
                     c.V1 = pm.ReadU16(c.A1 + 0x22);
                     c.A0 = pm.ReadU8(c.A1 + 0x29);
-                    c.V1 = (uint)(c.V1 - c.V0);
+                    c.V1 = c.V1 - c.V0;
                     c.A0 = c.A0 - 0x10;
                     pm.WriteU16(c.A1 + 0x16, (ushort)c.V1);
                     pm.WriteU16(c.A1 + 0xa, (ushort)c.V1);
@@ -1320,13 +1320,13 @@ public static partial class SoTN_rnz1
         goto L00ed0;
         L00cf8: ;
         c.V1 = pm.ReadU32(c.S0 + 0x64);
-        c.V0 = (uint)(c.V1 << 0x1);
-        c.V0 = (uint)(c.V0 + c.V1);
-        c.V0 = (uint)(c.V0 << 0x2);
-        c.V0 = (uint)(c.V0 + c.V1);
-        c.V0 = (uint)(c.V0 << 0x2);
+        c.V0 = c.V1 << 0x1;
+        c.V0 = c.V0 + c.V1;
+        c.V0 = c.V0 << 0x2;
+        c.V0 = c.V0 + c.V1;
+        c.V0 = c.V0 << 0x2;
         c.At = 0x80080000U;
-        c.At = (uint)(c.At + c.V0);
+        c.At = c.At + c.V0;
         pm.WriteU16(c.At + 0x701e, (ushort)0x0);
         c.V0 = pm.ReadU16(c.S0 + 0x86);
         c.V0 = c.V0 + 0x1;

@@ -33,18 +33,18 @@ public static partial class SoTN_rnz1
         c.V1 = ps.ReadU16(c.S1 + 0x2Cu);
         if (c.V1 != 0u)
         {
-            c.S2 = (uint)(c.V0 >> 12);
+            c.S2 = c.V0 >> 12;
         }
         else
         {
-            c.S2 = (uint)(c.V0 >> 12);
+            c.S2 = c.V0 >> 12;
             c.A0 = 0x80180000u;
             c.A0 = c.A0 + 0xB10u;
             c.RA = 0x801A65B8u;
             RNZ1_InitializeEntity(c, m);
             c.V0 = 0x80090000u;
             c.V0 = ps.ReadU16(c.V0 + 0x7408u);
-            c.A0 = (uint)(c.S2 & 0xFFFFu);
+            c.A0 = c.S2 & 0xFFFFu;
             // Stores the halfword at 0x80097408 minus 20 at +0x24. The subtraction wraps in 16
             // bits, so a stored value below 20 ends up near 0xFFFF.
             c.V0 = c.V0 - 20u;
@@ -82,10 +82,10 @@ public static partial class SoTN_rnz1
             // animation step.
             if (c.A0 != c.V0)
             {
-                c.S0 = (uint)(c.S2 & 0xFFFFu);
+                c.S0 = c.S2 & 0xFFFFu;
                 goto L_Animate;
             }
-            c.S0 = (uint)(c.S2 & 0xFFFFu);
+            c.S0 = c.S2 & 0xFFFFu;
             c.A0 = 4u;
             c.V0 = 0x80040000u;
             c.V0 = ps.ReadU32(c.V0 - 0x3848u);
@@ -157,7 +157,7 @@ public static partial class SoTN_rnz1
             ps.WriteU16(c.A0 + 0x32u, (ushort)(c.V0 & 0xFFFFu));
             ps.WriteU16(c.A0 + 0x26u, (ushort)(c.V1 & 0xFFFFu));
         }
-        c.S0 = (uint)(c.S2 & 0xFFFFu);
+        c.S0 = c.S2 & 0xFFFFu;
     L_Animate:
         c.V0 = c.S0 << 2;
         c.At = 0x80180000u;
@@ -222,7 +222,7 @@ public static partial class SoTN_rnz1
             c.A1 = c.S0;
             c.RA = 0x801A67E0u;
             RNZ1_CreateEntityFromCurrentEntity(c, m);
-            c.V0 = (uint)(c.S2 & 0xFFFFu);
+            c.V0 = c.S2 & 0xFFFFu;
             c.At = 0x80180000u;
             c.At = c.At + c.V0;
             c.V0 = ps.ReadU8(c.At + 0xE48u);
@@ -290,7 +290,7 @@ public static partial class SoTN_rnz1
         RNZ1_GetSideToPlayer(c, m);
         c.V0 = c.V0 & 1u;
         c.V1 = ps.ReadU16(c.S1 + 0x6u);
-        c.A0 = (uint)(c.S2 & 0xFFFFu);
+        c.A0 = c.S2 & 0xFFFFu;
         ps.WriteU16(c.S1 + 0x14u, (ushort)(c.V0 & 0xFFFFu));
         c.V0 = 2u;
         if (c.A0 != c.V0)

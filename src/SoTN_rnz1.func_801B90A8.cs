@@ -293,14 +293,14 @@ public static partial class SoTN_rnz1 {
     c.At = 2149056512;
     c.At = c.At + c.V0;
     c.A1 = mem.ReadU16(c.At + 4194);
-    c.V1 = (uint)(c.V1 - c.A0);
+    c.V1 = c.V1 - c.A0;
     if ((int)c.A3 >= 0) {
-      c.V1 = (uint)(c.V1 - c.A1);
+      c.V1 = c.V1 - c.A1;
     } else {
-      c.V1 = (uint)(c.V1 - c.A1);
+      c.V1 = c.V1 - c.A1;
       c.V0 = mem.ReadU16(c.S4 + 10);
       c.V1 = c.V1 + 6;
-      c.V1 = (uint)(c.V1 - c.V0);
+      c.V1 = c.V1 - c.V0;
       c.V1 = c.V1 << 16;
       c.V0 = (uint)((short)mem.ReadU16(c.S0 + 2));
       c.V1 = (uint)(((int)c.V1) >> 16);
@@ -314,7 +314,7 @@ public static partial class SoTN_rnz1 {
     }
     c.V0 = mem.ReadU16(c.S4 + 10);
     c.V0 = c.V0 + 6;
-    c.V0 = (uint)(c.A1 - c.V0);
+    c.V0 = c.A1 - c.V0;
     c.V0 = c.V1 + c.V0;
     c.V0 = c.V0 << 16;
     c.V1 = (uint)((short)mem.ReadU16(c.S0 + 2));
@@ -608,7 +608,7 @@ public static partial class SoTN_rnz1 {
     func_801B066C(c, m);
     c.V0 = mem.ReadU32(c.S4 + 12);
     c.V1 = mem.ReadU32(c.S4 + 124);
-    c.V0 = (uint)(c.V0 - c.V1);
+    c.V0 = c.V0 - c.V1;
     mem.WriteU32(c.S4 + 12, c.V0);
     l2:
     c.V0 = mem.ReadU32(c.S4 + 100);

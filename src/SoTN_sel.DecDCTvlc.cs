@@ -80,10 +80,10 @@ public static partial class SoTN_sel {
             // A mode value below 3 leaves T5 at 0, so every block start is a raw 10-bit value.
             // Three or more starts the six-block cycle at 1 with predicted values.
             if ((int)c.T2 < 0) {
-                c.T4 = (uint)(c.T4 << 10); // sll $t4, $t4, 10
+                c.T4 = c.T4 << 10; // sll $t4, $t4, 10
 
             } else {
-                c.T4 = (uint)(c.T4 << 10); // sll $t4, $t4, 10
+                c.T4 = c.T4 << 10; // sll $t4, $t4, 10
 
                 c.T5 = 0b1; // ori $t5, $zero, 0x1
 
@@ -92,7 +92,7 @@ public static partial class SoTN_sel {
 
             // V0 is a 32-bit window whose next unread bit is bit 31. V1 counts bits consumed from
             // the newest halfword and stays in 0..15.
-            c.V0 = (uint)(c.V0 << 16); // sll $v0, $v0, 16
+            c.V0 = c.V0 << 16; // sll $v0, $v0, 16
 
             c.V0 = c.V0 | c.V1; // or $v0, $v0, $v1
 
@@ -124,7 +124,7 @@ public static partial class SoTN_sel {
                     }
                     c.A1 = c.A1 + 2; // addiu $a1, $a1, 2
 
-                    c.V0 = (uint)(c.V0 << 10); // sll $v0, $v0, 10
+                    c.V0 = c.V0 << 10; // sll $v0, $v0, 10
 
                     c.V1 = c.V1 + 10; // addiu $v1, $v1, 10
 
@@ -181,7 +181,7 @@ public static partial class SoTN_sel {
                     }
                     c.T0 = c.V0 >> 24; // srl $t0, $v0, 24
 
-                    c.T0 = (uint)(c.T0 << 2); // sll $t0, $t0, 2
+                    c.T0 = c.T0 << 2; // sll $t0, $t0, 2
 
                     c.T0 = c.T0 + c.At; // addu $t0, $t0, $at
 
@@ -266,7 +266,7 @@ public static partial class SoTN_sel {
 
                         }
                     }
-                    c.T1 = (uint)(c.T1 << 2); // sll $t1, $t1, 2
+                    c.T1 = c.T1 << 2; // sll $t1, $t1, 2
 
                     c.T1 = c.T1 & 1023u; // andi $t1, $t1, 0x3ff
 
@@ -333,7 +333,7 @@ public static partial class SoTN_sel {
                 // absent.
                 c.T0 = c.V0 >> 19; // srl $t0, $v0, 19
 
-                c.T0 = (uint)(c.T0 << 3); // sll $t0, $t0, 3
+                c.T0 = c.T0 << 3; // sll $t0, $t0, 3
 
                 c.T0 = c.T0 + c.A2; // addu $t0, $t0, $a2
 
@@ -349,7 +349,7 @@ public static partial class SoTN_sel {
 
                     // A zero entry marks a longer code. Eight bits are consumed, then the top 9
                     // bits index 4-byte entries at A3, which carry no extra codes.
-                    c.V0 = (uint)(c.V0 << 8); // sll $v0, $v0, 8
+                    c.V0 = c.V0 << 8; // sll $v0, $v0, 8
 
                     c.V1 = c.V1 + 8; // addiu $v1, $v1, 8
 
@@ -372,7 +372,7 @@ public static partial class SoTN_sel {
                     }
                     c.T0 = c.V0 >> 23; // srl $t0, $v0, 23
 
-                    c.T0 = (uint)(c.T0 << 2); // sll $t0, $t0, 2
+                    c.T0 = c.T0 << 2; // sll $t0, $t0, 2
 
                     c.T0 = c.T0 + c.A3; // addu $t0, $t0, $a3
 
@@ -491,7 +491,7 @@ public static partial class SoTN_sel {
 
                 c.A0 = c.A0 + 2; // addiu $a0, $a0, 2
 
-                c.V0 = (uint)(c.V0 << 16); // sll $v0, $v0, 16
+                c.V0 = c.V0 << 16; // sll $v0, $v0, 16
 
                 c.T0 = (uint)(c.T0 << (int)(c.V1 & 31)); // sllv $t0, $t0, $v1
 

@@ -756,7 +756,7 @@ namespace Recompiled
             c.V0 = 1;
             c.S2 = 0;
             c.A1 = c.A1 & 0xFFFF;
-            c.A1 = (uint)(c.A1 << 5);
+            c.A1 = c.A1 << 5;
             ps.WriteU16(c.SP + 54, (ushort)(c.V0));
             ps.WriteU16(c.SP + 48, (ushort)(c.V1));
             // The target bytes are shifted right by 3 in place, so the caller's buffer is left

@@ -33,16 +33,16 @@ public static partial class SoTN_st0
         {
             // Bit 15 is masked off so kind tests only see 0 to 32767. The flag is read again from
             // +48 by the countdown handlers, which freeze while it is set.
-            c.S1 = (uint)(c.V0 & 32767);
+            c.S1 = c.V0 & 32767;
         }
         else
         {
             // Animation runs only once the step is nonzero. The table has one 4-byte entry per
             // kind, so kind 3 reads the word at table + 12.
-            c.S1 = (uint)(c.V0 & 32767);
-            c.V0 = (uint)(c.S1 << 2);
+            c.S1 = c.V0 & 32767;
+            c.V0 = c.S1 << 2;
             c.At = 2149056512U;
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             c.A0 = mem.ReadU32(c.At + 7448);
             c.A1 = c.S0;
             c.RA = 2149278616U;
@@ -87,7 +87,7 @@ public static partial class SoTN_st0
             mem.WriteU16(c.S0 + 22, (ushort)(c.V1));
             c.V0 = (uint)(2147745792 - 14140);
             c.V0 = mem.ReadU32(c.V0);
-            c.V0 = (uint)(c.V0 & 2);
+            c.V0 = c.V0 & 2;
             if (c.V0 != 0)
             {
                 c.V0 = 1U;
@@ -112,15 +112,15 @@ public static partial class SoTN_st0
         c.V0 = (uint)((c.V1 < 8U) ? 1 : 0);
         if (c.V0 == 0)
         {
-            c.V0 = (uint)(c.V1 << 2);
+            c.V0 = c.V1 << 2;
         }
         else
         {
             // The step times 4 indexes a table of handler addresses, so step 5 reads the entry at
             // table + 20.
-            c.V0 = (uint)(c.V1 << 2);
+            c.V0 = c.V1 << 2;
             c.At = 2149187584U;
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             c.V0 = mem.ReadU32(c.At + 31884);
             // Each known handler address is matched to its label here. An entry that matches none
             // is called through the dispatcher instead.
@@ -230,15 +230,15 @@ public static partial class SoTN_st0
             c.V0 = (uint)((c.V0 < 9U) ? 1 : 0);
             if (c.V0 == 0)
             {
-                c.A0 = (uint)(c.S1 & 65535);
+                c.A0 = c.S1 & 65535;
             }
             else
             {
-                c.A0 = (uint)(c.S1 & 65535);
+                c.A0 = c.S1 & 65535;
                 c.V0 = mem.ReadU32((uint)(2148073472 + 31740));
-                c.V0 = (uint)(c.V0 << 1);
+                c.V0 = c.V0 << 1;
                 c.At = 2149056512U;
-                c.At = (uint)(c.At + c.V0);
+                c.At = c.At + c.V0;
                 c.V0 = mem.ReadU16(c.At + 7388);
                 if (c.S1 != c.V0)
                 {
@@ -248,7 +248,7 @@ public static partial class SoTN_st0
                 {
                     c.S1 = 1U;
                     mem.WriteU16(c.S0 + 48, (ushort)(c.S1));
-                    c.A0 = (uint)(c.S1 & 65535);
+                    c.A0 = c.S1 & 65535;
                 }
             }
             // After the rewrite above, kinds 0 and 2 get the byte at +70 set to 4.
@@ -277,7 +277,7 @@ public static partial class SoTN_st0
             c.RA = 2149278948U;
             Dispatcher.Call(c, m, c.V0);
             c.V0 = mem.ReadU32(c.SP + 16);
-            c.V0 = (uint)(c.V0 & 7);
+            c.V0 = c.V0 & 7;
             if (c.V0 != 0)
             {
                 c.A0 = c.S0;
@@ -320,7 +320,7 @@ public static partial class SoTN_st0
                 c.RA = 2149279072U;
                 Dispatcher.Call(c, m, c.V0);
                 c.V0 = mem.ReadU32(c.SP + 16);
-                c.V0 = (uint)(c.V0 & 5);
+                c.V0 = c.V0 & 5;
                 if (c.V0 != 0)
                 {
                     mem.WriteU32(c.S0 + 12, (uint)(0));
@@ -345,7 +345,7 @@ public static partial class SoTN_st0
             if (c.S1 != 0)
             {
                 c.V0 = mem.ReadU32(c.SP + 16);
-                c.V0 = (uint)(c.V0 & 5);
+                c.V0 = c.V0 & 5;
                 if (c.V0 != 0)
                 {
                     c.V0 = mem.ReadU32(c.S0 + 12);
@@ -363,7 +363,7 @@ public static partial class SoTN_st0
                         mem.WriteU8(c.S0 + 128, (byte)(c.V0));
                         c.V0 = mem.ReadU16(c.S0 + 6);
                         c.V1 = c.V1 + 1;
-                        c.V0 = (uint)(c.V0 + c.A0);
+                        c.V0 = c.V0 + c.A0;
                         mem.WriteU16(c.S0 + 6, (ushort)(c.V0));
                         mem.WriteU16(c.S0 + 44, (ushort)(c.V1));
                         goto L_CheckCollision;
@@ -381,7 +381,7 @@ public static partial class SoTN_st0
             // Kind 0 lands on any hit in bit 0 or 2, whatever the sign of +12, and gets a timer of
             // 96. It uses PrizeDropFall_st0 in place of the fall and collision pair.
             c.V0 = mem.ReadU32(c.SP + 16);
-            c.V0 = (uint)(c.V0 & 5);
+            c.V0 = c.V0 & 5;
             if (c.V0 == 0)
             {
                 c.V0 = 96U;
@@ -394,7 +394,7 @@ public static partial class SoTN_st0
                 mem.WriteU8(c.S0 + 128, (byte)(c.V0));
                 c.V0 = mem.ReadU16(c.S0 + 6);
                 c.V1 = c.V1 + 1;
-                c.V0 = (uint)(c.V0 + c.A0);
+                c.V0 = c.V0 + c.A0;
                 mem.WriteU16(c.S0 + 6, (ushort)(c.V0));
                 mem.WriteU16(c.S0 + 44, (ushort)(c.V1));
                 goto L_801B6B48;
@@ -403,12 +403,12 @@ public static partial class SoTN_st0
             PrizeDropFall_st0(c, m);
             goto L_801B6B48;
         L_801B6664:
-            c.S1 = (uint)(c.S1 & 65535);
+            c.S1 = c.S1 & 65535;
             c.A0 = c.S1;
             c.RA = 2149279344U;
             PrizeDropFall2_st0(c, m);
             c.V0 = mem.ReadU16(c.S0 + 48);
-            c.V0 = (uint)(c.V0 & 32768);
+            c.V0 = c.V0 & 32768;
             if (c.V0 != 0)
             {
                 goto L_801B6B48;
@@ -416,7 +416,7 @@ public static partial class SoTN_st0
             c.V0 = mem.ReadU8(c.S0 + 128);
             c.V0 = c.V0 - 1;
             mem.WriteU8(c.S0 + 128, (byte)(c.V0));
-            c.V0 = (uint)(c.V0 & 255);
+            c.V0 = c.V0 & 255;
             if (c.V0 != 0)
             {
                 goto L_801B6B48;
@@ -443,13 +443,13 @@ public static partial class SoTN_st0
             c.V1 = c.V0 + 255;
             c.V0 = c.V1;
             mem.WriteU8(c.S0 + 128, (byte)(c.V0));
-            c.V0 = (uint)(c.V0 & 255);
+            c.V0 = c.V0 & 255;
             if (c.V0 == 0)
             {
-                c.V0 = (uint)(c.V1 & 2);
+                c.V0 = c.V1 & 2;
                 goto L_DestroyPrize;
             }
-            c.V0 = (uint)(c.V1 & 2);
+            c.V0 = c.V1 & 2;
             if (c.V0 == 0)
             {
                 goto L_801B6B48;
@@ -457,7 +457,7 @@ public static partial class SoTN_st0
             mem.WriteU16(c.S0 + 86, (ushort)(0));
             goto L_801B6B48;
         L_801B66FC:
-            c.A0 = (uint)(c.S1 & 65535);
+            c.A0 = c.S1 & 65535;
             c.V0 = (uint)((c.A0 < 2U) ? 1 : 0);
             if (c.V0 == 0)
             {
@@ -539,9 +539,9 @@ public static partial class SoTN_st0
                 {
                     mem.WriteU16(c.S0 + 86, (ushort)(0));
                     c.V0 = mem.ReadU32((uint)(2148073472 + 31740));
-                    c.V0 = (uint)(c.V0 << 1);
+                    c.V0 = c.V0 << 1;
                     c.At = 2149056512U;
-                    c.At = (uint)(c.At + c.V0);
+                    c.At = c.At + c.V0;
                     c.V0 = mem.ReadU16(c.At + 7388);
                     if (c.S1 != c.V0)
                     {
@@ -559,32 +559,32 @@ public static partial class SoTN_st0
                 c.A1 = 1U;
                 c.RA = 2149279748U;
                 Dispatcher.Call(c, m, c.V0);
-                c.V0 = (uint)(c.V0 << 16);
+                c.V0 = c.V0 << 16;
                 c.A0 = (uint)((int)c.V0 >> 16);
                 c.V0 = uint.MaxValue;
                 if (c.A0 == c.V0)
                 {
-                    c.V0 = (uint)(c.A0 << 1);
+                    c.V0 = c.A0 << 1;
                     goto L_801B6B48;
                 }
                 // Computes index * 52 with shifts and adds, as ((i*2 + i)*4 + i)*4; index 3 gives
                 // 156 bytes past the fixed base. The same pattern recurs wherever the index is
                 // read back from +100.
-                c.V0 = (uint)(c.A0 << 1);
-                c.V0 = (uint)(c.V0 + c.A0);
-                c.V0 = (uint)(c.V0 << 2);
-                c.V0 = (uint)(c.V0 + c.A0);
-                c.V0 = (uint)(c.V0 << 2);
+                c.V0 = c.A0 << 1;
+                c.V0 = c.V0 + c.A0;
+                c.V0 = c.V0 << 2;
+                c.V0 = c.V0 + c.A0;
+                c.V0 = c.V0 << 2;
                 c.V1 = 2148007936U;
                 c.V1 = c.V1 + 28652;
-                c.A1 = (uint)(c.V0 + c.V1);
+                c.A1 = c.V0 + c.V1;
                 // +100 keeps the index for later calls, and bit 23 (8388608) of the word at +52 is
                 // set while the quad is held. The grow step clears it when the quad is handed
                 // back.
                 c.V0 = mem.ReadU32(c.S0 + 52);
                 c.V1 = 8388608U;
                 mem.WriteU32(c.S0 + 100, c.A0);
-                c.V0 = (uint)(c.V0 | c.V1);
+                c.V0 = c.V0 | c.V1;
                 mem.WriteU32(c.S0 + 52, c.V0);
                 c.V0 = 26U;
                 mem.WriteU16(c.A1 + 26, (ushort)(c.V0));
@@ -639,7 +639,7 @@ public static partial class SoTN_st0
             c.RA = 2149280008U;
             Dispatcher.Call(c, m, c.V0);
             c.V0 = mem.ReadU32(c.SP + 16);
-            c.V0 = (uint)(c.V0 & 5);
+            c.V0 = c.V0 & 5;
             if (c.V0 != 0)
             {
                 c.V0 = mem.ReadU32(c.S0 + 12);
@@ -651,7 +651,7 @@ public static partial class SoTN_st0
                     mem.WriteU32(c.S0 + 12, (uint)(0));
                     c.A0 = mem.ReadU16(c.SP + 40);
                     c.V1 = c.V1 + 1;
-                    c.V0 = (uint)(c.V0 + c.A0);
+                    c.V0 = c.V0 + c.A0;
                     mem.WriteU16(c.S0 + 6, (ushort)(c.V0));
                     mem.WriteU16(c.S0 + 46, (ushort)(c.V1));
                     goto L_SparkleCollision;
@@ -683,13 +683,13 @@ public static partial class SoTN_st0
             c.V1 = mem.ReadU32(c.S0 + 100);
             c.A0 = 2148007936U;
             c.A0 = c.A0 + 28652;
-            c.V0 = (uint)(c.V1 << 1);
-            c.V0 = (uint)(c.V0 + c.V1);
-            c.V0 = (uint)(c.V0 << 2);
-            c.V0 = (uint)(c.V0 + c.V1);
-            c.V0 = (uint)(c.V0 << 2);
+            c.V0 = c.V1 << 1;
+            c.V0 = c.V0 + c.V1;
+            c.V0 = c.V0 << 2;
+            c.V0 = c.V0 + c.V1;
+            c.V0 = c.V0 << 2;
             c.V1 = mem.ReadU16(c.S0 + 2);
-            c.A1 = (uint)(c.V0 + c.A0);
+            c.A1 = c.V0 + c.A0;
             c.V1 = c.V1 - 1;
             mem.WriteU16(c.A1 + 32, (ushort)(c.V1));
             mem.WriteU16(c.A1 + 8, (ushort)(c.V1));
@@ -718,17 +718,17 @@ public static partial class SoTN_st0
             PrizeDropFall2_st0(c, m);
             c.V1 = mem.ReadU32(c.S0 + 100);
             c.A0 = mem.ReadU16(c.S0 + 138);
-            c.V0 = (uint)(c.V1 << 1);
-            c.V0 = (uint)(c.V0 + c.V1);
-            c.V0 = (uint)(c.V0 << 2);
-            c.V0 = (uint)(c.V0 + c.V1);
-            c.V0 = (uint)(c.V0 << 2);
+            c.V0 = c.V1 << 1;
+            c.V0 = c.V0 + c.V1;
+            c.V0 = c.V0 << 2;
+            c.V0 = c.V0 + c.V1;
+            c.V0 = c.V0 << 2;
             c.V1 = 2148007936U;
             c.V1 = c.V1 + 28652;
-            c.A1 = (uint)(c.V0 + c.V1);
+            c.A1 = c.V0 + c.V1;
             c.A0 = c.A0 + 1;
             c.V1 = c.A0;
-            c.V0 = (uint)(c.A0 << 16);
+            c.V0 = c.A0 << 16;
             c.V0 = (uint)((int)c.V0 >> 16);
             c.V0 = (uint)(((int)c.V0 < 17) ? 1 : 0);
             if (c.V0 == 0)
@@ -743,7 +743,7 @@ public static partial class SoTN_st0
                 goto L_SparkleUpdateQuad;
             }
             c.V1 = 32U;
-            c.A2 = (uint)(c.V1 - c.A0);
+            c.A2 = c.V1 - c.A0;
             c.V0 = mem.ReadU8(c.A1 + 40);
             c.V1 = mem.ReadU8(c.A1 + 41);
             c.A0 = mem.ReadU8(c.A1 + 42);
@@ -764,19 +764,19 @@ public static partial class SoTN_st0
             mem.WriteU8(c.A1 + 6, (byte)(c.A0));
         L_SparkleUpdateQuad:
             c.V0 = mem.ReadU16(c.S0 + 2);
-            c.V0 = (uint)(c.V0 - c.A2);
+            c.V0 = c.V0 - c.A2;
             mem.WriteU16(c.A1 + 32, (ushort)(c.V0));
             mem.WriteU16(c.A1 + 8, (ushort)(c.V0));
             c.V0 = mem.ReadU16(c.S0 + 2);
-            c.V0 = (uint)(c.A2 + c.V0);
+            c.V0 = c.A2 + c.V0;
             mem.WriteU16(c.A1 + 44, (ushort)(c.V0));
             mem.WriteU16(c.A1 + 20, (ushort)(c.V0));
             c.V0 = mem.ReadU16(c.S0 + 6);
-            c.V0 = (uint)(c.V0 - c.A2);
+            c.V0 = c.V0 - c.A2;
             mem.WriteU16(c.A1 + 22, (ushort)(c.V0));
             mem.WriteU16(c.A1 + 10, (ushort)(c.V0));
             c.V0 = mem.ReadU16(c.S0 + 6);
-            c.V0 = (uint)(c.A2 + c.V0);
+            c.V0 = c.A2 + c.V0;
             mem.WriteU16(c.A1 + 46, (ushort)(c.V0));
             mem.WriteU16(c.A1 + 34, (ushort)(c.V0));
             // At count 32 the quad index from +100 is passed to the global function and bit 23 of
@@ -792,14 +792,14 @@ public static partial class SoTN_st0
                 c.RA = 2149280544U;
                 Dispatcher.Call(c, m, c.V0);
                 c.A0 = 4286513152U;
-                c.A0 = (uint)(c.A0 | 65535);
+                c.A0 = c.A0 | 65535;
                 c.V1 = mem.ReadU32(c.S0 + 52);
                 c.V0 = 208U;
                 mem.WriteU8(c.S0 + 128, (byte)(c.V0));
                 c.V0 = 3U;
                 mem.WriteU16(c.S0 + 44, (ushort)(c.V0));
                 mem.WriteU16(c.S0 + 46, (ushort)(0));
-                c.V1 = (uint)(c.V1 & c.A0);
+                c.V1 = c.V1 & c.A0;
                 mem.WriteU32(c.S0 + 52, c.V1);
             }
         }
@@ -828,7 +828,7 @@ public static partial class SoTN_st0
         c.RA = 2149281264U;
         Dispatcher.Call(c, m, c.V0);
         c.V0 = mem.ReadU32(c.SP + 16);
-        c.V0 = (uint)(c.V0 & 7);
+        c.V0 = c.V0 & 7;
         if (c.V0 != 0)
         {
             c.S1 = 0U;
@@ -837,12 +837,12 @@ public static partial class SoTN_st0
         c.S1 = 0U;
         c.S5 = 2149318656U;
         c.S5 = c.S5 + 9604;
-        c.V0 = (uint)(c.S1 << 16);
+        c.V0 = c.S1 << 16;
         while (true)
         {
             Interrupts.Poll(c, m);
             c.V0 = (uint)((int)c.V0 >> 15);
-            c.V0 = (uint)(c.V0 + c.S5);
+            c.V0 = c.V0 + c.S5;
             c.V0 = mem.ReadU16(c.V0);
             if (c.V0 == 0)
             {
@@ -851,18 +851,18 @@ public static partial class SoTN_st0
             }
             c.V0 = c.S1 + 1;
             c.S1 = c.V0;
-            c.V0 = (uint)(c.V0 << 16);
+            c.V0 = c.V0 << 16;
             c.V0 = (uint)((int)c.V0 >> 16);
             c.V0 = (uint)(((int)c.V0 < 32) ? 1 : 0);
             if (c.V0 == 0)
             {
                 break;
             }
-            c.V0 = (uint)(c.S1 << 16);
+            c.V0 = c.S1 << 16;
         }
-        c.V0 = (uint)(c.S1 << 16);
+        c.V0 = c.S1 << 16;
     L_SlotSearchDone:
-        c.V0 = (uint)(c.S1 << 16);
+        c.V0 = c.S1 << 16;
         c.S4 = (uint)((int)c.V0 >> 16);
         // With no free slot (index reaches 32), or no quad (-1), the item is destroyed instead.
         c.V0 = (uint)(((int)c.S4 < 32) ? 1 : 0);
@@ -878,7 +878,7 @@ public static partial class SoTN_st0
             c.A1 = 1U;
             c.RA = 2149281384U;
             Dispatcher.Call(c, m, c.V0);
-            c.V0 = (uint)(c.V0 << 16);
+            c.V0 = c.V0 << 16;
             c.S3 = (uint)((int)c.V0 >> 16);
             c.V0 = uint.MaxValue;
             if (c.S3 != c.V0)
@@ -896,41 +896,41 @@ public static partial class SoTN_st0
         c.V0 = mem.ReadU32(c.S0 + 52);
         // Writing 480 marks the slot as taken. The same slot index later picks the icon area.
         mem.WriteU32(c.S0 + 100, c.S3);
-        c.V0 = (uint)(c.V0 | c.V1);
+        c.V0 = c.V0 | c.V1;
         mem.WriteU32(c.S0 + 52, c.V0);
-        c.V0 = (uint)(c.S4 << 1);
-        c.V0 = (uint)(c.V0 + c.S5);
+        c.V0 = c.S4 << 1;
+        c.V0 = c.V0 + c.S5;
         c.V1 = 480U;
         mem.WriteU16(c.V0, (ushort)(c.V1));
         // Ids below 169 read the icon pair from +44/+46 of a 52-byte entry. Ids from 169 on read
         // +24/+26 of a 32-byte entry in a second table at id - 169, so id 170 reads entry 1, 32
         // bytes in.
-        c.V1 = (uint)(c.S2 & 65535);
+        c.V1 = c.S2 & 65535;
         c.V0 = (uint)((c.V1 < 169U) ? 1 : 0);
         if (c.V0 == 0)
         {
-            c.V0 = (uint)(c.V1 << 1);
+            c.V0 = c.V1 << 1;
         }
         else
         {
-            c.V0 = (uint)(c.V1 << 1);
-            c.V0 = (uint)(c.V0 + c.V1);
-            c.V0 = (uint)(c.V0 << 2);
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V1 << 1;
+            c.V0 = c.V0 + c.V1;
+            c.V0 = c.V0 << 2;
+            c.V0 = c.V0 + c.V1;
             c.V1 = (uint)(2147745792 - 14288);
             c.V1 = mem.ReadU32(c.V1);
-            c.V0 = (uint)(c.V0 << 2);
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V0 << 2;
+            c.V0 = c.V0 + c.V1;
             c.A0 = mem.ReadU16(c.V0 + 44);
             c.A1 = mem.ReadU16(c.V0 + 46);
             goto L_ItemLoadIcon;
         }
         c.S2 = c.S2 - 169;
-        c.V0 = (uint)(c.S2 & 65535);
+        c.V0 = c.S2 & 65535;
         c.V1 = (uint)(2147745792 - 14284);
         c.V1 = mem.ReadU32(c.V1);
-        c.V0 = (uint)(c.V0 << 5);
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 << 5;
+        c.V0 = c.V0 + c.V1;
         c.A0 = mem.ReadU16(c.V0 + 24);
         c.A1 = mem.ReadU16(c.V0 + 26);
     L_ItemLoadIcon:
@@ -939,25 +939,25 @@ public static partial class SoTN_st0
         c.A2 = c.S4;
         c.RA = 2149281564U;
         Dispatcher.Call(c, m, c.V0);
-        c.V0 = (uint)(c.S3 << 1);
-        c.V0 = (uint)(c.V0 + c.S3);
-        c.V0 = (uint)(c.V0 << 2);
-        c.V0 = (uint)(c.V0 + c.S3);
-        c.V0 = (uint)(c.V0 << 2);
+        c.V0 = c.S3 << 1;
+        c.V0 = c.V0 + c.S3;
+        c.V0 = c.V0 << 2;
+        c.V0 = c.V0 + c.S3;
+        c.V0 = c.V0 << 2;
         c.V1 = 2148007936U;
         c.V1 = c.V1 + 28652;
-        c.A3 = (uint)(c.V0 + c.V1);
+        c.A3 = c.V0 + c.V1;
         c.V1 = c.S1;
         // Each slot owns a 16-by-16 cell, with u = (slot & 7) * 16 and v = 128 + (slot & 24) * 2.
         // The quad is inset to u+1..u+15 and v+1..v+15, so slot 10 gives u 33..47 and v 145..159.
-        c.A0 = (uint)(c.V1 & 7);
-        c.A0 = (uint)(c.A0 << 4);
-        c.A1 = (uint)(c.A0 | 1);
-        c.A0 = (uint)(c.A0 | 15);
-        c.V1 = (uint)(c.V1 & 24);
-        c.V1 = (uint)(c.V1 << 1);
-        c.A2 = (uint)(c.V1 | 129);
-        c.V1 = (uint)(c.V1 | 143);
+        c.A0 = c.V1 & 7;
+        c.A0 = c.A0 << 4;
+        c.A1 = c.A0 | 1;
+        c.A0 = c.A0 | 15;
+        c.V1 = c.V1 & 24;
+        c.V1 = c.V1 << 1;
+        c.A2 = c.V1 | 129;
+        c.V1 = c.V1 | 143;
         c.V0 = 26U;
         mem.WriteU16(c.A3 + 26, (ushort)(c.V0));
         // +14 = 464 + slot, a different value for each slot. +124 = 128 starts the flash counter
@@ -998,7 +998,7 @@ public static partial class SoTN_st0
             c.RA = 2149281756U;
             Dispatcher.Call(c, m, c.V0);
             c.V0 = mem.ReadU32(c.SP + 16);
-            c.V0 = (uint)(c.V0 & 5);
+            c.V0 = c.V0 & 5;
             if (c.V0 != 0)
             {
                 mem.WriteU32(c.S0 + 12, (uint)(0));
@@ -1016,7 +1016,7 @@ public static partial class SoTN_st0
         c.RA = 2149281824U;
         Dispatcher.Call(c, m, c.V0);
         c.V0 = mem.ReadU32(c.SP + 16);
-        c.V0 = (uint)(c.V0 & 5);
+        c.V0 = c.V0 & 5;
         if (c.V0 != 0)
         {
             c.V0 = mem.ReadU32(c.S0 + 12);
@@ -1034,7 +1034,7 @@ public static partial class SoTN_st0
                 mem.WriteU8(c.S0 + 128, (byte)(c.V0));
                 c.V0 = mem.ReadU16(c.S0 + 6);
                 c.V1 = c.V1 + 1;
-                c.V0 = (uint)(c.V0 + c.A0);
+                c.V0 = c.V0 + c.A0;
                 mem.WriteU16(c.S0 + 6, (ushort)(c.V0));
                 mem.WriteU16(c.S0 + 44, (ushort)(c.V1));
                 goto L_ItemCheckCollision;
@@ -1054,7 +1054,7 @@ public static partial class SoTN_st0
         c.RA = 2149281944U;
         PrizeDropFall2_st0(c, m);
         c.V0 = mem.ReadU16(c.S0 + 48);
-        c.V0 = (uint)(c.V0 & 32768);
+        c.V0 = c.V0 & 32768;
         if (c.V0 != 0)
         {
             goto L_ItemUpdateQuad;
@@ -1062,7 +1062,7 @@ public static partial class SoTN_st0
         c.V0 = mem.ReadU8(c.S0 + 128);
         c.V0 = c.V0 - 1;
         mem.WriteU8(c.S0 + 128, (byte)(c.V0));
-        c.V0 = (uint)(c.V0 & 255);
+        c.V0 = c.V0 & 255;
         if (c.V0 != 0)
         {
             c.V1 = 80U;
@@ -1084,21 +1084,21 @@ public static partial class SoTN_st0
         c.A0 = c.V0 + 255;
         c.V0 = c.A0;
         mem.WriteU8(c.S0 + 128, (byte)(c.V0));
-        c.V0 = (uint)(c.V0 & 255);
+        c.V0 = c.V0 & 255;
         if (c.V0 == 0)
         {
             goto L_ItemDestroy;
         }
         c.V1 = mem.ReadU32(c.S0 + 100);
-        c.V0 = (uint)(c.V1 << 1);
-        c.V0 = (uint)(c.V0 + c.V1);
-        c.V0 = (uint)(c.V0 << 2);
-        c.V0 = (uint)(c.V0 + c.V1);
-        c.V0 = (uint)(c.V0 << 2);
+        c.V0 = c.V1 << 1;
+        c.V0 = c.V0 + c.V1;
+        c.V0 = c.V0 << 2;
+        c.V0 = c.V0 + c.V1;
+        c.V0 = c.V0 << 2;
         c.V1 = 2148007936U;
         c.V1 = c.V1 + 28652;
-        c.A3 = (uint)(c.V0 + c.V1);
-        c.V0 = (uint)(c.A0 & 2);
+        c.A3 = c.V0 + c.V1;
+        c.V0 = c.A0 & 2;
         if (c.V0 == 0)
         {
             c.V0 = 8U;
@@ -1133,32 +1133,32 @@ public static partial class SoTN_st0
         // Ids below 169 are passed unchanged with category 0, and others as id - 169 with category
         // 2. The entry's first word is read into S1 before the call so it is kept across it, then
         // passed with 1 to the fixed-address routine.
-        c.A0 = (uint)(c.S2 & 65535);
+        c.A0 = c.S2 & 65535;
         c.V0 = (uint)((c.A0 < 169U) ? 1 : 0);
         if (c.V0 == 0)
         {
-            c.V0 = (uint)(c.A0 << 1);
+            c.V0 = c.A0 << 1;
         }
         else
         {
-            c.V0 = (uint)(c.A0 << 1);
+            c.V0 = c.A0 << 1;
             c.A1 = 0U;
-            c.V0 = (uint)(c.V0 + c.A0);
-            c.V0 = (uint)(c.V0 << 2);
-            c.V0 = (uint)(c.V0 + c.A0);
+            c.V0 = c.V0 + c.A0;
+            c.V0 = c.V0 << 2;
+            c.V0 = c.V0 + c.A0;
             c.V1 = (uint)(2147745792 - 14288);
             c.V1 = mem.ReadU32(c.V1);
-            c.V0 = (uint)(c.V0 << 2);
+            c.V0 = c.V0 << 2;
             goto L_ItemCollect;
         }
         c.S2 = c.S2 - 169;
-        c.A0 = (uint)(c.S2 & 65535);
+        c.A0 = c.S2 & 65535;
         c.A1 = 2U;
         c.V1 = (uint)(2147745792 - 14284);
         c.V1 = mem.ReadU32(c.V1);
-        c.V0 = (uint)(c.A0 << 5);
+        c.V0 = c.A0 << 5;
     L_ItemCollect:
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 + c.V1;
         c.V1 = (uint)(2147745792 - 14260);
         c.V1 = mem.ReadU32(c.V1);
         c.S1 = mem.ReadU32(c.V0);
@@ -1181,13 +1181,13 @@ public static partial class SoTN_st0
             c.V1 = mem.ReadU32(c.S0 + 100);
             c.A0 = 2148007936U;
             c.A0 = c.A0 + 28652;
-            c.V0 = (uint)(c.V1 << 1);
-            c.V0 = (uint)(c.V0 + c.V1);
-            c.V0 = (uint)(c.V0 << 2);
-            c.V0 = (uint)(c.V0 + c.V1);
-            c.V0 = (uint)(c.V0 << 2);
+            c.V0 = c.V1 << 1;
+            c.V0 = c.V0 + c.V1;
+            c.V0 = c.V0 << 2;
+            c.V0 = c.V0 + c.V1;
+            c.V0 = c.V0 << 2;
             c.V1 = mem.ReadU16(c.S0 + 2);
-            c.A3 = (uint)(c.V0 + c.A0);
+            c.A3 = c.V0 + c.A0;
             c.V0 = c.V1 - 7;
             c.V1 = c.V1 + 7;
             mem.WriteU16(c.A3 + 32, (ushort)(c.V0));
@@ -1213,9 +1213,9 @@ public static partial class SoTN_st0
             {
                 c.V1 = 65535U;
                 c.V0 = mem.ReadU16(c.S0 + 124);
-                c.V0 = (uint)(c.V0 + c.V1);
+                c.V0 = c.V0 + c.V1;
                 mem.WriteU16(c.S0 + 124, (ushort)(c.V0));
-                c.V0 = (uint)(c.V0 & 2);
+                c.V0 = c.V0 & 2;
                 if (c.V0 != 0)
                 {
                     c.V0 = 255U;

@@ -51,10 +51,10 @@ public static partial class SoTN_st0
             // Interrupts are polled on every iteration so these long loops don't hold off
             // interrupt handling.
             ZalriVel.Runtime.Interrupts.Poll(c, m);
-            c.V0 = (uint)(c.S3 << 1);
+            c.V0 = c.S3 << 1;
             // The row start is recomputed from S3, so each row continues directly after the
             // previous one.
-            c.S1 = (uint)(c.V0 + c.S4);
+            c.S1 = c.V0 + c.S4;
             while (true) {
                 ZalriVel.Runtime.Interrupts.Poll(c, m);
                 c.A0 = (uint)((int)(0u | c.S0));
@@ -91,8 +91,8 @@ public static partial class SoTN_st0
         c.S0 = (uint)((int)(0u | c.Zero));
         while (true) {
             ZalriVel.Runtime.Interrupts.Poll(c, m);
-            c.V0 = (uint)(c.S3 << 1);
-            c.S1 = (uint)(c.V0 + c.S4);
+            c.V0 = c.S3 << 1;
+            c.S1 = c.V0 + c.S4;
             while (true) {
                 ZalriVel.Runtime.Interrupts.Poll(c, m);
                 c.A0 = (uint)((int)(0u | c.S0));
@@ -124,8 +124,8 @@ public static partial class SoTN_st0
         c.S0 = 0u + 0x100u;
         while (true) {
             ZalriVel.Runtime.Interrupts.Poll(c, m);
-            c.V0 = (uint)(c.S3 << 1);
-            c.S1 = (uint)(c.V0 + c.S4);
+            c.V0 = c.S3 << 1;
+            c.S1 = c.V0 + c.S4;
             while (true) {
                 ZalriVel.Runtime.Interrupts.Poll(c, m);
                 c.A0 = (uint)((int)(0u | c.S0));

@@ -161,7 +161,7 @@ namespace Recompiled
                     c.V1 = (uint)((int)c.V1 >> 16);
                     // This computes index*188 as ((i*3)<<4 - i)<<2. For example, part 2 sits at
                     // S2+0x178.
-                    c.V0 = (uint)(c.V1 << 1);
+                    c.V0 = c.V1 << 1;
                     c.V0 = (c.V0 + c.V1);
                     c.V0 = (c.V0 << 4);
                     c.V0 = (c.V0 - c.V1);
@@ -1069,9 +1069,9 @@ namespace Recompiled
             goto L_reset_loop_check;
         L_reset_loop_body:
             ZalriVel.Runtime.Interrupts.Poll(c, m);
-            c.V1 = (uint)(c.V1 << 16);
+            c.V1 = c.V1 << 16;
             c.V1 = (uint)((int)c.V1 >> 16);
-            c.V0 = (uint)(c.V1 << 1);
+            c.V0 = c.V1 << 1;
             c.V0 = (c.V0 + c.V1);
             c.V0 = (c.V0 << 4);
             c.V0 = (c.V0 - c.V1);

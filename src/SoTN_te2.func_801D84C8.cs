@@ -28,19 +28,19 @@ namespace Recompiled {
                 c.A0 = 24;
             } else {
                 c.A0 = 24;
-                c.V0 = (uint)(c.V1 << 16);
+                c.V0 = c.V1 << 16;
                 do {
                     Interrupts.Poll(c, m);
                     c.V0 = (uint)((int)c.V0 >> 16);
                     // Builds index * 188, the byte stride between entities: ((i*2 + i)*16 - i)*4.
                     // Index 3 gives offset 564. The index is sign-extended, so a negative index
                     // lands before S1.
-                    c.V1 = (uint)(c.V0 << 1);
-                    c.V1 = (uint)(c.V1 + c.V0);
-                    c.V1 = (uint)(c.V1 << 4);
-                    c.V1 = (uint)(c.V1 - c.V0);
-                    c.V1 = (uint)(c.V1 << 2);
-                    c.S0 = (uint)(c.S1 + c.V1);
+                    c.V1 = c.V0 << 1;
+                    c.V1 = c.V1 + c.V0;
+                    c.V1 = c.V1 << 4;
+                    c.V1 = c.V1 - c.V0;
+                    c.V1 = c.V1 << 2;
+                    c.S0 = c.S1 + c.V1;
                     c.S2 = c.S2 + 2;
                     a.WriteU16(c.S0 + 44, (ushort)(c.A0));
                     a.WriteU16(c.S0 + 46, (ushort)(0));
@@ -50,9 +50,9 @@ namespace Recompiled {
                     if (c.V0 == 0) {
                         break;
                     }
-                    c.V0 = (uint)(c.V1 << 16);
+                    c.V0 = c.V1 << 16;
                 } while (true);
-                c.V0 = (uint)(c.V1 << 16);
+                c.V0 = c.V1 << 16;
             }
             c.A0 = a.ReadU16(c.S1 + 46);
             c.V0 = (uint)(0xFFFE0000);
@@ -62,7 +62,7 @@ namespace Recompiled {
             a.WriteU16(c.S1 + 60, (ushort)(0));
             c.A0 = c.A0 + 1;
             // Sets bit 31 of +52 and keeps all the other bits.
-            c.V0 = (uint)(c.V0 | c.V1);
+            c.V0 = c.V0 | c.V1;
             a.WriteU32(c.S1 + 52, c.V0);
             a.WriteU16(c.S1 + 46, (ushort)(c.A0));
             c.RA = (uint)(0x801D8550);
@@ -75,7 +75,7 @@ namespace Recompiled {
             c.V0 = c.V0 + 12288;
             // Only when the low 3 bits of the global word are zero does a sound play, so one value
             // in eight triggers it.
-            c.V1 = (uint)(c.V1 & 0x00000007);
+            c.V1 = c.V1 & 0x00000007;
             if (c.V1 != 0) {
                 a.WriteU32(c.S1 + 12, c.V0);
             } else {
@@ -83,7 +83,7 @@ namespace Recompiled {
                 c.RA = (uint)(0x801D8574);
                 SoTN_te2.Random_te2(c, m);
                 // Bit 0 of the Random_te2 result chooses between sound 1623 and sound 1619.
-                c.V0 = (uint)(c.V0 & 0x00000001);
+                c.V0 = c.V0 & 0x00000001;
                 if (c.V0 != 0) {
                     c.A0 = (uint)(1623);
                     c.RA = (uint)(0x801D8588);
@@ -115,14 +115,14 @@ namespace Recompiled {
             c.V1 = a.ReadU16(c.S2 + 0);
             while (c.V0 != 0) {
                 Interrupts.Poll(c, m);
-                c.V1 = (uint)(c.V1 << 16);
+                c.V1 = c.V1 << 16;
                 c.V1 = (uint)((int)c.V1 >> 16);
-                c.V0 = (uint)(c.V1 << 1);
-                c.V0 = (uint)(c.V0 + c.V1);
-                c.V0 = (uint)(c.V0 << 4);
-                c.V0 = (uint)(c.V0 - c.V1);
-                c.V0 = (uint)(c.V0 << 2);
-                c.S0 = (uint)(c.S1 + c.V0);
+                c.V0 = c.V1 << 1;
+                c.V0 = c.V0 + c.V1;
+                c.V0 = c.V0 << 4;
+                c.V0 = c.V0 - c.V1;
+                c.V0 = c.V0 << 2;
+                c.S0 = c.S1 + c.V0;
                 c.V0 = a.ReadU16(c.S1 + 20);
                 c.S2 = c.S2 + 2;
                 a.WriteU8(c.S0 + 168, (byte)(0));
@@ -167,11 +167,11 @@ namespace Recompiled {
             c.V1 = a.ReadU16(c.S2 + 44);
             c.V0 = (uint)(c.V1 < 25 ? 1 : 0);
             if (c.V0 == 0) {
-                c.V0 = (uint)(c.V1 << 2);
+                c.V0 = c.V1 << 2;
             } else {
-                c.V0 = (uint)(c.V1 << 2);
+                c.V0 = c.V1 << 2;
                 c.At = (uint)(0x801C0000);
-                c.At = (uint)(c.At + c.V0);
+                c.At = c.At + c.V0;
                 c.V0 = a.ReadU32(c.At + 4992);
                 uint jtgt = (c.V0);
                 // The cases are the table's target addresses. Any target not handled inline goes
@@ -186,12 +186,12 @@ namespace Recompiled {
                         c.V1 = (uint)(8);
                         a.WriteU8(c.S2 + 70, (byte)(c.V1));
                         a.WriteU8(c.S2 + 71, (byte)(c.V1));
-                        c.V0 = (uint)(c.V0 | 0x00000004);
+                        c.V0 = c.V0 | 0x00000004;
                         a.WriteU8(c.S2 + 25, (byte)(c.V0));
                         break;
                     case 0x801D869C:
                         c.V0 = a.ReadU16(c.S2 + 156);
-                        c.S0 = (uint)(c.V0 << 16);
+                        c.S0 = c.V0 << 16;
                         c.S0 = (uint)((int)c.S0 >> 16);
                         c.A0 = c.S0;
                         a.WriteU16(c.S2 + 30, (ushort)(c.V0));
@@ -202,13 +202,13 @@ namespace Recompiled {
                         // The logical shift is harmless because only the low 16 bits are stored. A
                         // sine of -4096 gives 0x00FFFFF0, which is stored as 0xFFF0 (-16). An
                         // angle of 1024 gives 4096 >> 8 = 16.
-                        c.V0 = (uint)(c.V0 >> 8);
+                        c.V0 = c.V0 >> 8;
                         a.WriteU16(c.S2 + 16, (ushort)(c.V0));
                         c.RA = (uint)(0x801D86C8);
                         SoTN_main.rcos(c, m);
                         // Computes -(cos*16) >> 12, which is -cos/256 rounded down. A cosine of
                         // 4096 gives -16.
-                        c.V0 = (uint)(c.V0 << 4);
+                        c.V0 = c.V0 << 4;
                         c.V0 = (uint)(0 - c.V0);
                         c.V1 = a.ReadU8(c.S2 + 140);
                         c.V0 = (uint)((int)c.V0 >> 12);
@@ -258,11 +258,11 @@ namespace Recompiled {
                         c.RA = (uint)(0x801D874C);
                         SoTN_main.rsin(c, m);
                         c.A0 = c.S0;
-                        c.V0 = (uint)(c.V0 >> 8);
+                        c.V0 = c.V0 >> 8;
                         a.WriteU16(c.S2 + 16, (ushort)(c.V0));
                         c.RA = (uint)(0x801D875C);
                         SoTN_main.rcos(c, m);
-                        c.V0 = (uint)(c.V0 << 4);
+                        c.V0 = c.V0 << 4;
                         c.V0 = (uint)(0 - c.V0);
                         c.V1 = a.ReadU16(c.S2 + 20);
                         c.V0 = (uint)((int)c.V0 >> 12);
@@ -278,7 +278,7 @@ namespace Recompiled {
                         a.WriteU32(c.S2 + 8, c.V0);
                         c.V0 = (uint)(0x80040000);
                         c.V0 = a.ReadU32(c.V0 + -14252);
-                        c.V0 = (uint)(c.V0 & 0x0000000F);
+                        c.V0 = c.V0 & 0x0000000F;
                         // Plays sound 1575 only when the low 4 bits of the global word are zero,
                         // which is one value in sixteen.
                         if (c.V0 == 0) {
@@ -317,17 +317,17 @@ namespace Recompiled {
                             c.RA = (uint)(0x801D8800);
                             SoTN_te2.Random_te2(c, m);
                             // Speed ranges from 16 to 47.
-                            c.S1 = (uint)(c.V0 & 0x0000001F);
+                            c.S1 = c.V0 & 0x0000001F;
                             c.S1 = c.S1 + 16;
                             c.RA = (uint)(0x801D880C);
                             SoTN_te2.Random_te2(c, m);
                             // The angle is 2304 + 6*r, truncated to a signed halfword. 2304 is
                             // 9/16 of a turn.
-                            c.S0 = (uint)(c.V0 << 1);
-                            c.S0 = (uint)(c.S0 + c.V0);
-                            c.S0 = (uint)(c.S0 << 1);
+                            c.S0 = c.V0 << 1;
+                            c.S0 = c.S0 + c.V0;
+                            c.S0 = c.S0 << 1;
                             c.S0 = c.S0 + 2304;
-                            c.S0 = (uint)(c.S0 << 16);
+                            c.S0 = c.S0 << 16;
                             c.S0 = (uint)((int)c.S0 >> 16);
                             c.A0 = c.S0;
                             c.RA = (uint)(0x801D882C);
@@ -339,8 +339,8 @@ namespace Recompiled {
                             c.V0 = c.LO;
                             // Adding the sign bit before the arithmetic shift halves toward zero:
                             // -7 gives -3, not -4.
-                            c.V1 = (uint)(c.V0 >> 31);
-                            c.V0 = (uint)(c.V0 + c.V1);
+                            c.V1 = c.V0 >> 31;
+                            c.V0 = c.V0 + c.V1;
                             c.V0 = (uint)((int)c.V0 >> 1);
                             a.WriteU32(c.S2 + 8, c.V0);
                             c.RA = (uint)(0x801D884C);
@@ -354,7 +354,7 @@ namespace Recompiled {
                             a.WriteU32(c.S2 + 12, c.V0);
                             c.RA = (uint)(0x801D885C);
                             SoTN_te2.Random_te2(c, m);
-                            c.V0 = (uint)(c.V0 & 0x0000001F);
+                            c.V0 = c.V0 & 0x0000001F;
                             c.A0 = a.ReadU16(c.S2 + 46);
                             // Lifetime in flying frames ranges from 32 to 63.
                             c.V0 = c.V0 + 32;
@@ -363,7 +363,7 @@ namespace Recompiled {
                             c.V1 = (uint)(0x80000000);
                             a.WriteU16(c.S2 + 60, (ushort)(0));
                             c.A0 = c.A0 + 1;
-                            c.V0 = (uint)(c.V0 | c.V1);
+                            c.V0 = c.V0 | c.V1;
                             a.WriteU32(c.S2 + 52, c.V0);
                             a.WriteU16(c.S2 + 46, (ushort)(c.A0));
                         } else {
@@ -380,13 +380,13 @@ namespace Recompiled {
                                 c.V0 = a.ReadU16(c.S2 + 128);
                                 // Spins by +166 each frame, which is -192 when set by the swing
                                 // step.
-                                c.V1 = (uint)(c.V1 + c.A0);
+                                c.V1 = c.V1 + c.A0;
                                 a.WriteU16(c.S2 + 30, (ushort)(c.V1));
                                 c.V0 = c.V0 - 1;
                                 a.WriteU16(c.S2 + 128, (ushort)(c.V0));
                                 // Only the low 16 bits of the decremented counter are tested.
                                 // Starting from 32-63 it reaches zero after that many frames.
-                                c.V0 = (uint)(c.V0 << 16);
+                                c.V0 = c.V0 << 16;
                                 if (c.V0 == 0) {
                                     // On expiry the entity returns to step 0 with +40 replaced and
                                     // +48 and byte +25 cleared.
@@ -421,7 +421,7 @@ namespace Recompiled {
                         c.A0 = c.A0 + 10940;
                         c.RA = (uint)(0x801D8D48);
                         Dispatcher.Call(c, m, 0x801C61AC);
-                        c.V0 = (uint)(c.V0 & 0x00000001);
+                        c.V0 = c.V0 & 0x00000001;
                         // While bit 0 of the call's result is clear, the entity stays in this
                         // step.
                         if (c.V0 == 0) {
@@ -432,10 +432,10 @@ namespace Recompiled {
                         }
                         c.RA = (uint)(0x801D8D5C);
                         SoTN_te2.TE2_GetSideToPlayer(c, m);
-                        c.V0 = (uint)(c.V0 & 0x00000001);
+                        c.V0 = c.V0 & 0x00000001;
                         c.V1 = a.ReadU16(c.S2 + 44);
                         // +20 becomes the inverse of bit 0 of TE2_GetSideToPlayer's result.
-                        c.V0 = (uint)(c.V0 ^ 0x00000001);
+                        c.V0 = c.V0 ^ 0x00000001;
                         a.WriteU16(c.S2 + 20, (ushort)(c.V0));
                         c.V1 = c.V1 + 1;
                         a.WriteU16(c.S2 + 44, (ushort)(c.V1));
@@ -460,14 +460,14 @@ namespace Recompiled {
                                 c.S1 = c.S4 + 8;
                                 do {
                                     Interrupts.Poll(c, m);
-                                    c.V1 = (uint)(c.V1 << 16);
+                                    c.V1 = c.V1 << 16;
                                     c.V1 = (uint)((int)c.V1 >> 16);
-                                    c.V0 = (uint)(c.V1 << 1);
-                                    c.V0 = (uint)(c.V0 + c.V1);
-                                    c.V0 = (uint)(c.V0 << 4);
-                                    c.V0 = (uint)(c.V0 - c.V1);
-                                    c.V0 = (uint)(c.V0 << 2);
-                                    c.S0 = (uint)(c.S2 + c.V0);
+                                    c.V0 = c.V1 << 1;
+                                    c.V0 = c.V0 + c.V1;
+                                    c.V0 = c.V0 << 4;
+                                    c.V0 = c.V0 - c.V1;
+                                    c.V0 = c.V0 << 2;
+                                    c.S0 = c.S2 + c.V0;
                                     c.A0 = (uint)(50);
                                     c.A1 = c.S0;
                                     c.RA = (uint)(0x801D8DC0);
@@ -475,12 +475,12 @@ namespace Recompiled {
                                     c.V0 = a.ReadU16(c.S1 + -4);
                                     a.WriteU16(c.S0 + 158, (ushort)(c.V0));
                                     c.V1 = (uint)(short)a.ReadU16(c.S1 + -6);
-                                    c.V0 = (uint)(c.V1 << 1);
-                                    c.V0 = (uint)(c.V0 + c.V1);
-                                    c.V0 = (uint)(c.V0 << 4);
-                                    c.V0 = (uint)(c.V0 - c.V1);
-                                    c.V0 = (uint)(c.V0 << 2);
-                                    c.V0 = (uint)(c.S2 + c.V0);
+                                    c.V0 = c.V1 << 1;
+                                    c.V0 = c.V0 + c.V1;
+                                    c.V0 = c.V0 << 4;
+                                    c.V0 = c.V0 - c.V1;
+                                    c.V0 = c.V0 << 2;
+                                    c.V0 = c.S2 + c.V0;
                                     a.WriteU32(c.S0 + 160, c.V0);
                                     c.V0 = a.ReadU16(c.S1 + -2);
                                     c.V0 = c.V0 + 512;
@@ -494,7 +494,7 @@ namespace Recompiled {
                                     a.WriteU32(c.S0 + 96, c.S3);
                                     c.S3 = c.S0;
                                     a.WriteU32(c.S3 + 92, c.S2);
-                                    c.V0 = (uint)(c.V0 + c.V1);
+                                    c.V0 = c.V0 + c.V1;
                                     a.WriteU16(c.S3 + 36, (ushort)(c.V0));
                                     c.V0 = (uint)(short)a.ReadU16(c.S4 + 0);
                                     c.V1 = a.ReadU16(c.S4 + 0);
@@ -592,12 +592,12 @@ namespace Recompiled {
                         // on.
                         c.V1 = (uint)(short)a.ReadU16(c.S1 + 6);
                         c.A1 = c.SP + 16;
-                        c.V0 = (uint)(c.V1 << 1);
-                        c.V0 = (uint)(c.V0 + c.V1);
-                        c.V0 = (uint)(c.V0 << 4);
-                        c.V0 = (uint)(c.V0 - c.V1);
-                        c.V0 = (uint)(c.V0 << 2);
-                        c.S0 = (uint)(c.S2 + c.V0);
+                        c.V0 = c.V1 << 1;
+                        c.V0 = c.V0 + c.V1;
+                        c.V0 = c.V0 << 4;
+                        c.V0 = c.V0 - c.V1;
+                        c.V0 = c.V0 << 2;
+                        c.S0 = c.S2 + c.V0;
                         c.A0 = c.S0;
                         c.RA = (uint)(0x801D8F48);
                         func_801D5F48(c, m);
@@ -609,10 +609,10 @@ namespace Recompiled {
                         }
                         c.V0 = a.ReadU16(c.S0 + 6);
                         c.V1 = a.ReadU16(c.SP + 40);
-                        c.V0 = (uint)(c.V0 + c.V1);
+                        c.V0 = c.V0 + c.V1;
                         a.WriteU16(c.S0 + 6, (ushort)(c.V0));
                         c.V0 = a.ReadU8(c.S2 + 132);
-                        c.V0 = (uint)(c.V0 ^ 0x00000001);
+                        c.V0 = c.V0 ^ 0x00000001;
                         a.WriteU8(c.S2 + 132, (byte)(c.V0));
                         c.RA = (uint)(0x801D8F80);
                         func_801D6124(c, m);
@@ -664,25 +664,25 @@ namespace Recompiled {
             // Entry 1 is handled before entry 0, then fixed slot 18 (3384 = 18*188), all through
             // func_801D5818. Entries 2 and 3 go through TE2_polarPlacePart.
             c.V0 = (uint)(short)a.ReadU16(c.S0 + 2);
-            c.A0 = (uint)(c.V0 << 1);
-            c.A0 = (uint)(c.A0 + c.V0);
-            c.A0 = (uint)(c.A0 << 4);
-            c.A0 = (uint)(c.A0 - c.V0);
+            c.A0 = c.V0 << 1;
+            c.A0 = c.A0 + c.V0;
+            c.A0 = c.A0 << 4;
+            c.A0 = c.A0 - c.V0;
             c.V0 = (uint)(0x80070000);
             c.V0 = a.ReadU32(c.V0 - 15764);
-            c.A0 = (uint)(c.A0 << 2);
-            c.A0 = (uint)(c.A0 + c.V0);
+            c.A0 = c.A0 << 2;
+            c.A0 = c.A0 + c.V0;
             c.RA = (uint)(0x801D893C);
             func_801D5818(c, m);
             c.V0 = (uint)(short)a.ReadU16(c.S0 + 0);
-            c.A0 = (uint)(c.V0 << 1);
-            c.A0 = (uint)(c.A0 + c.V0);
-            c.A0 = (uint)(c.A0 << 4);
-            c.A0 = (uint)(c.A0 - c.V0);
+            c.A0 = c.V0 << 1;
+            c.A0 = c.A0 + c.V0;
+            c.A0 = c.A0 << 4;
+            c.A0 = c.A0 - c.V0;
             c.V0 = (uint)(0x80070000);
             c.V0 = a.ReadU32(c.V0 - 15764);
-            c.A0 = (uint)(c.A0 << 2);
-            c.A0 = (uint)(c.A0 + c.V0);
+            c.A0 = c.A0 << 2;
+            c.A0 = c.A0 + c.V0;
             c.RA = (uint)(0x801D8968);
             func_801D5818(c, m);
             c.A0 = (uint)(0x80070000);
@@ -691,26 +691,26 @@ namespace Recompiled {
             c.RA = (uint)(0x801D8978);
             func_801D5818(c, m);
             c.V0 = (uint)(short)a.ReadU16(c.S0 + 4);
-            c.A0 = (uint)(c.V0 << 1);
-            c.A0 = (uint)(c.A0 + c.V0);
-            c.A0 = (uint)(c.A0 << 4);
-            c.A0 = (uint)(c.A0 - c.V0);
+            c.A0 = c.V0 << 1;
+            c.A0 = c.A0 + c.V0;
+            c.A0 = c.A0 << 4;
+            c.A0 = c.A0 - c.V0;
             c.V0 = (uint)(0x80070000);
             c.V0 = a.ReadU32(c.V0 - 15764);
-            c.A0 = (uint)(c.A0 << 2);
-            c.A0 = (uint)(c.A0 + c.V0);
+            c.A0 = c.A0 << 2;
+            c.A0 = c.A0 + c.V0;
             c.RA = (uint)(0x801D89A4);
             SoTN_te2.TE2_polarPlacePart(c, m);
             c.V0 = (uint)(short)a.ReadU16(c.S0 + 6);
             c.S0 = c.S0 + 8;
-            c.A0 = (uint)(c.V0 << 1);
-            c.A0 = (uint)(c.A0 + c.V0);
-            c.A0 = (uint)(c.A0 << 4);
-            c.A0 = (uint)(c.A0 - c.V0);
+            c.A0 = c.V0 << 1;
+            c.A0 = c.A0 + c.V0;
+            c.A0 = c.A0 << 4;
+            c.A0 = c.A0 - c.V0;
             c.V0 = (uint)(0x80070000);
             c.V0 = a.ReadU32(c.V0 - 15764);
-            c.A0 = (uint)(c.A0 << 2);
-            c.A0 = (uint)(c.A0 + c.V0);
+            c.A0 = c.A0 << 2;
+            c.A0 = c.A0 + c.V0;
             c.RA = (uint)(0x801D89D0);
             SoTN_te2.TE2_polarPlacePart(c, m);
             // From entry 4 onward, a zero ends the list and 255 is skipped but still advances to
@@ -721,7 +721,7 @@ namespace Recompiled {
                 c.S1 = (uint)(255);
             } else {
                 c.S1 = (uint)(255);
-                c.V0 = (uint)(c.V1 << 16);
+                c.V0 = c.V1 << 16;
                 do {
                     Interrupts.Poll(c, m);
                     c.V0 = (uint)((int)c.V0 >> 16);
@@ -729,14 +729,14 @@ namespace Recompiled {
                         c.S0 = c.S0 + 2;
                     } else {
                         c.S0 = c.S0 + 2;
-                        c.A0 = (uint)(c.V0 << 1);
-                        c.A0 = (uint)(c.A0 + c.V0);
-                        c.A0 = (uint)(c.A0 << 4);
-                        c.A0 = (uint)(c.A0 - c.V0);
+                        c.A0 = c.V0 << 1;
+                        c.A0 = c.A0 + c.V0;
+                        c.A0 = c.A0 << 4;
+                        c.A0 = c.A0 - c.V0;
                         c.V0 = (uint)(0x80070000);
                         c.V0 = a.ReadU32(c.V0 - 15764);
-                        c.A0 = (uint)(c.A0 << 2);
-                        c.A0 = (uint)(c.A0 + c.V0);
+                        c.A0 = c.A0 << 2;
+                        c.A0 = c.A0 + c.V0;
                         c.RA = (uint)(0x801D8A14);
                         SoTN_te2.TE2_polarPlacePart(c, m);
                     }
@@ -745,9 +745,9 @@ namespace Recompiled {
                     if (c.V0 == 0) {
                         break;
                     }
-                    c.V0 = (uint)(c.V1 << 16);
+                    c.V0 = c.V1 << 16;
                 } while (true);
-                c.V0 = (uint)(c.V1 << 16);
+                c.V0 = c.V1 << 16;
             }
             c.RA = a.ReadU32(c.SP + 40);
             c.S1 = a.ReadU32(c.SP + 36);

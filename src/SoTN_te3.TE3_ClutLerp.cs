@@ -40,10 +40,10 @@ public static partial class SoTN_te3 {
         mem.WriteU16((c.SP + 54u), (ushort)c.V0);
         c.V0 = (uint)(2147942400u);
         c.V0 -= 14720u;
-        c.S4 = (uint)(c.A1 + c.V0);
+        c.S4 = c.A1 + c.V0;
         c.A2 &= 0xFFFFu;
         c.A2 <<= 5;
-        c.S3 = (uint)(c.A2 + c.V0);
+        c.S3 = c.A2 + c.V0;
         // BLEZ
         // Branch
         if((int)(c.S1) <= ((int)0)) {
@@ -91,7 +91,7 @@ public static partial class SoTN_te3 {
                 while(true) {
                     ZalriVel.Runtime.Interrupts.Poll(c, m);
                     c.A1 = mem.ReadU16(c.T2);
-                    c.V0 = (uint)(c.A1 & 0x1F);
+                    c.V0 = c.A1 & 0x1F;
                     // MULT
                     {
                         long _res = (long)(int)c.V0 * (long)(int)c.T6;
@@ -100,7 +100,7 @@ public static partial class SoTN_te3 {
                     }
                     c.T0 = mem.ReadU16(c.T3);
                     c.A3 = c.LO;
-                    c.V0 = (uint)(c.T0 & 0x1F);
+                    c.V0 = c.T0 & 0x1F;
                     // MULT
                     {
                         long _res = (long)(int)c.V0 * (long)(int)c.T5;
@@ -109,8 +109,8 @@ public static partial class SoTN_te3 {
                     }
                     c.A0 = mem.ReadU16(c.T2);
                     c.T1 = c.LO;
-                    c.V0 = (uint)(c.A0 >> 5);
-                    c.V0 = (uint)(c.V0 & 0x1F);
+                    c.V0 = c.A0 >> 5;
+                    c.V0 = c.V0 & 0x1F;
                     // MULT
                     {
                         long _res = (long)(int)c.V0 * (long)(int)c.T6;
@@ -119,8 +119,8 @@ public static partial class SoTN_te3 {
                     }
                     c.V1 = mem.ReadU16(c.T3);
                     c.A2 = c.LO;
-                    c.V0 = (uint)(c.V1 >> 5);
-                    c.V0 = (uint)(c.V0 & 0x1F);
+                    c.V0 = c.V1 >> 5;
+                    c.V0 = c.V0 & 0x1F;
                     // MULT
                     {
                         long _res = (long)(int)c.V0 * (long)(int)c.T5;
@@ -128,8 +128,8 @@ public static partial class SoTN_te3 {
                         c.HI = (uint)(_res >> 32);
                     }
                     c.V0 = c.LO;
-                    c.A0 = (uint)(c.A0 >> 10);
-                    c.A0 = (uint)(c.A0 & 0x1F);
+                    c.A0 = c.A0 >> 10;
+                    c.A0 = c.A0 & 0x1F;
                     // MULT
                     {
                         long _res = (long)(int)c.A0 * (long)(int)c.T6;
@@ -140,12 +140,12 @@ public static partial class SoTN_te3 {
                     c.T2 += 2u;
                     // Bit 15 is not blended. The result keeps it if either source entry has it
                     // set.
-                    c.A1 = (uint)(c.A1 & 0x8000u);
-                    c.T0 = (uint)(c.T0 & 0x8000u);
-                    c.A1 = (uint)(c.A1 | c.T0);
+                    c.A1 = c.A1 & 0x8000u;
+                    c.T0 = c.T0 & 0x8000u;
+                    c.A1 = c.A1 | c.T0;
                     c.A0 = c.LO;
-                    c.V1 = (uint)(c.V1 >> 10);
-                    c.V1 = (uint)(c.V1 & 0x1F);
+                    c.V1 = c.V1 >> 10;
+                    c.V1 = c.V1 & 0x1F;
                     // MULT
                     {
                         long _res = (long)(int)c.V1 * (long)(int)c.T5;
@@ -157,19 +157,19 @@ public static partial class SoTN_te3 {
                     // Each 5-bit channel is (c1*(4096-t) + c2*t) >> 12. For example, 31 and 0 at
                     // t=1024 give 93248 >> 12 = 22.
                     c.A3 = c.A3 >> 12;
-                    c.A1 = (uint)(c.A1 | c.A3);
+                    c.A1 = c.A1 | c.A3;
                     c.A2 += c.V0;
                     c.A2 = c.A2 >> 12;
                     c.A2 <<= 5;
-                    c.A1 = (uint)(c.A1 | c.A2);
-                    c.V1 = (uint)(c.T4 << 1);
+                    c.A1 = c.A1 | c.A2;
+                    c.V1 = c.T4 << 1;
                     c.T4 += 1u;
-                    c.V1 = (uint)(c.V1 + c.T0);
+                    c.V1 = c.V1 + c.T0;
                     c.V0 = c.LO;
-                    c.A0 = (uint)(c.A0 + c.V0);
+                    c.A0 = c.A0 + c.V0;
                     c.A0 = c.A0 >> 12;
                     c.A0 <<= 10;
-                    c.A1 = (uint)(c.A1 | c.A0);
+                    c.A1 = c.A1 | c.A0;
                     c.V0 = (uint)(((int)c.T4 < (int)16) ? 1 : 0);
                     // The loop exits before storing the 16th entry, so the store after the loop is
                     // needed to complete the palette.
@@ -180,7 +180,7 @@ public static partial class SoTN_te3 {
                 c.A0 = c.SP + 48u;
                 c.V0 = mem.ReadU16(c.S2 + 2u);
                 c.A1 = c.T0;
-                c.V0 = (uint)(c.V0 + c.S0);
+                c.V0 = c.V0 + c.S0;
                 mem.WriteU16((c.SP + 50u), (ushort)c.V0);
                 c.RA = (uint)(0x801C39A4u);
                 Recompiled.SoTN_main.LoadImage(c, m);
@@ -190,7 +190,7 @@ public static partial class SoTN_te3 {
                 // The value returned by GetClut for the row just uploaded is stored at table entry
                 // start+step.
                 Recompiled.SoTN_main.GetClut(c, m);
-                c.V1 = (uint)(c.S5 + c.S0);
+                c.V1 = c.S5 + c.S0;
                 c.S0 += 1u;
                 c.V1 <<= 1;
                 c.At = (uint)(0x80040000u);
@@ -283,7 +283,7 @@ public static partial class SoTN_te3 {
         }
         else {
             c.V1 = c.A1;
-            c.V1 = (uint)(c.A1 + c.V0);
+            c.V1 = c.A1 + c.V0;
         }
         // The summed distance is truncated to 16 bits and floored at 0, then halved. The volume is
         // 127 minus that, so x=300, y=128 gives 172-96=76, then 38, then 89.

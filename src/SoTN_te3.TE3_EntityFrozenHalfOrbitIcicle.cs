@@ -228,7 +228,7 @@ namespace Recompiled
                 c.V0 = ps.ReadU8(c.S1 + 0x19);
                 ps.WriteU16(c.S1 + 0x1C, (ushort)(0 & 0xFFFF));
                 ps.WriteU16(c.S1 + 0x1A, (ushort)(0 & 0xFFFF));
-                c.V0 = (uint)(c.V0 | 0x4);
+                c.V0 = c.V0 | 0x4;
                 ps.WriteU8(c.S1 + 0x19, (byte)(c.V0 & 0xFF));
             }
             c.A0 = 0x80180000;
@@ -434,7 +434,7 @@ namespace Recompiled
                 // dereference it.
                 ps.WriteU32(c.S2 + 0x64, c.A0);
                 ps.WriteU32(c.S2 + 0x7C, c.S0);
-                c.V0 = (uint)(c.V0 | c.V1);
+                c.V0 = c.V0 | c.V1;
                 ps.WriteU32(c.S2 + 0x34, c.V0);
                 c.V0 = 0x12;
                 ps.WriteU16(c.S0 + 0x1A, (ushort)(c.V0 & 0xFFFF));

@@ -181,9 +181,9 @@ namespace Recompiled
             TE3_DestroyEntity(c, m);
             y.WriteU16(c.S1 + 38u, (ushort)c.S0);
             c.S0 = c.S0 & 65535u;
-            c.S0 = (uint)(c.S0 << 2);
+            c.S0 = c.S0 << 2;
             c.At = 0x80180000u;
-            c.At = (uint)(c.At + c.S0);
+            c.At = c.At + c.S0;
             c.V0 = y.ReadU32(c.At + 1812u);
             y.WriteU32(c.S1 + 40u, c.V0);
             c.V0 = y.ReadU16(c.S2 + 2u);
@@ -196,7 +196,7 @@ namespace Recompiled
             c.V1 = 0xCD000000u;
             y.WriteU16(c.S1 + 36u, (ushort)c.V0);
             c.V0 = y.ReadU16(c.S2 + 84u);
-            c.V1 = (uint)(c.V1 | 8192u);
+            c.V1 = c.V1 | 8192u;
             y.WriteU32(c.S1 + 52u, c.V1);
             y.WriteU16(c.S1 + 84u, (ushort)c.V0);
             c.V1 = y.ReadU16(c.S2 + 22u);
@@ -402,7 +402,7 @@ namespace Recompiled
                     c.A2 = c.S0;
                     c.RA = 0x801C290Cu;
                     TE3_CreateEntityFromEntity(c, m);
-                    c.V0 = (uint)(c.S5 - c.S1);
+                    c.V0 = c.S5 - c.S1;
                     // Byte 133 counts down 6..1 with the loop index. A pass that gets no entity
                     // still uses up its index, so that value never appears.
                     y.WriteU8(c.S0 + 133u, (byte)c.V0);
@@ -492,24 +492,24 @@ namespace Recompiled
                     if (c.V1 == c.V0)
                     {
                         c.V0 = y.ReadU8(c.S1 + 133u);
-                        c.V1 = (uint)(c.V0 << 1);
-                        c.V1 = (uint)(c.V1 + c.V0);
+                        c.V1 = c.V0 << 1;
+                        c.V1 = c.V1 + c.V0;
                         c.V0 = y.ReadU16(c.S1 + 128u);
-                        c.V1 = (uint)(c.V1 << 6);
-                        c.V0 = (uint)(c.V0 + c.V1);
+                        c.V1 = c.V1 << 6;
+                        c.V0 = c.V0 + c.V1;
                         y.WriteU16(c.S1 + 128u, (ushort)c.V0);
                     }
                 }
                 c.V0 = y.ReadU8(c.S1 + 133u);
-                c.A0 = (uint)(c.A0 | 0xAAABu);
-                c.V1 = (uint)(c.V0 << 2);
-                c.V1 = (uint)(c.V1 + c.V0);
-                c.V1 = (uint)(c.V1 << 6);
+                c.A0 = c.A0 | 0xAAABu;
+                c.V1 = c.V0 << 2;
+                c.V1 = c.V1 + c.V0;
+                c.V1 = c.V1 << 6;
                 { long __d = (long)(int)c.V1 * (long)(int)c.A0; c.LO = (uint)__d; c.HI = (uint)(__d >> 32); }
                 c.V0 = y.ReadU16(c.S1 + 128u);
                 // The angle wraps to 12 bits, 0..4095 per turn as rsin and rcos take it. The same
                 // value is copied to offset 30.
-                c.V0 = (uint)(c.V0 & 0xFFFu);
+                c.V0 = c.V0 & 0xFFFu;
                 y.WriteU16(c.S1 + 128u, (ushort)c.V0);
                 c.A0 = (uint)(int)unchecked((short)y.ReadU16(c.S1 + 128u));
                 c.V1 = (uint)((int)c.V1 >> 31);
@@ -545,7 +545,7 @@ namespace Recompiled
                     c.V1 = c.V1 + 3u;
                 }
                 c.V1 = (uint)((int)c.V1 >> 2);
-                c.V0 = (uint)(c.V1 << 1);
+                c.V0 = c.V1 << 1;
                 c.A0 = y.ReadU32(c.S1 + 12u);
                 c.V0 = c.V0 + c.V1;
                 y.WriteU32(c.S1 + 8u, c.V0);
@@ -554,7 +554,7 @@ namespace Recompiled
                     c.A0 = c.A0 + 3u;
                 }
                 c.V1 = (uint)((int)c.A0 >> 2);
-                c.V0 = (uint)(c.V1 << 1);
+                c.V0 = c.V1 << 1;
                 c.V0 = c.V0 + c.V1;
                 y.WriteU32(c.S1 + 12u, c.V0);
             }

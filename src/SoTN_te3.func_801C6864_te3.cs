@@ -56,11 +56,11 @@ namespace Recompiled
             a.WriteU32((c.S0+0u), c.V1);
             c.V0 = 4294574080u;
             L_0:;
-            c.V0 = unchecked((uint)(c.V1 + c.V0));
+            c.V0 = unchecked(c.V1 + c.V0);
             a.WriteU32((c.S0+0u), c.V0);
             c.V0 = a.ReadU32((c.A0+4u));
             c.V1 = 131072u;
-            c.V0 = unchecked((uint)(c.V0 + c.V1));
+            c.V0 = unchecked(c.V0 + c.V1);
             a.WriteU32((c.S0+4u), c.V0);
             c.V1 = a.ReadU16((c.A0+38u));
             c.V0 = 28u;
@@ -97,7 +97,7 @@ namespace Recompiled
             c.V0 = 2147483648u;
             c.V1 = a.ReadU32((c.S0+52u));
             c.A0 = a.ReadU16((c.S0+20u));
-            c.V1 = unchecked((uint)(c.V1 | c.V0));
+            c.V1 = unchecked(c.V1 | c.V0);
             a.WriteU32((c.S0+52u), c.V1);
             c.V0 = 196608u;
             if (c.A0 == 0u) { goto L_1;}
@@ -130,19 +130,19 @@ namespace Recompiled
             L_3:;
             // The shifts and adds build index * 52: 3i, then 12i, then 13i, then 52i. Example:
             // index 3 puts the list head 156 bytes past the table base.
-            c.V0 = unchecked((uint)(c.V0 + c.A0));
+            c.V0 = unchecked(c.V0 + c.A0);
             c.V0 = c.V0 << 2;
-            c.V0 = unchecked((uint)(c.V0 + c.A0));
+            c.V0 = unchecked(c.V0 + c.A0);
             c.V0 = c.V0 << 2;
             c.V1 = 2148007936u;
             c.V1 = c.V1+27292u;
-            c.A2 = unchecked((uint)(c.V0 + c.V1));
+            c.A2 = unchecked(c.V0 + c.V1);
             c.V0 = a.ReadU32((c.S0+52u));
             c.V1 = 8388608u;
             // Every later call reads the head at +124 without checking it again.
             a.WriteU32((c.S0+100u), c.A0);
             a.WriteU32((c.S0+124u), c.A2);
-            c.V0 = unchecked((uint)(c.V0 | c.V1));
+            c.V0 = unchecked(c.V0 | c.V1);
             a.WriteU32((c.S0+52u), c.V0);
             if (c.A2 == 0u) { goto L_7;}
             c.A1 = 18u;

@@ -270,26 +270,26 @@ namespace Recompiled
                 c.RA = 2149352148u;
                 Dispatcher.Call(c, m, c.V0);
                 // Only the low 16 bits of the returned value are kept, sign-extended.
-                c.V0 = (uint)(c.V0 << 16);
+                c.V0 = c.V0 << 16;
                 c.A0 = (uint)((int)c.V0 >> 16);
                 c.V0 = 4294967295u;
                 // A sign-extended result of -1 ends the entity before +100, +124 or the flags are
                 // written.
                 if (c.A0 == c.V0)
                 {
-                    c.V0 = (uint)(c.A0 << 1);
+                    c.V0 = c.A0 << 1;
                     return AzaghalExit.Destroy;
                 }
                 // Computes index * 52 as ((index * 3) * 4 + index) * 4. For index 3 that is 156
                 // bytes past the table base, and the result is stored at +124.
-                c.V0 = (uint)(c.A0 << 1);
-                c.V0 = (uint)(c.V0 + c.A0);
-                c.V0 = (uint)(c.V0 << 2);
-                c.V0 = (uint)(c.V0 + c.A0);
-                c.V0 = (uint)(c.V0 << 2);
+                c.V0 = c.A0 << 1;
+                c.V0 = c.V0 + c.A0;
+                c.V0 = c.V0 << 2;
+                c.V0 = c.V0 + c.A0;
+                c.V0 = c.V0 << 2;
                 c.V1 = 2148007936u;
                 c.V1 = c.V1 + 27292u;
-                c.S0 = (uint)(c.V0 + c.V1);
+                c.S0 = c.V0 + c.V1;
                 c.V0 = pm.ReadU32(c.S1 + 52u);
                 c.V1 = 8388608u;
                 pm.WriteU32(c.S1 + 100u, c.A0);
@@ -390,14 +390,14 @@ namespace Recompiled
                 c.V0 = c.V1 < 6u ? 1u : 0u;
                 if (c.V0 == 0u)
                 {
-                    c.V0 = (uint)(c.V1 << 2);
+                    c.V0 = c.V1 << 2;
                     return AzaghalExit.Store;
                 }
-                c.V0 = (uint)(c.V1 << 2);
+                c.V0 = c.V1 << 2;
                 // Four-byte jump table indexed by the substep. A substep of 6 or more skips the
                 // table and returns Store.
                 c.At = 2149318656u;
-                c.At = (uint)(c.At + c.V0);
+                c.At = c.At + c.V0;
                 c.V0 = pm.ReadU32(c.At - 28160u);
                 uint target = c.V0;
                 switch (target)
@@ -613,12 +613,12 @@ namespace Recompiled
                 c.V0 = c.V1 < 5u ? 1u : 0u;
                 if (c.V0 == 0u)
                 {
-                    c.V0 = (uint)(c.V1 << 2);
+                    c.V0 = c.V1 << 2;
                     return AzaghalExit.Update;
                 }
-                c.V0 = (uint)(c.V1 << 2);
+                c.V0 = c.V1 << 2;
                 c.At = 2149318656u;
-                c.At = (uint)(c.At + c.V0);
+                c.At = c.At + c.V0;
                 // This table begins 24 bytes (six entries) after the one used by Step3. A substep
                 // of 5 or more returns Update.
                 c.V0 = pm.ReadU32(c.At - 28136u);
@@ -725,7 +725,7 @@ namespace Recompiled
                 pm.WriteU16(c.S1 + 128u, (ushort)c.V0);
                 // The timer is tested through its low 16 bits, so the store above and the test
                 // agree on when it reaches zero.
-                c.V0 = (uint)(c.V0 << 16);
+                c.V0 = c.V0 << 16;
                 if (c.V0 != 0u)
                 {
                     return AzaghalExit.Update;
@@ -805,8 +805,8 @@ namespace Recompiled
                 c.V0 = c.V0 + 7020u;
                 // The animation entry is 7020 + 8 * (+142). +142 flips between 0 and 1 each time
                 // an animation finishes, so the two 8-byte entries at 7020 and 7028 alternate.
-                c.A0 = (uint)(c.A0 << 3);
-                c.A0 = (uint)(c.A0 + c.V0);
+                c.A0 = c.A0 << 3;
+                c.A0 = c.A0 + c.V0;
                 c.RA = 2149353532u;
                 TE3_AnimateAzaghal(c, m);
                 if (c.V0 == 0u)
@@ -823,7 +823,7 @@ namespace Recompiled
                 // The angle at +30 advances by 64 each frame, and the sign-extended 16-bit value
                 // is what goes to rsin.
                 c.V0 = c.V0 + 64u;
-                c.A0 = (uint)(c.V0 << 16);
+                c.A0 = c.V0 << 16;
                 c.A0 = (uint)((int)c.A0 >> 16);
                 pm.WriteU16(c.S1 + 30u, (ushort)c.V0);
                 c.RA = 2149353596u;
@@ -833,10 +833,10 @@ namespace Recompiled
                 // The Y speed is rsin(angle) * 14, built as (s * 8 - s) * 2. A result of 1000
                 // gives 14000. The entity's 32-bit value at +4 is then compared with 8421375:
                 // above it, 16384 is subtracted; otherwise 16384 is added.
-                c.V1 = (uint)(c.V0 << 3);
-                c.V1 = (uint)(c.V1 - c.V0);
+                c.V1 = c.V0 << 3;
+                c.V1 = c.V1 - c.V0;
                 c.V0 = pm.ReadU32(c.S1 + 4u);
-                c.V1 = (uint)(c.V1 << 1);
+                c.V1 = c.V1 << 1;
                 c.A0 = (int)c.A0 < (int)c.V0 ? 1u : 0u;
                 if (c.A0 != 0u)
                 {
@@ -901,7 +901,7 @@ namespace Recompiled
                 c.V0 = pm.ReadU16(c.S1 + 128u);
                 c.V0 = c.V0 - 1u;
                 pm.WriteU16(c.S1 + 128u, (ushort)c.V0);
-                c.V0 = (uint)(c.V0 << 16);
+                c.V0 = c.V0 << 16;
                 if (c.V0 != 0u)
                 {
                     return AzaghalExit.Update;
@@ -970,7 +970,7 @@ namespace Recompiled
                         c.V0 = c.V1 + 15u;
                     }
                     c.V0 = (uint)((int)c.V0 >> 4);
-                    c.V0 = (uint)(c.V1 - c.V0);
+                    c.V0 = c.V1 - c.V0;
                     c.A0 = 2149056512u;
                     c.A0 = c.A0 + 7132u;
                     pm.WriteU32(c.S1 + 8u, c.V0);
@@ -1040,7 +1040,7 @@ namespace Recompiled
                         c.V0 = c.V1 + 15u;
                     }
                     c.V0 = (uint)((int)c.V0 >> 4);
-                    c.V0 = (uint)(c.V1 - c.V0);
+                    c.V0 = c.V1 - c.V0;
                     c.A0 = 2149056512u;
                     c.A0 = c.A0 + 7156u;
                     pm.WriteU32(c.S1 + 8u, c.V0);
@@ -1116,12 +1116,12 @@ namespace Recompiled
                 if (c.V0 == 0u)
                 {
                     // A substep of 7 or more returns Update and runs no handler.
-                    c.V0 = (uint)(c.V1 << 2);
+                    c.V0 = c.V1 << 2;
                     return AzaghalExit.Update;
                 }
-                c.V0 = (uint)(c.V1 << 2);
+                c.V0 = c.V1 << 2;
                 c.At = 2149318656u;
-                c.At = (uint)(c.At + c.V0);
+                c.At = c.At + c.V0;
                 // Seven entries, starting 24 bytes after the Step4 table.
                 c.V0 = pm.ReadU32(c.At - 28112u);
                 uint target = c.V0;
@@ -1405,8 +1405,8 @@ namespace Recompiled
                 c.V1 = pm.ReadU8(c.S1 + 142u);
                 c.A0 = 2149056512u;
                 c.A0 = c.A0 + 7292u;
-                c.V0 = (uint)(c.V1 << 3);
-                c.A0 = (uint)(c.V0 + c.A0);
+                c.V0 = c.V1 << 3;
+                c.A0 = c.V0 + c.A0;
                 c.RA = 2149355228u;
                 TE3_AnimateAzaghal(c, m);
                 if (c.V0 != 0u)
@@ -1454,13 +1454,13 @@ namespace Recompiled
                 }
                 c.V0 = (uint)((int)c.V0 >> 4);
                 c.V1 = pm.ReadU16(c.S1 + 128u);
-                c.V0 = (uint)(c.A0 - c.V0);
+                c.V0 = c.A0 - c.V0;
                 pm.WriteU32(c.S1 + 8u, c.V0);
                 c.V0 = c.V1 + 1u;
                 // The comparison uses the value before the increment. Step13Animate sets +128 to
                 // 0, so the frames with 0 through 64 return early and the call with 10 happens on
                 // the 66th frame.
-                c.V1 = (uint)(c.V1 << 16);
+                c.V1 = c.V1 << 16;
                 c.V1 = (uint)((int)c.V1 >> 16);
                 c.V1 = (int)c.V1 < 65 ? 1u : 0u;
                 pm.WriteU16(c.S1 + 128u, (ushort)c.V0);
@@ -1563,7 +1563,7 @@ namespace Recompiled
                 }
                 c.V0 = (uint)((int)c.V0 >> 5);
                 c.V1 = pm.ReadU32(c.S1 + 12u);
-                c.V0 = (uint)(c.A0 - c.V0);
+                c.V0 = c.A0 - c.V0;
                 pm.WriteU32(c.S1 + 8u, c.V0);
                 c.V0 = 262144u;
                 // +12 grows by 8192 each frame until it is above 262144. Starting from -262144
@@ -1656,7 +1656,7 @@ namespace Recompiled
                 }
                 c.V0 = (uint)((int)c.V0 >> 5);
                 c.V1 = pm.ReadU32(c.S1 + 12u);
-                c.V0 = (uint)(c.A0 - c.V0);
+                c.V0 = c.A0 - c.V0;
                 pm.WriteU32(c.S1 + 8u, c.V0);
                 c.V0 = 262144u;
                 c.V1 = c.V1 + 8192u;
@@ -1690,7 +1690,7 @@ namespace Recompiled
                 pm.WriteU16(c.S1 + 128u, (ushort)c.V0);
                 // Spawns happen only when the 16-bit timer reaches zero; it is then reset to 4,
                 // giving one spawn every fourth frame.
-                c.V0 = (uint)(c.V0 << 16);
+                c.V0 = c.V0 << 16;
                 c.V1 = 0u;
                 if (c.V0 != 0u)
                 {
@@ -1734,11 +1734,11 @@ namespace Recompiled
                     // 13, while a sum of -5 gives -1.
                     c.V0 = (uint)(short)pm.ReadU16(c.S0 + 8u);
                     c.V1 = (uint)(short)pm.ReadU16(c.S0 + 20u);
-                    c.V0 = (uint)(c.V0 + c.V1);
+                    c.V0 = c.V0 + c.V1;
                     c.V1 = (uint)(short)pm.ReadU16(c.S0 + 32u);
                     c.A0 = (uint)(short)pm.ReadU16(c.S0 + 44u);
-                    c.V0 = (uint)(c.V0 + c.V1);
-                    c.A1 = (uint)(c.V0 + c.A0);
+                    c.V0 = c.V0 + c.V1;
+                    c.A1 = c.V0 + c.A0;
                     c.A0 = c.A1;
                     if ((int)c.A1 < 0)
                     {
@@ -1747,11 +1747,11 @@ namespace Recompiled
                     c.V0 = (uint)(short)pm.ReadU16(c.S0 + 10u);
                     c.V1 = (uint)(short)pm.ReadU16(c.S0 + 22u);
                     c.A1 = (uint)((int)c.A0 >> 2);
-                    c.V0 = (uint)(c.V0 + c.V1);
+                    c.V0 = c.V0 + c.V1;
                     c.V1 = (uint)(short)pm.ReadU16(c.S0 + 34u);
                     c.A0 = (uint)(short)pm.ReadU16(c.S0 + 46u);
-                    c.V0 = (uint)(c.V0 + c.V1);
-                    c.V0 = (uint)(c.V0 + c.A0);
+                    c.V0 = c.V0 + c.V1;
+                    c.V0 = c.V0 + c.A0;
                     c.V1 = c.V0;
                     if ((int)c.V0 < 0)
                     {

@@ -91,67 +91,67 @@ namespace Recompiled {
                 c.V0 = a.ReadU8(c.S2); // lbu $v0,0x0($s2)
                 c.V1 = a.ReadU8(c.S2 + 8u); // lbu $v1,0x8($s2)
                 c.A0 = a.ReadU8(c.S2 + 9u); // lbu $a0,0x9($s2)
-                c.V0 = (uint)(c.V0 + c.V1); // addu $v0,$v0,$v1
+                c.V0 = c.V0 + c.V1; // addu $v0,$v0,$v1
                 c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.V1 = a.ReadU8(c.S2 + 1u); // lbu $v1,0x1($s2)
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU8(c.S2 + 4u, (byte)c.V0); // sb $v0,0x4($s2)
                 c.V0 = a.ReadU8(c.S2 + 2u); // lbu $v0,0x2($s2)
-                c.V1 = (uint)(c.V1 + c.A0); // addu $v1,$v1,$a0
+                c.V1 = c.V1 + c.A0; // addu $v1,$v1,$a0
                 c.V1 = c.V1 + 1u; // addiu.u $v1,$v1,0x1
                 c.A0 = a.ReadU8(c.S2 + 10u); // lbu $a0,0xa($s2)
                 c.V1 = (uint)((int)c.V1 >> 1); // sra $v1,$v1,0x1
                 a.WriteU8(c.S2 + 5u, (byte)c.V1); // sb $v1,0x5($s2)
                 c.V1 = a.ReadU8(c.S2 + 24u); // lbu $v1,0x18($s2)
-                c.V0 = (uint)(c.V0 + c.A0); // addu $v0,$v0,$a0
+                c.V0 = c.V0 + c.A0; // addu $v0,$v0,$a0
                 c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.A0 = a.ReadU8(c.S2 + 32u); // lbu $a0,0x20($s2)
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU8(c.S2 + 6u, (byte)c.V0); // sb $v0,0x6($s2)
                 c.V0 = a.ReadU8(c.S2 + 25u); // lbu $v0,0x19($s2)
-                c.V1 = (uint)(c.V1 + c.A0); // addu $v1,$v1,$a0
+                c.V1 = c.V1 + c.A0; // addu $v1,$v1,$a0
                 c.V1 = c.V1 + 1u; // addiu.u $v1,$v1,0x1
                 c.A0 = a.ReadU8(c.S2 + 33u); // lbu $a0,0x21($s2)
                 c.V1 = (uint)((int)c.V1 >> 1); // sra $v1,$v1,0x1
                 a.WriteU8(c.S2 + 28u, (byte)c.V1); // sb $v1,0x1c($s2)
                 c.V1 = a.ReadU8(c.S2 + 26u); // lbu $v1,0x1a($s2)
-                c.V0 = (uint)(c.V0 + c.A0); // addu $v0,$v0,$a0
+                c.V0 = c.V0 + c.A0; // addu $v0,$v0,$a0
                 c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.A0 = a.ReadU8(c.S2 + 34u); // lbu $a0,0x22($s2)
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU8(c.S2 + 29u, (byte)c.V0); // sb $v0,0x1d($s2)
                 c.V0 = a.ReadU8(c.S2); // lbu $v0,0x0($s2)
-                c.V1 = (uint)(c.V1 + c.A0); // addu $v1,$v1,$a0
+                c.V1 = c.V1 + c.A0; // addu $v1,$v1,$a0
                 c.V1 = c.V1 + 1u; // addiu.u $v1,$v1,0x1
                 c.A0 = a.ReadU8(c.S2 + 24u); // lbu $a0,0x18($s2)
                 c.V1 = (uint)((int)c.V1 >> 1); // sra $v1,$v1,0x1
                 a.WriteU8(c.S2 + 30u, (byte)c.V1); // sb $v1,0x1e($s2)
                 c.V1 = a.ReadU8(c.S2 + 1u); // lbu $v1,0x1($s2)
-                c.V0 = (uint)(c.V0 + c.A0); // addu $v0,$v0,$a0
+                c.V0 = c.V0 + c.A0; // addu $v0,$v0,$a0
                 c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.A0 = a.ReadU8(c.S2 + 25u); // lbu $a0,0x19($s2)
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU8(c.S2 + 12u, (byte)c.V0); // sb $v0,0xc($s2)
                 c.V0 = a.ReadU8(c.S2 + 2u); // lbu $v0,0x2($s2)
-                c.V1 = (uint)(c.V1 + c.A0); // addu $v1,$v1,$a0
+                c.V1 = c.V1 + c.A0; // addu $v1,$v1,$a0
                 c.V1 = c.V1 + 1u; // addiu.u $v1,$v1,0x1
                 c.A0 = a.ReadU8(c.S2 + 26u); // lbu $a0,0x1a($s2)
                 c.V1 = (uint)((int)c.V1 >> 1); // sra $v1,$v1,0x1
                 a.WriteU8(c.S2 + 13u, (byte)c.V1); // sb $v1,0xd($s2)
-                c.V0 = (uint)(c.V0 + c.A0); // addu $v0,$v0,$a0
+                c.V0 = c.V0 + c.A0; // addu $v0,$v0,$a0
                 c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU8(c.S2 + 14u, (byte)c.V0); // sb $v0,0xe($s2)
                 c.V0 = a.ReadU8(c.S2 + 8u); // lbu $v0,0x8($s2)
                 c.V1 = a.ReadU8(c.S2 + 32u); // lbu $v1,0x20($s2)
                 c.A0 = a.ReadU8(c.S2 + 33u); // lbu $a0,0x21($s2)
-                c.V0 = (uint)(c.V0 + c.V1); // addu $v0,$v0,$v1
+                c.V0 = c.V0 + c.V1; // addu $v0,$v0,$v1
                 c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.V1 = a.ReadU8(c.S2 + 9u); // lbu $v1,0x9($s2)
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU8(c.S2 + 20u, (byte)c.V0); // sb $v0,0x14($s2)
                 c.V0 = a.ReadU8(c.S2 + 10u); // lbu $v0,0xa($s2)
-                c.V1 = (uint)(c.V1 + c.A0); // addu $v1,$v1,$a0
+                c.V1 = c.V1 + c.A0; // addu $v1,$v1,$a0
                 c.V1 = c.V1 + 1u; // addiu.u $v1,$v1,0x1
                 c.A0 = a.ReadU8(c.S2 + 34u); // lbu $a0,0x22($s2)
                 c.V1 = (uint)((int)c.V1 >> 1); // sra $v1,$v1,0x1
@@ -159,24 +159,24 @@ namespace Recompiled {
                 // Entry 5 is filled here. The centre entry 4 then averages entries 3 and 5 read
                 // back from memory, so both must be stored before it.
                 c.V1 = a.ReadU8(c.S2 + 12u); // lbu $v1,0xc($s2)
-                c.V0 = (uint)(c.V0 + c.A0); // addu $v0,$v0,$a0
+                c.V0 = c.V0 + c.A0; // addu $v0,$v0,$a0
                 c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.A0 = a.ReadU8(c.S2 + 20u); // lbu $a0,0x14($s2)
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU8(c.S2 + 22u, (byte)c.V0); // sb $v0,0x16($s2)
                 c.V0 = a.ReadU8(c.S2 + 21u); // lbu $v0,0x15($s2)
-                c.V1 = (uint)(c.V1 + c.A0); // addu $v1,$v1,$a0
+                c.V1 = c.V1 + c.A0; // addu $v1,$v1,$a0
                 c.V1 = c.V1 + 1u; // addiu.u $v1,$v1,0x1
                 c.A0 = a.ReadU8(c.S2 + 13u); // lbu $a0,0xd($s2)
                 c.V1 = (uint)((int)c.V1 >> 1); // sra $v1,$v1,0x1
                 a.WriteU8(c.S2 + 16u, (byte)c.V1); // sb $v1,0x10($s2)
                 c.V1 = a.ReadU8(c.S2 + 22u); // lbu $v1,0x16($s2)
-                c.A0 = (uint)(c.A0 + c.V0); // addu $a0,$a0,$v0
+                c.A0 = c.A0 + c.V0; // addu $a0,$a0,$v0
                 c.A0 = c.A0 + 1u; // addiu.u $a0,$a0,0x1
                 c.V0 = a.ReadU8(c.S2 + 14u); // lbu $v0,0xe($s2)
                 c.A0 = (uint)((int)c.A0 >> 1); // sra $a0,$a0,0x1
                 a.WriteU8(c.S2 + 17u, (byte)c.A0); // sb $a0,0x11($s2)
-                c.V0 = (uint)(c.V0 + c.V1); // addu $v0,$v0,$v1
+                c.V0 = c.V0 + c.V1; // addu $v0,$v0,$v1
                 c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU8(c.S2 + 18u, (byte)c.V0); // sb $v0,0x12($s2)
@@ -203,49 +203,49 @@ namespace Recompiled {
                 c.V0 = a.ReadU8(c.S1); // lbu $v0,0x0($s1)
                 c.V1 = a.ReadU8(c.S1 + 4u); // lbu $v1,0x4($s1)
                 c.A0 = a.ReadU8(c.S1 + 5u); // lbu $a0,0x5($s1)
-                c.V0 = (uint)(c.V0 + c.V1); // addu $v0,$v0,$v1
+                c.V0 = c.V0 + c.V1; // addu $v0,$v0,$v1
                 c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.V1 = a.ReadU8(c.S1 + 1u); // lbu $v1,0x1($s1)
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU8(c.S1 + 2u, (byte)c.V0); // sb $v0,0x2($s1)
                 c.V0 = a.ReadU8(c.S1 + 12u); // lbu $v0,0xc($s1)
-                c.V1 = (uint)(c.V1 + c.A0); // addu $v1,$v1,$a0
+                c.V1 = c.V1 + c.A0; // addu $v1,$v1,$a0
                 c.V1 = c.V1 + 1u; // addiu.u $v1,$v1,0x1
                 c.A0 = a.ReadU8(c.S1 + 16u); // lbu $a0,0x10($s1)
                 c.V1 = (uint)((int)c.V1 >> 1); // sra $v1,$v1,0x1
                 a.WriteU8(c.S1 + 3u, (byte)c.V1); // sb $v1,0x3($s1)
-                c.V0 = (uint)(c.V0 + c.A0); // addu $v0,$v0,$a0
+                c.V0 = c.V0 + c.A0; // addu $v0,$v0,$a0
                 c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU8(c.S1 + 14u, (byte)c.V0); // sb $v0,0xe($s1)
                 c.V0 = a.ReadU8(c.S1 + 13u); // lbu $v0,0xd($s1)
                 c.V1 = a.ReadU8(c.S1 + 17u); // lbu $v1,0x11($s1)
                 c.A0 = a.ReadU8(c.S1 + 12u); // lbu $a0,0xc($s1)
-                c.V0 = (uint)(c.V0 + c.V1); // addu $v0,$v0,$v1
+                c.V0 = c.V0 + c.V1; // addu $v0,$v0,$v1
                 c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.V1 = a.ReadU8(c.S1); // lbu $v1,0x0($s1)
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU8(c.S1 + 15u, (byte)c.V0); // sb $v0,0xf($s1)
                 c.V0 = a.ReadU8(c.S1 + 1u); // lbu $v0,0x1($s1)
-                c.V1 = (uint)(c.V1 + c.A0); // addu $v1,$v1,$a0
+                c.V1 = c.V1 + c.A0; // addu $v1,$v1,$a0
                 c.V1 = c.V1 + 1u; // addiu.u $v1,$v1,0x1
                 c.A0 = a.ReadU8(c.S1 + 13u); // lbu $a0,0xd($s1)
                 c.V1 = (uint)((int)c.V1 >> 1); // sra $v1,$v1,0x1
                 a.WriteU8(c.S1 + 6u, (byte)c.V1); // sb $v1,0x6($s1)
                 c.V1 = a.ReadU8(c.S1 + 4u); // lbu $v1,0x4($s1)
-                c.V0 = (uint)(c.V0 + c.A0); // addu $v0,$v0,$a0
+                c.V0 = c.V0 + c.A0; // addu $v0,$v0,$a0
                 c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.A0 = a.ReadU8(c.S1 + 16u); // lbu $a0,0x10($s1)
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU8(c.S1 + 7u, (byte)c.V0); // sb $v0,0x7($s1)
                 c.V0 = a.ReadU8(c.S1 + 5u); // lbu $v0,0x5($s1)
-                c.V1 = (uint)(c.V1 + c.A0); // addu $v1,$v1,$a0
+                c.V1 = c.V1 + c.A0; // addu $v1,$v1,$a0
                 c.V1 = c.V1 + 1u; // addiu.u $v1,$v1,0x1
                 c.A0 = a.ReadU8(c.S1 + 17u); // lbu $a0,0x11($s1)
                 c.V1 = (uint)((int)c.V1 >> 1); // sra $v1,$v1,0x1
                 a.WriteU8(c.S1 + 10u, (byte)c.V1); // sb $v1,0xa($s1)
                 c.V1 = a.ReadU8(c.S1 + 6u); // lbu $v1,0x6($s1)
-                c.V0 = (uint)(c.V0 + c.A0); // addu $v0,$v0,$a0
+                c.V0 = c.V0 + c.A0; // addu $v0,$v0,$a0
                 c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.A0 = a.ReadU8(c.S1 + 10u); // lbu $a0,0xa($s1)
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
@@ -253,12 +253,12 @@ namespace Recompiled {
                 // The centre entry 4 averages entries 3 and 5 (bytes 6/10 and 7/11), which are
                 // written just above.
                 c.V0 = a.ReadU8(c.S1 + 7u); // lbu $v0,0x7($s1)
-                c.V1 = (uint)(c.V1 + c.A0); // addu $v1,$v1,$a0
+                c.V1 = c.V1 + c.A0; // addu $v1,$v1,$a0
                 c.V1 = c.V1 + 1u; // addiu.u $v1,$v1,0x1
                 c.A0 = a.ReadU8(c.S1 + 11u); // lbu $a0,0xb($s1)
                 c.V1 = (uint)((int)c.V1 >> 1); // sra $v1,$v1,0x1
                 a.WriteU8(c.S1 + 8u, (byte)c.V1); // sb $v1,0x8($s1)
-                c.V0 = (uint)(c.V0 + c.A0); // addu $v0,$v0,$a0
+                c.V0 = c.V0 + c.A0; // addu $v0,$v0,$a0
                 c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU8(c.S1 + 9u, (byte)c.V0); // sb $v0,0x9($s1)
@@ -286,43 +286,43 @@ namespace Recompiled {
                 c.V1 = (uint)(short)a.ReadU16(c.S3); // lh $v1,0x0($s3)
                 c.V0 = (uint)(short)a.ReadU16(c.S3 + 8u); // lh $v0,0x8($s3)
                 c.A0 = (uint)(short)a.ReadU16(c.S3 + 10u); // lh $a0,0xa($s3)
-                c.V1 = (uint)(c.V1 + c.V0); // addu $v1,$v1,$v0
+                c.V1 = c.V1 + c.V0; // addu $v1,$v1,$v0
                 c.V1 = c.V1 + 1u; // addiu.u $v1,$v1,0x1
                 c.V0 = (uint)(short)a.ReadU16(c.S3 + 2u); // lh $v0,0x2($s3)
                 c.V1 = (uint)((int)c.V1 >> 1); // sra $v1,$v1,0x1
                 a.WriteU16(c.S3 + 4u, (ushort)c.V1); // sh $v1,0x4($s3)
-                c.V0 = (uint)(c.V0 + c.A0); // addu $v0,$v0,$a0
+                c.V0 = c.V0 + c.A0; // addu $v0,$v0,$a0
                 c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU16(c.S3 + 6u, (ushort)c.V0); // sh $v0,0x6($s3)
                 c.V0 = (uint)(short)a.ReadU16(c.S3 + 24u); // lh $v0,0x18($s3)
                 c.V1 = (uint)(short)a.ReadU16(c.S3 + 32u); // lh $v1,0x20($s3)
                 c.A0 = (uint)(short)a.ReadU16(c.S3 + 34u); // lh $a0,0x22($s3)
-                c.V0 = (uint)(c.V0 + c.V1); // addu $v0,$v0,$v1
+                c.V0 = c.V0 + c.V1; // addu $v0,$v0,$v1
                 c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.V1 = (uint)(short)a.ReadU16(c.S3 + 26u); // lh $v1,0x1a($s3)
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU16(c.S3 + 28u, (ushort)c.V0); // sh $v0,0x1c($s3)
                 c.V0 = (uint)(short)a.ReadU16(c.S3); // lh $v0,0x0($s3)
-                c.V1 = (uint)(c.V1 + c.A0); // addu $v1,$v1,$a0
+                c.V1 = c.V1 + c.A0; // addu $v1,$v1,$a0
                 c.V1 = c.V1 + 1u; // addiu.u $v1,$v1,0x1
                 c.A0 = (uint)(short)a.ReadU16(c.S3 + 24u); // lh $a0,0x18($s3)
                 c.V1 = (uint)((int)c.V1 >> 1); // sra $v1,$v1,0x1
                 a.WriteU16(c.S3 + 30u, (ushort)c.V1); // sh $v1,0x1e($s3)
                 c.V1 = (uint)(short)a.ReadU16(c.S3 + 2u); // lh $v1,0x2($s3)
-                c.V0 = (uint)(c.V0 + c.A0); // addu $v0,$v0,$a0
+                c.V0 = c.V0 + c.A0; // addu $v0,$v0,$a0
                 c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.A0 = (uint)(short)a.ReadU16(c.S3 + 26u); // lh $a0,0x1a($s3)
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU16(c.S3 + 12u, (ushort)c.V0); // sh $v0,0xc($s3)
                 c.V0 = (uint)(short)a.ReadU16(c.S3 + 8u); // lh $v0,0x8($s3)
-                c.V1 = (uint)(c.V1 + c.A0); // addu $v1,$v1,$a0
+                c.V1 = c.V1 + c.A0; // addu $v1,$v1,$a0
                 c.V1 = c.V1 + 1u; // addiu.u $v1,$v1,0x1
                 c.A0 = (uint)(short)a.ReadU16(c.S3 + 32u); // lh $a0,0x20($s3)
                 c.V1 = (uint)((int)c.V1 >> 1); // sra $v1,$v1,0x1
                 a.WriteU16(c.S3 + 14u, (ushort)c.V1); // sh $v1,0xe($s3)
                 c.V1 = (uint)(short)a.ReadU16(c.S3 + 10u); // lh $v1,0xa($s3)
-                c.V0 = (uint)(c.V0 + c.A0); // addu $v0,$v0,$a0
+                c.V0 = c.V0 + c.A0; // addu $v0,$v0,$a0
                 c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.A0 = (uint)(short)a.ReadU16(c.S3 + 34u); // lh $a0,0x22($s3)
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
@@ -330,18 +330,18 @@ namespace Recompiled {
                 // The centre entry 4 averages entries 3 and 5 read back from memory, so they must
                 // be stored first.
                 c.V0 = (uint)(short)a.ReadU16(c.S3 + 20u); // lh $v0,0x14($s3)
-                c.V1 = (uint)(c.V1 + c.A0); // addu $v1,$v1,$a0
+                c.V1 = c.V1 + c.A0; // addu $v1,$v1,$a0
                 c.V1 = c.V1 + 1u; // addiu.u $v1,$v1,0x1
                 c.A0 = (uint)(short)a.ReadU16(c.S3 + 12u); // lh $a0,0xc($s3)
                 c.V1 = (uint)((int)c.V1 >> 1); // sra $v1,$v1,0x1
                 a.WriteU16(c.S3 + 22u, (ushort)c.V1); // sh $v1,0x16($s3)
                 c.V1 = (uint)(short)a.ReadU16(c.S3 + 22u); // lh $v1,0x16($s3)
-                c.A0 = (uint)(c.A0 + c.V0); // addu $a0,$a0,$v0
+                c.A0 = c.A0 + c.V0; // addu $a0,$a0,$v0
                 c.A0 = c.A0 + 1u; // addiu.u $a0,$a0,0x1
                 c.V0 = (uint)(short)a.ReadU16(c.S3 + 14u); // lh $v0,0xe($s3)
                 c.A0 = (uint)((int)c.A0 >> 1); // sra $a0,$a0,0x1
                 a.WriteU16(c.S3 + 16u, (ushort)c.A0); // sh $a0,0x10($s3)
-                c.V0 = (uint)(c.V0 + c.V1); // addu $v0,$v0,$v1
+                c.V0 = c.V0 + c.V1; // addu $v0,$v0,$v1
                 c.V0 = c.V0 + 1u; // addiu.u $v0,$v0,0x1
                 c.V0 = (uint)((int)c.V0 >> 1); // sra $v0,$v0,0x1
                 a.WriteU16(c.S3 + 18u, (ushort)c.V0); // sh $v0,0x12($s3)
@@ -390,49 +390,49 @@ namespace Recompiled {
                     // Each index is scaled by 2 into the UV grid and by 4 into the position and
                     // colour grids.
                     c.V0 = unchecked(c.A0 << 1); // sll $v0,$a0,0x1
-                    c.V0 = (uint)(c.V0 + c.S1); // addu $v0,$v0,$s1
+                    c.V0 = c.V0 + c.S1; // addu $v0,$v0,$s1
                     c.A3 = (uint)(sbyte)a.ReadU8(c.V0); // lb $a3,0x0($v0)
                     c.T0 = (uint)(sbyte)a.ReadU8(c.V0 + 1u); // lb $t0,0x1($v0)
                     a.WriteU8(c.S4 + 12u, (byte)c.A3); // sb $a3,0xc($s4)
                     a.WriteU8(c.S4 + 13u, (byte)c.T0); // sb $t0,0xd($s4)
                     c.V0 = unchecked(c.A1 << 1); // sll $v0,$a1,0x1
-                    c.V0 = (uint)(c.V0 + c.S1); // addu $v0,$v0,$s1
+                    c.V0 = c.V0 + c.S1; // addu $v0,$v0,$s1
                     c.A3 = (uint)(sbyte)a.ReadU8(c.V0); // lb $a3,0x0($v0)
                     c.T0 = (uint)(sbyte)a.ReadU8(c.V0 + 1u); // lb $t0,0x1($v0)
                     a.WriteU8(c.S4 + 24u, (byte)c.A3); // sb $a3,0x18($s4)
                     a.WriteU8(c.S4 + 25u, (byte)c.T0); // sb $t0,0x19($s4)
                     c.V0 = unchecked(c.A2 << 1); // sll $v0,$a2,0x1
-                    c.V0 = (uint)(c.V0 + c.S1); // addu $v0,$v0,$s1
+                    c.V0 = c.V0 + c.S1; // addu $v0,$v0,$s1
                     c.A3 = (uint)(sbyte)a.ReadU8(c.V0); // lb $a3,0x0($v0)
                     c.T0 = (uint)(sbyte)a.ReadU8(c.V0 + 1u); // lb $t0,0x1($v0)
                     a.WriteU8(c.S4 + 36u, (byte)c.A3); // sb $a3,0x24($s4)
                     a.WriteU8(c.S4 + 37u, (byte)c.T0); // sb $t0,0x25($s4)
                     c.V0 = unchecked(c.V1 << 1); // sll $v0,$v1,0x1
-                    c.V0 = (uint)(c.V0 + c.S1); // addu $v0,$v0,$s1
+                    c.V0 = c.V0 + c.S1; // addu $v0,$v0,$s1
                     c.A3 = (uint)(sbyte)a.ReadU8(c.V0); // lb $a3,0x0($v0)
                     c.T0 = (uint)(sbyte)a.ReadU8(c.V0 + 1u); // lb $t0,0x1($v0)
                     a.WriteU8(c.S4 + 48u, (byte)c.A3); // sb $a3,0x30($s4)
                     a.WriteU8(c.S4 + 49u, (byte)c.T0); // sb $t0,0x31($s4)
                     c.A0 = unchecked(c.A0 << 2); // sll $a0,$a0,0x2
-                    c.V0 = (uint)(c.A0 + c.S3); // addu $v0,$a0,$s3
+                    c.V0 = c.A0 + c.S3; // addu $v0,$a0,$s3
                     c.A3 = a.ReadWordLeft(c.A3, c.V0 + 3u); // lwl $a3,0x3($v0)
                     c.A3 = a.ReadWordRight(c.A3, c.V0); // lwr $a3,0x0($v0)
                     a.WriteWordLeft(c.S4 + 11u, c.A3); // swl $a3,0xb($s4)
                     a.WriteWordRight(c.S4 + 8u, c.A3); // swr $a3,0x8($s4)
                     c.A1 = unchecked(c.A1 << 2); // sll $a1,$a1,0x2
-                    c.V0 = (uint)(c.A1 + c.S3); // addu $v0,$a1,$s3
+                    c.V0 = c.A1 + c.S3; // addu $v0,$a1,$s3
                     c.A3 = a.ReadWordLeft(c.A3, c.V0 + 3u); // lwl $a3,0x3($v0)
                     c.A3 = a.ReadWordRight(c.A3, c.V0); // lwr $a3,0x0($v0)
                     a.WriteWordLeft(c.S4 + 23u, c.A3); // swl $a3,0x17($s4)
                     a.WriteWordRight(c.S4 + 20u, c.A3); // swr $a3,0x14($s4)
                     c.A2 = unchecked(c.A2 << 2); // sll $a2,$a2,0x2
-                    c.V0 = (uint)(c.A2 + c.S3); // addu $v0,$a2,$s3
+                    c.V0 = c.A2 + c.S3; // addu $v0,$a2,$s3
                     c.A3 = a.ReadWordLeft(c.A3, c.V0 + 3u); // lwl $a3,0x3($v0)
                     c.A3 = a.ReadWordRight(c.A3, c.V0); // lwr $a3,0x0($v0)
                     a.WriteWordLeft(c.S4 + 35u, c.A3); // swl $a3,0x23($s4)
                     a.WriteWordRight(c.S4 + 32u, c.A3); // swr $a3,0x20($s4)
                     c.V1 = unchecked(c.V1 << 2); // sll $v1,$v1,0x2
-                    c.V0 = (uint)(c.V1 + c.S3); // addu $v0,$v1,$s3
+                    c.V0 = c.V1 + c.S3; // addu $v0,$v1,$s3
                     c.A3 = a.ReadWordLeft(c.A3, c.V0 + 3u); // lwl $a3,0x3($v0)
                     c.A3 = a.ReadWordRight(c.A3, c.V0); // lwr $a3,0x0($v0)
                     a.WriteWordLeft(c.S4 + 47u, c.A3); // swl $a3,0x2f($s4)
@@ -440,22 +440,22 @@ namespace Recompiled {
                     // A0, A1, A2 and V1 already hold index*4 from the position lookups. They are
                     // reused for the colour grid, which has the same 4-byte stride, so these adds
                     // must come after the position copies.
-                    c.A0 = (uint)(c.A0 + c.S2); // addu $a0,$a0,$s2
+                    c.A0 = c.A0 + c.S2; // addu $a0,$a0,$s2
                     c.V0 = a.ReadWordLeft(c.V0, c.A0 + 3u); // lwl $v0,0x3($a0)
                     c.V0 = a.ReadWordRight(c.V0, c.A0); // lwr $v0,0x0($a0)
                     a.WriteWordLeft(c.S4 + 7u, c.V0); // swl $v0,0x7($s4)
                     a.WriteWordRight(c.S4 + 4u, c.V0); // swr $v0,0x4($s4)
-                    c.A1 = (uint)(c.A1 + c.S2); // addu $a1,$a1,$s2
+                    c.A1 = c.A1 + c.S2; // addu $a1,$a1,$s2
                     c.V0 = a.ReadWordLeft(c.V0, c.A1 + 3u); // lwl $v0,0x3($a1)
                     c.V0 = a.ReadWordRight(c.V0, c.A1); // lwr $v0,0x0($a1)
                     a.WriteWordLeft(c.S4 + 19u, c.V0); // swl $v0,0x13($s4)
                     a.WriteWordRight(c.S4 + 16u, c.V0); // swr $v0,0x10($s4)
-                    c.A2 = (uint)(c.A2 + c.S2); // addu $a2,$a2,$s2
+                    c.A2 = c.A2 + c.S2; // addu $a2,$a2,$s2
                     c.V0 = a.ReadWordLeft(c.V0, c.A2 + 3u); // lwl $v0,0x3($a2)
                     c.V0 = a.ReadWordRight(c.V0, c.A2); // lwr $v0,0x0($a2)
                     a.WriteWordLeft(c.S4 + 31u, c.V0); // swl $v0,0x1f($s4)
                     a.WriteWordRight(c.S4 + 28u, c.V0); // swr $v0,0x1c($s4)
-                    c.V1 = (uint)(c.V1 + c.S2); // addu $v1,$v1,$s2
+                    c.V1 = c.V1 + c.S2; // addu $v1,$v1,$s2
                     c.V0 = a.ReadWordLeft(c.V0, c.V1 + 3u); // lwl $v0,0x3($v1)
                     c.V0 = a.ReadWordRight(c.V0, c.V1); // lwr $v0,0x0($v1)
                     a.WriteWordLeft(c.S4 + 43u, c.V0); // swl $v0,0x2b($s4)

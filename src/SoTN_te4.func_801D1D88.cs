@@ -308,14 +308,14 @@ public static partial class SoTN_te4
             func_801C2B70(c, m);
             c.V1 = (uint)(short)memory.ReadU16(c.S1 + 138);
             c.V0 = (uint)(short)memory.ReadU16(c.S1 + 2);
-            c.S3 = (uint)(c.V1 - c.V0);
+            c.S3 = c.V1 - c.V0;
             product = (long)(int)c.S3 * (int)c.S3;
             c.LO = (uint)product;
             c.HI = (uint)(product >> 32);
             c.V1 = (uint)(short)memory.ReadU16(c.S1 + 142);
             c.V0 = (uint)(short)memory.ReadU16(c.S1 + 6);
             c.A1 = c.LO;
-            c.S0 = (uint)(c.V1 - c.V0);
+            c.S0 = c.V1 - c.V0;
             product = (long)(int)c.S0 * (int)c.S0;
             c.LO = (uint)product;
             c.HI = (uint)(product >> 32);
@@ -459,7 +459,7 @@ public static partial class SoTN_te4
         c.A1 = (uint)((int)c.A1 >> 16);
         c.V0 = c.A2 << 16;
         c.V0 = (uint)((int)c.V0 >> 16);
-        c.V1 = (uint)(c.A3 - c.A1);
+        c.V1 = c.A3 - c.A1;
         if ((int)c.V1 < 0)
         {
             c.V1 = (uint)(0 - c.V1);
@@ -482,11 +482,11 @@ public static partial class SoTN_te4
         c.V0 = (uint)((int)c.A1 < (int)c.A3 ? 1 : 0);
         if (c.V0 == 0)
         {
-            c.V0 = (uint)(c.T0 - c.A2);
+            c.V0 = c.T0 - c.A2;
         }
         else
         {
-            c.V0 = (uint)(c.T0 - c.A2);
+            c.V0 = c.T0 - c.A2;
             memory.WriteU16(c.A0, (ushort)c.V0);
         }
         c.V0 = (uint)(short)memory.ReadU16(c.A0);
@@ -494,11 +494,11 @@ public static partial class SoTN_te4
         c.V0 = (uint)((int)c.V0 < (int)c.A1 ? 1 : 0);
         if (c.V0 == 0)
         {
-            c.V0 = (uint)(c.A2 + c.V1);
+            c.V0 = c.A2 + c.V1;
         }
         else
         {
-            c.V0 = (uint)(c.A2 + c.V1);
+            c.V0 = c.A2 + c.V1;
             memory.WriteU16(c.A0, (ushort)c.V0);
         }
         c.V0 = 0;

@@ -137,9 +137,9 @@ public static partial class SoTN_te5
         c.V0 = memory.ReadU16(c.S0 + 44);
         c.S1 = memory.ReadU16(c.S0 + 48);
         if (c.V0 != 0u) {
-            c.V0 = (uint)(c.S1 << 2);
+            c.V0 = c.S1 << 2;
         } else {
-            c.V0 = (uint)(c.S1 << 2);
+            c.V0 = c.S1 << 2;
             c.A0 = 0x80180000u;
             c.A0 = c.A0 + 2024u;
             c.RA = 0x801BCF24u;
@@ -149,46 +149,46 @@ public static partial class SoTN_te5
             // word table and the halfword table at 2572 use a stride of 4.
             c.V1 = c.A0 << 1;
             c.At = 0x80180000u;
-            c.At = (uint)(c.At + c.V1);
+            c.At = c.At + c.V1;
             c.V0 = memory.ReadU16(c.At + 2420);
             memory.WriteU16(c.S0 + 84, (ushort)c.V0);
             c.At = 0x80180000u;
-            c.At = (uint)(c.At + c.V1);
+            c.At = c.At + c.V1;
             c.V0 = memory.ReadU16(c.At + 2428);
             memory.WriteU16(c.S0 + 36, (ushort)c.V0);
             c.At = 0x80180000u;
-            c.At = (uint)(c.At + c.V1);
+            c.At = c.At + c.V1;
             c.V0 = memory.ReadU16(c.At + 2440);
             memory.WriteU16(c.S0 + 90, (ushort)c.V0);
             c.At = 0x80180000u;
-            c.At = (uint)(c.At + c.V1);
+            c.At = c.At + c.V1;
             c.V0 = memory.ReadU16(c.At + 2464);
             memory.WriteU16(c.S0 + 22, (ushort)c.V0);
             c.At = 0x80180000u;
-            c.At = (uint)(c.At + c.V1);
+            c.At = c.At + c.V1;
             c.V0 = memory.ReadU8(c.At + 2488);
             memory.WriteU8(c.S0 + 25, (byte)c.V0);
             c.At = 0x80180000u;
-            c.At = (uint)(c.At + c.V1);
+            c.At = c.At + c.V1;
             c.V0 = memory.ReadU8(c.At + 2512);
-            c.A0 = (uint)(c.A0 << 2);
+            c.A0 = c.A0 << 2;
             memory.WriteU8(c.S0 + 24, (byte)c.V0);
             c.At = 0x80180000u;
-            c.At = (uint)(c.At + c.A0);
+            c.At = c.At + c.A0;
             c.V0 = memory.ReadU32(c.At + 2528);
             // A zero table word leaves the field at +52 as initialization set it.
             if (c.V0 != 0u) {
                 memory.WriteU32(c.S0 + 52, c.V0);
             }
             c.At = 0x80180000u;
-            c.At = (uint)(c.At + c.A0);
+            c.At = c.At + c.A0;
             c.V0 = memory.ReadU16(c.At + 2572);
             memory.WriteU16(c.S0 + 20, (ushort)c.V0);
-            c.V0 = (uint)(c.S1 << 2);
+            c.V0 = c.S1 << 2;
         }
         // This also runs on the first call, so a new block is animated at once.
         c.At = 0x80180000u;
-        c.At = (uint)(c.At + c.V0);
+        c.At = c.At + c.V0;
         c.A0 = memory.ReadU32(c.At + 2616);
         c.A1 = c.S0;
         c.RA = 0x801BCFECu;
@@ -213,12 +213,12 @@ public static partial class SoTN_te5
         // The difference is taken as a signed 16-bit value before the absolute value. Player x 95
         // against entity x 100 gives a distance of 5.
         c.V0 = c.V0 - c.V1;
-        c.V0 = (uint)(c.V0 << 16);
+        c.V0 = c.V0 << 16;
         c.V0 = (uint)((int)c.V0 >> 16);
         if ((int)c.V0 < 0) {
             c.V0 = (uint)(0u - c.V0);
         }
-        c.V0 = (uint)(c.V0 << 16);
+        c.V0 = c.V0 << 16;
         c.V1 = memory.ReadU8(c.A0 + 70);
         c.V0 = (uint)((int)c.V0 >> 16);
         // An extent smaller than the distance means outside. With extent 20, distances 0 to 20
@@ -233,12 +233,12 @@ public static partial class SoTN_te5
         c.V1 = memory.ReadU16(c.V1 + 11918);
         c.V0 = memory.ReadU16(c.A0 + 6);
         c.V1 = c.V1 - c.V0;
-        c.V1 = (uint)(c.V1 << 16);
+        c.V1 = c.V1 << 16;
         c.V1 = (uint)((int)c.V1 >> 16);
         if ((int)c.V1 < 0) {
             c.V1 = (uint)(0u - c.V1);
         }
-        c.V1 = (uint)(c.V1 << 16);
+        c.V1 = c.V1 << 16;
         c.V0 = memory.ReadU8(c.A0 + 71);
         c.V1 = (uint)((int)c.V1 >> 16);
         c.V0 = ((int)c.V0 < (int)c.V1) ? 1u : 0u;
@@ -274,7 +274,7 @@ public static partial class SoTN_te5
             c.V1 = c.S1 & 0xFFFFu;
             memory.WriteU16(c.S0 + 60, (ushort)c.V0);
             c.At = 0x80180000u;
-            c.At = (uint)(c.At + c.V1);
+            c.At = c.At + c.V1;
             c.V0 = memory.ReadU8(c.At + 2628);
             // A zero table byte makes the area 20 wide with a table height. A nonzero byte makes
             // it 20 high with a table width. The byte is kept at +124 and decides which bounds
@@ -284,13 +284,13 @@ public static partial class SoTN_te5
                 c.V0 = 20u;
                 memory.WriteU8(c.S0 + 70, (byte)c.V0);
                 c.At = 0x80180000u;
-                c.At = (uint)(c.At + c.V1);
+                c.At = c.At + c.V1;
                 c.V0 = memory.ReadU8(c.At + 2620);
                 memory.WriteU8(c.S0 + 71, (byte)c.V0);
             } else {
                 memory.WriteU16(c.S0 + 124, (ushort)c.V0);
                 c.At = 0x80180000u;
-                c.At = (uint)(c.At + c.V1);
+                c.At = c.At + c.V1;
                 c.V1 = memory.ReadU8(c.At + 2620);
                 c.V0 = 20u;
                 memory.WriteU8(c.S0 + 71, (byte)c.V0);
@@ -318,25 +318,25 @@ public static partial class SoTN_te5
                 // Either branch yields a side of 0 or 4, the halfword offset of one of the two
                 // four-entry sets.
                 c.V0 = c.V0 & 2u;
-                c.A0 = (uint)(c.V0 << 1);
+                c.A0 = c.V0 << 1;
             } else {
                 c.V0 = c.V0 & 1u;
-                c.A0 = (uint)(c.V0 << 2);
+                c.A0 = c.V0 << 2;
             }
             c.V1 = memory.ReadU16(c.S0 + 136);
             c.V0 = c.A0 & 0xFFFFu;
             if (c.V0 == c.V1) {
-                c.V0 = (uint)(c.S1 << 3);
+                c.V0 = c.S1 << 3;
             } else {
                 // Set index = params * 8 + side, so each params owns 16 bytes of the table. For
                 // params 1 and side 4 the set starts 24 bytes in.
-                c.V0 = (uint)(c.S1 << 3);
-                c.S1 = (uint)(c.A0 + c.V0);
+                c.V0 = c.S1 << 3;
+                c.S1 = c.A0 + c.V0;
                 c.V0 = c.S1 & 0xFFFFu;
-                c.V0 = (uint)(c.V0 << 1);
+                c.V0 = c.V0 << 1;
                 c.V1 = 0x80180000u;
                 c.V1 = c.V1 + 2636u;
-                c.V1 = (uint)(c.V0 + c.V1);
+                c.V1 = c.V0 + c.V1;
                 c.V0 = 16u;
                 memory.WriteU16(c.S0 + 136, (ushort)c.A0);
                 // 16 is the number of calls allowed for easing. The mask at +126 holds one bit per
@@ -580,7 +580,7 @@ public static partial class SoTN_te5
         c.V0 = memory.ReadU16(c.S1 + 48);
         c.V1 = memory.ReadU16(c.S1 + 44);
         if (c.V1 == 0u) {
-            c.S2 = (uint)(c.V0 >> 12);
+            c.S2 = c.V0 >> 12;
             c.A0 = 0x80180000u;
             c.A0 = c.A0 + 1892u;
             c.RA = 0x801BD5C4u;
@@ -591,24 +591,24 @@ public static partial class SoTN_te5
             memory.WriteU16(c.S1 + 36, (ushort)c.V0);
             c.V0 = c.S2 & 0xFFFFu;
             c.At = 0x80180000u;
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             c.V1 = memory.ReadU8(c.At + 2868);
             memory.WriteU8(c.S1 + 24, (byte)c.V1);
             c.At = 0x80180000u;
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             c.V1 = memory.ReadU8(c.At + 2836);
-            c.V0 = (uint)(c.V0 << 1);
+            c.V0 = c.V0 << 1;
             memory.WriteU8(c.S1 + 71, (byte)c.V1);
             c.At = 0x80180000u;
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             c.V0 = memory.ReadU16(c.At + 2852);
             memory.WriteU16(c.S1 + 84, (ushort)c.V0);
         } else {
-            c.S2 = (uint)(c.V0 >> 12);
+            c.S2 = c.V0 >> 12;
             c.S0 = c.S2 & 0xFFFFu;
-            c.V0 = (uint)(c.S0 << 2);
+            c.V0 = c.S0 << 2;
             c.At = 0x80180000u;
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             c.A0 = memory.ReadU32(c.At + 2804);
             c.A1 = c.S1;
             c.RA = 0x801BD52Cu;
@@ -649,7 +649,7 @@ public static partial class SoTN_te5
                     TE5_CreateEntityFromCurrentEntity(c, m);
                     c.V0 = c.S2 & 0xFFFFu;
                     c.At = 0x80180000u;
-                    c.At = (uint)(c.At + c.V0);
+                    c.At = c.At + c.V0;
                     c.V0 = memory.ReadU8(c.At + 2844);
                     // The child's params come from the byte table indexed by type.
                     memory.WriteU16(c.S0 + 48, (ushort)c.V0);
@@ -677,9 +677,9 @@ public static partial class SoTN_te5
         c.V1 = memory.ReadU32(c.V1 + 29540);
         // The shifts and adds compute state * 257 * 65537 + 1, that is state * 0x01010101 + 1
         // modulo 2^32. From state 0 the next state is 1, and from 1 it is 0x01010102.
-        c.V0 = (uint)(c.V1 << 8);
+        c.V0 = c.V1 << 8;
         c.V0 = c.V0 + c.V1;
-        c.V1 = (uint)(c.V0 << 16);
+        c.V1 = c.V0 << 16;
         c.V0 = c.V0 + c.V1;
         c.V0 = c.V0 + 1u;
         c.At = 0x80090000u;

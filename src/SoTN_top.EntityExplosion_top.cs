@@ -33,7 +33,7 @@ public static partial class SoTN_top
             rdram.WriteU16(c.S0 + 82, 0x0000);
             // Nonzero bits 4..7 of +48 select the other setup: 0x8195 goes to +22, and +24 becomes
             // 0x10 instead of 0x30.
-            c.V0 = (uint)(c.V0 & 0xF0);
+            c.V0 = c.V0 & 0xF0;
             if (c.V0 == 0) {
                 rdram.WriteU8(c.S0 + 24, (byte)c.V1);
             }
@@ -49,7 +49,7 @@ public static partial class SoTN_top
             // A nonzero high byte of +48 is copied to +36 (0x0312 gives 3); a zero high byte
             // leaves +36 unchanged.
             c.V0 = rdram.ReadU16(c.S0 + 48);
-            c.V0 = (uint)(c.V0 & 0xFF00);
+            c.V0 = c.V0 & 0xFF00;
             if (c.V0 == 0) {
                 c.V0 = (uint)(int)c.V0 >> 8;
             }
@@ -63,12 +63,12 @@ public static partial class SoTN_top
             // (for +12 here) and at 0x80181728 (for the animation later), so it must stay inside
             // both tables. For example, 0x0312 becomes 2 and reads 0x80181684.
             c.V0 = rdram.ReadU16(c.S0 + 48);
-            c.V0 = (uint)(c.V0 & 0xF);
+            c.V0 = c.V0 & 0xF;
             rdram.WriteU16(c.S0 + 48, (ushort)c.V0);
             c.V0 = rdram.ReadU16(c.S0 + 48);
             c.V0 = (uint)((int)c.V0 << 2);
             c.At = 0x80180000u;					// At = 80180000
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             c.V0 = rdram.ReadU32(c.At + 0x167C);
             rdram.WriteU32(c.S0 + 12, c.V0);
         }
@@ -82,7 +82,7 @@ public static partial class SoTN_top
             c.V1 = (uint)((int)c.V1 << 2);
             rdram.WriteU32(c.S0 + 4, c.V0);
             c.At = 0x80180000u;					// At = 80180000
-            c.At = (uint)(c.At + c.V1);
+            c.At = c.At + c.V1;
             c.A0 = rdram.ReadU32(c.At + 0x1728);
             c.A1 = c.S0;
             c.RA = 0x801B2DB4;
@@ -107,16 +107,16 @@ public static partial class SoTN_top
         c.V1 = rdram.ReadU32(c.A0 + 100);
         c.A3 = c.A2 - 7;
         c.A2 = c.A2 + 7;
-        c.V0 = (uint)(c.V1 + c.V1);
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V1 + c.V1;
+        c.V0 = c.V0 + c.V1;
         c.V0 = (uint)((int)c.V0 << 2);
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 + c.V1;
         c.V0 = (uint)((int)c.V0 << 2);
         c.V1 = 0x80080000u;					// V1 = 80080000
         c.V1 = c.V1 + 0x6FEC;				// V1 = 80086FEC
         // The index at +100 addresses 52-byte records from 0x80086FEC (index * 13 * 4). Index 3
         // gives 0x80087088.
-        c.T0 = (uint)(c.V0 + c.V1);
+        c.T0 = c.V0 + c.V1;
         // Four x/y pairs, 12 bytes apart from +8, are set to x ± 7 and y ± 7 around the position
         // at +2 and +6.
         rdram.WriteU16(c.T0 + 32, (ushort)c.A3);
@@ -124,7 +124,7 @@ public static partial class SoTN_top
         rdram.WriteU16(c.T0 + 44, (ushort)c.A2);
         rdram.WriteU16(c.T0 + 20, (ushort)c.A2);
         c.V0 = rdram.ReadU16(c.A0 + 6);
-        c.A1 = (uint)(c.A1 & 0x2);
+        c.A1 = c.A1 & 0x2;
         c.V1 = c.V0 - 7;
         c.V0 = c.V0 + 7;
         rdram.WriteU16(c.T0 + 22, (ushort)c.V1);
@@ -182,11 +182,11 @@ public static partial class SoTN_top
         if (c.V0 == 0) {
             // S2 is the item id: +48 without bit 15, because the landed step reads bit 15 as a
             // flag.
-            c.S2 = (uint)(c.V1 & 0x7FFF);
+            c.S2 = c.V1 & 0x7FFF;
         }
         else 
         {
-            c.S2 = (uint)(c.V1 & 0x7FFF);
+            c.S2 = c.V1 & 0x7FFF;
             c.V0 = rdram.ReadU8(c.S0 + 72);
             if (c.V0 == 0) {
                 c.V0 = 0x00000005u;					// V0 = 00000005
@@ -207,7 +207,7 @@ public static partial class SoTN_top
         else {
             c.V0 = (uint)((int)c.V1 << 2);
             c.At = 0x801B0000u;					// At = 801B0000
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             c.V0 = rdram.ReadU32(c.At - 0x7514);
             switch (c.V0) {
             case 0x801B2EFC: goto stepInit;
@@ -257,7 +257,7 @@ public static partial class SoTN_top
             c.RA = 0x801B2F74;
             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
             c.V0 = rdram.ReadU32(c.SP + 0x10);
-            c.V0 = (uint)(c.V0 & 0x7);
+            c.V0 = c.V0 & 0x7;
             if (c.V0 != 0) {
                 c.S1 = 0x00000000u;					// S1 = 00000000
                 goto destroy;
@@ -272,7 +272,7 @@ public static partial class SoTN_top
             while (true) {
                 ZalriVel.Runtime.Interrupts.Poll(c, m);
                 c.V0 = (uint)((int)c.V0 >> 15);
-                c.V0 = (uint)(c.V0 + c.S5);
+                c.V0 = c.V0 + c.S5;
                 c.V0 = rdram.ReadU16(c.V0);
                 if (c.V0 == 0) {
                     c.V0 = c.S1 + 1;
@@ -310,15 +310,15 @@ public static partial class SoTN_top
                     c.A0 = c.A0 - 1;
                     c.A1 = (uint)((int)c.A0 << 16);
                     c.A1 = (uint)((int)c.A1 >> 19);
-                    c.A0 = (uint)(c.A0 & 0x7);
+                    c.A0 = c.A0 & 0x7;
                     c.V0 = 0x00000001u;					// V0 = 00000001
                     c.At = 0x80040000u;					// At = 80040000
-                    c.At = (uint)(c.At + c.A1);
+                    c.At = c.At + c.A1;
                     c.V1 = rdram.ReadU8(c.At - 0x4064);
                     c.V0 = c.V0 << (int)(c.A0 & 31);
-                    c.V1 = (uint)(c.V1 | c.V0);
+                    c.V1 = c.V1 | c.V0;
                     c.At = 0x80040000u;					// At = 80040000
-                    c.At = (uint)(c.At + c.A1);
+                    c.At = c.At + c.A1;
                     rdram.WriteU8(c.At - 0x4064, (byte)c.V1);
                 }
                 c.A0 = 0x00000004u;					// A0 = 00000004
@@ -348,17 +348,17 @@ public static partial class SoTN_top
             // +100 stores the record index that BlinkItem_top and the vanish step use. +140 stores
             // the slot so that setSlotTimer rewrites the same entry.
             rdram.WriteU32(c.S0 + 100, c.S3);
-            c.V0 = (uint)(c.V0 | c.V1);
+            c.V0 = c.V0 | c.V1;
             rdram.WriteU32(c.S0 + 52, c.V0);
             c.V0 = (uint)((int)c.S4 << 1);
-            c.V0 = (uint)(c.V0 + c.S5);
+            c.V0 = c.V0 + c.S5;
             c.V1 = 0x000001E0u;					// V1 = 000001E0
             // A nonzero entry keeps the scan above from choosing this slot again.
             rdram.WriteU16(c.V0 + 0x0, (ushort)c.V1);
             // Ids below 169 index 52-byte records through the pointer at 0x8003C830. Higher ids
             // subtract 169 and index 32-byte records through 0x8003C834, so id 170 gives index 1,
             // offset 32.
-            c.V1 = (uint)(c.S2 & 0xFFFF);
+            c.V1 = c.S2 & 0xFFFF;
             c.V0 = (uint)(c.V1 < 169 ? 1 : 0);
             if (c.V0 == 0) {
                 rdram.WriteU16(c.S0 + 140, (ushort)c.S1);
@@ -366,24 +366,24 @@ public static partial class SoTN_top
             else 
             {
                 rdram.WriteU16(c.S0 + 140, (ushort)c.S1);
-                c.V0 = (uint)(c.V1 + c.V1);
-                c.V0 = (uint)(c.V0 + c.V1);
+                c.V0 = c.V1 + c.V1;
+                c.V0 = c.V0 + c.V1;
                 c.V0 = (uint)((int)c.V0 << 2);
-                c.V0 = (uint)(c.V0 + c.V1);
+                c.V0 = c.V0 + c.V1;
                 c.V1 = 0x80040000u;					// V1 = 80040000
                 c.V1 = rdram.ReadU32(c.V1 - 0x37D0);
                 c.V0 = (uint)((int)c.V0 << 2);
-                c.V0 = (uint)(c.V0 + c.V1);
+                c.V0 = c.V0 + c.V1;
                 c.A0 = rdram.ReadU16(c.V0 + 44);
                 c.A1 = rdram.ReadU16(c.V0 + 46);
                 goto loadIcon;
             }
             c.S2 = c.S2 - 169;
-            c.V0 = (uint)(c.S2 & 0xFFFF);
+            c.V0 = c.S2 & 0xFFFF;
             c.V1 = 0x80040000u;					// V1 = 80040000
             c.V1 = rdram.ReadU32(c.V1 - 0x37CC);
             c.V0 = (uint)((int)c.V0 << 5);
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V0 + c.V1;
             c.A0 = rdram.ReadU16(c.V0 + 24);
             c.A1 = rdram.ReadU16(c.V0 + 26);
 
@@ -394,25 +394,25 @@ public static partial class SoTN_top
             c.RA = 0x801B30EC;
             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
             c.V0 = (uint)((int)c.S3 << 1);
-            c.V0 = (uint)(c.V0 + c.S3);
+            c.V0 = c.V0 + c.S3;
             c.V0 = (uint)((int)c.V0 << 2);
-            c.V0 = (uint)(c.V0 + c.S3);
+            c.V0 = c.V0 + c.S3;
             c.V0 = (uint)((int)c.V0 << 2);
             c.V1 = 0x80080000u;					// V1 = 80080000
             c.V1 = c.V1 + 0x6FEC;				// V1 = 80086FEC
-            c.A3 = (uint)(c.V0 + c.V1);
+            c.A3 = c.V0 + c.V1;
             c.V1 = c.S1;
             // The slot sets the bytes below: (slot & 7) * 16 + 1/0xF and (slot & 0x18) * 2 +
             // 0x81/0x8F. Slot 10 gives 0x21/0x2F and 0x91/0x9F, and slots 0..31 cover eight by
             // four blocks.
-            c.A0 = (uint)(c.V1 & 0x7);
+            c.A0 = c.V1 & 0x7;
             c.A0 = (uint)((int)c.A0 << 4);
-            c.A1 = (uint)(c.A0 | 0x1);
-            c.A0 = (uint)(c.A0 | 0xF);
-            c.V1 = (uint)(c.V1 & 0x18);
+            c.A1 = c.A0 | 0x1;
+            c.A0 = c.A0 | 0xF;
+            c.V1 = c.V1 & 0x18;
             c.V1 = (uint)((int)c.V1 << 1);
-            c.A2 = (uint)(c.V1 | 0x81);
-            c.V1 = (uint)(c.V1 | 0x8F);
+            c.A2 = c.V1 | 0x81;
+            c.V1 = c.V1 | 0x8F;
             c.V0 = 0x0000001Au;					// V0 = 0000001A
             rdram.WriteU16(c.A3 + 26, (ushort)c.V0);
             c.V0 = c.S1 + 464;
@@ -453,7 +453,7 @@ public static partial class SoTN_top
                 c.RA = 0x801B31AC;
                 ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                 c.V0 = rdram.ReadU32(c.SP + 0x10);
-                c.V0 = (uint)(c.V0 & 0x5);
+                c.V0 = c.V0 & 0x5;
                 if (c.V0 != 0) {
                     rdram.WriteU32(c.S0 + 12, 0x00000000);
                 }
@@ -473,7 +473,7 @@ public static partial class SoTN_top
             c.RA = 0x801B31F0;
             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
             c.V0 = rdram.ReadU32(c.SP + 0x10);
-            c.V0 = (uint)(c.V0 & 0x5);
+            c.V0 = c.V0 & 0x5;
             if (c.V0 != 0) {
                 c.V0 = rdram.ReadU32(c.S0 + 12);
                 if ((int)c.V0 <= 0) {
@@ -489,7 +489,7 @@ public static partial class SoTN_top
                     rdram.WriteU8(c.S0 + 128, (byte)c.V0);
                     c.V0 = rdram.ReadU16(c.S0 + 6);
                     c.V1 = c.V1 + 1;
-                    c.V0 = (uint)(c.V0 + c.A0);
+                    c.V0 = c.V0 + c.A0;
                     rdram.WriteU16(c.S0 + 6, (ushort)c.V0);
                     rdram.WriteU16(c.S0 + 44, (ushort)c.V1);
                     goto checkCollision;
@@ -514,7 +514,7 @@ public static partial class SoTN_top
             c.V0 = rdram.ReadU16(c.S0 + 48);
             // A set bit 15 in +48 stops the countdown, and the item's slot entry is set to 0x10
             // instead.
-            c.V0 = (uint)(c.V0 & 0x8000);
+            c.V0 = c.V0 & 0x8000;
             if (c.V0 != 0) {
                 c.V1 = 0x00000010u;					// V1 = 00000010
                 goto setSlotTimer;
@@ -524,7 +524,7 @@ public static partial class SoTN_top
             c.V0 = rdram.ReadU8(c.S0 + 128);
             c.V0 = c.V0 - 1;
             rdram.WriteU8(c.S0 + 128, (byte)c.V0);
-            c.V0 = (uint)(c.V0 & 0xFF);
+            c.V0 = c.V0 & 0xFF;
             if (c.V0 != 0) {
                 c.V1 = 0x00000050u;					// V1 = 00000050
                 goto blink;
@@ -542,7 +542,7 @@ public static partial class SoTN_top
             c.V0 = (uint)(short)rdram.ReadU16(c.S0 + 140);
             c.V0 = (uint)((int)c.V0 << 1);
             c.At = 0x801C0000u;					// At = 801C0000
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             rdram.WriteU16(c.At - 0x3AE4, (ushort)c.V1);
             goto blink;
 
@@ -556,22 +556,22 @@ public static partial class SoTN_top
             c.A0 = c.V0 + 0xFF;
             c.V0 = c.A0;
             rdram.WriteU8(c.S0 + 128, (byte)c.V0);
-            c.V0 = (uint)(c.V0 & 0xFF);
+            c.V0 = c.V0 & 0xFF;
             if (c.V0 == 0) {
                 goto destroy;
             }
             c.V1 = rdram.ReadU32(c.S0 + 100);
-            c.V0 = (uint)(c.V1 + c.V1);
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V1 + c.V1;
+            c.V0 = c.V0 + c.V1;
             c.V0 = (uint)((int)c.V0 << 2);
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V0 + c.V1;
             c.V0 = (uint)((int)c.V0 << 2);
             c.V1 = 0x80080000u;					// V1 = 80080000
             c.V1 = c.V1 + 0x6FEC;				// V1 = 80086FEC
-            c.A3 = (uint)(c.V0 + c.V1);
+            c.A3 = c.V0 + c.V1;
             // Bit 1 of the new count picks 8 or 2 for the record's +50, which alternates the value
             // every two calls.
-            c.V0 = (uint)(c.A0 & 0x2);
+            c.V0 = c.A0 & 0x2;
             if (c.V0 == 0) {
                 c.V0 = 0x00000008u;					// V0 = 00000008
             }
@@ -607,7 +607,7 @@ public static partial class SoTN_top
             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
             // Ids of 169 and above are reduced by 169 again. A1 is 0 for the first table and 2 for
             // the second.
-            c.A0 = (uint)(c.S2 & 0xFFFF);
+            c.A0 = c.S2 & 0xFFFF;
             c.V0 = (uint)(c.A0 < 169 ? 1 : 0);
             if (c.V0 == 0) {
                 c.V0 = (uint)((int)c.A0 << 1);
@@ -616,23 +616,23 @@ public static partial class SoTN_top
             {
                 c.V0 = (uint)((int)c.A0 << 1);
                 c.A1 = 0x00000000u;					// A1 = 00000000
-                c.V0 = (uint)(c.V0 + c.A0);
+                c.V0 = c.V0 + c.A0;
                 c.V0 = (uint)((int)c.V0 << 2);
-                c.V0 = (uint)(c.V0 + c.A0);
+                c.V0 = c.V0 + c.A0;
                 c.V1 = 0x80040000u;					// V1 = 80040000
                 c.V1 = rdram.ReadU32(c.V1 - 0x37D0);
                 c.V0 = (uint)((int)c.V0 << 2);
                 goto showName;
             }
             c.S2 = c.S2 - 169;
-            c.A0 = (uint)(c.S2 & 0xFFFF);
+            c.A0 = c.S2 & 0xFFFF;
             c.A1 = 0x00000002u;					// A1 = 00000002
             c.V1 = 0x80040000u;					// V1 = 80040000
             c.V1 = rdram.ReadU32(c.V1 - 0x37CC);
             c.V0 = (uint)((int)c.A0 << 5);
 
         showName:
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V0 + c.V1;
             c.V1 = 0x80040000u;					// V1 = 80040000
             c.V1 = rdram.ReadU32(c.V1 - 0x37B4);
             // The first word of the item's record is passed to BottomCornerText_top.

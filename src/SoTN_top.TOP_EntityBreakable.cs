@@ -46,30 +46,30 @@ public static partial class SoTN_top
             ps.WriteU16(c.S1 + 0x24u, (ushort)c.V0);
             c.V0 = c.S4 & 0xffffu;
             c.At = 0x80180000u;
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             c.V1 = (uint)ps.ReadU8(c.At + 0xbd0u);
             ps.WriteU8(c.S1 + 0x18u, (byte)c.V1);
             c.At = 0x80180000u;
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             c.V1 = (uint)ps.ReadU8(c.At + 0xb7cu);
             // Byte tables are indexed by the kind and halfword tables by kind*2, so kind 3 reads
             // byte offset 3 and halfword offset 6.
             c.V0 = c.V0 << 1;
             ps.WriteU8(c.S1 + 0x47u, (byte)c.V1);
             c.At = 0x80180000u;
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             c.V1 = (uint)ps.ReadU16(c.At + 0xba8u);
             ps.WriteU16(c.S1 + 0x54u, (ushort)c.V1);
             c.At = 0x80180000u;
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             c.V1 = (uint)ps.ReadU16(c.At + 0xbbcu);
             ps.WriteU16(c.S1 + 0x5au, (ushort)c.V1);
             c.At = 0x80180000u;
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             c.V1 = (uint)ps.ReadU16(c.At + 0xb94u);
             ps.WriteU16(c.S1 + 0x16u, (ushort)c.V1);
             c.At = 0x80180000u;
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             c.V0 = (uint)ps.ReadU16(c.At + 0xbdcu);
             ps.WriteU16(c.S1 + 0x12u, (ushort)c.V0);
         }
@@ -78,7 +78,7 @@ public static partial class SoTN_top
         // The animation table holds words, so it uses kind*4.
         c.V0 = c.S2 << 2;
         c.At = 0x80180000u;
-        c.At = (uint)(c.At + c.V0);
+        c.At = c.At + c.V0;
         c.A0 = ps.ReadU32(c.At + 0xb54u);
         c.A1 = c.S1;
         c.RA = 0x801a948cu;
@@ -105,7 +105,7 @@ public static partial class SoTN_top
                 c.RA = 0x801a94c0u;
                 CreateEntityFromCurrentEntity_top(c, m);
                 c.At = 0x80180000u;
-                c.At = (uint)(c.At + c.S2);
+                c.At = c.At + c.S2;
                 c.V0 = (uint)ps.ReadU8(c.At + 0xb88u);
                 ps.WriteU16(c.S0 + 0x30u, (ushort)c.V0);
             }
@@ -121,7 +121,7 @@ public static partial class SoTN_top
             } else {
                 c.V0 = c.V1 << 2;
                 c.At = 0x801b0000u;
-                c.At = (uint)(c.At + c.V0);
+                c.At = c.At + c.V0;
                 c.V0 = ps.ReadU32(c.At - 0x76e4u);
 
                 uint targetAddr = c.V0;
@@ -643,13 +643,13 @@ L_15:
         }
         // Index * 52, i.e. ((a*3)*4 + a)*4, stride 0x34 from 0x80086FEC; index 3 gives 0x80087088.
         c.V0 = c.A1 << 1;
-        c.V0 = (uint)(c.V0 + c.A1);
+        c.V0 = c.V0 + c.A1;
         c.V0 = c.V0 << 2;
-        c.V0 = (uint)(c.V0 + c.A1);
+        c.V0 = c.V0 + c.A1;
         c.V0 = c.V0 << 2;
         c.V1 = 0x80080000u;
         c.V1 = c.V1 + 0x6fecu;
-        c.S0 = (uint)(c.V0 + c.V1);
+        c.S0 = c.V0 + c.V1;
         c.A0 = c.S0;
         c.V0 = ps.ReadU32(c.S1 + 0x34u);
         c.V1 = 0x800000u;
@@ -705,7 +705,7 @@ L_15:
         c.V0 = c.V0 << 12;
         c.S0 = 0x8000u;
         c.V1 = (uint)ps.ReadU16(c.S1 + 0x14u);
-        c.V0 = (uint)(c.V0 + c.S0);
+        c.V0 = c.V0 + c.S0;
 
         if (c.V1 != 0) {
             ps.WriteU32(c.S1 + 0x8u, c.V0);
@@ -720,7 +720,7 @@ L_15:
         c.V0 = c.V0 & 7u;
         c.V0 = c.V0 << 12;
         // Y speed is -0x8000 to -0x1000.
-        c.V0 = (uint)(c.V0 - c.S0);
+        c.V0 = c.V0 - c.S0;
         ps.WriteU32(c.S1 + 0xcu, c.V0);
 
 L_800736a4:

@@ -43,7 +43,7 @@ public static partial class SoTN_tt_002
         c.V1 = (uint)(short)mem.ReadU16((uint)(c.V1 - 27840U));
         // Target X is the player X plus that offset, stored as a word. The reads at L1 take its
         // low signed halfword.
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 + c.V1;
         c.At = 2149056512U;
         mem.WriteU32((uint)(c.At - 27868U), c.V0);
         c.V0 = 2147942400U;
@@ -65,7 +65,7 @@ public static partial class SoTN_tt_002
         {
             c.V0 = c.V1 << 2;
             c.At = 2148990976U;
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             c.V0 = mem.ReadU32((uint)(c.At + 14480U));
             // Only the six listed targets continue in this routine. Any other table entry is
             // handed to the dispatcher and the routine returns at once.
@@ -150,8 +150,8 @@ public static partial class SoTN_tt_002
             c.T0 = mem.ReadU32((uint)(c.S0 + 12U));
             // The position words at +0 and +4 are advanced by the velocities just written, before
             // the distance check.
-            c.V0 = (uint)(c.V0 + c.A3);
-            c.V1 = (uint)(c.V1 + c.T0);
+            c.V0 = c.V0 + c.A3;
+            c.V1 = c.V1 + c.T0;
             mem.WriteU32(c.S0, c.V0);
             mem.WriteU32((uint)(c.S0 + 4U), c.V1);
             c.RA = 2149016288U;
@@ -172,11 +172,11 @@ public static partial class SoTN_tt_002
             c.V1 = mem.ReadU16((uint)(c.S0 + 48U));
             c.V0 = c.V1 << 2;
             c.At = 2148990976U;
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             // The first halfword of entry +48 in the table at +9412 indexes a byte count.
             c.V0 = (uint)(short)mem.ReadU16((uint)(c.At + 9412U));
             c.At = 2148073472U;
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             c.V0 = mem.ReadU8((uint)(c.At + 31114U));
             c.A0 = 2148990976U;
             c.A0 = (uint)(c.A0 + 9412U);
@@ -192,10 +192,10 @@ public static partial class SoTN_tt_002
                 mem.WriteU16((uint)(c.S0 + 48U), (ushort)(c.V0));
                 c.V0 = mem.ReadU16((uint)(c.S0 + 48U));
                 c.V0 = c.V0 << 2;
-                c.V0 = (uint)(c.V0 + c.A0);
+                c.V0 = c.V0 + c.A0;
                 c.V0 = (uint)(short)mem.ReadU16(c.V0);
                 c.At = 2148073472U;
-                c.At = (uint)(c.At + c.V0);
+                c.At = c.At + c.V0;
                 c.V0 = mem.ReadU8((uint)(c.At + 31114U));
                 if (c.V0 != 0U)
                 {
@@ -257,22 +257,22 @@ public static partial class SoTN_tt_002
             c.V0 = mem.ReadU16((uint)(c.S0 + 48U));
             c.V0 = c.V0 << 2;
             c.At = 2148990976U;
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             c.V1 = (uint)(short)mem.ReadU16((uint)(c.At + 9412U));
             c.At = 2148073472U;
-            c.At = (uint)(c.At + c.V1);
+            c.At = c.At + c.V1;
             c.V0 = mem.ReadU8((uint)(c.At + 31114U));
             c.A0 = c.S0;
             c.V0 = (uint)(c.V0 - 1U);
             c.At = 2148073472U;
-            c.At = (uint)(c.At + c.V1);
+            c.At = c.At + c.V1;
             // The count byte is lowered by one, written back as 8 bits.
             mem.WriteU8((uint)(c.At + 31114U), (byte)(c.V0));
             c.V0 = mem.ReadU16((uint)(c.S0 + 48U));
             c.A2 = 0U;
             c.V0 = c.V0 << 2;
             c.At = 2148990976U;
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             c.A1 = (uint)(short)mem.ReadU16((uint)(c.At + 9414U));
             c.V0 = 2147745792U;
             c.V0 = (uint)(c.V0 - 14348U);

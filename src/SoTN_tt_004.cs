@@ -225,7 +225,7 @@ namespace Recompiled
                     mem.WriteU8((c.A3 + 0x31) & 0xFFFFFFFF, (byte)c.V1);
                     mem.WriteU8((c.A3 + 0x25) & 0xFFFFFFFF, (byte)c.V1);
                     c.At = 0x80170000;
-                    c.At = (uint)(c.At + c.T0);
+                    c.At = c.At + c.T0;
                     // Three signed halfwords from a table with an 8-byte stride become value * 8 +
                     // 0x1F800020, so an entry of 3 gives 0x1F800038. They go into three parallel
                     // 96-word arrays at 0x801786D4, 0x80178854 and 0x801789D4, each 0x180 bytes
@@ -233,24 +233,24 @@ namespace Recompiled
                     c.V0 = (uint)(short)mem.ReadU16((c.At + 0x354) & 0xFFFFFFFF);
                     c.A3 = mem.ReadU32((c.A3 + 0x0) & 0xFFFFFFFF);
                     c.V0 = c.V0 << 3;
-                    c.V0 = (uint)(c.V0 + c.T2);
+                    c.V0 = c.V0 + c.T2;
                     mem.WriteU32((c.T1 + 0x0) & 0xFFFFFFFF, c.V0);
                     c.At = 0x80170000;
-                    c.At = (uint)(c.At + c.T0);
+                    c.At = c.At + c.T0;
                     c.V0 = (uint)(short)mem.ReadU16((c.At + 0x356) & 0xFFFFFFFF);
                     c.T1 = c.T1 + 4;
                     c.V0 = c.V0 << 3;
-                    c.V0 = (uint)(c.V0 + c.T2);
+                    c.V0 = c.V0 + c.T2;
                     c.At = 0x80180000;
-                    c.At = (uint)(c.At + c.A0);
+                    c.At = c.At + c.A0;
                     mem.WriteU32((c.At - 0x77AC) & 0xFFFFFFFF, c.V0);
                     c.At = 0x80170000;
-                    c.At = (uint)(c.At + c.T0);
+                    c.At = c.At + c.T0;
                     c.V0 = (uint)(short)mem.ReadU16((c.At + 0x358) & 0xFFFFFFFF);
                     c.V0 = c.V0 << 3;
-                    c.V0 = (uint)(c.V0 + c.T2);
+                    c.V0 = c.V0 + c.T2;
                     c.At = 0x80180000;
-                    c.At = (uint)(c.At + c.A0);
+                    c.At = c.At + c.A0;
                     mem.WriteU32((c.At - 0x762C) & 0xFFFFFFFF, c.V0);
                     c.V0 = ((int)c.A2 < 0x48) ? 1u : 0u;
                     if (c.V0 == 0) break;
@@ -323,28 +323,28 @@ namespace Recompiled
                 mem.WriteU8((c.A3 + 0x31) & 0xFFFFFFFF, (byte)c.V1);
                 mem.WriteU8((c.A3 + 0x25) & 0xFFFFFFFF, (byte)c.V1);
                 c.At = 0x80170000;
-                c.At = (uint)(c.At + c.T0);
+                c.At = c.At + c.T0;
                 c.V0 = (uint)(short)mem.ReadU16((c.At + 0xDE4) & 0xFFFFFFFF);
                 c.A3 = mem.ReadU32((c.A3 + 0x0) & 0xFFFFFFFF);
                 c.V0 = c.V0 << 3;
-                c.V0 = (uint)(c.V0 + c.T2);
+                c.V0 = c.V0 + c.T2;
                 mem.WriteU32((c.T1 + 0x0) & 0xFFFFFFFF, c.V0);
                 c.At = 0x80170000;
-                c.At = (uint)(c.At + c.T0);
+                c.At = c.At + c.T0;
                 c.V0 = (uint)(short)mem.ReadU16((c.At + 0xDE6) & 0xFFFFFFFF);
                 c.T1 = c.T1 + 4;
                 c.V0 = c.V0 << 3;
-                c.V0 = (uint)(c.V0 + c.T2);
+                c.V0 = c.V0 + c.T2;
                 c.At = 0x80180000;
-                c.At = (uint)(c.At + c.A0);
+                c.At = c.At + c.A0;
                 mem.WriteU32((c.At - 0x77AC) & 0xFFFFFFFF, c.V0);
                 c.At = 0x80170000;
-                c.At = (uint)(c.At + c.T0);
+                c.At = c.At + c.T0;
                 c.V0 = (uint)(short)mem.ReadU16((c.At + 0xDE8) & 0xFFFFFFFF);
                 c.V0 = c.V0 << 3;
-                c.V0 = (uint)(c.V0 + c.T2);
+                c.V0 = c.V0 + c.T2;
                 c.At = 0x80180000;
-                c.At = (uint)(c.At + c.A0);
+                c.At = c.At + c.A0;
                 mem.WriteU32((c.At - 0x762C) & 0xFFFFFFFF, c.V0);
                 c.V0 = ((int)c.A2 < 0x60) ? 1u : 0u;
                 if (c.V0 == 0) break;
@@ -501,7 +501,7 @@ namespace Recompiled
                 {
                     c.V0 = c.V1 << 2;
                     c.At = 0x80170000;
-                    c.At = (uint)(c.At + c.V0);
+                    c.At = c.At + c.V0;
                     c.V0 = mem.ReadU32((c.At + 0x2330) & 0xFFFFFFFF);
                     switch (c.V0)
                     {
@@ -610,7 +610,7 @@ namespace Recompiled
                     c.V0 = c.V0 << 2;
                     c.V1 = 0x80080000;
                     c.V1 = c.V1 + 0x6FEC;
-                    c.V1 = (uint)(c.V0 + c.V1);
+                    c.V1 = c.V0 + c.V1;
                     c.A0 = c.A0 + 1;
                     // All 96 rows get the fixed halfwords at 0x1A, 0xE and 0x32 before
                     // func_us_8017259C fills the remaining fields.
@@ -659,7 +659,7 @@ namespace Recompiled
                     c.V0 = c.V0 + c.V1;
                     c.V0 = c.V0 << 2;
                     c.At = 0x80170000;
-                    c.At = (uint)(c.At + c.V0);
+                    c.At = c.At + c.V0;
                     c.V0 = mem.ReadU16((c.At + 0xA4) & 0xFFFFFFFF);
                     // func_us_8017259C receives the table value as A1 and A2 = 1, so only zero
                     // versus nonzero in that value matters.

@@ -196,7 +196,7 @@ public static partial class SoTN_tt_005 {
                 // arithmetic shift. For example, 1000 gives 232 and -1000 gives -232.
                 c.A1 = unchecked((uint)((int)c.V0 >> 8)); /* sra $a1, $v0, 8 */
                 c.V0 = c.A1 << 8; /* sll $v0, $a1, 8 */
-                c.A1 = (uint)(c.V1 - c.V0);
+                c.A1 = c.V1 - c.V0;
                 c.V1 = 0x8017_0000u; /* lui $v1, 0x8017 */
                 c.V1 = c.V1 + 0x2c00;
                 // Walks 8-byte records from 0x80172C00 while the first word is below the remainder

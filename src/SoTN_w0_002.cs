@@ -31,7 +31,7 @@ namespace Recompiled
             c.V1 = 0x800000u;
             // Only bit 0x800000 of +52 decides whether the hook stored at 0x80040000 - 14412 is
             // called with the word at +100.
-            c.V0 = (uint)(c.V0 & c.V1);
+            c.V0 = c.V0 & c.V1;
             if (c.V0 != 0u)
             {
                 c.V0 = 0x80040000u;
@@ -78,16 +78,16 @@ namespace Recompiled
             c.V1 = mem.ReadU32(c.V1 - 21544);
             // Table entries are 4-byte pointers, so A0 is scaled by 4. For example, entry 3 is
             // read at 0x80180000 - 21548 + 12.
-            c.A0 = (uint)(c.A0 << 2);
+            c.A0 = c.A0 << 2;
             mem.WriteU32(c.SP + 24, c.RA);
             c.At = 0x80180000u;
             c.At = c.At + c.A0;
             c.A1 = mem.ReadU32(c.At - 21548);
             // Slot offset = selector * 3 * 256 = selector * 768 bytes, which matches the 384
             // halfwords copied. Selector 1 puts the copy at base + 768.
-            c.V0 = (uint)(c.V1 << 1);
+            c.V0 = c.V1 << 1;
             c.V0 = c.V0 + c.V1;
-            c.V0 = (uint)(c.V0 << 8);
+            c.V0 = c.V0 << 8;
             c.V1 = 0x80070000u;
             c.V1 = c.V1 - 4660u;
             if (c.A1 == 0u)
@@ -467,7 +467,7 @@ namespace Recompiled
             // Row offset = ((halfword +48) >> 4) & 0x7F0, which selects a 16-byte row of the table
             // at 0x80180000 - 21564. For example, +48 = 0x0312 gives 0x31 & 0x7F0 = 0x30, which is
             // row 3.
-            c.V0 = (uint)(c.V0 >> 4);
+            c.V0 = c.V0 >> 4;
             c.V0 = c.V0 & 0x7f0u;
             mem.WriteU16(c.S0 + 20, (ushort)c.V1);
             c.V1 = 0x80180000u;

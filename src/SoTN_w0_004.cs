@@ -26,7 +26,7 @@ namespace Recompiled
 			// cleared.
 			c.V0 = (uint)((PSMemory)m).ReadU32((uint)(c.S0+(uint)52u));
 			c.V1 = (uint)8388608u;
-			c.V0 = (uint)(c.V0&c.V1);
+			c.V0 = c.V0&c.V1;
 			if (c.V0 != 0)
 			{
 				c.V0 = (uint)2147745792u;
@@ -68,25 +68,25 @@ namespace Recompiled
 			// The word at 0x8017B318 picks the destination slot, and the entry at 0x8017B314 +
 			// index * 4 is the source. A zero entry skips both the copy and the upload.
 			c.V1 = (uint)((PSMemory)m).ReadU32((uint)(c.V1-(uint)19688u));
-			c.A0 = (uint)(c.A0<<2);
+			c.A0 = c.A0<<2;
 			((PSMemory)m).WriteU32((uint)(c.SP+(uint)24u),c.RA);
 			c.At = (uint)2149056512u;
-			c.At = (uint)(c.At+c.A0);
+			c.At = c.At+c.A0;
 			c.A1 = (uint)((PSMemory)m).ReadU32((uint)(c.At-(uint)19692u));
 			// The slot offset is word * 768 bytes (x*2 + x, then << 8): 0 for 0 and 768 for 1, one
 			// 384-halfword palette each, past the buffer at 0x8006EDCC.
-			c.V0 = (uint)(c.V1<<1);
-			c.V0 = (uint)(c.V0+c.V1);
-			c.V0 = (uint)(c.V0<<8);
+			c.V0 = c.V1<<1;
+			c.V0 = c.V0+c.V1;
+			c.V0 = c.V0<<8;
 			c.V1 = (uint)2147942400u;
 			c.V1 = (uint)(c.V1-(uint)4660u);
 			if (c.A1 == 0)
 			{
-				c.V1 = (uint)(c.V0+c.V1);
+				c.V1 = c.V0+c.V1;
 			}
 			else
 			{
-				c.V1 = (uint)(c.V0+c.V1);
+				c.V1 = c.V0+c.V1;
 				c.A0 = (uint)0u;
 				// This copies 384 halfwords, and at least one is copied before the count is
 				// tested.
@@ -193,7 +193,7 @@ namespace Recompiled
 			c.V0 = (uint)((PSMemory)m).ReadU32((uint)(c.V1+(uint)8u));
 			if ((int)c.V0 < 0)
 			{
-				c.V0 = (uint)(c.A0+c.V0);
+				c.V0 = c.A0+c.V0;
 				if ((int)c.V0 <= 0)
 				{
 					((PSMemory)m).WriteU32((uint)(c.V1+(uint)8u),c.V0);
@@ -203,7 +203,7 @@ namespace Recompiled
 				((PSMemory)m).WriteU32((uint)(c.V1+(uint)8u),(uint)0u);
 				return;
 			}
-			c.V0 = (uint)(c.V0-c.A0);
+			c.V0 = c.V0-c.A0;
 			if ((int)c.V0 >= 0)
 			{
 				((PSMemory)m).WriteU32((uint)(c.V1+(uint)8u),c.V0);
@@ -222,7 +222,7 @@ namespace Recompiled
 			c.V0 = (uint)((PSMemory)m).ReadU32((uint)(c.V1+(uint)12u));
 			if ((int)c.V0 < 0)
 			{
-				c.V0 = (uint)(c.A0+c.V0);
+				c.V0 = c.A0+c.V0;
 				if ((int)c.V0 <= 0)
 				{
 					((PSMemory)m).WriteU32((uint)(c.V1+(uint)12u),c.V0);
@@ -232,7 +232,7 @@ namespace Recompiled
 				((PSMemory)m).WriteU32((uint)(c.V1+(uint)12u),(uint)0u);
 				return;
 			}
-			c.V0 = (uint)(c.V0-c.A0);
+			c.V0 = c.V0-c.A0;
 			if ((int)c.V0 >= 0)
 			{
 				((PSMemory)m).WriteU32((uint)(c.V1+(uint)12u),c.V0);
@@ -403,12 +403,12 @@ namespace Recompiled
 			c.V0 = (uint)((PSMemory)m).ReadU16((uint)(c.S1+(uint)48u));
 			c.V1 = (uint)2147942400u;
 			c.V1 = (uint)((PSMemory)m).ReadU16((uint)(c.V1+(uint)13292u));
-			c.V0 = (uint)(c.V0>>4);
-			c.V0 = (uint)(c.V0&2032u);
+			c.V0 = c.V0>>4;
+			c.V0 = c.V0&2032u;
 			((PSMemory)m).WriteU16((uint)(c.S1+(uint)20u),(ushort)c.V1);
 			c.V1 = (uint)2149056512u;
 			c.V1 = (uint)(c.V1-(uint)19724u);
-			c.S2 = (uint)(c.V0+c.V1);
+			c.S2 = c.V0+c.V1;
 			c.A0 = (uint)2147942400u;
 			// The attack stays active only while row[12] <= byte at 0x80073484 < row[12] + 7 and
 			// the halfword at 0x80072F66 is nonzero. With row[12] = 10 that covers values 10 to
@@ -485,7 +485,7 @@ namespace Recompiled
 					// tests at entity+52.
 					c.V0 = (uint)393216u;
 					((PSMemory)m).WriteU32((uint)(c.S1+(uint)52u),c.V0);
-					c.V1 = (uint)(c.V1+c.A2);
+					c.V1 = c.V1+c.A2;
 					((PSMemory)m).WriteU16((uint)(c.S1+(uint)22u),(ushort)c.V1);
 					c.V0 = (uint)2147942400u;
 					c.V0 = (uint)((PSMemory)m).ReadU16((uint)(c.V0+(uint)13308u));
@@ -504,7 +504,7 @@ namespace Recompiled
 				c.V1 = (uint)((PSMemory)m).ReadU8((uint)(c.S2+(uint)12u));
 				// While the attack is active this is 0 to 6, the step within the seven-value
 				// window.
-				c.V0 = (uint)(c.V0-c.V1);
+				c.V0 = c.V0-c.V1;
 				((PSMemory)m).WriteU8((uint)(c.S1+(uint)172u),(byte)c.V0);
 				c.V1 = (uint)2147942400u;
 				c.V1 = (uint)((int)(short)((PSMemory)m).ReadU16((uint)(c.V1+(uint)13354u)));

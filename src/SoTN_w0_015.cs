@@ -26,7 +26,7 @@ namespace Recompiled
             // and the index.
             c.V0 = ps.ReadU32(c.S0 + 52u);
             c.V1 = (uint)(8388608L);
-            c.V0 = (uint)(c.V0 & c.V1);
+            c.V0 = c.V0 & c.V1;
             if (c.V0 != 0u) {
                 c.V0 = (uint)(2147745792L);
                 c.V0 = ps.ReadU32(c.V0 - 14412u);
@@ -70,20 +70,20 @@ namespace Recompiled
             c.A0 <<= 2;
             ps.WriteU32(c.SP + 24u, c.RA);
             c.At = (uint)(2149056512L);
-            c.At = (uint)(c.At + c.A0);
+            c.At = c.At + c.A0;
             c.A1 = ps.ReadU32(c.At - 22564u);
             // Offset = word*3 << 8 = 768 bytes per step, so a word of 1 writes the second
             // 384-halfword slot.
-            c.V0 = (uint)(c.V1 << 1);
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V1 << 1;
+            c.V0 = c.V0 + c.V1;
             c.V0 <<= 8;
             c.V1 = (uint)(2147942400L);
             c.V1 -= 4660;
             // A null source copies and uploads nothing.
             if (c.A1 == 0u) {
-                c.V1 = (uint)(c.V0 + c.V1);
+                c.V1 = c.V0 + c.V1;
             } else {
-                c.V1 = (uint)(c.V0 + c.V1);
+                c.V1 = c.V0 + c.V1;
                 c.A0 = 0u;
                 while (true){
                     Interrupts.Poll(c, m);
@@ -185,7 +185,7 @@ namespace Recompiled
             // gives -0x2000, and 0x800 gives 0. A vx of 0 takes the positive path and ends at 0.
             c.V0 = ps.ReadU32(c.V1 + 8u);
             if ((int)c.V0 < 0) {
-                c.V0 = (uint)(c.A0 + c.V0);
+                c.V0 = c.A0 + c.V0;
                 if ((int)c.V0 <= 0) {
                     ps.WriteU32(c.V1 + 8u, c.V0);
                     return;
@@ -196,7 +196,7 @@ namespace Recompiled
                 return;
             }
 
-            c.V0 = (uint)(c.V0 - c.A0);
+            c.V0 = c.V0 - c.A0;
             if ((int)c.V0 >= 0) {
                 ps.WriteU32(c.V1 + 8u, c.V0);
                 return;
@@ -215,7 +215,7 @@ namespace Recompiled
             // Same rule as DecelerateX, applied to vy at +12.
             c.V0 = ps.ReadU32(c.V1 + 12u);
             if ((int)c.V0 < 0) {
-                c.V0 = (uint)(c.A0 + c.V0);
+                c.V0 = c.A0 + c.V0;
                 if ((int)c.V0 <= 0) {
                     ps.WriteU32(c.V1 + 12u, c.V0);
                     return;
@@ -226,7 +226,7 @@ namespace Recompiled
                 return;
             }
 
-            c.V0 = (uint)(c.V0 - c.A0);
+            c.V0 = c.V0 - c.A0;
             if ((int)c.V0 >= 0) {
                 ps.WriteU32(c.V1 + 12u, c.V0);
                 return;
@@ -436,10 +436,10 @@ L_80171048:
             // +86 comes from a halfword table indexed by the low 7 bits of +49, so index 3 reads 6
             // bytes past the table start.
             c.V0 = ps.ReadU8(c.S0 + 49u);
-            c.V0 = (uint)(c.V0 & 127u);
+            c.V0 = c.V0 & 127u;
             c.V0 <<= 1;
             c.At = (uint)(2149056512L);
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             c.V0 = ps.ReadU16(c.At - 22856u);
             ps.WriteU16(c.S0 + 86u, (ushort)c.V0);
             c.V0 = (uint)(2147942400L);
@@ -460,12 +460,12 @@ L_80171048:
             Dispatcher.Call(c, m, 2149034480u);
             c.V0 = ps.ReadU8(c.S0 + 49u);
             c.V1 = 3u;
-            c.V0 = (uint)(c.V0 & 127u);
+            c.V0 = c.V0 & 127u;
             if (c.V0 != c.V1) {
                 c.A0 = (uint)(327680L);
             } else {
                 c.A0 = (uint)(327680L);
-                c.A0 = (uint)(c.A0 | 21845u);
+                c.A0 = c.A0 | 21845u;
                 c.RA = 2149035156u;
                 Dispatcher.Call(c, m, 2149034480u);
             }
@@ -475,7 +475,7 @@ L_80171048:
             c.V1 = ps.ReadU16(c.V1 + 13278u);
             c.V0 = (uint)(2147942400L);
             c.V0 = ps.ReadU16(c.V0 + 13290u);
-            c.A0 = (uint)(c.V1 + c.V0);
+            c.A0 = c.V1 + c.V0;
             c.V0 = c.A0 - 3;
             ps.WriteU16(c.S0 + 6u, (ushort)c.V0);
             c.V1 = (uint)(2147942400L);
@@ -496,13 +496,13 @@ L_80171048:
                 c.V0 = ps.ReadU16(c.V0 + 13274u);
                 c.V1 = (uint)(2147942400L);
                 c.V1 = ps.ReadU16(c.V1 + 13288u);
-                c.V0 = (uint)(c.V0 - c.V1);
+                c.V0 = c.V0 - c.V1;
             } else {
                 c.V0 = (uint)(2147942400L);
                 c.V0 = ps.ReadU16(c.V0 + 13274u);
                 c.V1 = (uint)(2147942400L);
                 c.V1 = ps.ReadU16(c.V1 + 13288u);
-                c.V0 = (uint)(c.V0 + c.V1);
+                c.V0 = c.V0 + c.V1;
             }
 
             ps.WriteU16(c.S0 + 2u, (ushort)c.V0);
@@ -519,32 +519,32 @@ L_80171048:
             ps.WriteU8(c.S0 + 70u, (byte)c.V0);
             ps.WriteU8(c.S0 + 71u, (byte)c.V0);
             c.V0 = 1u;
-            c.V1 = (uint)(c.V1 & 127u);
+            c.V1 = c.V1 & 127u;
             if (c.V1 != c.V0) {
                 c.S2 = 3u;
             } else {
                 c.S2 = 3u;
                 c.V0 = ps.ReadU8(c.S0 + 25u);
-                c.V0 = (uint)(c.V0 | 4u);
+                c.V0 = c.V0 | 4u;
                 ps.WriteU8(c.S0 + 25u, (byte)c.V0);
             }
 
             c.V0 = ps.ReadU8(c.S0 + 49u);
-            c.V0 = (uint)(c.V0 & 127u);
+            c.V0 = c.V0 & 127u;
             if (c.V0 != c.S2) {
                 c.V1 = 33120u;
             } else {
                 c.V1 = 33120u;
                 c.V0 = ps.ReadU8(c.S0 + 25u);
                 ps.WriteU16(c.S0 + 22u, (ushort)c.V1);
-                c.V0 = (uint)(c.V0 | 4u);
+                c.V0 = c.V0 | 4u;
                 ps.WriteU8(c.S0 + 25u, (byte)c.V0);
             }
 
             // Low bits 0 play 1546. Any other value plays 1573, and 3 also plays 1633. Every path
             // then stores 4 at +12052 and advances the step.
             c.V0 = ps.ReadU8(c.S0 + 49u);
-            c.V0 = (uint)(c.V0 & 127u);
+            c.V0 = c.V0 & 127u;
             if (c.V0 != 0u) {
                 c.A0 = 1546u;
             } else {
@@ -561,7 +561,7 @@ L_80171048:
             c.RA = 2149035444u;
             Dispatcher.Call(c, m, c.V0);
             c.V0 = ps.ReadU8(c.S0 + 49u);
-            c.V0 = (uint)(c.V0 & 127u);
+            c.V0 = c.V0 & 127u;
             if (c.V0 != c.S2) {
                 c.V0 = 4u;
                 goto L_8017148C;
@@ -589,8 +589,8 @@ L_80171510:
             c.V0 = c.V0 + 256u;
             ps.WriteU16(c.S0 + 30u, (ushort)c.V0);
             c.V0 = ps.ReadU32(c.S0);
-            c.V1 = (uint)(c.V1 & 127u);
-            c.V0 = (uint)(c.V0 + c.A0);
+            c.V1 = c.V1 & 127u;
+            c.V0 = c.V0 + c.A0;
             ps.WriteU32(c.S0, c.V0);
             c.V0 = 2u;
             if (c.V1 == c.V0) {
@@ -598,7 +598,7 @@ L_80171510:
                 // frame with 80. The upper part is (-22560 word + 1) << 12, so 0x103A or 0x203A
                 // for 58.
                 c.V0 = ps.ReadU16(c.S0 + 124u);
-                c.V0 = (uint)(c.V0 & 1u);
+                c.V0 = c.V0 & 1u;
                 if (c.V0 != 0u) {
                     c.A0 = c.S0;
                 } else {
@@ -610,7 +610,7 @@ L_80171510:
                     c.V0 = ps.ReadU32(c.V0 - 14348u);
                     c.A1 = c.A1 + 1u;
                     c.A1 <<= 12;
-                    c.A1 = (uint)(c.A1 | 58u);
+                    c.A1 = c.A1 | 58u;
                     c.RA = 2149035616u;
                     Dispatcher.Call(c, m, c.V0);
                 }
@@ -618,7 +618,7 @@ L_80171510:
 
             c.V0 = ps.ReadU8(c.S0 + 49u);
             c.V1 = 3u;
-            c.V0 = (uint)(c.V0 & 127u);
+            c.V0 = c.V0 & 127u;
             if (c.V0 != c.V1) {
                 c.A0 = c.S0;
             } else {
@@ -630,7 +630,7 @@ L_80171510:
                 c.V0 = ps.ReadU32(c.V0 - 14348u);
                 c.A1 = c.A1 + 1u;
                 c.A1 <<= 12;
-                c.A1 = (uint)(c.A1 | 80u);
+                c.A1 = c.A1 | 80u;
                 c.RA = 2149035672u;
                 Dispatcher.Call(c, m, c.V0);
             }
@@ -652,7 +652,7 @@ L_80171510:
             c.V0 = ps.ReadU8(c.S0 + 25u);
             ps.WriteU16(c.S0 + 60u, (ushort)0u);
             c.V1 = c.V1 + 1u;
-            c.V0 = (uint)(c.V0 | 128u);
+            c.V0 = c.V0 | 128u;
             ps.WriteU8(c.S0 + 25u, (byte)c.V0);
             ps.WriteU16(c.S0 + 44u, (ushort)c.V1);
             goto L_8017152C;
@@ -778,13 +778,13 @@ L_8017152C:
                 // every other object spawns.
                 c.V0 = ps.ReadU32(c.V0 - 16440u);
                 c.V1 = c.V1 - 4;
-                c.V0 = (uint)(c.V0 & 1u);
+                c.V0 = c.V0 & 1u;
                 if (c.V0 != 0u) {
                     ps.WriteU16(c.S0 + 36u, (ushort)c.V1);
                 } else {
                     ps.WriteU16(c.S0 + 36u, (ushort)c.V1);
                     c.A1 = (uint)(720896L);
-                    c.A1 = (uint)(c.A1 | 4u);
+                    c.A1 = c.A1 | 4u;
                     c.V0 = (uint)(2147745792L);
                     c.V0 = ps.ReadU32(c.V0 - 14348u);
                     c.A2 = 0u;
@@ -810,7 +810,7 @@ L_8017152C:
                 c.RA = 2149036216u;
                 Recompiled.SoTN_main.rand(c, m);
                 c.V1 = (uint)(715784192L);
-                c.V1 = (uint)(c.V1 | 43691u);
+                c.V1 = c.V1 | 43691u;
                 long res_1 = (long)(int)c.V0 * (long)(int)c.V1;
                 c.LO = (uint)res_1;
                 c.HI = (uint)(res_1 >> 32);
@@ -819,22 +819,22 @@ L_8017152C:
                 c.A1 = c.A1 - 6;
                 c.A0 = c.HI;
                 c.A0 = (uint)((int)c.A0 >> 1);
-                c.A0 = (uint)(c.A0 - c.V1);
-                c.V1 = (uint)(c.A0 << 1);
-                c.V1 = (uint)(c.V1 + c.A0);
+                c.A0 = c.A0 - c.V1;
+                c.V1 = c.A0 << 1;
+                c.V1 = c.V1 + c.A0;
                 c.V1 <<= 2;
-                c.V0 = (uint)(c.V0 - c.V1);
-                c.A1 = (uint)(c.A1 + c.V0);
+                c.V0 = c.V0 - c.V1;
+                c.A1 = c.A1 + c.V0;
                 ps.WriteU16(c.S0 + 6u, (ushort)c.A1);
                 c.RA = 2149036280u;
                 Recompiled.SoTN_main.rand(c, m);
                 // X moves by (rand & 7) - 3, that is -3..+4.
-                c.V0 = (uint)(c.V0 & 7u);
+                c.V0 = c.V0 & 7u;
                 c.V1 = ps.ReadU16(c.S0 + 2u);
                 c.A0 = (uint)(2149056512L);
                 c.A0 = ps.ReadU32(c.A0 - 16440u);
                 c.V1 = c.V1 - 3;
-                c.V1 = (uint)(c.V1 + c.V0);
+                c.V1 = c.V1 + c.V0;
                 c.A0 = c.A0 + 1u;
                 ps.WriteU16(c.S0 + 2u, (ushort)c.V1);
                 c.At = (uint)(2149056512L);
@@ -842,7 +842,7 @@ L_8017152C:
                 c.RA = 2149036328u;
                 // Half of the time +24 becomes 112.
                 Recompiled.SoTN_main.rand(c, m);
-                c.V0 = (uint)(c.V0 & 1u);
+                c.V0 = c.V0 & 1u;
                 if (c.V0 != 0u) {
                     c.V0 = 112u;
                 } else {
@@ -860,7 +860,7 @@ L_8017152C:
             // The Y step is applied first, then the object is removed once the signed halfword at
             // +82 is negative.
             c.A0 = (uint)(short)ps.ReadU16(c.S0 + 82u);
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V0 + c.V1;
             if ((int)c.A0 >= 0) {
                 ps.WriteU32(c.S0 + 4u, c.V0);
             } else {
@@ -968,14 +968,14 @@ L_8017152C:
                 ps.WriteU32(c.S1 + 100u, c.V0);
                 c.V1 = (uint)(4286513152L);
                 c.V0 = ps.ReadU32(c.S1 + 52u);
-                c.V1 = (uint)(c.V1 | 65535u);
-                c.V0 = (uint)(c.V0 & c.V1);
+                c.V1 = c.V1 | 65535u;
+                c.V0 = c.V0 & c.V1;
                 ps.WriteU32(c.S1 + 52u, c.V0);
             }
 
             c.V0 = ps.ReadU32(c.S1 + 52u);
             c.V1 = (uint)(8388608L);
-            c.V0 = (uint)(c.V0 & c.V1);
+            c.V0 = c.V0 & c.V1;
             if (c.V0 == 0u) {
                 c.V1 = (uint)(4294770688L);
             } else {
@@ -984,14 +984,14 @@ L_8017152C:
                 // 104. Records chain through the word at their +0, and the walk ends at a zero
                 // link.
                 c.V0 = ps.ReadU32(c.S1 + 100u);
-                c.V1 = (uint)(c.V0 << 1);
-                c.V1 = (uint)(c.V1 + c.V0);
+                c.V1 = c.V0 << 1;
+                c.V1 = c.V1 + c.V0;
                 c.V1 <<= 2;
-                c.V1 = (uint)(c.V1 + c.V0);
+                c.V1 = c.V1 + c.V0;
                 c.V1 <<= 2;
                 c.V0 = (uint)(2148007936L);
                 c.V0 = c.V0 + 28652u;
-                c.S0 = (uint)(c.V1 + c.V0);
+                c.S0 = c.V1 + c.V0;
                 if (c.S0 == 0u) {
                     c.V1 = (uint)(4294770688L);
                 } else {
@@ -1011,12 +1011,12 @@ L_8017152C:
                         ps.WriteU8(c.S0 + 12u, (byte)c.S2);
                         c.RA = 2149036800u;
                         Recompiled.SoTN_main.rand(c, m);
-                        c.V0 = (uint)(c.V0 & 15u);
+                        c.V0 = c.V0 & 15u;
                         ps.WriteU16(c.S0 + 20u, (ushort)c.V0);
                         ps.WriteU16(c.S0 + 32u, (ushort)0u);
                         c.RA = 2149036816u;
                         Recompiled.SoTN_main.rand(c, m);
-                        c.V0 = (uint)(c.V0 & 15u);
+                        c.V0 = c.V0 & 15u;
                         ps.WriteU16(c.S0 + 44u, (ushort)c.V0);
                         c.V1 = ps.ReadU16(c.S1 + 36u);
                         c.V0 = 10u;
@@ -1038,9 +1038,9 @@ L_8017152C:
 
             // vy = 0xFFFD8000, -2.5 in 16.16, and the timer is 10. The direct call after this gets
             // 0x18000 (1.5).
-            c.V1 = (uint)(c.V1 | 32768u);
+            c.V1 = c.V1 | 32768u;
             c.A0 = (uint)(65536L);
-            c.A0 = (uint)(c.A0 | 32768u);
+            c.A0 = c.A0 | 32768u;
             c.V0 = 10u;
             ps.WriteU16(c.S1 + 124u, (ushort)c.V0);
             ps.WriteU32(c.S1 + 12u, c.V1);
@@ -1050,7 +1050,7 @@ L_8017152C:
             c.V1 = ps.ReadU16(c.V1 + 13278u);
             c.V0 = (uint)(2147942400L);
             c.V0 = ps.ReadU16(c.V0 + 13290u);
-            c.A0 = (uint)(c.V1 + c.V0);
+            c.A0 = c.V1 + c.V0;
             // Y starts at the sum of the two global halfwords minus 8, or minus 14 whenever the
             // halfword at +13316 is not 2.
             c.V0 = c.A0 - 8;
@@ -1104,7 +1104,7 @@ L_8017152C:
 L_801719E8:
             c.V0 = (uint)(2147745792L);
             c.V0 = ps.ReadU32(c.V0 - 14140u);
-            c.V0 = (uint)(c.V0 & 7u);
+            c.V0 = c.V0 & 7u;
             if (c.V0 != 0u) {
                 c.A1 = (uint)(393216L);
             } else {
@@ -1120,17 +1120,17 @@ L_801719E8:
             // vy grows by 0x2000 per frame only while it is at most 0x6FFFF. Example: 0x6E000
             // becomes 0x70000 and then stays. X and Y were already moved with the old velocity
             // above.
-            c.A1 = (uint)(c.A1 | 65535u);
+            c.A1 = c.A1 | 65535u;
             c.V1 = ps.ReadU32(c.S1);
             c.A0 = ps.ReadU32(c.S1 + 8u);
             c.V0 = 13u;
             ps.WriteU16(c.S1 + 86u, (ushort)c.V0);
             c.V0 = ps.ReadU32(c.S1 + 4u);
-            c.V1 = (uint)(c.V1 + c.A0);
+            c.V1 = c.V1 + c.A0;
             ps.WriteU32(c.S1, c.V1);
             c.V1 = ps.ReadU32(c.S1 + 12u);
             c.A0 = ps.ReadU32(c.S1 + 12u);
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V0 + c.V1;
             c.A1 = (uint)((int)c.A1 < (int)c.A0 ? 1 : 0);
             if (c.A1 != 0u) {
                 ps.WriteU32(c.S1 + 4u, c.V0);
@@ -1148,7 +1148,7 @@ L_801719E8:
             } else {
                 c.V0 = (uint)(1431633920L);
                 c.V1 = ps.ReadU32(c.S1 + 8u);
-                c.V0 = (uint)(c.V0 | 21846u);
+                c.V0 = c.V0 | 21846u;
                 c.V1 <<= 1;
                 // Keeping the high word of (2*vx) * 0x55555556 gives 2*vx/3. Subtracting the sign
                 // bit makes it truncate toward zero. Example: vx 0x30000 becomes 0x20000.
@@ -1158,7 +1158,7 @@ L_801719E8:
                 ps.WriteU8(c.S1 + 72u, (byte)0u);
                 c.V1 = (uint)((int)c.V1 >> 31);
                 c.V0 = c.HI;
-                c.V0 = (uint)(c.V0 - c.V1);
+                c.V0 = c.V0 - c.V1;
                 ps.WriteU32(c.S1 + 8u, c.V0);
                 goto L_80172434;
             }
@@ -1179,7 +1179,7 @@ L_801719E8:
             c.A1 = (uint)(short)ps.ReadU16(c.S1 + 6u);
             c.V0 = (uint)(2147745792L);
             c.V0 = ps.ReadU32(c.V0 - 14404u);
-            c.A0 = (uint)(c.S0 + c.A0);
+            c.A0 = c.S0 + c.A0;
             c.A0 <<= 16;
             c.A0 = (uint)((int)c.A0 >> 16);
             c.RA = 2149037312u;
@@ -1188,25 +1188,25 @@ L_801719E8:
             // at SP+28 when S0 is negative, or at SP+20 otherwise. vx then becomes -(vx/2),
             // truncated toward zero: 0x30000 gives -0x18000.
             c.V0 = ps.ReadU32(c.SP + 16u);
-            c.V0 = (uint)(c.V0 & 2u);
+            c.V0 = c.V0 & 2u;
             if (c.V0 == 0u) {
-                c.V0 = (uint)(c.S0 << 16);
+                c.V0 = c.S0 << 16;
             } else {
-                c.V0 = (uint)(c.S0 << 16);
+                c.V0 = c.S0 << 16;
                 if ((int)c.V0 < 0) {
                     c.V0 = ps.ReadU16(c.S1 + 2u);
                     c.V1 = ps.ReadU16(c.SP + 28u);
-                    c.V0 = (uint)(c.V0 + c.V1);
+                    c.V0 = c.V0 + c.V1;
                 } else {
                     c.V0 = ps.ReadU16(c.S1 + 2u);
                     c.V1 = ps.ReadU16(c.SP + 20u);
-                    c.V0 = (uint)(c.V0 + c.V1);
+                    c.V0 = c.V0 + c.V1;
                 }
 
                 ps.WriteU16(c.S1 + 2u, (ushort)c.V0);
                 c.V0 = ps.ReadU32(c.S1 + 8u);
-                c.V1 = (uint)(c.V0 >> 31);
-                c.V0 = (uint)(c.V0 + c.V1);
+                c.V1 = c.V0 >> 31;
+                c.V0 = c.V0 + c.V1;
                 c.V0 = (uint)((int)c.V0 >> 1);
                 c.V0 = (uint)(0u - c.V0);
                 ps.WriteU32(c.S1 + 8u, c.V0);
@@ -1229,7 +1229,7 @@ L_801719E8:
             // The probe 4 above, bit 0: vy becomes 0x10000, Y moves down by 1 plus the halfword at
             // SP+48, and vx is halved, truncated toward zero.
             c.V0 = ps.ReadU32(c.SP + 16u);
-            c.V0 = (uint)(c.V0 & 1u);
+            c.V0 = c.V0 & 1u;
             if (c.V0 == 0u) {
                 c.A2 = c.SP + 16u;
             } else {
@@ -1240,10 +1240,10 @@ L_801719E8:
                 ps.WriteU32(c.S1 + 12u, c.V0);
                 c.V0 = ps.ReadU32(c.S1 + 8u);
                 c.V1 = c.V1 + 1u;
-                c.V1 = (uint)(c.V1 + c.A0);
+                c.V1 = c.V1 + c.A0;
                 ps.WriteU16(c.S1 + 6u, (ushort)c.V1);
-                c.V1 = (uint)(c.V0 >> 31);
-                c.V0 = (uint)(c.V0 + c.V1);
+                c.V1 = c.V0 >> 31;
+                c.V0 = c.V0 + c.V1;
                 c.V0 = (uint)((int)c.V0 >> 1);
                 ps.WriteU32(c.S1 + 8u, c.V0);
             }
@@ -1260,7 +1260,7 @@ L_801719E8:
             // The probe 6 below, bit 0, bounces: two spawns, a call with 3, vy = 0xFFFA0000
             // (-0x60000), timer 16 and step 2. Only this third probe's flags are tested here.
             c.V0 = ps.ReadU32(c.SP + 16u);
-            c.V0 = (uint)(c.V0 & 1u);
+            c.V0 = c.V0 & 1u;
             if (c.V0 == 0u) {
                 c.A2 = 0u;
             } else {
@@ -1274,11 +1274,11 @@ L_801719E8:
                 c.A1 <<= 12;
                 // A1 is ((-22560 word + 1) << 12) | 76, so 0x104C when the word is 0. The second
                 // call adds 0x10004E instead, giving 0x10104E.
-                c.A1 = (uint)(c.A1 | 76u);
+                c.A1 = c.A1 | 76u;
                 c.RA = 2149037604u;
                 Dispatcher.Call(c, m, c.V0);
                 c.V1 = (uint)(1048576L);
-                c.V1 = (uint)(c.V1 | 78u);
+                c.V1 = c.V1 | 78u;
                 c.A0 = c.S1;
                 c.A2 = 0u;
                 c.A1 = (uint)(2149056512L);
@@ -1287,7 +1287,7 @@ L_801719E8:
                 c.V0 = ps.ReadU32(c.V0 - 14348u);
                 c.A1 = c.A1 + 1u;
                 c.A1 <<= 12;
-                c.A1 = (uint)(c.A1 + c.V1);
+                c.A1 = c.A1 + c.V1;
                 c.RA = 2149037652u;
                 Dispatcher.Call(c, m, c.V0);
                 c.V0 = (uint)(2147745792L);
@@ -1304,7 +1304,7 @@ L_801719E8:
                 ps.WriteU16(c.S1 + 44u, (ushort)c.V0);
                 c.V0 = ps.ReadU32(c.S1 + 52u);
                 c.V1 = (uint)(8388608L);
-                c.V0 = (uint)(c.V0 & c.V1);
+                c.V0 = c.V0 & c.V1;
                 // Every chained record gets bit 8 of +50 set, but only while bit 0x800000 of +52
                 // is still set.
                 if (c.V0 == 0u) {
@@ -1314,14 +1314,14 @@ L_801719E8:
 
                 c.V0 = (uint)(8388608L);
                 c.V0 = ps.ReadU32(c.S1 + 100u);
-                c.V1 = (uint)(c.V0 << 1);
-                c.V1 = (uint)(c.V1 + c.V0);
+                c.V1 = c.V0 << 1;
+                c.V1 = c.V1 + c.V0;
                 c.V1 <<= 2;
-                c.V1 = (uint)(c.V1 + c.V0);
+                c.V1 = c.V1 + c.V0;
                 c.V1 <<= 2;
                 c.V0 = (uint)(2148007936L);
                 c.V0 = c.V0 + 28652u;
-                c.S0 = (uint)(c.V1 + c.V0);
+                c.S0 = c.V1 + c.V0;
                 if (c.S0 == 0u) {
                     c.V0 = (uint)(8388608L);
                     goto L_80172410;
@@ -1331,7 +1331,7 @@ L_801719E8:
                 while (true){
                     Interrupts.Poll(c, m);
                     c.V0 = ps.ReadU16(c.S0 + 50u);
-                    c.V0 = (uint)(c.V0 | 8u);
+                    c.V0 = c.V0 | 8u;
                     ps.WriteU16(c.S0 + 50u, (ushort)c.V0);
                     c.S0 = ps.ReadU32(c.S0);
                     if (c.S0 == 0u) {
@@ -1347,20 +1347,20 @@ L_80172410:
             // read once and shared by all records.
             c.S2 = ps.ReadU16(c.S1 + 2u);
             c.S4 = ps.ReadU16(c.S1 + 6u);
-            c.V1 = (uint)(c.V1 & c.V0);
+            c.V1 = c.V1 & c.V0;
             if (c.V1 == 0u) {
                 goto L_80172434;
             }
 
             c.V0 = ps.ReadU32(c.S1 + 100u);
-            c.V1 = (uint)(c.V0 << 1);
-            c.V1 = (uint)(c.V1 + c.V0);
+            c.V1 = c.V0 << 1;
+            c.V1 = c.V1 + c.V0;
             c.V1 <<= 2;
-            c.V1 = (uint)(c.V1 + c.V0);
+            c.V1 = c.V1 + c.V0;
             c.V1 <<= 2;
             c.V0 = (uint)(2148007936L);
             c.V0 = c.V0 + 28652u;
-            c.S0 = (uint)(c.V1 + c.V0);
+            c.S0 = c.V1 + c.V0;
             if (c.S0 == 0u) {
                 c.S3 = (uint)(2290614272L);
                 goto L_80172434;
@@ -1369,7 +1369,7 @@ L_80172410:
             c.S3 = (uint)(2290614272L);
             c.S5 = (uint)(2149056512L);
             c.S5 -= 22788;
-            c.S3 = (uint)(c.S3 | 34953u);
+            c.S3 = c.S3 | 34953u;
             while (true){
                 Interrupts.Poll(c, m);
                 // A nonzero +44 is the record's start delay, set to 0..15 at spawn. It only counts
@@ -1389,7 +1389,7 @@ L_80172410:
                 if (c.V0 != 0u) {
                     c.V0 = (uint)(short)ps.ReadU16(c.S0 + 20u);
                     c.V0 <<= 1;
-                    c.V0 = (uint)(c.V0 + c.S5);
+                    c.V0 = c.V0 + c.S5;
                     c.V1 = (uint)(short)ps.ReadU16(c.V0);
                     c.V0 = (uint)(short)ps.ReadU16(c.S0 + 32u);
                     long res_3 = (long)(int)c.V1 * (long)(int)c.V0;
@@ -1403,16 +1403,16 @@ L_80172410:
                     c.LO = (uint)res_4;
                     c.HI = (uint)(res_4 >> 32);
                     c.V0 = c.HI;
-                    c.V0 = (uint)(c.V0 + c.V1);
+                    c.V0 = c.V0 + c.V1;
                     c.V0 = (uint)((int)c.V0 >> 3);
                     c.V1 = (uint)((int)c.V1 >> 31);
-                    c.V0 = (uint)(c.V0 - c.V1);
+                    c.V0 = c.V0 - c.V1;
                     c.V0 = c.V0 + 8u;
-                    c.V0 = (uint)(c.S2 - c.V0);
+                    c.V0 = c.S2 - c.V0;
                 } else {
                     c.V0 = (uint)(short)ps.ReadU16(c.S0 + 20u);
                     c.V0 <<= 1;
-                    c.V0 = (uint)(c.V0 + c.S5);
+                    c.V0 = c.V0 + c.S5;
                     c.V1 = (uint)(short)ps.ReadU16(c.V0);
                     c.V0 = (uint)(short)ps.ReadU16(c.S0 + 32u);
                     long res_5 = (long)(int)c.V1 * (long)(int)c.V0;
@@ -1423,19 +1423,19 @@ L_80172410:
                     c.LO = (uint)res_6;
                     c.HI = (uint)(res_6 >> 32);
                     c.V0 = c.HI;
-                    c.V0 = (uint)(c.V0 + c.V1);
+                    c.V0 = c.V0 + c.V1;
                     c.V0 = (uint)((int)c.V0 >> 3);
                     c.V1 = (uint)((int)c.V1 >> 31);
-                    c.V0 = (uint)(c.V0 - c.V1);
+                    c.V0 = c.V0 - c.V1;
                     c.V0 = c.V0 + 8u;
-                    c.V0 = (uint)(c.S2 + c.V0);
+                    c.V0 = c.S2 + c.V0;
                 }
 
                 ps.WriteU16(c.S0 + 8u, (ushort)c.V0);
                 c.V0 = (uint)(short)ps.ReadU16(c.S0 + 20u);
                 c.V0 <<= 1;
                 c.At = (uint)(2149056512L);
-                c.At = (uint)(c.At + c.V0);
+                c.At = c.At + c.V0;
                 c.V1 = (uint)(short)ps.ReadU16(c.At - 22756u);
                 c.V0 = (uint)(short)ps.ReadU16(c.S0 + 32u);
                 long res_7 = (long)(int)c.V1 * (long)(int)c.V0;
@@ -1454,11 +1454,11 @@ L_80172410:
                 c.V1 = (uint)((int)c.V1 >> 16);
                 c.V1 = (uint)((int)c.V1 < 16 ? 1 : 0);
                 c.V0 = c.HI;
-                c.V0 = (uint)(c.V0 + c.A0);
+                c.V0 = c.V0 + c.A0;
                 c.V0 = (uint)((int)c.V0 >> 3);
                 c.A0 = (uint)((int)c.A0 >> 31);
-                c.V0 = (uint)(c.V0 - c.A0);
-                c.V0 = (uint)(c.S4 + c.V0);
+                c.V0 = c.V0 - c.A0;
+                c.V0 = c.S4 + c.V0;
                 if (c.V1 != 0u) {
                     ps.WriteU16(c.S0 + 10u, (ushort)c.V0);
                 } else {
@@ -1466,14 +1466,14 @@ L_80172410:
                     ps.WriteU16(c.S0 + 32u, (ushort)0u);
                     c.RA = 2149038200u;
                     Recompiled.SoTN_main.rand(c, m);
-                    c.V0 = (uint)(c.V0 & 15u);
+                    c.V0 = c.V0 & 15u;
                     ps.WriteU16(c.S0 + 20u, (ushort)c.V0);
                 }
 
                 c.V0 = ps.ReadU16(c.S0 + 50u);
                 // Mask 0xFFF7 clears bit 8 of +50 once the delay is over. The bounce sets that bit
                 // on every record.
-                c.V0 = (uint)(c.V0 & 65527u);
+                c.V0 = c.V0 & 65527u;
                 ps.WriteU16(c.S0 + 50u, (ushort)c.V0);
                 goto L_8017240C;
 L_80172614:
@@ -1491,7 +1491,7 @@ L_80171A1C:
             c.V0 = ps.ReadU16(c.S1 + 126u);
             // Sound 1627 plays whenever the low 3 bits of +126 are zero. Y keeps moving by vy with
             // no gravity, and X does not move.
-            c.V0 = (uint)(c.V0 & 7u);
+            c.V0 = c.V0 & 7u;
             if (c.V0 != 0u) {
                 ps.WriteU16(c.S1 + 60u, (ushort)0u);
             } else {
@@ -1507,20 +1507,20 @@ L_80171A1C:
             c.V1 = ps.ReadU32(c.S1 + 12u);
             c.A0 = ps.ReadU16(c.S1 + 124u);
             ps.WriteU16(c.S1 + 86u, (ushort)0u);
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V0 + c.V1;
             c.A0 = c.A0 - 1u;
             ps.WriteU32(c.S1 + 4u, c.V0);
             // The timer drops by one each frame and the entity is destroyed when its low 16 bits
             // hit zero. From the 16 set at the bounce, the odd values 15..1 give 8 spawns before
             // removal.
-            c.V0 = (uint)(c.A0 << 16);
+            c.V0 = c.A0 << 16;
             if (c.V0 == 0u) {
                 ps.WriteU16(c.S1 + 124u, (ushort)c.A0);
                 goto L_80172404;
             }
 
             ps.WriteU16(c.S1 + 124u, (ushort)c.A0);
-            c.V0 = (uint)(c.A0 & 1u);
+            c.V0 = c.A0 & 1u;
             if (c.V0 == 0u) {
                 c.A0 = c.S1;
                 goto L_80172434;
@@ -1541,7 +1541,7 @@ L_80171A1C:
             c.A1 = c.A1 + 16u;
             c.A1 <<= 16;
             c.A1 = c.A1 + 78u;
-            c.A1 = (uint)(c.V0 + c.A1);
+            c.A1 = c.V0 + c.A1;
             c.RA = 2149038404u;
             Dispatcher.Call(c, m, c.V1);
             c.V0 = ps.ReadU16(c.S1 + 126u);
@@ -1550,7 +1550,7 @@ L_80171A1C:
             goto L_80172434;
 L_80172370:
             c.V0 = ps.ReadU16(c.S1 + 124u);
-            c.V0 = (uint)(c.V0 & 7u);
+            c.V0 = c.V0 & 7u;
             if (c.V0 != 0u) {
                 ps.WriteU16(c.S1 + 60u, (ushort)0u);
             } else {
@@ -1561,7 +1561,7 @@ L_80172370:
                 c.RA = 2149038464u;
                 Dispatcher.Call(c, m, c.V0);
                 c.V0 = ps.ReadU16(c.S1 + 124u);
-                c.V0 = (uint)(c.V0 & 7u);
+                c.V0 = c.V0 & 7u;
                 if (c.V0 != 0u) {
                     c.A0 = c.S1;
                 } else {
@@ -1573,7 +1573,7 @@ L_80172370:
                     c.V0 = ps.ReadU32(c.V0 - 14348u);
                     c.A1 = c.A1 + 1u;
                     c.A1 <<= 12;
-                    c.A1 = (uint)(c.A1 | 104u);
+                    c.A1 = c.A1 | 104u;
                     c.RA = 2149038520u;
                     Dispatcher.Call(c, m, c.V0);
                 }
@@ -1617,11 +1617,11 @@ L_80172434:
             if (c.V1 != 0u) {
                 // S0 is the high byte of +48. Only 0 applies the drag from +156 and +160. Values
                 // of 16 and up take table frames and get no velocity.
-                c.S0 = (uint)(c.V0 >> 8);
+                c.S0 = c.V0 >> 8;
                 goto L_8017256C;
             }
 
-            c.S0 = (uint)(c.V0 >> 8);
+            c.S0 = c.V0 >> 8;
             c.V0 = ps.ReadU32(c.S1 + 140u);
             c.V0 = ps.ReadU16(c.V0 + 38u);
             // When the entity at +140 has 0 at +38, this object is destroyed instead of set up. A0
@@ -1674,14 +1674,14 @@ L_80172434:
             ps.WriteU16(c.S1 + 36u, (ushort)c.V0);
             c.V0 = (uint)((int)c.V1 < 16 ? 1 : 0);
             if (c.V0 != 0u) {
-                c.V0 = (uint)(c.V1 << 1);
+                c.V0 = c.V1 << 1;
                 goto L_80172300;
             }
 
             // For S0 of 16 or more, both +26 and +28 take the table halfword at index S0.
-            c.V0 = (uint)(c.V1 << 1);
+            c.V0 = c.V1 << 1;
             c.At = (uint)(2149056512L);
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             c.V0 = ps.ReadU16(c.At - 22644u);
             ps.WriteU16(c.S1 + 28u, (ushort)c.V0);
             ps.WriteU16(c.S1 + 26u, (ushort)c.V0);
@@ -1694,7 +1694,7 @@ L_80172300:
             c.V0 = ps.ReadU32(c.V0 + 12008u);
             // Bit 0x4000 of the word at +12008 selects a random angle with drag. Otherwise vy is
             // -0x10000 and the start point is jittered.
-            c.V0 = (uint)(c.V0 & 16384u);
+            c.V0 = c.V0 & 16384u;
             if (c.V0 == 0u) {
                 c.V0 = (uint)(4294901760L);
             } else {
@@ -1702,7 +1702,7 @@ L_80172300:
                 c.RA = 2149038900u;
                 Recompiled.SoTN_main.rand(c, m);
                 c.V1 = (uint)(2865168384L);
-                c.V1 = (uint)(c.V1 | 8497u);
+                c.V1 = c.V1 | 8497u;
                 c.S0 = c.V0;
                 // Signed multiply by 0xAAC72131, then adding the value back and shifting the high
                 // word right by 10, divides by 1535. Building 1535 times the quotient as ((q*3) <<
@@ -1713,14 +1713,14 @@ L_80172300:
                 c.HI = (uint)(res_1 >> 32);
                 c.V0 = (uint)((int)c.S0 >> 31);
                 c.V1 = c.HI;
-                c.V1 = (uint)(c.V1 + c.S0);
+                c.V1 = c.V1 + c.S0;
                 c.V1 = (uint)((int)c.V1 >> 10);
-                c.V1 = (uint)(c.V1 - c.V0);
-                c.V0 = (uint)(c.V1 << 1);
-                c.V0 = (uint)(c.V0 + c.V1);
+                c.V1 = c.V1 - c.V0;
+                c.V0 = c.V1 << 1;
+                c.V0 = c.V0 + c.V1;
                 c.V0 <<= 9;
-                c.V0 = (uint)(c.V0 - c.V1);
-                c.S0 = (uint)(c.S0 - c.V0);
+                c.V0 = c.V0 - c.V1;
+                c.S0 = c.S0 - c.V0;
                 c.S0 = c.S0 + 256u;
                 c.S0 <<= 16;
                 c.S0 = (uint)((int)c.S0 >> 16);
@@ -1745,9 +1745,9 @@ L_80172300:
                 // zero: -vx = -100 gives -6, where a plain shift would give -7.
                 c.A2 = (uint)(0u - c.V1);
                 c.V1 = ps.ReadU32(c.S1 + 4u);
-                c.V0 = (uint)(c.V0 + c.A0);
+                c.V0 = c.V0 + c.A0;
                 ps.WriteU32(c.S1, c.V0);
-                c.V1 = (uint)(c.V1 + c.A1);
+                c.V1 = c.V1 + c.A1;
                 if ((int)c.A2 >= 0) {
                     ps.WriteU32(c.S1 + 4u, c.V1);
                 } else {
@@ -1772,7 +1772,7 @@ L_80172300:
             c.RA = 2149039100u;
             Recompiled.SoTN_main.rand(c, m);
             c.V1 = (uint)(715784192L);
-            c.V1 = (uint)(c.V1 | 43691u);
+            c.V1 = c.V1 | 43691u;
             // Same scheme with the high word shifted right by 2 gives rand % 24 (24q = (3q) << 3),
             // so Y moves by -12..+11.
             long res_2 = (long)(int)c.V0 * (long)(int)c.V1;
@@ -1783,17 +1783,17 @@ L_80172300:
             c.A1 = c.A1 - 12;
             c.A0 = c.HI;
             c.A0 = (uint)((int)c.A0 >> 2);
-            c.A0 = (uint)(c.A0 - c.V1);
-            c.V1 = (uint)(c.A0 << 1);
-            c.V1 = (uint)(c.V1 + c.A0);
+            c.A0 = c.A0 - c.V1;
+            c.V1 = c.A0 << 1;
+            c.V1 = c.V1 + c.A0;
             c.V1 <<= 3;
-            c.V0 = (uint)(c.V0 - c.V1);
-            c.A1 = (uint)(c.A1 + c.V0);
+            c.V0 = c.V0 - c.V1;
+            c.A1 = c.A1 + c.V0;
             ps.WriteU16(c.S1 + 6u, (ushort)c.A1);
             c.RA = 2149039164u;
             Recompiled.SoTN_main.rand(c, m);
             c.V1 = (uint)(1717960704L);
-            c.V1 = (uint)(c.V1 | 26215u);
+            c.V1 = c.V1 | 26215u;
             // 0x66666667 with the high word shifted right by 4 divides by 40, and 40q is (5q) <<
             // 3. X moves by rand % 40 - 20, that is -20..+19. Example: 100 moves Y by -8 (100 % 24
             // = 4) and leaves X where it was (100 % 40 = 20).
@@ -1805,12 +1805,12 @@ L_80172300:
             c.A1 = c.A1 - 20;
             c.A0 = c.HI;
             c.A0 = (uint)((int)c.A0 >> 4);
-            c.A0 = (uint)(c.A0 - c.V1);
-            c.V1 = (uint)(c.A0 << 2);
-            c.V1 = (uint)(c.V1 + c.A0);
+            c.A0 = c.A0 - c.V1;
+            c.V1 = c.A0 << 2;
+            c.V1 = c.V1 + c.A0;
             c.V1 <<= 3;
-            c.V0 = (uint)(c.V0 - c.V1);
-            c.A1 = (uint)(c.A1 + c.V0);
+            c.V0 = c.V0 - c.V1;
+            c.A1 = c.A1 + c.V0;
             ps.WriteU16(c.S1 + 2u, (ushort)c.A1);
 // +174 is copied from the source before SetWeaponProperties, which passes it sign-extended to its
 // lookup.
@@ -1845,8 +1845,8 @@ L_8017256C:
             c.A0 = ps.ReadU32(c.S1 + 12u);
             c.V1 = ps.ReadU32(c.S1);
             c.A1 = ps.ReadU32(c.S1 + 8u);
-            c.V0 = (uint)(c.V0 + c.A0);
-            c.V1 = (uint)(c.V1 + c.A1);
+            c.V0 = c.V0 + c.A0;
+            c.V1 = c.V1 + c.A1;
             ps.WriteU32(c.S1 + 4u, c.V0);
             if (c.S0 != 0u) {
                 ps.WriteU32(c.S1 + 0u, c.V1);
@@ -1858,8 +1858,8 @@ L_8017256C:
             c.A0 = ps.ReadU32(c.S1 + 156u);
             c.V1 = ps.ReadU32(c.S1 + 12u);
             c.A1 = ps.ReadU32(c.S1 + 160u);
-            c.V0 = (uint)(c.V0 + c.A0);
-            c.V1 = (uint)(c.V1 + c.A1);
+            c.V0 = c.V0 + c.A0;
+            c.V1 = c.V1 + c.A1;
             ps.WriteU32(c.S1 + 8u, c.V0);
             ps.WriteU32(c.S1 + 12u, c.V1);
 exit:
@@ -1939,7 +1939,7 @@ exit:
                 c.RA = 2149039644u;
                 Recompiled.SoTN_main.rand(c, m);
                 c.V1 = (uint)(715784192L);
-                c.V1 = (uint)(c.V1 | 43691u);
+                c.V1 = c.V1 | 43691u;
                 long res_1 = (long)(int)c.V0 * (long)(int)c.V1;
                 c.LO = (uint)res_1;
                 c.HI = (uint)(res_1 >> 32);
@@ -1950,12 +1950,12 @@ exit:
                 c.V1 = (uint)((int)c.V0 >> 31);
                 c.A0 = c.HI;
                 c.A0 = (uint)((int)c.A0 >> 8);
-                c.A0 = (uint)(c.A0 - c.V1);
-                c.V1 = (uint)(c.A0 << 1);
-                c.V1 = (uint)(c.V1 + c.A0);
+                c.A0 = c.A0 - c.V1;
+                c.V1 = c.A0 << 1;
+                c.V1 = c.V1 + c.A0;
                 c.V1 <<= 9;
-                c.V0 = (uint)(c.V0 - c.V1);
-                c.S0 = (uint)(c.S0 + c.V0);
+                c.V0 = c.V0 - c.V1;
+                c.S0 = c.S0 + c.V0;
                 c.S0 <<= 16;
                 c.S0 = (uint)((int)c.S0 >> 16);
                 c.A0 = c.S0;
@@ -1968,7 +1968,7 @@ exit:
                 Recompiled.SoTN_main.rsin(c, m);
                 c.A0 = (uint)(1321467904L);
                 c.A1 = ps.ReadU32(c.S1 + 8u);
-                c.A0 = (uint)(c.A0 | 60495u);
+                c.A0 = c.A0 | 60495u;
                 c.A1 = (uint)(0u - c.A1);
                 // The high word of the product with 0x4EC4EC4F, shifted right by 2 and
                 // sign-corrected, is the value divided by 13, truncated toward zero. So +156 =
@@ -1989,13 +1989,13 @@ exit:
                 c.A1 = (uint)((int)c.A1 >> 31);
                 c.A0 = c.S1;
                 c.V0 = (uint)((int)c.V0 >> 2);
-                c.V0 = (uint)(c.V0 - c.A1);
+                c.V0 = c.V0 - c.A1;
                 c.A1 = ps.ReadU32(c.S1 + 140u);
                 c.V1 = (uint)((int)c.V1 >> 31);
                 ps.WriteU32(c.S1 + 156u, c.V0);
                 c.V0 = c.HI;
                 c.V0 = (uint)((int)c.V0 >> 2);
-                c.V0 = (uint)(c.V0 - c.V1);
+                c.V0 = c.V0 - c.V1;
                 ps.WriteU32(c.S1 + 160u, c.V0);
                 c.V0 = ps.ReadU16(c.A1 + 174u);
                 c.A1 = 0u;
@@ -2025,16 +2025,16 @@ exit:
                 c.A0 = ps.ReadU32(c.S1 + 12u);
                 c.V1 = ps.ReadU32(c.S1);
                 c.A1 = ps.ReadU32(c.S1 + 8u);
-                c.V0 = (uint)(c.V0 + c.A0);
+                c.V0 = c.V0 + c.A0;
                 ps.WriteU32(c.S1 + 4u, c.V0);
                 c.V0 = ps.ReadU32(c.S1 + 8u);
                 c.A0 = ps.ReadU32(c.S1 + 156u);
-                c.V1 = (uint)(c.V1 + c.A1);
+                c.V1 = c.V1 + c.A1;
                 ps.WriteU32(c.S1 + 0u, c.V1);
                 c.V1 = ps.ReadU32(c.S1 + 12u);
                 c.A1 = ps.ReadU32(c.S1 + 160u);
-                c.V0 = (uint)(c.V0 + c.A0);
-                c.V1 = (uint)(c.V1 + c.A1);
+                c.V0 = c.V0 + c.A0;
+                c.V1 = c.V1 + c.A1;
                 ps.WriteU32(c.S1 + 8u, c.V0);
                 ps.WriteU32(c.S1 + 12u, c.V1);
             }

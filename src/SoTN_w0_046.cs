@@ -70,19 +70,19 @@ public static class SoTN_w0_046
         c.A0 = c.A0 << 2;
         mem.WriteU32(c.SP + 24, c.RA);
         c.At = unchecked((uint)-2145910784);
-        c.At = (uint)(c.At + c.A0);
+        c.At = c.At + c.A0;
         c.A1 = mem.ReadU32(c.At - 21424);
         // The destination offset is bank * 3 * 256 = bank * 768 bytes, exactly 384 halfwords. Bank
         // 1 therefore starts right after bank 0.
         c.V0 = c.V1 << 1;
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 + c.V1;
         c.V0 = c.V0 << 8;
         c.V1 = unchecked((uint)-2147024896);
         c.V1 = c.V1 - 4660;
         if (c.A1 == 0) {
-            c.V1 = (uint)(c.V0 + c.V1);
+            c.V1 = c.V0 + c.V1;
         } else {
-            c.V1 = (uint)(c.V0 + c.V1);
+            c.V1 = c.V0 + c.V1;
             c.A0 = 0;
             do {
                 Interrupts.Poll(c, m);
@@ -185,7 +185,7 @@ public static class SoTN_w0_046
         c.V1 = mem.ReadU32(c.V1 - 15432);
         c.V0 = mem.ReadU32(c.V1 + 8);
         if ((int)c.V0 < 0) {
-            c.V0 = (uint)(c.A0 + c.V0);
+            c.V0 = c.A0 + c.V0;
             if ((int)c.V0 <= 0) {
                 mem.WriteU32(c.V1 + 8, c.V0);
                 return;
@@ -195,7 +195,7 @@ public static class SoTN_w0_046
                 return;
             }
         } else {
-            c.V0 = (uint)(c.V0 - c.A0);
+            c.V0 = c.V0 - c.A0;
             if ((int)c.V0 >= 0) {
                 mem.WriteU32(c.V1 + 8, c.V0);
                 return;
@@ -218,7 +218,7 @@ public static class SoTN_w0_046
         c.V1 = mem.ReadU32(c.V1 - 15432);
         c.V0 = mem.ReadU32(c.V1 + 12);
         if ((int)c.V0 < 0) {
-            c.V0 = (uint)(c.A0 + c.V0);
+            c.V0 = c.A0 + c.V0;
             if ((int)c.V0 <= 0) {
                 mem.WriteU32(c.V1 + 12, c.V0);
                 return;
@@ -228,7 +228,7 @@ public static class SoTN_w0_046
                 return;
             }
         } else {
-            c.V0 = (uint)(c.V0 - c.A0);
+            c.V0 = c.V0 - c.A0;
             if ((int)c.V0 >= 0) {
                 mem.WriteU32(c.V1 + 12, c.V0);
                 return;
@@ -408,7 +408,7 @@ public static class SoTN_w0_046
         c.S2 = 0;
         label_L0:
         c.V0 = c.S4 << 3;
-        c.V0 = (uint)(c.V0 - c.S4);
+        c.V0 = c.V0 - c.S4;
         c.V0 = c.V0 << 1;
         c.V1 = unchecked((uint)-2145910784);
         c.V1 = c.V1 - 21800;
@@ -416,9 +416,9 @@ public static class SoTN_w0_046
         // Step +44 equal to zero marks the first frame. Position and facing are copied from the
         // fixed source entity, and four primitives are requested.
         if (c.A0 != 0) {
-            c.S3 = (uint)(c.V0 + c.V1);
+            c.S3 = c.V0 + c.V1;
         } else {
-            c.S3 = (uint)(c.V0 + c.V1);
+            c.S3 = c.V0 + c.V1;
             c.V0 = unchecked((uint)-2147024896);
             c.V0 = mem.ReadU32(c.V0 + 13272);
             mem.WriteU32(c.S1, c.V0);
@@ -445,9 +445,9 @@ public static class SoTN_w0_046
             } else {
                 mem.WriteU32(c.S1 + 100, c.V1);
                 c.V0 = c.V1 << 1;
-                c.V0 = (uint)(c.V0 + c.V1);
+                c.V0 = c.V0 + c.V1;
                 c.V0 = c.V0 << 2;
-                c.V0 = (uint)(c.V0 + c.V1);
+                c.V0 = c.V0 + c.V1;
                 c.V0 = c.V0 << 2;
                 c.V1 = unchecked((uint)-2146959360);
                 c.V1 = c.V1 + 28652;
@@ -456,9 +456,9 @@ public static class SoTN_w0_046
                 // value in S2.
                 c.A0 = (uint)(short)mem.ReadU16(c.S3);
                 if (c.A0 == 0) {
-                    c.S0 = (uint)(c.V0 + c.V1);
+                    c.S0 = c.V0 + c.V1;
                 } else {
-                    c.S0 = (uint)(c.V0 + c.V1);
+                    c.S0 = c.V0 + c.V1;
                     c.V0 = 64;
                     mem.WriteU8(c.S0 + 36, (byte)(c.V0));
                     mem.WriteU8(c.S0 + 12, (byte)(c.V0));
@@ -561,8 +561,8 @@ public static class SoTN_w0_046
                 c.A1 = mem.ReadU16(c.S1 + 130);
                 c.V1 = mem.ReadU16(c.S1 + 6);
                 c.A2 = mem.ReadU16(c.S1 + 128);
-                c.V0 = (uint)(c.V0 + c.A1);
-                c.V1 = (uint)(c.V1 + c.A2);
+                c.V0 = c.V0 + c.A1;
+                c.V1 = c.V1 + c.A2;
                 mem.WriteU16(c.S1 + 2, (ushort)(c.V0));
                 mem.WriteU16(c.S1 + 6, (ushort)(c.V1));
                 c.RA = 2149036636;
@@ -614,7 +614,7 @@ public static class SoTN_w0_046
                 c.V1 = mem.ReadU32(c.V1 - 14348);
                 c.A1 = c.A1 + 1;
                 c.A1 = c.A1 << 12;
-                c.A1 = (uint)(c.A1 + c.V0);
+                c.A1 = c.A1 + c.V0;
                 c.RA = 2149036788;
                 Dispatcher.Call(c, m, c.V1);
                 c.V1 = (uint)(short)mem.ReadU16(c.S1 + 126);
@@ -633,7 +633,7 @@ public static class SoTN_w0_046
                 c.V1 = mem.ReadU32(c.V1 - 14348);
                 c.A1 = c.A1 + 1;
                 c.A1 = c.A1 << 12;
-                c.A1 = (uint)(c.A1 + c.V0);
+                c.A1 = c.A1 + c.V0;
                 c.RA = 2149036848;
                 Dispatcher.Call(c, m, c.V1);
             }
@@ -662,30 +662,30 @@ public static class SoTN_w0_046
         c.V1 = mem.ReadU32(c.S1 + 100);
         c.A0 = (uint)(short)mem.ReadU16(c.S3 + 4);
         c.V0 = c.V1 << 1;
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 + c.V1;
         c.V0 = c.V0 << 2;
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 + c.V1;
         c.V0 = c.V0 << 2;
         c.V1 = unchecked((uint)-2146959360);
         c.V1 = c.V1 + 28652;
         if (c.A0 == 0) {
-            c.S0 = (uint)(c.V0 + c.V1);
+            c.S0 = c.V0 + c.V1;
         } else {
-            c.S0 = (uint)(c.V0 + c.V1);
+            c.S0 = c.V0 + c.V1;
             c.V0 = (uint)(short)mem.ReadU16(c.S1 + 126);
             c.V0 = c.V0 << 1;
             c.At = unchecked((uint)-2145910784);
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             c.V0 = mem.ReadU16(c.At - 21820);
-            c.V0 = (uint)(c.S5 + c.V0);
+            c.V0 = c.S5 + c.V0;
             goto label_L3;
         }
         c.V0 = (uint)(short)mem.ReadU16(c.S1 + 126);
         c.V0 = c.V0 << 1;
         c.At = unchecked((uint)-2145910784);
-        c.At = (uint)(c.At + c.V0);
+        c.At = c.At + c.V0;
         c.V0 = mem.ReadU16(c.At - 21840);
-        c.V0 = (uint)(c.S5 + c.V0);
+        c.V0 = c.S5 + c.V0;
         label_L3:
         mem.WriteU16(c.S0 + 14, (ushort)(c.V0));
         // The entity is destroyed in the same call in which the counter reaches 9. The corner
@@ -709,12 +709,12 @@ public static class SoTN_w0_046
         c.V0 = mem.ReadU16(c.S1 + 130);
         c.S5 = mem.ReadU16(c.S1 + 124);
         c.A0 = c.S3 + 1536;
-        c.S2 = (uint)(c.V1 + c.V0);
+        c.S2 = c.V1 + c.V0;
         c.V0 = unchecked((uint)-2147024896);
         c.V0 = mem.ReadU16(c.V0 + 13278);
         c.V1 = mem.ReadU16(c.S1 + 128);
         c.S3 = c.A0;
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 + c.V1;
         c.S6 = c.V0;
         c.V0 = mem.ReadU16(c.S1 + 20);
         // When facing is nonzero, the cosine term is subtracted, which mirrors x about the centre.
@@ -733,7 +733,7 @@ public static class SoTN_w0_046
             { var __p = (long)(int)c.V0 * (long)(int)c.V1; c.LO = (uint)__p; c.HI = (uint)(__p >> 32); }
             c.V0 = c.LO;
             c.V0 = (uint)((int)c.V0 >> 8);
-            c.V0 = (uint)(c.S2 - c.V0);
+            c.V0 = c.S2 - c.V0;
             goto label_L6;
         }
         c.A0 = c.A0 << 16;
@@ -746,7 +746,7 @@ public static class SoTN_w0_046
         { var __p = (long)(int)c.V0 * (long)(int)c.V1; c.LO = (uint)__p; c.HI = (uint)(__p >> 32); }
         c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> 8);
-        c.V0 = (uint)(c.S2 + c.V0);
+        c.V0 = c.S2 + c.V0;
         label_L6:
         mem.WriteU16(c.S0 + 8, (ushort)(c.V0));
         // Each angle is cut to signed 16 bits before the call, so +30 + 1536 wraps past 32767.
@@ -761,7 +761,7 @@ public static class SoTN_w0_046
         c.A0 = c.S3 - 1024;
         c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> 8);
-        c.V0 = (uint)(c.S6 - c.V0);
+        c.V0 = c.S6 - c.V0;
         mem.WriteU16(c.S0 + 10, (ushort)(c.V0));
         c.V0 = mem.ReadU16(c.S1 + 20);
         if (c.V0 == 0) {
@@ -776,7 +776,7 @@ public static class SoTN_w0_046
             { var __p = (long)(int)c.V0 * (long)(int)c.S2; c.LO = (uint)__p; c.HI = (uint)(__p >> 32); }
             c.V0 = c.LO;
             c.V0 = (uint)((int)c.V0 >> 8);
-            c.V0 = (uint)(c.S4 - c.V0);
+            c.V0 = c.S4 - c.V0;
             goto label_L7;
         }
         c.A0 = c.A0 << 16;
@@ -787,7 +787,7 @@ public static class SoTN_w0_046
         { var __p = (long)(int)c.V0 * (long)(int)c.S2; c.LO = (uint)__p; c.HI = (uint)(__p >> 32); }
         c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> 8);
-        c.V0 = (uint)(c.S4 + c.V0);
+        c.V0 = c.S4 + c.V0;
         label_L7:
         mem.WriteU16(c.S0 + 20, (ushort)(c.V0));
         c.A0 = c.S3 << 16;
@@ -801,7 +801,7 @@ public static class SoTN_w0_046
         c.A0 = c.S3 - 2048;
         c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> 8);
-        c.V0 = (uint)(c.S6 - c.V0);
+        c.V0 = c.S6 - c.V0;
         mem.WriteU16(c.S0 + 22, (ushort)(c.V0));
         c.V0 = mem.ReadU16(c.S1 + 20);
         if (c.V0 == 0) {
@@ -816,7 +816,7 @@ public static class SoTN_w0_046
             { var __p = (long)(int)c.V0 * (long)(int)c.S2; c.LO = (uint)__p; c.HI = (uint)(__p >> 32); }
             c.V0 = c.LO;
             c.V0 = (uint)((int)c.V0 >> 8);
-            c.V0 = (uint)(c.S4 - c.V0);
+            c.V0 = c.S4 - c.V0;
             goto label_L8;
         }
         c.A0 = c.A0 << 16;
@@ -827,7 +827,7 @@ public static class SoTN_w0_046
         { var __p = (long)(int)c.V0 * (long)(int)c.S2; c.LO = (uint)__p; c.HI = (uint)(__p >> 32); }
         c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> 8);
-        c.V0 = (uint)(c.S4 + c.V0);
+        c.V0 = c.S4 + c.V0;
         label_L8:
         mem.WriteU16(c.S0 + 32, (ushort)(c.V0));
         c.A0 = c.S3 << 16;
@@ -841,7 +841,7 @@ public static class SoTN_w0_046
         c.A0 = c.S3 + 1024;
         c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> 8);
-        c.V0 = (uint)(c.S6 - c.V0);
+        c.V0 = c.S6 - c.V0;
         mem.WriteU16(c.S0 + 34, (ushort)(c.V0));
         c.V0 = mem.ReadU16(c.S1 + 20);
         if (c.V0 == 0) {
@@ -856,7 +856,7 @@ public static class SoTN_w0_046
             { var __p = (long)(int)c.V0 * (long)(int)c.S2; c.LO = (uint)__p; c.HI = (uint)(__p >> 32); }
             c.V0 = c.LO;
             c.V0 = (uint)((int)c.V0 >> 8);
-            c.V0 = (uint)(c.S4 - c.V0);
+            c.V0 = c.S4 - c.V0;
             goto label_L9;
         }
         c.A0 = c.A0 << 16;
@@ -867,7 +867,7 @@ public static class SoTN_w0_046
         { var __p = (long)(int)c.V0 * (long)(int)c.S2; c.LO = (uint)__p; c.HI = (uint)(__p >> 32); }
         c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> 8);
-        c.V0 = (uint)(c.S4 + c.V0);
+        c.V0 = c.S4 + c.V0;
         label_L9:
         mem.WriteU16(c.S0 + 44, (ushort)(c.V0));
         c.A0 = c.S3 << 16;
@@ -880,7 +880,7 @@ public static class SoTN_w0_046
         { var __p = (long)(int)c.V0 * (long)(int)c.V1; c.LO = (uint)__p; c.HI = (uint)(__p >> 32); }
         c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> 8);
-        c.V0 = (uint)(c.S6 - c.V0);
+        c.V0 = c.S6 - c.V0;
         mem.WriteU16(c.S0 + 46, (ushort)(c.V0));
         label_L10:
         c.RA = mem.ReadU32(c.SP + 44);
@@ -969,13 +969,13 @@ public static class SoTN_w0_046
             // Primitive address = base + index * 52, built as 3i, 12i, 13i, then 52i. Index 5
             // lands 260 bytes in.
             c.V0 = c.V1 << 1;
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V0 + c.V1;
             c.V0 = c.V0 << 2;
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V0 + c.V1;
             c.V0 = c.V0 << 2;
             c.V1 = unchecked((uint)-2146959360);
             c.V1 = c.V1 + 28652;
-            c.S1 = (uint)(c.V0 + c.V1);
+            c.S1 = c.V0 + c.V1;
             // The primitives are linked through their first word. This loop follows 32 links, so
             // the allocation must yield at least 32 linked entries.
             do {
@@ -1086,7 +1086,7 @@ public static class SoTN_w0_046
         c.V0 = mem.ReadU32(c.S3 + 124);
         c.V1 = mem.ReadU32(c.S3 + 132);
         c.A0 = mem.ReadU32(c.S3 + 144);
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 + c.V1;
         mem.WriteU32(c.S3 + 124, c.V0);
         c.V0 = (uint)(((int)c.V0 < (int)c.A0) ? 1 : 0);
         if (c.V0 != 0) goto label_L5;
@@ -1112,7 +1112,7 @@ public static class SoTN_w0_046
         c.V0 = (uint)((int)c.V1 >> 2);
         c.V1 = mem.ReadU32(c.S3 + 148);
         c.A0 = mem.ReadU32(c.S3 + 144);
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 + c.V1;
         mem.WriteU32(c.S3 + 148, c.V0);
         c.V0 = (uint)(((int)c.V0 < (int)c.A0) ? 1 : 0);
         if (c.V0 == 0) {
@@ -1140,16 +1140,16 @@ public static class SoTN_w0_046
         c.A1 = (uint)(short)mem.ReadU16(c.S3 + 2);
         c.V1 = (uint)(short)mem.ReadU16(c.S3 + 32);
         c.A0 = (uint)(short)mem.ReadU16(c.S3 + 6);
-        c.A2 = (uint)(c.V0 - c.A3);
+        c.A2 = c.V0 - c.A3;
         c.V0 = (uint)(short)mem.ReadU16(c.S3 + 34);
         // The centre is the entity position plus (+32, +34). FP keeps the centre y for the whole
         // loop.
-        c.A1 = (uint)(c.A1 + c.V1);
+        c.A1 = c.A1 + c.V1;
         mem.WriteU32(c.SP + 24, c.A1);
         if ((int)c.A2 >= 0) {
-            c.FP = (uint)(c.A0 + c.V0);
+            c.FP = c.A0 + c.V0;
         } else {
-            c.FP = (uint)(c.A0 + c.V0);
+            c.FP = c.A0 + c.V0;
             c.A2 = c.A2 + 15;
         }
         c.A2 = (uint)((int)c.A2 >> 4);
@@ -1159,13 +1159,13 @@ public static class SoTN_w0_046
         c.V0 = mem.ReadU32(c.S3 + 100);
         c.A3 = mem.ReadU32(c.S3 + 152);
         c.V1 = c.V0 << 1;
-        c.V1 = (uint)(c.V1 + c.V0);
+        c.V1 = c.V1 + c.V0;
         c.V1 = c.V1 << 2;
-        c.V1 = (uint)(c.V1 + c.V0);
+        c.V1 = c.V1 + c.V0;
         c.V1 = c.V1 << 2;
         c.V0 = unchecked((uint)-2146959360);
         c.V0 = c.V0 + 28652;
-        c.S1 = (uint)(c.V1 + c.V0);
+        c.S1 = c.V1 + c.V0;
         mem.WriteU32(c.SP + 48, c.A3);
         c.A0 = (uint)((int)c.S5 >> 1);
         do {
@@ -1182,11 +1182,11 @@ public static class SoTN_w0_046
             }
             c.V0 = (uint)((int)c.V0 >> 4);
             c.V0 = c.V0 << 4;
-            c.V0 = (uint)(c.V1 - c.V0);
+            c.V0 = c.V1 - c.V0;
             c.V0 = c.V0 << 2;
             c.A3 = unchecked((uint)-2145910784);
             c.A3 = c.A3 - 21488;
-            c.V0 = (uint)(c.V0 + c.A3);
+            c.V0 = c.V0 + c.A3;
             c.V0 = mem.ReadU32(c.V0);
             c.A3 = mem.ReadU32(c.SP + 48);
             { var __p = (long)(int)c.A3 * (long)(int)c.V0; c.LO = (uint)__p; c.HI = (uint)(__p >> 32); }
@@ -1199,7 +1199,7 @@ public static class SoTN_w0_046
             }
             c.A3 = unchecked((uint)-2145910784);
             c.A3 = c.A3 - 21488;
-            c.V0 = (uint)(c.V0 + c.A3);
+            c.V0 = c.V0 + c.A3;
             c.V0 = mem.ReadU32(c.V0);
             c.A3 = mem.ReadU32(c.SP + 48);
             { var __p = (long)(int)c.A3 * (long)(int)c.V0; c.LO = (uint)__p; c.HI = (uint)(__p >> 32); }
@@ -1220,7 +1220,7 @@ public static class SoTN_w0_046
             } else {
                 c.A1 = (uint)((int)c.V0 >> 8);
                 c.V0 = c.V1 << 1;
-                c.V0 = (uint)(c.V0 + c.V1);
+                c.V0 = c.V0 + c.V1;
                 c.V1 = c.V0 << 5;
                 if ((int)c.V1 >= 0) {
                     c.A0 = c.V1;
@@ -1240,7 +1240,7 @@ public static class SoTN_w0_046
                 c.V0 = (uint)((int)c.V0 >> 8);
                 mem.WriteU8(c.S1 + 6, (byte)(c.V0));
                 c.V0 = c.A1 << 1;
-                c.V0 = (uint)(c.V0 + c.A1);
+                c.V0 = c.V0 + c.A1;
                 c.V1 = c.V0 << 5;
                 if ((int)c.V1 >= 0) {
                     c.A0 = c.V1;
@@ -1275,20 +1275,20 @@ public static class SoTN_w0_046
                 }
                 c.V0 = (uint)((int)c.A0 >> 4);
                 c.V0 = c.V0 << 4;
-                c.V0 = (uint)(c.V1 - c.V0);
+                c.V0 = c.V1 - c.V0;
                 c.V0 = c.V0 << 2;
                 c.At = unchecked((uint)-2145910784);
-                c.At = (uint)(c.At + c.V0);
+                c.At = c.At + c.V0;
                 c.A0 = mem.ReadU32(c.At - 21616);
                 c.V0 = c.A1 << 2;
                 c.At = unchecked((uint)-2145910784);
-                c.At = (uint)(c.At + c.V0);
+                c.At = c.At + c.V0;
                 c.V1 = mem.ReadU32(c.At - 21616);
                 c.V0 = c.S5 & 1;
                 goto label_L10;
             }
             c.V0 = c.V1 << 1;
-            c.V1 = (uint)(c.V0 + c.V1);
+            c.V1 = c.V0 + c.V1;
             c.V0 = c.V1 << 6;
             if ((int)c.V0 < 0) {
                 c.V0 = c.V0 + 255;
@@ -1306,7 +1306,7 @@ public static class SoTN_w0_046
             mem.WriteU8(c.S1 + 5, (byte)(c.V1));
             mem.WriteU8(c.S1 + 6, (byte)(c.V1));
             c.V0 = c.A1 << 1;
-            c.V1 = (uint)(c.V0 + c.A1);
+            c.V1 = c.V0 + c.A1;
             c.V0 = c.V1 << 6;
             if ((int)c.V0 < 0) {
                 c.V0 = c.V0 + 255;
@@ -1339,28 +1339,28 @@ public static class SoTN_w0_046
             }
             c.V0 = (uint)((int)c.V0 >> 4);
             c.V0 = c.V0 << 4;
-            c.V0 = (uint)(c.A0 - c.V0);
+            c.V0 = c.A0 - c.V0;
             c.V0 = c.V0 << 2;
             c.At = unchecked((uint)-2145910784);
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             c.A0 = mem.ReadU32(c.At - 21552);
             c.V0 = c.A1 << 2;
             c.At = unchecked((uint)-2145910784);
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             c.V1 = mem.ReadU32(c.At - 21552);
             c.V0 = c.S5 & 1;
             // Odd primitives take radius S7 + offset and even ones S7 − offset. This gives each
             // segment one primitive outside the base radius and one inside it.
             label_L10:
             if (c.V0 == 0) {
-                c.S4 = (uint)(c.S7 + c.A0);
+                c.S4 = c.S7 + c.A0;
             } else {
-                c.S4 = (uint)(c.S7 + c.A0);
-                c.S6 = (uint)(c.S7 + c.V1);
+                c.S4 = c.S7 + c.A0;
+                c.S6 = c.S7 + c.V1;
                 goto label_L11;
             }
-            c.S4 = (uint)(c.S7 - c.A0);
-            c.S6 = (uint)(c.S7 - c.V1);
+            c.S4 = c.S7 - c.A0;
+            c.S6 = c.S7 - c.V1;
             label_L11:
             c.S0 = (uint)((int)c.S5 >> 1);
             c.A3 = mem.ReadU32(c.SP + 32);
@@ -1368,7 +1368,7 @@ public static class SoTN_w0_046
             { var __p = (long)(int)c.V0 * (long)(int)c.A3; c.LO = (uint)__p; c.HI = (uint)(__p >> 32); }
             c.A3 = mem.ReadU32(c.SP + 40);
             c.V0 = c.LO;
-            c.S2 = (uint)(c.V0 + c.A3);
+            c.S2 = c.V0 + c.A3;
             c.A0 = c.S2;
             c.RA = 2149039216;
             SoTN_main.rcos(c, m);
@@ -1381,7 +1381,7 @@ public static class SoTN_w0_046
             c.A3 = mem.ReadU32(c.SP + 24);
             c.V0 = c.LO;
             c.V0 = (uint)((int)c.V0 >> 8);
-            c.V0 = (uint)(c.A3 + c.V0);
+            c.V0 = c.A3 + c.V0;
             mem.WriteU16(c.S1 + 8, (ushort)(c.V0));
             c.RA = 2149039252;
             SoTN_main.rsin(c, m);
@@ -1390,7 +1390,7 @@ public static class SoTN_w0_046
             c.A0 = c.S2;
             c.V0 = c.LO;
             c.V0 = (uint)((int)c.V0 >> 8);
-            c.V0 = (uint)(c.FP - c.V0);
+            c.V0 = c.FP - c.V0;
             mem.WriteU16(c.S1 + 10, (ushort)(c.V0));
             c.RA = 2149039284;
             SoTN_main.rcos(c, m);
@@ -1400,7 +1400,7 @@ public static class SoTN_w0_046
             c.A3 = mem.ReadU32(c.SP + 24);
             c.V0 = c.LO;
             c.V0 = (uint)((int)c.V0 >> 8);
-            c.V0 = (uint)(c.A3 + c.V0);
+            c.V0 = c.A3 + c.V0;
             mem.WriteU16(c.S1 + 20, (ushort)(c.V0));
             c.RA = 2149039320;
             SoTN_main.rsin(c, m);
@@ -1410,11 +1410,11 @@ public static class SoTN_w0_046
             c.A3 = mem.ReadU32(c.SP + 32);
             { var __p = (long)(int)c.S0 * (long)(int)c.A3; c.LO = (uint)__p; c.HI = (uint)(__p >> 32); }
             c.V0 = (uint)((int)c.V0 >> 8);
-            c.V0 = (uint)(c.FP - c.V0);
+            c.V0 = c.FP - c.V0;
             mem.WriteU16(c.S1 + 22, (ushort)(c.V0));
             c.A3 = mem.ReadU32(c.SP + 40);
             c.V0 = c.LO;
-            c.S2 = (uint)(c.V0 + c.A3);
+            c.S2 = c.V0 + c.A3;
             c.A0 = c.S2;
             c.RA = 2149039376;
             SoTN_main.rcos(c, m);
@@ -1424,7 +1424,7 @@ public static class SoTN_w0_046
             c.A3 = mem.ReadU32(c.SP + 24);
             c.V0 = c.LO;
             c.V0 = (uint)((int)c.V0 >> 8);
-            c.V0 = (uint)(c.A3 + c.V0);
+            c.V0 = c.A3 + c.V0;
             mem.WriteU16(c.S1 + 32, (ushort)(c.V0));
             c.RA = 2149039412;
             SoTN_main.rsin(c, m);
@@ -1433,7 +1433,7 @@ public static class SoTN_w0_046
             c.A0 = c.S2;
             c.V0 = c.LO;
             c.V0 = (uint)((int)c.V0 >> 8);
-            c.V0 = (uint)(c.FP - c.V0);
+            c.V0 = c.FP - c.V0;
             mem.WriteU16(c.S1 + 34, (ushort)(c.V0));
             c.RA = 2149039444;
             SoTN_main.rcos(c, m);
@@ -1443,7 +1443,7 @@ public static class SoTN_w0_046
             c.A3 = mem.ReadU32(c.SP + 24);
             c.V0 = c.LO;
             c.V0 = (uint)((int)c.V0 >> 8);
-            c.V0 = (uint)(c.A3 + c.V0);
+            c.V0 = c.A3 + c.V0;
             mem.WriteU16(c.S1 + 44, (ushort)(c.V0));
             c.RA = 2149039480;
             SoTN_main.rsin(c, m);
@@ -1452,7 +1452,7 @@ public static class SoTN_w0_046
             c.S5 = c.S5 + 1;
             c.V0 = c.LO;
             c.V0 = (uint)((int)c.V0 >> 8);
-            c.V0 = (uint)(c.FP - c.V0);
+            c.V0 = c.FP - c.V0;
             mem.WriteU16(c.S1 + 46, (ushort)(c.V0));
             c.V0 = (uint)(((int)c.S5 < 32) ? 1 : 0);
             c.S1 = mem.ReadU32(c.S1);
@@ -1471,27 +1471,27 @@ public static class SoTN_w0_046
             c.V1 = mem.ReadU32(c.S3 + 100);
             c.A0 = (uint)(short)mem.ReadU16(c.S3 + 2);
             c.V0 = c.V1 << 1;
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V0 + c.V1;
             c.V0 = c.V0 << 2;
-            c.V0 = (uint)(c.V0 + c.V1);
+            c.V0 = c.V0 + c.V1;
             c.V0 = c.V0 << 2;
             c.V1 = unchecked((uint)-2146959360);
             c.V1 = c.V1 + 28652;
-            c.S1 = (uint)(c.V0 + c.V1);
+            c.S1 = c.V0 + c.V1;
             c.A0 = c.A0 << 1;
             c.S5 = c.S5 + 1;
             do {
                 Interrupts.Poll(c, m);
                 c.V0 = mem.ReadU16(c.S1 + 8);
                 c.V1 = mem.ReadU16(c.S1 + 20);
-                c.V0 = (uint)(c.A0 - c.V0);
+                c.V0 = c.A0 - c.V0;
                 mem.WriteU16(c.S1 + 8, (ushort)(c.V0));
                 c.V0 = mem.ReadU16(c.S1 + 32);
-                c.V1 = (uint)(c.A0 - c.V1);
+                c.V1 = c.A0 - c.V1;
                 mem.WriteU16(c.S1 + 20, (ushort)(c.V1));
                 c.V1 = mem.ReadU16(c.S1 + 44);
-                c.V0 = (uint)(c.A0 - c.V0);
-                c.V1 = (uint)(c.A0 - c.V1);
+                c.V0 = c.A0 - c.V0;
+                c.V1 = c.A0 - c.V1;
                 mem.WriteU16(c.S1 + 32, (ushort)(c.V0));
                 c.V0 = (uint)(((int)c.S5 < 32) ? 1 : 0);
                 mem.WriteU16(c.S1 + 44, (ushort)(c.V1));

@@ -67,7 +67,7 @@ namespace Recompiled
             c.SP = c.SP - 32;
             c.V1 = 0x80180000u;
             c.V1 = ps.ReadU32(c.V1 - 21472);
-            c.A0 = (uint)(c.A0 << 2);
+            c.A0 = c.A0 << 2;
             ps.WriteU32(c.SP + 24, c.RA);
             c.At = 0x80180000u;
             c.At = c.At + c.A0;

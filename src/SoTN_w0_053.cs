@@ -132,7 +132,7 @@ namespace Recompiled {
         c.V1 = mem.ReadU32(c.V1 - 15432);
         c.V0 = mem.ReadU32(c.V1 + 8);
         if ((int)c.V0 < 0) {
-            c.V0 = (uint)(c.A0 + c.V0);
+            c.V0 = c.A0 + c.V0;
             if ((int)c.V0 <= 0) {
                 mem.WriteU32(c.V1 + 8, c.V0);
                 return;
@@ -141,7 +141,7 @@ namespace Recompiled {
             mem.WriteU32(c.V1 + 8, (uint)(0));
             return;
         }
-        c.V0 = (uint)(c.V0 - c.A0);
+        c.V0 = c.V0 - c.A0;
         if ((int)c.V0 >= 0) {
             mem.WriteU32(c.V1 + 8, c.V0);
             return;
@@ -156,7 +156,7 @@ namespace Recompiled {
         c.V1 = mem.ReadU32(c.V1 - 15432);
         c.V0 = mem.ReadU32(c.V1 + 12);
         if ((int)c.V0 < 0) {
-            c.V0 = (uint)(c.A0 + c.V0);
+            c.V0 = c.A0 + c.V0;
             if ((int)c.V0 <= 0) {
                 mem.WriteU32(c.V1 + 12, c.V0);
                 return;
@@ -165,7 +165,7 @@ namespace Recompiled {
             mem.WriteU32(c.V1 + 12, (uint)(0));
             return;
         }
-        c.V0 = (uint)(c.V0 - c.A0);
+        c.V0 = c.V0 - c.A0;
         if ((int)c.V0 >= 0) {
             mem.WriteU32(c.V1 + 12, c.V0);
             return;
@@ -303,7 +303,7 @@ namespace Recompiled {
         mem.WriteU16(c.S0 + 20, (ushort)(c.V1));
         c.V1 = c.S2 << 4;
         c.V0 = 0x80180000 - 20660;
-        c.S1 = (uint)(c.V1 + c.V0);
+        c.S1 = c.V1 + c.V0;
         c.A0 = 0x80070000;
         c.A0 = mem.ReadU8(c.A0 + 13444);
         c.V1 = mem.ReadU8(c.S1 + 12);
@@ -348,7 +348,7 @@ namespace Recompiled {
                         c.A0 = mem.ReadU16(c.S1 + 8);
                         c.V0 = 0x60000;
                         mem.WriteU32(c.S0 + 52, c.V0);
-                        c.V1 = (uint)(c.V1 + c.A0);
+                        c.V1 = c.V1 + c.A0;
                         mem.WriteU16(c.S0 + 22, (ushort)(c.V1));
                         c.V0 = 0x80070000;
                         c.V0 = mem.ReadU16(c.V0 + 13308);
@@ -400,7 +400,7 @@ namespace Recompiled {
                             c.V0 = mem.ReadU32(c.V0 - 14348);
                             c.A1 = c.A1 + 1;
                             c.A1 = c.A1 << 12;
-                            c.A1 = (uint)(c.A1 + c.V1);
+                            c.A1 = c.A1 + c.V1;
                             c.RA = 0x8017B7E4;
                             Dispatcher.Call(c, m, c.V0);
                             c.A0 = c.S0;
@@ -416,7 +416,7 @@ namespace Recompiled {
                             c.V1 = mem.ReadU32(c.V1 - 14348);
                             c.A1 = c.A1 + 1;
                             c.A1 = c.A1 << 12;
-                            c.A1 = (uint)(c.A1 + c.V0);
+                            c.A1 = c.A1 + c.V0;
                             c.RA = 0x8017B81C;
                             Dispatcher.Call(c, m, c.V1);
                         }
@@ -433,7 +433,7 @@ namespace Recompiled {
                     c.V0 = 0x80070000;
                     c.V0 = mem.ReadU8(c.V0 + 13444);
                     c.V1 = mem.ReadU8(c.S1 + 12);
-                    c.V0 = (uint)(c.V0 - c.V1);
+                    c.V0 = c.V0 - c.V1;
                     mem.WriteU8(c.S0 + 172, (byte)(c.V0));
                     c.V1 = 0x80070000;
                     c.V1 = (uint)(short)(mem.ReadU16(c.V1 + 13354));
@@ -711,7 +711,7 @@ namespace Recompiled {
         c.A1 = (uint)(short)(mem.ReadU16(c.S1 + 126));
         c.V1 = c.V1 + 1;
         c.V1 = c.V1 << 12;
-        c.A1 = (uint)(c.A1 + c.V0);
+        c.A1 = c.A1 + c.V0;
         c.A1 = c.A1 << 16;
         c.A1 = c.A1 + 0x38;
         c.V0 = 0x80040000;
@@ -1071,7 +1071,7 @@ namespace Recompiled {
                 c.V1 = mem.ReadU32(c.V1 - 14348);
                 c.A1 = c.A1 + 1;
                 c.A1 = c.A1 << 12;
-                c.A1 = (uint)(c.A1 + c.V0);
+                c.A1 = c.A1 + c.V0;
                 c.RA = 0x8017C0BC;
                 Dispatcher.Call(c, m, c.V1);
             }
@@ -1112,7 +1112,7 @@ namespace Recompiled {
         c.V0 = mem.ReadU32(c.V0 - 14348);
         c.A1 = c.A1 + 1;
         c.A1 = c.A1 << 12;
-        c.A1 = (uint)(c.A1 + c.V1);
+        c.A1 = c.A1 + c.V1;
         c.RA = 0x8017C144;
         Dispatcher.Call(c, m, c.V0);
         c.V0 = mem.ReadU16(c.S1 + 44);
@@ -1142,7 +1142,7 @@ namespace Recompiled {
             c.V1 = mem.ReadU32(c.V1 - 14348);
             c.A1 = c.A1 + 1;
             c.A1 = c.A1 << 12;
-            c.A1 = (uint)(c.A1 + c.V0);
+            c.A1 = c.A1 + c.V0;
             c.RA = 0x8017C1AC;
             Dispatcher.Call(c, m, c.V1);
         }

@@ -21,7 +21,7 @@ public static class SoTN_w0_056 {
         memory.WriteU32(c.SP + 20, c.RA);
         c.V0 = memory.ReadU32(c.S0 + 52);
         c.V1 = (uint)(8388608);
-        c.V0 = (uint)(c.V0 & c.V1);
+        c.V0 = c.V0 & c.V1;
         // In the code shown, bit 0x800000 of +52 is set only after a primitive allocation
         // succeeded, and +100 then holds the index. The release through the function pointer must
         // run before the clear below, because the clear zeroes both the flag and the index.
@@ -59,26 +59,26 @@ public static class SoTN_w0_056 {
         c.V1 = (uint)(2149056512);
         c.V1 = memory.ReadU32(c.V1 - 20388);
         // A0 is a word index into the source-pointer table at 2149056512 - 20392.
-        c.A0 = (uint)(c.A0 << 2);
+        c.A0 = c.A0 << 2;
         memory.WriteU32(c.SP + 24, c.RA);
         c.At = (uint)(2149056512);
-        c.At = (uint)(c.At + c.A0);
+        c.At = c.At + c.A0;
         c.A1 = memory.ReadU32(c.At - 20392);
         // The destination offset is the global word at 2149056512 - 20388 × 768, computed as (V1 ×
         // 3) << 8. 768 bytes is exactly the 384 halfwords copied below, so the value 1 selects the
         // second block.
-        c.V0 = (uint)(c.V1 << 1);
-        c.V0 = (uint)(c.V0 + c.V1);
-        c.V0 = (uint)(c.V0 << 8);
+        c.V0 = c.V1 << 1;
+        c.V0 = c.V0 + c.V1;
+        c.V0 = c.V0 << 8;
         c.V1 = (uint)(2147942400);
         c.V1 = c.V1 - 4660;
         // A null source skips both the copy and the upload; the frame is still released at
         // L_80168414.
         if (c.A1 == 0) {
-            c.V1 = (uint)(c.V0 + c.V1);
+            c.V1 = c.V0 + c.V1;
             goto L_80168414;
         }
-        c.V1 = (uint)(c.V0 + c.V1);
+        c.V1 = c.V0 + c.V1;
         c.A0 = (uint)(0);
     L_80168400:
         Interrupts.Poll(c, m);
@@ -181,7 +181,7 @@ public static class SoTN_w0_056 {
         c.V1 = memory.ReadU32(c.V1 - 15432);
         c.V0 = memory.ReadU32(c.V1 + 8);
         if ((int)c.V0 < 0) {
-            c.V0 = (uint)(c.A0 + c.V0);
+            c.V0 = c.A0 + c.V0;
             // A result of zero or below is kept. A positive result is stored and then overwritten
             // with 0.
             if ((int)c.V0 <= 0) {
@@ -194,7 +194,7 @@ public static class SoTN_w0_056 {
         }
         // Zero also takes this branch: 0 - A0 is negative for a positive A0, so the speed stays 0.
         // A negative A0 moves the speed away from zero instead.
-        c.V0 = (uint)(c.V0 - c.A0);
+        c.V0 = c.V0 - c.A0;
         if ((int)c.V0 >= 0) {
             memory.WriteU32(c.V1 + 8, c.V0);
             return;
@@ -213,7 +213,7 @@ public static class SoTN_w0_056 {
         c.V1 = memory.ReadU32(c.V1 - 15432);
         c.V0 = memory.ReadU32(c.V1 + 12);
         if ((int)c.V0 < 0) {
-            c.V0 = (uint)(c.A0 + c.V0);
+            c.V0 = c.A0 + c.V0;
             if ((int)c.V0 <= 0) {
                 memory.WriteU32(c.V1 + 12, c.V0);
                 return;
@@ -222,7 +222,7 @@ public static class SoTN_w0_056 {
             memory.WriteU32(c.V1 + 12, (uint)(0));
             return;
         }
-        c.V0 = (uint)(c.V0 - c.A0);
+        c.V0 = c.V0 - c.A0;
         if ((int)c.V0 >= 0) {
             memory.WriteU32(c.V1 + 12, c.V0);
             return;
@@ -405,16 +405,16 @@ public static class SoTN_w0_056 {
         // The record index is byte +49 with bit 7 masked off. A nonzero signed halfword at +12054
         // forces index 2 instead.
         if (c.V1 == 0) {
-            c.V0 = (uint)(c.V0 & 127);
+            c.V0 = c.V0 & 127;
             goto L_8016E300;
         }
-        c.V0 = (uint)(c.V0 & 127);
+        c.V0 = c.V0 & 127;
         c.V0 = (uint)(2);
     L_8016E300:
-        c.V0 = (uint)(c.V0 << 4);
+        c.V0 = c.V0 << 4;
         c.V1 = (uint)(2149056512);
         c.V1 = c.V1 - 20636;
-        c.S3 = (uint)(c.V0 + c.V1);
+        c.S3 = c.V0 + c.V1;
         c.A0 = (uint)(2147942400);
         c.A0 = memory.ReadU8(c.A0 + 13444);
         c.V1 = memory.ReadU8(c.S3 + 12);
@@ -478,7 +478,7 @@ public static class SoTN_w0_056 {
         // +52 is replaced as a whole word. Bit 0x800000 is added below only if allocation
         // succeeds.
         memory.WriteU32(c.S2 + 52, c.V0);
-        c.V1 = (uint)(c.V1 + c.A1);
+        c.V1 = c.V1 + c.A1;
         memory.WriteU16(c.S2 + 22, (ushort)(c.V1));
         c.V0 = (uint)(2147745792);
         c.V0 = memory.ReadU32(c.V0 - 14408);
@@ -488,7 +488,7 @@ public static class SoTN_w0_056 {
         // index, and -1 means none. On -1, +100 stores -1, the flag stays clear and the element
         // loop is skipped.
         Dispatcher.Call(c, m, c.V0);
-        c.V0 = (uint)(c.V0 << 16);
+        c.V0 = c.V0 << 16;
         c.V0 = (uint)((int)c.V0 >> 16);
         c.V1 = (uint)(0xFFFFFFFF);
         if (c.V0 == c.V1) {
@@ -503,17 +503,17 @@ public static class SoTN_w0_056 {
         // This is V1 × 52, built as ((3 × V1) × 4 + V1) × 4. Primitives are 52-byte records from
         // 2148007936 + 28652, so index 5 lands 260 bytes past that base. The same product is
         // rebuilt wherever +100 is turned back into an address.
-        c.V0 = (uint)(c.V1 << 1);
-        c.V0 = (uint)(c.V0 + c.V1);
-        c.V0 = (uint)(c.V0 << 2);
-        c.V0 = (uint)(c.V0 + c.V1);
-        c.V0 = (uint)(c.V0 << 2);
+        c.V0 = c.V1 << 1;
+        c.V0 = c.V0 + c.V1;
+        c.V0 = c.V0 << 2;
+        c.V0 = c.V0 + c.V1;
+        c.V0 = c.V0 << 2;
         c.V1 = (uint)(2148007936);
         c.V1 = c.V1 + 28652;
-        c.S0 = (uint)(c.V0 + c.V1);
+        c.S0 = c.V0 + c.V1;
         c.V0 = memory.ReadU32(c.S2 + 52);
         c.V1 = (uint)(8388608);
-        c.V0 = (uint)(c.V0 | c.V1);
+        c.V0 = c.V0 | c.V1;
         memory.WriteU32(c.S2 + 52, c.V0);
         c.V0 = (uint)(((int)c.S1 < 4) ? 1 : 0);
     L_8016E468:
@@ -527,34 +527,34 @@ public static class SoTN_w0_056 {
         c.V0 = (uint)(((int)c.S1 < 7) ? 1 : 0);
         c.RA = (uint)(2149037500);
         SoTN_main.rand(c, m);
-        c.V0 = (uint)(c.V0 & 3);
+        c.V0 = c.V0 & 3;
         memory.WriteU8(c.S0 + 28, (byte)(c.V0));
         memory.WriteU8(c.S0 + 30, (byte)(c.S5));
         c.V0 = (uint)(((int)c.S1 < 7) ? 1 : 0);
     L_8016E488:
         if (c.V0 != 0) {
-            c.V0 = (uint)(c.S1 & 1);
+            c.V0 = c.S1 & 1;
             goto L_8016E4C8;
         }
-        c.V0 = (uint)(c.S1 & 1);
+        c.V0 = c.S1 & 1;
         if (c.V0 == 0) {
             goto L_8016E4C8;
         }
         c.RA = (uint)(2149037540);
         SoTN_main.rand(c, m);
-        c.V0 = (uint)(c.V0 & 15);
+        c.V0 = c.V0 & 15;
         memory.WriteU8(c.S0 + 28, (byte)(c.V0));
         memory.WriteU8(c.S0 + 30, (byte)(c.S6));
         goto L_8016E4E0;
     L_8016E4C8:
         c.RA = (uint)(2149037564);
         SoTN_main.rand(c, m);
-        c.V0 = (uint)(c.V0 & 7);
+        c.V0 = c.V0 & 7;
         memory.WriteU8(c.S0 + 28, (byte)(c.V0));
         memory.WriteU8(c.S0 + 30, (byte)(c.S5));
     L_8016E4E0:
         c.V0 = (uint)(715784192);
-        c.V0 = (uint)(c.V0 | 43691);
+        c.V0 = c.V0 | 43691;
         // The high word of S1 × 0x2AAAAAAB, minus S1's sign bit, is S1 / 3 truncated toward zero.
         // For S1 = 7 it gives 2, and for S1 = 11 it gives 3. So byte +40 starts at 0 for elements
         // 0–2, 1 for 3–5, 2 for 6–8 and 3 for 9–10.
@@ -563,7 +563,7 @@ public static class SoTN_w0_056 {
         c.HI = (uint)(vres0 >> 32);
         c.V1 = (uint)((int)c.S1 >> 31);
         c.V0 = c.HI;
-        c.V0 = (uint)(c.V0 - c.V1);
+        c.V0 = c.V0 - c.V1;
         memory.WriteU8(c.S0 + 40, (byte)(c.V0));
         c.V0 = (uint)(11);
         // Element 11 is then overridden with bound +28 of 24, start +40 of 2 and step +30 of 3.
@@ -584,7 +584,7 @@ public static class SoTN_w0_056 {
         c.RA = (uint)(2149037652);
         SoTN_main.rand(c, m);
         // One random value of 0–31 goes to bytes 5, 6, 17 and 18; bytes 4 and 16 get 255.
-        c.V0 = (uint)(c.V0 & 31);
+        c.V0 = c.V0 & 31;
         c.S1 = c.S1 + 1;
         memory.WriteU8(c.S0 + 17, (byte)(c.V0));
         memory.WriteU8(c.S0 + 5, (byte)(c.V0));
@@ -632,8 +632,8 @@ public static class SoTN_w0_056 {
         c.V0 = (uint)(2147745792);
         c.V0 = memory.ReadU32(c.V0 - 14348);
         c.A1 = c.A1 + 1;
-        c.A1 = (uint)(c.A1 << 12);
-        c.A1 = (uint)(c.A1 | 56);
+        c.A1 = c.A1 << 12;
+        c.A1 = c.A1 | 56;
         c.RA = (uint)(2149037804);
         Dispatcher.Call(c, m, c.V0);
     L_8016E5B0:
@@ -648,7 +648,7 @@ public static class SoTN_w0_056 {
         c.V1 = memory.ReadU8(c.S3 + 12);
         // Byte +172 gets the frames elapsed since the record's start, which is 0 to 6 inside the
         // window.
-        c.V0 = (uint)(c.V0 - c.V1);
+        c.V0 = c.V0 - c.V1;
         memory.WriteU8(c.S2 + 172, (byte)(c.V0));
         c.V1 = (uint)(2147942400);
         c.V1 = (uint)(short)memory.ReadU16(c.V1 + 13354);
@@ -730,17 +730,17 @@ public static class SoTN_w0_056 {
         c.V1 = memory.ReadU32(c.S2 + 100);
         c.A3 = (uint)(2149056512);
         c.A3 = c.A3 - 20588;
-        c.V0 = (uint)(c.V1 << 1);
-        c.V0 = (uint)(c.V0 + c.V1);
-        c.V0 = (uint)(c.V0 << 2);
-        c.V0 = (uint)(c.V0 + c.V1);
-        c.V0 = (uint)(c.V0 << 2);
+        c.V0 = c.V1 << 1;
+        c.V0 = c.V0 + c.V1;
+        c.V0 = c.V0 << 2;
+        c.V0 = c.V0 + c.V1;
+        c.V0 = c.V0 << 2;
         c.V1 = (uint)(2148007936);
         c.V1 = c.V1 + 28652;
-        c.S0 = (uint)(c.V0 + c.V1);
+        c.S0 = c.V0 + c.V1;
         c.V0 = memory.ReadU32(c.S2 + 52);
         c.V1 = (uint)(8388608);
-        c.V0 = (uint)(c.V0 | c.V1);
+        c.V0 = c.V0 | c.V1;
         memory.WriteU32(c.S2 + 52, c.V0);
     L_8016E7F4:
         Interrupts.Poll(c, m);
@@ -758,10 +758,10 @@ public static class SoTN_w0_056 {
         }
         c.V0 = (uint)(13);
         if (c.V1 == c.V0) {
-            c.A2 = (uint)(c.S4 << 1);
+            c.A2 = c.S4 << 1;
             goto L_8016E80C;
         }
-        c.A2 = (uint)(c.S4 << 1);
+        c.A2 = c.S4 << 1;
         goto L_8016E82C;
     L_8016E800:
         c.V0 = (uint)(44);
@@ -771,10 +771,10 @@ public static class SoTN_w0_056 {
         }
         c.V0 = (uint)(62);
         if (c.V1 == c.V0) {
-            c.A2 = (uint)(c.S4 << 1);
+            c.A2 = c.S4 << 1;
             goto L_8016E824;
         }
-        c.A2 = (uint)(c.S4 << 1);
+        c.A2 = c.S4 << 1;
         goto L_8016E82C;
     L_8016E80C:
         c.S4 = (uint)(0);
@@ -788,15 +788,15 @@ public static class SoTN_w0_056 {
     L_8016E824:
         c.S4 = (uint)(3);
     L_8016E828:
-        c.A2 = (uint)(c.S4 << 1);
+        c.A2 = c.S4 << 1;
     L_8016E82C:
-        c.V0 = (uint)(c.A2 + c.A3);
+        c.V0 = c.A2 + c.A3;
         c.V0 = memory.ReadU16(c.V0);
         c.A0 = (uint)(0xFFFFFFFF);
         // Two halfword tables sit 8 bytes apart, at 2149056512 - 20588 (feeding +8) and - 20580
         // (feeding +10). Each has four entries indexed by S4. The first offset is its entry minus
         // the element index, and it is negated when +20 is nonzero.
-        c.V1 = (uint)(c.V0 - c.S1);
+        c.V1 = c.V0 - c.S1;
         c.V0 = memory.ReadU16(c.S2 + 20);
         if (c.V0 == 0) {
             c.A1 = c.V1;
@@ -807,42 +807,42 @@ public static class SoTN_w0_056 {
         c.A0 = (uint)(1);
     L_8016E85C:
         c.V0 = (uint)(715784192);
-        c.V0 = (uint)(c.V0 | 43691);
+        c.V0 = c.V0 | 43691;
         long vres1 = (long)((int)c.S1) * (long)((int)c.V0);
         c.LO = (uint)vres1;
         c.HI = (uint)(vres1 >> 32);
         c.V0 = memory.ReadU16(c.S0 + 32);
         // +32 drifts by -1 per frame when +20 is zero and by +1 otherwise. +20 below is +8 plus
         // that drift.
-        c.V0 = (uint)(c.A0 + c.V0);
+        c.V0 = c.A0 + c.V0;
         memory.WriteU16(c.S0 + 32, (ushort)(c.V0));
         c.At = (uint)(2149056512);
-        c.At = (uint)(c.At + c.A2);
+        c.At = c.At + c.A2;
         c.A0 = memory.ReadU16(c.At - 20580);
         c.V0 = memory.ReadU16(c.S2 + 2);
         c.V1 = memory.ReadU16(c.S0 + 32);
-        c.V0 = (uint)(c.A1 + c.V0);
+        c.V0 = c.A1 + c.V0;
         memory.WriteU16(c.S0 + 8, (ushort)(c.V0));
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 + c.V1;
         c.A1 = memory.ReadU8(c.S0 + 28);
         c.V1 = (uint)((int)c.S1 >> 31);
         memory.WriteU16(c.S0 + 20, (ushort)(c.V0));
         c.V0 = c.HI;
-        c.V0 = (uint)(c.V0 - c.V1);
+        c.V0 = c.V0 - c.V1;
         c.V1 = memory.ReadU16(c.S2 + 6);
         // The second offset is its table entry plus element index / 3; HI still holds the product
         // from above. +22 adds byte +40 on top of that.
-        c.A0 = (uint)(c.A0 + c.V0);
-        c.V1 = (uint)(c.A0 + c.V1);
+        c.A0 = c.A0 + c.V0;
+        c.V1 = c.A0 + c.V1;
         memory.WriteU16(c.S0 + 10, (ushort)(c.V1));
         c.V0 = memory.ReadU16(c.S2 + 6);
         c.V1 = memory.ReadU8(c.S0 + 40);
-        c.A0 = (uint)(c.A0 + c.V0);
+        c.A0 = c.A0 + c.V0;
         c.V0 = memory.ReadU8(c.S0 + 40);
         // Byte +40 grows by step +30 each frame while it is below bound +28. It can therefore end
         // up to one step past the bound.
         c.V1 = (uint)(((int)c.V1 < (int)c.A1) ? 1 : 0);
-        c.V0 = (uint)(c.V0 + c.A0);
+        c.V0 = c.V0 + c.A0;
         if (c.V1 == 0) {
             memory.WriteU16(c.S0 + 22, (ushort)(c.V0));
             goto L_8016E94C;
@@ -850,13 +850,13 @@ public static class SoTN_w0_056 {
         memory.WriteU16(c.S0 + 22, (ushort)(c.V0));
         c.V0 = memory.ReadU8(c.S0 + 40);
         c.V1 = memory.ReadU8(c.S0 + 30);
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 + c.V1;
         memory.WriteU8(c.S0 + 40, (byte)(c.V0));
     L_8016E94C:
         c.V0 = memory.ReadU16(c.S0 + 50);
         c.S1 = c.S1 + 1;
         // Clears the bit with value 8 in +50, which the setup value 776 included.
-        c.V0 = (uint)(c.V0 & 65527);
+        c.V0 = c.V0 & 65527;
         memory.WriteU16(c.S0 + 50, (ushort)(c.V0));
         c.V0 = (uint)(((int)c.S1 < 12) ? 1 : 0);
         c.S0 = memory.ReadU32(c.S0);
@@ -900,10 +900,10 @@ public static class SoTN_w0_056 {
         // A nonzero global word at -20388 sets S2 to 128 and S5 to 24; a zero word leaves both at
         // 0.
         if (c.V1 == 0) {
-            c.S4 = (uint)(c.V0 & 127);
+            c.S4 = c.V0 & 127;
             goto L_80170A1C;
         }
-        c.S4 = (uint)(c.V0 & 127);
+        c.S4 = c.V0 & 127;
         c.S2 = (uint)(128);
         c.S5 = (uint)(24);
         goto L_80170A20;
@@ -911,18 +911,18 @@ public static class SoTN_w0_056 {
         c.S5 = (uint)(0);
         c.S2 = (uint)(0);
     L_80170A20:
-        c.V0 = (uint)(c.S4 << 3);
+        c.V0 = c.S4 << 3;
         // S4 × 14 is built as (S4 × 8 - S4) × 2, so S4 10 gives offset 140.
-        c.V0 = (uint)(c.V0 - c.S4);
-        c.V0 = (uint)(c.V0 << 1);
+        c.V0 = c.V0 - c.S4;
+        c.V0 = c.V0 << 1;
         c.V1 = (uint)(2149056512);
         c.V1 = c.V1 - 20532;
         c.A0 = memory.ReadU16(c.S1 + 44);
         if (c.A0 != 0) {
-            c.S3 = (uint)(c.V0 + c.V1);
+            c.S3 = c.V0 + c.V1;
             goto L_80170E0C;
         }
-        c.S3 = (uint)(c.V0 + c.V1);
+        c.S3 = c.V0 + c.V1;
         c.V0 = (uint)(2147942400);
         c.V0 = memory.ReadU16(c.V0 + 13292);
         memory.WriteU16(c.S1 + 20, (ushort)(c.V0));
@@ -942,7 +942,7 @@ public static class SoTN_w0_056 {
         memory.WriteU16(c.S1 + 128, (ushort)(c.V0));
         c.V0 = (uint)(2147942400);
         c.V0 = memory.ReadU32(c.V0 + 12076);
-        c.V0 = (uint)(c.V0 & 32);
+        c.V0 = c.V0 & 32;
         if (c.V0 == 0) {
             c.A0 = (uint)(4);
             goto L_80170ACC;
@@ -955,8 +955,8 @@ public static class SoTN_w0_056 {
         c.A1 = memory.ReadU16(c.S1 + 130);
         c.V1 = memory.ReadU16(c.S1 + 6);
         c.A2 = memory.ReadU16(c.S1 + 128);
-        c.V0 = (uint)(c.V0 + c.A1);
-        c.V1 = (uint)(c.V1 + c.A2);
+        c.V0 = c.V0 + c.A1;
+        c.V1 = c.V1 + c.A2;
         memory.WriteU16(c.S1 + 2, (ushort)(c.V0));
         memory.WriteU16(c.S1 + 6, (ushort)(c.V1));
         c.V0 = (uint)(2147745792);
@@ -966,7 +966,7 @@ public static class SoTN_w0_056 {
         c.A1 = (uint)(1);
         c.RA = (uint)(2149038744);
         Dispatcher.Call(c, m, c.V0);
-        c.V0 = (uint)(c.V0 << 16);
+        c.V0 = c.V0 << 16;
         c.V1 = (uint)((int)c.V0 >> 16);
         c.V0 = (uint)(0xFFFFFFFF);
         if (c.V1 == c.V0) {
@@ -974,11 +974,11 @@ public static class SoTN_w0_056 {
             goto L_80171100;
         }
         memory.WriteU32(c.S1 + 100, c.V1);
-        c.V0 = (uint)(c.V1 << 1);
-        c.V0 = (uint)(c.V0 + c.V1);
-        c.V0 = (uint)(c.V0 << 2);
-        c.V0 = (uint)(c.V0 + c.V1);
-        c.V0 = (uint)(c.V0 << 2);
+        c.V0 = c.V1 << 1;
+        c.V0 = c.V0 + c.V1;
+        c.V0 = c.V0 << 2;
+        c.V0 = c.V0 + c.V1;
+        c.V0 = c.V0 << 2;
         c.V1 = (uint)(2148007936);
         c.V1 = c.V1 + 28652;
         c.A0 = (uint)(short)memory.ReadU16(c.S3);
@@ -986,10 +986,10 @@ public static class SoTN_w0_056 {
         // get the low values (128, S2) and which get the high values (192, S2|64). Swapping them
         // flips the mapping on that axis.
         if (c.A0 == 0) {
-            c.S0 = (uint)(c.V0 + c.V1);
+            c.S0 = c.V0 + c.V1;
             goto L_80170C30;
         }
-        c.S0 = (uint)(c.V0 + c.V1);
+        c.S0 = c.V0 + c.V1;
         c.V0 = (uint)(192);
         memory.WriteU8(c.S0 + 36, (byte)(c.V0));
         memory.WriteU8(c.S0 + 12, (byte)(c.V0));
@@ -1005,10 +1005,10 @@ public static class SoTN_w0_056 {
         memory.WriteU8(c.S0 + 24, (byte)(c.V0));
         c.V0 = (uint)(short)memory.ReadU16(c.S3 + 2);
         if (c.V0 == 0) {
-            c.V0 = (uint)(c.S2 | 64);
+            c.V0 = c.S2 | 64;
             goto L_80170C7C;
         }
-        c.V0 = (uint)(c.S2 | 64);
+        c.V0 = c.S2 | 64;
         memory.WriteU8(c.S0 + 25, (byte)(c.V0));
         memory.WriteU8(c.S0 + 13, (byte)(c.V0));
         memory.WriteU8(c.S0 + 49, (byte)(c.S2));
@@ -1042,7 +1042,7 @@ public static class SoTN_w0_056 {
         c.V0 = memory.ReadU16(c.V0 + 13308);
         c.V1 = (uint)(311);
         memory.WriteU16(c.S0 + 50, (ushort)(c.V1));
-        c.V1 = (uint)(c.S4 & 65535);
+        c.V1 = c.S4 & 65535;
         c.V0 = c.V0 + 2;
         memory.WriteU16(c.S0 + 38, (ushort)(c.V0));
         // 142737408 includes bit 0x800000, so DestroyEntity releases the primitive whose index
@@ -1073,10 +1073,10 @@ public static class SoTN_w0_056 {
         c.V0 = c.S4 - 40;
         c.V0 = (uint)((c.V0 < 10) ? 1 : 0);
         if (c.V0 == 0) {
-            c.V0 = (uint)(c.S4 & 3);
+            c.V0 = c.S4 & 3;
             goto L_80170D40;
         }
-        c.V0 = (uint)(c.S4 & 3);
+        c.V0 = c.S4 & 3;
     L_80170D68:
         c.V0 = memory.ReadU32(c.S1 + 140);
         c.A0 = c.S1;
@@ -1092,7 +1092,7 @@ public static class SoTN_w0_056 {
         c.V0 = (uint)(32);
         memory.WriteU8(c.S1 + 71, (byte)(c.V0));
         memory.WriteU16(c.S1 + 58, (ushort)(c.V1));
-        c.V0 = (uint)(c.S4 & 3);
+        c.V0 = c.S4 & 3;
     // Every S4 divisible by 4 calls the pointer at -14372 with 1548, whether or not the block
     // above ran.
     L_80170D40:
@@ -1116,7 +1116,7 @@ public static class SoTN_w0_056 {
         memory.WriteU16(c.S1 + 44, (ushort)(c.V0));
         memory.WriteU16(c.S1 + 124, (ushort)(c.V1));
     L_80170E0C:
-        c.V1 = (uint)(c.S4 & 65535);
+        c.V1 = c.S4 & 65535;
         // In these five cases the pointer at -14348 is called with A1 = ((+126 + S4 + 1) << 16) +
         // ((global word + 1) << 12) + 56. Example: S4 10, +126 0 and word 0 give 0xB0000 + 0x1038
         // = 0xB1038.
@@ -1151,53 +1151,53 @@ public static class SoTN_w0_056 {
         c.V1 = memory.ReadU32(c.V1 - 20388);
         c.A1 = (uint)(short)memory.ReadU16(c.S1 + 126);
         c.V1 = c.V1 + 1;
-        c.V1 = (uint)(c.V1 << 12);
-        c.A1 = (uint)(c.A1 + c.V0);
-        c.A1 = (uint)(c.A1 << 16);
+        c.V1 = c.V1 << 12;
+        c.A1 = c.A1 + c.V0;
+        c.A1 = c.A1 << 16;
         c.A1 = c.A1 + 56;
         c.V0 = (uint)(2147745792);
         c.V0 = memory.ReadU32(c.V0 - 14348);
-        c.A1 = (uint)(c.V1 + c.A1);
+        c.A1 = c.V1 + c.A1;
         c.RA = (uint)(2149039292);
         Dispatcher.Call(c, m, c.V0);
     L_80171004:
         c.V1 = memory.ReadU32(c.S1 + 100);
         c.A0 = (uint)(short)memory.ReadU16(c.S3 + 4);
-        c.V0 = (uint)(c.V1 << 1);
-        c.V0 = (uint)(c.V0 + c.V1);
-        c.V0 = (uint)(c.V0 << 2);
-        c.V0 = (uint)(c.V0 + c.V1);
-        c.V0 = (uint)(c.V0 << 2);
+        c.V0 = c.V1 << 1;
+        c.V0 = c.V0 + c.V1;
+        c.V0 = c.V0 << 2;
+        c.V0 = c.V0 + c.V1;
+        c.V0 = c.V0 << 2;
         c.V1 = (uint)(2148007936);
         c.V1 = c.V1 + 28652;
         // +14 gets S5 plus entry +126 of one of two tables sitting 20 bytes apart. The table at
         // -20552 is used when record halfword 4 is nonzero, and the one at -20572 otherwise. Here
         // +126 runs 0–8.
         if (c.A0 == 0) {
-            c.S0 = (uint)(c.V0 + c.V1);
+            c.S0 = c.V0 + c.V1;
             goto L_80171078;
         }
-        c.S0 = (uint)(c.V0 + c.V1);
+        c.S0 = c.V0 + c.V1;
         c.V0 = (uint)(short)memory.ReadU16(c.S1 + 126);
-        c.V0 = (uint)(c.V0 << 1);
+        c.V0 = c.V0 << 1;
         c.At = (uint)(2149056512);
-        c.At = (uint)(c.At + c.V0);
+        c.At = c.At + c.V0;
         c.V0 = memory.ReadU16(c.At - 20552);
-        c.V0 = (uint)(c.S5 + c.V0);
+        c.V0 = c.S5 + c.V0;
         goto L_80171080;
     L_80171078:
         c.V0 = (uint)(short)memory.ReadU16(c.S1 + 126);
-        c.V0 = (uint)(c.V0 << 1);
+        c.V0 = c.V0 << 1;
         c.At = (uint)(2149056512);
-        c.At = (uint)(c.At + c.V0);
+        c.At = c.At + c.V0;
         c.V0 = memory.ReadU16(c.At - 20572);
-        c.V0 = (uint)(c.S5 + c.V0);
+        c.V0 = c.S5 + c.V0;
     L_80171080:
         memory.WriteU16(c.S0 + 14, (ushort)(c.V0));
         c.V0 = memory.ReadU16(c.S1 + 126);
         c.V0 = c.V0 + 1;
         memory.WriteU16(c.S1 + 126, (ushort)(c.V0));
-        c.V0 = (uint)(c.V0 << 16);
+        c.V0 = c.V0 << 16;
         c.V0 = (uint)((int)c.V0 >> 16);
         // After the ninth frame +126 reaches 9, and the entity leaves through L_80171100.
         c.V0 = (uint)(((int)c.V0 < 9) ? 1 : 0);
@@ -1235,7 +1235,7 @@ public static class SoTN_w0_056 {
         memory.WriteU16(c.S1 + 128, (ushort)(c.V0));
         c.V0 = (uint)(2147942400);
         c.V0 = memory.ReadU32(c.V0 + 12076);
-        c.V0 = (uint)(c.V0 & 32);
+        c.V0 = c.V0 & 32;
         if (c.V0 == 0) {
             c.V0 = (uint)(11);
             goto L_80171190;
@@ -1246,12 +1246,12 @@ public static class SoTN_w0_056 {
         c.V0 = memory.ReadU16(c.S1 + 130);
         c.V1 = (uint)(2147942400);
         c.V1 = memory.ReadU16(c.V1 + 13274);
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 + c.V1;
         memory.WriteU16(c.S1 + 2, (ushort)(c.V0));
         c.V0 = memory.ReadU16(c.S1 + 128);
         c.V1 = (uint)(2147942400);
         c.V1 = memory.ReadU16(c.V1 + 13278);
-        c.V0 = (uint)(c.V0 + c.V1);
+        c.V0 = c.V0 + c.V1;
         memory.WriteU16(c.S1 + 6, (ushort)(c.V0));
     L_80171168:
         c.S7 = (uint)(8);
@@ -1268,7 +1268,7 @@ public static class SoTN_w0_056 {
             goto L_80171280;
         }
         c.S3 = c.A0;
-        c.A0 = (uint)(c.A0 << 16);
+        c.A0 = c.A0 << 16;
         c.A0 = (uint)((int)c.A0 >> 16);
         c.RA = (uint)(2149039632);
         SoTN_main.rcos(c, m);
@@ -1276,37 +1276,37 @@ public static class SoTN_w0_056 {
         // 1.0. Shifting by 4, multiplying by the radius and shifting by 8 gives radius × cos.
         // Example: angle 0 with radius 20 gives 4096 >> 4 = 256, and 256 × 20 >> 8 = 20.
         c.V0 = (uint)((int)c.V0 >> 4);
-        c.V1 = (uint)(c.S5 << 16);
+        c.V1 = c.S5 << 16;
         c.V1 = (uint)((int)c.V1 >> 16);
         long vres2 = (long)((int)c.V0) * (long)((int)c.V1);
         c.LO = (uint)vres2;
         c.HI = (uint)(vres2 >> 32);
         c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> 8);
-        c.V0 = (uint)(c.S4 - c.V0);
+        c.V0 = c.S4 - c.V0;
         goto L_80171298;
     L_80171280:
-        c.A0 = (uint)(c.A0 << 16);
+        c.A0 = c.A0 << 16;
         c.A0 = (uint)((int)c.A0 >> 16);
         c.RA = (uint)(2149039676);
         SoTN_main.rcos(c, m);
         c.V0 = (uint)((int)c.V0 >> 4);
-        c.V1 = (uint)(c.S5 << 16);
+        c.V1 = c.S5 << 16;
         c.V1 = (uint)((int)c.V1 >> 16);
         long vres3 = (long)((int)c.V0) * (long)((int)c.V1);
         c.LO = (uint)vres3;
         c.HI = (uint)(vres3 >> 32);
         c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> 8);
-        c.V0 = (uint)(c.S4 + c.V0);
+        c.V0 = c.S4 + c.V0;
     L_80171298:
         memory.WriteU16(c.S0 + 8, (ushort)(c.V0));
-        c.A0 = (uint)(c.S3 << 16);
+        c.A0 = c.S3 << 16;
         c.A0 = (uint)((int)c.A0 >> 16);
         c.RA = (uint)(2149039720);
         SoTN_main.rsin(c, m);
         c.V0 = (uint)((int)c.V0 >> 4);
-        c.V1 = (uint)(c.S5 << 16);
+        c.V1 = c.S5 << 16;
         c.S2 = (uint)((int)c.V1 >> 16);
         long vres4 = (long)((int)c.V0) * (long)((int)c.S2);
         c.LO = (uint)vres4;
@@ -1318,7 +1318,7 @@ public static class SoTN_w0_056 {
         c.A0 = c.S3 - 1024;
         c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> ((int)c.S7 & 31));
-        c.V0 = (uint)(c.S6 - c.V0);
+        c.V0 = c.S6 - c.V0;
         memory.WriteU16(c.S0 + 10, (ushort)(c.V0));
         c.V0 = memory.ReadU16(c.S1 + 20);
         if (c.V0 == 0) {
@@ -1326,7 +1326,7 @@ public static class SoTN_w0_056 {
             goto L_8017138C;
         }
         c.S3 = c.A0;
-        c.A0 = (uint)(c.A0 << 16);
+        c.A0 = c.A0 << 16;
         c.A0 = (uint)((int)c.A0 >> 16);
         c.RA = (uint)(2149039784);
         SoTN_main.rcos(c, m);
@@ -1336,10 +1336,10 @@ public static class SoTN_w0_056 {
         c.HI = (uint)(vres5 >> 32);
         c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> 8);
-        c.V0 = (uint)(c.S4 - c.V0);
+        c.V0 = c.S4 - c.V0;
         goto L_80171390;
     L_8017138C:
-        c.A0 = (uint)(c.A0 << 16);
+        c.A0 = c.A0 << 16;
         c.A0 = (uint)((int)c.A0 >> 16);
         c.RA = (uint)(2149039820);
         SoTN_main.rcos(c, m);
@@ -1349,15 +1349,15 @@ public static class SoTN_w0_056 {
         c.HI = (uint)(vres6 >> 32);
         c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> 8);
-        c.V0 = (uint)(c.S4 + c.V0);
+        c.V0 = c.S4 + c.V0;
     L_80171390:
         memory.WriteU16(c.S0 + 20, (ushort)(c.V0));
-        c.A0 = (uint)(c.S3 << 16);
+        c.A0 = c.S3 << 16;
         c.A0 = (uint)((int)c.A0 >> 16);
         c.RA = (uint)(2149039856);
         SoTN_main.rsin(c, m);
         c.V0 = (uint)((int)c.V0 >> 4);
-        c.V1 = (uint)(c.S5 << 16);
+        c.V1 = c.S5 << 16;
         c.S2 = (uint)((int)c.V1 >> 16);
         long vres7 = (long)((int)c.V0) * (long)((int)c.S2);
         c.LO = (uint)vres7;
@@ -1365,7 +1365,7 @@ public static class SoTN_w0_056 {
         c.A0 = c.S3 - 2048;
         c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> ((int)c.S7 & 31));
-        c.V0 = (uint)(c.S6 - c.V0);
+        c.V0 = c.S6 - c.V0;
         memory.WriteU16(c.S0 + 22, (ushort)(c.V0));
         c.V0 = memory.ReadU16(c.S1 + 20);
         if (c.V0 == 0) {
@@ -1373,7 +1373,7 @@ public static class SoTN_w0_056 {
             goto L_8017151C;
         }
         c.S3 = c.A0;
-        c.A0 = (uint)(c.A0 << 16);
+        c.A0 = c.A0 << 16;
         c.A0 = (uint)((int)c.A0 >> 16);
         c.RA = (uint)(2149039920);
         SoTN_main.rcos(c, m);
@@ -1383,10 +1383,10 @@ public static class SoTN_w0_056 {
         c.HI = (uint)(vres8 >> 32);
         c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> 8);
-        c.V0 = (uint)(c.S4 - c.V0);
+        c.V0 = c.S4 - c.V0;
         goto L_80171524;
     L_8017151C:
-        c.A0 = (uint)(c.A0 << 16);
+        c.A0 = c.A0 << 16;
         c.A0 = (uint)((int)c.A0 >> 16);
         c.RA = (uint)(2149039956);
         SoTN_main.rcos(c, m);
@@ -1396,15 +1396,15 @@ public static class SoTN_w0_056 {
         c.HI = (uint)(vres9 >> 32);
         c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> 8);
-        c.V0 = (uint)(c.S4 + c.V0);
+        c.V0 = c.S4 + c.V0;
     L_80171524:
         memory.WriteU16(c.S0 + 32, (ushort)(c.V0));
-        c.A0 = (uint)(c.S3 << 16);
+        c.A0 = c.S3 << 16;
         c.A0 = (uint)((int)c.A0 >> 16);
         c.RA = (uint)(2149039992);
         SoTN_main.rsin(c, m);
         c.V0 = (uint)((int)c.V0 >> 4);
-        c.V1 = (uint)(c.S5 << 16);
+        c.V1 = c.S5 << 16;
         c.S2 = (uint)((int)c.V1 >> 16);
         long vres10 = (long)((int)c.V0) * (long)((int)c.S2);
         c.LO = (uint)vres10;
@@ -1412,7 +1412,7 @@ public static class SoTN_w0_056 {
         c.A0 = c.S3 + 1024;
         c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> ((int)c.S7 & 31));
-        c.V0 = (uint)(c.S6 - c.V0);
+        c.V0 = c.S6 - c.V0;
         memory.WriteU16(c.S0 + 34, (ushort)(c.V0));
         c.V0 = memory.ReadU16(c.S1 + 20);
         if (c.V0 == 0) {
@@ -1420,7 +1420,7 @@ public static class SoTN_w0_056 {
             goto L_80171658;
         }
         c.S3 = c.A0;
-        c.A0 = (uint)(c.A0 << 16);
+        c.A0 = c.A0 << 16;
         c.A0 = (uint)((int)c.A0 >> 16);
         c.RA = (uint)(2149040056);
         SoTN_main.rcos(c, m);
@@ -1430,10 +1430,10 @@ public static class SoTN_w0_056 {
         c.HI = (uint)(vres11 >> 32);
         c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> 8);
-        c.V0 = (uint)(c.S4 - c.V0);
+        c.V0 = c.S4 - c.V0;
         goto L_8017165C;
     L_80171658:
-        c.A0 = (uint)(c.A0 << 16);
+        c.A0 = c.A0 << 16;
         c.A0 = (uint)((int)c.A0 >> 16);
         c.RA = (uint)(2149040092);
         SoTN_main.rcos(c, m);
@@ -1443,22 +1443,22 @@ public static class SoTN_w0_056 {
         c.HI = (uint)(vres12 >> 32);
         c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> 8);
-        c.V0 = (uint)(c.S4 + c.V0);
+        c.V0 = c.S4 + c.V0;
     L_8017165C:
         memory.WriteU16(c.S0 + 44, (ushort)(c.V0));
-        c.A0 = (uint)(c.S3 << 16);
+        c.A0 = c.S3 << 16;
         c.A0 = (uint)((int)c.A0 >> 16);
         c.RA = (uint)(2149040128);
         SoTN_main.rsin(c, m);
         c.V0 = (uint)((int)c.V0 >> 4);
-        c.V1 = (uint)(c.S5 << 16);
+        c.V1 = c.S5 << 16;
         c.V1 = (uint)((int)c.V1 >> 16);
         long vres13 = (long)((int)c.V0) * (long)((int)c.V1);
         c.LO = (uint)vres13;
         c.HI = (uint)(vres13 >> 32);
         c.V0 = c.LO;
         c.V0 = (uint)((int)c.V0 >> ((int)c.S7 & 31));
-        c.V0 = (uint)(c.S6 - c.V0);
+        c.V0 = c.S6 - c.V0;
         memory.WriteU16(c.S0 + 46, (ushort)(c.V0));
     L_80171388:
         c.RA = memory.ReadU32(c.SP + 48);

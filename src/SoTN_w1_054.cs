@@ -28,7 +28,7 @@ namespace Recompiled
             mem.WriteU32(c.SP + 20u, c.RA);
             c.V0 = mem.ReadU32(c.S0 + 52u);
             c.V1 = 8388608u;
-            c.V0 = (uint)(c.V0 & c.V1);
+            c.V0 = c.V0 & c.V1;
             if (c.V0 != 0u)
             {
                 {
@@ -86,10 +86,10 @@ namespace Recompiled
                         {
                             // A0 is scaled by 4 to index a table of word pointers at
                             // 2149056512u-8444.
-                            c.A0 = (uint)(c.A0 << 2);
+                            c.A0 = c.A0 << 2;
                             mem.WriteU32(c.SP + 24u, c.RA);
                             c.At = 2149056512u;
-                            c.At = (uint)(c.At + c.A0);
+                            c.At = c.At + c.A0;
                             c.A1 = mem.ReadU32(c.At - 8444u);
                         }
                     }
@@ -97,18 +97,18 @@ namespace Recompiled
             }
             // The slot offset in bytes is S*768, built as (S*3)<<8, which is 384 halfwords per
             // slot. S = 1 writes halfwords 384..767.
-            c.V0 = (uint)(c.V1 << 1);
-            c.V0 = (uint)(c.V0 + c.V1);
-            c.V0 = (uint)(c.V0 << 8);
+            c.V0 = c.V1 << 1;
+            c.V0 = c.V0 + c.V1;
+            c.V0 = c.V0 << 8;
             c.V1 = 2147942400u;
             c.V1 = c.V1 - 4660u;
             if (c.A1 == 0u)
             {
-                c.V1 = (uint)(c.V0 + c.V1);
+                c.V1 = c.V0 + c.V1;
             }
             else
             {
-                c.V1 = (uint)(c.V0 + c.V1);
+                c.V1 = c.V0 + c.V1;
                 c.A0 = 0u;
                 while (true)
                 {
@@ -235,7 +235,7 @@ namespace Recompiled
             c.V0 = mem.ReadU32(c.V1 + 8u);
             if ((int)c.V0 < (int)0)
             {
-                c.V0 = (uint)(c.A0 + c.V0);
+                c.V0 = c.A0 + c.V0;
                 if ((int)c.V0 <= (int)0)
                 {
                     mem.WriteU32(c.V1 + 8u, c.V0);
@@ -248,7 +248,7 @@ namespace Recompiled
                     return;
                 }
             }
-            c.V0 = (uint)(c.V0 - c.A0);
+            c.V0 = c.V0 - c.A0;
             if ((int)c.V0 >= (int)0)
             {
                 mem.WriteU32(c.V1 + 8u, c.V0);
@@ -274,7 +274,7 @@ namespace Recompiled
             c.V0 = mem.ReadU32(c.V1 + 12u);
             if ((int)c.V0 < (int)0)
             {
-                c.V0 = (uint)(c.A0 + c.V0);
+                c.V0 = c.A0 + c.V0;
                 if ((int)c.V0 <= (int)0)
                 {
                     mem.WriteU32(c.V1 + 12u, c.V0);
@@ -287,7 +287,7 @@ namespace Recompiled
                     return;
                 }
             }
-            c.V0 = (uint)(c.V0 - c.A0);
+            c.V0 = c.V0 - c.A0;
             if ((int)c.V0 >= (int)0)
             {
                 mem.WriteU32(c.V1 + 12u, c.V0);
@@ -578,19 +578,19 @@ namespace Recompiled
             c.V1 = (uint)(short)mem.ReadU16(c.V1 + 12054u);
             if (c.V1 == 0u)
             {
-                c.S7 = (uint)(c.V0 & 127u);
+                c.S7 = c.V0 & 127u;
             }
             else
             {
-                c.S7 = (uint)(c.V0 & 127u);
+                c.S7 = c.V0 & 127u;
                 c.S7 = 2u;
             }
             // Records are 16 bytes, so S7 = 2 gives base + 32. The fields read are the words at +0
             // and +4, the halfwords at +8 and +10, and the bytes at +12 and +13.
-            c.V0 = (uint)(c.S7 << 4);
+            c.V0 = c.S7 << 4;
             c.V1 = 2149056512u;
             c.V1 = c.V1 - 8508u;
-            c.S3 = (uint)(c.V0 + c.V1);
+            c.S3 = c.V0 + c.V1;
             c.A0 = 2147942400u;
             c.A0 = mem.ReadU8(c.A0 + 13444u);
             c.V1 = mem.ReadU8(c.S3 + 12u);
@@ -673,7 +673,7 @@ namespace Recompiled
                                                         // afterwards only if the allocation succeeds.
                                                         c.V0 = 393216u;
                                                         mem.WriteU32(c.S2 + 52u, c.V0);
-                                                        c.V1 = (uint)(c.V1 + c.A1);
+                                                        c.V1 = c.V1 + c.A1;
                                                         mem.WriteU16(c.S2 + 22u, (ushort)(ushort)c.V1);
                                                         c.V0 = 2147745792u;
                                                         {
@@ -686,7 +686,7 @@ namespace Recompiled
                                                                 Dispatcher.Call(c, m, c.V0);
                                                                 // Sign-extends the low 16 bits of the result, so a
                                                                 // returned 0xFFFF compares equal to -1.
-                                                                c.V0 = (uint)(c.V0 << 16);
+                                                                c.V0 = c.V0 << 16;
                                                                 {
                                                                     c.V0 = (uint)((int)c.V0 >> 16);
                                                                     c.V1 = 4294967295u;
@@ -710,21 +710,21 @@ namespace Recompiled
                                                                                 // Builds id * 52 from shifts: ((id*3)*4 + id)*4 =
                                                                                 // 52*id. For example, id = 3 gives byte offset 156
                                                                                 // into the node array.
-                                                                                c.V0 = (uint)(c.V1 << 1);
-                                                                                c.V0 = (uint)(c.V0 + c.V1);
-                                                                                c.V0 = (uint)(c.V0 << 2);
-                                                                                c.V0 = (uint)(c.V0 + c.V1);
-                                                                                c.V0 = (uint)(c.V0 << 2);
+                                                                                c.V0 = c.V1 << 1;
+                                                                                c.V0 = c.V0 + c.V1;
+                                                                                c.V0 = c.V0 << 2;
+                                                                                c.V0 = c.V0 + c.V1;
+                                                                                c.V0 = c.V0 << 2;
                                                                                 c.V1 = 2148007936u;
                                                                                 c.V1 = c.V1 + 28652u;
-                                                                                c.S0 = (uint)(c.V0 + c.V1);
+                                                                                c.S0 = c.V0 + c.V1;
                                                                                 c.V0 = mem.ReadU32(c.S2 + 52u);
                                                                                 c.V1 = 8388608u;
                                                                                 // Bit 23 (8388608) of +52 marks that +100 holds a
                                                                                 // live id. DestroyEntity_w1_054 tests this same bit
                                                                                 // and passes +100 to its dispatched routine, so the
                                                                                 // bit is set only after the id is known to be valid.
-                                                                                c.V0 = (uint)(c.V0 | c.V1);
+                                                                                c.V0 = c.V0 | c.V1;
                                                                                 mem.WriteU32(c.S2 + 52u, c.V0);
                                                                                 c.V0 = ((int)c.S1 < (int)4) ? 1u : 0u;
                                                                                 // Sets up 12 nodes, following the link word at +0 of
@@ -744,7 +744,7 @@ namespace Recompiled
                                                                                         c.V0 = ((int)c.S1 < (int)7) ? 1u : 0u;
                                                                                         c.RA = (uint)(2149049452u);
                                                                                         SoTN_main.rand(c, m);
-                                                                                        c.V0 = (uint)(c.V0 & 3u);
+                                                                                        c.V0 = c.V0 & 3u;
                                                                                         mem.WriteU8(c.S0 + 28u, (byte)(byte)c.V0);
                                                                                         mem.WriteU8(c.S0 + 30u, (byte)(byte)c.S5);
                                                                                         c.V0 = ((int)c.S1 < (int)7) ? 1u : 0u;
@@ -754,16 +754,16 @@ namespace Recompiled
                                                                                     // 7 on get +28 = rand & 15 and +30 = 2.
                                                                                     if (c.V0 != 0u)
                                                                                     {
-                                                                                        c.V0 = (uint)(c.S1 & 1u);
+                                                                                        c.V0 = c.S1 & 1u;
                                                                                     }
                                                                                     else
                                                                                     {
-                                                                                        c.V0 = (uint)(c.S1 & 1u);
+                                                                                        c.V0 = c.S1 & 1u;
                                                                                         if (c.V0 != 0u)
                                                                                         {
                                                                                             c.RA = (uint)(2149049492u);
                                                                                             SoTN_main.rand(c, m);
-                                                                                            c.V0 = (uint)(c.V0 & 15u);
+                                                                                            c.V0 = c.V0 & 15u;
                                                                                             mem.WriteU8(c.S0 + 28u, (byte)(byte)c.V0);
                                                                                             mem.WriteU8(c.S0 + 30u, (byte)(byte)c.S6);
                                                                                             goto _label0;
@@ -771,7 +771,7 @@ namespace Recompiled
                                                                                     }
                                                                                     c.RA = (uint)(2149049516u);
                                                                                     SoTN_main.rand(c, m);
-                                                                                    c.V0 = (uint)(c.V0 & 7u);
+                                                                                    c.V0 = c.V0 & 7u;
                                                                                     mem.WriteU8(c.S0 + 28u, (byte)(byte)c.V0);
                                                                                     mem.WriteU8(c.S0 + 30u, (byte)(byte)c.S5);
                                                                                     _label0: ;
@@ -780,7 +780,7 @@ namespace Recompiled
                                                                                     // truncated toward zero. For i = 0..5 this gives 0,
                                                                                     // and for 6..11 it gives 1.
                                                                                     c.V0 = 715784192u;
-                                                                                    c.V0 = (uint)(c.V0 | 43691u);
+                                                                                    c.V0 = c.V0 | 43691u;
                                                                                     {
                                                                                         long c_lo = (long)(int)c.S1 * (long)(int)c.V0;
                                                                                         c.LO = (uint)(c_lo);
@@ -788,7 +788,7 @@ namespace Recompiled
                                                                                     }
                                                                                     c.V1 = (uint)(((int)c.S1 >> 31));
                                                                                     c.V0 = c.HI;
-                                                                                    c.V0 = (uint)(c.V0 - c.V1);
+                                                                                    c.V0 = c.V0 - c.V1;
                                                                                     mem.WriteU8(c.S0 + 40u, (byte)(byte)c.V0);
                                                                                     c.V0 = 11u;
                                                                                     // The last node (i = 11) gets fixed values instead:
@@ -814,7 +814,7 @@ namespace Recompiled
                                                                                     mem.WriteU8(c.S0 + 4u, (byte)(byte)c.V0);
                                                                                     c.RA = (uint)(2149049604u);
                                                                                     SoTN_main.rand(c, m);
-                                                                                    c.V0 = (uint)(c.V0 & 31u);
+                                                                                    c.V0 = c.V0 & 31u;
                                                                                     c.S1 = c.S1 + 1u;
                                                                                     mem.WriteU8(c.S0 + 17u, (byte)(byte)c.V0);
                                                                                     mem.WriteU8(c.S0 + 5u, (byte)(byte)c.V0);
@@ -867,7 +867,7 @@ namespace Recompiled
                                                                                     c.V0 = ((((int)((short)(ushort)c.V0))) < ((int)((short)((ushort)56)))) ? 1u : 0u;
                                                                                     c.V0 = (uint)(short)mem.ReadU16(c.S2 + 64u);
                                                                                     {
-                                                                                        c.V0 = (uint)(c.V0 << 1);
+                                                                                        c.V0 = c.V0 << 1;
                                                                                         mem.WriteU16(c.S2 + 64u, (ushort)(ushort)c.V0);
                                                                                         c.V0 = (uint)(short)mem.ReadU16(c.V1 + 0u);
                                                                                         c.V0 = ((((int)((short)(ushort)c.V0))) < ((int)((short)((ushort)56)))) ? 1u : 0u;
@@ -894,7 +894,7 @@ namespace Recompiled
                                                                                     {
                                                                                         c.A0 = c.S2;
                                                                                         c.A1 = 1114112u;
-                                                                                        c.A1 = (uint)(c.A1 | 61u);
+                                                                                        c.A1 = c.A1 | 61u;
                                                                                         c.V0 = 2147745792u;
                                                                                         {
                                                                                             c.V0 = mem.ReadU32(c.V0 - 14348u);
@@ -923,7 +923,7 @@ namespace Recompiled
                                     c.V0 = 2147942400u;
                                     c.V0 = mem.ReadU8(c.V0 + 13444u);
                                     c.V1 = mem.ReadU8(c.S3 + 12u);
-                                    c.V0 = (uint)(c.V0 - c.V1);
+                                    c.V0 = c.V0 - c.V1;
                                     // +172 gets counter minus rec+12, which is 0..6 inside the
                                     // window. For example, counter 15 with rec+12 = 12 gives 3.
                                     mem.WriteU8(c.S2 + 172u, (byte)(byte)c.V0);
@@ -1044,17 +1044,17 @@ namespace Recompiled
                             c.V1 = mem.ReadU32(c.S2 + 100u);
                             c.A3 = 2149056512u;
                             c.A3 = c.A3 - 8460u;
-                            c.V0 = (uint)(c.V1 << 1);
-                            c.V0 = (uint)(c.V0 + c.V1);
-                            c.V0 = (uint)(c.V0 << 2);
-                            c.V0 = (uint)(c.V0 + c.V1);
-                            c.V0 = (uint)(c.V0 << 2);
+                            c.V0 = c.V1 << 1;
+                            c.V0 = c.V0 + c.V1;
+                            c.V0 = c.V0 << 2;
+                            c.V0 = c.V0 + c.V1;
+                            c.V0 = c.V0 << 2;
                             c.V1 = 2148007936u;
                             c.V1 = c.V1 + 28652u;
-                            c.S0 = (uint)(c.V0 + c.V1);
+                            c.S0 = c.V0 + c.V1;
                             c.V0 = mem.ReadU32(c.S2 + 52u);
                             c.V1 = 8388608u;
-                            c.V0 = (uint)(c.V0 | c.V1);
+                            c.V0 = c.V0 | c.V1;
                             mem.WriteU32(c.S2 + 52u, c.V0);
                             do
                             {
@@ -1081,10 +1081,10 @@ namespace Recompiled
                                         c.V0 = 13u;
                                         if (c.V1 == c.V0)
                                         {
-                                            c.A2 = (uint)(c.S4 << 1);
+                                            c.A2 = c.S4 << 1;
                                             goto _label2;
                                         }
-                                        c.A2 = (uint)(c.S4 << 1);
+                                        c.A2 = c.S4 << 1;
                                         goto _label6;
                                     }
                                     c.V0 = 44u;
@@ -1096,10 +1096,10 @@ namespace Recompiled
                                     c.V0 = 62u;
                                     if (c.V1 == c.V0)
                                     {
-                                        c.A2 = (uint)(c.S4 << 1);
+                                        c.A2 = c.S4 << 1;
                                         goto _label4;
                                     }
-                                    c.A2 = (uint)(c.S4 << 1);
+                                    c.A2 = c.S4 << 1;
                                     goto _label6;
                                     _label2: ;
                                     c.S4 = 0u;
@@ -1113,16 +1113,16 @@ namespace Recompiled
                                 _label4: ;
                                 c.S4 = 3u;
                                 _label5: ;
-                                c.A2 = (uint)(c.S4 << 1);
+                                c.A2 = c.S4 << 1;
                                 _label6: ;
-                                c.V0 = (uint)(c.A2 + c.A3);
+                                c.V0 = c.A2 + c.A3;
                                 c.V0 = mem.ReadU16(c.V0 + 0u);
                                 c.A0 = 4294967295u;
                                 // The X offset is the first-table value minus i, negated when the
                                 // entity's +20 is nonzero. +32 moves by -1 per frame, or by +1
                                 // when negated. For example, a table value of 20 with i = 5 gives
                                 // 15, or -15 when negated.
-                                c.V1 = (uint)(c.V0 - c.S1);
+                                c.V1 = c.V0 - c.S1;
                                 c.V0 = mem.ReadU16(c.S2 + 20u);
                                 {
                                     if (c.V0 == 0u)
@@ -1136,7 +1136,7 @@ namespace Recompiled
                                         c.A0 = 1u;
                                     }
                                     c.V0 = 715784192u;
-                                    c.V0 = (uint)(c.V0 | 43691u);
+                                    c.V0 = c.V0 | 43691u;
                                     {
                                         long e_lo = (long)(int)c.S1 * (long)(int)c.V0;
                                         c.LO = (uint)(e_lo);
@@ -1144,10 +1144,10 @@ namespace Recompiled
                                     }
                                     c.V0 = mem.ReadU16(c.S0 + 32u);
                                     {
-                                        c.V0 = (uint)(c.A0 + c.V0);
+                                        c.V0 = c.A0 + c.V0;
                                         mem.WriteU16(c.S0 + 32u, (ushort)(ushort)c.V0);
                                         c.At = 2149056512u;
-                                        c.At = (uint)(c.At + c.A2);
+                                        c.At = c.At + c.A2;
                                         c.A0 = mem.ReadU16(c.At - 8452u);
                                         {
                                             c.V0 = mem.ReadU16(c.S2 + 2u);
@@ -1156,35 +1156,35 @@ namespace Recompiled
                                                 // +8 = the entity's halfword at +2 plus the offset.
                                                 // +20 = +8 plus +32, read after +32 was updated
                                                 // above.
-                                                c.V0 = (uint)(c.A1 + c.V0);
+                                                c.V0 = c.A1 + c.V0;
                                                 mem.WriteU16(c.S0 + 8u, (ushort)(ushort)c.V0);
-                                                c.V0 = (uint)(c.V0 + c.V1);
+                                                c.V0 = c.V0 + c.V1;
                                                 {
                                                     c.A1 = mem.ReadU8(c.S0 + 28u);
                                                     {
                                                         c.V1 = (uint)(((int)c.S1 >> 31));
                                                         mem.WriteU16(c.S0 + 20u, (ushort)(ushort)c.V0);
                                                         c.V0 = c.HI;
-                                                        c.V0 = (uint)(c.V0 - c.V1);
+                                                        c.V0 = c.V0 - c.V1;
                                                         c.V1 = mem.ReadU16(c.S2 + 6u);
                                                         // Y = second-table value + i/6 + the entity's
                                                         // halfword at +6, stored at +10. +22 is that Y plus
                                                         // +40 as it stood before the step below.
-                                                        c.A0 = (uint)(c.A0 + c.V0);
-                                                        c.V1 = (uint)(c.A0 + c.V1);
+                                                        c.A0 = c.A0 + c.V0;
+                                                        c.V1 = c.A0 + c.V1;
                                                         mem.WriteU16(c.S0 + 10u, (ushort)(ushort)c.V1);
                                                         c.V0 = mem.ReadU16(c.S2 + 6u);
                                                         {
                                                             c.V1 = mem.ReadU8(c.S0 + 40u);
                                                             {
-                                                                c.A0 = (uint)(c.A0 + c.V0);
+                                                                c.A0 = c.A0 + c.V0;
                                                                 c.V0 = mem.ReadU8(c.S0 + 40u);
                                                                 // +40 grows by the step in +30 until it is no longer
                                                                 // below the cap in +28, so it can overshoot. For
                                                                 // example, start 0, step 2 and cap 5 give 0, 2, 4, 6
                                                                 // and then stop. Byte arithmetic wraps at 256.
                                                                 c.V1 = (c.V1 < c.A1) ? 1u : 0u;
-                                                                c.V0 = (uint)(c.V0 + c.A0);
+                                                                c.V0 = c.V0 + c.A0;
                                                                 if (c.V1 == 0u)
                                                                 {
                                                                     mem.WriteU16(c.S0 + 22u, (ushort)(ushort)c.V0);
@@ -1194,14 +1194,14 @@ namespace Recompiled
                                                                     mem.WriteU16(c.S0 + 22u, (ushort)(ushort)c.V0);
                                                                     c.V0 = mem.ReadU8(c.S0 + 40u);
                                                                     c.V1 = mem.ReadU8(c.S0 + 30u);
-                                                                    c.V0 = (uint)(c.V0 + c.V1);
+                                                                    c.V0 = c.V0 + c.V1;
                                                                     mem.WriteU8(c.S0 + 40u, (byte)(byte)c.V0);
                                                                 }
                                                                 c.V0 = mem.ReadU16(c.S0 + 50u);
                                                                 c.S1 = c.S1 + 1u;
                                                                 // 65527 clears only bit 3, so the 776 set on
                                                                 // creation becomes 768.
-                                                                c.V0 = (uint)(c.V0 & 65527u);
+                                                                c.V0 = c.V0 & 65527u;
                                                                 mem.WriteU16(c.S0 + 50u, (ushort)(ushort)c.V0);
                                                                 c.V0 = ((int)c.S1 < (int)12) ? 1u : 0u;
                                                                 c.S0 = mem.ReadU32(c.S0 + 0u);

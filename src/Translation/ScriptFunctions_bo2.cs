@@ -47,9 +47,9 @@ public static partial class ScriptFunctions_bo2
         else
         {
             c.V1 = 0;
-            c.V0 = (uint)(c.A3 << 2);
+            c.V0 = c.A3 << 2;
             c.At = 0x801B0000;
-            c.At = (uint)(c.At + c.V0);
+            c.At = c.At + c.V0;
             c.A1 = sm.ReadU32( c.At + 0x00006858);
             c.V0 = (uint)(sm.ReadU8( c.A1+ 0x00000019));
             c.V0 = c.V0 - c.A0;
@@ -78,7 +78,7 @@ public static partial class ScriptFunctions_bo2
             c.V1 = 0;
         }
         // Only the low byte of A0 offsets the other slots.
-        c.A0 = (uint)(c.A0 & 0xff);
+        c.A0 = c.A0 & 0xff;
         c.A2 = (uint)0x801B0000;
         c.A2 = c.A2 + 0x00006858;
         while (true)

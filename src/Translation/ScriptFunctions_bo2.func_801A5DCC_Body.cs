@@ -103,12 +103,12 @@ namespace Recompiled.Translation
             c.V0 = c.V1 < 8U ? 1U : 0U;
             if (c.V0 == 0U)
             {
-                c.V0 = (uint)(c.V1 << 2);
+                c.V0 = c.V1 << 2;
             }
 
             else
             {
-                c.V0 = (uint)(c.V1 << 2);
+                c.V0 = c.V1 << 2;
                 c.At = 2149187584U;
                 uint tableBase = c.At;
                 uint tableOffset = c.V0;
@@ -580,7 +580,7 @@ namespace Recompiled.Translation
                 c.V0 = c.V1 < 25U ? 1U : 0U;
                 if (c.V0 == 0U)
                 {
-                    c.V0 = (uint)(c.V1 << 2);
+                    c.V0 = c.V1 << 2;
                     goto L31;
                 }
 
@@ -1029,7 +1029,7 @@ namespace Recompiled.Translation
                 // the quad pointer.
                 c.S1 = scriptMemory.ReadU32((nuint)(c.S1 + 44U));
                 c.V0 = c.T2 & 1U;
-                c.V1 = (uint)(c.S0 << 1);
+                c.V1 = c.S0 << 1;
                 c.At = 2149056512U;
                 uint uTableBase = c.At;
                 uint uTableIndex = c.V0;
@@ -1090,7 +1090,7 @@ namespace Recompiled.Translation
                 scriptMemory.WriteU16((nuint)(c.S1 + 34U), (ushort)c.V0);
                 scriptMemory.WriteU16((nuint)(c.S1 + 22U), (ushort)c.V0);
                 scriptMemory.WriteU16((nuint)(c.S1 + 10U), (ushort)c.V0);
-                c.V0 = (uint)(c.S0 << 1);
+                c.V0 = c.S0 << 1;
                 c.At = 2149056512U;
                 uint nameTableBase = c.At;
                 uint nameTableIndex = c.V0;
@@ -1301,16 +1301,16 @@ namespace Recompiled.Translation
                 c.A0 = scriptMemory.ReadU8((nuint)(c.V1 + 2U));
                 c.V0 = (uint)(c.V1 + 4U);
                 scriptMemory.WriteU32((nuint)c.S1, c.V0);
-                c.T1 = (uint)(c.T1 << 4);
+                c.T1 = c.T1 << 4;
                 uint callHigh1 = c.T1;
                 uint callNibble1 = c.A1;
                 c.T1 = (uint)(callHigh1 | callNibble1);
-                c.T1 = (uint)(c.T1 << 4);
+                c.T1 = c.T1 << 4;
                 uint callHigh2 = c.T1;
                 uint callNibble2 = c.A0;
                 c.T1 = (uint)(callHigh2 | callNibble2);
                 c.A0 = scriptMemory.ReadU8((nuint)(c.V1 + 3U));
-                c.T1 = (uint)(c.T1 << 4);
+                c.T1 = c.T1 << 4;
                 uint callHigh3 = c.T1;
                 uint callNibble3 = c.A0;
                 c.A0 = (uint)(callHigh3 | callNibble3);
@@ -1334,22 +1334,22 @@ namespace Recompiled.Translation
                 c.V0 = scriptMemory.ReadU8((nuint)(c.V1 + 2U));
                 c.A1 = (uint)(c.V1 + 4U);
                 scriptMemory.WriteU32((nuint)c.S1, c.A1);
-                c.T1 = (uint)(c.T1 << 4);
+                c.T1 = c.T1 << 4;
                 uint jumpHigh1 = c.T1;
                 uint jumpNibble1 = c.A0;
                 c.T1 = (uint)(jumpHigh1 | jumpNibble1);
-                c.T1 = (uint)(c.T1 << 4);
+                c.T1 = c.T1 << 4;
                 uint jumpHigh2 = c.T1;
                 uint jumpNibble2 = c.V0;
                 c.T1 = (uint)(jumpHigh2 | jumpNibble2);
                 c.V0 = scriptMemory.ReadU8((nuint)(c.V1 + 3U));
-                c.T1 = (uint)(c.T1 << 4);
+                c.T1 = c.T1 << 4;
                 uint jumpHigh3 = c.T1;
                 uint jumpNibble3 = c.V0;
                 c.T1 = (uint)(jumpHigh3 | jumpNibble3);
                 c.V1 = scriptMemory.ReadU16((nuint)(c.T1 + 0U));
-                c.V1 = (uint)(c.V1 << 2);
-                c.V1 = (uint)(c.V1 + c.A1);
+                c.V1 = c.V1 << 2;
+                c.V1 = c.V1 + c.A1;
                 goto L22;
                 // Direct jump: the target entry starts at the current pointer.
                 L21:
@@ -1366,18 +1366,18 @@ namespace Recompiled.Translation
                 c.V0 = scriptMemory.ReadU8((nuint)(c.V1 + 2U));
                 c.V1 = 2149253120U;
                 c.V1 = scriptMemory.ReadU32((nuint)(c.V1 + 26688U));
-                c.T1 = (uint)(c.T1 << 4);
+                c.T1 = c.T1 << 4;
                 uint pointerHigh1 = c.T1;
                 uint pointerNibble1 = c.A0;
                 c.T1 = (uint)(pointerHigh1 | pointerNibble1);
-                c.T1 = (uint)(c.T1 << 4);
+                c.T1 = c.T1 << 4;
                 uint pointerHigh2 = c.T1;
                 uint pointerNibble2 = c.V0;
                 c.T1 = (uint)(pointerHigh2 | pointerNibble2);
                 // The fourth digit is read through +26688, which was just set to entry + 3 through
                 // S1. The result is right only because S1 and +26688 name the same word.
                 c.V0 = scriptMemory.ReadU8((nuint)(c.V1 + 0U));
-                c.T1 = (uint)(c.T1 << 4);
+                c.T1 = c.T1 << 4;
                 uint pointerHigh3 = c.T1;
                 uint pointerNibble3 = c.V0;
                 c.T1 = (uint)(pointerHigh3 | pointerNibble3);
@@ -1486,15 +1486,15 @@ namespace Recompiled.Translation
                 c.V0 = (uint)(c.V1 + 5U);
                 scriptMemory.WriteU32((nuint)c.S1, c.V0);
                 c.T2 = scriptMemory.ReadU8((nuint)(c.V1 + 4U));
-                c.T1 = (uint)(c.T1 << 4);
+                c.T1 = c.T1 << 4;
                 uint imageHigh1 = c.T1;
                 uint imageNibble1 = c.T0;
                 c.T1 = (uint)(imageHigh1 | imageNibble1);
-                c.T1 = (uint)(c.T1 << 4);
+                c.T1 = c.T1 << 4;
                 uint imageHigh2 = c.T1;
                 uint imageNibble2 = c.A3;
                 c.T1 = (uint)(imageHigh2 | imageNibble2);
-                c.T1 = (uint)(c.T1 << 4);
+                c.T1 = c.T1 << 4;
                 uint imageHigh3 = c.T1;
                 uint imageNibble3 = c.A0;
                 c.T1 = (uint)(imageHigh3 | imageNibble3);
@@ -1502,7 +1502,7 @@ namespace Recompiled.Translation
                 uint imageValue = c.T1;
                 uint imageBase = c.A0;
                 c.A0 = (uint)(imageValue + imageBase);
-                c.V0 = (uint)(c.T2 << 1);
+                c.V0 = c.T2 << 1;
                 c.At = 2149056512U;
                 uint tpageTableBase = c.At;
                 uint tpageTableIndex = c.V0;
@@ -1531,7 +1531,7 @@ namespace Recompiled.Translation
                 c.A0 = scriptMemory.ReadU8((nuint)(c.V1 + 1U));
                 c.V0 = 2147745792U;
                 c.V0 = scriptMemory.ReadU32((nuint)(c.V0 - 14372U));
-                c.A1 = (uint)(c.A2 << 4);
+                c.A1 = c.A2 << 4;
                 uint paletteLow = c.A0;
                 uint paletteHigh = c.A1;
                 c.A0 = (uint)(paletteLow | paletteHigh);
@@ -1640,7 +1640,7 @@ namespace Recompiled.Translation
                 scriptMemory.WriteU16((nuint)(c.SP + 38U), (ushort)c.V0);
                 // Destination y = row × 12 + 384, sign-extended to 16 bits; row 4 gives 432. The x
                 // is the column at +26698.
-                c.A2 = (uint)(c.V1 << 1);
+                c.A2 = c.V1 << 1;
                 uint rowDouble = c.A2;
                 uint rowValue = c.V1;
                 c.A2 = (uint)(rowDouble + rowValue);
@@ -1721,7 +1721,7 @@ namespace Recompiled.Translation
                 c.V1 = scriptMemory.ReadU32((nuint)(c.V1 + 26740U));
                 // Slot address = 2148007936 + 28652 + slot × 52, computed as ((s × 3) × 4 + s) ×
                 // 4. Slot 2 starts 104 bytes in.
-                c.V0 = (uint)(c.V1 << 1);
+                c.V0 = c.V1 << 1;
                 uint slotDouble = c.V0;
                 uint slotIndex = c.V1;
                 c.V0 = (uint)(slotDouble + slotIndex);

@@ -378,7 +378,7 @@ namespace Recompiled.Translation {
                 // Bytes below 21 are opcodes dispatched through table +31264; byte 5 uses the
                 // entry at +31284. Bytes of 21 and up are glyphs, handled at L28.
                 c.A2 = __script.ReadU8(c.V0);
-                c.V1 = (uint)(c.A2 & 0xFFFFu);
+                c.V1 = c.A2 & 0xFFFFu;
                 c.V0 = (uint)((int) c.V1 < 21u ? 1 : 0);
                 if (c.V0 == 0u) {
                     c.V0 = (c.V1 << 2);
@@ -720,7 +720,7 @@ namespace Recompiled.Translation {
                 SoTN_st0.CutsceneUnk1_st0(c, m);
                 c.RA = 2149226248u;
                 SoTN_st0.CutsceneUnk4_st0(c, m);
-                c.A0 = (uint)(c.S0 & 0xFFFFu);
+                c.A0 = c.S0 & 0xFFFFu;
                 c.A1 = c.S2;
                 c.V0 = 510u;
                 __script.WriteU16(c.S1 + 38u, (ushort)(c.V0 & 0xFFFFu));
@@ -1727,18 +1727,18 @@ namespace Recompiled.Translation {
                 var tmp_142 = c.V1;
                 c.V0 = (tmp_141 + tmp_142);
                 c.A0 = c.V0;
-                c.V0 = (uint)(c.A0 & 0xFFFFu);
+                c.V0 = c.A0 & 0xFFFFu;
                 // A sum above 32768 unsigned is clamped to 0, so 65520 becomes 0.
                 c.V1 = 32768u;
                 var tmp_143 = c.V1;
                 var tmp_144 = c.V0;
                 c.V0 = (uint)((tmp_143 < tmp_144) ? 1 : 0);
                 if (c.V0 == 0u) {
-                    c.V0 = (uint)(c.A0 & 0xFFFFu);
+                    c.V0 = c.A0 & 0xFFFFu;
                 } else {
-                    c.V0 = (uint)(c.A0 & 0xFFFFu);
+                    c.V0 = c.A0 & 0xFFFFu;
                     c.A0 = 0u;
-                    c.V0 = (uint)(c.A0 & 0xFFFFu);
+                    c.V0 = c.A0 & 0xFFFFu;
                 }
                 // A sum below 161 stores 8192 at +12020; otherwise 32768 is stored. L48 compares
                 // against these two values.
@@ -1797,7 +1797,7 @@ namespace Recompiled.Translation {
             var tmp_148 = c.V1;
             c.V0 = (tmp_147 + tmp_148);
             c.A0 = c.V0;
-            c.V1 = (uint)(c.A0 & 0xFFFFu);
+            c.V1 = c.A0 & 0xFFFFu;
             c.V0 = 32768u;
             var tmp_149 = c.V0;
             var tmp_150 = c.V1;
@@ -1814,7 +1814,7 @@ namespace Recompiled.Translation {
                 c.V0 = 8192u;
             } else {
                 c.V0 = 8192u;
-                c.V0 = (uint)(c.A0 & 0xFFFFu);
+                c.V0 = c.A0 & 0xFFFFu;
                 c.V0 = (uint)((int) c.V0 < 161 ? 1 : 0);
                 if (c.V0 != 0u) {
                     c.V0 = 1u;
@@ -1827,10 +1827,10 @@ namespace Recompiled.Translation {
             var tmp_154 = c.V0;
             c.V0 = (uint)((tmp_153 != tmp_154) ? 1 : 0);
             if (c.V0 != 0u) {
-                c.V0 = (uint)(c.A0 & 0xFFFFu);
+                c.V0 = c.A0 & 0xFFFFu;
                 goto L50;
             }
-            c.V0 = (uint)(c.A0 & 0xFFFFu);
+            c.V0 = c.A0 & 0xFFFFu;
             c.V0 = (uint)((int) c.V0 < 159 ? 1 : 0);
             if (c.V0 != 0u) {
                 c.V0 = 1u;
@@ -1870,7 +1870,7 @@ namespace Recompiled.Translation {
             var tmp_156 = c.V1;
             c.V0 = (tmp_155 + tmp_156);
             c.A0 = c.V0;
-            c.V1 = (uint)(c.A0 & 0xFFFFu);
+            c.V1 = c.A0 & 0xFFFFu;
             c.V0 = 32768u;
             var tmp_157 = c.V0;
             var tmp_158 = c.V1;
@@ -1890,7 +1890,7 @@ namespace Recompiled.Translation {
             c.V0 = __script.ReadU16(c.S0 + 124u);
             c.V0 = c.V0 - 1u;
             __script.WriteU16(c.S0 + 124u, (ushort)(c.V0 & 0xFFFFu));
-            c.V0 = (uint)(c.V0 & 0xFFFFu);
+            c.V0 = c.V0 & 0xFFFFu;
             if (c.V0 != 0u) {
                 goto L66;
             }

@@ -308,7 +308,7 @@ namespace Recompiled.Translation
             c.S1 = c.A1;
             mem.WriteU32(c.SP + 0x00000010u, c.S0);
             c.S0 = c.A0;
-            c.V0 = (uint)(c.S0 & 0xFFFFu);
+            c.V0 = c.S0 & 0xFFFFu;
             c.V0 = unchecked(c.V0 << 2);
             c.A1 = 0x00000000u;
             mem.WriteU32(c.SP + 0x00000018u, c.RA);
@@ -345,7 +345,7 @@ namespace Recompiled.Translation
             c.A0 = 0x00000006u;
             c.V0 = 0x80040000u;
             c.V0 = mem.ReadU32(c.V0 - 0x00003848u);
-            c.A1 = (uint)(c.A1 & 0xFFFFu);
+            c.A1 = c.A1 & 0xFFFFu;
             c.RA = 0x801A8D2Cu;
             Dispatcher.Call(c, m, c.V0);
             c.V0 = unchecked(c.V0 << 16);
@@ -370,7 +370,7 @@ namespace Recompiled.Translation
                 c.A0 = unchecked(c.V0 + c.V1);
                 c.V1 = 0x801C0000u;
                 c.V1 = unchecked(c.V1 + 0x00002500u);
-                c.V0 = (uint)(c.S0 & 0xFFFFu);
+                c.V0 = c.S0 & 0xFFFFu;
                 c.V0 = unchecked(c.V0 << 2);
                 // The returned index is kept at 0x801C2500.
                 mem.WriteU32(c.V1, c.A1);
@@ -406,11 +406,11 @@ namespace Recompiled.Translation
                         // A glyph byte splits into two cell coordinates in steps of 8: the low
                         // nibble goes to +0x0C and the high nibble to +0x0D. Byte 0x4A gives 0x50
                         // and 0x20.
-                        c.V0 = (uint)(c.V1 & 0xFu);
+                        c.V0 = c.V1 & 0xFu;
                         c.V0 = unchecked(c.V0 << 3);
                         mem.WriteU8(c.A0 + 0x0000000Cu, (byte)c.V0);
-                        c.V0 = (uint)(c.V1 & 0xF0u);
-                        c.V0 = (uint)(c.V0 >> 1);
+                        c.V0 = c.V1 & 0xF0u;
+                        c.V0 = c.V0 >> 1;
                         mem.WriteU8(c.A0 + 0x00000007u, (byte)c.T4);
                         mem.WriteU16(c.A0 + 0x0000001Au, (ushort)c.T3);
                         mem.WriteU16(c.A0 + 0x0000000Eu, (ushort)c.T2);
@@ -619,7 +619,7 @@ namespace Recompiled.Translation
                             // Only the low five bits of the flag number count, so 32 selects the
                             // same bit as 0.
                             c.V0 = c.V1 >> (int)(c.V0 & 31u);
-                            c.V0 = (uint)(c.V0 & 0x00000001u);
+                            c.V0 = c.V0 & 0x00000001u;
                             if (c.V0 == 0u)
                             {
                                 c.V0 = unchecked(c.A1 + 0x00000004u);
@@ -733,7 +733,7 @@ namespace Recompiled.Translation
                 }
                 c.V1 = 0x00000000u;
             }
-            c.A0 = (uint)(c.A0 & 0xFFu);
+            c.A0 = c.A0 & 0xFFu;
             c.A2 = 0x801C0000u;
             c.A2 = unchecked(c.A2 + 0x000024E4u);
             // Moves every slot except the current one up by A0's low byte in +0x0A, across slots
