@@ -115,7 +115,7 @@ public static partial class SoTN_bo0
     public static void BO0_PreventEntityFromRespawning(CpuContext c, IMemory m)
     {
         PSMemory mem = (PSMemory)m;
-        c.A0 = (mem.ReadU16((c.A0 + 50)));
+        c.A0 = mem.ReadU16((c.A0 + 50));
         if (c.A0 != 0)
         {
             c.A0 = c.A0 - 1;
@@ -151,7 +151,7 @@ public static partial class SoTN_bo0
     {
         PSMemory mem = (PSMemory)m;
         c.A3 = 0;
-        c.V0 = (mem.ReadU16((c.A1 + 80)));
+        c.V0 = mem.ReadU16((c.A1 + 80));
         c.V1 = ((uint)(short)mem.ReadU16((c.A1 + 82)));
         c.V0 = c.V0 << 1;
         c.V0 = ((uint)(ushort)(c.V0));
@@ -163,7 +163,7 @@ public static partial class SoTN_bo0
             goto L0;
         }
         c.A2 = c.A0 + c.V0;
-        c.V1 = (mem.ReadU8((c.A2)));
+        c.V1 = mem.ReadU8((c.A2));
         // Duration 0 restarts the table. 255 changes nothing and returns 0, holding the current
         // frame.
         if (c.V1 == 0)
@@ -181,11 +181,11 @@ public static partial class SoTN_bo0
         c.V0 = 0;
         goto BO0_AnimateEntity_return;
     L2:
-        c.V0 = (mem.ReadU8((c.A2)));
+        c.V0 = mem.ReadU8((c.A2));
         c.A2 = c.A2 + 1;
         mem.WriteU16(c.A1 + 82, (ushort)(c.V0));
-        c.V1 = (mem.ReadU8((c.A2)));
-        c.V0 = (mem.ReadU16((c.A1 + 80)));
+        c.V1 = mem.ReadU8((c.A2));
+        c.V0 = mem.ReadU16((c.A1 + 80));
         c.A2 = c.A2 + 1;
         c.V0 = c.V0 + 1;
         mem.WriteU16(c.A1 + 80, (ushort)(c.V0));
@@ -198,21 +198,21 @@ public static partial class SoTN_bo0
         c.A2 = c.A0;
         mem.WriteU16(c.A1 + 80, (ushort)(0));
         mem.WriteU16(c.A1 + 82, (ushort)(0));
-        c.V1 = (mem.ReadU8((c.A2)));
+        c.V1 = mem.ReadU8((c.A2));
         c.V0 = 0;
         mem.WriteU16(c.A1 + 82, (ushort)(c.V1));
-        c.V1 = (mem.ReadU16((c.A1 + 80)));
-        c.A0 = (mem.ReadU8((c.A2 + 1)));
+        c.V1 = mem.ReadU16((c.A1 + 80));
+        c.A0 = mem.ReadU8((c.A2 + 1));
         c.V1 = c.V1 + 1;
         mem.WriteU16(c.A1 + 80, (ushort)(c.V1));
         mem.WriteU16(c.A1 + 86, (ushort)(c.A0));
         goto BO0_AnimateEntity_return;
     L0:
-        c.V1 = (mem.ReadU16((c.A1 + 82)));
+        c.V1 = mem.ReadU16((c.A1 + 82));
         c.V0 = c.A3 | 1;
         c.V1 = c.V1 - 1;
         mem.WriteU16(c.A1 + 82, (ushort)(c.V1));
-        c.V1 = (mem.ReadU8((c.A2 - 1)));
+        c.V1 = mem.ReadU8((c.A2 - 1));
         c.V0 = c.V0 & 255;
         mem.WriteU16(c.A1 + 86, (ushort)(c.V1));
     BO0_AnimateEntity_return:
@@ -234,7 +234,7 @@ public static partial class SoTN_bo0
         mem.WriteU32(c.SP + 28, (c.RA));
         mem.WriteU32(c.SP + 24, (c.S2));
         mem.WriteU32(c.SP + 20, (c.S1));
-        c.V0 = (mem.ReadU16((c.S0 + 80)));
+        c.V0 = mem.ReadU16((c.S0 + 80));
         c.A1 = 0;
         c.V0 = c.V0 << 1;
         c.V0 = ((uint)(ushort)(c.V0));
@@ -248,7 +248,7 @@ public static partial class SoTN_bo0
             goto L0;
         }
         c.S2 = (c.A2);
-        c.V1 = (mem.ReadU8((c.S1)));
+        c.V1 = mem.ReadU8((c.S1));
         if (c.V1 == 0)
         {
             c.V0 = 255;
@@ -264,13 +264,13 @@ public static partial class SoTN_bo0
         c.V0 = 0;
         goto BO0_UnkAnimFunc_return;
     L2:
-        c.V0 = (mem.ReadU8((c.S1)));
+        c.V0 = mem.ReadU8((c.S1));
         c.S1 = c.S1 + 1;
-        c.V1 = (mem.ReadU8((c.S0 + 187)));
+        c.V1 = mem.ReadU8((c.S0 + 187));
         c.V0 = c.V0 + c.V1;
         mem.WriteU16(c.S0 + 82, (ushort)(c.V0));
-        c.V1 = (mem.ReadU8((c.S1)));
-        c.V0 = (mem.ReadU16((c.S0 + 80)));
+        c.V1 = mem.ReadU8((c.S1));
+        c.V0 = mem.ReadU16((c.S0 + 80));
         c.S1 = c.S1 + 1;
         c.V0 = c.V0 + 1;
         mem.WriteU16(c.S0 + 80, (ushort)(c.V0));
@@ -293,23 +293,23 @@ public static partial class SoTN_bo0
         c.V0 = (c.LO);
         c.V0 = ((uint)((int)c.V0 >> 8));
         mem.WriteU8(c.S0 + 187, (byte)c.V0);
-        c.V1 = (mem.ReadU8((c.S1)));
-        c.A0 = (mem.ReadU8((c.S0 + 187)));
+        c.V1 = mem.ReadU8((c.S1));
+        c.A0 = mem.ReadU8((c.S0 + 187));
         c.V0 = 0;
         c.V1 = c.V1 + c.A0;
         mem.WriteU16(c.S0 + 82, (ushort)(c.V1));
-        c.V1 = (mem.ReadU16((c.S0 + 80)));
-        c.A0 = (mem.ReadU8((c.S1 + 1)));
+        c.V1 = mem.ReadU16((c.S0 + 80));
+        c.A0 = mem.ReadU8((c.S1 + 1));
         c.V1 = c.V1 + 1;
         mem.WriteU16(c.S0 + 80, (ushort)(c.V1));
         mem.WriteU16(c.S0 + 86, (ushort)(c.A0));
         goto BO0_UnkAnimFunc_return;
     L0:
-        c.V1 = (mem.ReadU16((c.S0 + 82)));
+        c.V1 = mem.ReadU16((c.S0 + 82));
         c.V0 = c.A1 | 1;
         c.V1 = c.V1 - 1;
         mem.WriteU16(c.S0 + 82, (ushort)(c.V1));
-        c.V1 = (mem.ReadU8((c.S1 - 1)));
+        c.V1 = mem.ReadU8((c.S1 - 1));
         c.V0 = c.V0 & 255;
         mem.WriteU16(c.S0 + 86, (ushort)(c.V1));
     BO0_UnkAnimFunc_return:
@@ -332,9 +332,9 @@ public static partial class SoTN_bo0
         PSMemory mem = (PSMemory)m;
         c.V0 = 2147942400;
         c.V0 = (mem.ReadU32((c.V0 - 15432)));
-        c.V1 = (mem.ReadU16((c.V0 + 2)));
+        c.V1 = mem.ReadU16((c.V0 + 2));
         c.V0 = 2147942400;
-        c.V0 = (mem.ReadU16((c.V0 + 13274)));
+        c.V0 = mem.ReadU16((c.V0 + 13274));
         c.V1 = c.V1 - c.V0;
         c.V0 = c.V1 << 16;
         if ((int)c.V0 >= 0)
@@ -490,18 +490,18 @@ public static partial class SoTN_bo0
             // bit.
             c.S6 = (uint)4026466304;
             c.S6 = c.S6 | 65535;
-            c.S4 = (mem.ReadU16((c.A1 + 2)));
-            c.S5 = (mem.ReadU16((c.A1 + 6)));
+            c.S4 = mem.ReadU16((c.A1 + 2));
+            c.S5 = mem.ReadU16((c.A1 + 6));
             goto L0;
         }
         goto L6;
     L0:
         Interrupts.Poll(c, m);
-        c.V1 = (mem.ReadU16((c.S2)));
+        c.V1 = mem.ReadU16((c.S2));
         c.S2 = c.S2 + 2;
         c.A2 = c.SP + 16;
         c.A3 = 0;
-        c.V0 = (mem.ReadU16((c.S2)));
+        c.V0 = mem.ReadU16((c.S2));
         c.V1 = c.S4 + c.V1;
         c.S4 = (c.V1);
         c.V0 = c.S5 + c.V0;
@@ -563,8 +563,8 @@ public static partial class SoTN_bo0
         c.A1 = 2147942400;
         c.A1 = (mem.ReadU32((c.A1 - 15432)));
         // Reads the first probe's offset, since the second probe filled SP+56.
-        c.A2 = (mem.ReadU16((c.SP + 40)));
-        c.A0 = (mem.ReadU16((c.A1 + 6)));
+        c.A2 = mem.ReadU16((c.SP + 40));
+        c.A0 = mem.ReadU16((c.A1 + 6));
         c.V1 = (mem.ReadU32((c.A1 + 52)));
         c.V0 = 1;
         mem.WriteU32(c.A1 + 8, (0));
@@ -631,8 +631,8 @@ public static partial class SoTN_bo0
         c.V0 = c.S3 + 1;
         c.A1 = 2147942400;
         c.A1 = (mem.ReadU32((c.A1 - 15432)));
-        c.A2 = (mem.ReadU16((c.SP + 40)));
-        c.V1 = (mem.ReadU16((c.A1 + 6)));
+        c.A2 = mem.ReadU16((c.SP + 40));
+        c.V1 = mem.ReadU16((c.A1 + 6));
         c.A0 = (mem.ReadU32((c.A1 + 52)));
         c.V0 = 1;
         mem.WriteU32(c.A1 + 8, (0));
@@ -696,19 +696,19 @@ public static partial class SoTN_bo0
         mem.WriteU32(c.SP + 60, (c.S1));
         c.V0 = (mem.ReadU32((c.V1)));
         c.A0 = (mem.ReadU32((c.V1 + 8)));
-        c.T0 = (mem.ReadU16((c.V1 + 6)));
+        c.T0 = mem.ReadU16((c.V1 + 6));
         c.V0 = c.V0 + c.A0;
         // The +3 is written back at once. The SP+40 adjustment is added on top only when the probe
         // hits.
         c.T0 = c.T0 + 3;
         mem.WriteU32(c.V1, (c.V0));
         mem.WriteU16(c.V1 + 6, (ushort)(c.T0));
-        c.V1 = (mem.ReadU16((c.V1 + 2)));
-        c.V0 = (mem.ReadU16((c.S0)));
+        c.V1 = mem.ReadU16((c.V1 + 2));
+        c.V0 = mem.ReadU16((c.S0));
         c.S0 = c.S0 + 2;
         c.S1 = c.V1 + c.V0;
         c.A0 = c.S1 << 16;
-        c.V0 = (mem.ReadU16((c.S0)));
+        c.V0 = mem.ReadU16((c.S0));
         c.A0 = ((uint)((int)c.A0 >> 16));
         c.T0 = c.T0 + c.V0;
         c.A1 = c.T0 << 16;
@@ -731,8 +731,8 @@ public static partial class SoTN_bo0
     L0:
         c.V0 = 2147942400;
         c.V0 = (mem.ReadU32((c.V0 - 15432)));
-        c.A0 = (mem.ReadU16((c.SP + 40)));
-        c.V1 = (mem.ReadU16((c.V0 + 6)));
+        c.A0 = mem.ReadU16((c.SP + 40));
+        c.V1 = mem.ReadU16((c.V0 + 6));
         c.A1 = (mem.ReadU32((c.V0 + 8)));
         c.V1 = c.V1 + c.A0;
         // With x velocity zero the step ends at the floor check, skipping both probes ahead.
@@ -746,12 +746,12 @@ public static partial class SoTN_bo0
         // velocity is negative, added otherwise.
         if ((int)c.A1 < 0)
         {
-            c.V0 = (mem.ReadU16((c.S0)));
+            c.V0 = mem.ReadU16((c.S0));
             c.S0 = c.S0 + 2;
             c.V0 = c.S1 - c.V0;
             goto L3;
         }
-        c.V0 = (mem.ReadU16((c.S0)));
+        c.V0 = mem.ReadU16((c.S0));
         c.S0 = c.S0 + 2;
         c.V0 = c.V0 + c.S1;
     L3:
@@ -759,7 +759,7 @@ public static partial class SoTN_bo0
         c.S1 = ((uint)((int)c.V0 >> 16));
         c.A0 = (c.S1);
         c.A2 = c.SP + 16;
-        c.V0 = (mem.ReadU16((c.S0)));
+        c.V0 = mem.ReadU16((c.S0));
         c.A3 = 0;
         // S2 still holds y+3+t1 from before the adjustment. The probes ahead use 7 less than
         // y+3+t1+t3, then 8 more than it.

@@ -26,7 +26,7 @@ namespace Recompiled
             a.WriteU32(c.SP + 44u, c.S3);
             a.WriteU32(c.SP + 40u, c.S2);
             a.WriteU32(c.SP + 32u, c.S0);
-            c.V1 = unchecked((uint)((ushort)(a.ReadU16(c.S1 + 44u))));
+            c.V1 = a.ReadU16(c.S1 + 44u);
             c.V0 = 1u;
             if (c.V1 == 0u) goto L4;
             if (c.V1 != c.V0) goto L3;
@@ -86,11 +86,11 @@ namespace Recompiled
             do
             {
                 Interrupts.Poll(c, m);
-                c.V0 = unchecked((uint)((ushort)(a.ReadU16(c.S1 + 2u))));
+                c.V0 = a.ReadU16(c.S1 + 2u);
                 a.WriteU16(c.S0 + 20u, (ushort)(c.V0));
                 a.WriteU16(c.S0 + 8u, (ushort)(c.V0));
-                c.V1 = unchecked((uint)((ushort)(a.ReadU16(c.S1 + 6u))));
-                c.V0 = unchecked((uint)((ushort)(a.ReadU16(c.S0 + 50u))));
+                c.V1 = a.ReadU16(c.S1 + 6u);
+                c.V0 = a.ReadU16(c.S0 + 50u);
                 a.WriteU8(c.S0 + 4u, (byte)(c.A0));
                 a.WriteU8(c.S0 + 5u, (byte)(c.A3));
                 a.WriteU8(c.S0 + 6u, (byte)(c.A0));
@@ -107,8 +107,8 @@ namespace Recompiled
             goto L3;
             L0:
             c.V0 = 2147942400u;
-            c.V0 = unchecked((uint)((ushort)(a.ReadU16(c.V0 + 12434u))));
-            c.V1 = unchecked((uint)((ushort)(a.ReadU16(c.S1 + 6u))));
+            c.V0 = a.ReadU16(c.V0 + 12434u);
+            c.V1 = a.ReadU16(c.S1 + 6u);
             c.S0 = a.ReadU32(c.S1 + 124u);
             c.V0 = unchecked(c.V0 + c.V1);
             c.V0 = unchecked((uint)((int)c.V0 << 16));
@@ -117,12 +117,12 @@ namespace Recompiled
             if (c.V0 != 0u) goto L11;
             // Once landed, the record's +22 moves 2 toward +10 each frame. When it passes +10 the
             // check at L23 destroys the entity.
-            c.V0 = unchecked((uint)((ushort)(a.ReadU16(c.S0 + 22u))));
+            c.V0 = a.ReadU16(c.S0 + 22u);
             c.V0 = unchecked(c.V0 + 2u);
             a.WriteU16(c.S0 + 22u, (ushort)(c.V0));
             // +46 is a one-shot flag, so the sound and the explosion spawn happen on the first
             // landed frame only.
-            c.V0 = unchecked((uint)((ushort)(a.ReadU16(c.S1 + 46u))));
+            c.V0 = a.ReadU16(c.S1 + 46u);
             if (c.V0 != 0u) goto L23;
             c.A0 = 1643u;
             c.RA = 2149294744u;
@@ -158,7 +158,7 @@ namespace Recompiled
             // The record's ends are set 9 apart at the entity's +6. +0, which holds +2 as its
             // upper half, gains a quarter of the referenced object's +0 movement since the value
             // saved at +128.
-            c.V0 = unchecked((uint)((ushort)(a.ReadU16(c.S1 + 6u))));
+            c.V0 = a.ReadU16(c.S1 + 6u);
             a.WriteU16(c.S0 + 10u, (ushort)(c.V0));
             c.V0 = unchecked(c.V0 - 9u);
             a.WriteU16(c.S0 + 22u, (ushort)(c.V0));
@@ -178,14 +178,14 @@ namespace Recompiled
             goto L23;
             L26:
             c.V1 = a.ReadU32(c.S1 + 164u);
-            c.V0 = unchecked((uint)((ushort)(a.ReadU16(c.V1 + 2u))));
+            c.V0 = a.ReadU16(c.V1 + 2u);
             a.WriteU16(c.S1 + 2u, (ushort)(c.V0));
-            c.V0 = unchecked((uint)((ushort)(a.ReadU16(c.V1 + 6u))));
+            c.V0 = a.ReadU16(c.V1 + 6u);
             a.WriteU16(c.S1 + 6u, (ushort)(c.V0));
-            c.V0 = unchecked((uint)((ushort)(a.ReadU16(c.V1 + 30u))));
-            c.S2 = unchecked((uint)((ushort)(a.ReadU16(c.S1 + 48u))));
+            c.V0 = a.ReadU16(c.V1 + 30u);
+            c.S2 = a.ReadU16(c.S1 + 48u);
             c.A0 = unchecked(c.V0 - 384u);
-            c.V0 = unchecked((uint)((ushort)(a.ReadU16(c.V1 + 20u))));
+            c.V0 = a.ReadU16(c.V1 + 20u);
             if (c.V0 == 0u) goto L43;
             c.S3 = c.A0;
             c.A0 = unchecked((uint)((int)c.A0 << 16));
@@ -199,7 +199,7 @@ namespace Recompiled
             product = (long)(int)c.V1 * (long)(int)c.V0;
             c.LO = unchecked((uint)product);
             c.HI = unchecked((uint)(product >> 32));
-            c.V1 = unchecked((uint)((ushort)(a.ReadU16(c.S1 + 2u))));
+            c.V1 = a.ReadU16(c.S1 + 2u);
             c.V0 = c.LO;
             c.V0 = unchecked((uint)((int)c.V0 >> 12));
             c.V1 = unchecked(c.V1 + c.V0);
@@ -215,7 +215,7 @@ namespace Recompiled
             product = (long)(int)c.V1 * (long)(int)c.V0;
             c.LO = unchecked((uint)product);
             c.HI = unchecked((uint)(product >> 32));
-            c.V1 = unchecked((uint)((ushort)(a.ReadU16(c.S1 + 2u))));
+            c.V1 = a.ReadU16(c.S1 + 2u);
             c.V0 = c.LO;
             c.V0 = unchecked((uint)((int)c.V0 >> 12));
             c.V1 = unchecked(c.V1 - c.V0);
@@ -230,15 +230,15 @@ namespace Recompiled
             product = (long)(int)c.V1 * (long)(int)c.V0;
             c.LO = unchecked((uint)product);
             c.HI = unchecked((uint)(product >> 32));
-            c.V1 = unchecked((uint)((ushort)(a.ReadU16(c.S1 + 6u))));
+            c.V1 = a.ReadU16(c.S1 + 6u);
             c.V0 = c.LO;
             c.V0 = unchecked((uint)((int)c.V0 >> 12));
             c.V1 = unchecked(c.V1 - c.V0);
             a.WriteU16(c.S1 + 6u, (ushort)(c.V1));
             // The record's +10 is set to the new +6 plus the previous span plus 1, so the span
             // grows by one each frame. Once that grown span reaches 9 the entity also drops by 8.
-            c.V0 = unchecked((uint)((ushort)(a.ReadU16(c.S0 + 10u))));
-            c.A0 = unchecked((uint)((ushort)(a.ReadU16(c.S0 + 22u))));
+            c.V0 = a.ReadU16(c.S0 + 10u);
+            c.A0 = a.ReadU16(c.S0 + 22u);
             a.WriteU16(c.S0 + 22u, (ushort)(c.V1));
             c.V0 = unchecked(c.V0 - c.A0);
             c.V0 = unchecked(c.V0 + 1u);
@@ -251,14 +251,14 @@ namespace Recompiled
             goto L70;
             L69:
             a.WriteU16(c.S0 + 10u, (ushort)(c.V1));
-            c.V0 = unchecked((uint)((ushort)(a.ReadU16(c.S1 + 6u))));
+            c.V0 = a.ReadU16(c.S1 + 6u);
             c.V0 = unchecked(c.V0 + 8u);
             a.WriteU16(c.S1 + 6u, (ushort)(c.V0));
             L70:
             L23:
-            c.V0 = unchecked((uint)((ushort)(a.ReadU16(c.S1 + 2u))));
+            c.V0 = a.ReadU16(c.S1 + 2u);
             a.WriteU16(c.S0 + 8u, (ushort)(c.V0));
-            c.V0 = unchecked((uint)((ushort)(a.ReadU16(c.S1 + 2u))));
+            c.V0 = a.ReadU16(c.S1 + 2u);
             a.WriteU16(c.S0 + 20u, (ushort)(c.V0));
             c.V1 = a.ReadU32(c.S1 + 164u);
             c.V0 = a.ReadU32(c.V1);
@@ -293,7 +293,7 @@ namespace Recompiled
             c.S1 = c.A0;
             a.WriteU32(c.SP + 24u, c.RA);
             a.WriteU32(c.SP + 16u, c.S0);
-            c.V1 = unchecked((uint)((ushort)(a.ReadU16(c.S1 + 44u))));
+            c.V1 = a.ReadU16(c.S1 + 44u);
             c.V0 = 1u;
             if (c.V1 == c.V0)
             {
@@ -415,7 +415,7 @@ namespace Recompiled
             a.WriteU16(c.V1 + 20u, (ushort)(c.V0));
             c.V0 = 464u;
             c.V1 = 2147942400u;
-            c.V1 = unchecked((uint)((ushort)(a.ReadU16(c.V1 + 12434u))));
+            c.V1 = a.ReadU16(c.V1 + 12434u);
             c.A0 = a.ReadU32(c.S0);
             c.V0 = unchecked(c.V0 - c.V1);
             a.WriteU16(c.A0 + 10u, (ushort)(c.V0));
@@ -428,12 +428,12 @@ namespace Recompiled
             do
             {
                 Interrupts.Poll(c, m);
-                c.V0 = unchecked((uint)((byte)(a.ReadU8(c.S0 + 43u))));
+                c.V0 = a.ReadU8(c.S0 + 43u);
                 if (c.V0 != c.S1) goto L12;
-                c.V1 = unchecked((uint)((ushort)(a.ReadU16(c.S0 + 10u))));
-                c.A0 = unchecked((uint)((ushort)(a.ReadU16(c.S0 + 34u))));
-                c.V0 = unchecked((uint)((ushort)(a.ReadU16(c.S0 + 22u))));
-                c.A1 = unchecked((uint)((ushort)(a.ReadU16(c.S0 + 34u))));
+                c.V1 = a.ReadU16(c.S0 + 10u);
+                c.A0 = a.ReadU16(c.S0 + 34u);
+                c.V0 = a.ReadU16(c.S0 + 22u);
+                c.A1 = a.ReadU16(c.S0 + 34u);
                 c.V1 = unchecked(c.V1 - c.A0);
                 c.V0 = unchecked(c.V0 - c.A1);
                 a.WriteU16(c.S0 + 22u, (ushort)(c.V0));
@@ -447,7 +447,7 @@ namespace Recompiled
                 L14:
                 a.WriteU16(c.S0 + 10u, (ushort)(c.V1));
                 L12:
-                c.V0 = unchecked((uint)((byte)(a.ReadU8(c.S0 + 43u))));
+                c.V0 = a.ReadU8(c.S0 + 43u);
                 c.V0 = unchecked(c.V0 & 8u);
                 if (c.V0 == 0u) goto L15;
                 c.A0 = c.S0;
@@ -475,7 +475,7 @@ namespace Recompiled
             a.WriteU32(c.SP + 112u, c.S0);
             c.S0 = c.A0;
             a.WriteU32(c.SP + 116u, c.RA);
-            c.V1 = unchecked((uint)((ushort)(a.ReadU16(c.S0 + 44u))));
+            c.V1 = a.ReadU16(c.S0 + 44u);
             c.V0 = 1u;
             if (c.V1 == 0u) goto L3;
             if (c.V1 != c.V0) goto L1;

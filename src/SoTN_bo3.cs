@@ -19,7 +19,7 @@ namespace Recompiled
             c.S1 = c.A0;
             memory.WriteU32(c.SP + 24, c.RA);
             memory.WriteU32(c.SP + 16, c.S0);
-            c.V1 = (uint)memory.ReadU16(c.S1 + 48);
+            c.V1 = memory.ReadU16(c.S1 + 48);
             c.A0 = memory.ReadU16(c.S1 + 44);
             // +48 * 20 (5x, then 4x) picks a 20-byte record at 0x80180000+1564; +48 of 3 gives
             // +60. After set-up only the animation pointer at record offset 16 is read.

@@ -44,7 +44,7 @@ namespace Recompiled {
             } else {
                 c.S3 = 0;
                 c.V1 = 2147942400;
-                c.V1 = (uint)(ushort)mem.ReadU16(c.V1 + 25348);
+                c.V1 = mem.ReadU16(c.V1 + 25348);
                 c.V0 = 17;
                 if (c.V1 == c.V0) {
                     c.S1 = 0;
@@ -200,7 +200,7 @@ case_2:;
                         // Only the low 16 bits are tested after the decrement. A timer at 1
                         // becomes 0 and runs its expiry entry from the +17176 table, while larger
                         // values just count down by one per frame.
-                        c.V0 = (uint)(ushort)mem.ReadU16(c.S0);
+                        c.V0 = mem.ReadU16(c.S0);
                         c.V0 = c.V0 - 1;
                         mem.WriteU16(c.S0, (ushort)c.V0);
                         c.V0 <<= 16;
@@ -426,7 +426,7 @@ L8:;
                     c.A0 = 7;
                 }
                 c.V1 = 2147942400;
-                c.V1 = (uint)(ushort)mem.ReadU16(c.V1 + 25348);
+                c.V1 = mem.ReadU16(c.V1 + 25348);
                 c.V0 = 12;
                 if (c.V1 != c.V0) {
                     c.V0 = (uint)(c.A0 < 10 ? 1 : 0);
@@ -556,7 +556,7 @@ L12:;
                         }
                     }
                     c.V1 = 2147942400;
-                    c.V1 = (uint)(ushort)mem.ReadU16(c.V1 + 25348);
+                    c.V1 = mem.ReadU16(c.V1 + 25348);
                     c.V0 = 3;
                     if (c.V1 != c.V0) {
                         c.V0 = 12;
@@ -858,7 +858,7 @@ L30:;
                     if (switchv1R4 <= 2149329188) {
                         if (switchv1R4 == 2149329152) {
                             c.V1 = 2147942400;
-                            c.V1 = (uint)(ushort)mem.ReadU16(c.V1 + 25350);
+                            c.V1 = mem.ReadU16(c.V1 + 25350);
                             c.V0 = 2;
                             if (c.V1 == c.V0) {
                                 // 0xFFFF8001 is stored as a halfword, giving 0x8001; 0xFFFF8002
@@ -1009,7 +1009,7 @@ case_39:;
                 goto L45;
 case_40:;
                 c.V1 = 2147942400;
-                c.V1 = (uint)(ushort)mem.ReadU16(c.V1 + 25350);
+                c.V1 = mem.ReadU16(c.V1 + 25350);
                 c.V0 = 128;
                 // A value of 128 at +25350 selects 1900544 instead of 1376256.
                 if (c.V1 != c.V0) {
@@ -1170,7 +1170,7 @@ L47:;
             } else {
                 c.V0 = 9;
                 c.V1 = 2147942400;
-                c.V1 = (uint)(ushort)mem.ReadU16(c.V1 + 25348);
+                c.V1 = mem.ReadU16(c.V1 + 25348);
                 if (c.V1 == c.V0) {
                     c.V0 = 131072;
                 } else {
@@ -1311,7 +1311,7 @@ L51:;
                 c.V0 = (uint)((int)c.V0 >> 15);
                 c.At = 2149056512;
                 c.At += c.V0;
-                c.V0 = (uint)(ushort)mem.ReadU16(c.At + 4584);
+                c.V0 = mem.ReadU16(c.At + 4584);
                 c.At = 2149253120;
                 c.At += c.A0;
                 c.A0 = mem.ReadU32(c.At + 5532);

@@ -47,7 +47,7 @@ namespace Recompiled
 				goto L_801CD038;
 			}
 			c.V0 = unchecked(2147942400u);
-			c.V0 = unchecked((uint)_p.ReadU16(c.V0 + 25390));
+			c.V0 = _p.ReadU16(c.V0 + 25390);
 			c.V0 = unchecked(c.V0 & 32767u);
 			if (c.V0 == 0u)
 			{
@@ -56,18 +56,18 @@ namespace Recompiled
 			// Position (+2, +6), +20 and +30 are copied from the same offsets of that record every
 			// frame. S3 and S7 then take the copied position.
 			c.V0 = unchecked(2147942400u);
-			c.V0 = unchecked((uint)_p.ReadU16(c.V0 + 25306));
+			c.V0 = _p.ReadU16(c.V0 + 25306);
 			_p.WriteU16(c.S1 + 2u, (ushort)c.V0);
 			c.V0 = unchecked(2147942400u);
-			c.V0 = unchecked((uint)_p.ReadU16(c.V0 + 25310));
-			c.S3 = unchecked((uint)_p.ReadU16(c.S1 + 2));
+			c.V0 = _p.ReadU16(c.V0 + 25310);
+			c.S3 = _p.ReadU16(c.S1 + 2);
 			_p.WriteU16(c.S1 + 6u, (ushort)c.V0);
 			c.V0 = unchecked(2147942400u);
-			c.V0 = unchecked((uint)_p.ReadU16(c.V0 + 25324));
+			c.V0 = _p.ReadU16(c.V0 + 25324);
 			_p.WriteU16(c.S1 + 20u, (ushort)c.V0);
 			c.V0 = unchecked(2147942400u);
-			c.V0 = unchecked((uint)_p.ReadU16(c.V0 + 25390));
-			c.S7 = unchecked((uint)_p.ReadU16(c.S1 + 6));
+			c.V0 = _p.ReadU16(c.V0 + 25390);
+			c.S7 = _p.ReadU16(c.S1 + 6);
 			c.V0 = unchecked(c.V0 & 32767u);
 			// Frame lookup: the low 15 bits of the record's +86 index a word table at
 			// 0x801B0000+2680. The frame's first halfword (low 15 bits) then indexes
@@ -77,20 +77,20 @@ namespace Recompiled
 			c.At += c.V0;
 			c.A0 = unchecked(_p.ReadU32(c.At + 2680u));
 			c.A1 = unchecked(2147942400u);
-			c.A1 = unchecked((uint)_p.ReadU16(c.A1 + 25334));
-			c.V0 = unchecked((uint)_p.ReadU16(c.A0));
+			c.A1 = _p.ReadU16(c.A1 + 25334);
+			c.V0 = _p.ReadU16(c.A0);
 			c.A0 = unchecked(c.A0 + 2u);
-			c.T1 = unchecked((uint)_p.ReadU16(c.A0));
+			c.T1 = _p.ReadU16(c.A0);
 			c.V0 = unchecked(c.V0 & 32767u);
 			c.V0 = unchecked(c.V0 << 2);
 			c.At = unchecked(2149056512u);
 			c.At += c.V0;
 			c.V0 = unchecked(_p.ReadU32(c.At + 17244u));
-			c.T0 = unchecked((uint)_p.ReadU16(c.A0 + 2u));
-			c.A2 = unchecked(_p.ReadU8(c.V0));
-			c.V1 = unchecked(_p.ReadU8(c.V0 + 1u));
-			c.A3 = unchecked(_p.ReadU8(c.V0 + 2u));
-			c.A0 = unchecked(_p.ReadU8(c.V0 + 3u));
+			c.T0 = _p.ReadU16(c.A0 + 2u);
+			c.A2 = _p.ReadU8(c.V0);
+			c.V1 = _p.ReadU8(c.V0 + 1u);
+			c.A3 = _p.ReadU8(c.V0 + 2u);
+			c.A0 = _p.ReadU8(c.V0 + 3u);
 			_p.WriteU16(c.S1 + 30u, (ushort)c.A1);
 			// Width and height keep 8-bit wraparound. SP+32 equals byte 0 for 0..251, but 252..255
 			// become -4..-1, and SP+40 likewise turns 255 into -1. FP, byte 0 plus 4, is the right
@@ -103,13 +103,13 @@ namespace Recompiled
 			c.V1 = unchecked(c.V1 - 1u);
 			_p.WriteU16(c.SP + 32u, (ushort)c.V0);
 			c.V0 = unchecked(2147942400u);
-			c.V0 = unchecked(_p.ReadU8(c.V0 + 25329));
+			c.V0 = _p.ReadU8(c.V0 + 25329);
 			// Frame offsets: S6 becomes halfword +2 plus byte 2 (horizontal), and SP+24 holds
 			// halfword +4 plus byte 3 (vertical).
 			c.T0 = unchecked(c.T0 + c.A0);
 			_p.WriteU16(c.SP + 40u, (ushort)c.V1);
 			_p.WriteU16(c.SP + 24u, (ushort)c.T0);
-			c.V1 = unchecked((uint)_p.ReadU16(c.S1 + 48));
+			c.V1 = _p.ReadU16(c.S1 + 48);
 			// +25 mirrors the record's +25 with the low two bits forced on. It is passed as the
 			// fourth argument of the per-frame call.
 			c.V0 = unchecked(c.V0 | 3u);
@@ -126,7 +126,7 @@ namespace Recompiled
 			c.V1 = unchecked(2149056512u);
 			c.V1 = unchecked(c.V1 + 7028u);
 			c.S4 = unchecked(c.V0 + c.V1);
-			c.V1 = unchecked((uint)_p.ReadU16(c.S1 + 44));
+			c.V1 = _p.ReadU16(c.S1 + 44);
 			c.V0 = 1u;
 			c.S6 = unchecked(c.T1 + c.A3);
 			// Step at +44: 0 allocates and sets up, 1 and 2 run the variant's transition, and 3
@@ -197,12 +197,12 @@ namespace Recompiled
 			L_801CCD00:
 			Interrupts.Poll(c, m);
 			_p.WriteU16(c.S0 + 26u, (ushort)c.A1);
-			c.V0 = unchecked((uint)_p.ReadU16(c.S4 + 6));
+			c.V0 = _p.ReadU16(c.S4 + 6);
 			_p.WriteU16(c.S0 + 14u, (ushort)c.V0);
-			c.V0 = unchecked((uint)_p.ReadU16(c.A0));
+			c.V0 = _p.ReadU16(c.A0);
 			c.V0 = unchecked(c.V0 + 2u);
 			_p.WriteU16(c.S0 + 38u, (ushort)c.V0);
-			c.V0 = unchecked((uint)_p.ReadU16(c.S4 + 8));
+			c.V0 = _p.ReadU16(c.S4 + 8);
 			c.S2 = unchecked(c.S2 + 1u);
 			c.V0 = unchecked(c.V0 + 6u);
 			_p.WriteU16(c.S0 + 50u, (ushort)c.V0);
@@ -237,55 +237,55 @@ namespace Recompiled
 			c.V0 = 128u;
 			_p.WriteU16(c.S1 + 144u, (ushort)c.V0);
 			c.V0 = unchecked(2147942400u);
-			c.V0 = unchecked((uint)_p.ReadU16(c.V0 + 25330));
+			c.V0 = _p.ReadU16(c.V0 + 25330);
 			_p.WriteU16(c.S1 + 26u, (ushort)c.V0);
 			c.V0 = unchecked(2147942400u);
-			c.V0 = unchecked((uint)_p.ReadU16(c.V0 + 25332));
+			c.V0 = _p.ReadU16(c.V0 + 25332);
 			_p.WriteU16(c.S1 + 28u, (ushort)c.V0);
 			goto after_0;
 			L_801CD078:
 			c.V0 = 192u;
 			_p.WriteU16(c.S1 + 144u, (ushort)c.V0);
 			c.V0 = unchecked(2147942400u);
-			c.V0 = unchecked((uint)_p.ReadU16(c.V0 + 25330));
+			c.V0 = _p.ReadU16(c.V0 + 25330);
 			_p.WriteU16(c.S1 + 26u, (ushort)c.V0);
 			c.V0 = unchecked(2147942400u);
-			c.V0 = unchecked((uint)_p.ReadU16(c.V0 + 25332));
+			c.V0 = _p.ReadU16(c.V0 + 25332);
 			_p.WriteU16(c.S1 + 28u, (ushort)c.V0);
 			goto after_0;
 			L_801CD088:
 			c.V0 = 256u;
 			_p.WriteU16(c.S1 + 144u, (ushort)c.V0);
 			c.V0 = unchecked(2147942400u);
-			c.V0 = unchecked((uint)_p.ReadU16(c.V0 + 25330));
+			c.V0 = _p.ReadU16(c.V0 + 25330);
 			_p.WriteU16(c.S1 + 26u, (ushort)c.V0);
 			c.V0 = unchecked(2147942400u);
-			c.V0 = unchecked((uint)_p.ReadU16(c.V0 + 25332));
+			c.V0 = _p.ReadU16(c.V0 + 25332);
 			_p.WriteU16(c.S1 + 28u, (ushort)c.V0);
 			goto after_0;
 			L_801CD098:
 			c.V0 = 128u;
 			_p.WriteU16(c.S1 + 144u, (ushort)c.V0);
 			c.V0 = unchecked(2147942400u);
-			c.V0 = unchecked((uint)_p.ReadU16(c.V0 + 25330));
+			c.V0 = _p.ReadU16(c.V0 + 25330);
 			c.V0 = unchecked(c.V0 + 96u);
 			_p.WriteU16(c.S1 + 26u, (ushort)c.V0);
 			c.V0 = unchecked(2147942400u);
-			c.V0 = unchecked((uint)_p.ReadU16(c.V0 + 25332));
+			c.V0 = _p.ReadU16(c.V0 + 25332);
 			c.V0 = unchecked(c.V0 + 96u);
 			_p.WriteU16(c.S1 + 28u, (ushort)c.V0);
 			after_0:
 			c.V0 = unchecked(2147942400u);
-			c.V0 = unchecked((uint)_p.ReadU16(c.V0 + 25338));
+			c.V0 = _p.ReadU16(c.V0 + 25338);
 			_p.WriteU16(c.S1 + 34u, (ushort)c.V0);
 			c.V1 = unchecked(2147942400u);
-			c.V1 = unchecked((uint)_p.ReadU16(c.V1 + 25336));
+			c.V1 = _p.ReadU16(c.V1 + 25336);
 			c.V0 = 8u;
 			// +128 is an eight-frame timer consumed by step 1.
 			_p.WriteU16(c.S1 + 128u, (ushort)c.V0);
 			_p.WriteU16(c.S1 + 32u, (ushort)c.V1);
 			L_801CCE44:
-			c.V0 = unchecked((uint)_p.ReadU16(c.S1 + 44));
+			c.V0 = _p.ReadU16(c.S1 + 44);
 			c.V0 = unchecked(c.V0 + 1u);
 			goto L_801CCf10;
 			L_801CCC8C:
@@ -306,11 +306,11 @@ namespace Recompiled
 				default: Dispatcher.Call(c, m, c.V0); return;
 			}
 			L_801CCE7C:
-			c.V0 = unchecked((uint)_p.ReadU16(c.S1 + 144));
+			c.V0 = _p.ReadU16(c.S1 + 144);
 			c.V0 = unchecked(c.V0 + 16u);
 			_p.WriteU16(c.S1 + 144u, (ushort)c.V0);
 			L_801CCE8C:
-			c.V0 = unchecked((uint)_p.ReadU16(c.S1 + 128));
+			c.V0 = _p.ReadU16(c.S1 + 128);
 			c.V0 = unchecked(c.V0 - 1u);
 			_p.WriteU16(c.S1 + 128u, (ushort)c.V0);
 			c.V0 = unchecked(c.V0 << 16);
@@ -318,7 +318,7 @@ namespace Recompiled
 			{
 				goto L_801CD0B4;
 			}
-			c.V0 = unchecked((uint)_p.ReadU16(c.S1 + 44));
+			c.V0 = _p.ReadU16(c.S1 + 44);
 			c.V0 = unchecked(c.V0 + 1u);
 			goto L_801CCf10;
 			L_801CCD28:
@@ -338,11 +338,11 @@ namespace Recompiled
 				default: Dispatcher.Call(c, m, c.V0); return;
 			}
 			L_801CD0EC:
-			c.V0 = unchecked((uint)_p.ReadU16(c.S1 + 26));
-			c.V1 = unchecked((uint)_p.ReadU16(c.S1 + 144));
+			c.V0 = _p.ReadU16(c.S1 + 26);
+			c.V1 = _p.ReadU16(c.S1 + 144);
 			c.V0 = unchecked(c.V0 + 8u);
 			_p.WriteU16(c.S1 + 26u, (ushort)c.V0);
-			c.V0 = unchecked((uint)_p.ReadU16(c.S1 + 28));
+			c.V0 = _p.ReadU16(c.S1 + 28);
 			c.V1 = unchecked(c.V1 - 5u);
 			_p.WriteU16(c.S1 + 144u, (ushort)c.V1);
 			c.V1 = unchecked(c.V1 << 16);
@@ -358,11 +358,11 @@ namespace Recompiled
 			// Like the variant above but with +2 scale and -16 brightness, so 256 turns negative
 			// on the 17th frame.
 			L_801CD110:
-			c.V0 = unchecked((uint)_p.ReadU16(c.S1 + 26));
-			c.V1 = unchecked((uint)_p.ReadU16(c.S1 + 144));
+			c.V0 = _p.ReadU16(c.S1 + 26);
+			c.V1 = _p.ReadU16(c.S1 + 144);
 			c.V0 = unchecked(c.V0 + 2u);
 			_p.WriteU16(c.S1 + 26u, (ushort)c.V0);
-			c.V0 = unchecked((uint)_p.ReadU16(c.S1 + 28));
+			c.V0 = _p.ReadU16(c.S1 + 28);
 			c.V1 = unchecked(c.V1 - 16u);
 			_p.WriteU16(c.S1 + 144u, (ushort)c.V1);
 			c.V1 = unchecked(c.V1 << 16);
@@ -377,10 +377,10 @@ namespace Recompiled
 			// rearms the 8-frame timer and moves to step 3. A start of 352 lands on 256 after 12
 			// frames.
 			L_801CD158:
-			c.V0 = unchecked((uint)_p.ReadU16(c.S1 + 26));
+			c.V0 = _p.ReadU16(c.S1 + 26);
 			c.V0 = unchecked(c.V0 - 8u);
 			_p.WriteU16(c.S1 + 26u, (ushort)c.V0);
-			c.V0 = unchecked((uint)_p.ReadU16(c.S1 + 28));
+			c.V0 = _p.ReadU16(c.S1 + 28);
 			c.V1 = unchecked((uint)(short)_p.ReadU16(c.S1 + 26));
 			c.V0 = unchecked(c.V0 - 8u);
 			c.V1 = unchecked((int)c.V1 < 257 ? 1u : 0u);
@@ -392,7 +392,7 @@ namespace Recompiled
 			c.V0 = 256u;
 			_p.WriteU16(c.S1 + 26u, (ushort)c.V0);
 			_p.WriteU16(c.S1 + 28u, (ushort)c.V0);
-			c.V0 = unchecked((uint)_p.ReadU16(c.S1 + 44));
+			c.V0 = _p.ReadU16(c.S1 + 44);
 			c.V1 = 8u;
 			_p.WriteU16(c.S1 + 128u, (ushort)c.V1);
 			c.V0 = unchecked(c.V0 + 1u);
@@ -403,7 +403,7 @@ namespace Recompiled
 			_p.WriteU16(c.S1 + 28u, (ushort)c.V0);
 			goto L_801CD0B4;
 			L_801CD010:
-			c.V0 = unchecked((uint)_p.ReadU16(c.S1 + 128));
+			c.V0 = _p.ReadU16(c.S1 + 128);
 			c.V0 = unchecked(c.V0 - 1u);
 			_p.WriteU16(c.S1 + 128u, (ushort)c.V0);
 			c.V0 = unchecked(c.V0 << 16);
@@ -417,7 +417,7 @@ namespace Recompiled
 			Dispatcher.Call(c, m, 2149293524u);
 			goto L_801CD648;
 			L_801CD0B4:
-			c.V0 = unchecked((uint)_p.ReadU16(c.S1 + 20));
+			c.V0 = _p.ReadU16(c.S1 + 20);
 			if (c.V0 != 0u)
 			{
 				goto L_801CD34C;
@@ -430,10 +430,10 @@ namespace Recompiled
 			c.S3 = c.V0;
 			c.S2 = 0u;
 			c.S6 = unchecked(c.S3 + 1u);
-			c.T2 = unchecked((uint)_p.ReadU16(c.SP + 24));
+			c.T2 = _p.ReadU16(c.SP + 24);
 			c.V1 = unchecked(_p.ReadU32(c.S1 + 100));
 			c.V0 = unchecked(c.S7 + c.T2);
-			c.T2 = unchecked((uint)_p.ReadU16(c.SP + 32));
+			c.T2 = _p.ReadU16(c.SP + 32);
 			c.S7 = c.V0;
 			c.V0 = unchecked(c.S3 + c.T2);
 			c.S5 = c.V0;
@@ -447,7 +447,7 @@ namespace Recompiled
 			c.S0 = unchecked(c.V0 + c.V1);
 			L_801CD3E0:
 			Interrupts.Poll(c, m);
-			c.V0 = unchecked((uint)_p.ReadU16(c.S1 + 20));
+			c.V0 = _p.ReadU16(c.S1 + 20);
 			if (c.V0 == 0u)
 			{
 				goto L_801CD588;
@@ -455,7 +455,7 @@ namespace Recompiled
 			// Corners sit at +8/+10, +20/+22, +32/+34 and +44/+46, with texture bytes at +12, +24,
 			// +36 and +48. With width 10 and +20 zero, x runs S3..S3+10 with u 4..14. With +20
 			// set, x runs S3-9..S3+1 with u 13..3.
-			c.T2 = unchecked((uint)_p.ReadU16(c.SP + 32));
+			c.T2 = _p.ReadU16(c.SP + 32);
 			_p.WriteU16(c.S0 + 44u, (ushort)c.S6);
 			_p.WriteU16(c.S0 + 20u, (ushort)c.S6);
 			c.V0 = unchecked(c.S3 - c.T2);
@@ -471,11 +471,11 @@ namespace Recompiled
 			L_801CD5C4:
 			_p.WriteU16(c.S0 + 22u, (ushort)c.S7);
 			_p.WriteU16(c.S0 + 10u, (ushort)c.S7);
-			c.T2 = unchecked((uint)_p.ReadU16(c.SP + 40));
+			c.T2 = _p.ReadU16(c.SP + 40);
 			c.V0 = unchecked(c.S7 + c.T2);
 			_p.WriteU16(c.S0 + 46u, (ushort)c.V0);
 			_p.WriteU16(c.S0 + 34u, (ushort)c.V0);
-			c.V0 = unchecked((uint)_p.ReadU16(c.S1 + 20));
+			c.V0 = _p.ReadU16(c.S1 + 20);
 			if (c.V0 != 0u)
 			{
 				goto L_801CD63C;
@@ -495,7 +495,7 @@ namespace Recompiled
 			_p.WriteU8(c.S0 + 48u, (byte)c.V1);
 			_p.WriteU8(c.S0 + 24u, (byte)c.V1);
 			L_801CD650:
-			c.T2 = unchecked((uint)_p.ReadU16(c.SP + 40));
+			c.T2 = _p.ReadU16(c.SP + 40);
 			c.V0 = unchecked(c.T2 + 1u);
 			c.T2 = 1u;
 			_p.WriteU8(c.S0 + 25u, (byte)c.T2);
@@ -506,9 +506,9 @@ namespace Recompiled
 			// registers, with the primitive at SP+16 and +20 at SP+20.
 			c.A0 = unchecked((uint)(short)_p.ReadU16(c.S1 + 2));
 			c.A1 = unchecked((uint)(short)_p.ReadU16(c.S1 + 6));
-			c.A3 = unchecked(_p.ReadU8(c.S1 + 25));
+			c.A3 = _p.ReadU8(c.S1 + 25);
 			_p.WriteU32(c.SP + 16u, c.S0);
-			c.V0 = unchecked((uint)_p.ReadU16(c.S1 + 20));
+			c.V0 = _p.ReadU16(c.S1 + 20);
 			_p.WriteU32(c.SP + 20u, c.V0);
 			c.V0 = unchecked(2147745792u);
 			c.V0 = unchecked(_p.ReadU32(c.V0 - 14352u));
@@ -577,7 +577,7 @@ namespace Recompiled
 			c.V0 = unchecked(2147942400u);
 			// +38 is refreshed every frame from the record's +36 plus 2, the same value set at
 			// allocation.
-			c.V0 = unchecked((uint)_p.ReadU16(c.V0 + 25340));
+			c.V0 = _p.ReadU16(c.V0 + 25340);
 			c.V0 = unchecked(c.V0 + 2u);
 			_p.WriteU16(c.S0 + 38u, (ushort)c.V0);
 			c.S0 = unchecked(_p.ReadU32(c.S0));

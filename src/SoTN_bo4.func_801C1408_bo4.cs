@@ -12,7 +12,7 @@ namespace Recompiled
             memory.WriteU32(((uint)(int)c.S1 + (uint)(int)0x8), c.V0);
             c.RA = 0x801C1410;
             MoveEntity_bo4(c, m);
-            c.V0 = (uint)memory.ReadU16(((uint)(int)c.S1 + (uint)(int)2));
+            c.V0 = memory.ReadU16(((uint)(int)c.S1 + (uint)(int)2));
             // The sign is tested on the low 16 bits of the difference only, while S0 keeps the
             // full 32-bit value or its negation. Example: S0 = 0x50 and a halfword of 0x60 give
             // -0x10, negated to 0x10.
@@ -24,17 +24,17 @@ namespace Recompiled
                 c.S0 = c.V1;
                 c.S0 = (uint)((int)0x0 - (int)c.V1);
             }
-            c.V0 = (uint)memory.ReadU16(((uint)(int)c.S1 + (uint)(int)124));
+            c.V0 = memory.ReadU16(((uint)(int)c.S1 + (uint)(int)124));
             // Values 0 to 0x10 at +124 clear +60 instead of adding to +126.
             c.V0 = (uint)(((int)c.V0 < (int)0x11) ? 1 : 0);
             if (c.V0 == 0) {
-                c.V0 = (uint)memory.ReadU16(((uint)(int)c.S1 + (uint)(int)126));
+                c.V0 = memory.ReadU16(((uint)(int)c.S1 + (uint)(int)126));
                 c.V0 = (uint)((int)c.S0 + (int)c.V0);
                 memory.WriteU16(((uint)(int)c.S1 + (uint)(int)126), (ushort)c.V0);
                 // +126 is reread after the write, so both bytes come from the 16-bit wrapped
                 // total. Example: 0x100 gives 0x80 at +70 and 0x48 at +71.
-                c.V0 = (uint)memory.ReadU16(((uint)(int)c.S1 + (uint)(int)126));
-                c.V1 = (uint)memory.ReadU16(((uint)(int)c.S1 + (uint)(int)126));
+                c.V0 = memory.ReadU16(((uint)(int)c.S1 + (uint)(int)126));
+                c.V1 = memory.ReadU16(((uint)(int)c.S1 + (uint)(int)126));
                 c.V0 = (uint)((int)c.V0 >> 1);
                 c.V1 = (uint)((int)c.V1 >> 2);
                 c.V1 = (uint)((int)c.V1 + (int)8);
@@ -44,11 +44,11 @@ namespace Recompiled
             } else {
                 memory.WriteU16(((uint)(int)c.S1 + (uint)(int)60), 0);
             }
-            c.V0 = (uint)memory.ReadU8(((uint)(int)c.S1 + (uint)(int)72));
+            c.V0 = memory.ReadU8(((uint)(int)c.S1 + (uint)(int)72));
             if (c.V0 != 0) {
                 c.V1 = 0x80070000;
                 c.V1 = (uint)((int)c.V1 + (int)0x2F76);
-                c.V0 = (uint)memory.ReadU16(((uint)(int)c.V1 + (uint)(int)0));
+                c.V0 = memory.ReadU16(((uint)(int)c.V1 + (uint)(int)0));
                 // The halfword at 0x80072F76 lets the call below run only while it is zero. It is
                 // set to 1 before the call, and nothing here clears it.
                 if (c.V0 != 0) {
@@ -70,7 +70,7 @@ namespace Recompiled
                     ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V1);
                     if (c.V0 != 0) {
                         c.V0 = 0x80070000;
-                        c.V0 = (uint)memory.ReadU16(((uint)(int)c.V0 + (uint)(int)0x2F78));
+                        c.V0 = memory.ReadU16(((uint)(int)c.V0 + (uint)(int)0x2F78));
                         c.V0 = (uint)((int)c.V0 << 1);
                         c.At = 0x80070000;
                         memory.WriteU16(((uint)(int)c.At + (uint)(int)0x2F78), (ushort)c.V0);
@@ -100,8 +100,8 @@ namespace Recompiled
             c.A2 = (uint)((int)c.V0 + (int)c.A0);
             do {
                 ZalriVel.Runtime.Interrupts.Poll(c, m);
-                c.V0 = (uint)memory.ReadU16(((uint)(int)c.A2 - (uint)(int)0x18));
-                c.V1 = (uint)memory.ReadU16(((uint)(int)c.A2 - (uint)(int)0x16));
+                c.V0 = memory.ReadU16(((uint)(int)c.A2 - (uint)(int)0x18));
+                c.V1 = memory.ReadU16(((uint)(int)c.A2 - (uint)(int)0x16));
                 c.A0 = memory.ReadU32(((uint)(int)c.A2 + (uint)(int)8));
                 c.A1 = memory.ReadU32(((uint)(int)c.A2 + (uint)(int)12));
                 // Before the adds, the halfwords at -0x18 and -0x16 are written into the upper
@@ -127,11 +127,11 @@ namespace Recompiled
                 c.A1 = memory.ReadU32(((uint)(int)c.A2 - (uint)(int)0x4));
                 c.V0 = (uint)((int)c.V0 + (int)c.A0);
                 memory.WriteU32(((uint)(int)c.A2 - (uint)(int)0x10), c.V0);
-                c.A0 = (uint)memory.ReadU16(((uint)(int)c.A2 - (uint)(int)0xE));
-                c.V0 = (uint)memory.ReadU16(((uint)(int)c.A2 + (uint)(int)0));
+                c.A0 = memory.ReadU16(((uint)(int)c.A2 - (uint)(int)0xE));
+                c.V0 = memory.ReadU16(((uint)(int)c.A2 + (uint)(int)0));
                 c.V1 = (uint)((int)c.V1 + (int)c.A1);
                 memory.WriteU32(((uint)(int)c.A2 - (uint)(int)0xC), c.V1);
-                c.V1 = (uint)memory.ReadU16(((uint)(int)c.A2 - (uint)(int)0xA));
+                c.V1 = memory.ReadU16(((uint)(int)c.A2 - (uint)(int)0xA));
                 c.V0 = (uint)((int)c.V0 - (int)0x1);
                 memory.WriteU16(((uint)(int)c.A2 + (uint)(int)0), (ushort)c.V0);
                 // Only the low 16 bits count here. The step below runs on the frame the halfword
@@ -147,10 +147,10 @@ namespace Recompiled
                     memory.WriteU16(((uint)(int)c.A2 - (uint)(int)0x16), (ushort)c.V1);
                     // With the byte at -0x14 at zero the timer is not reloaded. Next frame it
                     // wraps to 0xFFFF and needs 65535 more frames to reach zero again.
-                    c.V0 = (uint)memory.ReadU8(((uint)(int)c.A2 - (uint)(int)0x14));
+                    c.V0 = memory.ReadU8(((uint)(int)c.A2 - (uint)(int)0x14));
                     if (c.V0 != 0) {
-                        c.V0 = (uint)memory.ReadU8(((uint)(int)c.A2 - (uint)(int)0x13));
-                        c.V1 = (uint)memory.ReadU8(((uint)(int)c.A2 - (uint)(int)0x14));
+                        c.V0 = memory.ReadU8(((uint)(int)c.A2 - (uint)(int)0x13));
+                        c.V1 = memory.ReadU8(((uint)(int)c.A2 - (uint)(int)0x14));
                         c.V0 = (uint)((int)c.V0 - (int)0x1);
                         // Adding 0xFF and keeping the low byte subtracts one. The byte at -0x13
                         // also drops by one on both paths.
@@ -163,15 +163,15 @@ namespace Recompiled
                             memory.WriteU8(((uint)(int)c.A2 - (uint)(int)0x13), (byte)c.V0);
                         } else {
                             memory.WriteU8(((uint)(int)c.A2 - (uint)(int)0x13), (byte)c.V0);
-                            c.V0 = (uint)memory.ReadU16(((uint)(int)c.A2 - (uint)(int)0x18));
-                            c.V1 = (uint)memory.ReadU16(((uint)(int)c.A2 - (uint)(int)0x16));
+                            c.V0 = memory.ReadU16(((uint)(int)c.A2 - (uint)(int)0x18));
+                            c.V1 = memory.ReadU16(((uint)(int)c.A2 - (uint)(int)0x16));
                             c.V0 = (uint)((int)c.V0 + (int)0x1);
                             c.V1 = (uint)((int)c.V1 + (int)0x1);
                             memory.WriteU16(((uint)(int)c.A2 - (uint)(int)0x18), (ushort)c.V0);
                             memory.WriteU16(((uint)(int)c.A2 - (uint)(int)0x16), (ushort)c.V1);
                         }
                         // The timer restarts from the halfword at +2 after every step.
-                        c.V0 = (uint)memory.ReadU16(((uint)(int)c.A2 + (uint)(int)2));
+                        c.V0 = memory.ReadU16(((uint)(int)c.A2 + (uint)(int)2));
                         memory.WriteU16(((uint)(int)c.A2 + (uint)(int)0), (ushort)c.V0);
                     }
                 }
@@ -199,8 +199,8 @@ namespace Recompiled
             c.S0 = c.A0;
             memory.WriteU32(((uint)(int)c.SP + (uint)(int)0x18), c.RA);
             memory.WriteU32(((uint)(int)c.SP + (uint)(int)0x14), c.S1);
-            c.V1 = (uint)memory.ReadU16(((uint)(int)c.S0 + (uint)(int)0x30));
-            c.A0 = (uint)memory.ReadU16(((uint)(int)c.S0 + (uint)(int)0x2C));
+            c.V1 = memory.ReadU16(((uint)(int)c.S0 + (uint)(int)0x30));
+            c.A0 = memory.ReadU16(((uint)(int)c.S0 + (uint)(int)0x2C));
             // Entries are 0x14 bytes: ((V1*4) + V1)*4 = 20*V1, so index 3 is at 0x80181190.
             c.V0 = (uint)((int)c.V1 << 2);
             c.V0 = (uint)((int)c.V0 + (int)c.V1);
@@ -217,17 +217,17 @@ namespace Recompiled
                 c.A0 = (uint)((int)c.A0 + (int)0x3F8);
                 c.RA = 0x801C1664;
                 InitializeEntity_bo4(c, m);
-                c.V0 = (uint)memory.ReadU16(((uint)(int)c.S1 + (uint)(int)0x0));
+                c.V0 = memory.ReadU16(((uint)(int)c.S1 + (uint)(int)0x0));
                 memory.WriteU16(((uint)(int)c.S0 + (uint)(int)0x54), (ushort)c.V0);
-                c.V0 = (uint)memory.ReadU16(((uint)(int)c.S1 + (uint)(int)0x2));
+                c.V0 = memory.ReadU16(((uint)(int)c.S1 + (uint)(int)0x2));
                 memory.WriteU16(((uint)(int)c.S0 + (uint)(int)0x24), (ushort)c.V0);
-                c.V0 = (uint)memory.ReadU16(((uint)(int)c.S1 + (uint)(int)0x4));
+                c.V0 = memory.ReadU16(((uint)(int)c.S1 + (uint)(int)0x4));
                 memory.WriteU16(((uint)(int)c.S0 + (uint)(int)0x5A), (ushort)c.V0);
-                c.V0 = (uint)memory.ReadU16(((uint)(int)c.S1 + (uint)(int)0x6));
+                c.V0 = memory.ReadU16(((uint)(int)c.S1 + (uint)(int)0x6));
                 memory.WriteU16(((uint)(int)c.S0 + (uint)(int)0x16), (ushort)c.V0);
-                c.V0 = (uint)memory.ReadU8(((uint)(int)c.S1 + (uint)(int)0x8));
+                c.V0 = memory.ReadU8(((uint)(int)c.S1 + (uint)(int)0x8));
                 memory.WriteU8(((uint)(int)c.S0 + (uint)(int)0x19), (byte)c.V0);
-                c.V0 = (uint)memory.ReadU8(((uint)(int)c.S1 + (uint)(int)0xA));
+                c.V0 = memory.ReadU8(((uint)(int)c.S1 + (uint)(int)0xA));
                 memory.WriteU8(((uint)(int)c.S0 + (uint)(int)0x18), (byte)c.V0);
                 // A zero word at entry +0xC keeps whatever InitializeEntity_bo4 left at +0x34.
                 c.V0 = memory.ReadU32(((uint)(int)c.S1 + (uint)(int)0xC));
@@ -236,13 +236,13 @@ namespace Recompiled
                 }
                 // Indexes 5 and up also get 0x800 at +0x1E and 0x4 ORed into +0x19. The OR comes
                 // after the copy from entry +8, so the bits from the table are kept.
-                c.V0 = (uint)memory.ReadU16(((uint)(int)c.S0 + (uint)(int)0x30));
+                c.V0 = memory.ReadU16(((uint)(int)c.S0 + (uint)(int)0x30));
                 c.V0 = (uint)(((int)c.V0 < (int)0x5) ? 1 : 0);
                 if (c.V0 != 0) {
                     c.V1 = 0x800;
                 } else {
                     c.V1 = 0x800;
-                    c.V0 = (uint)memory.ReadU8(((uint)(int)c.S0 + (uint)(int)0x19));
+                    c.V0 = memory.ReadU8(((uint)(int)c.S0 + (uint)(int)0x19));
                     memory.WriteU16(((uint)(int)c.S0 + (uint)(int)0x1E), (ushort)c.V1);
                     c.V0 = (uint)((int)c.V0 | (int)0x4);
                     memory.WriteU8(((uint)(int)c.S0 + (uint)(int)0x19), (byte)c.V0);
@@ -290,12 +290,12 @@ namespace Recompiled
             // and S0 = 20.
             do {
                 ZalriVel.Runtime.Interrupts.Poll(c, m);
-                c.V1 = (uint)memory.ReadU8(((uint)(int)c.A0 + (uint)(int)0));
+                c.V1 = memory.ReadU8(((uint)(int)c.A0 + (uint)(int)0));
                 if (c.V1 != c.V0) {
                     c.A0 = (uint)((int)c.A0 + (int)0x1);
                 } else {
                     c.A0 = (uint)((int)c.A0 + (int)0x1);
-                    c.V1 = (uint)memory.ReadU8(((uint)(int)c.A0 + (uint)(int)0));
+                    c.V1 = memory.ReadU8(((uint)(int)c.A0 + (uint)(int)0));
                     if (c.V1 == 0) {
                         c.A0 = (uint)((int)c.A0 + (int)0x1);
                         break;
@@ -480,7 +480,7 @@ namespace Recompiled
                     // asked for above, that comes right after the last glyph.
                     do {
                         ZalriVel.Runtime.Interrupts.Poll(c, m);
-                        c.V1 = (uint)memory.ReadU8(((uint)(int)c.A1 + (uint)(int)0x0));
+                        c.V1 = memory.ReadU8(((uint)(int)c.A1 + (uint)(int)0x0));
                         if (c.V1 == 0) {
                             c.A1 = (uint)((int)c.A1 + (int)0x1);
                         } else {
@@ -532,7 +532,7 @@ namespace Recompiled
 	        c.At = 0x80070000;
 	        memory.WriteU16(((uint)(int)c.At + (uint)(int)0x6332), (ushort)c.V0);
 	        c.V0 = 0x80090000;
-	        c.V0 = (uint)memory.ReadU16(((uint)(int)c.V0 + (uint)(int)0x7408));
+	        c.V0 = memory.ReadU16(((uint)(int)c.V0 + (uint)(int)0x7408));
 	        c.V1 = 0x80070000;
 	        c.V1 = (uint)(short)memory.ReadU16(((uint)(int)c.V1 + (uint)(int)0x62DA));
 	        c.A0 = 0x80070000;

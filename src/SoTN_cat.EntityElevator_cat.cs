@@ -47,7 +47,7 @@ public static partial class SoTN_cat
         c.V0 = p.ReadU16(c.S0 + 0x2C);
         if (c.V0 != 0)
         {
-            c.V0 = (uint)p.ReadU8(c.S0 + 0x7E);
+            c.V0 = p.ReadU8(c.S0 + 0x7E);
             c.S2 = 0x80070000;
             c.S2 = c.S2 + 0x33D8;
 
@@ -84,29 +84,29 @@ public static partial class SoTN_cat
                 p.WriteU8(c.S0 + 0x7E, (byte)0);
             }
 
-            c.V0 = (uint)p.ReadU16(c.S0 + 0x30);
+            c.V0 = p.ReadU16(c.S0 + 0x30);
             // A zero at +0x30 cancels the velocity just chosen, so the lift stays put.
             if (c.V0 == 0)
             {
                 p.WriteU32(c.S0 + 0x0C, (uint)0);
             }
 
-            c.V0 = (uint)p.ReadU16(c.S0 + 0x88);
+            c.V0 = p.ReadU16(c.S0 + 0x88);
             // +0x08 is zeroed every frame. +0x88 counts frames and wraps at 16 bits.
             p.WriteU32(c.S0 + 0x08, (uint)0);
             c.V0 = c.V0 + 1;
             p.WriteU16(c.S0 + 0x88, (ushort)c.V0);
             c.RA = 0x801B8E14;
             MoveEntity_cat(c, m);
-            c.V0 = (uint)p.ReadU8(c.S0 + 0x7C);
+            c.V0 = p.ReadU8(c.S0 + 0x7C);
             c.V0 &= 4;
 
             if (c.V0 != 0)
             {
-                c.V0 = (uint)p.ReadU16(c.S0 + 0x06);
+                c.V0 = p.ReadU16(c.S0 + 0x06);
                 c.V1 = 0x80070000;
-                c.V1 = (uint)p.ReadU16(c.V1 + 0x3092);
-                c.A0 = (uint)p.ReadU16(c.S0 + 0x86);
+                c.V1 = p.ReadU16(c.V1 + 0x3092);
+                c.A0 = p.ReadU16(c.S0 + 0x86);
                 c.V0 = c.V0 + c.V1;
                 // +0x86 still holds last frame's sum, because it is refreshed at the end. A1 is
                 // therefore how far +0x06 plus the halfword at 0x80073092 moved this frame. A
@@ -136,8 +136,8 @@ public static partial class SoTN_cat
                 // Adds the same delta to the halfwords at 0x800733DE (S2+6) and 0x8009748E so they
                 // move with the lift.
                 c.V0 = (uint)((0x80090000 + 0x748E) & 0xffffffffUL);
-                c.V1 = (uint)p.ReadU16(c.S2 + 6);
-                c.A0 = (uint)p.ReadU16(c.V0);
+                c.V1 = p.ReadU16(c.S2 + 6);
+                c.A0 = p.ReadU16(c.V0);
                 c.V1 = c.A1 + c.V1;
                 c.A0 = c.A1 + c.A0;
                 p.WriteU16(c.S2 + 6, (ushort)c.V1);
@@ -162,7 +162,7 @@ public static partial class SoTN_cat
                 c.A3 = 0;
             }
 
-            c.V1 = (uint)p.ReadU16(c.S0 + 0x80);
+            c.V1 = p.ReadU16(c.S0 + 0x80);
             c.V0 = c.V1 & 0xF;
 
             if (c.V0 == 0)
@@ -193,7 +193,7 @@ public static partial class SoTN_cat
             // A1 = 0x10 and A2 = 7 are fixed arguments. The result stays in S1 and its low byte is
             // stored at +0x7C for next frame.
             GetPlayerCollisionWith_cat(c, m);
-            c.V1 = (uint)p.ReadU16(c.S0 + 0x80);
+            c.V1 = p.ReadU16(c.S0 + 0x80);
             c.A0 = c.V1 & 0xF;
 
             if (c.A0 == 0)
@@ -216,7 +216,7 @@ public static partial class SoTN_cat
                     // Example: +0x80 = 0x13 reads the halfword at SP+0x14 and subtracts it.
                     c.V0 = c.A0 << 1;
                     c.V0 = c.SP + c.V0;
-                    c.V0 = (uint)p.ReadU16(c.V0 + 14);
+                    c.V0 = p.ReadU16(c.V0 + 14);
                     c.A1 = 0u - c.V0;
 
                     goto L2;
@@ -227,10 +227,10 @@ public static partial class SoTN_cat
                 c.V0 = c.V1 << 16;
                 c.V0 = (uint)((int)c.V0 >> 15);
                 c.V0 = c.SP + c.V0;
-                c.A1 = (uint)p.ReadU16(c.V0 + 14);
+                c.A1 = p.ReadU16(c.V0 + 14);
 
                 L2:
-                c.V0 = (uint)p.ReadU16(c.S0 + 6);
+                c.V0 = p.ReadU16(c.S0 + 6);
                 c.V0 = c.A1 + c.V0;
                 p.WriteU16(c.S0 + 6, (ushort)c.V0);
                 c.V0 = c.S1 & 4;
@@ -238,15 +238,15 @@ public static partial class SoTN_cat
                 if (c.V0 != 0)
                 {
                     c.V0 = (uint)((0x80090000 + 0x748E) & 0xffffffffUL);
-                    c.V1 = (uint)p.ReadU16(c.S2 + 6);
-                    c.A0 = (uint)p.ReadU16(c.V0);
+                    c.V1 = p.ReadU16(c.S2 + 6);
+                    c.A0 = p.ReadU16(c.V0);
                     c.V1 = c.A1 + c.V1;
                     c.A0 = c.A1 + c.A0;
                     p.WriteU16(c.S2 + 6, (ushort)c.V1);
                     p.WriteU16(c.V0, (ushort)c.A0);
                 }
 
-                c.V0 = (uint)p.ReadU16(c.S0 + 0x80);
+                c.V0 = p.ReadU16(c.S0 + 0x80);
                 c.V0 = c.V0 - 1;
                 // The whole halfword is decremented. From 0x18 it reaches 0x10 after eight frames,
                 // where the nibble is zero and stepping stops. From 8 it stops at 0.
@@ -269,7 +269,7 @@ public static partial class SoTN_cat
                 // Calls the function whose address is stored at 0x8003C824, with A0 = 0 and A1 =
                 // 1, on every frame with result bit 4.
                 Dispatcher.Call(c, m, c.V0);
-                c.V1 = (uint)p.ReadU8(c.S0 + 0x7C);
+                c.V1 = p.ReadU8(c.S0 + 0x7C);
                 c.V0 = (uint)0 + 0x4;
 
                 // +0x7C still holds last frame's result here. An 8-step sequence starts only when
@@ -282,7 +282,7 @@ public static partial class SoTN_cat
                 }
 
                 c.V0 = c.S1 & 2;
-                c.V0 = (uint)p.ReadU16(c.S0 + 0x80);
+                c.V0 = p.ReadU16(c.S0 + 0x80);
                 c.V0 = c.V0 & 0xF;
 
                 if (c.V0 != 0)
@@ -304,7 +304,7 @@ public static partial class SoTN_cat
                 goto L3;
             }
 
-            c.V0 = (uint)p.ReadU8(c.S0 + 0x7C);
+            c.V0 = p.ReadU8(c.S0 + 0x7C);
             c.V0 &= 4;
 
             if (c.V0 == 0)
@@ -324,7 +324,7 @@ public static partial class SoTN_cat
             L4:
             if (c.V0 != 0)
             {
-                c.V0 = (uint)p.ReadU16(c.S0 + 0x80);
+                c.V0 = p.ReadU16(c.S0 + 0x80);
                 c.V0 = c.V0 & 0xF;
 
                 // Result bit 2 with no sequence running starts the negated sequence at 0x18.
@@ -357,14 +357,14 @@ public static partial class SoTN_cat
 
         // +0x84 and +0x86 are refreshed after all moves. They hold +0x02 and +0x06 plus the
         // halfwords at 0x8007308E and 0x80073092, and next frame compares against them.
-        c.V0 = (uint)p.ReadU16(c.S0 + 0x02);
+        c.V0 = p.ReadU16(c.S0 + 0x02);
         c.V1 = 0x80070000;
-        c.V1 = (uint)p.ReadU16(c.V1 + 0x308E);
+        c.V1 = p.ReadU16(c.V1 + 0x308E);
         c.V0 = c.V0 + c.V1;
         p.WriteU16(c.S0 + 0x84, (ushort)c.V0);
-        c.V0 = (uint)p.ReadU16(c.S0 + 0x06);
+        c.V0 = p.ReadU16(c.S0 + 0x06);
         c.V1 = 0x80070000;
-        c.V1 = (uint)p.ReadU16(c.V1 + 0x3092);
+        c.V1 = p.ReadU16(c.V1 + 0x3092);
         c.V0 = c.V0 + c.V1;
         p.WriteU16(c.S0 + 0x86, (ushort)c.V0);
         c.RA = p.ReadU32(c.SP + 0x34);
@@ -387,7 +387,7 @@ public static partial class SoTN_cat
         p.WriteU32(c.SP + 0x44, c.S3);
         p.WriteU32(c.SP + 0x40, c.S2);
         p.WriteU32(c.SP + 0x38, c.S0);
-        c.V1 = (uint)p.ReadU16(c.S1 + 0x2C);
+        c.V1 = p.ReadU16(c.S1 + 0x2C);
         c.V0 = (uint)0 + 0x1;
 
         // Step +0x2C: 0 sets up, 1 falls until the check reports contact, and 2 falls again, then
@@ -464,11 +464,11 @@ public static partial class SoTN_cat
                 p.WriteU16(c.S0 + 0x1A, (ushort)c.V0);
                 c.V0 = (uint)0 + 0x5C;
                 p.WriteU16(c.S0 + 0x0E, (ushort)c.V0);
-                c.V0 = (uint)p.ReadU16(c.S1 + 0x30);
+                c.V0 = p.ReadU16(c.S1 + 0x30);
                 c.V0 = c.V0 << 1;
                 c.At = 0x80180000;
                 c.At = c.At + c.V0;
-                c.V0 = (uint)p.ReadU8(c.At + 0x1518);
+                c.V0 = p.ReadU8(c.At + 0x1518);
                 c.V1 = c.V0 + 0xF;
                 // Two bytes per entry of the table at 0x80181518, selected by +0x30. The four byte
                 // pairs get u or u+15 and v or v+15. An entry (0x20,0x40) gives 0x20/0x2F and
@@ -477,21 +477,21 @@ public static partial class SoTN_cat
                 p.WriteU8(c.S0 + 0x0C, (byte)c.V0);
                 p.WriteU8(c.S0 + 0x30, (byte)c.V1);
                 p.WriteU8(c.S0 + 0x18, (byte)c.V1);
-                c.V0 = (uint)p.ReadU16(c.S1 + 0x30);
+                c.V0 = p.ReadU16(c.S1 + 0x30);
                 c.V0 = c.V0 << 1;
                 c.At = 0x80180000;
                 c.At = c.At + c.V0;
-                c.V0 = (uint)p.ReadU8(c.At + 0x1519);
+                c.V0 = p.ReadU8(c.At + 0x1519);
                 c.V1 = c.V0 + 0xF;
                 p.WriteU8(c.S0 + 0x19, (byte)c.V1);
                 p.WriteU8(c.S0 + 0x0D, (byte)c.V1);
                 c.V1 = p.ReadU32(c.S0);
                 p.WriteU8(c.S0 + 0x31, (byte)c.V0);
                 p.WriteU8(c.S0 + 0x25, (byte)c.V0);
-                c.V0 = (uint)p.ReadU16(c.S1 + 0x02);
+                c.V0 = p.ReadU16(c.S1 + 0x02);
                 p.WriteU16(c.V1 + 0x14, (ushort)c.V0);
                 c.V1 = p.ReadU32(c.S0);
-                c.V0 = (uint)p.ReadU16(c.S1 + 0x06);
+                c.V0 = p.ReadU16(c.S1 + 0x06);
                 p.WriteU16(c.V1 + 0x0A, (ushort)c.V0);
                 c.V0 = p.ReadU32(c.S0);
                 c.V1 = (uint)0 + 0x10;
@@ -501,7 +501,7 @@ public static partial class SoTN_cat
                 c.V1 = p.ReadU32(c.S0);
                 c.V0 = (uint)0 + 0x80;
                 p.WriteU8(c.V1 + 0x2A, (byte)c.V0);
-                c.V0 = (uint)p.ReadU16(c.S1 + 0x24);
+                c.V0 = p.ReadU16(c.S1 + 0x24);
                 p.WriteU16(c.S0 + 0x32, (ushort)0);
                 p.WriteU16(c.S0 + 0x26, (ushort)c.V0);
                 c.S0 = p.ReadU32(c.S0);
@@ -517,7 +517,7 @@ public static partial class SoTN_cat
         c.RA = 0x801B9234;
         MoveEntity_cat(c, m);
         c.S0 = p.ReadU32(c.S1 + 0x7C);
-        c.V1 = (uint)p.ReadU16(c.S1 + 0x02);
+        c.V1 = p.ReadU16(c.S1 + 0x02);
         c.V0 = p.ReadU32(c.S1 + 0x0C);
         c.S3 = c.V1;
         // 0x2000 is added to +0x0C every frame, so eight frames add 0x10000 and the fall speeds
@@ -527,7 +527,7 @@ public static partial class SoTN_cat
         c.V0 = p.ReadU32(c.S0);
         c.A0 = c.S0;
         p.WriteU16(c.V0 + 0x14, (ushort)c.S3);
-        c.V0 = (uint)p.ReadU16(c.S1 + 0x06);
+        c.V0 = p.ReadU16(c.S1 + 0x06);
         c.V1 = p.ReadU32(c.S0);
         c.S2 = c.V0;
         p.WriteU16(c.V1 + 0x0A, (ushort)c.S2);
@@ -580,21 +580,21 @@ public static partial class SoTN_cat
         c.A1 = (uint)((int)c.A1 >> 16);
         c.V0 = (uint)0 + 0x15E;
         p.WriteU16(c.S0 + 0x0E, (ushort)c.V0);
-        c.V0 = (uint)p.ReadU16(c.S0 + 0x0A);
+        c.V0 = p.ReadU16(c.S0 + 0x0A);
         c.V1 = (uint)0 + 0x11;
         p.WriteU16(c.S0 + 0x32, (ushort)c.V1);
-        c.V1 = (uint)p.ReadU16(c.S0 + 0x22);
+        c.V1 = p.ReadU16(c.S0 + 0x22);
         c.A2 = c.SP + 0x10;
         p.WriteU32(c.S0, c.T0);
         c.V0 = c.V0 - 0x2;
         p.WriteU16(c.S0 + 0x0A, (ushort)c.V0);
-        c.V0 = (uint)p.ReadU16(c.S0 + 0x16);
+        c.V0 = p.ReadU16(c.S0 + 0x16);
         c.V1 = c.V1 - 0x2;
         p.WriteU16(c.S0 + 0x22, (ushort)c.V1);
-        c.V1 = (uint)p.ReadU16(c.S0 + 0x26);
+        c.V1 = p.ReadU16(c.S0 + 0x26);
         c.V0 = c.V0 - 0x2;
         p.WriteU16(c.S0 + 0x16, (ushort)c.V0);
-        c.V0 = (uint)p.ReadU16(c.S0 + 0x2E);
+        c.V0 = p.ReadU16(c.S0 + 0x2E);
         c.V1 = c.V1 - 0x1;
         p.WriteU16(c.S0 + 0x26, (ushort)c.V1);
         c.V0 = c.V0 - 0x2;
@@ -615,7 +615,7 @@ public static partial class SoTN_cat
         {
             // Contact replaces the velocity with 0xFFFE4000 (−0x1C000) and advances to step 2.
             c.V1 = 0xFFFE0000;
-            c.V0 = (uint)p.ReadU16(c.S1 + 0x2C);
+            c.V0 = p.ReadU16(c.S1 + 0x2C);
             c.V1 = c.V1 | 0x4000;
             p.WriteU32(c.S1 + 0x0C, c.V1);
             c.V0 = c.V0 + 0x1;
@@ -627,7 +627,7 @@ public static partial class SoTN_cat
         c.RA = 0x801B936C;
         MoveEntity_cat(c, m);
         c.S0 = p.ReadU32(c.S1 + 0x7C);
-        c.V1 = (uint)p.ReadU16(c.S1 + 0x02);
+        c.V1 = p.ReadU16(c.S1 + 0x02);
         c.V0 = p.ReadU32(c.S1 + 0x0C);
         c.S3 = c.V1;
         c.V0 = c.V0 + 0x2000;
@@ -635,26 +635,26 @@ public static partial class SoTN_cat
         c.V0 = p.ReadU32(c.S0);
         c.A0 = c.S0;
         p.WriteU16(c.V0 + 0x14, (ushort)c.S3);
-        c.V0 = (uint)p.ReadU16(c.S1 + 0x06);
+        c.V0 = p.ReadU16(c.S1 + 0x06);
         c.V1 = p.ReadU32(c.S0);
         c.S2 = c.V0;
         p.WriteU16(c.V1 + 0x0A, (ushort)c.S2);
         c.RA = 0x801B93A4;
         UnkPrimHelper_cat(c, m);
-        c.V0 = (uint)p.ReadU16(c.S1 + 0x30);
+        c.V0 = p.ReadU16(c.S1 + 0x30);
         c.V0 = (uint)(c.V0 < 2 ? 1u : 0u);
         // While +0x30 is below 2, the halfword at +0x1A of the linked record drops 0x10 per frame.
         // Otherwise it rises 0x10.
         if (c.V0 == 0)
         {
             c.V1 = p.ReadU32(c.S0);
-            c.V0 = (uint)p.ReadU16(c.V1 + 0x1A);
+            c.V0 = p.ReadU16(c.V1 + 0x1A);
             c.V0 = c.V0 + 0x10;
         }
         else
         {
             c.V1 = p.ReadU32(c.S0);
-            c.V0 = (uint)p.ReadU16(c.V1 + 0x1A);
+            c.V0 = p.ReadU16(c.V1 + 0x1A);
             c.V0 = c.V0 - 0x10;
         }
 
@@ -697,21 +697,21 @@ public static partial class SoTN_cat
         c.A1 = (uint)((int)c.A1 >> 16);
         c.V0 = (uint)0 + 0x15E;
         p.WriteU16(c.S0 + 0x0E, (ushort)c.V0);
-        c.V0 = (uint)p.ReadU16(c.S0 + 0x0A);
+        c.V0 = p.ReadU16(c.S0 + 0x0A);
         c.V1 = (uint)0 + 0x11;
         p.WriteU16(c.S0 + 0x32, (ushort)c.V1);
-        c.V1 = (uint)p.ReadU16(c.S0 + 0x22);
+        c.V1 = p.ReadU16(c.S0 + 0x22);
         c.A2 = c.SP + 0x10;
         p.WriteU32(c.S0, c.T0);
         c.V0 = c.V0 - 0x2;
         p.WriteU16(c.S0 + 0x0A, (ushort)c.V0);
-        c.V0 = (uint)p.ReadU16(c.S0 + 0x16);
+        c.V0 = p.ReadU16(c.S0 + 0x16);
         c.V1 = c.V1 - 0x2;
         p.WriteU16(c.S0 + 0x22, (ushort)c.V1);
-        c.V1 = (uint)p.ReadU16(c.S0 + 0x26);
+        c.V1 = p.ReadU16(c.S0 + 0x26);
         c.V0 = c.V0 - 0x2;
         p.WriteU16(c.S0 + 0x16, (ushort)c.V0);
-        c.V0 = (uint)p.ReadU16(c.S0 + 0x2E);
+        c.V0 = p.ReadU16(c.S0 + 0x2E);
         c.V1 = c.V1 - 0x1;
         p.WriteU16(c.S0 + 0x26, (ushort)c.V1);
         c.V0 = c.V0 - 0x2;

@@ -32,7 +32,7 @@ namespace Recompiled
             ram.WriteU32(unchecked((uint)(c.SP + unchecked((uint)(36)))), c.S3);
             ram.WriteU32(unchecked((uint)(c.SP + unchecked((uint)(32)))), c.S2);
             ram.WriteU32(unchecked((uint)(c.SP + unchecked((uint)(24)))), c.S0);
-            c.V1 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(44))))));
+            c.V1 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(44)))));
             // +44 is read unsigned, so this signed test passes only steps 0 to 5 into the table. A
             // step of 6 or more skips every handler and reaches the shared part with V1 still
             // holding that step.
@@ -68,14 +68,14 @@ namespace Recompiled
                         c.V0 = (uint)(unchecked((uint)(1)));
                         ram.WriteU16(unchecked((uint)(c.S1 + unchecked((uint)(86)))), (ushort)(c.V0));
                         c.V0 = (uint)(unchecked((uint)(2147942400)));
-                        c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.V0 + unchecked((uint)(13308))))));
-                        c.V1 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
+                        c.V0 = ram.ReadU16(unchecked((uint)(c.V0 + unchecked((uint)(13308)))));
+                        c.V1 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48)))));
                         ram.WriteU16(unchecked((uint)(c.S1 + unchecked((uint)(20)))), (ushort)(unchecked((uint)(0))));
                         // +36 gets the halfword at 13308 minus 32, for example 68 when it holds
                         // 100.
                         c.V0 = (uint)(unchecked((int)(c.V0)) - unchecked((int)unchecked((uint)(32))));
                         ram.WriteU16(unchecked((uint)(c.S1 + unchecked((uint)(36)))), (ushort)(c.V0));
-                        c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(6))))));
+                        c.V0 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(6)))));
                         c.V1 = (uint)(unchecked((uint)(unchecked((int)(c.V1)) & unchecked((int)unchecked((uint)(256))))));
                         // +6 grows by 31 here, and the record setup undoes it. A3 is +6 minus 31
                         // and A2 is +6 plus 31, so a starting +6 of 100 gives records spanning 100
@@ -95,8 +95,8 @@ namespace Recompiled
                             c.V0 = (uint)(unchecked((uint)(4294967292)));
                         }
                         ram.WriteU16(unchecked((uint)(c.S1 + unchecked((uint)(134)))), (ushort)(c.V0));
-                        c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(2))))));
-                        c.V1 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(134))))));
+                        c.V0 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(2)))));
+                        c.V1 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(134)))));
                         c.A0 = (uint)(unchecked((uint)(4)));
                         c.V0 = (uint)(unchecked((int)(c.V0)) + unchecked((int)(c.V1)));
                         ram.WriteU16(unchecked((uint)(c.S1 + unchecked((uint)(2)))), (ushort)(c.V0));
@@ -130,7 +130,7 @@ namespace Recompiled
                         c.T0 = (uint)((c.T0 + unchecked((uint)(3596))));
                         c.S2 = (uint)(unchecked((uint)(0)));
                         c.V1 = ram.ReadU32(unchecked((uint)(c.S1 + unchecked((uint)(100)))));
-                        c.A0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(6))))));
+                        c.A0 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(6)))));
                         // Index times 52, done with shifts and adds: (i·2 + i)·4 + i, then ·4. For
                         // i = 3 that gives 9, 36, 39, then 156 = 3·52. So records are 52 bytes
                         // apart from base+28652, and the same expression recurs in every later
@@ -166,30 +166,30 @@ namespace Recompiled
                             while (true)
                             {
                                 ZalriVel.Runtime.Interrupts.Poll(c, m);
-                                c.V0 = (uint)(ram.ReadU8(unchecked(c.T0)));
+                                c.V0 = ram.ReadU8(unchecked(c.T0));
                                 // The eight table bytes go to record offsets 12, 24, 36, 48, 13,
                                 // 25, 37 and 49, in that order.
                                 ram.WriteU8(unchecked((uint)(c.S0 + unchecked((uint)(12)))), (byte)(c.V0));
-                                c.V0 = (uint)(ram.ReadU8(unchecked((uint)(c.A0 - unchecked((uint)(6))))));
+                                c.V0 = ram.ReadU8(unchecked((uint)(c.A0 - unchecked((uint)(6)))));
                                 ram.WriteU8(unchecked((uint)(c.S0 + unchecked((uint)(24)))), (byte)(c.V0));
-                                c.V0 = (uint)(ram.ReadU8(unchecked((uint)(c.A0 - unchecked((uint)(5))))));
+                                c.V0 = ram.ReadU8(unchecked((uint)(c.A0 - unchecked((uint)(5)))));
                                 ram.WriteU8(unchecked((uint)(c.S0 + unchecked((uint)(36)))), (byte)(c.V0));
-                                c.V0 = (uint)(ram.ReadU8(unchecked((uint)(c.A0 - unchecked((uint)(4))))));
+                                c.V0 = ram.ReadU8(unchecked((uint)(c.A0 - unchecked((uint)(4)))));
                                 ram.WriteU8(unchecked((uint)(c.S0 + unchecked((uint)(48)))), (byte)(c.V0));
-                                c.V0 = (uint)(ram.ReadU8(unchecked((uint)(c.A0 - unchecked((uint)(3))))));
+                                c.V0 = ram.ReadU8(unchecked((uint)(c.A0 - unchecked((uint)(3)))));
                                 ram.WriteU8(unchecked((uint)(c.S0 + unchecked((uint)(13)))), (byte)(c.V0));
-                                c.V0 = (uint)(ram.ReadU8(unchecked((uint)(c.A0 - unchecked((uint)(2))))));
+                                c.V0 = ram.ReadU8(unchecked((uint)(c.A0 - unchecked((uint)(2)))));
                                 ram.WriteU8(unchecked((uint)(c.S0 + unchecked((uint)(25)))), (byte)(c.V0));
-                                c.V0 = (uint)(ram.ReadU8(unchecked((uint)(c.A0 - unchecked((uint)(1))))));
+                                c.V0 = ram.ReadU8(unchecked((uint)(c.A0 - unchecked((uint)(1)))));
                                 ram.WriteU8(unchecked((uint)(c.S0 + unchecked((uint)(37)))), (byte)(c.V0));
-                                c.V1 = (uint)(ram.ReadU8(unchecked(c.A0)));
+                                c.V1 = ram.ReadU8(unchecked(c.A0));
                                 c.V0 = (uint)(unchecked((uint)(31)));
                                 ram.WriteU16(unchecked((uint)(c.S0 + unchecked((uint)(26)))), (ushort)(c.V0));
                                 c.V0 = (uint)(unchecked((uint)(408)));
                                 ram.WriteU16(unchecked((uint)(c.S0 + unchecked((uint)(14)))), (ushort)(c.V0));
                                 ram.WriteU8(unchecked((uint)(c.S0 + unchecked((uint)(49)))), (byte)(c.V1));
                                 c.V0 = (uint)(unchecked((uint)(2147942400)));
-                                c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.V0 + unchecked((uint)(13308))))));
+                                c.V0 = ram.ReadU16(unchecked((uint)(c.V0 + unchecked((uint)(13308)))));
                                 // Every record gets A3 at offsets 10 and 22 and A2 at offsets 34
                                 // and 46. Offset 38 gets the halfword at 13308 minus 32.
                                 ram.WriteU16(unchecked((uint)(c.S0 + unchecked((uint)(22)))), (ushort)(c.A3));
@@ -235,7 +235,7 @@ namespace Recompiled
                                 else
                                 {
                                     ram.WriteU8(unchecked((uint)(c.S0 + unchecked((uint)(40)))), (byte)(c.A1));
-                                    c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
+                                    c.V0 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48)))));
                                     c.V0 = (uint)((c.V0) & unchecked((uint)(256)));
                                     if (c.V0 != unchecked((uint)(0)))
                                     {
@@ -244,7 +244,7 @@ namespace Recompiled
                                     else
                                     {
                                         c.V0 = (uint)(unchecked((uint)(1)));
-                                        c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(50))))));
+                                        c.V0 = ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(50)))));
                                         c.V0 = (uint)((c.V0) | unchecked((uint)(8)));
                                         ram.WriteU16(unchecked((uint)(c.S0 + unchecked((uint)(50)))), (ushort)(c.V0));
                                     }
@@ -257,11 +257,11 @@ namespace Recompiled
                                 else
                                 {
                                     c.A0 = (uint)(unchecked((uint)(c.A0 + unchecked((uint)(8)))));
-                                    c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
+                                    c.V0 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48)))));
                                     c.V0 = (uint)((c.V0) & unchecked((uint)(256)));
                                     if (c.V0 != unchecked((uint)(0)))
                                     {
-                                        c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(50))))));
+                                        c.V0 = ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(50)))));
                                         c.V0 = (uint)((c.V0) | unchecked((uint)(8)));
                                         ram.WriteU16(unchecked((uint)(c.S0 + unchecked((uint)(50)))), (ushort)(c.V0));
                                     }
@@ -310,7 +310,7 @@ namespace Recompiled
                                 do
                                 {
                                     ZalriVel.Runtime.Interrupts.Poll(c, m);
-                                    c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(50))))));
+                                    c.V0 = ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(50)))));
                                     c.S2 = (uint)(unchecked((uint)(unchecked((int)(c.S2)) + unchecked((int)unchecked((uint)(1))))));
                                     c.V0 = (uint)((c.V0) | unchecked((uint)(unchecked((int)unchecked((uint)(8))))));
                                     if (c.S2 == c.V1)
@@ -325,7 +325,7 @@ namespace Recompiled
                             break;
                         }
                         c.V0 = (uint)(unchecked((uint)(3072)));
-                        c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
+                        c.V0 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48)))));
                         c.V0 = (uint)((c.V0) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
                         // When the player is near at setup, the slot at -14248 is called with
                         // 1602, 96 and -6 if bit 256 is clear, or 6 if set. The angle starts at
@@ -340,7 +340,7 @@ namespace Recompiled
                             c.A2 = (uint)(unchecked((uint)(4294967290)));
                             c.RA = (uint)(unchecked((uint)(2149189940)));
                             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
-                            c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
+                            c.V0 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48)))));
                             c.V1 = (uint)(unchecked((uint)(4096)));
                             c.V0 = (uint)((c.V0) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
                             ram.WriteU16(unchecked((uint)(c.S1 + unchecked((uint)(132)))), (ushort)(c.V1));
@@ -378,7 +378,7 @@ namespace Recompiled
                     {
                         bool flagSet = false;
                         c.S0 = (uint)(unchecked((uint)(2147942400)));
-                        c.S0 = (uint)(ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(13292))))));
+                        c.S0 = ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(13292)))));
                         c.RA = (uint)(unchecked((uint)(2149190156)));
                         GetSideToPlayer_chi(c, m);
                         if (c.S0 == c.V0)
@@ -388,7 +388,7 @@ namespace Recompiled
                         }
                         c.V0 = (uint)(unchecked((uint)(25)));
                         c.V1 = (uint)(unchecked((uint)(2147942400)));
-                        c.V1 = (uint)(ram.ReadU16(unchecked((uint)(c.V1 + unchecked((uint)(13316))))));
+                        c.V1 = ram.ReadU16(unchecked((uint)(c.V1 + unchecked((uint)(13316)))));
                         if (c.V1 != c.V0)
                         {
                             c.V0 = (uint)(unchecked((uint)(1)));
@@ -410,7 +410,7 @@ namespace Recompiled
                         EntityIsNearPlayer_chi(c, m);
                         if (c.V0 == unchecked((uint)(0)))
                             break;
-                        c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
+                        c.V0 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48)))));
                         c.V0 = (uint)((c.V0) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
                         if (c.V0 == unchecked((uint)(0)))
                         {
@@ -421,7 +421,7 @@ namespace Recompiled
                             c.A2 = (uint)(unchecked((uint)(4294967290)));
                             c.RA = (uint)(unchecked((uint)(2149190272)));
                             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
-                            c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
+                            c.V0 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48)))));
                             c.V0 = (uint)((c.V0) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
                             c.A0 = (uint)(unchecked((uint)(1602)));
                         }
@@ -461,11 +461,11 @@ namespace Recompiled
                                 ZalriVel.Runtime.Interrupts.Poll(c, m);
                                 if (c.S2 == c.A0)
                                 {
-                                    c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
+                                    c.V0 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48)))));
                                     c.V0 = (uint)((c.V0) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
                                     if (c.V0 == unchecked((uint)(0)))
                                     {
-                                        c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(50))))));
+                                        c.V0 = ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(50)))));
                                         c.V0 = (uint)(unchecked((int)(c.V0)) & unchecked((int)unchecked((uint)(65527))));
                                         ram.WriteU16(unchecked((uint)(c.S0 + unchecked((uint)(50)))), (ushort)(c.V0));
                                     }
@@ -473,11 +473,11 @@ namespace Recompiled
 
                                 if (c.S2 == c.V1)
                                 {
-                                    c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
+                                    c.V0 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48)))));
                                     c.V0 = (uint)((c.V0) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
                                     if (c.V0 != unchecked((uint)(0)))
                                     {
-                                        c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(50))))));
+                                        c.V0 = ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(50)))));
                                         c.V0 = (uint)(unchecked((int)(c.V0)) & unchecked((int)unchecked((uint)(65527))));
                                         ram.WriteU16(unchecked((uint)(c.S0 + unchecked((uint)(50)))), (ushort)(c.V0));
                                     }
@@ -485,7 +485,7 @@ namespace Recompiled
 
                                 if (c.S2 == unchecked((uint)(0)))
                                 {
-                                    c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(50))))));
+                                    c.V0 = ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(50)))));
                                     c.V0 = (uint)(unchecked((int)(c.V0)) & unchecked((int)unchecked((uint)(65527))));
                                     ram.WriteU16(unchecked((uint)(c.S0 + unchecked((uint)(50)))), (ushort)(c.V0));
                                 }
@@ -504,7 +504,7 @@ namespace Recompiled
                         ram.WriteU32(unchecked((uint)(c.At + unchecked((uint)(12020)))), (uint)(unchecked((uint)(0))));
                         c.At = (uint)(unchecked((uint)(2147942400)));
                         ram.WriteU32(unchecked((uint)(c.At + unchecked((uint)(12028)))), c.V0);
-                        c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(44))))));
+                        c.V0 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(44)))));
                         c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) + unchecked((int)unchecked((uint)(1))))));
                         advance = true;
                         break;
@@ -518,11 +518,11 @@ namespace Recompiled
                         ram.WriteU32(unchecked((uint)(c.At + unchecked((uint)(12020)))), (uint)(unchecked((uint)(0))));
                         c.At = (uint)(unchecked((uint)(2147942400)));
                         ram.WriteU32(unchecked((uint)(c.At + unchecked((uint)(12028)))), c.V0);
-                        c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
+                        c.V0 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48)))));
                         c.V0 = (uint)((c.V0) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
                         if (c.V0 == unchecked((uint)(0)))
                         {
-                            c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(132))))));
+                            c.V0 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(132)))));
                             c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) + unchecked((int)unchecked((uint)(32))))));
                             ram.WriteU16(unchecked((uint)(c.S1 + unchecked((uint)(132)))), (ushort)(c.V0));
                             // The <<16 then >>16 pair sign-extends the new angle before the
@@ -547,7 +547,7 @@ namespace Recompiled
                         }
                         else
                         {
-                            c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(132))))));
+                            c.V0 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(132)))));
                             c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) - unchecked((int)unchecked((uint)(32))))));
                             ram.WriteU16(unchecked((uint)(c.S1 + unchecked((uint)(132)))), (ushort)(c.V0));
                             c.V0 = (uint)(unchecked((uint)(c.V0) << 16));
@@ -567,7 +567,7 @@ namespace Recompiled
                         }
                         if (c.V1 == c.V0)
                         {
-                            c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(44))))));
+                            c.V0 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(44)))));
                             c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) + unchecked((int)unchecked((uint)(1))))));
                             advance = true;
                         }
@@ -584,7 +584,7 @@ namespace Recompiled
                             finished = true;
                             break;
                         }
-                        c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
+                        c.V0 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48)))));
                         c.V0 = (uint)((c.V0) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
                         if (c.V0 != unchecked((uint)(0)))
                         {
@@ -605,7 +605,7 @@ namespace Recompiled
                     // is set, 8192 when clear, with 12028 = 4. The step moves on only once the
                     // player is no longer near.
                     case 2149190788u:
-                        c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
+                        c.V0 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48)))));
                         c.V0 = (uint)((c.V0) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
                         if (c.V0 != unchecked((uint)(0)))
                         {
@@ -626,7 +626,7 @@ namespace Recompiled
                         EntityIsNearPlayer_chi(c, m);
                         if (c.V0 != unchecked((uint)(0)))
                             break;
-                        c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(44))))));
+                        c.V0 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(44)))));
                         c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) + unchecked((int)unchecked((uint)(1))))));
                         advance = true;
                         break;
@@ -639,11 +639,11 @@ namespace Recompiled
                         ram.WriteU32(unchecked((uint)(c.At + unchecked((uint)(12020)))), (uint)(unchecked((uint)(0))));
                         c.At = (uint)(unchecked((uint)(2147942400)));
                         ram.WriteU32(unchecked((uint)(c.At + unchecked((uint)(12028)))), c.V0);
-                        c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
+                        c.V0 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48)))));
                         c.V0 = (uint)((c.V0) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
                         if (c.V0 == unchecked((uint)(0)))
                         {
-                            c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(132))))));
+                            c.V0 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(132)))));
                             c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) - unchecked((int)unchecked((uint)(32))))));
                             ram.WriteU16(unchecked((uint)(c.S1 + unchecked((uint)(132)))), (ushort)(c.V0));
                             c.V0 = (uint)(unchecked((uint)(c.V0) << 16));
@@ -661,7 +661,7 @@ namespace Recompiled
                         }
                         else
                         {
-                            c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(132))))));
+                            c.V0 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(132)))));
                             c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) + unchecked((int)unchecked((uint)(32))))));
                             ram.WriteU16(unchecked((uint)(c.S1 + unchecked((uint)(132)))), (ushort)(c.V0));
                             c.V0 = (uint)(unchecked((uint)(c.V0) << 16));
@@ -699,7 +699,7 @@ namespace Recompiled
                             do
                             {
                                 ZalriVel.Runtime.Interrupts.Poll(c, m);
-                                c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(50))))));
+                                c.V0 = ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(50)))));
                                 c.V0 = (uint)((c.V0) | unchecked((uint)(unchecked((int)unchecked((uint)(8))))));
                                 ram.WriteU16(unchecked((uint)(c.S0 + unchecked((uint)(50)))), (ushort)(c.V0));
                                 c.S0 = ram.ReadU32(unchecked(c.S0));
@@ -707,7 +707,7 @@ namespace Recompiled
                         }
                         // Same call pattern as the opening call, but with 1615: a third argument
                         // of -6 when bit 256 is clear, 6 when set.
-                        c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
+                        c.V0 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48)))));
                         c.V0 = (uint)((c.V0) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
                         if (c.V0 == unchecked((uint)(0)))
                         {
@@ -718,7 +718,7 @@ namespace Recompiled
                             c.A2 = (uint)(unchecked((uint)(4294967290)));
                             c.RA = (uint)(unchecked((uint)(2149191124)));
                             ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
-                            c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
+                            c.V0 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48)))));
                             c.V0 = (uint)((c.V0) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
                             c.A0 = (uint)(unchecked((uint)(1615)));
                         }
@@ -755,7 +755,7 @@ namespace Recompiled
                     // after this frame's handler, not the one the frame started with.
                     if (advance)
                         ram.WriteU16(unchecked((uint)(c.S1 + unchecked((uint)(44)))), (ushort)(c.V0));
-                    c.V1 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(44))))));
+                    c.V1 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(44)))));
                 }
             }
 
@@ -788,9 +788,9 @@ namespace Recompiled
                 // S4 is +2 with the +134 offset removed, nudged by one: +1 when bit 256 is clear,
                 // -1 when set. With +2 = 200 and +134 = 4 that is 197. With +2 = 200 and +134 =
                 // 65532 it is 203 once stored as a halfword.
-                c.A0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(2))))));
-                c.V1 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(134))))));
-                c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
+                c.A0 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(2)))));
+                c.V1 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(134)))));
+                c.V0 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48)))));
                 c.V0 = (uint)((c.V0) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
                 if (c.V0 == unchecked((uint)(0)))
                 {
@@ -811,7 +811,7 @@ namespace Recompiled
                 c.V0 = (uint)(unchecked((uint)(2148007936)));
                 c.V0 = (uint)((c.V0 + unchecked((uint)(unchecked((int)unchecked((uint)(28652)))))));
                 c.S0 = (uint)(unchecked((uint)((c.V1) + (c.V0))));
-                c.V1 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(132))))));
+                c.V1 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(132)))));
                 if (c.S0 == unchecked((uint)(0)))
                 {
                     c.S2 = (uint)(unchecked((uint)(0)));
@@ -837,13 +837,13 @@ namespace Recompiled
                     while (true)
                     {
                         ZalriVel.Runtime.Interrupts.Poll(c, m);
-                        c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(50))))));
+                        c.V0 = ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(50)))));
                         c.V0 = (uint)((c.V0) & unchecked((uint)(unchecked((int)unchecked((uint)(8))))));
                         // A record with bit 8 set in +50 is left exactly as it was; bit 8 is only
                         // set and cleared by the step handlers above.
                         if (c.V0 == unchecked((uint)(0)))
                         {
-                            c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
+                            c.V0 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(48)))));
                             c.V0 = (uint)((c.V0) & unchecked((uint)(unchecked((int)unchecked((uint)(256))))));
                             if (c.V0 == unchecked((uint)(0)))
                             {
@@ -906,7 +906,7 @@ namespace Recompiled
                                     c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) >> 4)));
                                     c.V1 = (uint)(unchecked((uint)(c.V0) << 1));
                                     c.V1 = (uint)(unchecked((uint)((c.V1) + (c.V0))));
-                                    c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(8))))));
+                                    c.V0 = ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(8)))));
                                     c.V1 = (uint)(unchecked((uint)(unchecked((int)(c.V1)) >> 7)));
                                     c.V0 = (uint)(unchecked((int)(c.V0)) - unchecked((int)(c.V1)));
                                     ram.WriteU16(unchecked((uint)(c.S0 + unchecked((uint)(44)))), (ushort)(c.V0));
@@ -916,7 +916,7 @@ namespace Recompiled
                                     c.V0 = (uint)(unchecked((int)(c.S3)) < unchecked((int)unchecked((uint)(3969))) ? 1 : 0);
                                     if (c.V0 == unchecked((uint)(0)))
                                     {
-                                        c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(8))))));
+                                        c.V0 = ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(8)))));
                                         c.V0 = (uint)(unchecked((int)(c.V0)) + unchecked((int)unchecked((uint)(1))));
                                         ram.WriteU16(unchecked((uint)(c.S0 + unchecked((uint)(44)))), (ushort)(c.V0));
                                         ram.WriteU16(unchecked((uint)(c.S0 + unchecked((uint)(20)))), (ushort)(c.V0));
@@ -1012,7 +1012,7 @@ namespace Recompiled
                                 c.V0 = (uint)(unchecked((uint)(unchecked((int)(c.V0)) >> 4)));
                                 c.V1 = (uint)(unchecked((uint)(c.V0) << 1));
                                 c.V1 = (uint)(unchecked((uint)((c.V1) + (c.V0))));
-                                c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(20))))));
+                                c.V0 = ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(20)))));
                                 c.V1 = (uint)(unchecked((uint)(unchecked((int)(c.V1)) >> 7)));
                                 c.V0 = (uint)(unchecked((int)(c.V0)) + unchecked((int)(c.V1)));
                                 ram.WriteU16(unchecked((uint)(c.S0 + unchecked((uint)(32)))), (ushort)(c.V0));
@@ -1027,7 +1027,7 @@ namespace Recompiled
                                 else
                                 {
                                     c.V0 = (uint)(unchecked((int)(c.S3)) < unchecked((int)unchecked((uint)(2560))) ? 1 : 0);
-                                    c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(20))))));
+                                    c.V0 = ram.ReadU16(unchecked((uint)(c.S0 + unchecked((uint)(20)))));
                                     c.V0 = (uint)(unchecked((int)(c.V0)) - unchecked((int)unchecked((uint)(1))));
                                     ram.WriteU16(unchecked((uint)(c.S0 + unchecked((uint)(32)))), (ushort)(c.V0));
                                     ram.WriteU16(unchecked((uint)(c.S0 + unchecked((uint)(8)))), (ushort)(c.V0));
@@ -1105,7 +1105,7 @@ namespace Recompiled
                 // When +86 is 0 the four values come from bytes 8-15 of the row; any other value
                 // takes bytes 0-7.
                 c.V0 = (uint)(unchecked((uint)(short)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(86))))))));
-                c.A0 = (uint)(ram.ReadU8(unchecked((uint)(c.S1 + unchecked((uint)(48))))));
+                c.A0 = ram.ReadU8(unchecked((uint)(c.S1 + unchecked((uint)(48)))));
                 if (c.V0 == unchecked((uint)(0)))
                 {
                     c.S2 = (uint)(unchecked((uint)(0)));
@@ -1121,8 +1121,8 @@ namespace Recompiled
                     while (true)
                     {
                         ZalriVel.Runtime.Interrupts.Poll(c, m);
-                        c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(6))))));
-                        c.V1 = (uint)(ram.ReadU16(unchecked((uint)(c.A3 + unchecked((uint)(4))))));
+                        c.V0 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(6)))));
+                        c.V1 = ram.ReadU16(unchecked((uint)(c.A3 + unchecked((uint)(4)))));
                         // Position plus the offsets at 12430+4 (vertical) and 12430 (horizontal).
                         // The <<16 then >>20 pair sign-extends the 16-bit sum and divides by 16,
                         // rounding down, so a sum of 76 gives 4 and a sum of 0xFFF0 gives -1.
@@ -1138,11 +1138,11 @@ namespace Recompiled
                         long product = (long)unchecked((int)(c.V0)) * (long)unchecked((int)(c.V1));
                         c.LO = (uint)(unchecked((uint)(product)));
                         c.HI = (uint)(unchecked((uint)(product >> 32)));
-                        c.A0 = (uint)(ram.ReadU16(unchecked((uint)(unchecked(c.A2) + unchecked((uint)(unchecked((int)unchecked((uint)(8)))))))));
+                        c.A0 = ram.ReadU16(unchecked((uint)(unchecked(c.A2) + unchecked((uint)(unchecked((int)unchecked((uint)(8))))))));
                         c.A2 = (uint)((c.A2 + unchecked((uint)(unchecked((int)unchecked((uint)(2)))))));
                         c.S2 = (uint)(unchecked((uint)(unchecked((int)(c.S2)) + unchecked((int)unchecked((uint)(1))))));
-                        c.S4 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(2))))));
-                        c.V1 = (uint)(ram.ReadU16(unchecked(c.A3)));
+                        c.S4 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(2)))));
+                        c.V1 = ram.ReadU16(unchecked(c.A3));
                         c.V1 = (uint)((c.S4) + (c.V1));
                         c.V1 = (uint)(unchecked((uint)(c.V1) << 16));
                         c.V1 = (uint)(unchecked((uint)(unchecked((int)(c.V1)) >> 20)));
@@ -1176,8 +1176,8 @@ namespace Recompiled
                     while (true)
                     {
                         ZalriVel.Runtime.Interrupts.Poll(c, m);
-                        c.V0 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(6))))));
-                        c.V1 = (uint)(ram.ReadU16(unchecked((uint)(c.A3 + unchecked((uint)(4))))));
+                        c.V0 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(6)))));
+                        c.V1 = ram.ReadU16(unchecked((uint)(c.A3 + unchecked((uint)(4)))));
                         c.V0 = (uint)(unchecked((int)(c.V0)) + unchecked((int)(c.A1)));
                         c.V0 = (uint)(unchecked((int)(c.V0)) + unchecked((int)(c.V1)));
                         c.V0 = (uint)(unchecked((uint)(c.V0) << 16));
@@ -1186,11 +1186,11 @@ namespace Recompiled
                         long product = (long)unchecked((int)(c.V0)) * (long)unchecked((int)(c.V1));
                         c.LO = (uint)(unchecked((uint)(product)));
                         c.HI = (uint)(unchecked((uint)(product >> 32)));
-                        c.A0 = (uint)(ram.ReadU16(unchecked(c.A2)));
+                        c.A0 = ram.ReadU16(unchecked(c.A2));
                         c.A2 = (uint)((c.A2 + unchecked((uint)(unchecked((int)unchecked((uint)(2)))))));
                         c.S2 = (uint)(unchecked((uint)(unchecked((int)(c.S2)) + unchecked((int)unchecked((uint)(1))))));
-                        c.S4 = (uint)(ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(2))))));
-                        c.V1 = (uint)(ram.ReadU16(unchecked(c.A3)));
+                        c.S4 = ram.ReadU16(unchecked((uint)(c.S1 + unchecked((uint)(2)))));
+                        c.V1 = ram.ReadU16(unchecked(c.A3));
                         c.V1 = (uint)((c.S4) + (c.V1));
                         c.V1 = (uint)(unchecked((uint)(c.V1) << 16));
                         c.V1 = (uint)(unchecked((uint)(unchecked((int)(c.V1)) >> 20)));

@@ -27,7 +27,7 @@ public static partial class SoTN_chi
         mem.WriteU32((c.SP + 28u), c.S3);
         mem.WriteU32((c.SP + 24u), c.S2);
         mem.WriteU32((c.SP + 16u), c.S0);
-        c.V1 = (ushort)mem.ReadU16((c.S1 + 44u));
+        c.V1 = mem.ReadU16((c.S1 + 44u));
         if (c.V1 == 0u)
         {
             c.V0 = 1u;
@@ -75,7 +75,7 @@ public static partial class SoTN_chi
         c.S2 = 12u;
         c.V0 = c.V0 << 2;
         c.S0 = c.V0 + c.A0;
-        c.S4 = (ushort)mem.ReadU16((c.S1 + 48u));
+        c.S4 = mem.ReadU16((c.S1 + 48u));
         c.V0 = 1u;
         mem.WriteU16((c.S1 + 60u), (ushort)c.V0);
         c.V0 = 48u;
@@ -96,7 +96,7 @@ public static partial class SoTN_chi
         Random_chi(c, m);
         // (rand&7)-5 scatters each particle from -5 to +2 pixels around the entity.
         c.V0 = c.V0 & 7u;
-        c.V1 = (ushort)mem.ReadU16((c.S1 + 2u));
+        c.V1 = mem.ReadU16((c.S1 + 2u));
         c.V0 = c.V0 - 5u;
         c.V1 = c.V1 + c.V0;
         mem.WriteU16((c.S0 - 42u), (ushort)c.V1);
@@ -104,7 +104,7 @@ public static partial class SoTN_chi
         Random_chi(c, m);
         c.V1 = 4u;
         c.V0 = c.V0 & 7u;
-        c.A0 = (ushort)mem.ReadU16((c.S1 + 6u));
+        c.A0 = mem.ReadU16((c.S1 + 6u));
         c.V0 = c.V0 - 5u;
         mem.WriteU32((c.S0 - 34u), 0u);
         mem.WriteU32((c.S0 - 30u), 0u);
@@ -187,7 +187,7 @@ public static partial class SoTN_chi
         c.V0 = 16u;
         mem.WriteU8((c.S0 - 44u), (byte)c.V0);
         mem.WriteU8((c.S0 - 45u), (byte)0x00);
-        c.V1 = (ushort)mem.ReadU16((c.S1 + 36u));
+        c.V1 = mem.ReadU16((c.S1 + 36u));
         c.V0 = 2u;
         mem.WriteU16((c.S0 - 0u), (ushort)c.V0);
         if (c.S2 == 0u)
@@ -223,7 +223,7 @@ public static partial class SoTN_chi
         mem.WriteU32((c.S1 + 12u), 0u);
         goto L6;
     L2:
-        c.V0 = (ushort)mem.ReadU16((c.S1 + 124u));
+        c.V0 = mem.ReadU16((c.S1 + 124u));
         c.V0 = c.V0 - 1u;
         mem.WriteU16((c.S1 + 124u), (ushort)c.V0);
         c.V0 = c.V0 & 65535u;
@@ -237,7 +237,7 @@ public static partial class SoTN_chi
         DestroyEntity_chi(c, m);
         goto L6;
     L4:
-        c.V0 = (ushort)mem.ReadU16((c.S1 + 60u));
+        c.V0 = mem.ReadU16((c.S1 + 60u));
         if (c.V0 == 0u)
         {
             c.V1 = 33554432u;
@@ -259,12 +259,12 @@ public static partial class SoTN_chi
                 c.V1 = mem.ReadU32((c.S1 + 128u));
                 // X is saved before MoveEntity. The difference is tested as a 16-bit value, so a
                 // wrapped position still gives the short distance.
-                c.S0 = (ushort)mem.ReadU16((c.S1 + 2u));
+                c.S0 = mem.ReadU16((c.S1 + 2u));
                 c.V0 = c.V0 + c.V1;
                 mem.WriteU32((c.S1 + 8u), c.V0);
                 c.RA = 2149218944u;
                 MoveEntity_chi(c, m);
-                c.V0 = (ushort)mem.ReadU16((c.S1 + 2u));
+                c.V0 = mem.ReadU16((c.S1 + 2u));
                 c.V1 = c.S0 - c.V0;
                 c.V0 = c.V1 << 16;
                 if ((int)c.V0 >= 0)
@@ -276,17 +276,17 @@ public static partial class SoTN_chi
                     c.S0 = c.V1;
                     c.S0 = 0u - c.V1;
                 }
-                c.V0 = (ushort)mem.ReadU16((c.S1 + 124u));
+                c.V0 = mem.ReadU16((c.S1 + 124u));
                 // While the timer is 17 or more, the moved distance accumulates in +126. +70 gets
                 // sum/2 and +71 gets sum/4+8; for example, 20 gives 10 and 13.
                 c.V0 = (uint)((c.V0 < (uint)17u) ? 1 : 0);
                 if (c.V0 == 0u)
                 {
-                    c.V0 = (ushort)mem.ReadU16((c.S1 + 126u));
+                    c.V0 = mem.ReadU16((c.S1 + 126u));
                     c.V0 = c.S0 + c.V0;
                     mem.WriteU16((c.S1 + 126u), (ushort)c.V0);
-                    c.V0 = (ushort)mem.ReadU16((c.S1 + 126u));
-                    c.V1 = (ushort)mem.ReadU16((c.S1 + 126u));
+                    c.V0 = mem.ReadU16((c.S1 + 126u));
+                    c.V1 = mem.ReadU16((c.S1 + 126u));
                     c.V0 = c.V0 >> 1;
                     c.V1 = c.V1 >> 2;
                     c.V1 = c.V1 + 8u;
@@ -307,7 +307,7 @@ public static partial class SoTN_chi
                 // This halfword gates the call. It is set to 1 here, so later passes skip the call
                 // while it stays nonzero. 8 is stored first and doubled to 16 if the call returns
                 // nonzero.
-                c.V0 = (ushort)mem.ReadU16(c.V1);
+                c.V0 = mem.ReadU16(c.V1);
                 if (c.V0 != 0u)
                 {
                     c.A0 = 60u;
@@ -328,7 +328,7 @@ public static partial class SoTN_chi
                     if (c.V0 != 0u)
                     {
                         c.V0 = (uint)2147942400u;
-                        c.V0 = (ushort)mem.ReadU16((c.V0 + 12152u));
+                        c.V0 = mem.ReadU16((c.V0 + 12152u));
                         c.V0 = c.V0 << 1;
                         c.At = (uint)2147942400u;
                         mem.WriteU16((c.At + 12152u), (ushort)c.V0);
@@ -357,8 +357,8 @@ public static partial class SoTN_chi
         c.A2 = c.V0 + c.A0;
     L8:
         Interrupts.Poll(c, m);
-        c.V0 = (ushort)mem.ReadU16((c.A2 - 24u));
-        c.V1 = (ushort)mem.ReadU16((c.A2 - 22u));
+        c.V0 = mem.ReadU16((c.A2 - 24u));
+        c.V1 = mem.ReadU16((c.A2 - 22u));
         c.A0 = mem.ReadU32((c.A2 + 8u));
         c.A1 = mem.ReadU32((c.A2 + 12u));
         // Writing X into the high half of the word at A2-16 before that word is read resets its
@@ -379,11 +379,11 @@ public static partial class SoTN_chi
         c.A1 = mem.ReadU32((c.A2 - 4u));
         c.V0 = c.V0 + c.A0;
         mem.WriteU32((c.A2 - 16u), c.V0);
-        c.A0 = (ushort)mem.ReadU16((c.A2 - 14u));
-        c.V0 = (ushort)mem.ReadU16((c.A2 - 0u));
+        c.A0 = mem.ReadU16((c.A2 - 14u));
+        c.V0 = mem.ReadU16((c.A2 - 0u));
         c.V1 = c.V1 + c.A1;
         mem.WriteU32((c.A2 - 12u), c.V1);
-        c.V1 = (ushort)mem.ReadU16((c.A2 - 10u));
+        c.V1 = mem.ReadU16((c.A2 - 10u));
         c.V0 = c.V0 - 1u;
         mem.WriteU16((c.A2 - 0u), (ushort)c.V0);
         c.V0 = c.V0 << 16;
@@ -414,14 +414,14 @@ public static partial class SoTN_chi
                 else
                 {
                     mem.WriteU8((c.A2 - 19u), (byte)c.V0);
-                    c.V0 = (ushort)mem.ReadU16((c.A2 - 24u));
-                    c.V1 = (ushort)mem.ReadU16((c.A2 - 22u));
+                    c.V0 = mem.ReadU16((c.A2 - 24u));
+                    c.V1 = mem.ReadU16((c.A2 - 22u));
                     c.V0 = c.V0 + 1u;
                     c.V1 = c.V1 + 1u;
                     mem.WriteU16((c.A2 - 24u), (ushort)c.V0);
                     mem.WriteU16((c.A2 - 22u), (ushort)c.V1);
                 }
-                c.V0 = (ushort)mem.ReadU16((c.A2 + 2u));
+                c.V0 = mem.ReadU16((c.A2 + 2u));
                 mem.WriteU16((c.A2 - 0u), (ushort)c.V0);
             }
         }
@@ -456,8 +456,8 @@ public static partial class SoTN_chi
         c.S0 = c.A0;
         mem.WriteU32((c.SP + 24u), c.RA);
         mem.WriteU32((c.SP + 20u), c.S1);
-        c.V1 = (ushort)mem.ReadU16((c.S0 + 48u));
-        c.A0 = (ushort)mem.ReadU16((c.S0 + 44u));
+        c.V1 = mem.ReadU16((c.S0 + 48u));
+        c.A0 = mem.ReadU16((c.S0 + 44u));
         // Row offset is params*20, built as ((p<<2)+p)<<2; for example params 3 gives base+60.
         c.V0 = c.V1 << 2;
         c.V0 = c.V0 + c.V1;
@@ -478,13 +478,13 @@ public static partial class SoTN_chi
             // The row's word at +12 replaces +52 only when it is nonzero; a zero keeps the
             // initialized value.
             InitializeEntity_chi(c, m);
-            c.V0 = (ushort)mem.ReadU16((c.S1 + 0u));
+            c.V0 = mem.ReadU16((c.S1 + 0u));
             mem.WriteU16((c.S0 + 84u), (ushort)c.V0);
-            c.V0 = (ushort)mem.ReadU16((c.S1 + 2u));
+            c.V0 = mem.ReadU16((c.S1 + 2u));
             mem.WriteU16((c.S0 + 36u), (ushort)c.V0);
-            c.V0 = (ushort)mem.ReadU16((c.S1 + 4u));
+            c.V0 = mem.ReadU16((c.S1 + 4u));
             mem.WriteU16((c.S0 + 90u), (ushort)c.V0);
-            c.V0 = (ushort)mem.ReadU16((c.S1 + 6u));
+            c.V0 = mem.ReadU16((c.S1 + 6u));
             mem.WriteU16((c.S0 + 22u), (ushort)c.V0);
             c.V0 = mem.ReadU8((c.S1 + 8u));
             mem.WriteU8((c.S0 + 25u), (byte)c.V0);
@@ -497,7 +497,7 @@ public static partial class SoTN_chi
             }
             // Params 5 and above also get 2048 at +30 and bit 4 in +25. The OR follows the copy of
             // row +8 into +25, so the bit survives.
-            c.V0 = (ushort)mem.ReadU16((c.S0 + 48u));
+            c.V0 = mem.ReadU16((c.S0 + 48u));
             c.V0 = (uint)((c.V0 < (uint)5u) ? 1 : 0);
             if (c.V0 != 0u)
             {

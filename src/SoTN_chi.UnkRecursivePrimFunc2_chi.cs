@@ -120,101 +120,101 @@ public static partial class SoTN_chi
             // ADDIU T0, S5, 0x30
             c.T0 = (uint)(c.S5 + (int)(short)0x0030);
             // LBU V0, 0x0(S2)
-            c.V0 = (uint)mem.ReadU8(c.S2 + 0);
+            c.V0 = mem.ReadU8(c.S2 + 0);
             // LBU V1, 0x8(S2)
-            c.V1 = (uint)mem.ReadU8(c.S2 + (uint)(short)8);
+            c.V1 = mem.ReadU8(c.S2 + (uint)(short)8);
             // LBU A0, 0x9(S2)
-            c.A0 = (uint)mem.ReadU8(c.S2 + (uint)(short)9);
+            c.A0 = mem.ReadU8(c.S2 + (uint)(short)9);
             // ADDU V0, V0, V1
             c.V0 = (uint)((uint)(c.V0 + c.V1));
             // ADDIU V0, V0, 0x1
             c.V0 = (uint)(c.V0 + (int)(short)0x0001);
             // LBU V1, 0x1(S2)
-            c.V1 = (uint)mem.ReadU8(c.S2 + (uint)(short)1);
+            c.V1 = mem.ReadU8(c.S2 + (uint)(short)1);
             // SRA V0, V0, 1
             c.V0 = (uint)((int)c.V0 >> 1);
             // SB V0, 0x4(S2)
             mem.WriteU8(c.S2 + (uint)(short)4, (byte)c.V0);
             // LBU V0, 0x2(S2)
-            c.V0 = (uint)mem.ReadU8(c.S2 + (uint)(short)2);
+            c.V0 = mem.ReadU8(c.S2 + (uint)(short)2);
             // ADDU V1, V1, A0
             c.V1 = (uint)((uint)(c.V1 + c.A0));
             // ADDIU V1, V1, 0x1
             c.V1 = (uint)(c.V1 + (int)(short)0x0001);
             // LBU A0, 0xA(S2)
-            c.A0 = (uint)mem.ReadU8(c.S2 + (uint)(short)10);
+            c.A0 = mem.ReadU8(c.S2 + (uint)(short)10);
             // SRA V1, V1, 1
             c.V1 = (uint)((int)c.V1 >> 1);
             // SB V1, 0x5(S2)
             mem.WriteU8(c.S2 + (uint)(short)5, (byte)c.V1);
             // LBU V1, 0x18(S2)
-            c.V1 = (uint)mem.ReadU8(c.S2 + (uint)(short)24);
+            c.V1 = mem.ReadU8(c.S2 + (uint)(short)24);
             // ADDU V0, V0, A0
             c.V0 = (uint)((uint)(c.V0 + c.A0));
             // ADDIU V0, V0, 0x1
             c.V0 = (uint)(c.V0 + (int)(short)0x0001);
             // LBU A0, 0x20(S2)
-            c.A0 = (uint)mem.ReadU8(c.S2 + (uint)(short)32);
+            c.A0 = mem.ReadU8(c.S2 + (uint)(short)32);
             // SRA V0, V0, 1
             c.V0 = (uint)((int)c.V0 >> 1);
             // SB V0, 0x6(S2)
             mem.WriteU8(c.S2 + (uint)(short)6, (byte)c.V0);
             // LBU V0, 0x19(S2)
-            c.V0 = (uint)mem.ReadU8(c.S2 + (uint)(short)25);
+            c.V0 = mem.ReadU8(c.S2 + (uint)(short)25);
             // ADDU V1, V1, A0
             c.V1 = (uint)((uint)(c.V1 + c.A0));
             // ADDIU V1, V1, 0x1
             c.V1 = (uint)(c.V1 + (int)(short)0x0001);
             // LBU A0, 0x21(S2)
-            c.A0 = (uint)mem.ReadU8(c.S2 + (uint)(short)33);
+            c.A0 = mem.ReadU8(c.S2 + (uint)(short)33);
             // SRA V1, V1, 1
             c.V1 = (uint)((int)c.V1 >> 1);
             // SB V1, 0x1C(S2)
             mem.WriteU8(c.S2 + (uint)(short)28, (byte)c.V1);
             // LBU V1, 0x1A(S2)
-            c.V1 = (uint)mem.ReadU8(c.S2 + (uint)(short)26);
+            c.V1 = mem.ReadU8(c.S2 + (uint)(short)26);
             // ADDU V0, V0, A0
             c.V0 = (uint)((uint)(c.V0 + c.A0));
             // ADDIU V0, V0, 0x1
             c.V0 = (uint)(c.V0 + (int)(short)0x0001);
             // LBU A0, 0x22(S2)
-            c.A0 = (uint)mem.ReadU8(c.S2 + (uint)(short)34);
+            c.A0 = mem.ReadU8(c.S2 + (uint)(short)34);
             // SRA V0, V0, 1
             c.V0 = (uint)((int)c.V0 >> 1);
             // SB V0, 0x1D(S2)
             mem.WriteU8(c.S2 + (uint)(short)29, (byte)c.V0);
             // LBU V0, 0x0(S2)
-            c.V0 = (uint)mem.ReadU8(c.S2 + 0);
+            c.V0 = mem.ReadU8(c.S2 + 0);
             // ADDU V1, V1, A0
             c.V1 = (uint)((uint)(c.V1 + c.A0));
             // ADDIU V1, V1, 0x1
             c.V1 = (uint)(c.V1 + (int)(short)0x0001);
             // LBU A0, 0x18(S2)
-            c.A0 = (uint)mem.ReadU8(c.S2 + (uint)(short)24);
+            c.A0 = mem.ReadU8(c.S2 + (uint)(short)24);
             // SRA V1, V1, 1
             c.V1 = (uint)((int)c.V1 >> 1);
             // SB V1, 0x1E(S2)
             mem.WriteU8(c.S2 + (uint)(short)30, (byte)c.V1);
             // LBU V1, 0x1(S2)
-            c.V1 = (uint)mem.ReadU8(c.S2 + (uint)(short)1);
+            c.V1 = mem.ReadU8(c.S2 + (uint)(short)1);
             // ADDU V0, V0, A0
             c.V0 = (uint)((uint)(c.V0 + c.A0));
             // ADDIU V0, V0, 0x1
             c.V0 = (uint)(c.V0 + (int)(short)0x0001);
             // LBU A0, 0x19(S2)
-            c.A0 = (uint)mem.ReadU8(c.S2 + (uint)(short)25);
+            c.A0 = mem.ReadU8(c.S2 + (uint)(short)25);
             // SRA V0, V0, 1
             c.V0 = (uint)((int)c.V0 >> 1);
             // SB V0, 0xC(S2)
             mem.WriteU8(c.S2 + (uint)(short)12, (byte)c.V0);
             // LBU V0, 0x2(S2)
-            c.V0 = (uint)mem.ReadU8(c.S2 + (uint)(short)2);
+            c.V0 = mem.ReadU8(c.S2 + (uint)(short)2);
             // ADDU V1, V1, A0
             c.V1 = (uint)((uint)(c.V1 + c.A0));
             // ADDIU V1, V1, 0x1
             c.V1 = (uint)(c.V1 + (int)(short)0x0001);
             // LBU A0, 0x1A(S2)
-            c.A0 = (uint)mem.ReadU8(c.S2 + (uint)(short)26);
+            c.A0 = mem.ReadU8(c.S2 + (uint)(short)26);
             // SRA V1, V1, 1
             c.V1 = (uint)((int)c.V1 >> 1);
             // SB V1, 0xD(S2)
@@ -228,65 +228,65 @@ public static partial class SoTN_chi
             // SB V0, 0xE(S2)
             mem.WriteU8(c.S2 + (uint)(short)14, (byte)c.V0);
             // LBU V0, 0x8(S2)
-            c.V0 = (uint)mem.ReadU8(c.S2 + (uint)(short)8);
+            c.V0 = mem.ReadU8(c.S2 + (uint)(short)8);
             // LBU V1, 0x20(S2)
-            c.V1 = (uint)mem.ReadU8(c.S2 + (uint)(short)32);
+            c.V1 = mem.ReadU8(c.S2 + (uint)(short)32);
             // LBU A0, 0x21(S2)
-            c.A0 = (uint)mem.ReadU8(c.S2 + (uint)(short)33);
+            c.A0 = mem.ReadU8(c.S2 + (uint)(short)33);
             // ADDU V0, V0, V1
             c.V0 = (uint)((uint)(c.V0 + c.V1));
             // ADDIU V0, V0, 0x1
             c.V0 = (uint)(c.V0 + (int)(short)0x0001);
             // LBU V1, 0x9(S2)
-            c.V1 = (uint)mem.ReadU8(c.S2 + (uint)(short)9);
+            c.V1 = mem.ReadU8(c.S2 + (uint)(short)9);
             // SRA V0, V0, 1
             c.V0 = (uint)((int)c.V0 >> 1);
             // SB V0, 0x14(S2)
             mem.WriteU8(c.S2 + (uint)(short)20, (byte)c.V0);
             // LBU V0, 0xA(S2)
-            c.V0 = (uint)mem.ReadU8(c.S2 + (uint)(short)10);
+            c.V0 = mem.ReadU8(c.S2 + (uint)(short)10);
             // ADDU V1, V1, A0
             c.V1 = (uint)((uint)(c.V1 + c.A0));
             // ADDIU V1, V1, 0x1
             c.V1 = (uint)(c.V1 + (int)(short)0x0001);
             // LBU A0, 0x22(S2)
-            c.A0 = (uint)mem.ReadU8(c.S2 + (uint)(short)34);
+            c.A0 = mem.ReadU8(c.S2 + (uint)(short)34);
             // SRA V1, V1, 1
             c.V1 = (uint)((int)c.V1 >> 1);
             // SB V1, 0x15(S2)
             mem.WriteU8(c.S2 + (uint)(short)21, (byte)c.V1);
             // LBU V1, 0xC(S2)
-            c.V1 = (uint)mem.ReadU8(c.S2 + (uint)(short)12);
+            c.V1 = mem.ReadU8(c.S2 + (uint)(short)12);
             // ADDU V0, V0, A0
             c.V0 = (uint)((uint)(c.V0 + c.A0));
             // ADDIU V0, V0, 0x1
             c.V0 = (uint)(c.V0 + (int)(short)0x0001);
             // LBU A0, 0x14(S2)
-            c.A0 = (uint)mem.ReadU8(c.S2 + (uint)(short)20);
+            c.A0 = mem.ReadU8(c.S2 + (uint)(short)20);
             // SRA V0, V0, 1
             c.V0 = (uint)((int)c.V0 >> 1);
             // SB V0, 0x16(S2)
             mem.WriteU8(c.S2 + (uint)(short)22, (byte)c.V0);
             // LBU V0, 0x15(S2)
-            c.V0 = (uint)mem.ReadU8(c.S2 + (uint)(short)21);
+            c.V0 = mem.ReadU8(c.S2 + (uint)(short)21);
             // ADDU V1, V1, A0
             c.V1 = (uint)((uint)(c.V1 + c.A0));
             // ADDIU V1, V1, 0x1
             c.V1 = (uint)(c.V1 + (int)(short)0x0001);
             // LBU A0, 0xD(S2)
-            c.A0 = (uint)mem.ReadU8(c.S2 + (uint)(short)13);
+            c.A0 = mem.ReadU8(c.S2 + (uint)(short)13);
             // SRA V1, V1, 1
             c.V1 = (uint)((int)c.V1 >> 1);
             // SB V1, 0x10(S2)
             mem.WriteU8(c.S2 + (uint)(short)16, (byte)c.V1);
             // LBU V1, 0x16(S2)
-            c.V1 = (uint)mem.ReadU8(c.S2 + (uint)(short)22);
+            c.V1 = mem.ReadU8(c.S2 + (uint)(short)22);
             // ADDU A0, A0, V0
             c.A0 = (uint)((uint)(c.A0 + c.V0));
             // ADDIU A0, A0, 0x1
             c.A0 = (uint)(c.A0 + (int)(short)0x0001);
             // LBU V0, 0xE(S2)
-            c.V0 = (uint)mem.ReadU8(c.S2 + (uint)(short)14);
+            c.V0 = mem.ReadU8(c.S2 + (uint)(short)14);
             // SRA A0, A0, 1
             c.A0 = (uint)((int)c.A0 >> 1);
             // SB A0, 0x11(S2)
@@ -332,29 +332,29 @@ public static partial class SoTN_chi
             // SB V1, 0x11(S1)
             mem.WriteU8(c.S1 + (uint)(short)17, (byte)c.V1);
             // LBU V0, 0x0(S1)
-            c.V0 = (uint)mem.ReadU8(c.S1 + 0);
+            c.V0 = mem.ReadU8(c.S1 + 0);
             // LBU V1, 0x4(S1)
-            c.V1 = (uint)mem.ReadU8(c.S1 + (uint)(short)4);
+            c.V1 = mem.ReadU8(c.S1 + (uint)(short)4);
             // LBU A0, 0x5(S1)
-            c.A0 = (uint)mem.ReadU8(c.S1 + (uint)(short)5);
+            c.A0 = mem.ReadU8(c.S1 + (uint)(short)5);
             // ADDU V0, V0, V1
             c.V0 = (uint)((uint)(c.V0 + c.V1));
             // ADDIU V0, V0, 0x1
             c.V0 = (uint)(c.V0 + (int)(short)0x0001);
             // LBU V1, 0x1(S1)
-            c.V1 = (uint)mem.ReadU8(c.S1 + (uint)(short)1);
+            c.V1 = mem.ReadU8(c.S1 + (uint)(short)1);
             // SRA V0, V0, 1
             c.V0 = (uint)((int)c.V0 >> 1);
             // SB V0, 0x2(S1)
             mem.WriteU8(c.S1 + (uint)(short)2, (byte)c.V0);
             // LBU V0, 0xC(S1)
-            c.V0 = (uint)mem.ReadU8(c.S1 + (uint)(short)12);
+            c.V0 = mem.ReadU8(c.S1 + (uint)(short)12);
             // ADDU V1, V1, A0
             c.V1 = (uint)((uint)(c.V1 + c.A0));
             // ADDIU V1, V1, 0x1
             c.V1 = (uint)(c.V1 + (int)(short)0x0001);
             // LBU A0, 0x10(S1)
-            c.A0 = (uint)mem.ReadU8(c.S1 + (uint)(short)16);
+            c.A0 = mem.ReadU8(c.S1 + (uint)(short)16);
             // SRA V1, V1, 1
             c.V1 = (uint)((int)c.V1 >> 1);
             // SB V1, 0x3(S1)
@@ -368,77 +368,77 @@ public static partial class SoTN_chi
             // SB V0, 0xE(S1)
             mem.WriteU8(c.S1 + (uint)(short)14, (byte)c.V0);
             // LBU V0, 0xD(S1)
-            c.V0 = (uint)mem.ReadU8(c.S1 + (uint)(short)13);
+            c.V0 = mem.ReadU8(c.S1 + (uint)(short)13);
             // LBU V1, 0x11(S1)
-            c.V1 = (uint)mem.ReadU8(c.S1 + (uint)(short)17);
+            c.V1 = mem.ReadU8(c.S1 + (uint)(short)17);
             // LBU A0, 0xC(S1)
-            c.A0 = (uint)mem.ReadU8(c.S1 + (uint)(short)12);
+            c.A0 = mem.ReadU8(c.S1 + (uint)(short)12);
             // ADDU V0, V0, V1
             c.V0 = (uint)((uint)(c.V0 + c.V1));
             // ADDIU V0, V0, 0x1
             c.V0 = (uint)(c.V0 + (int)(short)0x0001);
             // LBU V1, 0x0(S1)
-            c.V1 = (uint)mem.ReadU8(c.S1 + 0);
+            c.V1 = mem.ReadU8(c.S1 + 0);
             // SRA V0, V0, 1
             c.V0 = (uint)((int)c.V0 >> 1);
             // SB V0, 0xF(S1)
             mem.WriteU8(c.S1 + (uint)(short)15, (byte)c.V0);
             // LBU V0, 0x1(S1)
-            c.V0 = (uint)mem.ReadU8(c.S1 + (uint)(short)1);
+            c.V0 = mem.ReadU8(c.S1 + (uint)(short)1);
             // ADDU V1, V1, A0
             c.V1 = (uint)((uint)(c.V1 + c.A0));
             // ADDIU V1, V1, 0x1
             c.V1 = (uint)(c.V1 + (int)(short)0x0001);
             // LBU A0, 0xD(S1)
-            c.A0 = (uint)mem.ReadU8(c.S1 + (uint)(short)13);
+            c.A0 = mem.ReadU8(c.S1 + (uint)(short)13);
             // SRA V1, V1, 1
             c.V1 = (uint)((int)c.V1 >> 1);
             // SB V1, 0x6(S1)
             mem.WriteU8(c.S1 + (uint)(short)6, (byte)c.V1);
             // LBU V1, 0x4(S1)
-            c.V1 = (uint)mem.ReadU8(c.S1 + (uint)(short)4);
+            c.V1 = mem.ReadU8(c.S1 + (uint)(short)4);
             // ADDU V0, V0, A0
             c.V0 = (uint)((uint)(c.V0 + c.A0));
             // ADDIU V0, V0, 0x1
             c.V0 = (uint)(c.V0 + (int)(short)0x0001);
             // LBU A0, 0x10(S1)
-            c.A0 = (uint)mem.ReadU8(c.S1 + (uint)(short)16);
+            c.A0 = mem.ReadU8(c.S1 + (uint)(short)16);
             // SRA V0, V0, 1
             c.V0 = (uint)((int)c.V0 >> 1);
             // SB V0, 0x7(S1)
             mem.WriteU8(c.S1 + (uint)(short)7, (byte)c.V0);
             // LBU V0, 0x5(S1)
-            c.V0 = (uint)mem.ReadU8(c.S1 + (uint)(short)5);
+            c.V0 = mem.ReadU8(c.S1 + (uint)(short)5);
             // ADDU V1, V1, A0
             c.V1 = (uint)((uint)(c.V1 + c.A0));
             // ADDIU V1, V1, 0x1
             c.V1 = (uint)(c.V1 + (int)(short)0x0001);
             // LBU A0, 0x11(S1)
-            c.A0 = (uint)mem.ReadU8(c.S1 + (uint)(short)17);
+            c.A0 = mem.ReadU8(c.S1 + (uint)(short)17);
             // SRA V1, V1, 1
             c.V1 = (uint)((int)c.V1 >> 1);
             // SB V1, 0xA(S1)
             mem.WriteU8(c.S1 + (uint)(short)10, (byte)c.V1);
             // LBU V1, 0x6(S1)
-            c.V1 = (uint)mem.ReadU8(c.S1 + (uint)(short)6);
+            c.V1 = mem.ReadU8(c.S1 + (uint)(short)6);
             // ADDU V0, V0, A0
             c.V0 = (uint)((uint)(c.V0 + c.A0));
             // ADDIU V0, V0, 0x1
             c.V0 = (uint)(c.V0 + (int)(short)0x0001);
             // LBU A0, 0xA(S1)
-            c.A0 = (uint)mem.ReadU8(c.S1 + (uint)(short)10);
+            c.A0 = mem.ReadU8(c.S1 + (uint)(short)10);
             // SRA V0, V0, 1
             c.V0 = (uint)((int)c.V0 >> 1);
             // SB V0, 0xB(S1)
             mem.WriteU8(c.S1 + (uint)(short)11, (byte)c.V0);
             // LBU V0, 0x7(S1)
-            c.V0 = (uint)mem.ReadU8(c.S1 + (uint)(short)7);
+            c.V0 = mem.ReadU8(c.S1 + (uint)(short)7);
             // ADDU V1, V1, A0
             c.V1 = (uint)((uint)(c.V1 + c.A0));
             // ADDIU V1, V1, 0x1
             c.V1 = (uint)(c.V1 + (int)(short)0x0001);
             // LBU A0, 0xB(S1)
-            c.A0 = (uint)mem.ReadU8(c.S1 + (uint)(short)11);
+            c.A0 = mem.ReadU8(c.S1 + (uint)(short)11);
             // SRA V1, V1, 1
             c.V1 = (uint)((int)c.V1 >> 1);
             // SB V1, 0x8(S1)
@@ -818,7 +818,7 @@ public static partial class SoTN_chi
                 // SWR V0, 0x28(S4)
                 mem.WriteWordRight(c.S4 + 40u, c.V0);
                 // LBU V0, 0x7(S5)
-                c.V0 = (uint)mem.ReadU8(c.S5 + (uint)(short)7);
+                c.V0 = mem.ReadU8(c.S5 + (uint)(short)7);
                 // SB V0, 0x7(S4)
                 mem.WriteU8(c.S4 + (uint)(short)7, (byte)c.V0);
                 // ADDIU V0, ZERO, 0x1

@@ -16,7 +16,7 @@ namespace Recompiled
             memory.WriteU32(c.SP + 16, c.S0);
             c.S0 = c.A0;
             memory.WriteU32(c.SP + 20, c.RA);
-            c.V1 = (uint)(byte)memory.ReadU8(c.S0 + 43);
+            c.V1 = memory.ReadU8(c.S0 + 43);
             c.V0 = 1;
             // Byte 43 is 1 for setup or 2 for running. Any other value returns without touching
             // the entity.
@@ -53,8 +53,8 @@ namespace Recompiled
                 c.V0 = 2;
                 memory.WriteU8(c.S0 + 43, (byte)c.V0);
             }
-            c.V0 = (uint)(ushort)memory.ReadU16(c.S0 + 10);
-            c.V1 = (uint)(byte)memory.ReadU8(c.S0 + 31);
+            c.V0 = memory.ReadU16(c.S0 + 10);
+            c.V1 = memory.ReadU8(c.S0 + 31);
             c.V0 = c.V0 + 2;
             c.V1 = c.V1 - 1;
             memory.WriteU16(c.S0 + 10, (ushort)c.V0);
@@ -95,7 +95,7 @@ namespace Recompiled
             memory.WriteU32(c.SP + 16, c.S0);
             c.S0 = c.A0;
             memory.WriteU32(c.SP + 20, c.RA);
-            c.V1 = (uint)(ushort)memory.ReadU16(c.S0 + 44);
+            c.V1 = memory.ReadU16(c.S0 + 44);
             // State 0 sets up the entity and then falls through to the check at L0 in the same
             // call.
             if (c.V1 == 0) {
@@ -121,7 +121,7 @@ namespace Recompiled
             memory.WriteU16(c.S0 + 60, (ushort)c.V1);
             memory.WriteU8(c.S0 + 71, (byte)c.V0);
             c.V0 = 0x80040000;
-            c.V0 = (uint)(byte)memory.ReadU8(c.V0 - 16836);
+            c.V0 = memory.ReadU8(c.V0 - 16836);
             // If the global byte is already set, halfword 86 gets 4 instead of 3.
             if (c.V0 == 0) {
                 c.V0 = 4;
@@ -132,7 +132,7 @@ namespace Recompiled
                 memory.WriteU16(c.S0 + 86, (ushort)c.V0);
             }
             L0:
-            c.V1 = (uint)(ushort)memory.ReadU16(c.S0 + 68);
+            c.V1 = memory.ReadU16(c.S0 + 68);
             c.V0 = 7;
             if (c.V1 == c.V0) {
                 c.V0 = 0x80040000;
@@ -149,7 +149,7 @@ namespace Recompiled
                 c.A0 = 80;
                 c.RA = 0x8019BEB4;
                 Dispatcher.Call(c, m, c.V1);
-                c.V0 = (uint)(ushort)memory.ReadU16(c.S0 + 44);
+                c.V0 = memory.ReadU16(c.S0 + 44);
                 c.V1 = 4;
                 memory.WriteU16(c.S0 + 86, (ushort)c.V1);
                 // Moving halfword 44 past 1 makes every later call skip straight to L1, so this

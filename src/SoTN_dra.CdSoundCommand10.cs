@@ -46,7 +46,7 @@ public static partial class SoTN_dra
         goto label3;
     label0:
         c.V0 = 2148794368u;
-        c.V0 = (uint)(mem.ReadU16(c.V0 - 25992u));
+        c.V0 = mem.ReadU16(c.V0 - 25992u);
         c.V1 = 2148794368u;
         c.V1 = (uint)(short)(mem.ReadU16(c.V1 - 20852u));
         c.A1 = c.V0 + 1u;
@@ -183,7 +183,7 @@ public static partial class SoTN_dra
         goto label3;
     label0:
         c.V0 = 2148794368u;
-        c.V0 = (uint)(mem.ReadU16(c.V0 - 25992u));
+        c.V0 = mem.ReadU16(c.V0 - 25992u);
         c.V1 = 2148794368u;
         c.V1 = (uint)(short)(mem.ReadU16(c.V1 - 18840u));
         c.A1 = c.V0 + 1u;
@@ -478,7 +478,7 @@ public static partial class SoTN_dra
         mem.WriteU16(c.At - 28448u, (ushort)c.T1);
     label4:
         c.V0 = 2148794368u;
-        c.V0 = (uint)(mem.ReadU16(c.V0 - 28672u));
+        c.V0 = mem.ReadU16(c.V0 - 28672u);
         c.V1 = 256u;
         c.V0 = c.V0 + 1u;
         c.At = 2148794368u;

@@ -57,7 +57,7 @@ namespace Recompiled
                 c.V0 = 0x80070000;
                 c.V0 = bus.ReadU32(c.V0 + 0x2EE8);
                 c.A0 = 0x80070000;
-                c.A0 = (uint)bus.ReadU16(c.A0 + 0x3406);
+                c.A0 = bus.ReadU16(c.A0 + 0x3406);
                 // V1 keeps only bits 12–15 of the input word, and the switch at L_8003404C matches
                 // on those bits alone.
                 if (c.A0 == 0)
@@ -147,7 +147,7 @@ namespace Recompiled
                 c.RA = 0x80117F30;
                 SetPlayerAnim(c, m);
                 c.V0 = 0x80070000;
-                c.V0 = (uint)bus.ReadU16(c.V0 + 0x342E);
+                c.V0 = bus.ReadU16(c.V0 + 0x342E);
                 c.At = 0x800B0000;
                 bus.WriteU16(c.At - 0x025A, (ushort)c.V0);
                 c.A0 = 0x8;
@@ -197,7 +197,7 @@ namespace Recompiled
                 bus.WriteU32(c.At - 0x7FFC, c.V0);
                 c.V1 = 0x80070000;
                 c.V1 = c.V1 + 0x3406;
-                c.V0 = (uint)bus.ReadU16(c.V1);
+                c.V0 = bus.ReadU16(c.V1);
                 c.V0 = c.V0 + 0x1;
                 bus.WriteU16(c.V1, (ushort)c.V0);
                 goto L_80034390;
@@ -510,7 +510,7 @@ namespace Recompiled
                     {
                         c.V0 = 0x80070000;
                         c.V0 = c.V0 + 0x33DE;
-                        c.V1 = (uint)bus.ReadU16(c.V0);
+                        c.V1 = bus.ReadU16(c.V0);
                         c.A0 = c.A0 - 0x1;
                         c.At = 0x80140000;
                         bus.WriteU32(c.At - 0x5134, c.A0);
@@ -520,7 +520,7 @@ namespace Recompiled
                     {
                         c.V0 = 0x80070000;
                         c.V0 = c.V0 + 0x33DE;
-                        c.V1 = (uint)bus.ReadU16(c.V0);
+                        c.V1 = bus.ReadU16(c.V0);
                         c.A0 = c.A0 + 0x1;
                         c.At = 0x80140000;
                         bus.WriteU32(c.At - 0x5134, c.A0);
@@ -656,7 +656,7 @@ namespace Recompiled
                 L_80034510:
                 if (c.A1 == 0x00000000)
                 {
-                    c.V0 = (uint)bus.ReadU16(c.T1);
+                    c.V0 = bus.ReadU16(c.T1);
                     if (c.V0 != 0)
                     {
                         c.V1 = 0x80140000;
@@ -682,7 +682,7 @@ namespace Recompiled
                     c.V0 = c.V0 & (uint)0x8000;
                     if (c.V0 != 0)
                     {
-                        c.V0 = (uint)bus.ReadU16(c.T1 - 0x28);
+                        c.V0 = bus.ReadU16(c.T1 - 0x28);
                         c.V0 = c.V0 - (uint)0x1;
                         bus.WriteU16(c.T1 - 0x28, (ushort)c.V0);
                     }
@@ -746,7 +746,7 @@ namespace Recompiled
                 c.RA = 0x801184F0;
                 SetPlayerAnim(c, m);
                 c.V0 = 0x80070000;
-                c.V0 = (uint)bus.ReadU16(c.V0 + 0x3406);
+                c.V0 = bus.ReadU16(c.V0 + 0x3406);
                 if (c.V0 != 0)
                 {
                     c.A0 = 0xCC;
@@ -758,7 +758,7 @@ namespace Recompiled
                 // Only the value 5 runs the rest of the switch-over; any other value goes straight
                 // to func_80111DE8.
                 c.V1 = 0x80070000;
-                c.V1 = (uint)bus.ReadU16(c.V1 + 0x3FC4);
+                c.V1 = bus.ReadU16(c.V1 + 0x3FC4);
                 c.V0 = (c.V1 < (uint)0x00000003) ? 1u : 0u;
                 if (c.V0 == 0)
                 {
@@ -792,7 +792,7 @@ namespace Recompiled
                     c.RA = 0x80118568;
                     CreateEntFactoryFromEntity_dra(c, m);
                     c.V0 = 0x80070000;
-                    c.V0 = (uint)bus.ReadU16(c.V0 + 0x3406);
+                    c.V0 = bus.ReadU16(c.V0 + 0x3406);
                     // With the step nonzero, the frame ends after CheckPlayerStuck. The -3
                     // adjustment and the velocity and flag writes below are then skipped.
                     if (c.V0 != 0)
@@ -806,7 +806,7 @@ namespace Recompiled
                     c.RA = 0x80118594;
                     func_8010E83C(c, m);
                     c.V0 = 0x80070000;
-                    c.V0 = (uint)bus.ReadU16(c.V0 + 0x33DE);
+                    c.V0 = bus.ReadU16(c.V0 + 0x33DE);
                     c.V1 = bus.ReadU32(c.S0);
                     c.V0 = c.V0 - (uint)0x3;
                     c.V1 = c.V1 & (uint)0x8000;
@@ -825,7 +825,7 @@ namespace Recompiled
                     }
 
                     c.V0 = 0x80070000;
-                    c.V0 = (uint)bus.ReadU16(c.V0 + 0x2F64);
+                    c.V0 = bus.ReadU16(c.V0 + 0x2F64);
                     c.V1 = 0x18;
                     c.At = 0x80070000;
                     bus.WriteU32(c.At + 0x2F40, c.V1);
@@ -981,11 +981,11 @@ namespace Recompiled
             c.S0 = 0x80070000;
             c.S0 = c.S0 + 0x3406;
             bus.WriteU32(c.SP + 20, c.RA);
-            c.V0 = (uint)bus.ReadU16(c.S0);
+            c.V0 = bus.ReadU16(c.S0);
             if (c.V0 == 0)
             {
                 c.V0 = 0x80070000;
-                c.V0 = (uint)bus.ReadU16(c.V0 + 0x3FBE);
+                c.V0 = bus.ReadU16(c.V0 + 0x3FBE);
                 if (c.V0 != 0)
                 {
                     c.A1 = 0x150000;
@@ -1002,7 +1002,7 @@ namespace Recompiled
                     c.A2 = 0;
                     c.RA = 0x80118744;
                     CreateEntFactoryFromEntity_dra(c, m);
-                    c.V0 = (uint)bus.ReadU16(c.S0);
+                    c.V0 = bus.ReadU16(c.S0);
                     c.V0 = c.V0 + (uint)0x1;
                     bus.WriteU16(c.S0, (ushort)c.V0);
                 }
@@ -1068,7 +1068,7 @@ namespace Recompiled
                 while (true)
                 {
                     Poll(c, m);
-                    c.V0 = (uint)bus.ReadU16(c.A2 + 0x26);
+                    c.V0 = bus.ReadU16(c.A2 + 0x26);
                     if (c.V0 != 0)
                     {
                         c.V0 = c.A0 + (uint)0x1;

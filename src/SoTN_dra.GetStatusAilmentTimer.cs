@@ -177,7 +177,7 @@ public static partial class SoTN_dra
         c.A1 = (uint)(c.A1 + (uint)(31664u));
         c.At = 2148204544u;
         c.At = (uint)(c.At + (uint)(c.V0));
-        c.A0 = (uint)(mem.ReadU8((c.At - 31716u)));
+        c.A0 = mem.ReadU8((c.At - 31716u));
         c.V1 = mem.ReadU32(c.A1);
         // Signed compare, so a negative balance never pays.
         c.V0 = (uint)((int)c.V1 < (int)c.A0 ? 1 : 0);
@@ -223,7 +223,7 @@ public static partial class SoTN_dra
         c.A1 = (uint)(c.A2 - (uint)(530u));
         do {
             Interrupts.Poll(c, m);
-            c.V0 = (uint)(mem.ReadU8((c.V1)));
+            c.V0 = mem.ReadU8((c.V1));
             if (c.V0 == 0u) goto glabel800feac0;
             c.V1 = (uint)(c.V1 + (uint)(1u));
             c.V0 = (uint)((int)c.V1 < (int)c.A1 ? 1 : 0);
@@ -266,7 +266,7 @@ public static partial class SoTN_dra
         c.At = 2148139008u;
         c.At = (uint)(c.At + (uint)(c.V0));
         // lbu $s1, 19229($at)
-        c.S1 = (uint)(mem.ReadU8((c.At + 19229u)));
+        c.S1 = mem.ReadU8((c.At + 19229u));
         c.A1 = 4u;
         c.RA = 2148523420u;
         CheckEquipmentItemCount(c, m);
@@ -285,7 +285,7 @@ public static partial class SoTN_dra
         c.At = (uint)(c.At + (uint)(c.S0));
         // The counter byte at 31114 + S0 drops by one per call; the call that finds it already at
         // 0 fires.
-        c.V0 = (uint)(mem.ReadU8((c.At + 31114u)));
+        c.V0 = mem.ReadU8((c.At + 31114u));
         if (c.V0 != 0u) {
             c.V0 = (uint)((int)c.V0 - 1);
         } else {
@@ -880,7 +880,7 @@ public static partial class SoTN_dra
         c.At = 2148073472u;
         c.At = (uint)(c.At + (uint)(c.A0));
         // lbu $v0, 31076($at)
-        c.V0 = (uint)(mem.ReadU8((c.At + 31076u)));
+        c.V0 = mem.ReadU8((c.At + 31076u));
         // Bit value 2 of the byte decides: a stored 3 gives 1, and a stored 1 gives 0.
         c.V0 = (uint)(c.V0 & (uint)((uint)(2u)));
         c.V0 = (uint)((0u < c.V0) ? 1 : 0);

@@ -569,10 +569,10 @@ public static partial class SoTN_dra {
         c.V1 = c.V1 + 28652;
         c.S2 = c.V0 + c.V1;
         // The counter is re-read after the store, and the step advances only when it reaches zero.
-        c.V0 = (uint)mem.ReadU8(c.S2 + 19);
+        c.V0 = mem.ReadU8(c.S2 + 19);
         c.V0 = c.V0 - 1;
         mem.WriteU8(c.S2 + 19, unchecked((byte)c.V0));
-        c.V0 = (uint)mem.ReadU8(c.S2 + 19);
+        c.V0 = mem.ReadU8(c.S2 + 19);
         if (c.V0 != 0)
         {
             goto block_27;
@@ -594,7 +594,7 @@ public static partial class SoTN_dra {
         c.S2 = c.V0 + c.V1;
         // The grey value is byte +4 plus one, kept to 8 bits. At 96 the second entry's +50 is set
         // to 8. At 128 the countdown is reloaded with 128 for step 3 and the step advances.
-        c.V0 = (uint)mem.ReadU8(c.S2 + 4);
+        c.V0 = mem.ReadU8(c.S2 + 4);
         c.A0 = c.S2;
         c.V0 = c.V0 + 1;
         c.S0 = c.V0 & 255;
@@ -636,10 +636,10 @@ public static partial class SoTN_dra {
         c.V1 = 2148007936;
         c.V1 = c.V1 + 28652;
         c.S2 = c.V0 + c.V1;
-        c.V0 = (uint)mem.ReadU8(c.S2 + 19);
+        c.V0 = mem.ReadU8(c.S2 + 19);
         c.V0 = c.V0 - 1;
         mem.WriteU8(c.S2 + 19, unchecked((byte)c.V0));
-        c.V0 = (uint)mem.ReadU8(c.S2 + 19);
+        c.V0 = mem.ReadU8(c.S2 + 19);
         if (c.V0 != 0)
         {
             goto block_27;
@@ -661,7 +661,7 @@ public static partial class SoTN_dra {
         c.S2 = c.V0 + c.V1;
         // The grey value is byte +4 minus one, kept to 8 bits, so a stored 0 would wrap to 255. At
         // 64 the second entry's +50 becomes 8. At 0 the primitives are freed by the saved index.
-        c.V0 = (uint)mem.ReadU8(c.S2 + 4);
+        c.V0 = mem.ReadU8(c.S2 + 4);
         c.A0 = c.S2;
         c.V0 = c.V0 - 1;
         c.S0 = c.V0 & 255;

@@ -738,7 +738,7 @@ namespace Recompiled
       // addu $at, $at, $v0
       c.At = c.At + c.V0;
       // lhu $v0, 0x6308($at)
-      c.V0 = (uint)(psMem.ReadU16(c.At + 25352));
+      c.V0 = psMem.ReadU16(c.At + 25352);
       // addiu $a0, $v1, 0x60
       c.A0 = c.V1 + 96;
       // sh $v0, 0x68($v1)

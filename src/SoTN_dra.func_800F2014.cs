@@ -480,7 +480,7 @@ public static unsafe partial class SoTN_dra {
         c.A0 = 0x80070000u;
         c.A0 = mem.ReadU32(c.A0 + 12468u);
         c.V0 = 0x80040000u;
-        c.V0 = (uint)(mem.ReadU16(c.V0 - 14584u));
+        c.V0 = mem.ReadU16(c.V0 - 14584u);
         c.V0 = c.V0 & 32u;
         c.S0 = c.V1 + c.A0;
         bool proceed = c.V0 != 0u;
@@ -691,7 +691,7 @@ public static unsafe partial class SoTN_dra {
         c.V0 = c.V0 & 254u;
         mem.WriteU8(c.S0 + 7u, (byte)(c.V0 >> 0));
         c.V0 = 0x80040000u;
-        c.V0 = (uint)(mem.ReadU16(c.V0 - 15388u));
+        c.V0 = mem.ReadU16(c.V0 - 15388u);
         // The grey level is inset * 16, from 16 to 240, so brightness follows size.
         c.A1 = c.A1 << 4;
         mem.WriteU16(c.S0 + 14u, (ushort)(c.V0 >> 0));
@@ -740,7 +740,7 @@ public static unsafe partial class SoTN_dra {
             return;
         }
         c.V0 = 0x80040000u;
-        c.V0 = (uint)(mem.ReadU16(c.V0 - 14584u));
+        c.V0 = mem.ReadU16(c.V0 - 14584u);
         c.V0 = c.V0 & 96u;
         if (c.V0 != 0u) {
             c.V0 = 0u;

@@ -34,7 +34,7 @@ public static partial class SoTN_lib
             pm.WriteU32(c.SP + 36, c.S5);
             pm.WriteU32(c.SP + 28, c.S3);
             pm.WriteU32(c.SP + 16, c.S0);
-            c.A0 = (uint)pm.ReadU8(c.S1);
+            c.A0 = pm.ReadU8(c.S1);
             c.S1 += 1;
             c.S3 = (uint)(0);
             // For lowercase a–z, subtracting 32224 and keeping the low 16 bits gives a two-byte
@@ -76,7 +76,7 @@ public static partial class SoTN_lib
             // the low half.
             label_lab_8010616C:
             c.V0 = c.A0 << 8;
-            c.V1 = (uint)pm.ReadU8(c.S1);
+            c.V1 = pm.ReadU8(c.S1);
             c.A0 = c.V1 | c.V0;
             c.V1 = c.A0 & 65535;
             c.V0 = (uint)(33088);
@@ -130,7 +130,7 @@ public static partial class SoTN_lib
             c.A1 = c.T1;
             label_lab_80106210:
             Interrupts.Poll(c, m);
-            c.V0 = (uint)pm.ReadU8(c.A1);
+            c.V0 = pm.ReadU8(c.A1);
             if (c.V0 != 0)
             {
                 goto label_lab_80106248;
@@ -158,7 +158,7 @@ public static partial class SoTN_lib
             c.A1 = (uint)(0);
             label_lab_8010626C:
             Interrupts.Poll(c, m);
-            c.V0 = (uint)pm.ReadU8(c.A2 + 1);
+            c.V0 = pm.ReadU8(c.A2 + 1);
             c.A1 += 1;
             pm.WriteU8(c.A2, (byte)(c.V0));
             c.V0 = (uint)((int)(c.A1) < 5 ? 1 : 0);
@@ -194,7 +194,7 @@ public static partial class SoTN_lib
             label_lab_8010630C:
             Interrupts.Poll(c, m);
             c.V0 = c.T1 + c.V0;
-            c.V0 = (uint)pm.ReadU8(c.V0);
+            c.V0 = pm.ReadU8(c.V0);
             if (c.V0 != 0)
             {
                 goto label_lab_80106334;
@@ -237,7 +237,7 @@ public static partial class SoTN_lib
             label_lab_801063BC:
             Interrupts.Poll(c, m);
             c.V0 = c.T1 + c.V1;
-            c.V0 = (uint)pm.ReadU8(c.V0);
+            c.V0 = pm.ReadU8(c.V0);
             c.V0 = c.V0 & 240;
             if (c.V0 == 0)
             {
@@ -284,31 +284,31 @@ public static partial class SoTN_lib
             c.A1 = (uint)(0);
             label_lab_80106498:
             Interrupts.Poll(c, m);
-            c.V1 = (uint)pm.ReadU8(c.T1);
+            c.V1 = pm.ReadU8(c.T1);
             c.T1 += 1;
-            c.V0 = (uint)pm.ReadU16(c.S2);
+            c.V0 = pm.ReadU16(c.S2);
             c.T0 += 1;
             c.V0 = c.V0 + c.A1;
             c.A2 = c.S4 + c.V0;
             pm.WriteU8(c.A2, (byte)(c.V1));
             c.A2 = c.A2 + 1;
-            c.V0 = (uint)pm.ReadU8(c.T1);
+            c.V0 = pm.ReadU8(c.T1);
             c.T1 += 1;
             c.A1 = c.A1 + c.A3;
             pm.WriteU8(c.A2, (byte)(c.V0));
             c.A2 = c.A2 + 1;
-            c.V0 = (uint)pm.ReadU8(c.T1);
+            c.V0 = pm.ReadU8(c.T1);
             c.T1 += 1;
             pm.WriteU8(c.A2, (byte)(c.V0));
             c.A2 = c.A2 + 1;
-            c.V0 = (uint)pm.ReadU8(c.T1);
+            c.V0 = pm.ReadU8(c.T1);
             c.T1 += 1;
             pm.WriteU8(c.A2, (byte)(c.V0));
             c.A2 = c.A2 + 1;
-            c.V0 = (uint)pm.ReadU8(c.T1);
+            c.V0 = pm.ReadU8(c.T1);
             c.T1 += 1;
             pm.WriteU8(c.A2, (byte)(c.V0));
-            c.V0 = (uint)pm.ReadU8(c.T1);
+            c.V0 = pm.ReadU8(c.T1);
             pm.WriteU8(c.A2 + 1, (byte)(c.V0));
             c.V0 = (uint)((int)(c.T0) < 16 ? 1 : 0);
             if (c.V0 == 0)
@@ -321,7 +321,7 @@ public static partial class SoTN_lib
             c.T1 += 1;
             // V0 carries the advanced text pointer back to the caller.
             c.V0 = c.S1;
-            c.V1 = (uint)pm.ReadU16(c.S2);
+            c.V1 = pm.ReadU16(c.S2);
             // The cursor moves by the width plus S3 (2 for a wide space, otherwise 0). The 16-bit
             // store wraps past 65535.
             c.A0 = c.A0 + c.S3;

@@ -15,7 +15,7 @@ namespace Recompiled
             p.WriteU32(c.SP + 16, c.S0);
             c.S0 = c.A0;
             p.WriteU32(c.SP + 20, c.RA);
-            c.V0 = (uint)(p.ReadU16(c.S0 + 44));
+            c.V0 = p.ReadU16(c.S0 + 44);
             if (c.V0 == 0) {
                 c.A0 = ((uint)(0x8018) << 16);
                 c.A0 = c.A0 + 0x0818;
@@ -23,7 +23,7 @@ namespace Recompiled
                 InitializeEntity_lib(c, m);
                 c.V0 = 2;
                 p.WriteU16(c.S0 + 84, (ushort)(c.V0));
-                c.V0 = (uint)(p.ReadU16(c.S0 + 48));
+                c.V0 = p.ReadU16(c.S0 + 48);
                 c.V1 = 48;
                 p.WriteU16(c.S0 + 80, (ushort)(0));
                 p.WriteU16(c.S0 + 82, (ushort)(0));
@@ -40,7 +40,7 @@ namespace Recompiled
                     c.V0 = 0x10;
                     p.WriteU8(c.S0 + 24, (byte)(c.V0));
                 }
-                c.V0 = (uint)(p.ReadU16(c.S0 + 48));
+                c.V0 = p.ReadU16(c.S0 + 48);
                 // Bits 8..15, when nonzero, go to +36. Zero leaves +36 untouched.
                 c.V0 = c.V0 & 0xFF00;
                 if (c.V0 == 0) {
@@ -50,14 +50,14 @@ namespace Recompiled
                     c.V0 = c.V0 >> 8;
                     p.WriteU16(c.S0 + 36, (ushort)(c.V0));
                 }
-                c.V0 = (uint)(p.ReadU16(c.S0 + 48));
+                c.V0 = p.ReadU16(c.S0 + 48);
                 c.V0 = c.V0 & 0xF;
                 // Params are cut to the low nibble and written back because later frames index the
                 // table at +9884 with +48 unmasked. For params 0x0312 this gives +22 = 0x8195, +24
                 // = 0x10, +36 = 3 and +48 = 2, and +12 is read from 8 bytes into the table at
                 // 0x80180000 + 9712.
                 p.WriteU16(c.S0 + 48, (ushort)(c.V0));
-                c.V0 = (uint)(p.ReadU16(c.S0 + 48));
+                c.V0 = p.ReadU16(c.S0 + 48);
                 c.V0 = c.V0 << 2;
                 c.At = ((uint)(0x8018) << 16);
                 c.At = c.At + c.V0;
@@ -67,7 +67,7 @@ namespace Recompiled
             else {
                 c.V0 = p.ReadU32(c.S0 + 4);
                 c.A0 = p.ReadU32(c.S0 + 12);
-                c.V1 = (uint)(p.ReadU16(c.S0 + 48));
+                c.V1 = p.ReadU16(c.S0 + 48);
                 // Each frame adds +12 to the word at +4 before animating.
                 c.V0 = c.V0 + c.A0;
                 c.V1 = c.V1 << 2;
@@ -92,7 +92,7 @@ namespace Recompiled
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void BlinkItem_lib(CpuContext c, IMemory m) {
             var p = (PSMemory)m;
-            c.A2 = (uint)(p.ReadU16(c.A0 + 2));
+            c.A2 = p.ReadU16(c.A0 + 2);
             c.V1 = p.ReadU32(c.A0 + 100);
             c.A3 = c.A2 - 7;
             c.A2 = c.A2 + 7;
@@ -114,7 +114,7 @@ namespace Recompiled
             p.WriteU16(c.T0 + 8, (ushort)(c.A3));
             p.WriteU16(c.T0 + 44, (ushort)(c.A2));
             p.WriteU16(c.T0 + 20, (ushort)(c.A2));
-            c.V0 = (uint)(p.ReadU16(c.A0 + 6));
+            c.V0 = p.ReadU16(c.A0 + 6);
             c.A1 = c.A1 & 0x2;
             c.V1 = c.V0 - 7;
             c.V0 = c.V0 + 7;
@@ -154,8 +154,8 @@ namespace Recompiled
             p.WriteU32(c.SP + 76, c.S3);
             p.WriteU32(c.SP + 72, c.S2);
             p.WriteU32(c.SP + 68, c.S1);
-            c.V1 = (uint)(p.ReadU16(c.S0 + 48));
-            c.V0 = (uint)(p.ReadU16(c.S0 + 44));
+            c.V1 = p.ReadU16(c.S0 + 48);
+            c.V0 = p.ReadU16(c.S0 + 44);
             // Unsigned subtraction folds the range check into one compare. Steps 2, 3 and 4 give
             // 0..2 and pass, while steps 0 and 1 wrap to 0xFFFFFFFE or 0xFFFFFFFF and fail. In
             // that range a nonzero byte at +72 forces step 5 before the state switch, so step 5
@@ -167,7 +167,7 @@ namespace Recompiled
             }
             else {
                 c.S2 = c.V1 & 0x7FFF;
-                c.V0 = (uint)(p.ReadU8(c.S0 + 72));
+                c.V0 = p.ReadU8(c.S0 + 72);
                 if (c.V0 == 0) {
                     c.V0 = 5;
                 }
@@ -177,7 +177,7 @@ namespace Recompiled
                 }
             }
             bool skipBlink = false;
-            c.V1 = (uint)(p.ReadU16(c.S0 + 44));
+            c.V1 = p.ReadU16(c.S0 + 44);
             // The table at 0x801B0000 - 9652 holds one address per step 0..5. Steps 6 and up reach
             // only the blink tail.
             c.V0 = (uint)(c.V1 < 6 ? 1 : 0);
@@ -255,7 +255,7 @@ namespace Recompiled
                         // marks a free slot. S1 stops at that index, or at 32 when none is free.
                         c.V0 = (uint)((int)c.V0 >> 15);
                         c.V0 = c.V0 + c.S5;
-                        c.V0 = (uint)(p.ReadU16(c.V0));
+                        c.V0 = p.ReadU16(c.V0);
                         if (c.V0 == 0) {
                             c.V0 = c.S1 + 1;
                             break;
@@ -292,7 +292,7 @@ namespace Recompiled
                             c.V0 = 1;
                             c.At = ((uint)(0x8004) << 16);
                             c.At = c.At + c.A1;
-                            c.V1 = (uint)(p.ReadU8(c.At - 16484));
+                            c.V1 = p.ReadU8(c.At - 16484);
                             c.V0 = c.V0 << ((int)c.A0 & 31);
                             c.V1 = c.V1 | c.V0;
                             c.At = ((uint)(0x8004) << 16);
@@ -345,8 +345,8 @@ namespace Recompiled
                         c.V1 = p.ReadU32(c.V1 - 14284);
                         c.V0 = c.V0 << 5;
                         c.V0 = c.V0 + c.V1;
-                        c.A0 = (uint)(p.ReadU16(c.V0 + 24));
-                        c.A1 = (uint)(p.ReadU16(c.V0 + 26));
+                        c.A0 = p.ReadU16(c.V0 + 24);
+                        c.A1 = p.ReadU16(c.V0 + 26);
                     }
                     else {
                         p.WriteU16(c.S0 + 140, (ushort)(c.S1));
@@ -358,8 +358,8 @@ namespace Recompiled
                         c.V1 = p.ReadU32(c.V1 - 14288);
                         c.V0 = (uint)unchecked((int)c.V0 << 2);
                         c.V0 = c.V0 + c.V1;
-                        c.A0 = (uint)(p.ReadU16(c.V0 + 44));
-                        c.A1 = (uint)(p.ReadU16(c.V0 + 46));
+                        c.A0 = p.ReadU16(c.V0 + 44);
+                        c.A1 = p.ReadU16(c.V0 + 46);
                     }
                     c.V0 = ((uint)(0x8004) << 16);
                     c.V0 = p.ReadU32(c.V0 - 14292);
@@ -404,7 +404,7 @@ namespace Recompiled
                     p.WriteU8(c.A3 + 13, (byte)(c.A2));
                     p.WriteU16(c.A3 + 38, (ushort)(c.V1));
                     p.WriteU16(c.A3 + 50, (ushort)(c.V0));
-                    c.V0 = (uint)(p.ReadU16(c.S0 + 44));
+                    c.V0 = p.ReadU16(c.S0 + 44);
                     // The blink counter starts at 128.
                     p.WriteU16(c.S0 + 124, (ushort)(c.V1));
                     c.V0 = c.V0 + 1;
@@ -461,10 +461,10 @@ namespace Recompiled
                             c.V0 = 0xF0;
                             p.WriteU32(c.S0 + 8, (uint)(0));
                             p.WriteU32(c.S0 + 12, (uint)(0));
-                            c.A0 = (uint)(p.ReadU16(c.SP + 40));
-                            c.V1 = (uint)(p.ReadU16(c.S0 + 44));
+                            c.A0 = p.ReadU16(c.SP + 40);
+                            c.V1 = p.ReadU16(c.S0 + 44);
                             p.WriteU8(c.S0 + 128, (byte)(c.V0));
-                            c.V0 = (uint)(p.ReadU16(c.S0 + 6));
+                            c.V0 = p.ReadU16(c.S0 + 6);
                             c.V1 = c.V1 + 1;
                             c.V0 = c.V0 + c.A0;
                             p.WriteU16(c.S0 + 6, (ushort)(c.V0));
@@ -487,7 +487,7 @@ namespace Recompiled
                     c.A0 = 1;
                     c.RA = 0x801C71F0;
                     PrizeDropFall2_lib(c, m);
-                    c.V0 = (uint)(p.ReadU16(c.S0 + 48));
+                    c.V0 = p.ReadU16(c.S0 + 48);
                     c.V0 = c.V0 & 0x8000;
                     // With params bit 15 set, slot entry +140 is set to 0x10 and +128 is never
                     // counted down, so this step never ends.
@@ -503,7 +503,7 @@ namespace Recompiled
                     // Otherwise +128 counts down from the 240 set on landing. On the frame it
                     // reaches 0 it is reloaded with 80 and the step advances.
                     c.V1 = 0x10;
-                    c.V0 = (uint)(p.ReadU8(c.S0 + 128));
+                    c.V0 = p.ReadU8(c.S0 + 128);
                     c.V0 = c.V0 - 1;
                     p.WriteU8(c.S0 + 128, (byte)(c.V0));
                     c.V0 = c.V0 & 0xFF;
@@ -512,7 +512,7 @@ namespace Recompiled
                         break;
                     }
                     c.V1 = 0x50;
-                    c.V0 = (uint)(p.ReadU16(c.S0 + 44));
+                    c.V0 = p.ReadU16(c.S0 + 44);
                     p.WriteU8(c.S0 + 128, (byte)(c.V1));
                     c.V0 = c.V0 + 1;
                     p.WriteU16(c.S0 + 44, (ushort)(c.V0));
@@ -526,7 +526,7 @@ namespace Recompiled
                     // 255. From 80 the entity is destroyed on the 80th call. Bit 1 of A0 equals
                     // bit 1 of the new byte, so +50 of the primitive alternates between 2 and 8
                     // every two frames.
-                    c.V0 = (uint)(p.ReadU8(c.S0 + 128));
+                    c.V0 = p.ReadU8(c.S0 + 128);
                     c.A0 = c.V0 + 255;
                     c.V0 = c.A0;
                     p.WriteU8(c.S0 + 128, (byte)(c.V0));
@@ -625,16 +625,16 @@ namespace Recompiled
             // From step 2 up, +124 counts down to 0 and stays there, so the flashing ends 128
             // frames after spawn.
             if (!skipBlink) {
-                c.V0 = (uint)(p.ReadU16(c.S0 + 44));
+                c.V0 = p.ReadU16(c.S0 + 44);
                 c.V0 = (uint)(c.V0 < 2 ? 1 : 0);
                 if (c.V0 == 0) {
-                    c.V0 = (uint)(p.ReadU16(c.S0 + 124));
+                    c.V0 = p.ReadU16(c.S0 + 124);
                     if (c.V0 != 0) {
-                        c.V0 = (uint)(p.ReadU16(c.S0 + 124));
+                        c.V0 = p.ReadU16(c.S0 + 124);
                         c.V0 = c.V0 - 1;
                         p.WriteU16(c.S0 + 124, (ushort)(c.V0));
                     }
-                    c.A1 = (uint)(p.ReadU16(c.S0 + 124));
+                    c.A1 = p.ReadU16(c.S0 + 124);
                     c.A0 = c.S0;
                     c.RA = 0x801C73C4;
                     BlinkItem_lib(c, m);

@@ -20,7 +20,7 @@ namespace Recompiled
             c.S1 = c.A0;
             a.WriteU32(c.SP +  24u, c.RA);
             a.WriteU32(c.SP +  16u, c.S0);
-            c.V1 = (uint)a.ReadU16(c.S1 +  44u);
+            c.V1 = a.ReadU16(c.S1 +  44u);
             if (c.V1 == 0u) {
                 c.V0 = 1u;
             }

@@ -31,13 +31,13 @@ public static void _dws(CpuContext c, IMemory m) {
 	set_alarm(c, m);
 	// The rectangle is copied to SP+16..23 so the clamped width and height can be written back and
 	// sent as two packed words.
-	c.V0 = (uint)((ushort)mem.ReadU16(c.S0 + (uint)0));
+	c.V0 = mem.ReadU16(c.S0 + (uint)0);
 	mem.WriteU16(c.SP + (uint)16, (ushort)(c.V0));
-	c.V0 = (uint)((ushort)mem.ReadU16(c.S0 + (uint)2));
+	c.V0 = mem.ReadU16(c.S0 + (uint)2);
 	mem.WriteU16(c.SP + (uint)18, (ushort)(c.V0));
-	c.V1 = (uint)((ushort)mem.ReadU16(c.S0 + (uint)4));
+	c.V1 = mem.ReadU16(c.S0 + (uint)4);
 	mem.WriteU16(c.SP + (uint)20, (ushort)(c.V1));
-	c.V0 = (uint)((ushort)mem.ReadU16(c.S0 + (uint)6));
+	c.V0 = mem.ReadU16(c.S0 + (uint)6);
 	c.V1 = c.V1 << 16;
 	mem.WriteU16(c.SP + (uint)22, (ushort)(c.V0));
 	c.V0 = (uint)((int)c.V1 >> 16);
@@ -77,7 +77,7 @@ public static void _dws(CpuContext c, IMemory m) {
 			c.V0 = (uint)((int)c.A0 < 1024 ? 1 : 0);
 		}
 		if (c.V0 != 0u) {
-			c.A0 = (uint)(mem.ReadU16(c.SP + 22));
+			c.A0 = mem.ReadU16(c.SP + 22);
 			c.V0 = c.A0 << 16;
 		}
 		else {
@@ -341,14 +341,14 @@ public static void _drs(CpuContext c, IMemory m) {
 	mem.WriteU32(c.SP + 0x20U, c.S2);
 	c.RA = (uint)0x8001427c;
 	set_alarm(c, m);
-	c.V0 = (uint)((ushort)mem.ReadU16(c.S0 + (uint)0));
+	c.V0 = mem.ReadU16(c.S0 + (uint)0);
 	mem.WriteU16(c.SP + (uint)16, (ushort)(c.V0));
-	c.V0 = (uint)((ushort)mem.ReadU16(c.S0 + (uint)2));
+	c.V0 = mem.ReadU16(c.S0 + (uint)2);
 	mem.WriteU16(c.SP + (uint)18, (ushort)(c.V0));
-	c.V0 = (uint)((ushort)mem.ReadU16(c.S0 + (uint)4));
+	c.V0 = mem.ReadU16(c.S0 + (uint)4);
 	mem.WriteU16(c.SP + (uint)20, (ushort)(c.V0));
 	c.V0 = c.V0 << 16;
-	c.V1 = (uint)((ushort)mem.ReadU16(c.S0 + (uint)6));
+	c.V1 = mem.ReadU16(c.S0 + (uint)6);
 	c.V0 = (uint)((int)c.V0 >> 16);
 	mem.WriteU16(c.SP + (uint)22, (ushort)(c.V1));
 	if ((int)c.V0 < 0) {
@@ -381,7 +381,7 @@ public static void _drs(CpuContext c, IMemory m) {
 			c.V0 = (uint)((int)c.V1 < 1024 ? 1 : 0);
 		}
 		if (c.V0 != 0u) {
-			c.A0 = (uint)(mem.ReadU16(c.SP + 22));
+			c.A0 = mem.ReadU16(c.SP + 22);
 			c.V0 = c.A0 << 16;
 		}
 		else {

@@ -106,7 +106,7 @@ public static partial class SoTN_no0
             Interrupts.Poll(c, m);
             c.V1 = 0x801E0000u;
             c.V1 = mem.ReadU32(c.V1-0x1734u);
-            c.V0 = (ushort)mem.ReadU16(c.V1);
+            c.V0 = mem.ReadU16(c.V1);
             if (c.V0 == c.A1){
                 c.V0 = ((int)c.V0 < (int)c.A0) ? 1u : 0u;
             } else {
@@ -132,7 +132,7 @@ public static partial class SoTN_no0
             Interrupts.Poll(c, m);
             c.A1 = 0x801E0000u;
             c.A1 = mem.ReadU32(c.A1-0x1734u);
-            c.V1 = (ushort)mem.ReadU16(c.A1);
+            c.V1 = mem.ReadU16(c.A1);
             if (c.V1 == c.A3){
                 c.V0 = ((int)c.A0 < (int)c.V1) ? 1u : 0u;
             } else {
@@ -166,7 +166,7 @@ public static partial class SoTN_no0
         } else {
             mem.WriteU32(c.SP+0x14u, c.S1);
             c.A0 = 0x80090000u;
-            c.A0 = (ushort)mem.ReadU16(c.A0+0x7908u);
+            c.A0 = mem.ReadU16(c.A0+0x7908u);
             // The seek target is the edge minus the low halfword of the word at 0x80097908,
             // truncated to a signed 16-bit value.
             c.A0 = c.S0-c.A0;
@@ -185,7 +185,7 @@ public static partial class SoTN_no0
             Interrupts.Poll(c, m);
             c.A1 = 0x801E0000u;
             c.A1 = mem.ReadU32(c.A1-0x1734u);
-            c.V1 = (ushort)mem.ReadU16(c.A1);
+            c.V1 = mem.ReadU16(c.A1);
             c.V0 = 0xFFFFu;
             if (c.V1 == c.V0){
                 c.V0 = ((int)c.S0 < (int)c.V1) ? 1u : 0u;
@@ -197,7 +197,7 @@ public static partial class SoTN_no0
             if (c.V0 != 0){
                 break;
             }
-            c.V0 = (ushort)mem.ReadU16(c.A1+0x6u);
+            c.V0 = mem.ReadU16(c.A1+0x6u);
             c.V0 = c.V0 >> 8;
             // Byte +7 of the entry, minus 1, indexes a bitmap of removed objects at 0x80097428:
             // word (b−1)>>5, bit (b−1)&31. A byte of 0 wraps to 0xFF and skips the check. Example:
@@ -263,7 +263,7 @@ public static partial class SoTN_no0
         } else {
             c.V0 = c.S0 << 16;
             c.A0 = 0x80090000u;
-            c.A0 = (ushort)mem.ReadU16(c.A0+0x7908u);
+            c.A0 = mem.ReadU16(c.A0+0x7908u);
             c.A0 = c.S0-c.A0;
             c.A0 = c.A0 << 16;
             c.A0 = (uint)((int)c.A0 >> 16);
@@ -281,7 +281,7 @@ public static partial class SoTN_no0
             Interrupts.Poll(c, m);
             c.A1 = 0x801E0000u;
             c.A1 = mem.ReadU32(c.A1-0x1734u);
-            c.V1 = (ushort)mem.ReadU16(c.A1);
+            c.V1 = mem.ReadU16(c.A1);
             c.V0 = 0xFFFEu;
             if (c.V1 == c.V0){
                 c.V0 = ((int)c.V1 < (int)c.S0) ? 1u : 0u;
@@ -293,7 +293,7 @@ public static partial class SoTN_no0
             if (c.V0 != 0){
                 break;
             }
-            c.V0 = (ushort)mem.ReadU16(c.A1+0x6u);
+            c.V0 = mem.ReadU16(c.A1+0x6u);
             c.V0 = c.V0 >> 8;
             c.A0 = c.V0+0xFFu;
             c.V1 = c.A0 & 0xFFu;
@@ -339,7 +339,7 @@ public static partial class SoTN_no0
             Interrupts.Poll(c, m);
             c.V1 = 0x801E0000u;
             c.V1 = mem.ReadU32(c.V1-0x1730u);
-            c.V0 = (ushort)mem.ReadU16(c.V1+0x2u);
+            c.V0 = mem.ReadU16(c.V1+0x2u);
             if (c.V0 == c.A1){
                 c.V0 = ((int)c.V0 < (int)c.A0) ? 1u : 0u;
             } else {
@@ -365,7 +365,7 @@ public static partial class SoTN_no0
             Interrupts.Poll(c, m);
             c.A1 = 0x801E0000u;
             c.A1 = mem.ReadU32(c.A1-0x1730u);
-            c.V1 = (ushort)mem.ReadU16(c.A1+0x2u);
+            c.V1 = mem.ReadU16(c.A1+0x2u);
             if (c.V1 == c.A3){
                 c.V0 = ((int)c.A0 < (int)c.V1) ? 1u : 0u;
             } else {
@@ -394,7 +394,7 @@ public static partial class SoTN_no0
         } else {
             mem.WriteU32(c.SP+0x14u, c.S1);
             c.A0 = 0x80090000u;
-            c.A0 = (ushort)mem.ReadU16(c.A0+0x790Cu);
+            c.A0 = mem.ReadU16(c.A0+0x790Cu);
             c.A0 = c.S0-c.A0;
             c.A0 = c.A0 << 16;
             c.A0 = (uint)((int)c.A0 >> 16);
@@ -411,7 +411,7 @@ public static partial class SoTN_no0
             Interrupts.Poll(c, m);
             c.A1 = 0x801E0000u;
             c.A1 = mem.ReadU32(c.A1-0x1730u);
-            c.V1 = (ushort)mem.ReadU16(c.A1+0x2u);
+            c.V1 = mem.ReadU16(c.A1+0x2u);
             c.V0 = 0xFFFFu;
             if (c.V1 == c.V0){
                 c.V0 = ((int)c.S0 < (int)c.V1) ? 1u : 0u;
@@ -421,7 +421,7 @@ public static partial class SoTN_no0
             if (c.V0 != 0){
                 break;
             }
-            c.V0 = (ushort)mem.ReadU16(c.A1+0x6u);
+            c.V0 = mem.ReadU16(c.A1+0x6u);
             c.V0 = c.V0 >> 8;
             c.A0 = c.V0+0xFFu;
             c.V1 = c.A0 & 0xFFu;
@@ -478,7 +478,7 @@ public static partial class SoTN_no0
         } else {
             c.V0 = c.S0 << 16;
             c.A0 = 0x80090000u;
-            c.A0 = (ushort)mem.ReadU16(c.A0+0x790Cu);
+            c.A0 = mem.ReadU16(c.A0+0x790Cu);
             c.A0 = c.S0-c.A0;
             c.A0 = c.A0 << 16;
             c.A0 = (uint)((int)c.A0 >> 16);
@@ -496,7 +496,7 @@ public static partial class SoTN_no0
             Interrupts.Poll(c, m);
             c.A1 = 0x801E0000u;
             c.A1 = mem.ReadU32(c.A1-0x1730u);
-            c.V1 = (ushort)mem.ReadU16(c.A1+0x2u);
+            c.V1 = mem.ReadU16(c.A1+0x2u);
             c.V0 = 0xFFFEu;
             if (c.V1 == c.V0){
                 c.V0 = ((int)c.V1 < (int)c.S0) ? 1u : 0u;
@@ -506,7 +506,7 @@ public static partial class SoTN_no0
             if (c.V0 != 0){
                 break;
             }
-            c.V0 = (ushort)mem.ReadU16(c.A1+0x6u);
+            c.V0 = mem.ReadU16(c.A1+0x6u);
             c.V0 = c.V0 >> 8;
             c.A0 = c.V0+0xFFu;
             c.V1 = c.A0 & 0xFFu;
@@ -572,7 +572,7 @@ public static partial class SoTN_no0
         mem.WriteU32(c.At-0x1734u, c.A1);
         c.At = 0x801E0000u;
         mem.WriteU32(c.At-0x1730u, c.V0);
-        c.V1 = (ushort)mem.ReadU16(c.A1);
+        c.V1 = mem.ReadU16(c.A1);
         c.V0 = 0xFFFEu;
         // A horizontal list that opens with the 0xFFFE start marker is used as is. Any other first
         // halfword makes it a table of 6-byte records starting at +2. Each record holds a weight,
@@ -595,7 +595,7 @@ public static partial class SoTN_no0
                 c.V0 = c.V1+0x2u;
                 c.At = 0x801E0000u;
                 mem.WriteU32(c.At-0x1734u, c.V0);
-                c.V0 = (ushort)mem.ReadU16(c.V1);
+                c.V0 = mem.ReadU16(c.V1);
                 // Each weight is subtracted in turn, and the record that drives the 16-bit running
                 // value below zero is chosen. The loop ends only then. Example: a draw of 80 with
                 // weights 64 and 32 gives 16, then −16, so record 1 is picked.
@@ -611,8 +611,8 @@ public static partial class SoTN_no0
                 mem.WriteU32(c.At-0x1734u, c.V0);
                 c.A1 = c.A1+0x1u;
             }
-            c.V0 = (ushort)mem.ReadU16(c.V1+0x4u);
-            c.V1 = (ushort)mem.ReadU16(c.V1+0x2u);
+            c.V0 = mem.ReadU16(c.V1+0x4u);
+            c.V1 = mem.ReadU16(c.V1+0x2u);
             c.V0 = c.V0 << 16;
             c.V0 = c.V0+c.V1;
             c.At = 0x801E0000u;
@@ -626,10 +626,10 @@ public static partial class SoTN_no0
             c.V1 = mem.ReadU32(c.V1-0x1730u);
             c.V0 = c.V0+0x4u;
             c.V0 = c.V0+c.V1;
-            c.V1 = (ushort)mem.ReadU16(c.V0+0x2u);
+            c.V1 = mem.ReadU16(c.V0+0x2u);
             c.At = 0x801E0000u;
             mem.WriteU32(c.At-0x1730u, c.V0);
-            c.V0 = (ushort)mem.ReadU16(c.V0);
+            c.V0 = mem.ReadU16(c.V0);
             c.V1 = c.V1 << 16;
             c.V1 = c.V1+c.V0;
             c.At = 0x801E0000u;
@@ -637,7 +637,7 @@ public static partial class SoTN_no0
         }
         // The first horizontal window runs from the halfword at S1+0xA minus 0x40, clamped to 0
         // when negative as 16 bits, to that halfword plus 0x140. Example: 0x30 gives 0 to 0x170.
-        c.A0 = (ushort)mem.ReadU16(c.S1+0xAu);
+        c.A0 = mem.ReadU16(c.S1+0xAu);
         c.V0 = c.A0-0x40u;
         c.A1 = c.V0;
         c.V0 = c.V0 << 16;
@@ -662,7 +662,7 @@ public static partial class SoTN_no0
         c.A0 = (uint)((int)c.A0 >> 16);
         c.RA = 0x801C5D1Cu;
         CreateEntitiesToTheRight_no0(c, m);
-        c.A0 = (ushort)mem.ReadU16(c.S1+0xEu);
+        c.A0 = mem.ReadU16(c.S1+0xEu);
         c.A0 = c.A0+0x120u;
         c.A0 = c.A0 << 16;
         c.A0 = (uint)((int)c.A0 >> 16);
@@ -697,7 +697,7 @@ public static partial class SoTN_no0
         } else {
             mem.WriteU32(c.SP+0x14u, c.RA);
             c.A0 = 0x80070000u;
-            c.A0 = (ushort)mem.ReadU16(c.A0+0x308Eu);
+            c.A0 = mem.ReadU16(c.A0+0x308Eu);
             // Signed test: a positive word walks forward from the right edge, a negative one walks
             // backward from the left edge.
             if ((int)c.V0 > 0x0){
@@ -717,7 +717,7 @@ public static partial class SoTN_no0
         c.V0 = 0x80090000u;
         c.V0 = mem.ReadU32(c.V0+0x790Cu);
         if (c.V0 != 0){
-            c.A0 = (ushort)mem.ReadU16(c.S0+0xEu);
+            c.A0 = mem.ReadU16(c.S0+0xEu);
             if ((int)c.V0 > 0x0){
                 c.A0 = c.A0+0x120u;
                 c.A0 = c.A0 << 16;

@@ -33,7 +33,7 @@ public static partial class SoTN_no4
         ZalriVel.Runtime.Interrupts.Poll(c, m);
         // A zero halfword at +0x26 marks a free slot. The first one found is passed to
         // DestroyEntity_no4 and its address is returned in V0.
-        c.V0 = (uint)ps_m.ReadU16(c.S0 + 0x26);
+        c.V0 = ps_m.ReadU16(c.S0 + 0x26);
         if (c.V0 == 0)
         {
             c.A0 = c.S0;
@@ -165,10 +165,10 @@ public static partial class SoTN_no4
         PSMemory ps_m = (PSMemory)m;
         c.SP -= 0x18;
         ps_m.WriteU32(c.SP + 0x10, c.RA);
-        c.V0 = (uint)ps_m.ReadU16(c.A1 + 0x2);
-        c.A2 = (uint)ps_m.ReadU16(c.A0 + 0x2);
-        c.A1 = (uint)ps_m.ReadU16(c.A1 + 0x6);
-        c.V1 = (uint)ps_m.ReadU16(c.A0 + 0x6);
+        c.V0 = ps_m.ReadU16(c.A1 + 0x2);
+        c.A2 = ps_m.ReadU16(c.A0 + 0x2);
+        c.A1 = ps_m.ReadU16(c.A1 + 0x6);
+        c.V1 = ps_m.ReadU16(c.A0 + 0x6);
         // Both differences (second entity minus first, offsets 2 and 6) are truncated to signed 16
         // bits. This differs from GetAngleBetweenEntities, which subtracts already sign-extended
         // values.
@@ -194,8 +194,8 @@ public static partial class SoTN_no4
         c.V0 = ps_m.ReadU32(c.V0 - 0x3C48);
         c.SP -= 0x18;
         ps_m.WriteU32(c.SP + 0x10, c.RA);
-        c.V1 = (uint)ps_m.ReadU16(c.V0 + 0x2);
-        c.V0 = (uint)ps_m.ReadU16(c.V0 + 0x6);
+        c.V1 = ps_m.ReadU16(c.V0 + 0x2);
+        c.V0 = ps_m.ReadU16(c.V0 + 0x6);
         // The vector runs from the entity to the given point: point minus entity position.
         c.A0 -= c.V1;
         c.A1 -= c.V0;
@@ -370,8 +370,8 @@ public static partial class SoTN_no4
         c.V0 = ps_m.ReadU32(c.V0 - 0x3C48);
         c.SP -= 0x18;
         ps_m.WriteU32(c.SP + 0x10, c.RA);
-        c.V1 = (uint)ps_m.ReadU16(c.V0 + 0x2);
-        c.A2 = (uint)ps_m.ReadU16(c.V0 + 0x6);
+        c.V1 = ps_m.ReadU16(c.V0 + 0x2);
+        c.A2 = ps_m.ReadU16(c.V0 + 0x6);
         c.V0 = c.A0 - c.V1;
         c.A0 = c.A1 - c.A2;
         c.A0 = c.A0 << 16;
@@ -530,18 +530,18 @@ public static partial class SoTN_no4
         c.A1 = ps_m.ReadU32(c.A1 - 0x3C48);
         // The input is read as consecutive halfwords. The first three go to +0x54, +0x56 and
         // +0x5A, the fourth to +0x16, and the fifth is a record index.
-        c.V0 = (uint)ps_m.ReadU16(c.A0);
+        c.V0 = ps_m.ReadU16(c.A0);
         c.A0 += 0x2;
         ps_m.WriteU16(c.A1 + 0x54, (ushort)c.V0);
-        c.V0 = (uint)ps_m.ReadU16(c.A0 + 0x0);
+        c.V0 = ps_m.ReadU16(c.A0 + 0x0);
         c.A0 += 0x2;
         ps_m.WriteU16(c.A1 + 0x56, (ushort)c.V0);
-        c.V0 = (uint)ps_m.ReadU16(c.A0 + 0x0);
+        c.V0 = ps_m.ReadU16(c.A0 + 0x0);
         c.A0 += 0x2;
         ps_m.WriteU16(c.A1 + 0x5A, (ushort)c.V0);
-        c.V0 = (uint)ps_m.ReadU16(c.A0 + 0x0);
+        c.V0 = ps_m.ReadU16(c.A0 + 0x0);
         ps_m.WriteU16(c.A1 + 0x16, (ushort)c.V0);
-        c.V1 = (uint)ps_m.ReadU16(c.A0 + 0x2);
+        c.V1 = ps_m.ReadU16(c.A0 + 0x2);
         // The index is multiplied by 40: (i*4 + i) << 3. Index 3 gives 0x78 bytes into the table
         // whose pointer is read from 0x80040000 - 0x37F8.
         c.V0 = c.V1 << 2;
@@ -551,26 +551,26 @@ public static partial class SoTN_no4
         c.V1 = ps_m.ReadU32(c.V1 - 0x37F8);
         c.V0 = c.V0 << 3;
         c.V0 += c.V1;
-        c.V1 = (uint)ps_m.ReadU16(c.V0 + 0x4);
+        c.V1 = ps_m.ReadU16(c.V0 + 0x4);
         ps_m.WriteU16(c.A1 + 0x3E, (ushort)c.V1);
-        c.V1 = (uint)ps_m.ReadU16(c.V0 + 0x6);
+        c.V1 = ps_m.ReadU16(c.V0 + 0x6);
         ps_m.WriteU16(c.A1 + 0x40, (ushort)c.V1);
-        c.V1 = (uint)ps_m.ReadU16(c.V0 + 0x8);
+        c.V1 = ps_m.ReadU16(c.V0 + 0x8);
         ps_m.WriteU16(c.A1 + 0x42, (ushort)c.V1);
-        c.V1 = (uint)ps_m.ReadU16(c.V0 + 0xC);
+        c.V1 = ps_m.ReadU16(c.V0 + 0xC);
         ps_m.WriteU16(c.A1 + 0x3C, (ushort)c.V1);
-        c.V1 = (uint)ps_m.ReadU8(c.V0 + 0x22);
+        c.V1 = ps_m.ReadU8(c.V0 + 0x22);
         ps_m.WriteU8(c.A1 + 0x46, (byte)c.V1);
         c.A0 = 0x80070000;
         c.A0 = ps_m.ReadU32(c.A0 - 0x3C48);
-        c.V1 = (uint)ps_m.ReadU8(c.V0 + 0x23);
+        c.V1 = ps_m.ReadU8(c.V0 + 0x23);
         ps_m.WriteU8(c.A0 + 0x47, (byte)c.V1);
         c.A0 = 0x80070000;
         c.A0 = ps_m.ReadU32(c.A0 - 0x3C48);
         c.V0 = ps_m.ReadU32(c.V0 + 0x24);
         ps_m.WriteU32(c.A0 + 0x34, c.V0);
-        c.V0 = (uint)ps_m.ReadU16(c.A0 + 0x2C);
-        c.V1 = (uint)ps_m.ReadU16(c.A0 + 0x24);
+        c.V0 = ps_m.ReadU16(c.A0 + 0x2C);
+        c.V1 = ps_m.ReadU16(c.A0 + 0x24);
         ps_m.WriteU16(c.A0 + 0x10, (ushort)0);
         ps_m.WriteU16(c.A0 + 0x12, (ushort)0);
         ps_m.WriteU16(c.A0 + 0x2E, (ushort)0);
@@ -585,7 +585,7 @@ public static partial class SoTN_no4
 
         ps_m.WriteU16(c.A0 + 0x2C, (ushort)c.V0);
         c.V0 = 0x80090000;
-        c.V0 = (uint)ps_m.ReadU16(c.V0 + 0x7408);
+        c.V0 = ps_m.ReadU16(c.V0 + 0x7408);
         c.V0 -= 0xC;
         ps_m.WriteU16(c.A0 + 0x24, (ushort)c.V0);
     }
@@ -596,10 +596,10 @@ public static partial class SoTN_no4
     {
         PSMemory ps_m = (PSMemory)m;
         // This only moves step 0 to 1. It does nothing once the step is nonzero.
-        c.V0 = (uint)ps_m.ReadU16(c.A0 + 0x2C);
+        c.V0 = ps_m.ReadU16(c.A0 + 0x2C);
         if (c.V0 == 0)
         {
-            c.V0 = (uint)ps_m.ReadU16(c.A0 + 0x2C);
+            c.V0 = ps_m.ReadU16(c.A0 + 0x2C);
             c.V0 += 1;
             ps_m.WriteU16(c.A0 + 0x2C, (ushort)c.V0);
         }
@@ -628,8 +628,8 @@ public static partial class SoTN_no4
             c.S0 = c.A0;
             c.V0 = c.V0 << 16;
             c.V0 = (uint)((int)c.V0 >> 16);
-            c.S1 = (uint)ps_m.ReadU16(c.A1 + 0x2);
-            c.S3 = (uint)ps_m.ReadU16(c.A1 + 0x6);
+            c.S1 = ps_m.ReadU16(c.A1 + 0x2);
+            c.S3 = ps_m.ReadU16(c.A1 + 0x6);
             // A1 is read as a signed 16-bit pair count. A count of zero or less returns 0 with no
             // checks.
             if ((int)c.V0 <= 0)
@@ -647,13 +647,13 @@ public static partial class SoTN_no4
             // subtracts it, so the probe follows the way +0x8 points.
             if ((int)c.S4 < 0)
             {
-                c.V0 = (uint)ps_m.ReadU16(c.S0 + 0x0);
+                c.V0 = ps_m.ReadU16(c.S0 + 0x0);
                 c.S0 += 0x2;
                 c.V0 = c.S1 + c.V0;
             }
             else
             {
-                c.V0 = (uint)ps_m.ReadU16(c.S0 + 0x0);
+                c.V0 = ps_m.ReadU16(c.S0 + 0x0);
                 c.S0 += 0x2;
                 c.V0 = c.S1 - c.V0;
             }
@@ -667,7 +667,7 @@ public static partial class SoTN_no4
             // 0x80040000 - 0x3844.
             c.A2 = c.SP + 0x10;
             c.A3 = 0;
-            c.A1 = (uint)ps_m.ReadU16(c.S0 + 0x0);
+            c.A1 = ps_m.ReadU16(c.S0 + 0x0);
             c.V0 = 0x80040000;
             c.V0 = ps_m.ReadU32(c.V0 - 0x3844);
             c.A1 = c.S3 + c.A1;

@@ -26,7 +26,7 @@ public static partial class SoTN_no4
         p.WriteU32(c.SP + 24u, c.S0);
         // Step at +44: 0 initialises, 1 waits for the byte flag, 2 lowers the gate; any other
         // value returns without changes.
-        c.V1 = (ushort)p.ReadU16(c.S1 + 44u);
+        c.V1 = p.ReadU16(c.S1 + 44u);
         c.V0 = 1;
         if (c.V1 == c.V0)
         {
@@ -57,7 +57,7 @@ public static partial class SoTN_no4
         c.V0 = 4294934529u;
         p.WriteU16(c.S1 + 84u, (ushort)c.V0);
         c.V0 = 2147745792u;
-        c.V0 = (uint)p.ReadU8(c.V0 - 16722u);
+        c.V0 = p.ReadU8(c.V0 - 16722u);
         // If the flag is already set at init, the tiles are loaded and the controller is destroyed
         // at once, without writing +86.
         if (c.V0 == 0)
@@ -76,7 +76,7 @@ public static partial class SoTN_no4
         goto _label0003;
     _label0002:
         c.V0 = 2147745792u;
-        c.V0 = (uint)p.ReadU8(c.V0 - 16722u);
+        c.V0 = p.ReadU8(c.V0 - 16722u);
         if (c.V0 == 0)
         {
             c.A0 = c.S1;
@@ -91,13 +91,13 @@ public static partial class SoTN_no4
         ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, 2149378748u);
         c.RA = 2149351652u;
         LoadFerrymanGateTiles(c, m);
-        c.V0 = (uint)p.ReadU16(c.S1 + 44u);
+        c.V0 = p.ReadU16(c.S1 + 44u);
         p.WriteU16(c.S1 + 128u, (ushort)0);
         c.V0 = c.V0 + 1u;
         p.WriteU16(c.S1 + 44u, (ushort)c.V0);
         goto _label0003;
     _label0016:
-        c.V0 = (uint)p.ReadU16(c.S1 + 128u);
+        c.V0 = p.ReadU16(c.S1 + 128u);
         c.V1 = c.V0 + 1u;
         // The sound plays when the old counter's low four bits are zero. That is every 16th call,
         // starting on the first because step 1 zeroed it.
@@ -114,12 +114,12 @@ public static partial class SoTN_no4
             c.RA = 2149351704u;
             PlaySfxPositional_no4(c, m);
         }
-        c.V0 = (uint)p.ReadU16(c.S1 + 6u);
+        c.V0 = p.ReadU16(c.S1 + 6u);
         c.S2 = 2147942400u;
         c.S2 = c.S2 + 12434u;
         c.V0 = c.V0 - 1u;
         p.WriteU16(c.S1 + 6u, (ushort)c.V0);
-        c.V1 = (uint)p.ReadU16(c.S2);
+        c.V1 = p.ReadU16(c.S2);
         c.V0 = c.V0 + c.V1;
         c.S3 = c.V0;
         c.V0 = c.V0 << 16;
@@ -158,7 +158,7 @@ public static partial class SoTN_no4
                 c.A1 = c.S0;
                 c.RA = 2149351820u;
                 CreateEntityFromCurrentEntity_no4(c, m);
-                c.V1 = (uint)p.ReadU16(c.S2);
+                c.V1 = p.ReadU16(c.S2);
                 c.V0 = 176u;
                 c.V0 = c.V0 - c.V1;
                 p.WriteU16(c.S0 + 6u, (ushort)c.V0);
@@ -167,7 +167,7 @@ public static partial class SoTN_no4
                 p.WriteU16(c.S0 + 48u, (ushort)c.V0);
                 c.V0 = 23u;
                 p.WriteU16(c.S0 + 136u, (ushort)c.V0);
-                c.V0 = (uint)p.ReadU16(c.S0 + 2u);
+                c.V0 = p.ReadU16(c.S0 + 2u);
                 c.V1 = 155u;
                 p.WriteU16(c.S0 + 36u, (ushort)c.V1);
                 c.V0 = c.V0 - 16u;
@@ -177,7 +177,7 @@ public static partial class SoTN_no4
                 c.V0 = c.V0 + c.A0;
                 p.WriteU16(c.S0 + 2u, (ushort)c.V0);
             }
-            c.V0 = (ushort)p.ReadU16(c.S1 + 126u);
+            c.V0 = p.ReadU16(c.S1 + 126u);
             // +126 advances even when no free slot was returned, wrapping from 5 back to 0.
             c.V0 = c.V0 + 1u;
             p.WriteU16(c.S1 + 126u, (ushort)c.V0);

@@ -25,7 +25,7 @@ public static partial class SoTN_no4
         c.A3 = 0;
     _label0001:
         ZalriVel.Runtime.Interrupts.Poll(c, m);
-        c.A1 = (ushort)p.ReadU16(c.A2);
+        c.A1 = p.ReadU16(c.A2);
         c.A2 = c.A2 + 2u;
         c.V1 = c.T0 << 16;
         c.V0 = c.T0 + 1;
@@ -39,7 +39,7 @@ public static partial class SoTN_no4
         c.V0 = (uint)((int)c.V0 >> 15);
         c.V1 = c.V1 + c.A0;
         p.WriteU16(c.V1, (ushort)c.A1);
-        c.A0 = (uint)p.ReadU16(c.A2);
+        c.A0 = p.ReadU16(c.A2);
         c.V1 = p.ReadU32(c.T1);
         c.V0 = c.V0 + c.V1;
         p.WriteU16(c.V0, (ushort)c.A0);

@@ -23,14 +23,14 @@ public static partial class SoTN_rbo2
         c.S1 = c.A0;
         a.WriteU32(c.SP + 0x18, c.RA);
         a.WriteU32(c.SP + 0x10, c.S0);
-        c.V0 = (uint)(ushort)a.ReadU16(c.S1 + 0x2C);
+        c.V0 = a.ReadU16(c.S1 + 0x2C);
         if (c.V0 == 0)
         {
             c.A0 = 0x80180000;
             c.A0 += (uint)0x440;
             c.RA = 0x801A9ED4;
             RBO2_InitializeEntity(c, m);
-            c.V1 = (uint)(byte)a.ReadU8(c.S1 + 0x18);
+            c.V1 = a.ReadU8(c.S1 + 0x18);
             c.V0 = 2;
             a.WriteU16(c.S1 + 0x54, (ushort)c.V0);
             c.V0 = 0x81B6;
@@ -39,12 +39,12 @@ public static partial class SoTN_rbo2
             a.WriteU8(c.S1 + 0x6C, (byte)c.V0);
             c.V0 = 0xC0;
             a.WriteU16(c.S1 + 0x24, (ushort)c.V0);
-            c.V0 = (uint)(byte)a.ReadU8(c.S1 + 0x19);
+            c.V0 = a.ReadU8(c.S1 + 0x19);
             c.V1 |= 0x30;
             a.WriteU8(c.S1 + 0x18, (byte)c.V1);
             // Byte 0x84 chooses the heading change. A value of 1 may cut byte 0x85 and reverse the
             // heading, 2 turns the angle, and any other value changes neither.
-            c.V1 = (uint)(byte)a.ReadU8(c.S1 + 0x84);
+            c.V1 = a.ReadU8(c.S1 + 0x84);
             c.V0 |= 0xC;
             a.WriteU8(c.S1 + 0x19, (byte)c.V0);
             c.V0 = 1;
@@ -63,7 +63,7 @@ public static partial class SoTN_rbo2
                 c.A0 = 0x2AAA0000;
                 goto l_8056A794;
             }
-            c.V0 = (uint)(byte)a.ReadU8(c.S1 + 0x85);
+            c.V0 = a.ReadU8(c.S1 + 0x85);
             // A signed compare on a 0..255 byte acts as unsigned. Only values of 4 or more are cut
             // by 3, so the result stays at least 1.
             c.V0 = (uint)(((int)c.V0 < (int)4) ? 1 : 0);
@@ -73,8 +73,8 @@ public static partial class SoTN_rbo2
                 goto l_8056A794;
             }
             c.A0 = 0x2AAA0000;
-            c.V0 = (uint)(byte)a.ReadU8(c.S1 + 0x85);
-            c.V1 = (uint)(ushort)a.ReadU16(c.S1 + 0x80);
+            c.V0 = a.ReadU8(c.S1 + 0x85);
+            c.V1 = a.ReadU16(c.S1 + 0x80);
             // Adding 0xFD to a byte subtracts 3, so 7 becomes 4. 0x800 is half the 0x1000 range
             // the angle is masked to.
             c.V0 += (uint)0xFD;
@@ -83,17 +83,17 @@ public static partial class SoTN_rbo2
             a.WriteU16(c.S1 + 0x80, (ushort)c.V1);
             goto l_8056A794;
             l_8056A784:
-            c.V0 = (uint)(byte)a.ReadU8(c.S1 + 0x85);
+            c.V0 = a.ReadU8(c.S1 + 0x85);
             // The angle grows by byte 0x85 × 192: a byte of 2 adds 384. Any excess past 0xFFF is
             // dropped by the mask below.
             c.V1 = c.V0 << 1;
             c.V1 += c.V0;
-            c.V0 = (uint)(ushort)a.ReadU16(c.S1 + 0x80);
+            c.V0 = a.ReadU16(c.S1 + 0x80);
             c.V1 <<= 6;
             c.V0 += c.V1;
             a.WriteU16(c.S1 + 0x80, (ushort)c.V0);
             l_8056A794:
-            c.V0 = (uint)(byte)a.ReadU8(c.S1 + 0x85);
+            c.V0 = a.ReadU8(c.S1 + 0x85);
             // Every path into this tail has already loaded the upper half 0x2AAA, so A0 becomes
             // 0x2AAAAAAB here.
             c.A0 |= 0xAAAB;
@@ -105,7 +105,7 @@ public static partial class SoTN_rbo2
             c.V1 <<= 6;
             {long r = (long)(int)c.V1 * (long)(int)(c.A0);
             c.LO = (uint)r; c.HI = (uint)(r >> 32);}
-            c.V0 = (uint)(ushort)a.ReadU16(c.S1 + 0x80);
+            c.V0 = a.ReadU16(c.S1 + 0x80);
             // The angle is kept in 0..0xFFF and copied to 0x1E.
             c.V0 &= 0xFFF;
             a.WriteU16(c.S1 + 0x80, (ushort)c.V0);
@@ -136,7 +136,7 @@ public static partial class SoTN_rbo2
         }
         // Once halfword 0x50 is 13 or more (read unsigned), each call scales both velocities by
         // 3/4.
-        c.V0 = (uint)(ushort)a.ReadU16(c.S1 + 0x50);
+        c.V0 = a.ReadU16(c.S1 + 0x50);
         c.V0 = (uint)(((int)c.V0 < (int)13) ? 1 : 0);
         if (c.V0 == 0)
         {
@@ -383,60 +383,60 @@ public static partial class SoTN_rbo2
         c.V1 = (uint)(sbyte)a.ReadU8(c.T5 + 0x31);
         a.WriteU8(c.S6 + 0x10, (byte)c.V0);
         a.WriteU8(c.S6 + 0x11, (byte)c.V1);
-        c.V0 = (uint)(byte)a.ReadU8(c.S6);
-        c.V1 = (uint)(byte)a.ReadU8(c.S6 + 0x4);
-        c.A0 = (uint)(byte)a.ReadU8(c.S6 + 0x5);
+        c.V0 = a.ReadU8(c.S6);
+        c.V1 = a.ReadU8(c.S6 + 0x4);
+        c.A0 = a.ReadU8(c.S6 + 0x5);
         c.V0 += c.V1;
         c.V0 = c.V0 + 1;
-        c.V1 = (uint)(byte)a.ReadU8(c.S6 + 0x1);
+        c.V1 = a.ReadU8(c.S6 + 0x1);
         c.V0 = (uint)((int)c.V0 >> 1);
         a.WriteU8(c.S6 + 0x2, (byte)c.V0);
-        c.V0 = (uint)(byte)a.ReadU8(c.S6 + 0xC);
+        c.V0 = a.ReadU8(c.S6 + 0xC);
         c.V1 += c.A0;
         c.V1 = c.V1 + 1;
-        c.A0 = (uint)(byte)a.ReadU8(c.S6 + 0x10);
+        c.A0 = a.ReadU8(c.S6 + 0x10);
         c.V1 = (uint)((int)c.V1 >> 1);
         a.WriteU8(c.S6 + 0x3, (byte)c.V1);
         c.V0 += c.A0;
         c.V0 = c.V0 + 1;
         c.V0 = (uint)((int)c.V0 >> 1);
         a.WriteU8(c.S6 + 0xE, (byte)c.V0);
-        c.V0 = (uint)(byte)a.ReadU8(c.S6 + 0xD);
-        c.V1 = (uint)(byte)a.ReadU8(c.S6 + 0x11);
-        c.A0 = (uint)(byte)a.ReadU8(c.S6 + 0xC);
+        c.V0 = a.ReadU8(c.S6 + 0xD);
+        c.V1 = a.ReadU8(c.S6 + 0x11);
+        c.A0 = a.ReadU8(c.S6 + 0xC);
         c.V0 += c.V1;
         c.V0 = c.V0 + 1;
-        c.V1 = (uint)(byte)a.ReadU8(c.S6);
+        c.V1 = a.ReadU8(c.S6);
         c.V0 = (uint)((int)c.V0 >> 1);
         a.WriteU8(c.S6 + 0xF, (byte)c.V0);
-        c.V0 = (uint)(byte)a.ReadU8(c.S6 + 0x1);
+        c.V0 = a.ReadU8(c.S6 + 0x1);
         c.V1 += c.A0;
         c.V1 = c.V1 + 1;
-        c.A0 = (uint)(byte)a.ReadU8(c.S6 + 0xD);
+        c.A0 = a.ReadU8(c.S6 + 0xD);
         c.V1 = (uint)((int)c.V1 >> 1);
         a.WriteU8(c.S6 + 0x6, (byte)c.V1);
-        c.V1 = (uint)(byte)a.ReadU8(c.S6 + 0x4);
+        c.V1 = a.ReadU8(c.S6 + 0x4);
         c.V0 += c.A0;
         c.V0 = c.V0 + 1;
-        c.A0 = (uint)(byte)a.ReadU8(c.S6 + 0x10);
+        c.A0 = a.ReadU8(c.S6 + 0x10);
         c.V0 = (uint)((int)c.V0 >> 1);
         a.WriteU8(c.S6 + 0x7, (byte)c.V0);
-        c.V0 = (uint)(byte)a.ReadU8(c.S6 + 0x5);
+        c.V0 = a.ReadU8(c.S6 + 0x5);
         c.V1 += c.A0;
         c.V1 = c.V1 + 1;
-        c.A0 = (uint)(byte)a.ReadU8(c.S6 + 0x11);
+        c.A0 = a.ReadU8(c.S6 + 0x11);
         c.V1 = (uint)((int)c.V1 >> 1);
         a.WriteU8(c.S6 + 0xA, (byte)c.V1);
-        c.V1 = (uint)(byte)a.ReadU8(c.S6 + 0x6);
+        c.V1 = a.ReadU8(c.S6 + 0x6);
         c.V0 += c.A0;
         c.V0 = c.V0 + 1;
-        c.A0 = (uint)(byte)a.ReadU8(c.S6 + 0xA);
+        c.A0 = a.ReadU8(c.S6 + 0xA);
         c.V0 = (uint)((int)c.V0 >> 1);
         a.WriteU8(c.S6 + 0xB, (byte)c.V0);
-        c.V0 = (uint)(byte)a.ReadU8(c.S6 + 0x7);
+        c.V0 = a.ReadU8(c.S6 + 0x7);
         c.V1 += c.A0;
         c.V1 = c.V1 + 1;
-        c.A0 = (uint)(byte)a.ReadU8(c.S6 + 0xB);
+        c.A0 = a.ReadU8(c.S6 + 0xB);
         c.V1 = (uint)((int)c.V1 >> 1);
         a.WriteU8(c.S6 + 0x8, (byte)c.V1);
         c.V0 += c.A0;

@@ -113,7 +113,7 @@ namespace Recompiled
         public static void PreventEntityFromRespawning_rbo3(CpuContext c, IMemory m)
         {
             var mem = (PSMemory)m;
-            c.A0 = (uint)(mem.ReadU16((uint)((c.A0 + 50))));
+            c.A0 = mem.ReadU16((uint)((c.A0 + 50)));
             if (c.A0 == 0)
             {
                 c.A0 = (uint)((c.A0 - 1));
@@ -147,7 +147,7 @@ namespace Recompiled
         {
             var mem = (PSMemory)m;
             c.A3 = 0;
-            c.V0 = (uint)(mem.ReadU16((uint)((c.A1 + 80))));
+            c.V0 = mem.ReadU16((uint)((c.A1 + 80)));
             c.V1 = (uint)((Int16)(mem.ReadU16((uint)((c.A1 + 82)))));
             c.V0 = (uint)((c.V0 << 1));
             c.V0 = (uint)((c.V0 & 65535));
@@ -160,7 +160,7 @@ namespace Recompiled
             else
             {
                 c.A2 = (uint)((c.A0 + c.V0));
-                c.V1 = (uint)(mem.ReadU8((uint)((c.A2 + 0))));
+                c.V1 = mem.ReadU8((uint)((c.A2 + 0)));
                 // A restart reloads entry 0, sets the index to 1 and returns without decrementing.
                 // So after a restart, entry 0 with duration 3 is shown for 4 calls instead of 3.
                 if (c.V1 == 0)
@@ -169,11 +169,11 @@ namespace Recompiled
                     c.A2 = c.A0;
                     mem.WriteU16((uint)((c.A1 + 80)), (UInt16)((0)));
                     mem.WriteU16((uint)((c.A1 + 82)), (UInt16)((0)));
-                    c.V1 = (uint)(mem.ReadU8((uint)((c.A2 + 0))));
+                    c.V1 = mem.ReadU8((uint)((c.A2 + 0)));
                     c.V0 = 0;
                     mem.WriteU16((uint)((c.A1 + 82)), (UInt16)((c.V1)));
-                    c.V1 = (uint)(mem.ReadU16((uint)((c.A1 + 80))));
-                    c.A0 = (uint)(mem.ReadU8((uint)((c.A2 + 1))));
+                    c.V1 = mem.ReadU16((uint)((c.A1 + 80)));
+                    c.A0 = mem.ReadU8((uint)((c.A2 + 1)));
                     c.V1 = (uint)((c.V1 + 1));
                     mem.WriteU16((uint)((c.A1 + 80)), (UInt16)((c.V1)));
                     mem.WriteU16((uint)((c.A1 + 86)), (UInt16)((c.A0)));
@@ -191,23 +191,23 @@ namespace Recompiled
                 // Starting an entry falls through to the countdown, so duration 3 is shown for 3
                 // calls. It becomes 2 here, then 1 and 0 on the next two calls.
                 c.A3 = 128;
-                c.V0 = (uint)(mem.ReadU8((uint)((c.A2 + 0))));
+                c.V0 = mem.ReadU8((uint)((c.A2 + 0)));
                 c.A2 = (uint)((c.A2 + 1));
                 mem.WriteU16((uint)((c.A1 + 82)), (UInt16)((c.V0)));
-                c.V1 = (uint)(mem.ReadU8((uint)((c.A2 + 0))));
-                c.V0 = (uint)(mem.ReadU16((uint)((c.A1 + 80))));
+                c.V1 = mem.ReadU8((uint)((c.A2 + 0)));
+                c.V0 = mem.ReadU16((uint)((c.A1 + 80)));
                 c.A2 = (uint)((c.A2 + 1));
                 c.V0 = (uint)((c.V0 + 1));
                 mem.WriteU16((uint)((c.A1 + 80)), (UInt16)((c.V0)));
                 mem.WriteU16((uint)((c.A1 + 86)), (UInt16)((c.V1)));
             }
-            c.V1 = (uint)(mem.ReadU16((uint)((c.A1 + 82))));
+            c.V1 = mem.ReadU16((uint)((c.A1 + 82)));
             c.V0 = (uint)((c.A3 | 1));
             c.V1 = (uint)((c.V1 - 1));
             mem.WriteU16((uint)((c.A1 + 82)), (UInt16)((c.V1)));
             // In both paths A2 - 1 is the frame byte of the entry in use, because the index
             // already points past it.
-            c.V1 = (uint)(mem.ReadU8((uint)((c.A2 - 1))));
+            c.V1 = mem.ReadU8((uint)((c.A2 - 1)));
             c.V0 = (uint)((c.V0 & 255));
             mem.WriteU16((uint)((c.A1 + 86)), (UInt16)((c.V1)));
         }
@@ -226,7 +226,7 @@ namespace Recompiled
             mem.WriteU32((uint)((c.SP + 28)), c.RA);
             mem.WriteU32((uint)((c.SP + 24)), c.S2);
             mem.WriteU32((uint)((c.SP + 20)), c.S1);
-            c.V0 = (uint)(mem.ReadU16((uint)((c.S0 + 80))));
+            c.V0 = mem.ReadU16((uint)((c.S0 + 80)));
             c.A1 = 0;
             c.V0 = (uint)((c.V0 << 1));
             c.V0 = (uint)((c.V0 & 65535));
@@ -241,7 +241,7 @@ namespace Recompiled
             else
             {
                 c.S2 = c.A2;
-                c.V1 = (uint)(mem.ReadU8((uint)((c.S1 + 0))));
+                c.V1 = mem.ReadU8((uint)((c.S1 + 0)));
                 if (c.V1 == 0)
                 {
                     c.V0 = 255;
@@ -261,13 +261,13 @@ namespace Recompiled
                     c.V0 = c.LO;
                     c.V0 = (uint)(((Int32)c.V0) >> 8);
                     mem.WriteU8((uint)((c.S0 + 187)), (Byte)((c.V0)));
-                    c.V1 = (uint)(mem.ReadU8((uint)((c.S1 + 0))));
-                    c.A0 = (uint)(mem.ReadU8((uint)((c.S0 + 187))));
+                    c.V1 = mem.ReadU8((uint)((c.S1 + 0)));
+                    c.A0 = mem.ReadU8((uint)((c.S0 + 187)));
                     c.V0 = 0;
                     c.V1 = (uint)((c.V1 + c.A0));
                     mem.WriteU16((uint)((c.S0 + 82)), (UInt16)((c.V1)));
-                    c.V1 = (uint)(mem.ReadU16((uint)((c.S0 + 80))));
-                    c.A0 = (uint)(mem.ReadU8((uint)((c.S1 + 1))));
+                    c.V1 = mem.ReadU16((uint)((c.S0 + 80)));
+                    c.A0 = mem.ReadU8((uint)((c.S1 + 1)));
                     c.V1 = (uint)((c.V1 + 1));
                     mem.WriteU16((uint)((c.S0 + 80)), (UInt16)((c.V1)));
                     mem.WriteU16((uint)((c.S0 + 86)), (UInt16)((c.A0)));
@@ -281,13 +281,13 @@ namespace Recompiled
                         c.A1 = 128;
                         // New entries reuse the extra stored at the last restart. A fresh value is
                         // drawn only on restart.
-                        c.V0 = (uint)(mem.ReadU8((uint)((c.S1 + 0))));
+                        c.V0 = mem.ReadU8((uint)((c.S1 + 0)));
                         c.S1 = (uint)((c.S1 + 1));
-                        c.V1 = (uint)(mem.ReadU8((uint)((c.S0 + 187))));
+                        c.V1 = mem.ReadU8((uint)((c.S0 + 187)));
                         c.V0 = (uint)((c.V0 + c.V1));
                         mem.WriteU16((uint)((c.S0 + 82)), (UInt16)((c.V0)));
-                        c.V1 = (uint)(mem.ReadU8((uint)((c.S1 + 0))));
-                        c.V0 = (uint)(mem.ReadU16((uint)((c.S0 + 80))));
+                        c.V1 = mem.ReadU8((uint)((c.S1 + 0)));
+                        c.V0 = mem.ReadU16((uint)((c.S0 + 80)));
                         c.S1 = (uint)((c.S1 + 1));
                         c.V0 = (uint)((c.V0 + 1));
                         mem.WriteU16((uint)((c.S0 + 80)), (UInt16)((c.V0)));
@@ -304,11 +304,11 @@ namespace Recompiled
             }
             if (countDown)
             {
-                c.V1 = (uint)(mem.ReadU16((uint)((c.S0 + 82))));
+                c.V1 = mem.ReadU16((uint)((c.S0 + 82)));
                 c.V0 = (uint)((c.A1 | 1));
                 c.V1 = (uint)((c.V1 - 1));
                 mem.WriteU16((uint)((c.S0 + 82)), (UInt16)((c.V1)));
-                c.V1 = (uint)(mem.ReadU8((uint)((c.S1 - 1))));
+                c.V1 = mem.ReadU8((uint)((c.S1 - 1)));
                 c.V0 = (uint)((c.V0 & 255));
                 mem.WriteU16((uint)((c.S0 + 86)), (UInt16)((c.V1)));
             }
@@ -330,9 +330,9 @@ namespace Recompiled
             var mem = (PSMemory)m;
             c.V0 = 2147942400;
             c.V0 = mem.ReadU32((uint)((c.V0 - 15432)));
-            c.V1 = (uint)(mem.ReadU16((uint)((c.V0 + 2))));
+            c.V1 = mem.ReadU16((uint)((c.V0 + 2)));
             c.V0 = 2147942400;
-            c.V0 = (uint)(mem.ReadU16((uint)((c.V0 + 13274))));
+            c.V0 = mem.ReadU16((uint)((c.V0 + 13274)));
             // The difference is taken modulo 65536 and bit 15 gives its sign, so 10 - 300 = -290
             // returns 290.
             c.V1 = (uint)((c.V1 - c.V0));
@@ -482,19 +482,19 @@ namespace Recompiled
                 // The mask 0xEFFFFFFF clears bit 0x10000000 of +52 on every kind of stop.
                 c.S6 = 4026466304;
                 c.S6 = (uint)((c.S6 | 65535));
-                c.S4 = (uint)(mem.ReadU16((uint)((c.A1 + 2))));
-                c.S5 = (uint)(mem.ReadU16((uint)((c.A1 + 6))));
+                c.S4 = mem.ReadU16((uint)((c.A1 + 2)));
+                c.S5 = mem.ReadU16((uint)((c.A1 + 6)));
                 do
                 {
                     Interrupts.Poll(c, m);
-                    c.V1 = (uint)(mem.ReadU16((uint)((c.S2 + 0))));
+                    c.V1 = mem.ReadU16((uint)((c.S2 + 0)));
                     c.S2 = (uint)((c.S2 + 2));
                     // The routine called through the slot fills a result block at SP+16. Its first
                     // word holds the flags tested below, and the halfword at SP+40 (block offset
                     // 24) holds the vertical correction.
                     c.A2 = (uint)((c.SP + 16));
                     c.A3 = 0;
-                    c.V0 = (uint)(mem.ReadU16((uint)((c.S2 + 0))));
+                    c.V0 = mem.ReadU16((uint)((c.S2 + 0)));
                     // Offsets accumulate, so each (dx, dy) pair is relative to the previous probe
                     // point, not to the record. A record at (100, 50) with pairs (0, 16) then (4,
                     // 0) probes (100, 66) and then (104, 66).
@@ -569,8 +569,8 @@ namespace Recompiled
                                     // The correction is read from the first query's block at
                                     // SP+40, not the second. The new +6 value is old + 4 +
                                     // correction, and both velocities are zeroed.
-                                    c.A2 = (uint)(mem.ReadU16((uint)((c.SP + 40))));
-                                    c.A0 = (uint)(mem.ReadU16((uint)((c.A1 + 6))));
+                                    c.A2 = mem.ReadU16((uint)((c.SP + 40)));
+                                    c.A0 = mem.ReadU16((uint)((c.A1 + 6)));
                                     c.V1 = mem.ReadU32((uint)((c.A1 + 52)));
                                     c.V0 = 1;
                                     mem.WriteU32((uint)((c.A1 + 8)), 0);
@@ -633,8 +633,8 @@ namespace Recompiled
                                         c.V0 = (uint)((c.S3 + 1));
                                         c.A1 = 2147942400;
                                         c.A1 = mem.ReadU32((uint)((c.A1 - 15432)));
-                                        c.A2 = (uint)(mem.ReadU16((uint)((c.SP + 40))));
-                                        c.V1 = (uint)(mem.ReadU16((uint)((c.A1 + 6))));
+                                        c.A2 = mem.ReadU16((uint)((c.SP + 40)));
+                                        c.V1 = mem.ReadU16((uint)((c.A1 + 6)));
                                         c.A0 = mem.ReadU32((uint)((c.A1 + 52)));
                                         c.V0 = 1;
                                         mem.WriteU32((uint)((c.A1 + 8)), 0);
@@ -715,19 +715,19 @@ namespace Recompiled
             mem.WriteU32((uint)((c.SP + 60)), c.S1);
             c.V0 = mem.ReadU32((uint)((c.V1 + 0)));
             c.A0 = mem.ReadU32((uint)((c.V1 + 8)));
-            c.T0 = (uint)(mem.ReadU16((uint)((c.V1 + 6))));
+            c.T0 = mem.ReadU16((uint)((c.V1 + 6)));
             c.V0 = (uint)((c.V0 + c.A0));
             // The +3 is written back before the query, so it stays applied even when no floor is
             // found.
             c.T0 = (uint)((c.T0 + 3));
             mem.WriteU32((uint)((c.V1 + 0)), c.V0);
             mem.WriteU16((uint)((c.V1 + 6)), (UInt16)((c.T0)));
-            c.V1 = (uint)(mem.ReadU16((uint)((c.V1 + 2))));
-            c.V0 = (uint)(mem.ReadU16((uint)((c.S0 + 0))));
+            c.V1 = mem.ReadU16((uint)((c.V1 + 2)));
+            c.V0 = mem.ReadU16((uint)((c.S0 + 0)));
             c.S0 = (uint)((c.S0 + 2));
             c.S1 = (uint)((c.V1 + c.V0));
             c.A0 = (uint)((c.S1 << 16));
-            c.V0 = (uint)(mem.ReadU16((uint)((c.S0 + 0))));
+            c.V0 = mem.ReadU16((uint)((c.S0 + 0)));
             c.A0 = (uint)(((Int32)c.A0) >> 16);
             c.T0 = (uint)((c.T0 + c.V0));
             c.A1 = (uint)((c.T0 << 16));
@@ -744,8 +744,8 @@ namespace Recompiled
                 c.S0 = (uint)((c.S0 + 2));
                 c.V0 = 2147942400;
                 c.V0 = mem.ReadU32((uint)((c.V0 - 15432)));
-                c.A0 = (uint)(mem.ReadU16((uint)((c.SP + 40))));
-                c.V1 = (uint)(mem.ReadU16((uint)((c.V0 + 6))));
+                c.A0 = mem.ReadU16((uint)((c.SP + 40)));
+                c.V1 = mem.ReadU16((uint)((c.V0 + 6)));
                 c.A1 = mem.ReadU32((uint)((c.V0 + 8)));
                 c.V1 = (uint)((c.V1 + c.A0));
                 if (c.A1 == 0)
@@ -761,13 +761,13 @@ namespace Recompiled
                     // toward.
                     if ((Int32)(c.A1) < 0)
                     {
-                        c.V0 = (uint)(mem.ReadU16((uint)((c.S0 + 0))));
+                        c.V0 = mem.ReadU16((uint)((c.S0 + 0)));
                         c.S0 = (uint)((c.S0 + 2));
                         c.V0 = (uint)((c.S1 - c.V0));
                     }
                     else
                     {
-                        c.V0 = (uint)(mem.ReadU16((uint)((c.S0 + 0))));
+                        c.V0 = mem.ReadU16((uint)((c.S0 + 0)));
                         c.S0 = (uint)((c.S0 + 2));
                         c.V0 = (uint)((c.V0 + c.S1));
                     }
@@ -775,7 +775,7 @@ namespace Recompiled
                     c.S1 = (uint)(((Int32)c.V0) >> 16);
                     c.A0 = c.S1;
                     c.A2 = (uint)((c.SP + 16));
-                    c.V0 = (uint)(mem.ReadU16((uint)((c.S0 + 0))));
+                    c.V0 = mem.ReadU16((uint)((c.S0 + 0)));
                     c.A3 = 0;
                     // Wall probe y starts from the value before the floor correction, plus the
                     // fourth offset. The first probe is at that minus 7 and the follow-up at that

@@ -35,18 +35,18 @@ namespace Recompiled
                     // Each prim's 0x2B byte decides its own bit 0x8, and the opposite value is
                     // passed to the next prim. After the first flag is flipped, the flags
                     // therefore alternate along the chain.
-                    c.V0 = (uint)a.ReadU8(0x2Bu + c.A0);
+                    c.V0 = a.ReadU8(0x2Bu + c.A0);
                     if (c.V0 == 0u)
                     {
                         c.A2 = 0x0;
-                        c.V0 = (uint)a.ReadU16(0x32u + c.A0);
+                        c.V0 = a.ReadU16(0x32u + c.A0);
                         c.A2 = 0x1;
                         c.V0 = c.V0 | 0x8u;
                     }
                     else
                     {
                         c.A2 = 0x0;
-                        c.V0 = (uint)a.ReadU16(0x32u + c.A0);
+                        c.V0 = a.ReadU16(0x32u + c.A0);
                         c.V0 = c.V0 & 0xFFF7u;
                     }
                     a.WriteU16(0x32u + c.A0, (ushort)c.V0);
@@ -188,7 +188,7 @@ namespace Recompiled
                 do
                 {
                     ZalriVel.Runtime.Interrupts.Poll(c, m);
-                    c.V0 = (uint)(a.ReadU8(0x0u + c.V1));
+                    c.V0 = a.ReadU8(0x0u + c.V1);
                     c.V0 = c.V0 - c.A1;
                     // The test is >= 0, so a byte equal to the step still counts as progress while
                     // it drops to zero. The result is 0 only once all twelve bytes were already

@@ -21,7 +21,7 @@ namespace Recompiled
             d.WriteU32(c.SP + 84u, c.S5);
             // The fifth argument is read from the caller's outgoing-argument area just above this
             // 96-byte frame. It is the first index written in the CLUT-id table.
-            c.S5 = (d.ReadU16(c.SP + 112u));
+            c.S5 = d.ReadU16(c.SP + 112u);
             d.WriteU32(c.SP + 72u, c.S2);
             c.S2 = c.A0;
             d.WriteU32(c.SP + 64u, c.S0);
@@ -31,7 +31,7 @@ namespace Recompiled
             d.WriteU32(c.SP + 80u, c.S4);
             d.WriteU32(c.SP + 76u, c.S3);
             d.WriteU32(c.SP + 68u, c.S1);
-            c.V1 = (d.ReadU16(c.S2));
+            c.V1 = d.ReadU16(c.S2);
             c.V0 = 16u;
             // The upload rect is 16 halfwords wide and 1 row high, which is one CLUT. Its x comes
             // from A0[0], and its y is set on each step.
@@ -105,27 +105,27 @@ namespace Recompiled
                     while (true)
                     {
                         Interrupts.Poll(c, m);
-                        c.A1 = (d.ReadU16(c.T2));
+                        c.A1 = d.ReadU16(c.T2);
                         // Each 5-bit channel (bits 0-4, 5-9, 10-14) blends as (a*(4096-t) + b*t)
                         // >> 12. For a=31, b=0 and t=2048 this gives 15.
                         c.V0 = c.A1 & 31u;
                         ulong t81 = ((ulong)(int)c.V0 * (ulong)(int)c.T6);
                         c.LO = (uint)(t81);
                         c.HI = (uint)((t81) >> 32);
-                        c.T0 = (d.ReadU16(c.T3));
+                        c.T0 = d.ReadU16(c.T3);
                         c.A3 = c.LO;
                         c.V0 = c.T0 & 31u;
                         ulong t82 = ((ulong)(int)c.V0 * (ulong)(int)c.T5);
                         c.LO = (uint)(t82);
                         c.HI = (uint)((t82) >> 32);
-                        c.A0 = (d.ReadU16(c.T2));
+                        c.A0 = d.ReadU16(c.T2);
                         c.T1 = c.LO;
                         c.V0 = c.A0 >> 5;
                         c.V0 = c.V0 & 31u;
                         ulong t83 = ((ulong)(int)c.V0 * (ulong)(int)c.T6);
                         c.LO = (uint)(t83);
                         c.HI = (uint)((t83) >> 32);
-                        c.V1 = (d.ReadU16(c.T3));
+                        c.V1 = d.ReadU16(c.T3);
                         c.A2 = c.LO;
                         c.V0 = c.V1 >> 5;
                         c.V0 = c.V0 & 31u;
@@ -178,7 +178,7 @@ namespace Recompiled
                     }
                     d.WriteU16(c.V1, (ushort)(c.A1));
                     c.A0 = c.SP + 48u;
-                    c.V0 = (d.ReadU16(c.S2 + 2u));
+                    c.V0 = d.ReadU16(c.S2 + 2u);
                     c.A1 = c.T0;
                     // Each step lands one row lower, at y = A0[1] + step.
                     c.V0 = c.V0 + c.S0;
@@ -337,7 +337,7 @@ namespace Recompiled
             PSMemory d = (PSMemory)(object)m;
             c.SP = c.SP - 24u;
             d.WriteU32(c.SP + 16u, c.RA);
-            c.V1 = (d.ReadU8(c.A0 + 43u));
+            c.V1 = d.ReadU8(c.A0 + 43u);
             c.V0 = 1u;
             if ((c.V1 == c.V0))
             {
@@ -367,11 +367,11 @@ namespace Recompiled
                 }
                 // If byte 19 is below 128 it counts down and enters state 1 on reaching 0. At 128
                 // or more it counts up and enters state 2 when it wraps past 255.
-                c.V0 = (d.ReadU8(c.A0 + 19u));
+                c.V0 = d.ReadU8(c.A0 + 19u);
                 c.V0 = (c.V0 < (uint)128 ? 1u : 0u);
                 if ((c.V0 != 0u))
                 {
-                    c.V0 = (d.ReadU8(c.A0 + 19u));
+                    c.V0 = d.ReadU8(c.A0 + 19u);
                     c.V0 = c.V0 - 1u;
                     d.WriteU8(c.A0 + 19u, (byte)(c.V0));
                     c.V0 = c.V0 & 255u;
@@ -387,7 +387,7 @@ namespace Recompiled
                 }
                 else
                 {
-                    c.V0 = (d.ReadU8(c.A0 + 19u));
+                    c.V0 = d.ReadU8(c.A0 + 19u);
                     c.V0 = c.V0 + 1u;
                     d.WriteU8(c.A0 + 19u, (byte)(c.V0));
                     c.V0 = c.V0 & 255u;
@@ -401,7 +401,7 @@ namespace Recompiled
                         d.WriteU8(c.A0 + 43u, (byte)(c.V0));
                     }
                 }
-                c.V1 = (d.ReadU8(c.A0 + 43u));
+                c.V1 = d.ReadU8(c.A0 + 43u);
                 if ((c.V1 == 0u))
                 {
                     c.V0 = 1u;
@@ -455,7 +455,7 @@ namespace Recompiled
                 ;
             }
             // Byte 31 is a speed counter that rises by one per frame and holds at 20.
-            c.V0 = (d.ReadU8(c.A0 + 31u));
+            c.V0 = d.ReadU8(c.A0 + 31u);
             c.V0 = (c.V0 < (uint)20 ? 1u : 0u);
             if ((c.V0 == 0u))
             {
@@ -464,11 +464,11 @@ namespace Recompiled
             else
             {
                 c.V1 = 3435921408u;
-                c.V0 = (d.ReadU8(c.A0 + 31u));
+                c.V0 = d.ReadU8(c.A0 + 31u);
                 c.V0 = c.V0 + 1u;
                 d.WriteU8(c.A0 + 31u, (byte)(c.V0));
             }
-            c.V0 = (d.ReadU8(c.A0 + 31u));
+            c.V0 = d.ReadU8(c.A0 + 31u);
             // Multiplying by 0xCCCCCCCD and shifting the high word right by 2 divides by 5, so the
             // step is counter/5, in the range 0 to 4. Because the counter is raised first, the
             // first four frames after a reset move nothing, and movement starts when the counter
@@ -480,15 +480,15 @@ namespace Recompiled
             c.A1 = 4u;
             c.V0 = c.HI;
             c.V1 = c.V0 >> 2;
-            c.V0 = (d.ReadU16(c.A0 + 8u));
+            c.V0 = d.ReadU16(c.A0 + 8u);
             c.V1 = c.V1 & 255u;
             c.V0 = c.V1 + c.V0;
             // The halfword at offset 8 is mirrored into offsets 32 and 44, and the halfword at 20
             // moves by the same step, so all of these stay together.
             d.WriteU16(c.A0 + 8u, (ushort)(c.V0));
             d.WriteU16(c.A0 + 32u, (ushort)(c.V0));
-            c.V0 = (d.ReadU16(c.A0 + 20u));
-            c.A2 = (d.ReadU16(c.A0 + 8u));
+            c.V0 = d.ReadU16(c.A0 + 20u);
+            c.A2 = d.ReadU16(c.A0 + 8u);
             c.V1 = c.V1 + c.V0;
             d.WriteU16(c.A0 + 20u, (ushort)(c.V1));
             d.WriteU16(c.A0 + 44u, (ushort)(c.A2));
@@ -496,7 +496,7 @@ namespace Recompiled
             ;
             L0: ;
             // State 2 repeats the state-1 timing but subtracts the step instead of adding it.
-            c.V0 = (d.ReadU8(c.A0 + 31u));
+            c.V0 = d.ReadU8(c.A0 + 31u);
             c.V0 = (c.V0 < (uint)20 ? 1u : 0u);
             if ((c.V0 == 0u))
             {
@@ -505,11 +505,11 @@ namespace Recompiled
             else
             {
                 c.V1 = 3435921408u;
-                c.V0 = (d.ReadU8(c.A0 + 31u));
+                c.V0 = d.ReadU8(c.A0 + 31u);
                 c.V0 = c.V0 + 1u;
                 d.WriteU8(c.A0 + 31u, (byte)(c.V0));
             }
-            c.V0 = (d.ReadU8(c.A0 + 31u));
+            c.V0 = d.ReadU8(c.A0 + 31u);
             c.V1 = c.V1 | 52429u;
             ulong t121 = ((ulong)c.V0 * (ulong)c.V1);
             c.LO = (uint)(t121);
@@ -517,13 +517,13 @@ namespace Recompiled
             c.A1 = 4u;
             c.V0 = c.HI;
             c.V1 = c.V0 >> 2;
-            c.V0 = (d.ReadU16(c.A0 + 8u));
+            c.V0 = d.ReadU16(c.A0 + 8u);
             c.A2 = c.V1 & 255u;
             c.V0 = c.V0 - c.A2;
             d.WriteU16(c.A0 + 8u, (ushort)(c.V0));
             d.WriteU16(c.A0 + 32u, (ushort)(c.V0));
-            c.V0 = (d.ReadU16(c.A0 + 20u));
-            c.V1 = (d.ReadU16(c.A0 + 8u));
+            c.V0 = d.ReadU16(c.A0 + 20u);
+            c.V1 = d.ReadU16(c.A0 + 8u);
             c.V0 = c.V0 - c.A2;
             d.WriteU16(c.A0 + 20u, (ushort)(c.V0));
             d.WriteU16(c.A0 + 44u, (ushort)(c.V1));

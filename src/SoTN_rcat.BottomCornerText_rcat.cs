@@ -38,12 +38,12 @@ public static partial class SoTN_rcat {
     // pair 0xFF 0x00 ends the string.
     do {
       Interrupts.Poll(c, m);
-      c.V1 = (uint)((uint)mem.ReadU8(c.A0));
+      c.V1 = mem.ReadU8(c.A0);
       if (c.V1 != c.V0) {
         c.A0 = c.A0 + 1u;
       } else {
         c.A0 = c.A0 + 1u;
-        c.V1 = (uint)((uint)mem.ReadU8(c.A0));
+        c.V1 = mem.ReadU8(c.A0);
         if (c.V1 == 0u) {
           c.A0 = c.A0 + 1u;
           break;
@@ -226,7 +226,7 @@ public static partial class SoTN_rcat {
         c.A2 = (uint)(212u);
         do {
           Interrupts.Poll(c, m);
-          c.V1 = (uint)((uint)mem.ReadU8(c.A1));
+          c.V1 = mem.ReadU8(c.A1);
           // Zero bytes use no element and advance 4, as in the width pass. The loop stops when the
           // element list ends, not at the end of the buffer.
           if (c.V1 == 0u) {

@@ -28,7 +28,7 @@ public static partial class SoTN_ric {
 	memory.WriteU32(c.SP + 0x10, c.S0);
 	// Steps 0 to 4 are chosen through the table at 0x80156B50. Any larger step runs only the
 	// colour and shape update.
-	c.V1 = (uint)(memory.ReadU16(c.S2 + 0x2C));
+	c.V1 = memory.ReadU16(c.S2 + 0x2C);
 	c.V0 = (uint) ((c.V1 < 0x5) ? 1 : 0);
 	if (c.V0 == 0) {
 		c.V0 = (uint)((int)c.V1 << 2);
@@ -115,11 +115,11 @@ L_initSegments:
 	c.A0 = 0x636;
 	c.RA = (uint)(0x8016E088);
 	Dispatcher.Call(c, m, c.V0);
-	c.V0 = (uint)(memory.ReadU16(c.S2 + 0x2C));
+	c.V0 = memory.ReadU16(c.S2 + 0x2C);
 	c.V0 = c.V0 + 0x1;
 	goto L_8016E128;
 L_8016E094:
-	c.V0 = (uint)(memory.ReadU16(c.S2 + 0x84));
+	c.V0 = memory.ReadU16(c.S2 + 0x84);
 	// The radius grows by 0x20 a frame. Starting from 0 it is 0x120 after nine frames, still below
 	// 0x121; the tenth frame (0x140) ends this stage.
 	c.V0 = c.V0 + 0x20;
@@ -139,13 +139,13 @@ L_8016E094:
 	c.V0 = (uint)(0x800000);
 	memory.WriteU32(c.S2 + 0x0, c.V0);
 	memory.WriteU32(c.S2 + 0x4, c.V0);
-	c.V0 = (uint)(memory.ReadU16(c.S2 + 0x2C));
+	c.V0 = memory.ReadU16(c.S2 + 0x2C);
 	c.V1 = 0x80;
 	memory.WriteU8(c.S2 + 0x46, (byte)(c.V1));
 	memory.WriteU8(c.S2 + 0x47, (byte)(c.V1));
 	goto L_8016E124;
 L_8016E0E4:
-	c.V0 = (uint)(memory.ReadU16(c.S2 + 0x86));
+	c.V0 = memory.ReadU16(c.S2 + 0x86);
 	c.V0 = c.V0 + 0x1;
 	memory.WriteU16(c.S2 + 0x86, (ushort)(c.V0));
 	c.V0 = (uint)((int)c.V0 << 16);
@@ -166,7 +166,7 @@ L_8016E0E4:
 		goto L_8016E140;
 	}
 	c.V1 = 0xFFFFFFE8;
-	c.V0 = (uint)(memory.ReadU16(c.S2 + 0x2C));
+	c.V0 = memory.ReadU16(c.S2 + 0x2C);
 	memory.WriteU16(c.S2 + 0x82, (ushort)(c.V1));
 L_8016E124:
 	c.V0 = c.V0 + 0x1;
@@ -179,8 +179,8 @@ L_8016E130:
 	DestroyEntity_ric(c, m);
 	goto L_exit;
 L_8016E140:
-	c.V0 = (uint)(memory.ReadU16(c.S2 + 0x7C));
-	c.V1 = (uint)(memory.ReadU16(c.S2 + 0x80));
+	c.V0 = memory.ReadU16(c.S2 + 0x7C);
+	c.V1 = memory.ReadU16(c.S2 + 0x80);
 	c.V0 = c.V0 + c.V1;
 	memory.WriteU16(c.S2 + 0x7C, (ushort)(c.V0));
 	c.V0 = (uint)((int)c.V0 << 16);
@@ -198,8 +198,8 @@ L_8016E140:
 		memory.WriteU16(c.S2 + 0x7C, (ushort)0);
 	}
 L_secondChannel:
-	c.V0 = (uint)(memory.ReadU16(c.S2 + 0x7E));
-	c.V1 = (uint)(memory.ReadU16(c.S2 + 0x82));
+	c.V0 = memory.ReadU16(c.S2 + 0x7E);
+	c.V1 = memory.ReadU16(c.S2 + 0x82);
 	c.V0 = c.V0 + c.V1;
 	memory.WriteU16(c.S2 + 0x7E, (ushort)(c.V0));
 	c.V0 = (uint)((int)c.V0 << 16);
@@ -217,7 +217,7 @@ L_secondChannel:
 		goto L_segments;
 	}
 	c.S3 = 0;
-	c.V0 = (uint)(memory.ReadU16(c.S2 + 0x2C));
+	c.V0 = memory.ReadU16(c.S2 + 0x2C);
 	memory.WriteU16(c.S2 + 0x82, (ushort)0);
 	memory.WriteU16(c.S2 + 0x7E, (ushort)0);
 	c.V0 = c.V0 + 0x1;
@@ -239,23 +239,23 @@ L_segmentLoop:
 	Interrupts.Poll(c, m);
 	// Clamping keeps both channels within 0..0xFF, so the low byte read here is the whole value.
 	// Channel 0x7C colours the two centre corners and channel 0x7E the two outer ones.
-	c.V0 = (uint)(memory.ReadU8(c.S2 + 0x7C));
+	c.V0 = memory.ReadU8(c.S2 + 0x7C);
 	memory.WriteU8(c.S1 + 0x12, (byte)(c.V0));
 	memory.WriteU8(c.S1 + 0x6, (byte)(c.V0));
-	c.V0 = (uint)(memory.ReadU8(c.S2 + 0x7E));
+	c.V0 = memory.ReadU8(c.S2 + 0x7E);
 	memory.WriteU8(c.S1 + 0x2A, (byte)(c.V0));
 	memory.WriteU8(c.S1 + 0x1E, (byte)(c.V0));
-	c.V0 = (uint)(memory.ReadU8(c.S2 + 0x7C));
+	c.V0 = memory.ReadU8(c.S2 + 0x7C);
 	memory.WriteU8(c.S1 + 0x11, (byte)(c.V0));
 	memory.WriteU8(c.S1 + 0x5, (byte)(c.V0));
 	memory.WriteU8(c.S1 + 0x10, (byte)(c.V0));
 	memory.WriteU8(c.S1 + 0x4, (byte)(c.V0));
-	c.V0 = (uint)(memory.ReadU8(c.S2 + 0x7E));
+	c.V0 = memory.ReadU8(c.S2 + 0x7E);
 	memory.WriteU8(c.S1 + 0x29, (byte)(c.V0));
 	memory.WriteU8(c.S1 + 0x1D, (byte)(c.V0));
 	memory.WriteU8(c.S1 + 0x28, (byte)(c.V0));
 	memory.WriteU8(c.S1 + 0x1C, (byte)(c.V0));
-	c.V0 = (uint)(memory.ReadU16(c.S2 + 0x2C));
+	c.V0 = memory.ReadU16(c.S2 + 0x2C);
 	c.V0 = (uint) ((c.V0 < 0x2) ? 1 : 0);
 	// Outer corners are recomputed only while the step is below 2, so the shape stays fixed once
 	// the growth stage has advanced.
@@ -269,7 +269,7 @@ L_segmentLoop:
 	c.A0 = c.S0;
 	c.RA = (uint)(0x8016E26C);
 	SoTN_main.rcos(c, m);
-	c.V1 = (uint)(memory.ReadU16(c.S2 + 0x84));
+	c.V1 = memory.ReadU16(c.S2 + 0x84);
 	c.V1 = (uint)((int)(short)c.V1);
 	c.LO = (uint)((long)(int)c.V0 * (int)c.V1);
 	c.HI = (uint)(((long)(int)c.V0 * (int)c.V1) >> 32);
@@ -282,7 +282,7 @@ L_segmentLoop:
 	memory.WriteU16(c.S1 + 0x20, (ushort)(c.V0));
 	c.RA = (uint)(0x8016E290);
 	SoTN_main.rcos(c, m);
-	c.V1 = (uint)(memory.ReadU16(c.S2 + 0x84));
+	c.V1 = memory.ReadU16(c.S2 + 0x84);
 	c.V1 = (uint)((int)(short)c.V1);
 	c.LO = (uint)((long)(int)c.V0 * (int)c.V1);
 	c.HI = (uint)(((long)(int)c.V0 * (int)c.V1) >> 32);
@@ -293,7 +293,7 @@ L_segmentLoop:
 	memory.WriteU16(c.S1 + 0x2C, (ushort)(c.V0));
 	c.RA = (uint)(0x8016E2B4);
 	SoTN_main.rsin(c, m);
-	c.V1 = (uint)(memory.ReadU16(c.S2 + 0x84));
+	c.V1 = memory.ReadU16(c.S2 + 0x84);
 	c.V1 = (uint)((int)(short)c.V1);
 	c.LO = (uint)((long)(int)c.V0 * (int)c.V1);
 	c.HI = (uint)(((long)(int)c.V0 * (int)c.V1) >> 32);
@@ -303,7 +303,7 @@ L_segmentLoop:
 	memory.WriteU16(c.S1 + 0x22, (ushort)(c.V0));
 	c.RA = (uint)(0x8016E2D4);
 	SoTN_main.rsin(c, m);
-	c.V1 = (uint)(memory.ReadU16(c.S2 + 0x84));
+	c.V1 = memory.ReadU16(c.S2 + 0x84);
 	c.V1 = (uint)((int)(short)c.V1);
 	c.LO = (uint)((long)(int)c.V0 * (int)c.V1);
 	c.HI = (uint)(((long)(int)c.V0 * (int)c.V1) >> 32);

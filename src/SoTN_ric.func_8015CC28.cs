@@ -261,7 +261,7 @@ namespace Recompiled {
             c.SP = c.SP - 24;
             // The word at 0x800733E0 is cleared unless the halfword at 0x80072F70 is 25 or 23.
             c.V1 = 0x80070000;
-            c.V1 = (ushort)mem.ReadU16(c.V1 + 0x2F70);
+            c.V1 = mem.ReadU16(c.V1 + 0x2F70);
             c.V0 = (uint)25;
             mem.WriteU32(c.SP + 20, c.RA);
             if (c.V1 == c.V0) {
@@ -279,7 +279,7 @@ namespace Recompiled {
             // 0x80155534.
             c.S0 = 0x80070000;
             c.S0 = c.S0 + 0x2F70;
-            c.V1 = (ushort)mem.ReadU16(c.S0);
+            c.V1 = mem.ReadU16(c.S0);
             c.V0 = (uint)1;
             if (c.V1 == c.V0) {
                 c.V0 = (uint)25;
@@ -295,7 +295,7 @@ namespace Recompiled {
                 c.RA = 0x8015CF68;
                 RicSetAnimation(c, m);
                 // V1 is re-read because it is not preserved across RicSetAnimation.
-                c.V1 = (ushort)mem.ReadU16(c.S0);
+                c.V1 = mem.ReadU16(c.S0);
             }
             c.V0 = (uint)25;
             if (c.V1 != c.V0) {
@@ -319,7 +319,7 @@ namespace Recompiled {
             mem.WriteU16(c.A0, (ushort)((ushort)c.V0));
             c.V1 = 0x80070000;
             // This is read back after RicSetStep(3). Only a value of 23 takes the branch below.
-            c.V1 = (ushort)mem.ReadU16(c.V1 + 0x2F70);
+            c.V1 = mem.ReadU16(c.V1 + 0x2F70);
             c.At = 0x80070000;
             mem.WriteU16(c.At + 0x2F0C, (ushort)((ushort)c.V0));
             c.V0 = (uint)23;
@@ -390,7 +390,7 @@ namespace Recompiled {
             c.RA = 0x8015D078;
             RicSetAnimation(c, m);
             c.V1 = 0x80070000;
-            c.V1 = (ushort)mem.ReadU16(c.V1 + 0x3404);
+            c.V1 = mem.ReadU16(c.V1 + 0x3404);
             // When 0x80073404 is 25, the X speed is 0x24000 and 0x80072F64 gets 16. Otherwise the
             // speed is 0x14000 and 0x80072F64 gets 0.
             c.V0 = (uint)25;
@@ -488,7 +488,7 @@ namespace Recompiled {
             c.RA = 0x8015D19C;
             Dispatcher.Call(c, m, c.V0);
             c.V1 = 0x80070000;
-            c.V1 = (ushort)mem.ReadU16(c.V1 + 0x2F92);
+            c.V1 = mem.ReadU16(c.V1 + 0x2F92);
             c.V0 = (uint)4;
             c.At = 0x80070000;
             mem.WriteU16(c.At + 0x2F18, (ushort)((ushort)c.V0));
@@ -530,7 +530,7 @@ namespace Recompiled {
                 Interrupts.Poll(c, m);
                 // Entries with a zero halfword here are counted in T0. At the end only whether T0
                 // is nonzero matters.
-                c.V0 = (ushort)mem.ReadU16(c.V1 - 138);
+                c.V0 = mem.ReadU16(c.V1 - 138);
                 if (c.V0 == 0) {
                     c.T0 = c.T0 + 1;
                 }

@@ -26,7 +26,7 @@ namespace Recompiled
             m.WriteU32(c.SP + 20u, c.S1);
             // When 0x88 is nonzero, the position is recopied from the two global words on every
             // frame, before the step is looked at.
-            c.V0 = (uint)m.ReadU16(c.S0 + 0x88u);
+            c.V0 = m.ReadU16(c.S0 + 0x88u);
             if (c.V0 == 0u)
             {
                 c.V1 = 4293918720u;
@@ -45,7 +45,7 @@ namespace Recompiled
         // The equal assignments on both sides of each branch leave the same register value
         // whichever way the branch goes.
         L_8009338C:
-            c.V1 = (uint)m.ReadU16(c.S0 + 0x2Cu);
+            c.V1 = m.ReadU16(c.S0 + 0x2Cu);
             if (c.V1 == 0u)
             {
                 c.V0 = 1u;
@@ -60,7 +60,7 @@ namespace Recompiled
             c.V0 = 65535u;
             goto L_80093DD8;
         L_800933B0:
-            c.V1 = (uint)m.ReadU16(c.S0 + 0x2Eu);
+            c.V1 = m.ReadU16(c.S0 + 0x2Eu);
             c.V0 = 9u;
             // 0x2E counts frames on which no records could be had (see L_80093C48). Once it
             // reaches 9, the entity removes itself.
@@ -68,7 +68,7 @@ namespace Recompiled
             {
                 goto L_800933F8;
             }
-            c.S1 = (uint)m.ReadU16(c.S0 + 0x30u);
+            c.S1 = m.ReadU16(c.S0 + 0x30u);
             // Only the first attempt (0x2E == 0) initializes and splits the digits. Later retries
             // go straight to the request.
             if (c.V1 != 0u)
@@ -111,8 +111,8 @@ namespace Recompiled
                 goto L_800934F4;
             }
             c.V0 = c.A1 << 5;
-            c.V0 = (uint)m.ReadU16(c.S0 + 0x7Cu);
-            c.V1 = (uint)m.ReadU16(c.S0 + 0x7Eu);
+            c.V0 = m.ReadU16(c.S0 + 0x7Cu);
+            c.V1 = m.ReadU16(c.S0 + 0x7Eu);
             c.V0 = c.V0 + 1u;
             c.V1 = c.V1 + 1u;
             m.WriteU16(c.S0 + 0x7Cu, (ushort)c.V0);
@@ -140,7 +140,7 @@ namespace Recompiled
             c.V0 = c.A0 & 65535u;
             if (c.V0 == 0u)
             {
-                c.V0 = (uint)m.ReadU16(c.S0 + 0x7Eu);
+                c.V0 = m.ReadU16(c.S0 + 0x7Eu);
                 if (c.V0 == 0u)
                 {
                     c.V1 = c.A0 & 65535u;
@@ -148,8 +148,8 @@ namespace Recompiled
                 }
                 c.V1 = c.A0 & 65535u;
             }
-            c.V0 = (uint)m.ReadU16(c.S0 + 0x7Cu);
-            c.V1 = (uint)m.ReadU16(c.S0 + 0x7Eu);
+            c.V0 = m.ReadU16(c.S0 + 0x7Cu);
+            c.V1 = m.ReadU16(c.S0 + 0x7Eu);
             c.V0 = c.V0 + 1u;
             c.V1 = c.V1 + 1u;
             m.WriteU16(c.S0 + 0x7Cu, (ushort)c.V0);
@@ -178,21 +178,21 @@ namespace Recompiled
             c.V0 = c.A0 & 65535u;
             if (c.V0 == 0u)
             {
-                c.V0 = (uint)m.ReadU16(c.S2 + 0u);
+                c.V0 = m.ReadU16(c.S2 + 0u);
                 if (c.V0 == 0u)
                 {
                     goto L_800935D0;
                 }
             }
-            c.V0 = (uint)m.ReadU16(c.S0 + 0x7Cu);
+            c.V0 = m.ReadU16(c.S0 + 0x7Cu);
             c.V0 = c.V0 + 1u;
             m.WriteU16(c.S0 + 0x7Cu, (ushort)c.V0);
-            c.V0 = (uint)m.ReadU16(c.S2 + 0u);
+            c.V0 = m.ReadU16(c.S2 + 0u);
             c.V0 = c.V0 + 1u;
             m.WriteU16(c.S2 + 0u, (ushort)c.V0);
         // The ones digit is always counted, so 0 still shows as one digit.
         L_800935D0:
-            c.V0 = (uint)m.ReadU16(c.S0 + 0x7Cu);
+            c.V0 = m.ReadU16(c.S0 + 0x7Cu);
             c.V1 = c.A0 & 65535u;
             m.WriteU8(c.S0 + 0x82u, (byte)c.A0);
             c.V0 = c.V0 + 1u;
@@ -202,7 +202,7 @@ namespace Recompiled
             c.V0 = c.V0 + c.V1;
             c.V0 = c.V0 << 1;
             c.T0 = c.T0 - c.V0;
-            c.V1 = (uint)m.ReadU16(c.S2 + 0u);
+            c.V1 = m.ReadU16(c.S2 + 0u);
             c.V0 = c.S1 & 16384u;
             c.V1 = c.V1 + 1u;
             m.WriteU16(c.S2 + 0u, (ushort)c.V1);
@@ -215,14 +215,14 @@ namespace Recompiled
             }
             m.WriteU8(c.S0 + 0x83u, (byte)c.T0);
         L_80093424:
-            c.V0 = (uint)m.ReadU16(c.S0 + 0x7Cu);
+            c.V0 = m.ReadU16(c.S0 + 0x7Cu);
             c.V0 = c.V0 + 1u;
             m.WriteU16(c.S0 + 0x7Cu, (ushort)c.V0);
             goto L_80093438;
         L_80093438:
             c.V0 = 2147745792u;
             c.V0 = m.ReadU32(c.V0 - 14408u);
-            c.A1 = (uint)m.ReadU16(c.S0 + 0x7Cu);
+            c.A1 = m.ReadU16(c.S0 + 0x7Cu);
             c.A0 = 4u;
             c.RA = 2149288592u;
             Dispatcher.Call(c, m, c.V0);
@@ -252,8 +252,8 @@ namespace Recompiled
             c.A0 = 4u;
             c.V0 = c.V0 | c.V1;
             m.WriteU32(c.S0 + 0x34u, c.V0);
-            c.V1 = (uint)m.ReadU16(c.S2 + 0u);
-            c.V0 = (uint)m.ReadU16(c.S2 + 0u);
+            c.V1 = m.ReadU16(c.S2 + 0u);
+            c.V0 = m.ReadU16(c.S2 + 0u);
             // A0 = 4 − 0x7E is the first digit byte to use, and T0 = −2·0x7E is the first x
             // offset. For 57, digits 0,0,5,7 give 0x7E = 2, a start at 0x82, and offsets −4 and 0.
             c.A0 = c.A0 - c.V1;
@@ -345,7 +345,7 @@ namespace Recompiled
             L_800936C0:
                 c.V0 = c.A0 & 65535u;
                 c.V0 = c.S0 + c.V0;
-                c.V0 = (uint)m.ReadU8(c.V0 + 0x80u);
+                c.V0 = m.ReadU8(c.V0 + 0x80u);
                 if (c.V0 != 0u)
                 {
                     // Digit d starts at 8·d + 24 and ends 6 further on. Zero uses 104, the slot
@@ -394,21 +394,21 @@ namespace Recompiled
             c.V0 = c.T2 & 65535u;
         // After success the timer 0x84 is set to 64, step 1 follows, and 0x2E ends at 1.
         L_80093C30:
-            c.V0 = (uint)m.ReadU16(c.S0 + 0x2Cu);
+            c.V0 = m.ReadU16(c.S0 + 0x2Cu);
             c.V1 = 64u;
             m.WriteU16(c.S0 + 0x2Eu, (ushort)0);
             m.WriteU16(c.S0 + 0x84u, (ushort)c.V1);
             c.V0 = c.V0 + 1u;
             m.WriteU16(c.S0 + 0x2Cu, (ushort)c.V0);
         L_80093C48:
-            c.V0 = (uint)m.ReadU16(c.S0 + 0x2Eu);
+            c.V0 = m.ReadU16(c.S0 + 0x2Eu);
             c.V0 = c.V0 + 1u;
             m.WriteU16(c.S0 + 0x2Eu, (ushort)c.V0);
             goto L_80093DD8;
         // Adding 0xFFFF counts the timer down by one. When it reaches 0, the entity is destroyed,
         // so step 1 animates for 63 frames.
         L_800933F0:
-            c.V1 = (uint)m.ReadU16(c.S0 + 0x84u);
+            c.V1 = m.ReadU16(c.S0 + 0x84u);
             c.A0 = c.V1 + c.V0;
             c.V0 = c.A0;
             m.WriteU16(c.S0 + 0x84u, (ushort)c.V0);
@@ -433,7 +433,7 @@ namespace Recompiled
             c.V1 = 2148007936u;
             c.V1 = c.V1 + 28652u;
             c.A3 = c.V0 + c.V1;
-            c.V1 = (uint)m.ReadU16(c.S0 + 0x30u);
+            c.V1 = m.ReadU16(c.S0 + 0x30u);
             // Bits 14–15 of 0x30 become 0, 2, 4 or 6. ORing in the timer's parity picks one of 8
             // halfwords, so each style alternates between two values frame by frame.
             c.V0 = c.A0 & 1u;
@@ -443,7 +443,7 @@ namespace Recompiled
             c.V0 = c.V0 << 1;
             c.At = 2149056512u;
             c.At = c.At + c.V0;
-            c.T0 = (uint)m.ReadU16(c.At + 5188u);
+            c.T0 = m.ReadU16(c.At + 5188u);
             // 0 and 4 (bit 0x4000 clear) take the stretch path. 2 and 6 take the pop path.
             if (c.V1 == 0u)
             {
@@ -459,15 +459,15 @@ namespace Recompiled
                     do
                     {
                         Interrupts.Poll(c, m);
-                        c.V1 = (uint)m.ReadU16(c.S0 + 0x84u);
+                        c.V1 = m.ReadU16(c.S0 + 0x84u);
                         // Pop: for timer values 63–60 the half sizes grow by 1 each frame. For
                         // 59–56 they shrink by 1, then hold. The net change is zero.
                         c.V0 = (uint)(c.V1 < 60u ? 1 : 0);
                         if (c.V0 == 0u)
                         {
                             c.V0 = (uint)(c.V1 < 56u ? 1 : 0);
-                            c.V0 = (uint)m.ReadU16(c.A3 + 28u);
-                            c.V1 = (uint)m.ReadU16(c.A3 + 30u);
+                            c.V0 = m.ReadU16(c.A3 + 28u);
+                            c.V1 = m.ReadU16(c.A3 + 30u);
                             c.V0 = c.V0 + 1u;
                             c.V1 = c.V1 + 1u;
                             m.WriteU16(c.A3 + 28u, (ushort)c.V0);
@@ -479,8 +479,8 @@ namespace Recompiled
                         {
                             goto L_800934E4;
                         }
-                        c.V0 = (uint)m.ReadU16(c.A3 + 28u);
-                        c.V1 = (uint)m.ReadU16(c.A3 + 30u);
+                        c.V0 = m.ReadU16(c.A3 + 28u);
+                        c.V1 = m.ReadU16(c.A3 + 30u);
                         c.V0 = c.V0 + c.T1;
                         c.V1 = c.V1 + c.T1;
                         m.WriteU16(c.A3 + 28u, (ushort)c.V0);
@@ -489,23 +489,23 @@ namespace Recompiled
                     // The pairs at +8, +20, +32 and +44 are left-top, right-top, left-bottom and
                     // right-bottom.
                     L_800934E4:
-                        c.V1 = (uint)m.ReadU16(c.S0 + 0x2u);
-                        c.A2 = (uint)m.ReadU16(c.S0 + 0x6u);
-                        c.V0 = (uint)m.ReadU16(c.A3 + 16u);
-                        c.A1 = (uint)m.ReadU16(c.A3 + 28u);
-                        c.A0 = (uint)m.ReadU16(c.A3 + 28u);
+                        c.V1 = m.ReadU16(c.S0 + 0x2u);
+                        c.A2 = m.ReadU16(c.S0 + 0x6u);
+                        c.V0 = m.ReadU16(c.A3 + 16u);
+                        c.A1 = m.ReadU16(c.A3 + 28u);
+                        c.A0 = m.ReadU16(c.A3 + 28u);
                         c.V1 = c.V1 + c.V0;
                         c.A1 = c.V1 - c.A1;
                         c.A0 = c.A0 + c.V1;
-                        c.V0 = (uint)m.ReadU16(c.A3 + 18u);
-                        c.V1 = (uint)m.ReadU16(c.A3 + 30u);
+                        c.V0 = m.ReadU16(c.A3 + 18u);
+                        c.V1 = m.ReadU16(c.A3 + 30u);
                         m.WriteU16(c.A3 + 14u, (ushort)c.T0);
                         m.WriteU16(c.A3 + 32u, (ushort)c.A1);
                         m.WriteU16(c.A3 + 8u, (ushort)c.A1);
                         m.WriteU16(c.A3 + 44u, (ushort)c.A0);
                         m.WriteU16(c.A3 + 20u, (ushort)c.A0);
                         c.A2 = c.A2 + c.V0;
-                        c.V0 = (uint)m.ReadU16(c.A3 + 30u);
+                        c.V0 = m.ReadU16(c.A3 + 30u);
                         c.V1 = c.V1 + c.A2;
                         m.WriteU16(c.A3 + 46u, (ushort)c.V1);
                         m.WriteU16(c.A3 + 34u, (ushort)c.V1);
@@ -513,7 +513,7 @@ namespace Recompiled
                         m.WriteU16(c.A3 + 22u, (ushort)c.V0);
                         m.WriteU16(c.A3 + 10u, (ushort)c.V0);
                         // For the last five timer values (1–5), +50 is written as 19 instead of 2.
-                        c.V0 = (uint)m.ReadU16(c.S0 + 0x84u);
+                        c.V0 = m.ReadU16(c.S0 + 0x84u);
                         c.V0 = (uint)(c.V0 < 6u ? 1 : 0);
                         if (c.V0 != 0u)
                         {
@@ -530,7 +530,7 @@ namespace Recompiled
                 }
                 // A number tied to 0x88 skips the upward drift, because its position is recopied
                 // at the top anyway.
-                c.V0 = (uint)m.ReadU16(c.S0 + 0x88u);
+                c.V0 = m.ReadU16(c.S0 + 0x88u);
                 if (c.V0 != 0u)
                 {
                     goto L_80093DD8;
@@ -545,40 +545,40 @@ namespace Recompiled
                 do
                 {
                     Interrupts.Poll(c, m);
-                    c.V0 = (uint)m.ReadU16(c.A3 + 28u);
+                    c.V0 = m.ReadU16(c.A3 + 28u);
                     c.V0 = (uint)(c.V0 < 4u ? 1 : 0);
                     if (c.V0 == 0u)
                     {
-                        c.V0 = (uint)m.ReadU16(c.A3 + 28u);
+                        c.V0 = m.ReadU16(c.A3 + 28u);
                         c.V0 = c.V0 - 1u;
                         m.WriteU16(c.A3 + 28u, (ushort)c.V0);
                     }
-                    c.V0 = (uint)m.ReadU16(c.A3 + 30u);
+                    c.V0 = m.ReadU16(c.A3 + 30u);
                     c.V0 = (uint)(c.V0 < 10u ? 1 : 0);
                     if (c.V0 != 0u)
                     {
-                        c.V0 = (uint)m.ReadU16(c.A3 + 30u);
+                        c.V0 = m.ReadU16(c.A3 + 30u);
                         c.V0 = c.V0 + 1u;
                         m.WriteU16(c.A3 + 30u, (ushort)c.V0);
                     }
-                    c.A1 = (uint)m.ReadU16(c.S0 + 0x2u);
-                    c.A0 = (uint)m.ReadU16(c.S0 + 0x6u);
-                    c.V1 = (uint)m.ReadU16(c.A3 + 18u);
-                    c.V0 = (uint)m.ReadU16(c.A3 + 30u);
-                    c.A2 = (uint)m.ReadU16(c.A3 + 30u);
+                    c.A1 = m.ReadU16(c.S0 + 0x2u);
+                    c.A0 = m.ReadU16(c.S0 + 0x6u);
+                    c.V1 = m.ReadU16(c.A3 + 18u);
+                    c.V0 = m.ReadU16(c.A3 + 30u);
+                    c.A2 = m.ReadU16(c.A3 + 30u);
                     m.WriteU16(c.A3 + 14u, (ushort)c.T0);
                     c.A0 = c.A0 + c.V1;
                     c.V0 = c.V0 - 5u;
                     c.A0 = c.A0 - c.V0;
                     c.A2 = c.A2 + c.A0;
-                    c.V0 = (uint)m.ReadU16(c.A3 + 16u);
-                    c.V1 = (uint)m.ReadU16(c.A3 + 28u);
+                    c.V0 = m.ReadU16(c.A3 + 16u);
+                    c.V1 = m.ReadU16(c.A3 + 28u);
                     m.WriteU16(c.A3 + 22u, (ushort)c.A0);
                     m.WriteU16(c.A3 + 10u, (ushort)c.A0);
                     m.WriteU16(c.A3 + 46u, (ushort)c.A2);
                     m.WriteU16(c.A3 + 34u, (ushort)c.A2);
                     c.A1 = c.A1 + c.V0;
-                    c.V0 = (uint)m.ReadU16(c.A3 + 28u);
+                    c.V0 = m.ReadU16(c.A3 + 28u);
                     c.V1 = c.A1 + c.V1;
                     m.WriteU16(c.A3 + 20u, (ushort)c.V1);
                     c.V0 = c.A1 - c.V0;
@@ -587,7 +587,7 @@ namespace Recompiled
                     c.A1 = c.A1 + 3u;
                     m.WriteU16(c.A3 + 32u, (ushort)c.V0);
                     m.WriteU16(c.A3 + 44u, (ushort)c.A1);
-                    c.V0 = (uint)m.ReadU16(c.S0 + 0x84u);
+                    c.V0 = m.ReadU16(c.S0 + 0x84u);
                     c.V0 = (uint)(c.V0 < 6u ? 1 : 0);
                     if (c.V0 != 0u)
                     {
@@ -634,34 +634,34 @@ namespace Recompiled
             // This runs before any field is written, so the writes below land on the slot as
             // DestroyEntity_rno0 leaves it.
             DestroyEntity_rno0(c, m);
-            c.V0 = (uint)m.ReadU16(c.S1 + 4u);
+            c.V0 = m.ReadU16(c.S1 + 4u);
             c.V0 = c.V0 & 1023u;
             m.WriteU16(c.S0 + 0x26u, (ushort)c.V0);
-            c.V0 = (uint)m.ReadU16(c.S0 + 0x26u);
+            c.V0 = m.ReadU16(c.S0 + 0x26u);
             c.V0 = c.V0 << 2;
             c.At = 2149056512u;
             c.At = c.At + c.V0;
             // The id indexes a table of 4-byte entries, and the result is stored in 0x28.
             c.V0 = m.ReadU32(c.At + 2296u);
             m.WriteU32(c.S0 + 0x28u, c.V0);
-            c.V0 = (uint)m.ReadU16(c.S1 + 0u);
+            c.V0 = m.ReadU16(c.S1 + 0u);
             c.V1 = 2147942400u;
-            c.V1 = (uint)m.ReadU16(c.V1 + 12430u);
+            c.V1 = m.ReadU16(c.V1 + 12430u);
             // Layout coordinates are made relative to the two global halfwords. The 16-bit store
             // wraps when the layout value is smaller.
             c.V0 = c.V0 - c.V1;
             m.WriteU16(c.S0 + 2u, (ushort)c.V0);
-            c.V0 = (uint)m.ReadU16(c.S1 + 2u);
+            c.V0 = m.ReadU16(c.S1 + 2u);
             c.V1 = 2147942400u;
-            c.V1 = (uint)m.ReadU16(c.V1 + 12434u);
+            c.V1 = m.ReadU16(c.V1 + 12434u);
             c.V0 = c.V0 - c.V1;
             m.WriteU16(c.S0 + 6u, (ushort)c.V0);
-            c.V0 = (uint)m.ReadU16(c.S1 + 8u);
+            c.V0 = m.ReadU16(c.S1 + 8u);
             m.WriteU16(c.S0 + 0x30u, (ushort)c.V0);
-            c.V0 = (uint)m.ReadU16(c.S1 + 6u);
+            c.V0 = m.ReadU16(c.S1 + 6u);
             c.V0 = c.V0 >> 8;
             m.WriteU16(c.S0 + 0x32u, (ushort)c.V0);
-            c.V0 = (uint)m.ReadU16(c.S1 + 4u);
+            c.V0 = m.ReadU16(c.S1 + 4u);
             c.V0 = c.V0 >> 10;
             c.V0 = c.V0 & 7u;
             m.WriteU16(c.S0 + 0x68u, (ushort)c.V0);
@@ -689,7 +689,7 @@ namespace Recompiled
             PSMemory mem = (PSMemory)m;
             c.SP = c.SP - 24u;
             c.V1 = 2147942400u;
-            c.V1 = (uint)m.ReadU16(c.V1 + 12434u);
+            c.V1 = m.ReadU16(c.V1 + 12434u);
             c.A1 = c.A0;
             m.WriteU32(c.SP + 16u, c.RA);
             // The top edge is 64 above, clamped to 0 when it goes negative as a signed 16-bit
@@ -719,7 +719,7 @@ namespace Recompiled
             c.V0 = (uint)((int)c.V0 < (int)c.V1 ? 1 : 0);
             if (c.V0 == 0u)
             {
-                c.V0 = (uint)m.ReadU16(c.A1 + 4u);
+                c.V0 = m.ReadU16(c.A1 + 4u);
                 // Bits 13–15 of +4 choose the mode. 0x8000 never spawns, 0xA000 always spawns, 0
                 // spawns only into an empty slot, and all other values do nothing.
                 c.V1 = c.V0 & 57344u;
@@ -745,7 +745,7 @@ namespace Recompiled
                 }
                 goto L_800A5148;
             L_800A50F8:
-                c.V1 = (uint)m.ReadU8(c.A1 + 6u);
+                c.V1 = m.ReadU8(c.A1 + 6u);
                 // (((3s·16) − s)·4) is 188·s, so the low byte of +6 selects a 188-byte entity
                 // slot.
                 c.V0 = c.V1 << 1;
@@ -758,14 +758,14 @@ namespace Recompiled
                 c.A0 = c.V0 + c.V1;
                 // The slot counts as empty when its id halfword (0x26, written by
                 // CreateEntityFromLayout) is 0.
-                c.V0 = (uint)m.ReadU16(c.A0 + 38u);
+                c.V0 = m.ReadU16(c.A0 + 38u);
                 if (c.V0 != 0u)
                 {
                     goto L_800A5170;
                 }
                 goto L_800A5158;
             L_800A5148:
-                c.V0 = (uint)m.ReadU8(c.A1 + 6u);
+                c.V0 = m.ReadU8(c.A1 + 6u);
                 c.A0 = c.V0 << 1;
                 c.A0 = c.A0 + c.V0;
                 c.A0 = c.A0 << 4;

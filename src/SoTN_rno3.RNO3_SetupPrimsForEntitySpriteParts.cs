@@ -31,11 +31,11 @@ namespace Recompiled {
             // Record layout: flags at +0, x/y offsets at +2/+4, width/height at +6/+8, a value
             // added to entity+22 at +10, texture bytes at +14 to +20. T3 sits 20 bytes past the
             // record start.
-            c.V1 = (uint)(ushort)pm.ReadU16(c.T3 - 18);
-            c.T0 = (uint)(ushort)pm.ReadU16(c.T3 - 16);
-            c.T1 = (uint)(ushort)pm.ReadU16(c.T3 - 14);
-            c.A3 = (uint)(ushort)pm.ReadU16(c.T5);
-            c.T2 = (uint)(ushort)pm.ReadU16(c.T3 - 12);
+            c.V1 = pm.ReadU16(c.T3 - 18);
+            c.T0 = pm.ReadU16(c.T3 - 16);
+            c.T1 = pm.ReadU16(c.T3 - 14);
+            c.A3 = pm.ReadU16(c.T5);
+            c.T2 = pm.ReadU16(c.T3 - 12);
             // Flags 4 and 16 shrink the width by one, and shift x by one when flag 2 is set or
             // clear respectively. Flags 8 and 32 do the same for height, y and flag 1.
             c.V0 = c.A3 & 4;
@@ -82,9 +82,9 @@ namespace Recompiled {
             }
             c.T2 = c.T2 - 1;
         L_80018D18:
-            c.A0 = (uint)(ushort)pm.ReadU16(c.T4 + 2);
-            c.V0 = (uint)(ushort)pm.ReadU16(c.T4 + 20);
-            c.A2 = (uint)(ushort)pm.ReadU16(c.T4 + 6);
+            c.A0 = pm.ReadU16(c.T4 + 2);
+            c.V0 = pm.ReadU16(c.T4 + 20);
+            c.A2 = pm.ReadU16(c.T4 + 6);
             if (c.V0 != 0) {
                 c.V0 = c.A0 - c.V1;
                 goto L_80018D38;
@@ -94,7 +94,7 @@ namespace Recompiled {
         L_80018D38:
             c.A0 = c.V0;
             c.T0 = c.A2 + c.T0;
-            c.V0 = (uint)(ushort)pm.ReadU16(c.T4 + 20);
+            c.V0 = pm.ReadU16(c.T4 + 20);
             if (c.V0 == 0) {
                 c.A2 = c.T0;
                   goto L_80018D80;
@@ -127,17 +127,17 @@ namespace Recompiled {
             pm.WriteU16(c.A1 + 34, (ushort)c.V0);
             pm.WriteU16(c.A1 + 44, (ushort)c.V1);
             pm.WriteU16(c.A1 + 46, (ushort)c.V0);
-            c.V0 = (uint)(ushort)pm.ReadU16(c.T4 + 22);
-            c.V1 = (uint)(ushort)pm.ReadU16(c.T3 - 10);
+            c.V0 = pm.ReadU16(c.T4 + 22);
+            c.V1 = pm.ReadU16(c.T3 - 10);
             c.V0 = c.V0 + c.V1;
             pm.WriteU16(c.A1 + 14, (ushort)c.V0);
             // The same trim flags narrow the texture rectangle: 4 lowers u1, 8 lowers v1, 16
             // raises u0 and 32 raises v0.
             c.V0 = c.A3 & 4;
-            c.A2 = (uint)(byte)pm.ReadU8(c.T3 - 6);
-            c.T1 = (uint)(byte)pm.ReadU8(c.T3 - 4);
-            c.A0 = (uint)(byte)pm.ReadU8(c.T3 - 2);
-            c.T0 = (uint)(byte)pm.ReadU8(c.T3);
+            c.A2 = pm.ReadU8(c.T3 - 6);
+            c.T1 = pm.ReadU8(c.T3 - 4);
+            c.A0 = pm.ReadU8(c.T3 - 2);
+            c.T0 = pm.ReadU8(c.T3);
             if (c.V0 == 0) {
                 c.V0 = c.A3 & 8;
                 goto L_80018DE8;
@@ -162,7 +162,7 @@ namespace Recompiled {
             if (c.V0 != 0) {
                 c.T1 = c.T1 + 1;
             }
-            c.V1 = (uint)(ushort)pm.ReadU16(c.T4 + 20);
+            c.V1 = pm.ReadU16(c.T4 + 20);
             c.V0 = c.A3 & 2;
             // Texture u is mirrored when part flag 2 differs from the facing word at entity+20.
             // With facing 1 and flag 2 clear the XOR is 1, so u0 and u1 trade places.
@@ -235,7 +235,7 @@ namespace Recompiled {
             c.T3 = c.T3 + 22;
             c.V0 = 20;
             pm.WriteU16(c.A1 + 26, (ushort)c.V0);
-            c.V0 = (uint)(ushort)pm.ReadU16(c.T4 + 36);
+            c.V0 = pm.ReadU16(c.T4 + 36);
             c.V0 = c.V0 + 1;
             pm.WriteU16(c.A1 + 38, (ushort)c.V0);
             c.V0 = (uint)(((int)(c.T6) < (int)(c.T7))? 1 : 0);

@@ -29,19 +29,19 @@ public static partial class SoTN_rno3 {
         mem.WriteU32(c.SP + 16, c.S0);
         // Debug output of the state at +44 and the value at +22, using format strings at
         // 0x801B0000+496 and +512.
-        c.A1 = (uint)mem.ReadU16(c.S2 + 44);
+        c.A1 = mem.ReadU16(c.S2 + 44);
         c.A0 = 2149253120u;
         c.A0 = c.A0 + 496;
         c.RA = 2149341324;
         SoTN_main.FntPrint(c, m);
-        c.A1 = (uint)mem.ReadU16(c.S2 + 22);
+        c.A1 = mem.ReadU16(c.S2 + 22);
         c.A0 = 2149253120u;
         c.A0 = c.A0 + 512;
         c.RA = 2149341344;
         SoTN_main.FntPrint(c, m);
         // If either of the low two bits of +72 is set, this plays sound 1807 and writes 64 to the
         // preceding slot's +142 (-46 = -188 + 142).
-        c.V0 = (uint)mem.ReadU8(c.S2 + 72);
+        c.V0 = mem.ReadU8(c.S2 + 72);
         c.V0 = c.V0 & 3;
         if (c.V0 != 0) {
             c.A0 = 1807;
@@ -55,7 +55,7 @@ public static partial class SoTN_rno3 {
         c.V0 = mem.ReadU32(c.S2 + 52);
         c.V0 = c.V0 & 256;
         if (c.V0 != 0) {
-            c.V0 = (uint)mem.ReadU16(c.S2 + 44);
+            c.V0 = mem.ReadU16(c.S2 + 44);
             c.V0 = (uint)((int)c.V0 < 8 ? 1 : 0);
             if (c.V0 != 0) {
                 c.A0 = 1808;
@@ -69,7 +69,7 @@ public static partial class SoTN_rno3 {
         // States 0-8 jump through a 9-entry table of code addresses at 0x801B0000+532, 4 bytes per
         // entry. A state of 9 or more leaves the do-block and runs only the flash update at
         // L_801C5EBC. Table values that match no label are passed to Dispatcher.Call.
-        c.V1 = (uint)mem.ReadU16(c.S2 + 44);
+        c.V1 = mem.ReadU16(c.S2 + 44);
         c.V0 = (uint)((int)c.V1 < 9 ? 1 : 0);
         do {
             if (c.V0 == 0) {
@@ -103,7 +103,7 @@ public static partial class SoTN_rno3 {
             c.A0 = c.A0 + 2576;
             c.RA = 2149341496;
             RNO3_InitializeEntity(c, m);
-            c.V1 = (uint)mem.ReadU8(c.S2 + 25);
+            c.V1 = mem.ReadU8(c.S2 + 25);
             c.V0 = 6;
             mem.WriteU16(c.S2 + 16, (ushort)c.V0);
             c.V0 = 4294967280;
@@ -120,7 +120,7 @@ public static partial class SoTN_rno3 {
             mem.WriteU8(c.S2 + 25, (byte)c.V1);
             break;
             L_801C5978:
-            c.V0 = (uint)mem.ReadU16(c.S2 + 28);
+            c.V0 = mem.ReadU16(c.S2 + 28);
             c.V0 = c.V0 + 6;
             c.V1 = c.V0;
             c.V0 = c.V0 << 16;
@@ -162,12 +162,12 @@ public static partial class SoTN_rno3 {
             }
             break;
             L_801C59F4:
-            c.V0 = (uint)mem.ReadU16(c.S2 + 46);
+            c.V0 = mem.ReadU16(c.S2 + 46);
             if (c.V0 != 0) {
                 c.V1 = 1;
             } else {
                 c.V1 = 1;
-                c.V0 = (uint)mem.ReadU16(c.S2 + 46);
+                c.V0 = mem.ReadU16(c.S2 + 46);
                 mem.WriteU16(c.S2 + 140, (ushort)c.V1);
                 c.V0 = c.V0 + 1;
                 mem.WriteU16(c.S2 + 46, (ushort)c.V0);
@@ -186,7 +186,7 @@ public static partial class SoTN_rno3 {
             // Only the low 16 bits of the countdown are tested. When they reach zero, the enemy
             // turns toward the player and calls with 5. It then calls again with 4 if
             // GetDistanceToPlayerX is below 64.
-            c.V0 = (uint)mem.ReadU16(c.S2 + 140);
+            c.V0 = mem.ReadU16(c.S2 + 140);
             c.V0 = c.V0 - 1;
             mem.WriteU16(c.S2 + 140, (ushort)c.V0);
             c.V0 = c.V0 << 16;
@@ -212,7 +212,7 @@ public static partial class SoTN_rno3 {
             }
             break;
             L_801C5A94:
-            c.V1 = (uint)mem.ReadU16(c.S2 + 46);
+            c.V1 = mem.ReadU16(c.S2 + 46);
             c.V0 = (uint)(c.V1 < 7 ? 1 : 0);
             if (c.V0 == 0) {
                 c.V0 = c.V1 << 2;
@@ -251,7 +251,7 @@ public static partial class SoTN_rno3 {
                 c.S0 = c.S0 + 188;
             }
             c.S0 = c.S0 + 188;
-            c.V0 = (uint)mem.ReadU16(c.S2 + 46);
+            c.V0 = mem.ReadU16(c.S2 + 46);
             c.V0 = c.V0 + 1;
             mem.WriteU16(c.S2 + 46, (ushort)c.V0);
             L_801C5AF0:
@@ -262,7 +262,7 @@ public static partial class SoTN_rno3 {
             RNO3_AnimateEntity(c, m);
             // Waits until this entity's byte +147 equals 8. The preceding slot then gets state 5
             // and step 0.
-            c.V1 = (uint)mem.ReadU8(c.S2 + 147);
+            c.V1 = mem.ReadU8(c.S2 + 147);
             c.V0 = 8;
             if (c.V1 != c.V0) {
                 c.A0 = 2;
@@ -313,12 +313,12 @@ public static partial class SoTN_rno3 {
                     c.A2 = c.S0;
                     c.RA = 2149342080;
                     Dispatcher.Call(c, m, 0x801B659C);
-                    c.V0 = (uint)mem.ReadU16(c.S2 + 20);
+                    c.V0 = mem.ReadU16(c.S2 + 20);
                     mem.WriteU32(c.S0 + 164, c.S2);
                     mem.WriteU16(c.S0 + 20, (ushort)c.V0);
                 }
             } while (false);
-            c.V0 = (uint)mem.ReadU16(c.S2 + 46);
+            c.V0 = mem.ReadU16(c.S2 + 46);
             c.V0 = c.V0 + 1;
             mem.WriteU16(c.S2 + 46, (ushort)c.V0);
             L_801C5B9C:
@@ -369,7 +369,7 @@ public static partial class SoTN_rno3 {
             }
             break;
             L_801C5C04:
-            c.V1 = (uint)mem.ReadU16(c.S2 + 46);
+            c.V1 = mem.ReadU16(c.S2 + 46);
             c.V0 = (uint)(c.V1 < 5 ? 1 : 0);
             if (c.V0 == 0) {
                 c.V0 = c.V1 << 2;
@@ -391,7 +391,7 @@ public static partial class SoTN_rno3 {
             Dispatcher.Call(c, m, c.V0);
             return;
             L_801C5C30:
-            c.V1 = (uint)mem.ReadU16(c.S2 + 46);
+            c.V1 = mem.ReadU16(c.S2 + 46);
             c.V0 = 6;
             mem.WriteU16(c.S2 - 144, (ushort)c.V0);
             mem.WriteU16(c.S2 - 142, (ushort)0);
@@ -431,12 +431,12 @@ public static partial class SoTN_rno3 {
                     c.A2 = c.S0;
                     c.RA = 2149342368;
                     Dispatcher.Call(c, m, 0x801B659C);
-                    c.V0 = (uint)mem.ReadU16(c.S2 + 20);
+                    c.V0 = mem.ReadU16(c.S2 + 20);
                     mem.WriteU32(c.S0 + 164, c.S2);
                     mem.WriteU16(c.S0 + 20, (ushort)c.V0);
                 }
             } while (false);
-            c.V0 = (uint)mem.ReadU16(c.S2 + 46);
+            c.V0 = mem.ReadU16(c.S2 + 46);
             c.V0 = c.V0 + 1;
             mem.WriteU16(c.S2 + 46, (ushort)c.V0);
             L_801C5CBC:
@@ -446,7 +446,7 @@ public static partial class SoTN_rno3 {
             c.RA = 2149342412;
             RNO3_AnimateEntity(c, m);
             if (c.V0 == 0) {
-                c.V0 = (uint)mem.ReadU16(c.S2 + 46);
+                c.V0 = mem.ReadU16(c.S2 + 46);
                 c.V0 = c.V0 + 1;
                 mem.WriteU16(c.S2 + 46, (ushort)c.V0);
             }
@@ -459,7 +459,7 @@ public static partial class SoTN_rno3 {
             c.A0 = 1574;
             c.RA = 2149342460;
             RNO3_PlaySfxPositional(c, m);
-            c.V0 = (uint)mem.ReadU16(c.S2 + 20);
+            c.V0 = mem.ReadU16(c.S2 + 20);
             // The origin X is the entity's +2 shifted 24 by facing: X-24 when +20 is nonzero, X+24
             // when it is zero. The origin Y is +6 minus 24. The projectiles are later placed at
             // this same point.
@@ -487,7 +487,7 @@ public static partial class SoTN_rno3 {
             c.RA = 2149342536;
             SoTN_main.ratan2(c, m);
             c.V1 = c.V0;
-            c.V0 = (uint)mem.ReadU16(c.S2 + 20);
+            c.V0 = mem.ReadU16(c.S2 + 20);
             // With +20 nonzero, the start angle is pushed out to at most -1152 or at least 1280,
             // and the fan steps away from zero by 96. With +20 zero, it is limited to -896..768
             // and steps toward zero by 96. Example: a raw 100 with +20 nonzero becomes 1280,
@@ -558,7 +558,7 @@ public static partial class SoTN_rno3 {
                     c.A2 = c.S0;
                     c.RA = 2149342712;
                     Dispatcher.Call(c, m, 0x801B659C);
-                    c.V0 = (uint)mem.ReadU16(c.S0 + 6);
+                    c.V0 = mem.ReadU16(c.S0 + 6);
                     mem.WriteU16(c.S0 + 30, (ushort)c.S3);
                     mem.WriteU16(c.S0 + 48, (ushort)c.S1);
                     mem.WriteU16(c.S0 + 2, (ushort)c.S6);
@@ -630,24 +630,24 @@ public static partial class SoTN_rno3 {
             goto L_Return;
         } while (false);
         L_801C5EBC:
-        c.V0 = (uint)mem.ReadU8(c.S2 + 145);
+        c.V0 = mem.ReadU8(c.S2 + 145);
         if (c.V0 == 0) {
             c.V0 = 1;
         } else {
             c.V0 = 1;
-            c.V1 = (uint)mem.ReadU16(c.S2 + 22);
+            c.V1 = mem.ReadU16(c.S2 + 22);
             mem.WriteU8(c.S2 - 43, (byte)c.V0);
             c.V0 = c.V1 & 32768;
             do {
                 if (c.V0 != 0) {
                     break;
                 } else {
-                    c.V0 = (uint)mem.ReadU8(c.S2 + 145);
+                    c.V0 = mem.ReadU8(c.S2 + 145);
                     c.V0 = c.V0 >> 4;
                     c.V0 = c.V0 + c.V1;
                     mem.WriteU16(c.S2 + 22, (ushort)c.V0);
-                    c.V0 = (uint)mem.ReadU8(c.S2 + 145);
-                    c.V1 = (uint)mem.ReadU16(c.S2 + 22);
+                    c.V0 = mem.ReadU8(c.S2 + 145);
+                    c.V1 = mem.ReadU16(c.S2 + 22);
                     c.V0 = c.V0 & 15;
                     c.V1 = (uint)((int)c.V1 < 592 ? 1 : 0);
                     if (c.V1 != 0) {

@@ -397,7 +397,7 @@ public static partial class SoTN_st0
         c.V0 = 2148073472u;
         // V0 becomes 1 only if bit 0x800 of the halfword at 0x80097494 is set and either bit 2 of
         // the word at 0x8003CB04 is set or the word at 0x8003BDE0 is nonzero. Otherwise V0 is 0.
-        c.V0 = (uint)mem.ReadU16(c.V0 + 29844u);
+        c.V0 = mem.ReadU16(c.V0 + 29844u);
         c.V0 = (uint)((int)(c.V0 & 2048u));
         if (c.V0 == 0u) {
             c.V0 = (uint)((int)(0u | c.Zero));

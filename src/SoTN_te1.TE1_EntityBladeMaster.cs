@@ -23,7 +23,7 @@ public static partial class SoTN_te1
         ps.WriteU32(c.SP + 0x14, c.S1);
         ps.WriteU32(c.SP + 0x10, c.S0);
         // These are debug prints of the state and of the signed counter at 0x82.
-        c.A1 = (uint)(ps.ReadU16(c.S2 + 0x2C));
+        c.A1 = ps.ReadU16(c.S2 + 0x2C);
         c.A0 = 0x801C0000;
         c.A0 = unchecked(c.A0 - 0x147C);
         c.RA = 0x801CF200;
@@ -54,7 +54,7 @@ public static partial class SoTN_te1
         c.RA = 0x801CF23C;
         Dispatcher.Call(c, m, 0x801C4578);
         L_TE1_EntityBladeMaster_68:
-        c.V1 = (uint)(ps.ReadU16(c.S2 + 0x2C));
+        c.V1 = ps.ReadU16(c.S2 + 0x2C);
         if (c.V1 == c.S1)
         {
             c.V0 = (uint)(((int)c.V1 < 8) ? 1 : 0);
@@ -190,7 +190,7 @@ public static partial class SoTN_te1
         Dispatcher.Call(c, m, 0x801C4578);
         goto L_TE1_EntityBladeMaster_924;
         L_TE1_EntityBladeMaster_1BC:
-        c.V0 = (uint)(ps.ReadU16(c.S2 + 0x2E));
+        c.V0 = ps.ReadU16(c.S2 + 0x2E);
         if (c.V0 == 0)
         {
             c.RA = 0x801CF3A8;
@@ -200,8 +200,8 @@ public static partial class SoTN_te1
             ps.WriteU16(c.S2 + 0x14, (ushort)(c.V0));
             c.V0 = 2;
             ps.WriteU8(c.S2 + 0x84, (byte)(c.V0));
-            c.V0 = (uint)(ps.ReadU16(c.S2 + 0x2E));
-            c.V1 = (uint)(ps.ReadU16(c.S2 + 0x14));
+            c.V0 = ps.ReadU16(c.S2 + 0x2E);
+            c.V1 = ps.ReadU16(c.S2 + 0x14);
             c.V0 = c.V0 + 1;
             ps.WriteU16(c.S2 + 0x2E, (ushort)(c.V0));
             // This is the first frame of state 3. The velocity is 0xFFFE8000 (-1.5 in 16.16) when
@@ -223,7 +223,7 @@ public static partial class SoTN_te1
         c.A1 = c.S2;
         c.RA = 0x801CF3F0;
         TE1_AnimateEntity(c, m);
-        c.V1 = (uint)(ps.ReadU16(c.S2 + 0x50));
+        c.V1 = ps.ReadU16(c.S2 + 0x50);
         // Both branches run TE1_UnkCollisionFunc2 only while the halfword at 0x50 is below 4,
         // using an unsigned compare.
         c.V1 = (uint)(((c.V1 < 4)) ? 1 : 0);
@@ -245,11 +245,11 @@ public static partial class SoTN_te1
         {
             // 0x84 counts down each time AnimateEntity returns 0. State 3 starts it at 2 and state
             // 4 at 1. At 0, state 3 dispatches 4 and state 4 dispatches 3.
-            c.V0 = (uint)(ps.ReadU8(c.S2 + 0x84));
+            c.V0 = ps.ReadU8(c.S2 + 0x84);
             c.V0 = c.V0 - 1;
             ps.WriteU8(c.S2 + 0x84, (byte)(c.V0));
         }
-        c.V0 = (uint)(ps.ReadU8(c.S2 + 0x84));
+        c.V0 = ps.ReadU8(c.S2 + 0x84);
         if (c.V0 != 0)
         {
             c.A0 = 4;
@@ -258,7 +258,7 @@ public static partial class SoTN_te1
         c.A0 = 4;
         goto L_TE1_EntityBladeMaster_31C;
         L_TE1_EntityBladeMaster_270:
-        c.V0 = (uint)(ps.ReadU16(c.S2 + 0x2E));
+        c.V0 = ps.ReadU16(c.S2 + 0x2E);
         if (c.V0 == 0)
         {
             c.RA = 0x801CF45C;
@@ -268,8 +268,8 @@ public static partial class SoTN_te1
             ps.WriteU16(c.S2 + 0x14, (ushort)(c.V0));
             c.V0 = 1;
             ps.WriteU8(c.S2 + 0x84, (byte)(c.V0));
-            c.V0 = (uint)(ps.ReadU16(c.S2 + 0x2E));
-            c.V1 = (uint)(ps.ReadU16(c.S2 + 0x14));
+            c.V0 = ps.ReadU16(c.S2 + 0x2E);
+            c.V1 = ps.ReadU16(c.S2 + 0x14);
             c.V0 = c.V0 + 1;
             ps.WriteU16(c.S2 + 0x2E, (ushort)(c.V0));
             // State 4 uses the opposite sign to state 3 for the same facing, so alternating
@@ -293,11 +293,11 @@ public static partial class SoTN_te1
         TE1_AnimateEntity(c, m);
         if (c.V0 == 0)
         {
-            c.V0 = (uint)(ps.ReadU8(c.S2 + 0x84));
+            c.V0 = ps.ReadU8(c.S2 + 0x84);
             c.V0 = c.V0 - 1;
             ps.WriteU8(c.S2 + 0x84, (byte)(c.V0));
         }
-        c.V0 = (uint)(ps.ReadU16(c.S2 + 0x50));
+        c.V0 = ps.ReadU16(c.S2 + 0x50);
         c.V0 = (uint)(((c.V0 < 4)) ? 1 : 0);
         if (c.V0 != 0)
         {
@@ -306,7 +306,7 @@ public static partial class SoTN_te1
             c.RA = 0x801CF4E0;
             TE1_UnkCollisionFunc2(c, m);
         }
-        c.V0 = (uint)(ps.ReadU8(c.S2 + 0x84));
+        c.V0 = ps.ReadU8(c.S2 + 0x84);
         if (c.V0 != 0)
         {
             c.A0 = 3;
@@ -347,8 +347,8 @@ public static partial class SoTN_te1
         c.V0 = 10;
         ps.WriteU16(c.S2 + 0x56, (ushort)(c.V0));
         c.V1 = 0x80070000;
-        c.V1 = (uint)(ps.ReadU16(c.V1 + 0x2E9C));
-        c.V0 = (uint)(ps.ReadU16(c.S2 + 0x14));
+        c.V1 = ps.ReadU16(c.V1 + 0x2E9C);
+        c.V0 = ps.ReadU16(c.S2 + 0x14);
         // When the halfword at 0x80072E9C differs from this entity's facing, the counter at 0x82
         // is cleared and the dispatch with 8 runs.
         if (c.V1 != c.V0)
@@ -362,10 +362,10 @@ public static partial class SoTN_te1
         }
         c.V0 = 1;
         c.V1 = 0x80070000;
-        c.V1 = (uint)(ps.ReadU16(c.V1 + 0x2EB4));
+        c.V1 = ps.ReadU16(c.V1 + 0x2EB4);
         if (c.V1 == c.V0)
         {
-            c.V0 = (uint)(ps.ReadU16(c.S2 + 0x82));
+            c.V0 = ps.ReadU16(c.S2 + 0x82);
             c.V0 = c.V0 + 1;
             ps.WriteU16(c.S2 + 0x82, (ushort)(c.V0));
         }
@@ -383,7 +383,7 @@ public static partial class SoTN_te1
         // This test runs even after the dispatch with 5 above. One frame can therefore make both
         // that call and the call with 6 or 7.
         c.V0 = 0x80070000;
-        c.V0 = (uint)(ps.ReadU16(c.V0 + 0x2EB6));
+        c.V0 = ps.ReadU16(c.V0 + 0x2EB6);
         c.V0 = c.V0 & 0x40;
         if (c.V0 == 0)
         {
@@ -392,7 +392,7 @@ public static partial class SoTN_te1
         }
         c.V0 = 2;
         c.V1 = 0x80070000;
-        c.V1 = (uint)(ps.ReadU16(c.V1 + 0x2EB4));
+        c.V1 = ps.ReadU16(c.V1 + 0x2EB4);
         if (c.V1 == c.V0)
         {
             c.A0 = 6;
@@ -405,7 +405,7 @@ public static partial class SoTN_te1
         Dispatcher.Call(c, m, 0x801C4578);
         goto L_TE1_EntityBladeMaster_924;
         L_TE1_EntityBladeMaster_438:
-        c.V1 = (uint)(ps.ReadU16(c.S2 + 0x2E));
+        c.V1 = ps.ReadU16(c.S2 + 0x2E);
         if (c.V1 != 0)
         {
             c.V0 = 1;
@@ -418,7 +418,7 @@ public static partial class SoTN_te1
             goto L_TE1_EntityBladeMaster_924;
         }
         c.V0 = 1;
-        c.V0 = (uint)(ps.ReadU16(c.S2 + 0x14));
+        c.V0 = ps.ReadU16(c.S2 + 0x14);
         // The jump start sets vx to ±2.0 depending on facing, vy to 0xFFF90000 (-7.0), and the
         // pose to 0x2D. The step is then advanced through the shared tail.
         if (c.V0 != 0)
@@ -433,7 +433,7 @@ public static partial class SoTN_te1
         ps.WriteU32(c.S2 + 0x8, c.V0);
         c.V0 = 0xFFF90000;
         ps.WriteU32(c.S2 + 0xC, c.V0);
-        c.V0 = (uint)(ps.ReadU16(c.S2 + 0x2E));
+        c.V0 = ps.ReadU16(c.S2 + 0x2E);
         c.V1 = 0x2D;
         ps.WriteU16(c.S2 + 0x56, (ushort)(c.V1));
         goto L_TE1_EntityBladeMaster_5F8;
@@ -470,7 +470,7 @@ public static partial class SoTN_te1
         if (c.V0 != 0) goto L_TE1_EntityBladeMaster_924;
         goto L_TE1_EntityBladeMaster_5A0;
         L_TE1_EntityBladeMaster_4F0:
-        c.V1 = (uint)(ps.ReadU16(c.S2 + 0x2E));
+        c.V1 = ps.ReadU16(c.S2 + 0x2E);
         if (c.V1 != 0)
         {
             c.V0 = 1;
@@ -479,7 +479,7 @@ public static partial class SoTN_te1
         }
         c.V0 = 1;
         // State 7 sets vx to ±4.0 on its first frame, then decays it every frame.
-        c.V0 = (uint)(ps.ReadU16(c.S2 + 0x14));
+        c.V0 = ps.ReadU16(c.S2 + 0x14);
         if (c.V0 != 0)
         {
             c.V0 = 0x40000;
@@ -492,7 +492,7 @@ public static partial class SoTN_te1
         c.A0 = 0x618;
         c.RA = 0x801CF70C;
         TE1_PlaySfxPositional(c, m);
-        c.V0 = (uint)(ps.ReadU16(c.S2 + 0x2E));
+        c.V0 = ps.ReadU16(c.S2 + 0x2E);
         c.V0 = c.V0 + 1;
         ps.WriteU16(c.S2 + 0x2E, (ushort)(c.V0));
         L_TE1_EntityBladeMaster_548:
@@ -534,7 +534,7 @@ public static partial class SoTN_te1
         Dispatcher.Call(c, m, 0x801C4578);
         goto L_TE1_EntityBladeMaster_924;
         L_TE1_EntityBladeMaster_5B0:
-        c.V1 = (uint)(ps.ReadU16(c.S2 + 0x2E));
+        c.V1 = ps.ReadU16(c.S2 + 0x2E);
         if (c.V1 != 0)
         {
             c.V0 = 1;
@@ -543,7 +543,7 @@ public static partial class SoTN_te1
         }
         c.V0 = 1;
         // State 6 sets vx to +1.5 when facing is nonzero, otherwise -1.5, and sets vy to -5.0.
-        c.V0 = (uint)(ps.ReadU16(c.S2 + 0x14));
+        c.V0 = ps.ReadU16(c.S2 + 0x14);
         if (c.V0 != 0)
         {
             c.V0 = 0x10000;
@@ -555,7 +555,7 @@ public static partial class SoTN_te1
         }
         c.V0 = c.V0 | 0x8000;
         ps.WriteU32(c.S2 + 0x8, c.V0);
-        c.V0 = (uint)(ps.ReadU16(c.S2 + 0x2E));
+        c.V0 = ps.ReadU16(c.S2 + 0x2E);
         c.V1 = 0xFFFB0000;
         ps.WriteU32(c.S2 + 0xC, c.V1);
         // This shared step increment relies on V0 holding the 0x2E value read just before the
@@ -591,7 +591,7 @@ public static partial class SoTN_te1
         Dispatcher.Call(c, m, 0x801C4578);
         goto L_TE1_EntityBladeMaster_924;
         L_TE1_EntityBladeMaster_648:
-        c.V1 = (uint)(ps.ReadU16(c.S2 + 0x2E));
+        c.V1 = ps.ReadU16(c.S2 + 0x2E);
         if (c.V1 != 0)
         {
             c.V0 = 1;
@@ -600,7 +600,7 @@ public static partial class SoTN_te1
         }
         c.V0 = 1;
         // State 8 sets vx to +2.5 when facing is nonzero, otherwise -2.5, and clears vy.
-        c.V0 = (uint)(ps.ReadU16(c.S2 + 0x14));
+        c.V0 = ps.ReadU16(c.S2 + 0x14);
         if (c.V0 != 0)
         {
             c.V0 = 0x20000;
@@ -616,7 +616,7 @@ public static partial class SoTN_te1
         ps.WriteU32(c.S2 + 0xC, 0);
         c.RA = 0x801CF864;
         TE1_PlaySfxPositional(c, m);
-        c.V0 = (uint)(ps.ReadU16(c.S2 + 0x2E));
+        c.V0 = ps.ReadU16(c.S2 + 0x2E);
         c.V0 = c.V0 + 1;
         ps.WriteU16(c.S2 + 0x2E, (ushort)(c.V0));
         L_TE1_EntityBladeMaster_6A0:
@@ -629,9 +629,9 @@ public static partial class SoTN_te1
         c.A1 = c.S2;
         c.RA = 0x801CF894;
         TE1_AnimateEntity(c, m);
-        c.A0 = (uint)(ps.ReadU16(c.S2 + 0x14));
+        c.A0 = ps.ReadU16(c.S2 + 0x14);
         c.V0 = 0x80070000;
-        c.V0 = (uint)(ps.ReadU16(c.V0 + 0x2E9C));
+        c.V0 = ps.ReadU16(c.V0 + 0x2E9C);
         if (c.A0 == c.V0)
         {
             c.A0 = 5;
@@ -702,7 +702,7 @@ public static partial class SoTN_te1
         c.V0 = (uint)((int)c.V0 >> 3);
         goto L_TE1_EntityBladeMaster_810;
         L_TE1_EntityBladeMaster_77C:
-        c.V0 = (uint)(ps.ReadU16(c.S2 + 0x2E));
+        c.V0 = ps.ReadU16(c.S2 + 0x2E);
         if (c.V0 != 0)
         {
             c.V1 = 1;
@@ -710,7 +710,7 @@ public static partial class SoTN_te1
         else
         {
             c.V1 = 1;
-            c.V0 = (uint)(ps.ReadU16(c.S2 + 0x2E));
+            c.V0 = ps.ReadU16(c.S2 + 0x2E);
             // 0x141 is 1 from the first frame of state 10 until the pose reaches 0x15.
             ps.WriteU8(c.S2 + 0x141, (byte)(c.V1));
             c.V0 = c.V0 + 1;
@@ -788,7 +788,7 @@ public static partial class SoTN_te1
                 c.A2 = c.S0;
                 c.RA = 0x801CFA20;
                 TE1_CreateEntityFromEntity(c, m);
-                c.V0 = (uint)(ps.ReadU16(c.S2 + 0x14));
+                c.V0 = ps.ReadU16(c.S2 + 0x14);
                 ps.WriteU16(c.S0 + 0x30, (ushort)(c.S1));
                 ps.WriteU16(c.S0 + 0x14, (ushort)(c.V0));
             }
@@ -815,16 +815,16 @@ public static partial class SoTN_te1
         c.RA = 0x801CFA68;
         SoTN_main.FntPrint(c, m);
         c.V0 = 0x80090000;
-        c.V0 = (uint)(ps.ReadU16(c.V0 + 0x6F48));
+        c.V0 = ps.ReadU16(c.V0 + 0x6F48);
         c.V0 = c.V0 & 0x80;
         // 0x30 latches bit 0x80 of 0x80096F48, so the pose steps up once per set edge. Clearing
         // the bit resets the latch.
         if (c.V0 != 0)
         {
-            c.V0 = (uint)(ps.ReadU16(c.S2 + 0x30));
+            c.V0 = ps.ReadU16(c.S2 + 0x30);
             if (c.V0 != 0) goto L_TE1_EntityBladeMaster_924;
-            c.V0 = (uint)(ps.ReadU16(c.S2 + 0x56));
-            c.V1 = (uint)(ps.ReadU16(c.S2 + 0x30));
+            c.V0 = ps.ReadU16(c.S2 + 0x56);
+            c.V1 = ps.ReadU16(c.S2 + 0x30);
             c.V0 = c.V0 + 1;
             c.V1 = c.V1 | 1;
             ps.WriteU16(c.S2 + 0x56, (ushort)(c.V0));
@@ -835,16 +835,16 @@ public static partial class SoTN_te1
             ps.WriteU16(c.S2 + 0x30, (ushort)(0));
         }
         c.V0 = 0x80090000;
-        c.V0 = (uint)(ps.ReadU16(c.V0 + 0x6F48));
+        c.V0 = ps.ReadU16(c.V0 + 0x6F48);
         c.V0 = c.V0 & 0x20;
         // 0x2E latches bit 0x20 in the same way, stepping the pose down once per set edge.
         if (c.V0 != 0)
         {
-            c.V0 = (uint)(ps.ReadU16(c.S2 + 0x2E));
+            c.V0 = ps.ReadU16(c.S2 + 0x2E);
             if (c.V0 == 0)
             {
-                c.V0 = (uint)(ps.ReadU16(c.S2 + 0x56));
-                c.V1 = (uint)(ps.ReadU16(c.S2 + 0x2E));
+                c.V0 = ps.ReadU16(c.S2 + 0x56);
+                c.V1 = ps.ReadU16(c.S2 + 0x2E);
                 c.V0 = c.V0 - 1;
                 c.V1 = c.V1 | 1;
                 ps.WriteU16(c.S2 + 0x56, (ushort)(c.V0));
@@ -859,26 +859,26 @@ public static partial class SoTN_te1
         c.V0 = (uint)((short)ps.ReadU16(c.S2 + 0x56));
         c.At = 0x80180000;
         c.At = unchecked(c.At + c.V0);
-        c.S1 = (uint)(ps.ReadU8(c.At + 0x2360));
+        c.S1 = ps.ReadU8(c.At + 0x2360);
         c.V0 = 0x80180000;
         c.V0 = unchecked(c.V0 + 0x2320);
         c.V1 = c.S1 << 2;
         c.V1 = c.V1 + c.V0;
-        c.V0 = (uint)(ps.ReadU8(c.V1));
+        c.V0 = ps.ReadU8(c.V1);
         c.V1 = c.V1 + 1;
         // The first two entry bytes are sign-extended, so 0xFC is stored as -4 in 0x10 and 0x12.
         // The last two are copied unchanged to 0x46 and 0x47.
         c.V0 = c.V0 << 24;
         c.V0 = (uint)((int)c.V0 >> 24);
         ps.WriteU16(c.S2 + 0x10, (ushort)(c.V0));
-        c.V0 = (uint)(ps.ReadU8(c.V1));
+        c.V0 = ps.ReadU8(c.V1);
         c.V1 = c.V1 + 1;
         c.V0 = c.V0 << 24;
         c.V0 = (uint)((int)c.V0 >> 24);
         ps.WriteU16(c.S2 + 0x12, (ushort)(c.V0));
-        c.V0 = (uint)(ps.ReadU8(c.V1));
+        c.V0 = ps.ReadU8(c.V1);
         ps.WriteU8(c.S2 + 0x46, (byte)(c.V0));
-        c.V0 = (uint)(ps.ReadU8(c.V1 + 1));
+        c.V0 = ps.ReadU8(c.V1 + 1);
         ps.WriteU8(c.S2 + 0x47, (byte)(c.V0));
         L_TE1_EntityBladeMaster_984:
         c.RA = ps.ReadU32(c.SP + 0x20);

@@ -25,11 +25,11 @@ namespace Recompiled
             Rdram.WriteU32((c.SP + 0x68), c.S0);
             // This runs only on odd steps. If the low two bits of byte +0x48 are non-zero,
             // func_801D60E4 is given 12 before the step dispatch below.
-            c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0x2C));
+            c.V0 = Rdram.ReadU16(c.S2 + 0x2C);
             c.V0 = (c.V0 & 1);
             if (c.V0 != 0)
             {
-                c.V0 = (uint)(Rdram.ReadU8(c.S2 + 0x48));
+                c.V0 = Rdram.ReadU8(c.S2 + 0x48);
                 c.V0 = (c.V0 & 3);
                 var temp_v0 = c.V0;
                 if (temp_v0 != 0)
@@ -47,7 +47,7 @@ namespace Recompiled
             c.V0 = (c.V0 & 0x100);
             if (c.V0 != 0)
             {
-                c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0x2C));
+                c.V0 = Rdram.ReadU16(c.S2 + 0x2C);
                 c.V0 = (c.V0 < 0x18) ? 1 : 0u;
                 var temp_v0_2 = c.V0;
                 if (temp_v0_2 != 0)
@@ -64,7 +64,7 @@ namespace Recompiled
                 }
             }
         after_1:
-            c.V1 = (uint)(Rdram.ReadU16(c.S2 + 0x2C));
+            c.V1 = Rdram.ReadU16(c.S2 + 0x2C);
             c.V0 = (c.V1 < 0x19) ? 1 : 0u;
             var temp_v0_3 = c.V0;
             if (temp_v0_3 == 0)
@@ -133,7 +133,7 @@ namespace Recompiled
             // holds 0 or 1.
             TE2_GetSideToPlayer(c, m);
             c.V0 = (c.V0 & 1);
-            c.V1 = (uint)(Rdram.ReadU16(c.S2 + 0x2C));
+            c.V1 = Rdram.ReadU16(c.S2 + 0x2C);
             c.V0 = c.V0 ^ 1;
             Rdram.WriteU16(c.S2 + 0x14, (UInt16)(c.V0));
             c.V1 = (c.V1 + 1);
@@ -145,7 +145,7 @@ namespace Recompiled
             // The same halfword is read signed for the zero test and unsigned as the index. The
             // index is sign-extended again at the top of the loop.
             c.V0 = (uint)((int)(short)Rdram.ReadU16(c.S4 + 0x0));
-            c.V1 = (uint)(Rdram.ReadU16(c.S4 + 0x0));
+            c.V1 = Rdram.ReadU16(c.S4 + 0x0);
             if (c.V0 == 0)
             {
                 c.S3 = c.S2;
@@ -171,7 +171,7 @@ namespace Recompiled
                     c.A1 = c.S0;
                     c.RA = 0x801D66F8;
                     TE2_CreateEntityFromCurrentEntity(c, m);
-                    c.V0 = (uint)(Rdram.ReadU16(c.S1 + 0xFFFFFFFC));
+                    c.V0 = Rdram.ReadU16(c.S1 + 0xFFFFFFFC);
                     Rdram.WriteU16(c.S0 + 0x9E, (UInt16)(c.V0));
                     c.V1 = (uint)((int)(short)Rdram.ReadU16(c.S1 + 0xFFFFFFFA));
                     c.V0 = (c.V1 << 1);
@@ -181,10 +181,10 @@ namespace Recompiled
                     c.V0 = (c.V0 << 2);
                     c.V0 = (c.S2 + c.V0);
                     Rdram.WriteU32(c.S0 + 0xA0, c.V0);
-                    c.V0 = (uint)(Rdram.ReadU16(c.S1 + 0xFFFFFFFE));
+                    c.V0 = Rdram.ReadU16(c.S1 + 0xFFFFFFFE);
                     Rdram.WriteU16(c.S0 + 0x30, (UInt16)(c.V0));
-                    c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0x24));
-                    c.V1 = (uint)(Rdram.ReadU16(c.S1 + 0x0));
+                    c.V0 = Rdram.ReadU16(c.S2 + 0x24);
+                    c.V1 = Rdram.ReadU16(c.S1 + 0x0);
                     c.S4 = (c.S4 + 0xA);
                     // Each new part's +0x60 points to the part created before it, or to the parent
                     // for the first one. Its +0x5C points to the parent.
@@ -194,7 +194,7 @@ namespace Recompiled
                     c.V0 = (c.V0 + c.V1);
                     Rdram.WriteU16(c.S3 + 0x24, (UInt16)(c.V0));
                     c.V0 = (uint)((int)(short)Rdram.ReadU16(c.S4 + 0x0));
-                    c.V1 = (uint)(Rdram.ReadU16(c.S4 + 0x0));
+                    c.V1 = Rdram.ReadU16(c.S4 + 0x0);
                     if (c.V0 == 0)
                     {
                         break;
@@ -214,14 +214,14 @@ namespace Recompiled
             Rdram.WriteU32(c.S2 + 0x5C, 0u);
             c.RA = 0x801D6778;
             TE2_CreateEntityFromCurrentEntity(c, m);
-            c.V1 = (uint)(Rdram.ReadU16(c.S2 + 0x2C));
+            c.V1 = Rdram.ReadU16(c.S2 + 0x2C);
             c.V0 = 12;
             Rdram.WriteU16(c.S2 + 0xBA2, (UInt16)(c.V0));
             c.V0 = (c.S2 + 0x3AC);
             Rdram.WriteU32(c.S2 + 0xBA4, c.V0);
             c.V0 = 18;
             Rdram.WriteU16(c.S2 + 0xB34, (UInt16)(c.V0));
-            c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0x24));
+            c.V0 = Rdram.ReadU16(c.S2 + 0x24);
             // The step advances here, then execution falls through into the next step's setup on
             // the same frame.
             c.V1 = (c.V1 + 1);
@@ -245,7 +245,7 @@ namespace Recompiled
         L_801D67D0:
             c.S1 = 0x80180000;
             c.S1 = (c.S1 + 0x21A8);
-            c.V0 = (uint)(Rdram.ReadU8(c.S2 + 0x84));
+            c.V0 = Rdram.ReadU8(c.S2 + 0x84);
             c.S3 = 1;
             var temp_v0_8 = c.V0;
             var temp_v1 = c.S3;
@@ -276,7 +276,7 @@ namespace Recompiled
             c.RA = 0x801D6824;
             TE2_polarPlacePartsList(c, m);
             // Nothing more happens in this state until +0xB0 reaches 2.
-            c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0xB0));
+            c.V0 = Rdram.ReadU16(c.S2 + 0xB0);
             c.V0 = (c.V0 < 2) ? 1 : 0u;
             if (c.V0 != 0)
             {
@@ -302,7 +302,7 @@ namespace Recompiled
             func_801D5F48(c, m);
             // A non-zero +0x88 on that part ends this stride. The part's +0x6 is raised, +0x84
             // flips to the other list, and func_801D63C8 runs on the part.
-            c.V0 = (uint)(Rdram.ReadU16(c.S0 + 0x88));
+            c.V0 = Rdram.ReadU16(c.S0 + 0x88);
             if (c.V0 == 0)
             {
                 c.V0 = 2;
@@ -310,11 +310,11 @@ namespace Recompiled
             else
             {
                 c.V0 = 2;
-                c.V0 = (uint)(Rdram.ReadU16(c.S0 + 0x6));
-                c.V1 = (uint)(Rdram.ReadU16(c.SP + 0x28));
+                c.V0 = Rdram.ReadU16(c.S0 + 0x6);
+                c.V1 = Rdram.ReadU16(c.SP + 0x28);
                 c.V0 = (c.V0 + c.V1);
                 Rdram.WriteU16(c.S0 + 0x6, (UInt16)(c.V0));
-                c.V0 = (uint)(Rdram.ReadU8(c.S2 + 0x84));
+                c.V0 = Rdram.ReadU8(c.S2 + 0x84);
                 c.V0 = c.V0 ^ 1;
                 Rdram.WriteU8(c.S2 + 0x84, (byte)(c.V0));
                 c.RA = 0x801D689C;
@@ -325,12 +325,12 @@ namespace Recompiled
                 goto L_801D70C4;
             }
             // Otherwise, func_801D60E4 gets 8 only when +0xB0 is exactly 2 and +0xB4 is exactly 1.
-            c.V1 = (uint)(Rdram.ReadU16(c.S2 + 0xB0));
+            c.V1 = Rdram.ReadU16(c.S2 + 0xB0);
             if (c.V1 != c.V0)
             {
                 goto L_801D70C4;
             }
-            c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0xB4));
+            c.V0 = Rdram.ReadU16(c.S2 + 0xB4);
             if (c.V0 != c.S3)
             {
                 goto L_801D70C4;
@@ -342,7 +342,7 @@ namespace Recompiled
         L_801D68DC:
             c.S1 = 0x80180000;
             c.S1 = (c.S1 + 0x21A8);
-            c.V1 = (uint)(Rdram.ReadU8(c.S2 + 0x84));
+            c.V1 = Rdram.ReadU8(c.S2 + 0x84);
             c.V0 = 1;
             var temp_v1_6 = c.V1;
             var temp_v0_15 = c.V0;
@@ -369,7 +369,7 @@ namespace Recompiled
             c.A0 = (c.A0 + 0x20F8);
             c.RA = 0x801D6930;
             TE2_polarPlacePartsList(c, m);
-            c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0xB0));
+            c.V0 = Rdram.ReadU16(c.S2 + 0xB0);
             c.V0 = (c.V0 < 2) ? 1 : 0u;
             if (c.V0 != 0)
             {
@@ -389,23 +389,23 @@ namespace Recompiled
             c.A0 = c.S0;
             c.RA = 0x801D6970;
             func_801D5F48(c, m);
-            c.V0 = (uint)(Rdram.ReadU16(c.S0 + 0x88));
+            c.V0 = Rdram.ReadU16(c.S0 + 0x88);
             if (c.V0 == 0)
             {
                 goto L_801D70C4;
             }
-            c.V0 = (uint)(Rdram.ReadU16(c.S0 + 0x6));
-            c.V1 = (uint)(Rdram.ReadU16(c.SP + 0x28));
+            c.V0 = Rdram.ReadU16(c.S0 + 0x6);
+            c.V1 = Rdram.ReadU16(c.SP + 0x28);
             c.V0 = (c.V0 + c.V1);
             Rdram.WriteU16(c.S0 + 0x6, (UInt16)(c.V0));
-            c.V0 = (uint)(Rdram.ReadU8(c.S2 + 0x84));
+            c.V0 = Rdram.ReadU8(c.S2 + 0x84);
             c.V0 = c.V0 ^ 1;
             Rdram.WriteU8(c.S2 + 0x84, (byte)(c.V0));
             c.RA = 0x801D69A8;
             func_801D6124(c, m);
             // After contact, func_801D601C gets the part and the inverted facing. A zero result
             // goes to func_801D63C8 on the parent; any other result hands 5 to func_801D60E4.
-            c.A1 = (uint)(Rdram.ReadU16(c.S2 + 0x14));
+            c.A1 = Rdram.ReadU16(c.S2 + 0x14);
             c.A0 = c.S0;
             c.A1 = c.A1 ^ 1;
             c.RA = 0x801D69B8;
@@ -421,7 +421,7 @@ namespace Recompiled
         L_801D69D0:
             c.S1 = 0x80180000;
             c.S1 = (c.S1 + 0x21A8);
-            c.A1 = (uint)(Rdram.ReadU8(c.S2 + 0x84));
+            c.A1 = Rdram.ReadU8(c.S2 + 0x84);
             c.A0 = 1;
             var temp_a1 = c.A1;
             var temp_a0 = c.A0;
@@ -435,7 +435,7 @@ namespace Recompiled
             // Sub-steps 0 and 1 play animations until +0xB0 and +0xB4 are both 0. Sub-step 2 sets
             // the velocity once and falls into 3, and 3 repeats the swing. Any other value only
             // places the parts.
-            c.V1 = (uint)(Rdram.ReadU16(c.S2 + 0x2E));
+            c.V1 = Rdram.ReadU16(c.S2 + 0x2E);
             if (c.V1 == c.A0)
             {
                 // Sub-step 1 uses the list chosen above with the data at 0x80182374.
@@ -486,12 +486,12 @@ namespace Recompiled
                 c.A0 = c.S1;
                 c.RA = 0x801D6A70;
                 func_801D61C8(c, m);
-                c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0xB0));
+                c.V0 = Rdram.ReadU16(c.S2 + 0xB0);
                 if (c.V0 != 0)
                 {
                     goto L_place_parts;
                 }
-                c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0xB4));
+                c.V0 = Rdram.ReadU16(c.S2 + 0xB4);
                 goto L_check_anim_done;
             }
             c.A0 = c.S1;
@@ -506,23 +506,23 @@ namespace Recompiled
             c.A0 = c.S1;
             c.RA = 0x801D6AB0;
             func_801D61C8(c, m);
-            c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0xB4));
+            c.V0 = Rdram.ReadU16(c.S2 + 0xB4);
             if (c.V0 != 0)
             {
                 goto L_place_parts;
             }
-            c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0xB0));
+            c.V0 = Rdram.ReadU16(c.S2 + 0xB0);
         L_check_anim_done:
             if (c.V0 != 0)
             {
                 goto L_place_parts;
             }
-            c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0x2E));
+            c.V0 = Rdram.ReadU16(c.S2 + 0x2E);
             c.V0 = (c.V0 + 1);
             Rdram.WriteU16(c.S2 + 0x2E, (UInt16)(c.V0));
             goto L_place_parts;
         L_set_velocity:
-            c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0x14));
+            c.V0 = Rdram.ReadU16(c.S2 + 0x14);
             if (c.V0 != 0)
             {
                 c.V0 = 0x20000;
@@ -538,7 +538,7 @@ namespace Recompiled
             Rdram.WriteU32(c.S2 + 0xC, c.V0);
             c.RA = 0x801D6B0C;
             func_801D6124(c, m);
-            c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0x2E));
+            c.V0 = Rdram.ReadU16(c.S2 + 0x2E);
             c.V0 = (c.V0 + 1);
             Rdram.WriteU16(c.S2 + 0x2E, (UInt16)(c.V0));
         L_swing:
@@ -574,18 +574,18 @@ namespace Recompiled
             c.A0 = c.S0;
             c.RA = 0x801D6B84;
             func_801D5F48(c, m);
-            c.V0 = (uint)(Rdram.ReadU16(c.S0 + 0x88));
+            c.V0 = Rdram.ReadU16(c.S0 + 0x88);
             if (c.V0 != 0)
             {
                 c.A0 = 1606;
                 c.RA = 0x801D6B9C;
                 TE2_PlaySfxPositional(c, m);
-                c.V0 = (uint)(Rdram.ReadU16(c.S0 + 0x6));
-                c.V1 = (uint)(Rdram.ReadU16(c.SP + 0x28));
+                c.V0 = Rdram.ReadU16(c.S0 + 0x6);
+                c.V1 = Rdram.ReadU16(c.SP + 0x28);
                 c.V0 = (c.V0 + 1);
                 c.V0 = (c.V0 + c.V1);
                 Rdram.WriteU16(c.S0 + 0x6, (UInt16)(c.V0));
-                c.V0 = (uint)(Rdram.ReadU8(c.S2 + 0x84));
+                c.V0 = Rdram.ReadU8(c.S2 + 0x84);
                 c.V0 = c.V0 ^ 1;
                 Rdram.WriteU8(c.S2 + 0x84, (byte)(c.V0));
                 c.RA = 0x801D6BC4;
@@ -605,7 +605,7 @@ namespace Recompiled
             TE2_polarPlacePartsList(c, m);
             goto L_801D70C4;
         L_801D6BEC:
-            c.V1 = (uint)(Rdram.ReadU16(c.S2 + 0x2E));
+            c.V1 = Rdram.ReadU16(c.S2 + 0x2E);
             c.V0 = (c.V1 < 5) ? 1 : 0u;
             var temp_v0_41 = c.V0;
             if (temp_v0_41 == 0)
@@ -633,13 +633,13 @@ namespace Recompiled
             return;
         // This advances the sub-step and then falls through into L_801D6C28 on the same frame.
         L_801D6C18:
-            c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0x2E));
+            c.V0 = Rdram.ReadU16(c.S2 + 0x2E);
             c.V0 = (c.V0 + 1);
             Rdram.WriteU16(c.S2 + 0x2E, (UInt16)(c.V0));
         L_801D6C28:
             c.S1 = 0x80180000;
             c.S1 = (c.S1 + 0x21D8);
-            c.V1 = (uint)(Rdram.ReadU8(c.S2 + 0x84));
+            c.V1 = Rdram.ReadU8(c.S2 + 0x84);
             c.V0 = 1;
             var temp_v1_13 = c.V1;
             var temp_v0_42 = c.V0;
@@ -691,12 +691,12 @@ namespace Recompiled
             c.A0 = (c.A0 + 0x20F8);
             c.RA = 0x801D6CB4;
             TE2_polarPlacePartsList(c, m);
-            c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0xB0));
+            c.V0 = Rdram.ReadU16(c.S2 + 0xB0);
             if (c.V0 != 0)
             {
                 goto L_801D70C4;
             }
-            c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0xB4));
+            c.V0 = Rdram.ReadU16(c.S2 + 0xB4);
             if (c.V0 != 0)
             {
                 goto L_801D70C4;
@@ -710,7 +710,7 @@ namespace Recompiled
         L_801D6CE4:
             c.S1 = 0x80180000;
             c.S1 = (c.S1 + 0x21D8);
-            c.V1 = (uint)(Rdram.ReadU8(c.S2 + 0x84));
+            c.V1 = Rdram.ReadU8(c.S2 + 0x84);
             c.V0 = 1;
             var temp_v1_14 = c.V1;
             var temp_v0_47 = c.V0;
@@ -759,7 +759,7 @@ namespace Recompiled
             TE2_polarPlacePartsList(c, m);
             // When +0xB0 is 4 and +0xB4 is 0, +0x84 flips. V1 is reread but is still 4, so the
             // test for 6 below fails on that frame.
-            c.V1 = (uint)(Rdram.ReadU16(c.S2 + 0xB0));
+            c.V1 = Rdram.ReadU16(c.S2 + 0xB0);
             c.V0 = 4;
             if (c.V1 != c.V0)
             {
@@ -768,7 +768,7 @@ namespace Recompiled
             else
             {
                 c.V0 = 6;
-                c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0xB4));
+                c.V0 = Rdram.ReadU16(c.S2 + 0xB4);
                 if (c.V0 != 0)
                 {
                     c.V0 = 6;
@@ -776,10 +776,10 @@ namespace Recompiled
                 else
                 {
                     c.V0 = 6;
-                    c.V0 = (uint)(Rdram.ReadU8(c.S2 + 0x84));
+                    c.V0 = Rdram.ReadU8(c.S2 + 0x84);
                     c.V0 = c.V0 ^ 1;
                     Rdram.WriteU8(c.S2 + 0x84, (byte)(c.V0));
-                    c.V1 = (uint)(Rdram.ReadU16(c.S2 + 0xB0));
+                    c.V1 = Rdram.ReadU16(c.S2 + 0xB0);
                     c.V0 = 6;
                 }
             }
@@ -787,7 +787,7 @@ namespace Recompiled
             // 0x8003C6BC is called with 1.
             if (c.V1 == c.V0)
             {
-                c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0xB4));
+                c.V0 = Rdram.ReadU16(c.S2 + 0xB4);
                 if (c.V0 == 0)
                 {
                     c.A0 = 1625;
@@ -800,19 +800,19 @@ namespace Recompiled
                     ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0);
                 }
             }
-            c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0xB0));
+            c.V0 = Rdram.ReadU16(c.S2 + 0xB0);
             if (c.V0 != 0)
             {
                 goto L_801D70C4;
             }
-            c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0xB4));
+            c.V0 = Rdram.ReadU16(c.S2 + 0xB4);
             if (c.V0 != 0)
             {
                 goto L_801D70C4;
             }
             // At the end, the list flips once more as the sub-step advances.
-            c.V1 = (uint)(Rdram.ReadU16(c.S2 + 0x2E));
-            c.V0 = (uint)(Rdram.ReadU8(c.S2 + 0x84));
+            c.V1 = Rdram.ReadU16(c.S2 + 0x2E);
+            c.V0 = Rdram.ReadU8(c.S2 + 0x84);
             c.V1 = (c.V1 + 1);
             c.V0 = c.V0 ^ 1;
             Rdram.WriteU8(c.S2 + 0x84, (byte)(c.V0));
@@ -821,7 +821,7 @@ namespace Recompiled
         L_801D6E18:
             c.S1 = 0x80180000;
             c.S1 = (c.S1 + 0x21D8);
-            c.V1 = (uint)(Rdram.ReadU8(c.S2 + 0x84));
+            c.V1 = Rdram.ReadU8(c.S2 + 0x84);
             c.V0 = 1;
             var temp_v1_16 = c.V1;
             var temp_v0_58 = c.V0;
@@ -848,25 +848,25 @@ namespace Recompiled
             c.A0 = (c.A0 + 0x20F8);
             c.RA = 0x801D6E6C;
             TE2_polarPlacePartsList(c, m);
-            c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0xB0));
+            c.V0 = Rdram.ReadU16(c.S2 + 0xB0);
             if (c.V0 != 0)
             {
                 goto L_801D70C4;
             }
-            c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0xB4));
+            c.V0 = Rdram.ReadU16(c.S2 + 0xB4);
             if (c.V0 != 0)
             {
                 goto L_801D70C4;
             }
         L_advance_substep:
-            c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0x2E));
+            c.V0 = Rdram.ReadU16(c.S2 + 0x2E);
             c.V0 = (c.V0 + 1);
             Rdram.WriteU16(c.S2 + 0x2E, (UInt16)(c.V0));
             goto L_801D70C4;
         L_801D6EA0:
             c.S1 = 0x80180000;
             c.S1 = (c.S1 + 0x21A8);
-            c.V1 = (uint)(Rdram.ReadU8(c.S2 + 0x84));
+            c.V1 = Rdram.ReadU8(c.S2 + 0x84);
             c.V0 = 1;
             var temp_v1_18 = c.V1;
             var temp_v0_68 = c.V0;
@@ -895,21 +895,21 @@ namespace Recompiled
             TE2_polarPlacePartsList(c, m);
             // Only +0xB4 is checked here. Once it is 0, the facing at +0x14 flips and
             // func_801D63C8 runs on the parent.
-            c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0xB4));
+            c.V0 = Rdram.ReadU16(c.S2 + 0xB4);
             if (c.V0 != 0)
             {
                 c.A0 = c.S2;
                 goto L_801D70C4;
             }
             c.A0 = c.S2;
-            c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0x14));
+            c.V0 = Rdram.ReadU16(c.S2 + 0x14);
             c.V0 = c.V0 ^ 1;
             Rdram.WriteU16(c.S2 + 0x14, (UInt16)(c.V0));
             c.RA = 0x801D6F18;
             func_801D63C8(c, m);
             goto L_801D70C4;
         L_801D6F20:
-            c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0x2E));
+            c.V0 = Rdram.ReadU16(c.S2 + 0x2E);
             // Sound 1978 plays only on the first frame, because the sub-step moves off 0 right
             // after.
             if (c.V0 == 0)
@@ -917,13 +917,13 @@ namespace Recompiled
                 c.A0 = 1978;
                 c.RA = 0x801D6F38;
                 TE2_PlaySfxPositional(c, m);
-                c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0x2E));
+                c.V0 = Rdram.ReadU16(c.S2 + 0x2E);
                 c.V0 = (c.V0 + 1);
                 Rdram.WriteU16(c.S2 + 0x2E, (UInt16)(c.V0));
             }
             c.S1 = 0x80180000;
             c.S1 = (c.S1 + 0x2134);
-            c.V1 = (uint)(Rdram.ReadU8(c.S2 + 0x84));
+            c.V1 = Rdram.ReadU8(c.S2 + 0x84);
             c.V0 = 1;
             if (c.V1 == c.V0)
             {
@@ -946,12 +946,12 @@ namespace Recompiled
             c.A0 = (c.A0 + 0x20F8);
             c.RA = 0x801D6F9C;
             TE2_polarPlacePartsList(c, m);
-            c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0xB0));
+            c.V0 = Rdram.ReadU16(c.S2 + 0xB0);
             if (c.V0 != 0)
             {
                 goto L_801D70C4;
             }
-            c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0xB4));
+            c.V0 = Rdram.ReadU16(c.S2 + 0xB4);
             if (c.V0 != 0)
             {
                 goto L_801D70C4;
@@ -964,7 +964,7 @@ namespace Recompiled
             func_801D63C8(c, m);
             goto L_801D70C4;
         L_801D6FCC:
-            c.V1 = (uint)(Rdram.ReadU16(c.S2 + 0x2E));
+            c.V1 = Rdram.ReadU16(c.S2 + 0x2E);
             if (c.V1 == 0)
             {
                 c.V0 = 1;
@@ -983,7 +983,7 @@ namespace Recompiled
             c.S1 = 0x80180000;
             c.S1 = (c.S1 + 0x20F8);
             c.V0 = (uint)((int)(short)Rdram.ReadU16(c.S1 + 0x0));
-            c.V1 = (uint)(Rdram.ReadU16(c.S1 + 0x0));
+            c.V1 = Rdram.ReadU16(c.S1 + 0x0);
             if (c.V0 == 0)
             {
                 c.A0 = 24;
@@ -1007,7 +1007,7 @@ namespace Recompiled
                     Rdram.WriteU16(c.S0 + 0x2C, (UInt16)(c.A0));
                     Rdram.WriteU16(c.S0 + 0x2E, (UInt16)0);
                     c.V0 = (uint)((int)(short)Rdram.ReadU16(c.S1 + 0x0));
-                    c.V1 = (uint)(Rdram.ReadU16(c.S1 + 0x0));
+                    c.V1 = Rdram.ReadU16(c.S1 + 0x0);
                     if (c.V0 == 0)
                     {
                         break;
@@ -1016,7 +1016,7 @@ namespace Recompiled
                 } while (true);
                 c.V0 = (c.V1 << 16);
             }
-            c.A0 = (uint)(Rdram.ReadU16(c.S2 + 0x2E));
+            c.A0 = Rdram.ReadU16(c.S2 + 0x2E);
             // Vertical speed starts at -0x20000, +0x3C is cleared, and bit 31 of the flags at
             // +0x34 is set.
             c.V0 = 0xFFFE0000;
@@ -1077,22 +1077,22 @@ namespace Recompiled
             c.V0 = (c.V0 - c.V1);
             c.V0 = (c.V0 << 2);
             c.S0 = (c.S2 + c.V0);
-            c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0x14));
+            c.V0 = Rdram.ReadU16(c.S2 + 0x14);
             c.S1 = (c.S1 + 0x2);
             Rdram.WriteU8(c.S0 + 0xA8, (byte)(0));
             Rdram.WriteU16(c.S0 + 0x14, (UInt16)(c.V0));
         L_reset_loop_check:
             c.V0 = (uint)((int)(short)Rdram.ReadU16(c.S1 + 0x0));
-            c.V1 = (uint)(Rdram.ReadU16(c.S1 + 0x0));
+            c.V1 = Rdram.ReadU16(c.S1 + 0x0);
             if (c.V0 != 0)
             {
                 goto L_reset_loop_body;
             }
             // +0xB0 and +0xB4 are copied out as 32-bit words to 0x8006C240 and 0x8006C248.
-            c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0xB0));
+            c.V0 = Rdram.ReadU16(c.S2 + 0xB0);
             c.At = 0x80070000;
             Rdram.WriteU32(c.At - 0x3DC0, c.V0);
-            c.V0 = (uint)(Rdram.ReadU16(c.S2 + 0xB4));
+            c.V0 = Rdram.ReadU16(c.S2 + 0xB4);
             c.At = 0x80070000;
             Rdram.WriteU32(c.At - 0x3DB8, c.V0);
         L_epilogue:

@@ -18,12 +18,12 @@ namespace Recompiled {
             a.WriteU32(c.SP + 36u, c.S3);
             a.WriteU32(c.SP + 32u, c.S2);
             a.WriteU32(c.SP + 24u, c.S0);
-            c.V0 = (uint)a.ReadU16(c.S1 + 44u);
+            c.V0 = a.ReadU16(c.S1 + 44u);
             c.V0 &= 1u;
             // For odd states only, 24 (the state handled at L18) is passed when either low bit of
             // the byte at +72 is set.
             if (c.V0 != 0u) {
-                c.V0 = (uint)a.ReadU8(c.S1 + 72u);
+                c.V0 = a.ReadU8(c.S1 + 72u);
                 c.V0 &= 3u;
                 if (c.V0 != 0u) {
                     c.A0 = 24u;
@@ -36,7 +36,7 @@ namespace Recompiled {
             c.V0 = a.ReadU32(c.S1 + 52u);
             c.V0 &= 256u;
             if (c.V0 != 0u) {
-                c.V0 = (uint)a.ReadU16(c.S1 + 44u);
+                c.V0 = a.ReadU16(c.S1 + 44u);
                 c.V0 = (c.V0 < 32u) ? 1u : 0u;
                 if (c.V0 != 0u) {
                     c.A0 = 32u;
@@ -44,7 +44,7 @@ namespace Recompiled {
                     func_801C6BEC(c, m);
                 }
             }
-            c.A1 = (uint)a.ReadU16(c.S1 + 44u);
+            c.A1 = a.ReadU16(c.S1 + 44u);
             c.A0 = 0x801C0000u;
             c.A0 += 5344u;
             c.RA = 0x801DBD8Cu;
@@ -52,7 +52,7 @@ namespace Recompiled {
             // This compare tree branches on the state at +44. States 0, 1, 2, 3, 5, 6, 8, 12, 14,
             // 16, 18, 24, 32 and 255 have handlers. State 10 lands in the empty branch and runs
             // the block after this if/else. Any other value only refreshes the hitbox at L32.
-            c.V1 = (uint)a.ReadU16(c.S1 + 44u);
+            c.V1 = a.ReadU16(c.S1 + 44u);
             c.V0 = 10u;
             if (c.V1 == c.V0) {
                 c.V0 = ((int)c.V1 < 11) ? 1u : 0u;
@@ -158,14 +158,14 @@ namespace Recompiled {
                 // On the first frame of state 3, +130 is set to 32 only when it is already zero,
                 // so a nonzero count left over from before carries on.
                 L3:
-                c.V0 = (uint)a.ReadU16(c.S1 + 46u);
+                c.V0 = a.ReadU16(c.S1 + 46u);
                 if (c.V0 == 0u) {
                     c.V0 = (uint)(short)a.ReadU16(c.S1 + 130u);
                     if (c.V0 == 0u) {
                         c.V0 = 32u;
                         a.WriteU16(c.S1 + 130u, (ushort)c.V0);
                     }
-                    c.V0 = (uint)a.ReadU16(c.S1 + 46u);
+                    c.V0 = a.ReadU16(c.S1 + 46u);
                     c.V0 += 1u;
                     a.WriteU16(c.S1 + 46u, (ushort)c.V0);
                 }
@@ -200,14 +200,14 @@ namespace Recompiled {
                 L4:
                 c.S0 = 0x80070000u;
                 c.S0 += 11912u;
-                c.V1 = (uint)a.ReadU16(c.S1 + 20u);
+                c.V1 = a.ReadU16(c.S1 + 20u);
                 c.S2 = 0x80070000u;
                 c.S2 = a.ReadU32(c.S2 + 11920u);
                 if (c.V1 != 0u) {
                     c.S2 = 0u - c.S2;
                 }
                 c.V0 = 0x80070000u;
-                c.V0 = (uint)a.ReadU16(c.V0 + 11932u);
+                c.V0 = a.ReadU16(c.V0 + 11932u);
                 if (c.V1 != c.V0) goto L32;
                 c.RA = 0x801DBFC0u;
                 TE2_GetDistanceToPlayerX(c, m);
@@ -231,8 +231,8 @@ namespace Recompiled {
                 }
                 // This check runs even after 16 was just passed, so 14 can follow in the same
                 // frame.
-                c.V1 = (uint)a.ReadU16(c.S1 + 20u);
-                c.V0 = (uint)a.ReadU16(c.S0 + 20u);
+                c.V1 = a.ReadU16(c.S1 + 20u);
+                c.V0 = a.ReadU16(c.S0 + 20u);
                 if (c.V1 != c.V0) goto L32;
                 c.V0 = 0x80070000u;
                 c.V0 = a.ReadU32(c.V0 + 10720u);
@@ -243,14 +243,14 @@ namespace Recompiled {
                 func_801C6BEC(c, m);
                 goto L32;
                 L5:
-                c.V0 = (uint)a.ReadU16(c.S1 + 46u);
+                c.V0 = a.ReadU16(c.S1 + 46u);
                 if (c.V0 == 0u) {
                     c.RA = 0x801DC05Cu;
                     TE2_GetSideToPlayer(c, m);
                     c.V0 &= 1u;
                     c.V0 ^= 1u;
                     a.WriteU16(c.S1 + 20u, (ushort)c.V0);
-                    c.V0 = (uint)a.ReadU16(c.S1 + 46u);
+                    c.V0 = a.ReadU16(c.S1 + 46u);
                     c.V1 = 32u;
                     a.WriteU8(c.S1 + 140u, (byte)0u);
                     a.WriteU16(c.S1 + 128u, (ushort)c.V1);
@@ -272,8 +272,8 @@ namespace Recompiled {
                 // X velocity at +8 is +32768 when +20 differs from +140 and -32768 when they
                 // match, so setting +140 reverses the direction. It uses +140 as the previous
                 // frame left it, because the distance tests below only take effect next frame.
-                c.V1 = (uint)a.ReadU16(c.S1 + 20u);
-                c.V0 = (uint)a.ReadU8(c.S1 + 140u);
+                c.V1 = a.ReadU16(c.S1 + 20u);
+                c.V0 = a.ReadU8(c.S1 + 140u);
                 if (c.V1 != c.V0) {
                     c.V0 = 32768u;
                 } else {
@@ -302,7 +302,7 @@ namespace Recompiled {
                     c.V0 = 1u;
                     a.WriteU8(c.S1 + 140u, (byte)c.V0);
                 }
-                c.V0 = (uint)a.ReadU16(c.S1 + 128u);
+                c.V0 = a.ReadU16(c.S1 + 128u);
                 c.V0 -= 1u;
                 a.WriteU16(c.S1 + 128u, (ushort)c.V0);
                 c.V0 <<= 16;
@@ -314,7 +314,7 @@ namespace Recompiled {
                 // Sub-step 0 sets a 32-frame wait and +86 to 1, sub-step 1 counts the wait down,
                 // and sub-step 2 picks the next state. Higher sub-steps do nothing.
                 L6:
-                c.V1 = (uint)a.ReadU16(c.S1 + 46u);
+                c.V1 = a.ReadU16(c.S1 + 46u);
                 c.V0 = 1u;
                 if (c.V1 == c.V0) {
                     c.V0 = ((int)c.V1 < 2) ? 1u : 0u;
@@ -330,12 +330,12 @@ namespace Recompiled {
                     goto L8;
                     L7:
                     a.WriteU16(c.S1 + 128u, (ushort)c.V0);
-                    c.V0 = (uint)a.ReadU16(c.S1 + 46u);
+                    c.V0 = a.ReadU16(c.S1 + 46u);
                     c.V1 = 1u;
                     a.WriteU16(c.S1 + 86u, (ushort)c.V1);
                     goto L29;
                 }
-                c.V0 = (uint)a.ReadU16(c.S1 + 128u);
+                c.V0 = a.ReadU16(c.S1 + 128u);
                 c.V0 -= 1u;
                 a.WriteU16(c.S1 + 128u, (ushort)c.V0);
                 c.V0 <<= 16;
@@ -350,9 +350,9 @@ namespace Recompiled {
                 // more, 16 takes one of the eight values of the low three bits, otherwise 8.
                 c.V0 = ((int)c.V0 < 72) ? 1u : 0u;
                 if (c.V0 != 0u) {
-                    c.V1 = (uint)a.ReadU16(c.S1 + 20u);
+                    c.V1 = a.ReadU16(c.S1 + 20u);
                     c.V0 = 0x80070000u;
-                    c.V0 = (uint)a.ReadU16(c.V0 + 11932u);
+                    c.V0 = a.ReadU16(c.V0 + 11932u);
                     if (c.V1 == c.V0) {
                         c.RA = 0x801DC1D8u;
                         Random_te2(c, m);
@@ -385,7 +385,7 @@ namespace Recompiled {
             }
             // Sub-step 0 animates until the animation returns zero. Sub-step 1 starts a 64-frame
             // count and falls into sub-step 2 on the same frame.
-            c.V1 = (uint)a.ReadU16(c.S1 + 46u);
+            c.V1 = a.ReadU16(c.S1 + 46u);
             c.V0 = 1u;
             if (c.V1 == c.V0) {
                 c.V0 = ((int)c.V1 < 2) ? 1u : 0u;
@@ -406,7 +406,7 @@ namespace Recompiled {
                 if (c.V0 != 0u) goto L32;
                 goto L28;
             }
-            c.V0 = (uint)a.ReadU16(c.S1 + 46u);
+            c.V0 = a.ReadU16(c.S1 + 46u);
             c.V1 = 64u;
             a.WriteU16(c.S1 + 128u, (ushort)c.V1);
             c.V0 += 1u;
@@ -433,28 +433,28 @@ namespace Recompiled {
                     // The child is moved 32 along X (added when +20 is nonzero, subtracted
                     // otherwise) and gets 4 off its +6. Its +30 becomes 0xFB00, which is -1280 as
                     // signed 16-bit, and its +36 is one above this entity's.
-                    c.V0 = (uint)a.ReadU16(c.S1 + 20u);
+                    c.V0 = a.ReadU16(c.S1 + 20u);
                     if (c.V0 != 0u) {
-                        c.V0 = (uint)a.ReadU16(c.S0 + 2u);
+                        c.V0 = a.ReadU16(c.S0 + 2u);
                         c.V0 += 32u;
                     } else {
-                        c.V0 = (uint)a.ReadU16(c.S0 + 2u);
+                        c.V0 = a.ReadU16(c.S0 + 2u);
                         c.V0 -= 32u;
                     }
                     a.WriteU16(c.S0 + 2u, (ushort)c.V0);
-                    c.V0 = (uint)a.ReadU16(c.S0 + 6u);
+                    c.V0 = a.ReadU16(c.S0 + 6u);
                     c.V0 -= 4u;
                     a.WriteU16(c.S0 + 6u, (ushort)c.V0);
-                    c.V1 = (uint)a.ReadU16(c.S1 + 20u);
+                    c.V1 = a.ReadU16(c.S1 + 20u);
                     c.V0 = 4294966016u;
                     a.WriteU16(c.S0 + 30u, (ushort)c.V0);
                     a.WriteU16(c.S0 + 20u, (ushort)c.V1);
-                    c.V0 = (uint)a.ReadU16(c.S1 + 36u);
+                    c.V0 = a.ReadU16(c.S1 + 36u);
                     c.V0 += 1u;
                     a.WriteU16(c.S0 + 36u, (ushort)c.V0);
                 }
             }
-            c.V0 = (uint)a.ReadU16(c.S1 + 128u);
+            c.V0 = a.ReadU16(c.S1 + 128u);
             c.V0 -= 1u;
             a.WriteU16(c.S1 + 128u, (ushort)c.V0);
             c.V0 <<= 16;
@@ -500,10 +500,10 @@ namespace Recompiled {
                     c.A2 = c.S0;
                     c.RA = 0x801DC3D0u;
                     TE2_CreateEntityFromEntity(c, m);
-                    c.V0 = (uint)a.ReadU16(c.S0 + 6u);
+                    c.V0 = a.ReadU16(c.S0 + 6u);
                     c.V0 += 40u;
                     a.WriteU16(c.S0 + 6u, (ushort)c.V0);
-                    c.V0 = (uint)a.ReadU16(c.S1 + 20u);
+                    c.V0 = a.ReadU16(c.S1 + 20u);
                     a.WriteU16(c.S0 + 48u, (ushort)c.S2);
                     a.WriteU16(c.S0 + 20u, (ushort)c.V0);
                 }
@@ -523,14 +523,14 @@ namespace Recompiled {
             if (c.V0 != 0u) goto L32;
             goto L22;
             L13:
-            c.V0 = (uint)a.ReadU16(c.S1 + 46u);
+            c.V0 = a.ReadU16(c.S1 + 46u);
             if (c.V0 == 0u) {
                 a.WriteU32(c.S1 + 8u, 0u);
                 a.WriteU32(c.S1 + 12u, 0u);
                 c.RA = 0x801DC440u;
                 TE2_GetSideToPlayer(c, m);
                 c.V0 &= 1u;
-                c.V1 = (uint)a.ReadU16(c.S1 + 46u);
+                c.V1 = a.ReadU16(c.S1 + 46u);
                 c.V0 ^= 1u;
                 a.WriteU16(c.S1 + 20u, (ushort)c.V0);
                 c.V1 += 1u;
@@ -565,7 +565,7 @@ namespace Recompiled {
             a.WriteU32(c.S1 + 8u, c.V0);
             c.V0 = 7u;
             if (c.V1 != c.V0) goto L32;
-            c.V0 = (uint)a.ReadU16(c.S1 + 20u);
+            c.V0 = a.ReadU16(c.S1 + 20u);
             if (c.V0 == 0u) {
                 c.V0 = 262144u;
             } else {
@@ -579,7 +579,7 @@ namespace Recompiled {
             // V0 is 1 on entry, so the first test matches sub-step 1, which skips the launch and
             // only continues the animation.
             L14:
-            c.V1 = (uint)a.ReadU16(c.S1 + 46u);
+            c.V1 = a.ReadU16(c.S1 + 46u);
             if (c.V1 == c.V0) {
                 c.V0 = ((int)c.V1 < 2) ? 1u : 0u;
             } else {
@@ -600,7 +600,7 @@ namespace Recompiled {
                 // -196608 | 32768 gives -163840; with +20 nonzero, 131072 | 32768 gives 163840.
                 // The sub-step advances and the same frame continues into the animation below.
                 L15:
-                c.V1 = (uint)a.ReadU16(c.S1 + 20u);
+                c.V1 = a.ReadU16(c.S1 + 20u);
                 a.WriteU32(c.S1 + 12u, c.V0);
                 if (c.V1 == 0u) {
                     c.V0 = 4294770688u;
@@ -610,7 +610,7 @@ namespace Recompiled {
                 }
                 c.V0 |= 32768u;
                 a.WriteU32(c.S1 + 8u, c.V0);
-                c.V0 = (uint)a.ReadU16(c.S1 + 46u);
+                c.V0 = a.ReadU16(c.S1 + 46u);
                 c.V0 += 1u;
                 a.WriteU16(c.S1 + 46u, (ushort)c.V0);
             }
@@ -644,11 +644,11 @@ namespace Recompiled {
             c.V0 &= 1u;
             if (c.V0 == 0u) { c.V1 = 32u; goto L32; }
             c.V1 = 32u;
-            c.V0 = (uint)a.ReadU16(c.S1 + 46u);
+            c.V0 = a.ReadU16(c.S1 + 46u);
             a.WriteU16(c.S1 + 128u, (ushort)c.V1);
             goto L29;
             L17:
-            c.V0 = (uint)a.ReadU16(c.S1 + 128u);
+            c.V0 = a.ReadU16(c.S1 + 128u);
             c.V0 -= 1u;
             a.WriteU16(c.S1 + 128u, (ushort)c.V0);
             c.V0 <<= 16;
@@ -665,7 +665,7 @@ namespace Recompiled {
             // Sub-step 0 sets +86 to 43, sub-step 1 flips +20, and sub-step 2 sets +86 to 1 and
             // passes 3. The sub-step advances by one per frame.
             L19:
-            c.V1 = (uint)a.ReadU16(c.S1 + 46u);
+            c.V1 = a.ReadU16(c.S1 + 46u);
             c.V0 = 1u;
             if (c.V1 == c.V0) {
                 c.V0 = ((int)c.V1 < 2) ? 1u : 0u;
@@ -681,12 +681,12 @@ namespace Recompiled {
                 c.V0 = 1u;
                 goto L32;
                 L20:
-                c.V0 = (uint)a.ReadU16(c.S1 + 46u);
+                c.V0 = a.ReadU16(c.S1 + 46u);
                 a.WriteU16(c.S1 + 86u, (ushort)c.V1);
                 goto L29;
             }
-            c.V1 = (uint)a.ReadU16(c.S1 + 46u);
-            c.V0 = (uint)a.ReadU16(c.S1 + 20u);
+            c.V1 = a.ReadU16(c.S1 + 46u);
+            c.V0 = a.ReadU16(c.S1 + 20u);
             c.V1 += 1u;
             c.V0 ^= 1u;
             a.WriteU16(c.S1 + 20u, (ushort)c.V0);
@@ -703,7 +703,7 @@ namespace Recompiled {
             // 0x801C1500 + 4 × sub-step is matched against the handler addresses below. Any other
             // address goes to Dispatcher.Call and returns from here.
             L23:
-            c.V1 = (uint)a.ReadU16(c.S1 + 46u);
+            c.V1 = a.ReadU16(c.S1 + 46u);
             c.V0 = (c.V1 < 5u) ? 1u : 0u;
             if (c.V0 == 0u) { c.V0 = c.V1 << 2; goto L32; }
             c.V0 = c.V1 << 2;
@@ -724,7 +724,7 @@ namespace Recompiled {
             // This clears +60 and both velocities, advances the sub-step, and runs L25 on the same
             // frame.
             L24:
-            c.V0 = (uint)a.ReadU16(c.S1 + 46u);
+            c.V0 = a.ReadU16(c.S1 + 46u);
             a.WriteU16(c.S1 + 60u, (ushort)0u);
             a.WriteU32(c.S1 + 8u, 0u);
             a.WriteU32(c.S1 + 12u, 0u);
@@ -738,7 +738,7 @@ namespace Recompiled {
             c.V0 &= 1u;
             if (c.V0 == 0u) { c.V0 = 4294967280u; goto L32; }
             c.V0 = 4294967280u;
-            c.V1 = (uint)a.ReadU16(c.S1 + 46u);
+            c.V1 = a.ReadU16(c.S1 + 46u);
             a.WriteU32(c.S1 + 132u, c.V0);
             a.WriteU16(c.S1 + 128u, (ushort)0u);
             c.V1 += 1u;
@@ -758,13 +758,13 @@ namespace Recompiled {
             }
             // The mask keeps +128 at 0 or 1 while this animation runs, so L27 spawns on every
             // other frame. The count toward 33 only builds once in sub-step 3.
-            c.V0 = (uint)a.ReadU16(c.S1 + 128u);
+            c.V0 = a.ReadU16(c.S1 + 128u);
             c.V0 &= 1u;
             a.WriteU16(c.S1 + 128u, (ushort)c.V0);
             // On odd +128, a type-69 child is offset +132 in X and 32 along +6, with +48 = |+132|
             // + (+128 >> 1). For example, -8 and 5 give 8 + 2 = 10.
             L27:
-            c.V0 = (uint)a.ReadU16(c.S1 + 128u);
+            c.V0 = a.ReadU16(c.S1 + 128u);
             c.V0 &= 1u;
             if (c.V0 != 0u) {
                 c.A0 = 0x80080000u;
@@ -781,18 +781,18 @@ namespace Recompiled {
                     c.A2 = c.S0;
                     c.RA = 0x801DC760u;
                     TE2_CreateEntityFromEntity(c, m);
-                    c.V0 = (uint)a.ReadU16(c.S0 + 2u);
-                    c.A0 = (uint)a.ReadU16(c.S1 + 132u);
-                    c.V1 = (uint)a.ReadU16(c.S0 + 6u);
+                    c.V0 = a.ReadU16(c.S0 + 2u);
+                    c.A0 = a.ReadU16(c.S1 + 132u);
+                    c.V1 = a.ReadU16(c.S0 + 6u);
                     c.V0 += c.A0;
                     c.V1 += 32u;
                     a.WriteU16(c.S0 + 2u, (ushort)c.V0);
                     a.WriteU16(c.S0 + 6u, (ushort)c.V1);
-                    c.V0 = (uint)a.ReadU16(c.S1 + 36u);
+                    c.V0 = a.ReadU16(c.S1 + 36u);
                     c.V0 += 1u;
                     a.WriteU16(c.S0 + 36u, (ushort)c.V0);
                     c.V1 = a.ReadU32(c.S1 + 132u);
-                    c.V0 = (uint)a.ReadU16(c.S1 + 128u);
+                    c.V0 = a.ReadU16(c.S1 + 128u);
                     if ((int)c.V1 < 0) {
                         c.V1 = 0u - c.V1;
                     }
@@ -816,7 +816,7 @@ namespace Recompiled {
             }
             // +128 goes up by one every frame. The sub-step advances on a frame where the value
             // before the increment, read as signed 16-bit, is 33 or more.
-            c.V0 = (uint)a.ReadU16(c.S1 + 128u);
+            c.V0 = a.ReadU16(c.S1 + 128u);
             c.V1 = c.V0 + 1u;
             c.V0 <<= 16;
             c.V0 = (uint)((int)c.V0 >> 16);
@@ -827,7 +827,7 @@ namespace Recompiled {
             }
             a.WriteU16(c.S1 + 128u, (ushort)c.V1);
             L28:
-            c.V0 = (uint)a.ReadU16(c.S1 + 46u);
+            c.V0 = a.ReadU16(c.S1 + 46u);
             L29:
             c.V0 += 1u;
             a.WriteU16(c.S1 + 46u, (ushort)c.V0);
@@ -852,13 +852,13 @@ namespace Recompiled {
             c.RA = 0x801DC830u;
             SoTN_main.FntPrint(c, m);
             c.V0 = 0x80090000u;
-            c.V0 = (uint)a.ReadU16(c.V0 + 28488u);
+            c.V0 = a.ReadU16(c.V0 + 28488u);
             c.V0 &= 128u;
             if (c.V0 != 0u) {
-                c.V0 = (uint)a.ReadU16(c.S1 + 48u);
+                c.V0 = a.ReadU16(c.S1 + 48u);
                 if (c.V0 != 0u) goto L32;
-                c.V0 = (uint)a.ReadU16(c.S1 + 86u);
-                c.V1 = (uint)a.ReadU16(c.S1 + 48u);
+                c.V0 = a.ReadU16(c.S1 + 86u);
+                c.V1 = a.ReadU16(c.S1 + 48u);
                 c.V0 += 1u;
                 c.V1 |= 1u;
                 a.WriteU16(c.S1 + 86u, (ushort)c.V0);
@@ -867,13 +867,13 @@ namespace Recompiled {
                 a.WriteU16(c.S1 + 48u, (ushort)0u);
             }
             c.V0 = 0x80090000u;
-            c.V0 = (uint)a.ReadU16(c.V0 + 28488u);
+            c.V0 = a.ReadU16(c.V0 + 28488u);
             c.V0 &= 32u;
             if (c.V0 != 0u) {
-                c.V0 = (uint)a.ReadU16(c.S1 + 46u);
+                c.V0 = a.ReadU16(c.S1 + 46u);
                 if (c.V0 == 0u) {
-                    c.V0 = (uint)a.ReadU16(c.S1 + 86u);
-                    c.V1 = (uint)a.ReadU16(c.S1 + 46u);
+                    c.V0 = a.ReadU16(c.S1 + 86u);
+                    c.V1 = a.ReadU16(c.S1 + 46u);
                     c.V0 -= 1u;
                     c.V1 |= 1u;
                     a.WriteU16(c.S1 + 86u, (ushort)c.V0);
@@ -890,24 +890,24 @@ namespace Recompiled {
             c.V0 = (uint)(short)a.ReadU16(c.S1 + 86u);
             c.At = 0x80180000u;
             c.At += c.V0;
-            c.V0 = (uint)a.ReadU8(c.At + 13316u);
+            c.V0 = a.ReadU8(c.At + 13316u);
             c.V1 = 0x80180000u;
             c.V1 += 13224u;
             c.V0 <<= 2;
             c.V1 = c.V0 + c.V1;
-            c.V0 = (uint)a.ReadU8(c.V1);
+            c.V0 = a.ReadU8(c.V1);
             c.V1 += 1u;
             c.V0 <<= 24;
             c.V0 = (uint)((int)c.V0 >> 24);
             a.WriteU16(c.S1 + 16u, (ushort)c.V0);
-            c.V0 = (uint)a.ReadU8(c.V1);
+            c.V0 = a.ReadU8(c.V1);
             c.V1 += 1u;
             c.V0 <<= 24;
             c.V0 = (uint)((int)c.V0 >> 24);
             a.WriteU16(c.S1 + 18u, (ushort)c.V0);
-            c.V0 = (uint)a.ReadU8(c.V1);
+            c.V0 = a.ReadU8(c.V1);
             a.WriteU8(c.S1 + 70u, (byte)c.V0);
-            c.V0 = (uint)a.ReadU8(c.V1 + 1u);
+            c.V0 = a.ReadU8(c.V1 + 1u);
             a.WriteU8(c.S1 + 71u, (byte)c.V0);
             L33:
             c.RA = a.ReadU32(c.SP + 40u);

@@ -15,7 +15,7 @@ public static partial class SoTN_te3 {
         mem.WriteU32((c.SP + 84u), c.S5);
         // This is the fifth argument, read from the caller's stack area, so it must be read after
         // SP moves. It is the start index in the halfword table written at the end of each step.
-        c.S5 = (ushort)mem.ReadU16((c.SP + 112u));
+        c.S5 = mem.ReadU16((c.SP + 112u));
         mem.WriteU32((c.SP + 72u), c.S2);
         c.S2 = c.A0;
         mem.WriteU32((c.SP + 64u), c.S0);

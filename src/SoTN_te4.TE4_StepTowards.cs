@@ -120,7 +120,7 @@ namespace Recompiled
             else
             {
                 c.V0 = 0x00000006;
-                c.V1 = (uint)(ram.ReadU16(c.S2 + 0x0000002C));
+                c.V1 = ram.ReadU16(c.S2 + 0x0000002C);
                 if (c.V1 == c.V0)
                 {
                     c.V0 = 0x00000004;
@@ -132,7 +132,7 @@ namespace Recompiled
                 func_801C3650(c, m);
             }
             // Read again because the call above may have changed the step.
-            c.V1 = (uint)(ram.ReadU16(c.S2 + 0x0000002C));
+            c.V1 = ram.ReadU16(c.S2 + 0x0000002C);
             c.V0 = 0x00000004;
 
         L_SelectStep:
@@ -253,7 +253,7 @@ namespace Recompiled
                 c.RA = 0x801D169C;
                 TE4_CreateEntityFromCurrentEntity(c, m);
                 c.A0 = 0x0000003C;
-                c.V0 = (uint)(ram.ReadU16(c.S2 + 0x00000024));
+                c.V0 = ram.ReadU16(c.S2 + 0x00000024);
                 c.A1 = c.S2 + 0x00000178;
                 c.V0 = c.V0 - 0x00000001;
                 // +0xE0 is the first child's +0x24 (0xBC + 0x24) and is set one below this
@@ -262,7 +262,7 @@ namespace Recompiled
                 ram.WriteU16(c.S2 + 0x000000E0, (ushort)(c.V0));
                 c.RA = 0x801D16B4;
                 TE4_CreateEntityFromCurrentEntity(c, m);
-                c.V0 = (uint)(ram.ReadU16(c.S2 + 0x00000024));
+                c.V0 = ram.ReadU16(c.S2 + 0x00000024);
                 c.A0 = 0x00000002;
                 c.V0 = c.V0 + 0x00000001;
                 ram.WriteU16(c.S2 + 0x0000019C, (ushort)(c.V0));
@@ -289,7 +289,7 @@ namespace Recompiled
             // picks a new point and turn rate, 2 turns, 3 chases, and other values only run the
             // shared update.
             L_Step3:
-                c.V1 = (uint)(ram.ReadU16(c.S2 + 0x0000002E));
+                c.V1 = ram.ReadU16(c.S2 + 0x0000002E);
                 c.V0 = 0x00000001;
                 if (c.V1 == c.V0)
                 {
@@ -323,7 +323,7 @@ namespace Recompiled
                     c.RA = 0x801D1734;
                     Random_te4(c, m);
                     c.V0 = c.V0 & 0x00000003;
-                    c.V1 = (uint)(ram.ReadU16(c.S2 + 0x0000002E));
+                    c.V1 = ram.ReadU16(c.S2 + 0x0000002E);
                     c.V0 = c.V0 + 0x00000001;
                     ram.WriteU16(c.S2 + 0x00000094, (ushort)(c.V0));
                     ram.WriteU16(c.S2 + 0x00000084, (ushort)(0));
@@ -394,7 +394,7 @@ namespace Recompiled
                     c.S0 = c.V0;
                     c.S0 = 0 - c.S0;
                 }
-                c.V0 = (uint)(ram.ReadU16(c.S2 + 0x0000002E));
+                c.V0 = ram.ReadU16(c.S2 + 0x0000002E);
                 c.V1 = 0x00000080;
                 ram.WriteU16(c.S2 + 0x0000009C, (ushort)(c.S0));
                 ram.WriteU16(c.S2 + 0x00000080, (ushort)(c.V1));
@@ -412,7 +412,7 @@ namespace Recompiled
                 {
                     goto L_Update;
                 }
-                c.V0 = (uint)(ram.ReadU16(c.S2 + 0x0000002E));
+                c.V0 = ram.ReadU16(c.S2 + 0x0000002E);
                 c.V0 = c.V0 + 0x00000001;
                 goto L_StoreSubStep;
 
@@ -420,7 +420,7 @@ namespace Recompiled
                 c.RA = 0x801D1824;
                 func_801C2B70(c, m);
                 // When the 128-call budget runs out, goes back to sub-step 1 for a new point.
-                c.V0 = (uint)(ram.ReadU16(c.S2 + 0x00000080));
+                c.V0 = ram.ReadU16(c.S2 + 0x00000080);
                 c.V0 = c.V0 - 0x00000001;
                 ram.WriteU16(c.S2 + 0x00000080, (ushort)(c.V0));
                 c.V0 = c.V0 << 0x00000010;
@@ -504,7 +504,7 @@ namespace Recompiled
                 else
                 {
                     c.V1 = 0x00000001;
-                    c.V0 = (uint)(ram.ReadU16(c.S2 + 0x00000094));
+                    c.V0 = ram.ReadU16(c.S2 + 0x00000094);
                     ram.WriteU16(c.S2 + 0x0000002E, (ushort)(c.V1));
                     c.V0 = c.V0 - 0x00000001;
                     ram.WriteU16(c.S2 + 0x00000094, (ushort)(c.V0));
@@ -534,7 +534,7 @@ namespace Recompiled
                 TE4_StepTowards(c, m);
                 // Either of the low two bits of the byte at +0x48 switches to step 5 after this
                 // call's movement.
-                c.V0 = (uint)(ram.ReadU8(c.S2 + 0x00000048));
+                c.V0 = ram.ReadU8(c.S2 + 0x00000048);
                 c.V0 = (c.V0 & 0x00000003);
                 if (c.V0 == 0)
                 {
@@ -548,7 +548,7 @@ namespace Recompiled
 
             // Step 4 dispatches on the sub-step through the word table at 0x801BDE1C. The unsigned
             // compare sends sub-steps 5 and up to the shared update.
-            c.V1 = (uint)(ram.ReadU16(c.S2 + 0x0000002E));
+            c.V1 = ram.ReadU16(c.S2 + 0x0000002E);
             c.V0 = (c.V1 < 0x00000005u) ? 1u : 0u;
             if (c.V0 == 0)
             {
@@ -608,7 +608,7 @@ namespace Recompiled
             {
                 goto L_Step4Spin;
             }
-            c.V0 = (uint)(ram.ReadU16(c.S2 + 0x0000002E));
+            c.V0 = ram.ReadU16(c.S2 + 0x0000002E);
             c.V0 = c.V0 + 0x00000001;
             goto L_Step4Advance;
 
@@ -621,7 +621,7 @@ namespace Recompiled
             // facing at +0x1E, the turn rate is zeroed at once; otherwise it eases to 0 at 1 per
             // call.
             TE4_GetAngleBetweenEntities(c, m);
-            c.V1 = (uint)(ram.ReadU16(c.S2 + 0x0000001E));
+            c.V1 = ram.ReadU16(c.S2 + 0x0000001E);
             c.S1 = c.V0 & 0x00000FFF;
             c.V1 = c.V1 & 0x00000FFF;
             c.S1 = c.S1 - c.V1;
@@ -654,7 +654,7 @@ namespace Recompiled
                 goto L_Step4Spin;
             }
             c.V1 = 0x00000020;
-            c.V0 = (uint)(ram.ReadU16(c.S2 + 0x0000002E));
+            c.V0 = ram.ReadU16(c.S2 + 0x0000002E);
             ram.WriteU16(c.S2 + 0x00000080, (ushort)(c.V1));
             c.V0 = c.V0 + 0x00000001;
 
@@ -664,7 +664,7 @@ namespace Recompiled
         // +0x196 is the second child's +0x1E (0x178 + 0x1E). Adding 0x100 per call, masked to 12
         // bits, makes a full 4096 turn in 16 calls.
         L_Step4Spin:
-            c.V0 = (uint)(ram.ReadU16(c.S2 + 0x00000196));
+            c.V0 = ram.ReadU16(c.S2 + 0x00000196);
             c.V0 = c.V0 + 0x00000100;
             c.V0 = c.V0 & 0x00000FFF;
             ram.WriteU16(c.S2 + 0x00000196, (ushort)(c.V0));
@@ -680,7 +680,7 @@ namespace Recompiled
             c.A1 = c.A1 & 0x00000FFF;
             c.RA = 0x801D1A24;
             TE4_StepTowards(c, m);
-            c.V0 = (uint)(ram.ReadU16(c.S2 + 0x00000080));
+            c.V0 = ram.ReadU16(c.S2 + 0x00000080);
             c.V0 = c.V0 - 0x00000001;
             ram.WriteU16(c.S2 + 0x00000080, (ushort)(c.V0));
             c.V0 = c.V0 << 0x00000010;
@@ -691,14 +691,14 @@ namespace Recompiled
             c.A0 = 0x00000796;
             c.RA = 0x801D1A48;
             TE4_PlaySfxPositional(c, m);
-            c.V0 = (uint)(ram.ReadU16(c.S2 + 0x0000002E));
+            c.V0 = ram.ReadU16(c.S2 + 0x0000002E);
             c.V0 = c.V0 + 0x00000001;
             goto L_StoreSubStep;
 
         // Grows the radius by 8 per call until it passes 160. From 0x20 this takes 17 calls and
         // ends at 168.
         L_Step4Case3:
-            c.V0 = (uint)(ram.ReadU16(c.S2 + 0x000000A2));
+            c.V0 = ram.ReadU16(c.S2 + 0x000000A2);
             c.V0 = c.V0 + 0x00000008;
             ram.WriteU16(c.S2 + 0x000000A2, (ushort)(c.V0));
             c.V0 = c.V0 << 0x00000010;
@@ -708,7 +708,7 @@ namespace Recompiled
             {
                 goto L_Update;
             }
-            c.V0 = (uint)(ram.ReadU16(c.S2 + 0x0000002E));
+            c.V0 = ram.ReadU16(c.S2 + 0x0000002E);
             ram.WriteU8(c.S2 + 0x00000086, (byte)(0));
             c.V0 = c.V0 + 0x00000001;
 
@@ -731,7 +731,7 @@ namespace Recompiled
             goto L_Update;
 
         L_Step5:
-            c.V1 = (uint)(ram.ReadU16(c.S2 + 0x0000002E));
+            c.V1 = ram.ReadU16(c.S2 + 0x0000002E);
             if (c.V1 == 0)
             {
                 c.V0 = 0x00000001;
@@ -747,7 +747,7 @@ namespace Recompiled
             }
 
             // A nonzero +0x14 gives vx = +0x20000, zero gives -0x20000. 24 calls of decay follow.
-            c.V0 = (uint)(ram.ReadU16(c.S2 + 0x00000014));
+            c.V0 = ram.ReadU16(c.S2 + 0x00000014);
             if (c.V0 != 0)
             {
                 c.V0 = 0x00020000;
@@ -765,7 +765,7 @@ namespace Recompiled
             ram.WriteU16(c.S2 + 0x00000056, (ushort)(c.V0));
             c.RA = 0x801D1B08;
             TE4_PlaySfxPositional(c, m);
-            c.V0 = (uint)(ram.ReadU16(c.S2 + 0x0000002E));
+            c.V0 = ram.ReadU16(c.S2 + 0x0000002E);
             c.V0 = c.V0 + 0x00000001;
             ram.WriteU16(c.S2 + 0x0000002E, (ushort)(c.V0));
 
@@ -801,7 +801,7 @@ namespace Recompiled
                 c.V0 = c.A0 + 0x0000001F;
             }
             c.V0 = (uint)((int)c.V0 >> 0x00000005);
-            c.V1 = (uint)(ram.ReadU16(c.S2 + 0x00000080));
+            c.V1 = ram.ReadU16(c.S2 + 0x00000080);
             c.V0 = c.A0 - c.V0;
             ram.WriteU32(c.S2 + 0x0000000C, (c.V0));
             c.V1 = c.V1 - 0x00000001;
@@ -877,13 +877,13 @@ namespace Recompiled
             c.V0 = c.V0 & 0x00000080;
             if (c.V0 != 0)
             {
-                c.V0 = (uint)(ram.ReadU16(c.S2 + 0x00000030));
+                c.V0 = ram.ReadU16(c.S2 + 0x00000030);
                 if (c.V0 != 0)
                 {
                     goto L_Update;
                 }
-                c.V0 = (uint)(ram.ReadU16(c.S2 + 0x00000056));
-                c.V1 = (uint)(ram.ReadU16(c.S2 + 0x00000030));
+                c.V0 = ram.ReadU16(c.S2 + 0x00000056);
+                c.V1 = ram.ReadU16(c.S2 + 0x00000030);
                 c.V0 = c.V0 + 0x00000001;
                 c.V1 = c.V1 | 0x00000001;
                 ram.WriteU16(c.S2 + 0x00000056, (ushort)(c.V0));
@@ -899,11 +899,11 @@ namespace Recompiled
             c.V0 = c.V0 & 0x00000020;
             if (c.V0 != 0)
             {
-                c.V0 = (uint)(ram.ReadU16(c.S2 + 0x0000002E));
+                c.V0 = ram.ReadU16(c.S2 + 0x0000002E);
                 if (c.V0 == 0)
                 {
-                    c.V0 = (uint)(ram.ReadU16(c.S2 + 0x00000056));
-                    c.V1 = (uint)(ram.ReadU16(c.S2 + 0x0000002E));
+                    c.V0 = ram.ReadU16(c.S2 + 0x00000056);
+                    c.V1 = ram.ReadU16(c.S2 + 0x0000002E);
                     c.V0 = c.V0 - 0x00000001;
                     c.V1 = c.V1 | 0x00000001;
                     ram.WriteU16(c.S2 + 0x00000056, (ushort)(c.V0));
@@ -926,8 +926,8 @@ namespace Recompiled
             if (c.V0 == 0)
             {
                 c.S4 = ram.ReadU32(c.S2 + 0x00000000);
-                c.V1 = (uint)(ram.ReadU16(c.S2 + 0x0000001E));
-                c.V0 = (uint)(ram.ReadU16(c.S2 + 0x0000009E));
+                c.V1 = ram.ReadU16(c.S2 + 0x0000001E);
+                c.V0 = ram.ReadU16(c.S2 + 0x0000009E);
                 c.S3 = ram.ReadU32(c.S2 + 0x00000004);
                 c.S0 = (uint)(short)(ram.ReadU16(c.S2 + 0x000000A2));
                 c.V1 = c.V1 + c.V0;
@@ -985,7 +985,7 @@ namespace Recompiled
                 else
                 {
                     ram.WriteU32(c.S2 + 0x00000204, (c.S3));
-                    c.V1 = (uint)(ram.ReadU16(c.S2 + 0x0000002C));
+                    c.V1 = ram.ReadU16(c.S2 + 0x0000002C);
                     c.V0 = 0x00000005;
                     if (c.V1 != c.V0)
                     {
@@ -1008,7 +1008,7 @@ namespace Recompiled
                             c.RA = 0x801D1D50;
                             TE4_CreateEntityFromEntity(c, m);
                             ram.WriteU32(c.S0 + 0x00000080, (c.S2));
-                            c.V0 = (uint)(ram.ReadU16(c.S2 + 0x00000024));
+                            c.V0 = ram.ReadU16(c.S2 + 0x00000024);
                             c.V0 = c.V0 + 0x00000001;
                             ram.WriteU16(c.S0 + 0x00000024, (ushort)(c.V0));
                         }

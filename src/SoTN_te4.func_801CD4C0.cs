@@ -19,12 +19,12 @@ namespace Recompiled {
             a.WriteU32((c.SP + 28u), c.S3);
             a.WriteU32((c.SP + 24u), c.S2);
             a.WriteU32((c.SP + 16u), c.S0);
-            c.A1 = (uint)a.ReadU16((c.S1 + 44u));
+            c.A1 = a.ReadU16((c.S1 + 44u));
             c.A0 = 2149318656u;
             c.A0 = c.A0 - 8916u;
             c.RA = 2149373168u;
             SoTN_main.FntPrint(c, m);
-            c.A1 = (uint)a.ReadU16((c.S1 + 46u));
+            c.A1 = a.ReadU16((c.S1 + 46u));
             c.A0 = 2149318656u;
             c.A0 = c.A0 - 8900u;
             c.RA = 2149373188u;
@@ -43,7 +43,7 @@ namespace Recompiled {
                 c.V0 = 6u;
             } else {
                 c.V0 = 6u;
-                c.V1 = (uint)a.ReadU16((c.S1 + 44u));
+                c.V1 = a.ReadU16((c.S1 + 44u));
                 if (c.V1 == c.V0) {
                     c.V0 = 3u;
                     goto L0;
@@ -59,7 +59,7 @@ namespace Recompiled {
             }
             // Re-read +44 so that a step func_801C3650 just stored is dispatched in this same
             // call.
-            c.V1 = (uint)a.ReadU16((c.S1 + 44u));
+            c.V1 = a.ReadU16((c.S1 + 44u));
             c.V0 = 3u;
             L0: ;
             // Dispatch on the step at +44. Steps 0 and 1 share a path, 2 waits for the player, 3
@@ -170,7 +170,7 @@ namespace Recompiled {
                 c.V0 = c.V0 - c.V1;
                 a.WriteU32(c.S1, c.V0);
             }
-            c.V1 = (uint)a.ReadU16((c.S1 + 20u));
+            c.V1 = a.ReadU16((c.S1 + 20u));
             c.V0 = a.ReadU8((c.S1 + 132u));
             // Equal +20 and +132 give a velocity of 0xC000 (49152). Different values give
             // 0xFFFF4000, which is -49152.
@@ -200,7 +200,7 @@ namespace Recompiled {
                 c.V0 = c.V1 - c.V0;
                 a.WriteU32((c.S1 + 8u), c.V0);
             }
-            c.V1 = (uint)a.ReadU16((c.S1 + 46u));
+            c.V1 = a.ReadU16((c.S1 + 46u));
             c.V0 = 1u;
             if (c.V1 == c.V0) {
                 c.V0 = c.V1 < 2 ? 1u : 0u;
@@ -225,7 +225,7 @@ namespace Recompiled {
                 a.WriteU16((c.S1 + 20u), (ushort)c.V0);
                 c.V0 = 1u;
                 a.WriteU8((c.S1 + 132u), (byte)c.V0);
-                c.V0 = (uint)a.ReadU16((c.S1 + 46u));
+                c.V0 = a.ReadU16((c.S1 + 46u));
                 c.V1 = 96u;
                 a.WriteU16((c.S1 + 130u), (ushort)c.V1);
                 c.V0 = c.V0 + 1u;
@@ -236,11 +236,11 @@ namespace Recompiled {
             c.V0 = c.V0 & 1u;
             a.WriteU16((c.S1 + 20u), (ushort)c.V0);
             c.V1 = 2147942400u;
-            c.V1 = (uint)a.ReadU16(c.V1 + 11932u);
+            c.V1 = a.ReadU16(c.V1 + 11932u);
             // The +130 timer counts down only while the global halfword differs from +20.
-            c.V0 = (uint)a.ReadU16((c.S1 + 20u));
+            c.V0 = a.ReadU16((c.S1 + 20u));
             if (c.V1 != c.V0) {
-                c.V0 = (uint)a.ReadU16((c.S1 + 130u));
+                c.V0 = a.ReadU16((c.S1 + 130u));
                 c.V0 = c.V0 - 1u;
                 a.WriteU16((c.S1 + 130u), (ushort)c.V0);
             }
@@ -250,8 +250,8 @@ namespace Recompiled {
             c.V0 = (int)c.V0 < 97 ? 1u : 0u;
             if (c.V0 == 0u) {
                 c.V1 = 2147942400u;
-                c.V1 = (uint)a.ReadU16(c.V1 + 11932u);
-                c.V0 = (uint)a.ReadU16((c.S1 + 20u));
+                c.V1 = a.ReadU16(c.V1 + 11932u);
+                c.V0 = a.ReadU16((c.S1 + 20u));
                 if (c.V1 == c.V0) {
                     c.A0 = 4u;
                     goto L11;
@@ -261,7 +261,7 @@ namespace Recompiled {
             // +130 is read signed. Substep 2 starts on the call that brings it to exactly 0.
             c.V0 = (uint)(short)a.ReadU16((c.S1 + 130u));
             if (c.V0 == 0u) {
-                c.V0 = (uint)a.ReadU16((c.S1 + 46u));
+                c.V0 = a.ReadU16((c.S1 + 46u));
                 c.V0 = c.V0 + 1u;
                 a.WriteU16((c.S1 + 46u), (ushort)c.V0);
             }
@@ -310,8 +310,8 @@ namespace Recompiled {
             c.V0 = c.V0 & 1u;
             a.WriteU16((c.S1 + 20u), (ushort)c.V0);
             c.V1 = 2147942400u;
-            c.V1 = (uint)a.ReadU16(c.V1 + 11932u);
-            c.V0 = (uint)a.ReadU16((c.S1 + 20u));
+            c.V1 = a.ReadU16(c.V1 + 11932u);
+            c.V0 = a.ReadU16((c.S1 + 20u));
             // While the global halfword equals +20, the +130 timer is reset to 32 and +132 is
             // cleared. Otherwise the timer counts down with +132 set, and reaching 0 returns to
             // step 3.
@@ -319,7 +319,7 @@ namespace Recompiled {
                 c.V0 = 32u;
             } else {
                 c.V0 = 32u;
-                c.V0 = (uint)a.ReadU16((c.S1 + 130u));
+                c.V0 = a.ReadU16((c.S1 + 130u));
                 c.V0 = c.V0 - 1u;
                 a.WriteU16((c.S1 + 130u), (ushort)c.V0);
                 c.V1 = (uint)(short)a.ReadU16((c.S1 + 130u));
@@ -334,7 +334,7 @@ namespace Recompiled {
             a.WriteU16((c.S1 + 130u), (ushort)c.V0);
             a.WriteU8((c.S1 + 132u), (byte)0u);
             L7: ;
-            c.V1 = (uint)a.ReadU16((c.S1 + 20u));
+            c.V1 = a.ReadU16((c.S1 + 20u));
             c.V0 = a.ReadU8((c.S1 + 132u));
             if (c.V1 == c.V0) {
                 c.V0 = 4294901760u;
@@ -359,7 +359,7 @@ namespace Recompiled {
                 c.V0 = c.V1 - c.V0;
                 a.WriteU32((c.S1 + 8u), c.V0);
             }
-            c.V1 = (uint)a.ReadU16((c.S1 + 46u));
+            c.V1 = a.ReadU16((c.S1 + 46u));
             c.V0 = 1u;
             if (c.V1 == c.V0) {
                 c.V0 = c.V1 < 2 ? 1u : 0u;
@@ -381,7 +381,7 @@ namespace Recompiled {
                 Dispatcher.Call(c, m, 2149329708u);
                 c.V0 = c.V0 & 1u;
                 a.WriteU16((c.S1 + 20u), (ushort)c.V0);
-                c.V0 = (uint)a.ReadU16((c.S1 + 46u));
+                c.V0 = a.ReadU16((c.S1 + 46u));
                 c.V1 = 48u;
                 a.WriteU16((c.S1 + 128u), (ushort)c.V1);
                 c.V0 = c.V0 + 1u;
@@ -402,11 +402,11 @@ namespace Recompiled {
                 a.WriteU32((c.S1 + 8u), c.V0);
             } else {
                 a.WriteU32((c.S1 + 8u), c.V0);
-                c.V0 = (uint)a.ReadU16((c.S1 + 82u));
+                c.V0 = a.ReadU16((c.S1 + 82u));
                 c.V0 = c.V0 + 1u;
                 a.WriteU16((c.S1 + 82u), (ushort)c.V0);
             }
-            c.V0 = (uint)a.ReadU16((c.S1 + 128u));
+            c.V0 = a.ReadU16((c.S1 + 128u));
             c.V0 = c.V0 - 1u;
             a.WriteU16((c.S1 + 128u), (ushort)c.V0);
             // Shifting left by 16 tests only the halfword just stored. If +128 was already 0 it
@@ -414,7 +414,7 @@ namespace Recompiled {
             // the 48th call.
             c.V0 = c.V0 << 16;
             if (c.V0 == 0u) {
-                c.V0 = (uint)a.ReadU16((c.S1 + 46u));
+                c.V0 = a.ReadU16((c.S1 + 46u));
                 c.V0 = c.V0 + 1u;
                 a.WriteU16((c.S1 + 46u), (ushort)c.V0);
             }
@@ -464,7 +464,7 @@ namespace Recompiled {
             func_801C3650(c, m);
             goto L18;
             L15: ;
-            c.V1 = (uint)a.ReadU16((c.S1 + 46u));
+            c.V1 = a.ReadU16((c.S1 + 46u));
             if (c.V1 == 0u) {
                 c.V0 = 1u;
             } else {
@@ -500,7 +500,7 @@ namespace Recompiled {
                     TE4_CreateEntityFromEntity(c, m);
                     c.RA = 2149374596u;
                     Random_te4(c, m);
-                    c.V1 = (uint)a.ReadU16((c.S0 + 2u));
+                    c.V1 = a.ReadU16((c.S0 + 2u));
                     // Moves the child's halfword at +2 by 32 - (random & 47), which ranges from
                     // -15 to +32.
                     c.V0 = c.V0 & 47u;
@@ -510,7 +510,7 @@ namespace Recompiled {
                     c.RA = 2149374620u;
                     Random_te4(c, m);
                     // Moves +6 by 32 - (random & 63), which ranges from -31 to +32.
-                    c.V1 = (uint)a.ReadU16((c.S0 + 6u));
+                    c.V1 = a.ReadU16((c.S0 + 6u));
                     c.V0 = c.V0 & 63u;
                     c.V1 = c.V1 + 32u;
                     c.V1 = c.V1 - c.V0;
@@ -526,7 +526,7 @@ namespace Recompiled {
             if (c.V0 != 0u) {
                 goto L18;
             }
-            c.V0 = (uint)a.ReadU16((c.S1 + 46u));
+            c.V0 = a.ReadU16((c.S1 + 46u));
             c.V0 = c.V0 + 1u;
             a.WriteU16((c.S1 + 46u), (ushort)c.V0);
             goto L18;
@@ -551,7 +551,7 @@ namespace Recompiled {
                     c.RA = 2149374728u;
                     TE4_CreateEntityFromEntity(c, m);
                     a.WriteU16((c.S0 + 48u), (ushort)c.S2);
-                    c.V0 = (uint)a.ReadU16((c.S1 + 20u));
+                    c.V0 = a.ReadU16((c.S1 + 20u));
                     a.WriteU16((c.S0 + 20u), (ushort)c.V0);
                 }
                 c.S2 = c.S2 + 1u;
@@ -577,17 +577,17 @@ namespace Recompiled {
             c.RA = 2149374796u;
             SoTN_main.FntPrint(c, m);
             c.V0 = 2148073472u;
-            c.V0 = (uint)a.ReadU16(c.V0 + 28488u);
+            c.V0 = a.ReadU16(c.V0 + 28488u);
             c.V0 = c.V0 & 128u;
             if (c.V0 != 0u) {
                 // Here +48 and +46 act as latches. A held bit changes +86 once, and its latch
                 // clears only when the bit is released.
-                c.V0 = (uint)a.ReadU16((c.S1 + 48u));
+                c.V0 = a.ReadU16((c.S1 + 48u));
                 if (c.V0 != 0u) {
                     goto L18;
                 }
-                c.V0 = (uint)a.ReadU16((c.S1 + 86u));
-                c.V1 = (uint)a.ReadU16((c.S1 + 48u));
+                c.V0 = a.ReadU16((c.S1 + 86u));
+                c.V1 = a.ReadU16((c.S1 + 48u));
                 c.V0 = c.V0 + 1u;
                 c.V1 = c.V1 | 1u;
                 a.WriteU16((c.S1 + 86u), (ushort)c.V0);
@@ -596,13 +596,13 @@ namespace Recompiled {
                 a.WriteU16((c.S1 + 48u), (ushort)0u);
             }
             c.V0 = 2148073472u;
-            c.V0 = (uint)a.ReadU16(c.V0 + 28488u);
+            c.V0 = a.ReadU16(c.V0 + 28488u);
             c.V0 = c.V0 & 32u;
             if (c.V0 != 0u) {
-                c.V0 = (uint)a.ReadU16((c.S1 + 46u));
+                c.V0 = a.ReadU16((c.S1 + 46u));
                 if (c.V0 == 0u) {
-                    c.V0 = (uint)a.ReadU16((c.S1 + 86u));
-                    c.V1 = (uint)a.ReadU16((c.S1 + 46u));
+                    c.V0 = a.ReadU16((c.S1 + 86u));
+                    c.V1 = a.ReadU16((c.S1 + 46u));
                     c.V0 = c.V0 - 1u;
                     c.V1 = c.V1 | 1u;
                     a.WriteU16((c.S1 + 86u), (ushort)c.V0);
@@ -627,7 +627,7 @@ namespace Recompiled {
             a.WriteU32((c.SP + 16u), c.S0);
             c.S0 = (uint)(int)c.A0;
             a.WriteU32((c.SP + 20u), c.RA);
-            c.V1 = (uint)a.ReadU16((c.S0 + 44u));
+            c.V1 = a.ReadU16((c.S0 + 44u));
             if (c.V1 == 0u) {
                 c.V0 = 1u;
             } else {
@@ -645,7 +645,7 @@ namespace Recompiled {
             // Every negative offset here reads the entity 188 bytes below this one: -188 is its
             // +0, -184 its +4, -168 its +20, -102 its +86 and -150 its +38. func_801CD4C0 creates
             // its entity 42 at exactly its own address + 188.
-            c.V1 = (uint)a.ReadU16((c.S0 - 168u));
+            c.V1 = a.ReadU16((c.S0 - 168u));
             c.V0 = (uint)(short)a.ReadU16((c.S0 - 102u));
             c.A0 = a.ReadU32((c.S0 - 188u));
             c.A1 = a.ReadU32((c.S0 - 184u));
@@ -678,7 +678,7 @@ namespace Recompiled {
             c.V0 = a.ReadU8((c.V1 + 1u));
             // This entity stays alive only while the halfword at -150 is 41; any other value
             // destroys it after this call's copy.
-            c.V1 = (uint)a.ReadU16((c.S0 - 150u));
+            c.V1 = a.ReadU16((c.S0 - 150u));
             a.WriteU8((c.S0 + 71u), (byte)c.V0);
             c.V0 = 41u;
             if (c.V1 != c.V0) {
@@ -698,7 +698,7 @@ namespace Recompiled {
             a.WriteU32((c.SP + 16u), c.S0);
             c.S0 = (uint)(int)c.A0;
             a.WriteU32((c.SP + 20u), c.RA);
-            c.V1 = (uint)a.ReadU16((c.S0 + 46u));
+            c.V1 = a.ReadU16((c.S0 + 46u));
             if (c.V1 == 0u) {
                 c.V0 = 1u;
             } else {
@@ -713,7 +713,7 @@ namespace Recompiled {
             c.RA = 2149375260u;
             TE4_InitializeEntity(c, m);
             // +86 is the +48 index plus 28; for example, index 5 gives 33.
-            c.V0 = (uint)a.ReadU16((c.S0 + 48u));
+            c.V0 = a.ReadU16((c.S0 + 48u));
             c.V0 = c.V0 + 28u;
             a.WriteU16((c.S0 + 86u), (ushort)c.V0);
             L0: ;
@@ -723,7 +723,7 @@ namespace Recompiled {
             // +12 on the next call.
             c.V0 = a.ReadU32((c.S0 + 12u));
             c.A0 = a.ReadU32((c.S0 + 156u));
-            c.V1 = (uint)a.ReadU16((c.S0 + 48u));
+            c.V1 = a.ReadU16((c.S0 + 48u));
             c.V0 = c.V0 + c.A0;
             c.V1 = c.V1 << 2;
             a.WriteU32((c.S0 + 12u), c.V0);

@@ -27,8 +27,8 @@ public static partial class SoTN_top
         ps.WriteU32(c.SP + 0x18u, c.S0);
         // The top four bits of the params at +0x30 give the kind index used by every per-kind
         // table here; params 0x3005 gives 3.
-        c.V0 = (uint)ps.ReadU16(c.S1 + 0x30u);
-        c.V1 = (uint)ps.ReadU16(c.S1 + 0x2cu);
+        c.V0 = ps.ReadU16(c.S1 + 0x30u);
+        c.V1 = ps.ReadU16(c.S1 + 0x2cu);
 
         // A zero step at +0x2c means this is the first frame, and the per-kind fields are loaded
         // only then.
@@ -41,36 +41,36 @@ public static partial class SoTN_top
             c.RA = 0x801a93e0u;
             InitializeEntity_top(c, m);
             c.V0 = 0x80090000u;
-            c.V0 = (uint)ps.ReadU16(c.V0 + 0x7408u);
+            c.V0 = ps.ReadU16(c.V0 + 0x7408u);
             c.V0 = c.V0 - 0x14u;
             ps.WriteU16(c.S1 + 0x24u, (ushort)c.V0);
             c.V0 = c.S4 & 0xffffu;
             c.At = 0x80180000u;
             c.At = c.At + c.V0;
-            c.V1 = (uint)ps.ReadU8(c.At + 0xbd0u);
+            c.V1 = ps.ReadU8(c.At + 0xbd0u);
             ps.WriteU8(c.S1 + 0x18u, (byte)c.V1);
             c.At = 0x80180000u;
             c.At = c.At + c.V0;
-            c.V1 = (uint)ps.ReadU8(c.At + 0xb7cu);
+            c.V1 = ps.ReadU8(c.At + 0xb7cu);
             // Byte tables are indexed by the kind and halfword tables by kind*2, so kind 3 reads
             // byte offset 3 and halfword offset 6.
             c.V0 = c.V0 << 1;
             ps.WriteU8(c.S1 + 0x47u, (byte)c.V1);
             c.At = 0x80180000u;
             c.At = c.At + c.V0;
-            c.V1 = (uint)ps.ReadU16(c.At + 0xba8u);
+            c.V1 = ps.ReadU16(c.At + 0xba8u);
             ps.WriteU16(c.S1 + 0x54u, (ushort)c.V1);
             c.At = 0x80180000u;
             c.At = c.At + c.V0;
-            c.V1 = (uint)ps.ReadU16(c.At + 0xbbcu);
+            c.V1 = ps.ReadU16(c.At + 0xbbcu);
             ps.WriteU16(c.S1 + 0x5au, (ushort)c.V1);
             c.At = 0x80180000u;
             c.At = c.At + c.V0;
-            c.V1 = (uint)ps.ReadU16(c.At + 0xb94u);
+            c.V1 = ps.ReadU16(c.At + 0xb94u);
             ps.WriteU16(c.S1 + 0x16u, (ushort)c.V1);
             c.At = 0x80180000u;
             c.At = c.At + c.V0;
-            c.V0 = (uint)ps.ReadU16(c.At + 0xbdcu);
+            c.V0 = ps.ReadU16(c.At + 0xbdcu);
             ps.WriteU16(c.S1 + 0x12u, (ushort)c.V0);
         }
 
@@ -86,7 +86,7 @@ public static partial class SoTN_top
 
         // Nonzero +0x44 starts the break sequence. When it is zero, only animation runs this
         // frame.
-        c.V0 = (uint)ps.ReadU16(c.S1 + 0x44u);
+        c.V0 = ps.ReadU16(c.S1 + 0x44u);
         if (c.V0 != 0) {
             c.A0 = 0x80080000u;
             c.A0 = c.A0 - 0x27a8u;
@@ -106,7 +106,7 @@ public static partial class SoTN_top
                 CreateEntityFromCurrentEntity_top(c, m);
                 c.At = 0x80180000u;
                 c.At = c.At + c.S2;
-                c.V0 = (uint)ps.ReadU8(c.At + 0xb88u);
+                c.V0 = ps.ReadU8(c.At + 0xb88u);
                 ps.WriteU16(c.S0 + 0x30u, (ushort)c.V0);
             }
 
@@ -160,7 +160,7 @@ L_stones:
                 GetSideToPlayer_top(c, m);
                 // Bit 0 of the side is kept at +0x14 and copied to each spawned piece.
                 c.V0 = c.V0 & 1u;
-                c.V1 = (uint)ps.ReadU16(c.S1 + 0x6u);
+                c.V1 = ps.ReadU16(c.S1 + 0x6u);
                 c.A0 = c.S4 & 0xffffu;
                 ps.WriteU16(c.S1 + 0x14u, (ushort)c.V0);
                 c.V0 = 2u;
@@ -210,9 +210,9 @@ L_stones:
                             c.RA = 0x801a9574u;
                             CreateEntityFromEntity_top(c, m);
                             ps.WriteU16(c.S0 + 0x6u, (ushort)c.S3);
-                            c.V0 = (uint)ps.ReadU16(c.S4);
+                            c.V0 = ps.ReadU16(c.S4);
                             ps.WriteU16(c.S0 + 0x30u, (ushort)c.V0);
-                            c.V0 = (uint)ps.ReadU16(c.S1 + 0x14u);
+                            c.V0 = ps.ReadU16(c.S1 + 0x14u);
                             ps.WriteU16(c.S0 + 0x14u, (ushort)c.V0);
                         }
 
@@ -312,7 +312,7 @@ L_spawnDebris:
                     c.A2 = c.S0;
                     c.RA = 0x801a9680u;
                     CreateEntityFromEntity_top(c, m);
-                    c.V0 = (uint)ps.ReadU16(c.S1 + 0x30u);
+                    c.V0 = ps.ReadU16(c.S1 + 0x30u);
                     // Masking with 0x1ff drops the kind bits, so params 0x3005 passes 0x005.
                     c.V0 = c.V0 & 0x1ffu;
                     ps.WriteU16(c.S0 + 0x30u, (ushort)c.V0);
@@ -362,7 +362,7 @@ L_8:
         c.A0 = c.A0 + 0xa00u;
         c.RA = 0x801a9a3cu;
         InitializeEntity_top(c, m);
-        c.V1 = (uint)ps.ReadU16(c.S0 + 0x30u);
+        c.V1 = ps.ReadU16(c.S0 + 0x30u);
         c.V0 = 5u;
         ps.WriteU16(c.S0 + 0x56u, (ushort)c.V0);
         c.V0 = 6u;
@@ -375,7 +375,7 @@ L_8:
             ps.WriteU16(c.S0 + 0x3cu, (ushort)c.V0);
         } else {
             ps.WriteU16(c.S0 + 0x3cu, (ushort)c.V0);
-            c.V0 = (uint)ps.ReadU16(c.S0 + 0x24u);
+            c.V0 = ps.ReadU16(c.S0 + 0x24u);
             c.V1 = 4u;
             ps.WriteU16(c.S0 + 0x2cu, (ushort)c.V1);
             c.V0 = c.V0 + 0x2u;
@@ -385,13 +385,13 @@ L_8:
 
         c.V0 = 0x80040000u;
         // L_10 sets this byte at 0x8003BE80 to 1, and after that init takes the step 3 branch.
-        c.V0 = (uint)ps.ReadU8(c.V0 - 0x4180u);
+        c.V0 = ps.ReadU8(c.V0 - 0x4180u);
 
         if (c.V0 == 0) {
             c.V0 = 4u;
         } else {
             c.V0 = 4u;
-            c.V1 = (uint)ps.ReadU16(c.S0 + 0x16u);
+            c.V1 = ps.ReadU16(c.S0 + 0x16u);
             ps.WriteU16(c.S0 + 0x56u, (ushort)c.V0);
             ps.WriteU16(c.S0 + 0x3cu, (ushort)0);
             c.V1 = c.V1 + 0x1u;
@@ -412,7 +412,7 @@ L_8:
         goto L_15;
 
 L_9:
-        c.V0 = (uint)ps.ReadU8(c.S0 + 0x48u);
+        c.V0 = ps.ReadU8(c.S0 + 0x48u);
         if (c.V0 == 0) {
             c.V0 = 0x328u;
             goto L_15;
@@ -449,7 +449,7 @@ L_9:
         goto L_11;
 
 L_10:
-        c.V0 = (uint)ps.ReadU8(c.S0 + 0x48u);
+        c.V0 = ps.ReadU8(c.S0 + 0x48u);
         if (c.V0 == 0) {
             goto L_15;
         }
@@ -458,7 +458,7 @@ L_10:
         c.A0 = 0x640u;
         c.RA = 0x801a9b64u;
         Dispatcher.Call(c, m, c.V0);
-        c.V0 = (uint)ps.ReadU16(c.S0 + 0x16u);
+        c.V0 = ps.ReadU16(c.S0 + 0x16u);
         ps.WriteU16(c.S0 + 0x3cu, (ushort)0);
         c.V0 = c.V0 + 0x1u;
         ps.WriteU16(c.S0 + 0x16u, (ushort)c.V0);
@@ -473,13 +473,13 @@ L_10:
         Dispatcher.Call(c, m, c.V1);
 
 L_11:
-        c.V0 = (uint)ps.ReadU16(c.S0 + 0x2cu);
+        c.V0 = ps.ReadU16(c.S0 + 0x2cu);
         c.V0 = c.V0 + 0x1u;
         ps.WriteU16(c.S0 + 0x2cu, (ushort)c.V0);
         goto L_15;
 
 L_12:
-        c.V1 = (uint)ps.ReadU16(c.S0 + 0x2eu);
+        c.V1 = ps.ReadU16(c.S0 + 0x2eu);
         // Step 0 runs L_13 and then the movement in the same frame. Step 1 only moves, step 2 runs
         // L_14, and any other step does nothing.
         c.V0 = 1u;
@@ -503,7 +503,7 @@ L_12:
             goto L_14;
 
 L_13:
-            c.V1 = (uint)ps.ReadU16(c.S0 + 0x2eu);
+            c.V1 = ps.ReadU16(c.S0 + 0x2eu);
             ps.WriteU8(c.S0 + 0x19u, (byte)c.V0);
             c.V0 = 0x60u;
             ps.WriteU8(c.S0 + 0x6cu, (byte)c.V0);
@@ -516,7 +516,7 @@ L_13:
 
         c.RA = 0x801a9c08u;
         MoveEntity_top(c, m);
-        c.V0 = (uint)ps.ReadU16(c.S0 + 0x1eu);
+        c.V0 = ps.ReadU16(c.S0 + 0x1eu);
         c.A0 = 0x80180000u;
         c.A0 = c.A0 + 0xcacu;
         c.V0 = c.V0 + 0x40u;
@@ -528,7 +528,7 @@ L_13:
         c.V0 = c.V0 & 1u;
 
         if (c.V0 != 0) {
-            c.V0 = (uint)ps.ReadU16(c.S0 + 0x2eu);
+            c.V0 = ps.ReadU16(c.S0 + 0x2eu);
             c.V0 = c.V0 + 0x1u;
             ps.WriteU16(c.S0 + 0x2eu, (ushort)c.V0);
             goto L_15;
@@ -582,7 +582,7 @@ L_15:
         c.S1 = c.A0;
         ps.WriteU32(c.SP + 0x40u, c.RA);
         ps.WriteU32(c.SP + 0x38u, c.S0);
-        c.V1 = (uint)ps.ReadU16(c.S1 + 0x2cu);
+        c.V1 = ps.ReadU16(c.S1 + 0x2cu);
 
         // Steps: 0 is init, 1 is update, and any other value returns at once.
         if (c.V1 == 0) {
@@ -595,7 +595,7 @@ L_15:
             goto L_800736a4;
         }
 
-        c.V0 = (uint)ps.ReadU16(c.S1 + 0x30u);
+        c.V0 = ps.ReadU16(c.S1 + 0x30u);
         c.V0 = c.V0 & 256u;
 
         // Params bit 0x100 picks a different setup that sets step 0x100. That matches neither 0
@@ -671,7 +671,7 @@ L_15:
         c.V0 = 0xa7u;
         ps.WriteU8(c.S0 + 0x30u, (byte)c.V0);
         ps.WriteU8(c.S0 + 0x18u, (byte)c.V0);
-        c.V0 = (uint)ps.ReadU16(c.S1 + 0x30u);
+        c.V0 = ps.ReadU16(c.S1 + 0x30u);
         // (params << 4) - 0x7c, then +0xf, stored as bytes. Params 9 gives 0x14 and 0x23.
         c.V0 = c.V0 << 4;
         c.V0 = c.V0 - 0x7cu;
@@ -681,10 +681,10 @@ L_15:
         c.V1 = ps.ReadU32(c.S0);
         ps.WriteU8(c.S0 + 0x19u, (byte)c.V0);
         ps.WriteU8(c.S0 + 0xdu, (byte)c.V0);
-        c.V0 = (uint)ps.ReadU16(c.S1 + 0x2u);
+        c.V0 = ps.ReadU16(c.S1 + 0x2u);
         ps.WriteU16(c.V1 + 0x14u, (ushort)c.V0);
         c.V1 = ps.ReadU32(c.S0);
-        c.V0 = (uint)ps.ReadU16(c.S1 + 0x6u);
+        c.V0 = ps.ReadU16(c.S1 + 0x6u);
         ps.WriteU16(c.V1 + 0xau, (ushort)c.V0);
         c.V0 = ps.ReadU32(c.S0);
         c.V1 = 0x10u;
@@ -694,7 +694,7 @@ L_15:
         c.V1 = ps.ReadU32(c.S0);
         c.V0 = 0x80u;
         ps.WriteU8(c.V1 + 0x2au, (byte)c.V0);
-        c.V1 = (uint)ps.ReadU16(c.S1 + 0x24u);
+        c.V1 = ps.ReadU16(c.S1 + 0x24u);
         c.V0 = 2u;
         ps.WriteU16(c.S0 + 0x32u, (ushort)c.V0);
         ps.WriteU16(c.S0 + 0x26u, (ushort)c.V1);
@@ -704,7 +704,7 @@ L_15:
         c.V0 = c.V0 & 7u;
         c.V0 = c.V0 << 12;
         c.S0 = 0x8000u;
-        c.V1 = (uint)ps.ReadU16(c.S1 + 0x14u);
+        c.V1 = ps.ReadU16(c.S1 + 0x14u);
         c.V0 = c.V0 + c.S0;
 
         if (c.V1 != 0) {
@@ -732,21 +732,21 @@ L_800736a4:
         c.V0 = c.V0 + 0x2000u;
         ps.WriteU32(c.S1 + 0xcu, c.V0);
         c.V1 = ps.ReadU32(c.S0);
-        c.V0 = (uint)ps.ReadU16(c.S1 + 0x2u);
+        c.V0 = ps.ReadU16(c.S1 + 0x2u);
         ps.WriteU16(c.V1 + 0x14u, (ushort)c.V0);
         c.V1 = ps.ReadU32(c.S0);
-        c.V0 = (uint)ps.ReadU16(c.S1 + 0x6u);
+        c.V0 = ps.ReadU16(c.S1 + 0x6u);
         ps.WriteU16(c.V1 + 0xau, (ushort)c.V0);
         // Rotation at +0x1a turns by 0x10 per frame, with its sign set by +0x14.
-        c.V0 = (uint)ps.ReadU16(c.S1 + 0x14u);
+        c.V0 = ps.ReadU16(c.S1 + 0x14u);
 
         if (c.V0 != 0) {
             c.V1 = ps.ReadU32(c.S0);
-            c.V0 = (uint)ps.ReadU16(c.V1 + 0x1au);
+            c.V0 = ps.ReadU16(c.V1 + 0x1au);
             c.V0 = c.V0 + 0x10u;
         } else {
             c.V1 = ps.ReadU32(c.S0);
-            c.V0 = (uint)ps.ReadU16(c.V1 + 0x1au);
+            c.V0 = ps.ReadU16(c.V1 + 0x1au);
             c.V0 = c.V0 - 0x10u;
         }
         ps.WriteU16(c.V1 + 0x1au, (ushort)c.V0);
@@ -756,7 +756,7 @@ L_800736a4:
         Dispatcher.Call(c, m, 0x801ba3c8u);
         c.A2 = c.SP + 0x10u;
         c.A3 = 0u;
-        c.A1 = (uint)ps.ReadU16(c.S1 + 0x6u);
+        c.A1 = ps.ReadU16(c.S1 + 0x6u);
         // X and y+8 are passed as signed 16-bit values, with the result written to SP+0x10. Bit 0
         // of its first word ends the piece.
         c.A0 = (uint)(short)ps.ReadU16(c.S1 + 0x2u);

@@ -317,10 +317,10 @@ namespace Recompiled
             // The candidate flag for this slot at 0x80170000 + 13764 is cleared on every pass, so
             // flags from an earlier call never reach the round-robin below.
             mem.WriteU32(c.T2 + 0, 0);
-            c.V0 = (ushort)mem.ReadU16(c.A1 - 14);
+            c.V0 = mem.ReadU16(c.A1 - 14);
             if (c.V0 != 0)
             {
-                c.V0 = (ushort)mem.ReadU16(c.A1 + 8);
+                c.V0 = mem.ReadU16(c.A1 + 8);
                 if (c.V0 == 0)
                 {
                     c.V1 = 0x200000;
@@ -347,7 +347,7 @@ namespace Recompiled
                                 c.V0 = (uint)((int)c.A3 < 241 ? 1 : 0);
                                 if (c.V0 != 0 && (int)c.A3 >= 0)
                                 {
-                                    c.V0 = (ushort)mem.ReadU16(c.A1 + 8);
+                                    c.V0 = mem.ReadU16(c.A1 + 8);
                                     // With bit 8 of +60 set, the slot also needs a nonzero third
                                     // word in a row of the 12-byte table at 0x80170508. The row is
                                     // chosen by the word at 0x80170000 + 14352 divided by 10.
@@ -636,7 +636,7 @@ namespace Recompiled
         L0:;
             Interrupts.Poll(c, m);
             c.S0 = c.A0;
-            c.V0 = (ushort)mem.ReadU16(c.S0 + 38);
+            c.V0 = mem.ReadU16(c.S0 + 38);
             if (c.V0 == 0)
             {
                 c.V1 = c.V1 + 1;
@@ -669,9 +669,9 @@ namespace Recompiled
                 c.V0 = 0xDA;
             }
             mem.WriteU16(c.S0 + 38, (ushort)c.V0);
-            c.V0 = (ushort)mem.ReadU16(c.S1 + 36);
+            c.V0 = mem.ReadU16(c.S1 + 36);
             mem.WriteU16(c.S0 + 36, (ushort)c.V0);
-            c.V1 = (ushort)mem.ReadU16(c.S1 + 20);
+            c.V1 = mem.ReadU16(c.S1 + 20);
             c.V0 = 0x4000000;
             // Only flag 0x4000000 is set; 0x800000 stays clear, so DestroyEntity will not run its
             // extra call for this slot.
@@ -720,7 +720,7 @@ namespace Recompiled
                 c.V1 = 0;
             L0:;
                 Interrupts.Poll(c, m);
-                c.A1 = (ushort)mem.ReadU16(c.A2 + 0);
+                c.A1 = mem.ReadU16(c.A2 + 0);
                 c.A2 = c.A2 + 2;
                 // Every halfword except the first of each group of 16 gets bit 0x8000: indices 0,
                 // 16, 32 … are copied unchanged.
@@ -755,7 +755,7 @@ namespace Recompiled
                 c.V1 = 0;
             L1:;
                 Interrupts.Poll(c, m);
-                c.V0 = (ushort)mem.ReadU16(c.A2 + 0);
+                c.V0 = mem.ReadU16(c.A2 + 0);
                 c.A2 = c.A2 + 2;
                 c.V1 = c.V1 + 1;
                 mem.WriteU16(c.A0, (ushort)c.V0);
@@ -805,9 +805,9 @@ namespace Recompiled
                 c.At = 0x80070000;
                 mem.WriteU16(c.At + 14108, (ushort)c.V0);
                 c.V0 = 0x80070000;
-                c.V0 = (ushort)mem.ReadU16(c.V0 + 13308);
+                c.V0 = mem.ReadU16(c.V0 + 13308);
                 c.V1 = 0x80070000;
-                c.V1 = (ushort)mem.ReadU16(c.V1 + 13292);
+                c.V1 = mem.ReadU16(c.V1 + 13292);
                 c.A0 = 0x80070000;
                 c.A0 = mem.ReadU32(c.A0 + 13272);
                 c.A1 = 0xD1;
@@ -848,7 +848,7 @@ namespace Recompiled
                 goto L3;
             L2:;
                 c.V0 = 0x80040000;
-                c.V0 = (ushort)mem.ReadU16(c.V0 - 14584);
+                c.V0 = mem.ReadU16(c.V0 - 14584);
                 c.At = 0x80070000;
                 mem.WriteU16(c.At + 14062, (ushort)c.A1);
                 c.V0 = c.V0 & 0x20;
@@ -872,7 +872,7 @@ namespace Recompiled
                 else
                 {
                     c.V0 = 0x80070000;
-                    c.V0 = (ushort)mem.ReadU16(c.V0 + 13292);
+                    c.V0 = mem.ReadU16(c.V0 + 13292);
                     // Otherwise the servant sits 18 px (0x120000) beside the reference entity and
                     // 32 px above it. It goes to larger x when the reference entity's +20 is
                     // nonzero.
@@ -944,11 +944,11 @@ namespace Recompiled
             if (c.V0 != 0)
             {
                 c.V0 = 0x80070000;
-                c.V0 = (ushort)mem.ReadU16(c.V0 + 13308);
+                c.V0 = mem.ReadU16(c.V0 + 13308);
                 c.V0 = c.V0 - 2;
                 mem.WriteU16(c.S0 + 36, (ushort)c.V0);
             }
-            c.V0 = (ushort)mem.ReadU16(c.S0 + 44);
+            c.V0 = mem.ReadU16(c.S0 + 44);
             // +70/+71 are cleared every frame; the attack branch below sets them to 8 only for the
             // frame it fires.
             mem.WriteU8(c.S0 + 70, (byte)0);
@@ -964,7 +964,7 @@ namespace Recompiled
             {
                 mem.WriteU8(c.S0 + 71, (byte)0);
                 c.V0 = 0x80040000;
-                c.V0 = (ushort)mem.ReadU16(c.V0 - 14584);
+                c.V0 = mem.ReadU16(c.V0 - 14584);
                 c.V0 = c.V0 & 0x20;
                 if (c.V0 != 0)
                 {
@@ -1032,7 +1032,7 @@ namespace Recompiled
                     // Free mode: 18 px beside the reference entity (+18 when its +20 is nonzero,
                     // −18 otherwise) and 32 px above it. 13274 and 13278 are its +2 and +6.
                     c.V0 = 0x80070000;
-                    c.V0 = (ushort)mem.ReadU16(c.V0 + 13292);
+                    c.V0 = mem.ReadU16(c.V0 + 13292);
                     if (c.V0 != 0)
                     {
                         c.V0 = 0x80070000;
@@ -1058,7 +1058,7 @@ namespace Recompiled
             // Bob: rsin of the phase in +128, >>10, adds −4..4 px to y. The phase steps by 0x20
             // and wraps at 4096, so one cycle lasts 128 frames.
             c.V0 = 0x80170000;
-            c.V0 = (ushort)mem.ReadU16(c.V0 + 14296);
+            c.V0 = mem.ReadU16(c.V0 + 14296);
             c.A0 = (uint)(short)mem.ReadU16(c.S0 + 128);
             c.At = 0x80170000;
             mem.WriteU16(c.At + 14276, (ushort)c.V0);
@@ -1066,13 +1066,13 @@ namespace Recompiled
             SoTN_main.rsin(c, m);
             c.V0 = (uint)((int)c.V0 >> 10);
             c.V1 = 0x80170000;
-            c.V1 = (ushort)mem.ReadU16(c.V1 + 14300);
-            c.A0 = (ushort)mem.ReadU16(c.S0 + 128);
+            c.V1 = mem.ReadU16(c.V1 + 14300);
+            c.A0 = mem.ReadU16(c.S0 + 128);
             c.V1 = c.V1 + c.V0;
             c.A0 = c.A0 + 0x20;
             c.At = 0x80170000;
             mem.WriteU16(c.At + 14280, (ushort)c.V1);
-            c.V1 = (ushort)mem.ReadU16(c.S0 + 44);
+            c.V1 = mem.ReadU16(c.S0 + 44);
             c.A0 = c.A0 & 0xFFF;
             c.V0 = (uint)(c.V1 < 7 ? 1 : 0);
             // With +44 at 7 or above, the dispatch is skipped and the tail runs directly.
@@ -1103,7 +1103,7 @@ namespace Recompiled
                 c.A0 = c.S0;
                 c.A1 = 0x80170000;
                 c.A1 = c.A1 + 1192;
-                c.V1 = (ushort)mem.ReadU16(c.S0 + 48);
+                c.V1 = mem.ReadU16(c.S0 + 48);
                 c.V0 = 0xC020000;
                 mem.WriteU32(c.S0 + 52, c.V0);
                 c.V0 = 0x30;
@@ -1117,7 +1117,7 @@ namespace Recompiled
                 mem.WriteU16(c.S0 + 132, (ushort)c.V0);
                 c.V0 = 0x80;
                 mem.WriteU16(c.S0 + 136, (ushort)c.V0);
-                c.V0 = (ushort)mem.ReadU16(c.S0 + 44);
+                c.V0 = mem.ReadU16(c.S0 + 44);
                 c.V1 = 0xFFFFFFFF;
                 mem.WriteU16(c.S0 + 138, (ushort)c.V1);
                 goto L18;
@@ -1136,7 +1136,7 @@ namespace Recompiled
                 }
                 c.V0 = 4;
                 c.V0 = 0x80040000;
-                c.V0 = (ushort)mem.ReadU16(c.V0 - 14584);
+                c.V0 = mem.ReadU16(c.V0 - 14584);
                 c.V0 = c.V0 & 0x20;
                 // Fixed-hover mode: +20 becomes 1 when the reference entity's x is not below the
                 // servant's, else 0.
@@ -1157,8 +1157,8 @@ namespace Recompiled
                 }
                 c.A0 = 0x80070000;
                 c.A0 = c.A0 + 13292;
-                c.V0 = (ushort)mem.ReadU16(c.A0 + 0);
-                c.A1 = (ushort)mem.ReadU16(c.S0 + 20);
+                c.V0 = mem.ReadU16(c.A0 + 0);
+                c.A1 = mem.ReadU16(c.S0 + 20);
                 // With the same facing as the reference entity, the servant turns toward the hover
                 // x: +20 = 1 when the hover x is larger, 0 when it is smaller. With a different
                 // facing, it takes the reference facing only once the hover x is 32 px or more
@@ -1262,7 +1262,7 @@ namespace Recompiled
                     goto L24;
                 }
                 mem.WriteU32(c.S0 + 164, c.V0);
-                c.V0 = (ushort)mem.ReadU16(c.S0 + 44);
+                c.V0 = mem.ReadU16(c.S0 + 44);
                 c.V0 = c.V0 + 1;
                 goto L19;
             L7:;
@@ -1308,8 +1308,8 @@ namespace Recompiled
                 c.V0 = mem.ReadU32(c.S0 + 164);
                 c.V1 = mem.ReadU32(c.S0 + 164);
                 c.A0 = mem.ReadU32(c.S0 + 8);
-                c.V0 = (ushort)mem.ReadU16(c.V0 + 2);
-                c.V1 = (ushort)mem.ReadU16(c.V1 + 6);
+                c.V0 = mem.ReadU16(c.V0 + 2);
+                c.V1 = mem.ReadU16(c.V1 + 6);
                 c.At = 0x80170000;
                 mem.WriteU16(c.At + 14276, (ushort)c.V0);
                 c.At = 0x80170000;
@@ -1338,7 +1338,7 @@ namespace Recompiled
                 c.RA = 0x80171CA8;
                 UpdateEntityVelocityTowardsTarget(c, m);
                 c.A0 = c.V0;
-                c.V1 = (ushort)mem.ReadU16(c.S0 + 44);
+                c.V1 = mem.ReadU16(c.S0 + 44);
                 c.V0 = 2;
                 c.At = 0x80170000;
                 mem.WriteU32(c.At + 14284, c.A0);
@@ -1355,7 +1355,7 @@ namespace Recompiled
                     {
                         goto L10;
                     }
-                    c.V0 = (ushort)mem.ReadU16(c.S0 + 44);
+                    c.V0 = mem.ReadU16(c.S0 + 44);
                     mem.WriteU16(c.S0 + 134, (ushort)0);
                     c.V0 = c.V0 + 1;
                     mem.WriteU16(c.S0 + 44, (ushort)c.V0);
@@ -1375,7 +1375,7 @@ namespace Recompiled
                 else
                 {
                     c.A1 = 0x66660000;
-                    c.A0 = (ushort)mem.ReadU16(c.S0 + 134);
+                    c.A0 = mem.ReadU16(c.S0 + 134);
                     c.A3 = 0x80170000;
                     c.A3 = c.A3 + 14352;
                     c.A0 = c.A0 + 1;
@@ -1447,7 +1447,7 @@ namespace Recompiled
                 // +48 is set to 1 and the routine stored at 0x80170028 runs on it.
                 c.A0 = mem.ReadU32(c.S0 + 148);
                 mem.WriteU16(c.S0 + 134, (ushort)0);
-                c.V1 = (ushort)mem.ReadU16(c.A0 + 38);
+                c.V1 = mem.ReadU16(c.A0 + 38);
                 c.V0 = 0xDA;
                 if (c.V1 != c.V0)
                 {
@@ -1491,7 +1491,7 @@ namespace Recompiled
                 {
                     c.V0 = 0xDB;
                     c.A0 = mem.ReadU32(c.S0 + 152);
-                    c.V1 = (ushort)mem.ReadU16(c.A0 + 38);
+                    c.V1 = mem.ReadU16(c.A0 + 38);
                     if (c.V1 != c.V0)
                     {
                         c.V0 = 1;
@@ -1548,7 +1548,7 @@ namespace Recompiled
             L12:;
                 // Sub-step: +134 counts frames. On frame 1 the facing +20 flips between 0 and 1;
                 // from frame 16, +140 advances.
-                c.V0 = (ushort)mem.ReadU16(c.S0 + 134);
+                c.V0 = mem.ReadU16(c.S0 + 134);
                 c.V0 = c.V0 + 1;
                 mem.WriteU16(c.S0 + 134, (ushort)c.V0);
                 c.V0 = c.V0 << 16;
@@ -1566,7 +1566,7 @@ namespace Recompiled
                 goto L24;
             L13:;
                 // Sub-step: waits until +134 reaches 61, then advances +140.
-                c.V0 = (ushort)mem.ReadU16(c.S0 + 134);
+                c.V0 = mem.ReadU16(c.S0 + 134);
                 c.V0 = c.V0 + 1;
                 mem.WriteU16(c.S0 + 134, (ushort)c.V0);
                 c.V0 = c.V0 << 16;
@@ -1579,7 +1579,7 @@ namespace Recompiled
                 }
             L15:;
                 // Each new sub-step starts with its frame counter +134 at 0.
-                c.V0 = (ushort)mem.ReadU16(c.S0 + 140);
+                c.V0 = mem.ReadU16(c.S0 + 140);
                 mem.WriteU16(c.S0 + 134, (ushort)0);
                 c.V0 = c.V0 + 1;
                 mem.WriteU16(c.S0 + 140, (ushort)c.V0);
@@ -1587,7 +1587,7 @@ namespace Recompiled
             L16:;
                 // Sub-step: on frame 1 the routine at 0x80171568 runs with (servant, 1) and its
                 // result is kept at +152. At frame 61 the counter restarts and +44 advances.
-                c.V0 = (ushort)mem.ReadU16(c.S0 + 134);
+                c.V0 = mem.ReadU16(c.S0 + 134);
                 c.V0 = c.V0 + 1;
                 mem.WriteU16(c.S0 + 134, (ushort)c.V0);
                 c.V0 = c.V0 << 16;
@@ -1611,7 +1611,7 @@ namespace Recompiled
                 {
                     goto L24;
                 }
-                c.V0 = (ushort)mem.ReadU16(c.S0 + 44);
+                c.V0 = mem.ReadU16(c.S0 + 44);
                 mem.WriteU16(c.S0 + 134, (ushort)0);
                 goto L18;
             L17:;
@@ -1655,7 +1655,7 @@ namespace Recompiled
                 }
                 c.V0 = 0x800000;
                 mem.WriteU32(c.S0 + 0, c.V0);
-                c.V0 = (ushort)mem.ReadU16(c.S0 + 44);
+                c.V0 = mem.ReadU16(c.S0 + 44);
                 c.V1 = 0xFFF00000;
                 mem.WriteU32(c.S0 + 12, 0);
                 mem.WriteU32(c.S0 + 4, c.V1);
@@ -1692,8 +1692,8 @@ namespace Recompiled
             // Pulse: +136 moves by +138 each frame. When the new value leaves 0x21..0x7F (unsigned
             // test value − 0x21 < 0x5F), it is still stored but the direction flips. From 0x80
             // with −1 it sweeps down to 0x20 and back to 0x80, 192 frames per cycle.
-            c.V0 = (ushort)mem.ReadU16(c.S0 + 136);
-            c.V1 = (ushort)mem.ReadU16(c.S0 + 138);
+            c.V0 = mem.ReadU16(c.S0 + 136);
+            c.V1 = mem.ReadU16(c.S0 + 138);
             c.V0 = c.V0 + c.V1;
             c.V1 = c.V0 - 0x21;
             c.V1 = c.V1 & 0xFFFF;
@@ -1768,7 +1768,7 @@ namespace Recompiled
             }
             goto L37;
         L27:;
-            c.A0 = (ushort)mem.ReadU16(c.S0 + 48);
+            c.A0 = mem.ReadU16(c.S0 + 48);
             c.V0 = 0x80040000;
             c.V0 = mem.ReadU32(c.V0 - 14372);
             goto L31;
@@ -1818,7 +1818,7 @@ namespace Recompiled
             c.RA = 0x80172E54;
             Dispatcher.Call(c, m, c.V0);
         L32:;
-            c.V0 = (ushort)mem.ReadU16(c.S0 + 44);
+            c.V0 = mem.ReadU16(c.S0 + 44);
             c.V0 = c.V0 + 1;
             mem.WriteU16(c.S0 + 44, (ushort)c.V0);
             goto L37;
@@ -1853,7 +1853,7 @@ namespace Recompiled
             SoTN_tt_001.DestroyEntity_tt_001(c, m);
             goto L38;
         L37:;
-            c.V0 = (ushort)mem.ReadU16(c.S0 + 44);
+            c.V0 = mem.ReadU16(c.S0 + 44);
             c.At = 0x80170000;
             mem.WriteU32(c.At + 3808, c.V0);
         L38:;
@@ -1916,7 +1916,7 @@ namespace Recompiled
             mem.WriteU32(c.SP + 16, c.S0);
             c.S0 = c.A0;
             mem.WriteU32(c.SP + 20, c.RA);
-            c.V0 = (ushort)mem.ReadU16(c.S0 + 48);
+            c.V0 = mem.ReadU16(c.S0 + 48);
             if (c.V0 != 0)
             {
                 c.RA = 0x8017210C;
@@ -1924,7 +1924,7 @@ namespace Recompiled
             }
             else
             {
-                c.V1 = (ushort)mem.ReadU16(c.S0 + 44);
+                c.V1 = mem.ReadU16(c.S0 + 44);
                 if (c.V1 == 0)
                 {
                     c.V0 = 1;
@@ -2017,7 +2017,7 @@ namespace Recompiled
                 mem.WriteU8(c.V0 + 28, (byte)c.A2);
                 mem.WriteU8(c.V0 + 16, (byte)c.A2);
                 mem.WriteU8(c.V0 + 4, (byte)c.A2);
-                c.V0 = (ushort)mem.ReadU16(c.S0 + 36);
+                c.V0 = mem.ReadU16(c.S0 + 36);
                 c.A0 = 0x80170000;
                 c.A0 = mem.ReadU32(c.A0 + 14320);
                 c.V1 = 0x80170000;
@@ -2052,7 +2052,7 @@ namespace Recompiled
                 c.A0 = 0x6B0;
                 c.RA = 0x801722AC;
                 Dispatcher.Call(c, m, c.V1);
-                c.V0 = (ushort)mem.ReadU16(c.S0 + 44);
+                c.V0 = mem.ReadU16(c.S0 + 44);
                 c.V0 = c.V0 + 1;
                 mem.WriteU16(c.S0 + 44, (ushort)c.V0);
             L0:;
@@ -2083,7 +2083,7 @@ namespace Recompiled
                 // The centre follows the parent at +140 every frame.
                 c.V0 = mem.ReadU32(c.S0 + 140);
                 c.V1 = mem.ReadU32(c.S0 + 100);
-                c.A0 = (ushort)mem.ReadU16(c.V0 + 2);
+                c.A0 = mem.ReadU16(c.V0 + 2);
                 c.V0 = 0x80170000;
                 c.V0 = mem.ReadU32(c.V0 + 14328);
                 c.At = 0x80170000;
@@ -2099,7 +2099,7 @@ namespace Recompiled
                 mem.WriteU16(c.S0 + 2, (ushort)c.A0);
                 c.A0 = 0x80080000;
                 c.A0 = c.A0 + 0x6FEC;
-                c.V1 = (ushort)mem.ReadU16(c.V1 + 6);
+                c.V1 = mem.ReadU16(c.V1 + 6);
                 c.V0 = c.V0 + c.A0;
                 c.At = 0x80170000;
                 mem.WriteU32(c.At + 14320, c.V0);
@@ -2143,7 +2143,7 @@ namespace Recompiled
                 c.LO = (uint)mul_c;
                 c.HI = (uint)(mul_c >> 32);
                 c.V0 = 0x80170000;
-                c.V0 = (ushort)mem.ReadU16(c.V0 + 14312);
+                c.V0 = mem.ReadU16(c.V0 + 14312);
                 c.V1 = 0x80170000;
                 c.V1 = mem.ReadU32(c.V1 + 14320);
                 // Each node is an 8×8 quad: x−4/x+4 go to +8, +32 and +20, +44; y−4/y+4 go to +10,
@@ -2165,7 +2165,7 @@ namespace Recompiled
                 c.At = 0x80170000;
                 mem.WriteU32(c.At + 14316, c.A1);
                 c.A1 = 0x80170000;
-                c.A1 = (ushort)mem.ReadU16(c.A1 + 14316);
+                c.A1 = mem.ReadU16(c.A1 + 14316);
                 c.V0 = mem.ReadU32(c.V1 + 0);
                 c.A0 = (uint)((int)c.A0 < 8 ? 1 : 0);
                 c.At = 0x80170000;
@@ -2202,7 +2202,7 @@ namespace Recompiled
             mem.WriteU32(c.SP + 16, c.S0);
             c.S0 = c.A0;
             mem.WriteU32(c.SP + 20, c.RA);
-            c.V0 = (ushort)mem.ReadU16(c.S0 + 48);
+            c.V0 = mem.ReadU16(c.S0 + 48);
             if (c.V0 == 0)
             {
                 c.V0 = 1;
@@ -2214,7 +2214,7 @@ namespace Recompiled
                 SoTN_tt_001.DestroyEntity_tt_001(c, m);
                 goto L7;
             }
-            c.V1 = (ushort)mem.ReadU16(c.S0 + 44);
+            c.V1 = mem.ReadU16(c.S0 + 44);
             if (c.V1 == c.V0)
             {
                 c.V0 = (uint)((int)c.V1 < 2 ? 1 : 0);
@@ -2302,7 +2302,7 @@ namespace Recompiled
                 c.V0 = mem.ReadU32(c.V0 + 14332);
                 mem.WriteU8(c.V0 + 49, (byte)c.A1);
                 mem.WriteU8(c.V0 + 37, (byte)c.A1);
-                c.V0 = (ushort)mem.ReadU16(c.S0 + 36);
+                c.V0 = mem.ReadU16(c.S0 + 36);
                 c.A0 = 0x80170000;
                 c.A0 = mem.ReadU32(c.A0 + 14332);
                 c.V1 = 0x80170000;
@@ -2337,7 +2337,7 @@ namespace Recompiled
                 {
                     goto Loop0;
                 }
-                c.V0 = (ushort)mem.ReadU16(c.S0 + 44);
+                c.V0 = mem.ReadU16(c.S0 + 44);
                 c.At = 0x80170000;
                 mem.WriteU32(c.At + 14340, 0);
                 c.V0 = c.V0 + 1;
@@ -2364,10 +2364,10 @@ namespace Recompiled
             c.V1 = c.V1 + c.V0;
             // Node 1, the entry's +0 link, loses bit 8 of +50: 0x10A becomes 0x102.
             c.A0 = mem.ReadU32(c.V1 + 0);
-            c.V0 = (ushort)mem.ReadU16(c.A0 + 50);
+            c.V0 = mem.ReadU16(c.A0 + 50);
             c.V0 = c.V0 & 0xFFF7;
             mem.WriteU16(c.A0 + 50, (ushort)c.V0);
-            c.V0 = (ushort)mem.ReadU16(c.S0 + 44);
+            c.V0 = mem.ReadU16(c.S0 + 44);
             c.At = 0x80170000;
             mem.WriteU32(c.At + 14340, 0);
             c.At = 0x80170000;
@@ -2396,10 +2396,10 @@ namespace Recompiled
             // Node 2, two +0 links from the entry, loses bit 8 the same way.
             c.A1 = mem.ReadU32(c.V1 + 0);
             c.A0 = mem.ReadU32(c.A1 + 0);
-            c.V0 = (ushort)mem.ReadU16(c.A0 + 50);
+            c.V0 = mem.ReadU16(c.A0 + 50);
             c.V0 = c.V0 & 0xFFF7;
             mem.WriteU16(c.A0 + 50, (ushort)c.V0);
-            c.V0 = (ushort)mem.ReadU16(c.S0 + 44);
+            c.V0 = mem.ReadU16(c.S0 + 44);
             c.At = 0x80170000;
             mem.WriteU32(c.At + 14340, 0);
             c.At = 0x80170000;
@@ -2448,14 +2448,14 @@ namespace Recompiled
             c.V0 = c.V0 + c.A0;
             c.At = 0x80170000;
             mem.WriteU32(c.At + 14332, c.V0);
-            c.V1 = (ushort)mem.ReadU16(c.V1 + 2);
+            c.V1 = mem.ReadU16(c.V1 + 2);
             c.V0 = mem.ReadU32(c.S0 + 140);
             c.A2 = c.V1;
             // Offsets come from the 3-entry halfword tables at 0x801705A0 (x) and 0x801705A8 (y),
             // relative to the parent position.
             c.T3 = c.A2 + 8;
             mem.WriteU16(c.S0 + 2, (ushort)c.A2);
-            c.V0 = (ushort)mem.ReadU16(c.V0 + 6);
+            c.V0 = mem.ReadU16(c.V0 + 6);
             c.T2 = c.A2 - 8;
             c.At = 0x80170000;
             mem.WriteU16(c.At + 14344, (ushort)c.A2);
@@ -2466,7 +2466,7 @@ namespace Recompiled
             mem.WriteU16(c.At + 14348, (ushort)c.A3);
         Loop1:;
             Interrupts.Poll(c, m);
-            c.V0 = (ushort)mem.ReadU16(c.S0 + 20);
+            c.V0 = mem.ReadU16(c.S0 + 20);
             // With +20 zero the quad spans x + dx .. x + 8 + dx. With +20 nonzero it is mirrored:
             // x − 8 − dx .. x − dx.
             if (c.V0 == 0)
@@ -2475,13 +2475,13 @@ namespace Recompiled
                 c.V1 = mem.ReadU32(c.V1 + 14336);
                 c.V1 = c.V1 << 1;
                 c.V1 = c.V1 + c.T0;
-                c.V0 = (ushort)mem.ReadU16(c.V1 + 0);
+                c.V0 = mem.ReadU16(c.V1 + 0);
                 c.A0 = 0x80170000;
                 c.A0 = mem.ReadU32(c.A0 + 14332);
                 c.V0 = c.A2 + c.V0;
                 mem.WriteU16(c.A0 + 32, (ushort)c.V0);
                 mem.WriteU16(c.A0 + 8, (ushort)c.V0);
-                c.V0 = (ushort)mem.ReadU16(c.V1 + 0);
+                c.V0 = mem.ReadU16(c.V1 + 0);
                 c.V0 = c.V0 + c.T3;
             }
             else
@@ -2490,13 +2490,13 @@ namespace Recompiled
                 c.V1 = mem.ReadU32(c.V1 + 14336);
                 c.V1 = c.V1 << 1;
                 c.V1 = c.V1 + c.T0;
-                c.V0 = (ushort)mem.ReadU16(c.V1 + 0);
+                c.V0 = mem.ReadU16(c.V1 + 0);
                 c.A0 = 0x80170000;
                 c.A0 = mem.ReadU32(c.A0 + 14332);
                 c.V0 = c.T2 - c.V0;
                 mem.WriteU16(c.A0 + 32, (ushort)c.V0);
                 mem.WriteU16(c.A0 + 8, (ushort)c.V0);
-                c.V0 = (ushort)mem.ReadU16(c.V1 + 0);
+                c.V0 = mem.ReadU16(c.V1 + 0);
                 c.V0 = c.A2 - c.V0;
             }
             mem.WriteU16(c.A0 + 44, (ushort)c.V0);
@@ -2507,7 +2507,7 @@ namespace Recompiled
             c.A1 = mem.ReadU32(c.A1 + 14332);
             c.V1 = c.A0 << 1;
             c.V1 = c.V1 + c.T4;
-            c.V0 = (ushort)mem.ReadU16(c.V1 + 0);
+            c.V0 = mem.ReadU16(c.V1 + 0);
             c.A0 = c.A0 + 1;
             c.At = 0x80170000;
             mem.WriteU32(c.At + 14336, c.A0);
@@ -2515,7 +2515,7 @@ namespace Recompiled
             c.V0 = c.A3 + c.V0;
             mem.WriteU16(c.A1 + 22, (ushort)c.V0);
             mem.WriteU16(c.A1 + 10, (ushort)c.V0);
-            c.V0 = (ushort)mem.ReadU16(c.V1 + 0);
+            c.V0 = mem.ReadU16(c.V1 + 0);
             c.V1 = mem.ReadU32(c.A1 + 0);
             c.V0 = c.V0 + c.T1;
             c.At = 0x80170000;
@@ -2558,7 +2558,7 @@ namespace Recompiled
             var mem = (PSMemory)m;
             c.SP = c.SP - 24;
             mem.WriteU32(c.SP + 16, c.RA);
-            c.V1 = (ushort)mem.ReadU16(c.A0 + 48);
+            c.V1 = mem.ReadU16(c.A0 + 48);
             c.V0 = 0xF;
             if (c.V1 != c.V0)
             {
@@ -2611,11 +2611,11 @@ namespace Recompiled
             else
             {
                 c.V0 = c.V1 - 1;
-                c.V0 = (ushort)mem.ReadU16(c.A0 + 80);
+                c.V0 = mem.ReadU16(c.A0 + 80);
                 c.V1 = mem.ReadU32(c.A0 + 76);
                 c.V0 = c.V0 << 2;
                 c.V0 = c.V0 + c.V1;
-                c.V0 = (ushort)mem.ReadU16(c.V0 + 0);
+                c.V0 = mem.ReadU16(c.V0 + 0);
                 mem.WriteU16(c.A0 + 82, (ushort)c.V0);
                 goto L1;
             }
@@ -2625,14 +2625,14 @@ namespace Recompiled
             c.V0 = c.V0 << 16;
             if (c.V0 == 0)
             {
-                c.V0 = (ushort)mem.ReadU16(c.A0 + 80);
+                c.V0 = mem.ReadU16(c.A0 + 80);
                 c.T0 = c.V0 + 1;
                 mem.WriteU16(c.A0 + 80, (ushort)c.T0);
-                c.V0 = (ushort)mem.ReadU16(c.A0 + 80);
+                c.V0 = mem.ReadU16(c.A0 + 80);
                 c.V1 = mem.ReadU32(c.A0 + 76);
                 c.V0 = c.V0 << 2;
                 c.A3 = c.V0 + c.V1;
-                c.V1 = (ushort)mem.ReadU16(c.A3 + 0);
+                c.V1 = mem.ReadU16(c.A3 + 0);
                 // Frame codes: duration 0 jumps to the frame index in halfword 1 (a loop). 0xFFFF
                 // stops on the previous frame with +82 = −1. 0xFFFE switches +76 to entry
                 // (halfword 1) of the pointer table in A2 and starts at that animation's frame 0.
@@ -2643,13 +2643,13 @@ namespace Recompiled
                 else
                 {
                     c.V0 = 0xFFFF;
-                    c.V0 = (ushort)mem.ReadU16(c.A3 + 2);
+                    c.V0 = mem.ReadU16(c.A3 + 2);
                     mem.WriteU16(c.A0 + 80, (ushort)c.V0);
-                    c.V0 = (ushort)mem.ReadU16(c.A0 + 80);
+                    c.V0 = mem.ReadU16(c.A0 + 80);
                     c.V1 = mem.ReadU32(c.A0 + 76);
                     c.V0 = c.V0 << 2;
                     c.V0 = c.V0 + c.V1;
-                    c.V0 = (ushort)mem.ReadU16(c.V0 + 0);
+                    c.V0 = mem.ReadU16(c.V0 + 0);
                     mem.WriteU16(c.A0 + 82, (ushort)c.V0);
                     goto L1;
                 }
@@ -2669,19 +2669,19 @@ namespace Recompiled
                 c.V0 = 0xFFFE;
                 if (c.V1 == c.V0)
                 {
-                    c.V0 = (ushort)mem.ReadU16(c.A3 + 2);
+                    c.V0 = mem.ReadU16(c.A3 + 2);
                     c.V0 = c.V0 << 2;
                     c.V0 = c.V0 + c.A2;
                     c.V0 = mem.ReadU32(c.V0 + 0);
                     mem.WriteU32(c.A0 + 76, c.V0);
                     c.V0 = mem.ReadU32(c.A0 + 76);
                     mem.WriteU16(c.A0 + 80, (ushort)0);
-                    c.V0 = (ushort)mem.ReadU16(c.V0 + 0);
+                    c.V0 = mem.ReadU16(c.V0 + 0);
                     c.T1 = 0xFFFFFFFE;
                 }
                 else
                 {
-                    c.V0 = (ushort)mem.ReadU16(c.A3 + 0);
+                    c.V0 = mem.ReadU16(c.A3 + 0);
                 }
             L0:;
                 mem.WriteU16(c.A0 + 82, (ushort)c.V0);
@@ -2692,11 +2692,11 @@ namespace Recompiled
             // is used and +86 gets 5.
             if (c.A1 != 0)
             {
-                c.V0 = (ushort)mem.ReadU16(c.A0 + 80);
+                c.V0 = mem.ReadU16(c.A0 + 80);
                 c.V1 = mem.ReadU32(c.A0 + 76);
                 c.V0 = c.V0 << 2;
                 c.V0 = c.V0 + c.V1;
-                c.V0 = (ushort)mem.ReadU16(c.V0 + 2);
+                c.V0 = mem.ReadU16(c.V0 + 2);
                 c.V0 = c.V0 >> 9;
                 c.V0 = c.V0 << 2;
                 c.A1 = c.A1 + c.V0;
@@ -2715,11 +2715,11 @@ namespace Recompiled
                 c.V0 = mem.ReadU8(c.A1 + 1);
                 mem.WriteU8(c.A0 + 71, (byte)c.V0);
             }
-            c.V0 = (ushort)mem.ReadU16(c.A0 + 80);
+            c.V0 = mem.ReadU16(c.A0 + 80);
             c.V1 = mem.ReadU32(c.A0 + 76);
             c.V0 = c.V0 << 2;
             c.V0 = c.V0 + c.V1;
-            c.V0 = (ushort)mem.ReadU16(c.V0 + 2);
+            c.V0 = mem.ReadU16(c.V0 + 2);
             c.V0 = c.V0 & 0x1FF;
             mem.WriteU16(c.A0 + 86, (ushort)c.V0);
             c.V0 = c.T1;
@@ -2833,7 +2833,7 @@ namespace Recompiled
                 c.SP = c.SP - 8;
             Loop0:;
                 Interrupts.Poll(c, m);
-                c.V0 = (ushort)mem.ReadU16(c.V1 + 38);
+                c.V0 = mem.ReadU16(c.V1 + 38);
                 if (c.V0 != c.A2)
                 {
                     c.A1 = c.A1 + 1;
@@ -2869,8 +2869,8 @@ namespace Recompiled
             var mem = (PSMemory)m;
             c.SP = c.SP - 24;
             mem.WriteU32(c.SP + 16, c.RA);
-            c.V0 = (ushort)mem.ReadU16(c.A0 + 2);
-            c.V1 = (ushort)mem.ReadU16(c.A0 + 6);
+            c.V0 = mem.ReadU16(c.A0 + 2);
+            c.V1 = mem.ReadU16(c.A0 + 6);
             c.A1 = c.A1 - c.V0;
             c.A0 = c.A2 - c.V1;
             c.A0 = c.A0 << 16;
@@ -2993,7 +2993,7 @@ namespace Recompiled
             mem.WriteU32(c.SP + 16, c.S0);
             c.S0 = c.A0;
             mem.WriteU32(c.SP + 20, c.RA);
-            c.V1 = (ushort)mem.ReadU16(c.S0 + 44);
+            c.V1 = mem.ReadU16(c.S0 + 44);
             c.V0 = (uint)(c.V1 < 9 ? 1 : 0);
             if (c.V0 == 0)
             {
@@ -3056,7 +3056,7 @@ namespace Recompiled
                 goto L12;
             L2:;
                 // Passes +48 to the routine at 0x80040000 − 14372 and advances at once.
-                c.A0 = (ushort)mem.ReadU16(c.S0 + 48);
+                c.A0 = mem.ReadU16(c.S0 + 48);
                 c.V0 = 0x80040000;
                 c.V0 = mem.ReadU32(c.V0 - 14372);
                 goto L6;
@@ -3110,7 +3110,7 @@ namespace Recompiled
                 c.RA = 0x80172E54;
                 Dispatcher.Call(c, m, c.V0);
             L7:;
-                c.V0 = (ushort)mem.ReadU16(c.S0 + 44);
+                c.V0 = mem.ReadU16(c.S0 + 44);
                 c.V0 = c.V0 + 1;
                 mem.WriteU16(c.S0 + 44, (ushort)c.V0);
                 goto L12;
@@ -3149,7 +3149,7 @@ namespace Recompiled
             }
             // States 9 and above do nothing but are still recorded.
             L12:;
-            c.V0 = (ushort)mem.ReadU16(c.S0 + 44);
+            c.V0 = mem.ReadU16(c.S0 + 44);
             c.At = 0x80170000;
             mem.WriteU32(c.At + 3808, c.V0);
             L13:;
@@ -3533,7 +3533,7 @@ namespace Recompiled
         L0:;
             Interrupts.Poll(c, m);
             c.V1 = c.S0;
-            c.V0 = (ushort)mem.ReadU16(c.V1 + 38);
+            c.V0 = mem.ReadU16(c.V1 + 38);
             if (c.V0 == 0)
             {
                 c.A0 = c.A0 + 1;
@@ -3555,9 +3555,9 @@ namespace Recompiled
             c.RA = 0x8017331C;
             DestroyEntity_tt_001(c, m);
             mem.WriteU16(c.S0 + 38, (ushort)c.S2);
-            c.V0 = (ushort)mem.ReadU16(c.S1 + 36);
+            c.V0 = mem.ReadU16(c.S1 + 36);
             mem.WriteU16(c.S0 + 36, (ushort)c.V0);
-            c.V1 = (ushort)mem.ReadU16(c.S1 + 20);
+            c.V1 = mem.ReadU16(c.S1 + 20);
             c.V0 = 0x4000000;
             mem.WriteU32(c.S0 + 52, c.V0);
             mem.WriteU16(c.S0 + 20, (ushort)c.V1);
@@ -3700,10 +3700,10 @@ namespace Recompiled
             c.A0 = c.A0 + 25366;
         L0:;
             Interrupts.Poll(c, m);
-            c.V0 = (ushort)mem.ReadU16(c.A0 - 24);
+            c.V0 = mem.ReadU16(c.A0 - 24);
             if (c.V0 != 0)
             {
-                c.V0 = (ushort)mem.ReadU16(c.A0 - 2);
+                c.V0 = mem.ReadU16(c.A0 - 2);
                 if (c.V0 != 0)
                 {
                     c.V0 = mem.ReadU32(c.A0 - 10);

@@ -63,7 +63,7 @@ namespace Recompiled
                 // random phase, and 0xD9, which goes to L_SetVelocity. Any other value goes
                 // straight to L_Finish.
                 c.V0 = unchecked(/* 216 */ 0x000000D8u);
-                c.V1 = (uint)p.ReadU16(c.S0 + 0x26);
+                c.V1 = p.ReadU16(c.S0 + 0x26);
                 if (c.V1 == c.V0)
                 {
                     c.V0 = (uint)((int)(c.V1) < 0xD9 ? 1 : 0);
@@ -121,14 +121,14 @@ namespace Recompiled
                 p.WriteU16(c.S0 + 0x84, (ushort)c.V0);
                 c.V0 = 0x00000008u;
                 p.WriteU16(c.S0 + 0x88, (ushort)c.V0);
-                c.V0 = (uint)p.ReadU16(c.S0 + 0x2C);
+                c.V0 = p.ReadU16(c.S0 + 0x2C);
                 c.V1 = 0x00000020u;
                 p.WriteU16(c.S0 + 0x86, 0);
                 p.WriteU16(c.S0 + 0x8A, (ushort)c.V1);
                 // V0 still holds the step read from 0x2C, so the step goes up by one.
                 goto L_IncrementStep;
             }
-            c.V0 = (uint)p.ReadU16(c.S0 + 0x26);
+            c.V0 = p.ReadU16(c.S0 + 0x26);
             // Subtracting 0xD1 and comparing unsigned rejects both sides at once. Values below
             // 0xD1 wrap to large numbers, so only 0xD1 through 0xDB (index 0 to 10) reach the
             // table.
@@ -171,11 +171,11 @@ namespace Recompiled
             p.WriteU32(c.S0 + 0x34, c.V0);
             c.RA = 0x80173AD0u;
             SetAnimationFrame_tt_002(c, m);
-            c.V0 = (uint)p.ReadU16(c.S0 + 0x2C);
+            c.V0 = p.ReadU16(c.S0 + 0x2C);
             c.V0 = unchecked(c.V0 + 0x00000001);
             goto L_StoreStep;
         L_SetVelocity:
-            c.V0 = (uint)p.ReadU16(c.S0 + 0x2C);
+            c.V0 = p.ReadU16(c.S0 + 0x2C);
             c.V1 = 0x0C020000u;
             p.WriteU32(c.S0 + 0x34, c.V1);
         // The step is stored as 16 bits, so 0xFFFF wraps to 0.
@@ -184,7 +184,7 @@ namespace Recompiled
         L_StoreStep:
             p.WriteU16(c.S0 + 0x2C, (ushort)c.V0);
         L_Finish:
-            c.V0 = (uint)p.ReadU16(c.S0 + 0x26);
+            c.V0 = p.ReadU16(c.S0 + 0x26);
             c.At = unchecked((uint)((0x8018 << 16)));
             // This word is cleared on every path that reaches L_Finish, including paths where no
             // case matched.
@@ -223,7 +223,7 @@ namespace Recompiled
             {
                 ZalriVel.Runtime.Interrupts.Poll(c, m);
                 c.V1 = c.S0;
-                c.V0 = (uint)(p.ReadU16(c.V1 + 0x26));
+                c.V0 = p.ReadU16(c.V1 + 0x26);
                 if (c.V0 == 0)
                 {
                     c.A0 = unchecked(c.A0 + 0x00000001);
@@ -250,9 +250,9 @@ namespace Recompiled
             // A nonzero A1 marks the slot as taken for later scans. An A1 of zero leaves the slot
             // looking free.
             p.WriteU16(c.S0 + 0x26, (ushort)c.S2);
-            c.V0 = (uint)(p.ReadU16(c.S1 + 0x24));
+            c.V0 = p.ReadU16(c.S1 + 0x24);
             p.WriteU16(c.S0 + 0x24, (ushort)c.V0);
-            c.V1 = (uint)(p.ReadU16(c.S1 + 0x14));
+            c.V1 = p.ReadU16(c.S1 + 0x14);
             c.V0 = unchecked((uint)((0x400) << 16));
             p.WriteU32(c.S0 + 0x34, c.V0);
             p.WriteU16(c.S0 + 0x14, (ushort)c.V1);

@@ -64,7 +64,7 @@ public static partial class SoTN_tt_003
 
         // The state halfword at +44 picks one of nine handler addresses at 2148990976+10820.
         // Because the compare is unsigned, states 9 and above only publish the state.
-        c.V1 = unchecked((ushort)ps.ReadU16(c.S0 + 44u));
+        c.V1 = ps.ReadU16(c.S0 + 44u);
         c.V0 = unchecked((uint)(c.V1 < 9u ? 1u : 0u));
 
         if (c.V0 == 0u)
@@ -164,7 +164,7 @@ public static partial class SoTN_tt_003
             goto L_2149022952;
 
         L_2149022660:
-            c.A0 = unchecked((ushort)ps.ReadU16(c.S0 + 48u));
+            c.A0 = ps.ReadU16(c.S0 + 48u);
             c.V0 = 2147745792u;
             c.V0 = unchecked(ps.ReadU32(c.V0 - 14372u));
             goto L_2149022824;
@@ -232,7 +232,7 @@ public static partial class SoTN_tt_003
         // Shared exit for handlers that finished a step: the state advances by one and wraps at 16
         // bits.
         L_2149022832:
-            c.V0 = unchecked((ushort)ps.ReadU16(c.S0 + 44u));
+            c.V0 = ps.ReadU16(c.S0 + 44u);
             c.V0 = c.V0 + 1u;
             ps.WriteU16(c.S0 + 44u, (ushort)(uint)(c.V0 & 0xFFFF));
             goto L_2149022952;
@@ -279,7 +279,7 @@ public static partial class SoTN_tt_003
 
     // Publishes the current state to the global word at 2148990976+10688.
     L_2149022952:
-        c.V0 = unchecked((ushort)ps.ReadU16(c.S0 + 44u));
+        c.V0 = ps.ReadU16(c.S0 + 44u);
         c.At = 2148990976u;
         ps.WriteU32(c.At + 10688u, c.V0);
 
@@ -492,7 +492,7 @@ public static partial class SoTN_tt_003
                                         c.V0 = unchecked(c.V1 & 65535u);
                                         c.At = 2147745792u;
                                         c.At = c.At + c.V0;
-                                        c.V0 = unchecked(ps.ReadU8(c.At - 16916u));
+                                        c.V0 = ps.ReadU8(c.At - 16916u);
 
                                         if (c.V0 != 0u)
                                         {
@@ -513,7 +513,7 @@ public static partial class SoTN_tt_003
                                         c.V0 = unchecked(c.V1 & 65535u);
                                         c.At = 2148073472u;
                                         c.At = c.At + c.V0;
-                                        c.V0 = unchecked(ps.ReadU8(c.At + 31076u));
+                                        c.V0 = ps.ReadU8(c.At + 31076u);
                                         c.V0 = c.V0 & 1u;
 
                                         if (c.V0 != 0u)
@@ -633,7 +633,7 @@ public static partial class SoTN_tt_003
                             c.V0 = unchecked(c.V1 & 65535u);
                             c.At = 2147745792u;
                             c.At = c.At + c.V0;
-                            c.V0 = unchecked(ps.ReadU8(c.At - 16916u));
+                            c.V0 = ps.ReadU8(c.At - 16916u);
 
                             if (c.V0 != 0u)
                             {
@@ -655,7 +655,7 @@ public static partial class SoTN_tt_003
                             c.V0 = unchecked(c.V1 & 65535u);
                             c.At = 2148073472u;
                             c.At = c.At + c.V0;
-                            c.V0 = unchecked(ps.ReadU8(c.At + 31076u));
+                            c.V0 = ps.ReadU8(c.At + 31076u);
                             c.V0 = c.V0 & 1u;
 
                             if (c.V0 != 0u)
@@ -750,7 +750,7 @@ public static partial class SoTN_tt_003
             Interrupts.Poll(c, m);
 
             c.V1 = c.S0;
-            c.V0 = unchecked(ps.ReadU16(c.V1 + 38u));
+            c.V0 = ps.ReadU16(c.V1 + 38u);
             if (c.V0 == 0u)
             {
                 c.A0 = c.A0 + 1u;
@@ -779,10 +779,10 @@ public static partial class SoTN_tt_003
         // looking free.
         ps.WriteU16(c.S0 + 38u, (ushort)(c.S2 & 0xFFFF));
 
-        c.V0 = unchecked(ps.ReadU16(c.S1 + 36u));
+        c.V0 = ps.ReadU16(c.S1 + 36u);
         ps.WriteU16(c.S0 + 36u, (ushort)(c.V0 & 0xFFFF));
 
-        c.V1 = unchecked(ps.ReadU16(c.S1 + 20u));
+        c.V1 = ps.ReadU16(c.S1 + 20u);
         c.V0 = 67108864u;
         ps.WriteU32(c.S0 + 52u, c.V0);
         ps.WriteU16(c.S0 + 20u, (ushort)(c.V1 & 0xFFFF));
@@ -890,10 +890,10 @@ public static partial class SoTN_tt_003
         c.V0 = 0u;
 
         c.V1 = 2147942400u;
-        c.V1 = unchecked(ps.ReadU16(c.V1 + 12144u));
+        c.V1 = ps.ReadU16(c.V1 + 12144u);
 
         c.V0 = 2147942400u;
-        c.V0 = unchecked(ps.ReadU16(c.V0 + 13316u));
+        c.V0 = ps.ReadU16(c.V0 + 13316u);
 
         // Returns 1 if the first pair differs, or is equal and non-zero. When both are zero, the
         // second pair decides: 1 if it differs, 0 if both are zero, and otherwise 1 unless the
@@ -909,10 +909,10 @@ public static partial class SoTN_tt_003
             c.V0 = 1u;
 
             c.V1 = 2147942400u;
-            c.V1 = unchecked(ps.ReadU16(c.V1 + 12146u));
+            c.V1 = ps.ReadU16(c.V1 + 12146u);
 
             c.V0 = 2147942400u;
-            c.V0 = unchecked(ps.ReadU16(c.V0 + 13318u));
+            c.V0 = ps.ReadU16(c.V0 + 13318u);
 
             if (c.V1 == c.V0)
             {
@@ -951,10 +951,10 @@ public static partial class SoTN_tt_003
         {
             Interrupts.Poll(c, m);
 
-            c.V0 = unchecked((ushort)ps.ReadU16(c.A0 - 24u));
+            c.V0 = ps.ReadU16(c.A0 - 24u);
             if (c.V0 != 0u)
             {
-                c.V0 = unchecked((ushort)ps.ReadU16(c.A0 - 2u));
+                c.V0 = ps.ReadU16(c.A0 - 2u);
                 if (c.V0 != 0u)
                 {
                     c.V0 = unchecked(ps.ReadU32(c.A0 - 10u));
@@ -1043,7 +1043,7 @@ public static partial class SoTN_tt_003
             // anything else to 2.
             c.V0 = 34u;
             c.V1 = 2147745792u;
-            c.V1 = unchecked(ps.ReadU16(c.V1 - 14584u));
+            c.V1 = ps.ReadU16(c.V1 - 14584u);
 
             if (c.V1 != c.V0)
             {
@@ -1064,7 +1064,7 @@ public static partial class SoTN_tt_003
         // Outside the range, 32 and 34 swap results: 34 gives 0, 32 gives 1, and anything else
         // gives 2.
         c.A0 = 2147745792u;
-        c.A0 = unchecked(ps.ReadU16(c.A0 - 14584u));
+        c.A0 = ps.ReadU16(c.A0 - 14584u);
 
         if (c.A0 != c.V0)
         {

@@ -352,7 +352,7 @@ public static class SoTN_w1_016
         mem.WriteU32( c.SP + 0x24u, c.RA );
         mem.WriteU32( c.SP + 0x1Cu, c.S1 );
         mem.WriteU32( c.SP + 0x18u, c.S0 );
-        c.V1 = (uint)((ushort)mem.ReadU16( c.S2 + 0x2Cu ));
+        c.V1 = mem.ReadU16( c.S2 + 0x2Cu );
         if (c.V1 == 0u) goto block_4;
         c.V0 = 0x00000001u;
         if (c.V1 != c.V0) goto block_81;
@@ -376,7 +376,7 @@ public static class SoTN_w1_016
         mem.WriteU16( c.S2 + 0x16u, (ushort)((c.V0) & 0xFFFF) );
         c.V0 = 0x00000132u;
         mem.WriteU16( c.S2 + 0x16u, (ushort)((c.V0) & 0xFFFF) );
-        c.V0 = (uint)(ushort)mem.ReadU16( c.S2 + 0x54u );
+        c.V0 = mem.ReadU16( c.S2 + 0x54u );
         c.V1 = 0x00000066u;
         mem.WriteU16( c.S2 + 0x5Au, (ushort)((c.V1) & 0xFFFF) );
         c.V0 = (c.V0 + 2u);
@@ -528,7 +528,7 @@ public static class SoTN_w1_016
         // The spin +0x1E turns by |step|, so it always increases, while the angle +0x80 follows
         // the signed step.
         c.A0 = (uint)(short)mem.ReadU16( c.S2 + 0x82u );
-        c.A1 = (uint)((ushort)mem.ReadU16( c.S2 + 0x82u ));
+        c.A1 = mem.ReadU16( c.S2 + 0x82u );
         c.V0 = (c.V1 + (c.V1 << 1));
         c.V0 = (c.V0 << 2);
         c.V0 = (c.V0 + c.V1);
@@ -538,8 +538,8 @@ public static class SoTN_w1_016
         if ((int)c.A0 >= 0) goto block_84;
         c.A0 = (0u - c.A0);
         block_84:
-        c.V0 = (uint)((ushort)mem.ReadU16( c.S2 + 0x1Eu ));
-        c.V1 = (uint)((ushort)mem.ReadU16( c.S2 + 0x80u ));
+        c.V0 = mem.ReadU16( c.S2 + 0x1Eu );
+        c.V1 = mem.ReadU16( c.S2 + 0x80u );
         c.V0 = (c.V0 + c.A0);
         c.V1 = (c.V1 + c.A1);
         mem.WriteU16( c.S2 + 0x1Eu, (ushort)((c.V0) & 0xFFFF) );
@@ -548,16 +548,16 @@ public static class SoTN_w1_016
         // and +0x16 is the upper half of +0x14. Writing +0x8 into +0x12 first sets the integer
         // part of X before the velocity at +0x18 is added. Copying back afterwards keeps the
         // 16-bit coordinates at +0x8/+0xA in step with the 16.16 position words.
-        c.V0 = (uint)((ushort)mem.ReadU16( c.S1 + 0x8u ));
-        c.A0 = (uint)((ushort)mem.ReadU16( c.S1 + 0xAu ));
+        c.V0 = mem.ReadU16( c.S1 + 0x8u );
+        c.A0 = mem.ReadU16( c.S1 + 0xAu );
         c.V1 = mem.ReadU32( c.S1 + 0x18u );
         mem.WriteU16( c.S1 + 0x12u, (ushort)((c.V0) & 0xFFFF) );
         c.V0 = mem.ReadU32( c.S1 + 0x10u );
         mem.WriteU16( c.S1 + 0x16u, (ushort)((c.A0) & 0xFFFF) );
         c.V0 = (c.V0 + c.V1);
         mem.WriteU32( c.S1 + 0x10u, c.V0 );
-        c.V0 = (uint)((ushort)mem.ReadU16( c.S1 + 0x16u ));
-        c.V1 = (uint)((ushort)mem.ReadU16( c.S1 + 0x12u ));
+        c.V0 = mem.ReadU16( c.S1 + 0x16u );
+        c.V1 = mem.ReadU16( c.S1 + 0x12u );
         mem.WriteU16( c.S1 + 0xAu, (ushort)((c.V0) & 0xFFFF) );
         mem.WriteU16( c.S1 + 0x8u, (ushort)((c.V1) & 0xFFFF) );
         block_81:
@@ -585,7 +585,7 @@ public static class SoTN_w1_016
         c.LO = (uint)((int)c.V0 * (int)c.V1);
         c.HI = (uint)(((long)((int)c.V0) * (int)c.V1) >> 32);
         c.V0 = mem.ReadU32( c.S1 + 0x10u );
-        c.V1 = (uint)mem.ReadU16( c.S2 + 0x7Cu );
+        c.V1 = mem.ReadU16( c.S2 + 0x7Cu );
         c.S0 = (c.S0 + c.V0);
         // Odd values of the counter +0x7C trigger the call at 0x8003C7F4, so it runs on every
         // second update. Its second argument is ((flag + 1) << 12) | 0x3A: 0x103A for flag 0,
@@ -610,7 +610,7 @@ public static class SoTN_w1_016
         block_105:
         mem.WriteU32( c.S2 + 0x4u, c.V0 );
         block_106:
-        c.V0 = (uint)((ushort)mem.ReadU16( c.S2 + 0x7Cu ));
+        c.V0 = mem.ReadU16( c.S2 + 0x7Cu );
         c.V0 = (c.V0 + 1u);
         mem.WriteU16( c.S2 + 0x7Cu, (ushort)((c.V0) & 0xFFFF) );
         block_107:
@@ -632,14 +632,14 @@ public static class SoTN_w1_016
         c.SP = c.SP - 24u;
         c.A2 = c.A0;
         mem.WriteU32( c.SP + 0x10u, c.RA );
-        c.V0 = (uint)((ushort)mem.ReadU16( c.A2 + 0x2Cu ));
+        c.V0 = mem.ReadU16( c.A2 + 0x2Cu );
         if (c.V0 != 0u) goto block_3;
         c.V0 = mem.ReadU32( c.A2 + 0x8Cu );
         c.V1 = mem.ReadU32( c.A2 + 0x8Cu );
-        c.A0 = (uint)((ushort)mem.ReadU16( c.A2 + 0x2Cu ));
-        c.V0 = (uint)((ushort)mem.ReadU16( c.V0 + 0x54u ));
+        c.A0 = mem.ReadU16( c.A2 + 0x2Cu );
+        c.V0 = mem.ReadU16( c.V0 + 0x54u );
         mem.WriteU16( c.A2 + 0x54u, (ushort)((c.V0) & 0xFFFF) );
-        c.V0 = (uint)((ushort)mem.ReadU16( c.V1 + 0x56u ));
+        c.V0 = mem.ReadU16( c.V1 + 0x56u );
         c.V1 = mem.ReadU32( c.A2 + 0x8Cu );
         mem.WriteU16( c.A2 + 0x56u, (ushort)((c.V0) & 0xFFFF) );
         c.V0 = mem.ReadU16( c.V1 + 0x14u );
@@ -654,7 +654,7 @@ public static class SoTN_w1_016
         c.V0 = mem.ReadU32( c.A2 + 0x8Cu );
         c.A0 = (c.A0 + 1u);
         mem.WriteU16( c.A2 + 0x16u, (ushort)((c.V1) & 0xFFFF) );
-        c.A1 = (uint)((ushort)mem.ReadU16( c.V0 + 0x5Au ));
+        c.A1 = mem.ReadU16( c.V0 + 0x5Au );
         c.V1 = mem.ReadU32( c.A2 + 0x8Cu );
         c.V0 = 0x00000016u;
         // +0x7C = 22 is the lifetime. The spawn call falls through to the countdown, so it counts
@@ -682,10 +682,10 @@ public static class SoTN_w1_016
         DestroyEntity_w1_016(c, m);
         goto block_13;
         block_9:
-        c.V0 = (uint)mem.ReadU8( c.A2 + 0x6Cu );
+        c.V0 = mem.ReadU8( c.A2 + 0x6Cu );
         c.V0 = (uint)(c.V0 < 48u ? 1 : 0);
         if (c.V0 != 0u) goto block_13;
-        c.V0 = (uint)mem.ReadU8( c.A2 + 0x6Cu );
+        c.V0 = mem.ReadU8( c.A2 + 0x6Cu );
         c.V0 = (c.V0 + 248u);
         mem.WriteU8( c.A2 + 0x6Cu, (byte)(c.V0) );
         block_13:
@@ -707,8 +707,8 @@ public static class SoTN_w1_016
         mem.WriteU32( c.SP + 0x2Cu, c.RA );
         mem.WriteU32( c.SP + 0x28u, c.S2 );
         mem.WriteU32( c.SP + 0x20u, c.S0 );
-        c.V0 = (uint)((ushort)mem.ReadU16( c.S1 + 0x30u ));
-        c.V1 = (uint)((ushort)mem.ReadU16( c.S1 + 0x2Cu ));
+        c.V0 = mem.ReadU16( c.S1 + 0x30u );
+        c.V1 = mem.ReadU16( c.S1 + 0x2Cu );
         c.V0 = (c.V0 & 0x00007F00u);
         c.V0 = (uint)(0u < c.V0 ? 1 : 0);
         if (c.V1 == 0u) goto block_4;
@@ -731,7 +731,7 @@ public static class SoTN_w1_016
         mem.WriteU16( c.S1 + 0x16u, (ushort)((c.V0) & 0xFFFF) );
         c.V0 = 0x00000132u;
         mem.WriteU16( c.S1 + 0x16u, (ushort)((c.V0) & 0xFFFF) );
-        c.V0 = (uint)(ushort)mem.ReadU16( c.S1 + 0x54u );
+        c.V0 = mem.ReadU16( c.S1 + 0x54u );
         c.V1 = 0x00000066u;
         mem.WriteU16( c.S1 + 0x5Au, (ushort)((c.V1) & 0xFFFF) );
         c.V0 = (c.V0 + 2u);
@@ -873,7 +873,7 @@ public static class SoTN_w1_016
         c.V1 = (uint)((int)c.V1 < 35 ? 1 : 0);
         if (c.V1 == 0u) goto block_73;
         mem.WriteU32( c.S1 + 0x4u, c.V0 );
-        c.V0 = (uint)mem.ReadU16( c.S1 + 0x7Eu );
+        c.V0 = mem.ReadU16( c.S1 + 0x7Eu );
         c.V0 = (c.V0 + 2u);
         mem.WriteU16( c.S1 + 0x7Eu, (ushort)((c.V0) & 0xFFFF) );
         goto block_74;
@@ -921,7 +921,7 @@ public static class SoTN_w1_016
         block_83:
         c.V0 = (c.V1 + 1u);
         block_84:
-        c.V0 = (uint)((ushort)mem.ReadU16( c.S1 + 0x84u ));
+        c.V0 = mem.ReadU16( c.S1 + 0x84u );
         // The call at 0x8003C7F4 with ((flag + 1) << 12) | 0x3A runs when the timer is odd after
         // the increment. When S2 is set, a second call with suffix 0x6E runs every frame.
         c.V0 = c.V0 & 1u;
@@ -972,7 +972,7 @@ public static class SoTN_w1_016
         c.SP = c.SP - 24u; mem.WriteU32( c.SP + 0x10u, c.S0 );
         c.S0 = c.A0;
         mem.WriteU32( c.SP + 0x14u, c.RA );
-        c.V1 = (uint)((ushort)mem.ReadU16( c.S0 + 0x2Cu ));
+        c.V1 = mem.ReadU16( c.S0 + 0x2Cu );
         if (c.V1 == 0u) goto block_5;
         c.V0 = 0x00000001u;
         if (c.V1 != c.V0) goto block_6;
@@ -996,7 +996,7 @@ public static class SoTN_w1_016
         mem.WriteU16( c.S0 + 0x16u, (ushort)((c.V0) & 0xFFFF) );
         c.V0 = 0x00000133u;
         mem.WriteU16( c.S0 + 0x16u, (ushort)((c.V0) & 0xFFFF) );
-        c.V0 = (uint)(ushort)mem.ReadU16( c.S0 + 0x54u );
+        c.V0 = mem.ReadU16( c.S0 + 0x54u );
         c.V1 = 0x00000066u;
         mem.WriteU16( c.S0 + 0x5Au, (ushort)((c.V1) & 0xFFFF) );
         c.V0 = (c.V0 + 2u);
@@ -1113,7 +1113,7 @@ public static class SoTN_w1_016
         mem.WriteU32( c.SP + 0x10u, c.S0 );
         c.S0 = c.A0;
         mem.WriteU32( c.SP + 0x14u, c.RA );
-        c.V0 = (uint)((ushort)mem.ReadU16( c.S0 + 0x2Cu ));
+        c.V0 = mem.ReadU16( c.S0 + 0x2Cu );
         if (c.V0 != 0u) goto block_20;
         c.V0 = 0x00000002u;
         mem.WriteU16( c.S0 + 0x54u, (ushort)((c.V0) & 0xFFFF) );
@@ -1164,7 +1164,7 @@ public static class SoTN_w1_016
         c.V1 = c.V1 | 0x0000AAABu;
         c.LO = (uint)((int)c.V0 * (int)c.V1);
         c.HI = (uint)(((long)((int)c.V0) * (int)c.V1) >> 32);
-        c.A1 = (uint)((ushort)mem.ReadU16( c.S0 + 0x6u ));
+        c.A1 = mem.ReadU16( c.S0 + 0x6u );
         c.V1 = (uint)((int)c.V0 >> 31);
         c.A1 = (c.A1 - 6u);
         c.A0 = c.HI;
@@ -1179,7 +1179,7 @@ public static class SoTN_w1_016
         SoTN_main.rand(c, m);
         // X jitter is (rand & 7) − 3, giving −3 … +4.
         c.V0 = (c.V0 & 0x00000007u);
-        c.V1 = (uint)((ushort)mem.ReadU16( c.S0 + 0x2u ));
+        c.V1 = mem.ReadU16( c.S0 + 0x2u );
         c.A0 = 0x80180000u; c.A0 = mem.ReadU32( c.A0 - 0x128Cu );
         c.V1 = (c.V1 - 3u);
         c.V1 = (c.V1 + c.V0);
@@ -1191,11 +1191,11 @@ public static class SoTN_w1_016
         // About half of the spawns get 0x70 ORed into byte +0x18.
         c.V0 = (c.V0 & 0x00000001u);
         if (c.V0 != 0u) goto block_19;
-        c.V0 = (uint)mem.ReadU8( c.S0 + 0x18u );
+        c.V0 = mem.ReadU8( c.S0 + 0x18u );
         c.V0 = (c.V0 | 0x00000070u);
         mem.WriteU8( c.S0 + 0x18u, (byte)(c.V0) );
         block_19:
-        c.V0 = (uint)((ushort)mem.ReadU16( c.S0 + 0x2Cu ));
+        c.V0 = mem.ReadU16( c.S0 + 0x2Cu );
         c.V0 = (c.V0 + 1u);
         mem.WriteU16( c.S0 + 0x2Cu, (ushort)((c.V0) & 0xFFFF) );
         block_20:
@@ -1233,7 +1233,7 @@ public static class SoTN_w1_016
         mem.WriteU32( c.SP + 0x44u, c.S3 );
         mem.WriteU32( c.SP + 0x40u, c.S2 );
         mem.WriteU32( c.SP + 0x3Cu, c.S1 );
-        c.V1 = (uint)((ushort)mem.ReadU16( c.S0 + 0x2Cu ));
+        c.V1 = mem.ReadU16( c.S0 + 0x2Cu );
         c.V0 = (uint)(c.V1 < 5u ? 1 : 0);
         if (c.V0 != 0u) goto block_3;
         goto block_168;
@@ -1362,7 +1362,7 @@ public static class SoTN_w1_016
         block_34:
         c.A2 = c.SP + 0x10u;
         c.A3 = 0u;
-        c.A0 = (uint)((ushort)mem.ReadU16( c.S0 + 0x2u ));
+        c.A0 = mem.ReadU16( c.S0 + 0x2u );
         c.A1 = (uint)(short)mem.ReadU16( c.S0 + 0x6u );
         c.V0 = 0x80040000u; c.V0 = mem.ReadU32( c.V0 - 0x3844u );
         c.A0 = (c.S1 + c.A0);
@@ -1417,7 +1417,7 @@ public static class SoTN_w1_016
         block_36:
         c.A3 = 0u;
         c.S1 = 0x80040000u; c.S1 = c.S1 - 0x3844u;
-        c.A1 = (uint)((ushort)mem.ReadU16( c.S0 + 0x6u ));
+        c.A1 = mem.ReadU16( c.S0 + 0x6u );
         c.A0 = (uint)(short)mem.ReadU16( c.S0 + 0x2u );
         c.V0 = mem.ReadU32( c.S1 + 0x0u );
         c.A1 = (c.A1 - 6u);
@@ -1455,7 +1455,7 @@ public static class SoTN_w1_016
         c.A2 = c.SP + 0x10u;
         block_45:
         c.A3 = 0u;
-        c.A1 = (uint)((ushort)mem.ReadU16( c.S0 + 0x6u ));
+        c.A1 = mem.ReadU16( c.S0 + 0x6u );
         c.A0 = (uint)(short)mem.ReadU16( c.S0 + 0x2u );
         c.V0 = mem.ReadU32( c.S1 + 0x0u );
         c.A1 = (c.A1 + 7u);
@@ -1543,7 +1543,7 @@ public static class SoTN_w1_016
         c.A1 = (uint)((int)c.A1 >> 16);
         c.RA = 0x8017EA34u;
         Dispatcher.Call(c, m, c.V0);
-        c.S1 = (uint)mem.ReadU16( c.SP + 0x10u );
+        c.S1 = mem.ReadU16( c.SP + 0x10u );
         c.V0 = c.S1 & 0x00000001u;
         if (c.V0 != 0u) goto block_105;
         c.A0 = c.S2;
@@ -1590,7 +1590,7 @@ public static class SoTN_w1_016
         c.V0 = (c.S2 + c.V0);
         c.V1 = (c.V1 + c.V0);
         mem.WriteU16( c.S0 + 0x6u, (ushort)((c.V1) & 0xFFFF) );
-        c.S1 = (uint)mem.ReadU16( c.SP + 0x10u );
+        c.S1 = mem.ReadU16( c.SP + 0x10u );
         block_112:
         c.A1 = c.S1 & 0x0000F000u;
         c.A0 = c.A1;
@@ -1691,7 +1691,7 @@ public static class SoTN_w1_016
         block_138:
         c.A2 = c.SP + 0x10u;
         c.A3 = 0u;
-        c.A0 = (uint)((ushort)mem.ReadU16( c.S0 + 0x2u ));
+        c.A0 = mem.ReadU16( c.S0 + 0x2u );
         c.A1 = (uint)(short)mem.ReadU16( c.S0 + 0x6u );
         c.V0 = 0x80040000u; c.V0 = mem.ReadU32( c.V0 - 0x3844u );
         c.A0 = (c.S1 + c.A0);

@@ -23,11 +23,11 @@ namespace Recompiled
                 mem.WriteU32((c.SP + 16), (c.S0));
                 c.S0 = c.A0;
                 mem.WriteU32((c.SP + 20), (c.RA));
-                c.V0 = (uint)mem.ReadU16((c.S0 + 44));
+                c.V0 = mem.ReadU16((c.S0 + 44));
                 if (c.V0 == 0) goto lbl_80110204;
                 c.V0 = mem.ReadU32((c.S0 + 4));
                 c.A0 = mem.ReadU32((c.S0 + 12));
-                c.V1 = (uint)mem.ReadU16((c.S0 + 48));
+                c.V1 = mem.ReadU16((c.S0 + 48));
                 c.V0 = c.V0 + c.A0;
                 // +48 is safe as a 4-byte table index because initialisation masked it to 0 to 15.
                 c.V1 = c.V1 << 2;
@@ -54,7 +54,7 @@ namespace Recompiled
                 InitializeEntity_wrp(c, m);
                 c.V0 = 2;
                 mem.WriteU16((c.S0 + 84), (ushort)(c.V0));
-                c.V0 = (uint)mem.ReadU16((c.S0 + 48));
+                c.V0 = mem.ReadU16((c.S0 + 48));
                 c.V1 = 48;
                 mem.WriteU16((c.S0 + 80), (ushort)(0));
                 mem.WriteU16((c.S0 + 82), (ushort)(0));
@@ -68,19 +68,19 @@ namespace Recompiled
                 c.V0 = 16;
                 mem.WriteU8((c.S0 + 24), (byte)(c.V0));
             lbl_8011024C:
-                c.V0 = (uint)mem.ReadU16((c.S0 + 48));
+                c.V0 = mem.ReadU16((c.S0 + 48));
                 // Bits 8 to 15 are copied to +36 only when nonzero. Otherwise +36 is not written.
                 c.V0 = c.V0 & 65280;
                 c.V0 = c.V0 >> 8;
                 if (c.V0 == 0) goto lbl_8011026C;
                 mem.WriteU16((c.S0 + 36), (ushort)(c.V0));
             lbl_8011026C:
-                c.V0 = (uint)mem.ReadU16((c.S0 + 48));
+                c.V0 = mem.ReadU16((c.S0 + 48));
                 // This mask must come after the two reads above, since it drops their bits. For
                 // example, 0x0312 gives +36=3, the +22/+24 change, and index 2.
                 c.V0 = c.V0 & 15;
                 mem.WriteU16((c.S0 + 48), (ushort)(c.V0));
-                c.V0 = (uint)mem.ReadU16((c.S0 + 48));
+                c.V0 = mem.ReadU16((c.S0 + 48));
                 c.V0 = c.V0 << 2;
                 c.At = 0x80180000;
                 c.At = c.At + c.V0;
@@ -104,7 +104,7 @@ namespace Recompiled
             var mem = (PSMemory)m;
             unchecked
             {
-                c.A2 = (uint)mem.ReadU16((c.A0 + 2));
+                c.A2 = mem.ReadU16((c.A0 + 2));
                 c.V1 = mem.ReadU32((c.A0 + 100));
                 c.A3 = c.A2 - 7;
                 c.A2 = c.A2 + 7;
@@ -120,7 +120,7 @@ namespace Recompiled
                 mem.WriteU16((c.T0 + 8), (ushort)(c.A3));
                 mem.WriteU16((c.T0 + 44), (ushort)(c.A2));
                 mem.WriteU16((c.T0 + 20), (ushort)(c.A2));
-                c.V0 = (uint)mem.ReadU16((c.A0 + 6));
+                c.V0 = mem.ReadU16((c.A0 + 6));
                 c.A1 = c.A1 & 2;
                 c.V1 = c.V0 - 7;
                 c.V0 = c.V0 + 7;
@@ -175,8 +175,8 @@ namespace Recompiled
                 mem.WriteU32((c.SP + 76), (c.S3));
                 mem.WriteU32((c.SP + 72), (c.S2));
                 mem.WriteU32((c.SP + 68), (c.S1));
-                c.V1 = (uint)mem.ReadU16((c.S0 + 48));
-                c.V0 = (uint)mem.ReadU16((c.S0 + 44));
+                c.V1 = mem.ReadU16((c.S0 + 48));
+                c.V0 = mem.ReadU16((c.S0 + 44));
                 // Subtracting 2 as unsigned folds the range test into one compare: steps 0 and 1
                 // wrap to huge values, so only steps 2, 3 and 4 jump to step 5 when byte +72 is
                 // nonzero.
@@ -189,12 +189,12 @@ namespace Recompiled
                 goto lbl_8018DA90;
             lbl_8018DA80:
                 c.S2 = c.V1 & 32767;
-                c.V0 = (uint)mem.ReadU8((c.S0 + 72));
+                c.V0 = mem.ReadU8((c.S0 + 72));
                 if (c.V0 == 0) goto lbl_8018DA90;
                 c.V0 = 5;
                 mem.WriteU16((c.S0 + 44), (ushort)(c.V0));
             lbl_8018DA90:
-                c.V1 = (uint)mem.ReadU16((c.S0 + 44));
+                c.V1 = mem.ReadU16((c.S0 + 44));
                 // Steps 6 and above skip the table and run only the shared tail.
                 c.V0 = (uint)((c.V1 < 6) ? 1 : 0);
                 if (c.V0 == 0) goto lbl_8018DFB4;
@@ -272,7 +272,7 @@ namespace Recompiled
                 Interrupts.Poll(c, m);
                 c.V0 = (uint)((int)c.V0 >> 15);
                 c.V0 = c.V0 + c.S5;
-                c.V0 = (uint)mem.ReadU16((c.V0));
+                c.V0 = mem.ReadU16((c.V0));
                 if (c.V0 == 0) goto lbl_8018DB78;
                 c.V0 = c.S1 + 1;
                 c.S1 = (c.V0);
@@ -302,7 +302,7 @@ namespace Recompiled
                 c.V0 = 1;
                 c.At = 0x80040000;
                 c.At = c.At + c.A1;
-                c.V1 = (uint)mem.ReadU8((c.At - 16484));
+                c.V1 = mem.ReadU8((c.At - 16484));
                 c.V0 = c.V0 << ((int)c.A0 & 31);
                 c.V1 = c.V1 | c.V0;
                 c.At = 0x80040000;
@@ -359,8 +359,8 @@ namespace Recompiled
                 c.V1 = mem.ReadU32((c.V1 - 14288));
                 c.V0 = c.V0 << 2;
                 c.V0 = c.V0 + c.V1;
-                c.A0 = (uint)mem.ReadU16((c.V0 + 44));
-                c.A1 = (uint)mem.ReadU16((c.V0 + 46));
+                c.A0 = mem.ReadU16((c.V0 + 44));
+                c.A1 = mem.ReadU16((c.V0 + 46));
                 goto lbl_8018DC94;
             lbl_8018DC74:
                 c.S2 = c.S2 - 169;
@@ -369,8 +369,8 @@ namespace Recompiled
                 c.V1 = mem.ReadU32((c.V1 - 14284));
                 c.V0 = c.V0 << 5;
                 c.V0 = c.V0 + c.V1;
-                c.A0 = (uint)mem.ReadU16((c.V0 + 24));
-                c.A1 = (uint)mem.ReadU16((c.V0 + 26));
+                c.A0 = mem.ReadU16((c.V0 + 24));
+                c.A1 = mem.ReadU16((c.V0 + 26));
             lbl_8018DC94:
                 c.V0 = 0x80040000;
                 c.V0 = mem.ReadU32((c.V0 - 14292));
@@ -417,7 +417,7 @@ namespace Recompiled
                 mem.WriteU8((c.A3 + 13), (byte)(c.A2));
                 mem.WriteU16((c.A3 + 38), (ushort)(c.V1));
                 mem.WriteU16((c.A3 + 50), (ushort)(c.V0));
-                c.V0 = (uint)mem.ReadU16((c.S0 + 44));
+                c.V0 = mem.ReadU16((c.S0 + 44));
                 // The tail decrements +124 once per frame from step 2 on, stopping at zero.
                 mem.WriteU16((c.S0 + 124), (ushort)(c.V1));
                 goto lbl_8018DE5C;
@@ -472,10 +472,10 @@ namespace Recompiled
                 c.V0 = 240;
                 mem.WriteU32((c.S0 + 8), (0));
                 mem.WriteU32((c.S0 + 12), (0));
-                c.A0 = (uint)mem.ReadU16((c.SP + 40));
-                c.V1 = (uint)mem.ReadU16((c.S0 + 44));
+                c.A0 = mem.ReadU16((c.SP + 40));
+                c.V1 = mem.ReadU16((c.S0 + 44));
                 mem.WriteU8((c.S0 + 128), (byte)(c.V0));
-                c.V0 = (uint)mem.ReadU16((c.S0 + 6));
+                c.V0 = mem.ReadU16((c.S0 + 6));
                 c.V1 = c.V1 + 1;
                 c.V0 = c.V0 + c.A0;
                 mem.WriteU16((c.S0 + 6), (ushort)(c.V0));
@@ -500,20 +500,20 @@ namespace Recompiled
                 /* Call */
                 c.RA = 0x8018DE20;
                 PrizeDropFall2_wrp(c, m);
-                c.V0 = (uint)mem.ReadU16((c.S0 + 48));
+                c.V0 = mem.ReadU16((c.S0 + 48));
                 c.V0 = c.V0 & 32768;
                 c.V1 = 16;
                 // While bit 15 of +48 is set, the countdown does not run and the step stays 3. The
                 // slot entry is rewritten to 16 each frame instead.
                 if (c.V0 != 0) goto lbl_8018DE68;
-                c.V0 = (uint)mem.ReadU8((c.S0 + 128));
+                c.V0 = mem.ReadU8((c.S0 + 128));
                 c.V0 = c.V0 - 1;
                 mem.WriteU8((c.S0 + 128), (byte)(c.V0));
                 c.V0 = c.V0 & 255;
                 c.V1 = 80;
                 // After 240 frames in step 3, the counter is reloaded with 80 for step 4.
                 if (c.V0 != 0) goto lbl_8018DFB4;
-                c.V0 = (uint)mem.ReadU16((c.S0 + 44));
+                c.V0 = mem.ReadU16((c.S0 + 44));
                 mem.WriteU8((c.S0 + 128), (byte)(c.V1));
             lbl_8018DE5C:
                 c.V0 = c.V0 + 1;
@@ -532,7 +532,7 @@ namespace Recompiled
                 /* Call */
                 c.RA = 0x8018DE8C;
                 PrizeDropFall2_wrp(c, m);
-                c.V0 = (uint)mem.ReadU8((c.S0 + 128));
+                c.V0 = mem.ReadU8((c.S0 + 128));
 
                 // Adding 255 then masking subtracts 1 mod 256. Bit 1 of the new count sets +50 to
                 // 8 or 2, so the value flips every two frames. At zero the entity is destroyed.
@@ -629,16 +629,16 @@ namespace Recompiled
                 c.RA = 0x8018DFB4;
                 DestroyEntity_wrp(c, m);
             lbl_8018DFB4:
-                c.V0 = (uint)mem.ReadU16((c.S0 + 44));
+                c.V0 = mem.ReadU16((c.S0 + 44));
                 c.V0 = (uint)((c.V0 < 2) ? 1 : 0);
                 if (c.V0 != 0) goto lbl_8018DFF4;
-                c.V0 = (uint)mem.ReadU16((c.S0 + 124));
+                c.V0 = mem.ReadU16((c.S0 + 124));
                 if (c.V0 == 0) goto lbl_8018DFE0;
-                c.V0 = (uint)mem.ReadU16((c.S0 + 124));
+                c.V0 = mem.ReadU16((c.S0 + 124));
                 c.V0 = c.V0 - 1;
                 mem.WriteU16((c.S0 + 124), (ushort)(c.V0));
             lbl_8018DFE0:
-                c.A1 = (uint)mem.ReadU16((c.S0 + 124));
+                c.A1 = mem.ReadU16((c.S0 + 124));
                 c.A0 = (c.S0);
                 /* Call */
                 c.RA = 0x8018DFF4;

@@ -467,7 +467,7 @@ namespace Recompiled.Translation
                     c.A0 = sm.ReadU8(c.A1);
                     c.A2 = c.A1 + 2u;
                     sm.WriteU32(c.S1, c.A2);
-                    c.V0 = (uint)sm.ReadU8(c.A1 + 1u);
+                    c.V0 = sm.ReadU8(c.A1 + 1u);
                     c.A0 = c.A0 << 8;
                     c.V0 = c.V0 | c.A0;
                     // Each command starts with a big-endian 16-bit count. While the call counter
@@ -483,7 +483,7 @@ namespace Recompiled.Translation
                     }
                     c.V0 = c.A1 + 3u;
                     sm.WriteU32(c.S1, c.V0);
-                    c.V1 = (uint)sm.ReadU8(c.A1 + 2u);
+                    c.V1 = sm.ReadU8(c.A1 + 2u);
                     // The opcode is the byte at +2. Opcode 1 dispatches an entry, 0 fills an
                     // entry, 2 waits on a flag bit in 26860 and 3 sets one.
                     if (c.V1 == c.S2) {
@@ -494,7 +494,7 @@ namespace Recompiled.Translation
                             if (c.V1 == 0u) {
                                 c.V0 = c.A1 + 4u;
                                 sm.WriteU32(c.S1, c.V0);
-                                c.V1 = (uint)sm.ReadU8(c.A1 + 3u);
+                                c.V1 = sm.ReadU8(c.A1 + 3u);
                                 // Entries are 188 bytes: (3v << 4) - v = 47v, and << 2 gives 188v.
                                 // Entry 2 sits 376 bytes past the base.
                                 c.V0 = c.V1 << 1;
@@ -516,9 +516,9 @@ namespace Recompiled.Translation
                                 // 4-byte table, which is copied to +40. Two byte pairs follow,
                                 // each packed as (first << 4) | second into +2 and +6; 0x12 and
                                 // 0x05 give 0x125.
-                                c.V0 = (uint)sm.ReadU8(c.V1);
+                                c.V0 = sm.ReadU8(c.V1);
                                 sm.WriteU16(c.S0 + 38u, (ushort)c.V0);
-                                c.V0 = (uint)sm.ReadU16(c.S0 + 38u);
+                                c.V0 = sm.ReadU16(c.S0 + 38u);
                                 c.V0 = c.V0 << 2;
                                 c.At = 2149056512u;
                                 c.At = c.At + c.V0;
@@ -527,27 +527,27 @@ namespace Recompiled.Translation
                                 c.V1 = sm.ReadU32(c.S1);
                                 c.V0 = c.V1 + 1u;
                                 sm.WriteU32(c.S1, c.V0);
-                                c.V0 = (uint)sm.ReadU8(c.V1);
+                                c.V0 = sm.ReadU8(c.V1);
                                 c.V0 = c.V0 << 4;
                                 sm.WriteU16(c.S0 + 2u, (ushort)c.V0);
                                 c.V1 = sm.ReadU32(c.S1);
                                 c.V0 = c.V1 + 1u;
                                 sm.WriteU32(c.S1, c.V0);
-                                c.V0 = (uint)sm.ReadU8(c.V1);
-                                c.V1 = (uint)sm.ReadU16(c.S0 + 2u);
+                                c.V0 = sm.ReadU8(c.V1);
+                                c.V1 = sm.ReadU16(c.S0 + 2u);
                                 c.V0 = c.V0 | c.V1;
                                 sm.WriteU16(c.S0 + 2u, (ushort)c.V0);
                                 c.V1 = sm.ReadU32(c.S1);
                                 c.V0 = c.V1 + 1u;
                                 sm.WriteU32(c.S1, c.V0);
-                                c.V0 = (uint)sm.ReadU8(c.V1);
+                                c.V0 = sm.ReadU8(c.V1);
                                 c.V0 = c.V0 << 4;
                                 sm.WriteU16(c.S0 + 6u, (ushort)c.V0);
                                 c.V1 = sm.ReadU32(c.S1);
                                 c.V0 = c.V1 + 1u;
                                 sm.WriteU32(c.S1, c.V0);
-                                c.V0 = (uint)sm.ReadU8(c.V1);
-                                c.V1 = (uint)sm.ReadU16(c.S0 + 6u);
+                                c.V0 = sm.ReadU8(c.V1);
+                                c.V1 = sm.ReadU16(c.S0 + 6u);
                                 c.V0 = c.V0 | c.V1;
                                 sm.WriteU16(c.S0 + 6u, (ushort)c.V0);
                                 continue;
@@ -565,7 +565,7 @@ namespace Recompiled.Translation
                             c.V0 = sm.ReadU32(c.V0 + 26752u);
                             c.V1 = 2149253120u;
                             c.V1 = sm.ReadU32(c.V1 + 26860u);
-                            c.V0 = (uint)sm.ReadU8(c.V0);
+                            c.V0 = sm.ReadU8(c.V0);
                             c.V0 = c.V1 >> ((int)c.V0 & 31);
                             c.V0 = c.V0 & 1u;
                             if (c.V0 == 0u) {
@@ -579,7 +579,7 @@ namespace Recompiled.Translation
                             // consumed.
                             c.V0 = c.A1 + 4u;
                             sm.WriteU32(c.S1, c.V0);
-                            c.V0 = (uint)sm.ReadU8(c.A1 + 3u);
+                            c.V0 = sm.ReadU8(c.A1 + 3u);
                             c.V0 = c.S2 << ((int)c.V0 & 31);
                             c.V0 = ~c.V0;
                             c.V0 = c.V0 & c.V1;
@@ -591,7 +591,7 @@ namespace Recompiled.Translation
                         if (c.V1 == c.V0) {
                             c.V0 = c.A1 + 4u;
                             sm.WriteU32(c.S1, c.V0);
-                            c.V0 = (uint)sm.ReadU8(c.A1 + 3u);
+                            c.V0 = sm.ReadU8(c.A1 + 3u);
                             c.V1 = 2149253120u;
                             c.V1 = sm.ReadU32(c.V1 + 26860u);
                             c.V0 = c.S2 << ((int)c.V0 & 31);
@@ -605,7 +605,7 @@ namespace Recompiled.Translation
                     }
                     c.V0 = c.A1 + 4u;
                     sm.WriteU32(c.S1, c.V0);
-                    c.V0 = (uint)sm.ReadU8(c.A1 + 3u);
+                    c.V0 = sm.ReadU8(c.A1 + 3u);
                     // Opcode 1 is four bytes long. It only dispatches the entry chosen by the byte
                     // at +3, using the same 188-byte stride.
                     c.A0 = c.V0 << 1;

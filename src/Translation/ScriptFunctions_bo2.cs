@@ -38,7 +38,7 @@ public static partial class ScriptFunctions_bo2
         }
         c.V0 = (uint)0x80070000;
         c.V0 = sm.ReadU32(c.V0 - 0x00003c48);
-        c.V0 = (uint)(sm.ReadU16( c.V0 + 0x0000002e));
+        c.V0 = sm.ReadU16( c.V0 + 0x0000002e);
         // A nonzero shared counter skips the active-slot shift, but the other slots still move.
         if (c.V0 != 0)
         {
@@ -51,12 +51,12 @@ public static partial class ScriptFunctions_bo2
             c.At = 0x801B0000;
             c.At = c.At + c.V0;
             c.A1 = sm.ReadU32( c.At + 0x00006858);
-            c.V0 = (uint)(sm.ReadU8( c.A1+ 0x00000019));
+            c.V0 = sm.ReadU8( c.A1+ 0x00000019);
             c.V0 = c.V0 - c.A0;
             // The byte write wraps modulo 256.
             sm.WriteU8(c.A1 + 0x00000019, (byte)c.V0);
-            c.V0 = (uint)(sm.ReadU8( c.A1+ 0x0000000d));
-            c.V1 = (uint)(sm.ReadU8( c.A1+ 0x00000019));
+            c.V0 = sm.ReadU8( c.A1+ 0x0000000d);
+            c.V1 = sm.ReadU8( c.A1+ 0x00000019);
             c.V0 = c.A0 + c.V0;
             // Only when byte 0x19 reaches exactly zero does the shared counter advance and the
             // slot's 0x32 halfword get 8.
@@ -69,7 +69,7 @@ public static partial class ScriptFunctions_bo2
                 sm.WriteU8(c.A1 + 0x0000000d, (byte)c.V0);
                 c.V0 = (uint)0x80070000;
                 c.V0 = sm.ReadU32(c.V0 - 0x00003c48);
-                c.V1 = (uint)(sm.ReadU16( c.V0+ 0x0000002e));
+                c.V1 = sm.ReadU16( c.V0+ 0x0000002e);
                 c.V1 = c.V1 + 1;
                 sm.WriteU16(c.V0 + 0x0000002e, (ushort)c.V1);
                 c.V0 = 0x00000008;
@@ -88,7 +88,7 @@ public static partial class ScriptFunctions_bo2
             if (c.V1 != c.A3)
             {
                 c.A1 = sm.ReadU32( c.A2);
-                c.V0 = (uint)(sm.ReadU16( c.A1+ 0x0000000a));
+                c.V0 = sm.ReadU16( c.A1+ 0x0000000a);
                 c.V0 = c.V0 - c.A0;
                 sm.WriteU16(c.A1 + 0x0000000a, (ushort)c.V0);
             }
@@ -104,7 +104,7 @@ public static partial class ScriptFunctions_bo2
         c.V1 = (uint)0x801B0000;
         c.V1 = c.V1 + 0x00006850;
         // Counts every call, whichever branch ran.
-        c.V0 = (uint)(sm.ReadU16( c.V1));
+        c.V0 = sm.ReadU16( c.V1);
         c.V0 = c.V0 + 1;
         sm.WriteU16(c.V1, (ushort)c.V0);
     }

@@ -1157,7 +1157,7 @@ public static partial class ScriptFunctions_lib
                 L36:;
                 // The sub-step at +46 selects the stage: 0 builds the list, 1 moves its nodes and
                 // 2 steps bytes +4..+6 of the quad. Any other value does nothing.
-                c.V1 = unchecked((ushort)(pm.ReadU16(c.S2 + 46u)));
+                c.V1 = pm.ReadU16(c.S2 + 46u);
                 c.A2 = unchecked(1u);
                 if (c.V1 == c.A2)
                 {
@@ -1242,7 +1242,7 @@ public static partial class ScriptFunctions_lib
                         pm.WriteU16(c.S1 + 20u, unchecked((ushort)c.V1));
                         pm.WriteU16(c.S1 + 8u, unchecked((ushort)c.V1));
                         // Each node's y is the halfword at 20960 plus the node's list index.
-                        c.V0 = unchecked(pm.ReadU16(c.T1 + 0u));
+                        c.V0 = pm.ReadU16(c.T1 + 0u);
                         pm.WriteU16(c.S1 + 38u, unchecked((ushort)c.T0));
                         pm.WriteU16(c.S1 + 50u, unchecked((ushort)0u));
                         c.V0 = unchecked(c.A0 + c.V0);
@@ -1253,7 +1253,7 @@ public static partial class ScriptFunctions_lib
                         // The speed at +32 comes from the halfword table at 6608 by index, so
                         // index 3 reads 6 bytes in.
                         c.V0 = c.V0 + c.A3;
-                        c.V0 = unchecked(pm.ReadU16(c.V0 + 0u));
+                        c.V0 = pm.ReadU16(c.V0 + 0u);
                         pm.WriteU16(c.S1 + 44u, unchecked((ushort)c.A2));
                         pm.WriteU16(c.S1 + 32u, unchecked((ushort)c.V0));
                         c.S1 = pm.ReadU32(c.S1 + 0u);
@@ -1289,11 +1289,11 @@ public static partial class ScriptFunctions_lib
                         Interrupts.Poll(c, m);
                         // Per call, fixed x -= speed and speed += 2. +8 gets x/16 rounded toward
                         // zero, because the +15 bias makes the shift treat negatives the same way.
-                        c.V0 = unchecked(pm.ReadU16(c.S1 + 44u));
-                        c.V1 = unchecked(pm.ReadU16(c.S1 + 32u));
+                        c.V0 = pm.ReadU16(c.S1 + 44u);
+                        c.V1 = pm.ReadU16(c.S1 + 32u);
                         c.V0 = unchecked(c.V0 - c.V1);
                         pm.WriteU16(c.S1 + 44u, unchecked((ushort)c.V0));
-                        c.V0 = unchecked(pm.ReadU16(c.S1 + 32u));
+                        c.V0 = pm.ReadU16(c.S1 + 32u);
                         c.V1 = unchecked((uint)(short)(pm.ReadU16(c.S1 + 44u)));
                         c.V0 = c.V0 + 2u;
                         if (((int)(c.V1)) >= 0)
@@ -1348,7 +1348,7 @@ public static partial class ScriptFunctions_lib
                 c.V0 = unchecked(1105u);
                 pm.WriteU16(c.S1 + 50u, unchecked((ushort)c.V0));
                 L38:;
-                c.V0 = unchecked(pm.ReadU16(c.S2 + 46u));
+                c.V0 = pm.ReadU16(c.S2 + 46u);
                 c.V0 = c.V0 + 1u;
                 pm.WriteU16(c.S2 + 46u, unchecked((ushort)c.V0));
                 goto L48;
@@ -1356,7 +1356,7 @@ public static partial class ScriptFunctions_lib
                 c.S1 = 2149384192u;
                 c.S1 = pm.ReadU32(c.S1 + 20996u);
                 c.S1 = pm.ReadU32(c.S1 + 0u);
-                c.V0 = unchecked(pm.ReadU8(c.S1 + 4u));
+                c.V0 = pm.ReadU8(c.S1 + 4u);
                 // Bytes at +4 drop by 16 per call; once below 16, all four copies are zeroed. The
                 // bytes at +6/+18 rise by 8 until they reach 127.
                 c.V0 = unchecked((uint)((((int)c.V0) < 16) ? 1 : 0));
@@ -1373,7 +1373,7 @@ public static partial class ScriptFunctions_lib
                     pm.WriteU8(c.S1 + 4u, (byte)0);
                     goto L40;
                 }
-                c.V0 = unchecked(pm.ReadU8(c.S1 + 40u));
+                c.V0 = pm.ReadU8(c.S1 + 40u);
                 c.A0 = unchecked(1u);
                 c.V0 = unchecked(c.V0 - 16u);
                 pm.WriteU8(c.S1 + 40u, unchecked((byte)c.V0));
@@ -1381,7 +1381,7 @@ public static partial class ScriptFunctions_lib
                 pm.WriteU8(c.S1 + 16u, unchecked((byte)c.V0));
                 pm.WriteU8(c.S1 + 4u, unchecked((byte)c.V0));
                 L40:;
-                c.V0 = unchecked(pm.ReadU8(c.S1 + 6u));
+                c.V0 = pm.ReadU8(c.S1 + 6u);
                 c.V0 = unchecked((uint)((((int)c.V0) < 127) ? 1 : 0));
                 if (c.V0 == unchecked(0u))
                 {
@@ -1390,14 +1390,14 @@ public static partial class ScriptFunctions_lib
                 else
                 {
                     c.V0 = unchecked(127u);
-                    c.V0 = unchecked(pm.ReadU8(c.S1 + 18u));
+                    c.V0 = pm.ReadU8(c.S1 + 18u);
                     c.A0 = unchecked(1u);
                     c.V0 = c.V0 + 8u;
                 }
                 pm.WriteU8(c.S1 + 18u, unchecked((byte)c.V0));
                 pm.WriteU8(c.S1 + 6u, unchecked((byte)c.V0));
                 c.S1 = pm.ReadU32(c.S1 + 0u);
-                c.V0 = unchecked(pm.ReadU8(c.S1 + 4u));
+                c.V0 = pm.ReadU8(c.S1 + 4u);
                 c.V0 = unchecked((uint)((((int)c.V0) < 16) ? 1 : 0));
                 // In the next node, while +4 is 16 or more, +6 minus 15 is written to +4, +5 and
                 // +6; otherwise all three become 16. A0 stays 0 only if nothing changed, and that
@@ -1409,7 +1409,7 @@ public static partial class ScriptFunctions_lib
                 else
                 {
                     c.V0 = unchecked(16u);
-                    c.V0 = unchecked(pm.ReadU8(c.S1 + 6u));
+                    c.V0 = pm.ReadU8(c.S1 + 6u);
                     c.A0 = unchecked(1u);
                     c.V0 = unchecked(c.V0 - 15u);
                 }
@@ -1430,7 +1430,7 @@ public static partial class ScriptFunctions_lib
                 c.S1 = 2149384192u;
                 c.S1 = pm.ReadU32(c.S1 + 20996u);
                 c.V0 = 2149384192u;
-                c.V0 = unchecked(pm.ReadU16(c.V0 + 20968u));
+                c.V0 = pm.ReadU16(c.V0 + 20968u);
                 c.S1 = pm.ReadU32(c.S1 + 0u);
                 c.V0 = unchecked(c.V0 - 1u);
                 c.At = 2149384192u;
@@ -1443,11 +1443,11 @@ public static partial class ScriptFunctions_lib
                 if (c.V0 == unchecked(0u))
                 {
                     c.S1 = pm.ReadU32(c.S1 + 0u);
-                    c.V1 = unchecked(pm.ReadU8(c.S1 + 12u));
+                    c.V1 = pm.ReadU8(c.S1 + 12u);
                     c.V0 = c.V1 + 236u;
                     pm.WriteU8(c.S1 + 12u, unchecked((byte)c.V0));
                     c.V0 = 2149384192u;
-                    c.V0 = unchecked(pm.ReadU16(c.V0 + 20968u));
+                    c.V0 = pm.ReadU16(c.V0 + 20968u);
                     c.V0 = c.V0 & unchecked(1u);
                     if (c.V0 == unchecked(0u))
                     {
