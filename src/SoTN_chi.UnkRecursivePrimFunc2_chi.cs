@@ -126,7 +126,7 @@ public static partial class SoTN_chi
             // LBU A0, 0x9(S2)
             c.A0 = mem.ReadU8(c.S2 + (uint)(short)9);
             // ADDU V0, V0, V1
-            c.V0 = (uint)((uint)(c.V0 + c.V1));
+            c.V0 = c.V0 + c.V1;
             // ADDIU V0, V0, 0x1
             c.V0 = (uint)(c.V0 + (int)(short)0x0001);
             // LBU V1, 0x1(S2)
@@ -138,7 +138,7 @@ public static partial class SoTN_chi
             // LBU V0, 0x2(S2)
             c.V0 = mem.ReadU8(c.S2 + (uint)(short)2);
             // ADDU V1, V1, A0
-            c.V1 = (uint)((uint)(c.V1 + c.A0));
+            c.V1 = c.V1 + c.A0;
             // ADDIU V1, V1, 0x1
             c.V1 = (uint)(c.V1 + (int)(short)0x0001);
             // LBU A0, 0xA(S2)
@@ -150,7 +150,7 @@ public static partial class SoTN_chi
             // LBU V1, 0x18(S2)
             c.V1 = mem.ReadU8(c.S2 + (uint)(short)24);
             // ADDU V0, V0, A0
-            c.V0 = (uint)((uint)(c.V0 + c.A0));
+            c.V0 = c.V0 + c.A0;
             // ADDIU V0, V0, 0x1
             c.V0 = (uint)(c.V0 + (int)(short)0x0001);
             // LBU A0, 0x20(S2)
@@ -162,7 +162,7 @@ public static partial class SoTN_chi
             // LBU V0, 0x19(S2)
             c.V0 = mem.ReadU8(c.S2 + (uint)(short)25);
             // ADDU V1, V1, A0
-            c.V1 = (uint)((uint)(c.V1 + c.A0));
+            c.V1 = c.V1 + c.A0;
             // ADDIU V1, V1, 0x1
             c.V1 = (uint)(c.V1 + (int)(short)0x0001);
             // LBU A0, 0x21(S2)
@@ -174,7 +174,7 @@ public static partial class SoTN_chi
             // LBU V1, 0x1A(S2)
             c.V1 = mem.ReadU8(c.S2 + (uint)(short)26);
             // ADDU V0, V0, A0
-            c.V0 = (uint)((uint)(c.V0 + c.A0));
+            c.V0 = c.V0 + c.A0;
             // ADDIU V0, V0, 0x1
             c.V0 = (uint)(c.V0 + (int)(short)0x0001);
             // LBU A0, 0x22(S2)
@@ -186,7 +186,7 @@ public static partial class SoTN_chi
             // LBU V0, 0x0(S2)
             c.V0 = mem.ReadU8(c.S2 + 0);
             // ADDU V1, V1, A0
-            c.V1 = (uint)((uint)(c.V1 + c.A0));
+            c.V1 = c.V1 + c.A0;
             // ADDIU V1, V1, 0x1
             c.V1 = (uint)(c.V1 + (int)(short)0x0001);
             // LBU A0, 0x18(S2)
@@ -198,7 +198,7 @@ public static partial class SoTN_chi
             // LBU V1, 0x1(S2)
             c.V1 = mem.ReadU8(c.S2 + (uint)(short)1);
             // ADDU V0, V0, A0
-            c.V0 = (uint)((uint)(c.V0 + c.A0));
+            c.V0 = c.V0 + c.A0;
             // ADDIU V0, V0, 0x1
             c.V0 = (uint)(c.V0 + (int)(short)0x0001);
             // LBU A0, 0x19(S2)
@@ -210,7 +210,7 @@ public static partial class SoTN_chi
             // LBU V0, 0x2(S2)
             c.V0 = mem.ReadU8(c.S2 + (uint)(short)2);
             // ADDU V1, V1, A0
-            c.V1 = (uint)((uint)(c.V1 + c.A0));
+            c.V1 = c.V1 + c.A0;
             // ADDIU V1, V1, 0x1
             c.V1 = (uint)(c.V1 + (int)(short)0x0001);
             // LBU A0, 0x1A(S2)
@@ -220,7 +220,7 @@ public static partial class SoTN_chi
             // SB V1, 0xD(S2)
             mem.WriteU8(c.S2 + (uint)(short)13, (byte)c.V1);
             // ADDU V0, V0, A0
-            c.V0 = (uint)((uint)(c.V0 + c.A0));
+            c.V0 = c.V0 + c.A0;
             // ADDIU V0, V0, 0x1
             c.V0 = (uint)(c.V0 + (int)(short)0x0001);
             // SRA V0, V0, 1
@@ -234,7 +234,7 @@ public static partial class SoTN_chi
             // LBU A0, 0x21(S2)
             c.A0 = mem.ReadU8(c.S2 + (uint)(short)33);
             // ADDU V0, V0, V1
-            c.V0 = (uint)((uint)(c.V0 + c.V1));
+            c.V0 = c.V0 + c.V1;
             // ADDIU V0, V0, 0x1
             c.V0 = (uint)(c.V0 + (int)(short)0x0001);
             // LBU V1, 0x9(S2)
@@ -246,7 +246,7 @@ public static partial class SoTN_chi
             // LBU V0, 0xA(S2)
             c.V0 = mem.ReadU8(c.S2 + (uint)(short)10);
             // ADDU V1, V1, A0
-            c.V1 = (uint)((uint)(c.V1 + c.A0));
+            c.V1 = c.V1 + c.A0;
             // ADDIU V1, V1, 0x1
             c.V1 = (uint)(c.V1 + (int)(short)0x0001);
             // LBU A0, 0x22(S2)
@@ -258,7 +258,7 @@ public static partial class SoTN_chi
             // LBU V1, 0xC(S2)
             c.V1 = mem.ReadU8(c.S2 + (uint)(short)12);
             // ADDU V0, V0, A0
-            c.V0 = (uint)((uint)(c.V0 + c.A0));
+            c.V0 = c.V0 + c.A0;
             // ADDIU V0, V0, 0x1
             c.V0 = (uint)(c.V0 + (int)(short)0x0001);
             // LBU A0, 0x14(S2)
@@ -270,7 +270,7 @@ public static partial class SoTN_chi
             // LBU V0, 0x15(S2)
             c.V0 = mem.ReadU8(c.S2 + (uint)(short)21);
             // ADDU V1, V1, A0
-            c.V1 = (uint)((uint)(c.V1 + c.A0));
+            c.V1 = c.V1 + c.A0;
             // ADDIU V1, V1, 0x1
             c.V1 = (uint)(c.V1 + (int)(short)0x0001);
             // LBU A0, 0xD(S2)
@@ -282,7 +282,7 @@ public static partial class SoTN_chi
             // LBU V1, 0x16(S2)
             c.V1 = mem.ReadU8(c.S2 + (uint)(short)22);
             // ADDU A0, A0, V0
-            c.A0 = (uint)((uint)(c.A0 + c.V0));
+            c.A0 = c.A0 + c.V0;
             // ADDIU A0, A0, 0x1
             c.A0 = (uint)(c.A0 + (int)(short)0x0001);
             // LBU V0, 0xE(S2)
@@ -292,7 +292,7 @@ public static partial class SoTN_chi
             // SB A0, 0x11(S2)
             mem.WriteU8(c.S2 + (uint)(short)17, (byte)c.A0);
             // ADDU V0, V0, V1
-            c.V0 = (uint)((uint)(c.V0 + c.V1));
+            c.V0 = c.V0 + c.V1;
             // ADDIU V0, V0, 0x1
             c.V0 = (uint)(c.V0 + (int)(short)0x0001);
             // SRA V0, V0, 1
@@ -338,7 +338,7 @@ public static partial class SoTN_chi
             // LBU A0, 0x5(S1)
             c.A0 = mem.ReadU8(c.S1 + (uint)(short)5);
             // ADDU V0, V0, V1
-            c.V0 = (uint)((uint)(c.V0 + c.V1));
+            c.V0 = c.V0 + c.V1;
             // ADDIU V0, V0, 0x1
             c.V0 = (uint)(c.V0 + (int)(short)0x0001);
             // LBU V1, 0x1(S1)
@@ -350,7 +350,7 @@ public static partial class SoTN_chi
             // LBU V0, 0xC(S1)
             c.V0 = mem.ReadU8(c.S1 + (uint)(short)12);
             // ADDU V1, V1, A0
-            c.V1 = (uint)((uint)(c.V1 + c.A0));
+            c.V1 = c.V1 + c.A0;
             // ADDIU V1, V1, 0x1
             c.V1 = (uint)(c.V1 + (int)(short)0x0001);
             // LBU A0, 0x10(S1)
@@ -360,7 +360,7 @@ public static partial class SoTN_chi
             // SB V1, 0x3(S1)
             mem.WriteU8(c.S1 + (uint)(short)3, (byte)c.V1);
             // ADDU V0, V0, A0
-            c.V0 = (uint)((uint)(c.V0 + c.A0));
+            c.V0 = c.V0 + c.A0;
             // ADDIU V0, V0, 0x1
             c.V0 = (uint)(c.V0 + (int)(short)0x0001);
             // SRA V0, V0, 1
@@ -374,7 +374,7 @@ public static partial class SoTN_chi
             // LBU A0, 0xC(S1)
             c.A0 = mem.ReadU8(c.S1 + (uint)(short)12);
             // ADDU V0, V0, V1
-            c.V0 = (uint)((uint)(c.V0 + c.V1));
+            c.V0 = c.V0 + c.V1;
             // ADDIU V0, V0, 0x1
             c.V0 = (uint)(c.V0 + (int)(short)0x0001);
             // LBU V1, 0x0(S1)
@@ -386,7 +386,7 @@ public static partial class SoTN_chi
             // LBU V0, 0x1(S1)
             c.V0 = mem.ReadU8(c.S1 + (uint)(short)1);
             // ADDU V1, V1, A0
-            c.V1 = (uint)((uint)(c.V1 + c.A0));
+            c.V1 = c.V1 + c.A0;
             // ADDIU V1, V1, 0x1
             c.V1 = (uint)(c.V1 + (int)(short)0x0001);
             // LBU A0, 0xD(S1)
@@ -398,7 +398,7 @@ public static partial class SoTN_chi
             // LBU V1, 0x4(S1)
             c.V1 = mem.ReadU8(c.S1 + (uint)(short)4);
             // ADDU V0, V0, A0
-            c.V0 = (uint)((uint)(c.V0 + c.A0));
+            c.V0 = c.V0 + c.A0;
             // ADDIU V0, V0, 0x1
             c.V0 = (uint)(c.V0 + (int)(short)0x0001);
             // LBU A0, 0x10(S1)
@@ -410,7 +410,7 @@ public static partial class SoTN_chi
             // LBU V0, 0x5(S1)
             c.V0 = mem.ReadU8(c.S1 + (uint)(short)5);
             // ADDU V1, V1, A0
-            c.V1 = (uint)((uint)(c.V1 + c.A0));
+            c.V1 = c.V1 + c.A0;
             // ADDIU V1, V1, 0x1
             c.V1 = (uint)(c.V1 + (int)(short)0x0001);
             // LBU A0, 0x11(S1)
@@ -422,7 +422,7 @@ public static partial class SoTN_chi
             // LBU V1, 0x6(S1)
             c.V1 = mem.ReadU8(c.S1 + (uint)(short)6);
             // ADDU V0, V0, A0
-            c.V0 = (uint)((uint)(c.V0 + c.A0));
+            c.V0 = c.V0 + c.A0;
             // ADDIU V0, V0, 0x1
             c.V0 = (uint)(c.V0 + (int)(short)0x0001);
             // LBU A0, 0xA(S1)
@@ -434,7 +434,7 @@ public static partial class SoTN_chi
             // LBU V0, 0x7(S1)
             c.V0 = mem.ReadU8(c.S1 + (uint)(short)7);
             // ADDU V1, V1, A0
-            c.V1 = (uint)((uint)(c.V1 + c.A0));
+            c.V1 = c.V1 + c.A0;
             // ADDIU V1, V1, 0x1
             c.V1 = (uint)(c.V1 + (int)(short)0x0001);
             // LBU A0, 0xB(S1)
@@ -444,7 +444,7 @@ public static partial class SoTN_chi
             // SB V1, 0x8(S1)
             mem.WriteU8(c.S1 + (uint)(short)8, (byte)c.V1);
             // ADDU V0, V0, A0
-            c.V0 = (uint)((uint)(c.V0 + c.A0));
+            c.V0 = c.V0 + c.A0;
             // ADDIU V0, V0, 0x1
             c.V0 = (uint)(c.V0 + (int)(short)0x0001);
             // SRA V0, V0, 1
@@ -490,7 +490,7 @@ public static partial class SoTN_chi
             // LH A0, 0xA(S3)
             c.A0 = (uint)((int)(short)mem.ReadU16(c.S3 + (uint)(short)10));
             // ADDU V1, V1, V0
-            c.V1 = (uint)((uint)(c.V1 + c.V0));
+            c.V1 = c.V1 + c.V0;
             // ADDIU V1, V1, 0x1
             c.V1 = (uint)(c.V1 + (int)(short)0x0001);
             // LH V0, 0x2(S3)
@@ -500,7 +500,7 @@ public static partial class SoTN_chi
             // SH V1, 0x4(S3)
             mem.WriteU16(c.S3 + (uint)(short)4, (ushort)c.V1);
             // ADDU V0, V0, A0
-            c.V0 = (uint)((uint)(c.V0 + c.A0));
+            c.V0 = c.V0 + c.A0;
             // ADDIU V0, V0, 0x1
             c.V0 = (uint)(c.V0 + (int)(short)0x0001);
             // SRA V0, V0, 1
@@ -514,7 +514,7 @@ public static partial class SoTN_chi
             // LH A0, 0x22(S3)
             c.A0 = (uint)((int)(short)mem.ReadU16(c.S3 + (uint)(short)34));
             // ADDU V0, V0, V1
-            c.V0 = (uint)((uint)(c.V0 + c.V1));
+            c.V0 = c.V0 + c.V1;
             // ADDIU V0, V0, 0x1
             c.V0 = (uint)(c.V0 + (int)(short)0x0001);
             // LH V1, 0x1A(S3)
@@ -526,7 +526,7 @@ public static partial class SoTN_chi
             // LH V0, 0x0(S3)
             c.V0 = (uint)((int)(short)mem.ReadU16(c.S3 + 0));
             // ADDU V1, V1, A0
-            c.V1 = (uint)((uint)(c.V1 + c.A0));
+            c.V1 = c.V1 + c.A0;
             // ADDIU V1, V1, 0x1
             c.V1 = (uint)(c.V1 + (int)(short)0x0001);
             // LH A0, 0x18(S3)
@@ -538,7 +538,7 @@ public static partial class SoTN_chi
             // LH V1, 0x2(S3)
             c.V1 = (uint)((int)(short)mem.ReadU16(c.S3 + (uint)(short)2));
             // ADDU V0, V0, A0
-            c.V0 = (uint)((uint)(c.V0 + c.A0));
+            c.V0 = c.V0 + c.A0;
             // ADDIU V0, V0, 0x1
             c.V0 = (uint)(c.V0 + (int)(short)0x0001);
             // LH A0, 0x1A(S3)
@@ -550,7 +550,7 @@ public static partial class SoTN_chi
             // LH V0, 0x8(S3)
             c.V0 = (uint)((int)(short)mem.ReadU16(c.S3 + (uint)(short)8));
             // ADDU V1, V1, A0
-            c.V1 = (uint)((uint)(c.V1 + c.A0));
+            c.V1 = c.V1 + c.A0;
             // ADDIU V1, V1, 0x1
             c.V1 = (uint)(c.V1 + (int)(short)0x0001);
             // LH A0, 0x20(S3)
@@ -562,7 +562,7 @@ public static partial class SoTN_chi
             // LH V1, 0xA(S3)
             c.V1 = (uint)((int)(short)mem.ReadU16(c.S3 + (uint)(short)10));
             // ADDU V0, V0, A0
-            c.V0 = (uint)((uint)(c.V0 + c.A0));
+            c.V0 = c.V0 + c.A0;
             // ADDIU V0, V0, 0x1
             c.V0 = (uint)(c.V0 + (int)(short)0x0001);
             // LH A0, 0x22(S3)
@@ -574,7 +574,7 @@ public static partial class SoTN_chi
             // LH V0, 0x14(S3)
             c.V0 = (uint)((int)(short)mem.ReadU16(c.S3 + (uint)(short)20));
             // ADDU V1, V1, A0
-            c.V1 = (uint)((uint)(c.V1 + c.A0));
+            c.V1 = c.V1 + c.A0;
             // ADDIU V1, V1, 0x1
             c.V1 = (uint)(c.V1 + (int)(short)0x0001);
             // LH A0, 0xC(S3)
@@ -586,7 +586,7 @@ public static partial class SoTN_chi
             // LH V1, 0x16(S3)
             c.V1 = (uint)((int)(short)mem.ReadU16(c.S3 + (uint)(short)22));
             // ADDU A0, A0, V0
-            c.A0 = (uint)((uint)(c.A0 + c.V0));
+            c.A0 = c.A0 + c.V0;
             // ADDIU A0, A0, 0x1
             c.A0 = (uint)(c.A0 + (int)(short)0x0001);
             // LH V0, 0xE(S3)
@@ -596,7 +596,7 @@ public static partial class SoTN_chi
             // SH A0, 0x10(S3)
             mem.WriteU16(c.S3 + (uint)(short)16, (ushort)c.A0);
             // ADDU V0, V0, V1
-            c.V0 = (uint)((uint)(c.V0 + c.V1));
+            c.V0 = c.V0 + c.V1;
             // ADDIU V0, V0, 0x1
             c.V0 = (uint)(c.V0 + (int)(short)0x0001);
             // SRA V0, V0, 1
@@ -684,7 +684,7 @@ public static partial class SoTN_chi
                 // SLL V0, A0, 1
                 c.V0 = c.A0 << 1;
                 // ADDU V0, V0, S1
-                c.V0 = (uint)((uint)(c.V0 + c.S1));
+                c.V0 = c.V0 + c.S1;
                 // LB A3, 0x0(V0)
                 c.A3 = (uint)((int)(sbyte)mem.ReadU8(c.V0 + (uint)(short)0));
                 // LB T0, 0x1(V0)
@@ -696,7 +696,7 @@ public static partial class SoTN_chi
                 // SLL V0, A1, 1
                 c.V0 = c.A1 << 1;
                 // ADDU V0, V0, S1
-                c.V0 = (uint)((uint)(c.V0 + c.S1));
+                c.V0 = c.V0 + c.S1;
                 // LB A3, 0x0(V0)
                 c.A3 = (uint)((int)(sbyte)mem.ReadU8(c.V0 + (uint)(short)0));
                 // LB T0, 0x1(V0)
@@ -708,7 +708,7 @@ public static partial class SoTN_chi
                 // SLL V0, A2, 1
                 c.V0 = c.A2 << 1;
                 // ADDU V0, V0, S1
-                c.V0 = (uint)((uint)(c.V0 + c.S1));
+                c.V0 = c.V0 + c.S1;
                 // LB A3, 0x0(V0)
                 c.A3 = (uint)((int)(sbyte)mem.ReadU8(c.V0 + (uint)(short)0));
                 // LB T0, 0x1(V0)
@@ -720,7 +720,7 @@ public static partial class SoTN_chi
                 // SLL V0, V1, 1
                 c.V0 = c.V1 << 1;
                 // ADDU V0, V0, S1
-                c.V0 = (uint)((uint)(c.V0 + c.S1));
+                c.V0 = c.V0 + c.S1;
                 // LB A3, 0x0(V0)
                 c.A3 = (uint)((int)(sbyte)mem.ReadU8(c.V0 + (uint)(short)0));
                 // LB T0, 0x1(V0)
@@ -732,7 +732,7 @@ public static partial class SoTN_chi
                 // SLL A0, A0, 2
                 c.A0 = c.A0 << 2;
                 // ADDU V0, A0, S3
-                c.V0 = (uint)((uint)(c.A0 + c.S3));
+                c.V0 = c.A0 + c.S3;
                 // LWL A3, 0x3(V0)
                 c.A3 = (uint)mem.ReadWordLeft(c.A3, c.V0 + (uint)(short)3);
                 // LWR A3, 0x0(V0)
@@ -744,7 +744,7 @@ public static partial class SoTN_chi
                 // SLL A1, A1, 2
                 c.A1 = c.A1 << 2;
                 // ADDU V0, A1, S3
-                c.V0 = (uint)((uint)(c.A1 + c.S3));
+                c.V0 = c.A1 + c.S3;
                 // LWL A3, 0x3(V0)
                 c.A3 = (uint)mem.ReadWordLeft(c.A3, c.V0 + (uint)(short)3);
                 // LWR A3, 0x0(V0)
@@ -756,7 +756,7 @@ public static partial class SoTN_chi
                 // SLL A2, A2, 2
                 c.A2 = c.A2 << 2;
                 // ADDU V0, A2, S3
-                c.V0 = (uint)((uint)(c.A2 + c.S3));
+                c.V0 = c.A2 + c.S3;
                 // LWL A3, 0x3(V0)
                 c.A3 = (uint)mem.ReadWordLeft(c.A3, c.V0 + (uint)(short)3);
                 // LWR A3, 0x0(V0)
@@ -768,7 +768,7 @@ public static partial class SoTN_chi
                 // SLL V1, V1, 2
                 c.V1 = c.V1 << 2;
                 // ADDU V0, V1, S3
-                c.V0 = (uint)((uint)(c.V1 + c.S3));
+                c.V0 = c.V1 + c.S3;
                 // LWL A3, 0x3(V0)
                 c.A3 = (uint)mem.ReadWordLeft(c.A3, c.V0 + (uint)(short)3);
                 // LWR A3, 0x0(V0)
@@ -778,7 +778,7 @@ public static partial class SoTN_chi
                 // SWR A3, 0x2C(S4)
                 mem.WriteWordRight(c.S4 + 44u, c.A3);
                 // ADDU A0, A0, S2
-                c.A0 = (uint)((uint)(c.A0 + c.S2));
+                c.A0 = c.A0 + c.S2;
                 // LWL V0, 0x3(A0)
                 c.V0 = (uint)mem.ReadWordLeft(c.V0, c.A0 + (uint)(short)3);
                 // LWR V0, 0x0(A0)
@@ -788,7 +788,7 @@ public static partial class SoTN_chi
                 // SWR V0, 0x4(S4)
                 mem.WriteWordRight(c.S4 + 4u, c.V0);
                 // ADDU A1, A1, S2
-                c.A1 = (uint)((uint)(c.A1 + c.S2));
+                c.A1 = c.A1 + c.S2;
                 // LWL V0, 0x3(A1)
                 c.V0 = (uint)mem.ReadWordLeft(c.V0, c.A1 + (uint)(short)3);
                 // LWR V0, 0x0(A1)
@@ -798,7 +798,7 @@ public static partial class SoTN_chi
                 // SWR V0, 0x10(S4)
                 mem.WriteWordRight(c.S4 + 16u, c.V0);
                 // ADDU A2, A2, S2
-                c.A2 = (uint)((uint)(c.A2 + c.S2));
+                c.A2 = c.A2 + c.S2;
                 // LWL V0, 0x3(A2)
                 c.V0 = (uint)mem.ReadWordLeft(c.V0, c.A2 + (uint)(short)3);
                 // LWR V0, 0x0(A2)
@@ -808,7 +808,7 @@ public static partial class SoTN_chi
                 // SWR V0, 0x1C(S4)
                 mem.WriteWordRight(c.S4 + 28u, c.V0);
                 // ADDU V1, V1, S2
-                c.V1 = (uint)((uint)(c.V1 + c.S2));
+                c.V1 = c.V1 + c.S2;
                 // LWL V0, 0x3(V1)
                 c.V0 = (uint)mem.ReadWordLeft(c.V0, c.V1 + (uint)(short)3);
                 // LWR V0, 0x0(V1)

@@ -403,7 +403,7 @@ public static partial class SoTN_dra
             goto glabel800fe14c;
         }
         c.V0 = 0u;
-        c.V0 = (uint)(c.A0 + (uint)((uint)(1u)));
+        c.V0 = (uint)(c.A0 + (uint)(1u));
         mem.WriteU32(c.S0, c.V0);
         c.RA = 2148523768u;
         SoTN_main.rand(c, m);
@@ -418,7 +418,7 @@ public static partial class SoTN_dra
         c.S2 = 0u;
         c.S1 = 0u;
         // The word at 31668 gains 4 or 5, and the word at 31660 gains 2.
-        c.V0 = (uint)(c.V0 & (uint)((uint)(1u)));
+        c.V0 = (uint)(c.V0 & (uint)(1u));
         c.V1 = 2148073472u;
         c.V1 = mem.ReadU32((c.V1 + 31668u));
         c.A0 = (uint)((int)c.A0 >> 31);
@@ -460,15 +460,15 @@ public static partial class SoTN_dra
         c.RA = 2148523940u;
         SoTN_main.rand(c, m);
         c.V1 = mem.ReadU32(c.S0);
-        c.V0 = (uint)(c.V0 & (uint)((uint)(1u)));
+        c.V0 = (uint)(c.V0 & (uint)(1u));
         c.V1 = (uint)(c.V0 + (uint)(c.V1));
         mem.WriteU32(c.S0, c.V1);
         // Each word is capped at 99; a gain lost to the cap is not counted in S2.
         c.V1 = (uint)((int)c.V1 < (int)100u ? 1 : 0);
         if (c.V1 != 0u) {
-            c.S1 = (uint)(c.S1 + (uint)((uint)(1u)));
+            c.S1 = (uint)(c.S1 + (uint)(1u));
         } else {
-            c.S1 = (uint)(c.S1 + (uint)((uint)(1u)));
+            c.S1 = (uint)(c.S1 + (uint)(1u));
             mem.WriteU32(c.S0, c.S3);
             c.V0 = 0u;
         }
@@ -490,13 +490,13 @@ public static partial class SoTN_dra
         c.V0 = 1u;
         c.RA = 2148524012u;
         SoTN_main.rand(c, m);
-        c.S1 = (uint)(c.V0 & (uint)((uint)(3u)));
+        c.S1 = (uint)(c.V0 & (uint)(3u));
         c.V1 = 2148073472u;
         c.V1 = (uint)(c.V1 + (uint)(31672u));
         c.V0 = c.S1 << 2;
         c.V1 = (uint)(c.V0 + (uint)(c.V1));
         c.V0 = mem.ReadU32(c.V1);
-        c.V0 = (uint)(c.V0 + (uint)((uint)(1u)));
+        c.V0 = (uint)(c.V0 + (uint)(1u));
         mem.WriteU32(c.V1, c.V0);
         c.V0 = (uint)((int)c.V0 < (int)100u ? 1 : 0);
         if (c.V0 != 0u) {
@@ -695,7 +695,7 @@ public static partial class SoTN_dra
         ulong temp_56494 = (ulong)(c.V0) * (ulong)(c.T0);
         c.LO = (uint)temp_56494;
         c.HI = (uint)(temp_56494 >> 32);
-        c.V1 = (uint)(c.V1 + (uint)((uint)(1u)));
+        c.V1 = (uint)(c.V1 + (uint)(1u));
         c.V0 = c.HI;
         c.A2 = c.V0 >> 1;
         c.V0 = (uint)((int)c.V1 < (int)c.A3 ? 1 : 0);
@@ -735,7 +735,7 @@ public static partial class SoTN_dra
         glabel800fe1d4:
         Interrupts.Poll(c, m);
         c.A2 = (uint)(c.A2 + (uint)(c.V0));
-        c.V1 = (uint)(c.V1 + (uint)((uint)(1u)));
+        c.V1 = (uint)(c.V1 + (uint)(1u));
         c.V0 = (uint)((int)c.V1 < (int)c.A3 ? 1 : 0);
         if (c.V0 == 0u) {
             goto glabel800fe1e4;
@@ -807,7 +807,7 @@ public static partial class SoTN_dra
         if (c.A2 == 0u) {
             goto glabel800fe2f0;
         }
-        c.V1 = (uint)(c.V1 + (uint)((uint)(1u)));
+        c.V1 = (uint)(c.V1 + (uint)(1u));
         goto glabel800fe2e4;
         glabel800fe2f0:
         c.V1 = (uint)(c.V1 + (uint)(1u));
@@ -882,7 +882,7 @@ public static partial class SoTN_dra
         // lbu $v0, 31076($at)
         c.V0 = mem.ReadU8((c.At + 31076u));
         // Bit value 2 of the byte decides: a stored 3 gives 1, and a stored 1 gives 0.
-        c.V0 = (uint)(c.V0 & (uint)((uint)(2u)));
+        c.V0 = (uint)(c.V0 & (uint)(2u));
         c.V0 = (uint)((0u < c.V0) ? 1 : 0);
         return;
     }

@@ -175,7 +175,7 @@ public static partial class SoTN_no3 {
                         c.V0 = unchecked((uint)((int)c.V0 + (int)1));
                     }
                     a.WriteU16(unchecked((uint)((int)c.S2 + (int)2)), (ushort)(c.V0));
-                    c.V1 = (uint)(short)((ushort)(a.ReadU16(unchecked((uint)((int)c.S2 + (int)6)))));
+                    c.V1 = (uint)(short)(a.ReadU16(unchecked((uint)((int)c.S2 + (int)6))));
                     // Computes (y − 136) / 16 rounded toward zero, where y is the signed halfword
                     // at +6. A negative value gets 15 added before the arithmetic shift. So y =
                     // 130 gives (−6 + 15) >> 4 = 0 rather than −1, and y = 170 gives 34 >> 4 = 2
@@ -326,8 +326,8 @@ public static partial class SoTN_no3 {
         // entity's +6.
         PSMemory a = (PSMemory)m;
         c.V0 = a.ReadU32(unchecked((uint)((int)2147942400 - (int)15432)));
-        c.A1 = (uint)(short)((ushort)(a.ReadU16(unchecked((uint)((int)c.V0 + (int)6)))));
-        c.A3 = (uint)(short)((ushort)(a.ReadU16(unchecked((uint)((int)c.V0 + (int)2)))));
+        c.A1 = (uint)(short)(a.ReadU16(unchecked((uint)((int)c.V0 + (int)6))));
+        c.A3 = (uint)(short)(a.ReadU16(unchecked((uint)((int)c.V0 + (int)2))));
         if (c.A0 != 0) {
             c.A1 = unchecked((uint)((int)c.A1 - (int)64));
         } else {
@@ -437,8 +437,8 @@ public static partial class SoTN_no3 {
                     c.V0 = a.ReadU32(unchecked((uint)((int)c.S0 + (int)4)));
                     c.V0 = unchecked((uint)((int)c.V0 + (int)c.V1));
                     a.WriteU32(unchecked((uint)((int)c.S0 + (int)4)), c.V0);
-                    c.V0 = (uint)(short)((ushort)(a.ReadU16(unchecked((uint)((int)2147942400 + (int)12434)))));
-                    c.V1 = (uint)(short)((ushort)(a.ReadU16(unchecked((uint)((int)c.S0 + (int)6)))));
+                    c.V0 = (uint)(short)(a.ReadU16(unchecked((uint)((int)2147942400 + (int)12434))));
+                    c.V1 = (uint)(short)(a.ReadU16(unchecked((uint)((int)c.S0 + (int)6))));
                     c.A0 = c.V0;
                     c.V0 = unchecked((uint)((int)c.V0 + (int)c.V1));
                     // Limits +6 plus the signed halfword at 0x80070000 + 12434 to 160. For
@@ -592,8 +592,8 @@ public static partial class SoTN_no3 {
                     c.V1 = unchecked((uint)((int)32768));
                     c.V0 = unchecked((uint)((int)c.V0 + (int)c.V1));
                     a.WriteU32(unchecked((uint)((int)c.S0 + (int)4)), c.V0);
-                    c.V1 = (uint)(short)((ushort)(a.ReadU16(unchecked((uint)((int)2147942400 + (int)12434)))));
-                    c.V0 = (uint)(short)((ushort)(a.ReadU16(unchecked((uint)((int)c.S0 + (int)6)))));
+                    c.V1 = (uint)(short)(a.ReadU16(unchecked((uint)((int)2147942400 + (int)12434))));
+                    c.V0 = (uint)(short)(a.ReadU16(unchecked((uint)((int)c.S0 + (int)6))));
                     c.V0 = unchecked((uint)((int)c.V0 + (int)c.V1));
                     c.V0 = (unchecked((int)c.V0) < 175 ? 1U : 0U);
                     if (c.V0 != 0) {

@@ -63,7 +63,7 @@ namespace Recompiled {
             c.S3 = 2147745792u;
             c.S3 = c.S3 - 14404u;
             c.A1 = mem.ReadU16(c.V0 + 6u);
-            c.A0 = (uint)(((int)(unchecked((ushort)(mem.ReadU16(c.V0 + 2u))) << 16)) >> 16);
+            c.A0 = (uint)(((int)(unchecked(mem.ReadU16(c.V0 + 2u)) << 16)) >> 16);
             // The nudged value is stored before probing, so the object keeps the 3-unit shift even
             // when nothing is hit.
             c.A1 = c.A1 + 3u;
@@ -91,7 +91,7 @@ namespace Recompiled {
             c.S1 = mem.ReadU16(c.SP + 16u);
             c.V1 = mem.ReadU16(c.SP + 40u);
             c.A1 = mem.ReadU16(c.V0 + 6u);
-            c.A0 = (uint)(((int)(unchecked((ushort)(mem.ReadU16(c.V0 + 2u))) << 16)) >> 16);
+            c.A0 = (uint)(((int)(unchecked(mem.ReadU16(c.V0 + 2u)) << 16)) >> 16);
             c.A1 = c.A1 + c.V1;
             mem.WriteU16(c.V0 + 6u, (ushort)c.A1);
             c.A1 = c.A1 - 4u;
@@ -149,7 +149,7 @@ namespace Recompiled {
             c.S3 = 2147745792u;
             c.S3 = c.S3 - 14404u;
             c.A1 = mem.ReadU16(c.V0 + 6u);
-            c.A0 = (uint)(((int)(unchecked((ushort)(mem.ReadU16(c.V0 + 2u))) << 16)) >> 16);
+            c.A0 = (uint)(((int)(unchecked(mem.ReadU16(c.V0 + 2u)) << 16)) >> 16);
             c.A1 = c.A1 - 3u;
             mem.WriteU16(c.V0 + 6u, (ushort)c.A1);
             c.A1 = c.A1 << 16;
@@ -168,7 +168,7 @@ namespace Recompiled {
             c.S1 = mem.ReadU16(c.SP + 16u);
             c.V1 = mem.ReadU16(c.SP + 48u);
             c.A1 = mem.ReadU16(c.V0 + 6u);
-            c.A0 = (uint)(((int)(unchecked((ushort)(mem.ReadU16(c.V0 + 2u))) << 16)) >> 16);
+            c.A0 = (uint)(((int)(unchecked(mem.ReadU16(c.V0 + 2u)) << 16)) >> 16);
             c.A1 = c.A1 + c.V1;
             mem.WriteU16(c.V0 + 6u, (ushort)c.A1);
             c.A1 = c.A1 + 4u;
@@ -234,7 +234,7 @@ namespace Recompiled {
             c.S3 = 2147745792u;
             c.S3 = c.S3 - 14404u;
             c.A0 = mem.ReadU16(c.V0 + 2u);
-            c.A1 = (uint)(((int)(unchecked((ushort)(mem.ReadU16(c.V0 + 6u))) << 16)) >> 16);
+            c.A1 = (uint)(((int)(unchecked(mem.ReadU16(c.V0 + 6u)) << 16)) >> 16);
             c.A0 = c.A0 + 3u;
             mem.WriteU16(c.V0 + 2u, (ushort)c.A0);
             c.A0 = c.A0 << 16;
@@ -253,7 +253,7 @@ namespace Recompiled {
             c.S1 = mem.ReadU16(c.SP + 16u);
             c.V1 = mem.ReadU16(c.SP + 36u);
             c.A0 = mem.ReadU16(c.V0 + 2u);
-            c.A1 = (uint)(((int)(unchecked((ushort)(mem.ReadU16(c.V0 + 6u))) << 16)) >> 16);
+            c.A1 = (uint)(((int)(unchecked(mem.ReadU16(c.V0 + 6u)) << 16)) >> 16);
             c.A0 = c.A0 + c.V1;
             mem.WriteU16(c.V0 + 2u, (ushort)c.A0);
             c.A0 = c.A0 - 4u;
@@ -306,7 +306,7 @@ namespace Recompiled {
             c.S3 = 2147745792u;
             c.S3 = c.S3 - 14404u;
             c.A0 = mem.ReadU16(c.V0 + 2u);
-            c.A1 = (uint)(((int)(unchecked((ushort)(mem.ReadU16(c.V0 + 6u))) << 16)) >> 16);
+            c.A1 = (uint)(((int)(unchecked(mem.ReadU16(c.V0 + 6u)) << 16)) >> 16);
             c.A0 = c.A0 - 3u;
             mem.WriteU16(c.V0 + 2u, (ushort)c.A0);
             c.A0 = c.A0 << 16;
@@ -325,7 +325,7 @@ namespace Recompiled {
             c.S1 = mem.ReadU16(c.SP + 16u);
             c.V1 = mem.ReadU16(c.SP + 44u);
             c.A0 = mem.ReadU16(c.V0 + 2u);
-            c.A1 = (uint)(((int)(unchecked((ushort)(mem.ReadU16(c.V0 + 6u))) << 16)) >> 16);
+            c.A1 = (uint)(((int)(unchecked(mem.ReadU16(c.V0 + 6u)) << 16)) >> 16);
             c.A0 = c.A0 + c.V1;
             mem.WriteU16(c.V0 + 2u, (ushort)c.A0);
             c.A0 = c.A0 + 4u;
@@ -468,7 +468,7 @@ namespace Recompiled {
             }
             // Once the incremented counter at +82, read as signed, reaches 37, the object is
             // passed to the same routine that MakeEntityFromId_rare runs on its target first.
-            c.V0 = (uint)(((int)(unchecked((ushort)(mem.ReadU16(c.S0 + 82u)))) << 16) >> 16);
+            c.V0 = (uint)(((int)(unchecked(mem.ReadU16(c.S0 + 82u))) << 16) >> 16);
             c.V0 = (uint)((int)c.V0 < 37 ? 1 : 0);
             if (c.V0 != 0u) {
                 goto L1;

@@ -67,7 +67,7 @@ public static partial class SoTN_rcat {
     c.A1 = c.T5 & 65535u;
     c.A0 = (uint)(6u);
     c.V0 = (uint)(2147745792u);
-    c.V0 = (uint)(mem.ReadU32(c.V0 - 14408u));
+    c.V0 = mem.ReadU32(c.V0 - 14408u);
     c.A1 = c.A1 + 4u;
     c.RA = (uint)(2149313856u);
     Dispatcher.Call(c, m, c.V0);
@@ -159,7 +159,7 @@ public static partial class SoTN_rcat {
       c.T5 = c.T5 + 16u;
       // Offset 0 links to the next element. The list is walked in a fixed order: box, two
       // same-shaped pieces at start-6 and end+22, then the strip.
-      c.T4 = (uint)(mem.ReadU32(c.T4));
+      c.T4 = mem.ReadU32(c.T4);
       c.V1 = c.V1 + 22u;
       mem.WriteU16(c.T4 + 8u, (ushort)((unchecked((ushort)c.V0)) & 65535u));
       c.V0 = (uint)(128u);
@@ -172,7 +172,7 @@ public static partial class SoTN_rcat {
       mem.WriteU8(c.T4 + 25u, (byte)((unchecked((byte)c.A2)) & 255u));
       mem.WriteU16(c.T4 + 38u, (ushort)((unchecked((ushort)c.A3)) & 65535u));
       mem.WriteU16(c.T4 + 50u, (ushort)((unchecked((ushort)0)) & 65535u));
-      c.T4 = (uint)(mem.ReadU32(c.T4));
+      c.T4 = mem.ReadU32(c.T4);
       c.V0 = (uint)(168u);
       mem.WriteU16(c.T4 + 26u, (ushort)((unchecked((ushort)c.A1)) & 65535u));
       mem.WriteU16(c.T4 + 14u, (ushort)((unchecked((ushort)c.A0)) & 65535u));
@@ -184,7 +184,7 @@ public static partial class SoTN_rcat {
       mem.WriteU8(c.T4 + 25u, (byte)((unchecked((byte)c.A2)) & 255u));
       mem.WriteU16(c.T4 + 38u, (ushort)((unchecked((ushort)c.A3)) & 65535u));
       mem.WriteU16(c.T4 + 50u, (ushort)((unchecked((ushort)0)) & 65535u));
-      c.T4 = (uint)(mem.ReadU32(c.T4));
+      c.T4 = mem.ReadU32(c.T4);
       c.V0 = (uint)(4u);
       mem.WriteU8(c.T4 + 7u, (byte)((unchecked((byte)c.V0)) & 255u));
       c.V0 = (uint)(205u);
@@ -213,7 +213,7 @@ public static partial class SoTN_rcat {
       mem.WriteU8(c.T4 + 37u, (byte)((unchecked((byte)c.V0)) & 255u));
       mem.WriteU16(c.T4 + 38u, (ushort)((unchecked((ushort)c.A3)) & 65535u));
       mem.WriteU16(c.T4 + 50u, (ushort)((unchecked((ushort)0)) & 65535u));
-      c.T4 = (uint)(mem.ReadU32(c.T4));
+      c.T4 = mem.ReadU32(c.T4);
       // A null link here means the string had no nonzero bytes, so there are no glyph elements.
       if (c.T4 == 0u) {
         c.A1 = c.SP + 16u;
@@ -251,7 +251,7 @@ public static partial class SoTN_rcat {
           mem.WriteU16(c.T4 + 38u, (ushort)((unchecked((ushort)c.A3)) & 65535u));
           mem.WriteU16(c.T4 + 50u, (ushort)((unchecked((ushort)0)) & 65535u));
           mem.WriteU16(c.T4 + 10u, (ushort)((unchecked((ushort)c.A2)) & 65535u));
-          c.T4 = (uint)(mem.ReadU32(c.T4));
+          c.T4 = mem.ReadU32(c.T4);
           c.T5 = c.T5 + 8u;
         } while (c.T4 != 0u);
       }

@@ -276,7 +276,7 @@ rcen_801a3acc:
             {
                 long HI_LO = (long)(int)c.V1 * (int)c.V0;
                 c.LO = (uint)HI_LO;
-                c.HI = (uint)((uint)((ulong)HI_LO >> 32));
+                c.HI = (uint)((ulong)HI_LO >> 32);
             }
             c.V0 = c.LO;
             c.V0 = (uint)unchecked((int)c.V0 >> 8);
