@@ -120,7 +120,7 @@ public static unsafe partial class SoTN_dra {
                             c.V0 = (uint)(short)mem.ReadU16(c.V0 + 0x33DA);
                             c.V0 = (int)c.V0 < 0x00F9 ? 1u : 0;
                             if (c.V0 != 0) {
-                                goto HellfireCbnelbnel;
+                                goto HellfireC2_AfterSpeed;
                             }
                         }
                     }
@@ -138,7 +138,7 @@ public static unsafe partial class SoTN_dra {
                             c.V0 = (uint)(short)mem.ReadU16(c.V0 + 0x33DA);
                             c.V0 = (int)c.V0 < 0x0008 ? 1u : 0;
                             if (c.V0 == 0) {
-                                goto HellfireCbnelbnel;
+                                goto HellfireC2_AfterSpeed;
                             }
                         }
                     }
@@ -147,7 +147,7 @@ public static unsafe partial class SoTN_dra {
                 c.RA = 0x80116578;
                 SetSpeedX_dra(c, m);
             }
-        HellfireCbnelbnel:
+        HellfireC2_AfterSpeed:
             c.V1 = 0x80070000;
             c.V1 = mem.ReadU16(c.V1 + 0x2F7C);
             c.V0 = 0x2;

@@ -24,9 +24,9 @@ namespace Recompiled
         public static void DestroyEntity_np3(CpuContext c, IMemory m)
         {
             PSMemory p = Unsafe.As<PSMemory>(m);
-            goto entry_2103091884;
+            goto entry;
 
-        entry_2103091884:
+        entry:
             c.SP -= 24;
             p.WriteU32((c.SP + 16),c.S0);
             c.S0 = c.A0;
@@ -74,9 +74,9 @@ namespace Recompiled
         public static void DestroyEntitiesFromIndex_np3(CpuContext c, IMemory m)
         {
             PSMemory p = Unsafe.As<PSMemory>(m);
-            goto entry_2103091988;
+            goto entry;
 
-        entry_2103091988:
+        entry:
             c.SP -= 32;
             c.A0 <<= 16;
             c.A0 = (uint)((int)c.A0 >> 16);
@@ -128,9 +128,9 @@ namespace Recompiled
         public static void PreventEntityFromRespawning_np3(CpuContext c, IMemory m)
         {
             PSMemory p = Unsafe.As<PSMemory>(m);
-            goto entry_2103092112;
+            goto entry;
 
-        entry_2103092112:
+        entry:
             c.A0 = p.ReadU16((c.A0 + 50));
             if (c.A0 == 0)
                 goto after_0;
@@ -166,9 +166,9 @@ namespace Recompiled
         public static void AnimateEntity_np3(CpuContext c, IMemory m)
         {
             PSMemory p = Unsafe.As<PSMemory>(m);
-            goto entry_2103092172;
+            goto entry;
 
-        entry_2103092172:
+        entry:
             c.A3 = 0;
             c.V0 = p.ReadU16((c.A1 + 80));
             c.V1 = (uint)(short)p.ReadU16((c.A1 + 82));
@@ -240,9 +240,9 @@ namespace Recompiled
         public static void UnkAnimFunc_np3(CpuContext c, IMemory m)
         {
             PSMemory p = Unsafe.As<PSMemory>(m);
-            goto entry_2103092388;
+            goto entry;
 
-        entry_2103092388:
+        entry:
             c.SP -= 32;
             // A2 moves to S2 because the call made on a wrap may overwrite argument registers.
             p.WriteU32((c.SP + 16),c.S0);
@@ -341,9 +341,9 @@ namespace Recompiled
         public static void GetDistanceToPlayerX_np3(CpuContext c, IMemory m)
         {
             PSMemory p = Unsafe.As<PSMemory>(m);
-            goto entry_2103093756;
+            goto entry;
 
-        entry_2103093756:
+        entry:
             c.V0 = 2147942400;
             c.V0 = p.ReadU32((c.V0 - 15432));
             c.V1 = (uint)p.ReadU16((c.V0 + 2));
@@ -373,9 +373,9 @@ namespace Recompiled
         public static void GetDistanceToPlayerY_np3(CpuContext c, IMemory m)
         {
             PSMemory p = Unsafe.As<PSMemory>(m);
-            goto entry_2103093848;
+            goto entry;
 
-        entry_2103093848:
+        entry:
             c.V0 = 2147942400;
             c.V0 = p.ReadU32((c.V0 - 15432));
             c.V1 = (uint)(short)p.ReadU16((c.V0 + 6));
@@ -398,9 +398,9 @@ namespace Recompiled
         public static void GetSideToPlayer_np3(CpuContext c, IMemory m)
         {
             PSMemory p = Unsafe.As<PSMemory>(m);
-            goto entry_2103093888;
+            goto entry;
 
-        entry_2103093888:
+        entry:
             c.A0 = 2147942400;
             c.A0 = p.ReadU32((c.A0 - 15432));
             c.V0 = 2147942400;
@@ -432,9 +432,9 @@ namespace Recompiled
         public static void MoveEntity_np3(CpuContext c, IMemory m)
         {
             PSMemory p = Unsafe.As<PSMemory>(m);
-            goto entry_2103093916;
+            goto entry;
 
-        entry_2103093916:
+        entry:
             c.V0 = 2147942400;
             c.V0 = p.ReadU32((c.V0 - 15432));
             c.V1 = p.ReadU32((c.V0));
@@ -457,9 +457,9 @@ namespace Recompiled
         public static void FallEntity_np3(CpuContext c, IMemory m)
         {
             PSMemory p = Unsafe.As<PSMemory>(m);
-            goto entry_2103093956;
+            goto entry;
 
-        entry_2103093956:
+        entry:
             c.A0 = 2147942400;
             c.A0 = p.ReadU32((c.A0 - 15432));
             c.V0 = 327680;
@@ -487,9 +487,9 @@ namespace Recompiled
         public static void UnkCollisionFunc3_np3(CpuContext c, IMemory m)
         {
             PSMemory p = Unsafe.As<PSMemory>(m);
-            goto entry_2103093980;
+            goto entry;
 
-        entry_2103093980:
+        entry:
             c.SP -= 136;
             p.WriteU32((c.SP + 104),c.S2);
             c.S2 = c.A0;
@@ -706,9 +706,9 @@ namespace Recompiled
         public static void UnkCollisionFunc2_np3(CpuContext c, IMemory m)
         {
             PSMemory p = Unsafe.As<PSMemory>(m);
-            goto entry_2103094176;
+            goto entry;
 
-        entry_2103094176:
+        entry:
             c.SP -= 72;
             p.WriteU32((c.SP + 56),c.S0);
             c.S0 = c.A0;

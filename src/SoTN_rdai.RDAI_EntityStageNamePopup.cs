@@ -29,7 +29,7 @@ namespace Recompiled {
             c.A2 = 1;
             if (c.A0 == c.A2) {
                 c.V0 = (c.A0 < 2) ? 1u : 0u;
-                goto L_PLACEHOLDER_5;
+                goto L5;
             }
             c.V0 = (c.A0 < 2) ? 1u : 0u;
             if (c.V0 == 0) {
@@ -37,32 +37,32 @@ namespace Recompiled {
             } else {
                 c.A1 = 2u;
                 if (c.A0 != 0u) {
-                    goto L_PLACEHOLDER_2;
+                    goto L2;
                 }
-                goto L_PLACEHOLDER;
+                goto L_Step0;
             }
             if (c.A0 == c.A1) {
                 c.V0 = 3u;
-                goto L_PLACEHOLDER_3;
+                goto L3;
             }
             c.V0 = 3u;
             if (c.A0 != c.V0) {
-                goto L_PLACEHOLDER_2;
+                goto L2;
             }
-            goto L_PLACEHOLDER_6;
+            goto L6;
 
         // Step 0. A nonzero word at 0x80097914 or a nonzero byte at 0x80040000 - 0x4212 removes
         // the entity before anything is built.
-        L_PLACEHOLDER:
+        L_Step0:
             c.V0 = 0x80090000;
             c.V0 = p.ReadU32(c.V0 + 0x7914);
             if (c.V0 != 0) {
-                goto L_PLACEHOLDER_29;
+                goto L29;
             }
             c.V0 = 0x80040000u;
             c.V0 = p.ReadU8(c.V0 - 0x4212);
             if (c.V0 != 0) {
-                goto L_PLACEHOLDER_29;
+                goto L29;
             }
             c.A0 = 0x80180000;
             c.A0 = c.A0 + 0x0818;
@@ -82,7 +82,7 @@ namespace Recompiled {
             c.V0 = 0xFFFFFFFFu;
             if (c.A0 == c.V0) {
                 c.V0 = c.A0 << 1;
-                goto L_PLACEHOLDER_29;
+                goto L29;
             }
 
             // The shifts and adds multiply the index by 52: ((a*2 + a)*4 + a)*4 = 52a. For
@@ -447,12 +447,12 @@ namespace Recompiled {
             p.WriteU32(c.S2 + 0x80, c.V0);
         // Step 1. The substep at +0x2E indexes a table of four-byte entries at 0x801B11C4. A
         // substep of 5 or more only prints.
-        L_PLACEHOLDER_5:
+        L5:
             c.V1 = p.ReadU16(c.S2 + 0x2E);
             c.V0 = (c.V1 < 5) ? 1u : 0u;
             if (c.V0 == 0) {
                 c.V0 = c.V1 << 2;
-                goto L_PLACEHOLDER_2;
+                goto L2;
             }
             c.V0 = c.V1 << 2;
             c.At = 0x801B0000;
@@ -461,21 +461,21 @@ namespace Recompiled {
             uint jumpTarget = c.V0;
             if (jumpTarget <= 2149311364u) {
                 if (jumpTarget == 2149311284u) {
-                    goto L_PLACEHOLDER_7;
+                    goto L7;
                 }
                 if (jumpTarget == 2149311364u) {
-                    goto L_PLACEHOLDER_8;
+                    goto L8;
                 }
             }
             else {
                 if (jumpTarget == 2149311516u) {
-                    goto L_PLACEHOLDER_9;
+                    goto L9;
                 }
                 if (jumpTarget == 2149311660u) {
-                    goto L_PLACEHOLDER_10;
+                    goto L10;
                 }
                 if (jumpTarget == 2149312036u) {
-                    goto L_PLACEHOLDER_12;
+                    goto L12;
                 }
             }
             // A table entry that is not one of the five targets handled here is called through the
@@ -486,7 +486,7 @@ namespace Recompiled {
         // that gives 32 decrementing frames, and the next frame acts. A zero countdown is not
         // stored back. When it acts, +0x08, +0x14, +0x20 and +0x2C of record seven all become
         // 0x80, and +0x0A, +0x16, +0x22 and +0x2E all become 0xB1.
-        L_PLACEHOLDER_7:
+        L7:
             c.V0 = p.ReadU32(c.S2 + 0x80);
             if (c.V0 == 0u) {
                 c.V0 = c.V0 - 1u;
@@ -494,7 +494,7 @@ namespace Recompiled {
             else{
                 c.V0 = c.V0 - 1u;
                 p.WriteU32(c.S2 + 0x80, c.V0);
-                goto L_PLACEHOLDER_2;
+                goto L2;
             }
             c.S0 = p.ReadU32(c.S2 + 0x84);
             c.V0 = 0x80u;
@@ -509,13 +509,13 @@ namespace Recompiled {
             p.WriteU16(c.S0 + 0x22, (ushort)c.V0);
             c.V0 = 0x15;
             p.WriteU16(c.S0 + 0x32, (ushort)c.V0);
-            goto L_PLACEHOLDER_11;
+            goto L11;
         // Grows record seven each frame, comparing signed values. While +0x0A is at least 0x9C,
         // +0x0A/+0x16 drop by 4 and +0x22/+0x2E rise by 4. While +0x08 is at least 13, +0x08/+0x20
         // drop by 8 and +0x14/+0x2C rise by 8. Starting from 0xB1, the first pair stops after 6
         // frames at 153 and 201. Starting from 0x80, the second pair stops after 15 frames at 8
         // and 248.
-        L_PLACEHOLDER_8:
+        L8:
             c.S0 = p.ReadU32(c.S2 + 0x84);
             c.V0 = (uint)(short)p.ReadU16(c.S0 + 0x0A);
             c.V1 = c.V0;
@@ -554,18 +554,18 @@ namespace Recompiled {
             // Stays in this substep while either pair moved. Otherwise clears the countdown and
             // both fade levels, and advances.
             if (c.V0 != 0) {
-                goto L_PLACEHOLDER_2;
+                goto L2;
             }
             c.V0 = p.ReadU16(c.S2 + 0x2E);
             p.WriteU32(c.S2 + 0x80, 0);
             p.WriteU16(c.S2 + 0x90, 0);
             p.WriteU16(c.S2 + 0x92, 0);
-            goto L_PLACEHOLDER_13;
+            goto L13;
         // Raises +0x90 by 3 per frame. Its low byte goes into the twelve bytes +0x04 to +0x06,
         // +0x10 to +0x12, +0x1C to +0x1E and +0x28 to +0x2A of records five and six, and +0x32 is
         // set to 0x75 on both. Starting from 0, +0x90 passes 0x80 on the 43rd frame (129), which
         // advances the substep.
-        L_PLACEHOLDER_9:
+        L9:
             c.V0 = p.ReadU16(c.S2 + 0x90);
             c.V0 = c.V0 + 3;
             p.WriteU16(c.S2 + 0x90, (ushort)c.V0);
@@ -584,7 +584,7 @@ namespace Recompiled {
             c.S0 = p.ReadU32(c.S2 + 0x88);
             c.V1 = 0x75;
             p.WriteU16(c.S0 + 0x32, (ushort)c.V1);
-        L_PLACEHOLDER_17:
+        L17:
             Interrupts.Poll(c, m);
             c.V0 = p.ReadU8(c.S2 + 0x90);
             c.S1 = c.S1 + 1;
@@ -603,13 +603,13 @@ namespace Recompiled {
             c.V0 = (c.S1 < 0x2) ? 1u : 0u;
             c.S0 = p.ReadU32(c.S0);
             if (c.V0 == 0) {
-                goto L_PLACEHOLDER_2;
+                goto L2;
             }
             p.WriteU16(c.S0 + 0x32, (ushort)c.V1);
-            goto L_PLACEHOLDER_17;
+            goto L17;
         // Lowers +0x90 by 2 per frame, clamped at 0. The value goes to records five and six, with
         // +0x32 set to 0x35.
-        L_PLACEHOLDER_10:
+        L10:
             c.V0 = p.ReadU16(c.S2 + 0x90);
             c.V0 = c.V0 - 0x2;
             p.WriteU16(c.S2 + 0x90, (ushort)c.V0);
@@ -625,7 +625,7 @@ namespace Recompiled {
             c.V1 = 0x35;
 
 
-        L_PLACEHOLDER_18:
+        L18:
             Interrupts.Poll(c, m);
             p.WriteU16(c.S0 + 0x32, (ushort)c.V1);
             c.V0 = p.ReadU8(c.S2 + 0x90);
@@ -647,7 +647,7 @@ namespace Recompiled {
             c.V0 = (c.S1 < 0x2) ? 1u : 0u;
             c.S0 = p.ReadU32(c.S0);
             if (c.V0 != 0u) {
-                goto L_PLACEHOLDER_18;
+                goto L18;
             }
             // While +0x90 is nonzero, +0x92 is 0x80 minus +0x90, so 0x7F gives 1. Once +0x90
             // reaches 0, +0x92 grows by 4 per frame instead. When +0x92 reaches 0x80 it is clamped
@@ -660,11 +660,11 @@ namespace Recompiled {
                 c.V1 = c.V0;
                 c.V0 = 0x80u;
                 c.V0 = c.V0 - c.V1;
-                goto L_PLACEHOLDER_14;
+                goto L14;
             }    
             c.V0 = p.ReadU16(c.S2 + 0x92);
             c.V0 = c.V0 + 4;
-        L_PLACEHOLDER_14:
+        L14:
             p.WriteU16(c.S2 + 0x92, (ushort)c.V0);
             c.V0 = (uint)(short)p.ReadU16(c.S2 + 0x92);
             c.V0 = ((int)c.V0 < 0x80) ? 1u : 0u;
@@ -683,7 +683,7 @@ namespace Recompiled {
             // four with 0x15.
             c.S0 = p.ReadU32(c.S2 + 0x7C);
             c.V1 = 0x35;
-        L_PLACEHOLDER_19:
+        L19:
             Interrupts.Poll(c, m);
             p.WriteU16(c.S0 + 0x32, (ushort)c.V1);
             c.V0 = p.ReadU8(c.S2 + 0x92);
@@ -705,12 +705,12 @@ namespace Recompiled {
             c.V0 = (c.S1 < 0x2) ? 1u : 0u;
             c.S0 = p.ReadU32(c.S0);
             if (c.V0 != 0) {
-                goto L_PLACEHOLDER_19;
+                goto L19;
             }
             c.S1 = 0u;
             c.V1 = 0x15;
             p.WriteU16(c.S0 + 0x32, (ushort)c.V1);
-        L_PLACEHOLDER_20:
+        L20:
             Interrupts.Poll(c, m);
             c.V0 = p.ReadU8(c.S2 + 0x92);
             c.S1 = c.S1 + 1;
@@ -731,14 +731,14 @@ namespace Recompiled {
             c.V0 = (c.S1 < 0x2) ? 1u : 0u;
             c.S0 = p.ReadU32(c.S0);
             if (c.V0 == 0u) {
-                goto L_PLACEHOLDER_2;
+                goto L2;
             }
             p.WriteU16(c.S0 + 0x32, (ushort)c.V1);
-            goto L_PLACEHOLDER_20;
+            goto L20;
         // Final substep of step 1. Record five gets +0x32 = 8, a 0x40-frame countdown starts, and
         // the entity moves to step 2, substep 0. The byte set to 1 here is the same byte that step
         // 0 checks, so while it stays nonzero a new instance destroys itself on its first frame.
-        L_PLACEHOLDER_12:
+        L12:
             c.S0 = p.ReadU32(c.S2 + 0x88);
             c.V0 = 8u;
             p.WriteU16(c.S0 + 0x32, (ushort)c.V0);
@@ -750,55 +750,55 @@ namespace Recompiled {
             p.WriteU16(c.S2 + 0x2E, 0);
             c.At = 2147745792;
             p.WriteU8(c.At - 0x4212, (byte)c.V0);
-            goto L_PLACEHOLDER_2;
+            goto L2;
         // Step 2 decrements before testing, so a countdown of 0x40 gives 64 frames. When it
         // reaches 0, the entity moves to step 3, substep 0.
-        L_PLACEHOLDER_3:
+        L3:
             c.V0 = p.ReadU32(c.S2 + 0x80);
             c.V0 = c.V0 - 1u;
             if (c.V0 != 0) {
                 p.WriteU32(c.S2 + 0x80, c.V0);
-                goto L_PLACEHOLDER_2;
+                goto L2;
             }
             p.WriteU32(c.S2 + 0x80, c.V0);
             c.V0 = 0x3u;
             p.WriteU16(c.S2 + 0x2E, 0);
             p.WriteU16(c.S2 + 0x2C, (ushort)c.V0);
-            goto L_PLACEHOLDER_2;
+            goto L2;
         // Step 3. A2, A1 and A0 still hold 1, 2 and 3 from the step dispatch at the top, with A0
         // being the step itself. This reads substep 1, then 0, then 2, then 3.
-        L_PLACEHOLDER_6:
+        L6:
             c.V1 = p.ReadU16(c.S2 + 0x2E);
             if (c.V1 == c.A2) {
                 c.V0 = (c.V1 < 2) ? 1u : 0u;
-                goto L_PLACEHOLDER_15;
+                goto L15;
             }
             c.V0 = (c.V1 < 2) ? 1u : 0u;
             if (c.V0 != 0) {
                 if (c.V1 == 0u) {
                     c.S1 = 0u;
-                    goto L_PLACEHOLDER_16;
+                    goto L16;
                 }
                 c.S1 = 0u;
-                goto L_PLACEHOLDER_2;
+                goto L2;
             }
             if (c.V1 == c.A1) {
-                goto L_PLACEHOLDER_21;
+                goto L21;
             }
             if (c.V1 != c.A0) {
-                goto L_PLACEHOLDER_2;
+                goto L2;
             }
-            goto L_PLACEHOLDER_28;
+            goto L28;
         // Substep 0 fades records three and four by writing +0x92 into them, then lowers +0x92 by
         // 4. The value written in a frame is the one before the decrement. Starting from 0x80, it
         // takes 33 frames to drop below 0, clamp to 0 and advance.
-        L_PLACEHOLDER_16:
+        L16:
             c.S0 = p.ReadU32(c.S2 + 0x7C);
             c.S0 = p.ReadU32(c.S0);
             c.V1 = 0x15;
             c.S0 = p.ReadU32(c.S0);
 
-        L_PLACEHOLDER_22:
+        L22:
             Interrupts.Poll(c, m);
             p.WriteU16(c.S0 + 0x32, (ushort)c.V1);
             c.V0 = p.ReadU8(c.S2 + 0x92);
@@ -818,7 +818,7 @@ namespace Recompiled {
             c.V0 = (c.S1 < 0x2) ? 1u : 0u;
             c.S0 = p.ReadU32(c.S0);
             if (c.V0 != 0u) {
-                goto L_PLACEHOLDER_22;
+                goto L22;
             }
 
             c.V0 = p.ReadU16(c.S2 + 0x92);
@@ -826,32 +826,32 @@ namespace Recompiled {
             p.WriteU16(c.S2 + 0x92, (ushort)c.V0);
             c.V0 = c.V0 << 16;
             if ((int)c.V0 >= 0) {
-                goto L_PLACEHOLDER_2;
+                goto L2;
             }
 
             c.V0 = p.ReadU16(c.S2 + 0x2E);
             p.WriteU16(c.S2 + 0x92, 0);
-            goto L_PLACEHOLDER_13;
+            goto L13;
         // Substep 1 sets +0x32 to 8 on records one to four. It then prepares the 80 strips in four
         // groups of 20.
-        L_PLACEHOLDER_15:
+        L15:
             c.S0 = p.ReadU32(c.S2 + 0x7C);
             c.S1 = 0u;
             c.V1 = 0x8u;
             c.S1 = c.S1 + 1;
-        L_PLACEHOLDER_23:
+        L23:
             Interrupts.Poll(c, m);
 
             c.V0 = (c.S1 < 0x4) ? 1u : 0u;
             p.WriteU16(c.S0 + 0x32, (ushort)c.V1);
             c.S0 = p.ReadU32(c.S0);
             if (c.V0 == 0) {
-                goto L_PLACEHOLDER_24;
+                goto L24;
             }
             c.S1 = c.S1 + 1;
-            goto L_PLACEHOLDER_23;
+            goto L23;
 
-        L_PLACEHOLDER_24:
+        L24:
             c.S1 = c.S1 + 1;
             c.S0 = p.ReadU32(c.S2 + 0x8C);
             c.S1 = 0u;
@@ -996,10 +996,10 @@ namespace Recompiled {
             c.V0 = p.ReadU16(c.S2 + 0x2E);
             c.V1 = 0x70;
             p.WriteU32(c.S2 + 0x80, c.V1);
-            goto L_PLACEHOLDER_13;
+            goto L13;
         // Substep 2 runs RDAI_StageNamePopupDissolver on every record from +0x8C until it reaches
         // a zero link. This is not a fixed count. It continues for 0x70 (112) frames.
-        L_PLACEHOLDER_21:
+        L21:
             c.S0 = p.ReadU32(c.S2 + 0x8C);
             if (c.S0 != 0) {
                 do {
@@ -1014,19 +1014,19 @@ namespace Recompiled {
             c.V0 = c.V0 - 1u;
             if (c.V0 != 0) {
                 p.WriteU32(c.S2 + 0x80, c.V0);
-                goto L_PLACEHOLDER_2;
+                goto L2;
             }
             p.WriteU32(c.S2 + 0x80, c.V0);
-        L_PLACEHOLDER_11:
+        L11:
             c.V0 = p.ReadU16(c.S2 + 0x2E);
-        L_PLACEHOLDER_13:
+        L13:
             c.V0 = c.V0 + 1;
             p.WriteU16(c.S2 + 0x2E, (ushort)c.V0);
-            goto L_PLACEHOLDER_2;
+            goto L2;
         // Substep 3 keeps dissolving and closes record seven by 2 on each edge per frame. Starting
         // from 153 and 201, +0x0A and +0x22 meet at 177 after 12 frames. The entity is destroyed
         // on the 13th frame, when +0x22 (175) is below +0x0A (179).
-        L_PLACEHOLDER_28:
+        L28:
             c.S0 = p.ReadU32(c.S2 + 0x8C);
             if (c.S0 != 0) {
                 do {
@@ -1062,18 +1062,18 @@ namespace Recompiled {
             c.V0 = c.V0 + 2;
             if (c.V1 == 0) {
                 p.WriteU16(c.S0 + 0x2C, (ushort)c.V0);
-                goto L_PLACEHOLDER_2;
+                goto L2;
             }
             p.WriteU16(c.S0 + 0x2C, (ushort)c.V0);
         // Destroying the entity skips the status print.
-        L_PLACEHOLDER_29:
+        L29:
             c.A0 = c.S2;
             c.RA = 2149313024u;
             DestroyEntity_rdai(c, m);
-            goto L_PLACEHOLDER_4;
+            goto L4;
         // Prints the step, then the substep, through two format strings on every frame the entity
         // survives.
-        L_PLACEHOLDER_2:
+        L2:
             c.A1 = p.ReadU16(c.S2 + 0x2C);
             c.A0 = 0x801B0000;
             c.A0 = c.A0 + 0x11A4;
@@ -1084,7 +1084,7 @@ namespace Recompiled {
             c.A0 = c.A0 + 0x11B4;
             c.RA = 2149313072u;
             SoTN_main.FntPrint(c, m);
-        L_PLACEHOLDER_4:
+        L4:
             c.RA = p.ReadU32(c.SP + 0xA4);
             c.S4 = p.ReadU32(c.SP + 0xA0);
 

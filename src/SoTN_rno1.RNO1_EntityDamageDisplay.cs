@@ -21,7 +21,7 @@ namespace Recompiled
             // While +136 is nonzero, the position words are copied each frame from
             // 0x800733D8/0x800733DC, with 0x100000 (16 pixels in 16.16) taken off Y.
             c.V0 = (uint)(__mem.ReadU16((uint)(c.S0 + 136u)));
-            if (c.V0 == 0u) goto label_scee67cd57a004f73;
+            if (c.V0 == 0u) goto L0;
             c.V1 = 4293918720u;
             c.V0 = 2147942400u;
             c.V0 = (uint)(__mem.ReadU32((uint)(c.V0 + 13272u)));
@@ -30,21 +30,21 @@ namespace Recompiled
             c.V0 = (uint)(__mem.ReadU32((uint)(c.V0 + 13276u)));
             c.V0 = (uint)(c.V0 + c.V1);
             __mem.WriteU32((uint)(c.S0 + 4u), (uint)(c.V0));
-            label_scee67cd57a004f73:
+            L0:
             c.V1 = (uint)(__mem.ReadU16((uint)(c.S0 + 44u)));
             c.V0 = 1u;
-            if (c.V1 == 0u) goto label_s0f749e747840d577;
-            if (c.V1 != c.V0) { c.V0 = 65535u; goto label_s2ec7048f7b825c49; }
+            if (c.V1 == 0u) goto L1;
+            if (c.V1 != c.V0) { c.V0 = 65535u; goto L43; }
             c.V0 = 65535u;
-            goto label_sd60f8fa3a866b774;
-            label_s0f749e747840d577:
+            goto L24;
+            L1:
             c.V1 = (uint)(__mem.ReadU16((uint)(c.S0 + 46u)));
             c.V0 = 9u;
             // +46 counts allocation attempts, and 0 also runs the one-time setup and digit split.
-            if (c.V1 == c.V0) goto label_s63c4c872d0271520;
+            if (c.V1 == c.V0) goto L25;
             c.S1 = (uint)(__mem.ReadU16((uint)(c.S0 + 48u)));
             c.S2 = (uint)(c.S0 + 126u);
-            if (c.V1 != 0u) goto label_s8e0e46549ff521c5;
+            if (c.V1 != 0u) goto L11;
             c.A0 = 2149056512u;
             c.A0 = (uint)(c.A0 + 1732u);
             c.RA = 2149233280u;
@@ -53,10 +53,10 @@ namespace Recompiled
             c.V0 = 49152u;
             // When both top bits of +48 are set (0xC000), no digits are split out and exactly one
             // primitive is requested, for the fixed sprite written in the first-primitive branch.
-            if (c.V1 != c.V0) goto label_s331c8e777a5be05c;
+            if (c.V1 != c.V0) goto L2;
             __mem.WriteU16((uint)(c.S0 + 44u), (ushort)(0));
-            goto label_scebd8cefc7bcde29;
-            label_s331c8e777a5be05c:
+            goto L10;
+            L2:
             __mem.WriteU16((uint)(c.S0 + 44u), (ushort)(0));
             // Multiplying by 0x10624DD3 and shifting the high word right by 6 divides by 1000, so
             // A0 is the thousands digit of the 14-bit value in S1. For example, 1234 gives 1.
@@ -75,7 +75,7 @@ namespace Recompiled
             // A leading digit counts only when it is nonzero or an earlier digit has already
             // counted. So +126 ends as the digit count with leading zeros dropped. The ones digit
             // always counts, so 0 shows one digit and 1234 shows four.
-            if (c.A1 == 0u) goto label_s14607464ec982196;
+            if (c.A1 == 0u) goto L3;
             c.V0 = (uint)(__mem.ReadU16((uint)(c.S0 + 124u)));
             c.V1 = (uint)(__mem.ReadU16((uint)(c.S0 + 126u)));
             c.V0 = (uint)(c.V0 + 1u);
@@ -83,7 +83,7 @@ namespace Recompiled
             __mem.WriteU16((uint)(c.S0 + 124u), (ushort)(c.V0));
             __mem.WriteU16((uint)(c.S0 + 126u), (ushort)(c.V1));
             c.V0 = (uint)(c.A1 << 5);
-            label_s14607464ec982196:
+            L3:
             c.V0 = (uint)(c.V0 - c.A1);
             c.V0 = (uint)(c.V0 << 2);
             c.V0 = (uint)(c.V0 + c.A1);
@@ -103,11 +103,11 @@ namespace Recompiled
             c.V0 = c.HI;
             c.A0 = (uint)(c.V0 >> 5);
             c.V0 = (uint)(c.A0 & 65535u);
-            if (c.V0 != 0u) goto label_s3f2dde9a5151af77;
+            if (c.V0 != 0u) goto L4;
             c.V0 = (uint)(__mem.ReadU16((uint)(c.S0 + 126u)));
-            if (c.V0 == 0u) goto label_s3d50ab566f097672;
+            if (c.V0 == 0u) goto L5;
             c.V1 = (uint)(c.A0 & 65535u);
-            label_s3f2dde9a5151af77:
+            L4:
             c.V0 = (uint)(__mem.ReadU16((uint)(c.S0 + 124u)));
             c.V1 = (uint)(__mem.ReadU16((uint)(c.S0 + 126u)));
             c.V0 = (uint)(c.V0 + 1u);
@@ -115,10 +115,10 @@ namespace Recompiled
             __mem.WriteU16((uint)(c.S0 + 124u), (ushort)(c.V0));
             __mem.WriteU16((uint)(c.S0 + 126u), (ushort)(c.V1));
             c.V1 = (uint)(c.A0 & 65535u);
-            goto label_sf85baf2dc4c9ca45;
-            label_s3d50ab566f097672:
+            goto L6;
+            L5:
             c.V1 = (uint)(c.A0 & 65535u);
-            label_sf85baf2dc4c9ca45:
+            L6:
             c.V0 = (uint)(c.V1 << 1);
             c.V0 = (uint)(c.V0 + c.V1);
             c.V0 = (uint)(c.V0 << 3);
@@ -137,17 +137,17 @@ namespace Recompiled
             c.V0 = c.HI;
             c.A0 = (uint)(c.V0 >> 3);
             c.V0 = (uint)(c.A0 & 65535u);
-            if (c.V0 != 0u) goto label_sfb92a38bad76e47f;
+            if (c.V0 != 0u) goto L7;
             c.V0 = (uint)(__mem.ReadU16((uint)(c.S2 + 0u)));
-            if (c.V0 == 0u) goto label_sc73ea1c20e4e9af7;
-            label_sfb92a38bad76e47f:
+            if (c.V0 == 0u) goto L8;
+            L7:
             c.V0 = (uint)(__mem.ReadU16((uint)(c.S0 + 124u)));
             c.V0 = (uint)(c.V0 + 1u);
             __mem.WriteU16((uint)(c.S0 + 124u), (ushort)(c.V0));
             c.V0 = (uint)(__mem.ReadU16((uint)(c.S2 + 0u)));
             c.V0 = (uint)(c.V0 + 1u);
             __mem.WriteU16((uint)(c.S2 + 0u), (ushort)(c.V0));
-            label_sc73ea1c20e4e9af7:
+            L8:
             c.V0 = (uint)(__mem.ReadU16((uint)(c.S0 + 124u)));
             c.V1 = (uint)(c.A0 & 65535u);
             __mem.WriteU8((uint)(c.S0 + 130u), (byte)(c.A0));
@@ -161,16 +161,16 @@ namespace Recompiled
             c.V0 = (uint)(c.S1 & 16384u);
             c.V1 = (uint)(c.V1 + 1u);
             __mem.WriteU16((uint)(c.S2 + 0u), (ushort)(c.V1));
-            if (c.V0 != 0u) goto label_s05068a5df9a438af;
+            if (c.V0 != 0u) goto L9;
             __mem.WriteU8((uint)(c.S0 + 131u), (byte)(c.T0));
-            goto label_s8e0e46549ff521c5;
-            label_s05068a5df9a438af:
+            goto L11;
+            L9:
             __mem.WriteU8((uint)(c.S0 + 131u), (byte)(c.T0));
-            label_scebd8cefc7bcde29:
+            L10:
             c.V0 = (uint)(__mem.ReadU16((uint)(c.S0 + 124u)));
             c.V0 = (uint)(c.V0 + 1u);
             __mem.WriteU16((uint)(c.S0 + 124u), (ushort)(c.V0));
-            label_s8e0e46549ff521c5:
+            L11:
             c.V0 = 2147745792u;
             c.V0 = (uint)(__mem.ReadU32((uint)(c.V0 - 14408)));
             c.A1 = (uint)(__mem.ReadU16((uint)(c.S0 + 124u)));
@@ -180,7 +180,7 @@ namespace Recompiled
             // The result is kept as a signed 16-bit value, and zero means nothing was allocated.
             c.V0 = c.V0 << 16;
             c.A0 = (uint)((int)c.V0 >> 16);
-            if (c.A0 == 0u) goto label_s191a5223435b4715;
+            if (c.A0 == 0u) goto L23;
             // Primitive records are 52 bytes apart from 0x80086FEC (3, 12, 13, then 52 times the
             // index). The index is stored at +100 so later frames find the same chain.
             c.V0 = (uint)(c.A0 << 1);
@@ -207,7 +207,7 @@ namespace Recompiled
             // Digit X offsets start at -2 times the count and step 4 to the right. For example,
             // three digits sit at -6, -2 and 2.
             c.T0 = (uint)(0u - c.V0);
-            if (c.A3 == 0u) goto label_s51914bd659ca6c72;
+            if (c.A3 == 0u) goto L21;
             c.T5 = (uint)(c.S1 & 49152u);
             c.T1 = 74u;
             c.A2 = 82u;
@@ -215,13 +215,13 @@ namespace Recompiled
             c.T4 = 4294967280u;
             c.V1 = (uint)(c.S1 & 16384u);
             c.V0 = (uint)(c.T2 & 65535u);
-            label_sbaac7f0be529d09d:
+            L12:
             ZalriVel.Runtime.Interrupts.Poll(c , m);
-            if (c.V0 != 0u) goto label_s42f26defbc201fb4;
+            if (c.V0 != 0u) goto L14;
             // The 0xC000 header uses U 67..89 and V 74..82 with half-size 11 by 5. The bit-14
             // header uses U 32..66 with half-width 17. Both sit 16 above the entity.
             c.V0 = 49152u;
-            if (c.T5 != c.V0) goto label_s49ce7d4a0d393b97;
+            if (c.T5 != c.V0) goto L13;
             c.T2 = (uint)(c.T2 + 1u);
             c.V0 = 67u;
             __mem.WriteU8((uint)(c.A3 + 36u), (byte)(c.V0));
@@ -238,10 +238,10 @@ namespace Recompiled
             __mem.WriteU16((uint)(c.A3 + 30u), (ushort)(c.T3));
             __mem.WriteU16((uint)(c.A3 + 16u), (ushort)(0));
             __mem.WriteU16((uint)(c.A3 + 18u), (ushort)(c.T4));
-            goto label_sfe928de15be08364;
-            label_s49ce7d4a0d393b97:
+            goto L19;
+            L13:
             c.T2 = (uint)(c.T2 + 1u);
-            if (c.V1 == 0u) goto label_s160870d12984dd66;
+            if (c.V1 == 0u) goto L20;
             c.V0 = 32u;
             __mem.WriteU8((uint)(c.A3 + 36u), (byte)(c.V0));
             __mem.WriteU8((uint)(c.A3 + 12u), (byte)(c.V0));
@@ -258,41 +258,41 @@ namespace Recompiled
             __mem.WriteU16((uint)(c.A3 + 30u), (ushort)(c.T3));
             __mem.WriteU16((uint)(c.A3 + 16u), (ushort)(0));
             __mem.WriteU16((uint)(c.A3 + 18u), (ushort)(c.V0));
-            goto label_sfe928de15be08364;
-            label_s42f26defbc201fb4:
+            goto L19;
+            L14:
             __mem.WriteU16((uint)(c.A3 + 16u), (ushort)(c.T0));
             // With bit 14 set, digits start at half-size 3 by 5. Otherwise they start 23 wide and
             // 0 tall, and the narrowing loop reshapes them.
-            if (c.V1 == 0u) goto label_s4ec1d8398c2ceebf;
+            if (c.V1 == 0u) goto L15;
             __mem.WriteU16((uint)(c.A3 + 18u), (ushort)(c.T4));
             c.V0 = 3u;
             __mem.WriteU16((uint)(c.A3 + 28u), (ushort)(c.V0));
             __mem.WriteU16((uint)(c.A3 + 30u), (ushort)(c.T3));
-            goto label_s93b32b1b017fca98;
-            label_s4ec1d8398c2ceebf:
+            goto L16;
+            L15:
             __mem.WriteU16((uint)(c.A3 + 18u), (ushort)(c.T4));
             c.V0 = 23u;
             __mem.WriteU16((uint)(c.A3 + 28u), (ushort)(c.V0));
             __mem.WriteU16((uint)(c.A3 + 30u), (ushort)(0));
-            label_s93b32b1b017fca98:
+            L16:
             c.V0 = (uint)(c.A0 & 65535u);
             c.V0 = (uint)(c.S0 + c.V0);
             c.V0 = (uint)(__mem.ReadU8((uint)(c.V0 + 128u)));
             // A nonzero digit d takes U from 8*d+24 to 8*d+30, so 1 gives 32..38 and 9 gives
             // 96..102. Zero uses 104..110.
-            if (c.V0 == 0u) goto label_s89b227cfb6f98dce;
+            if (c.V0 == 0u) goto L17;
             c.V0 = (uint)(c.V0 << 3);
             c.A1 = (uint)(c.V0 + 24u);
             c.V0 = (uint)(c.V0 + 30u);
             __mem.WriteU8((uint)(c.A3 + 36u), (byte)(c.A1));
             __mem.WriteU8((uint)(c.A3 + 12u), (byte)(c.A1));
-            goto label_s44b90f10c8d4d840;
-            label_s89b227cfb6f98dce:
+            goto L18;
+            L17:
             c.V0 = 104u;
             __mem.WriteU8((uint)(c.A3 + 36u), (byte)(c.V0));
             __mem.WriteU8((uint)(c.A3 + 12u), (byte)(c.V0));
             c.V0 = 110u;
-            label_s44b90f10c8d4d840:
+            L18:
             __mem.WriteU8((uint)(c.A3 + 48u), (byte)(c.V0));
             __mem.WriteU8((uint)(c.A3 + 24u), (byte)(c.V0));
             c.T0 = (uint)(c.T0 + 4u);
@@ -303,7 +303,7 @@ namespace Recompiled
             c.V0 = 73u;
             __mem.WriteU8((uint)(c.A3 + 49u), (byte)(c.V0));
             __mem.WriteU8((uint)(c.A3 + 37u), (byte)(c.V0));
-            label_sfe928de15be08364:
+            L19:
             c.V0 = 26u;
             __mem.WriteU16((uint)(c.A3 + 26u), (ushort)(c.V0));
             c.V0 = 504u;
@@ -312,23 +312,23 @@ namespace Recompiled
             __mem.WriteU16((uint)(c.A3 + 50u), (ushort)(c.V0));
             // The chain is linked through the word at +0 and ends at zero.
             c.A3 = (uint)(__mem.ReadU32((uint)(c.A3 + 0u)));
-            label_s160870d12984dd66:
+            L20:
             c.V0 = (uint)(c.T2 & 65535u);
-            if (c.A3 != 0u) goto label_sbaac7f0be529d09d;
-            label_s51914bd659ca6c72:
-            label_scbb482e2e96a580d:
+            if (c.A3 != 0u) goto L12;
+            L21:
+            L22:
             c.V0 = (uint)(__mem.ReadU16((uint)(c.S0 + 44u)));
             c.V1 = 64u;
             __mem.WriteU16((uint)(c.S0 + 46u), (ushort)(0));
             __mem.WriteU16((uint)(c.S0 + 132u), (ushort)(c.V1));
             c.V0 = (uint)(c.V0 + 1u);
             __mem.WriteU16((uint)(c.S0 + 44u), (ushort)(c.V0));
-            label_s191a5223435b4715:
+            L23:
             c.V0 = (uint)(__mem.ReadU16((uint)(c.S0 + 46u)));
             c.V0 = (uint)(c.V0 + 1u);
             __mem.WriteU16((uint)(c.S0 + 46u), (ushort)(c.V0));
-            goto label_s2ec7048f7b825c49;
-            label_sd60f8fa3a866b774:
+            goto L43;
+            L24:
             c.V1 = (uint)(__mem.ReadU16((uint)(c.S0 + 132u)));
             // V0 is 0xFFFF here, so this decrements the timer. Reaching 0 destroys the entity, so
             // the sprites are drawn with the timer at 63 down to 1.
@@ -336,13 +336,13 @@ namespace Recompiled
             c.V0 = (uint)(c.A0);
             __mem.WriteU16((uint)(c.S0 + 132u), (ushort)(c.V0));
             c.V0 = (uint)(c.V0 & 65535u);
-            if (c.V0 != 0u) goto label_sc5f9d61cb0b13218;
-            label_s63c4c872d0271520:
+            if (c.V0 != 0u) goto L26;
+            L25:
             c.A0 = (uint)(c.S0);
             c.RA = 2149234212u;
             global::Recompiled.SoTN_rno1.DestroyEntity_rno1((c), (m));
-            goto label_s2ec7048f7b825c49;
-            label_sc5f9d61cb0b13218:
+            goto L43;
+            L26:
             c.V1 = (uint)(__mem.ReadU32((uint)(c.S0 + 100u)));
             c.V0 = (uint)(c.V1 << 1);
             c.V0 = (uint)(c.V0 + c.V1);
@@ -364,37 +364,37 @@ namespace Recompiled
             c.At = 2149056512u;
             c.At = (uint)(c.At + c.V0);
             c.T0 = (uint)(__mem.ReadU16((uint)(c.At + 4584u)));
-            if (c.V1 == 0u) goto label_s8df40c0032efb34a;
+            if (c.V1 == 0u) goto L35;
             c.V0 = 4u;
-            if (c.V1 == c.V0) goto label_s8df40c0032efb34a;
-            if (c.A3 == 0u) goto label_se47108a72f714c4c;
+            if (c.V1 == c.V0) goto L35;
+            if (c.A3 == 0u) goto L34;
             c.T1 = 65535u;
-            label_sd91929cf2a9efc1b:
+            L27:
             ZalriVel.Runtime.Interrupts.Poll(c , m);
             c.V1 = (uint)(__mem.ReadU16((uint)(c.S0 + 132u)));
             // With the timer at 60..63, both half-sizes grow by one per frame. At 56..59 they
             // shrink back (T1 is 0xFFFF, adding -1). Below 56 the size is left alone, so the pulse
             // covers the first eight frames.
             c.V0 = (uint)(c.V1 < 60u ? 1 : 0);
-            if (c.V0 == 0u) goto label_s795a235770521444;
+            if (c.V0 == 0u) goto L28;
             c.V0 = (uint)(c.V1 < 56u ? 1 : 0);
-            if (c.V0 == 0u) goto label_s90e085183b197cf5;
-            goto label_s6a1d3e8b0c274f95;
-            label_s795a235770521444:
+            if (c.V0 == 0u) goto L29;
+            goto L31;
+            L28:
             c.V0 = (uint)(__mem.ReadU16((uint)(c.A3 + 28u)));
             c.V1 = (uint)(__mem.ReadU16((uint)(c.A3 + 30u)));
             c.V0 = (uint)(c.V0 + 1u);
             c.V1 = (uint)(c.V1 + 1u);
-            goto label_sbfd24bfd70c4b9a4;
-            label_s90e085183b197cf5:
+            goto L30;
+            L29:
             c.V0 = (uint)(__mem.ReadU16((uint)(c.A3 + 28u)));
             c.V1 = (uint)(__mem.ReadU16((uint)(c.A3 + 30u)));
             c.V0 = (uint)(c.V0 + c.T1);
             c.V1 = (uint)(c.V1 + c.T1);
-            label_sbfd24bfd70c4b9a4:
+            L30:
             __mem.WriteU16((uint)(c.A3 + 28u), (ushort)(c.V0));
             __mem.WriteU16((uint)(c.A3 + 30u), (ushort)(c.V1));
-            label_s6a1d3e8b0c274f95:
+            L31:
             c.V1 = (uint)(__mem.ReadU16((uint)(c.S0 + 2u)));
             c.A2 = (uint)(__mem.ReadU16((uint)(c.S0 + 6u)));
             c.V0 = (uint)(__mem.ReadU16((uint)(c.A3 + 16u)));
@@ -421,40 +421,40 @@ namespace Recompiled
             c.V0 = (uint)(__mem.ReadU16((uint)(c.S0 + 132u)));
             // For the last five frames (timer 5 down to 1), +50 is written as 19 instead of 2.
             c.V0 = (uint)(c.V0 < 6u ? 1 : 0);
-            if (c.V0 == 0u) goto label_s50a9b9059a1ade60;
+            if (c.V0 == 0u) goto L32;
             c.V0 = 19u;
-            goto label_sad8f28c4e3086964;
-            label_s50a9b9059a1ade60:
+            goto L33;
+            L32:
             c.V0 = 19u;
             c.V0 = 2u;
-            label_sad8f28c4e3086964:
+            L33:
             __mem.WriteU16((uint)(c.A3 + 50u), (ushort)(c.V0));
             c.A3 = (uint)(__mem.ReadU32((uint)(c.A3 + 0u)));
-            if (c.A3 != 0u) goto label_sd91929cf2a9efc1b;
-            label_se47108a72f714c4c:
+            if (c.A3 != 0u) goto L27;
+            L34:
             c.V0 = (uint)(__mem.ReadU16((uint)(c.S0 + 136u)));
-            if (c.V0 != 0u) goto label_scf7f9ba1762e9a2d;
-            goto label_s57161d1b50531801;
-            label_s8df40c0032efb34a:
-            if (c.A3 == 0u) goto label_s57161d1b50531801;
-            label_s52f536e76c0ef9b6:
+            if (c.V0 != 0u) goto L42;
+            goto L41;
+            L35:
+            if (c.A3 == 0u) goto L41;
+            L36:
             ZalriVel.Runtime.Interrupts.Poll(c , m);
             // The half-width at +28 shrinks to no less than 3 and the half-height at +30 grows to
             // no more than 10, one step per frame.
             c.V0 = (uint)(__mem.ReadU16((uint)(c.A3 + 28u)));
             c.V0 = (uint)(c.V0 < 4u ? 1 : 0);
-            if (c.V0 != 0u) goto label_sd4e60f757dd67034;
+            if (c.V0 != 0u) goto L37;
             c.V0 = (uint)(__mem.ReadU16((uint)(c.A3 + 28u)));
             c.V0 = (uint)(c.V0 - 1u);
             __mem.WriteU16((uint)(c.A3 + 28u), (ushort)(c.V0));
-            label_sd4e60f757dd67034:
+            L37:
             c.V0 = (uint)(__mem.ReadU16((uint)(c.A3 + 30u)));
             c.V0 = (uint)(c.V0 < 10u ? 1 : 0);
-            if (c.V0 == 0u) goto label_sc59b9929af096dff;
+            if (c.V0 == 0u) goto L38;
             c.V0 = (uint)(__mem.ReadU16((uint)(c.A3 + 30u)));
             c.V0 = (uint)(c.V0 + 1u);
             __mem.WriteU16((uint)(c.A3 + 30u), (ushort)(c.V0));
-            label_sc59b9929af096dff:
+            L38:
             c.A1 = (uint)(__mem.ReadU16((uint)(c.S0 + 2u)));
             c.A0 = (uint)(__mem.ReadU16((uint)(c.S0 + 6u)));
             c.V1 = (uint)(__mem.ReadU16((uint)(c.A3 + 18u)));
@@ -485,25 +485,25 @@ namespace Recompiled
             __mem.WriteU16((uint)(c.A3 + 44u), (ushort)(c.A1));
             c.V0 = (uint)(__mem.ReadU16((uint)(c.S0 + 132u)));
             c.V0 = (uint)(c.V0 < 6u ? 1 : 0);
-            if (c.V0 == 0u) goto label_s0f2e8ee87a2e1a0a;
+            if (c.V0 == 0u) goto L39;
             c.V0 = 19u;
-            goto label_se0ffe9d1052f21ac;
-            label_s0f2e8ee87a2e1a0a:
+            goto L40;
+            L39:
             c.V0 = 19u;
             c.V0 = 2u;
-            label_se0ffe9d1052f21ac:
+            L40:
             __mem.WriteU16((uint)(c.A3 + 50u), (ushort)(c.V0));
             c.A3 = (uint)(__mem.ReadU32((uint)(c.A3 + 0u)));
-            if (c.A3 != 0u) goto label_s52f536e76c0ef9b6;
-            label_s57161d1b50531801:
+            if (c.A3 != 0u) goto L36;
+            L41:
             c.V0 = (uint)(__mem.ReadU32((uint)(c.S0 + 4u)));
             // Subtracting 0x8000 from the 16.16 word at +4 moves Y, its high half at +6, up half a
             // pixel per frame.
             c.V1 = 4294934528u;
             c.V0 = (uint)(c.V0 + c.V1);
             __mem.WriteU32((uint)(c.S0 + 4u), (uint)(c.V0));
-            label_scf7f9ba1762e9a2d:
-            label_s2ec7048f7b825c49:
+            L42:
+            L43:
             c.RA = (uint)(__mem.ReadU32((uint)(c.SP + 28u)));
             c.S2 = (uint)(__mem.ReadU32((uint)(c.SP + 24u)));
             c.S1 = (uint)(__mem.ReadU32((uint)(c.SP + 20u)));
@@ -590,31 +590,31 @@ namespace Recompiled
             c.A2 = (uint)(c.V1 + 288u);
             // Only the low 16 bits are sign-tested, so a lower bound that wraps below zero as a
             // halfword clamps to 0.
-            if ((int)c.V0 >= 0) goto label_s3ce76a18980bd986;
+            if ((int)c.V0 >= 0) goto L0;
             c.A0 = 0u;
-            label_s3ce76a18980bd986:
+            L0:
             c.V1 = (uint)(short)__mem.ReadU16((uint)(c.A1 + 2u));
             c.V0 = c.A0 << 16;
             c.V0 = (uint)((int)c.V0 >> 16);
             c.V0 = (uint)((int)c.V1 < (int)c.V0 ? 1 : 0);
-            if (c.V0 != 0u) goto label_s6cf19f46f9348c20;
+            if (c.V0 != 0u) goto L4;
             c.V0 = c.A2 << 16;
             c.V0 = (uint)((int)c.V0 >> 16);
             c.V0 = (uint)((int)c.V0 < (int)c.V1 ? 1 : 0);
-            if (c.V0 != 0u) goto label_s6cf19f46f9348c20;
+            if (c.V0 != 0u) goto L4;
             c.V0 = (uint)(__mem.ReadU16((uint)(c.A1 + 4u)));
             // The top three bits of +4 select the mode. Mode 0 fills a slot only when it is free,
             // 0xA000 fills it regardless, and every other value is skipped.
             c.V1 = (uint)(c.V0 & 57344u);
             c.V0 = 32768u;
-            if (c.V1 == c.V0) goto label_s6cf19f46f9348c20;
+            if (c.V1 == c.V0) goto L4;
             c.V0 = (uint)((int)c.V0 < (int)c.V1 ? 1 : 0);
-            if (c.V0 == 0u) goto label_s7e21867d4d960a3b;
+            if (c.V0 == 0u) goto L1;
             c.V0 = 40960u;
-            if (c.V1 != c.V0) goto label_s6cf19f46f9348c20;
-            goto label_s03fbe7cb3fe730ad;
-            label_s7e21867d4d960a3b:
-            if (c.V1 != 0u) goto label_s6cf19f46f9348c20;
+            if (c.V1 != c.V0) goto L4;
+            goto L2;
+            L1:
+            if (c.V1 != 0u) goto L4;
             c.V1 = (uint)(__mem.ReadU8((uint)(c.A1 + 6u)));
             // Slots are 188 bytes apart from 0x800762D8 (3, 48, 47, then 188 times the index). For
             // example, slot 2 starts 376 bytes in.
@@ -628,9 +628,9 @@ namespace Recompiled
             c.A0 = (uint)(c.V0 + c.V1);
             c.V0 = (uint)(__mem.ReadU16((uint)(c.A0 + 38u)));
             // A nonzero object id at +38 marks the slot as taken, so mode 0 leaves it alone.
-            if (c.V0 != 0u) goto label_s6cf19f46f9348c20;
-            goto label_s9deaf5a931525cf9;
-            label_s03fbe7cb3fe730ad:
+            if (c.V0 != 0u) goto L4;
+            goto L3;
+            L2:
             c.V0 = (uint)(__mem.ReadU8((uint)(c.A1 + 6u)));
             c.A0 = c.V0 << 1;
             c.A0 = (uint)(c.A0 + c.V0);
@@ -640,10 +640,10 @@ namespace Recompiled
             c.V0 = 2147942400u;
             c.V0 = (uint)(c.V0 + 25304u);
             c.A0 = (uint)(c.A0 + c.V0);
-            label_s9deaf5a931525cf9:
+            L3:
             c.RA = 2149235288u;
             global::Recompiled.SoTN_rno1.RNO1_CreateEntityFromLayout((c), (m));
-            label_s6cf19f46f9348c20:
+            L4:
             c.RA = (uint)(__mem.ReadU32((uint)(c.SP + 16u)));
             c.SP = (uint)(c.SP + 24u);
         }

@@ -160,7 +160,7 @@ namespace Recompiled
 					c.V0 = c.V0 + 1;
 					mem.WriteU16(c.A1 + 80, (ushort)c.V0);
 					mem.WriteU16(c.A1 + 86, (ushort)c.V1);
-					goto frt_403be380;
+					goto tickFrame;
 				}
 				c.A2 = c.A0;
 				mem.WriteU16(c.A1 + 80, 0);
@@ -175,7 +175,7 @@ namespace Recompiled
 				mem.WriteU16(c.A1 + 86, (ushort)c.A0);
 				return;
 			}
-frt_403be380:
+tickFrame:
 			c.V1 = mem.ReadU16(c.A1 + 82);
 			c.V0 = c.A3 | 1;
 			c.V1 = c.V1 - 1;
@@ -218,7 +218,7 @@ frt_403be380:
 					} else {
 						c.A1 = 128;
 						c.V0 = 0;
-						goto frt_403be5ec;
+						goto epilogue;
 					}
 					c.V0 = mem.ReadU8(c.S1);
 					c.S1 = c.S1 + 1;
@@ -231,7 +231,7 @@ frt_403be380:
 					c.V0 = c.V0 + 1;
 					mem.WriteU16(c.S0 + 80, (ushort)c.V0);
 					mem.WriteU16(c.S0 + 86, (ushort)c.V1);
-					goto frt_403be5a8;
+					goto tickFrame;
 				}
 				c.S1 = c.A0;
 				mem.WriteU16(c.S0 + 80, 0);
@@ -256,9 +256,9 @@ frt_403be380:
 				c.V1 = c.V1 + 1;
 				mem.WriteU16(c.S0 + 80, (ushort)c.V1);
 				mem.WriteU16(c.S0 + 86, (ushort)c.A0);
-				goto frt_403be5ec;
+				goto epilogue;
 			}
-frt_403be5a8:
+tickFrame:
 			c.V1 = mem.ReadU16(c.S0 + 82);
 			c.V0 = c.A1 | 1;
 			c.V1 = c.V1 - 1;
@@ -266,7 +266,7 @@ frt_403be5a8:
 			c.V1 = mem.ReadU8(c.S1 - 1);
 			c.V0 = c.V0 & 255;
 			mem.WriteU16(c.S0 + 86, (ushort)c.V1);
-frt_403be5ec:
+epilogue:
 			c.RA = mem.ReadU32(c.SP + 28);
 			c.S2 = mem.ReadU32(c.SP + 24);
 			c.S1 = mem.ReadU32(c.SP + 20);
@@ -442,13 +442,13 @@ frt_403be5ec:
 						c.V1 = 1;
 						if (c.V0 != c.V1) {
 							c.V0 = c.A0 & 5;
-							goto frt_403be9cc;
+							goto checkBits0And2;
 						}
 						c.V0 = c.A0 & 5;
 						c.V0 = c.A0 & 1;
 						if (c.V0 == 0) {
 							c.V0 = c.S3 + 1;
-							goto frt_403be9e8;
+							goto nextProbe;
 						}
 						c.V0 = c.S3 + 1;
 						c.A0 = c.S1;
@@ -462,7 +462,7 @@ frt_403be5ec:
 						c.V0 = c.V0 & 1;
 						if (c.V0 != 0) {
 							c.V0 = c.S3 + 1;
-							goto frt_403be9e8;
+							goto nextProbe;
 						}
 						c.V0 = c.S3 + 1;
 						c.A1 = 2147942400;
@@ -480,10 +480,10 @@ frt_403be5ec:
 						c.V1 = c.V1 & c.S6;
 						mem.WriteU16(c.A1 + 6, (ushort)c.A0);
 						mem.WriteU32(c.A1 + 52, c.V1);
-						goto frt_403beb64;
+						goto epilogue;
 					}
 					c.V0 = c.A0 & 5;
-frt_403be9cc:
+checkBits0And2:
 					if (c.V0 == 0) {
 						c.V0 = c.S3 + 1;
 					} else {
@@ -509,7 +509,7 @@ frt_403be9cc:
 								c.V1 = mem.ReadU32(c.A0 + 52);
 								c.V1 = c.V1 & c.S6;
 								mem.WriteU32(c.A0 + 52, c.V1);
-								goto frt_403beb64;
+								goto epilogue;
 							}
 							c.A0 = c.S4 << 16;
 							c.A0 = (uint)((int)c.A0 >> 16);
@@ -541,11 +541,11 @@ frt_403be9cc:
 								c.A0 = c.A0 & c.S6;
 								mem.WriteU16(c.A1 + 6, (ushort)c.V1);
 								mem.WriteU32(c.A1 + 52, c.A0);
-								goto frt_403beb64;
+								goto epilogue;
 							}
 						}
 					}
-frt_403be9e8:
+nextProbe:
 					c.S3 = c.V0;
 					c.V0 = c.V0 << 16;
 					c.V0 = (uint)((int)c.V0 >> 16);
@@ -562,7 +562,7 @@ frt_403be9e8:
 			c.A1 = 268435456;
 			c.A0 = c.A0 | c.A1;
 			mem.WriteU32(c.V1 + 52, c.A0);
-frt_403beb64:
+epilogue:
 			c.RA = mem.ReadU32(c.SP + 128);
 			c.S7 = mem.ReadU32(c.SP + 124);
 			c.S6 = mem.ReadU32(c.SP + 120);
@@ -622,7 +622,7 @@ frt_403beb64:
 			} else {
 				c.S0 = c.S0 + 2;
 				c.V0 = 0;
-				goto frt_403bee64;
+				goto epilogue;
 			}
 			c.V0 = 2147942400;
 			c.V0 = mem.ReadU32(c.V0 - 15432);
@@ -674,7 +674,7 @@ frt_403beb64:
 					// less returns 97 with no revert.
 					if (c.V1 != c.V0) {
 						c.V0 = 97;
-						goto frt_403bee64;
+						goto epilogue;
 					}
 					c.V0 = 97;
 					c.V1 = 2147942400;
@@ -682,7 +682,7 @@ frt_403beb64:
 					c.A0 = mem.ReadU32(c.V1);
 					c.A1 = mem.ReadU32(c.V1 + 8);
 					c.V0 = 255;
-					goto frt_403bee3c;
+					goto revertXStep;
 				}
 				c.A0 = c.S1;
 				c.A1 = c.S0 + 8;
@@ -703,25 +703,25 @@ frt_403beb64:
 					c.V1 = c.V1 & 32768;
 					if (c.V1 == 0) {
 						c.V0 = 1;
-						goto frt_403bee64;
+						goto epilogue;
 					}
 					c.V0 = 1;
 					c.V0 = 97;
-					goto frt_403bee64;
+					goto epilogue;
 				}
 				c.V1 = 2147942400;
 				c.V1 = mem.ReadU32(c.V1 - 15432);
 				c.A0 = mem.ReadU32(c.V1);
 				c.A1 = mem.ReadU32(c.V1 + 8);
 				c.V0 = 128;
-frt_403bee3c:
+revertXStep:
 				mem.WriteU32(c.V1 + 8, 0);
 				c.A0 = c.A0 - c.A1;
 				mem.WriteU32(c.V1, c.A0);
-				goto frt_403bee64;
+				goto epilogue;
 			}
 			c.V0 = 1;
-frt_403bee64:
+epilogue:
 			c.RA = mem.ReadU32(c.SP + 68);
 			c.S2 = mem.ReadU32(c.SP + 64);
 			c.S1 = mem.ReadU32(c.SP + 60);

@@ -252,7 +252,7 @@ namespace Recompiled {
                 InitializeEntity_rnz0(c, m);
                 // With +124 at 0, BlinkItem uses steady brightness.
                 memory.WriteU16((uint)((int)c.S0 + 124), 0);
-                goto DrawCommonLable;
+                goto DrawCommon;
                 L1:;
                 // Probe collision at the entity position, with the result written at SP+16. Any of
                 // the low three bits set sends the item to the fixed-address routine before any
@@ -514,7 +514,7 @@ namespace Recompiled {
                 c.A1 = 2U;
                 c.RA = 2149263404U;
                 CheckFieldCollision_rnz0(c, m);
-                goto DrawCommonLable;
+                goto DrawCommon;
                 LandedCase:;
                 c.A0 = 1U;
                 c.RA = 2149263420U;
@@ -536,7 +536,7 @@ namespace Recompiled {
                 bool condition19 = c.V0 != 0U;
                 if (condition19) {
                     c.V1 = 80U;
-                    goto DrawCommonLable;
+                    goto DrawCommon;
                 }
                 c.V1 = 80U;
                 // When the 240-count reaches 0, it is reloaded with 80 for the blink step and the
@@ -546,14 +546,14 @@ namespace Recompiled {
                 EndPrize2:;
                 c.V0 = c.V0 + 1U;
                 memory.WriteU16((uint)((int)c.S0 + 44), (ushort)c.V0);
-                goto DrawCommonLable;
+                goto DrawCommon;
                 ClearSlot:;
                 c.V0 = (uint)(Int32)(Int16)memory.ReadU16((uint)((int)c.S0 + 140));
                 c.V0 = c.V0 << 1;
                 c.At = 2149318656U;
                 c.At = c.At + c.V0;
                 memory.WriteU16(c.At + 19304U, (ushort)c.V1);
-                goto DrawCommonLable;
+                goto DrawCommon;
                 BlinkCase:;
                 c.A0 = 1U;
                 c.RA = 2149263528U;
@@ -587,11 +587,11 @@ namespace Recompiled {
                 } else {
                     c.V0 = 8U;
                     memory.WriteU16((uint)((int)c.A3 + 50), (ushort)c.V0);
-                    goto DrawCommonLable;
+                    goto DrawCommon;
                 }
                 c.V0 = 2U;
                 memory.WriteU16((uint)((int)c.A3 + 50), (ushort)c.V0);
-                goto DrawCommonLable;
+                goto DrawCommon;
                 PickupCase:;
                 c.S1 = 2148073472U;
                 c.S1 = c.S1 + 29712U;
@@ -654,7 +654,7 @@ namespace Recompiled {
                 c.RA = 2149263824U;
                 Dispatcher.Call(c, m, 2149253148U);
             }
-            DrawCommonLable:;
+            DrawCommon:;
             // Steps 0 and 1 skip drawing. Later steps count +124 down to 0 without wrapping and
             // refresh the record through BlinkItem.
             c.V0 = memory.ReadU16((uint)((int)c.S0 + 44));
