@@ -516,44 +516,44 @@ L3:;
             c.At = 2149318656;
             c.At = c.At + c.V0;
             c.V0 = m.ReadU32(((c.At + 5224)));
-            uint e = c.V0;
-            if (e <= 2149372888) {
-                if (e <= 2149372632) {
-                    if (e == 2149372492) {
+            uint jumpTarget = c.V0;
+            if (jumpTarget <= 2149372888) {
+                if (jumpTarget <= 2149372632) {
+                    if (jumpTarget == 2149372492) {
                         goto L4;
                     }
-                    if (e == 2149372632) {
+                    if (jumpTarget == 2149372632) {
                         goto L5;
                     }
                 }
                 else {
-                    if (e == 2149372708) {
+                    if (jumpTarget == 2149372708) {
                         goto L6;
                     }
-                    if (e == 2149372808) {
+                    if (jumpTarget == 2149372808) {
                         goto L7;
                     }
-                    if (e == 2149372888) {
+                    if (jumpTarget == 2149372888) {
                         goto L9;
                     }
                 }
             }
-            else if (e <= 2149373128) {
-                if (e == 2149373008) {
+            else if (jumpTarget <= 2149373128) {
+                if (jumpTarget == 2149373008) {
                     goto L10;
                 }
-                if (e == 2149373128) {
+                if (jumpTarget == 2149373128) {
                     goto L11;
                 }
             }
             else {
-                if (e == 2149373160) {
+                if (jumpTarget == 2149373160) {
                     goto L12;
                 }
-                if (e == 2149373376) {
+                if (jumpTarget == 2149373376) {
                     goto L13;
                 }
-                if (e == 2149373432) {
+                if (jumpTarget == 2149373432) {
                     goto L16;
                 }
             }

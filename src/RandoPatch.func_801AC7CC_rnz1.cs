@@ -34,50 +34,50 @@ namespace Recompiled
                 // The table holds one word per step, indexed by step × 4. A target matching none
                 // of the eight cases below goes to the runtime dispatcher instead.
                 c.V0 = m.ReadU32(c.At + 24720u);
-                uint dispatchTarget_621 = c.V0;
-                if (dispatchTarget_621 <= 2149239240u)
+                uint jumpTarget = c.V0;
+                if (jumpTarget <= 2149239240u)
                 {
-                    if (dispatchTarget_621 <= 2149239020u)
+                    if (jumpTarget <= 2149239020u)
                     {
-                        if (dispatchTarget_621 == 2149238804u)
+                        if (jumpTarget == 2149238804u)
                         {
                             goto L0;
                         }
-                        if (dispatchTarget_621 == 2149239020u)
+                        if (jumpTarget == 2149239020u)
                         {
                             goto L1;
                         }
                     }
                     else
                     {
-                        if (dispatchTarget_621 == 2149239104u)
+                        if (jumpTarget == 2149239104u)
                         {
                             goto L2;
                         }
-                        if (dispatchTarget_621 == 2149239240u)
+                        if (jumpTarget == 2149239240u)
                         {
                             goto L3;
                         }
                     }
                 }
-                else if (dispatchTarget_621 <= 2149239400u)
+                else if (jumpTarget <= 2149239400u)
                 {
-                    if (dispatchTarget_621 == 2149239324u)
+                    if (jumpTarget == 2149239324u)
                     {
                         goto L4;
                     }
-                    if (dispatchTarget_621 == 2149239400u)
+                    if (jumpTarget == 2149239400u)
                     {
                         goto L5;
                     }
                 }
                 else
                 {
-                    if (dispatchTarget_621 == 2149239488u)
+                    if (jumpTarget == 2149239488u)
                     {
                         goto L6;
                     }
-                    if (dispatchTarget_621 == 2149239616u)
+                    if (jumpTarget == 2149239616u)
                     {
                         goto L7;
                     }

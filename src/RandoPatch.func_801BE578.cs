@@ -40,44 +40,44 @@ public static partial class RandoPatch
         c.At = 2149187584u;
         c.At = c.At + c.V0;
         c.V0 = m.ReadU32(c.At + 25264u);
-        uint a = c.V0;
-        if (a <= 2149312648u)
+        uint jumpTarget = c.V0;
+        if (jumpTarget <= 2149312648u)
         {
-            if (a == 2149311956u)
+            if (jumpTarget == 2149311956u)
             {
                 goto L0;
             }
 
-            if (a == 2149312572u)
+            if (jumpTarget == 2149312572u)
             {
                 goto L1;
             }
 
-            if (a == 2149312648u)
+            if (jumpTarget == 2149312648u)
             {
                 goto L2;
             }
         }
-        else if (a <= 2149313576u)
+        else if (jumpTarget <= 2149313576u)
         {
-            if (a == 2149313440u)
+            if (jumpTarget == 2149313440u)
             {
                 goto L4;
             }
 
-            if (a == 2149313576u)
+            if (jumpTarget == 2149313576u)
             {
                 goto L5;
             }
         }
         else
         {
-            if (a == 2149313720u)
+            if (jumpTarget == 2149313720u)
             {
                 goto L8;
             }
 
-            if (a == 2149313768u)
+            if (jumpTarget == 2149313768u)
             {
                 goto L9;
             }

@@ -50,13 +50,13 @@ L_800F52AC:
     c.At = 0x801C0000; //lui      $at, 0x801C
     c.At += c.V0; //addu     $at, $at, $v0
     c.V0 = ps.ReadU32((uint)(c.At + 440)); //lw       $v0, 440($at)
-        uint _dai_sw_val_11814 = c.V0;
-        if (_dai_sw_val_11814 == 0x801D4464) { goto L_800F531C; }
-        if (_dai_sw_val_11814 == 0x801D449C) { goto L_800F535C; }
-        if (_dai_sw_val_11814 == 0x801D4500) { goto L_800F5380; }
-        if (_dai_sw_val_11814 == 0x801D4548) { goto L_800F53C8; }
-        if (_dai_sw_val_11814 == 0x801D4588) { goto L_800F53F8; }
-        if (_dai_sw_val_11814 == 0x801D45E8) { goto L_800F5448; }
+        uint jumpTarget = c.V0;
+        if (jumpTarget == 0x801D4464) { goto L_800F531C; }
+        if (jumpTarget == 0x801D449C) { goto L_800F535C; }
+        if (jumpTarget == 0x801D4500) { goto L_800F5380; }
+        if (jumpTarget == 0x801D4548) { goto L_800F53C8; }
+        if (jumpTarget == 0x801D4588) { goto L_800F53F8; }
+        if (jumpTarget == 0x801D45E8) { goto L_800F5448; }
         // Any other table target is called indirectly, and the method then returns without the
         // hitbox update.
         ZalriVel.Runtime.Dispatch.Dispatcher.Call(c, m, c.V0); //jalr     $ra, $v0

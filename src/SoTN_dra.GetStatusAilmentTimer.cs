@@ -30,14 +30,14 @@ public static partial class SoTN_dra
         c.V0 = mem.ReadU32((c.At - 13348u));
         // The table entry selects one of five adjustments; any other entry is called through the
         // dispatcher.
-        uint switchValue52238 = c.V0;
-        if (switchValue52238 <= 2148522876u) {
-            if (switchValue52238 == 2148522824u) goto glabel800fece8;
-            if (switchValue52238 == 2148522876u) goto glabel800fecfc;
+        uint jumpTarget = c.V0;
+        if (jumpTarget <= 2148522876u) {
+            if (jumpTarget == 2148522824u) goto glabel800fece8;
+            if (jumpTarget == 2148522876u) goto glabel800fecfc;
         } else {
-            if (switchValue52238 == 2148522928u) goto glabel800fed60;
-            if (switchValue52238 == 2148523060u) goto glabel800fed5c;
-            if (switchValue52238 == 2148523084u) goto glabel800fedbc;
+            if (jumpTarget == 2148522928u) goto glabel800fed60;
+            if (jumpTarget == 2148523060u) goto glabel800fed5c;
+            if (jumpTarget == 2148523084u) goto glabel800fedbc;
         }
         Dispatcher.Call(c, m, c.V0);
         return;

@@ -755,8 +755,8 @@ namespace Recompiled
                 // target not listed below goes through Dispatcher.Call, and this routine returns
                 // right after.
                 c.V0 = mem.ReadU32(c.At + 4872u);
-                uint switchExpr1371 = c.V0;
-                switch (switchExpr1371)
+                uint jumpTarget = c.V0;
+                switch (jumpTarget)
                 {
                     case 2148600280:
                         goto L_80111040;

@@ -41,8 +41,8 @@ public static partial class SoTN_rbo8
         // When the new and old values match, A0 is forced to 1 and offset 0x6D gets 0x10.
         // Otherwise 0x6D gets 0x60 and A0 comes from the table at 0x80181F40, indexed by the old
         // value.
-        var branchTaken1865474448 = c.V1 != c.V0;
-        if (branchTaken1865474448)
+        var oldDiffersFromNew = c.V1 != c.V0;
+        if (oldDiffersFromNew)
         {
             c.V0 = c.V1 << 1;
         }
@@ -54,7 +54,7 @@ public static partial class SoTN_rbo8
             c.V1 = memory.ReadU32(c.V1 - 0x3C48);
             c.V0 = 0x10u;
         }
-        if (!branchTaken1865474448)
+        if (!oldDiffersFromNew)
         {
             goto L0;
         }
@@ -66,8 +66,8 @@ public static partial class SoTN_rbo8
         c.V0 = 0x60;
     // A zero A0 leaves nothing to drop, so the entity is destroyed instead.
     L0:
-        var branchTaken1674176464 = c.A0 == 0x0;
-        if (branchTaken1674176464)
+        var nothingToDrop = c.A0 == 0x0;
+        if (nothingToDrop)
         {
             memory.WriteU8(c.V1 + 0x6D, (byte)c.V0);
         }
@@ -98,8 +98,8 @@ public static partial class SoTN_rbo8
             c.V0 = 0x1;
             // The word at +0x8 is 0x20000 when the halfword at 0x800733D8+0x14 equals 1, and
             // 0xFFFE0000 (-0x20000) otherwise.
-            var branchTaken1126267040 = c.V1 == c.V0;
-            if (branchTaken1126267040)
+            var halfword14IsOne = c.V1 == c.V0;
+            if (halfword14IsOne)
             {
                 c.V0 = 0xFFFE0000;
             }
@@ -136,8 +136,8 @@ public static partial class SoTN_rbo8
         c.V0 = 0x80040000;
         c.V0 = memory.ReadU32(c.V0 - 0x3660);
         c.SP = c.SP - 0x18;
-        var branchTaken185196560 = c.V0 == 0x0;
-        if (branchTaken185196560)
+        var wordIsZero = c.V0 == 0x0;
+        if (wordIsZero)
         {
             memory.WriteU32(c.SP + 0x10, c.RA);
         }
@@ -159,8 +159,8 @@ public static partial class SoTN_rbo8
             // The compare is signed, and the cap applies only above the limit. For example, 90 +
             // 30 = 120 with a limit of 100 stores 100.
             c.V0 = (uint)((int)c.A0 < (int)c.V0 ? 1 : 0);
-            var branchTaken182903344 = c.V0 == 0x0;
-            if (!branchTaken182903344)
+            var withinLimit = c.V0 == 0x0;
+            if (!withinLimit)
             {
                 memory.WriteU32(c.V1, c.A0);
                 goto L0;

@@ -402,9 +402,9 @@ namespace Recompiled
                     c.V0 = a.ReadU16(c.S0 + 128u);
                     c.V1 = a.ReadU16(c.S0 + 130u);
                     c.V0 = c.V0 >> 1;
-                    long modatem = (long)(int)c.V0 * (long)(int)c.V1;
-                    c.LO = (uint)(modatem);
-                    c.HI = (uint)(modatem >> 32);
+                    long product = (long)(int)c.V0 * (long)(int)c.V1;
+                    c.LO = (uint)(product);
+                    c.HI = (uint)(product >> 32);
                     c.A2 = c.A2 + 1u;
                     c.V0 = c.LO;
                     c.V0 = ((int)c.A2 < (int)c.V0) ? 1u : 0u;

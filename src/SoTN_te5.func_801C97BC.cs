@@ -41,16 +41,16 @@ namespace Recompiled
                 c.At = 0x801C0000u;
                 c.At = c.At + c.V0;
                 c.V0 = a.ReadU32(c.At - 0x3914u);
-                uint _ptr_uint_2309 = c.V0;
-                if (_ptr_uint_2309 <= 0x801C99A4u)
+                uint jumpTarget = c.V0;
+                if (jumpTarget <= 0x801C99A4u)
                 {
-                    if (_ptr_uint_2309 == 0x801C9810u) goto L0;
-                    if (_ptr_uint_2309 == 0x801C99A4u) goto L1;
+                    if (jumpTarget == 0x801C9810u) goto L0;
+                    if (jumpTarget == 0x801C99A4u) goto L1;
                 } else
                 {
-                    if (_ptr_uint_2309 == 0x801C9ADCu) goto L7;
-                    if (_ptr_uint_2309 == 0x801C9B24u) goto L8;
-                    if (_ptr_uint_2309 == 0x801C9D6Cu) goto L16;
+                    if (jumpTarget == 0x801C9ADCu) goto L7;
+                    if (jumpTarget == 0x801C9B24u) goto L8;
+                    if (jumpTarget == 0x801C9D6Cu) goto L16;
                 }
                 // A table entry that matches none of the handlers above is passed to
                 // Dispatcher.Call, and the routine returns right after without running the shared
@@ -230,28 +230,28 @@ L2:             ;
                     c.At = 0x801C0000u;
                     c.At = c.At + c.V0;
                     c.V0 = a.ReadU32(c.At - 0x38B4u);
-                    _ptr_uint_2309 = c.V0;
-                    if (_ptr_uint_2309 <= 0x801C9E68u)
+                    jumpTarget = c.V0;
+                    if (jumpTarget <= 0x801C9E68u)
                     {
-                        if (_ptr_uint_2309 <= 0x801C9A3Cu)
+                        if (jumpTarget <= 0x801C9A3Cu)
                         {
-                            if (_ptr_uint_2309 == 0x801C9A08u) goto L3;
-                            if (_ptr_uint_2309 == 0x801C9A3Cu) goto L4;
+                            if (jumpTarget == 0x801C9A08u) goto L3;
+                            if (jumpTarget == 0x801C9A3Cu) goto L4;
                         } else
                         {
-                            if (_ptr_uint_2309 == 0x801C9A6Cu) goto L5;
-                            if (_ptr_uint_2309 == 0x801C9A84u) goto L6;
-                            if (_ptr_uint_2309 == 0x801C9E68u) goto L19;
+                            if (jumpTarget == 0x801C9A6Cu) goto L5;
+                            if (jumpTarget == 0x801C9A84u) goto L6;
+                            if (jumpTarget == 0x801C9E68u) goto L19;
                         }
-                    } else if (_ptr_uint_2309 <= 0x801CA124u)
+                    } else if (jumpTarget <= 0x801CA124u)
                     {
-                        if (_ptr_uint_2309 == 0x801C9FC8u) goto L20;
-                        if (_ptr_uint_2309 == 0x801CA124u) goto L27;
+                        if (jumpTarget == 0x801C9FC8u) goto L20;
+                        if (jumpTarget == 0x801CA124u) goto L27;
                     } else
                     {
-                        if (_ptr_uint_2309 == 0x801CA1CCu) goto L30;
-                        if (_ptr_uint_2309 == 0x801CA220u) goto L31;
-                        if (_ptr_uint_2309 == 0x801CA40Cu) goto L39;
+                        if (jumpTarget == 0x801CA1CCu) goto L30;
+                        if (jumpTarget == 0x801CA220u) goto L31;
+                        if (jumpTarget == 0x801CA40Cu) goto L39;
                     }
                     Dispatcher.Call(c, m, c.V0);
                     return;

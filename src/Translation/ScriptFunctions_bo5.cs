@@ -4513,9 +4513,9 @@ public static class ScriptFunctions_bo5
             c.V0 = p.ReadU16(c.S0 + 128u);
             c.V1 = p.ReadU16(c.S0 + 130u);
             c.V0 = (uint)((int)c.V0 >> 1);
-            long tmp151 = (long)(int)c.V0 * (long)(int)c.V1;
-            c.LO = (uint)tmp151;
-            c.HI = (uint)(tmp151 >> 32);
+            long byteCount = (long)(int)c.V0 * (long)(int)c.V1;
+            c.LO = (uint)byteCount;
+            c.HI = (uint)(byteCount >> 32);
             c.S2 = 2148007936u;
             c.S2 = c.S2 - 4124u;
             c.S1 = c.S2;
@@ -4536,9 +4536,9 @@ public static class ScriptFunctions_bo5
                     c.V0 = p.ReadU16(c.S0 + 128u);
                     c.V1 = p.ReadU16(c.S0 + 130u);
                     c.V0 = (uint)((int)c.V0 >> 1);
-                    long tmp152 = (long)(int)c.V0 * (long)(int)c.V1;
-                    c.LO = (uint)tmp152;
-                    c.HI = (uint)(tmp152 >> 32);
+                    long byteLimit = (long)(int)c.V0 * (long)(int)c.V1;
+                    c.LO = (uint)byteLimit;
+                    c.HI = (uint)(byteLimit >> 32);
                     c.A2 = c.A2 + 1u;
                     c.V0 = c.LO;
                     c.V0 = (((int)c.A2 < (int)c.V0) ? 1u : 0u);
@@ -4632,9 +4632,9 @@ public static class ScriptFunctions_bo5
                         c.V0 = p.ReadU16(c.S0 + 130u);
                         c.V1 = p.ReadU16(c.S0 + 134u);
                         c.V0 = c.V0 + 8u;
-                        long tmp153 = (long)(int)c.V0 * (long)(int)c.V1;
-                        c.LO = (uint)tmp153;
-                        c.HI = (uint)(tmp153 >> 32);
+                        long product = (long)(int)c.V0 * (long)(int)c.V1;
+                        c.LO = (uint)product;
+                        c.HI = (uint)(product >> 32);
                         c.V0 = c.LO;
                         // Adding 7 before the shift makes the division by 8 round toward zero
                         // for negative products.
@@ -4662,9 +4662,9 @@ public static class ScriptFunctions_bo5
                         c.V0 = p.ReadU16(c.S0 + 130u);
                         c.V1 = p.ReadU16(c.S0 + 134u);
                         c.V0 = c.V0 + 8u;
-                        long tmp154 = (long)(int)c.V0 * (long)(int)c.V1;
-                        c.LO = (uint)tmp154;
-                        c.HI = (uint)(tmp154 >> 32);
+                        long product = (long)(int)c.V0 * (long)(int)c.V1;
+                        c.LO = (uint)product;
+                        c.HI = (uint)(product >> 32);
                         c.V0 = c.LO;
                         if ((int)c.V0 < 0)
                         {

@@ -2540,14 +2540,14 @@ public static class ScriptFunctions_rbo6
         c.At = 0x801A0000;
         c.At = c.At + c.V0;
         c.V0 = psm.ReadU32(c.At - 12188);
-        uint switchInt94039 = c.V0;
-        if (switchInt94039 <= 0x801AC2B8) {
-            if (switchInt94039 == 0x801AC1D4) goto L_801AC1D4;
-            if (switchInt94039 == 0x801AC2B8) goto L_801AC2B8;
+        uint jumpTarget = c.V0;
+        if (jumpTarget <= 0x801AC2B8) {
+            if (jumpTarget == 0x801AC1D4) goto L_801AC1D4;
+            if (jumpTarget == 0x801AC2B8) goto L_801AC2B8;
         } else {
-            if (switchInt94039 == 0x801AC494) goto L_801AC494;
-            if (switchInt94039 == 0x801AC56C) goto L_801AC56C;
-            if (switchInt94039 == 0x801AC670) goto L_801AC670;
+            if (jumpTarget == 0x801AC494) goto L_801AC494;
+            if (jumpTarget == 0x801AC56C) goto L_801AC56C;
+            if (jumpTarget == 0x801AC670) goto L_801AC670;
         }
         Dispatcher.Call(c, m, c.V0);
         return;
