@@ -37,12 +37,12 @@ namespace Recompiled
             uint relicMultiplier;
             uint pItemList = c.A0;
             uint Unirandom = m.ReadU32(0x80097BE4);
-            ushort h0r = m.ReadU16(pItemList + 26);
-            ushort h1r = m.ReadU16(pItemList + 28);
+            ushort candidate0 = m.ReadU16(pItemList + 26);
+            ushort candidate1 = m.ReadU16(pItemList + 28);
             uint RelicChanceBase = m.ReadU16(pItemList + 30);
             uint RelicChanceStageMod = m.ReadU16(pItemList + 32);
             ushort useRelic = 0;
-            /* S4 */ uint RelicWriteAdress = 78;
+            /* S4 */ uint RelicSlot = 78;
             /* S3 */ uint pInventoryItemList = 0x800733D8;
             uint relicId;
             byte StageId = m.ReadU8(0x800974A0);
@@ -50,7 +50,7 @@ namespace Recompiled
             bool replaceItem = false;
             // Only items 157 to 186 inclusive, in either candidate, take part; anything else keeps
             // the original drop logic.
-            if((h0r > 156 && h0r < 187) || (h1r > 156 && h1r < 187))
+            if((candidate0 > 156 && candidate0 < 187) || (candidate1 > 156 && candidate1 < 187))
                 replaceItem = true;
             if(!replaceItem)
                 return true;
@@ -75,8 +75,8 @@ namespace Recompiled
             if((roll < RelicChanceBase) || ((m.ReadU8(0x80097490) & 1) == 1))
             {
                 // Force relic if it's the item being treated
-                if(h0r > 156 && h0r < 187) {
-                    ItemId = h0r;
+                if(candidate0 > 156 && candidate0 < 187) {
+                    ItemId = candidate0;
                     useRelic = 1;
                 } else {
                     c.V0 = 64;
@@ -105,8 +105,8 @@ namespace Recompiled
                     c.V0 = (uint)roll + relicMultiplier;
                     return false;
                 }
-                if(h1r > 156 && h1r < 187){
-                    ItemId = h1r;
+                if(candidate1 > 156 && candidate1 < 187){
+                    ItemId = candidate1;
                     useRelic = 1;
                 } else {
                     c.V0 = 32;
@@ -118,14 +118,14 @@ namespace Recompiled
             // Slots 78 to 255 are scanned, 188 bytes apart, and a slot is free when its halfword
             // at +38 is zero. Slot 78 starts at 0x800733D8 + 78*188 = 0x80076D20.
             do {
-                if(m.ReadU16(pInventoryItemList + RelicWriteAdress*188 + 38) == 0)
+                if(m.ReadU16(pInventoryItemList + RelicSlot*188 + 38) == 0)
                     break;
-                RelicWriteAdress = (ushort)(RelicWriteAdress+1);
-            } while(RelicWriteAdress <= 255);
+                RelicSlot = (ushort)(RelicSlot+1);
+            } while(RelicSlot <= 255);
             // No free slot
-            if(RelicWriteAdress > 255)
+            if(RelicSlot > 255)
             {
-                // RelicWriteAdress passes 255 only when every slot was taken; V0 is 0 and nothing
+                // RelicSlot passes 255 only when every slot was taken; V0 is 0 and nothing
                 // is spawned.
                 c.V0 = 0;
                 return false;
@@ -134,18 +134,18 @@ namespace Recompiled
             // A zero table entry skips the spawn, but V0 is still 0, the same as after a spawn.
             if (relicId != 0)
             {
-                m.WriteU32(pInventoryItemList + RelicWriteAdress*188 + 40, (uint)relicId);
-                m.WriteU16(pInventoryItemList + RelicWriteAdress*188 + 44, (ushort)0);
+                m.WriteU32(pInventoryItemList + RelicSlot*188 + 40, (uint)relicId);
+                m.WriteU16(pInventoryItemList + RelicSlot*188 + 44, (ushort)0);
                 // The nonzero value at +38 is what the scan above treats as an occupied slot.
-                m.WriteU16(pInventoryItemList + RelicWriteAdress*188 + 38, (ushort)11);
-                m.WriteU16(pInventoryItemList + RelicWriteAdress*188 + 48, ItemId);
-                ushort h0x = m.ReadU16(pInventoryItemList + 2);
-                ushort h1x = m.ReadU16(pInventoryItemList + 6);
+                m.WriteU16(pInventoryItemList + RelicSlot*188 + 38, (ushort)11);
+                m.WriteU16(pInventoryItemList + RelicSlot*188 + 48, ItemId);
+                ushort posX = m.ReadU16(pInventoryItemList + 2);
+                ushort posY = m.ReadU16(pInventoryItemList + 6);
                 // The position is copied from slot 0 with y lowered by 24, so 120 becomes 96. A y
                 // below 24 wraps around as a ushort.
-                h1x -= 24;
-                m.WriteU16(pInventoryItemList + RelicWriteAdress*188 + 2, h0x);
-                m.WriteU16(pInventoryItemList + RelicWriteAdress*188 + 6, h1x);
+                posY -= 24;
+                m.WriteU16(pInventoryItemList + RelicSlot*188 + 2, posX);
+                m.WriteU16(pInventoryItemList + RelicSlot*188 + 6, posY);
             }
             c.V0 = 0;
             return false;
