@@ -8,9 +8,8 @@ namespace Recompiled
 {
 	public static partial class SoTN_bo0 {
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void func_801B088C(CpuContext pc__, IMemory ds__) {
-			var cpu = pc__!;
-			PSMemory mem = (PSMemory)ds__;
+		public static void func_801B088C(CpuContext cpu, IMemory m) {
+			PSMemory mem = (PSMemory)m;
 			cpu.A1 = 0x80178000u;
 			cpu.A1 = cpu.A1 + 0xdc4u;
 			cpu.A0 = 0x80178000u;
@@ -26,7 +25,7 @@ namespace Recompiled
 			cpu.A2 = cpu.A2 + 0xffffd6e8u;
 			cpu.A3 = cpu.A2 + 0xfffffffcu;
 			while (true) {
-				Interrupts.Poll(cpu, ds__);
+				Interrupts.Poll(cpu, m);
 				cpu.V1 = (uint)(int)(short)mem.ReadU16(cpu.A1);
 				cpu.A1 = cpu.A1 + 0x2;
 				cpu.V0 = (uint)(int)(short)mem.ReadU16(cpu.A0);
