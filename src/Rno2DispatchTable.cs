@@ -1,7 +1,6 @@
 using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
-using NovaMemory = ZalriVel.Runtime.Memory.IMemory;
 
 namespace Recompiled;
 
@@ -40,7 +39,7 @@ public sealed class Rno2DispatchTable : IOverlay
     /// later entry silently replaces the earlier one, which makes each key's uniqueness something
     /// to check by hand. The table is built once per instance and exposed read-only.
     /// </summary>
-    public IReadOnlyDictionary<uint, Action<CpuContext, NovaMemory>> Functions { get; } = new Dictionary<uint, Action<CpuContext, NovaMemory>>
+    public IReadOnlyDictionary<uint, Action<CpuContext, IMemory>> Functions { get; } = new Dictionary<uint, Action<CpuContext, IMemory>>
     {
 #if false // Left out of the build (see README): needs func_80180B70, which nothing defines
         [2149059440u] = SoTN_rno2.func_80180B70,

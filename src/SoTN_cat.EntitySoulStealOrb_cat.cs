@@ -4,7 +4,7 @@ using ZalriVel.Runtime;
 using ZalriVel.Runtime.Dispatch;
 using C   = ZalriVel.Runtime.Context.CpuContext;
 using M   = ZalriVel.Runtime.Memory.IMemory;
-using R32 = ZalriVel.Runtime.Memory.PSMemory;
+using PSMemory = ZalriVel.Runtime.Memory.PSMemory;
 using B   = System.Byte;
 
 namespace Recompiled;
@@ -14,7 +14,7 @@ public static partial class SoTN_cat
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void EntitySoulStealOrb_cat(C c, M m)
     {
-        var sp = (R32)m;
+        var sp = (PSMemory)m;
         c.SP -= 32;
         sp.WriteU32(c.SP + 20, c.S1);
         c.S1 = c.A0;
@@ -305,7 +305,7 @@ public static partial class SoTN_cat
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void EntityEnemyBlood_cat(C c, M m)
     {
-        var sp = (R32)m;
+        var sp = (PSMemory)m;
         c.SP -= 40;
         sp.WriteU32(c.SP + 20, c.S1);
         c.S1 = c.A0;
@@ -727,7 +727,7 @@ public static partial class SoTN_cat
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void EntityRoomForeground_cat(C c, M m)
     {
-        var sp = (R32)m;
+        var sp = (PSMemory)m;
         c.SP -= 32;
         sp.WriteU32(c.SP + 16, c.S0);
         c.S0 = c.A0;

@@ -9,7 +9,7 @@ using F64 = System.Double;
 
 using PSQueue = System.Collections.Concurrent.ConcurrentQueue<System.Action>;
 using PSData = ZalriVel.Runtime.Memory.IMemory;
-using PSFunc = ZalriVel.Runtime.Context.CpuContext;
+using CpuContext = ZalriVel.Runtime.Context.CpuContext;
 namespace Recompiled {
 	public static unsafe partial class SoTN_cen {
 
@@ -18,7 +18,7 @@ namespace Recompiled {
 		/// floored at 0, and camera x plus 320.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void CreateEntityWhenInHorizontalRange_cen_Impl(PSFunc c, PSData m) {
+		public static void CreateEntityWhenInHorizontalRange_cen_Impl(CpuContext c, PSData m) {
 
 			PSMemory r = (PSMemory)m;
 			c.SP = c.SP - 24;
@@ -114,7 +114,7 @@ namespace Recompiled {
 		/// is read unsigned, so it compares above any target and stops the walk.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void FindFirstEntityToTheRight_cen(PSFunc c, PSData m) {
+		public static void FindFirstEntityToTheRight_cen(CpuContext c, PSData m) {
 
 			PSMemory r = (PSMemory)m;
 			c.A1 = 65534;
@@ -144,7 +144,7 @@ namespace Recompiled {
 		/// stepping over the 0xFFFF end marker and stopping on the 0xFFFE start marker.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void FindFirstEntityToTheLeft_cen(PSFunc c, PSData m) {
+		public static void FindFirstEntityToTheLeft_cen(CpuContext c, PSData m) {
 
 			PSMemory r = (PSMemory)m;
 			c.A3 = 65535;
@@ -175,7 +175,7 @@ namespace Recompiled {
 		/// It leaves the cursor on the first entry past the edge or on the end marker.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void CreateEntitiesToTheRight_cen(PSFunc c, PSData m) {
+		public static void CreateEntitiesToTheRight_cen(CpuContext c, PSData m) {
 
 			PSMemory r = (PSMemory)m;
 			c.V0 = 2149187584;
@@ -264,7 +264,7 @@ namespace Recompiled {
 		/// walk steps back until x drops below the edge or the start marker is reached.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void CreateEntitiesToTheLeft_cen(PSFunc c, PSData m) {
+		public static void CreateEntitiesToTheLeft_cen(CpuContext c, PSData m) {
 
 			PSMemory r = (PSMemory)m;
 			c.SP = c.SP - 32;
@@ -355,7 +355,7 @@ namespace Recompiled {
 		/// so the horizontal walks here do not move them.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void FindFirstEntityAbove_cen(PSFunc c, PSData m) {
+		public static void FindFirstEntityAbove_cen(CpuContext c, PSData m) {
 
 			PSMemory r = (PSMemory)m;
 			c.A1 = 65534;
@@ -381,7 +381,7 @@ namespace Recompiled {
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void FindFirstEntityBelow_cen(PSFunc c, PSData m) {
+		public static void FindFirstEntityBelow_cen(CpuContext c, PSData m) {
 
 			PSMemory r = (PSMemory)m;
 			c.A3 = 65535;
@@ -412,7 +412,7 @@ namespace Recompiled {
 		/// check, so only entries inside the visible width are created.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void CreateEntitiesAbove_cen(PSFunc c, PSData m) {
+		public static void CreateEntitiesAbove_cen(CpuContext c, PSData m) {
 
 			PSMemory r = (PSMemory)m;
 			c.V0 = 2149187584;
@@ -490,7 +490,7 @@ namespace Recompiled {
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void CreateEntitiesBelow_cen(PSFunc c, PSData m) {
+		public static void CreateEntitiesBelow_cen(CpuContext c, PSData m) {
 
 			PSMemory r = (PSMemory)m;
 			c.SP = c.SP - 32;
@@ -576,7 +576,7 @@ namespace Recompiled {
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void InitRoomEntities_cen(PSFunc c, PSData m) {
+		public static void InitRoomEntities_cen(CpuContext c, PSData m) {
 			// The post step runs after the cursors are placed and the initial spawn is done.
 			InitRoomEntities_cen_Impl(c, m);
 			WidescreenPatch.PostInitRoomEntities(c, m);
@@ -586,7 +586,7 @@ namespace Recompiled {
 		/// A0 indexes two pointer tables that give this room's x-sorted and y-sorted lists.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void InitRoomEntities_cen_Impl(PSFunc c, PSData m) {
+		public static void InitRoomEntities_cen_Impl(CpuContext c, PSData m) {
 
 			PSMemory r = (PSMemory)m;
 			c.SP = c.SP - 32;
@@ -707,7 +707,7 @@ namespace Recompiled {
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void UpdateRoomPosition_cen(PSFunc c, PSData m) {
+		public static void UpdateRoomPosition_cen(CpuContext c, PSData m) {
 			// When the pre-hook returns false, the original scroll update is skipped entirely.
 			if (!Core.PreHook.Run(WidescreenPatch.UpdateRoomPositionWide, c, m)) {
 				return;
@@ -716,7 +716,7 @@ namespace Recompiled {
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void UpdateRoomPosition_cen_Impl(PSFunc c, PSData m) {
+		public static void UpdateRoomPosition_cen_Impl(CpuContext c, PSData m) {
 
 			PSMemory r = (PSMemory)m;
 			c.V0 = 2148073472;
