@@ -57,7 +57,7 @@ namespace Recompiled
                 {
                     goto L3;
                 }
-                goto Hack0x062e;
+                goto L1;
             }
             c.A0 = 2149056512u;
             c.A0 = c.A0 + 1156u;
@@ -298,7 +298,7 @@ namespace Recompiled
             c.RA = 2149270808u;
             BO5_StainedGlassBlendPalette(c, m);
             goto L3;
-            Hack0x062e:
+            L1:
             c.A0 = 1024u;
             c.RA = 2149270824u;
             SoTN_main.SetGeomScreen(c, m);

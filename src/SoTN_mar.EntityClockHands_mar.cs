@@ -419,11 +419,11 @@ namespace Recompiled
                 goto l_L80177880;
             }
             c.A0 = c.S0;
-            goto l_L80177PM4;
+            goto l_Exit;
         l_L801776A4:
             if (c.V1 != 0u)
             {
-                goto l_L80177PM4;
+                goto l_Exit;
             }
             c.A0 = 2149056512u;
             c.A0 = c.A0 + 996u;
@@ -477,7 +477,7 @@ namespace Recompiled
             c.V0 = a.ReadU16(c.S0 + 126u);
             if (c.V1 == c.V0)
             {
-                goto l_L80177PM4;
+                goto l_Exit;
             }
             c.V0 = a.ReadU16(c.A0);
             a.WriteU16(c.S0 + 126u, (UInt16)c.V0);
@@ -501,7 +501,7 @@ namespace Recompiled
             a.WriteU16(c.S0 + 44u, (UInt16)c.V0);
             c.RA = 2149157692u;
             PlaySfxPositional_mar(c, m);
-            goto l_L80177PM4;
+            goto l_Exit;
         l_L801777A4:
             c.V0 = a.ReadU16(c.S0 + 2u);
             c.At = 2149056512u;
@@ -551,7 +551,7 @@ namespace Recompiled
             a.WriteU32(c.S2 + 52u, c.V1);
             c.V0 = c.V0 + 8u;
             a.WriteU16(c.S2 + 6u, (UInt16)c.V0);
-            goto l_L80177PM4;
+            goto l_Exit;
 
         l_L80177880:
             c.A1 = 16u;
@@ -620,7 +620,7 @@ namespace Recompiled
             c.V0 = c.V0 & 65535u;
             if (c.V0 != 0u)
             {
-                goto l_L80177PM4;
+                goto l_Exit;
             }
             c.V0 = a.ReadU16(c.S0 + 126u);
             if (c.V0 != 0u)
@@ -647,7 +647,7 @@ namespace Recompiled
             c.V0 = c.V0 - 1u;
             a.WriteU16(c.S0 + 44u, (UInt16)c.V0);
         // Runs on every exit, so the child at +376 always shares this entity's +2.
-        l_L80177PM4:
+        l_Exit:
             c.V0 = a.ReadU16(c.S0 + 2u);
             a.WriteU16(c.S2 + 2u, (UInt16)c.V0);
             c.RA = a.ReadU32(c.SP + 32u);

@@ -148,10 +148,10 @@ public static partial class SoTN_te1 {
         } else {
             p.WriteU32(c.S2 + 0x88, c.V0);
             c.V0 = 1;
-            goto sotn_te1_fast_sOct_3_done;
+            goto storeFrame;
         }
         c.V0 = 14;
-        sotn_te1_fast_sOct_3_done:
+        storeFrame:
         p.WriteU16(c.S2 + 0x56, (ushort)c.V0);
         c.V1 = p.ReadU8(c.S2 + 0x84);
         c.V0 = p.ReadU16(c.S2 + 0x14);
@@ -234,10 +234,10 @@ public static partial class SoTN_te1 {
                 c.V0 <<= 8;
                 c.V0 -= 0x80;
                 c.V0 = c.V0 < c.S3 ? 1u : 0u;
-                goto sotn_te1_fast_sLtIm_11_done;
+                goto edgeTested;
             }
             c.V0 = (int)c.S3 < 128 ? 1u : 0u;
-            sotn_te1_fast_sLtIm_11_done:
+            edgeTested:
             if (c.V0 != 0) {
                 p.WriteU8(c.S2 + 0x85, 0);
             }
@@ -255,10 +255,10 @@ public static partial class SoTN_te1 {
                 p.WriteU16(c.S2 + 0x50, 0);
                 c.V1 ^= 0x1;
                 p.WriteU8(c.S2 + 0x84, (byte)c.V1);
-                goto sotn_te1_fast_sNeCl_10_done;
+                goto facingUpdated;
             }
             p.WriteU16(c.S2 + 0x1E, (ushort)c.V0);
-            sotn_te1_fast_sNeCl_10_done:
+            facingUpdated:
             c.V0 = p.ReadU8(c.S2 + 0x84);
             if (c.V0 == 0) {
                 c.V0 = 0x10000;
@@ -275,7 +275,7 @@ public static partial class SoTN_te1 {
                 // TE1_EntityGreyPuffSpawner.
                 p.WriteU32(c.SP + 0x10, c.V0);
                 c.V0 = 0xFFFFFFFC;
-                goto sotn_te1_fast_sEqye_9_done;
+                goto spawnPuff;
             }
             c.V0 = 0xFFFE0000;
             c.V0 |= 0x8000;
@@ -287,7 +287,7 @@ public static partial class SoTN_te1 {
             c.V0 = 12;
             p.WriteU32(c.SP + 0x10, c.V0);
             c.V0 = 4;
-            sotn_te1_fast_sEqye_9_done:
+            spawnPuff:
             p.WriteU32(c.SP + 0x14, 0);
             p.WriteU32(c.SP + 0x18, c.V0);
             c.RA = 0x801D5BEC;
@@ -350,10 +350,10 @@ public static partial class SoTN_te1 {
             c.V0 += 0x65E8;
             p.WriteU32(c.S0 + 0x28, c.V0);
             p.WriteU32(c.S0 + 0x7C, c.S2);
-            goto sotn_te1_fast_sLtU_7_done;
+            goto childReady;
         }
         p.WriteU16(c.S2 + 0x94, (ushort)c.V0);
-        sotn_te1_fast_sLtU_7_done:
+        childReady:
         c.A0 = 5;
         c.RA = 0x801D5C9C;
         Dispatcher.Call(c, m, 0x801C4578);
@@ -490,11 +490,11 @@ public static partial class SoTN_te1 {
         } else {
             c.V0 = 1;
             p.WriteU8(c.S2 + 0x84, (byte)c.V0);
-            goto sotn_te1_fast_sGtZa_5_done;
+            goto facingSet;
         }
         p.WriteU8(c.S2 + 0x84, 0);
 
-        sotn_te1_fast_sGtZa_5_done:
+        facingSet:
         c.A1 = (uint)(short)p.ReadU16(c.S2 + 0x98);
         c.V1 = (uint)(short)p.ReadU16(c.S2 + 0x2);
         c.A0 = (uint)(short)p.ReadU16(c.S2 + 0x9A);
@@ -545,7 +545,7 @@ public static partial class SoTN_te1 {
             }
             c.V0 = (int)c.V0 < 8 ? 1u : 0u;
             if (c.V0 == 0) {
-                goto sotn_te1_fast_sEoOe_6_done;
+                goto targetKept;
             }
             if ((int)c.S4 >= 0) {
                 c.V0 = c.S4;
@@ -555,11 +555,11 @@ public static partial class SoTN_te1 {
             }
             c.V0 = (int)c.V0 < 8 ? 1u : 0u;
             if (c.V0 == 0) {
-                goto sotn_te1_fast_sEoOe_6_done;
+                goto targetKept;
             }
         }
         p.WriteU16(c.S2 + 0x2E, 0);
-        sotn_te1_fast_sEoOe_6_done:
+        targetKept:
         c.V0 = (uint)(short)p.ReadU16(c.S2 + 0x94);
         if ((int)c.V0 <= 0) {
             c.V1 = c.V0;
