@@ -27,7 +27,7 @@ public static partial class ScriptFunctions_lib
     /// </summary>
     private static void func_us_801B11A0_Body(CpuContext c, IMemory m)
     {
-        var Mac = new ScriptMemory(m, "lib", 0x801D51D8u, true);
+        var mem = new ScriptMemory(m, "lib", 0x801D51D8u, true);
 
         c.SP = c.SP - 32;
         c.A0 = c.A0 << 16;
@@ -36,31 +36,31 @@ public static partial class ScriptFunctions_lib
         // round toward zero, so −5 gives −1 rather than −2.
         if ((int)c.V0 >= 0)
         {
-            Mac.WriteU32(c.SP + 24, c.RA);
+            mem.WriteU32(c.SP + 24, c.RA);
         }
         else
         {
-            Mac.WriteU32(c.SP + 24, c.RA);
+            mem.WriteU32(c.SP + 24, c.RA);
             c.V0 = c.V0 + 3;
         }
         c.V0 = (uint)((int)c.V0 >> 2);
-        Mac.WriteU16(c.SP + 16, (ushort)c.V0);
+        mem.WriteU16(c.SP + 16, (ushort)c.V0);
         // The width uses A2 as an unsigned 16-bit value, divided by 4 and plus one. For example,
         // A2 = 100 gives 26.
         c.V0 = c.A2 & 0xFFFF;
         c.V0 = c.V0 >> 2;
         c.V0 = c.V0 + 1;
-        Mac.WriteU16(c.SP + 20, (ushort)c.V0);
+        mem.WriteU16(c.SP + 20, (ushort)c.V0);
         c.V0 = c.A3 + 1;
         c.A0 = c.SP + 16;
-        Mac.WriteU16(c.SP + 18, (ushort)c.A1);
+        mem.WriteU16(c.SP + 18, (ushort)c.A1);
         c.A1 = 0;
         c.A2 = 0;
         c.A3 = 0;
-        Mac.WriteU16(c.SP + 22, (ushort)c.V0);
+        mem.WriteU16(c.SP + 22, (ushort)c.V0);
         c.RA = 0x801B11F0;
-        DialogueGlyphs.Clear(c, Mac);
-        c.RA = Mac.ReadU32(c.SP + 24);
+        DialogueGlyphs.Clear(c, mem);
+        c.RA = mem.ReadU32(c.SP + 24);
         c.SP = c.SP + 32;
     }
 
@@ -80,27 +80,27 @@ public static partial class ScriptFunctions_lib
     /// </summary>
     private static void CutsceneUnk1_lib_Body(CpuContext c, IMemory m)
     {
-        var Mac = new ScriptMemory(m, "lib", 0x801D51D8u, true);
+        var mem = new ScriptMemory(m, "lib", 0x801D51D8u, true);
 
         c.V0 = 66;
         c.At = 0x801D0000;
-        Mac.WriteU16(c.At + 20964, (ushort)c.V0);
+        mem.WriteU16(c.At + 20964, (ushort)c.V0);
         c.At = 0x801D0000;
-        Mac.WriteU16(c.At + 20962, (ushort)c.V0);
+        mem.WriteU16(c.At + 20962, (ushort)c.V0);
         c.V0 = 0x801D0000;
-        c.V0 = Mac.ReadU16(c.V0 + 20960);
+        c.V0 = mem.ReadU16(c.V0 + 20960);
         c.V1 = 8;
         c.At = 0x801D0000;
-        Mac.WriteU16(c.At + 20966, 0);
+        mem.WriteU16(c.At + 20966, 0);
         c.At = 0x801D0000;
-        Mac.WriteU16(c.At + 20970, 0);
+        mem.WriteU16(c.At + 20970, 0);
         c.At = 0x801D0000;
-        Mac.WriteU8(c.At + 20974, 0);
+        mem.WriteU8(c.At + 20974, 0);
         c.At = 0x801D0000;
-        Mac.WriteU8(c.At + 20975, (byte)c.V1);
+        mem.WriteU8(c.At + 20975, (byte)c.V1);
         c.V0 = c.V0 + 20;
         c.At = 0x801D0000;
-        Mac.WriteU16(c.At + 20958, (ushort)c.V0);
+        mem.WriteU16(c.At + 20958, (ushort)c.V0);
     }
 
     public static bool SetCutsceneScript_lib(CpuContext c, IMemory m)
@@ -119,19 +119,19 @@ public static partial class ScriptFunctions_lib
     /// </summary>
     private static void SetCutsceneScript_lib_Body(CpuContext c, IMemory m)
     {
-        var Mac = new ScriptMemory(m, "lib", 0x801D51D8u, true);
+        var mem = new ScriptMemory(m, "lib", 0x801D51D8u, true);
 
         c.A0 = DialogueScripts.ResolveStart("lib", c.A0, m);
 
         c.SP = c.SP - 32;
-        Mac.WriteU32(c.SP + 20, c.S1);
+        mem.WriteU32(c.SP + 20, c.S1);
         c.S1 = c.A0;
         c.A0 = 6;
         c.V0 = 0x80040000;
-        c.V0 = Mac.ReadU32(c.V0 - 14408);
+        c.V0 = mem.ReadU32(c.V0 - 14408);
         c.A1 = 7;
-        Mac.WriteU32(c.SP + 24, c.RA);
-        Mac.WriteU32(c.SP + 16, c.S0);
+        mem.WriteU32(c.SP + 24, c.RA);
+        mem.WriteU32(c.SP + 16, c.S0);
         c.RA = 0x801B9668;
         Dispatcher.Call(c, m, c.V0);
         // S0 and S1 are callee-saved, so they are spilled at SP+16 and SP+20 and restored before
@@ -143,26 +143,26 @@ public static partial class ScriptFunctions_lib
         c.V1 = 0xFFFFFFFF;
         if (c.V0 == c.V1)
         {
-            Mac.WriteU32(c.S0, c.V0);
-            Mac.WriteU32(c.S0, 0);
+            mem.WriteU32(c.S0, c.V0);
+            mem.WriteU32(c.S0, 0);
             c.V0 = 0;
         }
         else
         {
-            Mac.WriteU32(c.S0, c.V0);
+            mem.WriteU32(c.S0, c.V0);
             c.At = 0x801D0000;
-            Mac.WriteU32(c.At + 20952, c.S1);
+            mem.WriteU32(c.At + 20952, c.S1);
             c.At = 0x801D0000;
-            Mac.WriteU16(c.At + 21012, 0);
+            mem.WriteU16(c.At + 21012, 0);
             c.At = 0x801D0000;
             // Both 21000 and 21004 are set to −1. DrawCutsceneActorName later stores its own
             // record index in 21004.
-            Mac.WriteU32(c.At + 21004, c.V1);
+            mem.WriteU32(c.At + 21004, c.V1);
             c.At = 0x801D0000;
-            Mac.WriteU32(c.At + 21000, c.V1);
+            mem.WriteU32(c.At + 21000, c.V1);
             c.RA = 0x801B96B8;
             SoTN_lib.CutsceneUnk1_lib(c, m);
-            c.V1 = Mac.ReadU32(c.S0);
+            c.V1 = mem.ReadU32(c.S0);
             // Records are 52 bytes apart from 0x80086FEC, since ((2v+v) << 2 + v) << 2 = 52v.
             // Index 3 starts 156 bytes in.
             c.V0 = c.V1 << 1;
@@ -180,79 +180,79 @@ public static partial class ScriptFunctions_lib
             uint _t422_t266 = c.V1;
             c.V0 = _t421_t265 + _t422_t266;
             c.At = 0x801D0000;
-            Mac.WriteU32(c.At + 20976, c.V0);
+            mem.WriteU32(c.At + 20976, c.V0);
             // The first word of each record links to the next. Eight records are walked with no
             // zero check. The first six are saved at 20976–20996, where CutsceneUnk4 later selects
             // them by line.
-            c.V1 = Mac.ReadU32(c.V0);
+            c.V1 = mem.ReadU32(c.V0);
             c.A2 = 8;
-            Mac.WriteU16(c.V0 + 50, (ushort)c.A2);
+            mem.WriteU16(c.V0 + 50, (ushort)c.A2);
             c.At = 0x801D0000;
-            Mac.WriteU32(c.At + 20980, c.V1);
-            c.V0 = Mac.ReadU32(c.V1);
-            Mac.WriteU16(c.V1 + 50, (ushort)c.A2);
+            mem.WriteU32(c.At + 20980, c.V1);
+            c.V0 = mem.ReadU32(c.V1);
+            mem.WriteU16(c.V1 + 50, (ushort)c.A2);
             c.At = 0x801D0000;
-            Mac.WriteU32(c.At + 20984, c.V0);
-            c.V1 = Mac.ReadU32(c.V0);
-            Mac.WriteU16(c.V0 + 50, (ushort)c.A2);
+            mem.WriteU32(c.At + 20984, c.V0);
+            c.V1 = mem.ReadU32(c.V0);
+            mem.WriteU16(c.V0 + 50, (ushort)c.A2);
             c.At = 0x801D0000;
-            Mac.WriteU32(c.At + 20988, c.V1);
-            c.A0 = Mac.ReadU32(c.V1);
-            Mac.WriteU16(c.V1 + 50, (ushort)c.A2);
+            mem.WriteU32(c.At + 20988, c.V1);
+            c.A0 = mem.ReadU32(c.V1);
+            mem.WriteU16(c.V1 + 50, (ushort)c.A2);
             c.At = 0x801D0000;
-            Mac.WriteU32(c.At + 20992, c.A0);
-            c.A1 = Mac.ReadU32(c.A0);
+            mem.WriteU32(c.At + 20992, c.A0);
+            c.A1 = mem.ReadU32(c.A0);
             c.V0 = 1;
-            Mac.WriteU16(c.A0 + 50, (ushort)c.A2);
+            mem.WriteU16(c.A0 + 50, (ushort)c.A2);
             c.At = 0x801D0000;
-            Mac.WriteU32(c.At + 20996, c.A1);
-            c.V1 = Mac.ReadU32(c.A1);
+            mem.WriteU32(c.At + 20996, c.A1);
+            c.V1 = mem.ReadU32(c.A1);
             c.A0 = 4;
-            Mac.WriteU8(c.A1 + 7, (byte)c.A0);
+            mem.WriteU8(c.A1 + 7, (byte)c.A0);
             c.A0 = 3;
-            Mac.WriteU16(c.A1 + 50, (ushort)c.A2);
+            mem.WriteU16(c.A1 + 50, (ushort)c.A2);
             c.A1 = 255;
-            Mac.WriteU8(c.V1 + 7, (byte)c.A0);
+            mem.WriteU8(c.V1 + 7, (byte)c.A0);
             c.A0 = 4;
-            Mac.WriteU8(c.V1 + 40, (byte)c.A1);
-            Mac.WriteU8(c.V1 + 28, (byte)c.A1);
-            Mac.WriteU8(c.V1 + 16, (byte)c.A1);
-            Mac.WriteU8(c.V1 + 4, (byte)c.A1);
-            Mac.WriteU8(c.V1 + 41, 0);
-            Mac.WriteU8(c.V1 + 29, 0);
-            Mac.WriteU8(c.V1 + 17, 0);
-            Mac.WriteU8(c.V1 + 5, 0);
-            Mac.WriteU8(c.V1 + 42, 0);
-            Mac.WriteU8(c.V1 + 30, 0);
-            Mac.WriteU8(c.V1 + 18, 0);
-            Mac.WriteU8(c.V1 + 6, 0);
-            Mac.WriteU16(c.V1 + 32, (ushort)c.A0);
-            Mac.WriteU16(c.V1 + 8, (ushort)c.A0);
+            mem.WriteU8(c.V1 + 40, (byte)c.A1);
+            mem.WriteU8(c.V1 + 28, (byte)c.A1);
+            mem.WriteU8(c.V1 + 16, (byte)c.A1);
+            mem.WriteU8(c.V1 + 4, (byte)c.A1);
+            mem.WriteU8(c.V1 + 41, 0);
+            mem.WriteU8(c.V1 + 29, 0);
+            mem.WriteU8(c.V1 + 17, 0);
+            mem.WriteU8(c.V1 + 5, 0);
+            mem.WriteU8(c.V1 + 42, 0);
+            mem.WriteU8(c.V1 + 30, 0);
+            mem.WriteU8(c.V1 + 18, 0);
+            mem.WriteU8(c.V1 + 6, 0);
+            mem.WriteU16(c.V1 + 32, (ushort)c.A0);
+            mem.WriteU16(c.V1 + 8, (ushort)c.A0);
             c.A0 = 248;
-            Mac.WriteU16(c.V1 + 44, (ushort)c.A0);
-            Mac.WriteU16(c.V1 + 20, (ushort)c.A0);
+            mem.WriteU16(c.V1 + 44, (ushort)c.A0);
+            mem.WriteU16(c.V1 + 20, (ushort)c.A0);
             c.A0 = 509;
-            Mac.WriteU16(c.V1 + 38, (ushort)c.A0);
-            Mac.WriteU16(c.V1 + 50, (ushort)c.A2);
-            c.V1 = Mac.ReadU32(c.V1);
+            mem.WriteU16(c.V1 + 38, (ushort)c.A0);
+            mem.WriteU16(c.V1 + 50, (ushort)c.A2);
+            c.V1 = mem.ReadU32(c.V1);
             c.A0 = 1;
-            Mac.WriteU8(c.V1 + 7, (byte)c.A0);
+            mem.WriteU8(c.V1 + 7, (byte)c.A0);
             c.A0 = 3;
-            Mac.WriteU16(c.V1 + 8, (ushort)c.A0);
+            mem.WriteU16(c.V1 + 8, (ushort)c.A0);
             c.A0 = 47;
-            Mac.WriteU16(c.V1 + 10, (ushort)c.A0);
+            mem.WriteU16(c.V1 + 10, (ushort)c.A0);
             c.A0 = 74;
-            Mac.WriteU8(c.V1 + 13, (byte)c.A0);
+            mem.WriteU8(c.V1 + 13, (byte)c.A0);
             c.A0 = 508;
-            Mac.WriteU8(c.V1 + 6, (byte)c.A1);
-            Mac.WriteU8(c.V1 + 5, (byte)c.A1);
-            Mac.WriteU8(c.V1 + 4, (byte)c.A1);
-            Mac.WriteU16(c.V1 + 38, (ushort)c.A0);
-            Mac.WriteU16(c.V1 + 50, (ushort)c.A2);
+            mem.WriteU8(c.V1 + 6, (byte)c.A1);
+            mem.WriteU8(c.V1 + 5, (byte)c.A1);
+            mem.WriteU8(c.V1 + 4, (byte)c.A1);
+            mem.WriteU16(c.V1 + 38, (ushort)c.A0);
+            mem.WriteU16(c.V1 + 50, (ushort)c.A2);
         }
-        c.RA = Mac.ReadU32(c.SP + 24);
-        c.S1 = Mac.ReadU32(c.SP + 20);
-        c.S0 = Mac.ReadU32(c.SP + 16);
+        c.RA = mem.ReadU32(c.SP + 24);
+        c.S1 = mem.ReadU32(c.SP + 20);
+        c.S0 = mem.ReadU32(c.SP + 16);
         c.SP = c.SP + 32;
     }
 
@@ -267,7 +267,7 @@ public static partial class ScriptFunctions_lib
 
     private static void CutsceneUnk3_lib_Body(CpuContext c, IMemory m)
     {
-        var Mac = new ScriptMemory(m, "lib", 0x801D51D8u, true);
+        var mem = new ScriptMemory(m, "lib", 0x801D51D8u, true);
 
         c.SP = c.SP - 32;
         c.V1 = 64;
@@ -279,19 +279,19 @@ public static partial class ScriptFunctions_lib
         c.V0 = _t423_t267 + _t424_t268;
         c.V0 = c.V0 << 2;
         c.V0 = c.V0 + 384;
-        Mac.WriteU16(c.SP + 18, (ushort)c.V0);
+        mem.WriteU16(c.SP + 18, (ushort)c.V0);
         c.V0 = 12;
         c.A0 = c.SP + 16;
         c.A1 = 0;
         c.A2 = 0;
         c.A3 = 0;
-        Mac.WriteU32(c.SP + 24, c.RA);
-        Mac.WriteU16(c.SP + 16, (ushort)c.V1);
-        Mac.WriteU16(c.SP + 20, (ushort)c.V1);
-        Mac.WriteU16(c.SP + 22, (ushort)c.V0);
+        mem.WriteU32(c.SP + 24, c.RA);
+        mem.WriteU16(c.SP + 16, (ushort)c.V1);
+        mem.WriteU16(c.SP + 20, (ushort)c.V1);
+        mem.WriteU16(c.SP + 22, (ushort)c.V0);
         c.RA = 0x801B9850;
-        DialogueGlyphs.Clear(c, Mac);
-        c.RA = Mac.ReadU32(c.SP + 24);
+        DialogueGlyphs.Clear(c, mem);
+        c.RA = mem.ReadU32(c.SP + 24);
         c.SP = c.SP + 32;
     }
 
@@ -310,58 +310,58 @@ public static partial class ScriptFunctions_lib
     /// </summary>
     private static void CutsceneUnk4_lib_Body(CpuContext c, IMemory m)
     {
-        var Mac = new ScriptMemory(m, "lib", 0x801D51D8u, true);
+        var mem = new ScriptMemory(m, "lib", 0x801D51D8u, true);
 
-        DialogueGlyphs.PrepareLine(c, Mac);
+        DialogueGlyphs.PrepareLine(c, mem);
 
         c.SP = c.SP - 24;
-        Mac.WriteU32(c.SP + 16, c.S0);
+        mem.WriteU32(c.SP + 16, c.S0);
         c.S0 = 0x801D0000;
         c.S0 = c.S0 + 20966;
-        Mac.WriteU32(c.SP + 20, c.RA);
-        c.A0 = (uint)(short)Mac.ReadU16(c.S0);
+        mem.WriteU32(c.SP + 20, c.RA);
+        c.A0 = (uint)(short)mem.ReadU16(c.S0);
         c.RA = 0x801B9880;
         SoTN_lib.CutsceneUnk3_lib(c, m);
         // The line index is re-read after the call because A0 is not preserved across it.
-        c.V0 = (uint)(short)Mac.ReadU16(c.S0);
+        c.V0 = (uint)(short)mem.ReadU16(c.S0);
         c.V0 = c.V0 << 2;
         uint _t425_t269 = c.S0;
         uint _t426_t270 = c.V0;
         c.V0 = _t425_t269 + _t426_t270;
-        c.V1 = Mac.ReadU32(c.V0 + 10);
+        c.V1 = mem.ReadU32(c.V0 + 10);
         c.V0 = 17;
-        Mac.WriteU16(c.V1 + 26, (ushort)c.V0);
+        mem.WriteU16(c.V1 + 26, (ushort)c.V0);
         c.V0 = 0x801D0000;
-        c.V0 = Mac.ReadU16(c.V0 + 20972);
-        Mac.WriteU16(c.V1 + 14, (ushort)c.V0);
+        c.V0 = mem.ReadU16(c.V0 + 20972);
+        mem.WriteU16(c.V1 + 14, (ushort)c.V0);
         c.V0 = 0x801D0000;
-        c.V0 = Mac.ReadU16(c.V0 + 20958);
-        Mac.WriteU8(c.V1 + 12, 0);
-        Mac.WriteU16(c.V1 + 10, (ushort)c.V0);
+        c.V0 = mem.ReadU16(c.V0 + 20958);
+        mem.WriteU8(c.V1 + 12, 0);
+        mem.WriteU16(c.V1 + 10, (ushort)c.V0);
         c.V0 = 0x801D0000;
-        c.V0 = Mac.ReadU16(c.V0 + 20956);
+        c.V0 = mem.ReadU16(c.V0 + 20956);
         c.V0 = c.V0 + 4;
-        Mac.WriteU16(c.V1 + 8, (ushort)c.V0);
-        c.A0 = (uint)(short)Mac.ReadU16(c.S0);
+        mem.WriteU16(c.V1 + 8, (ushort)c.V0);
+        c.A0 = (uint)(short)mem.ReadU16(c.S0);
         c.V0 = 192;
-        Mac.WriteU8(c.V1 + 24, (byte)c.V0);
+        mem.WriteU8(c.V1 + 24, (byte)c.V0);
         c.V0 = 12;
-        Mac.WriteU8(c.V1 + 25, (byte)c.V0);
+        mem.WriteU8(c.V1 + 25, (byte)c.V0);
         c.V0 = 511;
-        Mac.WriteU16(c.V1 + 38, (ushort)c.V0);
-        Mac.WriteU16(c.V1 + 50, 0);
+        mem.WriteU16(c.V1 + 38, (ushort)c.V0);
+        mem.WriteU16(c.V1 + 50, 0);
         c.V0 = c.A0 << 1;
         uint _t427_t271 = c.V0;
         uint _t428_t272 = c.A0;
         c.V0 = _t427_t271 + _t428_t272;
         c.V0 = c.V0 << 2;
         c.V0 = c.V0 - 128;
-        Mac.WriteU8(c.V1 + 13, (byte)c.V0);
-        c.RA = Mac.ReadU32(c.SP + 20);
-        c.S0 = Mac.ReadU32(c.SP + 16);
+        mem.WriteU8(c.V1 + 13, (byte)c.V0);
+        c.RA = mem.ReadU32(c.SP + 20);
+        c.S0 = mem.ReadU32(c.SP + 16);
         c.SP = c.SP + 24;
 
-        DialogueGlyphs.BeginLine(Mac);
+        DialogueGlyphs.BeginLine(mem);
     }
 
     public static bool DrawCutsceneActorName_lib(CpuContext c, IMemory m)
@@ -379,28 +379,28 @@ public static partial class ScriptFunctions_lib
     /// </summary>
     private static void DrawCutsceneActorName_lib_Body(CpuContext c, IMemory m)
     {
-        var Mac = new ScriptMemory(m, "lib", 0x801D51D8u, true);
+        var mem = new ScriptMemory(m, "lib", 0x801D51D8u, true);
 
         c.SP = c.SP - 32;
-        Mac.WriteU32(c.SP + 20, c.S1);
+        mem.WriteU32(c.SP + 20, c.S1);
         c.S1 = c.A1;
-        Mac.WriteU32(c.SP + 16, c.S0);
+        mem.WriteU32(c.SP + 16, c.S0);
         c.S0 = c.A0;
         c.V0 = c.S0 & 0xFFFF;
         c.V0 = c.V0 << 2;
         c.A1 = 0;
-        Mac.WriteU32(c.SP + 24, c.RA);
+        mem.WriteU32(c.SP + 24, c.RA);
         c.At = 0x80180000;
         uint _t429_t273 = c.At;
         uint _t430_t274 = c.V0;
         c.At = _t429_t273 + _t430_t274;
-        c.A2 = Mac.ReadU32(c.At + 6752);
+        c.A2 = mem.ReadU32(c.At + 6752);
         c.V0 = 255;
         // Counts glyphs. Zero bytes are not counted, and 0xFF followed by a nonzero byte counts
         // once. 0xFF followed by 0 ends the string.
         while (true) {
             Interrupts.Poll(c, m);
-            c.V1 = Mac.ReadU8(c.A2);
+            c.V1 = mem.ReadU8(c.A2);
             if (c.V1 != c.V0)
             {
                 c.A2 = c.A2 + 1;
@@ -408,7 +408,7 @@ public static partial class ScriptFunctions_lib
             else
             {
                 c.A2 = c.A2 + 1;
-                c.V1 = Mac.ReadU8(c.A2);
+                c.V1 = mem.ReadU8(c.A2);
                 if (c.V1 == 0)
                 {
                     c.A2 = c.A2 + 1;
@@ -421,7 +421,7 @@ public static partial class ScriptFunctions_lib
         }
         c.A0 = 6;
         c.V0 = 0x80040000;
-        c.V0 = Mac.ReadU32(c.V0 - 14408);
+        c.V0 = mem.ReadU32(c.V0 - 14408);
         c.A1 = c.A1 & 0xFFFF;
         c.RA = 0x801B9994;
         Dispatcher.Call(c, m, c.V0);
@@ -457,12 +457,12 @@ public static partial class ScriptFunctions_lib
             c.V1 = c.V1 + 21004;
             c.V0 = c.S0 & 0xFFFF;
             c.V0 = c.V0 << 2;
-            Mac.WriteU32(c.V1, c.A1);
+            mem.WriteU32(c.V1, c.A1);
             c.At = 0x80180000;
             uint _t437_t281 = c.At;
             uint _t438_t282 = c.V0;
             c.At = _t437_t281 + _t438_t282;
-            c.A2 = Mac.ReadU32(c.At + 6752);
+            c.A2 = mem.ReadU32(c.At + 6752);
             if (c.A0 == 0)
             {
                 c.A3 = 56;
@@ -480,7 +480,7 @@ public static partial class ScriptFunctions_lib
                 // not a terminator, ends this loop.
                 do {
                     Interrupts.Poll(c, m);
-                    c.V1 = Mac.ReadU8(c.A2);
+                    c.V1 = mem.ReadU8(c.A2);
                     if (c.V1 != 0)
                     {
                         c.A2 = c.A2 + 1;
@@ -495,31 +495,31 @@ public static partial class ScriptFunctions_lib
                     // 0x2A gives 80 and 16.
                     c.V0 = c.V1 & 15;
                     c.V0 = c.V0 << 3;
-                    Mac.WriteU8(c.A0 + 12, (byte)c.V0);
+                    mem.WriteU8(c.A0 + 12, (byte)c.V0);
                     c.V0 = c.V1 & 240;
                     c.V0 = c.V0 >> 1;
-                    Mac.WriteU8(c.A0 + 7, (byte)c.T4);
-                    Mac.WriteU16(c.A0 + 26, (ushort)c.T3);
-                    Mac.WriteU16(c.A0 + 14, (ushort)c.T2);
-                    Mac.WriteU8(c.A0 + 13, (byte)c.V0);
-                    Mac.WriteU8(c.A0 + 25, (byte)c.A1);
-                    Mac.WriteU8(c.A0 + 24, (byte)c.A1);
-                    Mac.WriteU16(c.A0 + 38, (ushort)c.T1);
-                    Mac.WriteU16(c.A0 + 50, (ushort)c.A1);
-                    Mac.WriteU16(c.A0 + 8, (ushort)c.A3);
+                    mem.WriteU8(c.A0 + 7, (byte)c.T4);
+                    mem.WriteU16(c.A0 + 26, (ushort)c.T3);
+                    mem.WriteU16(c.A0 + 14, (ushort)c.T2);
+                    mem.WriteU8(c.A0 + 13, (byte)c.V0);
+                    mem.WriteU8(c.A0 + 25, (byte)c.A1);
+                    mem.WriteU8(c.A0 + 24, (byte)c.A1);
+                    mem.WriteU16(c.A0 + 38, (ushort)c.T1);
+                    mem.WriteU16(c.A0 + 50, (ushort)c.A1);
+                    mem.WriteU16(c.A0 + 8, (ushort)c.A3);
                     // T0 is 21004 − 44 = 20960, so every glyph's y is the halfword at 20960 plus
                     // 6.
-                    c.V0 = Mac.ReadU16(c.T0);
+                    c.V0 = mem.ReadU16(c.T0);
                     c.A3 = c.A3 + 8;
                     c.V0 = c.V0 + 6;
-                    Mac.WriteU16(c.A0 + 10, (ushort)c.V0);
-                    c.A0 = Mac.ReadU32(c.A0);
+                    mem.WriteU16(c.A0 + 10, (ushort)c.V0);
+                    c.A0 = mem.ReadU32(c.A0);
                 } while (c.A0 != 0);
             }
         }
-        c.RA = Mac.ReadU32(c.SP + 24);
-        c.S1 = Mac.ReadU32(c.SP + 20);
-        c.S0 = Mac.ReadU32(c.SP + 16);
+        c.RA = mem.ReadU32(c.SP + 24);
+        c.S1 = mem.ReadU32(c.SP + 20);
+        c.S0 = mem.ReadU32(c.SP + 16);
         c.SP = c.SP + 32;
     }
 
@@ -534,7 +534,7 @@ public static partial class ScriptFunctions_lib
 
     private static void SetCutsceneEnd_lib_Body(CpuContext c, IMemory m)
     {
-        var Mac = new ScriptMemory(m, "lib", 0x801D51D8u, true);
+        var mem = new ScriptMemory(m, "lib", 0x801D51D8u, true);
 
         // The stored script pointer is A0 + 0x100000. Clearing the counter and setting 21012 to 1
         // is what makes CutsceneRun start from tick 1.
@@ -544,11 +544,11 @@ public static partial class ScriptFunctions_lib
         c.A0 = _t439_t283 + _t440_t284;
         c.V0 = 1;
         c.At = 0x801D0000;
-        Mac.WriteU32(c.At + 21016, c.A0);
+        mem.WriteU32(c.At + 21016, c.A0);
         c.At = 0x801D0000;
-        Mac.WriteU16(c.At + 21014, 0);
+        mem.WriteU16(c.At + 21014, 0);
         c.At = 0x801D0000;
-        Mac.WriteU16(c.At + 21012, (ushort)c.V0);
+        mem.WriteU16(c.At + 21012, (ushort)c.V0);
     }
 
     public static bool CutsceneRun_lib(CpuContext c, IMemory m)
@@ -562,19 +562,19 @@ public static partial class ScriptFunctions_lib
 
     private static void CutsceneRun_lib_Body(CpuContext c, IMemory m)
     {
-        var Mac = new ScriptMemory(m, "lib", 0x801D51D8u, true);
+        var mem = new ScriptMemory(m, "lib", 0x801D51D8u, true);
 
         c.SP = c.SP - 32;
         c.A0 = 0x801D0000;
         c.A0 = c.A0 + 21014;
-        Mac.WriteU32(c.SP + 28, c.RA);
-        Mac.WriteU32(c.SP + 24, c.S2);
-        Mac.WriteU32(c.SP + 20, c.S1);
-        Mac.WriteU32(c.SP + 16, c.S0);
-        c.V0 = Mac.ReadU16(c.A0);
+        mem.WriteU32(c.SP + 28, c.RA);
+        mem.WriteU32(c.SP + 24, c.S2);
+        mem.WriteU32(c.SP + 20, c.S1);
+        mem.WriteU32(c.SP + 16, c.S0);
+        c.V0 = mem.ReadU16(c.A0);
         c.V0 = c.V0 + 1;
-        Mac.WriteU16(c.A0, (ushort)c.V0);
-        c.V1 = Mac.ReadU16(c.A0);
+        mem.WriteU16(c.A0, (ushort)c.V0);
+        c.V1 = mem.ReadU16(c.A0);
         // The counter at 21014 is read back as an unsigned 16-bit value, so this test is true only
         // when it reaches 65535. That clears 21012 and runs no commands. SetCutsceneEnd resets the
         // counter to 0, so a script gets ticks 1 through 65534.
@@ -586,7 +586,7 @@ public static partial class ScriptFunctions_lib
         {
             c.S1 = c.A0 + 2;
             c.At = 0x801D0000;
-            Mac.WriteU16(c.At + 21012, 0);
+            mem.WriteU16(c.At + 21012, 0);
         }
         else
         {
@@ -598,14 +598,14 @@ public static partial class ScriptFunctions_lib
             while (true)
             {
                 Interrupts.Poll(c, m);
-                c.A1 = Mac.ReadU32(c.S1);
-                c.V1 = Mac.ReadU16(c.S1 - 2);
+                c.A1 = mem.ReadU32(c.S1);
+                c.V1 = mem.ReadU16(c.S1 - 2);
                 c.V0 = c.A1 + 1;
-                Mac.WriteU32(c.S1, c.V0);
-                c.A0 = Mac.ReadU8(c.A1);
+                mem.WriteU32(c.S1, c.V0);
+                c.A0 = mem.ReadU8(c.A1);
                 c.A2 = c.A1 + 2;
-                Mac.WriteU32(c.S1, c.A2);
-                c.V0 = Mac.ReadU8(c.A1 + 1);
+                mem.WriteU32(c.S1, c.A2);
+                c.V0 = mem.ReadU8(c.A1 + 1);
                 // The first two command bytes form a big-endian timestamp. For example, bytes 0x01
                 // 0x2C give 300.
                 c.A0 = c.A0 << 8;
@@ -621,20 +621,20 @@ public static partial class ScriptFunctions_lib
                 {
                     c.V0 = c.A1 + 3;
                     Interrupts.Poll(c, m);
-                    Mac.WriteU32(c.S1, c.A1);
+                    mem.WriteU32(c.S1, c.A1);
                     break;
                 }
                 c.V0 = c.A1 + 3;
-                Mac.WriteU32(c.S1, c.V0);
-                c.V1 = Mac.ReadU8(c.A1 + 2);
+                mem.WriteU32(c.S1, c.V0);
+                c.V1 = mem.ReadU8(c.A1 + 2);
                 // Opcode 1, a four-byte command. Byte 3 picks an entity slot, and that entity is
                 // destroyed.
                 if (c.V1 == c.S2)
                 {
                     c.V0 = (uint)((int)c.V1 < 2 ? 1 : 0);
                     c.V0 = c.A1 + 4;
-                    Mac.WriteU32(c.S1, c.V0);
-                    c.V0 = Mac.ReadU8(c.A1 + 3);
+                    mem.WriteU32(c.S1, c.V0);
+                    c.V0 = mem.ReadU8(c.A1 + 3);
                     // The slot address is 0x800762D8 plus slot × 188, since ((3·v) << 4 − v) << 2
                     // = 188·v. Slot 2 is 376 bytes in.
                     c.A0 = c.V0 << 1;
@@ -664,8 +664,8 @@ public static partial class ScriptFunctions_lib
                     if (c.V1 == 0)
                     {
                         c.V0 = c.A1 + 4;
-                        Mac.WriteU32(c.S1, c.V0);
-                        c.V1 = Mac.ReadU8(c.A1 + 3);
+                        mem.WriteU32(c.S1, c.V0);
+                        c.V1 = mem.ReadU8(c.A1 + 3);
                         c.V0 = c.V1 << 1;
                         uint _t447_t291 = c.V0;
                         uint _t448_t292 = c.V1;
@@ -683,12 +683,12 @@ public static partial class ScriptFunctions_lib
                         c.A0 = c.S0;
                         c.RA = 0x801B9BDC;
                         SoTN_lib.DestroyEntity_lib(c, m);
-                        c.V1 = Mac.ReadU32(c.S1);
+                        c.V1 = mem.ReadU32(c.S1);
                         c.V0 = c.V1 + 1;
-                        Mac.WriteU32(c.S1, c.V0);
-                        c.V0 = Mac.ReadU8(c.V1);
-                        Mac.WriteU16(c.S0 + 38, (ushort)c.V0);
-                        c.V0 = Mac.ReadU16(c.S0 + 38);
+                        mem.WriteU32(c.S1, c.V0);
+                        c.V0 = mem.ReadU8(c.V1);
+                        mem.WriteU16(c.S0 + 38, (ushort)c.V0);
+                        c.V0 = mem.ReadU16(c.S0 + 38);
                         c.V0 = c.V0 << 2;
                         c.At = 0x80180000;
                         uint _t453_t297 = c.At;
@@ -696,40 +696,40 @@ public static partial class ScriptFunctions_lib
                         c.At = _t453_t297 + _t454_t298;
                         // Field +40 is taken from the word table at 0x801806C4, indexed by the
                         // byte just stored at +38.
-                        c.V0 = Mac.ReadU32(c.At + 1732);
-                        Mac.WriteU32(c.S0 + 40, c.V0);
-                        c.V1 = Mac.ReadU32(c.S1);
+                        c.V0 = mem.ReadU32(c.At + 1732);
+                        mem.WriteU32(c.S0 + 40, c.V0);
+                        c.V1 = mem.ReadU32(c.S1);
                         c.V0 = c.V1 + 1;
-                        Mac.WriteU32(c.S1, c.V0);
-                        c.V0 = Mac.ReadU8(c.V1);
+                        mem.WriteU32(c.S1, c.V0);
+                        c.V0 = mem.ReadU8(c.V1);
                         // Each 16-bit field is built as (first byte << 4) | second byte. These are
                         // ORed, not added. For example, 0x12 and 0x05 give 0x125.
                         c.V0 = c.V0 << 4;
-                        Mac.WriteU16(c.S0 + 2, (ushort)c.V0);
-                        c.V1 = Mac.ReadU32(c.S1);
+                        mem.WriteU16(c.S0 + 2, (ushort)c.V0);
+                        c.V1 = mem.ReadU32(c.S1);
                         c.V0 = c.V1 + 1;
-                        Mac.WriteU32(c.S1, c.V0);
-                        c.V0 = Mac.ReadU8(c.V1);
-                        c.V1 = Mac.ReadU16(c.S0 + 2);
+                        mem.WriteU32(c.S1, c.V0);
+                        c.V0 = mem.ReadU8(c.V1);
+                        c.V1 = mem.ReadU16(c.S0 + 2);
                         uint _t455_t299 = c.V0;
                         uint _t456_t300 = c.V1;
                         c.V0 = _t455_t299 | _t456_t300;
-                        Mac.WriteU16(c.S0 + 2, (ushort)c.V0);
-                        c.V1 = Mac.ReadU32(c.S1);
+                        mem.WriteU16(c.S0 + 2, (ushort)c.V0);
+                        c.V1 = mem.ReadU32(c.S1);
                         c.V0 = c.V1 + 1;
-                        Mac.WriteU32(c.S1, c.V0);
-                        c.V0 = Mac.ReadU8(c.V1);
+                        mem.WriteU32(c.S1, c.V0);
+                        c.V0 = mem.ReadU8(c.V1);
                         c.V0 = c.V0 << 4;
-                        Mac.WriteU16(c.S0 + 6, (ushort)c.V0);
-                        c.V1 = Mac.ReadU32(c.S1);
+                        mem.WriteU16(c.S0 + 6, (ushort)c.V0);
+                        c.V1 = mem.ReadU32(c.S1);
                         c.V0 = c.V1 + 1;
-                        Mac.WriteU32(c.S1, c.V0);
-                        c.V0 = Mac.ReadU8(c.V1);
-                        c.V1 = Mac.ReadU16(c.S0 + 6);
+                        mem.WriteU32(c.S1, c.V0);
+                        c.V0 = mem.ReadU8(c.V1);
+                        c.V1 = mem.ReadU16(c.S0 + 6);
                         uint _t457_t301 = c.V0;
                         uint _t458_t302 = c.V1;
                         c.V0 = _t457_t301 | _t458_t302;
-                        Mac.WriteU16(c.S0 + 6, (ushort)c.V0);
+                        mem.WriteU16(c.S0 + 6, (ushort)c.V0);
                         continue;
                     }
                     c.V0 = c.A1 + 4;
@@ -743,10 +743,10 @@ public static partial class ScriptFunctions_lib
                 {
                     c.V0 = 3;
                     c.V0 = 0x801D0000;
-                    c.V0 = Mac.ReadU32(c.V0 + 21016);
+                    c.V0 = mem.ReadU32(c.V0 + 21016);
                     c.V1 = 0x801D0000;
-                    c.V1 = Mac.ReadU32(c.V1 + 21124);
-                    c.V0 = Mac.ReadU8(c.V0);
+                    c.V1 = mem.ReadU32(c.V1 + 21124);
+                    c.V0 = mem.ReadU8(c.V0);
                     uint _t465_t309 = c.V0;
                     uint _t466_t310 = c.V1;
                     // The shift count is masked to 5 bits, so flag numbers wrap modulo 32. Flag 5
@@ -757,12 +757,12 @@ public static partial class ScriptFunctions_lib
                     {
                         c.V0 = c.A1 + 4;
                         Interrupts.Poll(c, m);
-                        Mac.WriteU32(c.S1, c.A2);
+                        mem.WriteU32(c.S1, c.A2);
                         break;
                     }
                     c.V0 = c.A1 + 4;
-                    Mac.WriteU32(c.S1, c.V0);
-                    c.V0 = Mac.ReadU8(c.A1 + 3);
+                    mem.WriteU32(c.S1, c.V0);
+                    c.V0 = mem.ReadU8(c.A1 + 3);
                     uint _t467_t311 = c.V0;
                     uint _t468_t312 = c.S2;
                     c.V0 = _t468_t312 << (int)(_t467_t311 & 31);
@@ -773,7 +773,7 @@ public static partial class ScriptFunctions_lib
                     uint _t472_t316 = c.V1;
                     c.V0 = _t471_t315 & _t472_t316;
                     c.At = 0x801D0000;
-                    Mac.WriteU32(c.At + 21124, c.V0);
+                    mem.WriteU32(c.At + 21124, c.V0);
                     continue;
                 }
                 c.V0 = 3;
@@ -782,10 +782,10 @@ public static partial class ScriptFunctions_lib
                 if (c.V1 == c.V0)
                 {
                     c.V0 = c.A1 + 4;
-                    Mac.WriteU32(c.S1, c.V0);
-                    c.V0 = Mac.ReadU8(c.A1 + 3);
+                    mem.WriteU32(c.S1, c.V0);
+                    c.V0 = mem.ReadU8(c.A1 + 3);
                     c.V1 = 0x801D0000;
-                    c.V1 = Mac.ReadU32(c.V1 + 21124);
+                    c.V1 = mem.ReadU32(c.V1 + 21124);
                     uint _t473_t317 = c.V0;
                     uint _t474_t318 = c.S2;
                     c.V0 = _t474_t318 << (int)(_t473_t317 & 31);
@@ -793,16 +793,16 @@ public static partial class ScriptFunctions_lib
                     uint _t476_t320 = c.V1;
                     c.V0 = _t475_t319 | _t476_t320;
                     c.At = 0x801D0000;
-                    Mac.WriteU32(c.At + 21124, c.V0);
+                    mem.WriteU32(c.At + 21124, c.V0);
                     continue;
                 }
                 c.V0 = c.A1 + 4;
             }
         }
-        c.RA = Mac.ReadU32(c.SP + 28);
-        c.S2 = Mac.ReadU32(c.SP + 24);
-        c.S1 = Mac.ReadU32(c.SP + 20);
-        c.S0 = Mac.ReadU32(c.SP + 16);
+        c.RA = mem.ReadU32(c.SP + 28);
+        c.S2 = mem.ReadU32(c.SP + 24);
+        c.S1 = mem.ReadU32(c.SP + 20);
+        c.S0 = mem.ReadU32(c.SP + 16);
         c.SP = c.SP + 32;
     }
 
