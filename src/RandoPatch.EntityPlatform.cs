@@ -550,8 +550,7 @@ L11:
                 c.RA = 2149121696u;
                 // The call and the three writes below happen only when the word at this fixed
                 // address equals the constant; otherwise the state just advances.
-                var i1 = m.ReadU32(2149121688u);
-                if (i1 != 201739569u)
+                if (m.ReadU32(2149121688u) != 201739569u)
                 {
                     goto L17;
                 }

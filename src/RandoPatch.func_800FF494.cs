@@ -134,7 +134,7 @@ namespace Recompiled
             // A zero table entry skips the spawn, but V0 is still 0, the same as after a spawn.
             if (relicId != 0)
             {
-                m.WriteU32(pInventoryItemList + RelicSlot*188 + 40, (uint)relicId);
+                m.WriteU32(pInventoryItemList + RelicSlot*188 + 40, relicId);
                 m.WriteU16(pInventoryItemList + RelicSlot*188 + 44, (ushort)0);
                 // The nonzero value at +38 is what the scan above treats as an occupied slot.
                 m.WriteU16(pInventoryItemList + RelicSlot*188 + 38, (ushort)11);
