@@ -347,9 +347,9 @@ namespace Recompiled {
             c.V0 = c.V0 >> 1;
             // The buffer holds width/2 bytes per row, so width 64 and height 16 clear 512 bytes. A
             // product of zero or less skips the clear.
-            long lv94047 = (long)(int)c.V0 * (long)(int)c.V1;
-            c.LO = (uint)lv94047;
-            c.HI = (uint)(lv94047 >> 32);
+            long byteCount = (long)(int)c.V0 * (long)(int)c.V1;
+            c.LO = (uint)byteCount;
+            c.HI = (uint)(byteCount >> 32);
             c.S2 = 0x80080000;
             c.S2 = c.S2 - 4124;
             c.S1 = c.S2;
@@ -364,9 +364,9 @@ namespace Recompiled {
             c.V0 = psm.ReadU16(c.S0 + 128);
             c.V1 = psm.ReadU16(c.S0 + 130);
             c.V0 = c.V0 >> 1;
-            long lv94050 = (long)(int)c.V0 * (long)(int)c.V1;
-            c.LO = (uint)lv94050;
-            c.HI = (uint)(lv94050 >> 32);
+            long byteLimit = (long)(int)c.V0 * (long)(int)c.V1;
+            c.LO = (uint)byteLimit;
+            c.HI = (uint)(byteLimit >> 32);
             c.A2 = c.A2 + 0x1;
             c.V0 = c.LO;
             c.V0 = ((int)c.A2 < (int)c.V0) ? 1u : 0u;
@@ -443,9 +443,9 @@ namespace Recompiled {
             // Over 8 ticks the borders move apart by (height+8)*t/8, truncated toward zero. Height
             // 16 gives 3 per tick and 24 at tick 8. Their colour bytes drop by 0x10 each tick,
             // from 0x80 to 0.
-            long lv94052 = (long)(int)c.V0 * (long)(int)c.V1;
-            c.LO = (uint)lv94052;
-            c.HI = (uint)(lv94052 >> 32);
+            long topSpread = (long)(int)c.V0 * (long)(int)c.V1;
+            c.LO = (uint)topSpread;
+            c.HI = (uint)(topSpread >> 32);
             c.V0 = c.LO;
             if ((int)c.V0 < 0) c.V0 = c.V0 + 7;
             c.V0 = (uint)((int)(c.V0) >> 3);
@@ -462,9 +462,9 @@ namespace Recompiled {
             c.V0 = psm.ReadU16(c.S0 + 130);
             c.V1 = psm.ReadU16(c.S0 + 134);
             c.V0 = c.V0 + 0x8;
-            long lv94053 = (long)(int)c.V0 * (long)(int)c.V1;
-            c.LO = (uint)lv94053;
-            c.HI = (uint)(lv94053 >> 32);
+            long borderSpread = (long)(int)c.V0 * (long)(int)c.V1;
+            c.LO = (uint)borderSpread;
+            c.HI = (uint)(borderSpread >> 32);
             c.V0 = c.LO;
             if ((int)c.V0 < 0) c.V0 = c.V0 + 7;
             c.V0 = (uint)((int)(c.V0) >> 3);
