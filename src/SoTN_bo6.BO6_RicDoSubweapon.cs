@@ -1,11 +1,11 @@
-namespace Recompiled { using System.Runtime.CompilerServices; using C = ZalriVel.Runtime.Context.CpuContext; using D = ZalriVel.Runtime.Memory.IMemory; using E = ZalriVel.Runtime.Memory.PSMemory; using F = ZalriVel.Runtime.Dispatch.Dispatcher; using G = ZalriVel.Runtime.Interrupts;
+namespace Recompiled { using System.Runtime.CompilerServices; using CpuContext = ZalriVel.Runtime.Context.CpuContext; using IMemory = ZalriVel.Runtime.Memory.IMemory; using PSMemory = ZalriVel.Runtime.Memory.PSMemory; using Dispatcher = ZalriVel.Runtime.Dispatch.Dispatcher; using Interrupts = ZalriVel.Runtime.Interrupts;
 
 public static partial class SoTN_bo6 {
 /// <summary>
 /// Returns 1 when the flag bit is clear, 2 when the chain-limit check is negative, and 0 when a
 /// move was set.
 /// </summary>
-[MethodImpl(MethodImplOptions.NoInlining)] public static void BO6_RicDoSubweapon(C c, D m) { var a = (E)m;
+[MethodImpl(MethodImplOptions.NoInlining)] public static void BO6_RicDoSubweapon(CpuContext c, IMemory m) { var a = (PSMemory)m;
     c.V0 = 2149384192u;
     c.V0 = a.ReadU32(c.V0 + 5600u);
     c.SP = c.SP - 48u;
@@ -41,7 +41,7 @@ public static partial class SoTN_bo6 {
     c.A1 = a.ReadU8(c.SP + 27u);
     c.A2 = 0u;
     c.RA = 2149294532u;
-    F.Call(c, m, 2149301696u);
+    Dispatcher.Call(c, m, 2149301696u);
     c.V0 = 2147942400u;
     c.V0 = a.ReadU16(c.V0 + 25348u);
     c.V1 = 4u;
@@ -65,7 +65,7 @@ public static partial class SoTN_bo6 {
                 a.WriteU16(c.At + 25348u, (ushort)c.V0);
                 c.A2 = 0u;
                 c.RA = 2149294624u;
-                F.Call(c, m, 2149301696u);
+                Dispatcher.Call(c, m, 2149301696u);
                 c.A0 = 2149056512u;
                 c.A0 = c.A0 + 8560u;
                 c.RA = 2149294696u;
@@ -95,7 +95,7 @@ public static partial class SoTN_bo6 {
                 break;
             default:
                 if (!RunAttackCase(c, m, a, c.V0)) {
-                    F.Call(c, m, c.V0);
+                    Dispatcher.Call(c, m, c.V0);
                 }
                 return;
         }
@@ -114,7 +114,7 @@ public static partial class SoTN_bo6 {
     RestoreSubweaponFrame(c, a);
 }
 
-[MethodImpl(MethodImplOptions.NoInlining)] public static void BO6_RicDoAttack(C c, D m) { var a = (E)m;
+[MethodImpl(MethodImplOptions.NoInlining)] public static void BO6_RicDoAttack(CpuContext c, IMemory m) { var a = (PSMemory)m;
     c.SP = c.SP - 40u;
     a.WriteU32(c.SP + 32u, c.RA);
     a.WriteU32(c.SP + 28u, c.S3);
@@ -167,7 +167,7 @@ public static partial class SoTN_bo6 {
     c.S2 = c.V0;
     while (true) {
         // Pending interrupts are polled on every pass of the loop.
-        G.Poll(c, m);
+        Interrupts.Poll(c, m);
         c.A0 = c.S0;
         c.RA = 2149295008u;
         DestroyEntity_bo6(c, m);
@@ -187,7 +187,7 @@ public static partial class SoTN_bo6 {
     c.A1 = c.A1 | 10u;
     c.A2 = 0u;
     c.RA = 2149295052u;
-    F.Call(c, m, 2149301696u);
+    Dispatcher.Call(c, m, 2149301696u);
     if (c.V0 != 0u) {
         // The cue id follows the same flag as the spawn argument.
         CallApi(c, m, a, c.S0 == 0u ? 2085u : 1717u, 2149295104u);
@@ -210,7 +210,7 @@ public static partial class SoTN_bo6 {
             c.V0 = a.ReadU32(c.At + 27776u);
             // Targets not handled here go to the dispatcher as addresses.
             if (!RunAttackCase(c, m, a, c.V0)) {
-                F.Call(c, m, c.V0);
+                Dispatcher.Call(c, m, c.V0);
             }
             return;
         }
@@ -223,7 +223,7 @@ public static partial class SoTN_bo6 {
 /// Returns false when the target matches none of these cases. Each handled case sets V0 and
 /// restores a frame before returning true.
 /// </summary>
-private static bool RunAttackCase(C c, D m, E a, uint target) {
+private static bool RunAttackCase(CpuContext c, IMemory m, PSMemory a, uint target) {
     switch (target) {
         case 2149295288u:
             c.A0 = 2149056512u;
@@ -248,7 +248,7 @@ private static bool RunAttackCase(C c, D m, E a, uint target) {
             c.A0 = a.ReadU32(c.A0 - 15432u);
             c.A2 = 0u;
             c.RA = 2149295364u;
-            F.Call(c, m, 2149301696u);
+            Dispatcher.Call(c, m, 2149301696u);
             c.V1 = 1u;
             FinishAttackState(c, a);
             return true;
@@ -338,19 +338,19 @@ private static bool RunAttackCase(C c, D m, E a, uint target) {
 /// <summary>
 /// Calls through a function pointer read from memory, with the argument in A0.
 /// </summary>
-private static void CallApi(C c, D m, E a, uint argument, uint returnAddress) {
+private static void CallApi(CpuContext c, IMemory m, PSMemory a, uint argument, uint returnAddress) {
     c.V0 = 2147745792u;
     c.V0 = a.ReadU32(c.V0 - 14372u);
     c.A0 = argument;
     c.RA = returnAddress;
-    F.Call(c, m, c.V0);
+    Dispatcher.Call(c, m, c.V0);
 }
 
 /// <summary>
 /// S0 must hold the roll. Because the compared values are distinct, at most one cue plays. Return
 /// addresses step by 32 so each call site keeps its own.
 /// </summary>
-private static void PlayAttackVoice(C c, D m, E a, uint returnAddress) {
+private static void PlayAttackVoice(CpuContext c, IMemory m, PSMemory a, uint returnAddress) {
     if (c.S0 == 0u) {
         CallApi(c, m, a, 2092u, returnAddress);
     }
@@ -368,7 +368,7 @@ private static void PlayAttackVoice(C c, D m, E a, uint returnAddress) {
     }
 }
 
-private static void SetAnimationAndClearTarget(C c, D m, E a) {
+private static void SetAnimationAndClearTarget(CpuContext c, IMemory m, PSMemory a) {
     c.RA = 2149295388u;
     BO6_RicSetAnimation(c, m);
     c.V0 = 2147942400u;
@@ -380,7 +380,7 @@ private static void SetAnimationAndClearTarget(C c, D m, E a) {
 /// Every caller passes V1 = 1. This path writes 64 where the subweapon tail writes 66, and it
 /// writes 4 to offset 5642 rather than 5644.
 /// </summary>
-private static void FinishAttackState(C c, E a) {
+private static void FinishAttackState(CpuContext c, PSMemory a) {
     c.At = 2149384192u;
     a.WriteU16(c.At + 5726u, (ushort)c.V1);
     c.V1 = 64u;
@@ -393,7 +393,7 @@ private static void FinishAttackState(C c, E a) {
     RestoreAttackFrame(c, a);
 }
 
-private static void EnterStep19(C c, D m, E a, uint returnAddress) {
+private static void EnterStep19(CpuContext c, IMemory m, PSMemory a, uint returnAddress) {
     c.A0 = 19u;
     c.RA = returnAddress;
     BO6_RicSetStep(c, m);
@@ -410,7 +410,7 @@ private static void EnterStep19(C c, D m, E a, uint returnAddress) {
     func_us_801B9C14(c, m);
 }
 
-private static void AnimateAndSpawnPair(C c, D m, E a, uint returnAddress, uint argument) {
+private static void AnimateAndSpawnPair(CpuContext c, IMemory m, PSMemory a, uint returnAddress, uint argument) {
     c.RA = returnAddress;
     BO6_RicSetAnimation(c, m);
     // Makes two spawns with packed arguments 0x400021 and 0x470021, which share a low halfword and
@@ -421,20 +421,20 @@ private static void AnimateAndSpawnPair(C c, D m, E a, uint returnAddress, uint 
     c.A0 = a.ReadU32(c.A0 - 15432u);
     c.A2 = 0u;
     c.RA = returnAddress + 24u;
-    F.Call(c, m, 2149301696u);
+    Dispatcher.Call(c, m, 2149301696u);
     c.A1 = 4653056u;
     c.A1 = c.A1 | 33u;
     c.A0 = 2147942400u;
     c.A0 = a.ReadU32(c.A0 - 15432u);
     c.A2 = 0u;
     c.RA = returnAddress + 48u;
-    F.Call(c, m, 2149301696u);
+    Dispatcher.Call(c, m, 2149301696u);
     CallApi(c, m, a, argument, returnAddress + 68u);
     c.V0 = 4u;
     FinishStep(c, a);
 }
 
-private static void CallApiAndSpawn(C c, D m, E a, uint argument) {
+private static void CallApiAndSpawn(CpuContext c, IMemory m, PSMemory a, uint argument) {
     CallApi(c, m, a, argument, 2149296192u);
     // The packed argument is 0x20021.
     c.A1 = 131072u;
@@ -444,15 +444,15 @@ private static void CallApiAndSpawn(C c, D m, E a, uint argument) {
     SpawnAndFinishStep(c, m, a);
 }
 
-private static void SpawnAndFinishStep(C c, D m, E a) {
+private static void SpawnAndFinishStep(CpuContext c, IMemory m, PSMemory a) {
     c.A2 = 0u;
     c.RA = 2149296216u;
-    F.Call(c, m, 2149301696u);
+    Dispatcher.Call(c, m, 2149301696u);
     c.V0 = 4u;
     FinishStep(c, a);
 }
 
-private static void FinishStep(C c, E a) {
+private static void FinishStep(CpuContext c, PSMemory a) {
     c.At = 2149384192u;
     a.WriteU16(c.At + 5648u, (ushort)c.V0);
     c.V0 = 1u;
@@ -462,7 +462,7 @@ private static void FinishStep(C c, E a) {
     c.SP = c.SP + 56u;
 }
 
-private static void RestoreAttackFrame(C c, E a) {
+private static void RestoreAttackFrame(CpuContext c, PSMemory a) {
     c.RA = a.ReadU32(c.SP + 32u);
     c.S3 = a.ReadU32(c.SP + 28u);
     c.S2 = a.ReadU32(c.SP + 24u);
@@ -471,7 +471,7 @@ private static void RestoreAttackFrame(C c, E a) {
     c.SP = c.SP + 40u;
 }
 
-private static void RestoreSubweaponFrame(C c, E a) {
+private static void RestoreSubweaponFrame(CpuContext c, PSMemory a) {
     c.RA = a.ReadU32(c.SP + 40u);
     c.SP = c.SP + 48u;
 }

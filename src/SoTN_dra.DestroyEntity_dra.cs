@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 using ZalriVel.Runtime;
 using ZalriVel.Runtime.Memory;
 using ZalriVel.Runtime.Context;
-using PSState = ZalriVel.Runtime.Memory.PSMemory;
+using PSMemory = ZalriVel.Runtime.Memory.PSMemory;
 
 namespace Recompiled
 {
@@ -22,7 +22,7 @@ namespace Recompiled
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void DestroyEntity_dra_Impl(CpuContext c, IMemory m)
 		{
-			var a = (PSState)m;
+			var a = (PSMemory)m;
 			
 			// S0 holds the entity across FreePrimitives and must be restored for the caller, so it
 			// and RA are kept in the emulated stack frame.
@@ -62,7 +62,7 @@ namespace Recompiled
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void DestroyEntitiesFromIndex_dra(CpuContext c, IMemory m)
 		{
-			var a = (PSState)m;
+			var a = (PSMemory)m;
 			
 			c.SP = c.SP - 32;
 			// The shift pair sign-extends the low 16 bits, so the index is a signed short and the
@@ -111,7 +111,7 @@ namespace Recompiled
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void DrawEntitiesHitbox(CpuContext c, IMemory m)
 		{
-			var a = (PSState)m;
+			var a = (PSMemory)m;
 			
 			c.SP = c.SP - 80;
 			c.V1 = 65536;

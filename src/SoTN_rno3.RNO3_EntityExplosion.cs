@@ -2,7 +2,7 @@ using ZalriVel.Runtime.Context;
 using ZalriVel.Runtime.Dispatch;
 using ZalriVel.Runtime.Memory;
 using System.Runtime.CompilerServices;
-using RET = ZalriVel.Runtime;
+using ZalriVel.Runtime;
 namespace Recompiled;
 public static partial class SoTN_rno3 {
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -239,7 +239,7 @@ public static partial class SoTN_rno3 {
         unchecked { c.S5 = (uint)((int)c.S5 - 23316);}
         c.V0 = (uint)(c.S1 << 16);
         while(true) {
-            RET.Interrupts.Poll(c, m);
+            Interrupts.Poll(c, m);
             // Shifting S1 left 16 and then arithmetic right 15 gives S1 times 2 as a signed
             // halfword offset, so slot 5 reads S5 + 10. A zero halfword is a free slot, and the
             // scan stops after 32 slots.
