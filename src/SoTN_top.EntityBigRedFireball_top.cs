@@ -88,7 +88,7 @@ public static partial class SoTN_top {
 			c.V1 = c.V0 << 2;
 			c.V1 = c.V1 + c.V0;
 			c.V1 = c.V1 << 6;
-			{ long tullltmp0 = unchecked((long)((int)c.V1)) * (long)((int)c.A0); c.LO = (uint) tullltmp0; c.HI = (uint) (tullltmp0 >> 32); }
+			{ long product = unchecked((long)((int)c.V1)) * (long)((int)c.A0); c.LO = (uint) product; c.HI = (uint) (product >> 32); }
 			c.V0 = p.ReadU16(c.S1 + 128u);
 			// The angle in +128 wraps into 0..4095 before it is stored, copied to +30 and
 			// sign-extended for rsin, so the value read back is never negative.
@@ -104,14 +104,14 @@ public static partial class SoTN_top {
 			c.S0 = c.S0 - c.V1;
 			c.RA = 0x801B5B7Cu;
 			SoTN_main.rsin(c, m);
-			{ long tullltmp1 = unchecked((long)((int)c.S0)) * (long)((int)c.V0); c.LO = (uint) tullltmp1; c.HI = (uint) (tullltmp1 >> 32); }
+			{ long product = unchecked((long)((int)c.S0)) * (long)((int)c.V0); c.LO = (uint) product; c.HI = (uint) (product >> 32); }
 			c.A0 = (uint)((short)p.ReadU16(c.S1 + 128u));
 			c.V0 = c.LO;
 			// Only LO is kept, so S0 * sin wraps at 32 bits. +12 below takes the negated S0 * cos.
 			p.WriteU32(c.S1 + 8u, c.V0);
 			c.RA = 0x801B5B90u;
 			SoTN_main.rcos(c, m);
-			{ long tullltmp2 = unchecked((long)((int)c.S0)) * (long)((int)c.V0); c.LO = (uint) tullltmp2; c.HI = (uint) (tullltmp2 >> 32); }
+			{ long product = unchecked((long)((int)c.S0)) * (long)((int)c.V0); c.LO = (uint) product; c.HI = (uint) (product >> 32); }
 			c.V0 = c.LO;
 			c.V0 = unchecked(0u - c.V0);
 			p.WriteU32(c.S1 + 12u, c.V0);
