@@ -43,7 +43,7 @@ namespace Recompiled
 
         }
 
-        private static void AddRelicCheck(byte LocId, byte StageId, uint EntityListX, uint EntityListY,
+        private static void AddRelicCheck(RelicLocationId LocId, byte StageId, uint EntityListX, uint EntityListY,
                                           byte EquipmentIndex, bool IsItem)
         {
             int index = 0;
@@ -58,7 +58,7 @@ namespace Recompiled
                     return;
                 }
             }
-            RelicChecks[index].LocId = LocId;
+            RelicChecks[index].LocId = (byte)LocId;
             RelicChecks[index].StageId = StageId;
             RelicChecks[index].EntityListX = EntityListX;
             RelicChecks[index].EntityListY = EntityListY;
@@ -74,35 +74,35 @@ namespace Recompiled
 
             // LocIds 5 and 10 appear for stages 7 and 65, and 32 for stages 9 and 27, so one
             // placement is patched wherever it is visited. The 29 entries stay within RELIC_MAX.
-            AddRelicCheck((byte)RelicLocationId.LOC_SOULOFBAT, 2, 0x80183826, 0x80183F06, 0, false);
-            AddRelicCheck((byte)RelicLocationId.LOC_FIREOFBAT, 13, 0x801828AE, 0x0, 2, false);
-            AddRelicCheck((byte)RelicLocationId.LOC_ECHOOFBAT, 4, 0x801835F6, 0x0, 2, false);
-            AddRelicCheck((byte)RelicLocationId.LOC_FORCEOFECHO, 41, 0x80183718, 0x0, 27, false);
-            AddRelicCheck((byte)RelicLocationId.LOC_SOULOFWOLF, 1, 0x80183C2E, 0x80184356, 2, false);
-            AddRelicCheck((byte)RelicLocationId.LOC_POWEROFWOLF, 7, 0x80183FBE, 0x8018468C, 8, false);
-            AddRelicCheck((byte)RelicLocationId.LOC_POWEROFWOLF, 65, 0x801841E2, 0x80184914, 8, false);
-            AddRelicCheck((byte)RelicLocationId.LOC_FORMOFMIST, 10, 0x8018304A, 0x0, 2, false);
-            AddRelicCheck((byte)RelicLocationId.LOC_POWEROFMIST, 11, 0x80182138, 0x801827AC, 13, false);
-            AddRelicCheck((byte)RelicLocationId.LOC_GASCLOUD, 35, 0x80182596, 0x0, 17, false);
-            AddRelicCheck((byte)RelicLocationId.LOC_CUBEOFZOE, 7, 0x80183ECE, 0x8018460A, 3, false);
-            AddRelicCheck((byte)RelicLocationId.LOC_CUBEOFZOE, 65, 0x8018411A, 0x801848A6, 3, false);
-            AddRelicCheck((byte)RelicLocationId.LOC_SPIRITORB, 0, 0x8018309E, 0x80183FF0, 3, false);
-            AddRelicCheck((byte)RelicLocationId.LOC_GRAVITYBOOTS, 0, 0x8018298A, 0x0, 4, false);
-            AddRelicCheck((byte)RelicLocationId.LOC_LEAPSTONE, 11, 0x80182142, 0x8018286A, 17, false);
-            AddRelicCheck((byte)RelicLocationId.LOC_HOLYSYMBOL, 9, 0x80183EA6, 0x0, 25, false);
-            AddRelicCheck((byte)RelicLocationId.LOC_FAERIESCROLL, 2, 0x80183510, 0x80183A92, 8, false);
-            AddRelicCheck((byte)RelicLocationId.LOC_MERMANSTATUE, 9, 0x80184004, 0x0, 0, false);
-            AddRelicCheck((byte)RelicLocationId.LOC_GHOSTCARD, 11, 0x801825FC, 0x80182BA8, 14, false);
-            AddRelicCheck((byte)RelicLocationId.LOC_FAERIECARD, 2, 0x80183574, 0x0, 9, false);
-            AddRelicCheck((byte)RelicLocationId.LOC_DEMONCARD, 5, 0x80181ADE, 0x0, 2, false);
-            AddRelicCheck((byte)RelicLocationId.LOC_SWORDCARD, 4, 0x80183416, 0x0, 3, false);
-            AddRelicCheck((byte)RelicLocationId.LOC_SILVERRING, 6, 0x8018281A, 0x0, 2, true);
-            AddRelicCheck((byte)RelicLocationId.LOC_SPIKEBREAKER, 3, 0x8018342C, 0x0, 16, true);
-            AddRelicCheck((byte)RelicLocationId.LOC_CRYSTALCLOAK, 9, 0x80183352, 0x0, 2, true);
-            AddRelicCheck((byte)RelicLocationId.LOC_CRYSTALCLOAK, 27, 0x80181E42, 0x0, 2, true);
-            AddRelicCheck((byte)RelicLocationId.LOC_DARKBLADE, 41, 0x8018309C, 0x0, 23, true);
-            AddRelicCheck((byte)RelicLocationId.LOC_MORMEGIL, 3, 0x80182C02, 0x0, 3, true);
-            AddRelicCheck((byte)RelicLocationId.LOC_RINGOFARCANA, 44, 0x80182368, 0x0, 8, true);
+            AddRelicCheck(RelicLocationId.LOC_SOULOFBAT, 2, 0x80183826, 0x80183F06, 0, false);
+            AddRelicCheck(RelicLocationId.LOC_FIREOFBAT, 13, 0x801828AE, 0x0, 2, false);
+            AddRelicCheck(RelicLocationId.LOC_ECHOOFBAT, 4, 0x801835F6, 0x0, 2, false);
+            AddRelicCheck(RelicLocationId.LOC_FORCEOFECHO, 41, 0x80183718, 0x0, 27, false);
+            AddRelicCheck(RelicLocationId.LOC_SOULOFWOLF, 1, 0x80183C2E, 0x80184356, 2, false);
+            AddRelicCheck(RelicLocationId.LOC_POWEROFWOLF, 7, 0x80183FBE, 0x8018468C, 8, false);
+            AddRelicCheck(RelicLocationId.LOC_POWEROFWOLF, 65, 0x801841E2, 0x80184914, 8, false);
+            AddRelicCheck(RelicLocationId.LOC_FORMOFMIST, 10, 0x8018304A, 0x0, 2, false);
+            AddRelicCheck(RelicLocationId.LOC_POWEROFMIST, 11, 0x80182138, 0x801827AC, 13, false);
+            AddRelicCheck(RelicLocationId.LOC_GASCLOUD, 35, 0x80182596, 0x0, 17, false);
+            AddRelicCheck(RelicLocationId.LOC_CUBEOFZOE, 7, 0x80183ECE, 0x8018460A, 3, false);
+            AddRelicCheck(RelicLocationId.LOC_CUBEOFZOE, 65, 0x8018411A, 0x801848A6, 3, false);
+            AddRelicCheck(RelicLocationId.LOC_SPIRITORB, 0, 0x8018309E, 0x80183FF0, 3, false);
+            AddRelicCheck(RelicLocationId.LOC_GRAVITYBOOTS, 0, 0x8018298A, 0x0, 4, false);
+            AddRelicCheck(RelicLocationId.LOC_LEAPSTONE, 11, 0x80182142, 0x8018286A, 17, false);
+            AddRelicCheck(RelicLocationId.LOC_HOLYSYMBOL, 9, 0x80183EA6, 0x0, 25, false);
+            AddRelicCheck(RelicLocationId.LOC_FAERIESCROLL, 2, 0x80183510, 0x80183A92, 8, false);
+            AddRelicCheck(RelicLocationId.LOC_MERMANSTATUE, 9, 0x80184004, 0x0, 0, false);
+            AddRelicCheck(RelicLocationId.LOC_GHOSTCARD, 11, 0x801825FC, 0x80182BA8, 14, false);
+            AddRelicCheck(RelicLocationId.LOC_FAERIECARD, 2, 0x80183574, 0x0, 9, false);
+            AddRelicCheck(RelicLocationId.LOC_DEMONCARD, 5, 0x80181ADE, 0x0, 2, false);
+            AddRelicCheck(RelicLocationId.LOC_SWORDCARD, 4, 0x80183416, 0x0, 3, false);
+            AddRelicCheck(RelicLocationId.LOC_SILVERRING, 6, 0x8018281A, 0x0, 2, true);
+            AddRelicCheck(RelicLocationId.LOC_SPIKEBREAKER, 3, 0x8018342C, 0x0, 16, true);
+            AddRelicCheck(RelicLocationId.LOC_CRYSTALCLOAK, 9, 0x80183352, 0x0, 2, true);
+            AddRelicCheck(RelicLocationId.LOC_CRYSTALCLOAK, 27, 0x80181E42, 0x0, 2, true);
+            AddRelicCheck(RelicLocationId.LOC_DARKBLADE, 41, 0x8018309C, 0x0, 23, true);
+            AddRelicCheck(RelicLocationId.LOC_MORMEGIL, 3, 0x80182C02, 0x0, 3, true);
+            AddRelicCheck(RelicLocationId.LOC_RINGOFARCANA, 44, 0x80182368, 0x0, 8, true);
         }
 
         private static readonly byte[] RelicConfigs;
