@@ -89,10 +89,10 @@ public static partial class RandoPatch
     }
     public static void PreHandleTransformationMP(CpuContext c, IMemory m)
     {
-        byte CurrentPreset         = m.ReadU8(PresetMemoryOffset);
+        var CurrentPreset          = (PresetId)m.ReadU8(PresetMemoryOffset);
         uint CurrentFrameCount     = m.ReadU32(0x8003C8C4);
         uint CurrentManaFramecount = m.ReadU32(0x80097BB0);
-        if(CurrentPreset==(byte)PresetId.Lycanthrope && c.A0==2 && c.A1==1) {
+        if(CurrentPreset==PresetId.Lycanthrope && c.A0==2 && c.A1==1) {
             // Adds 1 when the counter is a multiple of 120, and only when A0 is 2 and A1 is 1.
             if(CurrentFrameCount%120==0) {
                 CurrentManaFramecount++;
@@ -101,7 +101,7 @@ public static partial class RandoPatch
         }
         // If the byte at 0x8009796C is above 1, this adds 2 every 30 counts. Otherwise it adds 10
         // every 8 counts. Over 240 counts that is 16 against 300.
-        if(CurrentPreset==(byte)PresetId.Warlock) {
+        if(CurrentPreset==PresetId.Warlock) {
             if(m.ReadU8(0x8009796C)>1 && c.A0==1 && c.A1==1) {
                 if(CurrentFrameCount%30==0)
                 {
@@ -117,7 +117,7 @@ public static partial class RandoPatch
                 }
             }
         }
-        if(CurrentPreset==(byte)PresetId.Recycler) {
+        if(CurrentPreset==PresetId.Recycler) {
             byte EquipOffsetIsGravityBoots1 = m.ReadU8(0x8009796B);
             byte EquipOffsetIsGravityBoots2 = m.ReadU8(0x80097977);
             // Uses the same rates as preset 5, but only when bit 0x02 is set in both bytes.
@@ -141,28 +141,28 @@ public static partial class RandoPatch
     }
     public static void SetupStartingRelics(CpuContext c, IMemory m)
     {
-        var CurrentPreset = m.ReadU8(PresetMemoryOffset);
+        var CurrentPreset = (PresetId)m.ReadU8(PresetMemoryOffset);
         // A0 and A1 are overwritten to pass arguments to AddToInventory. Restoring the snapshot
         // hands the caller its registers back.
         CpuSnapshot ctx = c.Snapshot();
-        if(CurrentPreset==(byte)PresetId.Lycanthrope)
+        if(CurrentPreset==PresetId.Lycanthrope)
             m.WriteU32(0x80097968, 0x00030303);
-        if(CurrentPreset==(byte)PresetId.Nimble || CurrentPreset==(byte)PresetId.NimbleLite || CurrentPreset==(byte)PresetId.Expedition) {
+        if(CurrentPreset==PresetId.Nimble || CurrentPreset==PresetId.NimbleLite || CurrentPreset==PresetId.Expedition) {
             m.WriteU8(0x80097964, 0x03);
             m.WriteU16(0x80097970, 0x0303);
         }
-        if(CurrentPreset==(byte)PresetId.Warlock) {
+        if(CurrentPreset==PresetId.Warlock) {
             m.WriteU8(0x8009796B, 0x03);
             m.WriteU8(0x80097BB8, 0x01);
             m.WriteU8(0x80097BBC, 0x01);
             m.WriteU8(0x80097BC0, 0x99);
             m.WriteU8(0x80097BC4, 0x01);
         }
-        if(CurrentPreset==(byte)PresetId.BountyHunter || CurrentPreset==(byte)PresetId.TargetConfirmed) {
+        if(CurrentPreset==PresetId.BountyHunter || CurrentPreset==PresetId.TargetConfirmed) {
             m.WriteU8(0x80097973, 0x03);
             m.WriteU8(0x80097BC4, 0x63);
         }
-        if(CurrentPreset==(byte)PresetId.Hitman) {
+        if(CurrentPreset==PresetId.Hitman) {
             m.WriteU8(0x80097973, 0x03);
                 
             m.WriteU8(0x80097976, 0x1);
@@ -172,14 +172,14 @@ public static partial class RandoPatch
             m.WriteU8(0x8009797A, 0x1);
             m.WriteU8(0x80097BC4, 0x63);
         }
-        if(CurrentPreset==(byte)PresetId.MagicMirror) {
+        if(CurrentPreset==PresetId.MagicMirror) {
             m.WriteU8(0x8003BE1E, 0x01);
             m.WriteU8(0x8003BEBC, 0x05);
             c.A0=0x19;
             c.A1=0x01;
             SoTN_dra.AddToInventory(c, m);
         }
-        if(CurrentPreset==(byte)PresetId.Mobility) {
+        if(CurrentPreset==PresetId.Mobility) {
             m.WriteU8(0x80097964, 0x03);
             m.WriteU8(0x80097970, 0x03);
             m.WriteU8(0x80097971, 0x03);
@@ -189,7 +189,7 @@ public static partial class RandoPatch
             m.WriteU8(0x8003BEBC, 0x1f);
             m.WriteU8(0x8003BEBD, 0x1f);
         }
-        if(CurrentPreset==(byte)PresetId.Recycler) {
+        if(CurrentPreset==PresetId.Recycler) {
             // Adds items 0x94 through 0x98, each with A1 = 0.
             for(int i=0;i<5;i++) {
                 c.A0=(uint)(0x94+i);
