@@ -59,14 +59,14 @@ public static partial class SoTN_no0
                         goto L0;
                     }
                     c.V1 = mem.ReadU8(c.A1+0x6u);
-                    // Slot address = 0x800062D8 + 188 * (byte +6), built as ((3b << 4) − b) << 2.
-                    // Example: b = 3 gives 0x8000650C.
+                    // Slot address = 0x800762D8 + 188 * (byte +6), built as ((3b << 4) − b) << 2.
+                    // Example: b = 3 gives 0x8007650C.
                     c.V0 = c.V1 << 1;
                     c.V0 = c.V0+c.V1;
                     c.V0 = c.V0 << 4;
                     c.V0 = c.V0-c.V1;
                     c.V0 = c.V0 << 2;
-                    c.V1 = 0x80000000u;
+                    c.V1 = 0x80070000u;
                     c.V1 = c.V1+0x62D8u;
                     c.A0 = c.V0+c.V1;
                     c.V0 = mem.ReadU16(c.A0+0x26u);
@@ -81,7 +81,7 @@ public static partial class SoTN_no0
                     c.A0 = c.A0 << 4;
                     c.A0 = c.A0-c.V0;
                     c.A0 = c.A0 << 2;
-                    c.V0 = 0x80000000u;
+                    c.V0 = 0x80070000u;
                     c.V0 = c.V0+0x62D8u;
                     c.A0 = c.A0+c.V0;
                     L1:

@@ -122,6 +122,27 @@ public class FirstCastleATests
     }
 
     [Fact]
+    public void CreateEntityWhenInHorizontalRange_No0_FillsTheSlotInTheEntityTable()
+    {
+        var (c, m) = Load("no0", () => new No0DispatchTable());
+        const uint Layout = 0x80075000, Slots = 0x800762D8;
+        m.WriteU16(0x8007308E, 100); // camera x: the window is 36..420
+        m.WriteU32(0x8018091C + 5 * 4, 0x801A1234); // no0's update table (read by CreateEntityFromLayout_no0), id 5
+        m.WriteU16(Layout + 0, 150); // x
+        m.WriteU16(Layout + 4, 0x0005); // mode 0 (only into an empty slot), id 5
+        m.WriteU16(Layout + 6, 0x0003); // slot 3
+        m.WriteU16(Layout + 8, 7); // params
+
+        c.A0 = Layout;
+        Dispatcher.Call(c, m, 0x801C5554); // CreateEntityWhenInHorizontalRange_no0
+
+        uint slot = Slots + 3 * 188;
+        Assert.Equal(5, m.ReadU16(slot + 38));
+        Assert.Equal(0x801A1234u, m.ReadU32(slot + 40));
+        Assert.Equal(7, m.ReadU16(slot + 48));
+    }
+
+    [Fact]
     public void LibUpdate801D35B8_RestoresTheCallersS2AndLeavesItsMemoryAlone()
     {
         var (c, m) = Load("lib", () => new LibDispatchTable());
