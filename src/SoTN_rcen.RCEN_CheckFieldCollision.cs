@@ -251,8 +251,8 @@ public static partial class SoTN_rcen {
                 c.V0 = c.T1 << 16;
                 c.V0 = (uint)((int)c.V0 >> 16);
                 if (c.V0 != 0) {
-                    // At horizontal offset 0 both vertical tests are skipped. At an offset equal
-                    // to the full width only the flag 2 test runs.
+                    // At horizontal offset 0, and at an offset equal to the full width, both
+                    // vertical tests are skipped.
                     if (c.V0 == c.A0) {
                         c.V0 = c.S2 & 0x4;
                     }
