@@ -954,7 +954,35 @@ namespace Recompiled {
             a.WriteU8(c.S0 + 148u, (byte)c.V0);
             c.V0 = 29u;
             a.WriteU8(c.S0 + 145u, (byte)c.V0);
-            SoTN_nz0.SetCutsceneScript_nz0(c, m);
+            c.V0 = 33u;
+            a.WriteU8(c.S0 + 144u, (byte)c.V0);
+            c.V0 = 4294966784u;
+            c.V1 = 16u;
+            a.WriteU16(c.SP + 16u, (ushort)c.V0);
+            c.V0 = 4294966528u;
+            a.WriteU16(c.SP + 24u, (ushort)c.V0);
+            c.V0 = 4294967040u;
+            a.WriteU16(c.SP + 32u, (ushort)c.V0);
+            c.V0 = 4294966272u;
+            a.WriteU16(c.SP + 18u, (ushort)c.V1);
+            a.WriteU16(c.SP + 26u, (ushort)c.V1);
+            a.WriteU16(c.SP + 34u, (ushort)c.V1);
+            a.WriteU16(c.SP + 40u, (ushort)c.V0);
+            a.WriteU16(c.SP + 42u, (ushort)c.V1);
+            c.RA = 2149283168u;
+            func_801B6520(c, m);
+            if (c.V0 != 0u) {
+                c.V0 = a.ReadU16(c.S0 + 46u);
+                c.V0 = c.V0 + 1u;
+                a.WriteU16(c.S0 + 46u, (ushort)c.V0);
+            }
+            c.V1 = a.ReadU8(c.S0 - 1161u);
+            c.V0 = 3u;
+            if (c.V1 != c.V0) {
+                func_801B75F0(c, m);
+                return;
+            }
+            func_801B75EC(c, m);
         }
     }
 }

@@ -122,4 +122,18 @@ public class BossAndTeTests
         Assert.Equal(240, m.ReadU8(Record + 49));
         for (uint i = 12; i < 50; i++) Assert.Equal(0, m.ReadU8(CallersT0 + i));
     }
+
+    [Fact]
+    public void Bo0CaseAt74A4SubStep1_Writes33At144AndStaysInBo0()
+    {
+        var (c, m) = Load("bo0", () => new Bo0DispatchTable());
+        m.WriteU16(Entity + 44, 9);
+        m.WriteU32(0x801A95C4 + 9 * 4, 0x801B74A4); // step 9's table entry points at the sub-step case
+        m.WriteU16(Entity + 46, 1);
+        c.A0 = Entity;
+
+        Dispatcher.Call(c, m, 0x801B619C);
+
+        Assert.Equal(33, m.ReadU8(Entity + 144));
+    }
 }
