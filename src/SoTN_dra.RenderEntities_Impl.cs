@@ -1182,6 +1182,12 @@ public static partial class SoTN_dra {
                                         c.A0 = c.A0 + c.V0;
                                         ps.WriteU16(c.S1 + 0x2Eu, (ushort) c.A0);
                                         ps.WriteU16(c.S1 + 0xEu, (ushort) c.V1);
+                                        c.V0 = ps.ReadU8(c.S1 + 0x7u);
+                                        c.V1 = ps.ReadU16(c.S1 + 0x1Au);
+                                        c.V0 |= 0x2u;
+                                        c.V1 += 0x20u;
+                                        ps.WriteU8(c.S1 + 0x7u, (byte) c.V0);
+                                        ps.WriteU16(c.S1 + 0x1Au, (ushort) c.V1);
                                         while (true) {
                                             Interrupts.Poll(c, m);
                                             c.V0 = ps.ReadU32(c.A2);
@@ -1219,12 +1225,6 @@ public static partial class SoTN_dra {
                                         c.A0 <<= 0x10;
                                         c.A0 = (uint)((int) c.A0 >> 0xE);
                                         c.T4 = 0xFF000000u;
-                                        c.V0 = ps.ReadU8(c.S1 + 0x7u);
-                                        c.V1 = ps.ReadU16(c.S1 + 0x1Au);
-                                        c.V0 |= 0x2u;
-                                        c.V1 += 0x20u;
-                                        ps.WriteU8(c.S1 + 0x7u, (byte) c.V0);
-                                        ps.WriteU16(c.S1 + 0x1Au, (ushort) c.V1);
                                         c.V1 = ps.ReadU32(c.S0 + 0x28u);
                                         c.A1 = ps.ReadU32(c.S0 + 0x2Cu);
                                         c.V1 = c.A0 + c.V1;

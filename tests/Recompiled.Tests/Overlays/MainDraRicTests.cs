@@ -152,6 +152,28 @@ public class MainDraRicTests
         Assert.Equal(0x801FFF00u, c.SP);
     }
 
+    [Fact]
+    public void RenderEntities_TheSecondPacketOfAnObjectOfKind15IsQueuedSemiTransparent()
+    {
+        var (c, m) = Run("dra", () => new DraDispatchTable());
+        const uint Record = 0x800733D8, Frames = 0x80080000, Frame = 0x80080100, Buffer = 0x80100000;
+        m.WriteU16(Record + 0x54, 0xF); // kind 15: every part is queued twice
+        m.WriteU16(Record + 0x56, 1); // frame 1
+        m.WriteU32(0x800A3B70 + 0xF * 4, Frames);
+        m.WriteU32(Frames + 4, Frame);
+        m.WriteU16(Frame, 1); // one part
+        m.WriteU16(Frame + 2 + 0xC, 0x40); // its +0x1A value, stored shifted right by two
+        m.WriteU32(0x8006C37C, Buffer);
+        Dispatcher.Call(c, m, 0x800EBBAC); // RenderEntities
+
+        const uint First = Buffer + 0x3C74, Second = First + 0x34;
+        Assert.Equal(2u, m.ReadU32(0x80097930));
+        Assert.Equal(0, m.ReadU8(First + 7) & 2);
+        Assert.Equal(0x10, m.ReadU16(First + 0x1A));
+        Assert.Equal(2, m.ReadU8(Second + 7) & 2);
+        Assert.Equal(0x30, m.ReadU16(Second + 0x1A));
+    }
+
     private static (CpuContext c, PSMemory m) MainTable() => Run("main", () => new MainDispatchTable());
 
     [Fact]
