@@ -593,7 +593,7 @@ public static partial class SoTN_dra {
         c.V1 = c.V1 + 28652;
         c.S2 = c.V0 + c.V1;
         // The grey value is byte +4 plus one, kept to 8 bits. At 96 the second entry's +50 is set
-        // to 8. At 128 the countdown is reloaded with 128 for step 3 and the step advances.
+        // to 4. At 128 the countdown is reloaded with 128 for step 3 and the step advances.
         c.V0 = mem.ReadU8(c.S2 + 4);
         c.A0 = c.S2;
         c.V0 = c.V0 + 1;
@@ -610,7 +610,7 @@ public static partial class SoTN_dra {
         {
             c.V0 = 128U;
             c.V1 = mem.ReadU32(c.S2);
-            c.V0 = 8U;
+            c.V0 = 4U;
             mem.WriteU16(c.V1 + 50, unchecked((ushort)c.V0));
             c.V0 = 128U;
         }

@@ -174,6 +174,22 @@ public class MainDraRicTests
         Assert.Equal(0x30, m.ReadU16(Second + 0x1A));
     }
 
+    [Fact]
+    public void HandleVideoPlayback_ShowsTheSecondLineWhenTheGreyReaches96()
+    {
+        var (c, m) = Run("dra", () => new DraDispatchTable());
+        const uint First = 0x80086FEC, Second = First + 0x34; // primitive records 0 and 1
+        m.WriteU32(0x80073060, 2); // step 2: the first line fades in
+        m.WriteU32(0x800DB7E8 + 2 * 4, 0x800E719C); // the step table's entry for step 2
+        m.WriteU32(First, Second);
+        m.WriteU8(First + 4, 95);
+        m.WriteU16(Second + 50, 8); // hidden, as step 0 leaves it
+        Dispatcher.Call(c, m, 0x800E6FD4); // HandleVideoPlayback
+        Assert.Equal(96, m.ReadU8(First + 4));
+        Assert.Equal(4, m.ReadU16(Second + 50));
+        Assert.Equal(0x801FFF00u, c.SP);
+    }
+
     private static (CpuContext c, PSMemory m) MainTable() => Run("main", () => new MainDispatchTable());
 
     [Fact]
