@@ -1776,25 +1776,25 @@ public static partial class SoTN_mar
                             }
                         }
                     }
+                }
 
-                    L28:
-                    c.S7 = c.S7 + 188u;
-                    L29:
-                    c.A3 = ram.ReadU32(c.SP + 40u);
-                    c.V0 = 2148007936u;
-                    c.V0 = c.V0 - 16168u;
-                    c.A3 = c.A3 + 188u;
-                    c.V0 = c.A3 < c.V0 ? 1u : 0u;
-                    if (c.V0 == 0u)
-                    {
-                        break;
-                    }
-
-                    ram.WriteU32(c.SP + 40u, c.A3);
+                L28:
+                c.S7 = c.S7 + 188u;
+                L29:
+                c.A3 = ram.ReadU32(c.SP + 40u);
+                c.V0 = 2148007936u;
+                c.V0 = c.V0 - 16168u;
+                c.A3 = c.A3 + 188u;
+                c.V0 = c.A3 < c.V0 ? 1u : 0u;
+                if (c.V0 == 0u)
+                {
+                    break;
                 }
 
                 ram.WriteU32(c.SP + 40u, c.A3);
             }
+
+            ram.WriteU32(c.SP + 40u, c.A3);
 
             // Walks the same spark list again. Every node not marked 8 takes one byte from
             // 2149056512+2740 and one from +2748 by its frame, writes each value and value+32 into

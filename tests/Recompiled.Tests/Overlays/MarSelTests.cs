@@ -118,4 +118,15 @@ public class MarSelTests
         Assert.Equal(0x80012345u, c.RA);
         Assert.Equal(0x801FFF00u, c.SP);
     }
+
+    [Fact]
+    public void HitDetection_StepsPastTargetsWithAZeroMask()
+    {
+        var (c, m) = Load("mar", () => new MarDispatchTable());
+        // every entity slot is empty: no attacker flags and a zero +60 mask on every target
+
+        Assert.True(Task.Run(() => Dispatcher.Call(c, m, 0x8018D3A4)).Wait(TimeSpan.FromSeconds(5))); // HitDetection_mar
+
+        Assert.Equal(0x801FFF00u, c.SP);
+    }
 }
