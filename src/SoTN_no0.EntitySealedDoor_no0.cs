@@ -190,7 +190,8 @@ public static partial class SoTN_no0 {
                     a.WriteU32(c.S0+28, c.A0);
                     // Which middle node gets bit 8 at +50 depends on bit 256 of S1+48: node 2 when
                     // the bit is clear, node 1 when it is set. The loop that starts opening clears
-                    // the same bit on the same node, so the two must stay mirrored.
+                    // bit 8 on the other middle node, the one left shown here, so the two must stay
+                    // mirrored.
                     if (c.S2 != c.V0) {
                         a.WriteU32(c.S0+40, c.A1);
                     } else {
