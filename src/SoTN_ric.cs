@@ -144,11 +144,11 @@ namespace Recompiled
                 c.V1 = memory.ReadU32(c.V1 + 29684u);
                 c.V0 <<= 8;
                 c.V0 += c.V1;
+                c.V0 -= 14407u;
                 if ((int)c.V0 < 0)
                 {
                     c.V0 = 0u - c.V0;
                 }
-                c.V0 -= 14407u;
                 c.V0 = (int)c.V0 < 4 ? 1u : 0u;
                 // Turns the 0/1 test into 0 or 4.
                 c.V0 <<= 2;

@@ -83,6 +83,21 @@ public class MainDraRicTests
     }
 
     [Fact]
+    public void RicGetTeleportToOtherCastle_GivesFourOnlyWithin3OfBothPointsOfPlace43()
+    {
+        var (c, m) = Ric();
+        m.WriteU32(0x80073404, 0x10000);
+        m.WriteU32(0x800974A0, 43);
+        m.WriteU32(0x800730B0, 32); m.WriteU32(0x800973F0, 192); // 32 * 256 + 192 = 8384
+        m.WriteU32(0x800730B4, 56); m.WriteU32(0x800973F4, 71); // 14407
+        Dispatcher.Call(c, m, 0x80156CCC);
+        Assert.Equal(4u, c.V0);
+        m.WriteU32(0x800730B4, 0); m.WriteU32(0x800973F4, 0);
+        Dispatcher.Call(c, m, 0x80156CCC);
+        Assert.Equal(0u, c.V0);
+    }
+
+    [Fact]
     public void SetGameState_StoresTheStateAndClearsItsCounters()
     {
         var (c, m) = Run("dra", () => new DraDispatchTable());
