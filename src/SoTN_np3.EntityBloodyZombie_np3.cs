@@ -1016,7 +1016,7 @@ namespace Recompiled
                 c.V0 = 12u;
                 // Store $v0 to $s1 + 0x47
                 mem.WriteU8((c.S1) + 71u, (byte)c.V0);
-                // Load 0xffffffec into $v0
+                // Load 0xfffffff4 into $v0
                 c.V0 = 4294967284u;
                 // Store $v0 to $s1 + 0x10
                 mem.WriteU16((c.S1) + 16u, (ushort)c.V0);
@@ -1082,7 +1082,7 @@ namespace Recompiled
                 c.V0 = 12u;
                 // Store $v0 to $s1 + 0x47
                 mem.WriteU8((c.S1) + 71u, (byte)c.V0);
-                // Load 0xffffffec into $v0
+                // Load 0xfffffff4 into $v0
                 c.V0 = 4294967284u;
                 // Store $v0 to $s1 + 0x10
                 mem.WriteU16((c.S1) + 16u, (ushort)c.V0);
@@ -1244,7 +1244,7 @@ namespace Recompiled
                 c.V0 = 12u;
                 // Store $v0 to $s1 + 0x47
                 mem.WriteU8((c.S1) + 71u, (byte)c.V0);
-                // Load 0xffffffec into $v0
+                // Load 0xfffffff4 into $v0
                 c.V0 = 4294967284u;
                 // Store $v0 to $s1 + 0x10
                 mem.WriteU16((c.S1) + 16u, (ushort)c.V0);
@@ -1303,7 +1303,7 @@ namespace Recompiled
                 c.V0 = 12u;
                 // Store $v0 to $s1 + 0x47
                 mem.WriteU8((c.S1) + 71u, (byte)c.V0);
-                // Load 0xffffffec into $v0
+                // Load 0xfffffff4 into $v0
                 c.V0 = 4294967284u;
                 // Store $v0 to $s1 + 0x10
                 mem.WriteU16((c.S1) + 16u, (ushort)c.V0);
