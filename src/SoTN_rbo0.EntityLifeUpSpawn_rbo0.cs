@@ -188,9 +188,9 @@ namespace Recompiled {
 							c.V0 = mem.ReadU32(c.S1);
 							mem.WriteU16(c.V0 + 44, (ushort)(0x0));
 							c.V0 = mem.ReadU32(c.S1);
-							// Group k starts with k * 0x540 (1344) at +46. The extra add after the
-							// middle loop keeps that step constant across outer passes, over 24
-							// groups.
+							// Group k of each outer pass starts with k * 0x540 (1344) at +46. S2 is
+							// cleared at the top of every outer pass, so each pass gives its three
+							// groups 0, 0x540 and 0xA80.
 							mem.WriteU16(c.V0 + 46, unchecked((ushort)c.S4));
 							c.V1 = mem.ReadU32(c.S1);
 							c.V0 = 0xFFFB0000;
