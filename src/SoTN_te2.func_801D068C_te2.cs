@@ -258,7 +258,7 @@ public static partial class SoTN_te2 {
             c.A1 = (uint)(ps.ReadU32(c.At + 7324));
             // The table X is stored as is when the facing at +20 is nonzero, and negated when it
             // is 0.
-            if (c.V1 == 0) {
+            if (c.V1 != 0) {
                 c.V0 = 0x0 - c.A1;
                 goto L_801D08D0;
             }

@@ -136,4 +136,21 @@ public class BossAndTeTests
 
         Assert.Equal(33, m.ReadU8(Entity + 144));
     }
+
+    [Fact]
+    public void Te2Step3FacingNonzero_StoresTheTableXSpeedAsIs()
+    {
+        var (c, m) = Load("te2", () => new Te2DispatchTable());
+        m.WriteU32(CurrentEntityPtr, Entity);
+        m.WriteU32(0x801C1070 + 3 * 4, 0x801D07C4);
+        m.WriteU16(Entity + 44, 3);
+        m.WriteU16(0x80072E8A, 256); // player x right of the entity: facing 1, distance 256 picks move 4
+        for (uint i = 0; i < 5; i++) m.WriteU32(0x80181C9C + i * 4, 0x18000);
+        c.A0 = Entity;
+
+        Dispatcher.Call(c, m, 0x801D068C);
+
+        Assert.Equal(1, m.ReadU16(Entity + 20));
+        Assert.Equal(0x18000u, m.ReadU32(Entity + 8));
+    }
 }
