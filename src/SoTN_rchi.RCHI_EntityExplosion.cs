@@ -335,8 +335,8 @@ namespace Recompiled
             RECOMP_CONTEXT.V0 = (RECOMP_CONTEXT.V0 << 16);
             RECOMP_CONTEXT.S3 = (uint)((int)(RECOMP_CONTEXT.V0) >> 16);
             RECOMP_CONTEXT.V0 = uint.MaxValue;
-            if ((RECOMP_CONTEXT.S3 != RECOMP_CONTEXT.V0)) goto L_80104510;
             RECOMP_CONTEXT.V1 = 8388608;
+            if ((RECOMP_CONTEXT.S3 != RECOMP_CONTEXT.V0)) goto L_80104510;
             L_80104500:
             RECOMP_CONTEXT.A0 = (RECOMP_CONTEXT.S0 << 0);
             RECOMP_CONTEXT.RA = 2149189140;

@@ -68,4 +68,17 @@ public class InvertedCastleTests
         Assert.Equal(0u, m.ReadU32(slot + 0x30));
         Assert.Equal(0x801FFF00u, c.SP);
     }
+
+    [Fact]
+    public void RchiEquipItemDrop_SetsFlag0x800000WhenTheRecordRequestSucceeds()
+    {
+        var (c, m) = Run("rchi", () => new RchiDispatchTable());
+        const uint item = 0x80091000;
+        m.WriteU32(0x80199018, 0x801A0518);
+        foreach (var g in new[] { 0x8003C7BCu, 0x8003C7B8u, 0x8003C82Cu }) m.WriteU32(g, 0x8019ABF4); // Random_rchi: returns 0 then 1, leaving V1 = 0x01010000
+        m.WriteU16(item + 44, 1);
+        c.A0 = item;
+        Dispatcher.Call(c, m, 0x801A0440);
+        Assert.Equal(0x800000u, m.ReadU32(item + 52));
+    }
 }
