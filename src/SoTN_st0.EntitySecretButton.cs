@@ -126,6 +126,7 @@ public unsafe static partial class SoTN_st0 {
 			c.S1 = c.V0; //or         $s1, $v0, $zero
 			if (c.S1 == 0U) { //beq        $s1, $zero, .L801B9608
 				c.A0 = 40; //addiu      $a0, $zero, 0x28
+				goto L_801B9608;
 			} else {
 				c.A0 = 40; //addiu      $a0, $zero, 0x28
 				c.A1 = c.S0; //or         $a1, $s0, $zero
@@ -135,8 +136,7 @@ public unsafe static partial class SoTN_st0 {
 				c.V0 = 1; //addiu      $v0, $zero, 0x1
 				r.WriteU16((uint)(c.S1 + 48), (ushort)c.V0); //sh         $v0, 0x30($s1)
 			}
-			// The step advances even when AllocEntity returned zero, so a failed allocation only
-			// loses the child.
+			// Only a successful allocation advances the step. A failed one retries next frame.
 			c.V0 = r.ReadU16((uint)(c.S0 + 44)); //lhu        $v0, 0x2c($s0)
 			c.V0 = c.V0 + 1; //addiu      $v0, $v0, 0x1
 			r.WriteU16((uint)(c.S0 + 44), (ushort)c.V0); //sh         $v0, 0x2c($s0)

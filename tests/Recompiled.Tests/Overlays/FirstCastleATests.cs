@@ -229,4 +229,22 @@ public class FirstCastleATests
         Assert.Equal(2, m.ReadU16(Source + 44)); // still sliding
         Assert.Equal(0x801FFF00u, c.SP);
     }
+
+    [Fact]
+    public void SecretButtonHit_KeepsTheStepWhenNoSlotIsFree()
+    {
+        var (c, m) = Load("st0", () => new St0DispatchTable());
+        m.WriteU32(0x801A7AB4 + 4, 0x801AA9C0); // jump table, step 1: the hit
+        m.WriteU32(0x8003C7DC, 0x801B5948); // sound api: EntityDummy_st0, harmless here
+        m.WriteU32(0x80073084, Target); // g_Player
+        for (uint s = 0x8007D858; s < 0x8007D858 + 6016; s += 188) m.WriteU16(s + 38, 1); // every slot taken
+        m.WriteU16(Source + 44, 1);
+        m.WriteU8(Source + 72, 1);
+
+        c.A0 = Source;
+        Dispatcher.Call(c, m, 0x801AA8DC); // EntitySecretButton
+
+        Assert.Equal(1, m.ReadU16(Source + 44));
+        Assert.Equal(0x801FFF00u, c.SP);
+    }
 }
