@@ -64,8 +64,8 @@ public static partial class SoTN_bo1
                     }
                     // Offsets are cumulative: each pair moves from the previous point, not from
                     // the base position. For a base of (100, 50) and pairs (4, 2), (4, 2), the
-                    // points are (104, 52) and (108, 54), or (96, 52) and (92, 54) when S3 is
-                    // negative.
+                    // points are (104, 52) and (108, 54) when S3 is negative, or (96, 52) and
+                    // (92, 54) when it is positive.
                     c.S1 = c.V0;
                     c.A0 = c.S1 << 16;
                     c.A0 = (uint)((int)c.A0 >> 16);
