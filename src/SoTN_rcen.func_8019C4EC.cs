@@ -249,9 +249,10 @@ namespace Recompiled
         /// <summary>
         /// Per-frame update for a chain drawn as a linked list of 52-byte entries, with the first
         /// entry at +124. It lives only while its owner (+156) holds 26 at +38 and step 4. Step 0
-        /// gets and styles the entries. Step 1 anchors the first entry, rolls a heading and lays
-        /// every segment toward the object at +160. Step 3 sets each entry's +50 to 8. Steps 1 and
-        /// 3 leave the step at 1.
+        /// gets and styles the entries. Step 1 puts the first entry's points at the object's
+        /// position (its +22 instead drops 16 from its own value each run, as in the other copies),
+        /// rolls a heading and lays every segment toward the object at +160. Step 3 sets each
+        /// entry's +50 to 8. Steps 1 and 3 leave the step at 1.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void func_8019C7B8(CpuContext c, IMemory m)
