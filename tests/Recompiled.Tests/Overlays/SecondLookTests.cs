@@ -8,7 +8,8 @@ namespace Recompiled.Tests.Overlays;
 /// <summary>
 /// Routines written on a second look at calls that no file defined: te5's MakeEntityFromId and
 /// point-along-angle helper, and rbo5's move-direction check and after-image helpers, each run
-/// through its dispatch-table address the way the program calls it.
+/// through its dispatch-table address the way the program calls it; and a w1_010 weapon routine
+/// run at its real load address.
 /// </summary>
 public class SecondLookTests
 {
@@ -110,5 +111,17 @@ public class SecondLookTests
         c.A1 = 0xFFFF; // -1 as a signed halfword
         Dispatcher.Call(c, m, 0x801C4A30);
         Assert.Equal(5, m.ReadU16(0x801D433C));
+    }
+
+    [Fact]
+    public void W1_010DestroyEntityWeapon_RunsAtItsLoadAddressAndClearsTheBlockThroughDestroyEntity()
+    {
+        var (c, m) = Load("w1_010", () => new W1_010DispatchTable());
+        m.WriteU32(0x80073F98, 0x12345678); // the block at 0x80070000+16280
+
+        c.A0 = 0;
+        Dispatcher.Call(c, m, 0x8017DEF4); // its code calls DestroyEntity at 0x8017DCC0
+
+        Assert.Equal(0u, m.ReadU32(0x80073F98));
     }
 }
