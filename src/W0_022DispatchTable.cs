@@ -11,9 +11,9 @@ namespace Recompiled
 	{
         public string Name => "w0_022";
         public int LbaStart => 26302;
-        public uint Base => 0x80180000;
+        public uint Base => 0x8017A000;
         /// <summary>
-        /// The overlay spans 0x80180000 up to, but not including, 0x80183000 (0x3000 bytes).
+        /// The overlay spans 0x8017A000 up to, but not including, 0x8017D000 (0x3000 bytes).
         /// </summary>
         public uint Size => 0x3000;
 
@@ -23,31 +23,31 @@ namespace Recompiled
         /// makes the dictionary initializer throw when the table is constructed.
         /// </summary>
         public IReadOnlyDictionary<uint, Action<CpuContext, IMemory>> Functions { get; } = new Dictionary<uint, Action<CpuContext, IMemory>>() {
-			{ 0x80180814U, SoTN_w0_022.DestroyEntity_w0_022 },
-			{ 0x80180880U, SoTN_w0_022.LoadWeaponPalette_w0_022 },
-			{ 0x80180918U, SoTN_w0_022.SetSpriteBank1_w0_022 },
-			{ 0x80180940U, SoTN_w0_022.SetSpriteBank2_w0_022 },
-			{ 0x80180968U, SoTN_w0_022.SetWeaponAnimation_w0_022 },
-			{ 0x80180990U, SoTN_w0_022.DecelerateX_w0_022 },
-			{ 0x801809D8U, SoTN_w0_022.DecelerateY_w0_022 },
-			{ 0x80180A20U, SoTN_w0_022.SetSpeedX_w0_022 },
-			{ 0x80180A48U, SoTN_w0_022.DestroyEntityWeapon_w0_022 },
-			{ 0x80180AB8U, SoTN_w0_022.SetWeaponProperties_w0_022 },
-			{ 0x80180BB4U, SoTN_w0_022.EntityWeaponAttack_w0_022 },
-			{ 0x80180DB0U, SoTN_w0_022.func_ptr_80170004_w0_022 },
-			{ 0x80180F18U, SoTN_w0_022.func_ptr_80170008_w0_022 },
-			{ 0x80180F20U, SoTN_w0_022.func_ptr_8017000C_w0_022 },
-			{ 0x80180F28U, SoTN_w0_022.func_ptr_80170010_w0_022 },
-			{ 0x80180F30U, SoTN_w0_022.func_ptr_80170014_w0_022 },
-			{ 0x80180F38U, SoTN_w0_022.GetWeaponId_w0_022 },
-			{ 0x80180F40U, SoTN_w0_022.EntityWeaponShieldSpell_w0_022 },
-			{ 0x80180F48U, SoTN_w0_022.func_ptr_80170024_w0_022 },
-			{ 0x80180F50U, SoTN_w0_022.func_ptr_80170028_w0_022 },
-			{ 0x80180F58U, SoTN_w0_022.WeaponUnused2C_w0_022 },
-			{ 0x80180F60U, SoTN_w0_022.WeaponUnused30_w0_022 },
-			{ 0x80180F68U, SoTN_w0_022.WeaponUnused34_w0_022 },
-			{ 0x80180F70U, SoTN_w0_022.WeaponUnused38_w0_022 },
-			{ 0x80180F78U, SoTN_w0_022.WeaponUnused3C_w0_022 }
+			{ 0x8017A814U, SoTN_w0_022.DestroyEntity_w0_022 },
+			{ 0x8017A880U, SoTN_w0_022.LoadWeaponPalette_w0_022 },
+			{ 0x8017A918U, SoTN_w0_022.SetSpriteBank1_w0_022 },
+			{ 0x8017A940U, SoTN_w0_022.SetSpriteBank2_w0_022 },
+			{ 0x8017A968U, SoTN_w0_022.SetWeaponAnimation_w0_022 },
+			{ 0x8017A990U, SoTN_w0_022.DecelerateX_w0_022 },
+			{ 0x8017A9D8U, SoTN_w0_022.DecelerateY_w0_022 },
+			{ 0x8017AA20U, SoTN_w0_022.SetSpeedX_w0_022 },
+			{ 0x8017AA48U, SoTN_w0_022.DestroyEntityWeapon_w0_022 },
+			{ 0x8017AAB8U, SoTN_w0_022.SetWeaponProperties_w0_022 },
+			{ 0x8017ABB4U, SoTN_w0_022.EntityWeaponAttack_w0_022 },
+			{ 0x8017ADB0U, SoTN_w0_022.func_ptr_80170004_w0_022 },
+			{ 0x8017AF18U, SoTN_w0_022.func_ptr_80170008_w0_022 },
+			{ 0x8017AF20U, SoTN_w0_022.func_ptr_8017000C_w0_022 },
+			{ 0x8017AF28U, SoTN_w0_022.func_ptr_80170010_w0_022 },
+			{ 0x8017AF30U, SoTN_w0_022.func_ptr_80170014_w0_022 },
+			{ 0x8017AF38U, SoTN_w0_022.GetWeaponId_w0_022 },
+			{ 0x8017AF40U, SoTN_w0_022.EntityWeaponShieldSpell_w0_022 },
+			{ 0x8017AF48U, SoTN_w0_022.func_ptr_80170024_w0_022 },
+			{ 0x8017AF50U, SoTN_w0_022.func_ptr_80170028_w0_022 },
+			{ 0x8017AF58U, SoTN_w0_022.WeaponUnused2C_w0_022 },
+			{ 0x8017AF60U, SoTN_w0_022.WeaponUnused30_w0_022 },
+			{ 0x8017AF68U, SoTN_w0_022.WeaponUnused34_w0_022 },
+			{ 0x8017AF70U, SoTN_w0_022.WeaponUnused38_w0_022 },
+			{ 0x8017AF78U, SoTN_w0_022.WeaponUnused3C_w0_022 }
 		};
 	}
 }
